@@ -1,0 +1,13 @@
+using ZenreNor.Mobile.Core.Data;
+using ZenreNor.Mobile.Core.Diagnostics;
+
+namespace ZenreNor.Mobile.Core.Data
+{
+    /// <summary>
+    /// Gives internal code access to the underlying service call definition.
+    /// </summary>
+    internal interface IServiceCallDefinitionProvider
+    {
+        IServiceCallDefinition Definition { get; }
+    }
+}

@@ -1,0 +1,16 @@
+using ZenreNor.Mobile.Core.Data;
+using ZenreNor.Mobile.Core.Diagnostics;
+
+namespace ZenreNor.Mobile.Core.Data
+{
+    /// <summary>
+    /// Interface for checking classes with a version and gets the call with the correct version
+    /// </summary>
+    internal interface IVersioner<TResult> : IVersioner
+    {
+        /// <summary>
+        /// Gets the active version.
+        /// </summary>
+        new IServiceCallDefinition<TResult> ActiveVersion { get; }
+    }
+}

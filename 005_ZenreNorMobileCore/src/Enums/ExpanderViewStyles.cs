@@ -1,0 +1,18 @@
+namespace ZenreNor.Mobile.Core.Enums
+{
+    /// <summary>
+    /// Options for the expander view style.
+    /// </summary>
+    public enum ExpanderViewStyles
+    {
+        /// <summary>
+        /// Expander style.
+        /// </summary>
+        Expander,
+
+        /// <summary>
+        /// Widget style.
+        /// </summary>
+        Widget,
+    }
+}

@@ -1,0 +1,18 @@
+namespace ZenreNor.Mobile.Core.Enums
+{
+    /// <summary>
+    /// Options for the navigation type.
+    /// </summary>
+    public enum NavigationType
+    {
+        /// <summary>
+        /// Push modal
+        /// </summary>
+        PushModal,
+
+        /// <summary>
+        /// Pop modal
+        /// </summary>
+        PopModal
+    }
+}

@@ -1,0 +1,21 @@
+namespace ZenreNor.Mobile.Core.Enums {
+    /// <summary>
+    /// Groups of permissions to access services of mobile devices.
+    /// </summary>
+    public enum PermissionGroup {
+        /// <summary>
+        /// Permission to access bluetooth scanning modules.
+        /// </summary>
+        BluetoothScanning,
+
+        /// <summary>
+        /// Permission to access camera.
+        /// </summary>
+        CameraAccess,
+
+        /// <summary>
+        /// Permission to access microphone.
+        /// </summary>
+        MicrophoneAccess
+    }
+}

@@ -1,0 +1,17 @@
+namespace ZenreNor.Mobile.Core.Meetings
+{
+    internal enum MeetupCallType
+    {
+        /// <summary>
+        /// Unknown is zero, so an unset call type defaults to it.
+        /// </summary>
+        Unknown = 0,
+        MsTeams,
+        Cisco,
+    }
+
+    internal interface IMeetupCallType
+    {
+        MeetupCallType MeetupCallType { get; }
+    }
+}

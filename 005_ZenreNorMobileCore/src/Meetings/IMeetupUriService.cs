@@ -1,0 +1,16 @@
+using System;
+using ZenreNor.Mobile.Core.Data;
+using ZenreNor.Mobile.Core.Diagnostics;
+
+namespace ZenreNor.Mobile.Core.Meetings
+{
+    internal interface IMeetupUriService: IOpenMeetupUri, IMeetupCallType, IOpenMeetupUriResult
+    {
+        /// <summary>
+        /// Returns a meetup service, so calls can be chained after setting the uri.
+        /// </summary>
+        IMeetupUriService SetUri(IObjectModelField objectModelField);
+
+        Uri MeetupUri { get; }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+
+namespace ZenreNor.Mobile.Core.Migration.Migrators
+{
+    /// <summary>
+    /// Interface for the data structure version column migrator.
+    /// </summary>
+    /// <remarks>
+    /// Added in <b>version 3.7</b> as part of the DataStructureVersion column. Can be removed in version 3.9
+    /// </remarks>
+    [Obsolete("Added in 3.7 as part of DataStructureVersion migration. Can be removed in 3.9")]
+    public interface IDataStructureVersionColumnMigrator
+    {
+        /// <summary>
+        /// Executes migration for user independent tables.
+        /// </summary>
+        void Migrate();
+    }
+}

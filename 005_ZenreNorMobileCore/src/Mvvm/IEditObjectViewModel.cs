@@ -1,0 +1,16 @@
+using ZenreNor.Mobile.Core.Data;
+
+namespace ZenreNor.Mobile.Core.Mvvm
+{
+    /// <summary>
+    /// Interface for the edit object view model.
+    /// </summary>
+    public interface IEditObjectViewModel : IViewModel, ISupportsInitialization, ISupportsRefresh
+    {
+        /// <summary>
+        /// A specific instance of an object that can be edited.
+        /// For this instance the view model was instantiated.
+        /// </summary>
+        IObjectModel EditObjectModel { get; }
+    }
+}

@@ -1,0 +1,13 @@
+namespace ZenreNor.Mobile.Core.Mvvm
+{
+    /// <summary>
+    /// This interface is used on the view to get a notification when the view is disappearing.
+    /// </summary>
+    public interface IViewDisappearingAware
+    {
+        /// <summary>
+        /// This method is called by the platform specific view.
+        /// </summary>
+        void OnViewDisappearing();
+    }
+}

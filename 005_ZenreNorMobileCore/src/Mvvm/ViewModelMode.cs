@@ -1,0 +1,18 @@
+namespace ZenreNor.Mobile.Core.Mvvm
+{
+    /// <summary>
+    /// Options for the view model mode.
+    /// </summary>
+    public enum ViewModelMode
+    {
+        /// <summary>
+        /// Situations in which an object is only shown.
+        /// </summary>
+        Show,
+
+        /// <summary>
+        /// Situations in which an object is edited.
+        /// </summary>
+        Edit,
+    }
+}

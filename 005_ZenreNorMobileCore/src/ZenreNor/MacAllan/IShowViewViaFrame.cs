@@ -1,0 +1,44 @@
+namespace ZenreNor.MacAllan
+{
+    /// <summary>
+    /// Provides a representation of the result object of a ViewModel whose resulting
+    /// "view" is to be shown in the current view's Frame.
+    /// </summary>
+    public interface IShowViewResult : IActionResult
+    {
+        /// <summary>
+        /// Gets the parameters of the view result.
+        /// </summary>
+        object[] ViewResultParameters { get; }
+
+        /// <summary>
+        /// Gets the name of the View to be shown.
+        /// </summary>
+        string ViewUri { get; }
+    }
+
+    /// <summary>
+    /// Enum controlling how to show a view.
+    /// </summary>
+    public enum ShowViewMode
+    {
+        /// <summary>
+        /// Use the default navigation flow for this environment.
+        /// </summary>
+        Default,
+        /// <summary>
+        /// Ensure that the current page is on the modal stack by navigating directly to it.
+        /// </summary>
+        Modal,
+        /// <summary>
+        /// Ensures that the current page is on the modal stack and wraps it in a
+        /// NavigationPage when necessary.
+        /// </summary>
+        ModalWithNavigation,
+        /// <summary>
+        /// Sets the current page as the root page. Clears the modal stack if the page is not yet
+        /// the root page.
+        /// </summary>
+        Root
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using ZenreNor.Mobile.Core.Services.Interface;
+using Xamarin.Essentials;
+
+namespace ZenreNor.Mobile.Core.XF.Services
+{
+	/// <summary>
+	/// Aanbieder implementatie voor de <see cref="IFileLaunchService"/>.
+	/// </summary>
+	/// <seealso cref="IFileLaunchService" />
+	public sealed class FileLaunchService : IFileLaunchService
+	{
+		/// <inheritdoc/>
+		public void LaunchFile(string path, string contentType = null)
+		{
+			// Null is rejected before the flag is set, so the flag is never left raised by a bad
+			// argument.
+			if (path == null)
+				throw new ArgumentNullException(nameof(path));
+
+			// The flag is raised only around the launch call and cleared in finally, even if the
+			// call throws.
+			ApplicationInfo.IntentStarting = true;
+			try
+			{
+				Launcher.OpenAsync(new OpenFileRequest { File = new ReadOnlyFile(path, contentType) });
+			}
+			finally
+			{
+				ApplicationInfo.IntentStarting = false;
+			}
+		}
+	}
+}

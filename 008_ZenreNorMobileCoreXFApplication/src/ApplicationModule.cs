@@ -1,0 +1,20 @@
+using ZenreNor.Mobile.Core.Extensibility;
+using ZenreNor.Mobile.Core.Services.Interface;
+using ZenreNor.Mobile.Core.XF.Application.Repositories;
+using ZenreNor.Mobile.Core.XF.Application.Repositories.Interfaces;
+
+namespace ZenreNor.Mobile.Core.XF.Application
+{
+    internal class ApplicationModule : IModule
+    {
+        /// <summary>
+        /// Each repository is registered with a factory, so no instance exists until one is first
+        /// requested; the resource service is not used here.
+        /// </summary>
+        public void Register(IRepositoryService repositoryService, IResourceService resourceService)
+        {
+            repositoryService.RegisterRepository<IColorSchemeRepository>(() => new ColorSchemeRepository());
+            repositoryService.RegisterRepository<IDisabledActionsRepository>(() => new DisabledActionsRepository());
+        }
+    }
+}

@@ -1,0 +1,51 @@
+using ZenreNor.Mobile.Core.Services.Interface;
+using ZenreNor.Mobile.Core.XF.Application.Options;
+
+using System.Threading.Tasks;
+
+namespace ZenreNor.Mobile.Core.XF.Application.Shell.Options
+{
+    /// <summary>
+    /// Opens the personalize view for the shell section it was created with.
+    /// </summary>
+    internal sealed class PersonalizeOption : ShellAction, IShellMoreOption
+    {
+        private readonly IShellSection _shellSection;
+        private IResourceService ResourceService => ServiceLocator.Default.GetService<IResourceService>();
+        private IRepositoryService RepositoryService => ServiceLocator.Default.GetService<IRepositoryService>();
+
+        public PersonalizeOption(IShellSection shellSection)
+            : base(_ => { }, "PersonalizeOption")
+        {
+            _shellSection = shellSection;
+            Title = ResourceService.GetResource("Application/Personalize_Title");
+        }
+
+        /// <inheritdoc />
+        protected override Task ExecuteAsync()
+        {
+            return MacAllan.ActionLink.ExecuteAsync("App/ShowShellPersonalizeView", _shellSection);
+        }
+
+        /// <summary>
+        /// Only the non-generic ExecuteAsync is supported; asking for a typed result throws.
+        /// </summary>
+        protected override Task<T> ExecuteAsync<T>()
+        {
+            throw new System.NotSupportedException();
+        }
+
+        protected override Task InitializeAsync()
+        {
+            return Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// Shown only when the personalization service allows personalization.
+        /// </summary>
+        protected async override Task<bool> IsAvailableAsync()
+        {
+            return await ServiceLocator.Default.GetService<IPersonalizationService>().CanPersonalizeAsync();
+        }
+    }
+}

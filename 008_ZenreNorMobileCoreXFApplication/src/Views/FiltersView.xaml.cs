@@ -1,0 +1,18 @@
+using System.Resources;
+using ZenreNor.Mobile.Core.XF.Application.Views.Interfaces;
+using ZenreNor.Mobile.Core.XF.Presentation.Controls;
+using ZenreNor.Mobile.Core.XF.Presentation.Controls.ChatBubble;
+using Xamarin.Forms.Xaml;
+
+namespace ZenreNor.Mobile.Core.XF.Application.Views
+{
+	[XamlFilePath("Views\\FiltersView.xaml")]
+	public partial class FiltersView : RootContentView, IFiltersView
+	{
+		public FiltersView()
+		{
+			// Builds the layout from its markup; nothing in the markup exists until then.
+			InitializeComponent();
+		}
+	}
+}

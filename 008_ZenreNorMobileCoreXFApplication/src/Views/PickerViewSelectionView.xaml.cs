@@ -1,0 +1,19 @@
+using System.Resources;
+using ZenreNor.Mobile.Core.XF.Application.Views.Interfaces;
+using ZenreNor.Mobile.Core.XF.Presentation.Controls;
+using ZenreNor.Mobile.Core.XF.Presentation.Controls.ChatBubble;
+using Xamarin.Forms.Xaml;
+
+namespace ZenreNor.Mobile.Core.XF.Application.Views
+{
+	[XamlFilePath("Views\\PickerViewSelectionView.xaml")]
+	public partial class PickerViewSelectionView : RootContentView, IPickerViewSelectionView
+	{
+		public PickerViewSelectionView()
+		{
+			// Creates the elements declared in the markup file; they must exist before any binding
+			// uses them.
+			InitializeComponent();
+		}
+	}
+}

@@ -1,0 +1,15 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace ZenreNor.Mobile.Core.XF.Presentation.ResourceDictionaries.Styles
+{
+	[XamlFilePath("ResourceDictionaries\\Styles\\ButtonStyles.xaml")]
+	public partial class ButtonStyles : ResourceDictionary
+	{
+		public ButtonStyles()
+		{
+			// Fills this dictionary from ButtonStyles.xaml; otherwise it stays empty.
+			InitializeComponent();
+		}
+	}
+}

@@ -1,0 +1,15 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace ZenreNor.Mobile.Core.XF.Presentation.ResourceDictionaries.Styles
+{
+    [XamlFilePath("ResourceDictionaries\\Styles\\DatePickerStyles.xaml")]
+    public partial class DatePickerStyles : ResourceDictionary
+    {
+        public DatePickerStyles()
+        {
+            // Fills this dictionary from DatePickerStyles.xaml; otherwise it stays empty.
+            InitializeComponent();
+        }
+    }
+}

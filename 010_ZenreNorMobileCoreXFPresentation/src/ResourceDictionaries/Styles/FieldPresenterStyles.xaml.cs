@@ -1,0 +1,15 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace ZenreNor.Mobile.Core.XF.Presentation.ResourceDictionaries.Styles
+{
+    [XamlFilePath("ResourceDictionaries\\Styles\\FieldPresenterStyles.xaml")]
+    public partial class FieldPresenterStyles : ResourceDictionary
+    {
+        public FieldPresenterStyles()
+        {
+            // Fills this dictionary from FieldPresenterStyles.xaml; otherwise it stays empty.
+            InitializeComponent();
+        }
+    }
+}

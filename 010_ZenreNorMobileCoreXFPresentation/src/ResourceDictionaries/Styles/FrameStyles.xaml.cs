@@ -1,0 +1,15 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace ZenreNor.Mobile.Core.XF.Presentation.ResourceDictionaries.Styles
+{
+	[XamlFilePath("ResourceDictionaries\\Styles\\FrameStyles.xaml")]
+	public partial class FrameStyles : ResourceDictionary
+	{
+		public FrameStyles()
+		{
+			// Fills this dictionary from FrameStyles.xaml; otherwise it stays empty.
+			InitializeComponent();
+		}
+	}
+}

@@ -1,0 +1,15 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace ZenreNor.Mobile.Core.XF.Presentation.ResourceDictionaries.Styles
+{
+	[XamlFilePath("ResourceDictionaries\\Styles\\ListViewStyles.xaml")]
+	public partial class ListViewStyles : ResourceDictionary
+	{
+		public ListViewStyles()
+		{
+			// Fills this dictionary from ListViewStyles.xaml; otherwise it stays empty.
+			InitializeComponent();
+		}
+	}
+}

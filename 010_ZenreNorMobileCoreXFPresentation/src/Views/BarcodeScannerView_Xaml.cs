@@ -1,0 +1,20 @@
+using ZenreNor.Mobile.Core.Mvvm;
+using ZenreNor.Mobile.Core.Views;
+using ZenreNor.Mobile.Core.XF.Presentation.Controls;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using ZenreNor.Mobile.Core.XF.Presentation.Views;
+
+namespace ZenreNor.Mobile.Core.XF.Presentation.Views
+{
+    [XamlFilePath("Views\\BarcodeScannerView.xaml")]
+    public partial class BarcodeScannerView : RootContentView, IBarcodeScannerView
+    {
+        public BarcodeScannerView()
+        {
+            // Loads BarcodeScannerView.xaml; any constructor logic using named elements belongs
+            // after this call.
+            InitializeComponent();
+        }
+    }
+}

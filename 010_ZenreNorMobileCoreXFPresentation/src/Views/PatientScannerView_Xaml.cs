@@ -1,0 +1,20 @@
+using ZenreNor.Mobile.Core.Mvvm;
+using ZenreNor.Mobile.Core.Views;
+using ZenreNor.Mobile.Core.XF.Presentation.Controls;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using ZenreNor.Mobile.Core.XF.Presentation.Views;
+
+namespace ZenreNor.Mobile.Core.XF.Presentation.Views
+{
+    [XamlFilePath("Views\\PatientScannerView.xaml")]
+    public partial class PatientScannerView : RootContentView, IPatientScannerView
+    {
+        public PatientScannerView()
+        {
+            // Loads PatientScannerView.xaml; any constructor logic using named elements belongs
+            // after this call.
+            InitializeComponent();
+        }
+    }
+}

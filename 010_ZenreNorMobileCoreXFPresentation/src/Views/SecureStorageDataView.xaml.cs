@@ -1,0 +1,19 @@
+using ZenreNor.Mobile.Core.Mvvm;
+using ZenreNor.Mobile.Core.Views;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using ZenreNor.Mobile.Core.XF.Presentation.Controls;
+
+namespace ZenreNor.Mobile.Core.XF.Presentation.Views
+{
+    [XamlFilePath("Views\\SecureStorageDataView.xaml")]
+    public partial class SecureStorageDataView : RootCollectionView, ISecureStorageDataView
+    {
+        public SecureStorageDataView()
+        {
+            // Loads SecureStorageDataView.xaml; named elements and bindings exist only after this
+            // call.
+            InitializeComponent();
+        }
+    }
+}

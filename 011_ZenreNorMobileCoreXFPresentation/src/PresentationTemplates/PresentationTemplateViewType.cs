@@ -1,0 +1,24 @@
+ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.PresentationTemplates
+{
+    /// <summary>
+    ///     Provides a list of possible presentationtemplate viewtypes used for binding the file
+    ///     containing a presentation template.
+    /// </summary>
+    public enum PresentationTemplateViewType
+    {
+        /// <summary>
+        ///     Collection viewtype.
+        /// </summary>
+        Collection,
+
+        /// <summary>
+        ///     Object viewtype.
+        /// </summary>
+        Object,
+
+        /// <summary>
+        ///     Widget viewtype.
+        /// </summary>
+        Widget
+    }
+}

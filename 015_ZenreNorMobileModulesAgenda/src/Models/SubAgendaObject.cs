@@ -1,0 +1,17 @@
+using ZenreNor.Mobile.Core.Data;
+using ZenreNor.Mobile.Modules.Agenda.Publics.Models;
+using ZenreNor.PlatformServices.Shared.Protocol;
+
+namespace ZenreNor.Mobile.Modules.Agenda.Models
+{
+    /// <summary>
+    /// Sub-agenda model with no members of its own; all data goes through ObjectModel fields.
+    /// </summary>
+    [Model("AGENDA_SUBAGEND")]
+    public class SubAgendaObject : ObjectModel, ISubAgenda
+    {
+        public SubAgendaObject(ExchangeObject dataSource) : base(dataSource)
+        {
+        }
+    }
+}

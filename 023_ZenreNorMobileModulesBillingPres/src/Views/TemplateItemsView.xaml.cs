@@ -1,0 +1,14 @@
+using ZenreNor.Mobile.Modules.Billing.Publics.Views;
+using ZenreNor.Mobile.Core.XF.Presentation.Controls;
+
+namespace ZenreNor.Mobile.Modules.Billing.Presentation.XF.Views
+{
+    public partial class TemplateItemsView : RootContentView, ITemplateItemsView
+    {
+        public TemplateItemsView()
+        {
+            // Loads the paired XAML; named elements stay null until this runs.
+            InitializeComponent();
+        }
+    }
+}

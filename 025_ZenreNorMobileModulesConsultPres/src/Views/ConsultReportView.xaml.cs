@@ -1,0 +1,23 @@
+using Xamarin.Forms;
+using ZenreNor.Mobile.Modules.Consult.Publics.Views;
+using ZenreNor.Mobile.Core.Mvvm;
+using ZenreNor.Mobile.Core.XF.Presentation.Controls;
+
+namespace ZenreNor.Mobile.Modules.Consult.Presentation.XF.Views
+{
+    /// <summary>
+    /// Renders the consult report page.
+    /// </summary>
+    public partial class ConsultReportView : RootCollectionView, IConsultReportView
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ConsultReportView"/> class.
+        /// </summary>
+        public ConsultReportView()
+        {
+            // Loads the report layout from XAML; the base class constructor has already run, so
+            // XAML values override its defaults.
+            InitializeComponent();
+        }
+    }
+}

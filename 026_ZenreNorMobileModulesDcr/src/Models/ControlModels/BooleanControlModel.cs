@@ -1,0 +1,19 @@
+using System;
+using ZenreNor.PlatformServices.Shared.Protocol;
+using ZenreNor.PlatformServices.Shared.SharedEnums;
+
+namespace ZenreNor.Mobile.Modules.Dcr.Models.ControlModels
+{
+	public class BooleanControlModel : BaseControlModel< bool >
+	{
+		#region Properties
+		protected override PostValueFieldType FieldType => PostValueFieldType.Boolean;
+		#endregion
+
+		#region Constructors
+		public BooleanControlModel( string fieldName, string title ) : base( fieldName, title )
+		{
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,75 @@
+using ZenreNor.Mobile.Core.Data;
+using ZenreNor.Mobile.Core.Data.Has;
+using ZenreNor.Mobile.Modules.SystemResources.Publics.Store;
+using ZenreNor.PlatformServices.Questionnaire.Contracts;
+using ZenreNor.PlatformServices.Questionnaire.Contracts.Protocol;
+using ZenreNor.PlatformServices.Shared.Protocol;
+using System.Threading.Tasks;
+
+namespace ZenreNor.Mobile.Modules.DDR.Legacy.ServiceCallDefinitions.QuestionnaireResult
+{
+    /// <summary>
+    /// Represents a call to get a logic lookup question lookup.
+    /// <para>
+    /// Is identifiable by using the object key returned by <see cref="ServiceCallContext.ModelsAddressSpace" />.
+    /// </para>
+    /// <para>
+    /// Has-operations called: <see cref="IQuestionnaireServiceAsync.GetLogicLookupQuestionLookupAsync" />.
+    /// </para>
+    /// </summary>
+    [RequiresHasOperation(typeof(IQuestionnaireServiceAsync), nameof(IQuestionnaireServiceAsync.GetLogicLookupQuestionLookupAsync))]
+    public class GetLogicLookupQuestionLookupServiceCallDefinition : HasPagedCollectionServiceCallDefinition<IQuestionnaireServiceAsync>, IPerformLiveCallDuringOfflineMode
+    {
+        #region Fields
+
+        /// <summary>
+        /// The whole result model is sent so the server can evaluate the lookup against the answers
+        /// given so far.
+        /// </summary>
+        private readonly QuestionnaireResultModel _questionnaireResultModel;
+
+        private readonly HiXObjectReference _questionnaireItemId;
+
+        #endregion
+        #region Properties
+        /// <inheritdoc />
+        protected override string ResultClassId => string.Empty;
+
+        /// <inheritdoc />
+        protected override ClientActionHelperLevel Level => ClientActionHelperLevel.Application;
+        #endregion
+        #region Constructors
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="GetLogicLookupQuestionLookupServiceCallDefinition" /> class.
+        /// </summary>
+        /// <param name="questionnaireResultModel">
+        /// The result.
+        /// </param>
+        /// <param name="questionnaireItemId">
+        /// The <see cref="HiXObjectReference" />.
+        /// </param>
+        public GetLogicLookupQuestionLookupServiceCallDefinition(QuestionnaireResultModel questionnaireResultModel, HiXObjectReference questionnaireItemId)
+        {
+            // Both values are stored as given and forwarded unchanged, with no null checks.
+            _questionnaireResultModel = questionnaireResultModel;
+            _questionnaireItemId = questionnaireItemId;
+        }
+
+        #endregion
+        #region Methods
+
+        /// <inheritdoc />
+        protected override Task<ExchangeCollection> ExecuteCallAsync(ServiceCallContext context)
+        {
+            // No data template or view name is given, so the server's default for the lookup
+            // applies, and the paged base class supplies the paging.
+            var queryOptions = CreateQueryOptions(context, null, null, ServiceDataOptions.Direct);
+            // The service task is returned directly, without await, so exceptions surface when the
+            // caller awaits it.
+            return GetService(context).GetLogicLookupQuestionLookupAsync(_questionnaireResultModel, _questionnaireItemId, queryOptions);
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,19 @@
+using ZenreNor.Mobile.Core.XF.Presentation.Controls;
+using ZenreNor.Mobile.Modules.DDR.Publics.Views;
+using Xamarin.Forms.Xaml;
+
+namespace ZenreNor.Mobile.Modules.DDR.Presentation.XF.Views
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class PatientStatusView : RootCollectionView, IPatientStatusView
+    {
+        /// <summary>
+        ///     Constructor.
+        /// </summary>
+        public PatientStatusView()
+        {
+            // Loads the compiled XAML. Named elements exist only after this call returns.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System.Runtime.Serialization;
+
+namespace ZenreNor.Mobile.Modules.Enrollment.Publics.Models
+{
+	/// <summary>
+	/// Identifiers stored per enrolled environment for tenant access.
+	/// </summary>
+	[DataContract( Namespace = Core.Constants.DtoNamespace )]
+	public class Tenant
+	{
+		[DataMember]
+		public string TenantId { get; set; }
+
+		[DataMember]
+		public string ClientId { get; set; }
+
+		[DataMember]
+		public string Resource { get; set; }
+	}
+}

@@ -1,0 +1,38 @@
+namespace ZenreNor.Mobile.Modules.Lab.Controllers
+{
+    using MacAllan;
+    using Publics.Models;
+    using Publics.Views;
+    using Core.Mvvm;
+    using PlatformServices.Shared.Protocol;
+    using ViewModels;
+
+    /// <summary>
+    /// Lab order routes are internal to this module, and each Show action pairs with a Get action
+    /// of the same route name.
+    /// </summary>
+    internal class LabOrderController : ActionController
+    {
+        public ShowViewResult<PostValue> ShowLabOrderView(HiXObjectReference workflowId, HiXObjectReference labOrderId)
+        {
+            return new ShowViewResult<PostValue>("LabOrder/GetLabOrderView", workflowId, labOrderId);
+        }
+
+        public ViewResult GetLabOrderView(HiXObjectReference workflowId, HiXObjectReference labOrderId)
+        {
+            return new ViewResult<ILabOrderView>(() => new LabOrderViewModel(workflowId, labOrderId));
+        }
+
+        public ShowViewResult<ILabOrder> ShowCitoIndicationView(ILabOrder labOrder)
+        {
+            // PopModalOnCommit is false, so committing the cito indication leaves the modal open
+            // and the caller has to close it.
+            return new ShowViewResult<ILabOrder>("LabOrder/GetCitoIndicationView", labOrder){PopModalOnCommit = false};
+        }
+
+        public ViewResult GetCitoIndicationView(ILabOrder labOrder)
+        {
+            return new ViewResult<ICitoIndicationView>(() => new CitoIndicationViewModel(labOrder));
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System.CodeDom.Compiler;
+using ZenreNor.Mobile.Core.XF.Presentation.Controls;
+using ZenreNor.Mobile.Modules.Medication.Publics.Views;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace ZenreNor.Mobile.Modules.Medication.Presentation.XF.Views
+{
+    /// <summary>
+    /// Implementation of <see cref="IAdministerActionView" />.
+    /// </summary>
+    [XamlFilePath("Views\\AdministerActionView.xaml")]
+    public class AdministerActionView : RootContentView, IAdministerActionView
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="AdministerActionView"/> class.
+        /// </summary>
+        public AdministerActionView()
+        {
+            InitializeComponent();
+        }
+
+        [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
+        private void InitializeComponent()
+        {
+            Extensions.LoadFromXaml(this, typeof(AdministerActionView));
+        }
+    }
+}

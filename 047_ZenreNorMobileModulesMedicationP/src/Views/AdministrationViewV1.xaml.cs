@@ -1,0 +1,28 @@
+using System.CodeDom.Compiler;
+using ZenreNor.Mobile.Core.XF.Presentation.Controls;
+using ZenreNor.Mobile.Modules.Medication.Publics.Views;
+using Xamarin.Forms.Xaml;
+
+namespace ZenreNor.Mobile.Modules.Medication.Presentation.XF.Views
+{
+    /// <summary>
+    /// Implementation of <see cref="IAdministrationViewV1" />.
+    /// </summary>
+    [XamlFilePath("Views\\Legacy\\AdministrationViewV1.xaml")]
+    public class AdministrationViewV1 : RootContentView, IAdministrationViewV1
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="AdministrationViewV1"/> class.
+        /// </summary>
+        public AdministrationViewV1()
+        {
+            InitializeComponent();
+        }
+
+        [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
+        private void InitializeComponent()
+        {
+            Extensions.LoadFromXaml(this, typeof(AdministrationViewV1));
+        }
+    }
+}

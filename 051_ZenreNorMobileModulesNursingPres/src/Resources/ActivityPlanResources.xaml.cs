@@ -1,0 +1,23 @@
+using ZenreNor.Mobile.Core.XF.Presentation.Controls.Converters;
+using ZenreNor.Mobile.Modules.Nursing.Presentation.XF.Value_converters;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace ZenreNor.Mobile.Modules.Nursing.Presentation.XF.Resources
+{
+    /// <summary>
+    ///     De resources voor de activiteitenplan pagina's
+    /// </summary>
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    [XamlFilePath("Resources\\ActivityPlanResources.xaml")]
+    public partial class ActivityPlanResources : ResourceDictionary
+    {
+        /// <inheritdoc />
+        public ActivityPlanResources()
+        {
+            // Adds the keyed entries declared in ActivityPlanResources.xaml; a dictionary built
+            // without this call stays empty and lookups fail.
+            InitializeComponent();
+        }
+    }
+}

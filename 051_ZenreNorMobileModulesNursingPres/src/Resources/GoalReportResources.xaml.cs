@@ -1,0 +1,22 @@
+using ZenreNor.Mobile.Core.XF.Presentation.Controls.Converters;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace ZenreNor.Mobile.Modules.Nursing.Presentation.XF.Resources
+{
+    /// <summary>
+    ///     De resources voor de doelverslag
+    /// </summary>
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    [XamlFilePath("Resources\\GoalReportResources.xaml")]
+    public partial class GoalReportResources : ResourceDictionary
+    {
+        /// <inheritdoc />
+        public GoalReportResources()
+        {
+            // Compiled at build time, so a converter type the markup cannot resolve fails the
+            // build, not a lookup.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,49 @@
+namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
+{
+    using System;
+    using System.Threading.Tasks;
+    using ZenreNor.Mobile.Core.Data.Has;
+    using ZenreNor.PlatformServices.Nutrition.Contracts;
+    using Core;
+    using Core.Data;
+    using PlatformServices.Shared.Protocol;
+
+    /// <summary>
+    /// Creates a regular menu from the previous day's menu for the given date, selection type, meal
+    /// moment and target group.
+    /// </summary>
+    [RequiresHasOperation(typeof(IPatientMenuServiceAsync), nameof(IPatientMenuServiceAsync.CopyMenuFromPreviousDayAsync))]
+    public class CopyRegularMenuFromPreviousDayServiceCallDefinition : HasServiceCallDefinition<IPatientMenuServiceAsync, ExchangeObjectWithStatus<PostObjectStatus>>
+    {
+        private DateTime _date;
+        private HiXObjectReference _menuSelectionType;
+        private HiXObjectReference _mealMoment;
+        private HiXObjectReference _menuTargetGroup;
+
+        protected override ClientActionHelperLevel Level => ClientActionHelperLevel.ModuleFacade;
+        protected override ServiceCallDefinitionDataAccessMode DataAccessMode { get; }
+        protected override string ResultClassId => "NUT_REGULARMENU";
+
+        public CopyRegularMenuFromPreviousDayServiceCallDefinition(DateTime date, HiXObjectReference menuSelectionType, HiXObjectReference mealMoment, HiXObjectReference menuTargetGroup)
+        {
+            _date = date;
+            _menuSelectionType = menuSelectionType;
+            _mealMoment = mealMoment;
+            _menuTargetGroup = menuTargetGroup;
+        }
+
+        protected override async Task<ExchangeObjectWithStatus<PostObjectStatus>> ExecuteCallAsync(ServiceCallContext context)
+        {
+            // NoReadOnly lets the created menu be edited afterwards.
+            ServiceViewOptions options = CreateViewOptions(context, dataOptions: ServiceDataOptions.NoReadOnly);
+
+            // This template is shared with the copy-for-existing regular menu call, so changing it
+            // affects both.
+            options.DataTemplate = "RegularMenuForSameAsYesterday";
+
+            // Returns both the object and a PostObjectStatus. A failed copy shows up in the
+            // status, not only as an exception.
+            return await GetService(context).CopyMenuFromPreviousDayAsync(_date, _menuSelectionType, _mealMoment, _menuTargetGroup, options);
+        }
+    }
+}

@@ -1,0 +1,48 @@
+namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
+{
+    using System;
+    using System.Threading.Tasks;
+    using ZenreNor.Mobile.Core.Data.Has;
+    using ZenreNor.PlatformServices.Nutrition.Contracts;
+    using Core;
+    using Core.Data;
+    using PlatformServices.Shared.Protocol;
+
+    /// <summary>
+    /// Creates a relation menu from the previous day's menu for the given date, selection type,
+    /// meal moment and target group.
+    /// </summary>
+    [RequiresHasOperation(typeof(IPatientMenuServiceAsync), nameof(IPatientMenuServiceAsync.CopyMenuFromPreviousDayAsync))]
+    public class CopyRelationMenuFromPreviousDayServiceCallDefinition : HasServiceCallDefinition<IPatientMenuServiceAsync, ExchangeObjectWithStatus<PostObjectStatus>>
+    {
+        private DateTime _date;
+        private HiXObjectReference _menuSelectionType;
+        private HiXObjectReference _mealMoment;
+        private HiXObjectReference _menuTargetGroup;
+
+        protected override ClientActionHelperLevel Level => ClientActionHelperLevel.ModuleFacade;
+        protected override ServiceCallDefinitionDataAccessMode DataAccessMode { get; }
+        protected override string ResultClassId => "NUT_RELATIONMENU";
+
+        public CopyRelationMenuFromPreviousDayServiceCallDefinition(DateTime date, HiXObjectReference menuSelectionType, HiXObjectReference mealMoment, HiXObjectReference menuTargetGroup)
+        {
+            _date = date;
+            _menuSelectionType = menuSelectionType;
+            _mealMoment = mealMoment;
+            _menuTargetGroup = menuTargetGroup;
+        }
+
+        protected override async Task<ExchangeObjectWithStatus<PostObjectStatus>> ExecuteCallAsync(ServiceCallContext context)
+        {
+            // NoReadOnly lets the created menu be edited afterwards.
+            ServiceViewOptions options = CreateViewOptions(context, dataOptions: ServiceDataOptions.NoReadOnly);
+
+            // This template is shared with the copy-for-existing relation menu call, so changing
+            // it affects both.
+            options.DataTemplate = "RelationMenuForSameAsYesterday";
+
+            // Only the template and class id separate this from the regular and extra copy calls.
+            return await GetService(context).CopyMenuFromPreviousDayAsync(_date, _menuSelectionType, _mealMoment, _menuTargetGroup, options);
+        }
+    }
+}

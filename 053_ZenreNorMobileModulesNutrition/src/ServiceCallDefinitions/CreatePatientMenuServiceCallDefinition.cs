@@ -1,0 +1,116 @@
+using System;
+using System.Threading.Tasks;
+using ZenreNor.Mobile.Core;
+using ZenreNor.Mobile.Core.Data;
+using ZenreNor.Mobile.Core.Data.Has;
+using ZenreNor.PlatformServices.Nutrition.Contracts;
+using ZenreNor.PlatformServices.Shared.Protocol;
+
+namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
+{
+    /// <summary>
+    /// Creates a patient menu. The caller chooses the view, the template versions and the class id,
+    /// so one class can serve several menu kinds.
+    /// </summary>
+    [RequiresHasOperation(typeof(IMenuServiceAsync), "CreatePatientMenuAsync")]
+    internal sealed class CreatePatientMenuServiceCallDefinition : HasObjectServiceCallDefinition<IMenuServiceAsync>
+    {
+        /// <summary>
+        /// Only the view name is stored. The application view folder is added as a prefix at
+        /// execution time.
+        /// </summary>
+        private string _view;
+        /// <summary>
+        /// Candidate data template names, newest first, passed to the version checker.
+        /// </summary>
+        private string[] _dataTemplates;
+
+        /// <summary>
+        /// De datum waarvan de menu informatie moet worden opgehaald
+        /// </summary>
+        private DateTime _date;
+
+        /// <summary>
+        /// De id van die identificeert voor verstrekk / zelfstandig bedd
+        /// </summary>
+        private HiXObjectReference _menuSelectionTypeCode;
+
+        /// <summary>
+        /// De id van een menu template, zoals bijvoorbeeld een patienten dieet, nuchter, extra eten, etc.
+        /// </summary>
+        private HiXObjectReference _menuTemplateId;
+
+        /// <summary>
+        /// Het pk van een specifieke maaltijdmoment, zoals bijvoorbeeld Ontbijt, Lunch of 's Avonds
+        /// </summary>
+        private HiXObjectReference _mealId;
+
+        /// <summary>
+        /// De id van een doelgroep
+        /// </summary>
+        private HiXObjectReference _menuTargetGroupId;
+
+        /// <summary>
+        /// Patroon van het aanmaken. MvpMenu - Geen, MvpMenuSamedaybirthday - Geen, MvpMenuSelection - Dagelijkse, MvpMenu - Wekelijks
+        /// </summary>
+        private HiXObjectReference _recurrencePatternId;
+
+        /// <summary>
+        /// Set only by the constructor from classId. It is not fixed per class.
+        /// </summary>
+        protected override string ResultClassId { get; }
+
+        protected override ServiceCallDefinitionDataAccessMode DataAccessMode { get; } =
+            ServiceCallDefinitionDataAccessMode.Update;
+
+        protected override ClientActionHelperLevel Level => ClientActionHelperLevel.Complete;
+
+        /// <summary>
+        /// Roept de CreatePatientMenu service call aan.Aanmaken van een patientenmenu op basis van een specifiek menu of doelgroep
+        /// </summary>
+        /// <param name="date">De datum waarvan de menu informatie moet worden opgehaald</param>
+        /// <param name="menuSelectionTypeCode">De id van die identificeert voor verstrekk / zelfstandig bedd</param>
+        /// <param name="mealId">Het pk van een specifieke maaltijdmoment, zoals bijvoorbeeld Ontbijt, Lunch of 's Avonds</param>
+        /// <param name="menuTemplateId">De id van een specifiek menu template, zoals bijvoorbeeld een patienten dieet, nuchter, extra eten, etc.</param>
+        /// <param name="menuTargetGroupId">De id van een doelgroep, zoals bijvoorbeeld een patienten dieet, nuchter, extra eten, etc.</param>
+        /// <param name="recurrencePatternId">Patroon van het aanmaken. MvpMenu - Geen, MvpMenuSamedaybirthday - Geen, MvpMenuSelection - Dagelijkse, MvpMenu - Wekelijks</param>
+        /// <param name="view">Query view die opgehaald moet worden</param>
+        /// <param name="dataTemplates">De gewenste datatemplate versies</param>
+        /// <param name="classId">De class id van hetgeen dat gecreerd moet worden</param>
+        public CreatePatientMenuServiceCallDefinition(DateTime date,
+            HiXObjectReference menuSelectionTypeCode, HiXObjectReference mealId, HiXObjectReference menuTemplateId,
+            HiXObjectReference menuTargetGroupId,
+            HiXObjectReference recurrencePatternId, string view, string[] dataTemplates, string classId)
+        {
+            // The view, template and class settings are stored first. The menu arguments after
+            // them go straight to the service call.
+            _view = view;
+            _dataTemplates = dataTemplates;
+            ResultClassId = classId;
+
+            _date = date;
+            _menuTemplateId = menuTemplateId;
+            _mealId = mealId;
+            _menuTargetGroupId = menuTargetGroupId;
+            _recurrencePatternId = recurrencePatternId;
+            _menuSelectionTypeCode = menuSelectionTypeCode;
+        }
+
+        protected override async Task<ExchangeObject> ExecuteCallAsync(ServiceCallContext context)
+        {
+            // Resolves the newest template from the caller's list that the server supports, before
+            // the options are built.
+            var dataTemplateWanted = await VersionChecker.DataTemplateVersionerAsync(_dataTemplates);
+
+            // includebeforeaftersave asks for state before and after the save in the result.
+            var options = CreateViewOptions(context, dataTemplateWanted,
+                ApplicationInfo.ApplicationViewFolder + _view, ServiceDataOptions.includebeforeaftersave);
+            // The service argument order differs from the constructor order: mealId comes before
+            // menuTemplateId in both. Keep them aligned when parameters are added.
+            return await GetService(context).CreatePatientMenuAsync(_date,
+                _menuSelectionTypeCode, _mealId, _menuTemplateId, _menuTargetGroupId,
+                _recurrencePatternId,
+                options);
+        }
+    }
+}

@@ -1,0 +1,61 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using ZenreNor.Mobile.Core;
+using ZenreNor.Mobile.Core.Data;
+using ZenreNor.Mobile.Core.Data.Has;
+using ZenreNor.PlatformServices.Nutrition.Contracts;
+using ZenreNor.PlatformServices.Nutrition.Contracts.Dishes;
+using ZenreNor.PlatformServices.Shared.Protocol;
+
+namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
+{
+    /// <summary>
+    /// Saves through the same operation as the birthday, custom and relation menus.
+    /// </summary>
+    [RequiresHasOperation(typeof(IPatientMenuServiceAsync), nameof(IPatientMenuServiceAsync.UpdateOrderedPatientMenu2Async))]
+    public class UpdateOrderedRegularMenuServiceCallDefinition : HasObjectServiceCallDefinition<IPatientMenuServiceAsync>
+    {
+        private HiXObjectReference _patientMenu;
+        private List<OrderedDish> _orderedDishes;
+        private bool _noMealOrdered;
+        private bool _isChecked;
+        private HiXObjectReference _preparationRound;
+
+        protected override string ResultClassId
+        {
+            // Must match the RegularMenuForEdit view set in ExecuteCallAsync.
+            get { return "NUT_REGULARMENU"; }
+        }
+
+        protected override ClientActionHelperLevel Level
+        {
+            get { return ClientActionHelperLevel.Normal; }
+        }
+
+        /// <summary>
+        /// Write mode, because the ordered regular menu is saved.
+        /// </summary>
+        protected override ServiceCallDefinitionDataAccessMode DataAccessMode { get; } = ServiceCallDefinitionDataAccessMode.Write;
+
+        public UpdateOrderedRegularMenuServiceCallDefinition(HiXObjectReference patientMenu, List<OrderedDish> orderedDishes, bool noMealOrdered, bool isChecked, HiXObjectReference preparationRound)
+        {
+            _patientMenu = patientMenu;
+            _orderedDishes = orderedDishes;
+            _noMealOrdered = noMealOrdered;
+            _isChecked = isChecked;
+            _preparationRound = preparationRound;
+        }
+
+        protected override async Task<ExchangeObject> ExecuteCallAsync(ServiceCallContext context)
+        {
+            var options = CreateViewOptions(context, viewName: null);
+            // The template list is kept in NutritionCompatibility, so other code can use the same
+            // versions.
+            options.DataTemplate = await VersionChecker.DataTemplateVersionerAsync(NutritionCompatibility.RegularMenuForEditDatatemplates);
+            // The view name is built from the application view folder.
+            options.ViewName = ApplicationInfo.ApplicationViewFolder + "RegularMenuForEdit";
+
+            return await GetService(context).UpdateOrderedPatientMenu2Async(_patientMenu, _orderedDishes, _noMealOrdered, _isChecked, _preparationRound, options);
+        }
+    }
+}

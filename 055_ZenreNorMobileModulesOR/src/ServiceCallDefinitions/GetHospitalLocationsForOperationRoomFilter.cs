@@ -1,0 +1,28 @@
+using System.Threading.Tasks;
+using ZenreNor.Mobile.Core.Data;
+using ZenreNor.Mobile.Core.Data.Has;
+using ZenreNor.PlatformServices.OR.Contracts;
+using ZenreNor.PlatformServices.Shared.Protocol;
+
+namespace ZenreNor.Mobile.Modules.OR.ServiceCallDefinitions
+{
+    [RequiresHasOperation(typeof(IOperationRoomServiceAsync), nameof(IOperationRoomServiceAsync.GetHospitalLocationsForOperationRoomFilterAsync))]
+    [RequiresHasDataTemplate("HospitalLocationTemplate")]
+    internal sealed class GetHospitalLocationsForOperationRoomFilter : HasCollectionServiceCallDefinition<IOperationRoomServiceAsync> {
+        protected override ClientActionHelperLevel Level => ClientActionHelperLevel.Institution;
+        
+        /// <summary>
+        /// Class id of the returned location objects; the data template is named in the attribute
+        /// above.
+        /// </summary>
+        protected override string ResultClassId { get; } = "CSZISLIB_LOCCODE";
+        
+        protected override async Task<ExchangeCollection> ExecuteCallAsync(ServiceCallContext context) {
+            // Full objects are requested because the filter needs the location details, not just
+            // ids.
+            var queryOptions = CreateQueryOptions(context, DataTemplate, ORConstants.Views.HospitalLocationForSurgeryScheduleFilterView, ServiceDataOptions.FullObjects);
+            var schedule = await GetService(context).GetHospitalLocationsForOperationRoomFilterAsync(queryOptions);
+            return schedule;
+        }
+    }
+}

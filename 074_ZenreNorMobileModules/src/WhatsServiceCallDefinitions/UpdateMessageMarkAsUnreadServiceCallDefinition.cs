@@ -1,0 +1,33 @@
+using System;
+using System.Threading.Tasks;
+using ZenreNor.Mobile.Core.Data;
+using ZenreNor.PlatformServices.Shared.Protocol;
+using ZenreNor.PlatformServices.WhatsNew.Contracts;
+
+namespace ZenreNor.Mobile.Modules.WhatsServiceCallDefinitions
+{
+    /// <summary>
+    ///     This CallDefinition calls the UpdateMessageMarkAsUnreadAsync HAS method.
+    /// </summary>
+    internal class UpdateMessageMarkAsUnreadServiceCallDefinition : UpdateBaseServiceCallDefinition
+    {
+        /// <summary>
+        /// This must name the same operation that updateFunction calls, since the base class checks
+        /// that name before calling it.
+        /// </summary>
+        protected override string HASMethodName { get; } = nameof(IWhatsNewServiceAsync.UpdateMessageMarkAsUnreadAsync);
+
+        /// <summary>
+        ///     Creates a new <see cref="UpdateMessageMarkAsUnreadServiceCallDefinition" />.
+        /// </summary>
+        public UpdateMessageMarkAsUnreadServiceCallDefinition(HiXObjectReference whatsNewId) : base(whatsNewId)
+        { }
+
+        /// <summary>
+        /// This marks the referenced message as unread and returns the updated object shaped by the
+        /// base class's view options.
+        /// </summary>
+        protected override Func<ServiceCallContext, HiXObjectReference, ServiceViewOptions, Task<ExchangeObject>> updateFunction
+            => (context, hor, svo) => GetService(context).UpdateMessageMarkAsUnreadAsync(hor, svo);
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Threading.Tasks;
+using ZenreNor.Mobile.Core.Data;
+using ZenreNor.PlatformServices.Shared.Protocol;
+using ZenreNor.Mobile.Modules.WhatsNew.Publics.Models;
+
+namespace ZenreNor.Mobile.Modules.WhatsServiceCallDefinitions
+{
+	internal class UpdateMessageSetFollowUpMarkServiceCallDefinition : UpdateBaseServiceCallDefinition
+	{
+		protected override string HASMethodName { get; } = "UpdateMessageSetFollowUpMarkAsync";
+
+		public UpdateMessageSetFollowUpMarkServiceCallDefinition(HiXObjectReference whatsNewId) : base(whatsNewId)
+		{
+		}
+
+		/// <summary>
+		/// Sets the follow-up mark. HASMethodName and this delegate both name
+		/// UpdateMessageSetFollowUpMarkAsync and must stay in step.
+		/// </summary>
+		protected override Func<ServiceCallContext, HiXObjectReference, ServiceViewOptions, Task<ExchangeObject>> updateFunction => (context, hor, svo) => GetService(context).UpdateMessageSetFollowUpMarkAsync(hor, svo);
+	}
+}

@@ -1,0 +1,19 @@
+using ZenreNor.Mobile.Core.Data;
+using ZenreNor.PlatformServices.Shared.Protocol;
+
+namespace ZenreNor.Mobile.Modules.Workflow.Publics.Models
+{
+    /// <summary>
+    /// Represents a Recipient
+    /// </summary>
+    public interface IRecipient : IObjectModel
+    {
+
+        string Name { get; }
+
+        /// <summary>
+        /// Text that is shown when this value is picked in a lookup.
+        /// </summary>
+        string LookupDisplayValue { get; }
+    }
+}

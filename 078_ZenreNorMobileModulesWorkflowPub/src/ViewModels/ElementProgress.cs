@@ -1,0 +1,18 @@
+namespace ZenreNor.Mobile.Modules.Workflow.Publics.ViewModels
+{
+    /// <summary>
+    /// De mogelijke statussen van een workflow element.
+    /// </summary>
+    public enum ElementProgress
+    {
+        /// <summary>
+        /// Optie om aan te geven dat een workflow geannuleerd is.
+        /// </summary>
+        Canceled,
+
+        /// <summary>
+        /// Optie om aan te geven dat een workflow compleet is.
+        /// </summary>
+        Completed
+    }
+}

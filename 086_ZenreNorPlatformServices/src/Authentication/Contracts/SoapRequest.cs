@@ -1,0 +1,64 @@
+using System;
+using System.Collections.Generic;
+using ZenreNor.PlatformServices.Shared.Protocol;
+
+namespace ZenreNor.PlatformServices.Authentication.Contracts
+{
+    /// <summary>
+    /// Encapsulates a SOAP request.
+    /// </summary>
+    [Serializable]
+    [System.Runtime.Serialization.DataContract(Namespace = "http://schemas.zenrenor.com/platformservices/datacontract")]
+    public sealed class SoapRequest
+    {
+        /// <summary>
+        /// The SOAP method to execute.
+        /// </summary>
+        [System.Runtime.Serialization.DataMember]
+        public string Method { get; set; }
+
+        /// <summary>
+        /// The data returned by the SOAP request.
+        /// </summary>
+        [System.Runtime.Serialization.DataMember]
+        public byte[] Data { get; set; }
+
+        /// <summary>
+        /// The dictionary containing the header values for the request.
+        /// </summary>
+        [System.Runtime.Serialization.DataMember]
+        public Dictionary<string, string[]> Headers
+        {
+            get
+            {
+                if (_headers == null && _isSerializing == false)
+                {
+                    _headers = new Dictionary<string, string[]>(StringComparer.Ordinal);
+                }
+                else if (_isSerializing && _headers != null && _headers.Count == 0)
+                {
+                    return null;
+                }
+
+                return _headers;
+            }
+            private set { _headers = value; }
+        }
+        private Dictionary<string, string[]> _headers;
+
+        [NonSerialized]
+        private bool _isSerializing;
+
+        [System.Runtime.Serialization.OnSerializing]
+        void OnSerializing(System.Runtime.Serialization.StreamingContext context)
+        {
+            _isSerializing = true;
+        }
+
+        [System.Runtime.Serialization.OnSerialized]
+        void OnSerialized(System.Runtime.Serialization.StreamingContext context)
+        {
+            _isSerializing = false;
+        }
+    }
+}

@@ -1,0 +1,23 @@
+namespace ZenreNor.PlatformServices.DCR.Contracts.DcrEnums
+{
+	/// <summary>
+	/// Options to filter automaton's by active status.
+	/// </summary>
+	public enum ActiveInactive
+	{
+		/// <summary>
+		/// Active and inactive automaton's.
+		/// </summary>
+		Both,
+
+		/// <summary>
+		/// Only active automaton's.
+		/// </summary>
+		Active,
+
+		/// <summary>
+		/// Only inactive automaton's.
+		/// </summary>
+		Inactive
+	}
+}

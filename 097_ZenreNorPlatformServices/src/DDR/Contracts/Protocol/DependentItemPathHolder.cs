@@ -1,0 +1,38 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using ZenreNor.PlatformServices.Questionnaire.Contracts.Protocol;
+using ZenreNor.PlatformServices.Shared.Protocol;
+
+namespace ZenreNor.PlatformServices.DDR.Contracts.Protocol
+{
+    /// <summary>
+    ///     Contract that represents dependent item paths
+    /// </summary>
+    [Serializable]
+    [DataContract(Namespace = "http://schemas.example/platformservices/datacontract")]
+    public sealed class DependentItemPathHolder
+    {
+        /// <summary>
+        ///     Gets or sets the dependent item paths
+        /// </summary>
+        /// <value>The dependent item paths.</value>
+        [DataMember]
+        public List<ItemPath> DepdendentItemPaths { get; set; }
+
+        /// <summary>
+        ///     Gets or sets QuestionnaireItemId
+        /// </summary>
+        /// <value>The identifier.</value>
+        [DataMember]
+        [HiXClassId("VRLIJST_TREELAY")]
+        public HiXObjectReference QuestionnaireItemId { get; set; }
+
+        /// <summary>
+        ///     Gets or sets ItemPath
+        /// </summary>
+        /// <value>The item path.</value>
+        [DataMember]
+        public ItemPath ItemPath { get; set; }
+    }
+}

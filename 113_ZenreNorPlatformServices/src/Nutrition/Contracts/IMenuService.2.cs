@@ -1,0 +1,281 @@
+using System;
+using ZenreNor.PlatformServices.Shared;
+using ZenreNor.PlatformServices.Shared.Protocol;
+
+namespace ZenreNor.PlatformServices.Nutrition.Contracts
+{
+    [ServiceContract(Namespace = "http://schemas.vendor.example/platformservices/servicecontract")]
+    public interface IMenuService
+    {
+        /// <summary>
+        /// Gets the menu target groups for the current employee.
+        /// The current user is read based on the current EmployeeGuid in the session.
+        ///
+        /// Filtering is not implemented for this service.
+        /// </summary>
+        /// <returns>An ExchangeCollection of MenuTargetGroups or null</returns>
+        [return: HiXClassId(ClassId = MenuTargetGroupContractConstants.ClassId)]
+        [OperationContract]
+        ExchangeCollection GeMyMenuTargetGroups(ServiceQueryOptions options);
+
+        /// <summary>
+        /// Gets the list of all patient meal group(s) between the selected dates.
+        /// </summary>
+        /// <param name="menuTargetGroupId">The menu target group.</param>
+        /// <param name="locationId">The location.</param>
+        /// <param name="date">The date.</param>
+        /// <param name="options"></param>
+        /// <returns>An ExchangeCollection of MenuTargetGroups or null</returns>
+        [OperationContract]
+        [HiXPatientRequired(PatientRequired = HiXPatientRequiredType.Required)]
+        [return: HiXClassId(ClassId = PatientMealGroupContractConstants.ClassId)]
+        ExchangeCollection GetPatientMealGroups(
+            [HiXParameter(false)]
+            [HiXClassId(ClassId = MenuTargetGroupContractConstants.ClassId)]
+            HiXObjectReference menuTargetGroupId,
+            [HiXParameter(true)]
+            [HiXClassId(ClassId = LocationContractConstants.ClassId)]
+            HiXObjectReference locationId,
+            DateTime date,
+            ServiceQueryOptions options);
+
+        /// <summary>
+        /// Gets an ExchangeObject of the type: {PatientMenuContractConstants}.
+        /// </summary>
+        /// <param name="patientMenuId">The id of the PatientMenu. Valid types are ObjectReferences of: {PatientMenuContractConstants.ClassId}.</param>
+        /// <param name="options">The options.</param>
+        /// <returns>An ExchangeObject of the type: {PatientMenuContractConstants.ClassId}</returns>
+        [OperationContract]
+        [HiXPatientRequired]
+        [return: HiXClassId(ClassId = PatientMenuContractConstants.ClassId)]
+        ExchangeObject GetPatientMenu([HiXClassId(ClassId = PatientMenuContractConstants.ClassId)] HiXObjectReference patientMenuId, ServiceViewOptions options);
+
+        /// <summary>
+        /// Posts the patient menu.
+        /// </summary>
+        [OperationContract]
+        [HiXPatientRequired]
+        [return: HiXClassId(ClassId = PatientMenuContractConstants.ClassId)]
+        ExchangeObject PostPatientMenu(
+            [HiXClassId(ClassId = PatientMenuContractConstants.ClassId)]HiXObjectReference patientMenuId,
+            [HiXClassId(ClassId = MenuSelectionTypeContractConstants.ClassId)]HiXObjectReference menuSelectionTypeCode,
+            [HiXParameter(AllowNull = true)]
+            [HiXClassId(ClassId = MenuTemplateContractConstants.ClassId)]
+            HiXObjectReference menuTemplateId,
+            [HiXClassId(ClassId = MealContractConstants.ClassId)]HiXObjectReference mealMomentId,
+            DateTime date,
+            bool NoMeal,
+            [HiXClassId(ClassId = DishContractConstants.ClassId)]HiXCollectionReference dishes,
+#pragma warning disable CA1002 // Do not expose generic lists
+            System.Collections.Generic.List<double> quantities,
+#pragma warning restore CA1002 // Do not expose generic lists
+            [HiXClassId(ClassId = PortionContractConstants.ClassId)]HiXCollectionReference portions,
+            [HiXParameter(AllowNull = true)]
+            [HiXClassId(ClassId = MenuTargetGroupContractConstants.ClassId)]HiXObjectReference menuTargetGroupId,
+            ServiceViewOptions options);
+
+        /// <summary>
+        /// Creates the patient menu.
+        /// </summary>
+        [OperationContract]
+        [HiXPatientRequired]
+        [return: HiXClassId(ClassId = PatientMenuContractConstants.ClassId)]
+        ExchangeObject CreatePatientMenu(
+            DateTime date,
+            [HiXClassId(ClassId = MenuSelectionTypeContractConstants.ClassId)]HiXObjectReference menuSelectionTypeCode,
+            [HiXParameter(AllowNull = true)]
+            [HiXClassId(ClassId = MealContractConstants.ClassId)]
+            HiXObjectReference mealId,
+            [HiXParameter(AllowNull = true)]
+            [HiXClassId(ClassId = MenuTemplateContractConstants.ClassId)]
+            HiXObjectReference menuTemplateId,
+            [HiXParameter(AllowNull = true)]
+            [HiXClassId(ClassId = MenuTargetGroupContractConstants.ClassId)]
+            HiXObjectReference menuTargetGroupId,
+            [HiXParameter(AllowNull = true)]
+            [HiXClassId(ClassId = RecurrencePatternContractConstants.ClassId)]
+            HiXObjectReference recurrencePatternId,
+            ServiceViewOptions options);
+
+        /// <summary>
+        /// Gets or creates a PatientMenu with the ids given.
+        /// </summary>
+        /// <param name="patientMenuId">The patientMenuId, when null is sent, a new patient menu will be created when no mealmoment can be found by the previous given arguments.</param>
+        /// <param name="date">
+        /// As the patientMenu is unique per: date, menuTargetGroup, patient: please provide this date, used both for creation and lookup of the patientMenu
+        /// this is a required argument HOWEVER for backwards compatibility and legacy reasons you can provide a DateTime.MinValue.
+        /// </param>
+        /// <param name="menuSelectionTypeCode">The menuSelectionTypeCode, must be provided creation of a PatientMenu.</param>
+        /// <param name="mealId">The mealId, when not provided will be looked up by location and date.</param>
+        /// <param name="menuTemplateId">The menuTemplateId, when not provided will be looked up by location and date.</param>
+        /// <param name="menuTargetGroupId">The menuTargetGroupId, when not provided will be looked up by location and date.</param>
+        /// <param name="recurrencePatternId">The recurrencePatternId, when it can not be found when creating new patient menus, the server settings will be applied.</param>
+        /// <param name="options">The ServiceViewOptions.</param>
+        /// <returns>A exchangeObject of the type: PatientMenu.</returns>
+        [OperationContract]
+        [HiXPatientRequired]
+        [return: HiXClassId(ClassId = PatientMenuContractConstants.ClassId)]
+        ExchangeObject GetOrCreatePatientMenu(
+            [HiXParameter(true)]
+            [HiXClassId(ClassId = PatientMenuContractConstants.ClassId)] HiXObjectReference patientMenuId,
+            [HiXParameter(AllowNull = true)]
+            DateTime date,
+            [HiXParameter(true)]
+            [HiXClassId(ClassId = MenuSelectionTypeContractConstants.ClassId)]
+            HiXObjectReference menuSelectionTypeCode,
+            [HiXParameter(AllowNull = true)]
+            [HiXClassId(ClassId = MealContractConstants.ClassId)]
+            HiXObjectReference mealId,
+            [HiXParameter(AllowNull = true)]
+            [HiXClassId(ClassId = MenuTemplateContractConstants.ClassId)]
+            HiXObjectReference menuTemplateId,
+            [HiXParameter(AllowNull = true)]
+            [HiXClassId(ClassId = MenuTargetGroupContractConstants.ClassId)]
+            HiXObjectReference menuTargetGroupId,
+            [HiXParameter(AllowNull = true)]
+            [HiXClassId(ClassId = RecurrencePatternContractConstants.ClassId)]
+            HiXObjectReference recurrencePatternId,
+            ServiceViewOptions options);
+
+        /// <summary>
+        /// Gets the PatientMenu with the Dates and Location passed.
+        /// When no patientMenu is found: a new patientMenu is <b>not</b> created.
+        /// </summary>
+        /// <param name="date">The first day to return patient menu's of.</param>
+        /// <param name="menuSelectionTypeId">The id of the menuselection type to filter results by. Valid types are ObjectReferences of: {MenuSelectionTypeContractConstants.ClassId}.</param>
+        /// <param name="menuTargetGroupId">The id of the MenuTargetGroup to filter by. Valid types are ObjectReferences of: {MenuTargetGroupContractConstants.ClassId}.</param>
+        /// <param name="options">The options.</param>
+        /// <returns>An ExchangeCollection of type PatientMenu</returns>
+        [OperationContract]
+        [HiXPatientRequired]
+        [return: HiXClassId(ClassId = PatientMenuContractConstants.ClassId)]
+        ExchangeCollection GetPatientMenus(
+            [HiXParameter(false)]
+#pragma warning disable CA1062 // Validate arguments of public methods
+            DateTime date,
+#pragma warning restore CA1062 // Validate arguments of public methods
+            [HiXClassId(ClassId = MenuSelectionTypeContractConstants.ClassId)]
+            HiXObjectReference menuSelectionTypeId,
+            [HiXParameter(true)]
+            [HiXClassId(ClassId = MenuTargetGroupContractConstants.ClassId)]
+            HiXObjectReference menuTargetGroupId,
+            ServiceQueryOptions options);
+
+        /// <summary>
+        /// Gets the MealMoment (NUT_MEAL) passed from the startOf the Date and the EndOf the Date.
+        /// </summary>
+        /// <param name="date">The date.</param>
+        /// <param name="menuTargetGroupId">The id of the MenuTargetGroup to filter by. Valid types are ObjectReferences of: {MenuTargetGroupContractConstants.ClassId}.</param>
+        /// <param name="options">The ServiceQueryOptions.</param>
+        /// <returns>A MealMoments or null.</returns>
+        [OperationContract]
+        [HiXPatientRequired]
+        [return: HiXClassId(ClassId = MealContractConstants.ClassId)]
+        ExchangeCollection GetMealMoments(
+            DateTime date,
+            [HiXParameter(AllowNull = true)]
+            [HiXClassId(ClassId = MenuTargetGroupContractConstants.ClassId)]
+            HiXObjectReference menuTargetGroupId,
+            ServiceQueryOptions options);
+
+        /// <summary>
+        /// Gets all MealMoments (NUT_MEAL).
+        /// </summary>
+        /// <param name="date">The date.</param>
+        /// <param name="menuTargetGroupId">The id of the MenuTargetGroup to filter by. Valid types are ObjectReferences of: {MenuTargetGroupContractConstants.ClassId}.</param>
+        /// <param name="options">The ServiceQueryOptions.</param>
+        /// <returns>A MealMoments or null.</returns>
+        [OperationContract]
+        [HiXPatientRequired]
+        [return: HiXClassId(ClassId = MealContractConstants.ClassId)]
+        ExchangeCollection GetAllMealMoments(
+            DateTime date,
+            [HiXParameter(AllowNull = true)]
+            [HiXClassId(ClassId = MenuTargetGroupContractConstants.ClassId)]
+            HiXObjectReference menuTargetGroupId,
+            ServiceQueryOptions options);
+
+        /// <summary>
+        /// Gets the dish for the requested DishId.
+        /// </summary>
+        /// <param name="DishId">The dish id.</param>
+        /// <param name="options">The options.</param>
+        /// <returns>A NutritionDish.</returns>
+        [OperationContract]
+        [return: HiXClassId(ClassId = DishContractConstants.ClassId)]
+        // Disabled because hix syntax
+#pragma warning disable CA1707 // Identifiers should not contain underscores
+        ExchangeObject GetDish([HiXClassId(ClassId = DishContractConstants.ClassId)]HiXObjectReference DishId, ServiceViewOptions options);
+#pragma warning restore CA1707 // Identifiers should not contain underscores
+
+        /// <summary>
+        /// Gets the patient menu for the requested date and mealmoment.
+        /// </summary>
+        /// <param name="date">The date.</param>
+        /// <param name="menuTargetGroupId">The NUT_MenuTargetGroup id.</param>
+        /// <param name="mealMomentId">The NUT_Meal (mealmoment) id.</param>
+        /// <param name="options">The options.</param>
+        /// <returns>A PatientMenu or null.</returns>
+        [OperationContract]
+        [HiXPatientRequired]
+        [return: HiXClassId(ClassId = PatientMenuContractConstants.ClassId)]
+        ExchangeObject GetPatientMenuByMealMoment(
+            DateTime date,
+            [HiXParameter(AllowNull = true)]
+            [HiXClassId(ClassId = MenuTargetGroupContractConstants.ClassId)]HiXObjectReference menuTargetGroupId,
+            [HiXClassId(ClassId = MealContractConstants.ClassId)]HiXObjectReference mealMomentId,
+            ServiceViewOptions options);
+
+        /// <summary>
+        /// Gets the patient menu with applied default menu.
+        /// The goal of this service is the same as the GetPatientMenu service, with one difference.
+        /// When a PatientMenu is found with a menuselectiontype that doens't match the menuselectiontype that is passed
+        /// and the passed menuselectiontype is the defaultmenuselectiontype for the menutargetgroup, the patient menu is changed to the default menu.
+        /// </summary>
+        /// <param name="patientMenuId">The patient menu identifier.</param>
+        /// <param name="menuSelectionTypeCode">The menu selection type code.</param>
+        /// <param name="mealMomentId">The meal moment identifier.</param>
+        /// <param name="fixedMenuId">The fixed menu identifier.</param>
+        /// <param name="date">The date.</param>
+        /// <param name="options">The options.</param>
+        /// <returns>The patient menu.</returns>
+        [OperationContract]
+        [HiXPatientRequired]
+        [return: HiXClassId(ClassId = PatientMenuContractConstants.ClassId)]
+        ExchangeObject GetPatientMenuWithAppliedDefaultMenu(
+            [HiXClassId(ClassId = PatientMenuContractConstants.ClassId)] HiXObjectReference patientMenuId,
+            [HiXClassId(ClassId = MenuSelectionTypeContractConstants.ClassId)] HiXObjectReference menuSelectionTypeCode,
+            [HiXClassId(ClassId = MealContractConstants.ClassId)] HiXObjectReference mealMomentId,
+            [HiXClassId(ClassId = FixedMenuContractConstants.ClassId)] HiXObjectReference fixedMenuId,
+            DateTime date,
+            ServiceViewOptions options);
+
+        /// <summary>
+        /// Gets the patient meal group for the date given.
+        /// </summary>
+        /// <param name="date">The date.</param>
+        /// <param name="menuTargetGroupId">The menutargetgroup id.</param>
+        /// <param name="options">The options.</param>
+        /// <returns>Returns the Patient Meal Group for this patient and the menutargetgroup in use.</returns>
+        [OperationContract]
+        [HiXPatientRequired]
+        [return: HiXClassId(ClassId = PatientMealGroupContractConstants.ClassId)]
+        ExchangeObject GetPatientMealGroup(
+            DateTime date,
+            [HiXParameter(AllowNull = true)]
+            [HiXClassId(ClassId = MenuTargetGroupContractConstants.ClassId)]HiXObjectReference menuTargetGroupId,
+            ServiceQueryOptions options);
+
+        /// <summary>
+        /// Deletes the patient menu.
+        /// Only succeeds when the current employee has PW on the associated patient.
+        ///     When no PW is present false is returned.
+        /// </summary>
+        /// <param name="patientMenuId">The patient menu id.</param>
+        /// <returns>A bool true or false: when deleted (or not)</returns>
+        [OperationContract]
+        [return: HiXClassId(ClassId = PatientMenuContractConstants.ClassId)]
+        [HiXPatientRequired]
+        bool DeletePatientMenu([HiXClassId(ClassId = PatientMenuContractConstants.ClassId)] HiXObjectReference patientMenuId);
+    }
+}

@@ -1,0 +1,15 @@
+// Version 2011/05/20
+
+namespace ZenreNor.PlatformServices.Shared.Connectivity
+{
+	/// <summary>
+	/// Numeric values are part of the contract and must not be renumbered.
+	/// </summary>
+	public enum ClientCompressionMode
+	{
+		None          = 0,
+		Deflate       = 1,
+		GZip          = 2,
+		LZ4           = 3
+	}
+}

@@ -1,0 +1,11 @@
+namespace ZenreNor.PlatformServices.Shared.Protocol.Filters
+{
+	public enum FilterType
+	{
+		/// <summary>
+		/// And is 0, the default way filters are combined.
+		/// </summary>
+		And,
+		Or
+	}
+}

@@ -1,0 +1,14 @@
+// Version 2009/10/12
+
+namespace ZenreNor.PlatformServices.Shared.Protocol
+{
+	/// <summary>
+	/// Required is 0, so an unset value means required.
+	/// </summary>
+	public enum HiXPatientRequiredType
+	{
+		Required		= 0,
+		Optional		= 1,
+		None			= 2	
+	}
+}

@@ -1,0 +1,34 @@
+namespace ZenreNor.PlatformServices.Shared.Protocol
+{
+	public enum PostValueFieldType
+	{
+		Integer,
+		String,
+		Boolean,
+		DateTime,
+		Float,
+		Currency,
+		Object,
+		Collection,
+		Memo,
+		Blob,
+		Date,
+		Time,
+		/// <summary>
+		/// ImageKey is pinned to 14, so later members follow from 15 and stay fixed even if members
+		/// above are added or removed.
+		/// </summary>
+		ImageKey = 14,
+		ImageUrl,
+
+		/// <summary>
+		/// ObjectId is 16 because it follows ImageUrl at 15.
+		/// </summary>
+		ObjectId,
+		CollectionReference,
+		Integer64,
+		Url,
+		AudioUrl,
+		VideoUrl
+	}
+}

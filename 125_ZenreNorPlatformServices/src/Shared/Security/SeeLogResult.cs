@@ -1,0 +1,13 @@
+namespace ZenreNor.PlatformServices.Shared.Security
+{
+	public enum SeeLogResult
+	{
+		/// <summary>
+		/// Ok is 0, the default result.
+		/// </summary>
+		Ok,
+		SeeLogDisabled,
+		NoLogUser,
+		Exception,
+	}
+}

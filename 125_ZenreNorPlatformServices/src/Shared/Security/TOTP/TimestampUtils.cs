@@ -1,0 +1,22 @@
+using System;
+
+namespace ZenreNor.PlatformServices.Shared.Security.TOTP
+{
+    static class TimestampUtils
+    {
+        public static long GetUnixTimestamp()
+        {
+            return GetUnixTimestamp(DateTime.UtcNow);
+        }
+
+        public static long GetUnixTimestamp(DateTime dateTime)
+        {
+            // Local and unspecified times are rejected.
+            if (dateTime.Kind != DateTimeKind.Utc) throw new ArgumentException("dateTime is not an UTC DateTime");
+
+            // Rounds to the nearest whole second instead of truncating.
+            return Convert.ToInt64(Math.Round((dateTime - new DateTime(1970, 1, 1, 0, 0, 0)).TotalSeconds));
+        }
+    }
+
+}
