@@ -1,4 +1,5 @@
 using System;
+using ZenreNor.Framework.ContextProvider;
 
 namespace ZenreNor.MacAllan
 {

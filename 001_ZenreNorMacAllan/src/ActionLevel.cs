@@ -13,6 +13,21 @@ namespace ZenreNor.MacAllan
         /// <summary>
         /// An advanced action.
         /// </summary>
-        Advanced = 1
+        Advanced = 1,
+
+        /// <summary>
+        /// A business action.
+        /// </summary>
+        Business,
+
+        /// <summary>
+        /// An action of normal level.
+        /// </summary>
+        Normal,
+
+        /// <summary>
+        /// An action of high level.
+        /// </summary>
+        High
     }
 }

@@ -54,7 +54,7 @@ namespace ZenreNor.MacAllan
       }
     }
 
-    public ActionParameterException(ActionParameter parameter, String message, Exception inner, String creatorInfo) : base(parameter.ParentAction.Uri, message, inner, creatorInfo)
+    public ActionParameterException(ActionParameter parameter, String message, Exception inner = null, String creatorInfo = null) : base(parameter.ParentAction.Uri, message, inner, creatorInfo)
     {
       if (parameter != null)
       {

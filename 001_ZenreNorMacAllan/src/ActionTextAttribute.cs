@@ -8,9 +8,9 @@ namespace ZenreNor.MacAllan
   [AttributeUsage(AttributeTargets.Method, AllowMultiple = false, Inherited = true)]
   public sealed class ActionTextAttribute : Attribute
   {
-    public ActionTextAttribute(string resourceKey)
+    public ActionTextAttribute(string keyID)
     {
-      ResourceKey = resourceKey;
+      ResourceKey = keyID;
     }
 
     /// <summary>

@@ -28,6 +28,16 @@ namespace ZenreNor.MacAllan
         /// <summary>
         /// The category is for the collection of currently selected objects.
         /// </summary>
-        CurrentObject
+        CurrentObject,
+
+        /// <summary>
+        /// No category is given.
+        /// </summary>
+        None,
+
+        /// <summary>
+        /// The category is for the class id of a facile action.
+        /// </summary>
+        ClassIdOfFacileAction
     }
 }

@@ -1,4 +1,3 @@
-using ZenreNor.Mobile.Core.ObjectModel;
 using System;
 
 namespace ZenreNor.Mobile.Core

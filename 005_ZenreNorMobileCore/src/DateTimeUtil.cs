@@ -1,5 +1,4 @@
 using ZenreNor.Mobile.Core.Services.Interface;
-using ZenreNor.PlatformServices.Shared.SharedConstants;
 using System;
 using CoreStrings = ZenreNor.Mobile.Core.Resources.Strings;
 

@@ -80,10 +80,80 @@ namespace ZenreNor.PlatformServices.Diagnostics
         /// Extra verbose.
         /// </summary>
 #if NET40
-        VerboseEx = 200
+        VerboseEx = 200,
 #else
         [EnumMember]
-        VerboseEx = 200
+        VerboseEx = 200,
+#endif
+
+        // The members below were added later. Lower numbers are more severe, so each one is
+        // numbered to sit at its place on that scale. Warn, Info and Normal are other names for
+        // Warning and Information and carry no EnumMember, so a data contract keeps one name per
+        // value.
+
+        /// <summary>
+        /// Severe event that the service survives, between Fatal and Error.
+        /// </summary>
+#if NET40
+        Critical = 12,
+#else
+        [EnumMember]
+        Critical = 12,
+#endif
+
+        /// <summary>
+        /// Same level as Warning.
+        /// </summary>
+        Warn = Warning,
+
+        /// <summary>
+        /// Same level as Information.
+        /// </summary>
+        Info = Information,
+
+        /// <summary>
+        /// Basic operational event, above plain information.
+        /// </summary>
+#if NET40
+        Basic = 40,
+#else
+        [EnumMember]
+        Basic = 40,
+#endif
+
+        /// <summary>
+        /// Normal informational event, the same level as Information.
+        /// </summary>
+        Normal = Information,
+
+        /// <summary>
+        /// Debugging detail, between Verbose and VerboseEx.
+        /// </summary>
+#if NET40
+        Debug = 150,
+#else
+        [EnumMember]
+        Debug = 150,
+#endif
+
+        /// <summary>
+        /// Tracing detail, below VerboseEx.
+        /// </summary>
+#if NET40
+        Trace = 250,
+#else
+        [EnumMember]
+        Trace = 250,
+#endif
+
+        /// <summary>
+        /// No level: logs nothing.
+        /// </summary>
+#if NET40
+        Off = -1
+#else
+        [EnumMember]
+        Off = -1
 #endif
     }
 }

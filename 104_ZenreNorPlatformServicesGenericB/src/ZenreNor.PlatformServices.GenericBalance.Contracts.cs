@@ -6,7 +6,7 @@ namespace ZenreNor.PlatformServices.GenericBalance.Contracts
     using ZenreNor.PlatformServices.Shared;
     using ZenreNor.PlatformServices.Shared.Protocol;
     using ZenreNor.PlatformServices.Shared.Utilities;
-    using Annotations;
+    using JetBrains.Annotations;
 
     using global::ZenreNor.PlatformServices.Shared;
     /// <summary>
@@ -88,7 +88,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
         {
             // The result is cast directly to ExchangeCollection, so a transport that returns
             // another type throws InvalidCastException here; a null result passes through as null.
-            return (ExchangeCollection)this._workFunc(new ActionInfo("GetMyComponentDefinitions", "http://schemas.zenrenor.com/platformservices/servicecontract/IGenericBalanceService/GetMyComponentDefinitions", "http://schemas.zenrenor.com/platformservices/servicecontract/IGenericBalanceService/GetMyComponentDefinitionsResponse", new[] {new ActionParameterInfo("queryOptions", typeof(ServiceQueryOptions), queryOptions) }, typeof(ExchangeCollection)));
+            return (ExchangeCollection)this._workFunc(new ActionInfo("GetMyComponentDefinitions", "http://schemas.zenrenor.com/platformservices/servicecontract/IGenericBalanceService/GetMyComponentDefinitions", "http://schemas.zenrenor.com/platformservices/servicecontract/IGenericBalanceService/GetMyComponentDefinitionsResponse", new[] {new ActionParameterInfo("queryOptions", typeof(ServiceQueryOptions), queryOptions) }, typeof(ExchangeCollection), null));
         }
 
         public ExchangeObject GetPatientBalance([HiXClassId("BALANCE_COMPDEF")] HiXObjectReference componentDefinitionId, DateTime startDateTime, DateTime endDateTime, ServiceViewOptions viewOptions)
@@ -96,21 +96,21 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             // The cast to ExchangeObject throws InvalidCastException on any other non-null type,
             // and the DateTime values are passed as they are, with no range or order check between
             // start and end.
-            return (ExchangeObject)this._workFunc(new ActionInfo("GetPatientBalance", "http://schemas.zenrenor.com/platformservices/servicecontract/IGenericBalanceService/GetPatientBalance", "http://schemas.zenrenor.com/platformservices/servicecontract/IGenericBalanceService/GetPatientBalanceResponse", new[] {new ActionParameterInfo("componentDefinitionId", typeof(HiXObjectReference), componentDefinitionId), new ActionParameterInfo("startDateTime", typeof(DateTime), startDateTime), new ActionParameterInfo("endDateTime", typeof(DateTime), endDateTime), new ActionParameterInfo("viewOptions", typeof(ServiceViewOptions), viewOptions) }, typeof(ExchangeObject)));
+            return (ExchangeObject)this._workFunc(new ActionInfo("GetPatientBalance", "http://schemas.zenrenor.com/platformservices/servicecontract/IGenericBalanceService/GetPatientBalance", "http://schemas.zenrenor.com/platformservices/servicecontract/IGenericBalanceService/GetPatientBalanceResponse", new[] {new ActionParameterInfo("componentDefinitionId", typeof(HiXObjectReference), componentDefinitionId), new ActionParameterInfo("startDateTime", typeof(DateTime), startDateTime), new ActionParameterInfo("endDateTime", typeof(DateTime), endDateTime), new ActionParameterInfo("viewOptions", typeof(ServiceViewOptions), viewOptions) }, typeof(ExchangeObject), null));
         }
 
         public ExchangeCollection GetPatientBalanceValidations([HiXClassId("BALANCE_COMPDEF")] HiXObjectReference componentDefinitionId, DateTime startDateTime, ServiceViewOptions viewOptions)
         {
             // Unlike GetPatientBalance, this call takes only a start time, and that value is sent
             // unchanged.
-            return (ExchangeCollection)this._workFunc(new ActionInfo("GetPatientBalanceValidations", "http://schemas.zenrenor.com/platformservices/servicecontract/IGenericBalanceService/GetPatientBalanceValidations", "http://schemas.zenrenor.com/platformservices/servicecontract/IGenericBalanceService/GetPatientBalanceValidationsResponse", new[] {new ActionParameterInfo("componentDefinitionId", typeof(HiXObjectReference), componentDefinitionId), new ActionParameterInfo("startDateTime", typeof(DateTime), startDateTime), new ActionParameterInfo("viewOptions", typeof(ServiceViewOptions), viewOptions) }, typeof(ExchangeCollection)));
+            return (ExchangeCollection)this._workFunc(new ActionInfo("GetPatientBalanceValidations", "http://schemas.zenrenor.com/platformservices/servicecontract/IGenericBalanceService/GetPatientBalanceValidations", "http://schemas.zenrenor.com/platformservices/servicecontract/IGenericBalanceService/GetPatientBalanceValidationsResponse", new[] {new ActionParameterInfo("componentDefinitionId", typeof(HiXObjectReference), componentDefinitionId), new ActionParameterInfo("startDateTime", typeof(DateTime), startDateTime), new ActionParameterInfo("viewOptions", typeof(ServiceViewOptions), viewOptions) }, typeof(ExchangeCollection), null));
         }
 
         public ExchangeObject GetPatientDefaultFluidBalance(ServiceViewOptions viewOptions)
         {
             // Only the view options are sent; the patient is not a parameter, because the
             // operation is marked HiXPatientRequired.
-            return (ExchangeObject)this._workFunc(new ActionInfo("GetPatientDefaultFluidBalance", "http://schemas.zenrenor.com/platformservices/servicecontract/IGenericBalanceService/GetPatientDefaultFluidBalance", "http://schemas.zenrenor.com/platformservices/servicecontract/IGenericBalanceService/GetPatientDefaultFluidBalanceResponse", new[] {new ActionParameterInfo("viewOptions", typeof(ServiceViewOptions), viewOptions) }, typeof(ExchangeObject)));
+            return (ExchangeObject)this._workFunc(new ActionInfo("GetPatientDefaultFluidBalance", "http://schemas.zenrenor.com/platformservices/servicecontract/IGenericBalanceService/GetPatientDefaultFluidBalance", "http://schemas.zenrenor.com/platformservices/servicecontract/IGenericBalanceService/GetPatientDefaultFluidBalanceResponse", new[] {new ActionParameterInfo("viewOptions", typeof(ServiceViewOptions), viewOptions) }, typeof(ExchangeObject), null));
         }
     }
 }
@@ -123,7 +123,7 @@ namespace ZenreNor.PlatformServices.GenericBalance.Contracts
     using ZenreNor.PlatformServices.Shared;
     using ZenreNor.PlatformServices.Shared.Protocol;
     using ZenreNor.PlatformServices.Shared.Utilities;
-    using Annotations;
+    using JetBrains.Annotations;
 
     using global::ZenreNor.PlatformServices.Shared;
     /// <summary>
@@ -200,7 +200,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
         {
             // The ActionInfo name carries the Async suffix, but the request and response URIs use
             // the contract operation name, so both proxies map to the same wire operation.
-            return (ExchangeCollection)await this._workAsyncFunc(new ActionInfo("GetMyComponentDefinitionsAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IGenericBalanceService/GetMyComponentDefinitions", "http://schemas.zenrenor.com/platformservices/servicecontract/IGenericBalanceService/GetMyComponentDefinitionsResponse", new[] {new ActionParameterInfo("queryOptions", typeof(ServiceQueryOptions), queryOptions) }, typeof(ExchangeCollection))).ConfigureAwait(false);
+            return (ExchangeCollection)await this._workAsyncFunc(new ActionInfo("GetMyComponentDefinitionsAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IGenericBalanceService/GetMyComponentDefinitions", "http://schemas.zenrenor.com/platformservices/servicecontract/IGenericBalanceService/GetMyComponentDefinitionsResponse", new[] {new ActionParameterInfo("queryOptions", typeof(ServiceQueryOptions), queryOptions) }, typeof(ExchangeCollection), null)).ConfigureAwait(false);
         }
 
         public async Task<ExchangeObject> GetPatientBalanceAsync([HiXClassId("BALANCE_COMPDEF")] HiXObjectReference componentDefinitionId, DateTime startDateTime, DateTime endDateTime, ServiceViewOptions viewOptions)
@@ -208,19 +208,19 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             // The four parameters are listed by name and declared type in signature order; the
             // transport receives them as ActionParameterInfo, so renaming or reordering a
             // parameter changes what is sent.
-            return (ExchangeObject)await this._workAsyncFunc(new ActionInfo("GetPatientBalanceAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IGenericBalanceService/GetPatientBalance", "http://schemas.zenrenor.com/platformservices/servicecontract/IGenericBalanceService/GetPatientBalanceResponse", new[] {new ActionParameterInfo("componentDefinitionId", typeof(HiXObjectReference), componentDefinitionId), new ActionParameterInfo("startDateTime", typeof(DateTime), startDateTime), new ActionParameterInfo("endDateTime", typeof(DateTime), endDateTime), new ActionParameterInfo("viewOptions", typeof(ServiceViewOptions), viewOptions) }, typeof(ExchangeObject))).ConfigureAwait(false);
+            return (ExchangeObject)await this._workAsyncFunc(new ActionInfo("GetPatientBalanceAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IGenericBalanceService/GetPatientBalance", "http://schemas.zenrenor.com/platformservices/servicecontract/IGenericBalanceService/GetPatientBalanceResponse", new[] {new ActionParameterInfo("componentDefinitionId", typeof(HiXObjectReference), componentDefinitionId), new ActionParameterInfo("startDateTime", typeof(DateTime), startDateTime), new ActionParameterInfo("endDateTime", typeof(DateTime), endDateTime), new ActionParameterInfo("viewOptions", typeof(ServiceViewOptions), viewOptions) }, typeof(ExchangeObject), null)).ConfigureAwait(false);
         }
 
         public async Task<ExchangeCollection> GetPatientBalanceValidationsAsync([HiXClassId("BALANCE_COMPDEF")] HiXObjectReference componentDefinitionId, DateTime startDateTime, ServiceViewOptions viewOptions)
         {
             // ConfigureAwait(false) keeps the continuation off the caller's synchronization
             // context, so the cast runs on whatever thread completes the transport task.
-            return (ExchangeCollection)await this._workAsyncFunc(new ActionInfo("GetPatientBalanceValidationsAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IGenericBalanceService/GetPatientBalanceValidations", "http://schemas.zenrenor.com/platformservices/servicecontract/IGenericBalanceService/GetPatientBalanceValidationsResponse", new[] {new ActionParameterInfo("componentDefinitionId", typeof(HiXObjectReference), componentDefinitionId), new ActionParameterInfo("startDateTime", typeof(DateTime), startDateTime), new ActionParameterInfo("viewOptions", typeof(ServiceViewOptions), viewOptions) }, typeof(ExchangeCollection))).ConfigureAwait(false);
+            return (ExchangeCollection)await this._workAsyncFunc(new ActionInfo("GetPatientBalanceValidationsAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IGenericBalanceService/GetPatientBalanceValidations", "http://schemas.zenrenor.com/platformservices/servicecontract/IGenericBalanceService/GetPatientBalanceValidationsResponse", new[] {new ActionParameterInfo("componentDefinitionId", typeof(HiXObjectReference), componentDefinitionId), new ActionParameterInfo("startDateTime", typeof(DateTime), startDateTime), new ActionParameterInfo("viewOptions", typeof(ServiceViewOptions), viewOptions) }, typeof(ExchangeCollection), null)).ConfigureAwait(false);
         }
 
         public async Task<ExchangeObject> GetPatientDefaultFluidBalanceAsync(ServiceViewOptions viewOptions)
         {
-            return (ExchangeObject)await this._workAsyncFunc(new ActionInfo("GetPatientDefaultFluidBalanceAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IGenericBalanceService/GetPatientDefaultFluidBalance", "http://schemas.zenrenor.com/platformservices/servicecontract/IGenericBalanceService/GetPatientDefaultFluidBalanceResponse", new[] {new ActionParameterInfo("viewOptions", typeof(ServiceViewOptions), viewOptions) }, typeof(ExchangeObject))).ConfigureAwait(false);
+            return (ExchangeObject)await this._workAsyncFunc(new ActionInfo("GetPatientDefaultFluidBalanceAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IGenericBalanceService/GetPatientDefaultFluidBalance", "http://schemas.zenrenor.com/platformservices/servicecontract/IGenericBalanceService/GetPatientDefaultFluidBalanceResponse", new[] {new ActionParameterInfo("viewOptions", typeof(ServiceViewOptions), viewOptions) }, typeof(ExchangeObject), null)).ConfigureAwait(false);
         }
     }
 }
@@ -232,7 +232,7 @@ namespace ZenreNor.PlatformServices.GenericBalance.Contracts {
     using ZenreNor.PlatformServices.Shared;
     using ZenreNor.PlatformServices.Shared.Protocol;
     using ZenreNor.PlatformServices.Shared.Utilities;
-    using Annotations;
+    using JetBrains.Annotations;
     
     
     /// <summary>

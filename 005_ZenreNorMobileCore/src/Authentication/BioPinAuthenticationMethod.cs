@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 using ZenreNor.Mobile.Core.Authentication.Messages;
 using ZenreNor.Mobile.Core.ViewModels;
-using ZenreNor.Mobile.Core.Views;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Core.Services;

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Threading.Tasks;
 using ZenreNor.Mobile.Core.Data;
-using ZenreNor.Mobile.Core.Messages.Connectivity;
 using ZenreNor.Mobile.Core.Models;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Core.Services;

@@ -1,6 +1,5 @@
 namespace ZenreNor.Mobile.Core.Authentication
 {
-    using ZenreNor.Mobile.Core.AuthenticationMethods.Messages;
     using ZenreNor.Mobile.Core.Constants;
     using ZenreNor.Mobile.Core.Data;
     using ZenreNor.Mobile.Core.Models;

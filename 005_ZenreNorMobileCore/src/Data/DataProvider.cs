@@ -1,7 +1,6 @@
 using ZenreNor.Mobile.Core.Data.Has;
 using ZenreNor.Mobile.Core.Repositories.Interfaces;
 using ZenreNor.Mobile.Core.Services;
-using ZenreNor.Mobile.Core.Services.Impl;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.PlatformServices.Authentication.Contracts;
 using ZenreNor.PlatformServices.FarmInformation.Contracts;

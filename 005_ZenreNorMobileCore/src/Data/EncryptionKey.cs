@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using ZenreNor.Mobile.Core.Services.DataStructures;
 
 namespace ZenreNor.Mobile.Core.Data
 {

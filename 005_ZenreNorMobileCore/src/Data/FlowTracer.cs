@@ -1,4 +1,3 @@
-using ZenreNor.Mobile.Core.Logging.DataStructures;
 using System;
 using System.Collections.Concurrent;
 using System.Reactive.Disposables;

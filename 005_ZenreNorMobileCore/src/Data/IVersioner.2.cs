@@ -1,5 +1,4 @@
 using ZenreNor.Mobile.Core.Data;
-using ZenreNor.Mobile.Core.Diagnostics;
 
 namespace ZenreNor.Mobile.Core.Data
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Threading.Tasks;
 
-using ZenreNor.Mobile.Core.Threading;
 using ZenreNor.PlatformServices.Shared.Protocol;
 
 namespace ZenreNor.Mobile.Core.Data

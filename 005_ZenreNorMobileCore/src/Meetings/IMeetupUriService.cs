@@ -1,6 +1,5 @@
 using System;
 using ZenreNor.Mobile.Core.Data;
-using ZenreNor.Mobile.Core.Diagnostics;
 
 namespace ZenreNor.Mobile.Core.Meetings
 {

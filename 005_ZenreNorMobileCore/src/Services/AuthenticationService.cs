@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using ZenreNor.Mobile.Core.Authentication;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Services.Interface;
-using ZenreNor.PlatformServices.Shared.Log;
 
 namespace ZenreNor.Mobile.Core.Services
 {

@@ -12,17 +12,11 @@ using ZenreNor.PlatformServices.Client.Connectivity;
 using ZenreNor.PlatformServices.Component.Interface.Cryptography;
 using ZenreNor.PlatformServices.Diagnostics;
 using ZenreNor.PlatformServices.MasterData.Contracts;
-using ZenreNor.PlatformServices.Shared.Attributes;
-using ZenreNor.PlatformServices.Shared.Communication;
-using ZenreNor.PlatformServices.Shared.Exceptions.Client;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using ZenreNor.PlatformServices.Shared.Security;
 using ZenreNor.PlatformServices.Shared.Security.AuthenticationTokenProviders;
 using ZenreNor.PlatformServices.Shared.Security.Credentials;
-using ZenreNor.PlatformServices.Shared.Timing;
 using ZenreNor.PlatformServices.Shared.Utilities;
-using ZenreNor.PlatformServices.SystemConfiguration.Contracts.Enumerations;
-using ZenreNor.PlatformServices.Views.Contracts.Parameters;
 using JetBrains.Annotations;
 
 namespace ZenreNor.Mobile.Core.Services

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.IO;
 using System.Threading.Tasks;
+using ZenreNor.PlatformServices.Shared.Utilities;
 
 namespace ZenreNor.PlatformServices.Shared
 {

@@ -233,5 +233,11 @@ namespace ZenreNor.PlatformServices.Shared
 				return dt.Date;
 			}
 		}
+
+		/// <summary>
+		/// Data contract namespace of the shared protocol types; the same value as
+		/// <see cref="Addressing.Namespaces.DataContractNS"/>.
+		/// </summary>
+		public const string CSNamespace = Addressing.Namespaces.DataContractNS;
 	}
 }

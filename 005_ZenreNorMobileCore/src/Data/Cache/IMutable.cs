@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using ZenreNor.Mobile.Core.Diagnostics;
 
 namespace ZenreNor.Mobile.Core.Data.Cache
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using ZenreNor.PlatformServices.Client.Connectivity;
-using ZenreNor.PlatformServices.Contracts.HumanAccessService;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using ZenreNor.PlatformServices.Shared.Protocol.Filters;
 

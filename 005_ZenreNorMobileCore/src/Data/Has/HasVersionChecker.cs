@@ -5,8 +5,6 @@ using System.Reflection;
 using System.Threading.Tasks;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.PlatformServices.Client.Connectivity;
-using ZenreNor.PlatformServices.Contracts.HumanAccessService;
-using Contract;
 
 namespace ZenreNor.Mobile.Core.Data.Has
 {

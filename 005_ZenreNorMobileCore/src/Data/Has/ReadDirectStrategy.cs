@@ -2,7 +2,6 @@ using System.Threading.Tasks;
 using ZenreNor.Mobile.Core.Data.Cache;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.PlatformServices.Client.Connectivity;
-using ZenreNor.PlatformServices.Contracts.HumanAccessService;
 
 namespace ZenreNor.Mobile.Core.Data.Has
 {

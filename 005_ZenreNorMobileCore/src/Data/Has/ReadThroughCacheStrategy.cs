@@ -6,7 +6,6 @@ using ZenreNor.Mobile.Core.Data.Cache;
 using ZenreNor.Mobile.Core.Extensions;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.PlatformServices.Client.Connectivity;
-using ZenreNor.PlatformServices.Contracts.HumanAccessService;
 using ZenreNor.PlatformServices.Shared.Utilities;
 
 namespace ZenreNor.Mobile.Core.Data.Has

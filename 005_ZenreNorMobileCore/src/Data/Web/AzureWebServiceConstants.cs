@@ -1,4 +1,3 @@
-using ZenreNor.PlatformServices.Client.Application;
 
 namespace ZenreNor.Mobile.Core.Data.Web
 {

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using MacAllan;
-using MacAllan.Falcon.Args;
 
 namespace ZenreNor.MacAllan
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ZenreNor.MacAllan.Resources;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Services.Interface;
 

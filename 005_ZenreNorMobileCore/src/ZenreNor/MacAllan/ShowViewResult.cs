@@ -4,7 +4,6 @@ using System;
 using System.Threading.Tasks;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Core.Services.Interface;
-using MacAllan.Falcon;
 
 namespace ZenreNor.MacAllan
 {

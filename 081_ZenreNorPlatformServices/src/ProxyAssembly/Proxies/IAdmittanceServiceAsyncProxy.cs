@@ -55,7 +55,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies {
                         new ActionParameterInfo("admissionPeriodId", typeof(HiXObjectReference), admissionPeriodId), 
             new ActionParameterInfo("options", typeof(ServiceViewOptions), options), 
 
-                }, typeof(ExchangeObject));
+                }, typeof(ExchangeObject), null);
                 // The handler returns an object that is cast back to the declared return type. If
                 // it returns something else, the cast throws InvalidCastException at the await.
                 // ConfigureAwait(false) keeps the continuation off the caller's synchronization
@@ -68,7 +68,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies {
                         new ActionParameterInfo("admittanceId", typeof(HiXObjectReference), admittanceId), 
             new ActionParameterInfo("options", typeof(ServiceViewOptions), options), 
 
-                }, typeof(ExchangeObject));
+                }, typeof(ExchangeObject), null);
                 return (ExchangeObject)await _workAsyncFunc(action).ConfigureAwait(false);
             }
 
@@ -81,7 +81,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies {
                         new ActionParameterInfo("sortDirection", typeof(SortDirection), sortDirection), 
             new ActionParameterInfo("options", typeof(ServiceQueryOptions), options), 
 
-                }, typeof(ExchangeCollection));
+                }, typeof(ExchangeCollection), null);
                 return (ExchangeCollection)await _workAsyncFunc(action).ConfigureAwait(false);
             }
 
@@ -89,7 +89,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies {
                 var action = new ActionInfo("GetAdmittanceHistoryAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IAdmittanceService/GetAdmittanceHistory", "http://schemas.zenrenor.com/platformservices/servicecontract/IAdmittanceService/GetAdmittanceHistoryResponse", new[] {
                         new ActionParameterInfo("options", typeof(ServiceQueryOptions), options), 
 
-                }, typeof(ExchangeCollection));
+                }, typeof(ExchangeCollection), null);
                 return (ExchangeCollection)await _workAsyncFunc(action).ConfigureAwait(false);
             }
 
@@ -99,7 +99,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies {
             new ActionParameterInfo("hixOverviewId", typeof(HiXObjectReference), hixOverviewId), 
             new ActionParameterInfo("options", typeof(ServiceQueryOptions), options), 
 
-                }, typeof(ExchangeCollection));
+                }, typeof(ExchangeCollection), null);
                 return (ExchangeCollection)await _workAsyncFunc(action).ConfigureAwait(false);
             }
 
@@ -113,7 +113,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies {
                         new ActionParameterInfo("departmentId", typeof(HiXObjectReference), departmentId), 
             new ActionParameterInfo("options", typeof(ServiceQueryOptions), options), 
 
-                }, typeof(ExchangeCollection));
+                }, typeof(ExchangeCollection), null);
                 return (ExchangeCollection)await _workAsyncFunc(action).ConfigureAwait(false);
             }
 
@@ -133,7 +133,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies {
             new ActionParameterInfo("includeCoPractitioners", typeof(bool), includeCoPractitioners), 
             new ActionParameterInfo("options", typeof(ServiceQueryOptions), options), 
 
-                }, typeof(ExchangeCollection));
+                }, typeof(ExchangeCollection), null);
                 return (ExchangeCollection)await _workAsyncFunc(action).ConfigureAwait(false);
             }
 
@@ -146,7 +146,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies {
                         new ActionParameterInfo("numberOfDaysToIncludeDischarges", typeof(int), numberOfDaysToIncludeDischarges), 
             new ActionParameterInfo("options", typeof(ServiceQueryOptions), options), 
 
-                }, typeof(ExchangeCollection));
+                }, typeof(ExchangeCollection), null);
                 return (ExchangeCollection)await _workAsyncFunc(action).ConfigureAwait(false);
             }
 
@@ -155,7 +155,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies {
                         new ActionParameterInfo("departmentId", typeof(HiXObjectReference), departmentId), 
             new ActionParameterInfo("options", typeof(ServiceViewOptions), options), 
 
-                }, typeof(ExchangeObject));
+                }, typeof(ExchangeObject), null);
                 return (ExchangeObject)await _workAsyncFunc(action).ConfigureAwait(false);
             }
 
@@ -163,7 +163,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies {
                 var action = new ActionInfo("GetLastSelectedDepartmentAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IAdmittanceService/GetLastSelectedDepartment", "http://schemas.zenrenor.com/platformservices/servicecontract/IAdmittanceService/GetLastSelectedDepartmentResponse", new[] {
                         new ActionParameterInfo("options", typeof(ServiceViewOptions), options), 
 
-                }, typeof(ExchangeObject));
+                }, typeof(ExchangeObject), null);
                 return (ExchangeObject)await _workAsyncFunc(action).ConfigureAwait(false);
             }
 
@@ -175,7 +175,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies {
                 var action = new ActionInfo("GetMyAdmissionDepartmentsAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IAdmittanceService/GetMyAdmissionDepartments", "http://schemas.zenrenor.com/platformservices/servicecontract/IAdmittanceService/GetMyAdmissionDepartmentsResponse", new[] {
                         new ActionParameterInfo("options", typeof(ServiceQueryOptions), options), 
 
-                }, typeof(ExchangeCollection));
+                }, typeof(ExchangeCollection), null);
                 return (ExchangeCollection)await _workAsyncFunc(action).ConfigureAwait(false);
             }
 
@@ -184,7 +184,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies {
                         new ActionParameterInfo("admittanceId", typeof(HiXObjectReference), admittanceId), 
             new ActionParameterInfo("options", typeof(ServiceQueryOptions), options), 
 
-                }, typeof(ExchangeObject));
+                }, typeof(ExchangeObject), null);
                 return (ExchangeObject)await _workAsyncFunc(action).ConfigureAwait(false);
             }
 
@@ -217,7 +217,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies {
                 var action = new ActionInfo("GetPractitionerForCurrentAdmittanceAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IAdmittanceService/GetPractitionerForCurrentAdmittance", "http://schemas.zenrenor.com/platformservices/servicecontract/IAdmittanceService/GetPractitionerForCurrentAdmittanceResponse", new[] {
                         new ActionParameterInfo("options", typeof(ServiceQueryOptions), options), 
 
-                }, typeof(ExchangeObject));
+                }, typeof(ExchangeObject), null);
                 return (ExchangeObject)await _workAsyncFunc(action).ConfigureAwait(false);
             }
 
@@ -225,7 +225,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies {
                 var action = new ActionInfo("GetWardLocationsForCurrentUserAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IAdmittanceService/GetWardLocationsForCurrentUser", "http://schemas.zenrenor.com/platformservices/servicecontract/IAdmittanceService/GetWardLocationsForCurrentUserResponse", new[] {
                         new ActionParameterInfo("options", typeof(ServiceQueryOptions), options), 
 
-                }, typeof(ExchangeCollection));
+                }, typeof(ExchangeCollection), null);
                 return (ExchangeCollection)await _workAsyncFunc(action).ConfigureAwait(false);
             }
 
@@ -238,7 +238,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies {
                         new ActionParameterInfo("organisationalUnitIds", typeof(HiXCollectionReference), organisationalUnitIds), 
             new ActionParameterInfo("options", typeof(ServiceQueryOptions), options), 
 
-                }, typeof(ExchangeCollection));
+                }, typeof(ExchangeCollection), null);
                 return (ExchangeCollection)await _workAsyncFunc(action).ConfigureAwait(false);
             }
 
@@ -248,7 +248,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies {
                         new ActionParameterInfo("wardLocationId", typeof(HiXObjectReference), wardLocationId), 
             new ActionParameterInfo("options", typeof(ServiceQueryOptions), options), 
 
-                }, typeof(ExchangeCollection));
+                }, typeof(ExchangeCollection), null);
                 return (ExchangeCollection)await _workAsyncFunc(action).ConfigureAwait(false);
             }
 
@@ -263,7 +263,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies {
             new ActionParameterInfo("includeCoPractitioners", typeof(bool), includeCoPractitioners), 
             new ActionParameterInfo("options", typeof(ServiceQueryOptions), options), 
 
-                }, typeof(ExchangeCollection));
+                }, typeof(ExchangeCollection), null);
                 return (ExchangeCollection)await _workAsyncFunc(action).ConfigureAwait(false);
             }
 
@@ -282,7 +282,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies {
             new ActionParameterInfo("includeCoPractitioners", typeof(bool), includeCoPractitioners), 
             new ActionParameterInfo("options", typeof(ServiceQueryOptions), options), 
 
-                }, typeof(ExchangeCollection));
+                }, typeof(ExchangeCollection), null);
                 return (ExchangeCollection)await _workAsyncFunc(action).ConfigureAwait(false);
             }
 
@@ -302,7 +302,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies {
             new ActionParameterInfo("includePlannedAdmittances", typeof(bool), includePlannedAdmittances), 
             new ActionParameterInfo("options", typeof(ServiceQueryOptions), options), 
 
-                }, typeof(ExchangeCollection));
+                }, typeof(ExchangeCollection), null);
                 return (ExchangeCollection)await _workAsyncFunc(action).ConfigureAwait(false);
             }
 
@@ -311,7 +311,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies {
                         new ActionParameterInfo("wardLocationId", typeof(HiXObjectReference), wardLocationId), 
             new ActionParameterInfo("options", typeof(ServiceViewOptions), options), 
 
-                }, typeof(ExchangeObject));
+                }, typeof(ExchangeObject), null);
                 return (ExchangeObject)await _workAsyncFunc(action).ConfigureAwait(false);
             }
 
@@ -319,7 +319,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies {
                 var action = new ActionInfo("GetLastSelectedWardLocationAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IAdmittanceService/GetLastSelectedWardLocation", "http://schemas.zenrenor.com/platformservices/servicecontract/IAdmittanceService/GetLastSelectedWardLocationResponse", new[] {
                         new ActionParameterInfo("options", typeof(ServiceViewOptions), options), 
 
-                }, typeof(ExchangeObject));
+                }, typeof(ExchangeObject), null);
                 return (ExchangeObject)await _workAsyncFunc(action).ConfigureAwait(false);
             }
 
@@ -345,7 +345,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies {
             new ActionParameterInfo("includePlanned", typeof(bool), includePlanned), 
             new ActionParameterInfo("options", typeof(ServiceQueryOptions), options), 
 
-                }, typeof(BedOccupationResultModel));
+                }, typeof(BedOccupationResultModel), null);
                 return (BedOccupationResultModel)await _workAsyncFunc(action).ConfigureAwait(false);
             }
 
@@ -357,7 +357,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies {
                 var action = new ActionInfo("AddToMyBedsAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IAdmittanceService/AddToMyBeds", "http://schemas.zenrenor.com/platformservices/servicecontract/IAdmittanceService/AddToMyBedsResponse", new[] {
                         new ActionParameterInfo("bedLocationId", typeof(HiXObjectReference), bedLocationId), 
 
-                }, typeof(void));
+                }, typeof(void), null);
                 await _workAsyncFunc(action).ConfigureAwait(false);
             }
 
@@ -369,7 +369,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies {
                 var action = new ActionInfo("DeleteFromMyBedsAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IAdmittanceService/DeleteFromMyBeds", "http://schemas.zenrenor.com/platformservices/servicecontract/IAdmittanceService/DeleteFromMyBedsResponse", new[] {
                         new ActionParameterInfo("bedLocationId", typeof(HiXObjectReference), bedLocationId), 
 
-                }, typeof(void));
+                }, typeof(void), null);
                 await _workAsyncFunc(action).ConfigureAwait(false);
             }
 
@@ -390,7 +390,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies {
                 var action = new ActionInfo("GetMyOrganisationalUnitsForContextAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IAdmittanceService/GetMyOrganisationalUnitsForContext", "http://schemas.zenrenor.com/platformservices/servicecontract/IAdmittanceService/GetMyOrganisationalUnitsForContextResponse", new[] {
                         new ActionParameterInfo("options", typeof(ServiceQueryOptions), options), 
 
-                }, typeof(ExchangeCollection));
+                }, typeof(ExchangeCollection), null);
                 return (ExchangeCollection)await _workAsyncFunc(action).ConfigureAwait(false);
             }
 
@@ -407,7 +407,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies {
             new ActionParameterInfo("includePlanned", typeof(bool), includePlanned), 
             new ActionParameterInfo("options", typeof(ServiceQueryOptions), options), 
 
-                }, typeof(BedOccupationResultModel));
+                }, typeof(BedOccupationResultModel), null);
                 return (BedOccupationResultModel)await _workAsyncFunc(action).ConfigureAwait(false);
             }
     }

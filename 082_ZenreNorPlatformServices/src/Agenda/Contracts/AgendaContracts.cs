@@ -63,5 +63,9 @@ namespace ZenreNor.PlatformServices.Agenda.Contracts
         /// The highest value is 5. A new member needs a new number, not one that is already in use.
         /// </summary>
         Spout = 5,
+        Block = 6,
+        Blockade = 7,
+        Cancel = 8,
+        Movement = 9,
     }
 }

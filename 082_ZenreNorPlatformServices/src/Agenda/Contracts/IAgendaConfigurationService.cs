@@ -1,6 +1,6 @@
 using ZenreNor.PlatformServices.Shared;
 using ZenreNor.PlatformServices.Shared.Protocol;
-using ZenreNor.PlatformServices.Shared.AllowExecution;
+using static ZenreNor.PlatformServices.Shared.AllowExecution;
 
 namespace ZenreNor.PlatformServices.Agenda.Contracts
 {

@@ -7,6 +7,7 @@ namespace ZenreNor.PlatformServices.Agenda.Contracts
 	{
 		Appointments,
 		FreeSpaces,
-		FreeSpacesOrAppointments
+		FreeSpacesOrAppointments,
+		ANY
 	}
 }

@@ -44,13 +44,13 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
       // The action and replyAction strings are the wire contract for this operation and are sent
       // exactly as written. A change to either, even in spelling or case, stops the remote side
       // from matching the call. Every method below follows the same rule.
-      ActionInfo actionInfo = new ActionInfo(methodName: "GetMyAgendasAsync",
+      ActionInfo actionInfo = new ActionInfo(name: "GetMyAgendasAsync",
          action: "http://schemas.zenrenor.com/platformservices/servicecontract/IAgendaService/GetMyAgendas",          
          replyAction: "http://schemas.zenrenor.com/platformservices/servicecontract/IAgendaService/GetMyAgendasResponse",
          new ActionParameterInfo[] { 
            new ActionParameterInfo("options",typeof(ServiceQueryOptions), options )},
          typeof(ExchangeCollection),            
-         outParameters: null);
+         defaultReturnValue: null);
 
 			// The cast runs after the await, so a transport result of any other type ends the task
 			// with an InvalidCastException instead of a wrong-typed value. A null result passes
@@ -62,28 +62,28 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 
 		public async Task<ExchangeCollection> GetSubAgendasForAgendaAsync([HiXClassId("AGENDA_AGENDA")] HiXObjectReference agendaId, ServiceQueryOptions options)
 		{
-      ActionInfo actionInfo = new ActionInfo(methodName: "GetSubAgendasForAgendaAsync",
+      ActionInfo actionInfo = new ActionInfo(name: "GetSubAgendasForAgendaAsync",
          action: "http://schemas.zenrenor.com/platformservices/servicecontract/IAgendaService/GetSubAgendasForAgenda",          
          replyAction: "http://schemas.zenrenor.com/platformservices/servicecontract/IAgendaService/GetSubAgendasForAgendaResponse",
          new ActionParameterInfo[] { 
            new ActionParameterInfo("agendaId",typeof(HiXObjectReference), agendaId ),
          new ActionParameterInfo("options",typeof(ServiceQueryOptions), options )},
          typeof(ExchangeCollection),            
-         outParameters: null);
+         defaultReturnValue: null);
 
 			return (ExchangeCollection) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
 		}
 
 		public async Task<ExchangeObject> GetAppointmentAsync([HiXClassId("AGENDA_AFSPRAAK")] HiXObjectReference appointmentId, ServiceViewOptions options)
 		{
-      ActionInfo actionInfo = new ActionInfo(methodName: "GetAppointmentAsync",
+      ActionInfo actionInfo = new ActionInfo(name: "GetAppointmentAsync",
          action: "http://schemas.zenrenor.com/platformservices/servicecontract/IAgendaService/GetAppointment",          
          replyAction: "http://schemas.zenrenor.com/platformservices/servicecontract/IAgendaService/GetAppointmentResponse",
          new ActionParameterInfo[] { 
            new ActionParameterInfo("appointmentId",typeof(HiXObjectReference), appointmentId ),
          new ActionParameterInfo("options",typeof(ServiceViewOptions), options )},
          typeof(ExchangeObject),            
-         outParameters: null);
+         defaultReturnValue: null);
 
 			return (ExchangeObject) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
 		}
@@ -93,13 +93,13 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
       // The result is raw bytes with no decoding here. The method name and both action strings
       // must stay identical to the remote contract as spelled, even if the C# method is renamed
       // elsewhere.
-      ActionInfo actionInfo = new ActionInfo(methodName: "GetAppoinmentAsIcsAsync",
+      ActionInfo actionInfo = new ActionInfo(name: "GetAppoinmentAsIcsAsync",
          action: "http://schemas.zenrenor.com/platformservices/servicecontract/IAgendaService/GetAppoinmentAsIcs",          
          replyAction: "http://schemas.zenrenor.com/platformservices/servicecontract/IAgendaService/GetAppoinmentAsIcsResponse",
          new ActionParameterInfo[] { 
            new ActionParameterInfo("appointmentId",typeof(HiXObjectReference), appointmentId )},
          typeof(byte[]),            
-         outParameters: null);
+         defaultReturnValue: null);
 
 			return (byte[]) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
 		}
@@ -108,28 +108,28 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 		{
       // This call and the ByMutationUser variant below build the same parameter list and differ
       // only in their action strings.
-      ActionInfo actionInfo = new ActionInfo(methodName: "GetAppointmentMutationsForAppointmentAsync",
+      ActionInfo actionInfo = new ActionInfo(name: "GetAppointmentMutationsForAppointmentAsync",
          action: "http://schemas.zenrenor.com/platformservices/servicecontract/IAgendaService/GetAppointmentMutationsForAppointment",          
          replyAction: "http://schemas.zenrenor.com/platformservices/servicecontract/IAgendaService/GetAppointmentMutationsForAppointmentResponse",
          new ActionParameterInfo[] { 
            new ActionParameterInfo("appointmentId",typeof(HiXObjectReference), appointmentId ),
          new ActionParameterInfo("options",typeof(ServiceQueryOptions), options )},
          typeof(ExchangeCollection),            
-         outParameters: null);
+         defaultReturnValue: null);
 
 			return (ExchangeCollection) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
 		}
 
 		public async Task<ExchangeCollection> GetAppointmentMutationsForAppointmentByMutationUserAsync([HiXClassId("AGENDA_AFSPRAAK")] HiXObjectReference appointmentId, ServiceQueryOptions options)
 		{
-      ActionInfo actionInfo = new ActionInfo(methodName: "GetAppointmentMutationsForAppointmentByMutationUserAsync",
+      ActionInfo actionInfo = new ActionInfo(name: "GetAppointmentMutationsForAppointmentByMutationUserAsync",
          action: "http://schemas.zenrenor.com/platformservices/servicecontract/IAgendaService/GetAppointmentMutationsForAppointmentByMutationUser",          
          replyAction: "http://schemas.zenrenor.com/platformservices/servicecontract/IAgendaService/GetAppointmentMutationsForAppointmentByMutationUserResponse",
          new ActionParameterInfo[] { 
            new ActionParameterInfo("appointmentId",typeof(HiXObjectReference), appointmentId ),
          new ActionParameterInfo("options",typeof(ServiceQueryOptions), options )},
          typeof(ExchangeCollection),            
-         outParameters: null);
+         defaultReturnValue: null);
 
 			return (ExchangeCollection) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
 		}
@@ -139,7 +139,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
       // The three flags are boxed and sent as separate named booleans. Their order in the array
       // follows the signature, and the service, not this proxy, decides what the flags mean in
       // combination.
-      ActionInfo actionInfo = new ActionInfo(methodName: "GetReferralsAsync",
+      ActionInfo actionInfo = new ActionInfo(name: "GetReferralsAsync",
          action: "http://schemas.zenrenor.com/platformservices/servicecontract/IAgendaService/GetReferrals",          
          replyAction: "http://schemas.zenrenor.com/platformservices/servicecontract/IAgendaService/GetReferralsResponse",
          new ActionParameterInfo[] { 
@@ -148,7 +148,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
          new ActionParameterInfo("includeCancelledReferrals",typeof(bool), includeCancelledReferrals ),
          new ActionParameterInfo("options",typeof(ServiceQueryOptions), options )},
          typeof(ExchangeCollection),            
-         outParameters: null);
+         defaultReturnValue: null);
 
 			return (ExchangeCollection) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
 		}
@@ -157,14 +157,14 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 		{
       // This call and the next one change state on the service side. A retry by the transport
       // could register presence twice. The status result is typed with AgendaStatus.
-      ActionInfo actionInfo = new ActionInfo(methodName: "RegisterPresenceForAppointmentAsync",
+      ActionInfo actionInfo = new ActionInfo(name: "RegisterPresenceForAppointmentAsync",
          action: "http://schemas.zenrenor.com/platformservices/servicecontract/IAgendaService/RegisterPresenceForAppointment",          
          replyAction: "http://schemas.zenrenor.com/platformservices/servicecontract/IAgendaService/RegisterPresenceForAppointmentResponse",
          new ActionParameterInfo[] { 
            new ActionParameterInfo("appointmentId",typeof(HiXObjectReference), appointmentId ),
          new ActionParameterInfo("options",typeof(ServiceViewOptions), options )},
          typeof(ExchangeObjectWithStatus<AgendaStatus>),            
-         outParameters: null);
+         defaultReturnValue: null);
 
 			return (ExchangeObjectWithStatus<AgendaStatus>) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
 		}
@@ -173,14 +173,14 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 		{
       // The only difference from RegisterPresenceForAppointmentAsync is the action address, so
       // swapping the two strings would record the other presence status.
-      ActionInfo actionInfo = new ActionInfo(methodName: "RegisterPresenceStatusTooLateForAppointmentAsync",
+      ActionInfo actionInfo = new ActionInfo(name: "RegisterPresenceStatusTooLateForAppointmentAsync",
          action: "http://schemas.zenrenor.com/platformservices/servicecontract/IAgendaService/RegisterPresenceStatusTooLateForAppointment",          
          replyAction: "http://schemas.zenrenor.com/platformservices/servicecontract/IAgendaService/RegisterPresenceStatusTooLateForAppointmentResponse",
          new ActionParameterInfo[] { 
            new ActionParameterInfo("appointmentId",typeof(HiXObjectReference), appointmentId ),
          new ActionParameterInfo("options",typeof(ServiceViewOptions), options )},
          typeof(ExchangeObjectWithStatus<AgendaStatus>),            
-         outParameters: null);
+         defaultReturnValue: null);
 
 			return (ExchangeObjectWithStatus<AgendaStatus>) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
 		}
@@ -191,7 +191,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 		/// </summary>
 		public async Task<ExchangeObject> GetPrimaryAppointmentAsync([HiXClassId("AGENDA_COMBINAT")] HiXObjectReference combiAppointmentId, [HiXClassId("WEBAGEN_AGVRWVRG")] HiXObjectReference referralDefinitionId, ServiceViewOptions options)
 		{
-      ActionInfo actionInfo = new ActionInfo(methodName: "GetPrimaryAppointmentAsync",
+      ActionInfo actionInfo = new ActionInfo(name: "GetPrimaryAppointmentAsync",
          action: "http://schemas.zenrenor.com/platformservices/servicecontract/IAgendaService/GetPrimaryAppointment",          
          replyAction: "http://schemas.zenrenor.com/platformservices/servicecontract/IAgendaService/GetPrimaryAppointmentResponse",
          new ActionParameterInfo[] { 
@@ -199,7 +199,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
          new ActionParameterInfo("referralDefinitionId",typeof(HiXObjectReference), referralDefinitionId ),
          new ActionParameterInfo("options",typeof(ServiceViewOptions), options )},
          typeof(ExchangeObject),            
-         outParameters: null);
+         defaultReturnValue: null);
 
 			return (ExchangeObject) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
 		}
@@ -217,7 +217,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
       // The parameter names here must equal the remote contract's parameter names, because they
       // are the keys the transport packs by. The array order matches the method signature:
       // referralDefinitionId first, options last.
-      ActionInfo actionInfo = new ActionInfo(methodName: "SearchFreeCombiAppointmentSlotsAsync",
+      ActionInfo actionInfo = new ActionInfo(name: "SearchFreeCombiAppointmentSlotsAsync",
          action: "http://schemas.zenrenor.com/platformservices/servicecontract/IAgendaService/SearchFreeCombiAppointmentSlots",          
          replyAction: "http://schemas.zenrenor.com/platformservices/servicecontract/IAgendaService/SearchFreeCombiAppointmentSlotsResponse",
          new ActionParameterInfo[] { 
@@ -229,7 +229,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
          new ActionParameterInfo("currentSlotId",typeof(HiXObjectReference), currentSlotId ),
          new ActionParameterInfo("options",typeof(ServiceViewOptions), options )},
          typeof(ExchangeObject),            
-         outParameters: null);
+         defaultReturnValue: null);
 
 			return (ExchangeObject) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
 		}
@@ -240,7 +240,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 		/// </summary>
 		public async Task<ExchangeObject> SearchFreeCombiAppointmentSlotsForExistingCombiAsync([HiXClassId("AGENDA_COMBINAT")] HiXObjectReference combiAppointmentId, DateTime startDate, DateTime endDate, int searchMonths, [HiXParameter(AllowNull=true)][HiXClassId("AGENDA_AFSPRAAKSLOT")] HiXObjectReference currentSlotId, ServiceViewOptions options)
 		{
-      ActionInfo actionInfo = new ActionInfo(methodName: "SearchFreeCombiAppointmentSlotsForExistingCombiAsync",
+      ActionInfo actionInfo = new ActionInfo(name: "SearchFreeCombiAppointmentSlotsForExistingCombiAsync",
          action: "http://schemas.zenrenor.com/platformservices/servicecontract/IAgendaService/SearchFreeCombiAppointmentSlotsForExistingCombi",          
          replyAction: "http://schemas.zenrenor.com/platformservices/servicecontract/IAgendaService/SearchFreeCombiAppointmentSlotsForExistingCombiResponse",
          new ActionParameterInfo[] { 
@@ -251,7 +251,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
          new ActionParameterInfo("currentSlotId",typeof(HiXObjectReference), currentSlotId ),
          new ActionParameterInfo("options",typeof(ServiceViewOptions), options )},
          typeof(ExchangeObject),            
-         outParameters: null);
+         defaultReturnValue: null);
 
 			return (ExchangeObject) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
 		}
@@ -260,7 +260,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 		{
       // minimumSearchDays is forwarded as an int without a range check. Zero or a negative value
       // reaches the service unchanged.
-      ActionInfo actionInfo = new ActionInfo(methodName: "SearchFreeCombiAppointmentSlotsMinimalSettingsAsync",
+      ActionInfo actionInfo = new ActionInfo(name: "SearchFreeCombiAppointmentSlotsMinimalSettingsAsync",
          action: "http://schemas.zenrenor.com/platformservices/servicecontract/IAgendaService/SearchFreeCombiAppointmentSlotsMinimalSettings",          
          replyAction: "http://schemas.zenrenor.com/platformservices/servicecontract/IAgendaService/SearchFreeCombiAppointmentSlotsMinimalSettingsResponse",
          new ActionParameterInfo[] { 
@@ -268,21 +268,21 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
          new ActionParameterInfo("minimumSearchDays",typeof(int), minimumSearchDays ),
          new ActionParameterInfo("options",typeof(ServiceViewOptions), options )},
          typeof(ExchangeCollection),            
-         outParameters: null);
+         defaultReturnValue: null);
 
 			return (ExchangeCollection) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
 		}
 
 		public async Task<ExchangeObject> GetSlotAsync([HiXClassId("AGENDA_AFSPRAAKSLOT")] HiXObjectReference slotId, ServiceViewOptions options)
 		{
-      ActionInfo actionInfo = new ActionInfo(methodName: "GetSlotAsync",
+      ActionInfo actionInfo = new ActionInfo(name: "GetSlotAsync",
          action: "http://schemas.zenrenor.com/platformservices/servicecontract/IAgendaService/GetSlot",          
          replyAction: "http://schemas.zenrenor.com/platformservices/servicecontract/IAgendaService/GetSlotResponse",
          new ActionParameterInfo[] { 
            new ActionParameterInfo("slotId",typeof(HiXObjectReference), slotId ),
          new ActionParameterInfo("options",typeof(ServiceViewOptions), options )},
          typeof(ExchangeObject),            
-         outParameters: null);
+         defaultReturnValue: null);
 
 			return (ExchangeObject) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
 		}
@@ -290,7 +290,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 		public async Task<ExchangeCollection> GetAppointmentsAsync(bool showFutureAppointments, bool showHistoricalAppointments, ServiceQueryOptions options)
 		{
       // Both flags are sent as given. Passing false for both is not rejected here.
-      ActionInfo actionInfo = new ActionInfo(methodName: "GetAppointmentsAsync",
+      ActionInfo actionInfo = new ActionInfo(name: "GetAppointmentsAsync",
          action: "http://schemas.zenrenor.com/platformservices/servicecontract/IAgendaService/GetAppointments",          
          replyAction: "http://schemas.zenrenor.com/platformservices/servicecontract/IAgendaService/GetAppointmentsResponse",
          new ActionParameterInfo[] { 
@@ -298,7 +298,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
          new ActionParameterInfo("showHistoricalAppointments",typeof(bool), showHistoricalAppointments ),
          new ActionParameterInfo("options",typeof(ServiceQueryOptions), options )},
          typeof(ExchangeCollection),            
-         outParameters: null);
+         defaultReturnValue: null);
 
 			return (ExchangeCollection) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
 		}
@@ -307,7 +307,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 		{
       // hixOverviewId has no AllowNull attribute, unlike the nullable slot and location references
       // in the search calls.
-      ActionInfo actionInfo = new ActionInfo(methodName: "GetAppointmentsWithOverviewAsync",
+      ActionInfo actionInfo = new ActionInfo(name: "GetAppointmentsWithOverviewAsync",
          action: "http://schemas.zenrenor.com/platformservices/servicecontract/IAgendaService/GetAppointmentsWithOverview",          
          replyAction: "http://schemas.zenrenor.com/platformservices/servicecontract/IAgendaService/GetAppointmentsWithOverviewResponse",
          new ActionParameterInfo[] { 
@@ -316,7 +316,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
          new ActionParameterInfo("hixOverviewId",typeof(HiXObjectReference), hixOverviewId ),
          new ActionParameterInfo("options",typeof(ServiceQueryOptions), options )},
          typeof(ExchangeCollection),            
-         outParameters: null);
+         defaultReturnValue: null);
 
 			return (ExchangeCollection) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
 		}

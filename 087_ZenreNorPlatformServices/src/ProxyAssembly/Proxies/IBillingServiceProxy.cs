@@ -53,7 +53,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                 {
                     new ActionParameterInfo("options", typeof(ZenreNor.PlatformServices.Shared.Protocol.ServiceQueryOptions), options),
                 },
-                typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeCollection));
+                typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeCollection), null);
                 
             // The reply type given to ActionInfo and the type in this cast must name the same
             // type. A reference cast passes null through unchanged. A different runtime type
@@ -74,7 +74,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo("quantity", typeof(System.Int32), quantity),
                     new ActionParameterInfo("options", typeof(ZenreNor.PlatformServices.Shared.Protocol.ServiceViewOptions), options),
                 },
-                typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObjectWithStatus<ZenreNor.PlatformServices.Shared.Protocol.PostObjectStatus>));
+                typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObjectWithStatus<ZenreNor.PlatformServices.Shared.Protocol.PostObjectStatus>), null);
                 
             return (ExchangeObjectWithStatus<PostObjectStatus>)_workFunc(actionInfo);
         }
@@ -90,7 +90,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo("actId", typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), actId),
                     new ActionParameterInfo("options", typeof(ZenreNor.PlatformServices.Shared.Protocol.ServiceViewOptions), options),
                 },
-                typeof(void));
+                typeof(void), null);
                 
             _workFunc(actionInfo);
         }
@@ -106,7 +106,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo("actId", typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), actId),
                     new ActionParameterInfo("options", typeof(ZenreNor.PlatformServices.Shared.Protocol.ServiceViewOptions), options),
                 },
-                typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObjectWithStatus<ZenreNor.PlatformServices.Shared.Protocol.PostObjectStatus>));
+                typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObjectWithStatus<ZenreNor.PlatformServices.Shared.Protocol.PostObjectStatus>), null);
                 
             return (ExchangeObjectWithStatus<PostObjectStatus>)_workFunc(actionInfo);
         }
@@ -127,7 +127,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo("executorId", typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), executorId),
                     new ActionParameterInfo("options", typeof(ZenreNor.PlatformServices.Shared.Protocol.ServiceViewOptions), options),
                 },
-                typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObjectWithStatus<ZenreNor.PlatformServices.Shared.Protocol.PostObjectStatus>));
+                typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObjectWithStatus<ZenreNor.PlatformServices.Shared.Protocol.PostObjectStatus>), null);
                 
             return (ExchangeObjectWithStatus<PostObjectStatus>)_workFunc(actionInfo);
         }
@@ -150,7 +150,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo("admittancePeriodId", typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), admittancePeriodId),
                     new ActionParameterInfo("options", typeof(ZenreNor.PlatformServices.Shared.Protocol.ServiceViewOptions), options),
                 },
-                typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObjectWithStatus<ZenreNor.PlatformServices.Shared.Protocol.PostObjectStatus>));
+                typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObjectWithStatus<ZenreNor.PlatformServices.Shared.Protocol.PostObjectStatus>), null);
                 
             return (ExchangeObjectWithStatus<PostObjectStatus>)_workFunc(actionInfo);
         }
@@ -172,7 +172,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo("appointmentSlotId", typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), appointmentSlotId),
                     new ActionParameterInfo("options", typeof(ZenreNor.PlatformServices.Shared.Protocol.ServiceViewOptions), options),
                 },
-                typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObjectWithStatus<ZenreNor.PlatformServices.Shared.Protocol.PostObjectStatus>));
+                typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObjectWithStatus<ZenreNor.PlatformServices.Shared.Protocol.PostObjectStatus>), null);
                 
             return (ExchangeObjectWithStatus<PostObjectStatus>)_workFunc(actionInfo);
         }
@@ -194,7 +194,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo("surgeryScheduleId", typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), surgeryScheduleId),
                     new ActionParameterInfo("options", typeof(ZenreNor.PlatformServices.Shared.Protocol.ServiceViewOptions), options),
                 },
-                typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObjectWithStatus<ZenreNor.PlatformServices.Shared.Protocol.PostObjectStatus>));
+                typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObjectWithStatus<ZenreNor.PlatformServices.Shared.Protocol.PostObjectStatus>), null);
                 
             return (ExchangeObjectWithStatus<PostObjectStatus>)_workFunc(actionInfo);
         }
@@ -209,7 +209,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                 {
                     new ActionParameterInfo("options", typeof(ZenreNor.PlatformServices.Shared.Protocol.ServiceQueryOptions), options),
                 },
-                typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject));
+                typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject), null);
                 
             // ExchangeObject is the single-object reply type, without a status wrapper.
             return (ExchangeObject)_workFunc(actionInfo);
@@ -232,7 +232,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo("emergencyRegistrationId", typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), emergencyRegistrationId),
                     new ActionParameterInfo("options", typeof(ZenreNor.PlatformServices.Shared.Protocol.ServiceViewOptions), options),
                 },
-                typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObjectWithStatus<ZenreNor.PlatformServices.Shared.Protocol.PostObjectStatus>));
+                typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObjectWithStatus<ZenreNor.PlatformServices.Shared.Protocol.PostObjectStatus>), null);
                 
             return (ExchangeObjectWithStatus<PostObjectStatus>)_workFunc(actionInfo);
         }
@@ -251,7 +251,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo("actDate", typeof(System.DateTime), actDate),
                     new ActionParameterInfo("options", typeof(ZenreNor.PlatformServices.Shared.Protocol.ServiceViewOptions), options),
                 },
-                typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObjectWithStatus<ZenreNor.PlatformServices.Shared.Protocol.PostObjectStatus>));
+                typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObjectWithStatus<ZenreNor.PlatformServices.Shared.Protocol.PostObjectStatus>), null);
                 
             return (ExchangeObjectWithStatus<PostObjectStatus>)_workFunc(actionInfo);
         }
@@ -271,7 +271,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo("consultDateTime", typeof(System.DateTime), consultDateTime),
                     new ActionParameterInfo("options", typeof(ZenreNor.PlatformServices.Shared.Protocol.ServiceViewOptions), options),
                 },
-                typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObjectWithStatus<ZenreNor.PlatformServices.Shared.Protocol.PostObjectStatus>));
+                typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObjectWithStatus<ZenreNor.PlatformServices.Shared.Protocol.PostObjectStatus>), null);
                 
             return (ExchangeObjectWithStatus<PostObjectStatus>)_workFunc(actionInfo);
         }

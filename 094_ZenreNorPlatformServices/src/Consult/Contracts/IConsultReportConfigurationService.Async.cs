@@ -1,7 +1,7 @@
 using System.Threading.Tasks;
 using ZenreNor.PlatformServices.Shared;
 using ZenreNor.PlatformServices.Shared.Protocol;
-using ZenreNor.PlatformServices.Shared.AllowExecution;
+using static ZenreNor.PlatformServices.Shared.AllowExecution;
 namespace ZenreNor.PlatformServices.Consult.Contracts
 {
 	/// <summary>

@@ -13,6 +13,7 @@ namespace ZenreNor.PlatformServices.Consult.Contracts
         /// Allowed is the one member not named after a condition; it comes last, after the three
         /// conditions.
         /// </summary>
-        Allowed
+        Allowed,
+        CreatedNew
     }
 }

@@ -69,7 +69,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
                 },
                 returnType: typeof(ExchangeCollection),
-                returnValue: null
+                defaultReturnValue: null
             );
             // The cast expects the handler to return an ExchangeCollection or null. Any other type
             // throws InvalidCastException here.
@@ -95,7 +95,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo("dictionaryLink", typeof(HiXObjectReference), dictionaryLink)
                 },
                 returnType: typeof(string),
-                returnValue: null
+                defaultReturnValue: null
             );
             // A null result from the handler is passed on as a null string.
             return (string)_workFunc(actionInfo);

@@ -60,7 +60,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
                 },
                 returnType: typeof(ExchangeCollection),
-                returnValue: null
+                defaultReturnValue: null
             );
             // The cast expects the handler to return an ExchangeCollection or null. Any other type
             // throws.
@@ -85,7 +85,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
                 },
                 returnType: typeof(ExchangeCollection),
-                returnValue: null
+                defaultReturnValue: null
             );
             return (ExchangeCollection)_workFunc(actionInfo);
         }
@@ -105,7 +105,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
                 },
                 returnType: typeof(ExchangeCollection),
-                returnValue: null
+                defaultReturnValue: null
             );
             return (ExchangeCollection)_workFunc(actionInfo);
         }

@@ -58,7 +58,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
                 },
                 returnType: typeof(ExchangeCollection),
-                returnValue: null
+                defaultReturnValue: null
             );
             return (ExchangeCollection)_workFunc(actionInfo);
         }
@@ -81,7 +81,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo("linkedObject", typeof(HiXObjectReference), linkedObject)
                 },
                 returnType: typeof(System.DateTime),
-                returnValue: default(System.DateTime)
+                defaultReturnValue: default(System.DateTime)
             );
             // Unboxing to DateTime throws NullReferenceException if the handler returns null, and
             // InvalidCastException for any other type. The handler must always return a boxed
@@ -107,7 +107,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo("options", typeof(ServiceViewOptions), options)
                 },
                 returnType: typeof(ExchangeObject),
-                returnValue: null
+                defaultReturnValue: null
             );
             return (ExchangeObject)_workFunc(actionInfo);
         }
@@ -130,7 +130,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
                 },
                 returnType: typeof(ExchangeCollection),
-                returnValue: null
+                defaultReturnValue: null
             );
             return (ExchangeCollection)_workFunc(actionInfo);
         }
@@ -148,7 +148,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
                 },
                 returnType: typeof(ExchangeCollection),
-                returnValue: null
+                defaultReturnValue: null
             );
             return (ExchangeCollection)_workFunc(actionInfo);
         }
@@ -173,7 +173,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
                 },
                 returnType: typeof(ExchangeCollection),
-                returnValue: null
+                defaultReturnValue: null
             );
             return (ExchangeCollection)_workFunc(actionInfo);
         }
@@ -196,7 +196,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
                 },
                 returnType: typeof(ExchangeCollection),
-                returnValue: null
+                defaultReturnValue: null
             );
             return (ExchangeCollection)_workFunc(actionInfo);
         }
@@ -217,7 +217,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
                 },
                 returnType: typeof(ExchangeCollection),
-                returnValue: null
+                defaultReturnValue: null
             );
             return (ExchangeCollection)_workFunc(actionInfo);
         }

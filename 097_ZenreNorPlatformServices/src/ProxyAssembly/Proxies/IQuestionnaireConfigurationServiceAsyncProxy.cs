@@ -4,9 +4,6 @@ using System.Threading.Tasks;
 using ZenreNor.PlatformServices.Shared;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using ZenreNor.PlatformServices.Shared.Utilities;
-using ZenreNor.PlatformServices.Shared.Utilities.Serialization;
-using ZenreNor.PlatformServices.Shared.Utilities.Serialization.Json;
-using ZenreNor.PlatformServices.Shared.Utilities.Serialization.Wcf;
 using ZenreNor.PlatformServices.Questionnaire.Contracts.Protocol;
 using ZenreNor.PlatformServices.DDR.Contracts.Protocol;
 namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
-using ZenreNor.PlatformServices.Shared.Protocol.DataValidation;
 using ZenreNor.PlatformServices.Questionnaire.Contracts.Settings;
 using ZenreNor.PlatformServices.Questionnaire.Contracts.Protocol;
 using ZenreNor.PlatformServices.Questionnaire.Contracts.Wizard;

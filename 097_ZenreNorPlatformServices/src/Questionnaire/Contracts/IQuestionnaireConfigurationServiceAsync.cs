@@ -3,7 +3,6 @@ using ZenreNor.PlatformServices.DDR.Contracts.Protocol;
 using System;
 using ZenreNor.PlatformServices.Shared;
 using ZenreNor.PlatformServices.Shared.Protocol;
-using ZenreNor.PlatformServices.Shared.Protocol.Parameters;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 

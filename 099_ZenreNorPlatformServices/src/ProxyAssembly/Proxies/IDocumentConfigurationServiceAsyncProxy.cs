@@ -3,7 +3,6 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
     using System;
     using System.Threading.Tasks;
     using ZenreNor.PlatformServices.Shared.Protocol;
-    using ZenreNor.PlatformServices.Shared.Protocol.QueryResults;
     using ZenreNor.PlatformServices.Shared.Utilities;
     
     
@@ -53,10 +52,10 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                                          replyAction: "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentConfigurationService/GetDocumentCategoriesResponse",
                                          parameters:  new ActionParameterInfo[]
                                                       {
-                                                          new ActionParameterInfo(name: "options", type: typeof(ServiceQueryOptions), value: options)
+                                                          new ActionParameterInfo(name: "options", parameterType: typeof(ServiceQueryOptions), parameterValue: options)
                                                       },
                                          returnType:  typeof(ExchangeCollection), 
-                                         returnValue: default(ExchangeCollection)
+                                         defaultReturnValue: default(ExchangeCollection)
                                      );
             // The cast fails with InvalidCastException on a result of another type. Null passes
             // through as null.
@@ -76,11 +75,11 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                                          replyAction: "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentConfigurationService/GetDocumentCategoryResponse",
                                          parameters:  new ActionParameterInfo[]
                                                       {
-                                                          new ActionParameterInfo(name: "category", type: typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), value: category), 
-                                                          new ActionParameterInfo(name: "options",  type: typeof(ServiceViewOptions),                                                                                value: options)
+                                                          new ActionParameterInfo(name: "category", parameterType: typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), parameterValue: category), 
+                                                          new ActionParameterInfo(name: "options",  parameterType: typeof(ServiceViewOptions),                                                                                parameterValue: options)
                                                       },
                                          returnType:  typeof(ExchangeObject), 
-                                         returnValue: default(ExchangeObject)
+                                         defaultReturnValue: default(ExchangeObject)
                                      );
             // Resumes without the captured context. A null reply comes back as null.
             return (ExchangeObject) await _workAsyncFunc(_actionInfo).ConfigureAwait(false);
@@ -95,10 +94,10 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                                          replyAction: "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentConfigurationService/GetDocumentStatusesResponse",
                                          parameters:  new ActionParameterInfo[]
                                                       {
-                                                          new ActionParameterInfo(name: "options", type: typeof(ServiceQueryOptions), value: options)
+                                                          new ActionParameterInfo(name: "options", parameterType: typeof(ServiceQueryOptions), parameterValue: options)
                                                       },
                                          returnType:  typeof(ExchangeCollection), 
-                                         returnValue: default(ExchangeCollection)
+                                         defaultReturnValue: default(ExchangeCollection)
                                      );
             return (ExchangeCollection) await _workAsyncFunc(_actionInfo).ConfigureAwait(false);
         }
@@ -116,11 +115,11 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                                          replyAction: "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentConfigurationService/GetDocumentStatusResponse",
                                          parameters:  new ActionParameterInfo[]
                                                       {
-                                                          new ActionParameterInfo(name: "id",      type: typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), value: id), 
-                                                          new ActionParameterInfo(name: "options", type: typeof(ServiceViewOptions),                                                                              value: options)
+                                                          new ActionParameterInfo(name: "id",      parameterType: typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), parameterValue: id), 
+                                                          new ActionParameterInfo(name: "options", parameterType: typeof(ServiceViewOptions),                                                                              parameterValue: options)
                                                       },
                                          returnType:  typeof(ExchangeObject), 
-                                         returnValue: default(ExchangeObject)
+                                         defaultReturnValue: default(ExchangeObject)
                                      );
             return (ExchangeObject) await _workAsyncFunc(_actionInfo).ConfigureAwait(false);
         }

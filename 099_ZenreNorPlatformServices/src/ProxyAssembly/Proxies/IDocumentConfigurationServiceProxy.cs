@@ -3,7 +3,6 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
     using System;
     using System.Threading.Tasks;
     using ZenreNor.PlatformServices.Shared.Protocol;
-    using ZenreNor.PlatformServices.Shared.Protocol.QueryResults;
     using ZenreNor.PlatformServices.Shared.Utilities;
     
     
@@ -54,10 +53,10 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                                          replyAction: "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentConfigurationService/GetDocumentCategoriesResponse",
                                          parameters:  new ActionParameterInfo[]
                                                       {
-                                                          new ActionParameterInfo(name: "options", type: typeof(ServiceQueryOptions), value: options)
+                                                          new ActionParameterInfo(name: "options", parameterType: typeof(ServiceQueryOptions), parameterValue: options)
                                                       },
                                          returnType:  typeof(ExchangeCollection), 
-                                         returnValue: default(ExchangeCollection)
+                                         defaultReturnValue: default(ExchangeCollection)
                                      );
             // A wrong result type throws InvalidCastException. A null result is returned
             // unchanged.
@@ -76,11 +75,11 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                                          replyAction: "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentConfigurationService/GetDocumentCategoryResponse",
                                          parameters:  new ActionParameterInfo[]
                                                       {
-                                                          new ActionParameterInfo(name: "category", type: typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), value: category), 
-                                                          new ActionParameterInfo(name: "options",  type: typeof(ServiceViewOptions),                                                                                value: options)
+                                                          new ActionParameterInfo(name: "category", parameterType: typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), parameterValue: category), 
+                                                          new ActionParameterInfo(name: "options",  parameterType: typeof(ServiceViewOptions),                                                                                parameterValue: options)
                                                       },
                                          returnType:  typeof(ExchangeObject), 
-                                         returnValue: default(ExchangeObject)
+                                         defaultReturnValue: default(ExchangeObject)
                                      );
             return (ExchangeObject) _workFunc(_actionInfo);
         }
@@ -94,10 +93,10 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                                          replyAction: "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentConfigurationService/GetDocumentStatusesResponse",
                                          parameters:  new ActionParameterInfo[]
                                                       {
-                                                          new ActionParameterInfo(name: "options", type: typeof(ServiceQueryOptions), value: options)
+                                                          new ActionParameterInfo(name: "options", parameterType: typeof(ServiceQueryOptions), parameterValue: options)
                                                       },
                                          returnType:  typeof(ExchangeCollection), 
-                                         returnValue: default(ExchangeCollection)
+                                         defaultReturnValue: default(ExchangeCollection)
                                      );
             return (ExchangeCollection) _workFunc(_actionInfo);
         }
@@ -115,11 +114,11 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                                          replyAction: "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentConfigurationService/GetDocumentStatusResponse",
                                          parameters:  new ActionParameterInfo[]
                                                       {
-                                                          new ActionParameterInfo(name: "id",      type: typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), value: id), 
-                                                          new ActionParameterInfo(name: "options", type: typeof(ServiceViewOptions),                                                                              value: options)
+                                                          new ActionParameterInfo(name: "id",      parameterType: typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), parameterValue: id), 
+                                                          new ActionParameterInfo(name: "options", parameterType: typeof(ServiceViewOptions),                                                                              parameterValue: options)
                                                       },
                                          returnType:  typeof(ExchangeObject), 
-                                         returnValue: default(ExchangeObject)
+                                         defaultReturnValue: default(ExchangeObject)
                                      );
             // Cast of the handler's result. Null passes through, and any other type throws.
             return (ExchangeObject) _workFunc(_actionInfo);

@@ -3,7 +3,6 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
     using System;
     using System.Threading.Tasks;
     using ZenreNor.PlatformServices.Shared.Protocol;
-    using ZenreNor.PlatformServices.Shared.Protocol.QueryResults;
     using ZenreNor.PlatformServices.Shared.Utilities;
     
     
@@ -62,11 +61,11 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                                          replyAction: "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentService/GetDocumentsResponse",
                                          parameters:  new ActionParameterInfo[]
                                                       {
-                                                          new ActionParameterInfo(name: "startDate", type: typeof(System.DateTime),          value: startDate), 
-                                                          new ActionParameterInfo(name: "options",   type: typeof(ServiceQueryOptions), value: options)
+                                                          new ActionParameterInfo(name: "startDate", parameterType: typeof(System.DateTime),          parameterValue: startDate), 
+                                                          new ActionParameterInfo(name: "options",   parameterType: typeof(ServiceQueryOptions), parameterValue: options)
                                                       },
                                          returnType:  typeof(ExchangeCollection), 
-                                         returnValue: default(ExchangeCollection)
+                                         defaultReturnValue: default(ExchangeCollection)
                                      );
             // ConfigureAwait(false) avoids resuming on the caller's synchronization context, which
             // lowers the risk of deadlock when callers block on the task. The cast throws
@@ -88,11 +87,11 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                                          replyAction: "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentService/GetDocumentResponse",
                                          parameters:  new ActionParameterInfo[]
                                                       {
-                                                          new ActionParameterInfo(name: "objectId", type: typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), value: objectId), 
-                                                          new ActionParameterInfo(name: "options",  type: typeof(ServiceViewOptions),                                                                                  value: options)
+                                                          new ActionParameterInfo(name: "objectId", parameterType: typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), parameterValue: objectId), 
+                                                          new ActionParameterInfo(name: "options",  parameterType: typeof(ServiceViewOptions),                                                                                  parameterValue: options)
                                                       },
                                          returnType:  typeof(ExchangeObject), 
-                                         returnValue: default(ExchangeObject)
+                                         defaultReturnValue: default(ExchangeObject)
                                      );
             return (ExchangeObject) await _workAsyncFunc(_actionInfo).ConfigureAwait(false);
         }
@@ -101,7 +100,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
         {
             // An empty parameter array, not null, is sent because the operation takes no
             // arguments.
-            ActionInfo _actionInfo = new ActionInfo(name: "GetLastDocumentDateTimeForPatientAsync", action: "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentService/GetLastDocumentDateTimeForPatient", replyAction: "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentService/GetLastDocumentDateTimeForPatientResponse", parameters: new ActionParameterInfo[0], returnType: typeof(System.DateTime), returnValue: default(System.DateTime));
+            ActionInfo _actionInfo = new ActionInfo(name: "GetLastDocumentDateTimeForPatientAsync", action: "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentService/GetLastDocumentDateTimeForPatient", replyAction: "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentService/GetLastDocumentDateTimeForPatientResponse", parameters: new ActionParameterInfo[0], returnType: typeof(System.DateTime), defaultReturnValue: default(System.DateTime));
             // Unboxing to DateTime throws NullReferenceException if the handler completes with
             // null, unlike the reference-type results elsewhere.
             return (System.DateTime) await _workAsyncFunc(_actionInfo).ConfigureAwait(false);
@@ -120,11 +119,11 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                                          replyAction: "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentService/ForwardDocumentToPhysicianResponse",
                                          parameters:  new ActionParameterInfo[]
                                                       {
-                                                          new ActionParameterInfo(name: "document",  type: typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), value: document), 
-                                                          new ActionParameterInfo(name: "physician", type: typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), value: physician)
+                                                          new ActionParameterInfo(name: "document",  parameterType: typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), parameterValue: document), 
+                                                          new ActionParameterInfo(name: "physician", parameterType: typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), parameterValue: physician)
                                                       },
                                          returnType:  typeof(void), 
-                                         returnValue: default
+                                         defaultReturnValue: default
                                      );
             await _workAsyncFunc(_actionInfo).ConfigureAwait(false);
         }
@@ -142,11 +141,11 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                                          replyAction: "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentService/GetAllDocumentsResponse",
                                          parameters:  new ActionParameterInfo[]
                                                       {
-                                                          new ActionParameterInfo(name: "startDate", type: typeof(System.DateTime),          value: startDate), 
-                                                          new ActionParameterInfo(name: "options",   type: typeof(ServiceQueryOptions), value: options)
+                                                          new ActionParameterInfo(name: "startDate", parameterType: typeof(System.DateTime),          parameterValue: startDate), 
+                                                          new ActionParameterInfo(name: "options",   parameterType: typeof(ServiceQueryOptions), parameterValue: options)
                                                       },
                                          returnType:  typeof(ExchangeCollection), 
-                                         returnValue: default(ExchangeCollection)
+                                         defaultReturnValue: default(ExchangeCollection)
                                      );
             return (ExchangeCollection) await _workAsyncFunc(_actionInfo).ConfigureAwait(false);
         }

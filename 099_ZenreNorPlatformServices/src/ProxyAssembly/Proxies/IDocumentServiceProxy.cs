@@ -3,7 +3,6 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
     using System;
     using System.Threading.Tasks;
     using ZenreNor.PlatformServices.Shared.Protocol;
-    using ZenreNor.PlatformServices.Shared.Protocol.QueryResults;
     using ZenreNor.PlatformServices.Shared.Utilities;
     
     
@@ -54,11 +53,11 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                                          replyAction: "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentService/GetDocumentsResponse",
                                          parameters:  new ActionParameterInfo[]
                                                       {
-                                                          new ActionParameterInfo(name: "startDate", type: typeof(System.DateTime),          value: startDate), 
-                                                          new ActionParameterInfo(name: "options",   type: typeof(ServiceQueryOptions), value: options)
+                                                          new ActionParameterInfo(name: "startDate", parameterType: typeof(System.DateTime),          parameterValue: startDate), 
+                                                          new ActionParameterInfo(name: "options",   parameterType: typeof(ServiceQueryOptions), parameterValue: options)
                                                       },
                                          returnType:  typeof(ExchangeCollection), 
-                                         returnValue: default(ExchangeCollection)
+                                         defaultReturnValue: default(ExchangeCollection)
                                      );
             // Cast throws InvalidCastException on a result of the wrong type. Null is returned as
             // null.
@@ -74,11 +73,11 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                                          replyAction: "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentService/GetDocumentResponse",
                                          parameters:  new ActionParameterInfo[]
                                                       {
-                                                          new ActionParameterInfo(name: "objectId", type: typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), value: objectId), 
-                                                          new ActionParameterInfo(name: "options",  type: typeof(ServiceViewOptions),                                                                                  value: options)
+                                                          new ActionParameterInfo(name: "objectId", parameterType: typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), parameterValue: objectId), 
+                                                          new ActionParameterInfo(name: "options",  parameterType: typeof(ServiceViewOptions),                                                                                  parameterValue: options)
                                                       },
                                          returnType:  typeof(ExchangeObject), 
-                                         returnValue: default(ExchangeObject)
+                                         defaultReturnValue: default(ExchangeObject)
                                      );
             return (ExchangeObject) _workFunc(_actionInfo);
         }
@@ -86,7 +85,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
         public System.DateTime GetLastDocumentDateTimeForPatient()
         {
             // No arguments, so an empty array is sent rather than null.
-            ActionInfo _actionInfo = new ActionInfo(name: "GetLastDocumentDateTimeForPatient", action: "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentService/GetLastDocumentDateTimeForPatient", replyAction: "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentService/GetLastDocumentDateTimeForPatientResponse", parameters: new ActionParameterInfo[0], returnType: typeof(System.DateTime), returnValue: default(System.DateTime));
+            ActionInfo _actionInfo = new ActionInfo(name: "GetLastDocumentDateTimeForPatient", action: "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentService/GetLastDocumentDateTimeForPatient", replyAction: "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentService/GetLastDocumentDateTimeForPatientResponse", parameters: new ActionParameterInfo[0], returnType: typeof(System.DateTime), defaultReturnValue: default(System.DateTime));
             // Unboxing a null result throws NullReferenceException, because DateTime is a value
             // type.
             return (System.DateTime) _workFunc(_actionInfo);
@@ -105,11 +104,11 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                                          replyAction: "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentService/ForwardDocumentToPhysicianResponse",
                                          parameters:  new ActionParameterInfo[]
                                                       {
-                                                          new ActionParameterInfo(name: "document",  type: typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), value: document), 
-                                                          new ActionParameterInfo(name: "physician", type: typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), value: physician)
+                                                          new ActionParameterInfo(name: "document",  parameterType: typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), parameterValue: document), 
+                                                          new ActionParameterInfo(name: "physician", parameterType: typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), parameterValue: physician)
                                                       },
                                          returnType:  typeof(void), 
-                                         returnValue: default
+                                         defaultReturnValue: default
                                      );
             // The return value is ignored. Exceptions thrown by the handler propagate to the
             // caller.
@@ -129,11 +128,11 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                                          replyAction: "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentService/GetAllDocumentsResponse",
                                          parameters:  new ActionParameterInfo[]
                                                       {
-                                                          new ActionParameterInfo(name: "startDate", type: typeof(System.DateTime),          value: startDate), 
-                                                          new ActionParameterInfo(name: "options",   type: typeof(ServiceQueryOptions), value: options)
+                                                          new ActionParameterInfo(name: "startDate", parameterType: typeof(System.DateTime),          parameterValue: startDate), 
+                                                          new ActionParameterInfo(name: "options",   parameterType: typeof(ServiceQueryOptions), parameterValue: options)
                                                       },
                                          returnType:  typeof(ExchangeCollection), 
-                                         returnValue: default(ExchangeCollection)
+                                         defaultReturnValue: default(ExchangeCollection)
                                      );
             return (ExchangeCollection) _workFunc(_actionInfo);
         }

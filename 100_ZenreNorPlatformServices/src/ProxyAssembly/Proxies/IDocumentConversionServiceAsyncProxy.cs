@@ -37,7 +37,7 @@ public sealed class IDocumentConversionServiceAsyncProxy : IDocumentConversionSe
     {
         // The first argument is the method name, while the action strings use the wire operation
         // name without the Async suffix, matching the contract's Name.
-        ActionInfo actionInfo = new ActionInfo("GetDocumentAsPDFAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentConversionService/GetDocumentAsPDF", "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentConversionService/GetDocumentAsPDFResponse", new ActionParameterInfo[] { new ActionParameterInfo("documentId", typeof(HiXObjectReference), documentId) }, typeof(byte[]));
+        ActionInfo actionInfo = new ActionInfo("GetDocumentAsPDFAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentConversionService/GetDocumentAsPDF", "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentConversionService/GetDocumentAsPDFResponse", new ActionParameterInfo[] { new ActionParameterInfo("documentId", typeof(HiXObjectReference), documentId) }, typeof(byte[]), null);
         // The result is cast to byte[], so the work function must return that type or null.
         // ConfigureAwait(false) avoids resuming on the caller's context.
         return (byte[])await _workAsyncFunc(actionInfo).ConfigureAwait(continueOnCapturedContext: false);
@@ -46,7 +46,7 @@ public sealed class IDocumentConversionServiceAsyncProxy : IDocumentConversionSe
     {
         // Parameter names and types here must match the contract, and maxImageWidth stays typed
         // double? so a null can be sent.
-        ActionInfo actionInfo = new ActionInfo("GetDocumentAsHtmlAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentConversionService/GetDocumentAsHtml", "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentConversionService/GetDocumentAsHtmlResponse", new ActionParameterInfo[] { new ActionParameterInfo("documentId", typeof(HiXObjectReference), documentId), new ActionParameterInfo("setTableWidthAuto", typeof(bool), setTableWidthAuto), new ActionParameterInfo("maxImageWidth", typeof(double?), maxImageWidth) }, typeof(string));
+        ActionInfo actionInfo = new ActionInfo("GetDocumentAsHtmlAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentConversionService/GetDocumentAsHtml", "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentConversionService/GetDocumentAsHtmlResponse", new ActionParameterInfo[] { new ActionParameterInfo("documentId", typeof(HiXObjectReference), documentId), new ActionParameterInfo("setTableWidthAuto", typeof(bool), setTableWidthAuto), new ActionParameterInfo("maxImageWidth", typeof(double?), maxImageWidth) }, typeof(string), null);
         return (string)await _workAsyncFunc(actionInfo).ConfigureAwait(continueOnCapturedContext: false);
     }
 }

@@ -33,7 +33,7 @@ public sealed class IDocumentConversionServiceProxy : IDocumentConversionService
     {
         // The action and reply strings must equal those of the async proxy, since both target one
         // operation.
-        ActionInfo actionInfo = new ActionInfo("GetDocumentAsPDF", "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentConversionService/GetDocumentAsPDF", "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentConversionService/GetDocumentAsPDFResponse", new ActionParameterInfo[] { new ActionParameterInfo("documentId", typeof(HiXObjectReference), documentId) }, typeof(byte[]));
+        ActionInfo actionInfo = new ActionInfo("GetDocumentAsPDF", "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentConversionService/GetDocumentAsPDF", "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentConversionService/GetDocumentAsPDFResponse", new ActionParameterInfo[] { new ActionParameterInfo("documentId", typeof(HiXObjectReference), documentId) }, typeof(byte[]), null);
         // Blocks until the work function returns; a result of another type throws
         // InvalidCastException.
         return (byte[])_workFunc(actionInfo);
@@ -42,7 +42,7 @@ public sealed class IDocumentConversionServiceProxy : IDocumentConversionService
     {
         // The parameter order and names follow the contract signature, since the work function
         // gets them as given.
-        ActionInfo actionInfo = new ActionInfo("GetDocumentAsHtml", "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentConversionService/GetDocumentAsHtml", "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentConversionService/GetDocumentAsHtmlResponse", new ActionParameterInfo[] { new ActionParameterInfo("documentId", typeof(HiXObjectReference), documentId), new ActionParameterInfo("setTableWidthAuto", typeof(bool), setTableWidthAuto), new ActionParameterInfo("maxImageWidth", typeof(double?), maxImageWidth) }, typeof(string));
+        ActionInfo actionInfo = new ActionInfo("GetDocumentAsHtml", "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentConversionService/GetDocumentAsHtml", "http://schemas.zenrenor.com/platformservices/servicecontract/IDocumentConversionService/GetDocumentAsHtmlResponse", new ActionParameterInfo[] { new ActionParameterInfo("documentId", typeof(HiXObjectReference), documentId), new ActionParameterInfo("setTableWidthAuto", typeof(bool), setTableWidthAuto), new ActionParameterInfo("maxImageWidth", typeof(double?), maxImageWidth) }, typeof(string), null);
         return (string)_workFunc(actionInfo);
     }
 }

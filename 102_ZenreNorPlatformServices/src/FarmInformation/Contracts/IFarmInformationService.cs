@@ -55,6 +55,7 @@ namespace ZenreNor.PlatformServices.FarmInformation.Contracts
         None = 0,
         SearchFilter = 1,
         AcceptsRequestHeaderExecuteUsing = 2,
-        CollectionContainsFilter = 4
+        CollectionContainsFilter = 4,
+        Search = 8
     }
 }

@@ -1,6 +1,6 @@
 using ZenreNor.PlatformServices.Lab.Contracts.Data;
 using ZenreNor.PlatformServices.Shared;
-using ZenreNor.PlatformServices.Shared.AllowExecution;
+using static ZenreNor.PlatformServices.Shared.AllowExecution;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using System;
 using System.Threading.Tasks;

@@ -2,7 +2,7 @@ using System;
 using System.Threading.Tasks;
 using ZenreNor.PlatformServices.Lab.Contracts.Data;
 using ZenreNor.PlatformServices.Shared;
-using ZenreNor.PlatformServices.Shared.AllowExecution;
+using static ZenreNor.PlatformServices.Shared.AllowExecution;
 using ZenreNor.PlatformServices.Shared.Protocol;
 
 namespace ZenreNor.PlatformServices.Lab.Contracts

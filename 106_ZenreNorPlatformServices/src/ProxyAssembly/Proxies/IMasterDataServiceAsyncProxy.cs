@@ -58,7 +58,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             ActionInfo action = new ActionInfo("GetActiveAgenciesAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IMasterDataService/GetActiveAgencies",  "http://schemas.zenrenor.com/platformservices/servicecontract/IMasterDataService/GetActiveAgenciesResponse", new ActionParameterInfo[] 
             {
                 new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
-            }, typeof(ExchangeCollection));
+            }, typeof(ExchangeCollection), null);
             // The transport's result is cast straight to the declared return type. If it returns
             // any other type, the await completes and then this cast throws InvalidCastException.
             // A null result passes through as null. The same holds for every method below.
@@ -80,7 +80,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                 new ActionParameterInfo("name", typeof(string), name), 
                 new ActionParameterInfo("residence", typeof(string), residence), 
                 new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
-            }, typeof(ExchangeCollection));
+            }, typeof(ExchangeCollection), null);
             return (ExchangeCollection)await _workAsyncFunc(action).ConfigureAwait(false);
         }
 
@@ -94,7 +94,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             {
                 new ActionParameterInfo("zipcode", typeof(string), zipcode), 
                 new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
-            }, typeof(ExchangeCollection));
+            }, typeof(ExchangeCollection), null);
             return (ExchangeCollection)await _workAsyncFunc(action).ConfigureAwait(false);
         }
 
@@ -103,7 +103,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             ActionInfo action = new ActionInfo("GetAgenciesAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IMasterDataService/GetAgencies",  "http://schemas.zenrenor.com/platformservices/servicecontract/IMasterDataService/GetAgenciesResponse", new ActionParameterInfo[] 
             {
                 new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
-            }, typeof(ExchangeCollection));
+            }, typeof(ExchangeCollection), null);
             return (ExchangeCollection)await _workAsyncFunc(action).ConfigureAwait(false);
         }
 
@@ -120,7 +120,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             {
                 new ActionParameterInfo("agencyId", typeof(HiXObjectReference), agencyId), 
                 new ActionParameterInfo("options", typeof(ServiceViewOptions), options)
-            }, typeof(ExchangeObject));
+            }, typeof(ExchangeObject), null);
             return (ExchangeObject)await _workAsyncFunc(action).ConfigureAwait(false);
         }
 
@@ -130,7 +130,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             {
                 new ActionParameterInfo("physicianId", typeof(HiXObjectReference), physicianId), 
                 new ActionParameterInfo("options", typeof(ServiceViewOptions), options)
-            }, typeof(ExchangeObject));
+            }, typeof(ExchangeObject), null);
             return (ExchangeObject)await _workAsyncFunc(action).ConfigureAwait(false);
         }
 
@@ -144,7 +144,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             {
                 new ActionParameterInfo("physicianType", typeof(HiXObjectReference), physicianType), 
                 new ActionParameterInfo("options", typeof(ServiceViewOptions), options)
-            }, typeof(ExchangeObject));
+            }, typeof(ExchangeObject), null);
             return (ExchangeObject)await _workAsyncFunc(action).ConfigureAwait(false);
         }
 
@@ -157,7 +157,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             ActionInfo action = new ActionInfo("GetPhysiciansTypeCollectionAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IMasterDataService/GetPhysiciansTypeCollection",  "http://schemas.zenrenor.com/platformservices/servicecontract/IMasterDataService/GetPhysiciansTypeCollectionResponse", new ActionParameterInfo[] 
             {
                 new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
-            }, typeof(ExchangeCollection));
+            }, typeof(ExchangeCollection), null);
             return (ExchangeCollection)await _workAsyncFunc(action).ConfigureAwait(false);
         }
 
@@ -166,7 +166,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             ActionInfo action = new ActionInfo("GetPhysiciansAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IMasterDataService/GetPhysicians",  "http://schemas.zenrenor.com/platformservices/servicecontract/IMasterDataService/GetPhysiciansResponse", new ActionParameterInfo[] 
             {
                 new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
-            }, typeof(ExchangeCollection));
+            }, typeof(ExchangeCollection), null);
             return (ExchangeCollection)await _workAsyncFunc(action).ConfigureAwait(false);
         }
 
@@ -175,7 +175,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             ActionInfo action = new ActionInfo("GetPhysiciansForInputContextAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IMasterDataService/GetPhysiciansForInputContext",  "http://schemas.zenrenor.com/platformservices/servicecontract/IMasterDataService/GetPhysiciansForInputContextResponse", new ActionParameterInfo[] 
             {
                 new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
-            }, typeof(ExchangeCollection));
+            }, typeof(ExchangeCollection), null);
             return (ExchangeCollection)await _workAsyncFunc(action).ConfigureAwait(false);
         }
 
@@ -184,7 +184,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             ActionInfo action = new ActionInfo("GetSpecialismsAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IMasterDataService/GetSpecialisms",  "http://schemas.zenrenor.com/platformservices/servicecontract/IMasterDataService/GetSpecialismsResponse", new ActionParameterInfo[] 
             {
                 new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
-            }, typeof(ExchangeCollection));
+            }, typeof(ExchangeCollection), null);
             return (ExchangeCollection)await _workAsyncFunc(action).ConfigureAwait(false);
         }
 
@@ -193,7 +193,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             ActionInfo action = new ActionInfo("GetActiveGeneralPractitionersAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IMasterDataService/GetActiveGeneralPractitioners",  "http://schemas.zenrenor.com/platformservices/servicecontract/IMasterDataService/GetActiveGeneralPractitionersResponse", new ActionParameterInfo[] 
             {
                 new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
-            }, typeof(ExchangeCollection));
+            }, typeof(ExchangeCollection), null);
             return (ExchangeCollection)await _workAsyncFunc(action).ConfigureAwait(false);
         }
 
@@ -204,7 +204,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                 new ActionParameterInfo("name", typeof(string), name), 
                 new ActionParameterInfo("residence", typeof(string), residence), 
                 new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
-            }, typeof(ExchangeCollection));
+            }, typeof(ExchangeCollection), null);
             return (ExchangeCollection)await _workAsyncFunc(action).ConfigureAwait(false);
         }
 
@@ -214,7 +214,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             {
                 new ActionParameterInfo("zipcode", typeof(string), zipcode), 
                 new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
-            }, typeof(ExchangeCollection));
+            }, typeof(ExchangeCollection), null);
             return (ExchangeCollection)await _workAsyncFunc(action).ConfigureAwait(false);
         }
 
@@ -223,7 +223,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             ActionInfo action = new ActionInfo("GetActiveDentistsAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IMasterDataService/GetActiveDentists",  "http://schemas.zenrenor.com/platformservices/servicecontract/IMasterDataService/GetActiveDentistsResponse", new ActionParameterInfo[] 
             {
                 new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
-            }, typeof(ExchangeCollection));
+            }, typeof(ExchangeCollection), null);
             return (ExchangeCollection)await _workAsyncFunc(action).ConfigureAwait(false);
         }
 
@@ -234,7 +234,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                 new ActionParameterInfo("name", typeof(string), name), 
                 new ActionParameterInfo("residence", typeof(string), residence), 
                 new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
-            }, typeof(ExchangeCollection));
+            }, typeof(ExchangeCollection), null);
             return (ExchangeCollection)await _workAsyncFunc(action).ConfigureAwait(false);
         }
 
@@ -244,7 +244,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             {
                 new ActionParameterInfo("zipcode", typeof(string), zipcode), 
                 new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
-            }, typeof(ExchangeCollection));
+            }, typeof(ExchangeCollection), null);
             return (ExchangeCollection)await _workAsyncFunc(action).ConfigureAwait(false);
         }
 
@@ -258,7 +258,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             ActionInfo action = new ActionInfo("GetImagesAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IMasterDataService/GetImages",  "http://schemas.zenrenor.com/platformservices/servicecontract/IMasterDataService/GetImagesResponse", new ActionParameterInfo[] 
             {
                 new ActionParameterInfo("request", typeof(HiXImageRequestCollection), request)
-            }, typeof(List<HiXImageRequestResult>));
+            }, typeof(List<HiXImageRequestResult>), null);
             // If the transport deserializes into another collection type, this cast fails even
             // when the items are correct.
             return (List<HiXImageRequestResult>)await _workAsyncFunc(action).ConfigureAwait(false);
@@ -277,7 +277,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                 new ActionParameterInfo("postCode", typeof(string), postCode), 
                 new ActionParameterInfo("houseNumber", typeof(int), houseNumber), 
                 new ActionParameterInfo("options", typeof(ServiceViewOptions), options)
-            }, typeof(ExchangeObject));
+            }, typeof(ExchangeObject), null);
             return (ExchangeObject)await _workAsyncFunc(action).ConfigureAwait(false);
         }
 
@@ -291,7 +291,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             {
                 new ActionParameterInfo("postCode", typeof(string), postCode), 
                 new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
-            }, typeof(ExchangeCollection));
+            }, typeof(ExchangeCollection), null);
             return (ExchangeCollection)await _workAsyncFunc(action).ConfigureAwait(false);
         }
 
@@ -300,7 +300,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             ActionInfo action = new ActionInfo("GetHolidaysAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IMasterDataService/GetHolidays",  "http://schemas.zenrenor.com/platformservices/servicecontract/IMasterDataService/GetHolidaysResponse", new ActionParameterInfo[] 
             {
                 new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
-            }, typeof(ExchangeCollection));
+            }, typeof(ExchangeCollection), null);
             return (ExchangeCollection)await _workAsyncFunc(action).ConfigureAwait(false);
         }
 
@@ -310,7 +310,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             {
                 new ActionParameterInfo("holidayId", typeof(HiXObjectReference), holidayId), 
                 new ActionParameterInfo("options", typeof(ServiceViewOptions), options)
-            }, typeof(ExchangeObject));
+            }, typeof(ExchangeObject), null);
             return (ExchangeObject)await _workAsyncFunc(action).ConfigureAwait(false);
         }
 
@@ -319,7 +319,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             ActionInfo action = new ActionInfo("GetDataSetsAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IMasterDataService/GetDataSets",  "http://schemas.zenrenor.com/platformservices/servicecontract/IMasterDataService/GetDataSetsResponse", new ActionParameterInfo[] 
             {
                 new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
-            }, typeof(ExchangeCollection));
+            }, typeof(ExchangeCollection), null);
             return (ExchangeCollection)await _workAsyncFunc(action).ConfigureAwait(false);
         }
 
@@ -333,7 +333,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             {
                 new ActionParameterInfo("codedTermId", typeof(HiXObjectReference), codedTermId), 
                 new ActionParameterInfo("options", typeof(ServiceViewOptions), options)
-            }, typeof(ExchangeObject));
+            }, typeof(ExchangeObject), null);
             return (ExchangeObject)await _workAsyncFunc(action).ConfigureAwait(false);
         }
 
@@ -347,7 +347,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             {
                 new ActionParameterInfo("zisconGroupId", typeof(HiXObjectReference), zisconGroupId), 
                 new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
-            }, typeof(ExchangeCollection));
+            }, typeof(ExchangeCollection), null);
             return (ExchangeCollection)await _workAsyncFunc(action).ConfigureAwait(false);
         }
 
@@ -357,7 +357,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             {
                 new ActionParameterInfo("hixUserId", typeof(HiXObjectReference), hixUserId), 
                 new ActionParameterInfo("options", typeof(ServiceViewOptions), options)
-            }, typeof(ExchangeObject));
+            }, typeof(ExchangeObject), null);
             return (ExchangeObject)await _workAsyncFunc(action).ConfigureAwait(false);
         }
 
@@ -367,7 +367,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             {
                 new ActionParameterInfo("hixGroupId", typeof(HiXObjectReference), hixGroupId), 
                 new ActionParameterInfo("options", typeof(ServiceViewOptions), options)
-            }, typeof(ExchangeObject));
+            }, typeof(ExchangeObject), null);
             return (ExchangeObject)await _workAsyncFunc(action).ConfigureAwait(false);
         }
 
@@ -381,7 +381,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             {
                 new ActionParameterInfo("searchCode", typeof(string), searchCode), 
                 new ActionParameterInfo("options", typeof(ServiceViewOptions), options)
-            }, typeof(ExchangeObject));
+            }, typeof(ExchangeObject), null);
             return (ExchangeObject)await _workAsyncFunc(action).ConfigureAwait(false);
         }
 
@@ -390,7 +390,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             ActionInfo action = new ActionInfo("GetSettingsAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IMasterDataService/GetSettings",  "http://schemas.zenrenor.com/platformservices/servicecontract/IMasterDataService/GetSettingsResponse", new ActionParameterInfo[] 
             {
                 new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
-            }, typeof(ExchangeCollection));
+            }, typeof(ExchangeCollection), null);
             return (ExchangeCollection)await _workAsyncFunc(action).ConfigureAwait(false);
         }
 
@@ -400,7 +400,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             {
                 new ActionParameterInfo("settingId", typeof(HiXObjectReference), settingId), 
                 new ActionParameterInfo("options", typeof(ServiceViewOptions), options)
-            }, typeof(ExchangeObject));
+            }, typeof(ExchangeObject), null);
             return (ExchangeObject)await _workAsyncFunc(action).ConfigureAwait(false);
         }
 
@@ -409,7 +409,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             ActionInfo action = new ActionInfo("GetDepartmentsAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IMasterDataService/GetDepartments",  "http://schemas.zenrenor.com/platformservices/servicecontract/IMasterDataService/GetDepartmentsResponse", new ActionParameterInfo[] 
             {
                 new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
-            }, typeof(ExchangeCollection));
+            }, typeof(ExchangeCollection), null);
             return (ExchangeCollection)await _workAsyncFunc(action).ConfigureAwait(false);
         }
 
@@ -419,7 +419,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             {
                 new ActionParameterInfo("departmentId", typeof(HiXObjectReference), departmentId), 
                 new ActionParameterInfo("options", typeof(ServiceViewOptions), options)
-            }, typeof(ExchangeObject));
+            }, typeof(ExchangeObject), null);
             return (ExchangeObject)await _workAsyncFunc(action).ConfigureAwait(false);
         }
 
@@ -428,7 +428,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             ActionInfo action = new ActionInfo("GetLocationsAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IMasterDataService/GetLocations",  "http://schemas.zenrenor.com/platformservices/servicecontract/IMasterDataService/GetLocationsResponse", new ActionParameterInfo[] 
             {
                 new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
-            }, typeof(ExchangeCollection));
+            }, typeof(ExchangeCollection), null);
             return (ExchangeCollection)await _workAsyncFunc(action).ConfigureAwait(false);
         }
 
@@ -438,7 +438,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             {
                 new ActionParameterInfo("locationId", typeof(HiXObjectReference), locationId), 
                 new ActionParameterInfo("options", typeof(ServiceViewOptions), options)
-            }, typeof(ExchangeObject));
+            }, typeof(ExchangeObject), null);
             return (ExchangeObject)await _workAsyncFunc(action).ConfigureAwait(false);
         }
 
@@ -451,7 +451,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             ActionInfo action = new ActionInfo("GetHospitalLocationsAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IMasterDataService/GetHospitalLocations",  "http://schemas.zenrenor.com/platformservices/servicecontract/IMasterDataService/GetHospitalLocationsResponse", new ActionParameterInfo[] 
             {
                 new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
-            }, typeof(ExchangeCollection));
+            }, typeof(ExchangeCollection), null);
             return (ExchangeCollection)await _workAsyncFunc(action).ConfigureAwait(false);
         }
 
@@ -465,7 +465,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             {
                 new ActionParameterInfo("tag", typeof(HiXObjectReference), tag), 
                 new ActionParameterInfo("options", typeof(ServiceViewOptions), options)
-            }, typeof(ExchangeObject));
+            }, typeof(ExchangeObject), null);
             return (ExchangeObject)await _workAsyncFunc(action).ConfigureAwait(false);
         }
     }

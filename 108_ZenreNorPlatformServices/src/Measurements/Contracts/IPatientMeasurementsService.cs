@@ -97,6 +97,10 @@ namespace ZenreNor.PlatformServices.Measurements.Contracts
         /// Highest severity. Adding a more severe level needs a value above 3 to keep the ordering.
         /// </summary>
         Error = 3,
+        /// <summary>
+        /// The input could not be validated.
+        /// </summary>
+        Invalid = 4,
     }
 
     /// <summary>

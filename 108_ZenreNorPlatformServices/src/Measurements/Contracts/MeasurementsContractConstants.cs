@@ -1,6 +1,5 @@
 using System;
 using ZenreNor.PlatformServices.Shared.Contracts;
-using ZenreNor.PlatformServices.Shared.Contracts.Auth;
 
 
 namespace ZenreNor.PlatformServices.Measurements.Contracts

@@ -38,7 +38,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 			var _actionInfo = new ActionInfo("GetMyFluidBalanceTemplateAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IBalanceConfigurationService/GetMyFluidBalanceTemplate", "http://schemas.zenrenor.com/platformservices/servicecontract/IBalanceConfigurationService/GetMyFluidBalanceTemplateResponse", new ActionParameterInfo[]
 			{
 				new ActionParameterInfo("viewOptions", typeof (ServiceViewOptions), viewOptions)
-			}, typeof (ExchangeObject));
+			}, typeof (ExchangeObject), null);
 			// The cast fails at runtime if the transport returns anything but an ExchangeObject;
 			// ConfigureAwait(false) avoids resuming on the caller's context.
 			return (ExchangeObject)await _workAsyncFunc(_actionInfo).ConfigureAwait(false);

@@ -1,13 +1,12 @@
 namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 {
-    extern alias MeasurementsContracts;
     using ZenreNor.PlatformServices.Shared.Utilities;
 
     /// <summary>
     /// Same packing pattern as the measurement proxy, for the balance configuration contract with a
     /// single call.
     /// </summary>
-    public sealed class IBalanceConfigurationServiceProxy : MeasurementsContracts::ZenreNor.PlatformServices.Measurements.Contracts.IBalanceConfigurationService, ZenreNor.PlatformServices.Shared.Utilities.IServiceProxy
+    public sealed class IBalanceConfigurationServiceProxy : global::ZenreNor.PlatformServices.Measurements.Contracts.IBalanceConfigurationService, ZenreNor.PlatformServices.Shared.Utilities.IServiceProxy
     {
         private readonly System.Func<ActionInfo, object> _workFunc;
         /// <summary>

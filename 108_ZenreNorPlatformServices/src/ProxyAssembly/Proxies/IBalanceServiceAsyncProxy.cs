@@ -47,7 +47,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				new ActionParameterInfo("dataObjectId", typeof (HiXObjectReference), dataObjectId),
 				new ActionParameterInfo("templateId", typeof (HiXObjectReference), templateId),
 				new ActionParameterInfo("viewOptions", typeof (ServiceViewOptions), viewOptions)
-			}, typeof (ExchangeObject));
+			}, typeof (ExchangeObject), null);
 			return (ExchangeObject)await _workAsyncFunc(_actionInfo).ConfigureAwait(false);
 		}
 		
@@ -62,7 +62,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				new ActionParameterInfo("templateId", typeof (HiXObjectReference), templateId),
 				new ActionParameterInfo("hours", typeof (uint), hours),
 				new ActionParameterInfo("viewOptions", typeof (ServiceViewOptions), viewOptions)
-			}, typeof (ExchangeObject));
+			}, typeof (ExchangeObject), null);
 			return (ExchangeObject)await _workAsyncFunc(_actionInfo).ConfigureAwait(false);
 		}
 		
@@ -75,7 +75,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 			{
 				new ActionParameterInfo("dataObjectId", typeof (HiXObjectReference), dataObjectId),
 				new ActionParameterInfo("viewOptions", typeof (ServiceViewOptions), viewOptions)
-			}, typeof (ExchangeObject));
+			}, typeof (ExchangeObject), null);
 			return (ExchangeObject)await _workAsyncFunc(_actionInfo).ConfigureAwait(false);
 		}
 		
@@ -88,7 +88,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 			{
 				new ActionParameterInfo("validatedFluidBalanceId", typeof (HiXObjectReference), validatedFluidBalanceId),
 				new ActionParameterInfo("viewOptions", typeof (ServiceViewOptions), viewOptions)
-			}, typeof (ExchangeObject));
+			}, typeof (ExchangeObject), null);
 			// Faults from the transport propagate through the returned task; a non-ExchangeObject
 			// result throws InvalidCastException.
 			return (ExchangeObject)await _workAsyncFunc(_actionInfo).ConfigureAwait(false);

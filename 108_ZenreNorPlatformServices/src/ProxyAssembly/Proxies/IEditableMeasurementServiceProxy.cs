@@ -1,13 +1,12 @@
 namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 {
-    extern alias MeasurementsContracts;
     using ZenreNor.PlatformServices.Shared.Utilities;
 
     /// <summary>
     /// Packs each interface call into an ActionInfo and hands it to the supplied worker, which
     /// performs the remote call; this class holds no state beyond the two worker delegates.
     /// </summary>
-    public sealed class IEditableMeasurementServiceProxy : MeasurementsContracts::ZenreNor.PlatformServices.Measurements.Contracts.IEditableMeasurementService, ZenreNor.PlatformServices.Shared.Utilities.IServiceProxy
+    public sealed class IEditableMeasurementServiceProxy : global::ZenreNor.PlatformServices.Measurements.Contracts.IEditableMeasurementService, ZenreNor.PlatformServices.Shared.Utilities.IServiceProxy
     {
         /// <summary>
         /// Every method in this class calls only this synchronous worker, so a null here surfaces

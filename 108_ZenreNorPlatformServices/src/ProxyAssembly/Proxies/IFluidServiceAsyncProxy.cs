@@ -57,7 +57,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                 {
                     new ActionParameterInfo(nameof(sessionFluidLossId), typeof(HiXObjectReference), sessionFluidLossId),
                     new ActionParameterInfo(nameof(options), typeof(ServiceViewOptions), options),
-                }, typeof(ExchangeObject));
+                }, typeof(ExchangeObject), null);
 
             // The cast relies on the work function returning an ExchangeObject or null for this
             // action. Any other type throws InvalidCastException here, after the remote call has
@@ -79,7 +79,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                 {
                     new ActionParameterInfo(nameof(sessionFluidAdministrationId), typeof(HiXObjectReference), sessionFluidAdministrationId),
                     new ActionParameterInfo(nameof(options), typeof(ServiceViewOptions), options),
-                }, typeof(ExchangeObject));
+                }, typeof(ExchangeObject), null);
 
             // ConfigureAwait(false) stops the continuation from being posted back to the caller's
             // synchronization context, so a caller that blocks on the result does not deadlock.

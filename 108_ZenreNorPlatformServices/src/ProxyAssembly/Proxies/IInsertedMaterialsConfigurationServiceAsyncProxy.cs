@@ -57,7 +57,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo(nameof(inputTemplateIds), typeof(HiXCollectionReference), inputTemplateIds),
                     new ActionParameterInfo(nameof(administrationTypeIds), typeof(HiXCollectionReference), administrationTypeIds),
                     new ActionParameterInfo(nameof(options), typeof(ServiceQueryOptions), options),
-                }, typeof(ExchangeCollection));
+                }, typeof(ExchangeCollection), null);
 
             // The service reports failures through the work function as WebServiceException. An
             // unexpected result type instead fails with InvalidCastException at this cast.
@@ -82,7 +82,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo(nameof(inputTemplateIds), typeof(HiXCollectionReference), inputTemplateIds),
                     new ActionParameterInfo(nameof(administrationTypeIds), typeof(HiXCollectionReference), administrationTypeIds),
                     new ActionParameterInfo(nameof(options), typeof(ServiceQueryOptions), options),
-                }, typeof(ExchangeCollection));
+                }, typeof(ExchangeCollection), null);
 
             // ConfigureAwait(false) lets the continuation run on any thread, so it does not need
             // the caller's synchronization context.
@@ -101,7 +101,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                 new ActionParameterInfo[]
                 {
                     new ActionParameterInfo(nameof(options), typeof(ServiceQueryOptions), options),
-                }, typeof(ExchangeCollection));
+                }, typeof(ExchangeCollection), null);
 
             // A null result from the work function casts to a null collection without an error.
             return (ExchangeCollection)await _workAsyncFunc(actionInfo).ConfigureAwait(false);

@@ -62,7 +62,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo(nameof(inputTemplateIds), typeof(HiXCollectionReference), inputTemplateIds),
                     new ActionParameterInfo(nameof(administrationTypeIds), typeof(HiXCollectionReference), administrationTypeIds),
                     new ActionParameterInfo(nameof(options), typeof(ServiceQueryOptions), options),
-                }, typeof(ExchangeCollection));
+                }, typeof(ExchangeCollection), null);
 
             // The cast relies on the work function returning an ExchangeCollection or null; any
             // other type throws InvalidCastException after the remote call has run.
@@ -85,7 +85,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo(nameof(insertedMaterialDefinitionId), typeof(HiXObjectReference), insertedMaterialDefinitionId),
                     new ActionParameterInfo(nameof(sessionId), typeof(HiXObjectReference), sessionId),
                     new ActionParameterInfo(nameof(options), typeof(ServiceViewOptions), options),
-                }, typeof(ExchangeObject));
+                }, typeof(ExchangeObject), null);
 
             // The returned draft is what later calls work on: update, the parent and physician
             // lookups, validation and deletion each take a draft id with class id
@@ -107,7 +107,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                 {
                     new ActionParameterInfo(nameof(sessionInsertedMaterialId), typeof(HiXObjectReference), sessionInsertedMaterialId),
                     new ActionParameterInfo(nameof(options), typeof(ServiceViewOptions), options),
-                }, typeof(ExchangeObject));
+                }, typeof(ExchangeObject), null);
 
             // ConfigureAwait(false) lets the continuation run on any thread, so it does not need
             // the caller's synchronization context.
@@ -128,7 +128,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                 {
                     new ActionParameterInfo(nameof(draftSessionInsertedMaterialId), typeof(HiXObjectReference), draftSessionInsertedMaterialId),
                     new ActionParameterInfo(nameof(options), typeof(ServiceQueryOptions), options),
-                }, typeof(ExchangeCollection));
+                }, typeof(ExchangeCollection), null);
 
             // The result is cast to ExchangeCollection. A different result type throws
             // InvalidCastException.
@@ -151,7 +151,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo(nameof(draftSessionInsertedMaterialId), typeof(HiXObjectReference), draftSessionInsertedMaterialId),
                     new ActionParameterInfo(nameof(fieldName), typeof(String), fieldName),
                     new ActionParameterInfo(nameof(options), typeof(ServiceQueryOptions), options),
-                }, typeof(ExchangeCollection));
+                }, typeof(ExchangeCollection), null);
 
             // ConfigureAwait(false) keeps the continuation off the caller's synchronization
             // context.
@@ -173,7 +173,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo(nameof(draftSessionInsertedMaterialId), typeof(HiXObjectReference), draftSessionInsertedMaterialId),
                     new ActionParameterInfo(nameof(postData), typeof(SessionInsertedMaterialPostData), postData),
                     new ActionParameterInfo(nameof(options), typeof(ServiceViewOptions), options),
-                }, typeof(ExchangeObject));
+                }, typeof(ExchangeObject), null);
 
             // The returned ExchangeObject is the result of this update call.
             return (ExchangeObject)await _workAsyncFunc(actionInfo).ConfigureAwait(false);
@@ -193,7 +193,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                 {
                     new ActionParameterInfo(nameof(draftSessionInsertedMaterialId), typeof(HiXObjectReference), draftSessionInsertedMaterialId),
                     new ActionParameterInfo(nameof(options), typeof(ServiceViewOptions), options),
-                }, typeof(ExchangeObject));
+                }, typeof(ExchangeObject), null);
 
             // ConfigureAwait(false) keeps the continuation off the caller's synchronization
             // context.
@@ -210,7 +210,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                 new ActionParameterInfo[]
                 {
                     new ActionParameterInfo(nameof(draftSessionInsertedMaterialId), typeof(HiXObjectReference), draftSessionInsertedMaterialId),
-                }, typeof(void));
+                }, typeof(void), null);
 
             // The awaited object is discarded. Only the completion of the task, or the exception
             // it carries, reaches the caller.

@@ -9,7 +9,7 @@ namespace ZenreNor.PlatformServices.Medication.Contracts
     /// </summary>
     /// <seealso cref="AdministerActionDraft" />
     /// <seealso cref="AdministerAction" />
-    [ServiceContract(Namespace = ContractNamespaceConstants.ServiceContractNamespace, Name = "IAdministerActionDraftService")]
+    [ServiceContract(Namespace = SharedConstants.Addressing.Namespaces.ServiceContractNS, Name = "IAdministerActionDraftService")]
     public interface IAdministerActionDraftServiceAsync
     {
         /// <summary>

@@ -5,7 +5,7 @@ using global::System.Collections.Generic;
 using global::System.Linq;
 using global::ZenreNor.PlatformServices.Shared.Protocol;
 
-[ZenreNor.PlatformServices.Shared.ServiceContractAttribute(Namespace=global::ZenreNor.PlatformServices.Shared.Protocol.Namespaces.ServiceContract)]
+[ZenreNor.PlatformServices.Shared.ServiceContractAttribute(Namespace=global::ZenreNor.PlatformServices.Shared.SharedConstants.Addressing.Namespaces.ServiceContractNS)]
 public interface IAdministerActionDraftService {
 
 

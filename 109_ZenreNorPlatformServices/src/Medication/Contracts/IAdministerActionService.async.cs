@@ -7,7 +7,7 @@ namespace ZenreNor.PlatformServices.Medication.Contracts
     /// <summary>
     /// This service provides access to medication administer actions for a patient.
     /// </summary>
-    [ServiceContract(Namespace = ContractNamespaceConstants.ServiceContractNamespace, Name = "IAdministerActionService")]
+    [ServiceContract(Namespace = SharedConstants.Addressing.Namespaces.ServiceContractNS, Name = "IAdministerActionService")]
     public interface IAdministerActionServiceAsync
     {
         /// <summary>

@@ -6,7 +6,7 @@ namespace ZenreNor.PlatformServices.Medication.Contracts
     /// <summary>
     /// This service provides access to medication administer actions for a patient.
     /// </summary>
-    [ServiceContract(Namespace = ContractNamespaceConstants.ServiceContractNamespace)]
+    [ServiceContract(Namespace = SharedConstants.Addressing.Namespaces.ServiceContractNS)]
     public interface IAdministerActionService
     {
         /// <summary>

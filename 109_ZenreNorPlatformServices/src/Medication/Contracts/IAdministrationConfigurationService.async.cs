@@ -7,7 +7,7 @@ namespace ZenreNor.PlatformServices.Medication.Contracts
     /// <summary>
     /// Information for custom application settings.
     /// </summary>
-    [ServiceContract(Namespace = ContractNamespaceConstants.ServiceContractNamespace, Name = "IAdministrationConfigurationService")]
+    [ServiceContract(Namespace = SharedConstants.Addressing.Namespaces.ServiceContractNS, Name = "IAdministrationConfigurationService")]
     public interface IAdministrationConfigurationServiceAsync
     {
         /// <summary>

@@ -6,7 +6,7 @@ namespace ZenreNor.PlatformServices.Medication.Contracts
     /// <summary>
     /// Information for custom application settings.
     /// </summary>
-    [ServiceContract(Namespace = ContractNamespaceConstants.ServiceContractNamespace)]
+    [ServiceContract(Namespace = SharedConstants.Addressing.Namespaces.ServiceContractNS)]
     public interface IAdministrationConfigurationService
     {
         /// <summary>

@@ -13,6 +13,16 @@ namespace ZenreNor.PlatformServices.Medication.Contracts
         /// <summary>
         /// The post was not committed due to the fact that the PreAction was based on false assumptions (validation failures).
         /// </summary>
-        ValidationError
+        ValidationError,
+
+        /// <summary>
+        /// The post was succesfully committed; the same value as <see cref="Succes"/>.
+        /// </summary>
+        OK = Succes,
+
+        /// <summary>
+        /// The post needs a warning to be confirmed.
+        /// </summary>
+        Warning = 2
     }
 }

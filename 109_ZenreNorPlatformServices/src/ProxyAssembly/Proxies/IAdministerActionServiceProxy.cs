@@ -39,7 +39,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 			}
 		public ExchangeObject GetAdministerActionById([HiXClassId("MEDICAT_INFADMACT")] HiXObjectReference administerAction, ServiceViewOptions options)
 			{
-			var actionInfo = new ActionInfo("GetAdministerActionById", @"http://schemas.zenrenor.com/platformservices/servicecontract/IAdministerActionService/GetAdministerActionById", @"http://schemas.zenrenor.com/platformservices/servicecontract/IAdministerActionService/GetAdministerActionByIdResponse", new ActionParameterInfo[] { new ActionParameterInfo("administerAction", typeof(HiXObjectReference), administerAction), new ActionParameterInfo("options", typeof(ServiceViewOptions), options) }, typeof(ExchangeObject));
+			var actionInfo = new ActionInfo("GetAdministerActionById", @"http://schemas.zenrenor.com/platformservices/servicecontract/IAdministerActionService/GetAdministerActionById", @"http://schemas.zenrenor.com/platformservices/servicecontract/IAdministerActionService/GetAdministerActionByIdResponse", new ActionParameterInfo[] { new ActionParameterInfo("administerAction", typeof(HiXObjectReference), administerAction), new ActionParameterInfo("options", typeof(ServiceViewOptions), options) }, typeof(ExchangeObject), null);
 			
 			// The handler's result is cast directly, so anything other than an ExchangeObject or
 			// null throws InvalidCastException here.

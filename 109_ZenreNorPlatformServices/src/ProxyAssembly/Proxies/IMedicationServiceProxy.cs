@@ -73,7 +73,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 					new ActionParameterInfo("registrationTypes", typeof(HiXCollectionReference), registrationTypes),
 					new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
 				},
-				typeof(ExchangeCollection));
+				typeof(ExchangeCollection), null);
 			// The cast assumes the handler returns an ExchangeCollection or null. Any other type
 			// throws InvalidCastException here.
 			return (ExchangeCollection) _workFunc(actionInfo);
@@ -89,7 +89,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 					new ActionParameterInfo("medicationId", typeof(HiXObjectReference), medicationId),
 					new ActionParameterInfo("options", typeof(ServiceViewOptions), options)
 				},
-				typeof(ExchangeObject));
+				typeof(ExchangeObject), null);
 			return (ExchangeObject) _workFunc(actionInfo);
 		}
 
@@ -103,7 +103,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 					new ActionParameterInfo("prescriptionIds", typeof(HiXCollectionReference), prescriptionIds),
 					new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
 				},
-				typeof(ExchangeCollection));
+				typeof(ExchangeCollection), null);
 			return (ExchangeCollection) _workFunc(actionInfo);
 		}
 
@@ -124,7 +124,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 					new ActionParameterInfo("stopDateTime", typeof(DateTime), stopDateTime),
 					new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
 				},
-				typeof(ExchangeCollection));
+				typeof(ExchangeCollection), null);
 			// stopDateTime is passed with whatever DateTimeKind the caller supplied. The proxy
 			// does not convert it.
 			return (ExchangeCollection) _workFunc(actionInfo);
@@ -147,7 +147,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 					new ActionParameterInfo("dateDefinitionLinkId", typeof(HiXObjectReference), dateDefinitionLinkId),
 					new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
 				},
-				typeof(ExchangeCollection));
+				typeof(ExchangeCollection), null);
 			return (ExchangeCollection) _workFunc(actionInfo);
 		}
 
@@ -161,7 +161,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 					new ActionParameterInfo("prescriptionTypeId", typeof(HiXObjectReference), prescriptionTypeId),
 					new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
 				},
-				typeof(ExchangeCollection));
+				typeof(ExchangeCollection), null);
 			return (ExchangeCollection) _workFunc(actionInfo);
 		}
 
@@ -175,7 +175,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 					new ActionParameterInfo("dateDefinitionId", typeof(HiXObjectReference), dateDefinitionId),
 					new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
 				},
-				typeof(ExchangeCollection));
+				typeof(ExchangeCollection), null);
 			return (ExchangeCollection) _workFunc(actionInfo);
 		}
 
@@ -189,7 +189,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 					new ActionParameterInfo("searchText", typeof(string), searchText),
 					new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
 				},
-				typeof(ExchangeCollection));
+				typeof(ExchangeCollection), null);
 			return (ExchangeCollection) _workFunc(actionInfo);
 		}
 
@@ -202,7 +202,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				new ActionParameterInfo[] {
 					new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
 				},
-				typeof(ExchangeCollection));
+				typeof(ExchangeCollection), null);
 			return (ExchangeCollection) _workFunc(actionInfo);
 		}
 
@@ -216,7 +216,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 					new ActionParameterInfo("prescriptionTemplateId", typeof(HiXObjectReference), prescriptionTemplateId),
 					new ActionParameterInfo("options", typeof(ServiceViewOptions), options)
 				},
-				typeof(ExchangeObject));
+				typeof(ExchangeObject), null);
 			return (ExchangeObject) _workFunc(actionInfo);
 		}
 
@@ -235,7 +235,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 					new ActionParameterInfo("prescriptionWarnings", typeof(Dictionary<string, string>), prescriptionWarnings),
 					new ActionParameterInfo("options", typeof(ServiceViewOptions), options)
 				},
-				typeof(ExchangeObject));
+				typeof(ExchangeObject), null);
 			return (ExchangeObject) _workFunc(actionInfo);
 		}
 
@@ -249,7 +249,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 					new ActionParameterInfo("prescriptionId", typeof(HiXObjectReference), prescriptionId),
 					new ActionParameterInfo("options", typeof(ServiceViewOptions), options)
 				},
-				typeof(ExchangeObject));
+				typeof(ExchangeObject), null);
 			return (ExchangeObject) _workFunc(actionInfo);
 		}
 
@@ -284,7 +284,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				new ActionParameterInfo[] {
 					new ActionParameterInfo("options", typeof(ServiceViewOptions), options)
 				},
-				typeof(ExchangeCollection));
+				typeof(ExchangeCollection), null);
 			return (ExchangeCollection) _workFunc(actionInfo);
 		}
 
@@ -300,7 +300,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				new ActionParameterInfo[] {
 					new ActionParameterInfo("prescriptionId", typeof(HiXObjectReference), prescriptionId)
 				},
-				typeof(string));
+				typeof(string), null);
 			// A null result is returned as null.
 			return (string) _workFunc(actionInfo);
 		}

@@ -50,7 +50,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				new ActionParameterInfo[] {
 					new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
 				},
-				typeof(ExchangeCollection));
+				typeof(ExchangeCollection), null);
 			return (ExchangeCollection) _workFunc(actionInfo);
 		}
 
@@ -67,7 +67,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 					new ActionParameterInfo("searchText", typeof(string), searchText),
 					new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
 				},
-				typeof(ExchangeCollection));
+				typeof(ExchangeCollection), null);
 			// Throws InvalidCastException if the handler returns a type other than
 			// ExchangeCollection.
 			return (ExchangeCollection) _workFunc(actionInfo);

@@ -53,7 +53,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				new ActionParameterInfo(@"prescription", typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), prescription),
 				new ActionParameterInfo(@"startDate", typeof(System.DateTime), startDate),
 				new ActionParameterInfo(@"options", typeof(ZenreNor.PlatformServices.Shared.Protocol.ServiceViewOptions), options)
-			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject));
+			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject), null);
 			// The cast is a reference cast on whatever the transport returns: a null result passes
 			// through as null, and an object of any other type throws InvalidCastException here
 			// rather than inside the transport.
@@ -70,7 +70,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				new ActionParameterInfo(@"prescription", typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), prescription),
 				new ActionParameterInfo(@"startTime", typeof(System.DateTime), startTime),
 				new ActionParameterInfo(@"options", typeof(ZenreNor.PlatformServices.Shared.Protocol.ServiceViewOptions), options)
-			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject));
+			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject), null);
 			return (ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject) _workFunc(info);
 		}
 
@@ -80,7 +80,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				new ActionParameterInfo(@"prescription", typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), prescription),
 				new ActionParameterInfo(@"stopDate", typeof(System.DateTime), stopDate),
 				new ActionParameterInfo(@"options", typeof(ZenreNor.PlatformServices.Shared.Protocol.ServiceViewOptions), options)
-			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject));
+			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject), null);
 			return (ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject) _workFunc(info);
 		}
 
@@ -90,7 +90,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				new ActionParameterInfo(@"prescription", typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), prescription),
 				new ActionParameterInfo(@"stopTime", typeof(System.DateTime), stopTime),
 				new ActionParameterInfo(@"options", typeof(ZenreNor.PlatformServices.Shared.Protocol.ServiceViewOptions), options)
-			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject));
+			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject), null);
 			return (ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject) _workFunc(info);
 		}
 
@@ -100,7 +100,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				new ActionParameterInfo(@"prescription", typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), prescription),
 				new ActionParameterInfo(@"asNeeded", typeof(System.Boolean), asNeeded),
 				new ActionParameterInfo(@"options", typeof(ZenreNor.PlatformServices.Shared.Protocol.ServiceViewOptions), options)
-			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject));
+			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject), null);
 			return (ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject) _workFunc(info);
 		}
 
@@ -116,7 +116,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				new ActionParameterInfo(@"amount", typeof(System.Double), amount),
 				new ActionParameterInfo(@"unit", typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), unit),
 				new ActionParameterInfo(@"options", typeof(ZenreNor.PlatformServices.Shared.Protocol.ServiceViewOptions), options)
-			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject));
+			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject), null);
 			return (ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject) _workFunc(info);
 		}
 
@@ -126,7 +126,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				new ActionParameterInfo(@"prescription", typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), prescription),
 				new ActionParameterInfo(@"dosageAmount", typeof(System.Double), dosageAmount),
 				new ActionParameterInfo(@"options", typeof(ZenreNor.PlatformServices.Shared.Protocol.ServiceViewOptions), options)
-			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject));
+			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject), null);
 			return (ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject) _workFunc(info);
 		}
 
@@ -136,7 +136,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				new ActionParameterInfo(@"prescription", typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), prescription),
 				new ActionParameterInfo(@"note", typeof(System.String), note),
 				new ActionParameterInfo(@"options", typeof(ZenreNor.PlatformServices.Shared.Protocol.ServiceViewOptions), options)
-			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject));
+			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject), null);
 			return (ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject) _workFunc(info);
 		}
 
@@ -150,7 +150,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				new ActionParameterInfo(@"prescription", typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), prescription),
 				new ActionParameterInfo(@"dosageAmount", typeof(System.Double), dosageAmount),
 				new ActionParameterInfo(@"options", typeof(ZenreNor.PlatformServices.Shared.Protocol.ServiceViewOptions), options)
-			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject));
+			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject), null);
 			return (ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject) _workFunc(info);
 		}
 
@@ -165,7 +165,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				new ActionParameterInfo(@"warningDraft", typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), warningDraft),
 				new ActionParameterInfo(@"handlingText", typeof(System.String), handlingText),
 				new ActionParameterInfo(@"options", typeof(ZenreNor.PlatformServices.Shared.Protocol.ServiceViewOptions), options)
-			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject));
+			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject), null);
 			return (ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject) _workFunc(info);
 		}
 
@@ -175,7 +175,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				new ActionParameterInfo(@"prescription", typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), prescription),
 				new ActionParameterInfo(@"supplementalProductIndication", typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), supplementalProductIndication),
 				new ActionParameterInfo(@"options", typeof(ZenreNor.PlatformServices.Shared.Protocol.ServiceViewOptions), options)
-			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject));
+			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject), null);
 			return (ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject) _workFunc(info);
 		}
 
@@ -185,7 +185,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				new ActionParameterInfo(@"prescription", typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), prescription),
 				new ActionParameterInfo(@"expensiveMedicineCustomIndication", typeof(System.String), expensiveMedicineCustomIndication),
 				new ActionParameterInfo(@"options", typeof(ZenreNor.PlatformServices.Shared.Protocol.ServiceViewOptions), options)
-			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject));
+			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject), null);
 			return (ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject) _workFunc(info);
 		}
 
@@ -195,7 +195,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				new ActionParameterInfo(@"prescription", typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), prescription),
 				new ActionParameterInfo(@"dbc", typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), dbc),
 				new ActionParameterInfo(@"options", typeof(ZenreNor.PlatformServices.Shared.Protocol.ServiceViewOptions), options)
-			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject));
+			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject), null);
 			return (ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject) _workFunc(info);
 		}
 
@@ -208,7 +208,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 			var info = new ActionInfo(@"AddPrescriptionDraftFromTemplate", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionDraftService/AddPrescriptionDraftFromTemplate", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionDraftService/AddPrescriptionDraftFromTemplateResponse", new ActionParameterInfo[] {
 				new ActionParameterInfo(@"template", typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), template),
 				new ActionParameterInfo(@"options", typeof(ZenreNor.PlatformServices.Shared.Protocol.ServiceViewOptions), options)
-			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject));
+			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject), null);
 			return (ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject) _workFunc(info);
 		}
 
@@ -222,7 +222,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 			var info = new ActionInfo(@"AddPrescriptionFromPrescriptionDraft", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionDraftService/AddPrescriptionFromPrescriptionDraft", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionDraftService/AddPrescriptionFromPrescriptionDraftResponse", new ActionParameterInfo[] {
 				new ActionParameterInfo(@"prescription", typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), prescription),
 				new ActionParameterInfo(@"options", typeof(ZenreNor.PlatformServices.Shared.Protocol.ServiceViewOptions), options)
-			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject));
+			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject), null);
 			return (ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject) _workFunc(info);
 		}
 
@@ -236,7 +236,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 			var info = new ActionInfo(@"GetSupplementalProductIndicationsForPrescriptionDraft", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionDraftService/GetSupplementalProductIndicationsForPrescriptionDraft", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionDraftService/GetSupplementalProductIndicationsForPrescriptionDraftResponse", new ActionParameterInfo[] {
 				new ActionParameterInfo(@"prescription", typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), prescription),
 				new ActionParameterInfo(@"options", typeof(ZenreNor.PlatformServices.Shared.Protocol.ServiceQueryOptions), options)
-			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeCollection));
+			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeCollection), null);
 			return (ZenreNor.PlatformServices.Shared.Protocol.ExchangeCollection) _workFunc(info);
 		}
 
@@ -245,7 +245,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 			var info = new ActionInfo(@"GetDbcsForPrescriptionDraft", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionDraftService/GetDbcsForPrescriptionDraft", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionDraftService/GetDbcsForPrescriptionDraftResponse", new ActionParameterInfo[] {
 				new ActionParameterInfo(@"prescription", typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), prescription),
 				new ActionParameterInfo(@"options", typeof(ZenreNor.PlatformServices.Shared.Protocol.ServiceQueryOptions), options)
-			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeCollection));
+			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeCollection), null);
 			return (ZenreNor.PlatformServices.Shared.Protocol.ExchangeCollection) _workFunc(info);
 		}
 
@@ -258,7 +258,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 			var info = new ActionInfo(@"EditPrescription", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionDraftService/EditPrescription", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionDraftService/EditPrescriptionResponse", new ActionParameterInfo[] {
 				new ActionParameterInfo(@"prescription", typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), prescription),
 				new ActionParameterInfo(@"options", typeof(ZenreNor.PlatformServices.Shared.Protocol.ServiceViewOptions), options)
-			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject));
+			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject), null);
 			return (ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject) _workFunc(info);
 		}
 
@@ -271,7 +271,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 			var info = new ActionInfo(@"CorrectPrescription", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionDraftService/CorrectPrescription", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionDraftService/CorrectPrescriptionResponse", new ActionParameterInfo[] {
 				new ActionParameterInfo(@"prescription", typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), prescription),
 				new ActionParameterInfo(@"options", typeof(ZenreNor.PlatformServices.Shared.Protocol.ServiceViewOptions), options)
-			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject));
+			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject), null);
 			return (ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject) _workFunc(info);
 		}
 
@@ -280,7 +280,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 			var info = new ActionInfo(@"GetPhysiciansForPrescriptionDraft", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionDraftService/GetPhysiciansForPrescriptionDraft", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionDraftService/GetPhysiciansForPrescriptionDraftResponse", new ActionParameterInfo[] {
 				new ActionParameterInfo(@"prescription", typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), prescription),
 				new ActionParameterInfo(@"options", typeof(ZenreNor.PlatformServices.Shared.Protocol.ServiceQueryOptions), options)
-			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeCollection));
+			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeCollection), null);
 			return (ZenreNor.PlatformServices.Shared.Protocol.ExchangeCollection) _workFunc(info);
 		}
 
@@ -290,7 +290,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				new ActionParameterInfo(@"prescription", typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), prescription),
 				new ActionParameterInfo(@"requestingPhysician", typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), requestingPhysician),
 				new ActionParameterInfo(@"options", typeof(ZenreNor.PlatformServices.Shared.Protocol.ServiceViewOptions), options)
-			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject));
+			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject), null);
 			return (ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject) _workFunc(info);
 		}
 
@@ -305,7 +305,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				new ActionParameterInfo(@"prescribeAction", typeof(ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), prescribeAction),
 				new ActionParameterInfo(@"elementValue", typeof(ElementValue), elementValue),
 				new ActionParameterInfo(@"options", typeof(ZenreNor.PlatformServices.Shared.Protocol.ServiceViewOptions), options)
-			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject));
+			}, typeof(ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject), null);
 			return (ZenreNor.PlatformServices.Shared.Protocol.ExchangeObject) _workFunc(info);
 		}
 	}

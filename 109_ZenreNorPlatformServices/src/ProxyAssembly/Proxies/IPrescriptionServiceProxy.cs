@@ -42,7 +42,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 			{
 			// The action name, request address and response address must name the same operation;
 			// the response address is the request address with Response appended.
-			var actionInfo = new ActionInfo("GetActivePrescriptions", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionService/GetActivePrescriptions", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionService/GetActivePrescriptionsResponse", new ActionParameterInfo[] { new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) }, typeof(ExchangeCollection));
+			var actionInfo = new ActionInfo("GetActivePrescriptions", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionService/GetActivePrescriptions", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionService/GetActivePrescriptionsResponse", new ActionParameterInfo[] { new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) }, typeof(ExchangeCollection), null);
 			
 			// The handler's result is cast directly, so anything other than an ExchangeCollection
 			// or null throws InvalidCastException here.
@@ -50,19 +50,19 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 			}	
 		public ExchangeCollection GetPlannedPrescriptions(ServiceQueryOptions options)
 			{
-			var actionInfo = new ActionInfo("GetPlannedPrescriptions", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionService/GetPlannedPrescriptions", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionService/GetPlannedPrescriptionsResponse", new ActionParameterInfo[] { new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) }, typeof(ExchangeCollection));
+			var actionInfo = new ActionInfo("GetPlannedPrescriptions", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionService/GetPlannedPrescriptions", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionService/GetPlannedPrescriptionsResponse", new ActionParameterInfo[] { new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) }, typeof(ExchangeCollection), null);
 			
 			return (ExchangeCollection)_workFunc(actionInfo);
 			}	
 		public ExchangeCollection GetActiveAndPlannedPrescriptions(ServiceQueryOptions options)
 			{
-			var actionInfo = new ActionInfo("GetActiveAndPlannedPrescriptions", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionService/GetActiveAndPlannedPrescriptions", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionService/GetActiveAndPlannedPrescriptionsResponse", new ActionParameterInfo[] { new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) }, typeof(ExchangeCollection));
+			var actionInfo = new ActionInfo("GetActiveAndPlannedPrescriptions", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionService/GetActiveAndPlannedPrescriptions", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionService/GetActiveAndPlannedPrescriptionsResponse", new ActionParameterInfo[] { new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) }, typeof(ExchangeCollection), null);
 			
 			return (ExchangeCollection)_workFunc(actionInfo);
 			}	
 		public ExchangeCollection GetStoppedAndCompletedPrescriptions(ServiceQueryOptions options)
 			{
-			var actionInfo = new ActionInfo("GetStoppedAndCompletedPrescriptions", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionService/GetStoppedAndCompletedPrescriptions", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionService/GetStoppedAndCompletedPrescriptionsResponse", new ActionParameterInfo[] { new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) }, typeof(ExchangeCollection));
+			var actionInfo = new ActionInfo("GetStoppedAndCompletedPrescriptions", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionService/GetStoppedAndCompletedPrescriptions", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionService/GetStoppedAndCompletedPrescriptionsResponse", new ActionParameterInfo[] { new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) }, typeof(ExchangeCollection), null);
 			
 			return (ExchangeCollection)_workFunc(actionInfo);
 			}	
@@ -74,13 +74,13 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 			{
 			// Parameter names and their order must match the service contract, because the handler
 			// receives only this description and not the method signature.
-			var actionInfo = new ActionInfo("GetPrescription", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionService/GetPrescription", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionService/GetPrescriptionResponse", new ActionParameterInfo[] { new ActionParameterInfo("prescription", typeof(HiXObjectReference), prescription), new ActionParameterInfo("options", typeof(ServiceViewOptions), options) }, typeof(ExchangeObject));
+			var actionInfo = new ActionInfo("GetPrescription", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionService/GetPrescription", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionService/GetPrescriptionResponse", new ActionParameterInfo[] { new ActionParameterInfo("prescription", typeof(HiXObjectReference), prescription), new ActionParameterInfo("options", typeof(ServiceViewOptions), options) }, typeof(ExchangeObject), null);
 			
 			return (ExchangeObject)_workFunc(actionInfo);
 			}	
 		public ExchangeObject CreatePrescriptionFromTemplate([HiXClassId(ClassId="MEDICAT_SJABLOON")] HiXObjectReference prescriptionTemplate, ServiceViewOptions options)
 			{
-			var actionInfo = new ActionInfo("CreatePrescriptionFromTemplate", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionService/CreatePrescriptionFromTemplate", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionService/CreatePrescriptionFromTemplateResponse", new ActionParameterInfo[] { new ActionParameterInfo("prescriptionTemplate", typeof(HiXObjectReference), prescriptionTemplate), new ActionParameterInfo("options", typeof(ServiceViewOptions), options) }, typeof(ExchangeObject));
+			var actionInfo = new ActionInfo("CreatePrescriptionFromTemplate", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionService/CreatePrescriptionFromTemplate", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionService/CreatePrescriptionFromTemplateResponse", new ActionParameterInfo[] { new ActionParameterInfo("prescriptionTemplate", typeof(HiXObjectReference), prescriptionTemplate), new ActionParameterInfo("options", typeof(ServiceViewOptions), options) }, typeof(ExchangeObject), null);
 			
 			return (ExchangeObject)_workFunc(actionInfo);
 			}	
@@ -92,7 +92,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 			{
 			// Six parameters are passed in signature order, each with its declared type rather
 			// than its runtime type, so a null argument still carries a type.
-			var actionInfo = new ActionInfo("AddPrescriptionFromTemplateWithWarningsSupplementalProductIndicationDbc", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionService/AddPrescriptionFromTemplateWithWarningsSupplementalProductIndicationDbc", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionService/AddPrescriptionFromTemplateWithWarningsSupplementalProductIndicationDbcResponse", new ActionParameterInfo[] { new ActionParameterInfo("prescriptionTemplate", typeof(HiXObjectReference), prescriptionTemplate), new ActionParameterInfo("warningHandlingTexts", typeof(Dictionary<string, string>), warningHandlingTexts), new ActionParameterInfo("supplementalProductIndication", typeof(HiXObjectReference), supplementalProductIndication), new ActionParameterInfo("expensiveMedicineCustomIndication", typeof(string), expensiveMedicineCustomIndication), new ActionParameterInfo("dbc", typeof(HiXObjectReference), dbc), new ActionParameterInfo("options", typeof(ServiceViewOptions), options) }, typeof(ExchangeObject));
+			var actionInfo = new ActionInfo("AddPrescriptionFromTemplateWithWarningsSupplementalProductIndicationDbc", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionService/AddPrescriptionFromTemplateWithWarningsSupplementalProductIndicationDbc", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionService/AddPrescriptionFromTemplateWithWarningsSupplementalProductIndicationDbcResponse", new ActionParameterInfo[] { new ActionParameterInfo("prescriptionTemplate", typeof(HiXObjectReference), prescriptionTemplate), new ActionParameterInfo("warningHandlingTexts", typeof(Dictionary<string, string>), warningHandlingTexts), new ActionParameterInfo("supplementalProductIndication", typeof(HiXObjectReference), supplementalProductIndication), new ActionParameterInfo("expensiveMedicineCustomIndication", typeof(string), expensiveMedicineCustomIndication), new ActionParameterInfo("dbc", typeof(HiXObjectReference), dbc), new ActionParameterInfo("options", typeof(ServiceViewOptions), options) }, typeof(ExchangeObject), null);
 			
 			return (ExchangeObject)_workFunc(actionInfo);
 			}	
@@ -100,13 +100,13 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 			{
 			// Like the other lookups here, this takes query options and returns a collection,
 			// while single-record calls take view options and return one object.
-			var actionInfo = new ActionInfo("GetSupplementalProductIndicationsForPrescription", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionService/GetSupplementalProductIndicationsForPrescription", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionService/GetSupplementalProductIndicationsForPrescriptionResponse", new ActionParameterInfo[] { new ActionParameterInfo("prescriptionTemplate", typeof(HiXObjectReference), prescriptionTemplate), new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) }, typeof(ExchangeCollection));
+			var actionInfo = new ActionInfo("GetSupplementalProductIndicationsForPrescription", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionService/GetSupplementalProductIndicationsForPrescription", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionService/GetSupplementalProductIndicationsForPrescriptionResponse", new ActionParameterInfo[] { new ActionParameterInfo("prescriptionTemplate", typeof(HiXObjectReference), prescriptionTemplate), new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) }, typeof(ExchangeCollection), null);
 			
 			return (ExchangeCollection)_workFunc(actionInfo);
 			}	
 		public ExchangeCollection GetDbcsForPrescription([HiXClassId(ClassId="MEDICAT_SJABLOON")] HiXObjectReference prescriptionTemplate, ServiceQueryOptions options)
 			{
-			var actionInfo = new ActionInfo("GetDbcsForPrescription", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionService/GetDbcsForPrescription", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionService/GetDbcsForPrescriptionResponse", new ActionParameterInfo[] { new ActionParameterInfo("prescriptionTemplate", typeof(HiXObjectReference), prescriptionTemplate), new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) }, typeof(ExchangeCollection));
+			var actionInfo = new ActionInfo("GetDbcsForPrescription", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionService/GetDbcsForPrescription", @"http://schemas.zenrenor.com/platformservices/servicecontract/IPrescriptionService/GetDbcsForPrescriptionResponse", new ActionParameterInfo[] { new ActionParameterInfo("prescriptionTemplate", typeof(HiXObjectReference), prescriptionTemplate), new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) }, typeof(ExchangeCollection), null);
 			
 			return (ExchangeCollection)_workFunc(actionInfo);
 			}	

@@ -12,7 +12,7 @@ namespace ZenreNor.PlatformServices.Nutrition.Contracts
 	/// clients bind to the same service as a synchronous "IExtraMenuService" would; renaming it
 	/// breaks existing clients.
 	/// </summary>
-	[ServiceContract(Name = "IExtraMenuService", Namespace = ServiceContractAttribute.DefaultServiceContractNamespace)]
+	[ServiceContract(Name = "IExtraMenuService", Namespace = SharedConstants.Addressing.Namespaces.ServiceContractNS)]
 	public interface IExtraMenuServiceAsync
 	{
 		/// <summary>

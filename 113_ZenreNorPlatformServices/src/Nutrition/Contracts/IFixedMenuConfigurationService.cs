@@ -8,7 +8,7 @@ namespace ZenreNor.PlatformServices.Nutrition.Contracts
 	/// Synchronous contract. Its name defaults to the interface name, which matches the Name set on
 	/// the async twin below, so both map to one service.
 	/// </summary>
-	[ServiceContract(Namespace = ServiceContractAttribute.DefaultServiceContractNamespace)]
+	[ServiceContract(Namespace = SharedConstants.Addressing.Namespaces.ServiceContractNS)]
 	public interface IFixedMenuConfigurationService
 	{
 		/// <summary>
@@ -24,7 +24,7 @@ namespace ZenreNor.PlatformServices.Nutrition.Contracts
 	/// Async twin of the contract above. The operation names must stay equal to the synchronous
 	/// ones to share the wire contract.
 	/// </summary>
-	[ServiceContract(Name = "IFixedMenuConfigurationService", Namespace = ServiceContractAttribute.DefaultServiceContractNamespace)]
+	[ServiceContract(Name = "IFixedMenuConfigurationService", Namespace = SharedConstants.Addressing.Namespaces.ServiceContractNS)]
 	public interface IFixedMenuConfigurationServiceAsync
 	{
 		[OperationContract(Name = "GetFixedMenu")]

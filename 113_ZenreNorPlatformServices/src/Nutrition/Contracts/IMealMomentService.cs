@@ -8,7 +8,7 @@ namespace ZenreNor.PlatformServices.Nutrition.Contracts
 	/// <summary>
 	/// Synchronous contract, paired with IMealMomentServiceAsync under the same contract name.
 	/// </summary>
-	[ServiceContract(Namespace = ServiceContractAttribute.DefaultServiceContractNamespace)]
+	[ServiceContract(Namespace = SharedConstants.Addressing.Namespaces.ServiceContractNS)]
 	public interface IMealMomentService
 	{
 		/// <summary>
@@ -41,7 +41,7 @@ namespace ZenreNor.PlatformServices.Nutrition.Contracts
 	/// Async twin of IMealMomentService. Each Name here must match the synchronous method name for
 	/// the calls to bind.
 	/// </summary>
-	[ServiceContract(Name = "IMealMomentService", Namespace = ServiceContractAttribute.DefaultServiceContractNamespace)]
+	[ServiceContract(Name = "IMealMomentService", Namespace = SharedConstants.Addressing.Namespaces.ServiceContractNS)]
 	public interface IMealMomentServiceAsync
 	{
 		[OperationContract(Name = "GetPlannableMealMomentsOnDate")]

@@ -8,7 +8,7 @@ namespace ZenreNor.PlatformServices.Nutrition.Contracts
 	/// Synchronous contract, paired with IMenuConfigurationServiceAsync under the same contract
 	/// name.
 	/// </summary>
-	[ServiceContract(Namespace = ServiceContractAttribute.DefaultServiceContractNamespace)]
+	[ServiceContract(Namespace = SharedConstants.Addressing.Namespaces.ServiceContractNS)]
 	public interface IMenuConfigurationService
 	{
 		/// <summary>
@@ -30,7 +30,7 @@ namespace ZenreNor.PlatformServices.Nutrition.Contracts
 	/// <summary>
 	/// Async twin. Operation names mirror the synchronous methods so both share one wire contract.
 	/// </summary>
-	[ServiceContract(Name = "IMenuConfigurationService", Namespace = ServiceContractAttribute.DefaultServiceContractNamespace)]
+	[ServiceContract(Name = "IMenuConfigurationService", Namespace = SharedConstants.Addressing.Namespaces.ServiceContractNS)]
 	public interface IMenuConfigurationServiceAsync
 	{
 		[OperationContract(Name = "GetExtraMenuTemplates")]

@@ -26,7 +26,7 @@ namespace ZenreNor.PlatformServices.Nutrition.Contracts
         /// <param name="options">A object with options.
         /// Can be null, when there are no options.</param>
         /// <returns>A object with the PatientMealGroups.</returns>
-        [OperationContract(Name = nameof(GetPatientMealGroupsForPatientSelection))]
+        [OperationContract(Name = nameof(IPatientMealGroupService.GetPatientMealGroupsForPatientSelection))]
         [return: HiXClassId("NUT_PATMEALGRP")]
         Task<ExchangeCollection> GetPatientMealGroupsForPatientSelectionAsync(
             DateTime date,
@@ -51,7 +51,7 @@ namespace ZenreNor.PlatformServices.Nutrition.Contracts
         /// </summary>
         /// <returns>A object with the PatientMealGroups.</returns>
         [HiXPatientRequired(PatientRequired = HiXPatientRequiredType.Required)]
-        [OperationContract(Name = nameof(GetPatientMealGroupForPatient))]
+        [OperationContract(Name = nameof(IPatientMealGroupService.GetPatientMealGroupForPatient))]
         [return: HiXClassId("NUT_PATMEALGRP")]
         Task<ExchangeObject> GetPatientMealGroupForPatientAsync(
             DateTime date,

@@ -75,7 +75,7 @@ namespace ZenreNor.PlatformServices.Nutrition.Contracts
         [return: HiXClassId("NUT_CUSTOMMENU")]
         [return: HiXClassId("NUT_BIRTHDAYMENU")]
         ExchangeObject AddOrderableIssuableConsumablePatientMenu
-            (DateTime date, [HiXClassId("NUT_MENUSELTYPE")]HiXObjectReference menuSelectionType, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_MENUTARGETGROUP")][HiXClassId(ClassId = "NUT_MENUTARGETGROUP")] HiXObjectReference menuTargetGroup, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_MEAL")][HiXClassId(ClassId = "NUT_MEAL")]HiXObjectReference mealMoment, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_MENUTEMPLATE")] HiXObjectReference menuTemplate, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_RECCURPAT")]HiXObjectReference recurrencePattern, ServiceViewOptions options);
+            (DateTime date, [HiXClassId("NUT_MENUSELTYPE")]HiXObjectReference menuSelectionType, [HiXParameter(allowNull: true)][HiXClassId("NUT_MENUTARGETGROUP")][HiXClassId(ClassId = "NUT_MENUTARGETGROUP")] HiXObjectReference menuTargetGroup, [HiXParameter(allowNull: true)][HiXClassId("NUT_MEAL")][HiXClassId(ClassId = "NUT_MEAL")]HiXObjectReference mealMoment, [HiXParameter(allowNull: true)][HiXClassId("NUT_MENUTEMPLATE")] HiXObjectReference menuTemplate, [HiXParameter(allowNull: true)][HiXClassId("NUT_RECCURPAT")]HiXObjectReference recurrencePattern, ServiceViewOptions options);
 
         /// <summary>
         /// This operation creates a new PatientMenu.
@@ -102,7 +102,7 @@ namespace ZenreNor.PlatformServices.Nutrition.Contracts
         [return: HiXClassId("NUT_CUSTOMMENU")]
         [return: HiXClassId("NUT_BIRTHDAYMENU")]
         ExchangeObject AddOrderedPatientMenu
-            (DateTime date, [HiXClassId("NUT_MENUSELTYPE")]HiXObjectReference menuSelectionType, List<OrderedDish> orderedDishes, bool noMealOrdered, bool isChecked, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_MENUTARGETGROUP")][HiXClassId(ClassId = "NUT_MENUTARGETGROUP")] HiXObjectReference menuTargetGroup, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_MEAL")][HiXClassId(ClassId = "NUT_MEAL")]HiXObjectReference mealMoment, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_MENUTEMPLATE")] HiXObjectReference menuTemplate, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_RECCURPAT")]HiXObjectReference recurrencePattern, ServiceViewOptions options);
+            (DateTime date, [HiXClassId("NUT_MENUSELTYPE")]HiXObjectReference menuSelectionType, List<OrderedDish> orderedDishes, bool noMealOrdered, bool isChecked, [HiXParameter(allowNull: true)][HiXClassId("NUT_MENUTARGETGROUP")][HiXClassId(ClassId = "NUT_MENUTARGETGROUP")] HiXObjectReference menuTargetGroup, [HiXParameter(allowNull: true)][HiXClassId("NUT_MEAL")][HiXClassId(ClassId = "NUT_MEAL")]HiXObjectReference mealMoment, [HiXParameter(allowNull: true)][HiXClassId("NUT_MENUTEMPLATE")] HiXObjectReference menuTemplate, [HiXParameter(allowNull: true)][HiXClassId("NUT_RECCURPAT")]HiXObjectReference recurrencePattern, ServiceViewOptions options);
 
         /// <summary>
         /// This operation creates a new PatientMenu.
@@ -130,7 +130,7 @@ namespace ZenreNor.PlatformServices.Nutrition.Contracts
         [return: HiXClassId("NUT_CUSTOMMENU")]
         [return: HiXClassId("NUT_BIRTHDAYMENU")]
         ExchangeObject AddOrderedPatientMenu2
-            (DateTime date, [HiXClassId("NUT_MENUSELTYPE")]HiXObjectReference menuSelectionType, List<OrderedDish> orderedDishes, bool noMealOrdered, bool isChecked, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_MENUTARGETGROUP")][HiXClassId(ClassId = "NUT_MENUTARGETGROUP")] HiXObjectReference menuTargetGroup, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_MEAL")][HiXClassId(ClassId = "NUT_MEAL")]HiXObjectReference mealMoment, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_MENUTEMPLATE")] HiXObjectReference menuTemplate, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_RECCURPAT")]HiXObjectReference recurrencePattern, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_KITCHENCAP")][HiXClassId(ClassId = "NUT_KITCHENCAP")]HiXObjectReference preparationRound, ServiceViewOptions options);
+            (DateTime date, [HiXClassId("NUT_MENUSELTYPE")]HiXObjectReference menuSelectionType, List<OrderedDish> orderedDishes, bool noMealOrdered, bool isChecked, [HiXParameter(allowNull: true)][HiXClassId("NUT_MENUTARGETGROUP")][HiXClassId(ClassId = "NUT_MENUTARGETGROUP")] HiXObjectReference menuTargetGroup, [HiXParameter(allowNull: true)][HiXClassId("NUT_MEAL")][HiXClassId(ClassId = "NUT_MEAL")]HiXObjectReference mealMoment, [HiXParameter(allowNull: true)][HiXClassId("NUT_MENUTEMPLATE")] HiXObjectReference menuTemplate, [HiXParameter(allowNull: true)][HiXClassId("NUT_RECCURPAT")]HiXObjectReference recurrencePattern, [HiXParameter(allowNull: true)][HiXClassId("NUT_KITCHENCAP")][HiXClassId(ClassId = "NUT_KITCHENCAP")]HiXObjectReference preparationRound, ServiceViewOptions options);
 
         /// <summary>
         /// This operation updates an existing PatientMenu.
@@ -185,7 +185,7 @@ namespace ZenreNor.PlatformServices.Nutrition.Contracts
              [HiXClassId("NUT_EXTRAMENU")]
              [HiXClassId("NUT_CUSTOMMENU")]
              [HiXClassId("NUT_BIRTHDAYMENU")]
-             HiXObjectReference patientMenu, List<OrderedDish> orderedDishes, bool noMealOrdered, bool isChecked, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_KITCHENCAP")][HiXClassId(ClassId = "NUT_KITCHENCAP")]HiXObjectReference preparationRound, ServiceViewOptions options);
+             HiXObjectReference patientMenu, List<OrderedDish> orderedDishes, bool noMealOrdered, bool isChecked, [HiXParameter(allowNull: true)][HiXClassId("NUT_KITCHENCAP")][HiXClassId(ClassId = "NUT_KITCHENCAP")]HiXObjectReference preparationRound, ServiceViewOptions options);
 
         /// <summary>
         /// This operation creates a new PatientMenu.
@@ -211,7 +211,7 @@ namespace ZenreNor.PlatformServices.Nutrition.Contracts
         [return: HiXClassId("NUT_CUSTOMMENU")]
         [return: HiXClassId("NUT_BIRTHDAYMENU")]
         ExchangeObject AddIssuedPatientMenu
-            (DateTime date, [HiXClassId("NUT_MENUSELTYPE")]HiXObjectReference menuSelectionType, List<IssuedDish> issuedDishes, bool isIssuedDishesApproved, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_MENUTARGETGROUP")][HiXClassId(ClassId = "NUT_MENUTARGETGROUP")] HiXObjectReference menuTargetGroup, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_MEAL")][HiXClassId(ClassId = "NUT_MEAL")]HiXObjectReference mealMoment, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_MENUTEMPLATE")] HiXObjectReference menuTemplate, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_RECCURPAT")]HiXObjectReference recurrencePattern, ServiceViewOptions options);
+            (DateTime date, [HiXClassId("NUT_MENUSELTYPE")]HiXObjectReference menuSelectionType, List<IssuedDish> issuedDishes, bool isIssuedDishesApproved, [HiXParameter(allowNull: true)][HiXClassId("NUT_MENUTARGETGROUP")][HiXClassId(ClassId = "NUT_MENUTARGETGROUP")] HiXObjectReference menuTargetGroup, [HiXParameter(allowNull: true)][HiXClassId("NUT_MEAL")][HiXClassId(ClassId = "NUT_MEAL")]HiXObjectReference mealMoment, [HiXParameter(allowNull: true)][HiXClassId("NUT_MENUTEMPLATE")] HiXObjectReference menuTemplate, [HiXParameter(allowNull: true)][HiXClassId("NUT_RECCURPAT")]HiXObjectReference recurrencePattern, ServiceViewOptions options);
 
         /// <summary>
         /// This operation updates an existing PatientMenu.
@@ -263,7 +263,7 @@ namespace ZenreNor.PlatformServices.Nutrition.Contracts
         [return: HiXClassId("NUT_CUSTOMMENU")]
         [return: HiXClassId("NUT_BIRTHDAYMENU")]
         ExchangeObject AddConsumedPatientMenu
-            (DateTime date, [HiXClassId("NUT_MENUSELTYPE")]HiXObjectReference menuSelectionType, List<ConsumedDish> consumedDishes, bool isConsumedDishesApproved, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_MENUTARGETGROUP")][HiXClassId(ClassId = "NUT_MENUTARGETGROUP")] HiXObjectReference menuTargetGroup, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_MEAL")][HiXClassId(ClassId = "NUT_MEAL")]HiXObjectReference mealMoment, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_MENUTEMPLATE")] HiXObjectReference menuTemplate, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_RECCURPAT")]HiXObjectReference recurrencePattern, ServiceViewOptions options);
+            (DateTime date, [HiXClassId("NUT_MENUSELTYPE")]HiXObjectReference menuSelectionType, List<ConsumedDish> consumedDishes, bool isConsumedDishesApproved, [HiXParameter(allowNull: true)][HiXClassId("NUT_MENUTARGETGROUP")][HiXClassId(ClassId = "NUT_MENUTARGETGROUP")] HiXObjectReference menuTargetGroup, [HiXParameter(allowNull: true)][HiXClassId("NUT_MEAL")][HiXClassId(ClassId = "NUT_MEAL")]HiXObjectReference mealMoment, [HiXParameter(allowNull: true)][HiXClassId("NUT_MENUTEMPLATE")] HiXObjectReference menuTemplate, [HiXParameter(allowNull: true)][HiXClassId("NUT_RECCURPAT")]HiXObjectReference recurrencePattern, ServiceViewOptions options);
 
         /// <summary>
         /// This operation updates an existing PatientMenu.
@@ -331,7 +331,7 @@ namespace ZenreNor.PlatformServices.Nutrition.Contracts
         [return: HiXClassId("NUT_REGULARMENU")]
         [return: HiXClassId("NUT_RELATIONMENU")]
         ExchangeObject AddPatientMenuWithAppliedFixedCalendarMenu
-            (DateTime date, [HiXClassId("NUT_MENUSELTYPE")]HiXObjectReference menuSelectionType, [HiXClassId("NUT_MEAL")][HiXClassId(ClassId = "NUT_MEAL")]HiXObjectReference mealMoment, [HiXClassId("NUT_FIXEDMENU")]HiXObjectReference fixedCalendarMenu, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_MENUTARGETGROUP")][HiXClassId(ClassId = "NUT_MENUTARGETGROUP")] HiXObjectReference menuTargetGroup, ServiceViewOptions options);
+            (DateTime date, [HiXClassId("NUT_MENUSELTYPE")]HiXObjectReference menuSelectionType, [HiXClassId("NUT_MEAL")][HiXClassId(ClassId = "NUT_MEAL")]HiXObjectReference mealMoment, [HiXClassId("NUT_FIXEDMENU")]HiXObjectReference fixedCalendarMenu, [HiXParameter(allowNull: true)][HiXClassId("NUT_MENUTARGETGROUP")][HiXClassId(ClassId = "NUT_MENUTARGETGROUP")] HiXObjectReference menuTargetGroup, ServiceViewOptions options);
 
         /// <summary>
         /// This operation validates that a preparation round can be accessed and thus used for a new PatientMenu.
@@ -355,7 +355,7 @@ namespace ZenreNor.PlatformServices.Nutrition.Contracts
         [return: HiXClassId("NUT_EXTRAMENU")]
         [return: HiXClassId("NUT_CUSTOMMENU")]
         [return: HiXClassId("NUT_BIRTHDAYMENU")]
-        ExchangeObject ValidatePreparationRoundForNewPatientMenu(DateTime date, [HiXClassId("NUT_MENUSELTYPE")]HiXObjectReference menuSelectionType, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_MENUTARGETGROUP")][HiXClassId(ClassId = "NUT_MENUTARGETGROUP")] HiXObjectReference menuTargetGroup, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_MEAL")][HiXClassId(ClassId = "NUT_MEAL")]HiXObjectReference mealMoment, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_MENUTEMPLATE")] HiXObjectReference menuTemplate, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_RECCURPAT")]HiXObjectReference recurrencePattern, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_KITCHENCAP")][HiXClassId(ClassId = "NUT_KITCHENCAP")]HiXObjectReference preparationRound, ServiceViewOptions options);
+        ExchangeObject ValidatePreparationRoundForNewPatientMenu(DateTime date, [HiXClassId("NUT_MENUSELTYPE")]HiXObjectReference menuSelectionType, [HiXParameter(allowNull: true)][HiXClassId("NUT_MENUTARGETGROUP")][HiXClassId(ClassId = "NUT_MENUTARGETGROUP")] HiXObjectReference menuTargetGroup, [HiXParameter(allowNull: true)][HiXClassId("NUT_MEAL")][HiXClassId(ClassId = "NUT_MEAL")]HiXObjectReference mealMoment, [HiXParameter(allowNull: true)][HiXClassId("NUT_MENUTEMPLATE")] HiXObjectReference menuTemplate, [HiXParameter(allowNull: true)][HiXClassId("NUT_RECCURPAT")]HiXObjectReference recurrencePattern, [HiXParameter(allowNull: true)][HiXClassId("NUT_KITCHENCAP")][HiXClassId(ClassId = "NUT_KITCHENCAP")]HiXObjectReference preparationRound, ServiceViewOptions options);
 
         /// <summary>
         /// This operation validates that a preparation round can be accessed and thus used for an existing PatientMenu.
@@ -380,7 +380,7 @@ namespace ZenreNor.PlatformServices.Nutrition.Contracts
              [HiXClassId("NUT_EXTRAMENU")]
              [HiXClassId("NUT_CUSTOMMENU")]
              [HiXClassId("NUT_BIRTHDAYMENU")]
-             HiXObjectReference patientMenu, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_KITCHENCAP")][HiXClassId(ClassId = "NUT_KITCHENCAP")]HiXObjectReference preparationRound, ServiceViewOptions options);
+             HiXObjectReference patientMenu, [HiXParameter(allowNull: true)][HiXClassId("NUT_KITCHENCAP")][HiXClassId(ClassId = "NUT_KITCHENCAP")]HiXObjectReference preparationRound, ServiceViewOptions options);
 
         /// <summary>
         /// This operation creates a new patientMenu by copying the PatientMenu of the previous day.
@@ -399,7 +399,7 @@ namespace ZenreNor.PlatformServices.Nutrition.Contracts
         [return: HiXClassId("NUT_RELATIONMENU")]
         [return: HiXClassId("NUT_EXTRAMENU")]
         ExchangeObjectWithStatus<PostObjectStatus> CopyMenuFromPreviousDay
-            (DateTime date, [HiXClassId("NUT_MENUSELTYPE")]HiXObjectReference menuSelectionType, [HiXClassId("NUT_MEAL")][HiXClassId(ClassId = "NUT_MEAL")]HiXObjectReference mealMoment, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_MENUTARGETGROUP")][HiXClassId(ClassId = "NUT_MENUTARGETGROUP")] HiXObjectReference menuTargetGroup, ServiceViewOptions options);
+            (DateTime date, [HiXClassId("NUT_MENUSELTYPE")]HiXObjectReference menuSelectionType, [HiXClassId("NUT_MEAL")][HiXClassId(ClassId = "NUT_MEAL")]HiXObjectReference mealMoment, [HiXParameter(allowNull: true)][HiXClassId("NUT_MENUTARGETGROUP")][HiXClassId(ClassId = "NUT_MENUTARGETGROUP")] HiXObjectReference menuTargetGroup, ServiceViewOptions options);
 
 
         /// <summary>
@@ -446,7 +446,7 @@ namespace ZenreNor.PlatformServices.Nutrition.Contracts
              [HiXClassId("NUT_EXTRAMENU")]
              [HiXClassId("NUT_CUSTOMMENU")]
              [HiXClassId("NUT_BIRTHDAYMENU")]
-             HiXObjectReference patientMenu, List<OrderedDish> orderedDishes, bool noMealOrdered, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_KITCHENCAP")][HiXClassId(ClassId = "NUT_KITCHENCAP")]HiXObjectReference preparationRound, ServiceViewOptions options);
+             HiXObjectReference patientMenu, List<OrderedDish> orderedDishes, bool noMealOrdered, [HiXParameter(allowNull: true)][HiXClassId("NUT_KITCHENCAP")][HiXClassId(ClassId = "NUT_KITCHENCAP")]HiXObjectReference preparationRound, ServiceViewOptions options);
 
         /// <summary>
         /// This operation validates the provided data to proceed with a patient menu to issued dishes registration and if valid
@@ -474,7 +474,7 @@ namespace ZenreNor.PlatformServices.Nutrition.Contracts
         [return: HiXClassId("NUT_CUSTOMMENU")]
         [return: HiXClassId("NUT_BIRTHDAYMENU")]
         ExchangeObject ProceedToIssuedDishesRegistrationForNewPatientMenu
-            (DateTime date, [HiXClassId("NUT_MENUSELTYPE")]HiXObjectReference menuSelectionType, List<OrderedDish> orderedDishes, bool noMealOrdered, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_MENUTARGETGROUP")][HiXClassId(ClassId = "NUT_MENUTARGETGROUP")] HiXObjectReference menuTargetGroup, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_MEAL")][HiXClassId(ClassId = "NUT_MEAL")]HiXObjectReference mealMoment, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_MENUTEMPLATE")] HiXObjectReference menuTemplate, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_RECCURPAT")]HiXObjectReference recurrencePattern, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_KITCHENCAP")][HiXClassId(ClassId = "NUT_KITCHENCAP")]HiXObjectReference preparationRound, ServiceViewOptions options);
+            (DateTime date, [HiXClassId("NUT_MENUSELTYPE")]HiXObjectReference menuSelectionType, List<OrderedDish> orderedDishes, bool noMealOrdered, [HiXParameter(allowNull: true)][HiXClassId("NUT_MENUTARGETGROUP")][HiXClassId(ClassId = "NUT_MENUTARGETGROUP")] HiXObjectReference menuTargetGroup, [HiXParameter(allowNull: true)][HiXClassId("NUT_MEAL")][HiXClassId(ClassId = "NUT_MEAL")]HiXObjectReference mealMoment, [HiXParameter(allowNull: true)][HiXClassId("NUT_MENUTEMPLATE")] HiXObjectReference menuTemplate, [HiXParameter(allowNull: true)][HiXClassId("NUT_RECCURPAT")]HiXObjectReference recurrencePattern, [HiXParameter(allowNull: true)][HiXClassId("NUT_KITCHENCAP")][HiXClassId(ClassId = "NUT_KITCHENCAP")]HiXObjectReference preparationRound, ServiceViewOptions options);
 
         /// <summary>
         /// This operation validates the provided data to proceed with an issued dishes to consumed dishes registration and if valid
@@ -516,7 +516,7 @@ namespace ZenreNor.PlatformServices.Nutrition.Contracts
         [return: HiXClassId("NUT_CUSTOMMENU")]
         [return: HiXClassId("NUT_BIRTHDAYMENU")]
         ExchangeObject ProceedToConsumedDishesRegistrationForNewPatientMenu
-            (DateTime date, [HiXClassId("NUT_MENUSELTYPE")]HiXObjectReference menuSelectionType, List<IssuedDish> issuedDishes, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_MENUTARGETGROUP")][HiXClassId(ClassId = "NUT_MENUTARGETGROUP")] HiXObjectReference menuTargetGroup, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_MEAL")][HiXClassId(ClassId = "NUT_MEAL")]HiXObjectReference mealMoment, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_MENUTEMPLATE")] HiXObjectReference menuTemplate, [HiXParameter(referenceOnly: true)][HiXClassId("NUT_RECCURPAT")]HiXObjectReference recurrencePattern, ServiceViewOptions options);
+            (DateTime date, [HiXClassId("NUT_MENUSELTYPE")]HiXObjectReference menuSelectionType, List<IssuedDish> issuedDishes, [HiXParameter(allowNull: true)][HiXClassId("NUT_MENUTARGETGROUP")][HiXClassId(ClassId = "NUT_MENUTARGETGROUP")] HiXObjectReference menuTargetGroup, [HiXParameter(allowNull: true)][HiXClassId("NUT_MEAL")][HiXClassId(ClassId = "NUT_MEAL")]HiXObjectReference mealMoment, [HiXParameter(allowNull: true)][HiXClassId("NUT_MENUTEMPLATE")] HiXObjectReference menuTemplate, [HiXParameter(allowNull: true)][HiXClassId("NUT_RECCURPAT")]HiXObjectReference recurrencePattern, ServiceViewOptions options);
 
         /// <summary>
         /// This operation validates the provided data to return to the ordered dishes registration of the specified ordered patient menu.

@@ -54,7 +54,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                          new ActionParameterInfo("options", typeof (ServiceViewOptions), options),
                      },
                  typeof (ExchangeObject)
-             );
+             , null);
 
             // A single object reply is expected; a reply of another type throws
             // InvalidCastException on this cast.

@@ -63,7 +63,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                          new ActionParameterInfo("options", typeof (ServiceQueryOptions), options),
                      },
                  typeof (ExchangeCollection)
-             );
+             , null);
 
             // The cast assumes the transport returns an ExchangeCollection or null; any other
             // object throws InvalidCastException here.
@@ -89,7 +89,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                          new ActionParameterInfo("options", typeof (ServiceQueryOptions), options),
                      },
                  typeof (ExchangeCollection)
-             );
+             , null);
 
             return (ExchangeCollection)_workFunc(actionInfo);
         }
@@ -115,7 +115,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                         new ActionParameterInfo("options", typeof (ServiceQueryOptions), options),
                     },
                 typeof (ExchangeCollection)
-            );
+            , null);
 
             return (ExchangeCollection)_workFunc(actionInfo);
         }

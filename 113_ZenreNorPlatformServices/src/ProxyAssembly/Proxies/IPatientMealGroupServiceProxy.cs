@@ -58,7 +58,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                          new ActionParameterInfo("options", typeof (ServiceQueryOptions), options),
                      },
                  typeof (ExchangeCollection)
-             );
+             , null);
 
             return (ExchangeCollection)_workFunc(actionInfo);
         }
@@ -79,7 +79,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                          new ActionParameterInfo("options", typeof (ServiceViewOptions), options),
                      },
                  typeof (ExchangeObject)
-             );
+             , null);
 
             // One group is expected back, so the reply is cast to ExchangeObject rather than a
             // collection.

@@ -66,7 +66,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo("dish", typeof(HiXObjectReference), dish),
                     new ActionParameterInfo("options", typeof(ServiceViewOptions), options)
                 },
-                typeof(ExchangeObject));
+                typeof(ExchangeObject), null);
 
             // The transport's result is cast directly to ExchangeObject. A null result comes back
             // as null, but an object of any other type throws InvalidCastException here rather
@@ -88,7 +88,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo("orderedDish", typeof(OrderedDish), orderedDish),
                     new ActionParameterInfo("options", typeof(ServiceViewOptions), options)
                 },
-                typeof(ExchangeObject));
+                typeof(ExchangeObject), null);
 
             return (ExchangeObject) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
         }
@@ -106,7 +106,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo("issuedDish", typeof(IssuedDish), issuedDish),
                     new ActionParameterInfo("options", typeof(ServiceViewOptions), options)
                 },
-                typeof(ExchangeObject));
+                typeof(ExchangeObject), null);
 
             return (ExchangeObject) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
         }
@@ -124,7 +124,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo("consumedDish", typeof(ConsumedDish), consumedDish),
                     new ActionParameterInfo("options", typeof(ServiceViewOptions), options)
                 },
-                typeof(ExchangeObject));
+                typeof(ExchangeObject), null);
 
             return (ExchangeObject) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
         }
@@ -163,7 +163,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo("preparationRound", typeof(HiXObjectReference), preparationRound),
                     new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
                 },
-                typeof(ExchangeCollectionWithStatus<PostObjectStatus>));
+                typeof(ExchangeCollectionWithStatus<PostObjectStatus>), null);
 
             // The declared result type passed to ActionInfo and the type cast here must stay
             // identical. Otherwise the transport may build one type and this cast will throw.
@@ -195,7 +195,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo("dishes", typeof(HiXCollectionReference), dishes),
                     new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
                 },
-                typeof(ExchangeCollectionWithStatus<PostObjectStatus>));
+                typeof(ExchangeCollectionWithStatus<PostObjectStatus>), null);
 
             // The result carries a PostObjectStatus per item. Callers should check each status,
             // since the call can return normally even when individual items did not succeed.
@@ -232,7 +232,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo("preparationRound", typeof(HiXObjectReference), preparationRound),
                     new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
                 },
-                typeof(ExchangeCollectionWithStatus<PostObjectStatus>));
+                typeof(ExchangeCollectionWithStatus<PostObjectStatus>), null);
 
             return (ExchangeCollectionWithStatus<PostObjectStatus>) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
         }
@@ -259,7 +259,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo("dishes", typeof(HiXCollectionReference), dishes),
                     new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
                 },
-                typeof(ExchangeCollectionWithStatus<PostObjectStatus>));
+                typeof(ExchangeCollectionWithStatus<PostObjectStatus>), null);
 
             return (ExchangeCollectionWithStatus<PostObjectStatus>) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
         }
@@ -293,7 +293,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo("preparationRound", typeof(HiXObjectReference), preparationRound),
                     new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
                 },
-                typeof(ExchangeCollectionWithStatus<PostObjectStatus>));
+                typeof(ExchangeCollectionWithStatus<PostObjectStatus>), null);
 
             return (ExchangeCollectionWithStatus<PostObjectStatus>) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
         }
@@ -319,7 +319,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                     new ActionParameterInfo("dishes", typeof(HiXCollectionReference), dishes),
                     new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
                 },
-                typeof(ExchangeCollectionWithStatus<PostObjectStatus>));
+                typeof(ExchangeCollectionWithStatus<PostObjectStatus>), null);
 
             return (ExchangeCollectionWithStatus<PostObjectStatus>) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
         }

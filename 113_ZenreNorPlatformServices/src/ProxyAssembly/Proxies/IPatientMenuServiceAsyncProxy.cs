@@ -61,11 +61,11 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
     }
 
     /// <summary>
-    /// Optional references marked by HiXParameter(isOptional: true) are still sent in their slot,
+    /// Optional references marked by HiXParameter(allowNull: true) are still sent in their slot,
     /// with whatever value the caller passes, including null. The array order follows the method
     /// signature.
     /// </summary>
-    public async Task<ExchangeObject> AddOrderableIssuableConsumablePatientMenuAsync(DateTime date, [HiXClassId("NUT_MENUSELTYPE")] HiXObjectReference menuSelectionType, [HiXClassId("NUT_MENUTARGETGROUP"), HiXClassId(ClassId = "NUT_MENUTARGETGROUP"), HiXParameter(isOptional: true)] HiXObjectReference menuTargetGroup, [HiXClassId("NUT_MEAL"), HiXClassId(ClassId = "NUT_MEAL"), HiXParameter(isOptional: true)] HiXObjectReference mealMoment, [HiXClassId("NUT_MENUTEMPLATE"), HiXParameter(isOptional: true)] HiXObjectReference menuTemplate, [HiXClassId("NUT_RECCURPAT"), HiXParameter(isOptional: true)] HiXObjectReference recurrencePattern, ServiceViewOptions options)
+    public async Task<ExchangeObject> AddOrderableIssuableConsumablePatientMenuAsync(DateTime date, [HiXClassId("NUT_MENUSELTYPE")] HiXObjectReference menuSelectionType, [HiXClassId("NUT_MENUTARGETGROUP"), HiXClassId(ClassId = "NUT_MENUTARGETGROUP"), HiXParameter(allowNull: true)] HiXObjectReference menuTargetGroup, [HiXClassId("NUT_MEAL"), HiXClassId(ClassId = "NUT_MEAL"), HiXParameter(allowNull: true)] HiXObjectReference mealMoment, [HiXClassId("NUT_MENUTEMPLATE"), HiXParameter(allowNull: true)] HiXObjectReference menuTemplate, [HiXClassId("NUT_RECCURPAT"), HiXParameter(allowNull: true)] HiXObjectReference recurrencePattern, ServiceViewOptions options)
     {
       // The declared array size must equal the number of initializers, or the code does not
       // compile. This call sends 7 entries: date, selection type, four optional references and
@@ -89,7 +89,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
     /// given, so an empty list, a null list and noMealOrdered are all passed through for the
     /// service to judge.
     /// </summary>
-    public async Task<ExchangeObject> AddOrderedPatientMenuAsync(DateTime date, [HiXClassId("NUT_MENUSELTYPE")] HiXObjectReference menuSelectionType, List<OrderedDish> orderedDishes, bool noMealOrdered, bool isChecked, [HiXClassId("NUT_MENUTARGETGROUP"), HiXClassId(ClassId = "NUT_MENUTARGETGROUP"), HiXParameter(isOptional: true)] HiXObjectReference menuTargetGroup, [HiXClassId("NUT_MEAL"), HiXClassId(ClassId = "NUT_MEAL"), HiXParameter(isOptional: true)] HiXObjectReference mealMoment, [HiXClassId("NUT_MENUTEMPLATE"), HiXParameter(isOptional: true)] HiXObjectReference menuTemplate, [HiXClassId("NUT_RECCURPAT"), HiXParameter(isOptional: true)] HiXObjectReference recurrencePattern, ServiceViewOptions options)
+    public async Task<ExchangeObject> AddOrderedPatientMenuAsync(DateTime date, [HiXClassId("NUT_MENUSELTYPE")] HiXObjectReference menuSelectionType, List<OrderedDish> orderedDishes, bool noMealOrdered, bool isChecked, [HiXClassId("NUT_MENUTARGETGROUP"), HiXClassId(ClassId = "NUT_MENUTARGETGROUP"), HiXParameter(allowNull: true)] HiXObjectReference menuTargetGroup, [HiXClassId("NUT_MEAL"), HiXClassId(ClassId = "NUT_MEAL"), HiXParameter(allowNull: true)] HiXObjectReference mealMoment, [HiXClassId("NUT_MENUTEMPLATE"), HiXParameter(allowNull: true)] HiXObjectReference menuTemplate, [HiXClassId("NUT_RECCURPAT"), HiXParameter(allowNull: true)] HiXObjectReference recurrencePattern, ServiceViewOptions options)
     {
       ActionInfo actionInfo = new ActionInfo("AddOrderedPatientMenuAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuService/AddOrderedPatientMenu", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuService/AddOrderedPatientMenuResponse", new ActionParameterInfo[10]
       {
@@ -112,7 +112,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
     /// NUT_KITCHENCAP. That makes 11 entries. The extra entry sits before options, which matches
     /// the signature.
     /// </summary>
-    public async Task<ExchangeObject> AddOrderedPatientMenu2Async(DateTime date, [HiXClassId("NUT_MENUSELTYPE")] HiXObjectReference menuSelectionType, List<OrderedDish> orderedDishes, bool noMealOrdered, bool isChecked, [HiXClassId("NUT_MENUTARGETGROUP"), HiXClassId(ClassId = "NUT_MENUTARGETGROUP"), HiXParameter(isOptional: true)] HiXObjectReference menuTargetGroup, [HiXClassId("NUT_MEAL"), HiXClassId(ClassId = "NUT_MEAL"), HiXParameter(isOptional: true)] HiXObjectReference mealMoment, [HiXClassId("NUT_MENUTEMPLATE"), HiXParameter(isOptional: true)] HiXObjectReference menuTemplate, [HiXClassId("NUT_RECCURPAT"), HiXParameter(isOptional: true)] HiXObjectReference recurrencePattern, [HiXClassId("NUT_KITCHENCAP"), HiXClassId(ClassId = "NUT_KITCHENCAP"), HiXParameter(isOptional: true)] HiXObjectReference preparationRound, ServiceViewOptions options)
+    public async Task<ExchangeObject> AddOrderedPatientMenu2Async(DateTime date, [HiXClassId("NUT_MENUSELTYPE")] HiXObjectReference menuSelectionType, List<OrderedDish> orderedDishes, bool noMealOrdered, bool isChecked, [HiXClassId("NUT_MENUTARGETGROUP"), HiXClassId(ClassId = "NUT_MENUTARGETGROUP"), HiXParameter(allowNull: true)] HiXObjectReference menuTargetGroup, [HiXClassId("NUT_MEAL"), HiXClassId(ClassId = "NUT_MEAL"), HiXParameter(allowNull: true)] HiXObjectReference mealMoment, [HiXClassId("NUT_MENUTEMPLATE"), HiXParameter(allowNull: true)] HiXObjectReference menuTemplate, [HiXClassId("NUT_RECCURPAT"), HiXParameter(allowNull: true)] HiXObjectReference recurrencePattern, [HiXClassId("NUT_KITCHENCAP"), HiXClassId(ClassId = "NUT_KITCHENCAP"), HiXParameter(allowNull: true)] HiXObjectReference preparationRound, ServiceViewOptions options)
     {
       ActionInfo actionInfo = new ActionInfo("AddOrderedPatientMenu2Async", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuService/AddOrderedPatientMenu2", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuService/AddOrderedPatientMenu2Response", new ActionParameterInfo[11]
       {
@@ -152,7 +152,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
     /// Variant of UpdateOrderedPatientMenuAsync that also sends preparationRound, giving 6 entries
     /// instead of 5.
     /// </summary>
-    public async Task<ExchangeObject> UpdateOrderedPatientMenu2Async([HiXClassId("NUT_REGULARMENU"), HiXClassId("NUT_RELATIONMENU"), HiXClassId("NUT_EXTRAMENU"), HiXClassId("NUT_CUSTOMMENU"), HiXClassId("NUT_BIRTHDAYMENU")] HiXObjectReference patientMenu, List<OrderedDish> orderedDishes, bool noMealOrdered, bool isChecked, [HiXClassId("NUT_KITCHENCAP"), HiXClassId(ClassId = "NUT_KITCHENCAP"), HiXParameter(isOptional: true)] HiXObjectReference preparationRound, ServiceViewOptions options)
+    public async Task<ExchangeObject> UpdateOrderedPatientMenu2Async([HiXClassId("NUT_REGULARMENU"), HiXClassId("NUT_RELATIONMENU"), HiXClassId("NUT_EXTRAMENU"), HiXClassId("NUT_CUSTOMMENU"), HiXClassId("NUT_BIRTHDAYMENU")] HiXObjectReference patientMenu, List<OrderedDish> orderedDishes, bool noMealOrdered, bool isChecked, [HiXClassId("NUT_KITCHENCAP"), HiXClassId(ClassId = "NUT_KITCHENCAP"), HiXParameter(allowNull: true)] HiXObjectReference preparationRound, ServiceViewOptions options)
     {
       ActionInfo actionInfo = new ActionInfo("UpdateOrderedPatientMenu2Async", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuService/UpdateOrderedPatientMenu2", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuService/UpdateOrderedPatientMenu2Response", new ActionParameterInfo[6]
       {
@@ -170,9 +170,9 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
     /// Creates a menu directly in the issued stage. The approval flag travels next to the dish list
     /// rather than inside it.
     /// </summary>
-    public async Task<ExchangeObject> AddIssuedPatientMenuAsync(DateTime date, [HiXClassId("NUT_MENUSELTYPE")] HiXObjectReference menuSelectionType, List<IssuedDish> issuedDishes, bool isIssuedDishesApproved, [HiXClassId("NUT_MENUTARGETGROUP"), HiXClassId(ClassId = "NUT_MENUTARGETGROUP"), HiXParameter(isOptional: true)] HiXObjectReference menuTargetGroup, [HiXClassId("NUT_MEAL"), HiXClassId(ClassId = "NUT_MEAL"), HiXParameter(isOptional: true)] HiXObjectReference mealMoment, [HiXClassId("NUT_MENUTEMPLATE"), HiXParameter(isOptional: true)] HiXObjectReference menuTemplate, [HiXClassId("NUT_RECCURPAT"), HiXParameter(isOptional: true)] HiXObjectReference recurrencePattern, ServiceViewOptions options)
+    public async Task<ExchangeObject> AddIssuedPatientMenuAsync(DateTime date, [HiXClassId("NUT_MENUSELTYPE")] HiXObjectReference menuSelectionType, List<IssuedDish> issuedDishes, bool isIssuedDishesApproved, [HiXClassId("NUT_MENUTARGETGROUP"), HiXClassId(ClassId = "NUT_MENUTARGETGROUP"), HiXParameter(allowNull: true)] HiXObjectReference menuTargetGroup, [HiXClassId("NUT_MEAL"), HiXClassId(ClassId = "NUT_MEAL"), HiXParameter(allowNull: true)] HiXObjectReference mealMoment, [HiXClassId("NUT_MENUTEMPLATE"), HiXParameter(allowNull: true)] HiXObjectReference menuTemplate, [HiXClassId("NUT_RECCURPAT"), HiXParameter(allowNull: true)] HiXObjectReference recurrencePattern, ServiceViewOptions options)
     {
-      ActionInfo actionInfo = new ActionInfo("AddIssuedPatientMenuAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuService/AddIssuedPatientMenu", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuService/AddIssuedPatientMenuResponse", new ActionParameterInfo[8]
+      ActionInfo actionInfo = new ActionInfo("AddIssuedPatientMenuAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuService/AddIssuedPatientMenu", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuService/AddIssuedPatientMenuResponse", new ActionParameterInfo[9]
       {
         new ActionParameterInfo("date", typeof(DateTime), date),
         new ActionParameterInfo("menuSelectionType", typeof(HiXObjectReference), menuSelectionType),
@@ -203,9 +203,9 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
     /// Creates a menu directly in the consumed stage. Its layout mirrors AddIssuedPatientMenuAsync,
     /// with ConsumedDish items and 8 entries.
     /// </summary>
-    public async Task<ExchangeObject> AddConsumedPatientMenuAsync(DateTime date, [HiXClassId("NUT_MENUSELTYPE")] HiXObjectReference menuSelectionType, List<ConsumedDish> consumedDishes, bool isConsumedDishesApproved, [HiXClassId("NUT_MENUTARGETGROUP"), HiXClassId(ClassId = "NUT_MENUTARGETGROUP"), HiXParameter(isOptional: true)] HiXObjectReference menuTargetGroup, [HiXClassId("NUT_MEAL"), HiXClassId(ClassId = "NUT_MEAL"), HiXParameter(isOptional: true)] HiXObjectReference mealMoment, [HiXClassId("NUT_MENUTEMPLATE"), HiXParameter(isOptional: true)] HiXObjectReference menuTemplate, [HiXClassId("NUT_RECCURPAT"), HiXParameter(isOptional: true)] HiXObjectReference recurrencePattern, ServiceViewOptions options)
+    public async Task<ExchangeObject> AddConsumedPatientMenuAsync(DateTime date, [HiXClassId("NUT_MENUSELTYPE")] HiXObjectReference menuSelectionType, List<ConsumedDish> consumedDishes, bool isConsumedDishesApproved, [HiXClassId("NUT_MENUTARGETGROUP"), HiXClassId(ClassId = "NUT_MENUTARGETGROUP"), HiXParameter(allowNull: true)] HiXObjectReference menuTargetGroup, [HiXClassId("NUT_MEAL"), HiXClassId(ClassId = "NUT_MEAL"), HiXParameter(allowNull: true)] HiXObjectReference mealMoment, [HiXClassId("NUT_MENUTEMPLATE"), HiXParameter(allowNull: true)] HiXObjectReference menuTemplate, [HiXClassId("NUT_RECCURPAT"), HiXParameter(allowNull: true)] HiXObjectReference recurrencePattern, ServiceViewOptions options)
     {
-      ActionInfo actionInfo = new ActionInfo("AddConsumedPatientMenuAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuService/AddConsumedPatientMenu", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuService/AddConsumedPatientMenuResponse", new ActionParameterInfo[8]
+      ActionInfo actionInfo = new ActionInfo("AddConsumedPatientMenuAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuService/AddConsumedPatientMenu", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuService/AddConsumedPatientMenuResponse", new ActionParameterInfo[9]
       {
         new ActionParameterInfo("date", typeof(DateTime), date),
         new ActionParameterInfo("menuSelectionType", typeof(HiXObjectReference), menuSelectionType),
@@ -251,7 +251,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
     /// Unlike the other add methods, mealMoment carries no optional marker here, and only
     /// menuTargetGroup is optional. There are no template or recurrence slots.
     /// </summary>
-    public async Task<ExchangeObject> AddPatientMenuWithAppliedFixedCalendarMenuAsync(DateTime date, [HiXClassId("NUT_MENUSELTYPE")] HiXObjectReference menuSelectionType, [HiXClassId("NUT_MEAL"), HiXClassId(ClassId = "NUT_MEAL")] HiXObjectReference mealMoment, [HiXClassId("NUT_FIXEDMENU")] HiXObjectReference fixedCalendarMenu, [HiXClassId("NUT_MENUTARGETGROUP"), HiXClassId(ClassId = "NUT_MENUTARGETGROUP"), HiXParameter(isOptional: true)] HiXObjectReference menuTargetGroup, ServiceViewOptions options)
+    public async Task<ExchangeObject> AddPatientMenuWithAppliedFixedCalendarMenuAsync(DateTime date, [HiXClassId("NUT_MENUSELTYPE")] HiXObjectReference menuSelectionType, [HiXClassId("NUT_MEAL"), HiXClassId(ClassId = "NUT_MEAL")] HiXObjectReference mealMoment, [HiXClassId("NUT_FIXEDMENU")] HiXObjectReference fixedCalendarMenu, [HiXClassId("NUT_MENUTARGETGROUP"), HiXClassId(ClassId = "NUT_MENUTARGETGROUP"), HiXParameter(allowNull: true)] HiXObjectReference menuTargetGroup, ServiceViewOptions options)
     {
       ActionInfo actionInfo = new ActionInfo("AddPatientMenuWithAppliedFixedCalendarMenuAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuService/AddPatientMenuWithAppliedFixedCalendarMenu", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuService/AddPatientMenuWithAppliedFixedCalendarMenuResponse", new ActionParameterInfo[6]
       {
@@ -269,7 +269,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
     /// Validation before a menu exists. It sends the same creation fields as the add methods plus
     /// preparationRound, but no dish list.
     /// </summary>
-    public async Task<ExchangeObject> ValidatePreparationRoundForNewPatientMenuAsync(DateTime date, [HiXClassId("NUT_MENUSELTYPE")] HiXObjectReference menuSelectionType, [HiXClassId("NUT_MENUTARGETGROUP"), HiXClassId(ClassId = "NUT_MENUTARGETGROUP"), HiXParameter(isOptional: true)] HiXObjectReference menuTargetGroup, [HiXClassId("NUT_MEAL"), HiXClassId(ClassId = "NUT_MEAL"), HiXParameter(isOptional: true)] HiXObjectReference mealMoment, [HiXClassId("NUT_MENUTEMPLATE"), HiXParameter(isOptional: true)] HiXObjectReference menuTemplate, [HiXClassId("NUT_RECCURPAT"), HiXParameter(isOptional: true)] HiXObjectReference recurrencePattern, [HiXClassId("NUT_KITCHENCAP"), HiXClassId(ClassId = "NUT_KITCHENCAP"), HiXParameter(isOptional: true)] HiXObjectReference preparationRound, ServiceViewOptions options)
+    public async Task<ExchangeObject> ValidatePreparationRoundForNewPatientMenuAsync(DateTime date, [HiXClassId("NUT_MENUSELTYPE")] HiXObjectReference menuSelectionType, [HiXClassId("NUT_MENUTARGETGROUP"), HiXClassId(ClassId = "NUT_MENUTARGETGROUP"), HiXParameter(allowNull: true)] HiXObjectReference menuTargetGroup, [HiXClassId("NUT_MEAL"), HiXClassId(ClassId = "NUT_MEAL"), HiXParameter(allowNull: true)] HiXObjectReference mealMoment, [HiXClassId("NUT_MENUTEMPLATE"), HiXParameter(allowNull: true)] HiXObjectReference menuTemplate, [HiXClassId("NUT_RECCURPAT"), HiXParameter(allowNull: true)] HiXObjectReference recurrencePattern, [HiXClassId("NUT_KITCHENCAP"), HiXClassId(ClassId = "NUT_KITCHENCAP"), HiXParameter(allowNull: true)] HiXObjectReference preparationRound, ServiceViewOptions options)
     {
       ActionInfo actionInfo = new ActionInfo("ValidatePreparationRoundForNewPatientMenuAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuService/ValidatePreparationRoundForNewPatientMenu", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuService/ValidatePreparationRoundForNewPatientMenuResponse", new ActionParameterInfo[8]
       {
@@ -289,7 +289,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
     /// Validation for an existing menu. preparationRound is optional, so null may be sent in its
     /// slot.
     /// </summary>
-    public async Task<ExchangeObject> ValidatePreparationRoundAsync([HiXClassId("NUT_REGULARMENU"), HiXClassId("NUT_RELATIONMENU"), HiXClassId("NUT_EXTRAMENU"), HiXClassId("NUT_CUSTOMMENU"), HiXClassId("NUT_BIRTHDAYMENU")] HiXObjectReference patientMenu, [HiXClassId("NUT_KITCHENCAP"), HiXClassId(ClassId = "NUT_KITCHENCAP"), HiXParameter(isOptional: true)] HiXObjectReference preparationRound, ServiceViewOptions options)
+    public async Task<ExchangeObject> ValidatePreparationRoundAsync([HiXClassId("NUT_REGULARMENU"), HiXClassId("NUT_RELATIONMENU"), HiXClassId("NUT_EXTRAMENU"), HiXClassId("NUT_CUSTOMMENU"), HiXClassId("NUT_BIRTHDAYMENU")] HiXObjectReference patientMenu, [HiXClassId("NUT_KITCHENCAP"), HiXClassId(ClassId = "NUT_KITCHENCAP"), HiXParameter(allowNull: true)] HiXObjectReference preparationRound, ServiceViewOptions options)
     {
       ActionInfo actionInfo = new ActionInfo("ValidatePreparationRoundAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuService/ValidatePreparationRound", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuService/ValidatePreparationRoundResponse", new ActionParameterInfo[3]
       {
@@ -305,7 +305,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
     /// result type passed to ActionInfo and the cast below must change together, or the cast
     /// throws.
     /// </summary>
-    public async Task<ExchangeObjectWithStatus<PostObjectStatus>> CopyMenuFromPreviousDayAsync(DateTime date, [HiXClassId("NUT_MENUSELTYPE")] HiXObjectReference menuSelectionType, [HiXClassId("NUT_MEAL"), HiXClassId(ClassId = "NUT_MEAL")] HiXObjectReference mealMoment, [HiXClassId("NUT_MENUTARGETGROUP"), HiXClassId(ClassId = "NUT_MENUTARGETGROUP"), HiXParameter(isOptional: true)] HiXObjectReference menuTargetGroup, ServiceViewOptions options)
+    public async Task<ExchangeObjectWithStatus<PostObjectStatus>> CopyMenuFromPreviousDayAsync(DateTime date, [HiXClassId("NUT_MENUSELTYPE")] HiXObjectReference menuSelectionType, [HiXClassId("NUT_MEAL"), HiXClassId(ClassId = "NUT_MEAL")] HiXObjectReference mealMoment, [HiXClassId("NUT_MENUTARGETGROUP"), HiXClassId(ClassId = "NUT_MENUTARGETGROUP"), HiXParameter(allowNull: true)] HiXObjectReference menuTargetGroup, ServiceViewOptions options)
     {
       ActionInfo actionInfo = new ActionInfo("CopyMenuFromPreviousDayAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuService/CopyMenuFromPreviousDay", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuService/CopyMenuFromPreviousDayResponse", new ActionParameterInfo[5]
       {
@@ -337,7 +337,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
     /// dishes with the move, so unsaved edits travel in the same call. NUT_RELATIONMENU is not
     /// among the accepted classes.
     /// </summary>
-    public async Task<ExchangeObject> ProceedToIssuedDishesRegistrationAsync([HiXClassId("NUT_REGULARMENU"), HiXClassId("NUT_EXTRAMENU"), HiXClassId("NUT_CUSTOMMENU"), HiXClassId("NUT_BIRTHDAYMENU")] HiXObjectReference patientMenu, List<OrderedDish> orderedDishes, bool noMealOrdered, [HiXClassId("NUT_KITCHENCAP"), HiXClassId(ClassId = "NUT_KITCHENCAP"), HiXParameter(isOptional: true)] HiXObjectReference preparationRound, ServiceViewOptions options)
+    public async Task<ExchangeObject> ProceedToIssuedDishesRegistrationAsync([HiXClassId("NUT_REGULARMENU"), HiXClassId("NUT_EXTRAMENU"), HiXClassId("NUT_CUSTOMMENU"), HiXClassId("NUT_BIRTHDAYMENU")] HiXObjectReference patientMenu, List<OrderedDish> orderedDishes, bool noMealOrdered, [HiXClassId("NUT_KITCHENCAP"), HiXClassId(ClassId = "NUT_KITCHENCAP"), HiXParameter(allowNull: true)] HiXObjectReference preparationRound, ServiceViewOptions options)
     {
       ActionInfo actionInfo = new ActionInfo("ProceedToIssuedDishesRegistrationAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuService/ProceedToIssuedDishesRegistration", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuService/ProceedToIssuedDishesRegistrationResponse", new ActionParameterInfo[5]
       {
@@ -354,7 +354,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
     /// Creates a menu and moves it to issued registration in one call. It sends 10 entries,
     /// including the optional preparationRound.
     /// </summary>
-    public async Task<ExchangeObject> ProceedToIssuedDishesRegistrationForNewPatientMenuAsync(DateTime date, [HiXClassId("NUT_MENUSELTYPE")] HiXObjectReference menuSelectionType, List<OrderedDish> orderedDishes, bool noMealOrdered, [HiXClassId("NUT_MENUTARGETGROUP"), HiXClassId(ClassId = "NUT_MENUTARGETGROUP"), HiXParameter(isOptional: true)] HiXObjectReference menuTargetGroup, [HiXClassId("NUT_MEAL"), HiXClassId(ClassId = "NUT_MEAL"), HiXParameter(isOptional: true)] HiXObjectReference mealMoment, [HiXClassId("NUT_MENUTEMPLATE"), HiXParameter(isOptional: true)] HiXObjectReference menuTemplate, [HiXClassId("NUT_RECCURPAT"), HiXParameter(isOptional: true)] HiXObjectReference recurrencePattern, [HiXClassId("NUT_KITCHENCAP"), HiXClassId(ClassId = "NUT_KITCHENCAP"), HiXParameter(isOptional: true)] HiXObjectReference preparationRound, ServiceViewOptions options)
+    public async Task<ExchangeObject> ProceedToIssuedDishesRegistrationForNewPatientMenuAsync(DateTime date, [HiXClassId("NUT_MENUSELTYPE")] HiXObjectReference menuSelectionType, List<OrderedDish> orderedDishes, bool noMealOrdered, [HiXClassId("NUT_MENUTARGETGROUP"), HiXClassId(ClassId = "NUT_MENUTARGETGROUP"), HiXParameter(allowNull: true)] HiXObjectReference menuTargetGroup, [HiXClassId("NUT_MEAL"), HiXClassId(ClassId = "NUT_MEAL"), HiXParameter(allowNull: true)] HiXObjectReference mealMoment, [HiXClassId("NUT_MENUTEMPLATE"), HiXParameter(allowNull: true)] HiXObjectReference menuTemplate, [HiXClassId("NUT_RECCURPAT"), HiXParameter(allowNull: true)] HiXObjectReference recurrencePattern, [HiXClassId("NUT_KITCHENCAP"), HiXClassId(ClassId = "NUT_KITCHENCAP"), HiXParameter(allowNull: true)] HiXObjectReference preparationRound, ServiceViewOptions options)
     {
       ActionInfo actionInfo = new ActionInfo("ProceedToIssuedDishesRegistrationForNewPatientMenuAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuService/ProceedToIssuedDishesRegistrationForNewPatientMenu", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuService/ProceedToIssuedDishesRegistrationForNewPatientMenuResponse", new ActionParameterInfo[10]
       {
@@ -391,7 +391,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
     /// Creates a menu and moves it straight to consumed registration. There is no preparationRound
     /// slot, unlike the issued variant.
     /// </summary>
-    public async Task<ExchangeObject> ProceedToConsumedDishesRegistrationForNewPatientMenuAsync(DateTime date, [HiXClassId("NUT_MENUSELTYPE")] HiXObjectReference menuSelectionType, List<IssuedDish> issuedDishes, [HiXClassId("NUT_MENUTARGETGROUP"), HiXClassId(ClassId = "NUT_MENUTARGETGROUP"), HiXParameter(isOptional: true)] HiXObjectReference menuTargetGroup, [HiXClassId("NUT_MEAL"), HiXClassId(ClassId = "NUT_MEAL"), HiXParameter(isOptional: true)] HiXObjectReference mealMoment, [HiXClassId("NUT_MENUTEMPLATE"), HiXParameter(isOptional: true)] HiXObjectReference menuTemplate, [HiXClassId("NUT_RECCURPAT"), HiXParameter(isOptional: true)] HiXObjectReference recurrencePattern, ServiceViewOptions options)
+    public async Task<ExchangeObject> ProceedToConsumedDishesRegistrationForNewPatientMenuAsync(DateTime date, [HiXClassId("NUT_MENUSELTYPE")] HiXObjectReference menuSelectionType, List<IssuedDish> issuedDishes, [HiXClassId("NUT_MENUTARGETGROUP"), HiXClassId(ClassId = "NUT_MENUTARGETGROUP"), HiXParameter(allowNull: true)] HiXObjectReference menuTargetGroup, [HiXClassId("NUT_MEAL"), HiXClassId(ClassId = "NUT_MEAL"), HiXParameter(allowNull: true)] HiXObjectReference mealMoment, [HiXClassId("NUT_MENUTEMPLATE"), HiXParameter(allowNull: true)] HiXObjectReference menuTemplate, [HiXClassId("NUT_RECCURPAT"), HiXParameter(allowNull: true)] HiXObjectReference recurrencePattern, ServiceViewOptions options)
     {
       ActionInfo actionInfo = new ActionInfo("ProceedToConsumedDishesRegistrationForNewPatientMenuAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuService/ProceedToConsumedDishesRegistrationForNewPatientMenu", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuService/ProceedToConsumedDishesRegistrationForNewPatientMenuResponse", new ActionParameterInfo[8]
       {

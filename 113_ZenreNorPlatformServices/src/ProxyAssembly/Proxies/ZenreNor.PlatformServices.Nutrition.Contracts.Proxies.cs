@@ -50,7 +50,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 			// The action strings name the contract operation and its response; the parameter names
 			// and order must match the contract, because the handler receives only this
 			// description.
-			ActionInfo actionInfo = new ActionInfo("GetPatientMenuDishAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuDishService/GetPatientMenuDish", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuDishService/GetPatientMenuDishResponse", new [] { new ActionParameterInfo("patientMenuDish", typeof(HiXObjectReference), patientMenuDish), new ActionParameterInfo("options", typeof(ServiceViewOptions), options)}, typeof(ExchangeObject));
+			ActionInfo actionInfo = new ActionInfo("GetPatientMenuDishAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuDishService/GetPatientMenuDish", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuDishService/GetPatientMenuDishResponse", new [] { new ActionParameterInfo("patientMenuDish", typeof(HiXObjectReference), patientMenuDish), new ActionParameterInfo("options", typeof(ServiceViewOptions), options)}, typeof(ExchangeObject), null);
 			// The cast is unchecked against the declared result type: if the handler returns
 			// something other than an ExchangeObject, this throws InvalidCastException, and a null
 			// result passes through as null. ConfigureAwait(false) keeps the continuation off the
@@ -87,7 +87,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 		/// </summary>
 		public async System.Threading.Tasks.Task<ExchangeCollection> GetPatientMenuHoldersAsync(DateTime date, [HiXParameter(true)] [HiXClassId("NUT_MENUTARGETGROUP")] HiXObjectReference menuTargetGroup, ServiceQueryOptions options)
 		{
-			ActionInfo actionInfo = new ActionInfo("GetPatientMenuHoldersAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuHolderService/GetPatientMenuHolders", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuHolderService/GetPatientMenuHoldersResponse", new [] { new ActionParameterInfo("date", typeof(DateTime), date), new ActionParameterInfo("menuTargetGroup", typeof(HiXObjectReference), menuTargetGroup), new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)}, typeof(ExchangeCollection));
+			ActionInfo actionInfo = new ActionInfo("GetPatientMenuHoldersAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuHolderService/GetPatientMenuHolders", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuHolderService/GetPatientMenuHoldersResponse", new [] { new ActionParameterInfo("date", typeof(DateTime), date), new ActionParameterInfo("menuTargetGroup", typeof(HiXObjectReference), menuTargetGroup), new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)}, typeof(ExchangeCollection), null);
 			// Same unchecked cast as above: a non-collection result throws, and null is returned
 			// unchanged.
 			return (ExchangeCollection)(await _workAsyncFunc(actionInfo).ConfigureAwait(false));
@@ -98,7 +98,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 		/// </summary>
 		public async System.Threading.Tasks.Task<ExchangeCollection> GetPatientMenuHoldersForPatientSelectionAsync(DateTime date, [HiXClassId("NUT_MENUTARGETGROUP")] HiXObjectReference menuTargetGroup, [HiXClassId("NUT_MEAL")] HiXObjectReference mealMoment, [HiXParameter(true)] [HiXClassId("CSZISLIB_LOCATION")] HiXObjectReference location, ServiceQueryOptions options)
 		{
-			ActionInfo actionInfo = new ActionInfo("GetPatientMenuHoldersForPatientSelectionAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuHolderService/GetPatientMenuHoldersForPatientSelection", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuHolderService/GetPatientMenuHoldersForPatientSelectionResponse", new [] { new ActionParameterInfo("date", typeof(DateTime), date), new ActionParameterInfo("menuTargetGroup", typeof(HiXObjectReference), menuTargetGroup), new ActionParameterInfo("mealMoment", typeof(HiXObjectReference), mealMoment), new ActionParameterInfo("location", typeof(HiXObjectReference), location), new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)}, typeof(ExchangeCollection));
+			ActionInfo actionInfo = new ActionInfo("GetPatientMenuHoldersForPatientSelectionAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuHolderService/GetPatientMenuHoldersForPatientSelection", "http://schemas.zenrenor.com/platformservices/servicecontract/IPatientMenuHolderService/GetPatientMenuHoldersForPatientSelectionResponse", new [] { new ActionParameterInfo("date", typeof(DateTime), date), new ActionParameterInfo("menuTargetGroup", typeof(HiXObjectReference), menuTargetGroup), new ActionParameterInfo("mealMoment", typeof(HiXObjectReference), mealMoment), new ActionParameterInfo("location", typeof(HiXObjectReference), location), new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)}, typeof(ExchangeCollection), null);
 			return (ExchangeCollection)(await _workAsyncFunc(actionInfo).ConfigureAwait(false));
 		}
 	}

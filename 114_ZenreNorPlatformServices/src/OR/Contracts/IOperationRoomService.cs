@@ -8,7 +8,7 @@ namespace ZenreNor.PlatformServices.OR.Contracts {
   /// <summary>
   /// Interface for operation room service
   /// </summary>
-  [ServiceContract(Namespace = CsPsConstants.WsdlNamespace)]
+  [ServiceContract(Namespace = SharedConstants.Addressing.Namespaces.ServiceContractNS)]
   public interface IOperationRoomService {
     /// <summary>
     /// Get several (general) information about surgeries
@@ -202,7 +202,7 @@ namespace ZenreNor.PlatformServices.OR.Contracts {
   /// be mirrored here with matching parameters, attributes and operation name, or the two contracts
   /// drift apart.
   /// </summary>
-  [ServiceContract(Namespace = CsPsConstants.WsdlNamespace, Name = "IOperationRoomService")]
+  [ServiceContract(Namespace = SharedConstants.Addressing.Namespaces.ServiceContractNS, Name = "IOperationRoomService")]
   public interface IOperationRoomServiceAsync {
     /// <summary>
     /// The explicit Name strips the "Async" suffix so the operation maps onto GetSurgeries of the

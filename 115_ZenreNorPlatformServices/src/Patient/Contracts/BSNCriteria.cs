@@ -9,6 +9,7 @@ namespace ZenreNor.PlatformServices.Patient.Contracts
         Unvalidated,
         BSNDateFilled,
         BSNDateFilledAndWID,
-        BSNForCommunicationIsFilled
+        BSNForCommunicationIsFilled,
+        Default
     }
 }

@@ -16,6 +16,17 @@ namespace ZenreNor.PlatformServices.Patient.Contracts
         /// </summary>
         [Obsolete]
         PatientDead,
-        Selectable
+        Selectable,
+        AccessAllowed,
+        AccessNotAllowed,
+        AlreadySelected,
+        BreakGlass,
+        EmergencyAccessRequired,
+        NonAuthorized,
+        Ok,
+        PatientDeceased,
+        PatientLocal,
+        SecuredByEmergencyProcedure,
+        Success
     }
 }

@@ -37,7 +37,7 @@ namespace ZenreNor.PlatformServices.PatientRecord.Contracts
         /// <param name="options">Query options</param>
         /// <returns>Collection exchange object</returns>
         [HiXPatientRequired(PatientRequired = HiXPatientRequiredType.IsOptional)]
-        [OperationContract(Name = nameof(GetWorkspacePatients))]
+        [OperationContract(Name = nameof(IWorkspaceService.GetWorkspacePatients))]
         [return: HiXClassId(ClassId = PatientRecordsClassIds.WorkspacePatient)]
         Task<ExchangeCollection> GetWorkspacePatientsAsync(
             [HiXClassId(ClassId = PatientRecordsClassIds.WorkspaceDateFilterOption)] HiXObjectReference workspaceDateFilterOption,
@@ -54,7 +54,7 @@ namespace ZenreNor.PlatformServices.PatientRecord.Contracts
         /// <param name="options">Query options</param>
         /// <returns>Collection exchange object</returns>
         [HiXPatientRequired(PatientRequired = HiXPatientRequiredType.Never)]
-        [OperationContract(Name = nameof(GetWorkspaceItemsForPatient))]
+        [OperationContract(Name = nameof(IWorkspaceService.GetWorkspaceItemsForPatient))]
         [return: HiXClassId(ClassId = PatientRecordsClassIds.WorkspaceItem)]
         Task<ExchangeCollection> GetWorkspaceItemsForPatientAsync(
             [HiXClassId(ClassId = PatientRecordsClassIds.WorkspacePatient)] HiXObjectReference workspacePatientObject,
@@ -70,7 +70,7 @@ namespace ZenreNor.PlatformServices.PatientRecord.Contracts
         /// <param name="options">View options</param>
         /// <returns>An exchange object containing various data elements as defined in the Workspace Item exchange model</returns>
         [HiXPatientRequired(PatientRequired = HiXPatientRequiredType.Never)]
-        [OperationContract(Name = nameof(GetWorkspaceItem))]
+        [OperationContract(Name = nameof(IWorkspaceService.GetWorkspaceItem))]
         [return: HiXClassId(ClassId = PatientRecordsClassIds.WorkspaceItem)]
         [return: HiXClassId(ClassId = PatientRecordsClassIds.WorkspaceItem)]
         Task<ExchangeObject> GetWorkspaceItemAsync(
@@ -86,7 +86,7 @@ namespace ZenreNor.PlatformServices.PatientRecord.Contracts
         /// <param name="workspaceDefinition">The workspacedefintition, only works for workspace views, not for dossier views.</param>
         /// <param name="options">Query options</param>
         /// <returns>The available filter options</returns>
-        [OperationContract(Name = nameof(GetMyCounterDefinitionTypeFilterOptions))]
+        [OperationContract(Name = nameof(IWorkspaceService.GetMyCounterDefinitionTypeFilterOptions))]
         [return: HiXClassId(ClassId = PatientRecordsClassIds.CounterDefinitionType)]
         Task<ExchangeCollection> GetMyCounterDefinitionTypeFilterOptionsAsync(
             [HiXClassId(ClassId = PatientRecordsClassIds.WorkspaceDefinition)] HiXObjectReference workspaceDefinition,
@@ -97,7 +97,7 @@ namespace ZenreNor.PlatformServices.PatientRecord.Contracts
         /// </summary>
         /// <param name="options">Query options</param>
         /// <returns>The available filter options</returns>
-        [OperationContract(Name = nameof(GetWorkspaceDateFilterOptions))]
+        [OperationContract(Name = nameof(IWorkspaceService.GetWorkspaceDateFilterOptions))]
         [return: HiXClassId(ClassId = PatientRecordsClassIds.WorkspaceDateFilterOption)]
         Task<ExchangeCollection> GetWorkspaceDateFilterOptionsAsync(ServiceQueryOptions options);
 
@@ -119,7 +119,7 @@ namespace ZenreNor.PlatformServices.PatientRecord.Contracts
         /// </param>
         /// <param name="options">Query options</param>
         /// <returns>The available filter options</returns>
-        [OperationContract(Name = nameof(GetCounterFilterOptions))]
+        [OperationContract(Name = nameof(IWorkspaceService.GetCounterFilterOptions))]
         [return: HiXClassId(ClassId = PatientRecordsClassIds.WorkspaceCounterFilter)]
         Task<ExchangeCollection> GetCounterFilterOptionsAsync(
             [HiXClassId(ClassId = PatientRecordsClassIds.WorkspaceDateFilterOption)] HiXObjectReference workspaceDateFilterOption,
@@ -146,7 +146,7 @@ namespace ZenreNor.PlatformServices.PatientRecord.Contracts
         /// </param>
         /// <param name="options">Query options</param>
         /// <returns>The available filter options</returns>
-        [OperationContract(Name = nameof(GetWorkspaceSourceFilterOptions))]
+        [OperationContract(Name = nameof(IWorkspaceService.GetWorkspaceSourceFilterOptions))]
         [return: HiXClassId(ClassId = PatientRecordsClassIds.UniversalWorkspaceSource)]
         Task<ExchangeCollection> GetWorkspaceSourceFilterOptionsAsync(
             [HiXClassId(ClassId = PatientRecordsClassIds.WorkspaceDateFilterOption)] HiXObjectReference workspaceDateFilterOption,

@@ -111,6 +111,9 @@ namespace ZenreNor.PlatformServices.PatientRecord.Contracts
         
         /// <summary>A single patient record was found</summary>
         Success,
+
+        /// <summary>A single patient record was found; the same value as <see cref="Success"/></summary>
+        Ok = Success,
     }
 
     /// <summary>Status for the Homecare treatment limitations retrieval.</summary>
@@ -124,6 +127,9 @@ namespace ZenreNor.PlatformServices.PatientRecord.Contracts
 
         /// <summary>A single homecare treatment limitations was found</summary>
         Success,
+
+        /// <summary>There is no homecare treatment limitations available; the same value as <see cref="NoHomecareTreatmentLimitationsAvailable"/></summary>
+        NotFound = NoHomecareTreatmentLimitationsAvailable,
     }
 
     /// <summary>The add patient to personal list status.</summary>
@@ -134,6 +140,9 @@ namespace ZenreNor.PlatformServices.PatientRecord.Contracts
 
         /// <summary>The success action to add patient to personal list.</summary>
         Succeeded,
+
+        /// <summary>The patient was added to the personal list; the same value as <see cref="Succeeded"/>.</summary>
+        Added = Succeeded,
     }
     
     /// <summary>This service is responsible for retrieving, updating and adding patientrecords</summary>

@@ -77,5 +77,10 @@ namespace ZenreNor.PlatformServices.PatientRecord.Contracts
         /// Class of the options returned by GetWorkspaceSourceFilterOptions.
         /// </summary>
         public const string UniversalWorkspaceSource = "DOSSIER_UWSOURCE";
+
+        /// <summary>
+        /// Class of the workspace definition passed to the workspace operations.
+        /// </summary>
+        public const string WorkspaceDefinition = "DOSSIER_WSDEF";
     }
 }

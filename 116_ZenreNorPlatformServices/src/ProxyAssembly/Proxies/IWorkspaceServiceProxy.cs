@@ -53,7 +53,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                         , new ActionParameterInfo("counters", typeof(HiXCollectionReference), counters)
                         , new ActionParameterInfo("workspaceDefinition", typeof(HiXObjectReference), workspaceDefinition)
                         , new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) },
-                typeof(ExchangeCollection));
+                typeof(ExchangeCollection), null);
             // The cast is unchecked beyond what the runtime does: if the transport returns
             // something other than an ExchangeCollection this throws InvalidCastException, while a
             // null result passes through as null.
@@ -64,7 +64,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             var info = new ActionInfo(nameof(GetWorkspaceItemsForPatient), @"http://schemas.zenrenor.com/platformservices/servicecontract/IWorkspaceService/GetWorkspaceItemsForPatient", @"http://schemas.zenrenor.com/platformservices/servicecontract/IWorkspaceService/GetWorkspaceItemsForPatientResponse",
                 new[] { new ActionParameterInfo("workspacePatientObject", typeof(HiXObjectReference), workspacePatientObject)
                         , new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) },
-                typeof(ExchangeCollection));
+                typeof(ExchangeCollection), null);
             return (ExchangeCollection)_workFunc(info);
         }
         public ExchangeObject GetWorkspaceItem([HiXClassId(ClassId = "DOSSIER_WSITEM")] HiXObjectReference workspaceItem, ServiceViewOptions options)
@@ -74,7 +74,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             var info = new ActionInfo(nameof(GetWorkspaceItem), @"http://schemas.zenrenor.com/platformservices/servicecontract/IWorkspaceService/GetWorkspaceItem", @"http://schemas.zenrenor.com/platformservices/servicecontract/IWorkspaceService/GetWorkspaceItemResponse",
                 new[] { new ActionParameterInfo("workspaceItem", typeof(HiXObjectReference), workspaceItem)
                         , new ActionParameterInfo("options", typeof(ServiceViewOptions), options) },
-                typeof(ExchangeObject));
+                typeof(ExchangeObject), null);
             // A transport result of a different type fails here with InvalidCastException.
             return (ExchangeObject)_workFunc(info);
         }
@@ -83,7 +83,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             var info = new ActionInfo(nameof(GetMyCounterDefinitionTypeFilterOptions), @"http://schemas.zenrenor.com/platformservices/servicecontract/IWorkspaceService/GetMyCounterDefinitionTypeFilterOptions", @"http://schemas.zenrenor.com/platformservices/servicecontract/IWorkspaceService/GetMyCounterDefinitionTypeFilterOptionsResponse",
                 new[] { new ActionParameterInfo("workspaceDefinition", typeof(HiXObjectReference), workspaceDefinition)
                         , new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) },
-                typeof(ExchangeCollection));
+                typeof(ExchangeCollection), null);
             return (ExchangeCollection)_workFunc(info);
         }
         public ExchangeCollection GetWorkspaceDateFilterOptions(ServiceQueryOptions options)
@@ -92,7 +92,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             // workspace definition on the client side.
             var info = new ActionInfo(nameof(GetWorkspaceDateFilterOptions), @"http://schemas.zenrenor.com/platformservices/servicecontract/IWorkspaceService/GetWorkspaceDateFilterOptions", @"http://schemas.zenrenor.com/platformservices/servicecontract/IWorkspaceService/GetWorkspaceDateFilterOptionsResponse",
                 new[] { new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) },
-                typeof(ExchangeCollection));
+                typeof(ExchangeCollection), null);
             return (ExchangeCollection)_workFunc(info);
         }
         public ExchangeCollection GetCounterFilterOptions([HiXClassId(ClassId = "DOSSIER_WSDATEOPTION")] HiXObjectReference workspaceDateFilterOption, [HiXParameter(AllowNull = true)] System.Nullable<System.DateTime> customDate, [HiXClassId(ClassId = "DOSSIER_CDTYPE")] HiXObjectReference counterDefinitionType, [HiXClassId(ClassId = "DOSSIER_WSDEF")] HiXObjectReference workspaceDefinition, ServiceQueryOptions options)
@@ -106,7 +106,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                         , new ActionParameterInfo("counterDefinitionType", typeof(HiXObjectReference), counterDefinitionType)
                         , new ActionParameterInfo("workspaceDefinition", typeof(HiXObjectReference), workspaceDefinition)
                         , new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) },
-                typeof(ExchangeCollection));
+                typeof(ExchangeCollection), null);
             return (ExchangeCollection)_workFunc(info);
         }
         public ExchangeCollection GetWorkspaceSourceFilterOptions([HiXClassId(ClassId = "DOSSIER_WSDATEOPTION")] HiXObjectReference workspaceDateFilterOption, [HiXParameter(AllowNull = true)] System.Nullable<System.DateTime> customDate, [HiXClassId(ClassId = "DOSSIER_CDTYPE")] HiXObjectReference counterDefinitionType, [HiXClassId(ClassId = "DOSSIER_WSDEF")] HiXObjectReference workspaceDefinition, ServiceQueryOptions options)
@@ -119,7 +119,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                         , new ActionParameterInfo("counterDefinitionType", typeof(HiXObjectReference), counterDefinitionType)
                         , new ActionParameterInfo("workspaceDefinition", typeof(HiXObjectReference), workspaceDefinition)
                         , new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) },
-                typeof(ExchangeCollection));
+                typeof(ExchangeCollection), null);
             return (ExchangeCollection)_workFunc(info);
         }
     }

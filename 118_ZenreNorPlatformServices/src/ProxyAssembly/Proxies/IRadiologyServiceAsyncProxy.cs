@@ -65,7 +65,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                         new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
                     },
                     typeof(ExchangeCollection)
-                );
+                , null);
 
             // This is a direct cast, so a result of another type throws InvalidCastException here,
             // while a null result is passed back as null. ConfigureAwait(false) stops the
@@ -93,7 +93,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                         new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
                     },
                     typeof(ExchangeCollection)
-                );
+                , null);
 
             // Exceptions thrown by the worker, or a faulted task it returns, surface to the caller
             // through this await unchanged.
@@ -118,7 +118,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                         new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
                     },
                     typeof(ExchangeCollection)
-                );
+                , null);
 
             return (ExchangeCollection)await _workAsyncFunc(actionInfo)
                 .ConfigureAwait(continueOnCapturedContext: false);
@@ -141,7 +141,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                         new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
                     },
                     typeof(ExchangeCollection)
-                );
+                , null);
 
             return (ExchangeCollection)await _workAsyncFunc(actionInfo)
                 .ConfigureAwait(continueOnCapturedContext: false);
@@ -163,7 +163,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                         new ActionParameterInfo("options", typeof(ServiceViewOptions), options)
                     },
                     typeof(ExchangeObject)
-                );
+                , null);
 
             return (ExchangeObject)await _workAsyncFunc(actionInfo)
                 .ConfigureAwait(continueOnCapturedContext: false);
@@ -185,7 +185,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                         new ActionParameterInfo("options", typeof(ServiceViewOptions), options)
                     },
                     typeof(ExchangeObject)
-                );
+                , null);
 
             return (ExchangeObject)await _workAsyncFunc(actionInfo)
                 .ConfigureAwait(continueOnCapturedContext: false);
@@ -208,7 +208,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                         new ActionParameterInfo("options", typeof(ServiceViewOptions), options)
                     },
                     typeof(ExchangeObject)
-                );
+                , null);
 
             return (ExchangeObject)await _workAsyncFunc(actionInfo)
                 .ConfigureAwait(continueOnCapturedContext: false);
@@ -231,7 +231,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                         new ActionParameterInfo("options", typeof(ServiceViewOptions), options)
                     },
                     typeof(ExchangeObject)
-                );
+                , null);
 
             return (ExchangeObject)await _workAsyncFunc(actionInfo)
                 .ConfigureAwait(continueOnCapturedContext: false);
@@ -253,7 +253,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                         new ActionParameterInfo("options", typeof(ServiceViewOptions), options)
                     },
                     typeof(ExchangeObject)
-                );
+                , null);
 
             return (ExchangeObject)await _workAsyncFunc(actionInfo)
                 .ConfigureAwait(continueOnCapturedContext: false);
@@ -276,7 +276,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                         new ActionParameterInfo("options", typeof(ServiceViewOptions), options)
                     },
                     typeof(ExchangeObject)
-                );
+                , null);
 
             return (ExchangeObject)await _workAsyncFunc(actionInfo)
                 .ConfigureAwait(continueOnCapturedContext: false);
@@ -299,7 +299,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                         new ActionParameterInfo("options", typeof(ServiceViewOptions), options)
                     },
                     typeof(ExchangeObject)
-                );
+                , null);
 
             return (ExchangeObject)await _workAsyncFunc(actionInfo)
                 .ConfigureAwait(continueOnCapturedContext: false);
@@ -322,7 +322,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                         new ActionParameterInfo("options", typeof(ServiceViewOptions), options)
                     },
                     typeof(ExchangeObject)
-                );
+                , null);
 
             return (ExchangeObject)await _workAsyncFunc(actionInfo)
                 .ConfigureAwait(continueOnCapturedContext: false);
@@ -344,7 +344,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                         new ActionParameterInfo("options", typeof(ServiceViewOptions), options)
                     },
                     typeof(ExchangeObject)
-                );
+                , null);
 
             return (ExchangeObject)await _workAsyncFunc(actionInfo)
                 .ConfigureAwait(continueOnCapturedContext: false);
@@ -367,7 +367,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                         new ActionParameterInfo("options", typeof(ServiceViewOptions), options)
                     },
                     typeof(ExchangeObject)
-                );
+                , null);
 
             return (ExchangeObject)await _workAsyncFunc(actionInfo)
                 .ConfigureAwait(continueOnCapturedContext: false);
@@ -389,7 +389,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                         new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
                     },
                     typeof(ExchangeCollection)
-                );
+                , null);
 
             return (ExchangeCollection)await _workAsyncFunc(actionInfo)
                 .ConfigureAwait(continueOnCapturedContext: false);
@@ -412,7 +412,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                         new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
                     },
                     typeof(ExchangeCollection)
-                );
+                , null);
 
             return (ExchangeCollection)await _workAsyncFunc(actionInfo)
                 .ConfigureAwait(continueOnCapturedContext: false);
@@ -436,7 +436,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                         new ActionParameterInfo("viewOptions", typeof(ServiceViewOptions), viewOptions)
                     },
                     typeof(ExchangeObject)
-                );
+                , null);
 
             return (ExchangeObject)await _workAsyncFunc(actionInfo)
                 .ConfigureAwait(continueOnCapturedContext: false);
@@ -458,7 +458,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                         new ActionParameterInfo("queryOptions", typeof(ServiceQueryOptions), queryOptions)
                     },
                     typeof(ExchangeCollection)
-                );
+                , null);
 
             return (ExchangeCollection)await _workAsyncFunc(actionInfo)
                 .ConfigureAwait(continueOnCapturedContext: false);
@@ -480,7 +480,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                         new ActionParameterInfo("queryOptions", typeof(ServiceQueryOptions), queryOptions)
                     },
                     typeof(ExchangeCollection)
-                );
+                , null);
 
             return (ExchangeCollection)await _workAsyncFunc(actionInfo)
                 .ConfigureAwait(continueOnCapturedContext: false);
@@ -505,7 +505,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                         new ActionParameterInfo("viewOptions", typeof(ServiceViewOptions), viewOptions)
                     },
                     typeof(ExchangeObjectWithStatus<PostObjectStatus>)
-                );
+                , null);
 
             return (ExchangeObjectWithStatus<PostObjectStatus>)await _workAsyncFunc(actionInfo)
                 .ConfigureAwait(continueOnCapturedContext: false);
@@ -528,7 +528,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                         new ActionParameterInfo("viewOptions", typeof(ServiceViewOptions), viewOptions)
                     },
                     typeof(ExchangeObject)
-                );
+                , null);
 
             return (ExchangeObject)await _workAsyncFunc(actionInfo)
                 .ConfigureAwait(continueOnCapturedContext: false);
@@ -549,7 +549,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                         new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
                     },
                     typeof(ExchangeCollection)
-                );
+                , null);
 
             return (ExchangeCollection)await _workAsyncFunc(actionInfo)
                 .ConfigureAwait(continueOnCapturedContext: false);
@@ -573,7 +573,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                         new ActionParameterInfo("viewOptions", typeof(ServiceViewOptions), viewOptions)
                     },
                     typeof(ExchangeObjectWithStatus<PostObjectStatus>)
-                );
+                , null);
 
             return (ExchangeObjectWithStatus<PostObjectStatus>)await _workAsyncFunc(actionInfo)
                 .ConfigureAwait(continueOnCapturedContext: false);
@@ -597,7 +597,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                         new ActionParameterInfo("viewOptions", typeof(ServiceViewOptions), viewOptions)
                     },
                     typeof(ExchangeObjectWithStatus<PostObjectStatus>)
-                );
+                , null);
 
             // The result is cast to the same generic status type as the other update operations. A
             // response of any other type throws here.

@@ -1,4 +1,3 @@
-using ZenreNor.PlatformServices.DDR.Contracts.Incident;
 using ZenreNor.PlatformServices.Shared;
 using ZenreNor.PlatformServices.Shared.Protocol;
 

@@ -258,7 +258,43 @@ namespace ZenreNor.PlatformServices.Report.Contracts
         /// <summary>
         /// Matches GeneratePatientOrientedReportDynamicAsync.
         /// </summary>
-        PatientOriented = 4
+        PatientOriented = 4,
+        /// <summary>
+        /// An inquiry report.
+        /// </summary>
+        Inquiry = 5,
+        /// <summary>
+        /// An interactive report.
+        /// </summary>
+        Interactive = 6,
+        /// <summary>
+        /// A list report.
+        /// </summary>
+        List = 7,
+        /// <summary>
+        /// A report of multiple rows.
+        /// </summary>
+        MultipleRows = 8,
+        /// <summary>
+        /// No execution type.
+        /// </summary>
+        None = 9,
+        /// <summary>
+        /// A patient report.
+        /// </summary>
+        Patient = 10,
+        /// <summary>
+        /// A report for printing.
+        /// </summary>
+        Print = 11,
+        /// <summary>
+        /// A report shown in the RTF viewer.
+        /// </summary>
+        RtfViewer = 12,
+        /// <summary>
+        /// A report of a single row.
+        /// </summary>
+        SingleRow = 13
     }
 
     /// <summary>

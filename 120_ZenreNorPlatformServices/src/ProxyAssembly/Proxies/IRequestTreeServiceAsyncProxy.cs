@@ -52,9 +52,9 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             var bi = new ActionInfo("GetRequestTreeNodeAsync",
                     "http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/GetRequestTreeNode",
                     "http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/GetRequestTreeNodeResponse",
-                    new ActionParameterInfo("requestTreeNodeId", typeof(HiXObjectReference), requestTreeNodeId),
+                    new ActionParameterInfo[] { new ActionParameterInfo("requestTreeNodeId", typeof(HiXObjectReference), requestTreeNodeId),
                     new ActionParameterInfo("options", typeof(ServiceViewOptions), options),
-                    returnValueType: typeof(ExchangeObject));
+                    }, typeof(ExchangeObject), null);
             // Every method calls only the async handler with the null-forgiving operator, so a
             // proxy built with a null workAsyncFunc throws NullReferenceException on the first
             // call, even when workFunc is set. A handler result of another type throws
@@ -70,9 +70,9 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             var bi = new ActionInfo("GetTopNodesForFunctionRequestAsync",
                     "http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/GetTopNodesForFunctionRequest",
                     "http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/GetTopNodesForFunctionRequestResponse",
-                    new ActionParameterInfo("functionRequestId", typeof(HiXObjectReference), functionRequestId),
+                    new ActionParameterInfo[] { new ActionParameterInfo("functionRequestId", typeof(HiXObjectReference), functionRequestId),
                     new ActionParameterInfo("queryOptions", typeof(ServiceQueryOptions), queryOptions),
-                    returnValueType: typeof(ExchangeCollection));
+                    }, typeof(ExchangeCollection), null);
             return (ExchangeCollection?)await _workAsyncFunc!(bi).ConfigureAwait(false);
         }
         public async Task<ExchangeCollection?> GetTopNodesForLabOrderAsync([HiXClassId("ORDERLAB_LABORDER"), HiXClassId("ORDERLAB_LABORDER_D")] HiXObjectReference labOrderId, ServiceQueryOptions queryOptions)
@@ -80,9 +80,9 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             var bi = new ActionInfo("GetTopNodesForLabOrderAsync",
                     "http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/GetTopNodesForLabOrder",
                     "http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/GetTopNodesForLabOrderResponse",
-                    new ActionParameterInfo("labOrderId", typeof(HiXObjectReference), labOrderId),
+                    new ActionParameterInfo[] { new ActionParameterInfo("labOrderId", typeof(HiXObjectReference), labOrderId),
                     new ActionParameterInfo("queryOptions", typeof(ServiceQueryOptions), queryOptions),
-                    returnValueType: typeof(ExchangeCollection));
+                    }, typeof(ExchangeCollection), null);
             return (ExchangeCollection?)await _workAsyncFunc!(bi).ConfigureAwait(false);
         }
         /// <summary>
@@ -94,10 +94,10 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             var bi = new ActionInfo("GetNodesForNodeForFunctionRequestAsync",
                     "http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/GetNodesForNodeForFunctionRequest",
                     "http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/GetNodesForNodeForFunctionRequestResponse",
-                    new ActionParameterInfo("functionRequestId", typeof(HiXObjectReference), functionRequestId),
+                    new ActionParameterInfo[] { new ActionParameterInfo("functionRequestId", typeof(HiXObjectReference), functionRequestId),
                     new ActionParameterInfo("nodeId", typeof(HiXObjectReference), nodeId),
                     new ActionParameterInfo("queryOptions", typeof(ServiceQueryOptions), queryOptions),
-                    returnValueType: typeof(ExchangeCollection));
+                    }, typeof(ExchangeCollection), null);
             return (ExchangeCollection?)await _workAsyncFunc!(bi).ConfigureAwait(false);
         }
         /// <summary>
@@ -109,10 +109,10 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             var bi = new ActionInfo("GetNodesForNodeForLabOrderAsync",
                     "http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/GetNodesForNodeForLabOrder",
                     "http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/GetNodesForNodeForLabOrderResponse",
-                    new ActionParameterInfo("labOrderId", typeof(HiXObjectReference), labOrderId),
+                    new ActionParameterInfo[] { new ActionParameterInfo("labOrderId", typeof(HiXObjectReference), labOrderId),
                     new ActionParameterInfo("nodeId", typeof(HiXObjectReference), nodeId),
                     new ActionParameterInfo("queryOptions", typeof(ServiceQueryOptions), queryOptions),
-                    returnValueType: typeof(ExchangeCollection));
+                    }, typeof(ExchangeCollection), null);
             return (ExchangeCollection?)await _workAsyncFunc!(bi).ConfigureAwait(false);
         }
         /// <summary>
@@ -125,9 +125,9 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             var bi = new ActionInfo("AddNodeObjectToFunctionRequestAsync",
                     "http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/AddNodeObjectToFunctionRequest",
                     "http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/AddNodeObjectToFunctionRequestResponse",
-                    new ActionParameterInfo("functionRequestId", typeof(HiXObjectReference), functionRequestId),
+                    new ActionParameterInfo[] { new ActionParameterInfo("functionRequestId", typeof(HiXObjectReference), functionRequestId),
                     new ActionParameterInfo("nodeObjectId", typeof(HiXObjectReference), nodeObjectId),
-                    returnValueType: typeof(bool), defaultReturnValue: false);
+                    }, typeof(bool), false);
             // The cast unboxes the handler's result, so the handler must return a boxed bool; a
             // null result throws NullReferenceException here and a result of any other type throws
             // InvalidCastException. The defaultReturnValue of false is only carried in the
@@ -139,9 +139,9 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             var bi = new ActionInfo("AddNodeObjectToLabOrderAsync",
                     "http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/AddNodeObjectToLabOrder",
                     "http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/AddNodeObjectToLabOrderResponse",
-                    new ActionParameterInfo("labOrderId", typeof(HiXObjectReference), labOrderId),
+                    new ActionParameterInfo[] { new ActionParameterInfo("labOrderId", typeof(HiXObjectReference), labOrderId),
                     new ActionParameterInfo("nodeObjectId", typeof(HiXObjectReference), nodeObjectId),
-                    returnValueType: typeof(bool), defaultReturnValue: false);
+                    }, typeof(bool), false);
             return (bool)await _workAsyncFunc!(bi).ConfigureAwait(false);
         }
         /// <summary>
@@ -153,9 +153,9 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             var bi = new ActionInfo("DeleteNodeObjectFromFunctionRequestAsync",
                     "http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/DeleteNodeObjectFromFunctionRequest",
                     "http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/DeleteNodeObjectFromFunctionRequestResponse",
-                    new ActionParameterInfo("functionRequestId", typeof(HiXObjectReference), functionRequestId),
+                    new ActionParameterInfo[] { new ActionParameterInfo("functionRequestId", typeof(HiXObjectReference), functionRequestId),
                     new ActionParameterInfo("nodeObjectId", typeof(HiXObjectReference), nodeObjectId),
-                    returnValueType: typeof(bool), defaultReturnValue: false);
+                    }, typeof(bool), false);
             return (bool)await _workAsyncFunc!(bi).ConfigureAwait(false);
         }
         public async Task<bool> DeleteNodeObjectFromLabOrderAsync([HiXClassId("ORDERLAB_LABORDER"), HiXClassId("ORDERLAB_LABORDER_D")] HiXObjectReference labOrderId, [HiXClassId("UNIBOOM_NODEGROUP"), HiXClassId("ORDERLAB_TESTCODE")] HiXObjectReference nodeObjectId)
@@ -163,9 +163,9 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             var bi = new ActionInfo("DeleteNodeObjectFromLabOrderAsync",
                     "http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/DeleteNodeObjectFromLabOrder",
                     "http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/DeleteNodeObjectFromLabOrderResponse",
-                    new ActionParameterInfo("labOrderId", typeof(HiXObjectReference), labOrderId),
+                    new ActionParameterInfo[] { new ActionParameterInfo("labOrderId", typeof(HiXObjectReference), labOrderId),
                     new ActionParameterInfo("nodeObjectId", typeof(HiXObjectReference), nodeObjectId),
-                    returnValueType: typeof(bool), defaultReturnValue: false);
+                    }, typeof(bool), false);
             return (bool)await _workAsyncFunc!(bi).ConfigureAwait(false);
         }
         /// <summary>
@@ -177,10 +177,10 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             var bi = new ActionInfo("SearchNodesForLabOrderAsync",
                     "http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/SearchNodesForLabOrder",
                     "http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/SearchNodesForLabOrderResponse",
-                    new ActionParameterInfo("labOrderId", typeof(HiXObjectReference), labOrderId),
+                    new ActionParameterInfo[] { new ActionParameterInfo("labOrderId", typeof(HiXObjectReference), labOrderId),
                     new ActionParameterInfo("text", typeof(string), text),
                     new ActionParameterInfo("options", typeof(ServiceQueryOptions), options),
-                    returnValueType: typeof(ExchangeCollection));
+                    }, typeof(ExchangeCollection), null);
             return (ExchangeCollection?)await _workAsyncFunc!(bi).ConfigureAwait(false);
         }
         public async Task<ExchangeCollection?> SearchNodesForFunctionRequestAsync([HiXClassId("RONTGEN_RONTAANV"), HiXClassId("RONTGEN_ROAANV_DFT")] HiXObjectReference functionRequestId, string text, ServiceQueryOptions options)
@@ -188,10 +188,10 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             var bi = new ActionInfo("SearchNodesForFunctionRequestAsync",
                     "http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/SearchNodesForFunctionRequest",
                     "http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/SearchNodesForFunctionRequestResponse",
-                    new ActionParameterInfo("functionRequestId", typeof(HiXObjectReference), functionRequestId),
+                    new ActionParameterInfo[] { new ActionParameterInfo("functionRequestId", typeof(HiXObjectReference), functionRequestId),
                     new ActionParameterInfo("text", typeof(string), text),
                     new ActionParameterInfo("options", typeof(ServiceQueryOptions), options),
-                    returnValueType: typeof(ExchangeCollection));
+                    }, typeof(ExchangeCollection), null);
             return (ExchangeCollection?)await _workAsyncFunc!(bi).ConfigureAwait(false);
         }
     }

@@ -56,7 +56,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 			// and response actions under the contract namespace; the parameter names and order
 			// must match the interface signature, or the dispatcher behind _workFunc receives
 			// arguments it cannot bind.
-			ActionInfo actionInfo = new ActionInfo("GetRequestTreeNode", "http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/GetRequestTreeNode","http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/GetRequestTreeNodeResponse",new []{new ActionParameterInfo("requestTreeNodeId", typeof(HiXObjectReference), requestTreeNodeId), new ActionParameterInfo("options", typeof(ServiceViewOptions), options), },typeof(ExchangeObject));
+			ActionInfo actionInfo = new ActionInfo("GetRequestTreeNode", "http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/GetRequestTreeNode","http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/GetRequestTreeNodeResponse",new []{new ActionParameterInfo("requestTreeNodeId", typeof(HiXObjectReference), requestTreeNodeId), new ActionParameterInfo("options", typeof(ServiceViewOptions), options), },typeof(ExchangeObject), null);
 			// The cast assumes _workFunc returns an ExchangeObject or null; any other type throws
 			// InvalidCastException here instead of inside the transport.
 			return (ExchangeObject)_workFunc(actionInfo);
@@ -69,14 +69,14 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 		public ExchangeCollection GetTopNodesForFunctionRequest([HiXClassId("RONTGEN_RONTAANV")]
 [HiXClassId("RONTGEN_ROAANV_DFT")] HiXObjectReference functionRequestId,ServiceQueryOptions queryOptions)
 		{
-			ActionInfo actionInfo = new ActionInfo("GetTopNodesForFunctionRequest", "http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/GetTopNodesForFunctionRequest","http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/GetTopNodesForFunctionRequestResponse",new []{new ActionParameterInfo("functionRequestId", typeof(HiXObjectReference), functionRequestId), new ActionParameterInfo("queryOptions", typeof(ServiceQueryOptions), queryOptions), },typeof(ExchangeCollection));
+			ActionInfo actionInfo = new ActionInfo("GetTopNodesForFunctionRequest", "http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/GetTopNodesForFunctionRequest","http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/GetTopNodesForFunctionRequestResponse",new []{new ActionParameterInfo("functionRequestId", typeof(HiXObjectReference), functionRequestId), new ActionParameterInfo("queryOptions", typeof(ServiceQueryOptions), queryOptions), },typeof(ExchangeCollection), null);
 			return (ExchangeCollection)_workFunc(actionInfo);
 		}
 
 		public ExchangeCollection GetTopNodesForLabOrder([HiXClassId("ORDERLAB_LABORDER")]
 [HiXClassId("ORDERLAB_LABORDER_D")] HiXObjectReference labOrderId,ServiceQueryOptions queryOptions)
 		{
-			ActionInfo actionInfo = new ActionInfo("GetTopNodesForLabOrder", "http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/GetTopNodesForLabOrder","http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/GetTopNodesForLabOrderResponse",new []{new ActionParameterInfo("labOrderId", typeof(HiXObjectReference), labOrderId), new ActionParameterInfo("queryOptions", typeof(ServiceQueryOptions), queryOptions), },typeof(ExchangeCollection));
+			ActionInfo actionInfo = new ActionInfo("GetTopNodesForLabOrder", "http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/GetTopNodesForLabOrder","http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/GetTopNodesForLabOrderResponse",new []{new ActionParameterInfo("labOrderId", typeof(HiXObjectReference), labOrderId), new ActionParameterInfo("queryOptions", typeof(ServiceQueryOptions), queryOptions), },typeof(ExchangeCollection), null);
 			return (ExchangeCollection)_workFunc(actionInfo);
 		}
 
@@ -87,14 +87,14 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 		public ExchangeCollection GetNodesForNodeForFunctionRequest([HiXClassId("RONTGEN_RONTAANV")]
 [HiXClassId("RONTGEN_ROAANV_DFT")] HiXObjectReference functionRequestId,[HiXClassId("UNIBOOM_NODE")] HiXObjectReference nodeId,ServiceQueryOptions queryOptions)
 		{
-			ActionInfo actionInfo = new ActionInfo("GetNodesForNodeForFunctionRequest", "http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/GetNodesForNodeForFunctionRequest","http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/GetNodesForNodeForFunctionRequestResponse",new []{new ActionParameterInfo("functionRequestId", typeof(HiXObjectReference), functionRequestId), new ActionParameterInfo("nodeId", typeof(HiXObjectReference), nodeId), new ActionParameterInfo("queryOptions", typeof(ServiceQueryOptions), queryOptions), },typeof(ExchangeCollection));
+			ActionInfo actionInfo = new ActionInfo("GetNodesForNodeForFunctionRequest", "http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/GetNodesForNodeForFunctionRequest","http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/GetNodesForNodeForFunctionRequestResponse",new []{new ActionParameterInfo("functionRequestId", typeof(HiXObjectReference), functionRequestId), new ActionParameterInfo("nodeId", typeof(HiXObjectReference), nodeId), new ActionParameterInfo("queryOptions", typeof(ServiceQueryOptions), queryOptions), },typeof(ExchangeCollection), null);
 			return (ExchangeCollection)_workFunc(actionInfo);
 		}
 
 		public ExchangeCollection GetNodesForNodeForLabOrder([HiXClassId("ORDERLAB_LABORDER")]
 [HiXClassId("ORDERLAB_LABORDER_D")] HiXObjectReference labOrderId,[HiXClassId("UNIBOOM_NODE")] HiXObjectReference nodeId,ServiceQueryOptions queryOptions)
 		{
-			ActionInfo actionInfo = new ActionInfo("GetNodesForNodeForLabOrder", "http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/GetNodesForNodeForLabOrder","http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/GetNodesForNodeForLabOrderResponse",new []{new ActionParameterInfo("labOrderId", typeof(HiXObjectReference), labOrderId), new ActionParameterInfo("nodeId", typeof(HiXObjectReference), nodeId), new ActionParameterInfo("queryOptions", typeof(ServiceQueryOptions), queryOptions), },typeof(ExchangeCollection));
+			ActionInfo actionInfo = new ActionInfo("GetNodesForNodeForLabOrder", "http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/GetNodesForNodeForLabOrder","http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/GetNodesForNodeForLabOrderResponse",new []{new ActionParameterInfo("labOrderId", typeof(HiXObjectReference), labOrderId), new ActionParameterInfo("nodeId", typeof(HiXObjectReference), nodeId), new ActionParameterInfo("queryOptions", typeof(ServiceQueryOptions), queryOptions), },typeof(ExchangeCollection), null);
 			return (ExchangeCollection)_workFunc(actionInfo);
 		}
 
@@ -149,14 +149,14 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 		public ExchangeCollection SearchNodesForLabOrder([HiXClassId("ORDERLAB_LABORDER")]
 [HiXClassId("ORDERLAB_LABORDER_D")] HiXObjectReference labOrderId,string text,ServiceQueryOptions options)
 		{
-			ActionInfo actionInfo = new ActionInfo("SearchNodesForLabOrder", "http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/SearchNodesForLabOrder","http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/SearchNodesForLabOrderResponse",new []{new ActionParameterInfo("labOrderId", typeof(HiXObjectReference), labOrderId), new ActionParameterInfo("text", typeof(string), text), new ActionParameterInfo("options", typeof(ServiceQueryOptions), options), },typeof(ExchangeCollection));
+			ActionInfo actionInfo = new ActionInfo("SearchNodesForLabOrder", "http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/SearchNodesForLabOrder","http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/SearchNodesForLabOrderResponse",new []{new ActionParameterInfo("labOrderId", typeof(HiXObjectReference), labOrderId), new ActionParameterInfo("text", typeof(string), text), new ActionParameterInfo("options", typeof(ServiceQueryOptions), options), },typeof(ExchangeCollection), null);
 			return (ExchangeCollection)_workFunc(actionInfo);
 		}
 
 		public ExchangeCollection SearchNodesForFunctionRequest([HiXClassId("RONTGEN_RONTAANV")]
 [HiXClassId("RONTGEN_ROAANV_DFT")] HiXObjectReference functionRequestId,string text,ServiceQueryOptions options)
 		{
-			ActionInfo actionInfo = new ActionInfo("SearchNodesForFunctionRequest", "http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/SearchNodesForFunctionRequest","http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/SearchNodesForFunctionRequestResponse",new []{new ActionParameterInfo("functionRequestId", typeof(HiXObjectReference), functionRequestId), new ActionParameterInfo("text", typeof(string), text), new ActionParameterInfo("options", typeof(ServiceQueryOptions), options), },typeof(ExchangeCollection));
+			ActionInfo actionInfo = new ActionInfo("SearchNodesForFunctionRequest", "http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/SearchNodesForFunctionRequest","http://schemas.zenrenor.com/platformservices/servicecontract/IRequestTreeService/SearchNodesForFunctionRequestResponse",new []{new ActionParameterInfo("functionRequestId", typeof(HiXObjectReference), functionRequestId), new ActionParameterInfo("text", typeof(string), text), new ActionParameterInfo("options", typeof(ServiceQueryOptions), options), },typeof(ExchangeCollection), null);
 			return (ExchangeCollection)_workFunc(actionInfo);
 		}
 

@@ -8,7 +8,7 @@ namespace ZenreNor.PlatformServices.ResourcePlanning.Contracts
     /// The synchronous and asynchronous configuration contracts share a namespace. They must keep
     /// the same contract name so both bind to one service.
     /// </summary>
-    [ServiceContract(Namespace = Constants.ServiceContractNamespace)]
+    [ServiceContract(Namespace = SharedConstants.Addressing.Namespaces.ServiceContractNS)]
     public interface IResourcePlanningConfigurationService
     {
         /// <summary>
@@ -23,7 +23,7 @@ namespace ZenreNor.PlatformServices.ResourcePlanning.Contracts
     /// Name is pinned to the synchronous interface name, so this async contract describes the same
     /// service.
     /// </summary>
-    [ServiceContract(Namespace = Constants.ServiceContractNamespace, Name = "IResourcePlanningConfigurationService")]
+    [ServiceContract(Namespace = SharedConstants.Addressing.Namespaces.ServiceContractNS, Name = "IResourcePlanningConfigurationService")]
     public interface IResourcePlanningConfigurationServiceAsync
     {
         /// <summary>

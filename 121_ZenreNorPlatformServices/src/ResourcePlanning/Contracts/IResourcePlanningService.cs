@@ -1,5 +1,6 @@
 using ZenreNor.PlatformServices.Shared;
 using ZenreNor.PlatformServices.Shared.Protocol;
+using ZenreNor.PlatformServices.Agenda.Contracts;
 using System;
 
 namespace ZenreNor.PlatformServices.ResourcePlanning.Contracts
@@ -7,7 +8,7 @@ namespace ZenreNor.PlatformServices.ResourcePlanning.Contracts
     /// <summary>
     /// Service that allows to plan and view in Resource Planning.
     /// </summary>
-    [ServiceContract(Namespace = Constants.ServiceContractNamespace)]
+    [ServiceContract(Namespace = SharedConstants.Addressing.Namespaces.ServiceContractNS)]
     public interface IResourcePlanningService
     {
         /// <summary>
@@ -170,7 +171,7 @@ namespace ZenreNor.PlatformServices.ResourcePlanning.Contracts
         [return: HiXClassId(ResourcePlanningContractsConstants.Contract.ClassId)]
         ExchangeCollection GetMyContracts(
             DateTime date,
-            [HiXClassId(Constants.Agenda.ClassId), HiXParameter(AllowNull = true)] HiXObjectReference agendaId,
+            [HiXClassId(AgendaContractConstants.Agenda.ClassId), HiXParameter(AllowNull = true)] HiXObjectReference agendaId,
             ServiceQueryOptions options
         );
 
@@ -202,7 +203,7 @@ namespace ZenreNor.PlatformServices.ResourcePlanning.Contracts
         ExchangeCollection GetMyScheduleGroupsWithAgenda(
             DateTime date,
             [HiXClassId(ResourcePlanningContractsConstants.Contract.ClassId)] HiXObjectReference contractId,
-            [HiXClassId(Constants.Agenda.ClassId)] HiXObjectReference agendaId,
+            [HiXClassId(AgendaContractConstants.Agenda.ClassId)] HiXObjectReference agendaId,
             ServiceQueryOptions options
         );
 
@@ -217,7 +218,7 @@ namespace ZenreNor.PlatformServices.ResourcePlanning.Contracts
         [return: HiXClassId(ResourcePlanningContractsConstants.ProgramBlueprint.ClassId)]
         ExchangeCollection GetMyAvailableNonClientActivityBlueprintsToPlan(
             DateTime date,
-            [HiXClassId(Constants.Agenda.ClassId), HiXParameter(AllowNull = true)] HiXObjectReference agendaId,
+            [HiXClassId(AgendaContractConstants.Agenda.ClassId), HiXParameter(AllowNull = true)] HiXObjectReference agendaId,
             ServiceQueryOptions options
         );
 
@@ -243,7 +244,7 @@ namespace ZenreNor.PlatformServices.ResourcePlanning.Contracts
             DateTime startDateTime,
             DateTime endDateTime,
             string memo,
-            [HiXClassId(Constants.Agenda.ClassId)] HiXObjectReference agendaId,
+            [HiXClassId(AgendaContractConstants.Agenda.ClassId)] HiXObjectReference agendaId,
             ServiceViewOptions options
         );
 
@@ -270,7 +271,7 @@ namespace ZenreNor.PlatformServices.ResourcePlanning.Contracts
             DateTime startDateTime,
             DateTime endDateTime,
             string memo,
-            [HiXClassId(Constants.Agenda.ClassId)] HiXObjectReference agendaId,
+            [HiXClassId(AgendaContractConstants.Agenda.ClassId)] HiXObjectReference agendaId,
             ServiceViewOptions options
         );
 

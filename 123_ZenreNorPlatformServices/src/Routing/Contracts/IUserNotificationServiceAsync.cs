@@ -3,7 +3,6 @@ namespace ZenreNor.PlatformServices.Routing.Contracts
 	using System;
 	using System.Threading.Tasks;
 
-	using ZenreNor.PlatformServices.Routing.Contracts.Schema;
 	using ZenreNor.PlatformServices.Shared;
 	using ZenreNor.PlatformServices.Shared.Notifications;
 	using ZenreNor.PlatformServices.Shared.Protocol;
@@ -36,7 +35,7 @@ namespace ZenreNor.PlatformServices.Routing.Contracts
 		/// <returns>An <see cref="ExchangeObjectWithStatus{TStatus}"/>. When failed additional details will be included.</returns>
 		[OperationContract(Name = "SetNotificationForPatient")]
 		[return: HiXClassId("PATIENT_PATIENT")]
-		[HiXPatientRequired(PatientRequired = Fixed)]
+		[HiXPatientRequired(PatientRequired = HiXPatientRequiredType.Never)]
 		Task<ExchangeObjectWithStatus<SetNotificationStatus>> SetNotificationForPatientAsync(string notificationName, NotificationType notificationType, bool notificationEnabled);
 
 

@@ -44,7 +44,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
         /// </summary>
         public async System.Threading.Tasks.Task<global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.ServerHello> InitHandshakeAsync(global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.ClientHello clientHello)
         {
-            var info = new ActionInfo("InitHandshakeAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/ISecurityTokenService/InitHandshake", "http://schemas.zenrenor.com/platformservices/servicecontract/ISecurityTokenService/InitHandshakeResponse", new ActionParameterInfo[] { new ActionParameterInfo("clientHello", typeof(global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.ClientHello), clientHello) }, typeof(global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.ServerHello));
+            var info = new ActionInfo("InitHandshakeAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/ISecurityTokenService/InitHandshake", "http://schemas.zenrenor.com/platformservices/servicecontract/ISecurityTokenService/InitHandshakeResponse", new ActionParameterInfo[] { new ActionParameterInfo("clientHello", typeof(global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.ClientHello), clientHello) }, typeof(global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.ServerHello), null);
             // ConfigureAwait(false) avoids resuming on the caller's synchronization context, so a
             // caller that blocks on the task cannot deadlock here.
             var ret = await _workAsyncFunc(info).ConfigureAwait(false);
@@ -56,7 +56,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 
         public async System.Threading.Tasks.Task<global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.RequestSecurityTokenResponse> IssueAsync(global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.RequestSecurityToken request)
         {
-            var info = new ActionInfo("IssueAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/ISecurityTokenService/Issue", "http://schemas.zenrenor.com/platformservices/servicecontract/ISecurityTokenService/IssueResponse", new ActionParameterInfo[] { new ActionParameterInfo("request", typeof(global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.RequestSecurityToken), request) }, typeof(global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.RequestSecurityTokenResponse));
+            var info = new ActionInfo("IssueAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/ISecurityTokenService/Issue", "http://schemas.zenrenor.com/platformservices/servicecontract/ISecurityTokenService/IssueResponse", new ActionParameterInfo[] { new ActionParameterInfo("request", typeof(global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.RequestSecurityToken), request) }, typeof(global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.RequestSecurityTokenResponse), null);
             var ret = await _workAsyncFunc(info).ConfigureAwait(false);
             return (global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.RequestSecurityTokenResponse) ret;
 
@@ -70,7 +70,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
         {
             // The ActionInfo names the declared return type so the transport knows what to
             // deserialize the reply into.
-            var info = new ActionInfo("GetTokenForContextFilterRoleAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/ISecurityTokenService/GetTokenForContextFilterRole", "http://schemas.zenrenor.com/platformservices/servicecontract/ISecurityTokenService/GetTokenForContextFilterRoleResponse", new ActionParameterInfo[] { new ActionParameterInfo("role", typeof(global::ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), role) }, typeof(global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.RequestSecurityTokenResponse));
+            var info = new ActionInfo("GetTokenForContextFilterRoleAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/ISecurityTokenService/GetTokenForContextFilterRole", "http://schemas.zenrenor.com/platformservices/servicecontract/ISecurityTokenService/GetTokenForContextFilterRoleResponse", new ActionParameterInfo[] { new ActionParameterInfo("role", typeof(global::ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), role) }, typeof(global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.RequestSecurityTokenResponse), null);
             var ret = await _workAsyncFunc(info).ConfigureAwait(false);
             return (global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.RequestSecurityTokenResponse) ret;
 
@@ -78,7 +78,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 
         public async System.Threading.Tasks.Task<global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.CancelSecurityTokenResponse> CancelAsync(global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.CancelSecurityToken cancel)
         {
-            var info = new ActionInfo("CancelAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/ISecurityTokenService/Cancel", "http://schemas.zenrenor.com/platformservices/servicecontract/ISecurityTokenService/CancelResponse", new ActionParameterInfo[] { new ActionParameterInfo("cancel", typeof(global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.CancelSecurityToken), cancel) }, typeof(global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.CancelSecurityTokenResponse));
+            var info = new ActionInfo("CancelAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/ISecurityTokenService/Cancel", "http://schemas.zenrenor.com/platformservices/servicecontract/ISecurityTokenService/CancelResponse", new ActionParameterInfo[] { new ActionParameterInfo("cancel", typeof(global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.CancelSecurityToken), cancel) }, typeof(global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.CancelSecurityTokenResponse), null);
             var ret = await _workAsyncFunc(info).ConfigureAwait(false);
             return (global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.CancelSecurityTokenResponse) ret;
 
@@ -110,7 +110,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 
         public global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.ServerHello InitHandshake(global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.ClientHello clientHello)
         {
-            var info = new ActionInfo("InitHandshake", "http://schemas.zenrenor.com/platformservices/servicecontract/ISecurityTokenService/InitHandshake", "http://schemas.zenrenor.com/platformservices/servicecontract/ISecurityTokenService/InitHandshakeResponse", new ActionParameterInfo[] { new ActionParameterInfo("clientHello", typeof(global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.ClientHello), clientHello) }, typeof(global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.ServerHello));
+            var info = new ActionInfo("InitHandshake", "http://schemas.zenrenor.com/platformservices/servicecontract/ISecurityTokenService/InitHandshake", "http://schemas.zenrenor.com/platformservices/servicecontract/ISecurityTokenService/InitHandshakeResponse", new ActionParameterInfo[] { new ActionParameterInfo("clientHello", typeof(global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.ClientHello), clientHello) }, typeof(global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.ServerHello), null);
             // Blocks until the transport returns; no async path is used by this proxy.
             var ret = _workFunc(info);
             return (global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.ServerHello) ret;
@@ -118,7 +118,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 
         public global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.RequestSecurityTokenResponse Issue(global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.RequestSecurityToken request)
         {
-            var info = new ActionInfo("Issue", "http://schemas.zenrenor.com/platformservices/servicecontract/ISecurityTokenService/Issue", "http://schemas.zenrenor.com/platformservices/servicecontract/ISecurityTokenService/IssueResponse", new ActionParameterInfo[] { new ActionParameterInfo("request", typeof(global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.RequestSecurityToken), request) }, typeof(global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.RequestSecurityTokenResponse));
+            var info = new ActionInfo("Issue", "http://schemas.zenrenor.com/platformservices/servicecontract/ISecurityTokenService/Issue", "http://schemas.zenrenor.com/platformservices/servicecontract/ISecurityTokenService/IssueResponse", new ActionParameterInfo[] { new ActionParameterInfo("request", typeof(global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.RequestSecurityToken), request) }, typeof(global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.RequestSecurityTokenResponse), null);
             var ret = _workFunc(info);
             return (global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.RequestSecurityTokenResponse) ret;
         }
@@ -128,14 +128,14 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
         /// </summary>
         public global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.RequestSecurityTokenResponse GetTokenForContextFilterRole([global::ZenreNor.PlatformServices.Shared.Protocol.HiXParameter(AllowNull = true), global::ZenreNor.PlatformServices.Shared.Protocol.HiXClassId("ZISCON_INVCONROL")] global::ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference role)
         {
-            var info = new ActionInfo("GetTokenForContextFilterRole", "http://schemas.zenrenor.com/platformservices/servicecontract/ISecurityTokenService/GetTokenForContextFilterRole", "http://schemas.zenrenor.com/platformservices/servicecontract/ISecurityTokenService/GetTokenForContextFilterRoleResponse", new ActionParameterInfo[] { new ActionParameterInfo("role", typeof(global::ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), role) }, typeof(global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.RequestSecurityTokenResponse));
+            var info = new ActionInfo("GetTokenForContextFilterRole", "http://schemas.zenrenor.com/platformservices/servicecontract/ISecurityTokenService/GetTokenForContextFilterRole", "http://schemas.zenrenor.com/platformservices/servicecontract/ISecurityTokenService/GetTokenForContextFilterRoleResponse", new ActionParameterInfo[] { new ActionParameterInfo("role", typeof(global::ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference), role) }, typeof(global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.RequestSecurityTokenResponse), null);
             var ret = _workFunc(info);
             return (global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.RequestSecurityTokenResponse) ret;
         }
 
         public global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.CancelSecurityTokenResponse Cancel(global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.CancelSecurityToken cancel)
         {
-            var info = new ActionInfo("Cancel", "http://schemas.zenrenor.com/platformservices/servicecontract/ISecurityTokenService/Cancel", "http://schemas.zenrenor.com/platformservices/servicecontract/ISecurityTokenService/CancelResponse", new ActionParameterInfo[] { new ActionParameterInfo("cancel", typeof(global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.CancelSecurityToken), cancel) }, typeof(global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.CancelSecurityTokenResponse));
+            var info = new ActionInfo("Cancel", "http://schemas.zenrenor.com/platformservices/servicecontract/ISecurityTokenService/Cancel", "http://schemas.zenrenor.com/platformservices/servicecontract/ISecurityTokenService/CancelResponse", new ActionParameterInfo[] { new ActionParameterInfo("cancel", typeof(global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.CancelSecurityToken), cancel) }, typeof(global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.CancelSecurityTokenResponse), null);
             var ret = _workFunc(info);
             return (global::ZenreNor.PlatformServices.SecurityTokenService.Contracts.CancelSecurityTokenResponse) ret;
         }

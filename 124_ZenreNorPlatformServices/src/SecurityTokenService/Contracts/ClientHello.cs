@@ -2,7 +2,7 @@ namespace ZenreNor.PlatformServices.SecurityTokenService.Contracts
 {
     using System;
     using System.Runtime.Serialization;
-    using ZenreNor.PlatformServices.Shared.Extensions;
+    using ZenreNor.PlatformServices.Extensions;
 
     /// <summary>
     /// This is the initial message to kick off the channel resume/renew process.

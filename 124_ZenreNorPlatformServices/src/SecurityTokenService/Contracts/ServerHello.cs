@@ -2,7 +2,7 @@ namespace ZenreNor.PlatformServices.SecurityTokenService.Contracts
 {
     using System;
     using System.Runtime.Serialization;
-    using ZenreNor.PlatformServices.Shared.Extensions;
+    using ZenreNor.PlatformServices.Extensions;
 
     /// <summary>
     /// This class represents the second message exchanged in the resume/renew process.

@@ -42,6 +42,12 @@ namespace ZenreNor.PlatformServices.Shared.Common
         private Dictionary<string, int> _index;
 
         /// <summary>
+        /// Set by the constructor only; when true the first enumeration seals the collection.
+        /// </summary>
+        [NonSerialized]
+        private bool _sealOnEnumeration;
+
+        /// <summary>
         /// The initializer does not run when the data-contract serializer creates this object,
         /// which is why OnDeserializedInternal replaces a null list.
         /// </summary>
@@ -124,6 +130,19 @@ namespace ZenreNor.PlatformServices.Shared.Common
         public SealableNamedCollection(bool ignoreCase)
         {
             _ignoreCase = ignoreCase;
+            InitializeIndexComparer();
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="SealableNamedCollection{T}"/> class
+        /// that seals itself (and its items) the first time it is enumerated.
+        /// </summary>
+        /// <param name="ignoreCase">if set to <c>true</c> [ignore case].</param>
+        /// <param name="sealOnEnumeration">if set to <c>true</c> the first enumeration seals the collection.</param>
+        public SealableNamedCollection(bool ignoreCase = false, bool sealOnEnumeration = false)
+        {
+            _ignoreCase = ignoreCase;
+            _sealOnEnumeration = sealOnEnumeration;
             InitializeIndexComparer();
         }
 
@@ -489,6 +508,8 @@ namespace ZenreNor.PlatformServices.Shared.Common
         /// <returns></returns>
         public IEnumerator<T> GetEnumerator()
         {
+            if (_sealOnEnumeration && !_locked && !_isDeserializing)
+                Seal();
             // Enumerates the list directly, so changing the collection during enumeration makes
             // the List enumerator throw.
             return _data.GetEnumerator();

@@ -45,7 +45,7 @@ namespace ZenreNor.PlatformServices.Shared.Data
             // Streams are merged last to first, and a key is added only if it is not yet present,
             // so later streams override earlier ones. Example: if streams A and B both define
             // "Timeout", B's value is kept. An empty array yields an empty dictionary.
-            foreach (var item in data.Reverse())
+            foreach (var item in Enumerable.Reverse(data))
             {
                 var otherData = ParseResx(item);
 

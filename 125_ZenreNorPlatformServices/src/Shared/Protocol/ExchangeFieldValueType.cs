@@ -23,7 +23,11 @@ namespace ZenreNor.PlatformServices.Shared.Protocol
 		Integer64	= 18,
 		Url			= 19,
 		AudioUrl	= 20,
-		VideoUrl	= 21
+		VideoUrl	= 21,
+		CollectionReference	= 22,
+		ObjectReference	= 23,
+		Amount		= 24,
+		LongInteger	= 25
 
 	}
 }

@@ -414,6 +414,43 @@ namespace ZenreNor.PlatformServices.Shared.Protocol
             return value;
         }
 
+        /// <summary>
+        /// Finds the field named <paramref name="findAttributeName"/> in this object and, with
+        /// <paramref name="recurse"/>, depth first in the objects held by its fields. Returns the
+        /// first value of type T found, or default(T) when there is none.
+        /// </summary>
+        public T GetValue<T>(string findAttributeName, bool recurse)
+        {
+            T value;
+            FindValue("field" + ":" + findAttributeName, recurse, new HashSet<ExchangeObject>(), out value);
+            return value;
+        }
+
+        private bool FindValue<T>(string key, bool recurse, HashSet<ExchangeObject> visited, out T value)
+        {
+            ExchangeObjectDataItem dataItem;
+            // Each object is searched once, so objects that refer to each other end the search.
+            if (visited.Add(this))
+            {
+                if (DataHolder.Values.TryGetValue(key, out dataItem) && dataItem.Value != null && dataItem.Value.Value is T)
+                {
+                    value = (T)dataItem.Value.Value;
+                    return true;
+                }
+                if (recurse)
+                {
+                    foreach (var item in DataHolder.Values)
+                    {
+                        var nested = item.Value.Value?.Value as ExchangeObject;
+                        if (nested != null && nested.FindValue(key, true, visited, out value))
+                            return true;
+                    }
+                }
+            }
+            value = default(T);
+            return false;
+        }
+
         private bool GetValueInternal<T>(string fieldPath, bool allowVoid, bool throwOnMissingDataItem, out T value)
         {
             ExchangeObjectDataItem dataItem;

@@ -1,8 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 
-using ImageSource = ZenreNor.PlatformServices.Protocol.ImageSource;
-
 namespace ZenreNor.PlatformServices.Shared.Protocol
 {
     /// <summary>

@@ -105,7 +105,7 @@ namespace ZenreNor.PlatformServices.Shared.Protocol
             {
                 if ((allowNull && (this.Value == null)) || (this.Value is HiXImageKey)) return true;
             }
-            else if (this.ValueType == PostValueFieldType.Integer32)
+            else if (this.ValueType == PostValueFieldType.Integer)
             {
                 if ((allowNull && (this.Value == null)) || (this.Value is int)) return true;
             }

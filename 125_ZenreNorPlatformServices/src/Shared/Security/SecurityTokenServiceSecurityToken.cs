@@ -68,13 +68,13 @@ namespace ZenreNor.PlatformServices.Shared.Security {
       // Every length prefix is a 4-byte little-endian int on any platform. authDataLength holds
       // the salt length (16), not the AuthData size.
       if (!BitConverter.IsLittleEndian)
-        authDataLength = authDataLength.Reverse().ToArray();
+        authDataLength = Enumerable.Reverse(authDataLength).ToArray();
       var credentialsLength = BitConverter.GetBytes(credentials.AuthenticationMethod.Length);
       if (!BitConverter.IsLittleEndian)
-        credentialsLength = credentialsLength.Reverse().ToArray();
+        credentialsLength = Enumerable.Reverse(credentialsLength).ToArray();
       var keyLength = BitConverter.GetBytes(handshake.ClientPublicKey.Length);
       if (!BitConverter.IsLittleEndian)
-        keyLength = keyLength.Reverse().ToArray();
+        keyLength = Enumerable.Reverse(keyLength).ToArray();
       var authentication = PSEncodingHelper.UTF8.GetBytes(credentials.AuthenticationMethod);
       var serializedCredentials = PSEncodingHelper.UTF8.GetBytes(credentials.SerializedCredentials);
       var sessionId = PSEncodingHelper.UTF8.GetBytes(handshake.SessionId);

@@ -10,6 +10,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using ZenreNor.Logging;
+using CSJsonEncoding = ZenreNor.Logging.CSJsonEncoding;
 using ZenreNor.PlatformServices.Extensions;
 using System.Threading.Tasks;
 

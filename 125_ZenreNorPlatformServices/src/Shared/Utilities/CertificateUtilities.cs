@@ -995,7 +995,7 @@ namespace ZenreNor.PlatformServices.Shared.Utilities
             // https://tools.ietf.org/html/rfc3447#page-37 A.1.1.  RSA public key syntax (https://tools.ietf.org/html/rfc3447#page-18 7.1.1.  Encryption operation)
             private static byte[] GetUnsignedBEFromSignedLE(byte[] data)
             {
-                IEnumerable<byte> reversed = data.Reverse();
+                IEnumerable<byte> reversed = Enumerable.Reverse(data);
                 int index = 0;
                 for (; index < data.Length; index++)
                 {

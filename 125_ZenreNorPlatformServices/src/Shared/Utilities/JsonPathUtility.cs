@@ -60,7 +60,7 @@ namespace ZenreNor.PlatformServices.Shared.Utilities
                 // enclosing array after an inner object closes, and 1 resumes scanning an
                 // enclosing object after an inner array closes.
                 int state = -1;
-                if (reader.Read())
+                if (reader.Read() != CSJsonReaderTokenType.None)
                 {
                     tokenType = reader.TokenType;
                 }
@@ -86,7 +86,7 @@ namespace ZenreNor.PlatformServices.Shared.Utilities
                                 state = -1;
                                 while (true)
                                 {
-                                    if (!reader.Read())
+                                    if (reader.Read() == CSJsonReaderTokenType.None)
                                     {
                                         throw new System.Exception();
                                     }
@@ -98,7 +98,7 @@ namespace ZenreNor.PlatformServices.Shared.Utilities
                                         // in the text is rejected.
                                         if (stack.Count == 0)
                                         {
-                                            if (!reader.Read())
+                                            if (reader.Read() == CSJsonReaderTokenType.None)
                                             {
                                                 return result;
                                             }
@@ -213,7 +213,7 @@ namespace ZenreNor.PlatformServices.Shared.Utilities
                                                         // The new reader is moved onto its opening token so
                                                         // the loop sees StartObject or StartArray, just as
                                                         // it would with the shared reader.
-                                                        if (!readerToUse.Read())
+                                                        if (readerToUse.Read() == CSJsonReaderTokenType.None)
                                                         {
                                                             throw new System.Exception();
                                                         }
@@ -248,7 +248,7 @@ namespace ZenreNor.PlatformServices.Shared.Utilities
                                 state = -1;
                                 while (true)
                                 {
-                                    if (!reader.Read())
+                                    if (reader.Read() == CSJsonReaderTokenType.None)
                                     {
                                         throw new System.Exception();
                                     }
@@ -257,7 +257,7 @@ namespace ZenreNor.PlatformServices.Shared.Utilities
                                     {
                                         if (stack.Count == 0)
                                         {
-                                            if (!reader.Read())
+                                            if (reader.Read() == CSJsonReaderTokenType.None)
                                             {
                                                 return result;
                                             }
@@ -302,7 +302,7 @@ namespace ZenreNor.PlatformServices.Shared.Utilities
                                         // reverse also holds.
                                         if (pathParts.TryGetValue(propertyName, out JsonPath part) && part.PathType == JsonPathType.Property)
                                         {
-                                            if (!reader.Read())
+                                            if (reader.Read() == CSJsonReaderTokenType.None)
                                             {
                                                 throw new System.Exception();
                                             }
@@ -357,7 +357,7 @@ namespace ZenreNor.PlatformServices.Shared.Utilities
                                                     if (addedFromJson)
                                                     {
                                                         readerToUse = JsonUtilities.Default.CreateReader(partJson, null);
-                                                        if (!readerToUse.Read())
+                                                        if (readerToUse.Read() == CSJsonReaderTokenType.None)
                                                         {
                                                             throw new System.Exception();
                                                         }

@@ -4,7 +4,6 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 
   using System;
   using System.Threading.Tasks;
-  using ZenreNor.PlatformServices.Shared.Interfaces;
   using ZenreNor.PlatformServices.Shared.Protocol;
   using ZenreNor.PlatformServices.Shared.Utilities;
 

@@ -59,7 +59,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
       // The first name is the local method name with its Async suffix, while the two URIs name the
       // service operation and its response without that suffix; the response type passed here must
       // match the cast on the next line.
-      ActionInfo actionInfo = new ActionInfo("SearchOrderDefinitionsAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/SearchOrderDefinitions", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/SearchOrderDefinitionsResponse", new ActionParameterInfo[2]{new ActionParameterInfo("searchText", typeof (string), (object) searchText), new ActionParameterInfo("options", typeof (ServiceQueryOptions), (object) options)}, typeof (ExchangeCollection), (FaultHandlerHint) null);
+      ActionInfo actionInfo = new ActionInfo("SearchOrderDefinitionsAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/SearchOrderDefinitions", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/SearchOrderDefinitionsResponse", new ActionParameterInfo[2]{new ActionParameterInfo("searchText", typeof (string), (object) searchText), new ActionParameterInfo("options", typeof (ServiceQueryOptions), (object) options)}, typeof (ExchangeCollection), (object) null);
       // ConfigureAwait(false) resumes on a pool thread instead of the caller's context, so a
       // caller that blocks on the returned task on a UI or request thread cannot deadlock on this
       // continuation.
@@ -68,7 +68,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 
     public async Task<ExchangeCollection> GetOrderDefinitionsAsync(ServiceQueryOptions options)
     {
-      ActionInfo actionInfo = new ActionInfo("GetOrderDefinitionsAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetOrderDefinitions", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetOrderDefinitionsResponse", new ActionParameterInfo[1]{new ActionParameterInfo("options", typeof (ServiceQueryOptions), (object) options)}, typeof (ExchangeCollection), (FaultHandlerHint) null);
+      ActionInfo actionInfo = new ActionInfo("GetOrderDefinitionsAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetOrderDefinitions", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetOrderDefinitionsResponse", new ActionParameterInfo[1]{new ActionParameterInfo("options", typeof (ServiceQueryOptions), (object) options)}, typeof (ExchangeCollection), (object) null);
       return (ExchangeCollection) await this._workAsyncFunc(actionInfo).ConfigureAwait(false);
     }
 
@@ -78,19 +78,19 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
     /// </summary>
     public async Task<ExchangeObject> GetOrderDefinitionAsync([HiXClassId("ORDERCOM_ORDDEF")] HiXObjectReference objectId, ServiceViewOptions options)
     {
-      ActionInfo actionInfo = new ActionInfo("GetOrderDefinitionAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetOrderDefinition", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetOrderDefinitionResponse", new ActionParameterInfo[2]{new ActionParameterInfo("objectId", typeof (HiXObjectReference), (object) objectId), new ActionParameterInfo("options", typeof (ServiceViewOptions), (object) options)}, typeof (ExchangeObject), (FaultHandlerHint) null);
+      ActionInfo actionInfo = new ActionInfo("GetOrderDefinitionAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetOrderDefinition", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetOrderDefinitionResponse", new ActionParameterInfo[2]{new ActionParameterInfo("objectId", typeof (HiXObjectReference), (object) objectId), new ActionParameterInfo("options", typeof (ServiceViewOptions), (object) options)}, typeof (ExchangeObject), (object) null);
       return (ExchangeObject) await this._workAsyncFunc(actionInfo).ConfigureAwait(false);
     }
 
     public async Task<ExchangeObject> GetOrderCategoryAsync([HiXClassId("ORDERCOM_ORDCAT")] HiXObjectReference objectId, ServiceViewOptions options)
     {
-      ActionInfo actionInfo = new ActionInfo("GetOrderCategoryAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetOrderCategory", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetOrderCategoryResponse", new ActionParameterInfo[2]{new ActionParameterInfo("objectId", typeof (HiXObjectReference), (object) objectId), new ActionParameterInfo("options", typeof (ServiceViewOptions), (object) options)}, typeof (ExchangeObject), (FaultHandlerHint) null);
+      ActionInfo actionInfo = new ActionInfo("GetOrderCategoryAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetOrderCategory", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetOrderCategoryResponse", new ActionParameterInfo[2]{new ActionParameterInfo("objectId", typeof (HiXObjectReference), (object) objectId), new ActionParameterInfo("options", typeof (ServiceViewOptions), (object) options)}, typeof (ExchangeObject), (object) null);
       return (ExchangeObject) await this._workAsyncFunc(actionInfo).ConfigureAwait(false);
     }
 
     public async Task<ExchangeCollection> GetOrderCategoriesAsync(ServiceQueryOptions options)
     {
-      ActionInfo actionInfo = new ActionInfo("GetOrderCategoriesAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetOrderCategories", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetOrderCategoriesResponse", new ActionParameterInfo[1]{new ActionParameterInfo("options", typeof (ServiceQueryOptions), (object) options)}, typeof (ExchangeCollection), (FaultHandlerHint) null);
+      ActionInfo actionInfo = new ActionInfo("GetOrderCategoriesAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetOrderCategories", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetOrderCategoriesResponse", new ActionParameterInfo[1]{new ActionParameterInfo("options", typeof (ServiceQueryOptions), (object) options)}, typeof (ExchangeCollection), (object) null);
       return (ExchangeCollection) await this._workAsyncFunc(actionInfo).ConfigureAwait(false);
     }
 
@@ -101,7 +101,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
     /// </summary>
     public async Task<ExchangeObject> GetOrderFieldsAsync([HiXClassId("ORDERCOM_FIELDS")] HiXObjectReference orderFieldsId, ServiceViewOptions serviceViewOptions)
     {
-      ActionInfo actionInfo = new ActionInfo("GetOrderFieldsAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetOrderFields", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetOrderFieldsResponse", new ActionParameterInfo[2]{new ActionParameterInfo("orderFieldsId", typeof (HiXObjectReference), (object) orderFieldsId), new ActionParameterInfo("serviceViewOptions", typeof (ServiceViewOptions), (object) serviceViewOptions)}, typeof (ExchangeObject), (FaultHandlerHint) null);
+      ActionInfo actionInfo = new ActionInfo("GetOrderFieldsAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetOrderFields", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetOrderFieldsResponse", new ActionParameterInfo[2]{new ActionParameterInfo("orderFieldsId", typeof (HiXObjectReference), (object) orderFieldsId), new ActionParameterInfo("serviceViewOptions", typeof (ServiceViewOptions), (object) serviceViewOptions)}, typeof (ExchangeObject), (object) null);
       return (ExchangeObject) await this._workAsyncFunc(actionInfo).ConfigureAwait(false);
     }
 
@@ -111,25 +111,25 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
     /// </summary>
     public async Task<ExchangeCollection> GetRecurrencePatternDefinitionsAsync([HiXClassId("ORDERCOM_ORDDEF")] HiXObjectReference orderDefinitionId, ServiceQueryOptions options)
     {
-      ActionInfo actionInfo = new ActionInfo("GetRecurrencePatternDefinitionsAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetRecurrencePatternDefinitions", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetRecurrencePatternDefinitionsResponse", new ActionParameterInfo[2]{new ActionParameterInfo("orderDefinitionId", typeof (HiXObjectReference), (object) orderDefinitionId), new ActionParameterInfo("options", typeof (ServiceQueryOptions), (object) options)}, typeof (ExchangeCollection), (FaultHandlerHint) null);
+      ActionInfo actionInfo = new ActionInfo("GetRecurrencePatternDefinitionsAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetRecurrencePatternDefinitions", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetRecurrencePatternDefinitionsResponse", new ActionParameterInfo[2]{new ActionParameterInfo("orderDefinitionId", typeof (HiXObjectReference), (object) orderDefinitionId), new ActionParameterInfo("options", typeof (ServiceQueryOptions), (object) options)}, typeof (ExchangeCollection), (object) null);
       return (ExchangeCollection) await this._workAsyncFunc(actionInfo).ConfigureAwait(false);
     }
 
     public async Task<ExchangeObject> GetOrderStatusAsync([HiXClassId("ORDERCOM_ORDSTAT")] HiXObjectReference status, ServiceViewOptions options)
     {
-      ActionInfo actionInfo = new ActionInfo("GetOrderStatusAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetOrderStatus", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetOrderStatusResponse", new ActionParameterInfo[2]{new ActionParameterInfo("status", typeof (HiXObjectReference), (object) status), new ActionParameterInfo("options", typeof (ServiceViewOptions), (object) options)}, typeof (ExchangeObject), (FaultHandlerHint) null);
+      ActionInfo actionInfo = new ActionInfo("GetOrderStatusAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetOrderStatus", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetOrderStatusResponse", new ActionParameterInfo[2]{new ActionParameterInfo("status", typeof (HiXObjectReference), (object) status), new ActionParameterInfo("options", typeof (ServiceViewOptions), (object) options)}, typeof (ExchangeObject), (object) null);
       return (ExchangeObject) await this._workAsyncFunc(actionInfo).ConfigureAwait(false);
     }
 
     public async Task<ExchangeCollection> GetGlobalActionsAsync(ServiceQueryOptions options)
     {
-      ActionInfo actionInfo = new ActionInfo("GetGlobalActionsAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetGlobalActions", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetGlobalActionsResponse", new ActionParameterInfo[1]{new ActionParameterInfo("options", typeof (ServiceQueryOptions), (object) options)}, typeof (ExchangeCollection), (FaultHandlerHint) null);
+      ActionInfo actionInfo = new ActionInfo("GetGlobalActionsAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetGlobalActions", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetGlobalActionsResponse", new ActionParameterInfo[1]{new ActionParameterInfo("options", typeof (ServiceQueryOptions), (object) options)}, typeof (ExchangeCollection), (object) null);
       return (ExchangeCollection) await this._workAsyncFunc(actionInfo).ConfigureAwait(false);
     }
 
     public async Task<ExchangeObject> GetGlobalActionAsync([HiXClassId("ORDERCOM_GLOBACT")] HiXObjectReference objectId, ServiceViewOptions options)
     {
-      ActionInfo actionInfo = new ActionInfo("GetGlobalActionAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetGlobalAction", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetGlobalActionResponse", new ActionParameterInfo[2]{new ActionParameterInfo("objectId", typeof (HiXObjectReference), (object) objectId), new ActionParameterInfo("options", typeof (ServiceViewOptions), (object) options)}, typeof (ExchangeObject), (FaultHandlerHint) null);
+      ActionInfo actionInfo = new ActionInfo("GetGlobalActionAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetGlobalAction", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetGlobalActionResponse", new ActionParameterInfo[2]{new ActionParameterInfo("objectId", typeof (HiXObjectReference), (object) objectId), new ActionParameterInfo("options", typeof (ServiceViewOptions), (object) options)}, typeof (ExchangeObject), (object) null);
       return (ExchangeObject) await this._workAsyncFunc(actionInfo).ConfigureAwait(false);
     }
 
@@ -140,7 +140,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
     /// </summary>
     public async Task<ExchangeCollection> GetMyActiveReportsForLayoutAsync(string layoutId, [HiXClassId("ORDERCOM_ZOEKVRG")] HiXObjectReference viewDefinitionId, ServiceQueryOptions options)
     {
-      ActionInfo actionInfo = new ActionInfo("GetMyActiveReportsForLayoutAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetMyActiveReportsForLayout", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetMyActiveReportsForLayoutResponse", new ActionParameterInfo[3]{new ActionParameterInfo("layoutId", typeof (string), (object) layoutId), new ActionParameterInfo("viewDefinitionId", typeof (HiXObjectReference), (object) viewDefinitionId), new ActionParameterInfo("options", typeof (ServiceQueryOptions), (object) options)}, typeof (ExchangeCollection), (FaultHandlerHint) null);
+      ActionInfo actionInfo = new ActionInfo("GetMyActiveReportsForLayoutAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetMyActiveReportsForLayout", "http://schemas.zenrenor.com/platformservices/servicecontract/IOrderConfigurationService/GetMyActiveReportsForLayoutResponse", new ActionParameterInfo[3]{new ActionParameterInfo("layoutId", typeof (string), (object) layoutId), new ActionParameterInfo("viewDefinitionId", typeof (HiXObjectReference), (object) viewDefinitionId), new ActionParameterInfo("options", typeof (ServiceQueryOptions), (object) options)}, typeof (ExchangeCollection), (object) null);
       return (ExchangeCollection) await this._workAsyncFunc(actionInfo).ConfigureAwait(false);
     }
   }

@@ -8,7 +8,6 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 {
   using System;
   using ZenreNor.PlatformServices.Radiology.Contracts;
-  using ZenreNor.PlatformServices.Shared.Collections;
   using ZenreNor.PlatformServices.Shared.Protocol;
   using ZenreNor.PlatformServices.Shared.Utilities;
   using ZenreNor.PlatformServices.Workflow.Contracts;

@@ -1,4 +1,3 @@
-using ZenreNor.PlatformServices.Radiology.Contracts.Protocol;
 using ZenreNor.PlatformServices.Shared;
 using ZenreNor.PlatformServices.Shared.Protocol;
 

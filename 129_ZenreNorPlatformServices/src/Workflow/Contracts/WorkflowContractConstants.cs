@@ -474,7 +474,10 @@ namespace ZenreNor.PlatformServices.Workflow.Contracts {
         DateTime = 3,
         Float = 4,
         CsObject = 6,
-        CsCollection = 7
+        CsCollection = 7,
+        Double = Float,
+        Object = CsObject,
+        Collection = CsCollection
       }
     }
 

@@ -1,5 +1,3 @@
-using MacAllan;
-using MacAllan.Falcon;
 
 namespace ZenreNor.MacAllan.Bridge
 {

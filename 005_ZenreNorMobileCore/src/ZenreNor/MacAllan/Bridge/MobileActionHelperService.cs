@@ -3,8 +3,6 @@ using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using System;
 using System.Collections.Generic;
-using MacAllan;
-using MacAllan.Falcon;
 
 namespace ZenreNor.MacAllan.Bridge
 {

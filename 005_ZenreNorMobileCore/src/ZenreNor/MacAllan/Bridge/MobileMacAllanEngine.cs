@@ -1,6 +1,3 @@
-using MacAllan;
-using MacAllan.Falcon;
-using MacAllan.Falcon.Args;
 
 namespace ZenreNor.MacAllan.Bridge
 {

@@ -1,8 +1,6 @@
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using System;
-using MacAllan;
-using MacAllan.Falcon;
 
 namespace ZenreNor.MacAllan.Bridge
 {

@@ -1,4 +1,5 @@
 using ZenreNor.Logging;
+using CSClientCache = ZenreNor.Logging.CSClientCache;
 using ZenreNor.PlatformServices.Shared.Data;
 using System;
 using System.Threading.Tasks;

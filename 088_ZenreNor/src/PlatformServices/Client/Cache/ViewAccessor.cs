@@ -3,6 +3,7 @@ namespace ZenreNor.PlatformServices.Client.Cache
 	using System;
 	using System.Threading.Tasks;
 	using ZenreNor.Logging;
+	using CSClientCache = ZenreNor.Logging.CSClientCache;
 	using ZenreNor.PlatformServices.Shared.Protocol;
 
 	/// <summary>

@@ -1,6 +1,5 @@
 using System;
 using ZenreNor.PlatformServices.Diagnostics;
-using ZenreNor.PlatformServices.Utils;
 
 namespace ZenreNor.PlatformServices.Client.Cache {
 	/// <summary>

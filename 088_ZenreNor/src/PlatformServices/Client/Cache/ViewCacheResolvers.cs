@@ -2,7 +2,6 @@ using ZenreNor.PlatformServices.Views.Contracts;
 using System;
 using System.Threading.Tasks;
 using ZenreNor.PlatformServices.Shared.Protocol;
-using ZenreNor.PlatformServices.Shared.Services;
 
 namespace ZenreNor.PlatformServices.Client.Cache
 {

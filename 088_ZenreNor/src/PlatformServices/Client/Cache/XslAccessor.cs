@@ -3,6 +3,7 @@ namespace ZenreNor.PlatformServices.Client.Cache
 	using System;
 	using System.Threading.Tasks;
 	using ZenreNor.Logging;
+	using CSClientCache = ZenreNor.Logging.CSClientCache;
 
 	/// <summary>
 	/// Xsl accessor.

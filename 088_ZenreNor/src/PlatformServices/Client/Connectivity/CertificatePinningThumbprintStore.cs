@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Linq;
 using ZenreNor.Logging;
+using CSPlatformServicesClientConnectivity = ZenreNor.Logging.CSPlatformServicesClientConnectivity;
 using ZenreNor.PlatformServices.Shared.Utilities;
 
 namespace ZenreNor.PlatformServices.Client.Connectivity

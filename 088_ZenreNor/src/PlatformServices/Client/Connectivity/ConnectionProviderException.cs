@@ -20,7 +20,7 @@ namespace ZenreNor.PlatformServices.Client.Connectivity
         /// The message that describes the error.
         /// </param>
         public ConnectionProviderException(string message)
-            : base(message)
+            : base(message, null)
         {
         }
 

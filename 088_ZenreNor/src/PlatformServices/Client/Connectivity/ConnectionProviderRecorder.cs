@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using ZenreNor.PlatformServices.Shared.Reflection;
 using ZenreNor.PlatformServices.Shared.Utilities;
 
 namespace ZenreNor.PlatformServices.Client.Connectivity

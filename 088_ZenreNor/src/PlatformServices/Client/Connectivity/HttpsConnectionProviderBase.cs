@@ -12,8 +12,11 @@ using System.Security.Cryptography.X509Certificates;
 using System.Threading;
 using System.Threading.Tasks;
 using ZenreNor.Logging;
+using CSClientAppLog = ZenreNor.Logging.CSClientAppLog;
+using CSPlatformServicesClientConnectivity = ZenreNor.Logging.CSPlatformServicesClientConnectivity;
 using ZenreNor.PlatformServices.Client.Compression;
 using ZenreNor.PlatformServices.Component.Interface.Compression;
+using CompressionServiceProvider = ZenreNor.PlatformServices.Client.Compression.CompressionServiceProvider;
 using ZenreNor.PlatformServices.Shared.Connectivity;
 using ZenreNor.PlatformServices.Shared.Connectivity.Json;
 using ZenreNor.PlatformServices.Shared.Protocol;
@@ -638,7 +641,7 @@ namespace ZenreNor.PlatformServices.Client.Connectivity
         {
             // Lz4 goes through the registered service. Deflate and Gzip use the framework streams
             // at the fastest level, which favors CPU over size.
-            if (compressionMode == ClientCompressionMode.Lz4)
+            if (compressionMode == ClientCompressionMode.LZ4)
             {
                 data = CompressionServiceProvider.Instance.GetService<ILZ4Compression>().Compress(data);
             }
@@ -656,7 +659,7 @@ namespace ZenreNor.PlatformServices.Client.Connectivity
                     data = ms.ToArray();
                 }
             }
-            else if (compressionMode == ClientCompressionMode.Gzip)
+            else if (compressionMode == ClientCompressionMode.GZip)
             {
                 using (var ms = new MemoryStream())
                 {
@@ -722,17 +725,17 @@ namespace ZenreNor.PlatformServices.Client.Connectivity
                     throw new Exception("Invalid compression mode: " + compressionMode);
                 }
             }
-            if (compressionModeEnum == ClientCompressionMode.Lz4)
+            if (compressionModeEnum == ClientCompressionMode.LZ4)
             {
                 data = CompressionServiceProvider.Instance.GetService<ILZ4Compression>().Decompress(data);
             }
-            else if (compressionModeEnum == ClientCompressionMode.Gzip)
+            else if (compressionModeEnum == ClientCompressionMode.GZip)
             {
                 using (var ms = new MemoryStream())
                 {
                     // The decompressor owns and disposes the wrapping MemoryStream over the input.
                     // The output stream is read only after the decompressor is closed.
-                    using (var cs = new GZipStream(new MemoryStream(data), CompressionMode.Decompress))
+                    using (var cs = new GZipStream(new MemoryStream(data), System.IO.Compression.CompressionMode.Decompress))
                     {
                         cs.CopyTo(ms);
                     }
@@ -743,7 +746,7 @@ namespace ZenreNor.PlatformServices.Client.Connectivity
             {
                 using (var ms = new MemoryStream())
                 {
-                    using (var cs = new DeflateStream(new MemoryStream(data), CompressionMode.Decompress))
+                    using (var cs = new DeflateStream(new MemoryStream(data), System.IO.Compression.CompressionMode.Decompress))
                     {
                         cs.CopyTo(ms);
                     }
@@ -1004,7 +1007,7 @@ namespace ZenreNor.PlatformServices.Client.Connectivity
         private void AssertRead(IJsonReader reader)
         {
             // Running out of tokens where one is required is treated as malformed input.
-            bool success = reader.Read();
+            bool success = reader.Read() != CSJsonReaderTokenType.None;
             if (!success)
             {
                 throw new Exception("Expected more data");
@@ -1015,7 +1018,7 @@ namespace ZenreNor.PlatformServices.Client.Connectivity
         private void AssertEndRead(IJsonReader reader)
         {
             // Any token after the closing brace counts as trailing data and is rejected.
-            bool success = reader.Read();
+            bool success = reader.Read() != CSJsonReaderTokenType.None;
             if (success)
             {
                 throw new Exception("Expected no data");
@@ -1058,7 +1061,7 @@ namespace ZenreNor.PlatformServices.Client.Connectivity
             {
                 // read "{"
                 AssertRead(jsonReader);
-                AssertTokenType(jsonReader, CSJsonReaderTokenType.ObjectStart); // "{"
+                AssertTokenType(jsonReader, CSJsonReaderTokenType.StartObject); // "{"
 
                 // read "header"
                 AssertRead(jsonReader);
@@ -1100,7 +1103,7 @@ namespace ZenreNor.PlatformServices.Client.Connectivity
                 }
 
                 AssertRead(jsonReader);
-                AssertTokenType(jsonReader, CSJsonReaderTokenType.ObjectEnd); // "}"
+                AssertTokenType(jsonReader, CSJsonReaderTokenType.EndObject); // "}"
 
                 // check whether more data is available
                 AssertEndRead(jsonReader);
@@ -1142,8 +1145,8 @@ namespace ZenreNor.PlatformServices.Client.Connectivity
 
                 // Both values are brought to UTC before the comparison. Unspecified-kind times are
                 // taken as UTC.
-                created = CommonUtility.EnsureDateTime(created, DateTimeHandling.UseUniversalTime, UnspecifiedDateTimeHandling.ReturnUtc);
-                expires = CommonUtility.EnsureDateTime(expires, DateTimeHandling.UseUniversalTime, UnspecifiedDateTimeHandling.ReturnUtc);
+                created = CommonUtility.EnsureDateTime(created, DateTimeHandling.Utc, UnspecifiedDateTimeHandling.AssumeUtc);
+                expires = CommonUtility.EnsureDateTime(expires, DateTimeHandling.Utc, UnspecifiedDateTimeHandling.AssumeUtc);
 
                 const string ClockSkew = "00:05:00"; // 5 minutes clock skew
                 var clockSkew = TimeSpan.Parse(ClockSkew, CultureInfo.InvariantCulture);
@@ -1344,7 +1347,7 @@ namespace ZenreNor.PlatformServices.Client.Connectivity
             string contentType = "application/cs-app-services.json";
             // The suffix is the lower-cased enum name, for example Gzip becomes "+gzip". This is
             // the form DecompressData parses, ignoring case.
-            if (CompressionMode == ClientCompressionMode.Lz4 || CompressionMode == ClientCompressionMode.Deflate || CompressionMode == ClientCompressionMode.Gzip)
+            if (CompressionMode == ClientCompressionMode.LZ4 || CompressionMode == ClientCompressionMode.Deflate || CompressionMode == ClientCompressionMode.GZip)
             {
                 contentType += "+" + CompressionMode.ToString().ToLowerInvariant();
             }

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using ZenreNor.Logging;
+using CSClientAppLog = ZenreNor.Logging.CSClientAppLog;
+using CSPlatformServicesClientConnectivity = ZenreNor.Logging.CSPlatformServicesClientConnectivity;
 using ZenreNor.PlatformServices.ClientLog.Contracts;
 using ZenreNor.PlatformServices.Client.Connectivity;
 using ZenreNor.PlatformServices.Component.Interface.AppEnvironment;

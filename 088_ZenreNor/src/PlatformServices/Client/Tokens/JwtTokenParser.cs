@@ -57,8 +57,9 @@ namespace ZenreNor.PlatformServices.Client.Tokens
 			List<Uri> audiences = new List<Uri>();
 
 			using (MemoryStream ms = new MemoryStream(body))
-			using (IJsonReader r = JsonUtilities.Default.CreateReader(ms))
+			using (var reader = DisposableWrapper.Create(JsonUtilities.Default.CreateReader(ms)))
 			{
+				IJsonReader r = reader.Item;
 				AssertRead(r);
 				AssertTokenType(r, CSJsonReaderTokenType.StartObject);
 
@@ -70,7 +71,7 @@ namespace ZenreNor.PlatformServices.Client.Tokens
 					if (r.TokenType == CSJsonReaderTokenType.EndObject)
 						break;
 
-					AssertTokenType(r, CSJsonReaderTokenType.Name);
+					AssertTokenType(r, CSJsonReaderTokenType.PropertyName);
 					string propertyName = r.GetStringValue();
 					// Any property name containing a colon is kept as a claim under its own name.
 					if (propertyName.IndexOf(":") >= 0)
@@ -131,14 +132,14 @@ namespace ZenreNor.PlatformServices.Client.Tokens
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		private static void AssertRead(IJsonReader reader)
 		{
-			if (!reader.Read())
+			if (reader.Read() == CSJsonReaderTokenType.None)
 				throw new Exception("Expected more data");
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		private static void AssertEndRead(IJsonReader reader)
 		{
-			if (reader.Read())
+			if (reader.Read() != CSJsonReaderTokenType.None)
 				throw new Exception("Expected no data");
 		}
 

@@ -8,6 +8,7 @@ namespace ZenreNor.PlatformServices.Client.Utilities
 
     using ZenreNor.PlatformServices.Client.Compression;
     using ZenreNor.PlatformServices.Component.Interface.Compression;
+    using CompressionServiceProvider = ZenreNor.PlatformServices.Client.Compression.CompressionServiceProvider;
     using ZenreNor.PlatformServices.Component.Interface.Cryptography;
     using ZenreNor.PlatformServices.Shared.Connectivity;
     using ZenreNor.PlatformServices.Shared.Protocol;
@@ -103,7 +104,7 @@ namespace ZenreNor.PlatformServices.Client.Utilities
                     }
                     break;
 
-                case ClientCompressionMode.Gzip:
+                case ClientCompressionMode.GZip:
                     using (MemoryStream ms = new MemoryStream())
                     {
                         using (GZipStream gz = new GZipStream(ms, CompressionLevel.Fastest, true))
@@ -120,7 +121,7 @@ namespace ZenreNor.PlatformServices.Client.Utilities
                     data = lz4.Compress(data);
                     break;
 
-                case ClientCompressionMode.Uncompressed:
+                case ClientCompressionMode.None:
                     break;
 
                 default:
@@ -247,7 +248,7 @@ namespace ZenreNor.PlatformServices.Client.Utilities
                     }
                     break;
 
-                case ClientCompressionMode.Gzip:
+                case ClientCompressionMode.GZip:
                     using (MemoryStream ms = new MemoryStream())
                     {
                         using (GZipStream gz = new GZipStream(new MemoryStream(data), CompressionMode.Decompress))
@@ -264,7 +265,7 @@ namespace ZenreNor.PlatformServices.Client.Utilities
                     data = lz4.Decompress(data);
                     break;
 
-                case ClientCompressionMode.Uncompressed:
+                case ClientCompressionMode.None:
                     break;
 
                 default:

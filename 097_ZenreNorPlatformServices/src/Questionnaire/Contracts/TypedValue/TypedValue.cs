@@ -22,6 +22,10 @@ namespace ZenreNor.PlatformServices.Questionnaire.Contracts.TypedValue
 	{
 		NotSet = 0,
 		False = 1,
-		True = 2	
+		True = 2,
+		Null = 3,
+		No = 4,
+		Yes = 5,
+		Undetermined = 6
 	}
 }

@@ -14,4 +14,9 @@ public enum LabDisplayDirection
     /// Display From New to Old
     /// </summary>
     FromNewToOld,
+
+    /// <summary>
+    /// Display horizontally
+    /// </summary>
+    Horizontals,
 }

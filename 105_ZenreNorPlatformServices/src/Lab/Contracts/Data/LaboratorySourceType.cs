@@ -29,4 +29,9 @@ public enum LaboratorySourceType
     /// Lab 5
     /// </summary>
     Laboratory5,
+
+    /// <summary>
+    /// Both labs
+    /// </summary>
+    Both,
 }

@@ -10,6 +10,7 @@ namespace ZenreNor.PlatformServices.Measurements.Contracts.Enums
         /// </summary>
         All = 0,
         Method = 1,
-        Line = 2
+        Line = 2,
+        EnteralNutrition = 3
     }
 }

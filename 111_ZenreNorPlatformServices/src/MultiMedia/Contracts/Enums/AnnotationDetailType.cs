@@ -14,5 +14,6 @@ namespace ZenreNor.PlatformServices.MultiMedia.Contracts.Enums
         Text,
         Point,
         Signature,
+        Drawing,
     }
 }

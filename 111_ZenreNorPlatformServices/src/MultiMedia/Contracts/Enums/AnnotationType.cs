@@ -8,5 +8,6 @@ namespace ZenreNor.PlatformServices.MultiMedia.Contracts.Enums
         NotSet,
         Drawing,
         Signature,
+        Handwriting,
     }
 }

@@ -1,8 +1,6 @@
 using System;
 using System.Threading.Tasks;
-using ZenreNor.PlatformServices.Shared.Diagnostics;
 using ZenreNor.PlatformServices.Shared.Protocol;
-using ZenreNor.PlatformServices.Shared.Protocol.Dispatch;
 using ZenreNor.PlatformServices.Shared.Utilities;
 using ZenreNor.PlatformServices.ClientLog.Contracts;
 using ZenreNor.PlatformServices.Diagnostics;
@@ -56,7 +54,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				"http://schemas.zenrenor.com/platformservices/servicecontract/IClientLogService/StoreClientLogResponse",
 				new [] {
 					new ActionParameterInfo("items", typeof(ClientLogItem[]), items)
-				}, typeof(void));
+				}, typeof(void), null);
 			// The returned object is discarded because the declared return type is void.
 			_workFunc(actionInfo);
 		}
@@ -67,7 +65,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				"http://schemas.zenrenor.com/platformservices/servicecontract/IClientLogService/StoreClientLogWithStackTraceResponse",
 				new [] {
 					new ActionParameterInfo("items", typeof(ClientLogItemWithStackTrace[]), items)
-				}, typeof(void));
+				}, typeof(void), null);
 			_workFunc(actionInfo);
 		}
 		public void StoreLog(ExtendedClientLog[] logs)
@@ -77,7 +75,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				"http://schemas.zenrenor.com/platformservices/servicecontract/IClientLogService/StoreLogResponse",
 				new [] {
 					new ActionParameterInfo("logs", typeof(ExtendedClientLog[]), logs)
-				}, typeof(void));
+				}, typeof(void), null);
 			_workFunc(actionInfo);
 		}
 		public List<ClientLogRecord> GetClientRequestLog(string appId, string clientCorrelationId)
@@ -88,7 +86,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				new [] {
 					new ActionParameterInfo("appId", typeof(string), appId),
 					new ActionParameterInfo("clientCorrelationId", typeof(string), clientCorrelationId)
-				}, typeof(List<ClientLogRecord>));
+				}, typeof(List<ClientLogRecord>), null);
 			// The cast assumes the work function returns the exact List type declared in the
 			// ActionInfo; any other type throws InvalidCastException, while null passes through as
 			// a null list.
@@ -101,7 +99,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				"http://schemas.zenrenor.com/platformservices/servicecontract/IClientLogService/GetClientLogForServerCorrelationIdResponse",
 				new [] {
 					new ActionParameterInfo("serverCorrelationId", typeof(string), serverCorrelationId)
-				}, typeof(List<ClientLogRecord>));
+				}, typeof(List<ClientLogRecord>), null);
 			return (List<ClientLogRecord>)_workFunc(actionInfo);
 		}
 		public List<ServerLogRecord> GetServerLogForRequestId(string requestId)
@@ -111,7 +109,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				"http://schemas.zenrenor.com/platformservices/servicecontract/IClientLogService/GetServerLogForRequestIdResponse",
 				new [] {
 					new ActionParameterInfo("requestId", typeof(string), requestId)
-				}, typeof(List<ServerLogRecord>));
+				}, typeof(List<ServerLogRecord>), null);
 			return (List<ServerLogRecord>)_workFunc(actionInfo);
 		}
 		/// <summary>
@@ -128,7 +126,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 					new ActionParameterInfo("searchOptions", typeof(ClientLogSearchOptions), searchOptions),
 					new ActionParameterInfo("amount", typeof(int), amount),
 					new ActionParameterInfo("lastRecordId", typeof(string), lastRecordId)
-				}, typeof(List<ClientLogRecord>));
+				}, typeof(List<ClientLogRecord>), null);
 			return (List<ClientLogRecord>)_workFunc(actionInfo);
 		}
 		/// <summary>
@@ -143,7 +141,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 					new ActionParameterInfo("searchOptions", typeof(ServerLogSearchOptions), searchOptions),
 					new ActionParameterInfo("amount", typeof(int), amount),
 					new ActionParameterInfo("lastRecordId", typeof(string), lastRecordId)
-				}, typeof(List<ServerLogRecord>));
+				}, typeof(List<ServerLogRecord>), null);
 			return (List<ServerLogRecord>)_workFunc(actionInfo);
 		}
 		public List<int> GetLogCount(string appId, LogCountSearchOptions searchOptions)
@@ -154,7 +152,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				new [] {
 					new ActionParameterInfo("appId", typeof(string), appId),
 					new ActionParameterInfo("searchOptions", typeof(LogCountSearchOptions), searchOptions)
-				}, typeof(List<int>));
+				}, typeof(List<int>), null);
 			return (List<int>)_workFunc(actionInfo);
 		}
 		/// <summary>
@@ -169,7 +167,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 					new ActionParameterInfo("appId", typeof(string), appId),
 					new ActionParameterInfo("range", typeof(LogCountRange), range),
 					new ActionParameterInfo("searchOptions", typeof(ClientLogCountSearchOptions), searchOptions)
-				}, typeof(List<LogCountData>));
+				}, typeof(List<LogCountData>), null);
 			return (List<LogCountData>)_workFunc(actionInfo);
 		}
 		public List<LogCountData> GetServerLogCount(LogCountRange range, ServerLogCountSearchOptions searchOptions)
@@ -180,7 +178,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				new [] {
 					new ActionParameterInfo("range", typeof(LogCountRange), range),
 					new ActionParameterInfo("searchOptions", typeof(ServerLogCountSearchOptions), searchOptions)
-				}, typeof(List<LogCountData>));
+				}, typeof(List<LogCountData>), null);
 			return (List<LogCountData>)_workFunc(actionInfo);
 		}
 		public List<CountData> GetHASRequestsCountPerHour(DateTime from, DateTime to)
@@ -191,7 +189,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				new [] {
 					new ActionParameterInfo("from", typeof(DateTime), from),
 					new ActionParameterInfo("to", typeof(DateTime), to)
-				}, typeof(List<CountData>));
+				}, typeof(List<CountData>), null);
 			return (List<CountData>)_workFunc(actionInfo);
 		}
 		public List<EventCategoryInformation> GetEvents()
@@ -202,7 +200,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				"http://schemas.zenrenor.com/platformservices/servicecontract/IClientLogService/GetEvents",
 				"http://schemas.zenrenor.com/platformservices/servicecontract/IClientLogService/GetEventsResponse",
 				new ActionParameterInfo[] {
-				}, typeof(List<EventCategoryInformation>));
+				}, typeof(List<EventCategoryInformation>), null);
 			return (List<EventCategoryInformation>)_workFunc(actionInfo);
 		}
 		public void ReportHealthInfo(List<HealthInfo> infos)
@@ -212,7 +210,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				"http://schemas.zenrenor.com/platformservices/servicecontract/IClientLogService/ReportHealthInfoResponse",
 				new [] {
 					new ActionParameterInfo("infos", typeof(List<HealthInfo>), infos)
-				}, typeof(void));
+				}, typeof(void), null);
 			_workFunc(actionInfo);
 		}
 		public List<HostLog> GetLatestBackendServersLogDateTime()
@@ -221,7 +219,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				"http://schemas.zenrenor.com/platformservices/servicecontract/IClientLogService/GetLatestBackendServersLogDateTime",
 				"http://schemas.zenrenor.com/platformservices/servicecontract/IClientLogService/GetLatestBackendServersLogDateTimeResponse",
 				new ActionParameterInfo[] {
-				}, typeof(List<HostLog>));
+				}, typeof(List<HostLog>), null);
 			return (List<HostLog>)_workFunc(actionInfo);
 		}
 		public List<HostLog> GetLatestClientHostsLogDateTime(List<string> appIds, List<string> hosts)
@@ -232,7 +230,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				new [] {
 					new ActionParameterInfo("appIds", typeof(List<string>), appIds),
 					new ActionParameterInfo("hosts", typeof(List<string>), hosts)
-				}, typeof(List<HostLog>));
+				}, typeof(List<HostLog>), null);
 			return (List<HostLog>)_workFunc(actionInfo);
 		}
 		public ExchangeCollection GetLogLevelRetention(ServiceQueryOptions options)
@@ -242,7 +240,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				"http://schemas.zenrenor.com/platformservices/servicecontract/IClientLogService/GetLogLevelRetentionResponse",
 				new [] {
 					new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)
-				}, typeof(ExchangeCollection));
+				}, typeof(ExchangeCollection), null);
 			return (ExchangeCollection)_workFunc(actionInfo);
 		}
 	}

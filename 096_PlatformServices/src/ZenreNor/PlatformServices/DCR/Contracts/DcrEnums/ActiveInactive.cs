@@ -18,6 +18,16 @@ namespace ZenreNor.PlatformServices.DCR.Contracts.DcrEnums
 		/// <summary>
 		/// Only inactive automaton's.
 		/// </summary>
-		Inactive
+		Inactive,
+
+		/// <summary>
+		/// All automaton's.
+		/// </summary>
+		ALL,
+
+		/// <summary>
+		/// Only active automaton's.
+		/// </summary>
+		Actief
 	}
 }

@@ -23,6 +23,11 @@ namespace ZenreNor.PlatformServices.DCR.Contracts.DcrEnums
 		/// <summary>
 		/// Retrieve todays collections.
 		/// </summary>
-		Today
+		Today,
+
+		/// <summary>
+		/// No period in the future.
+		/// </summary>
+		DDDDD0
 	}
 }

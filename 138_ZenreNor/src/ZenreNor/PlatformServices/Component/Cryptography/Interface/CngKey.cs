@@ -62,8 +62,11 @@ namespace ZenreNor.PlatformServices.Component.Cryptography.Interface
 			}
 
 			var curve = ECNamedCurve.CreateFromNamedCurve(GetCureveName(algorithm));
-			var keyPairGenerator = new ECKeyPairGenerator(curve, new PlatformRandom(cryptoService));
+			var keyPairGenerator = new ECKeyPairGenerator();
+			keyPairGenerator.Init(new ECKeyGenerationParameters(curve, new PlatformRandom(cryptoService)));
 			var keyPair = keyPairGenerator.GenerateKeyPair();
+			var q = ((ECPublicKeyParameters)keyPair.Public).Q;
+			var d = ((ECPrivateKeyParameters)keyPair.Private).D;
 
 			var magic = GetMagic(algorithm, true);
 			// Bytes per value come from the curve order: P-256 gives 32, P-384 gives 48, P-521
@@ -74,9 +77,9 @@ namespace ZenreNor.PlatformServices.Component.Cryptography.Interface
 			// Import accepts for private blobs.
 			byte[] blob = magic
 			              .Concat(GetLengthBytes(keyLength))
-			              .Concat(GetBytes(keyPair.Q.XCoord.ToBigInteger(), keyLength))
-			              .Concat(GetBytes(keyPair.Q.YCoord.ToBigInteger(), keyLength))
-			              .Concat(GetBytes(keyPair.D, keyLength))
+			              .Concat(GetBytes(q.XCoord.ToBigInteger(), keyLength))
+			              .Concat(GetBytes(q.YCoord.ToBigInteger(), keyLength))
+			              .Concat(GetBytes(d, keyLength))
 			              .ToArray();
 
 			return new CngKey
@@ -113,7 +116,7 @@ namespace ZenreNor.PlatformServices.Component.Cryptography.Interface
 
 			var pos = curve.Curve.CreatePoint(posX, posY).Normalize();
 
-			return new ECPrivateKeyParameters(curve, pos, posD);
+			return new ECPrivateKeyParameters(posD, curve);
 		}
 
 		/// <summary>
@@ -136,7 +139,7 @@ namespace ZenreNor.PlatformServices.Component.Cryptography.Interface
 
 			var pos = curve.Curve.CreatePoint(posX, posY).Normalize();
 
-			return new ECPublicKeyParameters(curve, pos);
+			return new ECPublicKeyParameters(pos, curve);
 		}
 
 		/// <summary>

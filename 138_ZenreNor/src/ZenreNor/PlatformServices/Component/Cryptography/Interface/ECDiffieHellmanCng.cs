@@ -45,7 +45,9 @@ namespace ZenreNor.PlatformServices.Component.Cryptography.Interface
             ECPrivateKeyParameters privateKey = this._privateKey.ToPrivateKey();
             ECPublicKeyParameters publicKey = otherPublicKey.ToPublicKey();
 
-            BigInteger agreement = new ECDHBasicAgreement(privateKey).CalculateAgreement(publicKey);
+            var basicAgreement = new ECDHBasicAgreement();
+            basicAgreement.Init(privateKey);
+            BigInteger agreement = basicAgreement.CalculateAgreement(publicKey);
 
             // Width of the secret in bytes, taken from the bit length of the curve order. For a
             // 256-bit order this is 32; for 521 bits it is ceil(65.125) = 66.

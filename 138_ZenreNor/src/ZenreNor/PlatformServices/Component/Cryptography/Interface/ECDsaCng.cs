@@ -50,7 +50,9 @@ namespace ZenreNor.PlatformServices.Component.Cryptography.Interface
 
             // ECDSA takes its per-signature nonce from PlatformRandom, so signing draws on the
             // platform generator.
-            BigInteger[] rs = new ECDsaSigner(privateKey, new PlatformRandom(_cryptoService)).GenerateSignature(hash);
+            var signer = new ECDsaSigner();
+            signer.Init(true, new ParametersWithRandom(privateKey, new PlatformRandom(_cryptoService)));
+            BigInteger[] rs = signer.GenerateSignature(hash);
 
             int byteSize = (int)Math.Ceiling(privateKey.Parameters.Curve.Order.BitLength / 8.0);
             // Fixed-width r||s layout. For a 256-bit order this gives 32 + 32 = 64 bytes, and
@@ -106,7 +108,9 @@ namespace ZenreNor.PlatformServices.Component.Cryptography.Interface
             BigInteger r = new BigInteger(1, signature.Take(byteSize).ToArray());
             BigInteger s = new BigInteger(1, signature.Skip(byteSize).Take(byteSize).ToArray());
 
-            bool isVerified = new ECDsaSigner(publicKey, new PlatformRandom(_cryptoService)).VerifySignature(hash, r, s);
+            var verifier = new ECDsaSigner();
+            verifier.Init(false, publicKey);
+            bool isVerified = verifier.VerifySignature(hash, r, s);
 
             return isVerified;
         }

@@ -1,4 +1,5 @@
 using System;
+using Org.BouncyCastle.Security;
 using ZenreNor.PlatformServices.Component.Interface.Cryptography;
 
 namespace ZenreNor.PlatformServices.Component.Cryptography.Interface
@@ -7,7 +8,7 @@ namespace ZenreNor.PlatformServices.Component.Cryptography.Interface
     /// A Random whose outputs all come from the crypto service's generator. This gives it the
     /// members the BouncyCastle signer requires.
     /// </summary>
-    public sealed class PlatformRandom : Random
+    public sealed class PlatformRandom : SecureRandom
     {
         private ICryptoService _cryptoService;
 

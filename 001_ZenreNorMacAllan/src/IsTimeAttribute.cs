@@ -1,0 +1,12 @@
+using System;
+
+namespace ZenreNor.MacAllan
+{
+    /// <summary>
+    /// Limits a DateTime parameter to its time part.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Parameter, AllowMultiple = false, Inherited = true)]
+    public sealed class IsTimeAttribute : Attribute
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace ZenreNor.PlatformServices.Shared.Contracts
+{
+    /// <summary>
+    /// A care provider together with its back office; a known type of the generated service proxies.
+    /// </summary>
+    [Serializable]
+    [DataContract(Namespace = SharedConstants.CSNamespace)]
+    public sealed class ProviderAndBackOffice
+    {
+    }
+}
