@@ -8,7 +8,6 @@ using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.PlatformServices.Client.Cache;
 using ZenreNor.PlatformServices.Shared.Protocol;
 
-using ServerException = ZenreNor.PlatformServices.Shared.Protocol.ServerException;
 
 namespace ZenreNor.Mobile.Core
 {

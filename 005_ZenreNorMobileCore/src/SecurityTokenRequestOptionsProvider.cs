@@ -1,6 +1,7 @@
 using System;
 using ZenreNor.PlatformServices.Client.Connectivity;
 using ZenreNor.PlatformServices.Component.Interface.Cryptography;
+using ZenreNor.Mobile.Core.Data;
 
 namespace ZenreNor.Mobile.Core
 {

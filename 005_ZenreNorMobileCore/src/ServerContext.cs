@@ -1,5 +1,6 @@
 using System;
 using ZenreNor.PlatformServices.Client.Cache;
+using ZenreNor.Mobile.Core.Data;
 
 namespace ZenreNor.Mobile.Core
 {

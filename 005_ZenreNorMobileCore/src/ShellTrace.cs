@@ -1,4 +1,5 @@
 using ZenreNor.Mobile.Analytics;
+using Trace = ZenreNor.Mobile.Analytics.Trace;
 
 using System;
 using System.Diagnostics;

@@ -136,11 +136,11 @@ namespace ZenreNor.Mobile.Core.XF.Services
                     // tcs.Task, which completes only when the root view model raises Closed.
                     // Exceptions from the setup are rethrown on the main thread instead of through
                     // this method.
-                    SetRootAsync(target, tcs.SetResult, RootType.BottomTabbedPage).ThrowExceptionOnMainThread();
+                    SetRootAsync<TResult>(target, tcs.SetResult, RootType.BottomTabbedPage).ThrowExceptionOnMainThread();
                 }
                 else
                 {
-                    SetRootAsync(target, tcs.SetResult, RootType.None).ThrowExceptionOnMainThread();
+                    SetRootAsync<TResult>(target, tcs.SetResult, RootType.None).ThrowExceptionOnMainThread();
                 }
 
                 return await tcs.Task;
@@ -374,7 +374,7 @@ namespace ZenreNor.Mobile.Core.XF.Services
                 var tcs = new TaskCompletionSource<TResult>();
                 // SetRootAsync always returns a completed task, so this await only finishes setup.
                 // The following await waits for the view model to close.
-                await SetRootAsync(target, tcs.SetResult,
+                await SetRootAsync<TResult>(target, tcs.SetResult,
                     RootType.MainNavigationPage);
                 return await tcs.Task;
             }

@@ -1,4 +1,5 @@
 using ZenreNor.Mobile.Analytics;
+using Trace = ZenreNor.Mobile.Analytics.Trace;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Services.Interface;
 using System;

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using ZenreNor.PlatformServices.Shared.Common;
-using PlatformServices = ZenreNor.PlatformServices.Shared.Protocol;
 
 namespace ZenreNor.Mobile.Core.Data
 {
+    using PlatformServices = ZenreNor.PlatformServices.Shared.Protocol;
     /// <summary>
     /// Class responsible for managing runtime registered models.
     /// </summary>

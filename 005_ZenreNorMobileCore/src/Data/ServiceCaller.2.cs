@@ -11,6 +11,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using ZenreNor.MacAllan;
 
 namespace ZenreNor.Mobile.Core.Data
 {

@@ -27,7 +27,7 @@ namespace ZenreNor.Mobile.Core.Filtering
         /// <param name="save">Should the value the user has entered to be saved.</param>
         /// <param name="isPrimary">Is the filter a primary filter, which means it will not be behind the expander.</param>
         /// <param name="showAsExtraRow">Will show an extra row with content. This row will always be shown when the screen is initialized.</param>
-        public NumericEntryFilterOption(string id, string title, string field, System.Type displayField, object selectedObject = null, bool isRequired = false, bool save = true, bool isPrimary = false, bool showAsExtraRow = false) : base(id, title, null, displayField, field, selectedObject, null, FilterOperator.Equals, isPrimary, isRequired, save, showAsExtraRow)
+        public NumericEntryFilterOption(string id, string title, string field, System.Type displayField, object selectedObject = null, bool isRequired = false, bool save = true, bool isPrimary = false, bool showAsExtraRow = false) : base(id, title, null, displayField, field, selectedObject, null, FilterOperator.Equal, isPrimary, isRequired, save, showAsExtraRow)
         {
         }
     }

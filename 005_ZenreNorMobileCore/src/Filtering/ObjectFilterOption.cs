@@ -31,7 +31,7 @@ namespace ZenreNor.Mobile.Core.Filtering
         /// <param name="isRequired">Is the filter required to be filled by the user.</param>
         /// <param name="save">Should the value the user has entered to be saved.</param>
         /// <param name="showAsExtraRow">Will show an extra row with content. This row will always be shown when the screen is initialized.</param>
-        public ObjectFilterOption(string id, string title, object itemsSource, object displayField, string field, object selectedObject = null, object defaultSelectedObject = null, FilterOperator filterOperator = FilterOperator.Equals, bool isPrimary = false, bool isRequired = false, bool save = true, bool showAsExtraRow = false) : base(id, title, itemsSource, displayField, field, selectedObject, defaultSelectedObject, filterOperator, isPrimary, isRequired, save, showAsExtraRow)
+        public ObjectFilterOption(string id, string title, object itemsSource, object displayField, string field, object selectedObject = null, object defaultSelectedObject = null, FilterOperator filterOperator = FilterOperator.Equal, bool isPrimary = false, bool isRequired = false, bool save = true, bool showAsExtraRow = false) : base(id, title, itemsSource, displayField, field, selectedObject, defaultSelectedObject, filterOperator, isPrimary, isRequired, save, showAsExtraRow)
         {
         }
     }

@@ -19,7 +19,7 @@ namespace ZenreNor.Mobile.Core.Filtering
         /// <param name="id">The optional id. This property can be used to identify the option set by the user. </param>
         /// <param name="placeholder">The placeholder text.</param>
         /// <param name="searchText">The text.</param>
-        public SearchBarFilterOption(string id, string placeholder = null, string searchText = null) : base(id, null, null, placeholder, null, searchText, null, FilterOperator.Equals, false, false, false, true)
+        public SearchBarFilterOption(string id, string placeholder = null, string searchText = null) : base(id, null, null, placeholder, null, searchText, null, FilterOperator.Equal, false, false, false, true)
         {
         }
     }

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using ZenreNor.Mobile.Analytics;
+using Trace = ZenreNor.Mobile.Analytics.Trace;
 
 namespace ZenreNor.Mobile.Core.Mvvm
 {

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using ZenreNor.MacAllan;
 using ZenreNor.Mobile.Analytics;
+using Trace = ZenreNor.Mobile.Analytics.Trace;
 using ZenreNor.Mobile.Core.Services.Interface;
 
 namespace ZenreNor.Mobile.Core.Navigation

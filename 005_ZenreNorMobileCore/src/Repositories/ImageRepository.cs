@@ -8,6 +8,7 @@ using ZenreNor.Mobile.Core.Models;
 using ZenreNor.Mobile.Core.Repositories.Interfaces;
 using ZenreNor.Mobile.Core.ServiceCallDefinitions;
 using ZenreNor.PlatformServices.MasterData.Contracts;
+using ZenreNor.PlatformServices.Shared.Protocol;
 
 namespace ZenreNor.Mobile.Core.Repositories
 {

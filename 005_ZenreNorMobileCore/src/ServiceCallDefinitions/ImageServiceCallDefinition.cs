@@ -6,6 +6,7 @@ using ZenreNor.PlatformServices.MasterData.Contracts;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using ZenreNor.PlatformServices.Shared.Protocol;
 
 namespace ZenreNor.Mobile.Core.ServiceCallDefinitions
 {

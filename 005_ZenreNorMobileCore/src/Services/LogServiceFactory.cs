@@ -1,4 +1,5 @@
 using ZenreNor.Mobile.Core.Services.Interface;
+using ZenreNor.Mobile.Core.Data;
 
 namespace ZenreNor.Mobile.Core.Services
 {

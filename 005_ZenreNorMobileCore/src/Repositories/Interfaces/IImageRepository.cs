@@ -2,6 +2,7 @@ using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Data.Images.Models.Has;
 using ZenreNor.PlatformServices.MasterData.Contracts;
 using System.Collections.Generic;
+using ZenreNor.PlatformServices.Shared.Protocol;
 
 namespace ZenreNor.Mobile.Core.Repositories.Interfaces
 {

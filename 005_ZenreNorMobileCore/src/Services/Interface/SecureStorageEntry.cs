@@ -2,6 +2,7 @@ using System;
 using System.Reflection;
 using System.Runtime.Serialization;
 using ZenreNor.MacAllan;
+using ZenreNor.Mobile.Core.Data;
 
 namespace ZenreNor.Mobile.Core.Services.Interface
 {

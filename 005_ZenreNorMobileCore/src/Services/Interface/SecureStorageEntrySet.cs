@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using ZenreNor.MacAllan;
+using ZenreNor.Mobile.Core.Data;
 
 namespace ZenreNor.Mobile.Core.Services.Interface
 {

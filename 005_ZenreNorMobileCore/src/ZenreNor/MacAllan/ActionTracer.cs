@@ -4,6 +4,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Analytics;
+using Trace = ZenreNor.Mobile.Analytics.Trace;
 
 namespace ZenreNor.MacAllan
 {

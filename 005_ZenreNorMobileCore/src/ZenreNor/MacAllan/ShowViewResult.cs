@@ -8,16 +8,6 @@ using ZenreNor.Mobile.Core.Services.Interface;
 namespace ZenreNor.MacAllan
 {
     /// <summary>
-    /// Lets callers read which view URI and arguments a show-view result will open, without running
-    /// it.
-    /// </summary>
-    public interface IShowViewResult : IActionResult
-    {
-        object[] ViewResultParameters { get; }
-        string ViewUri { get; }
-    }
-
-    /// <summary>
     /// Opens a view and completes once the navigation call has finished, producing no value.
     /// </summary>
     public sealed class ShowViewResult : IActionResult<Task>, IShowViewResult

@@ -10,5 +10,6 @@ namespace ZenreNor.PlatformServices.Shared.Protocol
 		/// This is a flag value, so it can be combined with further options; None means no options.
 		/// </summary>
 		ExcludeTraceableImageData = 0x01,
+		IncludeObjectId = 0x02,
 	}
 }

@@ -25,6 +25,11 @@ namespace ZenreNor.Mobile.Core.Barcodes.Devices
         /// <summary>
         /// Low energy <see cref="BluetoothDeviceType"/>, commonly used in Fitness Bands and Beacons.
         /// </summary>
-        LowEnergy
+        LowEnergy,
+
+        /// <summary>
+        /// The device reported no known <see cref="BluetoothDeviceType"/>.
+        /// </summary>
+        None
     }
 }

@@ -1,0 +1,9 @@
+namespace ZenreNor.Mobile.Core.Data.Cache
+{
+    /// <summary>
+    /// Delete Mutation builder interface
+    /// </summary>
+    public interface IDeleteMutationBuilder : IMutationBuilder
+    {
+    }
+}
