@@ -1,4 +1,5 @@
 using ZenreNor.Mobile.Core.Services.Interface;
+using static ZenreNor.PlatformServices.Shared.SharedConstants;
 using System;
 using CoreStrings = ZenreNor.Mobile.Core.Resources.Strings;
 

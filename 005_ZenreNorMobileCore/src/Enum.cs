@@ -510,7 +510,12 @@ namespace ZenreNor.Mobile.Core
         /// <summary>
         /// Shows the administration of the patient.
         /// </summary>
-        Administration
+        Administration,
+
+        /// <summary>
+        /// Shows the activity plan of the patient.
+        /// </summary>
+        ActivityPlan
     }
 }
 

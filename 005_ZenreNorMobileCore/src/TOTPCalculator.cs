@@ -1,5 +1,6 @@
 using System;
 using System.Security.Cryptography;
+using ZenreNor.PlatformServices.Shared.Security.TOTP;
 
 namespace ZenreNor.Mobile.Core
 {

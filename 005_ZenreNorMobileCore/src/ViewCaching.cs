@@ -44,7 +44,7 @@ namespace ZenreNor.Mobile.Core
 
 			viewResolver = new NonVersionedViewResolver(
 				viewAccessor,
-				clientActionHelper.Service<IViewService>(),
+				clientActionHelper.Service<PlatformServices.Views.Contracts.IViewService>(),
 				clientActionHelper.Service<IViewServiceAsync>(),
 				ApplicationInfo.DefaultViewMode);
 

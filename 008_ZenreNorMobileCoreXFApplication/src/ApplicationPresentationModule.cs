@@ -20,6 +20,7 @@ namespace ZenreNor.Mobile.Core.XF.Application
             viewService.RegisterView<IPickerViewSelectionView>(() => new PickerViewSelectionView());
             viewService.RegisterView<ISelectObjectWithFreeTextView>(() => new SelectObjectWithFreeTextView());
             viewService.RegisterView<IShellPersonalizeView>(() => new ShellPersonalizeView());
+            viewService.RegisterView<IUploadsView>(() => new UploadsView());
         }
     }
 }

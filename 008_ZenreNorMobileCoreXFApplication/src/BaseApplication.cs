@@ -265,6 +265,17 @@ namespace ZenreNor.Mobile.Core.XF.Application
             RegisterModules(enrich);
         }
 
+        /// <summary>
+        /// The built-in presentation modules, the application's and the core's, are registered
+        /// before any subclass presentation module.
+        /// </summary>
+        private void RegisterPresentationModules()
+        {
+            ExtensibilityService.RegisterPresentationModule(new ApplicationPresentationModule());
+            ExtensibilityService.RegisterPresentationModule(new CorePresentationModule());
+            RegisterPresentationModules(ExtensibilityService.RegisterPresentationModule);
+        }
+
         private async Task InitializeBaseAsync()
         {
             LocalizeService.SetCulture(_localCultureInfo);

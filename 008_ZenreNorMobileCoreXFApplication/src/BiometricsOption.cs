@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 using ZenreNor.MacAllan;
 using ZenreNor.Mobile.Core.Services.Interface;
 using Xamarin.Forms;
-using BiometricKind = ZenreNor.Mobile.Core.Services.Interface.BiometricType;
+using BiometricKind = ZenreNor.Mobile.Core.BiometricType;
 
 namespace ZenreNor.Mobile.Core.XF.Application
 {

@@ -24,7 +24,7 @@ namespace ZenreNor.Mobile.Core.XF.Application
             Title = ResourceService.GetResource("Authentication/ContextFilterRolesTitle");
             // Binding path indexes the role's "Name" entry and shows its DisplayValue as the
             // detail text.
-            SetBinding(DetailProperty, new Binding($"{nameof(CurrentContextFilterRole)}[Name].{nameof(IObjectModel.DisplayValue)}", source: this));
+            SetBinding(DetailProperty, new Binding($"{nameof(CurrentContextFilterRole)}[Name].{nameof(IObjectModelField.DisplayValue)}", source: this));
         }
 
         public IObjectModel CurrentContextFilterRole

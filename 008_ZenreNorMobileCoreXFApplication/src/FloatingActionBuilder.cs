@@ -40,7 +40,7 @@ namespace ZenreNor.Mobile.Core.XF.Application
 
 				IShellService shellService = ServiceLocator.Default.GetService<IShellService>();
 
-				IList<IShellAction> globalActions = await shellService.GetPatientFABActionsAsync(patientContainer.Patient);
+				IReadOnlyList<IShellAction> globalActions = await shellService.GetPatientFABActionsAsync(patientContainer.Patient);
 
 				foreach (IShellAction action in globalActions)
 				{
@@ -50,7 +50,7 @@ namespace ZenreNor.Mobile.Core.XF.Application
 					{
 						// The group is initialized before its ShellActions are enumerated and its
 						// title is bound.
-						await group.InitializeAsync();
+						await ((IShellAction)group).InitializeAsync();
 
 						FloatingActionButtonGroupItem groupAsItem = new FloatingActionButtonGroupItem(true)
 						{
@@ -68,7 +68,7 @@ namespace ZenreNor.Mobile.Core.XF.Application
 							// ShellGroupAction throws InvalidCastException and aborts the whole
 							// build.
 							ShellGroupAction subGroups = (ShellGroupAction)subAction;
-							await subGroups.InitializeAsync();
+							await ((IShellAction)subGroups).InitializeAsync();
 
 							List<IFloatingActionButtonItem> subGroupList = new List<IFloatingActionButtonItem>();
 							foreach (IShellAction subActions in await subGroups.ShellActions.ToListAsync())
@@ -104,14 +104,14 @@ namespace ZenreNor.Mobile.Core.XF.Application
 					}
 					else if (action is ExecuteShellGroupAction executeShellGroupAction)
 					{
-						await executeShellGroupAction.InitializeAsync();
+						await ((IShellAction)executeShellGroupAction).InitializeAsync();
 
 						ExecutableFloatingActionButtonGroupItem executableFABGroupItem =
 							new ExecutableFloatingActionButtonGroupItem(true)
 							{
 								Uri = executeShellGroupAction.Id,
 								Title = executeShellGroupAction.Title,
-								Command = new ShowViewCommand(_ => executeShellGroupAction.ExecuteAsync()),
+								Command = new ShowViewCommand(_ => ((IShellAction)executeShellGroupAction).ExecuteAsync()),
 								CommandParameter = executeShellGroupAction,
 								ExpandCommand = new Command(obj =>
 									((FabSheetContentPage)ServiceLocator.Default.GetService<ISheetService>().GetPage()).DisplayFabSubMenu(
@@ -124,7 +124,7 @@ namespace ZenreNor.Mobile.Core.XF.Application
 							// Same direct cast as in the plain group branch. A non-group child
 							// throws here.
 							ShellGroupAction subGroups = (ShellGroupAction)shellActions;
-							await subGroups.InitializeAsync();
+							await ((IShellAction)subGroups).InitializeAsync();
 
 							List<IFloatingActionButtonItem> subGroupList = new List<IFloatingActionButtonItem>();
 
@@ -206,6 +206,26 @@ namespace ZenreNor.Mobile.Core.XF.Application
 					patientContainer.AddRecentAction(floatingActionButtonItem);
 				}
 			}
+		}
+
+		/// <summary>
+		/// Binds the item's text, and with it its title, to <paramref name="path"/> on <paramref name="source"/>.
+		/// </summary>
+		/// <returns>The item, so calls can be chained.</returns>
+		internal static T BindText<T>(this T item, string path, object source) where T : Xamarin.Forms.MenuItem
+		{
+			item.SetBinding(Xamarin.Forms.MenuItem.TextProperty, new Xamarin.Forms.Binding(path, source: source));
+			return item;
+		}
+
+		/// <summary>
+		/// Binds the item's icon to the image value at <paramref name="path"/> on <paramref name="source"/>.
+		/// </summary>
+		/// <returns>The item, so calls can be chained.</returns>
+		internal static T BindIcon<T>(this T item, string path, object source) where T : Xamarin.Forms.MenuItem
+		{
+			item.SetBinding(Xamarin.Forms.MenuItem.IconImageSourceProperty, new Xamarin.Forms.Binding(path, converter: new ImageValueToImageSourceConverter(), source: source));
+			return item;
 		}
 
 		#endregion

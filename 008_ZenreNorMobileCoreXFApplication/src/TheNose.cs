@@ -8,7 +8,6 @@ using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Data.Has;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Core.Services.Interface;
-using ZenreNor.Mobile.Core.Services.Types;
 using ZenreNor.MacAllan;
 using ZenreNor.Mobile.Core.XF.Application.Views.Interfaces;
 using ZenreNor.PlatformServices.Shared.Protocol;

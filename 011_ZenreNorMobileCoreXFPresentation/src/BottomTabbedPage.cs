@@ -1,6 +1,5 @@
 using ZenreNor.Mobile.Core.Models;
 using ZenreNor.Mobile.Core.Mvvm;
-using ZenreNor.Mobile.Core.PresentationStructure;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Core.XF.Presentation.Controls.Internal;
 using System;

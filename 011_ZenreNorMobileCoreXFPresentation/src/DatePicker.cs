@@ -1,5 +1,4 @@
 namespace ZenreNor.Mobile.Core.XF.Presentation.Controls {
-    using ZenreNor.Mobile.Core.XF.Presentation.Controls.Legacy;
     using Xamarin.Forms;
 
     /// <summary>

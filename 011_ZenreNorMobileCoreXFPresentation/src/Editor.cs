@@ -1,6 +1,5 @@
 namespace ZenreNor.Mobile.Core.XF.Presentation.Controls {
     using System;
-    using ZenreNor.Mobile.Core.XF.Presentation.Controls.Legacy;
     using Xamarin.Forms;
 
     public class Editor : Xamarin.Forms.Editor {

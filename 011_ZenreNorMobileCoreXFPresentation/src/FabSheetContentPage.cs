@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using ZenreNor.Mobile.Core.BaseClasses;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Models;
 using ZenreNor.Mobile.Core.Services.Interface;

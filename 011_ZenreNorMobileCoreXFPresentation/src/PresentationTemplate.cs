@@ -1,5 +1,3 @@
-using ZenreNor.Mobile.Core.HAS.Presentation.Interpreter;
-
 using Xamarin.Forms;
 
 namespace ZenreNor.Mobile.Core.XF.Presentation.Controls

@@ -2,11 +2,7 @@ using System.Collections.Generic;
 
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Core.Navigation;
-using ZenreNor.Mobile.Core.Navigation.Primitives;
 using ZenreNor.Mobile.Core.Resources;
-using ZenreNor.Mobile.Core.Utilities.Extensions;
-using ZenreNor.Mobile.Core.XF.Extensions;
-using ZenreNor.Mobile.Core.XF.Navigation;
 using ZenreNor.Mobile.Core.XF.Presentation.Controls.PresentationTemplates;
 
 using Xamarin.Forms;

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Threading;
 using System.Windows.Input;
 using ZenreNor.Mobile.Core.Data;
-using ZenreNor.Mobile.Core.Helpers;
 using ZenreNor.Mobile.Core.XF.Presentation.Controls.Internal;
 using Xamarin.Forms;
 

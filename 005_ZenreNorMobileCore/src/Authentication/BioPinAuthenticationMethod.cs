@@ -2,6 +2,7 @@ using System;
 using System.Threading.Tasks;
 using ZenreNor.Mobile.Core.Authentication.Messages;
 using ZenreNor.Mobile.Core.ViewModels;
+using ZenreNor.Mobile.Core.Views;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Core.Services;
@@ -62,7 +63,7 @@ namespace ZenreNor.Mobile.Core.Authentication
                     // signing in fresh.
                     if (AuthenticationService.IsAuthenticated)
                     {
-                        await NavigationService.PushModalWithNavigationAsync(viewPair, animated: false);
+                        await NavigationService.PushModalWithNavigationAsync(viewPair, isAnimated: false);
                     }
                     else if (!AuthenticationService.IsAuthenticated)
                     {

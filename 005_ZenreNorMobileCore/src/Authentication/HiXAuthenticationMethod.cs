@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Threading.Tasks;
 using ZenreNor.Mobile.Core.Data;
+using ZenreNor.Mobile.Core.Messages.Connectivity;
 using ZenreNor.Mobile.Core.Models;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Core.Services;
@@ -97,8 +98,8 @@ namespace ZenreNor.Mobile.Core.Authentication
 					if (!string.IsNullOrWhiteSpace(ownerName))
 					{
 						message = message == null
-							? ResourceService.GetResource(CommonResources.CommonResourceGroupName, "InternalServerError", ownerName, HttpCode)
-							: ResourceService.GetResource(CommonResources.CommonResourceGroupName, "InternalServerErrorWithMessage", ownerName, message, HttpCode);
+							? string.Format(ResourceService.GetResource(CommonResources.CommonResourceGroupName, "InternalServerError"), ownerName, HttpCode)
+							: string.Format(ResourceService.GetResource(CommonResources.CommonResourceGroupName, "InternalServerErrorWithMessage"), ownerName, message, HttpCode);
 					}
 				}
 
@@ -118,7 +119,7 @@ namespace ZenreNor.Mobile.Core.Authentication
 				var errorString = ResourceService.GetResource(CommonResources.CommonResourceGroupName, "Error");
 				// The exception text is passed as an argument when the resource is fetched, and
 				// the formatted result is then given the error string.
-				InvokeLoginException(new LoginExceptionMessage(string.Format(ResourceService.GetResource(CommonResources.CommonResourceGroupName, "AuthenticationFailedMessage", ex.Message), errorString)));
+				InvokeLoginException(new LoginExceptionMessage(string.Format(string.Format(ResourceService.GetResource(CommonResources.CommonResourceGroupName, "AuthenticationFailedMessage"), ex.Message), errorString)));
 				return false;
 			}
 		}

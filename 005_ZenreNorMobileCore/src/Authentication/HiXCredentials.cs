@@ -47,7 +47,7 @@ namespace ZenreNor.Mobile.Core.Authentication
             // The expiry is taken from the token itself; the 'valid' argument is not used. A null
             // token throws here.
             Token.DecodeReference(out var _, out var _, out var _, out var unixTimeStamp, out var _);
-            var date = unixTimeStamp.GetDateTimeFromTimestamp();
+            var date = CommonUtility.GetDateTimeFromTimestamp(unixTimeStamp);
             ValidUntil = date;
             // Constructing credentials also makes this user the current user for the whole
             // application.

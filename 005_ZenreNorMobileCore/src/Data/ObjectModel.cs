@@ -249,7 +249,7 @@ namespace ZenreNor.Mobile.Core.Data
         /// May block while view fields are built. Only data template fields that the indexer has
         /// already created are included.
         /// </summary>
-        public IEnumerable<IObjectModelField> GetAvailableFields(bool onlyDirty)
+        public IEnumerable<IObjectModelField> GetAvailableFields(bool onlyDirty = false)
         {
             EnsureViewFields();
 
@@ -512,7 +512,7 @@ namespace ZenreNor.Mobile.Core.Data
             // the earlier one.
             foreach (var fieldRef in view.Fields.Where(fieldRef => !string.IsNullOrEmpty(fieldRef.Name)))
             {
-                var livePath = fieldRef.FieldPath;
+                ILiveValue livePath = fieldRef.FieldPath;
                 // Constant...
                 if (livePath.IsLive && livePath.Prefix.EndsWith("const", StringComparison.OrdinalIgnoreCase))
                 {

@@ -16,7 +16,7 @@ namespace ZenreNor.Mobile.Core.Data
 	internal sealed class PagedServiceCaller<TResult> :
 		Notifier,
 		IPager<TResult>,
-		IClassIdProvider
+		IClassIdProvider, IResultProvider, IPagedResultProvider, IServiceCallDefinitionProvider
 		where TResult: class, IEnumerable<IObjectModel>
 	{
 		private readonly IServiceCaller<TResult> _serviceCaller;
@@ -79,6 +79,8 @@ namespace ZenreNor.Mobile.Core.Data
 		#endregion
 		#region Implementation of IPagedResultProvider
 		
+		bool IPagedResultProvider.HasResult => (_serviceCaller as IResultProvider)?.HasResult == true;
+
 		object IPagedResultProvider.Result => _serviceCaller.DataSource;
 
 		#region Implementation of IServiceCallDefinitionProvider
@@ -240,7 +242,7 @@ namespace ZenreNor.Mobile.Core.Data
 				// Here we want the collection, so return the datasource.
 				return new ServiceCallResult<TResult>(serviceCallResult, DataSource as TResult);
 			}
-			if (ServiceLocator.Default.GetService<ZenreNor.Mobile.Core.Services.Interface.IDeviceInfo>().DevicePlatform == DevicePlatform.Android)
+			if (ServiceLocator.Default.GetService<ZenreNor.Mobile.Core.Services.Interface.IDeviceInfo>().DevicePlatform == PlatformType.Android)
 			{
 				// Android can't handle SynchronizationContextTaskScheduler (which is probably used somewhere) with Concat.
 				DataSource = new ObservableCollection<IObjectModel>(DataSource.Concat(serviceCallResult.Result));

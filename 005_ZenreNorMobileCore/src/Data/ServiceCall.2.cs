@@ -9,7 +9,7 @@ namespace ZenreNor.Mobile.Core.Data
     /// <summary>
     /// Abstract implementation of <see cref="IServiceCall{TResult}"/>
     /// </summary>
-    public abstract class ServiceCall<TResult> : IServiceCall<TResult>, IViewAccessorProvider
+    public abstract class ServiceCall<TResult> : IServiceCall<TResult>, IServiceCallDefinitionProvider, IViewAccessorProvider
     {
         /// <summary>
         /// Checked for null in the constructor, so every member can use it without a check.

@@ -18,7 +18,7 @@ namespace ZenreNor.Mobile.Core.Data
     /// <summary>
     /// Calls a webservice and stores the result
     /// </summary>
-    public class ServiceCaller<TResult> : Notifier, IServiceCaller<TResult>, IInternalServiceCaller
+    public class ServiceCaller<TResult> : Notifier, IServiceCaller<TResult>, IServiceCallDefinitionProvider, IClassIdProvider, IResultProvider<TResult>, IServiceCallResultConverter, IInternalServiceCaller
     {
         /// <summary>
         /// Event raised when data retrieval is finished.

@@ -10,6 +10,14 @@ namespace ZenreNor.Mobile.Core.Data
     {
         private readonly ValidationResult _validationResult;
 
+        /// <summary>
+        /// Creates the exception for a failed validation; its message is the validation's error message.
+        /// </summary>
+        public ValidationException(ValidationResult validationResult) : base(validationResult?.ErrorMessage)
+        {
+            _validationResult = validationResult;
+        }
+
         public ValidationResult ValidationResult { get { return _validationResult; }}
     }
 }

@@ -15,6 +15,11 @@ namespace ZenreNor.Mobile.Core.Encryption
         /// Removes the encryption key from the cache when terminating the app or logging out
         /// </summary>
         /// <remarks>Causes offline mutations to be removed when restarting the app, since valid login credentials are required to performs offline mutations.</remarks>
-        RemoveFromCacheOnAppTermination
+        RemoveFromCacheOnAppTermination,
+
+        /// <summary>
+        /// Never keeps the encryption key in the cache: it is read from the secure storage every time it is used
+        /// </summary>
+        AlwaysRetrieveKeyFromSecureStorage
     }
 }

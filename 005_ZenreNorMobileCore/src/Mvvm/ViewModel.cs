@@ -337,7 +337,7 @@ namespace ZenreNor.Mobile.Core.Mvvm
                     // Data is not retrieved when the page has a filter, because applying the
                     // filter is expected to trigger retrieval. It is also skipped when
                     // InitializeDataAsync already left the provider busy, e.g. retrieving.
-                    if(!await hasFilterFunc() && DataProvider.RetrievalStatus == DataRetrievalStatus.NotBusy)
+                    if(!await hasFilterFunc() && DataProvider.RetrievalStatus != DataRetrievalStatus.RetrievingData)
                     {
                         await RetrieveDataAsync().WithActivityIndicatorAsync(this);
                     }
@@ -626,7 +626,7 @@ namespace ZenreNor.Mobile.Core.Mvvm
                 // Minimising keeps the page and its edits but still returns false, so the page is
                 // not discarded. Cancelling also returns false.
                 if (viewManager.IsMinimalizedPagesAllowed) {
-                    var sheetResult = await NavigationService.ShowOptionSheetAsync(issueText, cancelText, parameters: null, resultText, discardText);
+                    var sheetResult = await NavigationService.ShowOptionSheetAsync(issueText, cancelText, desctruction: null, resultText, discardText);
                     if (sheetResult == discardText) {
                         result = true;
                     }
@@ -635,7 +635,7 @@ namespace ZenreNor.Mobile.Core.Mvvm
                     }
                 }
                 else {
-                    var sheetResult = await NavigationService.ShowOptionSheetAsync(issueText, cancelText, parameters: null, discardText);
+                    var sheetResult = await NavigationService.ShowOptionSheetAsync(issueText, cancelText, desctruction: null, discardText);
                     // Without minimising, only an explicit choice of the discard option discards.
                     result = sheetResult == discardText;
                 }

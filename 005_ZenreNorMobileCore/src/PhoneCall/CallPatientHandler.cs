@@ -76,10 +76,10 @@ namespace ZenreNor.Mobile.Core.PhoneCall
 
             // Both numbers are present here, so the user picks one; each item dials through the
             // same overload, so the prefix is looked up only after a choice is made.
-            var data = new List<Mvvm.ActionSheetItem>
+            var data = new List<ActionSheetItem>
                 {
-                    new Mvvm.ActionSheetItem(phoneNumber, "", async (obj) => await CallPhoneNumberAsync(phoneNumber, name)),
-                    new Mvvm.ActionSheetItem(phoneNumberAlternative, "", async (obj) => await CallPhoneNumberAsync(phoneNumberAlternative, name))
+                    new ActionSheetItem(phoneNumber, "", async (obj) => await CallPhoneNumberAsync(phoneNumber, name)),
+                    new ActionSheetItem(phoneNumberAlternative, "", async (obj) => await CallPhoneNumberAsync(phoneNumberAlternative, name))
                 };
 
             await NavigationService.ShowActionSheetAsync(name, ResourceService.GetResource(_stringGroup, "ChoosePhoneNumber"), ResourceService.GetResource("Commands", "CancelCommand"), data);

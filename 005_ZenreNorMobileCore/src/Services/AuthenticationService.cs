@@ -34,7 +34,7 @@ namespace ZenreNor.Mobile.Core.Services
                 throw new ArgumentNullException(nameof(authenticationMethod));
 
             // Disposes the previous method so that only one registered method holds resources.
-            _authenticationMethod?.Dispose();
+            ((IDisposable)_authenticationMethod)?.Dispose();
             _authenticationMethod = authenticationMethod;
         }
 

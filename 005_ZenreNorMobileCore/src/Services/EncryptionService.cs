@@ -53,7 +53,7 @@ namespace ZenreNor.Mobile.Core.Services
         {
             foreach (var keyValuePair in _encryptionKeyCache)
             {
-                if (keyValuePair.Key.EncryptionKeyCachingStrategy == EncryptionKeyCachingStrategy.UntilReset)
+                if (keyValuePair.Key.EncryptionKeyCachingStrategy == EncryptionKeyCachingStrategy.RemoveFromCacheOnLoggedIn)
                 {
                     // ConcurrentDictionary allows removal while it is being enumerated.
                     _encryptionKeyCache.TryRemove(keyValuePair.Key, out var value);
@@ -225,7 +225,8 @@ namespace ZenreNor.Mobile.Core.Services
             // The key is saved before it is cached, so a failed save leaves nothing in the cache.
             await SecureStorageService.SaveItemAsync(encryptionKeyStorageSettings.Key, encryptionKey, encryptionKeyStorageSettings.StorageScope);
 
-            _encryptionKeyCache[encryptionKeyStorageSettings] = encryptionKey.Value;
+            if (encryptionKeyStorageSettings.EncryptionKeyCachingStrategy != EncryptionKeyCachingStrategy.AlwaysRetrieveKeyFromSecureStorage)
+                _encryptionKeyCache[encryptionKeyStorageSettings] = encryptionKey.Value;
 
             ServiceLocator.Default.GetService<ILogService>().LogVerbose("EncryptionKey generated");
 
@@ -243,7 +244,8 @@ namespace ZenreNor.Mobile.Core.Services
                 .ConfigureAwait(false))?.Value;
             if (key != null)
             {
-                _encryptionKeyCache[encryptionKeyStorageSettings] = key;
+                if (encryptionKeyStorageSettings.EncryptionKeyCachingStrategy != EncryptionKeyCachingStrategy.AlwaysRetrieveKeyFromSecureStorage)
+                    _encryptionKeyCache[encryptionKeyStorageSettings] = key;
                 return key;
             }
 

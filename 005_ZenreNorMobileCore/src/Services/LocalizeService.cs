@@ -4,6 +4,7 @@ using ZenreNor.Mobile.Core.Globalization;
 using ZenreNor.Mobile.Core.Repositories.Interfaces;
 using ZenreNor.Mobile.Core.Resources;
 using ZenreNor.Mobile.Core.Services.Interface;
+using ZenreNor.PlatformServices.Client.Communication;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

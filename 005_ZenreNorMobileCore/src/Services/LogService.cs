@@ -1,5 +1,7 @@
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Data.Cache;
+using ZenreNor.Mobile.Core.Logging;
+using ZenreNor.Mobile.Core.Logging.Cache;
 using ZenreNor.Mobile.Core.Repositories.Interfaces;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.PlatformServices.Client.Connectivity;

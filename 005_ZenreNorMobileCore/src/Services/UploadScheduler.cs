@@ -104,7 +104,7 @@ namespace ZenreNor.Mobile.Core.Services
             try
             {
                 // Items are tagged with the session that was current when they were queued.
-                _uploadQueue.Enqueue(new CallJobItem(serviceCaller, retryWhenFailed, SessionService.CurrentSessionId));
+                _uploadQueue.Enqueue(new CallJobItem(serviceCaller, retryWhenFailed, SessionService.CurrentSessionId, Guid.NewGuid()));
             }
             finally
             {

@@ -10,11 +10,8 @@ using ZenreNor.Mobile.Core.XF.Application.ViewModels;
 using ZenreNor.Mobile.Core.XF.Application.Views.Interfaces;
 using System;
 using System.Linq;
-using ZenreNor.Mobile.Core.Settings;
 using ZenreNor.Mobile.Core.ViewModels;
 using ZenreNor.Mobile.Core.Views;
-using ZenreNor.Mobile.Core.XF.Application.Services.Implementation;
-using ZenreNor.Mobile.Core.XF.Application.Settings;
 using Xamarin.Forms;
 
 namespace ZenreNor.Mobile.Core.XF.Application.Controllers

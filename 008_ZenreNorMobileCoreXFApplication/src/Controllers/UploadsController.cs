@@ -1,4 +1,3 @@
-using ZenreNor.MacAllan.Platform;
 using ZenreNor.Mobile.Core.Data.Images;
 using ZenreNor.PlatformServices.Mobile.Contracts;
 using Xamarin.Forms;

@@ -91,7 +91,7 @@ namespace ZenreNor.Mobile.Core.XF.Application.Services
                     _patientActionContainer = new PatientActionContainer(model);
                     // Not awaited, so the floating button items may still be building when the
                     // page appears.
-                    Task.Run(async () => await Shell.Options.FloatingActionBuilder.CreateGlobalFloatingActionButtonItemsAsync(_patientActionContainer));
+                    Task.Run(async () => await FloatingActionBuilder.CreateGlobalFloatingActionButtonItemsAsync(_patientActionContainer));
                     vvmp = vvmp ?? await GetDefaultPageAsync(model);
                     // The unauthorize task clears authorization, which raises the change event
                     // that resets the patient container.

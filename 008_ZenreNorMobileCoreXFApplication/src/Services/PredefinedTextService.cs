@@ -8,7 +8,7 @@ using ZenreNor.MacAllan;
 namespace ZenreNor.Mobile.Core.XF.Application.Services
 {
     /// <inheritdoc cref="IInternalPredefinedTextService"/>
-    internal class PredefinedTextService : IInternalPredefinedTextService
+    internal class PredefinedTextService : IPredefinedTextService, IInternalPredefinedTextService
     {
         /// <inheritdoc cref="IPredefinedTextService.CreateDefaultKeywords"/>
         public Func<Action<object, KeywordExecutionInfo>, IDefaultKeywords> DefaultKeywordsFunc { get; private set; }

@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 
 namespace ZenreNor.Mobile.Core.XF.Application.Shell
 {
-    internal class ShellSection : NotifyBase, IShellSection
+    internal class ShellSection : Notifier, IShellSection
     {
         private IPersonalizationService _personalizationService = ServiceLocator.Default.GetService<IPersonalizationService>();
         private IPersistencyService _persistencyService = ServiceLocator.Default.GetService<IPersistencyService>();

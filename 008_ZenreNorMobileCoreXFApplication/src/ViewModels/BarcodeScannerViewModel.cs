@@ -11,10 +11,9 @@ using ZenreNor.Mobile.Core.Commands;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Core.Services.Interface;
 using Xamarin.Forms;
-using PlatformType = ZenreNor.Mobile.Core.Models.PlatformType;
+using PlatformType = ZenreNor.Mobile.Core.PlatformType;
 using Command = ZenreNor.Mobile.Core.Commands.Command;
 using ZenreNor.Mobile.Core.XF.Application.Models;
-using ZenreNor.Mobile.Core.XF.Application.Behaviors;
 using ZenreNor.MacAllan;
 
 namespace ZenreNor.Mobile.Core.XF.Application.ViewModels
@@ -158,7 +157,7 @@ namespace ZenreNor.Mobile.Core.XF.Application.ViewModels
                     SelectedBarcodeOptions.Add(previousOption);
                     RaisePropertyChanged(nameof(SelectedBarcodeOptions));
                     // The toast is not awaited, so the handler returns before the toast finishes.
-                    NavigationService.ShowToastAsync(ResourceService.GetResource("CoreApplication", "CannotDisableOption"), durationMillis: 4000);
+                    NavigationService.ShowToastAsync(ResourceService.GetResource("CoreApplication", "CannotDisableOption"), toastDuration: 4000);
                 }
             }
         }

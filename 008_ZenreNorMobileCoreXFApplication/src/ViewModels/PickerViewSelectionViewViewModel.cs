@@ -120,7 +120,7 @@ namespace ZenreNor.Mobile.Core.XF.Application.ViewModels
         /// A Label gives its formatted text, falling back to plain text; a string is used as is;
         /// anything else gives an empty title.
         /// </summary>
-        public string Title => _pickerView.Title is Label label ? label.FormattedText?.ToString() ?? label.Text : _pickerView.Title as string ?? string.Empty;
+        public string Title => _pickerView.Title is Xamarin.Forms.Label label ? label.FormattedText?.ToString() ?? label.Text : _pickerView.Title as string ?? string.Empty;
 
         public string HeaderText => _pickerView.HeaderText;
         public string FooterText => _pickerView.FooterText;

@@ -150,7 +150,7 @@ namespace ZenreNor.Mobile.Core.XF.Application.ViewModels
             return shellActions;
         }
 
-        public class TabPickerItem : NotifyBase
+        public class TabPickerItem : Notifier
         {
             public int Index { get; private set; }
             IShellAction _selectedPickerItem;

@@ -66,7 +66,7 @@ namespace ZenreNor.Mobile.Core.XF.Application.ViewModels
         public int CurrentTabIndex
         {
             get => _currentTabIndex;
-            set => SetProperty(ref _currentTabIndex, value, OnCurrentTabIndexChanged);
+            set { if (SetProperty(ref _currentTabIndex, value)) OnCurrentTabIndexChanged(value); }
         }
 
         private void OnShellSectionPropertyChanged(object? sender, PropertyChangedEventArgs args)

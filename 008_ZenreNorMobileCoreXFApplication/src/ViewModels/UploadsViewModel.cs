@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using ZenreNor.Mobile.Core.Authentication.AuthenticationState;
 using ZenreNor.Mobile.Core.Authentication.Messages;
 using ZenreNor.Mobile.Core.Commands;
 using ZenreNor.Mobile.Core.Data.Cache;

@@ -1,12 +1,10 @@
 using System.Resources;
 using ZenreNor.Mobile.Core.XF.Application.Views.Interfaces;
 using ZenreNor.Mobile.Core.XF.Presentation.Controls;
-using ZenreNor.Mobile.Core.XF.Presentation.Controls.ChatBubble;
 using Xamarin.Forms.Xaml;
 
 namespace ZenreNor.Mobile.Core.XF.Application.Views
 {
-	[XamlFilePath("Views\\PickerViewSelectionView.xaml")]
 	public partial class PickerViewSelectionView : RootContentView, IPickerViewSelectionView
 	{
 		public PickerViewSelectionView()

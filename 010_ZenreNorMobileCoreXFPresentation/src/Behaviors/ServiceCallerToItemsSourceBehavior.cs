@@ -105,14 +105,14 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Behaviors
                     // The picker stays disabled until the status converter reports a finished
                     // state, and it is then enabled even if the call failed.
                     picker.SetBinding(VisualElement.IsEnabledProperty, new Binding(nameof(IServiceCaller.RetrievalStatus), converter: DataRetrievalStatusConverter.Instance, source: caller));
-                    picker.SetBinding(Picker.ItemsSourceProperty, new Binding(nameof(IServiceCaller.DataSource), converter: ItemsSourceConverter, source: caller));
+                    picker.SetBinding(Picker.ItemsSourceProperty, new Binding(nameof(IServiceCaller<object>.DataSource), converter: ItemsSourceConverter, source: caller));
                     break;
                 // Any element type that is neither a Picker nor IPopulateItems throws here and in
                 // ClearBindings, which happens on attach when a caller is set.
                 case IPopulateItems populateItems:
                     // when using a cell, its the parent view that needs to be enabled or disabled.
                     AssociatedObject.SetBinding(AssociatedObject is Cell ? Cell.IsEnabledProperty : VisualElement.IsEnabledProperty, new Binding(nameof(IServiceCaller.RetrievalStatus), converter: DataRetrievalStatusConverter.Instance, source: caller));
-                    populateItems.SetItemsSourceBinding(new Binding(nameof(IServiceCaller.DataSource), converter: ItemsSourceConverter, source: caller));
+                    populateItems.SetItemsSourceBinding(new Binding(nameof(IServiceCaller<object>.DataSource), converter: ItemsSourceConverter, source: caller));
                     break;
                 default:
                     throw new System.NotSupportedException();

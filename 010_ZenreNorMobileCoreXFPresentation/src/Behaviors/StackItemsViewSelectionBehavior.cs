@@ -7,6 +7,7 @@ using System.Collections.Specialized;
 using System.Linq;
 using System.Windows.Input;
 using Xamarin.Forms;
+using Utils = ZenreNor.Mobile.Core.XF.Presentation.Controls.Utils;
 
 namespace ZenreNor.Mobile.Core.XF.Presentation.Behaviors
 {

@@ -1,6 +1,7 @@
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Core.XF.Presentation.Controls;
 using Xamarin.Forms;
+using Utils = ZenreNor.Mobile.Core.XF.Presentation.Controls.Utils;
 
 namespace ZenreNor.Mobile.Core.XF.Presentation.Behaviors
 {

@@ -7,6 +7,13 @@ using ZenreNor.Mobile.Core.XF.Presentation.Controls;
 using ZenreNor.Mobile.Core.XF.Presentation.Controls.Internal;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using Xamarin.Forms;
+using ContentPresenter = Xamarin.Forms.ContentPresenter;
+using DatePicker = Xamarin.Forms.DatePicker;
+using Editor = Xamarin.Forms.Editor;
+using Entry = Xamarin.Forms.Entry;
+using Label = Xamarin.Forms.Label;
+using SearchBar = Xamarin.Forms.SearchBar;
+using Switch = Xamarin.Forms.Switch;
 
 // ReSharper disable once CheckNamespace
 namespace ZenreNor.Mobile.Core.XF.Presentation.FieldBinders

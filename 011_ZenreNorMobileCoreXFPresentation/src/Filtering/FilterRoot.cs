@@ -13,7 +13,6 @@ using ZenreNor.Mobile.Core.Extensions;
 using ZenreNor.Mobile.Core.Filtering;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Core.Services.Interface;
-using ZenreNor.Mobile.Core.XF.Utility;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using ZenreNor.PlatformServices.Shared.Protocol.Filters;
 using Xamarin.Forms;

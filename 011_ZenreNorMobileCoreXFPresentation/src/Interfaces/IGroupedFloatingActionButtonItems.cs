@@ -1,6 +1,5 @@
  using ZenreNor.Mobile.Core.Data;
 using System.Collections.ObjectModel;
-using ZenreNor.Mobile.Core.XF.Presentation.Controls.ContentPages;
 using Xamarin.Forms;
 
 namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Interfaces

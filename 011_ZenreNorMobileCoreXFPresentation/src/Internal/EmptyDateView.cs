@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Input;
 using ZenreNor.Mobile.Core.Commands;
-using ZenreNor.Mobile.Core.XF.Presentation.Resources.Error;
-using ZenreNor.Mobile.Core.XF.Services.Standard;
 using Xamarin.Forms;
 using Command = ZenreNor.Mobile.Core.Commands.Command;
 

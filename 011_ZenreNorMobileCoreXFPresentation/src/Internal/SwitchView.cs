@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 
-using ZenreNor.Mobile.Core.XF.Presentation.Mvvm;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System;
 
-using ZenreNor.Mobile.Core.XF.Presentation.Mvvm;
 using Xamarin.Forms;
 
 namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Internal

@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using ZenreNor.Mobile.Core.XF.Presentation.Mvvm;
 
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;

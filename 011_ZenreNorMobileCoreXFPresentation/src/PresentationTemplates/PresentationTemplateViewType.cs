@@ -19,6 +19,16 @@
         /// <summary>
         ///     Widget viewtype.
         /// </summary>
-        Widget
+        Widget,
+
+        /// <summary>
+        ///     List viewtype.
+        /// </summary>
+        List,
+
+        /// <summary>
+        ///     Grid viewtype.
+        /// </summary>
+        Grid
     }
 }

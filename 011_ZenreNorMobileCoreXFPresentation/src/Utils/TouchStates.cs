@@ -18,6 +18,26 @@
         /// <summary>
         ///     Released
         /// </summary>
-        Released
+        Released,
+
+        /// <summary>
+        ///     The finger touched the element.
+        /// </summary>
+        Down,
+
+        /// <summary>
+        ///     The finger left the element.
+        /// </summary>
+        Up,
+
+        /// <summary>
+        ///     The touch was taken over, e.g. by scrolling.
+        /// </summary>
+        Cancel,
+
+        /// <summary>
+        ///     The touch ended as a tap on the element.
+        /// </summary>
+        Ended
     }
 }

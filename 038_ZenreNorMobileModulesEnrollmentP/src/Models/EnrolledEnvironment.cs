@@ -6,7 +6,7 @@ namespace ZenreNor.Mobile.Modules.Enrollment.Publics.Models
 	/// Stored form of one environment an enrollment may connect to, produced from the server's
 	/// response environment by implicit conversion.
 	/// </summary>
-	[DataContract( Namespace = Core.Constants.DtoNamespace )]
+	[DataContract( Namespace = Constants.DtoNamespace )]
 	public class EnrolledEnvironment
 	{
 		[DataMember]

@@ -10,7 +10,7 @@ namespace ZenreNor.Mobile.Modules.Enrollment.Publics.Models
 	/// stored.
 	/// </summary>
 	[DataStructureVersion( 1 )]
-	[DataContract( Namespace = Core.Constants.DtoNamespace )]
+	[DataContract( Namespace = Constants.DtoNamespace )]
 	public class Enrollment
 	{
 		[DataMember]

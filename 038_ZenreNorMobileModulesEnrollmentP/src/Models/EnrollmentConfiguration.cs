@@ -4,7 +4,7 @@ using System.Runtime.Serialization;
 
 namespace ZenreNor.Mobile.Modules.Enrollment.Publics.Models
 {
-	[DataContract( Namespace = Core.Constants.DtoNamespace )]
+	[DataContract( Namespace = Constants.DtoNamespace )]
 	public class EnrollmentConfiguration
 	{
 		[DataMember]

@@ -6,6 +6,14 @@ namespace ZenreNor.Mobile.Modules.Enrollment.Publics.Models
 	public enum EnrollmentType
 	{
 		User,
-		Device
+		Device,
+		/// <summary>
+		/// The device enrollment under the name the enrollment repository uses.
+		/// </summary>
+		UserDevice = Device,
+		/// <summary>
+		/// An enrollment for an LDAP user code.
+		/// </summary>
+		LDAP
 	}
 }

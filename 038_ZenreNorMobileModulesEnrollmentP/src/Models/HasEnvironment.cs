@@ -5,7 +5,7 @@ namespace ZenreNor.Mobile.Modules.Enrollment.Publics.Models
 	/// <summary>
 	/// Internet and Intranet are strings here, unlike the boolean flags on EnrolledEnvironment.
 	/// </summary>
-	[DataContract( Namespace = Core.Constants.DtoNamespace )]
+	[DataContract( Namespace = Constants.DtoNamespace )]
 	public class HasEnvironment
 	{
 		[DataMember]

@@ -5,7 +5,7 @@ namespace ZenreNor.Mobile.Modules.Enrollment.Publics.Models
 	/// <summary>
 	/// HASRelayEndPoint is set only outside the relay key constructor.
 	/// </summary>
-	[DataContract( Namespace = Core.Constants.DtoNamespace )]
+	[DataContract( Namespace = Constants.DtoNamespace )]
 	public class HasRelayData
 	{
 		[DataMember]

@@ -5,7 +5,7 @@ namespace ZenreNor.Mobile.Modules.Enrollment.Publics.Models
 	/// <summary>
 	/// Identifiers stored per enrolled environment for tenant access.
 	/// </summary>
-	[DataContract( Namespace = Core.Constants.DtoNamespace )]
+	[DataContract( Namespace = Constants.DtoNamespace )]
 	public class Tenant
 	{
 		[DataMember]

@@ -2,7 +2,6 @@ using System.Collections.ObjectModel;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Filtering;
 using ZenreNor.Mobile.Core.ViewModels;
-using ZenreNor.Mobile.Core.ViewModels.Filterable;
 using ZenreNor.PlatformServices.Shared.Common;
 using ZenreNor.PlatformServices.Shared.Protocol;
 

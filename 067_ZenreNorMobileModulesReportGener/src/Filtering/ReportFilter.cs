@@ -9,10 +9,9 @@ using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.ReportGenerator.Publics.Models;
 using ZenreNor.Mobile.Modules.ReportGenerator.Publics.Repositories;
 using ZenreNor.PlatformServices.Report.Contracts;
-using ZenreNor.PlatformServices.Shared.Interfaces;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using ZenreNor.PlatformServices.Shared.Protocol.Filters;
-using ZenreNor.PlatformServices.Shared.SharedConstants;
+using static ZenreNor.PlatformServices.Shared.SharedConstants;
 
 namespace ZenreNor.Mobile.Modules.ReportGenerator.Publics.Filtering
 {
@@ -92,7 +91,7 @@ namespace ZenreNor.Mobile.Modules.ReportGenerator.Publics.Filtering
                             // inputs makes one service call per input, one after another.
                             var reLu = await GetLookupAsync(report, parameter, userInput, executionType, getExternLookUpServiceCaller);
                             filterGroup.Add(new ObjectFilterOption(ids, userInput.Name, reLu.Item1, reLu.Item2, "", userInput.DefaultValue,
-                                isMandatory: userInput.IsMandatory));
+                                isRequired: userInput.IsMandatory));
                             break;
                         case TpcFields.ReferenceList:
                             var llu = await GetLookupAsync(report, parameter, userInput, executionType, getExternLookUpServiceCaller);
@@ -280,13 +279,13 @@ namespace ZenreNor.Mobile.Modules.ReportGenerator.Publics.Filtering
                 case TpcFields.Date:
                     return PostValueFieldType.Date;
                 case TpcFields.Double:
-                    return PostValueFieldType.Double;
+                    return PostValueFieldType.Float;
                 case TpcFields.Reference:
                     return PostValueFieldType.Object;
                 case TpcFields.ReferenceList:
                     return PostValueFieldType.Collection;
                 case TpcFields.StringMemo:
-                    return PostValueFieldType.StringMemo;
+                    return PostValueFieldType.Memo;
                 case TpcFields.DateFilter:
                     // A date-filter input is posted as a date-time value, not as a date.
                     return PostValueFieldType.DateTime;

@@ -79,12 +79,12 @@ namespace ZenreNor.Mobile.Core.Data.Cache
                 await internalOfflineMutationService.ClearMutationsAsync();
 
             // Define a progress object to relay progress notifications
-            var synchronizationProgress = new Progress<DataSynchronizationState>((state) =>
+            IProgress<DataSynchronizationState> synchronizationProgress = new Progress<DataSynchronizationState>((state) =>
             {
                 // Only states with a context become job items; the null-context case is the one
                 // ToString reports without a suffix.
                 if (state.Context != null)
-                    job.Items.Add(new DownloadJobItem(state));
+                    ((System.Collections.ObjectModel.ObservableCollection<DownloadJobItem>)job.Items).Add(new DownloadJobItem(state));
 
                 progress?.Report(state);
                 // Progress runs through the captured synchronization context, so these updates are

@@ -95,8 +95,8 @@ namespace ZenreNor.Mobile.Core.Data.Cache
             StorageScope storageScope = GetStorageScope(key);
 
             var encryptionKeyStorageSettings = new EncryptionKeyStorageSettings(
-                storageKey: "CacheEncryptionKeyStorageKey",
-                cachingStrategy: EncryptionKeyCachingStrategy.RemoveFromCacheOnAppTermination,
+                key: "CacheEncryptionKeyStorageKey",
+                encryptionKeyCachingStrategy: EncryptionKeyCachingStrategy.RemoveFromCacheOnAppTermination,
                 storageScope: storageScope);
 
             return _encryptionService.Value.DecryptStringAsync(text, encryptionKeyStorageSettings);
@@ -112,8 +112,8 @@ namespace ZenreNor.Mobile.Core.Data.Cache
             StorageScope storageScope = GetStorageScope(key);
 
             var encryptionKeyStorageSettings = new EncryptionKeyStorageSettings(
-                storageKey: "CacheEncryptionKeyStorageKey",
-                cachingStrategy: EncryptionKeyCachingStrategy.RemoveFromCacheOnAppTermination,
+                key: "CacheEncryptionKeyStorageKey",
+                encryptionKeyCachingStrategy: EncryptionKeyCachingStrategy.RemoveFromCacheOnAppTermination,
                 storageScope: storageScope);
 
             return _encryptionService.Value.EncryptStringAsync(text, encryptionKeyStorageSettings);

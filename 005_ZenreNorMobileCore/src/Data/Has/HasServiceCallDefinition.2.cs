@@ -10,7 +10,7 @@ namespace ZenreNor.Mobile.Core.Data.Has
     /// This class represents a call for querying a service provided by HumanAccessService. 
     /// By inheriting from this class, the service can be queried by visualization layer classes (MenuPage, ListPage, etc.)
     /// </summary>
-    public abstract class HasServiceCallDefinition<TService, TResult> : ServiceCallDefinition<TResult>, IHasServiceCallDefinition<TResult> where TService : class
+    public abstract class HasServiceCallDefinition<TService, TResult> : ServiceCallDefinition<TResult>, IHasServiceCallDefinition<TResult>, IClassIdProvider, ISupportSetClassId where TService : class
     {
         private const ServiceDataOptions StandardServiceDataOption = ServiceDataOptions.IncludeObjectId;
         private const string ViewMode = "App";

@@ -9,7 +9,7 @@ namespace ZenreNor.Mobile.Core.Data.Has
     /// Base for platform service calls that resolve the service at the call's client action level
     /// and check availability against its version.
     /// </summary>
-    public abstract class HasServiceCallDefinition<TService> : ServiceCallDefinition, IHasServiceCallDefinition where TService : class
+    public abstract class HasServiceCallDefinition<TService> : ServiceCallDefinition, IHasServiceCallDefinition, IClassIdProvider, ISupportSetClassId where TService : class
     {
         protected HasVersionChecker<TService> VersionChecker { get; } = new HasVersionChecker<TService>();
 

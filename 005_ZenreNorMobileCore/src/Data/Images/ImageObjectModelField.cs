@@ -13,7 +13,7 @@ namespace ZenreNor.Mobile.Core.Data.Images
     /// Field wrapper for an image-typed exchange field; the picture is either taken from inline
     /// data or fetched later through the image service.
     /// </summary>
-    public sealed class ImageObjectModelField<TModel> : CustomObjectModelField<TModel>, IImageObjectModelField where TModel : IObjectModel
+    public sealed class ImageObjectModelField<TModel> : CustomObjectModelField<TModel>, IImageObjectModelField, ICloneable where TModel : IObjectModel
     {
         private readonly HiXImageValue _originalImageValue;
         private ImageValue _imageSource;
@@ -103,7 +103,7 @@ namespace ZenreNor.Mobile.Core.Data.Images
         {
             // The continuation reads task.Result, so a faulted or cancelled fetch rethrows from
             // the returned task and ImageSource keeps its previous value.
-            return this.ImageService.GetImageAsync(this._originalImageValue, imageOptions, this.UseCache, cancellationToken: cancellationToken)
+            return this.ImageService.GetImageAsync(this._originalImageValue, imageOptions, this.UseCache, token: cancellationToken)
                                     .ContinueWith(task =>
                                     {
                                         this.ImageSource = task.Result;

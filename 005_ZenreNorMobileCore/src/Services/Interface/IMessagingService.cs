@@ -16,7 +16,7 @@ namespace ZenreNor.Mobile.Core.Services.Interface
         /// <typeparam name="TMessage">Message must implement <see cref="IMessage"/></typeparam>
         /// <param name="message">The message.</param>
         /// <param name="sender">The sender.</param>
-        void Send<TMessage>(TMessage message, object sender) where TMessage : IMessage;
+        void Send<TMessage>(TMessage message, object sender = null) where TMessage : IMessage;
 
         /// <summary>
         /// Subscribes the specified subscriber.

@@ -1,8 +1,6 @@
 using System.Security.Principal;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Data.Images.Models;
-using ZenreNor.Mobile.Core.Data.Images.Models.Is;
-using ZenreNor.Mobile.Core.XF.Application.Users;
 
 using ZenreNor.PlatformServices.Mobile.Contracts;
 

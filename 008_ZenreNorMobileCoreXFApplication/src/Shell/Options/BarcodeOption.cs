@@ -1,7 +1,6 @@
 using ZenreNor.Mobile.Core.Barcodes;
 using ZenreNor.Mobile.Core.Barcodes.Messages;
 using ZenreNor.Mobile.Core.Services.Interface;
-using ZenreNor.Mobile.Core.XF.Application.Options;
 
 using System;
 using System.Threading.Tasks;

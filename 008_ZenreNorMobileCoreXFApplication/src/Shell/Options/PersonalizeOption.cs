@@ -1,5 +1,4 @@
 using ZenreNor.Mobile.Core.Services.Interface;
-using ZenreNor.Mobile.Core.XF.Application.Options;
 
 using System.Threading.Tasks;
 

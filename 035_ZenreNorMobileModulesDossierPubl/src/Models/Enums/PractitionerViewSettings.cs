@@ -7,5 +7,13 @@ namespace ZenreNor.Mobile.Modules.Dossier.Publics.Models.Enums
         /// </summary>
         CurrentPractitioner,
         HomeCarePractitioner,
+        /// <summary>
+        /// The current practitioner is the physician of the current admittance.
+        /// </summary>
+        FromCurrentAdmittance = CurrentPractitioner,
+        /// <summary>
+        /// The home care practitioner is the patient's general practitioner.
+        /// </summary>
+        FromGeneralPractitioner = HomeCarePractitioner,
     }
 }

@@ -23,6 +23,17 @@ namespace ZenreNor.Mobile.Modules.Nursing.Publics.Models.Enums
         /// <summary>
         /// Appointment.
         /// </summary>
-        Appointment
+        Appointment,
+
+        /// <summary>
+        /// Protocol.
+        /// </summary>
+        Protocol,
+
+        /// <summary>
+        /// Observation; the enum default, the same value as <see cref="Unknown"/>, which an
+        /// activity holds until its type has been read.
+        /// </summary>
+        Observation = Unknown
     }
 }

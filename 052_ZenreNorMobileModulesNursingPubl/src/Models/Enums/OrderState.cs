@@ -23,6 +23,41 @@ namespace ZenreNor.Mobile.Modules.Nursing.Publics.Models.Enums
         /// <summary>
         /// Canceled.
         /// </summary>
-        Canceled = 4
+        Canceled = 4,
+
+        /// <summary>
+        /// Canceled; the same state as <see cref="Canceled"/>, under the name the order handlers use.
+        /// </summary>
+        Cancelled = Canceled,
+
+        /// <summary>
+        /// Required: the order still has to be carried out.
+        /// </summary>
+        Required = 5,
+
+        /// <summary>
+        /// Cancellation of the order has been requested.
+        /// </summary>
+        RequestCancel = 6,
+
+        /// <summary>
+        /// Authorised.
+        /// </summary>
+        Authorised = 7,
+
+        /// <summary>
+        /// Rejected.
+        /// </summary>
+        Rejected = 8,
+
+        /// <summary>
+        /// Taped.
+        /// </summary>
+        Taped = 9,
+
+        /// <summary>
+        /// Active.
+        /// </summary>
+        Active = 10
     }
 }

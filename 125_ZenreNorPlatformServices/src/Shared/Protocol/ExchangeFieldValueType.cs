@@ -27,7 +27,20 @@ namespace ZenreNor.PlatformServices.Shared.Protocol
 		CollectionReference	= 22,
 		ObjectReference	= 23,
 		Amount		= 24,
-		LongInteger	= 25
+		LongInteger	= 25,
+		Complex,
+		ByteArray,
+		Sentences,
+		NonLocalSentences,
+		Number,
+		Values,
+		NonLocalValues,
+		Empty,
+		Volume,
+		URI,
+		DateTimeMask,
+		Flow,
+		Duration
 
 	}
 }

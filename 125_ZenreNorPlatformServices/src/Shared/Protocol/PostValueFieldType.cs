@@ -29,6 +29,19 @@ namespace ZenreNor.PlatformServices.Shared.Protocol
 		Integer64,
 		Url,
 		AudioUrl,
-		VideoUrl
+		VideoUrl,
+		Complex,
+		ByteArray,
+		Sentences,
+		NonLocalSentences,
+		Number,
+		Values,
+		NonLocalValues,
+		Empty,
+		Volume,
+		URI,
+		DateTimeMask,
+		Flow,
+		Duration
 	}
 }

@@ -7,6 +7,7 @@ namespace ZenreNor.PlatformServices.Shared.Protocol
 		/// </summary>
 		None,
 		EditObject,
-		NewObject
+		NewObject,
+		ReceiveOwnValues
 	}
 }

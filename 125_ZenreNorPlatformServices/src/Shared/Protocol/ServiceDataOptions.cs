@@ -11,5 +11,6 @@ namespace ZenreNor.PlatformServices.Shared.Protocol
 		/// </summary>
 		ExcludeTraceableImageData = 0x01,
 		IncludeObjectId = 0x02,
+		BinaryData = 0x04,
 	}
 }

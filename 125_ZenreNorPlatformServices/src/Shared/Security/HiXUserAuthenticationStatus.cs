@@ -17,6 +17,13 @@ namespace ZenreNor.PlatformServices.Shared.Security
 		/// <summary>
 		/// This is the last member, number 3; new members go after it.
 		/// </summary>
-		PasswordDoesNotMeetComplexityRequirements
+		PasswordDoesNotMeetComplexityRequirements,
+		UnknownUsernameOrWrongPassword,
+		PasswordExpired,
+		NotEnrolled,
+		UnsupportedDevice,
+		BadRequest,
+		LogOnGroupRequired,
+		AccountLocked
 	}
 }

@@ -50,17 +50,17 @@ namespace ZenreNor.Mobile.Core.Data.Cache.Has
                                 : null;
 
             // Levels are ordered, so a per-dossier call is also keyed by session.
-            var hashedSessionId = callWithDefinition.Level >= HasCacheLevel.PerSession
+            var hashedSessionId = callWithDefinition.Level >= ClientActionHelperLevel.User
                                     ? EncryptionService.HashData(SessionService.CurrentSessionId)
                                     : null;
 
             // Rows written under the legacy session id still match, so data cached before the
             // session id change stays readable.
-            var hashedLegacySessionId = callWithDefinition.Level >= HasCacheLevel.PerSession
+            var hashedLegacySessionId = callWithDefinition.Level >= ClientActionHelperLevel.User
                                         ? EncryptionService.HashData(SessionService.LegacySessionId)
                                         : null;
 
-            var hashedDossierId = callWithDefinition.Level >= HasCacheLevel.PerDossier
+            var hashedDossierId = callWithDefinition.Level >= ClientActionHelperLevel.Patient
                                     ? EncryptionService.HashData(context.PatientId)
                                     : null;
 
@@ -81,7 +81,7 @@ namespace ZenreNor.Mobile.Core.Data.Cache.Has
             var outputType = Type.GetType(storedServiceCall.OutputType);
 
             // Falls back to the legacy key, so output encrypted under that key can still be read.
-            return await EncryptionService.DecryptDataAsync(outputType, storedServiceCall.EncryptedOutput, EncryptionKeyStorageSettings, useLegacyAsFallback: true);
+            return await EncryptionService.DecryptDataAsync(outputType, storedServiceCall.EncryptedOutput, EncryptionKeyStorageSettings);
         }
 
         public async Task WriteAsync(ISupportsCache call, object result, ServiceCallContext context)
@@ -102,10 +102,10 @@ namespace ZenreNor.Mobile.Core.Data.Cache.Has
                                     ? await EncryptionService.EncryptDataAsync(result, EncryptionKeyStorageSettings)
                                     : null,
                 OutputType = result.GetType().AssemblyQualifiedName,
-                HashedSessionId = definition.Level >= HasCacheLevel.PerSession
+                HashedSessionId = definition.Level >= ClientActionHelperLevel.User
                                     ? EncryptionService.HashData(SessionService.CurrentSessionId)
                                     : null,
-                HashedDossierId = definition.Level >= HasCacheLevel.PerDossier
+                HashedDossierId = definition.Level >= ClientActionHelperLevel.Patient
                                     ? EncryptionService.HashData(context.PatientId)
                                     : null,
                 Timestamp = DateTime.UtcNow

@@ -61,8 +61,8 @@ namespace ZenreNor.Mobile.Core.Data.Cache.Has
                 {
                     Values = call.Inputs.ToList()
                 }, EncryptionKeyStorageSettings),
-                HashedSessionId = definition.Level >= AuthenticationLevel.UserSession ? EncryptionService.HashData(SessionService.CurrentSessionId) : null,
-                EncryptedDossierId = definition.Level >= AuthenticationLevel.Dossier ? await EncryptionService.EncryptDataAsync(context.PatientId, EncryptionKeyStorageSettings) : null,
+                HashedSessionId = definition.Level >= ClientActionHelperLevel.User ? EncryptionService.HashData(SessionService.CurrentSessionId) : null,
+                EncryptedDossierId = definition.Level >= ClientActionHelperLevel.Patient ? await EncryptionService.EncryptDataAsync(context.PatientId, EncryptionKeyStorageSettings) : null,
                 Timestamp = DateTime.UtcNow,
                 TrackingId = Guid.NewGuid(),
                 CurrentSessionId = SessionService.CurrentSessionId,

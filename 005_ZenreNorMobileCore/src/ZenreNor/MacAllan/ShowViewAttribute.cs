@@ -1,0 +1,16 @@
+using System;
+
+namespace ZenreNor.MacAllan
+{
+	/// <summary>
+	/// Tells how the view that an action shows is to be shown.
+	/// </summary>
+	[AttributeUsage(AttributeTargets.Method, AllowMultiple = false, Inherited = true)]
+	public sealed class ShowViewAttribute : Attribute
+	{
+		/// <summary>
+		/// Gets or sets how the view is shown; <see cref="ShowViewMode.Default"/> when not set.
+		/// </summary>
+		public ShowViewMode Mode { get; set; }
+	}
+}

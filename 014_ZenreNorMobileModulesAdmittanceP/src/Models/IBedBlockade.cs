@@ -1,0 +1,11 @@
+using ZenreNor.Mobile.Modules.Admittance.Publics.Classes;
+
+namespace ZenreNor.Mobile.Modules.Admittance.Publics.Models
+{
+    /// <summary>
+    /// A blocked bed without a patient, as a row of a bed occupation list.
+    /// </summary>
+    public interface IBedBlockade : IBedOccupationObject
+    {
+    }
+}

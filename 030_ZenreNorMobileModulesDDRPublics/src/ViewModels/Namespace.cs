@@ -1,0 +1,5 @@
+namespace ZenreNor.Mobile.Modules.DDR.Publics.ViewModels
+{
+    // Imported by Agenda's homecare patient lists (015), which use no type
+    // from it; declared without members so that those imports resolve.
+}

@@ -1,0 +1,11 @@
+using ZenreNor.Mobile.Core.Mvvm;
+
+namespace ZenreNor.Mobile.Modules.Dossier.Publics.Views
+{
+    /// <summary>
+    /// The widget listing the patient's diagnoses.
+    /// </summary>
+    public interface IDossierDiagnosesWidgetView : IView
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using ZenreNor.Mobile.Core.Mvvm;
+
+namespace ZenreNor.Mobile.Modules.Dossier.Publics.Views
+{
+    /// <summary>
+    /// The contacts of the patient.
+    /// </summary>
+    public interface IPatientDetailContactView : IView
+    {
+    }
+}

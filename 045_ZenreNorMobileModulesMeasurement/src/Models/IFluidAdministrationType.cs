@@ -1,0 +1,11 @@
+using ZenreNor.Mobile.Core.Data;
+
+namespace ZenreNor.Mobile.Modules.Measurements.Publics.Models
+{
+    /// <summary>
+    /// A type of fluid administration.
+    /// </summary>
+    public interface IFluidAdministrationType : IObjectModel
+    {
+    }
+}

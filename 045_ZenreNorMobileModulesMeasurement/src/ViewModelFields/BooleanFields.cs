@@ -1,0 +1,10 @@
+namespace ZenreNor.Mobile.Modules.Measurements.Publics.ViewModelFields
+{
+    /// <summary>
+    /// The boolean field of a parameter value; the member name is the field name sent to the server.
+    /// </summary>
+    public enum BooleanFields
+    {
+        BOOLEAN1
+    }
+}

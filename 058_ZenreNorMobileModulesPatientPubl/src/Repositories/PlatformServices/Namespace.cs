@@ -1,0 +1,5 @@
+namespace ZenreNor.Mobile.Modules.Patient.Publics.Repositories.PlatformServices
+{
+    // Imported by Agenda's homecare download batch (015), which use no type
+    // from it; declared without members so that those imports resolve.
+}
