@@ -28,6 +28,6 @@ namespace ZenreNor.MacAllan
         /// <summary>
         /// An action of high level.
         /// </summary>
-        High
+        High,
     }
 }

@@ -38,6 +38,6 @@ namespace ZenreNor.MacAllan
         /// <summary>
         /// The category is for the class id of a facile action.
         /// </summary>
-        ClassIdOfFacileAction
+        ClassIdOfFacileAction,
     }
 }

@@ -22,7 +22,8 @@ namespace ZenreNor.Mobile.Core
         Cancel,
         Ok,
         Yes,
-        No
+        No,
+        OK,
     }
 
     /// <summary>
@@ -58,7 +59,8 @@ namespace ZenreNor.Mobile.Core
         /// <summary>
         /// FlashMode is not available.
         /// </summary>
-        NotAvailable = 99
+        NotAvailable = 99,
+        TempOff,
     }
 
     /// <summary>
@@ -74,7 +76,8 @@ namespace ZenreNor.Mobile.Core
         /// <summary>
         /// The front camera.
         /// </summary>
-        Front
+        Front,
+        Back,
     }
 
     /// <summary>
@@ -209,7 +212,38 @@ namespace ZenreNor.Mobile.Core.Data
         /// <summary>
         /// The server is reacheble and everything is ok, but the data sets are not available anymore, please refresh the screen.
         /// </summary>
-        DataNotAvailable
+        DataNotAvailable,
+        Canceled,
+        Cancelled,
+        Connecting,
+        DataLoaded,
+        Downloaded,
+        Error,
+        Failed,
+        Faulted,
+        Finished,
+        InProgress,
+        Initiated,
+        InsufficientData,
+        Loading,
+        NoConnection,
+        NoData,
+        NoResults,
+        None,
+        NotConfigured,
+        NotInitialized,
+        NotInitiated,
+        NotReceived,
+        NotRetrieved,
+        NotSet,
+        NotStarted,
+        Retrieved,
+        Retrieving,
+        Succeeded,
+        Success,
+        Trying,
+        Undetermined,
+        WaitingForNewUri,
     }
 }
 
@@ -236,7 +270,8 @@ namespace ZenreNor.Mobile.Core
         /// Failure has no case of its own in GetPinMessage and falls back to the "PinNotAvailable"
         /// text.
         /// </summary>
-        Failure
+        Failure,
+        DefinedPinTooSimple,
     }
 
     /// <summary>
@@ -252,7 +287,7 @@ namespace ZenreNor.Mobile.Core
         Error,
         Warning,
         Notice,
-        Verbose
+        Verbose,
     }
 
     /// <summary>
@@ -262,7 +297,22 @@ namespace ZenreNor.Mobile.Core
     {
         Unspecified,
         Standard,
-        PatientSelection
+        PatientSelection,
+        App,
+        Common,
+        Default,
+        Header,
+        MyShiftBedOccupations,
+        Numeric,
+        Nutrition,
+        OperatingRoom,
+        Primary,
+        Program,
+        ProgramOld,
+        Settings,
+        Start,
+        Survey,
+        WhatsNew,
     }
 
     /// <summary>
@@ -273,7 +323,11 @@ namespace ZenreNor.Mobile.Core
         Info,
         Warning,
         Error,
-        Success
+        Success,
+        Accessibility,
+        Fail,
+        LongDuration,
+        NoAction,
     }
 
     public static class ToastDuration
@@ -296,6 +350,7 @@ namespace ZenreNor.Mobile.Core
         Apple,
         Android,
         Windows,
+        UWP,
     }
 
     /// <summary>
@@ -342,6 +397,9 @@ namespace ZenreNor.Mobile.Core
         /// HH:mm:ss
         /// </summary>
         TimeOnlyIncludingSeconds,
+        Current,
+        Date,
+        RelativeDate,
     }
 
     /// <summary>
@@ -353,7 +411,8 @@ namespace ZenreNor.Mobile.Core
         /// MDM marks a managed device release, as opposed to a Normal store release.
         /// </summary>
         Normal,
-        MDM
+        MDM,
+        Release,
     }
 
     /// <summary>
@@ -376,6 +435,10 @@ namespace ZenreNor.Mobile.Core
         /// The current user is a developer, can access to the main development options
         /// </summary>
         Developer = 0b0010,
+        Advanced,
+        BusinessCase,
+        PowerUser,
+        Test,
     }
 
     /// <summary>
@@ -437,7 +500,13 @@ namespace ZenreNor.Mobile.Core
         /// <summary>
         /// Face ID is turned off for this app.
         /// </summary>
-        FaceIdTurnedOff
+        FaceIdTurnedOff,
+        Available,
+        NotEnrolled,
+        ScreenLockUnsupported,
+        Unknown,
+        Unsupported,
+        UnsupportedOsVersion,
     }
 
     /// <summary>
@@ -468,7 +537,7 @@ namespace ZenreNor.Mobile.Core
         /// <summary>
         /// There is a Windows Hello is available.
         /// </summary>
-        WindowsHello
+        WindowsHello,
     }
 
     /// <summary>
@@ -494,7 +563,10 @@ namespace ZenreNor.Mobile.Core
         /// <summary>
         /// A single item can be selected and is passed to a command.
         /// </summary>
-        SingleToCommand
+        SingleToCommand,
+        Command,
+        SingleRdioButton,
+        SingleSelect,
     }
 
     /// <summary>
@@ -515,7 +587,9 @@ namespace ZenreNor.Mobile.Core
         /// <summary>
         /// Shows the activity plan of the patient.
         /// </summary>
-        ActivityPlan
+        ActivityPlan,
+        MedicationAdministrations,
+        PatientDossier,
     }
 }
 
@@ -545,6 +619,14 @@ namespace ZenreNor.Mobile.Core.Authentication
         /// <summary>
         /// Tthe user has canceled the authentication process.
         /// </summary>
-        UserCanceled
+        UserCanceled,
+        Cancel,
+        Cancelled,
+        Enrolling,
+        Failed,
+        MessagePopupRequested,
+        NoConnection,
+        Rejected,
+        Unknown,
     }
 }

@@ -10,6 +10,7 @@ namespace ZenreNor.Mobile.Core
         /// </summary>
         PatientSelection,
 
-        DossierSelection
+        DossierSelection,
+        Specialism,
     }
 }

@@ -100,7 +100,7 @@ namespace ZenreNor.Mobile.Core.XF.Application
         {
             switch (BiometricsService.GetBiometricType())
             {
-                case BiometricKind.FaceRecognition:
+                case BiometricKind.FaceId:
                     return ResourceService.GetResource("Authentication/FaceId");
                 case BiometricKind.TouchId:
                     return ResourceService.GetResource("Authentication/TouchId");

@@ -79,7 +79,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
             {
                 // The error view is shown even when ItemTemplate is still null, so a failed
                 // retrieval is visible before a template is bound.
-                if (DataProvider != null && DataProvider.RetrievalStatus == DataRetrievalStatus.Error)
+                if (DataProvider != null && DataProvider.RetrievalStatus == DataRetrievalStatus.DataRetrievalFaulted)
                 {
                     UpdateCollectionViewStatus(DataProvider.RetrievalStatus);
 
@@ -174,29 +174,29 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
         {
             // Loading is set first, so NotConfigured, Loading and Cancelled leave it at Loading,
             // and two change notifications can be raised per call.
-            CollectionViewStatus = CollectionViewStatus.Loading;
+            CollectionViewStatus = CollectionViewStatus.RetrievingData;
 
             switch (dataRetrievalStatus)
             {
-                case DataRetrievalStatus.Downloaded:
+                case DataRetrievalStatus.DataRetrieved:
                     // A null provider or zero items counts as empty.
                     if (DataProvider?.ItemCount > 0)
-                        CollectionViewStatus = CollectionViewStatus.ContentPresent;
+                        CollectionViewStatus = CollectionViewStatus.DataRetrieved;
                     else
-                        CollectionViewStatus = CollectionViewStatus.DataProviderEmpty;
+                        CollectionViewStatus = CollectionViewStatus.NoDataRetrieved;
                     break;
 
-                case DataRetrievalStatus.Error:
-                    CollectionViewStatus = CollectionViewStatus.DataProviderError;
+                case DataRetrievalStatus.DataRetrievalFaulted:
+                    CollectionViewStatus = CollectionViewStatus.DataRetrievalFaulted;
                     break;
 
-                case DataRetrievalStatus.WaitingForNewUri:
-                    CollectionViewStatus = CollectionViewStatus.UriEmpty;
+                case DataRetrievalStatus.DataNotAvailable:
+                    CollectionViewStatus = CollectionViewStatus.DataNotAvailable;
                     break;
 
-                case DataRetrievalStatus.NotConfigured:
-                case DataRetrievalStatus.Loading:
-                case DataRetrievalStatus.Cancelled:
+                case DataRetrievalStatus.DataRetrievalNotInitiated:
+                case DataRetrievalStatus.RetrievingData:
+                case DataRetrievalStatus.DataRetrievalCanceled:
                     break;
 
                 default:

@@ -119,12 +119,12 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
                 case ExchangeFieldValueType.Integer:
                 // TimeSpan is edited as a number in the same numeric entry as Integer and Decimal.
                 case ExchangeFieldValueType.TimeSpan:
-                case ExchangeFieldValueType.Decimal:
+                case ExchangeFieldValueType.Float:
                     return new NumericEntry();
-                case ExchangeFieldValueType.Note:
+                case ExchangeFieldValueType.Memo:
                     return new Editor();
-                case ExchangeFieldValueType.ModelReference:
-                case ExchangeFieldValueType.ModelList:
+                case ExchangeFieldValueType.ObjectReference:
+                case ExchangeFieldValueType.CollectionReference:
                     return new PickerView();
                 case ExchangeFieldValueType.String:
                     return new Entry();
@@ -155,12 +155,12 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
                     {
                         CacheType = FFImageLoading.Cache.CacheType.Memory
                     };
-                case ExchangeFieldValueType.ModelReference:
+                case ExchangeFieldValueType.ObjectReference:
                     return new ModelPresenter
                     {
                         AllowPresentationTemplateGeneration = true
                     };
-                case ExchangeFieldValueType.ModelList:
+                case ExchangeFieldValueType.CollectionReference:
                     CollectionView collectionView = new CollectionView
                     {
                         SelectionMode = SelectionMode.None

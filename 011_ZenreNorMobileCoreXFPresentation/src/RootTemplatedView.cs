@@ -13,6 +13,7 @@ using ZenreNor.Mobile.Core.Filtering;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Core.XF.Presentation.Controls.Filtering;
+using ZenreNor.Mobile.Core.XF.Presentation.Controls.VisualTreeHelper;
 using Xamarin.Forms;
 using Command = ZenreNor.Mobile.Core.Commands.Command;
 using ToastView = ZenreNor.Mobile.Core.XF.Presentation.Controls.Internal.ToastView;

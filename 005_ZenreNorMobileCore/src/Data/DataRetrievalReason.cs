@@ -13,6 +13,6 @@ namespace ZenreNor.Mobile.Core.Data
         /// <summary>
         /// The data is being retrieved to refresh it.
         /// </summary>
-        Refresh
+        Refresh,
     }
 }

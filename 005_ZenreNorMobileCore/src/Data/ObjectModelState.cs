@@ -16,6 +16,9 @@ namespace ZenreNor.Mobile.Core.Data {
         /// <summary>
         /// The object is deleted
         /// </summary>
-        Deleted
+        Deleted,
+        Added,
+        NotSaved,
+        Unchanged,
     }
 }

@@ -14,5 +14,15 @@ namespace ZenreNor.Mobile.Core.Data
         /// Caching is allowed.
         /// </summary>
         Allowed,
+        CacheOff,
+        CacheOnly,
+        Default,
+        Disabled,
+        DontRefresh,
+        NoCache,
+        NoCaching,
+        None,
+        OnlyCacheResult,
+        UseLocalCache,
     }
 }

@@ -22,6 +22,8 @@ namespace ZenreNor.Mobile.Core.Data
         /// <summary>
         /// The storage scope type for a scoping a rights user.
         /// </summary>
-        RightsUser
+        RightsUser,
+        HiX,
+        None,
     }
 }

@@ -20,6 +20,6 @@ namespace ZenreNor.Mobile.Core.Encryption
         /// <summary>
         /// Never keeps the encryption key in the cache: it is read from the secure storage every time it is used
         /// </summary>
-        AlwaysRetrieveKeyFromSecureStorage
+        AlwaysRetrieveKeyFromSecureStorage,
     }
 }

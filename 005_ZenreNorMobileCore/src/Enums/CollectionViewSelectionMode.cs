@@ -19,5 +19,7 @@ namespace ZenreNor.Mobile.Core.Enums
         /// Multiple selection.
         /// </summary>
         Multiple,
+        MultiSelection,
+        SingleSelection,
     }
 }

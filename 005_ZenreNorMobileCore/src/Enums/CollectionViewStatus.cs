@@ -53,6 +53,22 @@ namespace ZenreNor.Mobile.Core.Enums
         /// <summary>
         /// Data retrieval was canceled.
         /// </summary>
-        DataRetrievalCanceled
+        DataRetrievalCanceled,
+        CollapsedEmpty,
+        Content,
+        ContentPresent,
+        Data,
+        DataProviderEmpty,
+        DataProviderError,
+        Empty,
+        Error,
+        Exception,
+        Loading,
+        LoadingMoreData,
+        NoConnection,
+        NoResults,
+        OperationCancelled,
+        Refreshing,
+        UriEmpty,
     }
 }

@@ -19,5 +19,6 @@ namespace ZenreNor.Mobile.Core.Enums
         /// No command view style.
         /// </summary>
         None,
+        ImageOnly,
     }
 }

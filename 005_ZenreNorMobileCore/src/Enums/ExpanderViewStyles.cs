@@ -14,5 +14,6 @@ namespace ZenreNor.Mobile.Core.Enums
         /// Widget style.
         /// </summary>
         Widget,
+        Collapsed,
     }
 }

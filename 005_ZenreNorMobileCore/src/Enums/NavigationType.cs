@@ -13,6 +13,8 @@ namespace ZenreNor.Mobile.Core.Enums
         /// <summary>
         /// Pop modal
         /// </summary>
-        PopModal
+        PopModal,
+        Pop,
+        Push,
     }
 }

@@ -16,6 +16,14 @@ namespace ZenreNor.Mobile.Core.Enums {
         /// <summary>
         /// Denied.
         /// </summary>
-        Denied
+        Denied,
+        AccessCoarseLocation,
+        AccessFineLocation,
+        BluetoothConnect,
+        BluetoothScan,
+        Camera,
+        DeniedSystem,
+        DeniedUser,
+        RecordAudio,
     }
 }

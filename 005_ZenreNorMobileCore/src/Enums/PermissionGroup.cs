@@ -16,6 +16,11 @@ namespace ZenreNor.Mobile.Core.Enums {
         /// <summary>
         /// Permission to access microphone.
         /// </summary>
-        MicrophoneAccess
+        MicrophoneAccess,
+        Bluetooth,
+        Camera,
+        CameraGroup,
+        Location,
+        Microphone,
     }
 }

@@ -11,6 +11,7 @@ namespace ZenreNor.Mobile.Core.Enums {
         /// <summary>
         /// Optional. Service call can be executed, but maybe in limited scope.
         /// </summary>
-        Optional
+        Optional,
+        Mandatory,
     }
 }

@@ -24,5 +24,8 @@ namespace ZenreNor.Mobile.Core.Enums
         /// Scrollable section
         /// </summary>
         Scrollable,
+        Normal,
+        Separated,
+        SeparatedExtraLarge,
     }
 }

@@ -29,5 +29,10 @@ namespace ZenreNor.Mobile.Core.Enums
         /// Early padding meant for widgets.
         /// </summary>
         Widget,
+        FormsDefault,
+        PageContent,
+        PageHorizontalOnly,
+        PageVerticalOnly,
+        TightPageContent,
     }
 }

@@ -33,6 +33,7 @@ namespace ZenreNor.Mobile.Core.Enums
         /// <summary>
         /// Template style for template available on top of the view
         /// </summary>
-        TopViewStyle
+        TopViewStyle,
+        TitleDetail,
     }
 }

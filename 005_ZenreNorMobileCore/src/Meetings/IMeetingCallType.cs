@@ -8,6 +8,9 @@ namespace ZenreNor.Mobile.Core.Meetings
         Unknown = 0,
         MsTeams,
         Cisco,
+        Call,
+        Chat,
+        Meeting,
     }
 
     internal interface IMeetupCallType

@@ -13,6 +13,7 @@ namespace ZenreNor.Mobile.Core.Migration
         /// <summary>
         /// The migration is not critical. Failure of this migration will not stop the app.
         /// </summary>
-        NonCritical
+        NonCritical,
+        Error,
     }
 }

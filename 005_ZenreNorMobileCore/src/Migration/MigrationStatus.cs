@@ -23,6 +23,6 @@ namespace ZenreNor.Mobile.Core.Migration
         /// <summary>
         /// Indicates that a migration failed.
         /// </summary>
-        Failed
+        Failed,
     }
 }

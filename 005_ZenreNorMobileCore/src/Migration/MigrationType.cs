@@ -23,6 +23,8 @@ namespace ZenreNor.Mobile.Core.Migration
         /// <summary>
         /// Indicates that this is a user dependant migration.
         /// </summary>
-        UserDependent
+        UserDependent,
+        Online,
+        Single,
     }
 }

@@ -18,6 +18,8 @@ namespace ZenreNor.Mobile.Core.Mvvm
         /// <summary>
         /// No changes occurred.
         /// </summary>
-        None
+        None,
+        Cancelled,
+        Closed,
     }
 }

@@ -14,5 +14,28 @@ namespace ZenreNor.Mobile.Core.Mvvm
         /// Situations in which an object is edited.
         /// </summary>
         Edit,
+        Collection,
+        Create,
+        Creation,
+        DetailEdit,
+        EditNew,
+        EditNotNew,
+        EditWithoutSaving,
+        Editable,
+        Editing,
+        Loading,
+        Modal,
+        Modify,
+        MultipleSelection,
+        New,
+        NotSet,
+        Read,
+        ReadOnly,
+        Registration,
+        Selection,
+        SingleSelection,
+        Standard,
+        Update,
+        View,
     }
 }

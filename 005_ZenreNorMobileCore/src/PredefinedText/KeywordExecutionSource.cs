@@ -14,5 +14,7 @@ namespace ZenreNor.Mobile.Core.PredefinedText
         /// Keyword execution is initiated from the smarttext overview
         /// </summary>
         Overview,
+        Asynchronous,
+        Interactive,
     }
 }

@@ -14,5 +14,7 @@ namespace ZenreNor.Mobile.Core.PredefinedText
         /// Keyword execution resulting in a replacement of a keyword
         /// </summary>
         Replace,
+        Default,
+        TypingTrigger,
     }
 }

@@ -17,7 +17,7 @@ namespace ZenreNor.Mobile.Core.XF.Application.ServiceCallDefinitions
         protected override Task<ExchangeCollection> ExecuteCallAsync(ServiceCallContext context)
         {
             // Asks only for base data shaped by the disabled-actions template.
-            var queryOptions = CreateQueryOptions(context, DisabledActionsTemplate, dataOption: ServiceDataOptions.Base);
+            var queryOptions = CreateQueryOptions(context, DisabledActionsTemplate, dataOptions: ServiceDataOptions.Base);
             return GetService(context).GetMyDisabledActionsAsync(queryOptions);
         }
 

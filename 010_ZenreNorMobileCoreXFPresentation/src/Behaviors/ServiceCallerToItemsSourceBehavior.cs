@@ -94,7 +94,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Behaviors
             // Only a caller still at None is started, so reattaching or swapping in a caller that
             // already ran does not fetch again. ExecuteAsync is not awaited. The bindings below
             // follow RetrievalStatus as it changes.
-            if (AutoInitiate && caller.RetrievalStatus == DataRetrievalStatus.None)
+            if (AutoInitiate && caller.RetrievalStatus == DataRetrievalStatus.DataRetrievalNotInitiated)
             {
                 caller.ExecuteAsync();
             }
@@ -164,9 +164,9 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Behaviors
                 var status = (DataRetrievalStatus)value;
                 switch (status)
                 {
-                    case DataRetrievalStatus.Success:
-                    case DataRetrievalStatus.Failed:
-                    case DataRetrievalStatus.NoData:
+                    case DataRetrievalStatus.DataRetrieved:
+                    case DataRetrievalStatus.DataRetrievalFaulted:
+                    case DataRetrievalStatus.DataNotAvailable:
                         return true;
 
                     // None and every other status count as still loading, so the element stays

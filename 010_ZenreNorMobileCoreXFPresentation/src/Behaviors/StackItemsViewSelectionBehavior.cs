@@ -49,7 +49,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Behaviors
             {
                 // The mode is reapplied to every non-header grid so that indicators and touch
                 // handlers match the new mode.
-                foreach (View associatedObjectChild in AssociatedObject.GetChildren(recurse: true))
+                foreach (View associatedObjectChild in AssociatedObject.GetChildren(groupHeaderIncluded: true))
                 {
                     if (associatedObjectChild is TemplatedGrid templatedGrid && !templatedGrid.IsGroupHeader)
                     {
@@ -72,7 +72,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Behaviors
             if (null != oldValue && null != AssociatedObject && SelectionMode == ExtendedListViewSelectionMode.Single)
             {
                 foreach (View associatedObjectChild
-                    in AssociatedObject.GetChildren(recurse: true))
+                    in AssociatedObject.GetChildren(groupHeaderIncluded: true))
                 {
                     if (associatedObjectChild is TemplatedGrid templatedGrid && !templatedGrid.IsGroupHeader &&
                         templatedGrid.BindingContext.Equals(oldValue))
@@ -85,7 +85,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Behaviors
             if (null != newValue && null != AssociatedObject && SelectionMode == ExtendedListViewSelectionMode.Single)
             {
                 foreach (View associatedObjectChild
-                    in AssociatedObject.GetChildren(recurse: true))
+                    in AssociatedObject.GetChildren(groupHeaderIncluded: true))
                 {
                     if (associatedObjectChild is TemplatedGrid templatedGrid && !templatedGrid.IsGroupHeader &&
                         templatedGrid.BindingContext.Equals(newValue))
@@ -115,7 +115,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Behaviors
             {
                 if (null != AssociatedObject && SelectionMode == ExtendedListViewSelectionMode.Multiple)
                 {
-                    foreach (View associatedObjectChild in AssociatedObject.GetChildren(recurse: true))
+                    foreach (View associatedObjectChild in AssociatedObject.GetChildren(groupHeaderIncluded: true))
                     {
                         if (associatedObjectChild is TemplatedGrid templatedGrid && !templatedGrid.IsGroupHeader)
                         {
@@ -157,7 +157,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Behaviors
             // Scans all children in collectionview for templated grids and add the required handlers
             void SetupTemplatedGrid()
             {
-                foreach (View child in AssociatedObject.GetChildren(recurse: true))
+                foreach (View child in AssociatedObject.GetChildren(groupHeaderIncluded: true))
                 {
                     if (child is TemplatedGrid templatedGrid)
                     {
@@ -203,7 +203,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Behaviors
                     templatedGrid.SelectionIndicatorResourceKeyPair = CollectionViewAttachedProperties.CheckboxIndicatorSourcePair;
                     templatedGrid.Touched += OnTouched;
                     break;
-                case ExtendedListViewSelectionMode.Command:
+                case ExtendedListViewSelectionMode.SingleToCommand:
                     templatedGrid.IsSelectionIndicatorVisible = false;
                     templatedGrid.IsSelected = false;
                     templatedGrid.SelectionIndicatorResourceKeyPair = new KeyValuePair<string, string>(null, null);
@@ -273,7 +273,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Behaviors
                         }
 
                         break;
-                    case ExtendedListViewSelectionMode.Command:
+                    case ExtendedListViewSelectionMode.SingleToCommand:
                         // The item is the command parameter. Nothing happens if there is no
                         // command or if CanExecute returns false.
                         if (Command != null && Command.CanExecute(item))

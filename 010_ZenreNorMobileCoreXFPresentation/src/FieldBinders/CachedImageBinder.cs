@@ -160,7 +160,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.FieldBinders
                     {
                         CancellationTokenSource?.Cancel();
                         CancellationTokenSource = new CancellationTokenSource();
-                        ServiceLocator.Default.GetService<Services.Interface.IImageService>()
+                        ServiceLocator.Default.GetService<Core.Services.Interface.IImageService>()
                                       .GetImageAsync(imageFieldValue, imageOptions, CancellationTokenSource.Token)
                                       .ContinueWith(getImageTask =>
                                                     {

@@ -13,7 +13,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.FieldBinders
         protected override bool CanApplyBinding(CollectionView target, IObjectModelField field)
         {
             // Only array-valued fields can supply the item list.
-            if (field.FieldType == ExchangeFieldValueType.ObjectModelArray)
+            if (field.FieldType == ExchangeFieldValueType.CollectionReference)
                 return true;
 
             return false;

@@ -16,7 +16,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.FieldBinders
             switch (field.FieldType)
             {
                 case PlatformServices.Shared.Protocol.ExchangeFieldValueType.String:
-                case PlatformServices.Shared.Protocol.ExchangeFieldValueType.PreciseDateTime:
+                case PlatformServices.Shared.Protocol.ExchangeFieldValueType.DateTime:
                     return true;
                 default:
                     return false;

@@ -17,7 +17,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.FieldBinders
             switch (field.FieldType)
             {
                 case ExchangeFieldValueType.String:
-                case ExchangeFieldValueType.PreciseDateTime:
+                case ExchangeFieldValueType.DateTime:
                     return true;
                 default:
                     return false;

@@ -138,7 +138,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.FieldBinders
 
                         IImageService imageService = ServiceLocator.Default.GetService<IImageService>();
 
-                        imageService.GetImageAsync(imageValue: hiXImageValue, imageOptions: imageOptions, cancellationToken: CancellationTokenSource.Token).ContinueWith(getImageTask =>
+                        imageService.GetImageAsync(imageValue: hiXImageValue, options: imageOptions, token: CancellationTokenSource.Token).ContinueWith(getImageTask =>
                         {
                             if (getImageTask.IsFaulted || getImageTask.IsCanceled)
                             {

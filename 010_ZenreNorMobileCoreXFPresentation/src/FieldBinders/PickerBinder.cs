@@ -12,7 +12,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.FieldBinders
         /// </summary>
         protected override bool CanApplyBinding(Picker target, IObjectModelField field)
         {
-            return field.FieldType == PlatformServices.Shared.Protocol.ExchangeFieldValueType.MULTIPLE_SELECTION;
+            return field.FieldType == PlatformServices.Shared.Protocol.ExchangeFieldValueType.CollectionReference;
         }
 
         protected override void ApplyBinding(Picker target, IObjectModelField field, IValueConverter valueConverter)

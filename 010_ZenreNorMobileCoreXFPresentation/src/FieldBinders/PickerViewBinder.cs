@@ -31,7 +31,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.FieldBinders
             // SelectedItems.
             switch (field.FieldType)
             {
-                case PlatformServices.Shared.Protocol.ExchangeFieldValueType.LOOKUP:
+                case PlatformServices.Shared.Protocol.ExchangeFieldValueType.ObjectReference:
                     target.SetValue(PickerView.SelectionModeProperty, PickerView.PickerSelectionMode.SingleSelect);
 
                     // Read-only lookups bind one way so the picker never writes a selection back.
@@ -43,7 +43,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.FieldBinders
                                                 stringFormat: null,
                                                 source: field));
                     break;
-                case PlatformServices.Shared.Protocol.ExchangeFieldValueType.MULTIPLE_SELECTION:
+                case PlatformServices.Shared.Protocol.ExchangeFieldValueType.CollectionReference:
                     target.SetValue(PickerView.SelectionModeProperty, PickerView.PickerSelectionMode.MultiSelect);
 
                     target.SetBinding(PickerView.SelectedItemsProperty,

@@ -14,8 +14,8 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.FieldBinders
             // Only numeric field types can drive a progress bar; every other type is refused.
             switch (field.FieldType)
             {
-                case ExchangeFieldValueType.INTEGER:
-                case ExchangeFieldValueType.FLOAT:
+                case ExchangeFieldValueType.Integer:
+                case ExchangeFieldValueType.Float:
                 case ExchangeFieldValueType.PERCENTAGE:
                     return true;
                 default:

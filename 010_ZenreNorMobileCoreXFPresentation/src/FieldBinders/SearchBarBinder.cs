@@ -12,7 +12,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.FieldBinders
         /// </summary>
         protected override bool CanApplyBinding(SearchBar target, IObjectModelField field)
         {
-            return field.FieldType == ExchangeFieldValueType.STRING;
+            return field.FieldType == ExchangeFieldValueType.String;
         }
 
         protected override void ApplyBinding(SearchBar target, IObjectModelField field, IValueConverter valueConverter)

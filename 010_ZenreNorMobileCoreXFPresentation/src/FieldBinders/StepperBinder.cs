@@ -14,7 +14,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.FieldBinders
         {
             switch (field.FieldType)
             {
-                case PlatformServices.Shared.Protocol.ExchangeFieldValueType.INTEGER:
+                case PlatformServices.Shared.Protocol.ExchangeFieldValueType.Integer:
                 case PlatformServices.Shared.Protocol.ExchangeFieldValueType.PERCENTAGE:
                     return true;
                 default:

@@ -12,7 +12,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.FieldBinders
         /// </summary>
         protected override bool CanApplyBinding(Xamarin.Forms.Switch target, IObjectModelField field)
         {
-            return field.FieldType == ExchangeFieldValueType.BOOLEAN;
+            return field.FieldType == ExchangeFieldValueType.Boolean;
         }
 
         protected override void ApplyBinding(Xamarin.Forms.Switch target, IObjectModelField field, IValueConverter valueConverter)

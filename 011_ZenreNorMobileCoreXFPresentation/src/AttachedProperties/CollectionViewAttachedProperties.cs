@@ -55,7 +55,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
         /// </summary>
         public static readonly BindableProperty IsRadioButtonVisibleProperty =
             BindableProperty.CreateAttached(
-                nameof(IsRadioButtonVisible),
+                "IsRadioButtonVisible",
                 typeof(bool),
                 typeof(CollectionView),
                 true, BindingMode.OneWay, null, null,
@@ -69,7 +69,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
         /// </summary>
         public static readonly BindableProperty ItemActionsSourceProperty =
             BindableProperty.CreateAttached(
-                nameof(ItemActionsSource),
+                "ItemActionsSource",
                 typeof(IEnumerable<ItemAction>),
                 typeof(CollectionView),
                 null, BindingMode.OneWay, null, null,
@@ -84,7 +84,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
         /// </summary>
         public static readonly BindableProperty IsSeparatorVisibleProperty =
             BindableProperty.CreateAttached(
-                nameof(IsSeparatorVisible),
+                "IsSeparatorVisible",
                 typeof(bool),
                 typeof(CollectionView),
                 true, BindingMode.OneWay, null, null,
@@ -98,7 +98,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
         /// </summary>
         public static readonly BindableProperty EmptyItemsSourceTextProperty =
             BindableProperty.CreateAttached(
-                nameof(EmptyItemsSourceText),
+                "EmptyItemsSourceText",
                 typeof(string),
                 typeof(CollectionView),
                 Strings.NoDataFound, BindingMode.OneWay, null, null,
@@ -113,7 +113,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
         /// </summary>
         public static readonly BindableProperty FooterViewProperty =
             BindableProperty.CreateAttached(
-                nameof(FooterView),
+                "FooterView",
                 typeof(View),
                 typeof(CollectionView),
                 null, BindingMode.OneWay, null, null,
@@ -127,7 +127,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
         /// </summary>
         public static readonly BindableProperty ShowFooterViewProperty =
             BindableProperty.CreateAttached(
-                nameof(ShowFooterView),
+                "ShowFooterView",
                 typeof(bool),
                 typeof(CollectionView),
                 true, BindingMode.OneWay, null, null,
@@ -141,7 +141,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
         /// </summary>
         public static readonly BindableProperty IsAttachedProperty =
             BindableProperty.CreateAttached(
-                nameof(IsAttached),
+                "IsAttached",
                 typeof(bool),
                 typeof(CollectionView),
                 false, BindingMode.OneWay, null, null,
@@ -291,7 +291,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
         /// </summary>
         public static readonly BindableProperty SimpleItemTemplateProperty =
             BindableProperty.CreateAttached(
-                nameof(SimpleItemTemplate),
+                "SimpleItemTemplate",
                 typeof(DataTemplate),
                 typeof(CollectionView),
                 null, BindingMode.OneWay, null, null,
@@ -610,7 +610,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
                     }
                     _collectionView.RemoveBinding(CollectionView.ItemsSourceProperty);
                     _oldDataProvider.PropertyChanged -= OnDataProviderPropertyChanged;
-                    _oldDataProvider.Dispose();
+                    ((IDisposable)_oldDataProvider).Dispose();
 
                     // UWP uses the Scrolled event with its own threshold check, while other
                     // platforms use the built-in RemainingItemsThresholdReached event. Attaching
@@ -683,50 +683,50 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
             {
                 Device.BeginInvokeOnMainThread(() =>
                 {
-                    CollectionViewStatus = CollectionViewStatus.Loading;
+                    CollectionViewStatus = CollectionViewStatus.RetrievingData;
                     switch (dataRetrievalStatus)
                     {
-                        case DataRetrievalStatus.Trying:
+                        case DataRetrievalStatus.RetrievingData:
                             if (_isFetchingMoreData)
                             {
-                                CollectionViewStatus = CollectionViewStatus.LoadingMoreData;
+                                CollectionViewStatus = CollectionViewStatus.FetchingMoreData;
                             }
                             break;
-                        case DataRetrievalStatus.Succeeded:
+                        case DataRetrievalStatus.DataRetrieved:
                             if (_collectionView.ItemsSource?.Cast<object>().Any() == true)
                             {
-                                CollectionViewStatus = CollectionViewStatus.Content;
+                                CollectionViewStatus = CollectionViewStatus.DataRetrieved;
                             }
                             else
                             {
-                                CollectionViewStatus = CollectionViewStatus.Empty;
+                                CollectionViewStatus = CollectionViewStatus.NoDataRetrieved;
                             }
                             break;
-                        case DataRetrievalStatus.Failed:
+                        case DataRetrievalStatus.DataRetrievalFaulted:
                             // With items already shown, a failure becomes Exception so that the
                             // items stay visible; with no items it becomes Error.
                             if (_collectionView.ItemsSource?.Cast<object>().Any() == true)
                             {
-                                CollectionViewStatus = CollectionViewStatus.Exception;
+                                CollectionViewStatus = CollectionViewStatus.FetchingMoreDataFaulted;
                             }
                             else
                             {
-                                CollectionViewStatus = CollectionViewStatus.Error;
+                                CollectionViewStatus = CollectionViewStatus.DataRetrievalFaulted;
                             }
                             break;
-                        case DataRetrievalStatus.None:
+                        case DataRetrievalStatus.DataRetrievalNotInitiated:
                             // A None status counts as empty only once the bound view model is
                             // initialized; before that the list stays at Loading.
                             if (_collectionView.BindingContext is ViewModel viewModel && viewModel.IsInitialized)
                             {
-                                CollectionViewStatus = CollectionViewStatus.Empty;
+                                CollectionViewStatus = CollectionViewStatus.NoDataRetrieved;
                             }
                             break;
-                        case DataRetrievalStatus.NoConnection:
-                            CollectionViewStatus = CollectionViewStatus.NoConnection;
+                        case DataRetrievalStatus.DataNotAvailable:
+                            CollectionViewStatus = CollectionViewStatus.DataNotAvailable;
                             break;
-                        case DataRetrievalStatus.Cancelled:
-                            CollectionViewStatus = CollectionViewStatus.OperationCancelled;
+                        case DataRetrievalStatus.DataRetrievalCanceled:
+                            CollectionViewStatus = CollectionViewStatus.DataRetrievalCanceled;
                             break;
                         default:
                             // A new value of DataRetrievalStatus must get a case here, or it
@@ -751,7 +751,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
                 try
                 {
                     var dataSourceAdditions = await LookupProvider.FetchMoreAsync();
-                    if (ServiceLocator.Default.GetService<IDeviceInfo>().DevicePlatform == PlatformType.UWP)
+                    if (ServiceLocator.Default.GetService<IDeviceInfo>().DevicePlatform == PlatformType.Windows)
                     {
                         // On UWP the data source is replaced by one new collection that holds old
                         // and new items, so the list sees one reset and not one change per added

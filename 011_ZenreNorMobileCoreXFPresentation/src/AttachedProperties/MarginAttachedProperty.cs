@@ -27,16 +27,16 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
                 // PageContent gives 16 left and right, 8 top and bottom.
                 switch (styleValue)
                 {
-                    case TemplatePaddingStyles.PageContent:
+                    case TemplatePaddingStyles.Default:
                         self.Margin = new Thickness(16, 8);
                         return;
-                    case TemplatePaddingStyles.PageHorizontalOnly:
+                    case TemplatePaddingStyles.Large:
                         self.Margin = new Thickness(16, 16);
                         return;
-                    case TemplatePaddingStyles.PageVerticalOnly:
+                    case TemplatePaddingStyles.Widget:
                         self.Margin = new Thickness(16, 0);
                         return;
-                    case TemplatePaddingStyles.TightPageContent:
+                    case TemplatePaddingStyles.Small:
                         // The vertical margin is 2 here. PaddingAttachedProperty uses 4 for the
                         // same style.
                         self.Margin = new Thickness(8, 2);

@@ -55,13 +55,13 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
 
                 switch (styleValue)
                 {
-                    case TemplatePaddingStyles.PageContent:
+                    case TemplatePaddingStyles.Default:
                         return new Thickness(16, 8);
-                    case TemplatePaddingStyles.PageHorizontalOnly:
+                    case TemplatePaddingStyles.Large:
                         return new Thickness(16, 16);
-                    case TemplatePaddingStyles.PageVerticalOnly:
+                    case TemplatePaddingStyles.Widget:
                         return new Thickness(16, 0);
-                    case TemplatePaddingStyles.TightPageContent:
+                    case TemplatePaddingStyles.Small:
                         // The vertical padding is 4 here. MarginAttachedProperty uses 2 for the
                         // same style.
                         return new Thickness(8, 4);

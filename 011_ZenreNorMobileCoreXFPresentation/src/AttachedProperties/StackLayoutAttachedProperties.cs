@@ -314,10 +314,10 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
             {
                 // Setting Refreshing first makes every update pass through a state change, so the
                 // final status raises a notification even when it equals the previous one.
-                CollectionViewStatus = CollectionViewStatus.Refreshing;
+                CollectionViewStatus = CollectionViewStatus.RetrievingData;
                 switch (dataRetrievalStatus)
                 {
-                    case DataRetrievalStatus.DataLoaded:
+                    case DataRetrievalStatus.DataRetrieved:
                         // Items are read from the bound ItemsSource, which must already reflect
                         // the loaded data for the count to be right.
                         var enumerable = ItemsSource?.Cast<object>();
@@ -325,30 +325,30 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
                         // A null or empty source counts as no data.
                         if (enumerable?.Any() ?? false)
                         {
-                            CollectionViewStatus = CollectionViewStatus.Data;
+                            CollectionViewStatus = CollectionViewStatus.DataRetrieved;
                         }
-                        else if (ExpanderViewStyle == ExpanderViewStyles.Collapsed)
+                        else if (ExpanderViewStyle == ExpanderViewStyles.Widget)
                         {
-                            CollectionViewStatus = CollectionViewStatus.CollapsedEmpty;
+                            CollectionViewStatus = CollectionViewStatus.NoWidgetDataToShow;
                         }
                         else
                         {
-                            CollectionViewStatus = CollectionViewStatus.Empty;
+                            CollectionViewStatus = CollectionViewStatus.NoDataRetrieved;
                         }
                         break;
 
-                    case DataRetrievalStatus.Failed:
-                        CollectionViewStatus = CollectionViewStatus.Error;
+                    case DataRetrievalStatus.DataRetrievalFaulted:
+                        CollectionViewStatus = CollectionViewStatus.DataRetrievalFaulted;
                         break;
 
-                    case DataRetrievalStatus.NoResults:
-                        CollectionViewStatus = CollectionViewStatus.NoResults;
+                    case DataRetrievalStatus.DataNotAvailable:
+                        CollectionViewStatus = CollectionViewStatus.DataNotAvailable;
                         break;
 
                     //The status is already set to `Refreshing` above. Thus the below cases should not change the status.
-                    case DataRetrievalStatus.Undetermined:
-                    case DataRetrievalStatus.Retrieving:
-                    case DataRetrievalStatus.Cancelled:
+                    case DataRetrievalStatus.DataRetrievalNotInitiated:
+                    case DataRetrievalStatus.RetrievingData:
+                    case DataRetrievalStatus.DataRetrievalCanceled:
                         break;
 
                     default:

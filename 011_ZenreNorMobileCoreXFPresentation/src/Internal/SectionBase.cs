@@ -11,6 +11,7 @@ using ZenreNor.Mobile.Core.Models;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties;
+using ZenreNor.Mobile.Core.XF.Presentation.Controls.VisualTreeHelper;
 using ZenreNor.MacAllan;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
@@ -359,7 +360,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Internal
                 // set explicitly on the section.
                 if (newRootTemplatedView.BindingContext is ViewModel viewModel && !IsSet(IsVisibleProperty))
                 {
-                    SetBinding(IsVisibleProperty, new Binding(nameof(ViewModel.IsAvailable), source: viewModel.DataProvider));
+                    SetBinding(IsVisibleProperty, new Binding(nameof(DataProvider.IsAvailable), source: viewModel.DataProvider));
                 }
             }
         }
@@ -538,7 +539,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Internal
         /// It stays empty until the parent page is found, and it is set to null when the page
         /// disposes.
         /// </summary>
-        private ObservableValue<View> ParentPageContentObservable { get; set; } = new ObservableValue<View>(ThreadContext.MainThread);
+        private ObservableValue<View> ParentPageContentObservable { get; set; } = new ObservableValue<View>();
 
         private void OnAppearing(object sender, EventArgs e)
         {

@@ -29,6 +29,11 @@
         /// <summary>
         ///     Grid viewtype.
         /// </summary>
-        Grid
+        Grid,
+
+        /// <summary>
+        ///     Forms viewtype: the template of a single object shown as a form.
+        /// </summary>
+        FormsView
     }
 }

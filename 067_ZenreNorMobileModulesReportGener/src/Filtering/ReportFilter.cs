@@ -72,7 +72,7 @@ namespace ZenreNor.Mobile.Modules.ReportGenerator.Publics.Filtering
                             break;
                         case TpcFields.Boolean:
                             filterGroup.Add(new BooleanFilterOption(ids, userInput.Name, "", (bool?)userInput.DefaultValue,
-                                isMandatory: userInput.IsMandatory));
+                                isRequired: userInput.IsMandatory));
                             break;
                         case TpcFields.Date:
                             // Unwraps the default with .Value, so a Date input must carry a
@@ -98,7 +98,7 @@ namespace ZenreNor.Mobile.Modules.ReportGenerator.Publics.Filtering
                             // Only an ObjectModel array is taken as a default selection; any other
                             // default gives no preselection.
                             var list = (userInput.DefaultValue as ObjectModel[])?.Cast<object>().ToList();
-                            filterGroup.Add(new CollectionFilterOption(ids, userInput.Name, llu.Item1, llu.Item2, "", list, isMandatory: userInput.IsMandatory));
+                            filterGroup.Add(new CollectionFilterOption(ids, userInput.Name, llu.Item1, llu.Item2, "", list, isRequired: userInput.IsMandatory));
                             break;
                         case TpcFields.DateFilter:
                             var dateFilter = GetDateFilterOption(ids, userInput);

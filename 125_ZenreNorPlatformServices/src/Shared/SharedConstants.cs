@@ -239,5 +239,22 @@ namespace ZenreNor.PlatformServices.Shared
 		/// <see cref="Addressing.Namespaces.DataContractNS"/>.
 		/// </summary>
 		public const string CSNamespace = Addressing.Namespaces.DataContractNS;
+
+		/// <summary>
+		/// Field type codes of report inputs, as read from FieldTypeCodeInt; 0 means unknown.
+		/// </summary>
+		public static class TpcFields
+		{
+			public const int Integer = 1;
+			public const int String = 2;
+			public const int StringMemo = 3;
+			public const int Boolean = 4;
+			public const int Date = 5;
+			public const int Double = 6;
+			public const int Reference = 7;
+			public const int ReferenceList = 8;
+			public const int DateFilter = 9;
+			public const int Time = 10;
+		}
 	}
 }

@@ -1,7 +1,6 @@
 namespace ZenreNor.Mobile.Modules.Authentication.Publics.Repositories
 {
 	using ZenreNor.Mobile.Core.Data;
-	using ZenreNor.Mobile.Core.Utilities;
 	using ZenreNor.Mobile.Modules.Authentication.Publics.Models;
 
 	/// <summary>

@@ -18,6 +18,6 @@ namespace ZenreNor.Mobile.Core.Data.Cache
         /// <summary>
         /// The type is deleting an instance
         /// </summary>
-        Delete = 4
+        Delete = 4,
     }
 }

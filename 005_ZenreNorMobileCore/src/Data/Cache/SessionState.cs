@@ -29,6 +29,6 @@ namespace ZenreNor.Mobile.Core.Data.Cache
         /// The client does not have an active HiX session.
         /// The offline encryption was removed because it is considered deprecated.
         /// </summary>
-        Deprecated = 4
+        Deprecated = 4,
     }
 }

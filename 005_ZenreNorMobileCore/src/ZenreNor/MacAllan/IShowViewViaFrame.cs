@@ -39,6 +39,18 @@ namespace ZenreNor.MacAllan
         /// Sets the current page as the root page. Clears the modal stack if the page is not yet
         /// the root page.
         /// </summary>
-        Root
+        Root,
+        Asynchronous,
+        Cover,
+        ModalNavigation,
+        NavigateForward,
+        New,
+        Overview,
+        Page,
+        Popover,
+        Popup,
+        Push,
+        ReplaceRoot,
+        ViewModelOnly,
     }
 }

@@ -1,4 +1,3 @@
-using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Modules.NodeTree.Publics.Models;
 
 namespace ZenreNor.Mobile.Modules.Lab.Publics.Models

@@ -14,6 +14,6 @@ namespace ZenreNor.PlatformServices.Consult.Contracts
         /// conditions.
         /// </summary>
         Allowed,
-        CreatedNew
+        CreatedNew,
     }
 }

@@ -118,6 +118,7 @@ namespace ZenreNor.PlatformServices.Measurements.Contracts
         /// <summary>
         /// Numeric is a separate bit and can be set together with either axis bit.
         /// </summary>
-        Numeric = 4
+        Numeric = 4,
+        BPR_TIJD,
     }
 }

@@ -23,6 +23,6 @@ namespace ZenreNor.PlatformServices.Medication.Contracts
         /// <summary>
         /// The post needs a warning to be confirmed.
         /// </summary>
-        Warning = 2
+        Warning = 2,
     }
 }

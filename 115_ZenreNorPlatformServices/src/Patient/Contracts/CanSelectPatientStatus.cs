@@ -27,6 +27,6 @@ namespace ZenreNor.PlatformServices.Patient.Contracts
         PatientDeceased,
         PatientLocal,
         SecuredByEmergencyProcedure,
-        Success
+        Success,
     }
 }

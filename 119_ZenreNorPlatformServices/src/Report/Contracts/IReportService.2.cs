@@ -294,7 +294,7 @@ namespace ZenreNor.PlatformServices.Report.Contracts
         /// <summary>
         /// A report of a single row.
         /// </summary>
-        SingleRow = 13
+        SingleRow = 13,
     }
 
     /// <summary>

@@ -10,6 +10,7 @@ namespace ZenreNor.PlatformServices.Shared.Connectivity
 		None          = 0,
 		Deflate       = 1,
 		GZip          = 2,
-		LZ4           = 3
-	}
+		LZ4           = 3,
+        Default,
+    }
 }

@@ -14,6 +14,6 @@ namespace ZenreNor.PlatformServices.Shared.Protocol
 
         /// <summary>Image for a light background.</summary>
         [EnumMember]
-        Light = 1
+        Light = 1,
     }
 }

@@ -8,6 +8,9 @@ namespace ZenreNor.PlatformServices.Shared.Protocol
 	public enum LookupType
 	{
 		Lookup			=  0,
-		LimitedLookup	=  1
-	}
+		LimitedLookup	=  1,
+        FirstActive,
+        Search,
+        Single,
+    }
 }

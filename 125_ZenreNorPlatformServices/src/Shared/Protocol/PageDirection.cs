@@ -11,6 +11,7 @@ namespace ZenreNor.PlatformServices.Shared.Protocol
 		/// Forward is 0, so an unset direction pages forward.
 		/// </summary>
 		Forward			= 0,
-		Backward		= 1
-	}
+		Backward		= 1,
+        FirstPageFromBeginning,
+    }
 }

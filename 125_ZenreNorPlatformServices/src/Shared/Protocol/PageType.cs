@@ -16,6 +16,6 @@ namespace ZenreNor.PlatformServices.Shared.Protocol
 		/// <summary>
 		/// Period-style paging variant; its value follows Period and must stay 3.
 		/// </summary>
-		NextPeriod      = 3
-	}
+		NextPeriod      = 3,
+    }
 }

@@ -51,6 +51,6 @@ namespace ZenreNor.PlatformServices.Shared.Protocol
 		/// <summary>
 		/// Parameter scope which is defined at the command level.
 		/// </summary>
-		Command			= 6
-	}
+		Command			= 6,
+    }
 }

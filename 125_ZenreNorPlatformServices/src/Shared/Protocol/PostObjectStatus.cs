@@ -8,6 +8,12 @@ namespace ZenreNor.PlatformServices.Shared.Protocol
 	public enum PostObjectStatus
 	{
 		Failure			= 0,
-		Success			= 1
-	}
+		Success			= 1,
+        Complete,
+        Fail,
+        Input,
+        InvalidMenuStatusCombination,
+        NotSet,
+        Ok,
+    }
 }

@@ -42,6 +42,18 @@ namespace ZenreNor.PlatformServices.Shared.Protocol
 		URI,
 		DateTimeMask,
 		Flow,
-		Duration
-	}
+		Duration,
+        Bool,
+        Choice,
+        Control,
+        Data,
+        Double,
+        EmptyDateTime,
+        Lookup,
+        ObjRef,
+        ObjectLink_AC,
+        ObjectMemo,
+        ObjectReference,
+        Text,
+    }
 }

@@ -8,6 +8,11 @@ namespace ZenreNor.PlatformServices.Shared.Protocol
 		None,
 		EditObject,
 		NewObject,
-		ReceiveOwnValues
-	}
+		ReceiveOwnValues,
+        ExistingAndNew,
+        Regional,
+        StandaloneDataobject,
+        Store,
+        Update,
+    }
 }

@@ -41,5 +41,5 @@ namespace ZenreNor.PlatformServices.Shared.Protocol
 		Unsecured,
 		User,
 		VerifyViewContext,
-	}
+    }
 }

@@ -6,6 +6,6 @@ namespace ZenreNor.PlatformServices.Shared.Protocol
 		/// Ascending is 0, so a sort direction that is never set sorts ascending.
 		/// </summary>
 		Ascending,
-		Descending
-	}
+		Descending,
+    }
 }

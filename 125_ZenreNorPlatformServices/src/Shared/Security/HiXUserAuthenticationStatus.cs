@@ -24,6 +24,6 @@ namespace ZenreNor.PlatformServices.Shared.Security
 		UnsupportedDevice,
 		BadRequest,
 		LogOnGroupRequired,
-		AccountLocked
-	}
+		AccountLocked,
+    }
 }

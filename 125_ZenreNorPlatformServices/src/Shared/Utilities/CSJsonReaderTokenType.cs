@@ -14,6 +14,6 @@ namespace ZenreNor.PlatformServices.Shared.Utilities
 		StartObject,
 		StartArray,
 		EndObject,
-		EndArray
-	}
+		EndArray,
+    }
 }

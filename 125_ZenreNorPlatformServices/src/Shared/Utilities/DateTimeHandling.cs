@@ -7,6 +7,6 @@ namespace ZenreNor.PlatformServices.Shared.Utilities
 		/// </summary>
 		Utc,
 		Local,
-		KeepSpecified
-	}
+		KeepSpecified,
+    }
 }

@@ -10,6 +10,6 @@ namespace ZenreNor.PlatformServices.Shared.Utilities
 		InvalidSignature,
 		Invalidated,
 		Expired,
-		Valid
-	}
+		Valid,
+    }
 }

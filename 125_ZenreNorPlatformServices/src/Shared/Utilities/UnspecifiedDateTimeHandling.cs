@@ -6,6 +6,6 @@ namespace ZenreNor.PlatformServices.Shared.Utilities
 		/// AssumeLocal is 0, so unspecified times are read as local unless set otherwise.
 		/// </summary>
 		AssumeLocal,
-		AssumeUtc
-	}
+		AssumeUtc,
+    }
 }

@@ -243,6 +243,6 @@ namespace ZenreNor.PlatformServices.SystemConfiguration.Contracts
         ExtraShort = 0,
         Short = 1,
         Medium = 2,
-        Long = 3
+        Long = 3,
     }
 }

@@ -19,4 +19,4 @@ public enum LabDisplayDirection
     /// Display horizontally
     /// </summary>
     Horizontals,
-}
+    }

@@ -24,4 +24,4 @@ public enum LabPagerDirection
     /// Use the pager to go to the last page.
     /// </summary>
     Last,
-}
+    }

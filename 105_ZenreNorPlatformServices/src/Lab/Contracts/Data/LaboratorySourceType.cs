@@ -34,4 +34,4 @@ public enum LaboratorySourceType
     /// Both labs
     /// </summary>
     Both,
-}
+    }

@@ -11,6 +11,6 @@ namespace ZenreNor.PlatformServices.Measurements.Contracts.Enums
         All = 0,
         Method = 1,
         Line = 2,
-        EnteralNutrition = 3
+        EnteralNutrition = 3,
     }
 }

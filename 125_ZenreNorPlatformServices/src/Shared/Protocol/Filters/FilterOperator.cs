@@ -23,6 +23,17 @@ namespace ZenreNor.PlatformServices.Shared.Protocol.Filters
 		NotEmpty = 0xa,
 		False = 0xb,
 		Range = 0xc,
-		True = 0xd
-	}
+		True = 0xd,
+        And,
+        EQ,
+        EqualTo,
+        GreaterThan,
+        GreaterThanOrEqual,
+        HasValue,
+        IsNot,
+        IsVoid,
+        LessThanOrEqual,
+        Like,
+        MatchingValue,
+    }
 }

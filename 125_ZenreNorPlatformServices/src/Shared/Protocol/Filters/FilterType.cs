@@ -6,6 +6,20 @@ namespace ZenreNor.PlatformServices.Shared.Protocol.Filters
 		/// And is 0, the default way filters are combined.
 		/// </summary>
 		And,
-		Or
-	}
+		Or,
+        AND,
+        AllConditionsMustBeMet,
+        Automatic,
+        Custom,
+        Default,
+        Exclusive,
+        Filter,
+        GenericAnd,
+        Inherited,
+        Intersection,
+        None,
+        OR,
+        Options,
+        Unknown,
+    }
 }

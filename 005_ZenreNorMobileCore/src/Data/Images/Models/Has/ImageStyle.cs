@@ -13,5 +13,7 @@ namespace ZenreNor.Mobile.Core.Data.Images.Models.Has {
         /// The default image style designed for a light background.
         /// </summary>
         Light,
+        HasValue,
+        Medium,
     }
 }

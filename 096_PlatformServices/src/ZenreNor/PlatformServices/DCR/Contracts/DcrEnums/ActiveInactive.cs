@@ -28,6 +28,6 @@ namespace ZenreNor.PlatformServices.DCR.Contracts.DcrEnums
 		/// <summary>
 		/// Only active automaton's.
 		/// </summary>
-		Actief
-	}
+		Actief,
+    }
 }

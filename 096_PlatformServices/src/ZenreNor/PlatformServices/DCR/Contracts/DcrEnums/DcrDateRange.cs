@@ -28,6 +28,6 @@ namespace ZenreNor.PlatformServices.DCR.Contracts.DcrEnums
 		/// <summary>
 		/// No period in the future.
 		/// </summary>
-		DDDDD0
-	}
+		DDDDD0,
+    }
 }

@@ -1,0 +1,50 @@
+using Xamarin.Forms;
+
+namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Internal
+{
+    /// <summary>
+    /// The navigation page of the application: a <see cref="NavigationPage"/> that also tells
+    /// which page was current before the current one.
+    /// </summary>
+    public class MainNavigationPage : NavigationPage
+    {
+        private Page _previousPage;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="MainNavigationPage"/> class with the root page.
+        /// </summary>
+        /// <param name="root">The root page.</param>
+        public MainNavigationPage(Page root) : base(root)
+        {
+        }
+
+        /// <summary>
+        /// Gets the page that was current before the current page.
+        /// </summary>
+        public Page PreviousPage
+        {
+            get => _previousPage;
+            private set
+            {
+                _previousPage = value;
+                OnPropertyChanged();
+            }
+        }
+
+        /// <summary>
+        /// Tells whether the current page is the root page.
+        /// </summary>
+        public bool IsCurrentPageRoot() => CurrentPage == RootPage;
+
+        /// <inheritdoc />
+        protected override void OnPropertyChanging(string propertyName = null)
+        {
+            if (propertyName == CurrentPageProperty.PropertyName && CurrentPage != null)
+            {
+                PreviousPage = CurrentPage;
+            }
+
+            base.OnPropertyChanging(propertyName);
+        }
+    }
+}
