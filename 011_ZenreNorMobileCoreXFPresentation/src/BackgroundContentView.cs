@@ -174,24 +174,24 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
         {
             // Loading is set first, so NotConfigured, Loading and Cancelled leave it at Loading,
             // and two change notifications can be raised per call.
-            CollectionViewStatus = CollectionViewStatus.RetrievingData;
+            CollectionViewStatus = CollectionViewStatus.Loading;
 
             switch (dataRetrievalStatus)
             {
                 case DataRetrievalStatus.DataRetrieved:
                     // A null provider or zero items counts as empty.
                     if (DataProvider?.ItemCount > 0)
-                        CollectionViewStatus = CollectionViewStatus.DataRetrieved;
+                        CollectionViewStatus = CollectionViewStatus.ContentPresent;
                     else
-                        CollectionViewStatus = CollectionViewStatus.NoDataRetrieved;
+                        CollectionViewStatus = CollectionViewStatus.DataProviderEmpty;
                     break;
 
                 case DataRetrievalStatus.DataRetrievalFaulted:
-                    CollectionViewStatus = CollectionViewStatus.DataRetrievalFaulted;
+                    CollectionViewStatus = CollectionViewStatus.DataProviderError;
                     break;
 
                 case DataRetrievalStatus.DataNotAvailable:
-                    CollectionViewStatus = CollectionViewStatus.DataNotAvailable;
+                    CollectionViewStatus = CollectionViewStatus.UriEmpty;
                     break;
 
                 case DataRetrievalStatus.DataRetrievalNotInitiated:

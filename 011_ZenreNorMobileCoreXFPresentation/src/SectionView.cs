@@ -15,7 +15,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
         /// <summary>
         /// Identifies the <see cref="SectionStyle"/> bindable property.
         /// </summary>
-        public static readonly BindableProperty SectionStyleProperty = BindableProperty.Create(nameof(SectionStyle), typeof(SectionType), typeof(SectionView), SectionType.Group, BindingMode.OneWay, propertyChanged: (b, o, n) => ((SectionView)b).OnSectionStyleChanged());
+        public static readonly BindableProperty SectionStyleProperty = BindableProperty.Create(nameof(SectionStyle), typeof(SectionType), typeof(SectionView), SectionType.Normal, BindingMode.OneWay, propertyChanged: (b, o, n) => ((SectionView)b).OnSectionStyleChanged());
 
         /// <summary>
         /// Gets or sets the style of this <see cref="SectionView"/>.
@@ -63,9 +63,9 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
             // true. Setting SectionStyle here raises this handler again with Separated, which does
             // not match, so the recursion stops after one level. Choosing another style later does
             // not reset ExtraLarge.
-            if (SectionStyle == SectionType.ExtraLarge)
+            if (SectionStyle == SectionType.SeparatedExtraLarge)
             {
-                SectionStyle = SectionType.Large;
+                SectionStyle = SectionType.Separated;
                 ExtraLarge = true;
             }
         }

@@ -56,7 +56,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
 
 		public static readonly BindableProperty PaddingStyleProperty =
 			BindableProperty.Create(nameof(PaddingStyle), typeof(TemplatePaddingStyles), typeof(TemplatesView),
-				TemplatePaddingStyles.Default, BindingMode.TwoWay);
+				TemplatePaddingStyles.FormsDefault, BindingMode.TwoWay);
 
 		public static readonly BindableProperty SeparatorStyleProperty =
 			BindableProperty.Create(nameof(SeparatorStyle), typeof(SeparatorStyles), typeof(TemplatesView),

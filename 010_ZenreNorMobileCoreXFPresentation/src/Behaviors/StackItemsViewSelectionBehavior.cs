@@ -203,7 +203,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Behaviors
                     templatedGrid.SelectionIndicatorResourceKeyPair = CollectionViewAttachedProperties.CheckboxIndicatorSourcePair;
                     templatedGrid.Touched += OnTouched;
                     break;
-                case ExtendedListViewSelectionMode.SingleToCommand:
+                case ExtendedListViewSelectionMode.Command:
                     templatedGrid.IsSelectionIndicatorVisible = false;
                     templatedGrid.IsSelected = false;
                     templatedGrid.SelectionIndicatorResourceKeyPair = new KeyValuePair<string, string>(null, null);
@@ -273,7 +273,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Behaviors
                         }
 
                         break;
-                    case ExtendedListViewSelectionMode.SingleToCommand:
+                    case ExtendedListViewSelectionMode.Command:
                         // The item is the command parameter. Nothing happens if there is no
                         // command or if CanExecute returns false.
                         if (Command != null && Command.CanExecute(item))

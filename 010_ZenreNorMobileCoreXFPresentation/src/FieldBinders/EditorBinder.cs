@@ -19,9 +19,9 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.FieldBinders
                 case PlatformServices.Shared.Protocol.ExchangeFieldValueType.ImPrecise:
                 case PlatformServices.Shared.Protocol.ExchangeFieldValueType.Byte:
                 case PlatformServices.Shared.Protocol.ExchangeFieldValueType.SByte:
-                case PlatformServices.Shared.Protocol.ExchangeFieldValueType.Integer64:
+                case PlatformServices.Shared.Protocol.ExchangeFieldValueType.Int64:
                 case PlatformServices.Shared.Protocol.ExchangeFieldValueType.Guid:
-                case PlatformServices.Shared.Protocol.ExchangeFieldValueType.Float:
+                case PlatformServices.Shared.Protocol.ExchangeFieldValueType.Decimal:
                 case PlatformServices.Shared.Protocol.ExchangeFieldValueType.Number:
                     return true;
                 default:

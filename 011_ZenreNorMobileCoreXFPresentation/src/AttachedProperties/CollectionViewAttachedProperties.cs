@@ -683,23 +683,23 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
             {
                 Device.BeginInvokeOnMainThread(() =>
                 {
-                    CollectionViewStatus = CollectionViewStatus.RetrievingData;
+                    CollectionViewStatus = CollectionViewStatus.Loading;
                     switch (dataRetrievalStatus)
                     {
                         case DataRetrievalStatus.RetrievingData:
                             if (_isFetchingMoreData)
                             {
-                                CollectionViewStatus = CollectionViewStatus.FetchingMoreData;
+                                CollectionViewStatus = CollectionViewStatus.LoadingMoreData;
                             }
                             break;
                         case DataRetrievalStatus.DataRetrieved:
                             if (_collectionView.ItemsSource?.Cast<object>().Any() == true)
                             {
-                                CollectionViewStatus = CollectionViewStatus.DataRetrieved;
+                                CollectionViewStatus = CollectionViewStatus.Content;
                             }
                             else
                             {
-                                CollectionViewStatus = CollectionViewStatus.NoDataRetrieved;
+                                CollectionViewStatus = CollectionViewStatus.Empty;
                             }
                             break;
                         case DataRetrievalStatus.DataRetrievalFaulted:
@@ -707,11 +707,11 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
                             // items stay visible; with no items it becomes Error.
                             if (_collectionView.ItemsSource?.Cast<object>().Any() == true)
                             {
-                                CollectionViewStatus = CollectionViewStatus.FetchingMoreDataFaulted;
+                                CollectionViewStatus = CollectionViewStatus.Exception;
                             }
                             else
                             {
-                                CollectionViewStatus = CollectionViewStatus.DataRetrievalFaulted;
+                                CollectionViewStatus = CollectionViewStatus.Error;
                             }
                             break;
                         case DataRetrievalStatus.DataRetrievalNotInitiated:
@@ -719,14 +719,14 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
                             // initialized; before that the list stays at Loading.
                             if (_collectionView.BindingContext is ViewModel viewModel && viewModel.IsInitialized)
                             {
-                                CollectionViewStatus = CollectionViewStatus.NoDataRetrieved;
+                                CollectionViewStatus = CollectionViewStatus.Empty;
                             }
                             break;
                         case DataRetrievalStatus.DataNotAvailable:
-                            CollectionViewStatus = CollectionViewStatus.DataNotAvailable;
+                            CollectionViewStatus = CollectionViewStatus.NoConnection;
                             break;
                         case DataRetrievalStatus.DataRetrievalCanceled:
-                            CollectionViewStatus = CollectionViewStatus.DataRetrievalCanceled;
+                            CollectionViewStatus = CollectionViewStatus.OperationCancelled;
                             break;
                         default:
                             // A new value of DataRetrievalStatus must get a case here, or it
@@ -751,7 +751,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
                 try
                 {
                     var dataSourceAdditions = await LookupProvider.FetchMoreAsync();
-                    if (ServiceLocator.Default.GetService<IDeviceInfo>().DevicePlatform == PlatformType.Windows)
+                    if (ServiceLocator.Default.GetService<IDeviceInfo>().DevicePlatform == PlatformType.UWP)
                     {
                         // On UWP the data source is replaced by one new collection that holds old
                         // and new items, so the list sees one reset and not one change per added

@@ -27,16 +27,16 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
                 // PageContent gives 16 left and right, 8 top and bottom.
                 switch (styleValue)
                 {
-                    case TemplatePaddingStyles.Default:
+                    case TemplatePaddingStyles.PageContent:
                         self.Margin = new Thickness(16, 8);
                         return;
-                    case TemplatePaddingStyles.Large:
+                    case TemplatePaddingStyles.PageHorizontalOnly:
                         self.Margin = new Thickness(16, 16);
                         return;
-                    case TemplatePaddingStyles.Widget:
+                    case TemplatePaddingStyles.PageVerticalOnly:
                         self.Margin = new Thickness(16, 0);
                         return;
-                    case TemplatePaddingStyles.Small:
+                    case TemplatePaddingStyles.TightPageContent:
                         // The vertical margin is 2 here. PaddingAttachedProperty uses 4 for the
                         // same style.
                         self.Margin = new Thickness(8, 2);

@@ -55,13 +55,13 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
 
                 switch (styleValue)
                 {
-                    case TemplatePaddingStyles.Default:
+                    case TemplatePaddingStyles.PageContent:
                         return new Thickness(16, 8);
-                    case TemplatePaddingStyles.Large:
+                    case TemplatePaddingStyles.PageHorizontalOnly:
                         return new Thickness(16, 16);
-                    case TemplatePaddingStyles.Widget:
+                    case TemplatePaddingStyles.PageVerticalOnly:
                         return new Thickness(16, 0);
-                    case TemplatePaddingStyles.Small:
+                    case TemplatePaddingStyles.TightPageContent:
                         // The vertical padding is 4 here. MarginAttachedProperty uses 2 for the
                         // same style.
                         return new Thickness(8, 4);

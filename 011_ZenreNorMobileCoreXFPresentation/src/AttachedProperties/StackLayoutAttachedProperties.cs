@@ -314,7 +314,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
             {
                 // Setting Refreshing first makes every update pass through a state change, so the
                 // final status raises a notification even when it equals the previous one.
-                CollectionViewStatus = CollectionViewStatus.RetrievingData;
+                CollectionViewStatus = CollectionViewStatus.Refreshing;
                 switch (dataRetrievalStatus)
                 {
                     case DataRetrievalStatus.DataRetrieved:
@@ -325,24 +325,24 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
                         // A null or empty source counts as no data.
                         if (enumerable?.Any() ?? false)
                         {
-                            CollectionViewStatus = CollectionViewStatus.DataRetrieved;
+                            CollectionViewStatus = CollectionViewStatus.Data;
                         }
-                        else if (ExpanderViewStyle == ExpanderViewStyles.Widget)
+                        else if (ExpanderViewStyle == ExpanderViewStyles.Collapsed)
                         {
-                            CollectionViewStatus = CollectionViewStatus.NoWidgetDataToShow;
+                            CollectionViewStatus = CollectionViewStatus.CollapsedEmpty;
                         }
                         else
                         {
-                            CollectionViewStatus = CollectionViewStatus.NoDataRetrieved;
+                            CollectionViewStatus = CollectionViewStatus.Empty;
                         }
                         break;
 
                     case DataRetrievalStatus.DataRetrievalFaulted:
-                        CollectionViewStatus = CollectionViewStatus.DataRetrievalFaulted;
+                        CollectionViewStatus = CollectionViewStatus.Error;
                         break;
 
                     case DataRetrievalStatus.DataNotAvailable:
-                        CollectionViewStatus = CollectionViewStatus.DataNotAvailable;
+                        CollectionViewStatus = CollectionViewStatus.NoResults;
                         break;
 
                     //The status is already set to `Refreshing` above. Thus the below cases should not change the status.

@@ -133,7 +133,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Internal
                 case ToastType.Error:
                     TextColor = (Color)Application.Current.Resources["LabelErrorMessageForegroundBrush"];
                     break;
-                case ToastType.Success:
+                case ToastType.Accessibility:
                     TextColor = (Color)Application.Current.Resources["LabelTintForegroundBrush"];
                     break;
                 case ToastType.Info:
