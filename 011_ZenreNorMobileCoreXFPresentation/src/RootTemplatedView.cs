@@ -491,7 +491,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
                         // The sheet is built lazily and reused afterwards. It holds both
                         // collections, so later additions show up in it, but Title is captured
                         // only at first creation.
-                        _floatingActionButtonSheet = new FabSheetContentPage(_globalFloatingActionButtonItems, FloatingActionButtonItems, Title);
+                        _floatingActionButtonSheet = new FabSheetContentPage(_globalFloatingActionButtonItems, FloatingActionButtonItems, Title as string);
                     }
 
                     // The sheet opens expanded when local and global items together exceed

@@ -67,7 +67,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
         ///     The bindable property for setting and getting the image key.
         /// </summary>
         public static readonly BindableProperty ImageKeyProperty = BindableProperty.CreateAttached(
-            "ImageKey", typeof(string), typeof(HiXImageKeyAttachedProperty), propertyChanged: (b, o, n) =>
+            "ImageKey", typeof(string), typeof(HiXImageKeyAttachedProperty), null, propertyChanged: (b, o, n) =>
             {
                 // Reading the controller is what attaches one to the image the first time a key is
                 // set.

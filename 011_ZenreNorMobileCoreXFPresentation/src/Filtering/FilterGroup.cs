@@ -18,6 +18,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Filtering
     {
         private readonly StackLayout _filtersSection = new StackLayout();
         private readonly Dictionary<Filter, PrimaryFilter> _primaryFilters = new Dictionary<Filter, PrimaryFilter>();
+        private readonly FilterType _filterType;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="FilterGroup"/> class with the filters of the core group.
@@ -27,6 +28,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Filtering
         {
             CollectionChanged += OnCollectionChanged;
             Title = filterGroup.Title;
+            _filterType = filterGroup.FilterType;
 
             if (!string.IsNullOrEmpty(Title))
             {
@@ -75,13 +77,14 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Filtering
         public bool IsAnyFilterActive => this.Any(filter => filter.IsActive);
 
         /// <summary>
-        /// Gets the set of the filter expressions of the filters of the group, which must all hold.
+        /// Gets the set of the filter expressions of the filters of the group, combined as the core
+        /// group says.
         /// </summary>
         public FilterSet FilterSet
         {
             get
             {
-                var filterSet = new FilterSet(FilterType.And);
+                var filterSet = new FilterSet(_filterType);
                 filterSet.Filters.AddRange(this.SelectMany(filter => filter.FilterExpressions));
 
                 return filterSet;

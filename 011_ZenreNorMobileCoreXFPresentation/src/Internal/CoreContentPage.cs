@@ -215,7 +215,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Internal
             navigationTitleViewViewModelPair ??= CreateDefaultTitleView(Title);
             if (rootTemplatedViewContent?.ShowTitle ?? false)
             {
-                navigationTitleViewViewModelPair = CreateDefaultTitleView(rootTemplatedViewContent.Title);
+                navigationTitleViewViewModelPair = CreateDefaultTitleView(rootTemplatedViewContent.Title as string);
             }
 
             // Initialization runs once; a title view model that is already initialized is reused

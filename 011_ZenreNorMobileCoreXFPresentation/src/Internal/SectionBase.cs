@@ -360,7 +360,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Internal
                 // set explicitly on the section.
                 if (newRootTemplatedView.BindingContext is ViewModel viewModel && !IsSet(IsVisibleProperty))
                 {
-                    SetBinding(IsVisibleProperty, new Binding(nameof(DataProvider.IsAvailable), source: viewModel.DataProvider));
+                    SetBinding(IsVisibleProperty, new Binding(nameof(viewModel.DataProvider.IsAvailable), source: viewModel.DataProvider));
                 }
             }
         }

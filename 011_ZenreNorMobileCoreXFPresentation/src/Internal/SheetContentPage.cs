@@ -4,7 +4,9 @@ using System.Threading.Tasks;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Core.Services.Interface;
 using Xamarin.Forms;
+using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
+using Application = Xamarin.Forms.Application;
 
 namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Internal {
 

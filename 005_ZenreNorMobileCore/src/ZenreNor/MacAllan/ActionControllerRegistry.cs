@@ -49,7 +49,8 @@ namespace ZenreNor.MacAllan
 			// Abstract and open generic types are skipped because they cannot be instantiated.
 			var actionControllerTypes = module.GetType().Assembly.GetTypes()
 				.Where(t => typeof(ActionController).IsAssignableFrom(t) && !t.IsAbstract && !t.ContainsGenericParameters);
-			foreach (var t in actionControllerTypes)
+			// All modules share one assembly here, so a controller found by an earlier module's scan is not added twice.
+			foreach (var t in actionControllerTypes.Where(t => !_registeredActionControllers.ContainsKey(ActionUri.ControllerNameFromControllerType(t))))
 			{
 				RegisterController(t);
 			}

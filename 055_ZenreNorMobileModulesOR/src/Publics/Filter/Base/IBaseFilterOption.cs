@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using ZenreNor.Mobile.Core.Filtering;
 
 namespace ZenreNor.Mobile.Modules.OR.Publics.Filter.Base
 {
@@ -31,7 +30,7 @@ namespace ZenreNor.Mobile.Modules.OR.Publics.Filter.Base
         /// <summary>
         /// The filter shown in the filter screen for the option.
         /// </summary>
-        Filter Filter { get; }
+        ZenreNor.Mobile.Core.Filtering.Filter Filter { get; }
 
         /// <summary>
         /// Loads the persisted choice.
