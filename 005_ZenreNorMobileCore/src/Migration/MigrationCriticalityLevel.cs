@@ -14,6 +14,6 @@ namespace ZenreNor.Mobile.Core.Migration
         /// The migration is not critical. Failure of this migration will not stop the app.
         /// </summary>
         NonCritical,
-        Error,
+        Error = Critical,
     }
 }

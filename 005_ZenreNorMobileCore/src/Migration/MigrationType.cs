@@ -24,7 +24,7 @@ namespace ZenreNor.Mobile.Core.Migration
         /// Indicates that this is a user dependant migration.
         /// </summary>
         UserDependent,
-        Online,
-        Single,
+        Online = UserIndependent,
+        Single = UserDependent,
     }
 }

@@ -3,7 +3,6 @@ using Xamarin.Forms;
 
 namespace ZenreNor.Mobile.Core.XF.Presentation.ResourceDictionaries
 {
-	[XamlFilePath("ResourceDictionaries\\Colors.xaml")]
 	public partial class Colors : ResourceDictionary
 	{
 		public Colors()

@@ -3,7 +3,6 @@ using Xamarin.Forms;
 
 namespace ZenreNor.Mobile.Core.XF.Presentation.ResourceDictionaries
 {
-	[XamlFilePath("ResourceDictionaries\\OnPlatformsSettings.xaml")]
 	public partial class OnPlatformsSettings : ResourceDictionary
 	{
 		public OnPlatformsSettings()

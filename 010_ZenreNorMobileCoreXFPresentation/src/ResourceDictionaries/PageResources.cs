@@ -3,7 +3,6 @@ using Xamarin.Forms;
 
 namespace ZenreNor.Mobile.Core.XF.Presentation.ResourceDictionaries
 {
-    [XamlFilePath("ResourceDictionaries\\PageResources.xaml")]
     public partial class PageResources : ResourceDictionary
     {
         public PageResources()

@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace ZenreNor.Mobile.Core.XF.Presentation.Views
 {
-    [XamlFilePath("Views\\AboutView.xaml")]
     public sealed partial class AboutView : RootContentView, IAboutView
     {
         public AboutView()

@@ -6,7 +6,6 @@ using ZenreNor.Mobile.Core.XF.Presentation.Controls;
 
 namespace ZenreNor.Mobile.Core.XF.Presentation.Views
 {
-    [XamlFilePath("Views\\AppStorageMenuView.xaml")]
     public partial class AppStorageMenuView : RootContentView, IAppStorageMenuView
     {
         public AppStorageMenuView()

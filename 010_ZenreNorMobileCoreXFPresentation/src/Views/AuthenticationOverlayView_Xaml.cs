@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace ZenreNor.Mobile.Core.XF.Presentation.Views
 {
-    [XamlFilePath("Views\\AuthenticationOverlayView.xaml")]
     public sealed partial class AuthenticationOverlayView : RootContentView, IAuthenticationOverlayView
     {
         public AuthenticationOverlayView()

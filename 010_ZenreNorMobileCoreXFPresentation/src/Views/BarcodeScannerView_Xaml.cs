@@ -7,7 +7,6 @@ using ZenreNor.Mobile.Core.XF.Presentation.Views;
 
 namespace ZenreNor.Mobile.Core.XF.Presentation.Views
 {
-    [XamlFilePath("Views\\BarcodeScannerView.xaml")]
     public partial class BarcodeScannerView : RootContentView, IBarcodeScannerView
     {
         public BarcodeScannerView()

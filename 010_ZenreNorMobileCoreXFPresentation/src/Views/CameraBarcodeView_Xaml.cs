@@ -7,7 +7,6 @@ using ZenreNor.Mobile.Core.XF.Presentation.Views;
 
 namespace ZenreNor.Mobile.Core.XF.Presentation.Views
 {
-    [XamlFilePath("Views\\CameraBarcodeView.xaml")]
     public partial class CameraBarcodeView : RootContentView, ICameraBarcodeView
     {
         public CameraBarcodeView()

@@ -7,7 +7,6 @@ using ZenreNor.Mobile.Core.XF.Presentation.Controls;
 
 namespace ZenreNor.Mobile.Core.XF.Presentation.Views
 {
-    [XamlFilePath("Views\\HelpView.xaml")]
     public partial class HelpView : RootContentView,IHelpView
     {
         public HelpView()

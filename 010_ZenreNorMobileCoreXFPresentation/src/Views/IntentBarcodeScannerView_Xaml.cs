@@ -7,7 +7,6 @@ using ZenreNor.Mobile.Core.XF.Presentation.Views;
 
 namespace ZenreNor.Mobile.Core.XF.Presentation.Views
 {
-    [XamlFilePath("Views\\IntentBarcodeScannerView.xaml")]
     public partial class IntentBarcodeScannerView : RootContentView, IIntentBarcodeScannerView
     {
         public IntentBarcodeScannerView()

@@ -7,7 +7,6 @@ using ZenreNor.Mobile.Core.XF.Presentation.Controls;
 
 namespace ZenreNor.Mobile.Core.XF.Presentation.Views
 {
-    [XamlFilePath("Views\\LogDetailView.xaml")]
     public sealed partial class LogDetailView : RootContentView, ILogDetailView
     {
         public LogDetailView()

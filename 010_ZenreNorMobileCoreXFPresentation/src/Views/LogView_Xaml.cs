@@ -7,7 +7,6 @@ using ZenreNor.Mobile.Core.XF.Presentation.Controls;
 
 namespace ZenreNor.Mobile.Core.XF.Presentation.Views
 {
-    [XamlFilePath("Views\\LogView.xaml")]
     public sealed partial class LogView : RootContentView, ILogView
     {
         public LogView()

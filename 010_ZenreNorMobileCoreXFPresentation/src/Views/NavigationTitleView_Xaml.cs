@@ -6,7 +6,6 @@ using ZenreNor.Mobile.Core.XF.Presentation.Views;
 
 namespace ZenreNor.Mobile.Core.XF.Presentation.Views
 {
-    [XamlFilePath("Views\\NavigationTitleView.xaml")]
     public partial class NavigationTitleView : ContentView, INavigationTitleView
     {
         public NavigationTitleView()

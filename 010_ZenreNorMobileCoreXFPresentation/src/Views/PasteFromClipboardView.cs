@@ -7,7 +7,6 @@ using ZenreNor.Mobile.Core.XF.Presentation.Views;
 
 namespace ZenreNor.Mobile.Core.XF.Presentation.Views
 {
-    [XamlFilePath("Views\\PasteFromClipboardView.xaml")]
     public partial class PasteFromClipboardView : RootContentView, IPasteFromClipboardView
     {
         public PasteFromClipboardView()

@@ -7,7 +7,6 @@ using ZenreNor.Mobile.Core.XF.Presentation.Views;
 
 namespace ZenreNor.Mobile.Core.XF.Presentation.Views
 {
-    [XamlFilePath("Views\\PatientScannerView.xaml")]
     public partial class PatientScannerView : RootContentView, IPatientScannerView
     {
         public PatientScannerView()

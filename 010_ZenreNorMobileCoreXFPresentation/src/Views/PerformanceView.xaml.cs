@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace ZenreNor.Mobile.Core.XF.Presentation.Views
 {
-    [XamlFilePath("Views\\PerformanceView.xaml")]
     public partial class PerformanceView : RootContentView
     {
         public PerformanceView()

@@ -6,7 +6,6 @@ using ZenreNor.Mobile.Core.XF.Presentation.Controls;
 
 namespace ZenreNor.Mobile.Core.XF.Presentation.Views
 {
-    [XamlFilePath("Views\\PersistencyServiceDataView.xaml")]
     public partial class PersistencyServiceDataView : RootCollectionView, IPersistencyServiceDataView
     {
         public PersistencyServiceDataView()

@@ -6,7 +6,6 @@ using ZenreNor.Mobile.Core.XF.Presentation.Controls;
 
 namespace ZenreNor.Mobile.Core.XF.Presentation.Views
 {
-    [XamlFilePath("Views\\SecureStorageDataView.xaml")]
     public partial class SecureStorageDataView : RootCollectionView, ISecureStorageDataView
     {
         public SecureStorageDataView()

@@ -7,7 +7,6 @@ using ZenreNor.Mobile.Core.XF.Presentation.Views;
 
 namespace ZenreNor.Mobile.Core.XF.Presentation.Views
 {
-    [XamlFilePath("Views\\YesNoDialogView.xaml")]
     public partial class YesNoDialogView : RootContentView, IYesNoDialogView
     {
         public YesNoDialogView()

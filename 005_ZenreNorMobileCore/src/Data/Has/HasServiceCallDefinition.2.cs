@@ -172,9 +172,9 @@ namespace ZenreNor.Mobile.Core.Data.Has
             return queryOptions;
         }
 
-        protected ServiceQueryOptions CreateQueryOptions(ServiceCallContext context, string dataTemplate = null, string viewName = null, ServiceDataOptions serviceDataOptions = StandardServiceDataOption)
+        protected ServiceQueryOptions CreateQueryOptions(ServiceCallContext context, string dataTemplate = null, string viewName = null, ServiceDataOptions dataOptions = StandardServiceDataOption)
         {
-            return CreateQueryOptionsInternal(context, dataTemplate, viewName, serviceDataOptions);
+            return CreateQueryOptionsInternal(context, dataTemplate, viewName, dataOptions);
         }
 
         /// <summary>

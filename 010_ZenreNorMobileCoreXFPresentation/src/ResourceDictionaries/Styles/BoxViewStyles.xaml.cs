@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace ZenreNor.Mobile.Core.XF.Presentation.ResourceDictionaries.Styles
 {
-	[XamlFilePath("ResourceDictionaries\\Styles\\BoxViewStyles.xaml")]
 	public partial class BoxViewStyles : ResourceDictionary
 	{
 		public BoxViewStyles()

@@ -3,7 +3,6 @@ using Xamarin.Forms;
 
 namespace ZenreNor.Mobile.Core.XF.Presentation.ResourceDictionaries.Styles
 {
-	[XamlFilePath("ResourceDictionaries\\Styles\\CardViewStyles.xaml")]
 	public partial class CardViewStyles : ResourceDictionary
 	{
 		public CardViewStyles()

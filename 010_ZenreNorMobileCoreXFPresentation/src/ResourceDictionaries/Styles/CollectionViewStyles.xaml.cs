@@ -3,7 +3,6 @@ using Xamarin.Forms;
 
 namespace ZenreNor.Mobile.Core.XF.Presentation.ResourceDictionaries.Styles
 {
-	[XamlFilePath("ResourceDictionaries\\Styles\\CollectionViewStyles.xaml")]
 	public partial class CollectionViewStyles : ResourceDictionary
 	{
 		public CollectionViewStyles()

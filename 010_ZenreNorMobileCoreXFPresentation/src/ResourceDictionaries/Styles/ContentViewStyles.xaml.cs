@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace ZenreNor.Mobile.Core.XF.Presentation.ResourceDictionaries.Styles
 {
-	[XamlFilePath("ResourceDictionaries\\Styles\\ContentViewStyles.xaml")]
 	public partial class ContentViewStyles :ResourceDictionary
 	{
 		public ContentViewStyles()

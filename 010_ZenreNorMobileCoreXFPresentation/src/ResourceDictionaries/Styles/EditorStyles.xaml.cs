@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace ZenreNor.Mobile.Core.XF.Presentation.ResourceDictionaries.Styles
 {
-	[XamlFilePath("ResourceDictionaries\\Styles\\EditorStyles.xaml")]
 	public partial class EditorStyles : ResourceDictionary
 	{
 		public EditorStyles()

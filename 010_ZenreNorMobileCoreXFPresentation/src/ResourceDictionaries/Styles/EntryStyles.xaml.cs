@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace ZenreNor.Mobile.Core.XF.Presentation.ResourceDictionaries.Styles
 {
-	[XamlFilePath("ResourceDictionaries\\Styles\\EntryStyles.xaml")]
 	public partial class EntryStyles : ResourceDictionary
 	{
 		public EntryStyles()

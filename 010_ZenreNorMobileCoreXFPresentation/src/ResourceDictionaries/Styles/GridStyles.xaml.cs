@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace ZenreNor.Mobile.Core.XF.Presentation.ResourceDictionaries.Styles
 {
-	[XamlFilePath("ResourceDictionaries\\Styles\\GridStyles.xaml")]
 	public partial class GridStyles : ResourceDictionary
 	{
 		public GridStyles()

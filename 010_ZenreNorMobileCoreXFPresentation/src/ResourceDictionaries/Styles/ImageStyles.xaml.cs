@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace ZenreNor.Mobile.Core.XF.Presentation.ResourceDictionaries.Styles
 {
-	[XamlFilePath("ResourceDictionaries\\Styles\\ImageStyles.xaml")]
 	public partial class ImageStyles : ResourceDictionary
 	{
 		public ImageStyles()

@@ -3,7 +3,6 @@ using Xamarin.Forms;
 
 namespace ZenreNor.Mobile.Core.XF.Presentation.ResourceDictionaries.Styles
 {
-	[XamlFilePath("ResourceDictionaries\\Styles\\LabelStyles.xaml")]
 	public partial class LabelStyles : ResourceDictionary
 	{
 		public LabelStyles()

@@ -3,7 +3,6 @@ using Xamarin.Forms;
 
 namespace ZenreNor.Mobile.Core.XF.Presentation.ResourceDictionaries.Styles
 {
-	[XamlFilePath("ResourceDictionaries\\Styles\\NavigationPageStyles.xaml")]
 	public partial class NavigationPageStyles : ResourceDictionary
 	{
 		public NavigationPageStyles()

@@ -3,7 +3,6 @@ using Xamarin.Forms;
 
 namespace ZenreNor.Mobile.Core.XF.Presentation.ResourceDictionaries.Styles
 {
-    [XamlFilePath("ResourceDictionaries\\Styles\\PageStyles.xaml")]
     public partial class PageStyles : ResourceDictionary
     {
         public PageStyles()

@@ -2,7 +2,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 namespace ZenreNor.Mobile.Core.XF.Presentation.ResourceDictionaries.Styles
 {
-	[XamlFilePath("ResourceDictionaries\\Styles\\SearchBarStyles.xaml")]
 	public partial class SearchBarStyles : ResourceDictionary
 	{
 		public SearchBarStyles()

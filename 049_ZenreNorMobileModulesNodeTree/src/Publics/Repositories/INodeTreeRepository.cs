@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.Threading.Tasks;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Modules.NodeTree.Publics.Models;
 using ZenreNor.PlatformServices.Shared.Protocol;
@@ -66,15 +64,5 @@ namespace ZenreNor.Mobile.Modules.NodeTree.Publics.Repositories
         /// Searches the nodes for a function request.
         /// </summary>
         IServiceCaller<IEnumerable<INode>> GetSearchNodesForFunctionRequestServiceCaller(HiXObjectReference functionRequestId, string text);
-
-        /// <summary>
-        /// Reads the node content object of the given type for a context.
-        /// </summary>
-        Task<INodeContentObject> RetrieveNodeContentObjectAsync(IObjectModel currentContext, string objectType);
-
-        /// <summary>
-        /// Gets the data provider of the nodes that can be added.
-        /// </summary>
-        Task<DataProvider> RetrieveNodeAdditionDataProviderAsync(IServiceCaller<IEnumerable<IObjectModel>> availableNodesServiceCaller, Func<IObjectModel, string> getObjectTypeFunc = null);
     }
 }

@@ -1,6 +1,4 @@
-using System.Collections.Generic;
 using ZenreNor.Mobile.Core.Data;
-using ZenreNor.Mobile.Modules.SystemResources.Publics.Models;
 
 namespace ZenreNor.Mobile.Modules.WhatsNew.Publics.Repositories
 {
@@ -9,9 +7,5 @@ namespace ZenreNor.Mobile.Modules.WhatsNew.Publics.Repositories
     /// </summary>
     public interface IPhysicianRepository : IRepository
     {
-        /// <summary>
-        /// Gets the physicians the user gets messages for.
-        /// </summary>
-        IServiceCaller<IEnumerable<IPhysician>> GetMyPhysiciansServiceCaller();
     }
 }

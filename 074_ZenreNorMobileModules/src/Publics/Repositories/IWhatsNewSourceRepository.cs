@@ -1,6 +1,4 @@
-using System.Collections.Generic;
 using ZenreNor.Mobile.Core.Data;
-using ZenreNor.Mobile.Modules.WhatsNew.Publics.Models;
 
 namespace ZenreNor.Mobile.Modules.WhatsNew.Publics.Repositories
 {
@@ -9,9 +7,5 @@ namespace ZenreNor.Mobile.Modules.WhatsNew.Publics.Repositories
     /// </summary>
     public interface IWhatsNewSourceRepository : IRepository
     {
-        /// <summary>
-        /// Gets the user's what's new sources.
-        /// </summary>
-        IServiceCaller<IEnumerable<IWhatsNewSource>> GetMyWhatsNewSources();
     }
 }

@@ -1,0 +1,11 @@
+using ZenreNor.Mobile.Core.Mvvm;
+
+namespace ZenreNor.Mobile.Modules.Nutrition.Publics.Views.PatientMenuInputRegionViews
+{
+    /// <summary>
+    /// The region in which the consumed dishes of a patient menu are registered (version 1).
+    /// </summary>
+    public interface IPatientMenuConsumeInputRegionViewV1 : IView
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using ZenreNor.Mobile.Core.Mvvm;
+
+namespace ZenreNor.Mobile.Modules.Nutrition.Publics.Views.PatientMenuInputRegionViews
+{
+    /// <summary>
+    /// The region in which the dishes of a patient menu are ordered.
+    /// </summary>
+    public interface IPatientMenuOrderInputRegionView : IView
+    {
+    }
+}
