@@ -99,6 +99,8 @@ namespace ZenreNor.Tests.Core
         {
             private readonly string _folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "htcore-" + Guid.NewGuid().ToString("N"))).FullName;
 
+            public DeviceSqlite() => AppDomain.CurrentDomain.ProcessExit += (_, _) => { try { Directory.Delete(_folder, true); } catch (IOException) { } };
+
             public SQLiteAsyncConnection GetConnection(string filename) => new SQLiteAsyncConnection(GetDatabasePath(filename));
 
             public string GetDatabasePath(string filename) => Path.Combine(_folder, filename);
