@@ -165,7 +165,7 @@ namespace ZenreNor.Mobile.Core.XF.Services
             switch (rootType)
             {
                 case RootType.MainNavigationPage:
-                    Xamarin.Forms.Application.Current.MainPage = new MainNavigationPage(templatedPage);
+                    Xamarin.Forms.Application.Current.MainPage = new MainNavigationPage((Page)templatedPage);
                     break;
                 case RootType.BottomTabbedPage:
                     Xamarin.Forms.Application.Current.MainPage = (BottomTabbedPage)templatedPage;
@@ -479,7 +479,7 @@ namespace ZenreNor.Mobile.Core.XF.Services
                 case RootType.MainNavigationPage:
                     // With navigation, the modal is a MainNavigationPage wrapping the page, so
                     // pages pushed from inside it stay within the modal.
-                    await navigation.PushModalAsync(new MainNavigationPage(templatedPage), isAnimated)
+                    await navigation.PushModalAsync(new MainNavigationPage((Page)templatedPage), isAnimated)
                         .WithActivityIndicatorAsync();
                     break;
                 case RootType.BottomTabbedPage:

@@ -85,7 +85,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
 
                     var containerStackLayout = new StackLayout {Spacing = 0};
                     containerStackLayout.Children.Add(Content.CreateViewFromDataTemplate(
-                        (DataTemplate) Application.Current.Resources["CollectionViewEmptyViewDataTemplate"], this));
+                        (DataTemplate) Xamarin.Forms.Application.Current.Resources["CollectionViewEmptyViewDataTemplate"], this));
 
                     Content = containerStackLayout;
                 }
@@ -136,7 +136,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
                     else
                     {
                         valuesStackLayout.Children.Add(Content.CreateViewFromDataTemplate(
-                            (DataTemplate) Application.Current.Resources["CollectionViewEmptyViewDataTemplate"], this));
+                            (DataTemplate) Xamarin.Forms.Application.Current.Resources["CollectionViewEmptyViewDataTemplate"], this));
                     }
 
                     // Only the assignment is posted to the main thread, and the semaphore is

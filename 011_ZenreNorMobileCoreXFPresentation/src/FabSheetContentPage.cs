@@ -27,7 +27,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
         /// a "FloatingActionButtonSearchBar" element in the content; a missing one leaves a null
         /// that fails later, not here.
         /// </summary>
-        public FabSheetContentPage(IList<IFloatingActionButtonItem> globalFloatingActionButtonItems, IList<IFloatingActionButtonItem> localFloatingActionButtonItems, string localPageTitle) : base(Application.Current.Resources["FloatingActionButtonSheetDataTemplate"] as DataTemplate)
+        public FabSheetContentPage(IList<IFloatingActionButtonItem> globalFloatingActionButtonItems, IList<IFloatingActionButtonItem> localFloatingActionButtonItems, string localPageTitle) : base(Xamarin.Forms.Application.Current.Resources["FloatingActionButtonSheetDataTemplate"] as DataTemplate)
         {
             BindingContext = this;
             this._fabMenuBindingContext = new FabMenuBindingContext();
@@ -40,7 +40,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
 
             this._fabMenuBindingContext.FabSheetContentPage = this;
             Target = new ContentView();
-            ControlTemplate template = Application.Current.Resources["FabMenuContentView"] as ControlTemplate;
+            ControlTemplate template = Xamarin.Forms.Application.Current.Resources["FabMenuContentView"] as ControlTemplate;
             Target.ControlTemplate = template;
             Target.BindingContext = this._fabMenuBindingContext;
 
@@ -187,7 +187,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
             _searchBar.Unfocus();
             DisplayTitleAndBackButton = false;
             contentView.BindingContext = this._fabMenuBindingContext;
-            ControlTemplate template = Application.Current.Resources["FabMenuContentView"] as ControlTemplate;
+            ControlTemplate template = Xamarin.Forms.Application.Current.Resources["FabMenuContentView"] as ControlTemplate;
             contentView.ControlTemplate = template;
             Target = contentView;
         }
@@ -207,7 +207,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
             model.FabSheetContentPage.Title = obj.Title;
             model.SetProperties(obj.Title, obj.GroupedFloatingActionButtonItems);
             contentView.BindingContext = model;
-            ControlTemplate template = Application.Current.Resources["FabSubMenuContentView"] as ControlTemplate;
+            ControlTemplate template = Xamarin.Forms.Application.Current.Resources["FabSubMenuContentView"] as ControlTemplate;
             contentView.ControlTemplate = template;
             Target = contentView;
         }
@@ -225,7 +225,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
             FabSearchMenuBindingContext model = new FabSearchMenuBindingContext(this);
             model.SetProperties(FlattenedFabItems);
             contentView.BindingContext = model;
-            ControlTemplate template = Application.Current.Resources["FabSearchMenuContentView"] as ControlTemplate;
+            ControlTemplate template = Xamarin.Forms.Application.Current.Resources["FabSearchMenuContentView"] as ControlTemplate;
             contentView.ControlTemplate = template;
             Target = contentView;
         }

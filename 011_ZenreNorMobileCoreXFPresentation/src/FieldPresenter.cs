@@ -225,7 +225,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
         {
             public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
             {
-                var valuePresenterPadding = (Thickness)Application.Current.Resources["ValuePresenterPadding"];
+                var valuePresenterPadding = (Thickness)Xamarin.Forms.Application.Current.Resources["ValuePresenterPadding"];
                 // A true value yields negative left and right margins equal to
                 // ValuePresenterPadding, cancelling it. Example: padding 12 gives Thickness(-12,
                 // 0, -12, 0). False gives a zero thickness.

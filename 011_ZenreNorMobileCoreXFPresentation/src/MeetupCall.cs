@@ -111,7 +111,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
         /// </summary>
         private static void SetIcon(MeetupCall meetupCall, MeetupCallType meetupCallType)
         {
-            meetupCall.Style = (Style)Application.Current.Resources["SecondaryImageButtonStyle"];
+            meetupCall.Style = (Style)Xamarin.Forms.Application.Current.Resources["SecondaryImageButtonStyle"];
             // Set here and then overwritten at the end of the method, so the switch runs with
             // input blocked and the final value depends only on the type.
             meetupCall.InputTransparent = true;
@@ -121,7 +121,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
             {
                 case MeetupCallType.Call:
                 case MeetupCallType.Chat:
-                    meetupCall.Source = (FileImageSource)((OnPlatform<FileImageSource>)Application.Current.Resources["WebcamImageSource"]);
+                    meetupCall.Source = (FileImageSource)((OnPlatform<FileImageSource>)Xamarin.Forms.Application.Current.Resources["WebcamImageSource"]);
                     meetupCall.IsVisible = true;
                     break;
                 case MeetupCallType.Meeting:

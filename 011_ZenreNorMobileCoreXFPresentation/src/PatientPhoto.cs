@@ -300,7 +300,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
 				return;
 			}
 
-			var placeholder = (OnPlatform<FileImageSource>)Application.Current.Resources["Placeholder"];
+			var placeholder = (OnPlatform<FileImageSource>)Xamarin.Forms.Application.Current.Resources["Placeholder"];
 
 			Device.BeginInvokeOnMainThread(() =>
 			{

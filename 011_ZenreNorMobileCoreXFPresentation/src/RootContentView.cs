@@ -77,8 +77,8 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
             // is.
             if (Mode == ViewModelMode.Edit && !IsAdvancedModeEnabled)
             {
-                // The key must exist in Application.Current.Resources.
-                Style = ((Style) Application.Current.Resources["RootContentViewEditStyle"]);
+                // The key must exist in Xamarin.Forms.Application.Current.Resources.
+                Style = ((Style) Xamarin.Forms.Application.Current.Resources["RootContentViewEditStyle"]);
             }
         }
     }

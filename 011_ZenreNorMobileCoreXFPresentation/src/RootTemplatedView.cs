@@ -656,7 +656,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
 
             // The subclass picks the resource key, and the style is looked up in the application's
             // resources.
-            SetRootTemplatedViewStyle(_parentType.Value, key => Style = (Style)Application.Current.Resources[key]);
+            SetRootTemplatedViewStyle(_parentType.Value, key => Style = (Style)Xamarin.Forms.Application.Current.Resources[key]);
         }
 
         private protected abstract void SetRootTemplatedViewStyle(ParentType parentType, SetStyleDelegate setStyle);

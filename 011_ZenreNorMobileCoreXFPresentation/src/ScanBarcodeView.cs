@@ -83,7 +83,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
                             // Throws if the application resources have no "BarcodeScannerView"
                             // key. That exception is caught on the main thread, not by the catch
                             // below.
-                            ControlTemplate = (ControlTemplate) Application.Current.Resources["BarcodeScannerView"];
+                            ControlTemplate = (ControlTemplate) Xamarin.Forms.Application.Current.Resources["BarcodeScannerView"];
                         });
                     }
                 }

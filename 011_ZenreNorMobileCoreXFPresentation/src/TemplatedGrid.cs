@@ -16,60 +16,120 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
     {
         #region Bindable properties
 
+        /// <summary>
+        /// The backing store for <see cref="Icon"/>.
+        /// </summary>
         public static readonly BindableProperty IconProperty = BindableProperty.Create(nameof(Icon), typeof(object), typeof(TemplatedGrid), null,
             propertyChanged: (b, o, n) => ((TemplatedGrid)b).UpdateIcon());
 
+        /// <summary>
+        /// The backing store for <see cref="HeaderTitle"/>.
+        /// </summary>
         public static readonly BindableProperty HeaderTitleProperty = BindableProperty.Create(nameof(HeaderTitle), typeof(object), typeof(TemplatedGrid), null,
             propertyChanged: (b, o, n) => ((TemplatedGrid)b).UpdateTitleStack());
 
+        /// <summary>
+        /// The backing store for <see cref="Title"/>.
+        /// </summary>
         public static readonly BindableProperty TitleProperty = BindableProperty.Create(nameof(Title), typeof(object), typeof(TemplatedGrid), null,
             propertyChanged: (b, o, n) => ((TemplatedGrid)b).OnTitleChanged());
 
+        /// <summary>
+        /// The backing store for <see cref="TitleWordWrap"/>.
+        /// </summary>
         public static readonly BindableProperty TitleWordWrapProperty = BindableProperty.Create(nameof(TitleWordWrap), typeof(bool), typeof(TemplatedGrid), false,
             propertyChanged: (b, o, n) => ((TemplatedGrid)b).UpdateTitleStack());
 
+        /// <summary>
+        /// The backing store for <see cref="Subtitle"/>.
+        /// </summary>
         public static readonly BindableProperty SubtitleProperty = BindableProperty.Create(nameof(Subtitle), typeof(object), typeof(TemplatedGrid), null,
             propertyChanged: (b, o, n) => ((TemplatedGrid)b).UpdateTitleStack());
 
+        /// <summary>
+        /// The backing store for <see cref="RightDetail"/>.
+        /// </summary>
         public static readonly BindableProperty RightDetailProperty = BindableProperty.Create(nameof(RightDetail), typeof(object), typeof(TemplatedGrid), null,
             propertyChanged: (b, o, n) => ((TemplatedGrid)b).UpdateRightDetail());
 
+        /// <summary>
+        /// The backing store for <see cref="ErrorMessage"/>.
+        /// </summary>
         public static readonly BindableProperty ErrorMessageProperty = BindableProperty.Create(nameof(ErrorMessage), typeof(object), typeof(TemplatedGrid), null,
             propertyChanged: (b, o, n) => ((TemplatedGrid)b).UpdateErrorMessage());
 
+        /// <summary>
+        /// The backing store for <see cref="DataView"/>.
+        /// </summary>
         public static readonly BindableProperty DataViewProperty = BindableProperty.Create(nameof(DataView), typeof(View), typeof(TemplatedGrid), null,
             propertyChanged: (b, o, n) => ((TemplatedGrid)b).UpdateDataView((View)o, (View)n));
 
+        /// <summary>
+        /// The backing store for <see cref="SelectionIndicatorResourceKeyPair"/>.
+        /// </summary>
         public static readonly BindableProperty SelectionIndicatorResourceKeyPairProperty = BindableProperty.Create(nameof(SelectionIndicatorResourceKeyPair),
             typeof(KeyValuePair<string, string>), typeof(TemplatedGrid), default(KeyValuePair<string, string>),
             propertyChanged: (b, o, n) => ((TemplatedGrid)b).UpdateSecondaryItem());
 
+        /// <summary>
+        /// The backing store for <see cref="SecondaryItem"/>.
+        /// </summary>
         public static readonly BindableProperty SecondaryItemProperty = BindableProperty.Create(nameof(SecondaryItem), typeof(View), typeof(TemplatedGrid), null,
             propertyChanged: (b, o, n) => ((TemplatedGrid)b).UpdateSecondaryItem());
 
+        /// <summary>
+        /// The backing store for <see cref="IconWidth"/>.
+        /// </summary>
         public static readonly BindableProperty IconWidthProperty = BindableProperty.Create(nameof(IconWidth), typeof(double), typeof(TemplatedGrid), -1d,
             propertyChanged: (b, o, n) => ((TemplatedGrid)b).UpdateIcon());
 
+        /// <summary>
+        /// The backing store for <see cref="IconHeight"/>.
+        /// </summary>
         public static readonly BindableProperty IconHeightProperty = BindableProperty.Create(nameof(IconHeight), typeof(double), typeof(TemplatedGrid), -1d,
             propertyChanged: (b, o, n) => ((TemplatedGrid)b).UpdateIcon());
 
+        /// <summary>
+        /// The backing store for <see cref="TitleColumnWidth"/>.
+        /// </summary>
         public static readonly BindableProperty TitleColumnWidthProperty = BindableProperty.Create(nameof(TitleColumnWidth), typeof(GridLength), typeof(TemplatedGrid), GridLength.Star,
             propertyChanged: (b, o, n) => ((TemplatedGrid)b).ColumnDefinitions[TitleColumn].Width = (GridLength)n);
 
+        /// <summary>
+        /// The backing store for <see cref="IsSelected"/>.
+        /// </summary>
         public static readonly BindableProperty IsSelectedProperty = BindableProperty.Create(nameof(IsSelected), typeof(bool), typeof(TemplatedGrid), false,
             propertyChanged: (b, o, n) => ((TemplatedGrid)b).UpdateSecondaryItem());
 
+        /// <summary>
+        /// The backing store for <see cref="Command"/>.
+        /// </summary>
         public static readonly BindableProperty CommandProperty = BindableProperty.Create(nameof(Command), typeof(ICommand), typeof(TemplatedGrid), null);
 
+        /// <summary>
+        /// The backing store for <see cref="CommandParameter"/>.
+        /// </summary>
         public static readonly BindableProperty CommandParameterProperty = BindableProperty.Create(nameof(CommandParameter), typeof(object), typeof(TemplatedGrid), null);
 
+        /// <summary>
+        /// The backing store for <see cref="ItemActionsSource"/>.
+        /// </summary>
         public static readonly BindableProperty ItemActionsSourceProperty = BindableProperty.Create(nameof(ItemActionsSource), typeof(IEnumerable<ItemAction>), typeof(TemplatedGrid), null);
 
+        /// <summary>
+        /// The backing store for <see cref="IsRequired"/>.
+        /// </summary>
         public static readonly BindableProperty IsRequiredProperty = BindableProperty.Create(nameof(IsRequired), typeof(bool), typeof(TemplatedGrid), false);
 
+        /// <summary>
+        /// The backing store for <see cref="IsSelectionIndicatorVisible"/>.
+        /// </summary>
         public static readonly BindableProperty IsSelectionIndicatorVisibleProperty = BindableProperty.Create(nameof(IsSelectionIndicatorVisible), typeof(bool), typeof(TemplatedGrid), true,
             propertyChanged: (b, o, n) => ((TemplatedGrid)b).UpdateSecondaryItem());
 
+        /// <summary>
+        /// The backing store for <see cref="IsGroupHeader"/>.
+        /// </summary>
         public static readonly BindableProperty IsGroupHeaderProperty = BindableProperty.Create(nameof(IsGroupHeader), typeof(bool), typeof(TemplatedGrid), false);
 
         #endregion
@@ -113,90 +173,135 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
 
         #region Properties
 
+        /// <summary>
+        /// Gets or sets the icon, an image source or a view, shown before the title.
+        /// </summary>
         public object Icon
         {
             get => GetValue(IconProperty);
             set => SetValue(IconProperty, value);
         }
 
+        /// <summary>
+        /// Gets or sets the text or view shown above the title.
+        /// </summary>
         public object HeaderTitle
         {
             get => GetValue(HeaderTitleProperty);
             set => SetValue(HeaderTitleProperty, value);
         }
 
+        /// <summary>
+        /// Gets or sets the title, a text or a view.
+        /// </summary>
         public object Title
         {
             get => GetValue(TitleProperty);
             set => SetValue(TitleProperty, value);
         }
 
+        /// <summary>
+        /// Gets or sets whether the title wraps over several lines instead of being cut off.
+        /// </summary>
         public bool TitleWordWrap
         {
             get => (bool)GetValue(TitleWordWrapProperty);
             set => SetValue(TitleWordWrapProperty, value);
         }
 
+        /// <summary>
+        /// Gets or sets the text or view shown under the title.
+        /// </summary>
         public object Subtitle
         {
             get => GetValue(SubtitleProperty);
             set => SetValue(SubtitleProperty, value);
         }
 
+        /// <summary>
+        /// Gets or sets the text or view shown at the right.
+        /// </summary>
         public object RightDetail
         {
             get => GetValue(RightDetailProperty);
             set => SetValue(RightDetailProperty, value);
         }
 
+        /// <summary>
+        /// Gets or sets the error message, a text or a view, shown under the row.
+        /// </summary>
         public object ErrorMessage
         {
             get => GetValue(ErrorMessageProperty);
             set => SetValue(ErrorMessageProperty, value);
         }
 
+        /// <summary>
+        /// Gets or sets the view with the value of the row, shown right of the title.
+        /// </summary>
         public View DataView
         {
             get => (View)GetValue(DataViewProperty);
             set => SetValue(DataViewProperty, value);
         }
 
+        /// <summary>
+        /// Gets or sets the resource keys of the images of the selection indicator: not selected, then selected.
+        /// </summary>
         public KeyValuePair<string, string> SelectionIndicatorResourceKeyPair
         {
             get => (KeyValuePair<string, string>)GetValue(SelectionIndicatorResourceKeyPairProperty);
             set => SetValue(SelectionIndicatorResourceKeyPairProperty, value);
         }
 
+        /// <summary>
+        /// Gets or sets the view shown at the end of the row while no selection indicator is shown.
+        /// </summary>
         public View SecondaryItem
         {
             get => (View)GetValue(SecondaryItemProperty);
             set => SetValue(SecondaryItemProperty, value);
         }
 
+        /// <summary>
+        /// Gets or sets the width of the icon.
+        /// </summary>
         public double IconWidth
         {
             get => (double)GetValue(IconWidthProperty);
             set => SetValue(IconWidthProperty, value);
         }
 
+        /// <summary>
+        /// Gets or sets the height of the icon.
+        /// </summary>
         public double IconHeight
         {
             get => (double)GetValue(IconHeightProperty);
             set => SetValue(IconHeightProperty, value);
         }
 
+        /// <summary>
+        /// Gets or sets the width of the column of the title.
+        /// </summary>
         public GridLength TitleColumnWidth
         {
             get => (GridLength)GetValue(TitleColumnWidthProperty);
             set => SetValue(TitleColumnWidthProperty, value);
         }
 
+        /// <summary>
+        /// Gets or sets whether the row is selected.
+        /// </summary>
         public bool IsSelected
         {
             get => (bool)GetValue(IsSelectedProperty);
             set => SetValue(IsSelectedProperty, value);
         }
 
+        /// <summary>
+        /// Gets or sets the command executed when the row is tapped.
+        /// </summary>
         public ICommand Command
         {
             get => (ICommand)GetValue(CommandProperty);
@@ -212,24 +317,36 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
             set => SetValue(CommandParameterProperty, value);
         }
 
+        /// <summary>
+        /// Gets or sets the actions offered for the row.
+        /// </summary>
         public IEnumerable<ItemAction> ItemActionsSource
         {
             get => (IEnumerable<ItemAction>)GetValue(ItemActionsSourceProperty);
             set => SetValue(ItemActionsSourceProperty, value);
         }
 
+        /// <summary>
+        /// Gets or sets whether the row must have a value.
+        /// </summary>
         public bool IsRequired
         {
             get => (bool)GetValue(IsRequiredProperty);
             set => SetValue(IsRequiredProperty, value);
         }
 
+        /// <summary>
+        /// Gets or sets whether the selection indicator is shown.
+        /// </summary>
         public bool IsSelectionIndicatorVisible
         {
             get => (bool)GetValue(IsSelectionIndicatorVisibleProperty);
             set => SetValue(IsSelectionIndicatorVisibleProperty, value);
         }
 
+        /// <summary>
+        /// Gets or sets whether the row is the header of a group.
+        /// </summary>
         public bool IsGroupHeader
         {
             get => (bool)GetValue(IsGroupHeaderProperty);
@@ -286,7 +403,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
             KeyValuePair<string, string> keys = SelectionIndicatorResourceKeyPair;
             string key = IsSelected ? keys.Value : keys.Key;
 
-            if (IsSelectionIndicatorVisible && key != null && Application.Current.Resources.TryGetValue(key, out object source))
+            if (IsSelectionIndicatorVisible && key != null && Xamarin.Forms.Application.Current.Resources.TryGetValue(key, out object source))
             {
                 _secondaryItemHost.Content = new Image { Source = ToImageSource(source) };
             }

@@ -41,7 +41,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.FieldBinders
             // that is cleared before the new one is loaded.
             ClearPlaceHolder(control);
 
-            var placeHolder = Application.Current.Resources["Placeholder"] as OnPlatform<FileImageSource>;
+            var placeHolder = Xamarin.Forms.Application.Current.Resources["Placeholder"] as OnPlatform<FileImageSource>;
             if (placeHolder != null)
                 control.LoadingPlaceholder = placeHolder;
             control.SetIsLoading(true);
@@ -50,7 +50,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.FieldBinders
             // with the same resource used for both the loading and the error placeholders.
             if (field.FieldName == "PatientPhoto")
             {
-                var resource = Application.Current.Resources["PatientPhotoImageSource"] as OnPlatform<FileImageSource>;
+                var resource = Xamarin.Forms.Application.Current.Resources["PatientPhotoImageSource"] as OnPlatform<FileImageSource>;
                 if (resource != null)
                 {
                     control.LoadingPlaceholder = resource;
@@ -244,8 +244,8 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.FieldBinders
             {
                 // The value must be a non-null bool, and both resources must be platform image
                 // sources, or the casts throw.
-                var image   = (bool)value ? Application.Current.Resources["RadioboxCheckedImageSource"] : 
-                                            Application.Current.Resources["RadioboxUncheckedImageSource"];
+                var image   = (bool)value ? Xamarin.Forms.Application.Current.Resources["RadioboxCheckedImageSource"] : 
+                                            Xamarin.Forms.Application.Current.Resources["RadioboxUncheckedImageSource"];
                 
                 return (OnPlatform<ImageSource>)image;
             }

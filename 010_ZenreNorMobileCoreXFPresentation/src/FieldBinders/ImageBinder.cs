@@ -34,7 +34,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.FieldBinders
 
             // The placeholder resource is optional; when it is missing or not an
             // OnPlatform<FileImageSource>, the control stays empty while loading.
-            if (Application.Current.Resources["Placeholder"] is OnPlatform<FileImageSource> placeholderPath)
+            if (Xamarin.Forms.Application.Current.Resources["Placeholder"] is OnPlatform<FileImageSource> placeholderPath)
             {
                 control.Source = placeholderPath;
             }

@@ -359,7 +359,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
                 // The controller is the binding context of the empty view, so its templates can
                 // bind to the status and the empty text.
                 _collectionView.EmptyView = _collectionView.CreateViewFromDataTemplate(
-                Application.Current.Resources["CollectionViewEmptyViewDataTemplate"] as DataTemplate, this);
+                Xamarin.Forms.Application.Current.Resources["CollectionViewEmptyViewDataTemplate"] as DataTemplate, this);
 
                 // On UWP no footer is made here; it is made only when ShowFooterView changes or
                 // when SetFooter is called.
@@ -370,7 +370,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
                     {
                         // Assigned later on the main thread, after the constructor has returned.
                         _collectionView.Footer = _collectionView.CreateViewFromDataTemplate(
-                            Application.Current.Resources["CollectionViewFooterDataTemplate"] as DataTemplate, this);
+                            Xamarin.Forms.Application.Current.Resources["CollectionViewFooterDataTemplate"] as DataTemplate, this);
                     });
                 }
 
@@ -559,7 +559,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
                     if (ShowFooterView)
                     {
                         _collectionView.Footer = _collectionView.CreateViewFromDataTemplate(
-                            Application.Current.Resources["CollectionViewFooterDataTemplate"] as DataTemplate, this);
+                            Xamarin.Forms.Application.Current.Resources["CollectionViewFooterDataTemplate"] as DataTemplate, this);
                     }
                     else
                     {
@@ -816,7 +816,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
             Device.BeginInvokeOnMainThread(() =>
             {
                 collectionView.Footer = collectionView.CreateViewFromDataTemplate(
-                    Application.Current.Resources["CollectionViewFooterDataTemplate"] as DataTemplate, GetCollectionViewController(collectionView));
+                    Xamarin.Forms.Application.Current.Resources["CollectionViewFooterDataTemplate"] as DataTemplate, GetCollectionViewController(collectionView));
             });
         }
 

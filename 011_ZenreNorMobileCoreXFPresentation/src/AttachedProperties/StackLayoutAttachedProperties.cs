@@ -168,7 +168,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
                 {
                     // This throws if the application resources lack the
                     // "CollectionViewEmptyViewDataTemplate" key.
-                    Xamarin.Forms.BindableLayout.SetEmptyView(_stackLayout, _stackLayout.CreateViewFromDataTemplate((DataTemplate) Application.Current.Resources["CollectionViewEmptyViewDataTemplate"], this));
+                    Xamarin.Forms.BindableLayout.SetEmptyView(_stackLayout, _stackLayout.CreateViewFromDataTemplate((DataTemplate) Xamarin.Forms.Application.Current.Resources["CollectionViewEmptyViewDataTemplate"], this));
                 }
             }
 

@@ -32,7 +32,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Filtering
 
             if (!string.IsNullOrEmpty(Title))
             {
-                _filtersSection.Children.Add(new Label { Text = Title, Style = (Style)Application.Current.Resources["HeaderSubLabelStyle"] });
+                _filtersSection.Children.Add(new Label { Text = Title, Style = (Style)Xamarin.Forms.Application.Current.Resources["HeaderSubLabelStyle"] });
             }
 
             foreach (ZenreNor.Mobile.Core.Filtering.Filter filter in filterGroup)

@@ -236,7 +236,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Internal
             // not move the picker. The converter is read from the application resources while the
             // view is built, so it must be registered before the first DateView is created.
             _datePicker.SetBinding( DatePicker.DateProperty, new Binding( nameof( Date ), BindingMode.OneWayToSource,
-                                                                          converter: (IValueConverter)Application.Current.Resources[
+                                                                          converter: (IValueConverter)Xamarin.Forms.Application.Current.Resources[
                                                                               "NullableDateTimeToDateConverter" ],
                                                                           source: this ) );
             // OneTime copies the limits into the picker once, at construction. Later changes to

@@ -92,6 +92,9 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Internal
             UpdateSubtitle();
         }
 
+        /// <summary>
+        /// Resets the row, with the current moment as value.
+        /// </summary>
         public override void ResetProperties()
         {
             base.ResetProperties();

@@ -141,9 +141,9 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Internal
         {
             // Both resources must exist in the application resources and be OnPlatform values, or
             // construction throws.
-            var activeSource = (OnPlatform<FileImageSource>) Application.Current.Resources["FilterActiveImageSource"];
+            var activeSource = (OnPlatform<FileImageSource>) Xamarin.Forms.Application.Current.Resources["FilterActiveImageSource"];
             var inactiveSource =
-                (OnPlatform<FileImageSource>) Application.Current.Resources["FilterInactiveImageSource"];
+                (OnPlatform<FileImageSource>) Xamarin.Forms.Application.Current.Resources["FilterInactiveImageSource"];
 
             _showAllFiltersButton = new PrimaryFilter
             {

@@ -43,7 +43,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Internal {
             On<iOS>().SetUseSafeArea(true);
 
             //Note: Assumes the ControlTemplate only contains a ContentPresenter
-            ControlTemplate = (ControlTemplate)Application.Current.Resources["SheetContentPageControlTemplate"];
+            ControlTemplate = (ControlTemplate)Xamarin.Forms.Application.Current.Resources["SheetContentPageControlTemplate"];
             // The template's root must be a View, or this cast throws.
             Content = (View)dataTemplate.CreateContent();
 

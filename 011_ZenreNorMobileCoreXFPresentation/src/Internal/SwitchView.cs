@@ -69,7 +69,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Internal
                 Title = new Label
                 {
                     Text = value,
-                    Style = (Style)Application.Current.Resources["HeaderSubLabelStyle"]
+                    Style = (Style)Xamarin.Forms.Application.Current.Resources["HeaderSubLabelStyle"]
                 };
             }
 

@@ -50,7 +50,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Internal
                 // Clearing first makes the reassignment a real change, so the template is applied
                 // again. Other platforms do nothing while refreshing.
                 tab.ControlTemplate = null;
-                tab.ControlTemplate = (ControlTemplate)Application.Current.Resources["TabularDataViewControlTemplate"];
+                tab.ControlTemplate = (ControlTemplate)Xamarin.Forms.Application.Current.Resources["TabularDataViewControlTemplate"];
             }
         }
     }

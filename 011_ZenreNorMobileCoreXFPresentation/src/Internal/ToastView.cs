@@ -128,18 +128,18 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Internal
             switch (type)
             {
                 case ToastType.Warning:
-                    TextColor = (Color)Application.Current.Resources["LabelWarningMessageTextColor"];
+                    TextColor = (Color)Xamarin.Forms.Application.Current.Resources["LabelWarningMessageTextColor"];
                     break;
                 case ToastType.Error:
-                    TextColor = (Color)Application.Current.Resources["LabelErrorMessageForegroundBrush"];
+                    TextColor = (Color)Xamarin.Forms.Application.Current.Resources["LabelErrorMessageForegroundBrush"];
                     break;
                 case ToastType.Accessibility:
-                    TextColor = (Color)Application.Current.Resources["LabelTintForegroundBrush"];
+                    TextColor = (Color)Xamarin.Forms.Application.Current.Resources["LabelTintForegroundBrush"];
                     break;
                 case ToastType.Info:
                 // Unknown types fall back to the Info colour.
                 default:
-                    TextColor = (Color)Application.Current.Resources["LabelForegroundBrush"];
+                    TextColor = (Color)Xamarin.Forms.Application.Current.Resources["LabelForegroundBrush"];
                     break;
             }
 

@@ -41,6 +41,11 @@ namespace ZenreNor.Mobile.Modules.Multimedia.Publics
         TakePassportPhoto = PASF,
 
         /// <summary>
+        /// The same as <see cref="PASF"/>.
+        /// </summary>
+        PassportFixed = PASF,
+
+        /// <summary>
         /// The same as <see cref="ARPA"/>.
         /// </summary>
         AudioRecording = ARPA

@@ -10,6 +10,6 @@ namespace ZenreNor.Mobile.Modules.Multimedia.Publics.Models
         /// <summary>
         /// The code of the measurement.
         /// </summary>
-        string Code { get; }
+        string Code { get; set; }
     }
 }

@@ -17,9 +17,9 @@ namespace ZenreNor.Mobile.Modules.Multimedia.Publics.Repositories
         IServiceCaller<IEnumerable<IMultimediaDocument>> MultimediaServiceCaller();
 
         /// <summary>
-        /// Gets the multimedia documents of the patient, grouped on the given fields.
+        /// Gets the multimedia documents of the patient, grouped on the given fields (none for the default grouping).
         /// </summary>
-        IServiceCaller<IEnumerable<IGroupedCollection>> MultimediaGroupedCollectionServiceCaller(string[] groupByFields);
+        IServiceCaller<IEnumerable<IGroupedCollection>> MultimediaGroupedCollectionServiceCaller(params string[] groupByFields);
 
         /// <summary>
         /// Gets the series of a document.

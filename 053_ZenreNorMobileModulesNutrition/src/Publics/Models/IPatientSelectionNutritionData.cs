@@ -11,11 +11,11 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Publics.Models
         /// <summary>
         /// The menu target group of the patient.
         /// </summary>
-        IMenuTargetGroup MenuTargetGroup { get; }
+        IMenuTargetGroup MenuTargetGroup { get; set; }
 
         /// <summary>
         /// The date the data is for.
         /// </summary>
-        DateTime Date { get; }
+        DateTime Date { get; set; }
     }
 }

@@ -1,0 +1,11 @@
+using ZenreNor.Mobile.Core.Mvvm;
+
+namespace ZenreNor.Mobile.Modules.Medication.Publics.Views
+{
+    /// <summary>
+    /// A picker in which text can also be typed freely.
+    /// </summary>
+    public interface IFreeInputPickerView : IView
+    {
+    }
+}
