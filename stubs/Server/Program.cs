@@ -1,0 +1,241 @@
+// Stand-in for the hospital's platform server (the real server can't be had and is not rebuilt): an HTTP server on
+// 127.0.0.1 that answers the app's enrollment request (GET .../v2.0/enrollments/{id}) and its service calls (POST of
+// the client's JSON protocol): the security token service for the users in its data file, every other operation from
+// the records in its data file.
+//
+//     dotnet run --project stubs/Server -- --port 5080 --data stubs/Server/data.json [--keys FILE]
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Runtime.Serialization;
+using System.Text;
+using System.Threading.Tasks;
+using ZenreNor.Mobile.Modules.Enrollment.Publics;
+using ZenreNor.Mobile.Modules.Enrollment.Publics.Models;
+using ZenreNor.PlatformServices.Shared;
+using ZenreNor.PlatformServices.Shared.Protocol;
+
+namespace ZenreNor.Server
+{
+    /// <summary>Starts the stand-in and serves requests until it is stopped.</summary>
+    internal static class Program
+    {
+        private static readonly object _lock = new object();
+        private static Store _store;
+        private static SecurityTokenService _sts;
+        private static string _baseUrl;
+
+        private static int Main(string[] args)
+        {
+            string Option(string name) => args.SkipWhile(a => a != name).Skip(1).FirstOrDefault();
+            if (!int.TryParse(Option("--port"), out int port) || Option("--data") == null)
+            {
+                Console.Error.WriteLine("usage: dotnet run --project stubs/Server -- --port PORT --data FILE [--keys FILE]");
+                return 2;
+            }
+
+            var keysPath = Option("--keys") ?? Path.Combine(AppContext.BaseDirectory, "keys.json");
+            var keys = Keys.LoadOrCreate(keysPath);
+            _store = Store.Load(Option("--data"));
+            _sts = new SecurityTokenService(keys, _store);
+            _baseUrl = "http://127.0.0.1:" + port + "/";
+
+            var listener = new HttpListener();
+            listener.Prefixes.Add(_baseUrl);
+            listener.Start();
+            Console.WriteLine("Server stand-in on " + _baseUrl + " (" + Operations.Count + " operations, " + _store.Users.Count + " users, "
+                              + _store.Patients.Count + " patients; data " + Option("--data") + ", keys " + keysPath + ")");
+            Console.WriteLine("  service calls: POST " + _baseUrl + " (any path); enrollment: GET " + _baseUrl + "api/v2.0/enrollments/{id}");
+            Console.WriteLine("  token service root thumbprint " + keys.RootThumbprint);
+            foreach (var unknown in _store.RecordOperations.Where(o => !Operations.IsKnown(o)))
+            {
+                Console.WriteLine("  warning: no operation " + unknown + " in the client's proxies; its records answer nothing");
+            }
+            while (true)
+            {
+                var context = listener.GetContext();
+                Task.Run(() => Serve(context));
+            }
+        }
+
+        private static void Serve(HttpListenerContext context)
+        {
+            try
+            {
+                lock (_lock)
+                {
+                    if (context.Request.HttpMethod == "POST" && Protocol.IsServiceCall(context.Request.ContentType))
+                    {
+                        ServeCall(context);
+                    }
+                    else if (context.Request.HttpMethod == "GET" && context.Request.Url.AbsolutePath.Contains("/enrollments/"))
+                    {
+                        ServeEnrollment(context);
+                    }
+                    else
+                    {
+                        Send(context, 404, "text/plain; charset=utf-8", Encoding.UTF8.GetBytes("Not found"));
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine("  failed: " + e);
+                try
+                {
+                    context.Response.Abort();
+                }
+                catch (Exception)
+                {
+                    // The connection is gone already.
+                }
+            }
+        }
+
+        /// <summary>A service call: the token service's operations, else the caller's token is checked and the store answers.</summary>
+        private static void ServeCall(HttpListenerContext context)
+        {
+            Request request = null;
+            byte[] reply;
+            string contentType;
+            int status = 200;
+            try
+            {
+                byte[] body;
+                using (var memory = new MemoryStream())
+                {
+                    context.Request.InputStream.CopyTo(memory);
+                    body = memory.ToArray();
+                }
+
+                request = Protocol.Read(body, context.Request.ContentType);
+                Console.WriteLine("POST " + request.Operation.Key);
+                if (!_sts.TryAnswer(request, out object result))
+                {
+                    var session = _sts.Authenticate(request);
+                    result = request.Operation.Key == "IFarmInformationService/OperationContractExists"
+                        ? Operations.Exists((string)request["serviceName"], (string[])request["operationNames"])
+                        : _store.Answer(request, session);
+                }
+
+                reply = Protocol.WriteReply(request, result, out contentType);
+            }
+            catch (Exception e)
+            {
+                var fault = e as FaultException ?? new FaultException(e.Message, new CSPlatformServicesUnhandledExceptionFault());
+                Console.WriteLine("  fault: " + fault.Message + (fault == e ? "" : " " + e));
+                reply = Protocol.WriteFault(request, fault, out contentType);
+                status = fault.Status;
+            }
+
+            Send(context, status, contentType, reply);
+        }
+
+        /// <summary>
+        /// The enrollment request: GET .../v2.0/enrollments/{enrollment id} with the encoded enrollment string as Basic
+        /// credentials. Answers the enrollment of the user whose enrollment id it is, when the credentials carry the
+        /// user's access code: 404 for an unknown enrollment, 401 without the access code.
+        /// </summary>
+        private static void ServeEnrollment(HttpListenerContext context)
+        {
+            var id = Uri.UnescapeDataString(context.Request.Url.AbsolutePath.TrimEnd('/').Split('/').Last());
+            Console.WriteLine("GET enrollment " + id);
+            var user = _store.Users.FirstOrDefault(u => u.EnrollmentId != null && u.EnrollmentId == id);
+            if (user == null)
+            {
+                Console.WriteLine("  unknown enrollment");
+                Send(context, 404, "text/plain; charset=utf-8", Encoding.UTF8.GetBytes("Unknown enrollment"));
+                return;
+            }
+
+            var authorization = context.Request.Headers["Authorization"] ?? "";
+            string credentials;
+            try
+            {
+                credentials = authorization.StartsWith("Basic ", StringComparison.OrdinalIgnoreCase) ? Encoding.UTF8.GetString(Convert.FromBase64String(authorization.Substring(6).Trim())) : "";
+            }
+            catch (FormatException)
+            {
+                credentials = authorization.Substring(Math.Min(6, authorization.Length));
+            }
+
+            if (user.AccessCode == null || !credentials.Contains(user.AccessCode, StringComparison.Ordinal))
+            {
+                Console.WriteLine("  refused: the credentials do not carry the enrollment's access code");
+                Send(context, 401, "text/plain; charset=utf-8", Encoding.UTF8.GetBytes("Enrollment refused"));
+                return;
+            }
+
+            var environment = _store.Environment;
+            string Env(string name, string fallback) => environment?.TryGetProperty(name, out var v) == true && v.GetString() is string s ? s : fallback;
+            var url = Env("url", _baseUrl);
+            var reply = new EnrollmentReply
+            {
+                Id = id,
+                ProviderId = Env("providerId", "STANDIN"),
+                UserDescription = user.DisplayName ?? user.Name,
+                UserName = user.Name,
+                Status = "Approved",
+                AppId = context.Request.Headers["x-csappid"],
+                Message = "",
+                DeviceId = "",
+                HealthcareInstitutionName = _store.Institution,
+                LdapUserCode = user.UserCode,
+                Configuration = new EnrollmentResponseConfiguration
+                {
+                    EnrollmentProviderId = Env("providerId", "STANDIN"),
+                    Environments = new System.Collections.Generic.List<EnrollmentResponseEnrolledEnvironment>
+                    {
+                        new EnrollmentResponseEnrolledEnvironment
+                        {
+                            Id = Env("id", "STANDIN"),
+                            Internet = true,
+                            Intranet = false,
+                            Environment = new EnrollmentResponseHasEnvironment
+                            {
+                                Id = Env("id", "STANDIN"),
+                                Name = Env("name", "Stand-in"),
+                                Description = Env("description", "Server stand-in"),
+                                Internet = url,
+                                Intranet = url
+                            }
+                        }
+                    }
+                }
+            };
+            Console.WriteLine("  enrolled " + user.Name);
+            Send(context, 200, "application/json; charset=utf-8", Encoding.UTF8.GetBytes(new CSDefaultJsonSerializer().Serialize(reply)));
+        }
+
+        private static void Send(HttpListenerContext context, int status, string contentType, byte[] body)
+        {
+            context.Response.StatusCode = status;
+            context.Response.ContentType = contentType;
+            context.Response.ContentLength64 = body.Length;
+            context.Response.OutputStream.Write(body, 0, body.Length);
+            context.Response.Close();
+        }
+    }
+
+    /// <summary>
+    /// The enrollment service's answer (the members of IResponseEnrollmentObject and ILdapResponseEnrollmentObject, in
+    /// the camel-case names that the enrollment DTOs beside them use), written with the project's serializer.
+    /// </summary>
+    [DataContract(Namespace = Constants.DtoNamespace)]
+    internal sealed class EnrollmentReply
+    {
+        [DataMember(Name = "id")] public string Id { get; set; }
+        [DataMember(Name = "providerId")] public string ProviderId { get; set; }
+        [DataMember(Name = "userDescription")] public string UserDescription { get; set; }
+        [DataMember(Name = "userName")] public string UserName { get; set; }
+        [DataMember(Name = "status")] public string Status { get; set; }
+        [DataMember(Name = "additionalInformation")] public string AdditionalInformation { get; set; }
+        [DataMember(Name = "appId")] public string AppId { get; set; }
+        [DataMember(Name = "message")] public string Message { get; set; }
+        [DataMember(Name = "deviceId")] public string DeviceId { get; set; }
+        [DataMember(Name = "configuration")] public EnrollmentResponseConfiguration Configuration { get; set; }
+        [DataMember(Name = "healthcareInstitutionName")] public string HealthcareInstitutionName { get; set; }
+        [DataMember(Name = "ldapUserCode")] public string LdapUserCode { get; set; }
+    }
+}

@@ -1,0 +1,692 @@
+// Stand-in for the hospital's platform server (the real server can't be had and is not rebuilt): its data. The data
+// file holds the apps, users, patients and records (answers keyed by the service operation and matched on the call's
+// parameters); what the app posts is kept in memory so that later calls return it. Exchange objects and collections
+// are built with the project's own ExchangeObjectCreator.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text.Json;
+using System.Text.RegularExpressions;
+using ZenreNor.PlatformServices.Shared;
+using ZenreNor.PlatformServices.Shared.Protocol;
+using ZenreNor.PlatformServices.Shared.Utilities;
+
+namespace ZenreNor.Server
+{
+    /// <summary>An object of the data file: class id, id and fields, as plain as JSON allows.</summary>
+    internal sealed class ObjectSpec
+    {
+        public string ClassId { get; set; }
+        public string Id { get; set; }
+
+        /// <summary>Fields by their exchange name ("field:Name" for a plain "Name", "CLASS:Field" as written).</summary>
+        public Dictionary<string, FieldSpec> Fields { get; } = new Dictionary<string, FieldSpec>(StringComparer.Ordinal);
+
+        /// <summary>A plain field's text, for searching.</summary>
+        public string Text(string field) => Fields.TryGetValue(Store.FieldName(field), out var value) ? Convert.ToString(value.Value, CultureInfo.InvariantCulture) : null;
+
+        /// <summary>This object with the fields of another laid over it.</summary>
+        public ObjectSpec Merge(ObjectSpec over)
+        {
+            var merged = new ObjectSpec { ClassId = ClassId, Id = Id };
+            foreach (var field in Fields.Concat(over.Fields))
+            {
+                merged.Fields[field.Key] = field.Value;
+            }
+
+            return merged;
+        }
+    }
+
+    /// <summary>A field value: its exchange type and value, or a nested object or collection.</summary>
+    internal sealed class FieldSpec
+    {
+        public ExchangeFieldValueType Type { get; set; }
+        public object Value { get; set; }
+        public ObjectSpec Object { get; set; }
+        public List<ObjectSpec> Collection { get; set; }
+    }
+
+    /// <summary>A user of the data file.</summary>
+    internal sealed class DataUser
+    {
+        public string Name { get; set; }
+        public string Password { get; set; }
+        public string DisplayName { get; set; }
+        public string UserCode { get; set; }
+        public string EnrollmentId { get; set; }
+        public string AccessCode { get; set; }
+        public List<string> Roles { get; } = new List<string>();
+        public List<ObjectSpec> LogOnGroups { get; } = new List<ObjectSpec>();
+        public List<ObjectSpec> ContextFilterRoles { get; } = new List<ObjectSpec>();
+    }
+
+    /// <summary>A record: the answer of an operation for calls whose parameters match.</summary>
+    internal sealed class Record
+    {
+        public int Number { get; set; }
+        public string Operation { get; set; }
+        public Dictionary<string, string> Match { get; } = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        public string ClassId { get; set; }
+        public JsonElement? Result { get; set; }
+    }
+
+    /// <summary>
+    /// The data file and what the app posted. Answers every operation that the security token service does not: the
+    /// most specific matching record, else the user's and patients' lists for the operations that ask for them, else
+    /// an empty answer; objects that the app posted are stored and come back in later answers of their class.
+    /// </summary>
+    internal sealed class Store
+    {
+        private static readonly Regex DatePattern = new Regex(@"^\d{4}-\d{2}-\d{2}(T\d{2}:\d{2}(:\d{2}(\.\d+)?)?(Z|[+-]\d{2}:\d{2})?)?$");
+        private readonly List<Record> _records = new List<Record>();
+        private readonly List<(string PatientId, ObjectSpec Object)> _posted = new List<(string, ObjectSpec)>();
+        private int _postedCount;
+
+        public List<string> AppIds { get; } = new List<string>();
+        public List<DataUser> Users { get; } = new List<DataUser>();
+        public List<ObjectSpec> Patients { get; } = new List<ObjectSpec>();
+        public string Institution { get; private set; }
+        public JsonElement? Environment { get; private set; }
+
+        #region Loading
+
+        /// <summary>Reads the data file (its format is in the README).</summary>
+        public static Store Load(string path)
+        {
+            var store = new Store();
+            using (var document = JsonDocument.Parse(File.ReadAllText(path), new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true }))
+            {
+                var root = document.RootElement.Clone();
+                store.Institution = Str(root, "institution") ?? "Stand-in hospital";
+                store.Environment = root.TryGetProperty("environment", out var environment) ? environment : (JsonElement?)null;
+                store.AppIds.AddRange(Items(root, "apps").Select(a => a.GetString()));
+                foreach (var u in Items(root, "users"))
+                {
+                    var user = new DataUser
+                    {
+                        Name = Str(u, "name"),
+                        Password = Str(u, "password"),
+                        DisplayName = Str(u, "displayName"),
+                        UserCode = Str(u, "userCode"),
+                        EnrollmentId = Str(u, "enrollmentId"),
+                        AccessCode = Str(u, "accessCode")
+                    };
+                    user.Roles.AddRange(Items(u, "roles").Select(r => r.GetString()));
+                    user.LogOnGroups.AddRange(Items(u, "logOnGroups").Select(g => ToObject(g, null)));
+                    user.ContextFilterRoles.AddRange(Items(u, "contextFilterRoles").Select(r => ToObject(r, null)));
+                    store.Users.Add(user);
+                }
+
+                store.Patients.AddRange(Items(root, "patients").Select(p => ToObject(p, null)));
+                foreach (var r in Items(root, "records"))
+                {
+                    var record = new Record
+                    {
+                        Number = store._records.Count + 1,
+                        Operation = Str(r, "operation"),
+                        ClassId = Str(r, "classId"),
+                        Result = r.TryGetProperty("result", out var result) ? result : (JsonElement?)null
+                    };
+                    if (r.TryGetProperty("match", out var match))
+                    {
+                        foreach (var m in match.EnumerateObject())
+                        {
+                            record.Match[m.Name] = m.Value.ValueKind == JsonValueKind.String ? m.Value.GetString() : m.Value.GetRawText();
+                        }
+                    }
+
+                    store._records.Add(record);
+                }
+            }
+
+            return store;
+        }
+
+        /// <summary>The operations that the records name.</summary>
+        public IEnumerable<string> RecordOperations => _records.Select(r => r.Operation).Distinct();
+
+        public DataUser FindUser(string name) => Users.FirstOrDefault(u => string.Equals(u.Name, name, StringComparison.OrdinalIgnoreCase));
+
+        private static string Str(JsonElement e, string name) => e.TryGetProperty(name, out var v) && v.ValueKind != JsonValueKind.Null ? (v.ValueKind == JsonValueKind.String ? v.GetString() : v.GetRawText()) : null;
+
+        private static IEnumerable<JsonElement> Items(JsonElement e, string name) => e.TryGetProperty(name, out var v) && v.ValueKind == JsonValueKind.Array ? v.EnumerateArray() : Enumerable.Empty<JsonElement>();
+
+        /// <summary>The exchange name of a field: "Name" is looked up by the client as "field:Name".</summary>
+        public static string FieldName(string name) => name.IndexOf(':') > 0 ? name : "field:" + name.TrimStart(':');
+
+        /// <summary>
+        /// A JSON object as an exchange object: "id" and "classId" are the reference, every other property a field.
+        /// A string that reads as a date is a DateTime (Date without a time), a whole number an Integer, a number a
+        /// Float, true/false a Boolean; {"type": "Memo", "value": ...} names the type; an object with an "id" is a
+        /// nested object and an array of them a collection (class id: its "classId", else the field name less "_COLL").
+        /// </summary>
+        public static ObjectSpec ToObject(JsonElement e, string classId)
+        {
+            var spec = new ObjectSpec { ClassId = Str(e, "classId") ?? classId, Id = Str(e, "id") ?? "" };
+            foreach (var property in e.EnumerateObject().Where(p => p.Name != "id" && p.Name != "classId"))
+            {
+                var field = ToField(property.Name, property.Value);
+                if (field != null)
+                {
+                    spec.Fields[FieldName(property.Name)] = field;
+                }
+            }
+
+            return spec;
+        }
+
+        private static FieldSpec ToField(string name, JsonElement v)
+        {
+            var nestedClass = Regex.Replace(name.Substring(name.IndexOf(':') + 1), "_COLL$", "");
+            switch (v.ValueKind)
+            {
+                case JsonValueKind.String:
+                    var text = v.GetString();
+                    if (DatePattern.IsMatch(text) && DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind, out var date))
+                    {
+                        return new FieldSpec { Type = text.Length == 10 ? ExchangeFieldValueType.Date : ExchangeFieldValueType.DateTime, Value = date };
+                    }
+
+                    return new FieldSpec { Type = ExchangeFieldValueType.String, Value = text };
+                case JsonValueKind.Number:
+                    return v.TryGetInt32(out int number)
+                        ? new FieldSpec { Type = ExchangeFieldValueType.Integer, Value = number }
+                        : new FieldSpec { Type = ExchangeFieldValueType.Float, Value = v.GetDouble() };
+                case JsonValueKind.True:
+                case JsonValueKind.False:
+                    return new FieldSpec { Type = ExchangeFieldValueType.Boolean, Value = v.GetBoolean() };
+                case JsonValueKind.Array:
+                    return new FieldSpec { Type = ExchangeFieldValueType.Collection, Collection = v.EnumerateArray().Select(o => ToObject(o, nestedClass)).ToList() };
+                case JsonValueKind.Object:
+                    if (v.TryGetProperty("type", out var type) && v.TryGetProperty("value", out var value) && !v.TryGetProperty("id", out _))
+                    {
+                        var typed = ToField(name, value);
+                        var exchangeType = Enum.Parse<ExchangeFieldValueType>(type.GetString(), true);
+                        typed.Value = ConvertValue(typed.Value, exchangeType);
+                        typed.Type = exchangeType;
+                        return typed;
+                    }
+
+                    return new FieldSpec { Type = ExchangeFieldValueType.Object, Object = ToObject(v, nestedClass) };
+                default:
+                    return null;
+            }
+        }
+
+        /// <summary>A value in the CLR type that an exchange field of the given type holds.</summary>
+        private static object ConvertValue(object value, ExchangeFieldValueType type)
+        {
+            switch (type)
+            {
+                case ExchangeFieldValueType.Integer: return Convert.ToInt32(value, CultureInfo.InvariantCulture);
+                case ExchangeFieldValueType.Integer64:
+                case ExchangeFieldValueType.LongInteger: return Convert.ToInt64(value, CultureInfo.InvariantCulture);
+                case ExchangeFieldValueType.Float:
+                case ExchangeFieldValueType.Currency:
+                case ExchangeFieldValueType.Amount: return Convert.ToDouble(value, CultureInfo.InvariantCulture);
+                case ExchangeFieldValueType.Boolean: return Convert.ToBoolean(value, CultureInfo.InvariantCulture);
+                case ExchangeFieldValueType.Date:
+                case ExchangeFieldValueType.DateTime:
+                case ExchangeFieldValueType.Time: return value is DateTime ? value : DateTime.Parse(Convert.ToString(value, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+                default: return value is string ? value : Convert.ToString(value, CultureInfo.InvariantCulture);
+            }
+        }
+
+        #endregion
+
+        #region Answering
+
+        /// <summary>The answer to a call of the given session (null: an unauthenticated call).</summary>
+        public object Answer(Request request, TokenSession session)
+        {
+            var operation = request.Operation;
+            var returnType = operation.Info.ReturnType;
+            var values = Flatten(request, session);
+            var posted = Post(request, session);
+
+            var record = _records
+                .Where(r => r.Operation == operation.Key || r.Operation == operation.Info.Action)
+                .Where(r => r.Match.All(m => Matches(m.Value, values.TryGetValue(m.Key, out var actual) ? actual : null)))
+                .OrderByDescending(r => r.Match.Count).ThenBy(r => r.Number)
+                .FirstOrDefault();
+            var classId = record?.ClassId ?? operation.ResultClassId;
+            if (record?.Result != null && !IsExchange(returnType))
+            {
+                Console.WriteLine("  " + session + ": record " + record.Number);
+                return new CSDefaultJsonSerializer().Deserialize(record.Result.Value.GetRawText(), returnType);
+            }
+
+            List<ObjectSpec> objects = record?.Result != null ? Objects(record.Result.Value, classId) : BuiltIn(request, session, classId, values);
+            Console.WriteLine("  " + session + ": " + (record != null ? "record " + record.Number : objects != null ? "the data file's list" : "no record")
+                              + (posted != null ? "; stored the posted " + posted.ClassId + " " + posted.Id : ""));
+            if (objects == null && posted != null)
+            {
+                objects = new List<ObjectSpec> { posted };
+            }
+
+            if (returnType == typeof(ExchangeCollection) || typeof(IExchangeCollectionHolder).IsAssignableFrom(returnType))
+            {
+                var collection = BuildCollection(classId, WithPosted(objects ?? new List<ObjectSpec>(), classId, session));
+                return returnType == typeof(ExchangeCollection) ? collection : WithStatus(returnType, collection, record?.Result);
+            }
+
+            if (returnType == typeof(ExchangeObject) || typeof(IExchangeObjectHolder).IsAssignableFrom(returnType))
+            {
+                var ids = request.Arguments.Values.OfType<HiXObjectReference>().Where(r => !r.IsVoid && (classId == null || r.ClassId == classId)).Select(r => string.Join(",", r.ObjectIds)).ToList();
+                var all = WithPosted(objects ?? new List<ObjectSpec>(), classId, session);
+                var found = all.FirstOrDefault(o => ids.Contains(o.Id)) ?? (objects?.Count > 0 ? all.FirstOrDefault() : posted);
+                var result = found == null ? null : BuildObject(found);
+                return returnType == typeof(ExchangeObject) ? result : WithStatus(returnType, result, record?.Result);
+            }
+
+            return Default(returnType, operation.Key);
+        }
+
+        /// <summary>The data file's lists for the operations that ask for them when no record answers.</summary>
+        private List<ObjectSpec> BuiltIn(Request request, TokenSession session, string classId, Dictionary<string, string> values)
+        {
+            var user = session?.User;
+            var texts = SearchTexts(request, values);
+            var ids = request.Arguments.Values.Select(v => v is HiXObjectReference r && !r.IsVoid ? string.Join(",", r.ObjectIds) : v as string).Where(s => s != null).ToList();
+            switch (request.Operation.Key)
+            {
+                case "ISystemService/GetMyLogOnGroupsForUser":
+                case "ISystemService/GetMyLogOnGroupsWithDeviceEnrollmentRight":
+                    return user?.LogOnGroups.Select(g => WithClass(g, classId)).ToList();
+                case "ISystemService/GetMyContextFilterRoles":
+                    return user?.ContextFilterRoles.Select(r => WithClass(r, classId)).ToList();
+                case "IPatientService/SearchPatients":
+                    return Patients.Where(p => texts.Count == 0 || texts.Any(t => p.Id.Contains(t, StringComparison.OrdinalIgnoreCase)
+                                                                                || p.Fields.Values.Any(f => f.Value is string s && s.Contains(t, StringComparison.OrdinalIgnoreCase))))
+                        .Select(p => WithClass(p, classId)).ToList();
+                case "IPatientService/GetRecentPatients":
+                    return Patients.Select(p => WithClass(p, classId)).ToList();
+                case "IPatientService/GetPatient":
+                case "IPatientService/GetRecentPatient":
+                    return Patients.Where(p => ids.Contains(p.Id)).Select(p => WithClass(p, classId)).ToList();
+                case "IPatientService/GetCurrentPatient":
+                    return Patients.Where(p => p.Id == session?.PatientId).Select(p => WithClass(p, classId)).ToList();
+                default:
+                    return null;
+            }
+        }
+
+        /// <summary>
+        /// The texts that a search call gives: its parameters' non-empty strings (members of parameter objects too),
+        /// not the view or query options, class ids, or default dates and numbers.
+        /// </summary>
+        private static List<string> SearchTexts(Request request, Dictionary<string, string> values)
+        {
+            var options = request.Operation.Info.Parameters.Where(p => p.ParameterType == typeof(ServiceQueryOptions) || p.ParameterType == typeof(ServiceViewOptions)).Select(p => p.Name).ToList();
+            return values.Where(v => !v.Key.StartsWith("$", StringComparison.Ordinal) && !v.Key.EndsWith("ClassId", StringComparison.Ordinal)
+                                     && !options.Any(o => v.Key == o || v.Key.StartsWith(o + ".", StringComparison.Ordinal))
+                                     && !string.IsNullOrWhiteSpace(v.Value) && !v.Value.StartsWith("0001-01-01", StringComparison.Ordinal)
+                                     && !double.TryParse(v.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out _) && v.Value != "true" && v.Value != "false")
+                .Select(v => v.Value).ToList();
+        }
+
+        private static ObjectSpec WithClass(ObjectSpec spec, string classId)
+        {
+            return spec.ClassId != null ? spec : new ObjectSpec { ClassId = classId, Id = spec.Id }.Merge(spec);
+        }
+
+        private static List<ObjectSpec> Objects(JsonElement result, string classId)
+        {
+            if (result.ValueKind == JsonValueKind.Array)
+            {
+                return result.EnumerateArray().Select(o => ToObject(o, classId)).ToList();
+            }
+
+            if (result.ValueKind == JsonValueKind.Object)
+            {
+                if (result.TryGetProperty("status", out _) && (result.TryGetProperty("object", out var inner) || result.TryGetProperty("collection", out inner)))
+                {
+                    return Objects(inner, classId);
+                }
+
+                return new List<ObjectSpec> { ToObject(result, classId) };
+            }
+
+            return new List<ObjectSpec>();
+        }
+
+        private static bool IsExchange(Type type) => type == typeof(ExchangeCollection) || type == typeof(ExchangeObject)
+                                                     || typeof(IExchangeObjectHolder).IsAssignableFrom(type) || typeof(IExchangeCollectionHolder).IsAssignableFrom(type);
+
+        /// <summary>
+        /// An ExchangeObjectWithStatus or ExchangeCollectionWithStatus: the object or collection, the record's "status"
+        /// (else Success, Ok or the default) and "message".
+        /// </summary>
+        private static object WithStatus(Type returnType, object value, JsonElement? result)
+        {
+            var holder = Activator.CreateInstance(returnType);
+            (returnType.GetProperty("Object") ?? returnType.GetProperty("Collection"))?.SetValue(holder, value);
+            var statusProperty = returnType.GetProperty("Status");
+            if (statusProperty != null)
+            {
+                var names = Enum.GetNames(statusProperty.PropertyType);
+                var status = result?.ValueKind == JsonValueKind.Object && result.Value.TryGetProperty("status", out var s) ? s.GetString()
+                             : names.FirstOrDefault(n => n == "Success") ?? names.FirstOrDefault(n => n == "Ok");
+                if (status != null)
+                {
+                    statusProperty.SetValue(holder, Enum.Parse(statusProperty.PropertyType, status, true));
+                }
+            }
+
+            if (result?.ValueKind == JsonValueKind.Object && result.Value.TryGetProperty("message", out var message))
+            {
+                returnType.GetProperty("Message")?.SetValue(holder, message.GetString());
+            }
+
+            return holder;
+        }
+
+        /// <summary>
+        /// The answer without a record: true for a Can... question and the farm's own check that an operation exists,
+        /// an empty list or array, else the type's default.
+        /// </summary>
+        private static object Default(Type type, string operation)
+        {
+            if (type == typeof(bool))
+            {
+                return operation.Split('/')[1].StartsWith("Can", StringComparison.Ordinal);
+            }
+
+            if (type.IsArray)
+            {
+                return Array.CreateInstance(type.GetElementType(), 0);
+            }
+
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+            {
+                return Activator.CreateInstance(type);
+            }
+
+            return type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
+        }
+
+        #endregion
+
+        #region Matching
+
+        /// <summary>
+        /// The call's values to match records on: each parameter by name (an object reference as its ids, with
+        /// "name.ClassId"; a date as yyyy-MM-ddTHH:mm:ss; other objects by their serialized members as "name.Member"),
+        /// and $user, $patient, $role and $logOnGroup of the caller's token.
+        /// </summary>
+        private static Dictionary<string, string> Flatten(Request request, TokenSession session)
+        {
+            var values = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
+            {
+                ["$user"] = session?.User?.Name,
+                ["$patient"] = session?.PatientId,
+                ["$role"] = session?.ContextFilterRole,
+                ["$logOnGroup"] = session?.LogOnGroup
+            };
+            foreach (var argument in request.Arguments)
+            {
+                Flatten(values, argument.Key, argument.Value);
+            }
+
+            return values;
+        }
+
+        private static void Flatten(Dictionary<string, string> values, string name, object value)
+        {
+            switch (value)
+            {
+                case null:
+                    return;
+                case HiXObjectReference reference:
+                    values[name] = string.Join(",", reference.ObjectIds ?? new string[0]);
+                    values[name + ".ClassId"] = reference.ClassId;
+                    return;
+                case DateTime date:
+                    values[name] = date.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture);
+                    return;
+                case string _:
+                case Enum _:
+                case Guid _:
+                case IConvertible _:
+                    values[name] = Convert.ToString(value, CultureInfo.InvariantCulture);
+                    return;
+            }
+
+            if (value is IEnumerable list && !(value is IDictionary))
+            {
+                var items = list.Cast<object>().ToList();
+                if (items.All(i => i is string || i is IConvertible || i is HiXObjectReference))
+                {
+                    values[name] = string.Join(",", items.Select(i => i is HiXObjectReference r ? string.Join(",", r.ObjectIds) : Convert.ToString(i, CultureInfo.InvariantCulture)));
+                    return;
+                }
+            }
+
+            using (var document = JsonDocument.Parse(new CSDefaultJsonSerializer().Serialize(value, value.GetType())))
+            {
+                FlattenJson(values, name, document.RootElement);
+            }
+        }
+
+        private static void FlattenJson(Dictionary<string, string> values, string name, JsonElement e)
+        {
+            switch (e.ValueKind)
+            {
+                case JsonValueKind.Object:
+                    foreach (var property in e.EnumerateObject())
+                    {
+                        FlattenJson(values, name + "." + property.Name, property.Value);
+                    }
+
+                    break;
+                case JsonValueKind.Array:
+                    values[name] = string.Join(",", e.EnumerateArray().Select(i => i.ValueKind == JsonValueKind.String ? i.GetString() : i.GetRawText()));
+                    break;
+                case JsonValueKind.String:
+                    values[name] = e.GetString();
+                    break;
+                case JsonValueKind.Null:
+                    break;
+                default:
+                    values[name] = e.GetRawText();
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Whether a call's value matches a record's: equal (ignoring case); "*" for any value; a date for any time
+        /// on that day; "from..to" for a value in that range (dates or numbers).
+        /// </summary>
+        private static bool Matches(string expected, string actual)
+        {
+            if (expected == "*")
+            {
+                return !string.IsNullOrEmpty(actual);
+            }
+
+            if (actual == null)
+            {
+                return string.IsNullOrEmpty(expected);
+            }
+
+            if (string.Equals(expected, actual, StringComparison.OrdinalIgnoreCase))
+            {
+                return true;
+            }
+
+            if (expected.Length == 10 && DatePattern.IsMatch(expected) && actual.StartsWith(expected + "T", StringComparison.Ordinal))
+            {
+                return true;
+            }
+
+            int range = expected.IndexOf("..", StringComparison.Ordinal);
+            if (range > 0)
+            {
+                var from = expected.Substring(0, range);
+                var to = expected.Substring(range + 2);
+                if (DateTime.TryParse(actual, CultureInfo.InvariantCulture, DateTimeStyles.None, out var a)
+                    && DateTime.TryParse(from, CultureInfo.InvariantCulture, DateTimeStyles.None, out var f)
+                    && DateTime.TryParse(to, CultureInfo.InvariantCulture, DateTimeStyles.None, out var t))
+                {
+                    return a >= f && a < (to.Length == 10 ? t.AddDays(1) : t);
+                }
+
+                if (double.TryParse(actual, NumberStyles.Float, CultureInfo.InvariantCulture, out var an)
+                    && double.TryParse(from, NumberStyles.Float, CultureInfo.InvariantCulture, out var fn)
+                    && double.TryParse(to, NumberStyles.Float, CultureInfo.InvariantCulture, out var tn))
+                {
+                    return an >= fn && an <= tn;
+                }
+            }
+
+            return false;
+        }
+
+        #endregion
+
+        #region Posted data
+
+        /// <summary>
+        /// Stores the PostValues that a call carries (unless the operation is a Get...) as an object of their class: an
+        /// update of the object that the call names (an object reference of that class), else a new one. Kept in memory (not written back), for the
+        /// caller's patient when the token has one.
+        /// </summary>
+        private ObjectSpec Post(Request request, TokenSession session)
+        {
+            var postValues = request.Arguments.Values.OfType<PostValues>().FirstOrDefault();
+            if (postValues == null || string.IsNullOrEmpty(postValues.ClassId) || request.Operation.Key.Split('/')[1].StartsWith("Get", StringComparison.Ordinal))
+            {
+                return null;
+            }
+
+            var target = request.Arguments.Values.OfType<HiXObjectReference>().FirstOrDefault(r => !r.IsVoid && r.ClassId == postValues.ClassId);
+            var spec = FromPostValues(postValues, target != null ? string.Join(",", target.ObjectIds) : "new-" + (++_postedCount));
+            var existing = _posted.FindIndex(p => p.PatientId == session?.PatientId && p.Object.ClassId == spec.ClassId && p.Object.Id == spec.Id);
+            if (existing >= 0)
+            {
+                spec = _posted[existing].Object.Merge(spec);
+                _posted[existing] = (session?.PatientId, spec);
+            }
+            else
+            {
+                _posted.Add((session?.PatientId, spec));
+            }
+
+            return spec;
+        }
+
+        private static ObjectSpec FromPostValues(PostValues postValues, string id)
+        {
+            var spec = new ObjectSpec { ClassId = postValues.ClassId, Id = id };
+            foreach (PostValueField field in postValues.Fields)
+            {
+                if (field.Value == null || string.IsNullOrEmpty(field.Name) || field.Name.Contains('.'))
+                {
+                    continue;
+                }
+
+                FieldSpec value;
+                if (field.Value is PostValues nested)
+                {
+                    value = new FieldSpec { Type = ExchangeFieldValueType.Object, Object = FromPostValues(nested, "") };
+                }
+                else if (field.Value is HiXObjectReference reference)
+                {
+                    value = new FieldSpec { Type = ExchangeFieldValueType.Object, Object = new ObjectSpec { ClassId = reference.ClassId, Id = string.Join(",", reference.ObjectIds) } };
+                }
+                else
+                {
+                    var type = field.ValueType == PostValueFieldType.Bool ? ExchangeFieldValueType.Boolean
+                               : Enum.TryParse(field.ValueType.ToString(), out ExchangeFieldValueType t) && t != ExchangeFieldValueType.Object && t != ExchangeFieldValueType.Collection ? t
+                               : ExchangeFieldValueType.String;
+                    try
+                    {
+                        value = new FieldSpec { Type = type, Value = ConvertValue(field.Value, type) };
+                    }
+                    catch (Exception)
+                    {
+                        value = new FieldSpec { Type = ExchangeFieldValueType.String, Value = Convert.ToString(field.Value, CultureInfo.InvariantCulture) };
+                    }
+                }
+
+                spec.Fields[FieldName(field.Name)] = value;
+            }
+
+            return spec;
+        }
+
+        /// <summary>The objects with the posted objects of their class laid over them (same id) or added.</summary>
+        private List<ObjectSpec> WithPosted(List<ObjectSpec> objects, string classId, TokenSession session)
+        {
+            var result = objects.ToList();
+            foreach (var posted in _posted.Where(p => p.Object.ClassId == classId && (p.PatientId == null || p.PatientId == session?.PatientId)).Select(p => p.Object))
+            {
+                int index = result.FindIndex(o => o.Id == posted.Id);
+                if (index >= 0)
+                {
+                    result[index] = result[index].Merge(posted);
+                }
+                else
+                {
+                    result.Add(posted);
+                }
+            }
+
+            return result;
+        }
+
+        #endregion
+
+        #region Building exchange objects
+
+        /// <summary>An exchange object built with the project's ExchangeObjectCreator.</summary>
+        public static ExchangeObject BuildObject(ObjectSpec spec)
+        {
+            var creator = new ExchangeObjectCreator();
+            return creator.CreateRootObject(Add(creator, spec));
+        }
+
+        /// <summary>An exchange collection built with the project's ExchangeObjectCreator (an empty one for no objects).</summary>
+        public static ExchangeCollection BuildCollection(string classId, List<ObjectSpec> objects)
+        {
+            if (objects.Count == 0)
+            {
+                var empty = new ExchangeCollection(classId ?? "EMPTY");
+                empty.ViewVersions.Add(new ViewVersion("~client", classId ?? "EMPTY", "Custom", string.Empty));
+                return empty;
+            }
+
+            var creator = new ExchangeObjectCreator();
+            var keys = objects.Select(o => Add(creator, o.ClassId == null ? WithClass(o, classId) : o)).ToList();
+            return creator.CreateRootCollection(keys);
+        }
+
+        private static ExchangeObjectManagerKey Add(ExchangeObjectCreator creator, ObjectSpec spec)
+        {
+            var key = creator.CreateObjectKey(new HiXObjectReference(spec.ClassId ?? "UNKNOWN", spec.Id ?? ""));
+            foreach (var field in spec.Fields)
+            {
+                switch (field.Value.Type)
+                {
+                    case ExchangeFieldValueType.Object:
+                        creator.SetFieldValue(key, field.Key, true, ExchangeFieldValueType.Object, Add(creator, field.Value.Object));
+                        break;
+                    case ExchangeFieldValueType.Collection:
+                        creator.SetFieldValue(key, field.Key, true, ExchangeFieldValueType.Collection, field.Value.Collection.Select(o => Add(creator, o)).ToList());
+                        break;
+                    default:
+                        creator.SetFieldValue(key, field.Key, true, field.Value.Type, field.Value.Value);
+                        break;
+                }
+            }
+
+            return key;
+        }
+
+        #endregion
+    }
+}
