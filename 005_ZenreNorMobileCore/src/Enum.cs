@@ -628,5 +628,13 @@ namespace ZenreNor.Mobile.Core.Authentication
         NoConnection,
         Rejected,
         Unknown,
+        /// <summary>
+        /// The HAS step has completed; the HiX credentials are still to be coupled.
+        /// </summary>
+        HASAuthenticationCompleted,
+        /// <summary>
+        /// The HAS sign-in succeeded but no HiX credentials are coupled to the user.
+        /// </summary>
+        CredentialCoupleRequired,
     }
 }

@@ -46,5 +46,20 @@ namespace ZenreNor.Mobile.Core
             RaisePropertyChanged(propertyName);
             return true;
         }
+
+        /// <summary>
+        /// Sets the field like <see cref="SetProperty{T}(ref T, T, string)"/> and, when the value
+        /// changed, calls <paramref name="onChanged"/> with the new value.
+        /// </summary>
+        protected bool SetProperty<T>(ref T field, T value, Action<T> onChanged, [CallerMemberName] string propertyName = null)
+        {
+            if (!SetProperty(ref field, value, propertyName))
+            {
+                return false;
+            }
+
+            onChanged(value);
+            return true;
+        }
     }
 }

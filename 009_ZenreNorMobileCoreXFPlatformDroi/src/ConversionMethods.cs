@@ -11,7 +11,7 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid
         /// </summary>
         /// <param name="xamarinColor"></param>
         /// <returns></returns>
-        public static Color XamarinColorToAndroidColor(Xamarin.Forms.Color xamarinColor)
+        public static Color XamarinColorToAndroidColor(this Xamarin.Forms.Color xamarinColor)
         {
             return xamarinColor.ToAndroid();
         }
@@ -24,7 +24,7 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid
         /// <param name="xamarinThickness"></param>
         /// <param name="density">Represents the logical density of the display. On a medium density display, 1dp is equal to 1px</param>
         /// <returns></returns>
-        public static float ThicknessConverter(Xamarin.Forms.Thickness xamarinThickness, float density = 1)
+        public static float ThicknessConverter(this Xamarin.Forms.Thickness xamarinThickness, float density = 1)
         {
 			var left = xamarinThickness.Left;
 			var top = xamarinThickness.Top;

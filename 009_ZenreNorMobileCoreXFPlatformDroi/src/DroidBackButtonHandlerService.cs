@@ -5,7 +5,7 @@ using Services = ZenreNor.Mobile.Core.Services;
 
 namespace ZenreNor.Mobile.Core.XF.Platform.Droid
 {
-    internal class DroidBackButtonHandlerService : Services.BackButtonHandlerService
+    internal class DroidBackButtonHandlerService : Core.Services.BackButtonHandlerService
     {
         private readonly Context _context;
 

@@ -2,7 +2,7 @@ using Java.Util;
 
 namespace ZenreNor.Mobile.Core.XF.Platform.Droid
 {
-    internal class LocalizeService : Services.LocalizeService
+    internal class LocalizeService : Core.Services.LocalizeService
     {
         public override string GetDeviceCultureName()
         {

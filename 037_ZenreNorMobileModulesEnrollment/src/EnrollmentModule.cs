@@ -1,7 +1,6 @@
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Extensibility;
 using ZenreNor.Mobile.Core.Globalization;
-using ZenreNor.Mobile.Core.Orchestration;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.Enrollment.Models;
 using ZenreNor.Mobile.Modules.Enrollment.Publics;

@@ -24,7 +24,7 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
         /// Geeft een nieuwe instantie terug van de <see cref="ApplicationService" />-klasse.
         /// </summary>
         /// <param name="app">De applicatie.</param>
-        public ApplicationService(App app) : base(app)
+        public ApplicationService(App app) : base()
         {
         }
 

@@ -340,7 +340,7 @@ namespace ZenreNor.Mobile.Core.Authentication
                 case PinResult.TooShort:
                     return resources.GetResource("Authentication", "PinTooShort");
                 case PinResult.Succes:
-                    return resources.GetResource("Authentication", "PinOK");
+                    return resources.GetResource("Authentication", "PinOk");
                 case PinResult.TooLong:
                     return resources.GetResource("Authentication", "PinTooLong");
                 case PinResult.TooSimple:

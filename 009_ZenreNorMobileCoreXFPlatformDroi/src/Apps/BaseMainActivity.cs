@@ -294,7 +294,7 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Apps
             };
 
             return new MobileConnectionProvider(
-                new AndroidHttpsConnectionProvider(new System.Uri(connectionInfo.ProviderString), ClientCompressionMode.Default, bindingConfiguration, ApplicationInfo.DefaultViewMode));
+                new AndroidHttpsConnectionProvider(new System.Uri(connectionInfo.ProviderString), ClientCompressionMode.Default, bindingConfiguration, Core.ApplicationInfo.DefaultViewMode));
         }
 
         public virtual Task OnInitializingAsync()
@@ -347,9 +347,9 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Apps
             // Frees image memory while the screen is not visible.
             CachedImage.InvalidateCaches();
 
-            if (ApplicationInfo.IntentStarting)
+            if (Core.ApplicationInfo.IntentStarting)
             {
-                ApplicationInfo.IntentStarting = false;
+                Core.ApplicationInfo.IntentStarting = false;
             }
         }
 

@@ -40,7 +40,7 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Renderers
         {
             base.OnElementPropertyChanged(sender, changedProperty);
 
-            if (changedProperty.PropertyName == ItemsView.ItemsSourceProperty.PropertyName)
+            if (changedProperty.PropertyName == Xamarin.Forms.ItemsView.ItemsSourceProperty.PropertyName)
             {
                 // Setting the same adapter again makes the RecyclerView rebind its items and pick
                 // up the new source.

@@ -23,7 +23,7 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Renderers
 
         public EmptyDatePickerRenderer(Context context) : base(context) { }
 
-        protected override void OnElementChanged(ElementChangedEventArgs<DatePicker> e)
+        protected override void OnElementChanged(ElementChangedEventArgs<Xamarin.Forms.DatePicker> e)
         {
             base.OnElementChanged(e);
             _datePicker = (EmptyDatePicker)Element;
@@ -110,7 +110,7 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Renderers
             });
         }
 
-        private void EditText_TextChanged(object sender, TextChangedEventArgs e)
+        private void EditText_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
         {
             // Every text change re-syncs the clear icon with whether a date is set.
             if (_datePicker.Date != null)

@@ -1,4 +1,3 @@
-using ZenreNor.Mobile.Core.Models.CoreResources;
 
 namespace ZenreNor.Mobile.Modules.Authentication.Constants
 {

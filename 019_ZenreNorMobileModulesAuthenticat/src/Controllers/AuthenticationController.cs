@@ -123,7 +123,7 @@ namespace ZenreNor.Mobile.Modules.Authentication.Controllers
             // resolved through action links to this controller's view pairs.
             compositeMethod.RegisterMethod(new BioPinAuthenticationMethod(
                 ActionLinkFactory.Create(ActionUri.Create<AuthenticationController>(nameof(GetPinRegisterViewViewModelPair))).Execute<IViewViewModelPair>,
-                ActionLinkFactory.Create(ActionUri.Create<AuthenticationController>(nameof(GetPinResumeViewViewModelPair))).Execute<IViewViewModelPair>));
+                ActionLinkFactory.Create(ActionUri.Create<AuthenticationController>(nameof(GetPinResumeViewViewModelPair))).Execute<IViewViewModelPair>, StorageScopeType.User));
 
             AuthenticationService.RegisterAuthenticationMethod(compositeMethod);
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using ZenreNor.Mobile.Core;
-using ZenreNor.Mobile.Core.Functional;
 using ZenreNor.Mobile.Core.Models;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.Enrollment.Publics.Models;

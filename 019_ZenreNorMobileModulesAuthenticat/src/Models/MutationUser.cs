@@ -27,7 +27,7 @@ namespace ZenreNor.Mobile.Modules.Authentication.Models
         /// <summary>
         /// Reads the raw Value, not DisplayValue, of the "Omschrijving" field of the data source.
         /// </summary>
-        public string UserDescription => this["Omschrijving"].Value;
+        public string UserDescription => (string)this["Omschrijving"].Value;
 
         #endregion
     }

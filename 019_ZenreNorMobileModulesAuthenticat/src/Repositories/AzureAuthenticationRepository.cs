@@ -26,7 +26,7 @@ namespace ZenreNor.Mobile.Modules.Authentication.Repositories
         /// <param name="authenticationMethod">The requested <see cref="IAzureAuthenticationMethod"/>.</param>
         /// <param name="enrollment">The <see cref="Enrollment"/>.</param>
         /// <returns>The result of the authentication.</returns>
-        public async Task<IAuthenticationState> ExecuteAuthenticationAsync(IAzureAuthenticationMethod authenticationMethod, Enrollment enrollment)
+        public async Task<IAuthenticationState> ExecuteAuthenticationAsync(IAzureAuthenticationMethod authenticationMethod, Enrollment.Publics.Models.Enrollment enrollment)
         {
             // The authenticator must be attached to the method before authenticating, because the
             // method keeps it for the later SetTokens handover.

@@ -10,12 +10,8 @@ using ZenreNor.Mobile.Modules.Authentication.Constants;
 using ZenreNor.Mobile.Modules.Authentication.Helpers;
 using ZenreNor.Mobile.Modules.Authentication.Models;
 using ZenreNor.Mobile.Modules.Authentication.Publics.Repositories;
-using ZenreNor.Mobile.Modules.Authentication.Publics.Configuration.Owner;
 using ZenreNor.Mobile.Modules.Authentication.Resources;
 using ZenreNor.Mobile.Modules.Authentication.Services;
-using ZenreNor.Mobile.Modules.Authentication.Validation;
-using ZenreNor.Mobile.Modules.Authentication.Validation.ValidationResults;
-using ZenreNor.Mobile.Modules.Enrollment.Publics.Configuration;
 using ZenreNor.Mobile.Modules.Enrollment.Publics.Models;
 using ZenreNor.Mobile.Modules.Enrollment.Publics.Repositories;
 
@@ -46,7 +42,7 @@ namespace ZenreNor.Mobile.Modules.Authentication.ViewModels
             // area is left as it was.
             if (!_connectivityService.HasCellularOrWifiConnectivity())
             {
-                await NavigationService.ShowToastAsync(ResourceService.GetResource(AuthenticationConstants.Resource.Group, nameof(Resources.Authentication.NoConnection)), showAsLongToast: true).ConfigureAwait(false);
+                await NavigationService.ShowToastAsync(ResourceService.GetResource(AuthenticationConstants.Resource.Group, nameof(Resources.Authentication.NoConnection)), toastDuration: ToastDuration.Long).ConfigureAwait(false);
             }
             else
             {
@@ -85,11 +81,11 @@ namespace ZenreNor.Mobile.Modules.Authentication.ViewModels
                 // state, these two included, then shows the inline error.
                 if (authenticationStateResult == AuthenticationStateResult.MessagePopupRequested)
                 {
-                    await NavigationService.ShowToastAsync(ErrorMessageText, showAsLongToast: true).ConfigureAwait(false);
+                    await NavigationService.ShowToastAsync(ErrorMessageText, toastDuration: ToastDuration.Long).ConfigureAwait(false);
                 }
                 else if (authenticationStateResult == AuthenticationStateResult.NoConnection)
                 {
-                    await NavigationService.ShowToastAsync(ResourceService.GetResource(AuthenticationConstants.Resource.Group, nameof(Resources.Authentication.NoConnection)), showAsLongToast: true).ConfigureAwait(false);
+                    await NavigationService.ShowToastAsync(ResourceService.GetResource(AuthenticationConstants.Resource.Group, nameof(Resources.Authentication.NoConnection)), toastDuration: ToastDuration.Long).ConfigureAwait(false);
                 }
 
                 ShowErrorMessage();

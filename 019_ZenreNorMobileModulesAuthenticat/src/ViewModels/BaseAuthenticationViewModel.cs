@@ -193,7 +193,7 @@ namespace ZenreNor.Mobile.Modules.Authentication.ViewModels
         {
             ServiceLocator.Default.GetService<IUIThreadService>().RunOnUIThread(async () =>
             {
-                await NavigationService.SwitchViewModelAsModalAsync(() => new IntroductionViewModel());
+                await NavigationService.PushModalWithNavigationAsync(new Core.Mvvm.ViewViewModelPair(() => ServiceLocator.Default.GetService<IViewService>().GetView<Publics.Views.IIntroductionView>(), () => new IntroductionViewModel()));
             });
         }
 

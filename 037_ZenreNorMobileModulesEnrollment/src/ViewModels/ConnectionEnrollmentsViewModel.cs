@@ -7,7 +7,6 @@ using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Commands;
 using ZenreNor.Mobile.Core.Extensions;
 using ZenreNor.Mobile.Core.Mvvm;
-using ZenreNor.Mobile.Core.Orchestration;
 using ZenreNor.Mobile.Modules.Enrollment.Publics.Models;
 using ZenreNor.Mobile.Modules.Enrollment.Publics.Repositories;
 using ZenreNor.Mobile.Modules.Enrollment.Resources;

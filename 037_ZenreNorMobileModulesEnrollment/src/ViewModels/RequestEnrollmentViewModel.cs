@@ -6,8 +6,6 @@ using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Barcodes;
 using ZenreNor.Mobile.Core.Commands;
 using ZenreNor.Mobile.Core.Extensions;
-using ZenreNor.Mobile.Core.Messaging;
-using ZenreNor.Mobile.Core.Orchestration;
 using ZenreNor.Mobile.Modules.Enrollment.Models;
 using ZenreNor.Mobile.Modules.Enrollment.Publics.Messages;
 using ZenreNor.Mobile.Modules.Enrollment.Publics.Models;

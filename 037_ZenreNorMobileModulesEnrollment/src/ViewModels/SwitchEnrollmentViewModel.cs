@@ -3,7 +3,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Mvvm;
-using ZenreNor.Mobile.Core.Orchestration;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.Enrollment.Models;
 using ZenreNor.Mobile.Modules.Enrollment.Publics.Messages;

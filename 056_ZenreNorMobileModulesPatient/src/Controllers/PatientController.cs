@@ -5,7 +5,7 @@ using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Core.Views;
 using ZenreNor.Mobile.Modules.Patient.Publics.Views;
 using ZenreNor.Mobile.Modules.Patient.ViewModels;
-using ZenreNor.QualeZa;
+using ZenreNor.MacAllan;
 using System;
 
 

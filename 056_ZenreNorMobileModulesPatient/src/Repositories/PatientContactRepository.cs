@@ -9,7 +9,6 @@ using ZenreNor.Mobile.Modules.Patient.ServiceCallDefinitions;
 using ZenreNor.PlatformServices.Shared;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using System.Collections.Generic;
-using IServiceLocator = ZenreNor.Mobile.Core.IServiceLocator;
 using ServiceLocator = ZenreNor.Mobile.Core.ServiceLocator;
 
 namespace ZenreNor.Mobile.Modules.Patient.Repositories

@@ -6,7 +6,6 @@ using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.Patient.Models;
 using ZenreNor.Mobile.Modules.Patient.Publics.Repositories;
 using ZenreNor.Mobile.Modules.Patient.ServiceCallDefinitions;
-using IServiceLocator = ZenreNor.Mobile.Core.IServiceLocator;
 using ServiceLocator = ZenreNor.Mobile.Core.ServiceLocator;
 
 namespace ZenreNor.Mobile.Modules.Patient.Repositories

@@ -6,7 +6,6 @@ using ZenreNor.Mobile.Modules.Patient.ServiceCallDefinitions;
 using ZenreNor.Mobile.Modules.Patient.Models;
 using ZenreNor.Mobile.Modules.Patient.Publics.Models;
 using ZenreNor.PlatformServices.Shared.Protocol;
-using IServiceLocator = ZenreNor.Mobile.Core.IServiceLocator;
 using System.Collections.Generic;
 using ZenreNor.Mobile.Modules.Patient.Publics.Repositories;
 using ServiceLocator = ZenreNor.Mobile.Core.ServiceLocator;

@@ -16,7 +16,6 @@ using ZenreNor.Mobile.Core.Models;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.Patient.Models;
-using ZenreNor.Mobile.Modules.Patient.Navigation;
 using ZenreNor.Mobile.Modules.Patient.Publics.Models;
 using ZenreNor.Mobile.Modules.Patient.Publics.Repositories;
 using ZenreNor.Mobile.Modules.Patient.Publics.ViewModels;

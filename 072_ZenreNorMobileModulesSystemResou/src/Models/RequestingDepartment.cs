@@ -7,6 +7,11 @@ namespace ZenreNor.Mobile.Modules.SystemResources.Models
 {
 	public class RequestingDepartment : ObjectModel, IRequestingDepartment, ILookupDisplayValueProvider
 	{
+		/// <summary>
+		/// Exchange class ID of the requesting department data type
+		/// </summary>
+		public const string HixClassId = "CSZISLIB_AANVAFD";
+
 		public RequestingDepartment(ExchangeObject dataSource) : base(dataSource)
 		{
 		}

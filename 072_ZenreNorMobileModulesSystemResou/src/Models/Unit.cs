@@ -6,6 +6,11 @@ namespace ZenreNor.Mobile.Modules.SystemResources.Models
 {
 	internal class Unit : ObjectModel, IUnit
 	{
+		/// <summary>
+		/// Exchange class ID of the unit data type
+		/// </summary>
+		public const string HixClassId = "EENH_EENHEDEN";
+
 		public Unit(ExchangeObject dataSource) : base(dataSource)
 		{
 		}

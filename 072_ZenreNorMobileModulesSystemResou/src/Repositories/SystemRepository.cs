@@ -62,7 +62,7 @@ namespace ZenreNor.Mobile.Modules.SystemResources.Repositories
 			{
 				return objectsProviderSource.GetObjectsProviderId();
 			}
-			return new HiXObjectReference(SystemResourcesContants.ObjectsProviderClassId, "PATIENT_PATIENT", patient.PatientNumber);
+			return new HiXObjectReference(SystemResourcesContants.ObjectsProviderClassId, new[] { "PATIENT_PATIENT", patient.PatientNumber });
 		}
 
 		/// <summary>
