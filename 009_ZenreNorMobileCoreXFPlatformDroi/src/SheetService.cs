@@ -77,7 +77,7 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid
         public IPage? GetPage()
         {
             if (_context.GetFragmentManager().FindFragmentByTag("SheetDialogFragment") is SheetDialogFragment sheetDialogFragment)
-                return sheetDialogFragment.GetPage();
+                return (IPage)sheetDialogFragment.GetPage();
             return null;
         }
 

@@ -21,5 +21,13 @@
         ///     Read the file from the local filesaystem
         /// </summary>
         Local = 3,
+        /// <summary>
+        ///     Download the file over HTTP
+        /// </summary>
+        Http = 4,
+        /// <summary>
+        ///     Open the file in place at its path on the device's file system
+        /// </summary>
+        FileSystem = 5,
     }
 }

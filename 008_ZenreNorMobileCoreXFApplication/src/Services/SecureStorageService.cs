@@ -51,9 +51,10 @@ namespace ZenreNor.Mobile.Core.XF.Application.Services
             {
                 _secureStorageSemaphoreSlim.Release();
             }
-            // Saving the index entry itself also lands here; the index is not found inside its own
-            // set, so it is added to itself once and saved again.
-            await AddToSecureStorageIndexListAsync(secureStorageEntry);
+            // Saving the index entry itself also lands here, while the index lock is held by the
+            // update that saves it: the index is not listed in itself.
+            if (secureStorageEntry.SecureStorageKey != "ZenreNorSecureStorageIndexStorageKey")
+                await AddToSecureStorageIndexListAsync(secureStorageEntry);
         }
 
         /// <summary>

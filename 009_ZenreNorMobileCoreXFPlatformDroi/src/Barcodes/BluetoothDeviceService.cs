@@ -136,7 +136,7 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Barcodes
                 return false;
             }
 
-            Permission permission = await _permissionService.DeterminePermissionAsync(PermissionGroup.Location);
+            Permission permission = await _permissionService.DeterminePermissionAsync(PermissionGroup.Location, PermissionNecessity.Required);
             return permission == Permission.Granted;
         }
     }

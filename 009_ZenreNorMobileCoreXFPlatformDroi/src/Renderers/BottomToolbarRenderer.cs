@@ -137,7 +137,7 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Renderers
                     SetMenuItemTextColor(menuItem, tmpElement.Text, tmpElement.IsEnabled);
                     menuItem.SetEnabled(tmpElement.IsEnabled);
                     menuItem.SetShowAsAction(ShowAsAction.Always);
-                    menuItem.SetOnMenuItemClickListener(new GenericMenuClickListener(tmpElement.Activate));
+                    menuItem.SetOnMenuItemClickListener(new GenericMenuClickListener(((IMenuItemController)tmpElement).Activate));
 
                     //Update the button state when IsEnabled changed
                     tmpElement.PropertyChanged -= OnToolbarItemPropertyChanged;

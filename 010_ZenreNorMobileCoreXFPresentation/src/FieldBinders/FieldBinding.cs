@@ -76,7 +76,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.FieldBinders
                 { typeof(DateView), typeof(DateViewBinder) },
                 { typeof(Editor), typeof(EditorBinder) },
                 { typeof(CollectionView), typeof(CollectionViewBinder) },
-                { typeof(Picker), typeof(PickerBinder) },
+                { typeof(Xamarin.Forms.Picker), typeof(PickerBinder) },
                 { typeof(ProgressBar), typeof(ProgressBarBinder) },
                 { typeof(SearchBar), typeof(SearchBarBinder) },
                 { typeof(Stepper), typeof(StepperBinder) },

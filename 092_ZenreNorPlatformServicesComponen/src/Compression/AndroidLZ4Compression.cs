@@ -2,7 +2,6 @@ using System;
 
 using ZenreNor.PlatformServices.Component.Interface;
 using ZenreNor.PlatformServices.Component.Interface.Compression;
-using ZenreNor.PlatformServices.Component.Interface.Logging;
 
 using ZenreNor.PlatformServices.Client.Compression;
 
@@ -19,7 +18,7 @@ namespace ZenreNor.PlatformServices.Component.Android.Compression {
 		public AndroidLZ4Compression() {
 			// Resolved here, so the compression service must be registered before this object is
 			// created.
-			_implementation = CompressionServiceProvider.Instance.GetService<ILZ4Compression>();
+			_implementation = Client.Compression.CompressionServiceProvider.Instance.GetService<ILZ4Compression>();
 		}
 
 		public byte[] Compress(byte[] input) {

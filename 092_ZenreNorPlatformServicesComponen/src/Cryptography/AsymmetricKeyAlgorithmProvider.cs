@@ -1,6 +1,5 @@
 using ZenreNor.PlatformServices.Component.Interface;
 using ZenreNor.PlatformServices.Component.Interface.Cryptography;
-using ZenreNor.PlatformServices.Component.Shared;
 using ZenreNor.PlatformServices.Client;
 using ZenreNor.PlatformServices.Shared;
 
@@ -12,6 +11,7 @@ using System.Linq;
 using System.Security.Cryptography;
 
 using ZenreNor.Logging;
+using CSComponentPerformance = ZenreNor.Logging.CSComponentPerformance;
 
 namespace ZenreNor.PlatformServices.Component.Android.Cryptography
 {

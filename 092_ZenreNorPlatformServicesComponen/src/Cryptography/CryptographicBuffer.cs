@@ -2,6 +2,7 @@ using ZenreNor.PlatformServices.Component.Interface;
 using ZenreNor.PlatformServices.Component.Interface.Cryptography;
 
 using ZenreNor.Logging;
+using CSComponentPerformance = ZenreNor.Logging.CSComponentPerformance;
 using System.Diagnostics;
 using System.Globalization;
 using System.Security.Cryptography;

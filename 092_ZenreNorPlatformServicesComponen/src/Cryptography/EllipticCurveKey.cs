@@ -1,5 +1,4 @@
 using ZenreNor.PlatformServices.Component.Interface.Cryptography;
-using ZenreNor.PlatformServices.Component.Android.Cryptography.Interfaces;
 
 using System;
 using System.Linq;
@@ -81,13 +80,13 @@ namespace ZenreNor.PlatformServices.Component.Android.Cryptography
         /// <summary>
         /// The caller owns the returned native key and must dispose it.
         /// </summary>
-        internal IECOpenSSLKey CreateOpenSSLKey(bool includePrivateKey)
+        internal IECOpenSSLKey CreateOpenSSLKey(bool privateKey)
         {
-                if (includePrivateKey && !_hasPrivateKey)
+                if (privateKey && !_hasPrivateKey)
                 {
                     throw new InvalidOperationException("No private key available");
             }
-                return ECOpenSSLKey.Create(_data, _keySize, includePrivateKey);
+                return ECOpenSSLKey.Create(_data, _keySize, privateKey);
         }
 
         Byte[] IEllipticCurveKey.Export(bool includePrivateKey)

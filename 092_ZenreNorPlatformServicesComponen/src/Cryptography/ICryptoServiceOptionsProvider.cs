@@ -1,5 +1,3 @@
-using ZenreNor.PlatformServices.Shared.Cryptography;
-
 namespace ZenreNor.PlatformServices.Component.Android.Cryptography
 {
     /// <summary>

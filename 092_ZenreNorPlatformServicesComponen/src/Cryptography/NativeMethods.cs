@@ -37,25 +37,25 @@ namespace ZenreNor.PlatformServices.Component.Android.Cryptography
         /// EVP_sha1()
         /// </summary>
         /// SuppressDocumentation='Number is not documented'
-        public const int EVP_sha1 = 64;
+        public const int NID_sha1 = 64;
 
         /// <summary>
         /// EVP_sha256()
         /// </summary>
         /// SuppressDocumentation='Number is not documented'
-        public const int EVP_sha256 = 672;
+        public const int NID_sha256 = 672;
 
         /// <summary>
         /// EVP_sha384()
         /// </summary>
         /// SuppressDocumentation='Number is not documented'
-        public const int EVP_sha384 = 673;
+        public const int NID_sha384 = 673;
 
         /// <summary>
         /// EVP_sha512()
         /// </summary>
         /// SuppressDocumentation='Number is not documented'
-        public const int EVP_sha512 = 674;
+        public const int NID_sha512 = 674;
 
         /// <summary>
         /// Native error mapping.

@@ -99,6 +99,8 @@ namespace Xamarin.Forms.Platform.Android
 
         VisualElement IVisualElementRenderer.Element => ItemsView;
 
+        AView IVisualElementRenderer.View => this;
+
         /// <summary>
         /// Shows the collection view.
         /// </summary>

@@ -49,6 +49,11 @@ namespace Xamarin.Forms.Platform.Android
         VisualElement Element { get; }
 
         /// <summary>
+        /// Gets the native view that shows the element.
+        /// </summary>
+        AView View { get; }
+
+        /// <summary>
         /// Shows the element.
         /// </summary>
         void SetElement(VisualElement element);
@@ -80,10 +85,18 @@ namespace Xamarin.Forms.Platform.Android
 
         VisualElement IVisualElementRenderer.Element => Element;
 
+        AView IVisualElementRenderer.View => this;
+
         /// <summary>
         /// Gets the renderer as a view group.
         /// </summary>
         public AViewGroup ViewGroup => this;
+
+        /// <summary>
+        /// Gets or sets whether the renderer makes renderers for the element's children; this stand-in makes none for
+        /// any renderer, so only the setting is kept.
+        /// </summary>
+        protected bool AutoPackage { get; set; } = true;
 
         /// <summary>
         /// Shows the element.

@@ -495,6 +495,16 @@ namespace Android.Graphics
 
         /// <summary>Scales.</summary>
         public void Scale(float sx, float sy) => _state = (_state.Dx, _state.Dy, _state.Sx * sx, _state.Sy * sy);
+
+        /// <summary>Draws a rectangle (there are no pixels to draw on).</summary>
+        public void DrawRect(RectF rect, Paint paint)
+        {
+        }
+
+        /// <summary>Draws a circle (there are no pixels to draw on).</summary>
+        public void DrawCircle(float cx, float cy, float radius, Paint paint)
+        {
+        }
     }
 
     /// <summary>

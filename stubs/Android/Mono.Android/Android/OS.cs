@@ -125,6 +125,7 @@ namespace Android.OS
         private long _sequence;
         private bool _quitting;
         private bool _quitSafely;
+        private Android.Util.IPrinter _logging;
 
         private Looper(Thread thread)
         {
@@ -188,6 +189,13 @@ namespace Android.OS
         /// <summary>Whether the calling thread is this looper's thread.</summary>
         internal bool IsCurrentThread => Thread == Thread.CurrentThread;
 
+        /// <summary>
+        /// Sets a printer that gets a line as each piece of work starts (">>>>> Dispatching to ...") and ends
+        /// ("<<<<< Finished to ..."), as Android's message logging does; null stops it. The launcher tells from it
+        /// when the loop is idle.
+        /// </summary>
+        public void SetMessageLogging(Android.Util.IPrinter printer) => _logging = printer;
+
         /// <summary>Stops the loop at once; pending work is dropped.</summary>
         public void Quit()
         {
@@ -237,12 +245,18 @@ namespace Android.OS
             {
                 while (Next() is Action work)
                 {
+                    var logging = _logging;
+                    logging?.Println(">>>>> Dispatching to " + work.Method.DeclaringType + "." + work.Method.Name);
                     try
                     {
                         work();
                     }
                     catch (Exception ex) when (AndroidEnvironment.Raise(ex))
                     {
+                    }
+                    finally
+                    {
+                        logging?.Println("<<<<< Finished to " + work.Method.DeclaringType + "." + work.Method.Name);
                     }
                 }
             }
@@ -464,5 +478,17 @@ namespace Android.OS
     /// </summary>
     public interface IBinder : IJavaObject
     {
+    }
+}
+
+namespace Android.Util
+{
+    /// <summary>
+    /// Takes lines of text (the looper's message logging).
+    /// </summary>
+    public interface IPrinter : IJavaObject
+    {
+        /// <summary>Takes a line.</summary>
+        void Println(string x);
     }
 }

@@ -1,0 +1,745 @@
+// The screen as text: the Xamarin.Forms page on screen (Platform.Current), then the Android dialogs and popup menus
+// over it. Each visible element is a line, indented by nesting, with its text or value; each element a finger could
+// tap or type into gets a number. Taps and typing go in as the Android renderers hand them to Xamarin.Forms.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Text;
+using Android.App;
+using Android.Content;
+using Android.Widget;
+using Xamarin.Forms;
+using Xamarin.Forms.Internals;
+using Xamarin.Forms.Platform.Android;
+using ZXing.Net.Mobile.Forms;
+using AView = Android.Views.View;
+using AViewGroup = Android.Views.ViewGroup;
+using Button = Xamarin.Forms.Button;
+using DatePicker = Xamarin.Forms.DatePicker;
+using Dialog = Android.App.Dialog;
+using Switch = Xamarin.Forms.Switch;
+using TimePicker = Xamarin.Forms.TimePicker;
+
+namespace ZenreNor.Launcher
+{
+    internal sealed class Screen
+    {
+        private const int MaxItems = 50;
+        private readonly StringBuilder _text = new StringBuilder();
+        private readonly Dictionary<ItemsView, Dictionary<object, View>> _itemViews = new Dictionary<ItemsView, Dictionary<object, View>>();
+        private List<Target> _targets = new List<Target>();
+        private List<Target> _building;
+        private bool _numbered;
+
+        private static Context Context => Android.App.Application.Context;
+
+        /// <summary>Renders the screen; its numbers are those that Tap, Type and Enter take from then on.</summary>
+        internal string Render(string status)
+        {
+            _text.Clear();
+            _building = new List<Target>();
+            _text.AppendLine(new string('-', 60));
+            if (status != null)
+            {
+                Line(0, status);
+            }
+            else
+            {
+                var dialogs = Dialog.ShowingDialogs;
+                var menus = PopupMenu.ShowingMenus;
+                var page = Platform.Current?.ModalStack.LastOrDefault() ?? Xamarin.Forms.Application.Current?.MainPage;
+                _numbered = dialogs.Count == 0 && menus.Count == 0;
+                if (page == null)
+                {
+                    Line(0, "(no page yet)");
+                }
+                else
+                {
+                    Page(page, 0, !_numbered);
+                }
+
+                for (var i = 0; i < dialogs.Count; i++)
+                {
+                    _numbered = i == dialogs.Count - 1 && menus.Count == 0;
+                    Line(0, "+-- dialog" + (!(dialogs[i] is AlertDialog) && dialogs[i].Title is string title && title.Length > 0 ? ": " + title : string.Empty));
+                    NativeView(dialogs[i].Window.DecorView, 1);
+                }
+
+                for (var i = 0; i < menus.Count; i++)
+                {
+                    _numbered = i == menus.Count - 1;
+                    Line(0, "+-- menu");
+                    var menu = menus[i].Menu;
+                    for (var j = 0; j < menu.Size(); j++)
+                    {
+                        var item = menu.GetItem(j);
+                        Add(1, item.TitleFormatted?.ToString(), null, item.IsEnabled, () => menu.PerformIdentifierAction(item.ItemId, 0));
+                    }
+                }
+            }
+
+            _targets = _building;
+            return _text.ToString().TrimEnd();
+        }
+
+        /// <summary>
+        /// Marks the pages on screen as shown by a platform (IsPlatformEnabled), as their renderers do on a device:
+        /// alerts and action sheets a page asked for then come out.
+        /// </summary>
+        internal static void ShowPages()
+        {
+            var pages = new List<Page>();
+            for (var page = Platform.Current?.ModalStack.LastOrDefault() ?? Xamarin.Forms.Application.Current?.MainPage; page != null; page = Inner(page))
+            {
+                pages.Add(page);
+            }
+
+            void Collect(AView view)
+            {
+                if (view is IVisualElementRenderer renderer && renderer.Element is Page page)
+                {
+                    pages.Add(page);
+                }
+
+                for (var i = 0; i < ((view as AViewGroup)?.ChildCount ?? 0); i++)
+                {
+                    Collect(((AViewGroup)view).GetChildAt(i));
+                }
+            }
+
+            Dialog.ShowingDialogs.ToList().ForEach(dialog => Collect(dialog.Window.DecorView));
+            pages.Where(page => !page.IsPlatformEnabled).ToList().ForEach(page => page.IsPlatformEnabled = true);
+        }
+
+        internal bool Tap(string key)
+        {
+            var target = Find(key);
+            if (target == null)
+            {
+                return false;
+            }
+
+            if (target.Tap == null)
+            {
+                Console.WriteLine($"[{key} is a field: type {key} TEXT]");
+                return false;
+            }
+
+            target.Tap();
+            return true;
+        }
+
+        internal bool Type(string key, string text)
+        {
+            var target = Find(key);
+            if (target?.Type == null)
+            {
+                if (target != null)
+                {
+                    Console.WriteLine($"[{key} takes no typing]");
+                }
+
+                return false;
+            }
+
+            target.Type(text);
+            return true;
+        }
+
+        internal bool Enter(string key)
+        {
+            var target = Find(key);
+            if (target?.Enter == null)
+            {
+                if (target != null)
+                {
+                    Console.WriteLine($"[{key} has no enter key]");
+                }
+
+                return false;
+            }
+
+            target.Enter();
+            return true;
+        }
+
+        private Target Find(string key)
+        {
+            var target = int.TryParse(key, out var number) && number >= 1 && number <= _targets.Count ? _targets[number - 1]
+                : _targets.FirstOrDefault(candidate => string.Equals(candidate.Text?.Trim(), key.Trim(), StringComparison.OrdinalIgnoreCase));
+            if (target == null)
+            {
+                Console.WriteLine($"[nothing on the screen is \"{key}\"]");
+            }
+            else if (!target.Enabled)
+            {
+                Console.WriteLine($"[\"{key}\" is disabled]");
+                return null;
+            }
+
+            return target;
+        }
+
+        // ---- Pages
+
+        private void Page(Page page, int depth, bool headerOnly)
+        {
+            var chain = new List<Page>();
+            for (var current = page; current != null; current = Inner(current))
+            {
+                chain.Add(current);
+            }
+
+            var back = chain.OfType<NavigationPage>().Any(navigation => navigation.Navigation.NavigationStack.Count > 1) ? "< " : string.Empty;
+            var title = string.Join(" / ", chain.Select(item => item.Title).Where(item => !string.IsNullOrEmpty(item)).Distinct());
+            Line(depth, $"== {back}{title} ==" + (chain.Any(item => item.IsBusy) ? " (busy)" : string.Empty));
+
+            foreach (var flyout in chain.OfType<FlyoutPage>())
+            {
+                Line(depth, Inline(flyout.IsPresented ? "close menu" : "menu", true, () => flyout.IsPresented = !flyout.IsPresented));
+            }
+
+            foreach (var tabs in chain.OfType<TabbedPage>())
+            {
+                Line(depth, "tabs: " + string.Join(" | ", tabs.Children.Select(tab => Inline(tab.Title + (tab == tabs.CurrentPage ? "*" : string.Empty), tab.IsEnabled, () => tabs.CurrentPage = tab))));
+            }
+
+            var toolbar = chain.SelectMany(item => item.ToolbarItems).Distinct().ToList();
+            if (toolbar.Count > 0)
+            {
+                Line(depth, "toolbar: " + string.Join(" | ", toolbar.Select(item => Inline(
+                    !string.IsNullOrEmpty(item.Text) ? item.Text : "[" + ImageName(item.IconImageSource) + "]", item.IsEnabled, () => ((IMenuItemController)item).Activate()))));
+            }
+
+            if (!headerOnly)
+            {
+                Children(chain.Last(), depth + 1, false, false);
+            }
+        }
+
+        /// <summary>The page shown inside a page: the current one of a navigation or tabbed page, the flyout or detail.</summary>
+        private static Page Inner(Page page) => page is FlyoutPage flyout ? (flyout.IsPresented ? flyout.Flyout : flyout.Detail) : (page as IPageContainer<Page>)?.CurrentPage;
+
+        // ---- Xamarin.Forms views
+
+        private void Walk(Element element, int depth, bool quiet, bool grouped)
+        {
+            if (element is VisualElement visual && !visual.IsVisible)
+            {
+                return;
+            }
+
+            if (element is View view && !(view is Button || view is ImageButton) && view.GestureRecognizers.OfType<TapGestureRecognizer>().Any())
+            {
+                var text = Texts(view);
+                Add(depth, text.Length > 0 ? text : "(" + view.GetType().Name + ")", null, view.IsEnabled,
+                    () => view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList().ForEach(tap => tap.SendTapped(view)));
+                Children(view, depth + 1, true, grouped);
+                return;
+            }
+
+            switch (element)
+            {
+                case Label label:
+                    if (!quiet && LabelText(label).Length > 0)
+                    {
+                        Line(depth, LabelText(label));
+                    }
+
+                    return;
+                case Button button:
+                    Add(depth, button.Text, "button", button.IsEnabled, () => ((IButtonController)button).SendClicked());
+                    return;
+                case ImageButton imageButton:
+                    Add(depth, "[" + ImageName(imageButton.Source) + "]", "button", imageButton.IsEnabled, () => ((IButtonController)imageButton).SendClicked());
+                    return;
+                case Entry entry:
+                    Field(depth, entry, "entry", entry.Text, entry.Placeholder, entry.IsPassword, Entry.TextProperty, () => ((IEntryController)entry).SendCompleted());
+                    return;
+                case Editor editor:
+                    Field(depth, editor, "editor", editor.Text, editor.Placeholder, false, Editor.TextProperty, () => ((IEditorController)editor).SendCompleted());
+                    return;
+                case SearchBar search:
+                    Field(depth, search, "search", search.Text, search.Placeholder, false, SearchBar.TextProperty, () => ((ISearchBarController)search).OnSearchButtonPressed());
+                    return;
+                case Switch toggle:
+                    Add(depth, "switch: " + (toggle.IsToggled ? "on" : "off"), null, toggle.IsEnabled, () => Set(toggle, Switch.IsToggledProperty, !toggle.IsToggled));
+                    return;
+                case CheckBox check:
+                    Add(depth, check.IsChecked ? "[x]" : "[ ]", "checkbox", check.IsEnabled, () => Set(check, CheckBox.IsCheckedProperty, !check.IsChecked));
+                    return;
+                case RadioButton radio:
+                    Add(depth, (radio.IsChecked ? "(o) " : "( ) ") + radio.Content, null, radio.IsEnabled, () => Set(radio, RadioButton.IsCheckedProperty, true));
+                    return;
+                case Picker picker:
+                    Picker(picker, depth);
+                    return;
+                case DatePicker date:
+                    Add(depth, "date: " + date.Date.ToString(string.IsNullOrEmpty(date.Format) ? "d" : date.Format), null, date.IsEnabled,
+                        () => new DatePickerDialog(Context, (s, e) => Set(date, DatePicker.DateProperty, e.Date), date.Date.Year, date.Date.Month - 1, date.Date.Day).Show(),
+                        text => Set(date, DatePicker.DateProperty, DateTime.Parse(text, CultureInfo.InvariantCulture).Date));
+                    return;
+                case TimePicker time:
+                    Add(depth, "time: " + DateTime.Today.Add(time.Time).ToString(string.IsNullOrEmpty(time.Format) ? "t" : time.Format), null, time.IsEnabled,
+                        () => new TimePickerDialog(Context, (s, e) => Set(time, TimePicker.TimeProperty, new TimeSpan(e.HourOfDay, e.Minute, 0)), time.Time.Hours, time.Time.Minutes, true).Show(),
+                        text => Set(time, TimePicker.TimeProperty, TimeSpan.Parse(text, CultureInfo.InvariantCulture)));
+                    return;
+                case Slider slider:
+                    Add(depth, "slider: " + slider.Value, null, slider.IsEnabled, null, text => Set(slider, Slider.ValueProperty, double.Parse(text, CultureInfo.InvariantCulture)));
+                    return;
+                case Stepper stepper:
+                    Add(depth, "stepper: " + stepper.Value, null, stepper.IsEnabled, null, text => Set(stepper, Stepper.ValueProperty, double.Parse(text, CultureInfo.InvariantCulture)));
+                    return;
+                case Image image:
+                    if (!quiet)
+                    {
+                        Line(depth, "[" + ImageName(image.Source) + "]");
+                    }
+
+                    return;
+                case ActivityIndicator indicator:
+                    if (indicator.IsRunning)
+                    {
+                        Line(depth, "(busy)");
+                    }
+
+                    return;
+                case ProgressBar progress:
+                    Line(depth, $"[progress {progress.Progress:P0}]");
+                    return;
+                case WebView web:
+                    Line(depth, "[web page " + ((web.Source as UrlWebViewSource)?.Url ?? (web.Source as HtmlWebViewSource)?.BaseUrl ?? "(html)") + "]");
+                    return;
+                case ZXingScannerView scanner:
+                    Add(depth, "barcode scanner (type N [FORMAT:]CODE)", null, scanner.IsEnabled, null, text => Set(scanner, ZXingScannerView.ResultProperty, Barcode(text)));
+                    return;
+                case Xamarin.Forms.ListView list:
+                    List(list, depth);
+                    return;
+                case TableView table:
+                    Table(table, depth);
+                    return;
+                case ItemsView items:
+                    Items(items, depth);
+                    return;
+                case RefreshView refresh when refresh.IsEnabled && !refresh.IsRefreshing:
+                    Add(depth, "(pull to refresh)", null, true, () => refresh.IsRefreshing = true);
+                    break;
+            }
+
+            Children(element, depth, quiet, grouped);
+        }
+
+        /// <summary>The children; those of a layout with several are a group, indented when inside another group.</summary>
+        private void Children(Element element, int depth, bool quiet, bool grouped)
+        {
+            var children = ((IElementController)element).LogicalChildren.Where(child => !(child is VisualElement visual) || visual.IsVisible).ToList();
+            var group = element is Layout && children.Count > 1;
+            foreach (var child in children)
+            {
+                Walk(child, group && grouped ? depth + 1 : depth, quiet, grouped || group);
+            }
+        }
+
+        private void Field(int depth, InputView field, string kind, string text, string placeholder, bool password, BindableProperty property, Action enter)
+        {
+            var shown = string.IsNullOrEmpty(text) ? "(" + placeholder + ")" : "\"" + (password ? new string('*', text.Length) : text) + "\"";
+            Add(depth, kind + ": " + shown, null, field.IsEnabled && !field.IsReadOnly, null, typed =>
+            {
+                // As a finger and keyboard do: focus, text, focus leaves.
+                Set(field, VisualElement.IsFocusedPropertyKey, true);
+                Set(field, property, typed);
+                Set(field, VisualElement.IsFocusedPropertyKey, false);
+            }, enter);
+        }
+
+        private void Picker(Picker picker, int depth)
+        {
+            var items = picker.Items.ToArray();
+            var selected = picker.SelectedIndex >= 0 && picker.SelectedIndex < items.Length ? items[picker.SelectedIndex] : "(" + picker.Title + ")";
+            Add(depth, "picker" + (string.IsNullOrEmpty(picker.Title) ? string.Empty : " " + picker.Title) + ": " + selected, null, picker.IsEnabled,
+                () => new AlertDialog.Builder(Context).SetTitle(picker.Title).SetItems(items, (s, e) => Set(picker, Xamarin.Forms.Picker.SelectedIndexProperty, e.Which)).SetNegativeButton("Cancel", null).Create().Show(),
+                text =>
+                {
+                    var index = Array.FindIndex(items, item => string.Equals(item, text, StringComparison.OrdinalIgnoreCase));
+                    if (index < 0)
+                    {
+                        Console.WriteLine("[the picker has no item \"" + text + "\"]");
+                        return;
+                    }
+
+                    Set(picker, Xamarin.Forms.Picker.SelectedIndexProperty, index);
+                });
+        }
+
+        // ---- Lists
+
+        private void List(Xamarin.Forms.ListView list, int depth)
+        {
+            var controller = (IListViewController)list;
+            if (controller.HeaderElement is View header)
+            {
+                Walk(header, depth, false, false);
+            }
+
+            var templated = ((ITemplatedItemsView<Cell>)list).TemplatedItems;
+            if (list.IsGroupingEnabled)
+            {
+                for (var g = 0; g < templated.Count; g++)
+                {
+                    var group = templated.GetGroup(g);
+                    Line(depth, "-- " + CellText(group.HeaderContent) + " --");
+                    for (var i = 0; i < Math.Min(group.Count, MaxItems); i++)
+                    {
+                        var (groupIndex, index, cell) = (g, i, group[i]);
+                        Cell(cell, depth + 1, Equals(list.SelectedItem, cell.BindingContext), () => controller.NotifyRowTapped(groupIndex, index, cell));
+                    }
+
+                    More(group.Count, depth + 1);
+                }
+            }
+            else
+            {
+                for (var i = 0; i < Math.Min(templated.Count, MaxItems); i++)
+                {
+                    var (index, cell) = (i, templated[i]);
+                    Cell(cell, depth, Equals(list.SelectedItem, cell.BindingContext), () => controller.NotifyRowTapped(index, cell));
+                }
+
+                More(templated.Count, depth);
+            }
+
+            if (controller.FooterElement is View footer)
+            {
+                Walk(footer, depth, false, false);
+            }
+        }
+
+        private void Table(TableView table, int depth)
+        {
+            var model = ((ITableViewController)table).Model;
+            for (var s = 0; s < table.Root.Count; s++)
+            {
+                var section = table.Root[s];
+                if (!string.IsNullOrEmpty(section.Title))
+                {
+                    Line(depth, "-- " + section.Title + " --");
+                }
+
+                for (var r = 0; r < section.Count; r++)
+                {
+                    var (sectionIndex, row) = (s, r);
+                    Cell(section[r], depth + 1, false, () => model.RowSelected(sectionIndex, row));
+                }
+            }
+        }
+
+        private void Cell(Cell cell, int depth, bool selected, Action tap)
+        {
+            switch (cell)
+            {
+                case SwitchCell switchCell:
+                    Add(depth, switchCell.Text + ": " + (switchCell.On ? "on" : "off"), null, cell.IsEnabled, () => Set(switchCell, SwitchCell.OnProperty, !switchCell.On));
+                    return;
+                case EntryCell entryCell:
+                    Add(depth, entryCell.Label + ": " + (string.IsNullOrEmpty(entryCell.Text) ? "(" + entryCell.Placeholder + ")" : "\"" + entryCell.Text + "\""), null, cell.IsEnabled, null,
+                        text => Set(entryCell, EntryCell.TextProperty, text), () => ((IEntryCellController)entryCell).SendCompleted());
+                    return;
+            }
+
+            Add(depth, (selected ? "* " : string.Empty) + CellText(cell), null, cell.IsEnabled, tap);
+            foreach (var action in cell.ContextActions)
+            {
+                Add(depth + 1, action.Text, "long press", action.IsEnabled, () => ((IMenuItemController)action).Activate());
+            }
+
+            if (cell is ViewCell viewCell && viewCell.View != null)
+            {
+                Walk(viewCell.View, depth + 1, true, false);
+            }
+        }
+
+        private static string CellText(Cell cell)
+        {
+            switch (cell)
+            {
+                case TextCell text:
+                    return text.Text + (string.IsNullOrEmpty(text.Detail) ? string.Empty : " | " + text.Detail);
+                case ViewCell view:
+                    return view.View == null ? string.Empty : Texts(view.View);
+                default:
+                    return cell?.BindingContext?.ToString() ?? string.Empty;
+            }
+        }
+
+        private void Items(ItemsView items, int depth)
+        {
+            if (items is StructuredItemsView structured)
+            {
+                Loose(structured.Header, depth);
+            }
+
+            var source = items.ItemsSource?.Cast<object>().ToList() ?? new List<object>();
+            var cache = _itemViews.TryGetValue(items, out var previous) ? previous : new Dictionary<object, View>();
+            var used = new Dictionary<object, View>();
+            if (source.Count == 0)
+            {
+                Loose(items.EmptyView, depth);
+            }
+            else if (items is GroupableItemsView groupable && groupable.IsGrouped)
+            {
+                foreach (var group in source)
+                {
+                    var header = ItemView(items, group, groupable.GroupHeaderTemplate, cache, used);
+                    Line(depth, "-- " + (header != null ? Texts(header) : group?.ToString()) + " --");
+                    var members = (group as IEnumerable)?.Cast<object>().ToList() ?? new List<object>();
+                    members.Take(MaxItems).ToList().ForEach(item => Item(items, item, depth + 1, cache, used));
+                    More(members.Count, depth + 1);
+                }
+            }
+            else
+            {
+                source.Take(MaxItems).ToList().ForEach(item => Item(items, item, depth, cache, used));
+                More(source.Count, depth);
+            }
+
+            _itemViews[items] = used;
+            if (items is StructuredItemsView footed)
+            {
+                Loose(footed.Footer, depth);
+            }
+        }
+
+        private void Item(ItemsView items, object item, int depth, Dictionary<object, View> cache, Dictionary<object, View> used)
+        {
+            if (item == null)
+            {
+                return;
+            }
+
+            var view = ItemView(items, item, items.ItemTemplate, cache, used);
+            var text = view != null ? Texts(view) : item.ToString();
+            if (items is SelectableItemsView selectable && selectable.SelectionMode != SelectionMode.None)
+            {
+                var selected = Equals(selectable.SelectedItem, item) || (selectable.SelectedItems?.Contains(item) ?? false);
+                Add(depth, (selected ? "* " : string.Empty) + text, null, items.IsEnabled, () => Select(selectable, item));
+            }
+            else if (view == null || !view.GestureRecognizers.OfType<TapGestureRecognizer>().Any())
+            {
+                Line(depth, "- " + text);
+            }
+
+            if (view != null)
+            {
+                Walk(view, depth + 1, true, false);
+            }
+        }
+
+        /// <summary>The view of an item made from the template (kept while the item stays, so taps reach it).</summary>
+        private static View ItemView(ItemsView items, object item, DataTemplate template, Dictionary<object, View> cache, Dictionary<object, View> used)
+        {
+            if (item == null)
+            {
+                return null;
+            }
+
+            if (!cache.TryGetValue(item, out var view))
+            {
+                if (template is DataTemplateSelector selector)
+                {
+                    template = selector.SelectTemplate(item, items);
+                }
+
+                var content = template?.CreateContent();
+                view = content as View ?? (content as ViewCell)?.View;
+                if (view != null)
+                {
+                    view.BindingContext = item;
+                    view.Parent = items;
+                }
+            }
+
+            used[item] = view;
+            return view;
+        }
+
+        private static void Select(SelectableItemsView items, object item)
+        {
+            if (items.SelectionMode == SelectionMode.Single)
+            {
+                items.SelectedItem = item;
+            }
+            else if (items.SelectedItems.Contains(item))
+            {
+                items.SelectedItems.Remove(item);
+            }
+            else
+            {
+                items.SelectedItems.Add(item);
+            }
+        }
+
+        /// <summary>A header, footer or empty view: a view, or a text.</summary>
+        private void Loose(object content, int depth)
+        {
+            if (content is View view)
+            {
+                Walk(view, depth, false, false);
+            }
+            else if (content != null)
+            {
+                Line(depth, content.ToString());
+            }
+        }
+
+        private void More(int count, int depth)
+        {
+            if (count > MaxItems)
+            {
+                Line(depth, $"... {count - MaxItems} more");
+            }
+        }
+
+        // ---- Android views (dialogs, sheets)
+
+        private void NativeView(AView view, int depth)
+        {
+            if (view.Visibility != Android.Views.ViewStates.Visible)
+            {
+                return;
+            }
+
+            switch (view)
+            {
+                case IVisualElementRenderer renderer when renderer.Element is Page page:
+                    Page(page, depth, false);
+                    return;
+                case IVisualElementRenderer renderer when renderer.Element != null:
+                    Walk(renderer.Element, depth, false, false);
+                    return;
+                case EditText edit:
+                    Add(depth, "field: " + (edit.Text.Length == 0 ? "(empty)" : "\"" + edit.Text + "\""), null, edit.Enabled, null, text => edit.Text = text);
+                    return;
+                case Android.Widget.Button button:
+                    Add(depth, button.Text, "button", button.Enabled, () => button.PerformClick());
+                    return;
+                case TextView text when view.Clickable:
+                    Add(depth, text.Text, null, text.Enabled, () => text.PerformClick());
+                    return;
+                case TextView text:
+                    if (text.Text.Length > 0)
+                    {
+                        Line(depth, text.Text);
+                    }
+
+                    return;
+                case AViewGroup group:
+                    for (var i = 0; i < group.ChildCount; i++)
+                    {
+                        NativeView(group.GetChildAt(i), depth);
+                    }
+
+                    return;
+                default:
+                    if (view.Clickable)
+                    {
+                        Add(depth, "(" + view.GetType().Name + ")", null, view.Enabled, () => view.PerformClick());
+                    }
+
+                    return;
+            }
+        }
+
+        // ---- Helpers
+
+        private void Line(int depth, string text)
+        {
+            foreach (var line in (text ?? string.Empty).Replace("\r", string.Empty).Split('\n'))
+            {
+                _text.Append(' ', depth * 2).AppendLine(line);
+            }
+        }
+
+        private void Add(int depth, string text, string kind, bool enabled, Action tap, Action<string> type = null, Action enter = null)
+        {
+            Line(depth, Number(new Target { Text = text, Enabled = enabled, Tap = tap, Type = type, Enter = enter }) + text
+                + (kind != null ? " (" + kind + ")" : string.Empty) + (enabled ? string.Empty : " (disabled)"));
+        }
+
+        private string Inline(string text, bool enabled, Action tap) => Number(new Target { Text = text.TrimEnd('*'), Enabled = enabled, Tap = tap }) + text + (enabled ? string.Empty : " (disabled)");
+
+        private string Number(Target target)
+        {
+            if (!_numbered)
+            {
+                return string.Empty;
+            }
+
+            target.Text = target.Text?.TrimStart('*', ' ');
+            _building.Add(target);
+            return "[" + _building.Count + "] ";
+        }
+
+        private static void Set(BindableObject element, BindableProperty property, object value) => ((IElementController)element).SetValueFromRenderer(property, value);
+
+        private static void Set(BindableObject element, BindablePropertyKey property, object value) => ((IElementController)element).SetValueFromRenderer(property, value);
+
+        private static string LabelText(Label label) =>
+            (label.FormattedText != null ? string.Concat(label.FormattedText.Spans.Select(span => span.Text)) : label.Text ?? string.Empty).Trim();
+
+        /// <summary>The texts of the labels inside a view, joined.</summary>
+        private static string Texts(Element element)
+        {
+            var texts = new List<string>();
+            void Collect(Element current)
+            {
+                if (current is VisualElement visual && !visual.IsVisible)
+                {
+                    return;
+                }
+
+                if (current is Label label)
+                {
+                    texts.Add(LabelText(label).Replace('\n', ' '));
+                }
+                else if (!(current is Xamarin.Forms.ListView || current is ItemsView))
+                {
+                    ((IElementController)current).LogicalChildren.ToList().ForEach(Collect);
+                }
+            }
+
+            Collect(element);
+            var joined = string.Join(" | ", texts.Where(text => text.Length > 0));
+            return joined.Length > 150 ? joined.Substring(0, 147) + "..." : joined;
+        }
+
+        private static string ImageName(ImageSource source) => (source as FileImageSource)?.File ?? (source as UriImageSource)?.Uri?.ToString() ?? (source as FontImageSource)?.Glyph ?? "image";
+
+        /// <summary>A scanned barcode: "FORMAT:CODE" with a ZXing format name, else CODE as CODE_128.</summary>
+        private static ZXing.Result Barcode(string text)
+        {
+            var colon = text.IndexOf(':');
+            if (colon > 0 && Enum.TryParse<ZXing.BarcodeFormat>(text.Substring(0, colon), true, out var format))
+            {
+                return new ZXing.Result(text.Substring(colon + 1), null, null, format);
+            }
+
+            return new ZXing.Result(text, null, null, ZXing.BarcodeFormat.CODE_128);
+        }
+
+        private sealed class Target
+        {
+            public string Text { get; set; }
+
+            public bool Enabled { get; set; }
+
+            public Action Tap { get; set; }
+
+            public Action<string> Type { get; set; }
+
+            public Action Enter { get; set; }
+        }
+    }
+}
