@@ -43,8 +43,8 @@ namespace ZenreNor.Mobile.Modules.GenericBalance.Utilities {
         private void InitFields(string code) {
             AddStringField(CodeField, code);
             AddIntegerField(HoursField, 0);
-            AddDateTimeField(StartDateTimeField);
-            AddDateTimeField(EndDateTimeField);
+            AddDateTimeField(StartDateTimeField, default);
+            AddDateTimeField(EndDateTimeField, default);
         }
 
         public string Code {

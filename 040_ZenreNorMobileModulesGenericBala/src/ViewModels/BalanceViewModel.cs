@@ -12,6 +12,7 @@ using ZenreNor.Mobile.Modules.GenericBalance.Repositories;
 using ZenreNor.Mobile.Modules.GenericBalance.Utilities;
 using ZenreNor.PlatformServices.Shared.Protocol.Filters;
 using ZenreNor.Mobile.Modules.GenericBalance.Extensions;
+using StringExtensions = ZenreNor.Mobile.Modules.GenericBalance.Extensions.StringExtensions;
 using ZenreNor.Mobile.Core.Extensions;
 using ZenreNor.Mobile.Modules.GenericBalance.Resources;
 using ZenreNor.MacAllan;
