@@ -558,6 +558,10 @@ namespace ZenreNor.Mobile.Apps.HiX.XF
 #if MODULE_FORMMANAGER
             registerPresentationModule(new FormManagerPresentationModule());
 #endif
+#if MODULE_DCR
+            // No part held Dcr's views; they were written into its data part (026, Presentation/XF).
+            registerPresentationModule(new Mobile.Modules.Dcr.Presentation.XF.DcrPresentationModule());
+#endif
         }
 
         /// <summary>

@@ -4,7 +4,6 @@ using ZenreNor.Mobile.Modules.Dcr.Models;
 using ZenreNor.Mobile.Modules.Dcr.Models.ControlModels;
 using ZenreNor.Mobile.Modules.Dcr.Publics.Models;
 using ZenreNor.PlatformServices.Shared.Protocol;
-using ZenreNor.PlatformServices.Shared.SharedEnums;
 
 namespace ZenreNor.Mobile.Modules.Dcr.Factories
 {

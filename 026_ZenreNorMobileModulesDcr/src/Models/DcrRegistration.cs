@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Tools;
 using ZenreNor.Mobile.Modules.Dcr.Publics.Models;
-using ZenreNor.PlatformServices.Shared.SharedConstants;
+using static ZenreNor.PlatformServices.Shared.SharedConstants;
 using ZenreNor.PlatformServices.Shared.Protocol;
 
 namespace ZenreNor.Mobile.Modules.Dcr.Models

@@ -1,6 +1,5 @@
 using ZenreNor.Mobile.Modules.Dcr.Publics.Models;
 using ZenreNor.PlatformServices.Shared.Protocol;
-using ZenreNor.PlatformServices.Shared.SharedEnums;
 
 namespace ZenreNor.Mobile.Modules.Dcr.Models
 {

@@ -8,7 +8,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using ZenreNor.Mobile.Core.Data.Cache;
 using ZenreNor.PlatformServices.DCR.Contracts;
-using ZenreNor.PlatformServices.Shared.SharedConstants;
+using static ZenreNor.PlatformServices.Shared.SharedConstants;
 
 namespace ZenreNor.Mobile.Modules.Dcr.ServiceCallDefinitions
 {

@@ -3,6 +3,7 @@ using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Commands;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Extensions;
+using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.Dcr.Models;
 using ZenreNor.Mobile.Modules.Dcr.Publics.Messages;
@@ -268,7 +269,7 @@ namespace ZenreNor.Mobile.Modules.Dcr.ViewModels
                 ? new[] { (AttentionListDataTemplate2, ApplicationInfo.ApplicationViewFolder + "AttentionList"), (AttentionListDataTemplate, ApplicationInfo.ApplicationViewFolder + "AttentionList") }
                 : new[] { (string.Empty, ApplicationInfo.ApplicationViewFolder + "AttentionList") };
 
-            return DcrRepository.GetRegistrationsForFunctionalTypesServiceCallerAsync(_functionalTypeReferences, _activeOnly, sortOptions: sortOptions, urlTemplates: urlTemplates);
+            return DcrRepository.GetRegistrationsForFunctionalTypesServiceCallerAsync(_functionalTypeReferences, _activeOnly, sortOptions: sortOptions, dataTemplateViewPairs: urlTemplates);
         }
         #endregion
     }

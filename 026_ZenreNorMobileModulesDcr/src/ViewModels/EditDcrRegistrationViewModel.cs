@@ -195,7 +195,7 @@ namespace ZenreNor.Mobile.Modules.Dcr.ViewModels
 			var repository = RepositoryService.GetRepository<IDcrRepository>();
 			string viewUri = ApplicationInfo.ApplicationViewFolder + _registrationTypeCode + "RegistrationPostView";
 			// A null post subject and the post view turn the draft into a stored registration.
-			var result = await repository.GetAddOrUpdateRegistrationForDraftServiceCaller(_draftRegistrationId, postSubject: null, viewUri).ExecuteAsync()
+			var result = await repository.GetAddOrUpdateRegistrationForDraftServiceCaller(_draftRegistrationId, dataTemplate: null, viewUri).ExecuteAsync()
 				.WithActivityIndicatorAsync(this);
 
 			if (result?.Result == null)
@@ -218,7 +218,7 @@ namespace ZenreNor.Mobile.Modules.Dcr.ViewModels
 			// report errors.
 			if (!ConfigureFieldValidationMessages(fields) && !draftRegistrationHasErrors)
 			{
-				MessagingService.Send(new AttentionsChangedMessage(), reason: this);
+				MessagingService.Send(new AttentionsChangedMessage(), sender: this);
 			}
 
 			return EditableObjectModel;
@@ -269,13 +269,13 @@ namespace ZenreNor.Mobile.Modules.Dcr.ViewModels
 				case RegistrationState.New:
 					{
 						var linkedFieldReference = DcrUtilities.GetLinkedObjectReferenceForRegistrationType(_registrationType, patientChartItemContainer);
-						db = repository.GetDraftForNewRegistrationServiceCaller(_registrationType?.ObjectId, linkedFieldReference, postSubject: null, DynamicViewUri);
+						db = repository.GetDraftForNewRegistrationServiceCaller(_registrationType?.ObjectId, linkedFieldReference, dataTemplate: null, DynamicViewUri);
 						break;
 					}
 
 				case RegistrationState.Existing:
 					{
-						db = repository.GetDraftForExistingRegistrationServiceCaller(_existingRegistration.ObjectId, postSubject: null, DynamicViewUri);
+						db = repository.GetDraftForExistingRegistrationServiceCaller(_existingRegistration.ObjectId, dataTemplate: null, DynamicViewUri);
 						break;
 					}
 
@@ -510,10 +510,10 @@ namespace ZenreNor.Mobile.Modules.Dcr.ViewModels
 			IBaseControlModel currentControlModel)
 		{
 			// Each post carries exactly one changed field value.
-			var postValues = new PostValues("DOSSIER_EPDDIAGD") { Fields = { currentValueChange.Value } };
+			var postValues = new PostValues("DOSSIER_EPDDIAGD", PostValuesMode.None) { Fields = { currentValueChange.Value } };
 
 			var result = await RepositoryService.GetRepository<IDcrRepository>()
-				.GetUpdateDraftWithPostValuesServiceCaller(_draftRegistrationId, postValues, postSubject: null, DynamicViewUri)
+				.GetUpdateDraftWithPostValuesServiceCaller(_draftRegistrationId, postValues, dataTemplate: null, DynamicViewUri)
 				.ExecuteAsync()
 				.WithActivityIndicatorAsync(this);
 

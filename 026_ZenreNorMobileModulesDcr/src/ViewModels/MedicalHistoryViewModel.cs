@@ -35,8 +35,8 @@ namespace ZenreNor.Mobile.Modules.Dcr.ViewModels
 			// The list view comes from the application view folder and is sorted on Datum with the
 			// newest registration first.
 			return Task.FromResult(DataProvider.CreateWithServiceCallerStatus(repository.GetRegistrationsForFunctionalTypes(functionalTypeIds,
-				viewName: ApplicationInfo.ApplicationViewFolder + "MedicalHistoryList",
-				sort: new[] { new SortOption("Datum", SortDirection.Descending) })));
+				view: ApplicationInfo.ApplicationViewFolder + "MedicalHistoryList",
+				sortOptions: new[] { new SortOption("Datum", SortDirection.Descending) })));
 		}
 	}
 }

@@ -5,7 +5,7 @@ using ZenreNor.PlatformServices.Shared.Protocol.Filters;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using ValueTuple = System.ValueTuple<System.String, System.String>;
+using ValueTuple = (string dataTemplate, string view);
 
 namespace ZenreNor.Mobile.Modules.Dcr.Publics.Repositories
 {

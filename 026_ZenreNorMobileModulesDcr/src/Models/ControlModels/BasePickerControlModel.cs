@@ -2,7 +2,6 @@ using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Modules.Dcr.Publics.Models;
 using ZenreNor.Mobile.Modules.Dcr.Utilities;
 using ZenreNor.PlatformServices.Shared.Protocol;
-using ZenreNor.PlatformServices.Shared.SharedEnums;
 
 namespace ZenreNor.Mobile.Modules.Dcr.Models.ControlModels
 {

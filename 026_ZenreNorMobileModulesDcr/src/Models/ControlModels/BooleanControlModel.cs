@@ -1,6 +1,5 @@
 using System;
 using ZenreNor.PlatformServices.Shared.Protocol;
-using ZenreNor.PlatformServices.Shared.SharedEnums;
 
 namespace ZenreNor.Mobile.Modules.Dcr.Models.ControlModels
 {

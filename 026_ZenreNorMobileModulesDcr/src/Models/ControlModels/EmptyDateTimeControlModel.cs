@@ -2,8 +2,7 @@ using System;
 using System.Threading.Tasks;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.PlatformServices.Shared.Protocol;
-using ZenreNor.PlatformServices.Shared.SharedEnums;
-using ZenreNor.PlatformServices.Shared.SharedConstants;
+using static ZenreNor.PlatformServices.Shared.SharedConstants;
 
 namespace ZenreNor.Mobile.Modules.Dcr.Models.ControlModels
 {

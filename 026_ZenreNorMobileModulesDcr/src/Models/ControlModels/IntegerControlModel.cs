@@ -1,5 +1,4 @@
 using ZenreNor.PlatformServices.Shared.Protocol;
-using ZenreNor.PlatformServices.Shared.SharedEnums;
 
 namespace ZenreNor.Mobile.Modules.Dcr.Models.ControlModels
 {
