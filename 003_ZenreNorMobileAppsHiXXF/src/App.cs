@@ -450,7 +450,7 @@ namespace ZenreNor.Mobile.Apps.HiX.XF
 #if MODULE_FORMMANAGER
             registerModule(new FormManagerModule());
 #endif
-            // Dcr is registered for data only. No presentation module for it is registered below.
+            // Dcr registers its module here and its presentation module with the others.
 #if MODULE_DCR
             registerModule(new Mobile.Modules.Dcr.DcrModule());
 #endif
