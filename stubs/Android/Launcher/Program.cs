@@ -4,6 +4,7 @@
 // console, a pipe or a script file on another thread and run on the loop.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -22,21 +23,20 @@ namespace ZenreNor.Launcher
 {
     internal static class Program
     {
-        private const string Help = "commands: N or exact text = tap it | type N TEXT = type into field N | enter N = press the "
-            + "keyboard's enter in field N | back | home | open | pick PATH (answers a file picker) | wait [SECONDS] [TEXT] | help | quit";
+        private const string Help = "commands: N or exact text = tap it | type N TEXT = type into field N | enter N = the keyboard's "
+            + "enter key in field N | back | home | open | pick PATH (answers a file picker) | wait [SECONDS] [TEXT] | help | quit";
 
         private static readonly List<Activity> Stack = new List<Activity>();
         private static readonly Dictionary<Activity, State> States = new Dictionary<Activity, State>();
         private static readonly Screen Screen = new Screen();
         private static readonly LoopWatch Watch = new LoopWatch();
-        private static readonly object Subscriber = new object();
         private static Handler _main;
         private static int _launching;
         private static bool _background;
         private static (Activity Caller, int Code)? _picker;
         private static int _exitCode;
 
-        // Commands run and screens printed, so that the input thread waits for the screen after its command.
+        // The input thread waits until the screen after its command has been printed.
         private static int _commandsRun;
         private static int _commandsPrinted = -1;
         private static bool _forcePrint;
@@ -58,16 +58,26 @@ namespace ZenreNor.Launcher
             Looper.PrepareMainLooper();
             Looper.MainLooper.SetMessageLogging(Watch);
             _main = new Handler(Looper.MainLooper);
-            Context.ActivityStarting += OnActivityStarting;
-            MessagingCenter.Subscribe<Page, AlertArguments>(Subscriber, Page.AlertSignalName, (page, alert) => ShowAlert(alert));
-            MessagingCenter.Subscribe<Page, ActionSheetArguments>(Subscriber, Page.ActionSheetSignalName, (page, sheet) => ShowActionSheet(sheet));
+            Context.ActivityStarting += (sender, e) =>
+            {
+                Interlocked.Increment(ref _launching);
+                _main.Post(() =>
+                {
+                    Interlocked.Decrement(ref _launching);
+                    StartActivity(e.Intent, e.RequestCode, sender as Activity);
+                    Reconcile();
+                });
+            };
+            Activity.TaskMovingToBack += (sender, e) => _main.Post(() =>
+            {
+                Console.WriteLine("[the app moved its task to the background]");
+                Home();
+            });
+            MessagingCenter.Subscribe<Page, AlertArguments>(Watch, Page.AlertSignalName, (page, alert) => ShowAlert(alert));
+            MessagingCenter.Subscribe<Page, ActionSheetArguments>(Watch, Page.ActionSheetSignalName, (page, sheet) => ShowActionSheet(sheet));
 
             Console.WriteLine(Help);
-            Run(() =>
-            {
-                var context = Application.Context;
-                context.StartActivity(context.PackageManager.GetLaunchIntentForPackage(context.PackageName));
-            });
+            Run(Launch);
             new Thread(WatchLoop) { IsBackground = true, Name = "screen" }.Start();
             new Thread(() => ReadInput(script)) { IsBackground = true, Name = "input" }.Start();
             try
@@ -76,7 +86,6 @@ namespace ZenreNor.Launcher
             }
             catch (Exception ex)
             {
-                Console.Out.Flush();
                 Console.WriteLine($"[the app stopped: {ex.GetType().Name}: {ex.Message}]");
                 Console.Error.WriteLine(ex);
                 _exitCode = 1;
@@ -87,7 +96,10 @@ namespace ZenreNor.Launcher
             return _exitCode;
         }
 
-        /// <summary>Posts a command to the loop; it counts as run once done.</summary>
+        /// <summary>Taps the app's icon: the launcher intent of the package.</summary>
+        private static void Launch() => Application.Context.StartActivity(Application.Context.PackageManager.GetLaunchIntentForPackage(Application.Context.PackageName));
+
+        /// <summary>Posts a command to the loop.</summary>
         private static void Run(Action command)
         {
             _forcePrint = true;
@@ -105,18 +117,18 @@ namespace ZenreNor.Launcher
             });
         }
 
-        // ---- Input: one line at a time, each run once the screen after the last one has been printed.
+        // ---- Input: one line at a time, each once the screen after the last one has been printed.
 
         private static void ReadInput(string script)
         {
             var echo = script != null || Console.IsInputRedirected;
-            var lines = script != null ? File.ReadLines(script) : ReadConsole();
             var posted = 1;
-            foreach (var raw in lines)
+            foreach (var raw in script != null ? File.ReadLines(script) : ReadConsole())
             {
                 WaitFor(() => Volatile.Read(ref _commandsPrinted) >= posted, Timeout.InfiniteTimeSpan);
                 var line = raw.Trim();
-                if (line.Length == 0 || line.StartsWith("#"))
+                var verb = line.Split(' ')[0].ToLowerInvariant();
+                if (line.Length == 0 || line.StartsWith("#", StringComparison.Ordinal))
                 {
                     continue;
                 }
@@ -126,47 +138,43 @@ namespace ZenreNor.Launcher
                     Console.WriteLine("> " + line);
                 }
 
-                var verb = line.Split(' ')[0].ToLowerInvariant();
                 if (verb == "quit")
                 {
                     break;
                 }
-
-                if (verb == "help")
+                else if (verb == "help")
                 {
                     Console.WriteLine(Help);
-                    continue;
                 }
-
-                if (verb == "wait")
+                else if (verb == "wait")
                 {
                     Wait(line.Substring(4).Trim());
-                    continue;
                 }
-
-                Run(() => Execute(line));
-                posted++;
+                else
+                {
+                    Run(() => Execute(line));
+                    posted++;
+                }
             }
 
             WaitFor(() => Volatile.Read(ref _commandsPrinted) >= posted, TimeSpan.FromSeconds(30));
-            _main.Post(() => Looper.MainLooper.Quit());
+            _main.Post(Looper.MainLooper.Quit);
         }
 
         private static IEnumerable<string> ReadConsole()
         {
-            string line;
-            while ((line = Console.ReadLine()) != null)
+            for (var line = Console.ReadLine(); line != null; line = Console.ReadLine())
             {
                 yield return line;
             }
         }
 
-        /// <summary>wait SECONDS: lets that time pass; wait [SECONDS] TEXT: until TEXT is on screen (30 s at most).</summary>
+        /// <summary>wait SECONDS lets that time pass; wait [SECONDS] TEXT waits until TEXT is on the screen (30 s at most).</summary>
         private static void Wait(string argument)
         {
             var parts = argument.Split(new[] { ' ' }, 2);
-            var hasSeconds = double.TryParse(parts[0], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var seconds);
-            var text = hasSeconds ? (parts.Length > 1 ? parts[1] : null) : argument;
+            var hasSeconds = double.TryParse(parts[0], NumberStyles.Float, CultureInfo.InvariantCulture, out var seconds);
+            var text = hasSeconds ? parts.ElementAtOrDefault(1) : argument;
             if (string.IsNullOrEmpty(text))
             {
                 Thread.Sleep(TimeSpan.FromSeconds(hasSeconds ? seconds : 1));
@@ -180,7 +188,7 @@ namespace ZenreNor.Launcher
 
         private static bool WaitFor(Func<bool> condition, TimeSpan timeout)
         {
-            var end = DateTime.UtcNow + (timeout == Timeout.InfiniteTimeSpan ? TimeSpan.FromDays(1) : timeout);
+            var end = DateTime.UtcNow + (timeout == Timeout.InfiniteTimeSpan ? TimeSpan.FromDays(365) : timeout);
             while (!condition())
             {
                 if (DateTime.UtcNow > end)
@@ -194,39 +202,38 @@ namespace ZenreNor.Launcher
             return true;
         }
 
-        /// <summary>Runs a command on the loop; one that names a number is refused when the screen changed since it was printed.</summary>
+        /// <summary>Runs a command on the loop; one naming a number is refused when the screen changed since it was printed.</summary>
         private static void Execute(string line)
         {
             var parts = line.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
             var verb = parts[0].ToLowerInvariant();
-            var key = verb == "type" || verb == "enter" ? (parts.Length > 1 ? parts[1] : string.Empty) : line;
+            var key = verb == "type" || verb == "enter" ? parts.ElementAtOrDefault(1) ?? string.Empty : line;
             if (int.TryParse(key, out _) && Screen.Render(Status()) != Volatile.Read(ref _printed))
             {
-                Console.WriteLine("[the screen changed before \"" + line + "\": nothing done]");
+                Console.WriteLine($"[the screen changed before \"{line}\": nothing done]");
                 _exitCode = 1;
                 return;
             }
 
-            var done = verb == "back" ? Do(Back) : verb == "home" ? Do(Home) : verb == "open" ? Do(Open) : verb == "pick" ? Do(() => Pick(line.Substring(4).Trim()))
-                : verb == "type" && parts.Length >= 2 ? Screen.Type(key, parts.Length > 2 ? parts[2] : string.Empty)
-                : verb == "enter" && parts.Length == 2 ? Screen.Enter(key)
-                : Screen.Tap(line);
-            if (!done)
+            var done = true;
+            switch (verb)
             {
-                _exitCode = 1;
+                case "back": Back(); break;
+                case "home": Home(); break;
+                case "open": _background = false; if (Stack.Count == 0) Launch(); break;
+                case "pick": done = Pick(line.Substring(4).Trim()); break;
+                case "type" when parts.Length > 1: done = Screen.Type(key, parts.ElementAtOrDefault(2) ?? string.Empty); break;
+                case "enter" when parts.Length == 2: done = Screen.Enter(key); break;
+                default: done = Screen.Tap(line); break;
             }
-        }
 
-        private static bool Do(Action action)
-        {
-            action();
-            return true;
+            _exitCode = done ? _exitCode : 1;
         }
 
         private static string Status() => _picker != null ? "[a file picker is open: pick PATH answers it, back cancels it]"
             : _background || Top == null ? "[home screen: the app is in the background; open brings it back]" : null;
 
-        // ---- Screen: printed after each step, once the loop has been idle for a moment.
+        // ---- Screen: printed once the loop and the thread pool have been idle for a moment after some work.
 
         private static void WatchLoop()
         {
@@ -234,7 +241,7 @@ namespace ZenreNor.Launcher
             while (true)
             {
                 WaitFor(() => Watch.Work != printedWork, Timeout.InfiniteTimeSpan);
-                WaitFor(() => Watch.IsIdle(150), TimeSpan.FromSeconds(5));
+                WaitFor(() => Watch.IsIdle(150), TimeSpan.FromSeconds(10));
                 var work = Watch.Work;
                 using (var done = new ManualResetEventSlim())
                 {
@@ -260,7 +267,6 @@ namespace ZenreNor.Launcher
                 if (_forcePrint || text != _printed)
                 {
                     Console.WriteLine(text);
-                    Console.Out.Flush();
                 }
 
                 _forcePrint = false;
@@ -280,47 +286,34 @@ namespace ZenreNor.Launcher
 
         // ---- Activities: the task's back stack and the lifecycle calls.
 
-        private static void OnActivityStarting(object sender, StartActivityEventArgs e)
-        {
-            Interlocked.Increment(ref _launching);
-            _main.Post(() =>
-            {
-                Interlocked.Decrement(ref _launching);
-                StartActivity(e.Intent, e.RequestCode, sender as Activity);
-                Reconcile();
-            });
-        }
-
         private static void StartActivity(Intent intent, int requestCode, Activity caller)
         {
             var type = intent.ActivityType;
             if (type == null)
             {
-                // Another app's activity (a browser, a viewer, a picker): shown as a line, not followed.
-                Console.WriteLine($"[opens {intent.Action} {intent.Data} {intent.Type}]".Replace("  ", " ").Replace(" ]", "]"));
+                // Another app's activity (a browser, a viewer, a file picker): a line, not followed.
+                Console.WriteLine($"[opens {intent.Data?.ToString() ?? intent.Action}{(intent.Type != null ? " (" + intent.Type + ")" : string.Empty)}]");
                 if (requestCode >= 0 && caller != null)
                 {
                     _picker = (caller, requestCode);
-                    Pause(caller);
-                    Stop(caller);
+                    Move(caller, State.Paused);
+                    Move(caller, State.Stopped);
                 }
 
                 return;
             }
 
-            var attribute = type.GetCustomAttribute<ActivityAttribute>();
+            var mode = type.GetCustomAttribute<ActivityAttribute>()?.LaunchMode;
             var existing = Stack.LastOrDefault(activity => activity.GetType() == type && !activity.IsFinishing);
-            if (existing != null && (attribute?.LaunchMode == LaunchMode.SingleTask || attribute?.LaunchMode == LaunchMode.SingleInstance
-                || (attribute?.LaunchMode == LaunchMode.SingleTop && existing == Top)))
+            if (existing != null && (mode == LaunchMode.SingleTask || mode == LaunchMode.SingleInstance || (mode == LaunchMode.SingleTop && existing == Top)))
             {
                 Stack.SkipWhile(activity => activity != existing).Skip(1).ToList().ForEach(activity => activity.Finish());
                 return;
             }
 
-            var previous = Top;
-            if (previous != null)
+            if (Top is Activity previous)
             {
-                Pause(previous);
+                Move(previous, State.Paused);
                 if (previous.GetType().GetCustomAttribute<ActivityAttribute>()?.NoHistory == true)
                 {
                     previous.Finish();
@@ -333,8 +326,8 @@ namespace ZenreNor.Launcher
             Step(created, State.Created, () => created.PerformCreate(null));
             if (!created.IsFinishing)
             {
-                Start(created);
-                Resume(created);
+                Move(created, State.Started);
+                Move(created, State.Resumed);
             }
         }
 
@@ -343,23 +336,17 @@ namespace ZenreNor.Launcher
         {
             foreach (var activity in Stack.Where(activity => activity.IsFinishing).ToList())
             {
-                Pause(activity);
-                Stop(activity);
+                Move(activity, State.Paused);
+                Move(activity, State.Stopped);
                 Step(activity, State.Destroyed, activity.PerformDestroy);
                 Stack.Remove(activity);
                 States.Remove(activity);
             }
 
-            foreach (var activity in Stack.Take(Stack.Count - 1))
-            {
-                Pause(activity);
-                Stop(activity);
-            }
-
+            Stack.Take(Stack.Count - 1).ToList().ForEach(activity => Move(Move(activity, State.Paused), State.Stopped));
             if (Top != null && !_background && _picker == null)
             {
-                Start(Top);
-                Resume(Top);
+                Move(Move(Top, State.Started), State.Resumed);
             }
 
             if (Stack.Count == 0 && Volatile.Read(ref _launching) == 0 && !_background)
@@ -369,47 +356,38 @@ namespace ZenreNor.Launcher
             }
         }
 
-        private static void Start(Activity activity)
+        /// <summary>Takes the activity one step to the state, when it is in a state that leads there.</summary>
+        private static Activity Move(Activity activity, State to)
         {
-            if (States[activity] == State.Created || States[activity] == State.Stopped)
+            var from = States.TryGetValue(activity, out var state) ? state : State.Destroyed;
+            if (to == State.Started && (from == State.Created || from == State.Stopped))
             {
-                Step(activity, State.Started, activity.PerformStart);
+                Step(activity, to, activity.PerformStart);
             }
-        }
+            else if (to == State.Resumed && (from == State.Started || from == State.Paused))
+            {
+                Step(activity, to, activity.PerformResume);
+            }
+            else if (to == State.Paused && from == State.Resumed)
+            {
+                Step(activity, to, activity.PerformPause);
+            }
+            else if (to == State.Stopped && (from == State.Started || from == State.Paused))
+            {
+                Step(activity, to, activity.PerformStop);
+            }
 
-        private static void Resume(Activity activity)
-        {
-            if (States[activity] == State.Started || States[activity] == State.Paused)
-            {
-                Step(activity, State.Resumed, activity.PerformResume);
-            }
-        }
-
-        private static void Pause(Activity activity)
-        {
-            if (States.TryGetValue(activity, out var state) && state == State.Resumed)
-            {
-                Step(activity, State.Paused, activity.PerformPause);
-            }
-        }
-
-        private static void Stop(Activity activity)
-        {
-            if (States.TryGetValue(activity, out var state) && (state == State.Started || state == State.Paused))
-            {
-                Step(activity, State.Stopped, activity.PerformStop);
-            }
+            return activity;
         }
 
         private static void Step(Activity activity, State state, Action call)
         {
-            var name = state == State.Created ? "OnCreate" : state == State.Started ? "OnStart" : state == State.Resumed ? "OnResume"
-                : state == State.Paused ? "OnPause" : state == State.Stopped ? "OnStop" : "OnDestroy";
-            Console.WriteLine($"[{activity.GetType().Name}.{name}]");
+            Console.WriteLine($"[{activity.GetType().Name}.On{(state == State.Created ? "Create" : state == State.Started ? "Start" : state == State.Resumed ? "Resume" : state == State.Paused ? "Pause" : state == State.Stopped ? "Stop" : "Destroy")}]");
             States[activity] = state;
             call();
         }
 
+        /// <summary>The back key: to the file picker, the top dialog or menu, else the activity.</summary>
         private static void Back()
         {
             if (_picker is (Activity caller, int code))
@@ -430,48 +408,34 @@ namespace ZenreNor.Launcher
             }
         }
 
+        /// <summary>The home key: the top activity is paused and stopped.</summary>
         private static void Home()
         {
             if (Top != null)
             {
-                Pause(Top);
-                Stop(Top);
+                Move(Move(Top, State.Paused), State.Stopped);
             }
 
             _background = true;
         }
 
-        private static void Open()
-        {
-            _background = false;
-            if (Stack.Count == 0)
-            {
-                Application.Context.StartActivity(Application.Context.PackageManager.GetLaunchIntentForPackage(Application.Context.PackageName));
-            }
-        }
-
         /// <summary>Answers the open file picker with a file.</summary>
-        private static void Pick(string path)
+        private static bool Pick(string path)
         {
-            if (!(_picker is (Activity caller, int code)))
+            if (!(_picker is (Activity caller, int code)) || !File.Exists(path))
             {
-                Console.WriteLine("[no file picker is open]");
-                return;
-            }
-
-            if (!File.Exists(path))
-            {
-                Console.WriteLine("[no such file: " + path + "]");
-                return;
+                Console.WriteLine(_picker == null ? "[no file picker is open]" : "[no such file: " + path + "]");
+                return false;
             }
 
             Answer(caller, code, Result.Ok, new Intent((string)null).SetData(Android.Net.Uri.Parse(new Uri(Path.GetFullPath(path)).AbsoluteUri)));
+            return true;
         }
 
         private static void Answer(Activity caller, int code, Result result, Intent data)
         {
             _picker = null;
-            Start(caller);
+            Move(caller, State.Started);
             Console.WriteLine($"[{caller.GetType().Name}.OnActivityResult {code} {result}]");
             caller.DispatchActivityResult(code, result, data);
         }
@@ -481,77 +445,94 @@ namespace ZenreNor.Launcher
         private static void ShowAlert(AlertArguments alert)
         {
             var answered = false;
-            var builder = new AlertDialog.Builder(Top ?? Application.Context).SetTitle(alert.Title).SetMessage(alert.Message);
-            if (alert.Accept != null)
+            void Reply(bool result)
             {
-                builder.SetPositiveButton(alert.Accept, (s, e) => Answer(ref answered, () => alert.SetResult(true)));
+                if (!answered)
+                {
+                    answered = true;
+                    alert.SetResult(result);
+                }
             }
 
-            builder.SetNegativeButton(alert.Cancel, (s, e) => Answer(ref answered, () => alert.SetResult(false)));
+            var builder = new AlertDialog.Builder(Top ?? Application.Context).SetTitle(alert.Title).SetMessage(alert.Message)
+                .SetNegativeButton(alert.Cancel, (s, e) => Reply(false));
+            if (alert.Accept != null)
+            {
+                builder.SetPositiveButton(alert.Accept, (s, e) => Reply(true));
+            }
+
             var dialog = builder.Create();
-            dialog.DismissEvent += (s, e) => Answer(ref answered, () => alert.SetResult(false));
+            dialog.DismissEvent += (s, e) => Reply(false);
             dialog.Show();
         }
 
         private static void ShowActionSheet(ActionSheetArguments sheet)
         {
             var answered = false;
-            var items = new[] { sheet.Destruction }.Where(item => item != null).Concat(sheet.Buttons ?? Enumerable.Empty<string>()).ToArray();
-            var builder = new AlertDialog.Builder(Top ?? Application.Context).SetTitle(sheet.Title)
-                .SetItems(items, (s, e) => Answer(ref answered, () => sheet.SetResult(items[e.Which])));
+            void Reply(string result)
+            {
+                if (!answered)
+                {
+                    answered = true;
+                    sheet.SetResult(result);
+                }
+            }
+
+            var items = new[] { sheet.Destruction }.Concat(sheet.Buttons ?? Enumerable.Empty<string>()).Where(item => item != null).ToArray();
+            var builder = new AlertDialog.Builder(Top ?? Application.Context).SetTitle(sheet.Title).SetItems(items, (s, e) => Reply(items[e.Which]));
             if (sheet.Cancel != null)
             {
-                builder.SetNegativeButton(sheet.Cancel, (s, e) => Answer(ref answered, () => sheet.SetResult(sheet.Cancel)));
+                builder.SetNegativeButton(sheet.Cancel, (s, e) => Reply(sheet.Cancel));
             }
 
             var dialog = builder.Create();
-            dialog.DismissEvent += (s, e) => Answer(ref answered, () => sheet.SetResult(sheet.Cancel));
+            dialog.DismissEvent += (s, e) => Reply(sheet.Cancel);
             dialog.Show();
         }
 
-        private static void Answer(ref bool answered, Action setResult)
-        {
-            if (!answered)
-            {
-                answered = true;
-                setResult();
-            }
-        }
-
         /// <summary>
-        /// Follows the main loop through its message logging: whether work runs, when the last ended, how much ran
-        /// (leaving out the launcher's own printing).
+        /// Follows the main loop through its message logging: whether work runs, when the last ended and how much ran
+        /// (leaving out the launcher's printing).
         /// </summary>
         private sealed class LoopWatch : Java.Lang.Object, IPrinter
         {
             private int _busy;
             private long _lastEnd;
             private long _work;
+            private long _poolCompleted;
+            private long _poolActive;
 
-            /// <summary>Set by the printing work so that it is not counted.</summary>
+            /// <summary>Set by the printing work, so that it is not counted.</summary>
             internal bool Mine { get; set; }
 
             internal long Work => Interlocked.Read(ref _work);
 
-            internal bool IsIdle(int quietMillis) => Volatile.Read(ref _busy) == 0 && Environment.TickCount64 - Interlocked.Read(ref _lastEnd) >= quietMillis;
+            /// <summary>
+            /// Whether the loop has run nothing for the time, and the thread pool (where the app's background work runs
+            /// before it posts back to the loop) has neither run nor queued anything in that time and works on nothing.
+            /// </summary>
+            internal bool IsIdle(int quietMillis)
+            {
+                ThreadPool.GetAvailableThreads(out var available, out _);
+                ThreadPool.GetMaxThreads(out var max, out _);
+                var now = Environment.TickCount64;
+                if (ThreadPool.CompletedWorkItemCount != _poolCompleted || ThreadPool.PendingWorkItemCount > 0 || available < max)
+                {
+                    _poolCompleted = ThreadPool.CompletedWorkItemCount;
+                    _poolActive = now;
+                }
+
+                return Volatile.Read(ref _busy) == 0 && now - Interlocked.Read(ref _lastEnd) >= quietMillis && now - _poolActive >= quietMillis;
+            }
 
             public void Println(string x)
             {
-                if (x.StartsWith(">", StringComparison.Ordinal))
+                Volatile.Write(ref _busy, x.StartsWith(">", StringComparison.Ordinal) ? 1 : 0);
+                if (x.StartsWith("<", StringComparison.Ordinal))
                 {
-                    Volatile.Write(ref _busy, 1);
-                    return;
-                }
-
-                Interlocked.Exchange(ref _lastEnd, Environment.TickCount64);
-                Volatile.Write(ref _busy, 0);
-                if (Mine)
-                {
+                    Interlocked.Exchange(ref _lastEnd, Environment.TickCount64);
+                    Interlocked.Add(ref _work, Mine ? 0 : 1);
                     Mine = false;
-                }
-                else
-                {
-                    Interlocked.Increment(ref _work);
                 }
             }
         }

@@ -113,73 +113,28 @@ namespace ZenreNor.Launcher
             pages.Where(page => !page.IsPlatformEnabled).ToList().ForEach(page => page.IsPlatformEnabled = true);
         }
 
-        internal bool Tap(string key)
-        {
-            var target = Find(key);
-            if (target == null)
-            {
-                return false;
-            }
+        /// <summary>Taps the element with the number or text.</summary>
+        internal bool Tap(string key) => Act(key, target => target.Tap, "is a field: type " + key + " TEXT");
 
-            if (target.Tap == null)
-            {
-                Console.WriteLine($"[{key} is a field: type {key} TEXT]");
-                return false;
-            }
+        /// <summary>Types the text into the field with the number or text (replacing its text).</summary>
+        internal bool Type(string key, string text) => Act(key, target => target.Type == null ? null : () => target.Type(text), "takes no typing");
 
-            target.Tap();
-            return true;
-        }
+        /// <summary>Presses the keyboard's enter key in the field.</summary>
+        internal bool Enter(string key) => Act(key, target => target.Enter, "has no enter key");
 
-        internal bool Type(string key, string text)
-        {
-            var target = Find(key);
-            if (target?.Type == null)
-            {
-                if (target != null)
-                {
-                    Console.WriteLine($"[{key} takes no typing]");
-                }
-
-                return false;
-            }
-
-            target.Type(text);
-            return true;
-        }
-
-        internal bool Enter(string key)
-        {
-            var target = Find(key);
-            if (target?.Enter == null)
-            {
-                if (target != null)
-                {
-                    Console.WriteLine($"[{key} has no enter key]");
-                }
-
-                return false;
-            }
-
-            target.Enter();
-            return true;
-        }
-
-        private Target Find(string key)
+        private bool Act(string key, Func<Target, Action> action, string otherwise)
         {
             var target = int.TryParse(key, out var number) && number >= 1 && number <= _targets.Count ? _targets[number - 1]
                 : _targets.FirstOrDefault(candidate => string.Equals(candidate.Text?.Trim(), key.Trim(), StringComparison.OrdinalIgnoreCase));
-            if (target == null)
+            var run = target == null ? null : action(target);
+            Console.Write(target == null ? $"[nothing on the screen is \"{key}\"]\n" : !target.Enabled ? $"[\"{key}\" is disabled]\n" : run == null ? $"[\"{key}\" {otherwise}]\n" : string.Empty);
+            if (run == null || !target.Enabled)
             {
-                Console.WriteLine($"[nothing on the screen is \"{key}\"]");
-            }
-            else if (!target.Enabled)
-            {
-                Console.WriteLine($"[\"{key}\" is disabled]");
-                return null;
+                return false;
             }
 
-            return target;
+            run();
+            return true;
         }
 
         // ---- Pages
@@ -194,12 +149,7 @@ namespace ZenreNor.Launcher
 
             var back = chain.OfType<NavigationPage>().Any(navigation => navigation.Navigation.NavigationStack.Count > 1) ? "< " : string.Empty;
             var title = string.Join(" / ", chain.Select(item => item.Title).Where(item => !string.IsNullOrEmpty(item)).Distinct());
-            Line(depth, $"== {back}{title} ==" + (chain.Any(item => item.IsBusy) ? " (busy)" : string.Empty));
-
-            foreach (var flyout in chain.OfType<FlyoutPage>())
-            {
-                Line(depth, Inline(flyout.IsPresented ? "close menu" : "menu", true, () => flyout.IsPresented = !flyout.IsPresented));
-            }
+            Line(depth, $"== {(back + title).Trim()} ==" + (chain.Any(item => item.IsBusy) ? " (busy)" : string.Empty));
 
             foreach (var tabs in chain.OfType<TabbedPage>())
             {
@@ -219,8 +169,8 @@ namespace ZenreNor.Launcher
             }
         }
 
-        /// <summary>The page shown inside a page: the current one of a navigation or tabbed page, the flyout or detail.</summary>
-        private static Page Inner(Page page) => page is FlyoutPage flyout ? (flyout.IsPresented ? flyout.Flyout : flyout.Detail) : (page as IPageContainer<Page>)?.CurrentPage;
+        /// <summary>The page shown inside a page: the current one of a navigation or tabbed page.</summary>
+        private static Page Inner(Page page) => (page as IPageContainer<Page>)?.CurrentPage;
 
         // ---- Xamarin.Forms views
 
@@ -345,7 +295,7 @@ namespace ZenreNor.Launcher
 
         private void Field(int depth, InputView field, string kind, string text, string placeholder, bool password, BindableProperty property, Action enter)
         {
-            var shown = string.IsNullOrEmpty(text) ? "(" + placeholder + ")" : "\"" + (password ? new string('*', text.Length) : text) + "\"";
+            var shown = string.IsNullOrEmpty(text) ? "(" + (string.IsNullOrEmpty(placeholder) ? "empty" : placeholder) + ")" : "\"" + (password ? new string('*', text.Length) : text) + "\"";
             Add(depth, kind + ": " + shown, null, field.IsEnabled && !field.IsReadOnly, null, typed =>
             {
                 // As a finger and keyboard do: focus, text, focus leaves.
@@ -438,23 +388,14 @@ namespace ZenreNor.Launcher
 
         private void Cell(Cell cell, int depth, bool selected, Action tap)
         {
-            switch (cell)
+            if (cell is EntryCell entryCell)
             {
-                case SwitchCell switchCell:
-                    Add(depth, switchCell.Text + ": " + (switchCell.On ? "on" : "off"), null, cell.IsEnabled, () => Set(switchCell, SwitchCell.OnProperty, !switchCell.On));
-                    return;
-                case EntryCell entryCell:
-                    Add(depth, entryCell.Label + ": " + (string.IsNullOrEmpty(entryCell.Text) ? "(" + entryCell.Placeholder + ")" : "\"" + entryCell.Text + "\""), null, cell.IsEnabled, null,
-                        text => Set(entryCell, EntryCell.TextProperty, text), () => ((IEntryCellController)entryCell).SendCompleted());
-                    return;
+                Add(depth, entryCell.Label + ": " + (string.IsNullOrEmpty(entryCell.Text) ? "(" + entryCell.Placeholder + ")" : "\"" + entryCell.Text + "\""), null, cell.IsEnabled, null,
+                    text => Set(entryCell, EntryCell.TextProperty, text), () => ((IEntryCellController)entryCell).SendCompleted());
+                return;
             }
 
             Add(depth, (selected ? "* " : string.Empty) + CellText(cell), null, cell.IsEnabled, tap);
-            foreach (var action in cell.ContextActions)
-            {
-                Add(depth + 1, action.Text, "long press", action.IsEnabled, () => ((IMenuItemController)action).Activate());
-            }
-
             if (cell is ViewCell viewCell && viewCell.View != null)
             {
                 Walk(viewCell.View, depth + 1, true, false);
@@ -623,7 +564,12 @@ namespace ZenreNor.Launcher
                     Add(depth, "field: " + (edit.Text.Length == 0 ? "(empty)" : "\"" + edit.Text + "\""), null, edit.Enabled, null, text => edit.Text = text);
                     return;
                 case Android.Widget.Button button:
-                    Add(depth, button.Text, "button", button.Enabled, () => button.PerformClick());
+                    // A dialog button without text is not shown (AlertDialog hides it).
+                    if (button.Text.Length > 0)
+                    {
+                        Add(depth, button.Text, "button", button.Enabled, () => button.PerformClick());
+                    }
+
                     return;
                 case TextView text when view.Clickable:
                     Add(depth, text.Text, null, text.Enabled, () => text.PerformClick());
@@ -729,17 +675,16 @@ namespace ZenreNor.Launcher
             return new ZXing.Result(text, null, null, ZXing.BarcodeFormat.CODE_128);
         }
 
+        /// <summary>
+        /// A numbered element: its text and what a tap, typing and the enter key do to it (null: nothing).
+        /// </summary>
         private sealed class Target
         {
-            public string Text { get; set; }
-
-            public bool Enabled { get; set; }
-
-            public Action Tap { get; set; }
-
-            public Action<string> Type { get; set; }
-
-            public Action Enter { get; set; }
+            public string Text;
+            public bool Enabled;
+            public Action Tap;
+            public Action<string> Type;
+            public Action Enter;
         }
     }
 }

@@ -208,9 +208,21 @@ namespace Android.App
             Looper.MainLooper.Enqueue(() => OnRequestPermissionsResult(requestCode, permissions, permissions.Select(PermissionStore.Request).ToArray()), 0);
         }
 
-        /// <summary>Moves the task to the background: the activity is paused and stopped.</summary>
+        /// <summary>
+        /// Raised by MoveTaskToBack: the launcher, standing in for the activity manager, takes the task to the
+        /// background (pauses and stops its activity).
+        /// </summary>
+        public static event EventHandler TaskMovingToBack;
+
+        /// <summary>Moves the task to the background: the activity is paused and stopped (by the launcher when it listens).</summary>
         public bool MoveTaskToBack(bool nonRoot)
         {
+            if (TaskMovingToBack != null)
+            {
+                TaskMovingToBack(this, EventArgs.Empty);
+                return true;
+            }
+
             Looper.MainLooper.Enqueue(() =>
             {
                 PerformPause();
