@@ -54,7 +54,7 @@ namespace ZenreNor.Mobile.Core
         /// <summary>
         /// Gets whether the action can be executed for the parameter.
         /// </summary>
-        public bool CanExecute(object parameter) => _canExecute == null || _canExecute(parameter);
+        public virtual bool CanExecute(object parameter) => _canExecute == null || _canExecute(parameter);
 
         /// <summary>
         /// Executes the action for the parameter.

@@ -1,9 +1,7 @@
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Extensibility;
 using ZenreNor.Mobile.Core.Globalization;
-using ZenreNor.Mobile.Core.ServiceChain;
 using ZenreNor.Mobile.Core.Services.Interface;
-using ZenreNor.Mobile.Core.Services.Type;
 using ZenreNor.Mobile.Modules.MDC.Repositories;
 using ZenreNor.Mobile.Modules.MDC.Resources;
 

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace ZenreNor.Mobile.Modules.ResourcePlanning.Presentation.XF.Views
 {
-    [XamlFilePath("Views\\PlanObjectsForProgramView.xaml")]
     public partial class PlanObjectsForProgramView : RootCollectionView, IPlanObjectsForProgramView
     {
         /// <summary>

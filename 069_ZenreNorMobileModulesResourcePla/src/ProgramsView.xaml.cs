@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace ZenreNor.Mobile.Modules.ResourcePlanning.Presentation.XF.Views
 {
-    [XamlFilePath("Views\\ProgramsView.xaml")]
     public partial class ProgramsView : RootCollectionView, IProgramsView
     {
         /// <summary>

@@ -24,7 +24,7 @@ namespace ZenreNor.Mobile.Core.Tools
 			return ((System.Collections.IEnumerable)value).Cast<T>();
 		}
 
-		public static IEnumerable<T> ObjectModelFieldValueToCollection<T>(IObjectModelField field)
+		public static IEnumerable<T> ObjectModelFieldValueToCollection<T>(this IObjectModelField field)
 		{
 			// A null field or a null value both yield null, not an empty sequence.
 			return ValueToCollection<T>(field?.Value);

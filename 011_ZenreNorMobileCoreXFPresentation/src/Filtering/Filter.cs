@@ -59,9 +59,9 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Filtering
         public event EventHandler<ObjectChangedEventArgs<List<FilterExpression>>> FilterChanged;
 
         /// <summary>
-        /// Gets the id of the filter.
+        /// Gets or sets the id of the filter.
         /// </summary>
-        public string Id { get; }
+        public string Id { get; set; }
 
         /// <summary>
         /// Gets the type of the value of the filter.
@@ -208,6 +208,8 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Filtering
                     return new TimeFilterOption(filter);
                 case ZenreNor.Mobile.Core.Filtering.EntryFilterOption _:
                     return new EntryFilterOption(filter);
+                case ZenreNor.Mobile.Core.Filtering.ObjectFilterOption _:
+                    return new ObjectFilterOption(filter);
                 default:
                     return new CollectionFilterOption(filter);
             }
@@ -233,6 +235,8 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Filtering
                     return new TimeView();
                 case EntryFilterOption _:
                     return new EntryCell();
+                case ObjectFilterOption objectFilterOption:
+                    return new ObjectCell(objectFilterOption);
                 default:
                     return new CollectionCell(this);
             }
@@ -339,6 +343,33 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Filtering
                     _entry.Text = value as string;
                     _isSettingText = false;
                     OnObjectChanged(this, new ObjectChangedEventArgs<object>(oldText, _entry.Text));
+                }
+            }
+        }
+
+        /// <summary>
+        /// The row of an object filter: a picker of one item of the filter's items source.
+        /// </summary>
+        private sealed class ObjectCell : TemplatedGrid
+        {
+            private readonly PickerView _pickerView = new PickerView { VerticalOptions = LayoutOptions.CenterAndExpand };
+
+            public ObjectCell(ObjectFilterOption filter)
+            {
+                DataView = _pickerView;
+                _pickerView.BindingPath = filter.DisplayField;
+                _pickerView.SetBinding(PickerView.ItemsSourceProperty, new Binding(nameof(ItemsSource), source: filter));
+                _pickerView.SelectionChangedCommand = new Command(() => OnObjectChanged(this, new ObjectChangedEventArgs<object>(_pickerView.SelectedItem)));
+            }
+
+            internal override object SelectedObject
+            {
+                get => _pickerView.SelectedItem;
+                set
+                {
+                    object oldItem = _pickerView.SelectedItem;
+                    _pickerView.SelectedItem = value;
+                    OnObjectChanged(this, new ObjectChangedEventArgs<object>(oldItem, value));
                 }
             }
         }

@@ -21,6 +21,13 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Filtering
         private readonly FilterType _filterType;
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="FilterGroup"/> class without filters, for filters declared in XAML.
+        /// </summary>
+        public FilterGroup() : this(new ZenreNor.Mobile.Core.Filtering.FilterGroup())
+        {
+        }
+
+        /// <summary>
         /// Initializes a new instance of the <see cref="FilterGroup"/> class with the filters of the core group.
         /// </summary>
         /// <param name="filterGroup">The core group.</param>

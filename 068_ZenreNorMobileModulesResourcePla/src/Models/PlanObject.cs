@@ -37,6 +37,8 @@ namespace ZenreNor.Mobile.Modules.ResourcePlanning.Models
 
         public IMdcRegistration LinkedMDC => this["LinkedObject_MDC_REGISTRATION"].Value as IMdcRegistration;
 
+        public IObjectModel LinkedSurgicalProcedure => this["LinkedObject_OK_OKINFO"].Value as IObjectModel;
+
         public string PatientNumber
         {
             get

@@ -15,6 +15,14 @@ namespace ZenreNor.MacAllan
         #region Construction & Destruction
 
         /// <summary>
+        /// Opens the view of the action at <paramref name="uri"/>; see the string overload.
+        /// </summary>
+        public ShowViewResult(ActionUri uri, params object[] args)
+            : this(uri?.ToString(), args)
+        {
+        }
+
+        /// <summary>
         /// The arguments may be null; they are handed unchanged to the action that builds the view.
         /// </summary>
         public ShowViewResult(string uri, params object[] args)
@@ -113,6 +121,14 @@ namespace ZenreNor.MacAllan
     public sealed class ShowViewResult<TResult> : IAsyncActionResult<TResult>, IShowViewResult
     {
         #region Construction & Destruction
+
+        /// <summary>
+        /// Opens the view of the action at <paramref name="uri"/>; see the string overload.
+        /// </summary>
+        public ShowViewResult(ActionUri uri, params object[] args)
+            : this(uri?.ToString(), args)
+        {
+        }
 
         public ShowViewResult(string uri, params object[] args)
         {
