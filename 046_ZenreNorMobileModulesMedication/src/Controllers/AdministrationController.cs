@@ -51,7 +51,7 @@ namespace ZenreNor.Mobile.Modules.Medication.Controllers
       return new ActionResult<bool>( await AdministrationRepository.Instance.GetAdministrationPatientHolder( DateTime.Now.AddHours( -12 ), DateTime.Now.AddHours( 12 ) ).IsAvailableAsync() );
     }
 
-    [ActionText( resourceId : "Medication/Administrations_Title" )]
+    [ActionText( "Medication/Administrations_Title" )]
     [ActionImage("{49E4A183-A49C-40DB-B8C5-8747855B9EF1}")]
     public async Task<ViewResult> AdministrationsView()
     {

@@ -4,7 +4,6 @@ using System.Security.Principal;
 using System.Threading.Tasks;
 using ZenreNor.MacAllan;
 using ZenreNor.Mobile.Core;
-using ZenreNor.Mobile.Core.Converters;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Extensions;
 using ZenreNor.Mobile.Core.Models;
@@ -12,14 +11,12 @@ using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.Medication.Controllers.Base;
 using ZenreNor.Mobile.Modules.Medication.Models;
-using ZenreNor.Mobile.Modules.Medication.Extensions;
 using ZenreNor.Mobile.Modules.Medication.Publics;
 using ZenreNor.Mobile.Modules.Medication.Publics.Models;
 using ZenreNor.Mobile.Modules.Medication.Publics.Views;
 using ZenreNor.Mobile.Modules.Medication.Repositories;
 using ZenreNor.Mobile.Modules.Medication.Resources;
 using ZenreNor.Mobile.Modules.Medication.ViewModels;
-using ZenreNor.PlatformServices.Medication.Contracts.DataTransferObjects.Supplementals;
 using ZenreNor.PlatformServices.Shared.Protocol;
 
 namespace ZenreNor.Mobile.Modules.Medication.Controllers

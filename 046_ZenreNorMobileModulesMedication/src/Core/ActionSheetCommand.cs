@@ -57,7 +57,7 @@ namespace ZenreNor.Mobile.Modules.Medication.Core
     private static List<ActionSheetItem> CreateActionSheetItems(params AsyncUICommand[] commands)
     {
       // A null image id becomes an empty string, so every item gets a non-null image id.
-      return commands.Select(c => new ActionSheetItem(c.Text, c.ImageId ?? "", c)).ToList();
+      return commands.Select(c => new ActionSheetItem(c.Text, c.ImageId ?? "", c.Execute, c.CanExecute)).ToList();
     }
   }
 }

@@ -2,9 +2,7 @@ using System;
 using System.Linq;
 using System.Diagnostics.CodeAnalysis;
 using ZenreNor.Mobile.Core.Data;
-using ZenreNor.Mobile.Modules.Medication.Functions.Extensions;
 using ZenreNor.Mobile.Modules.Medication.Models.Base;
-using ZenreNor.Mobile.Modules.Medication.Publics.Dto.Pickerlists;
 using ZenreNor.Mobile.Modules.Medication.Publics.Models;
 using ZenreNor.PlatformServices.Shared.Protocol;
 

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using ZenreNor.Mobile.Core.Data;
-using ZenreNor.Mobile.Modules.Medication.Functions.Extensions;
 using ZenreNor.Mobile.Modules.Medication.Models.Base;
 using ZenreNor.Mobile.Modules.Medication.Publics.Models;
 using ZenreNor.PlatformServices.Shared.Protocol;

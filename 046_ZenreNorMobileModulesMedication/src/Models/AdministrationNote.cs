@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Extensions;
-using ZenreNor.Mobile.Modules.Medication.Functions.Extensions;
 using ZenreNor.Mobile.Modules.Medication.Models.Base;
 using ZenreNor.Mobile.Modules.Medication.Publics.Models;
 using ZenreNor.PlatformServices.Shared.Protocol;

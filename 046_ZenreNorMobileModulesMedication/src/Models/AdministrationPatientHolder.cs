@@ -4,7 +4,6 @@ using System.Linq;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Extensions;
 using ZenreNor.Mobile.Modules.Medication.Models.Base;
-using ZenreNor.Mobile.Publics.Models.Timelines;
 using ZenreNor.PlatformServices.Shared.Protocol;
 
 namespace ZenreNor.Mobile.Modules.Medication.Models

@@ -73,6 +73,36 @@ namespace ZenreNor.Mobile.Modules.Medication.Models
 		/// <summary>
 		///  This medication is stopped until further notice
 		/// </summary>
-		StoppedUntilFurtherNotice
+		StoppedUntilFurtherNotice,
+
+		/// <summary>
+		/// Medication has been administered after the stop date/time of the prescription
+		/// </summary>
+		AdministeredAfterStop,
+
+		/// <summary>
+		/// Medication has been administered after the end date of a prescription change
+		/// </summary>
+		AdministeredAfterPrescriptionChangeEndDate,
+
+		/// <summary>
+		/// Medication has been administered for a changed prescription
+		/// </summary>
+		AdministeredPrescriptionChange,
+
+		/// <summary>
+		/// Medication has been administered for a prescription changed at intake
+		/// </summary>
+		AdministeredPrescriptionChangeIntake,
+
+		/// <summary>
+		/// Medication has been administered for a renewed prescription
+		/// </summary>
+		AdministeredPrescriptionChangeRenewed,
+
+		/// <summary>
+		/// Administering this medication is not allowed
+		/// </summary>
+		NotAllowed
 	}
 }

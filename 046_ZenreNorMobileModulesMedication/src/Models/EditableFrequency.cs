@@ -1,6 +1,5 @@
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Extensions;
-using ZenreNor.Mobile.Modules.Medication.Functions.Extensions;
 using ZenreNor.Mobile.Modules.Medication.Models.Base;
 using ZenreNor.PlatformServices.Shared.Protocol;
 

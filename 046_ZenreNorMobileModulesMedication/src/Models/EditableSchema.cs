@@ -38,16 +38,16 @@ namespace ZenreNor.Mobile.Modules.Medication.Models
         /// <summary>
         /// Wraps nested objects in typed models; unlisted names use the base field.
         /// </summary>
-        protected override Core.Data.IObjectModelField CreateField(string name, ExchangeField field)
+        protected override ZenreNor.Mobile.Core.Data.IObjectModelField CreateField(string name, ExchangeField field)
         {
             switch (name)
             {
                 case nameof(Parameter):
-                    return new Core.Data.ObjectObjectModelField<EditableParameter>(name, field, obj => new EditableParameter(obj), this);
+                    return new ZenreNor.Mobile.Core.Data.ObjectObjectModelField<EditableParameter>(name, field, obj => new EditableParameter(obj), this);
                 // "Ritme" is the exchange field name behind Frequency, so the case must use the
                 // literal rather than nameof(Frequency).
                 case "Ritme":
-                    return new Core.Data.ObjectObjectModelField<EditableFrequency>(name, field, obj => new EditableFrequency(obj), this);
+                    return new ZenreNor.Mobile.Core.Data.ObjectObjectModelField<EditableFrequency>(name, field, obj => new EditableFrequency(obj), this);
                 default:
                     return base.CreateField(name, field);
             }

@@ -66,14 +66,14 @@ namespace ZenreNor.Mobile.Modules.Medication.Repositories
 		/// <param name="editable">Indicates if AdministerAction needs to be editable</param>
 		/// <remarks>This method creates a serviceCaller which returns the <see cref="AdministerAction" />.</remarks>
 		public IServiceCaller<AdministerAction> GetAdministerAction(HiXObjectReference administerActionId,
-		                                                            HiXObjectReference dosageOnTimeId,
-		                                                            string actionTypeCode,
-		                                                            bool editable,
+		                                                            HiXObjectReference dosageOnTimeId = null,
+		                                                            string actionTypeCode = null,
+		                                                            bool editable = true,
 		                                                            HiXObjectReference prescribeActionId = null)
 		{
 			// prescribeActionId comes last here, but the definition takes it before editable, so
 			// the positional order differs from the method signature.
-			return Factory.CreateObjectServiceCaller(
+			return Factory.CreateObjectServiceCaller<AdministerAction>(
 				new GetAdministerActionServiceCallDefinition(administerActionId, dosageOnTimeId, actionTypeCode,
 				                                             prescribeActionId, editable, "AdministerAction"));
 		}
@@ -86,7 +86,7 @@ namespace ZenreNor.Mobile.Modules.Medication.Repositories
         {
             // Returns the updated AdministerAction object, unlike UpdateAdministerAction, which
             // only returns a post status.
-            return Factory.CreateObjectServiceCaller(
+            return Factory.CreateObjectServiceCaller<AdministerAction>(
                 new UpdateAdministerActionViewData2ServiceCallDefinition(administerActionId, dosageOnTimeId, actionTypeCode, prescribeActionId, mutations, "AdministerAction"));
         }
 

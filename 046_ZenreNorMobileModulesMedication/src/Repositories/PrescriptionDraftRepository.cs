@@ -29,7 +29,7 @@ namespace ZenreNor.Mobile.Modules.Medication.Repositories
 		/// </summary>
 		public IServiceCaller<EditablePrescription> AlterStartDate(HiXObjectReference prescription, DateTime startDate)
 		{
-			return Factory.CreateObjectServiceCaller(
+			return Factory.CreateObjectServiceCaller<EditablePrescription>(
 				new AlterStartDateServiceCallDefinition(prescription, startDate));
 		}
 
@@ -39,25 +39,25 @@ namespace ZenreNor.Mobile.Modules.Medication.Repositories
 		/// </summary>
 		public IServiceCaller<EditablePrescription> AlterStartTime(HiXObjectReference prescription, DateTime startTime)
 		{
-			return Factory.CreateObjectServiceCaller(
+			return Factory.CreateObjectServiceCaller<EditablePrescription>(
 				new AlterStartTimeServiceCallDefinition(prescription, startTime));
 		}
 
 		public IServiceCaller<EditablePrescription> AlterStopDate(HiXObjectReference prescription, DateTime stopDate)
 		{
-			return Factory.CreateObjectServiceCaller(
+			return Factory.CreateObjectServiceCaller<EditablePrescription>(
 				new AlterStopDateServiceCallDefinition(prescription, stopDate));
 		}
 
 		public IServiceCaller<EditablePrescription> AlterStopTime(HiXObjectReference prescription, DateTime stopTime)
 		{
-			return Factory.CreateObjectServiceCaller(
+			return Factory.CreateObjectServiceCaller<EditablePrescription>(
 				new AlterStopTimeServiceCallDefinition(prescription, stopTime));
 		}
 
 		public IServiceCaller<EditablePrescription> AlterAsNeeded(HiXObjectReference prescription, bool asNeeded)
 		{
-			return Factory.CreateObjectServiceCaller(
+			return Factory.CreateObjectServiceCaller<EditablePrescription>(
 				new AlterAsNeededServiceCallDefinition(prescription, asNeeded));
 		}
 
@@ -67,20 +67,20 @@ namespace ZenreNor.Mobile.Modules.Medication.Repositories
 		/// </summary>
 		public IServiceCaller<EditablePrescription> AlterFrequency(HiXObjectReference prescription, double amount, HiXObjectReference unit)
 		{
-			return Factory.CreateObjectServiceCaller(
+			return Factory.CreateObjectServiceCaller<EditablePrescription>(
 				new AlterFrequencyServiceCallDefinition(prescription, amount, unit));
 
 		}
 
 		public IServiceCaller<EditablePrescription> AlterDosage(HiXObjectReference prescription, double dosage)
 		{
-			return Factory.CreateObjectServiceCaller(
+			return Factory.CreateObjectServiceCaller<EditablePrescription>(
 				new AlterDosageServiceCallDefinition(prescription, dosage));
 		}
 
 		public IServiceCaller<EditablePrescription> AlterNote(HiXObjectReference prescription, string note)
 		{
-			return Factory.CreateObjectServiceCaller(
+			return Factory.CreateObjectServiceCaller<EditablePrescription>(
 				new AlterNoteServiceCallDefinition(prescription, note));
 		}
 
@@ -89,7 +89,7 @@ namespace ZenreNor.Mobile.Modules.Medication.Repositories
 		/// </summary>
 		public IServiceCaller<EditablePrescription> AlterParameterDosageAmount(HiXObjectReference prescription, double parameterDosage)
 		{
-			return Factory.CreateObjectServiceCaller(
+			return Factory.CreateObjectServiceCaller<EditablePrescription>(
 				new AlterParameterDosageAmountServiceCallDefinition(prescription, parameterDosage));
 		}
 
@@ -99,7 +99,7 @@ namespace ZenreNor.Mobile.Modules.Medication.Repositories
 		/// </summary>
 		public IServiceCaller<EditablePrescription> AddPrescriptionDraftFromTemplate(HiXObjectReference templateId)
 		{
-			return Factory.CreateObjectServiceCaller(
+			return Factory.CreateObjectServiceCaller<EditablePrescription>(
 				new AddPrescriptionDraftFromTemplateServiceCallDefinition(templateId));
 		}
 
@@ -109,7 +109,7 @@ namespace ZenreNor.Mobile.Modules.Medication.Repositories
 		/// </summary>
 		public IServiceCaller<EditablePrescription> AddPrescriptionFromPrescriptionDraft(HiXObjectReference prescriptionDraftId)
 		{
-			return Factory.CreateObjectServiceCaller(
+			return Factory.CreateObjectServiceCaller<EditablePrescription>(
 				new AddPrescriptionFromPrescriptionDraftAsyncServiceCallDefinition(prescriptionDraftId));
 		}
 
@@ -119,25 +119,25 @@ namespace ZenreNor.Mobile.Modules.Medication.Repositories
 		/// </summary>
 		public IServiceCaller<EditablePrescription> SetWarningHandlingText(HiXObjectReference prescription, HiXObjectReference warning, string handlingText)
 		{
-			return Factory.CreateObjectServiceCaller(
+			return Factory.CreateObjectServiceCaller<EditablePrescription>(
 				new SetWarningHandlingTextServiceCallDefinition(prescription, warning, handlingText));
 		}
 
 		public IServiceCaller<EditablePrescription> AlterSupplementalProductIndication(HiXObjectReference prescription, HiXObjectReference supplementalProductIndication)
 		{
-			return Factory.CreateObjectServiceCaller(
+			return Factory.CreateObjectServiceCaller<EditablePrescription>(
 				new AlterSupplementalProductIndicationServiceCallDefinition(prescription, supplementalProductIndication));
 		}
 
 		public IServiceCaller<EditablePrescription> AlterDbc(HiXObjectReference prescription, HiXObjectReference dbc)
 		{
-			return Factory.CreateObjectServiceCaller(
+			return Factory.CreateObjectServiceCaller<EditablePrescription>(
 				new AlterDbcServiceCallDefinition(prescription, dbc));
 		}
 
 		public IServiceCaller<EditablePrescription> AlterExpensiveMedicineCustomIndication(HiXObjectReference prescription, string expensiveMedicineCustomIndication)
 		{
-			return Factory.CreateObjectServiceCaller(
+			return Factory.CreateObjectServiceCaller<EditablePrescription>(
 				new AlterExpensiveMedicineCustomIndicationServiceCallDefinition(prescription, expensiveMedicineCustomIndication));
 		}
 
@@ -147,7 +147,7 @@ namespace ZenreNor.Mobile.Modules.Medication.Repositories
 		/// </summary>
 		public IServiceCaller<IEnumerable<Dbc>> GetDbcsForPrescriptionDraft(HiXObjectReference prescription)
 		{
-			return Factory.CreateCollectionServiceCaller(
+			return Factory.CreateCollectionServiceCaller<Dbc>(
 				new GetDbcsForPrescriptionDraftServiceCallDefinition(prescription)
 			);
 		}
@@ -157,7 +157,7 @@ namespace ZenreNor.Mobile.Modules.Medication.Repositories
         /// </summary>
         public IServiceCaller<IEnumerable<SupplementalProductIndication>> GetSupplementalProductIndicationsForPrescriptionDraft(HiXObjectReference prescription)
         {
-            return Factory.CreateCollectionServiceCaller(
+            return Factory.CreateCollectionServiceCaller<SupplementalProductIndication>(
                 new GetSupplementalProductIndicationsForPrescriptionDraftServiceCallDefinition(prescription)
             );
         }

@@ -306,7 +306,7 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
 				return;
 			}
 			
-			var administration = await AdministrationRepository.Instance.AddAdministrationNote(CurrentObject.ObjectId, notes).ExecuteAsync();
+			var administration = (Administration)await AdministrationRepository.Instance.AddAdministrationNote(CurrentObject.ObjectId, notes).ExecuteAsync();
 
 			// Only the notes are taken from the response, so unsaved local edits such as dosages
 			// are kept.

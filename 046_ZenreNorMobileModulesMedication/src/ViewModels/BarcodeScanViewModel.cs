@@ -6,17 +6,18 @@ using ZenreNor.Mobile.Core.Commands;
 using ZenreNor.Mobile.Core.Extensions;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Core.Services.Interface;
-using ZenreNor.Mobile.Modules.Medication.Extensions;
 using ZenreNor.Mobile.Modules.Medication.Models;
 using System.Linq;
 using System;
 using System.Collections.Generic;
 using ZenreNor.Mobile.Modules.Medication.Repositories;
+using ZenreNor.Mobile.Modules.Medication.Controllers;
 using ZenreNor.Mobile.Modules.Medication.Models.Infusions;
 using ZenreNor.Mobile.Modules.Medication.Resources;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.MacAllan;
 using ZenreNor.PlatformServices.Shared;
+using Protocol = ZenreNor.PlatformServices.Shared.Protocol;
 
 namespace ZenreNor.Mobile.Modules.Medication.ViewModels
 {

@@ -365,8 +365,8 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
                 return dosages.First();
             var actionSheetResult = await NavigationService.ShowOptionSheetAsync(
                 title: Strings.MultipleAdministrationsFound_Message,
-                cancelButton: Strings.MultipleAdministrationsFound_Cancel,
-                options: dosages.Select(FormatDosage).ToArray());
+                cancel: Strings.MultipleAdministrationsFound_Cancel,
+                desctruction: null, buttons: dosages.Select(FormatDosage).ToArray());
 
             if (actionSheetResult == null)
             {

@@ -1,7 +1,5 @@
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Mvvm;
-using ZenreNor.Mobile.Core.Types;
-using ZenreNor.Mobile.Core.Validation;
 using ZenreNor.Mobile.Modules.Medication.Models;
 using ZenreNor.Mobile.Modules.Medication.Resources;
 

@@ -1,4 +1,3 @@
-using ZenreNor.Mobile.Core.XF.Presentation.Extensions;
 using Xamarin.Forms;
 
 namespace ZenreNor.Mobile.Modules.Medication.Presentation.XF.Controls

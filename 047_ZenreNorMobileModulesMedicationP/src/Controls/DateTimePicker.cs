@@ -10,7 +10,7 @@ namespace ZenreNor.Mobile.Modules.Medication.Presentation.XF.Controls
         #region Variables
 
         private ZenreNor.Mobile.Core.XF.Presentation.Controls.DatePicker _datePicker;
-        private ZenreNor.Mobile.Core.XF.Presentation.Controls.TimePicker _timePicker;
+        private Xamarin.Forms.TimePicker _timePicker;
 
         #endregion
 
@@ -100,9 +100,9 @@ namespace ZenreNor.Mobile.Modules.Medication.Presentation.XF.Controls
             return _datePicker;
         }
 
-        private ZenreNor.Mobile.Core.XF.Presentation.Controls.TimePicker CreateTimePicker()
+        private Xamarin.Forms.TimePicker CreateTimePicker()
         {
-            _timePicker = new ZenreNor.Mobile.Core.XF.Presentation.Controls.TimePicker
+            _timePicker = new Xamarin.Forms.TimePicker
             {
                 Time = Time,
                 BindingContext = this,

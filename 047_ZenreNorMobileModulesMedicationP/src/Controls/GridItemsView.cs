@@ -122,9 +122,9 @@ namespace ZenreNor.Mobile.Modules.Medication.Presentation.XF.Controls
             }
         }
 
-        private Core.XF.Presentation.Controls.Label CreateLabel(ObjectModel model, string field, LayoutOptions horizontalOptions)
+        private ZenreNor.Mobile.Core.XF.Presentation.Controls.Label CreateLabel(ObjectModel model, string field, LayoutOptions horizontalOptions)
         {
-            var label = new Core.XF.Presentation.Controls.Label();
+            var label = new ZenreNor.Mobile.Core.XF.Presentation.Controls.Label();
             label.HorizontalOptions = horizontalOptions;
             FieldBinding.SetField(label, model[field]);
             return label;

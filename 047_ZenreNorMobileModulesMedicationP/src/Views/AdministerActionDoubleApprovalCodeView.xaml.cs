@@ -9,27 +9,14 @@ namespace ZenreNor.Mobile.Modules.Medication.Presentation.XF.Views
     /// <summary>
     /// Implementation of <see cref="IAdministerActionDoubleApprovalCodeView" />.
     /// </summary>
-    [XamlFilePath("Views\\AdministerActionDoubleApprovalCodeView.xaml")]
-    public class AdministerActionDoubleApprovalCodeView : RootContentView, IAdministerActionDoubleApprovalCodeView
+    public partial class AdministerActionDoubleApprovalCodeView : RootContentView, IAdministerActionDoubleApprovalCodeView
     {
-        [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-#pragma warning disable 169, 649
-        private RootContentView Root;
-#pragma warning restore 169, 649
-
         /// <summary>
         /// Initializes a new instance of the <see cref="AdministerActionDoubleApprovalCodeView"/> class.
         /// </summary>
         public AdministerActionDoubleApprovalCodeView()
         {
             InitializeComponent();
-        }
-
-        [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private void InitializeComponent()
-        {
-            Xamarin.Forms.Xaml.Extensions.LoadFromXaml(this, typeof(AdministerActionDoubleApprovalCodeView));
-            Root = this.FindByName<Core.XF.Presentation.Controls.RootContentView>("Root");
         }
     }
 }

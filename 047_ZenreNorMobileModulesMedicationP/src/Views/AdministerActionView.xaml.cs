@@ -9,8 +9,7 @@ namespace ZenreNor.Mobile.Modules.Medication.Presentation.XF.Views
     /// <summary>
     /// Implementation of <see cref="IAdministerActionView" />.
     /// </summary>
-    [XamlFilePath("Views\\AdministerActionView.xaml")]
-    public class AdministerActionView : RootContentView, IAdministerActionView
+    public partial class AdministerActionView : RootContentView, IAdministerActionView
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="AdministerActionView"/> class.
@@ -18,12 +17,6 @@ namespace ZenreNor.Mobile.Modules.Medication.Presentation.XF.Views
         public AdministerActionView()
         {
             InitializeComponent();
-        }
-
-        [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private void InitializeComponent()
-        {
-            Extensions.LoadFromXaml(this, typeof(AdministerActionView));
         }
     }
 }

@@ -9,27 +9,14 @@ namespace ZenreNor.Mobile.Modules.Medication.Presentation.XF.Views
     /// <summary>
     /// Implementation of <see cref="IAdministrationDoubleApprovalCodeView" />.
     /// </summary>
-    [XamlFilePath("Views\\AdministrationDoubleApprovalCodeView.xaml")]
-    public class AdministrationDoubleApprovalCodeView : RootContentView, IAdministrationDoubleApprovalCodeView
+    public partial class AdministrationDoubleApprovalCodeView : RootContentView, IAdministrationDoubleApprovalCodeView
     {
-        [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-#pragma warning disable 169, 649
-        private RootContentView Root;
-#pragma warning restore 169, 649
-
         /// <summary>
         /// Initializes a new instance of the <see cref="AdministrationDoubleApprovalCodeView"/> class.
         /// </summary>
         public AdministrationDoubleApprovalCodeView()
         {
             InitializeComponent();
-        }
-
-        [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private void InitializeComponent()
-        {
-            Xamarin.Forms.Xaml.Extensions.LoadFromXaml(this, typeof(AdministrationDoubleApprovalCodeView));
-            Root = this.FindByName<Core.XF.Presentation.Controls.RootContentView>("Root");
         }
     }
 }

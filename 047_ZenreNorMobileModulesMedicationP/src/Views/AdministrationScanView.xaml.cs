@@ -9,8 +9,7 @@ namespace ZenreNor.Mobile.Modules.Medication.Presentation.XF.Views
     /// <summary>
     /// Implementation of <see cref="IAdministrationScanView" />.
     /// </summary>
-    [XamlFilePath("Views\\AdministrationScanView.xaml")]
-    public class AdministrationScanView : RootContentView, IAdministrationScanView
+    public partial class AdministrationScanView : RootContentView, IAdministrationScanView
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="AdministrationScanView"/> class.
@@ -18,12 +17,6 @@ namespace ZenreNor.Mobile.Modules.Medication.Presentation.XF.Views
         public AdministrationScanView()
         {
             InitializeComponent();
-        }
-
-        [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private void InitializeComponent()
-        {
-            Extensions.LoadFromXaml(this, typeof(AdministrationScanView));
         }
     }
 }

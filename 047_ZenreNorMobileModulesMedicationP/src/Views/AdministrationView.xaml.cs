@@ -9,8 +9,7 @@ namespace ZenreNor.Mobile.Modules.Medication.Presentation.XF.Views
     /// <summary>
     /// Implementation of <see cref="IAdministrationView" />.
     /// </summary>
-    [XamlFilePath("Views\\AdministrationView.xaml")]
-    public class AdministrationView : RootContentView, IAdministrationView
+    public partial class AdministrationView : RootContentView, IAdministrationView
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="AdministrationView"/> class.
@@ -18,12 +17,6 @@ namespace ZenreNor.Mobile.Modules.Medication.Presentation.XF.Views
         public AdministrationView()
         {
             InitializeComponent();
-        }
-
-        [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private void InitializeComponent()
-        {
-            Extensions.LoadFromXaml(this, typeof(AdministrationView));
         }
     }
 }

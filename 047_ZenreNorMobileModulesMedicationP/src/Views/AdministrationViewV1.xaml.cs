@@ -8,8 +8,7 @@ namespace ZenreNor.Mobile.Modules.Medication.Presentation.XF.Views
     /// <summary>
     /// Implementation of <see cref="IAdministrationViewV1" />.
     /// </summary>
-    [XamlFilePath("Views\\Legacy\\AdministrationViewV1.xaml")]
-    public class AdministrationViewV1 : RootContentView, IAdministrationViewV1
+    public partial class AdministrationViewV1 : RootContentView, IAdministrationViewV1
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="AdministrationViewV1"/> class.
@@ -17,12 +16,6 @@ namespace ZenreNor.Mobile.Modules.Medication.Presentation.XF.Views
         public AdministrationViewV1()
         {
             InitializeComponent();
-        }
-
-        [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private void InitializeComponent()
-        {
-            Extensions.LoadFromXaml(this, typeof(AdministrationViewV1));
         }
     }
 }

@@ -9,27 +9,14 @@ namespace ZenreNor.Mobile.Modules.Medication.Presentation.XF.Views
     /// <summary>
     /// Implementation of <see cref="IAdministrationsView" />.
     /// </summary>
-    [XamlFilePath("Views\\AdministrationsView.xaml")]
-    public class AdministrationsView : RootContentView, IAdministrationsView
+    public partial class AdministrationsView : RootContentView, IAdministrationsView
     {
-        [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-#pragma warning disable 169, 649
-        private RootContentView Root;
-#pragma warning restore 169, 649
-
         /// <summary>
         /// Initializes a new instance of the <see cref="AdministrationsView"/> class.
         /// </summary>
         public AdministrationsView()
         {
             InitializeComponent();
-        }
-
-        [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private void InitializeComponent()
-        {
-            Xamarin.Forms.Xaml.Extensions.LoadFromXaml(this, typeof(AdministrationsView));
-            Root = this.FindByName<Core.XF.Presentation.Controls.RootContentView>("Root");
         }
     }
 }

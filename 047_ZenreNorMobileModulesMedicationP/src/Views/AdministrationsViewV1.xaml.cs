@@ -9,27 +9,14 @@ namespace ZenreNor.Mobile.Modules.Medication.Presentation.XF.Views
     /// <summary>
     /// Implementation of <see cref="IAdministrationsViewV1" />.
     /// </summary>
-    [XamlFilePath("Views\\Legacy\\AdministrationsViewV1.xaml")]
-    public class AdministrationsViewV1 : RootContentView, IAdministrationsViewV1
+    public partial class AdministrationsViewV1 : RootContentView, IAdministrationsViewV1
     {
-        [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-#pragma warning disable 169, 649
-        private RootContentView Root;
-#pragma warning restore 169, 649
-
         /// <summary>
         /// Initializes a new instance of the <see cref="AdministrationsViewV1"/> class.
         /// </summary>
         public AdministrationsViewV1()
         {
             InitializeComponent();
-        }
-
-        [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private void InitializeComponent()
-        {
-            Xamarin.Forms.Xaml.Extensions.LoadFromXaml(this, typeof(AdministrationsViewV1));
-            Root = this.FindByName<Core.XF.Presentation.Controls.RootContentView>("Root");
         }
     }
 }

@@ -9,8 +9,7 @@ namespace ZenreNor.Mobile.Modules.Medication.Presentation.XF.Views
     /// <summary>
     /// Implementation of <see cref="IEditAdministrationDosageView" />.
     /// </summary>
-    [XamlFilePath("Views\\EditAdministrationDosageView.xaml")]
-    public class EditAdministrationDosageView : RootContentView, IEditAdministrationDosageView
+    public partial class EditAdministrationDosageView : RootContentView, IEditAdministrationDosageView
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="EditAdministrationDosageView"/> class.
@@ -18,12 +17,6 @@ namespace ZenreNor.Mobile.Modules.Medication.Presentation.XF.Views
         public EditAdministrationDosageView()
         {
             InitializeComponent();
-        }
-
-        [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private void InitializeComponent()
-        {
-            Extensions.LoadFromXaml(this, typeof(EditAdministrationDosageView));
         }
     }
 }

@@ -9,27 +9,14 @@ namespace ZenreNor.Mobile.Modules.Medication.Presentation.XF.Views
     /// <summary>
     /// Implementation of <see cref="IFreeInputPickerView" />.
     /// </summary>
-    [XamlFilePath("Views\\FreeInputPickerView.xaml")]
-    public class AdministrationNoteView : RootContentView, IFreeInputPickerView
+    public partial class AdministrationNoteView : RootContentView, IFreeInputPickerView
     {
-        [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-#pragma warning disable 169, 649
-        private SearchBar Search;
-#pragma warning restore 169, 649
-
         /// <summary>
         /// Initializes a new instance of the <see cref="AdministrationNoteView"/> class.
         /// </summary>
         public AdministrationNoteView()
         {
             InitializeComponent();
-        }
-
-        [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private void InitializeComponent()
-        {
-            Xamarin.Forms.Xaml.Extensions.LoadFromXaml(this, typeof(AdministrationNoteView));
-            Search = this.FindByName<SearchBar>("Search");
         }
     }
 }

@@ -2,7 +2,6 @@ using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Modules.Medication.Models.Base;
 using ZenreNor.PlatformServices.Medication.Contracts;
 using ZenreNor.PlatformServices.Shared.Protocol;
-using ZenreNor.PlatformServices.Shared.Protocol.Definition;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using ZenreNor.Mobile.Core;
-using ZenreNor.Mobile.Core.ApplicationLogic.Composition;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Data.Has;
 using ZenreNor.PlatformServices.Medication.Contracts;

@@ -1,5 +1,4 @@
 using ZenreNor.Mobile.Core;
-using ZenreNor.Mobile.Core.ApplicationLogic.Composition;
 using ZenreNor.Mobile.Core.Data.Has;
 
 namespace ZenreNor.Mobile.Modules.Medication.ServiceCallDefinitions.Base

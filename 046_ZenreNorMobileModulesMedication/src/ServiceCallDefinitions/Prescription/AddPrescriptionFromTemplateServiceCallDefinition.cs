@@ -40,8 +40,8 @@ namespace ZenreNor.Mobile.Modules.Medication.ServiceCallDefinitions.Prescription
         {
             // These are view-only options with the medication data template and view. The template
             // name matches the RequiresHasDataTemplate attribute.
-            var operationOptions = CreateViewOptions(context, datatemplate: "MedicationPrescriptionDataTemplate",
-                viewname: ApplicationInfo.ApplicationViewFolder + "PatientMedication", options: ServiceDataOptions.ViewOnly);
+            var operationOptions = CreateViewOptions(context, dataTemplate: "MedicationPrescriptionDataTemplate",
+                viewName: ApplicationInfo.ApplicationViewFolder + "PatientMedication", serviceDataOptions: ServiceDataOptions.ViewOnly);
             // When doPost is false, auto post is disabled. When it is true, auto post stays
             // enabled.
             operationOptions.DisableAutoPost = !_doPost ;

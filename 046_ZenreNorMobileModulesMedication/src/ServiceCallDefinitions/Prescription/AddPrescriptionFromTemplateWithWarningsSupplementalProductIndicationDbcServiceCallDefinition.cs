@@ -51,7 +51,7 @@ namespace ZenreNor.Mobile.Modules.Medication.ServiceCallDefinitions.Prescription
         {
             // The options are created with Post, but DataOptions is set to ViewOnly below, so
             // ViewOnly is what is sent.
-            var operationsOptions = CreateViewOptions(context, options: ServiceDataOptions.Post);
+            var operationsOptions = CreateViewOptions(context, serviceDataOptions: ServiceDataOptions.Post);
             // This template name must match the RequiresHasDataTemplate attribute on this class.
             operationsOptions.DataTemplate = "PrescriptionDataTemplate";
             operationsOptions.ViewName = ApplicationInfo.ApplicationViewFolder + "Prescription";

@@ -13,7 +13,7 @@ namespace ZenreNor.PlatformServices.Shared.Protocol
     {
         private SortOption() { }
 
-        public SortOption(string fieldPath, SortDirection direction)
+        public SortOption(string fieldPath, SortDirection direction = SortDirection.Ascending)
         {
             FieldPath = fieldPath;
             Direction = direction;

@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using ZenreNor.Mobile.Core.ApplicationLogic.Composition;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Data.Has;
 using ZenreNor.Mobile.Modules.Medication.ServiceCallDefinitions.Base;

@@ -23,7 +23,7 @@ namespace ZenreNor.Mobile.Modules.Medication.ServiceCallDefinitions.Prescription
         protected override async Task<ExchangeObject> ExecuteCallAsync(ServiceCallContext context) {
             // EvenOnErrors asks the server to return the object even when there are errors, so the
             // user can still see and correct the draft.
-            var queryOptions = CreateViewOptions(context, dataOptions: ServiceDataOptions.EvenOnErrors);
+            var queryOptions = CreateViewOptions(context, serviceDataOptions: ServiceDataOptions.EvenOnErrors);
             queryOptions.DataTemplate = DataTemplateNames.PrescriptionDraftEditDataTemplate;
             queryOptions.ViewName = ApplicationInfo.ApplicationViewFolder + ApplicationViewNames.PrescriptionDraftEdit;
             // The draft is requested as editable so the later Alter calls can work on it.

@@ -23,7 +23,7 @@ namespace ZenreNor.Mobile.Modules.Medication.ServiceCallDefinitions.Prescription
         protected override async Task<ExchangeObject> ExecuteCallAsync(ServiceCallContext context) {
             // EvenOnErrors returns the draft with its errors when finalizing fails, so the user
             // can fix the problems and try again.
-            var queryOptions = CreateViewOptions(context, dataOptions: ServiceDataOptions.EvenOnErrors);
+            var queryOptions = CreateViewOptions(context, serviceDataOptions: ServiceDataOptions.EvenOnErrors);
             queryOptions.DataTemplate = DataTemplateNames.PrescriptionDraftEditDataTemplate;
             queryOptions.ViewName = ApplicationInfo.ApplicationViewFolder + ApplicationViewNames.PrescriptionDraftEdit;
             queryOptions.EditableObjects = true;

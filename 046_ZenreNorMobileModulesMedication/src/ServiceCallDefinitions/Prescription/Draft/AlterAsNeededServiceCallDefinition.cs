@@ -28,7 +28,7 @@ namespace ZenreNor.Mobile.Modules.Medication.ServiceCallDefinitions.Prescription
         }
 
         protected override async Task<ExchangeObject> ExecuteCallAsync(ServiceCallContext context) {
-            var queryOptions = CreateViewOptions(context, dataOptions: ServiceDataOptions.EvenOnErrors);
+            var queryOptions = CreateViewOptions(context, serviceDataOptions: ServiceDataOptions.EvenOnErrors);
             queryOptions.DataTemplate = DataTemplateNames.PrescriptionDraftEditDataTemplate;
             queryOptions.ViewName = ApplicationInfo.ApplicationViewFolder + ApplicationViewNames.PrescriptionDraftEdit;
             // This asks for the edit template without validation. That differs from the draft

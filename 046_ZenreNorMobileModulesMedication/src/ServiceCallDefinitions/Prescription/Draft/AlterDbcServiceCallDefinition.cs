@@ -30,7 +30,7 @@ namespace ZenreNor.Mobile.Modules.Medication.ServiceCallDefinitions.Prescription
         protected override async Task<ExchangeObject> ExecuteCallAsync(ServiceCallContext context) {
             // EvenOnErrors keeps the draft visible when the server reports a problem with the
             // value.
-            var queryOptions = CreateViewOptions(context, dataOptions: ServiceDataOptions.EvenOnErrors);
+            var queryOptions = CreateViewOptions(context, serviceDataOptions: ServiceDataOptions.EvenOnErrors);
             queryOptions.DataTemplate = DataTemplateNames.PrescriptionDraftEditDataTemplate;
             queryOptions.ViewName = ApplicationInfo.ApplicationViewFolder + ApplicationViewNames.PrescriptionDraftEdit;
             // The draft must stay editable so the next change can be made to it.

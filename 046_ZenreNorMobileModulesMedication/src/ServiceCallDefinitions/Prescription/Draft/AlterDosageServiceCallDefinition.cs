@@ -31,7 +31,7 @@ namespace ZenreNor.Mobile.Modules.Medication.ServiceCallDefinitions.Prescription
         protected override async Task<ExchangeObject> ExecuteCallAsync(ServiceCallContext context) {
             // EvenOnErrors returns the draft together with any validation error, so the user can
             // correct an amount that was rejected.
-            var queryOptions = CreateViewOptions(context, dataOptions: ServiceDataOptions.EvenOnErrors);
+            var queryOptions = CreateViewOptions(context, serviceDataOptions: ServiceDataOptions.EvenOnErrors);
             queryOptions.DataTemplate = DataTemplateNames.PrescriptionDraftEditDataTemplate;
             queryOptions.ViewName = ApplicationInfo.ApplicationViewFolder + ApplicationViewNames.PrescriptionDraftEdit;
             queryOptions.EditableObjects = true;

@@ -31,7 +31,7 @@ namespace ZenreNor.Mobile.Modules.Medication.ServiceCallDefinitions.Prescription
         protected override async Task<ExchangeObject> ExecuteCallAsync(ServiceCallContext context) {
             // EvenOnErrors returns the draft even when the server rejects the indication. The user
             // can then adjust it without losing the draft.
-            var queryOptions = CreateViewOptions(context, dataOptions: ServiceDataOptions.EvenOnErrors);
+            var queryOptions = CreateViewOptions(context, serviceDataOptions: ServiceDataOptions.EvenOnErrors);
             queryOptions.DataTemplate = DataTemplateNames.PrescriptionDraftEditDataTemplate;
             queryOptions.ViewName = ApplicationInfo.ApplicationViewFolder + ApplicationViewNames.PrescriptionDraftEdit;
             // The draft stays editable so this field and the others can be changed in any order.

@@ -214,7 +214,7 @@ namespace ZenreNor.Mobile.Modules.Medication.Presentation.XF.Controls.Administra
                 {
                     var item = itemGroup.First();
                     var icon = new Image();
-                    icon.SetField(item["Image"]);
+                    FieldBinding.SetField(icon, item["Image"]);
                     TimeLine.Children.Add(icon, new Rectangle(item.Position, LineYPosition + (_lineHeight - _infusionIconHeight) / 2, _infusionIconWidth, _infusionIconHeight));
                 } else
                 {
@@ -371,7 +371,7 @@ namespace ZenreNor.Mobile.Modules.Medication.Presentation.XF.Controls.Administra
             if (rateAction.ActionTypeCode == "STO") // Add icon
             {
                 var icon = new Image { VerticalOptions = LayoutOptions.Center };
-                icon.SetField(rateAction["Image"]);
+                FieldBinding.SetField(icon, rateAction["Image"]);
                 stackPanel.Children.Add(icon);
 
                 value = Item.DosageText;

@@ -4,6 +4,7 @@ using ZenreNor.Mobile.Modules.Medication.Models.View;
 using System.Windows.Input;
 using Xamarin.Forms;
 using Element = ZenreNor.Mobile.Modules.Medication.Models.View.Element;
+using Editor = ZenreNor.Mobile.Core.XF.Presentation.Controls.Editor;
 using Entry = ZenreNor.Mobile.Core.XF.Presentation.Controls.Entry;
 using Switch = ZenreNor.Mobile.Core.XF.Presentation.Controls.Switch;
 

@@ -6,6 +6,7 @@ using System;
 using System.Windows.Input;
 using Xamarin.Forms;
 using Element = ZenreNor.Mobile.Modules.Medication.Models.View.Element;
+using Editor = ZenreNor.Mobile.Core.XF.Presentation.Controls.Editor;
 using Entry = ZenreNor.Mobile.Core.XF.Presentation.Controls.Entry;
 using Label = ZenreNor.Mobile.Core.XF.Presentation.Controls.Label;
 using Switch = ZenreNor.Mobile.Core.XF.Presentation.Controls.Switch;
@@ -18,7 +19,7 @@ namespace ZenreNor.Mobile.Modules.Medication.Presentation.XF.Controls.ViewData.U
         /// Maps one field to its input control and wires edits to viewFieldChangedCommand. Returns
         /// null for an unknown TypeCode, so callers must handle a missing view.
         /// </summary>
-        public static View CreateElement(Element element, ICommand viewFieldChangedCommand, bool isHeader = false)
+        public static View CreateElement(this Element element, ICommand viewFieldChangedCommand, bool isHeader = false)
         {
             View view;
 
