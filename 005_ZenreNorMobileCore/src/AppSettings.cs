@@ -158,6 +158,7 @@ namespace ZenreNor.Mobile.Core
             // The help file path is stored under the PdfPath name.
             ApplicationInfo.PdfPath = this.HelpFilePath;
             ApplicationInfo.PrivateApplicationKey = this.HASPrivateApplicationKey;
+            ApplicationInfo.PublicApplicationKey = this.HASPublicApplciationKey;
             // Defaults to nl-NL built with useUserOverride false, so changes the user made to
             // regional settings do not alter it.
             ApplicationInfo.DefaultApplicationCulture = this.DefaultApplicationCulture;

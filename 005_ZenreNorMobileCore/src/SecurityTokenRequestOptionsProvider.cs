@@ -21,6 +21,7 @@ namespace ZenreNor.Mobile.Core
 			// Retrieved certificates are validated against these root thumbprints.
 			SecurityTokenRequestOptions.ValidateRootThumbprintForRetrievedCertificates.Add("354b78503437d30d2748d904c91acfdf5b603f49");
 			SecurityTokenRequestOptions.ValidateRootThumbprintForRetrievedCertificates.Add("03666eb74e84942b5c746ce4c7d6bf0ec5cb62a9");
+			SecurityTokenRequestOptions.ValidateRootThumbprintForRetrievedCertificates.Add("166ecd4f3c843de5e810b06819c69d69680a3630");
 		}
 
 		public SecurityTokenRequestOptions SecurityTokenRequestOptions { get; private set; }

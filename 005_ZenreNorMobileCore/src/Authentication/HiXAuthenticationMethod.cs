@@ -9,6 +9,7 @@ using ZenreNor.Mobile.Core.Services;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.PlatformServices.Client;
 using ZenreNor.PlatformServices.Client.Connectivity;
+using ZenreNor.PlatformServices.Shared.Protocol;
 using ZenreNor.PlatformServices.Shared.Security;
 using ZenreNor.PlatformServices.Shared.Security.AuthenticationTokenProviders;
 using ZenreNor.PlatformServices.Shared.Security.Credentials;
@@ -60,9 +61,10 @@ namespace ZenreNor.Mobile.Core.Authentication
 			{
 				Debug.WriteLine("Exception: {0}", ex);
 
-				// ConnectionResult is only read in this method. It is never set in this class, so
-				// the switch below may leave the message null.
+				// ConnectionResult comes from the server's authentication fault; without one the
+				// switch below leaves the message null.
 				int? HttpCode = ex.GetHttpCode();
+				ConnectionResult = (HiXUserAuthenticationStatus)((ex.GetServiceFault() as CSAuthenticationExceptionFault)?.Status ?? 0);
 
 				string message = null;
 				switch (ConnectionResult)

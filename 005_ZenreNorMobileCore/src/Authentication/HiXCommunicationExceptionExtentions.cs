@@ -1,5 +1,6 @@
 using System;
 using ZenreNor.PlatformServices.Client.Connectivity;
+using ZenreNor.PlatformServices.Shared.Protocol;
 
 namespace ZenreNor.Mobile.Core.Authentication
 {
@@ -22,6 +23,14 @@ namespace ZenreNor.Mobile.Core.Authentication
         public static int? GetHttpCode(this Exception exception)
         {
             return Find<HttpConnectionProviderException>(exception)?.HttpCode;
+        }
+
+        /// <summary>
+        /// Gets the fault the server answered with, or null when the exception carries none.
+        /// </summary>
+        public static IPlatformServicesFault GetServiceFault(this Exception exception)
+        {
+            return Find<HttpConnectionProviderException>(exception)?.ServiceFault;
         }
 
         private static TException Find<TException>(Exception exception) where TException : Exception

@@ -1,6 +1,6 @@
 using ZenreNor.Mobile.Modules.Agenda.Publics.Models;
 using ZenreNor.Mobile.Modules.SystemResources.Publics.Models;
-using ZenreNor.PlatformServices.Shared.SharedConstants;
+using static ZenreNor.PlatformServices.Shared.SharedConstants;
 using System;
 
 namespace ZenreNor.Mobile.Modules.Agenda.Classes

@@ -1,5 +1,3 @@
-using ZenreNor.Mobile.Modules.Agenda.Proxies;
-
 namespace ZenreNor.Mobile.Modules.Agenda.Constants
 {
     /// <summary>
@@ -199,5 +197,15 @@ namespace ZenreNor.Mobile.Modules.Agenda.Constants
         /// ordered from latest to oldest.
         /// </summary>
         public static string[] HomecareTemplateVersioning = new string[] { HomecareActivitiesOverviewDetailsTemplate, HomecareDatatemplateV8, HomecareDatatemplateV7_5, HomecareDatatemplateV7, HomecareCreateMutationBuilderCustomTemplate, HomecareDatatemplateV6, HomecareDatatemplateV5, HomecareDatatemplateV4, HomecareDatatemplateV3, HomecareDatatemplateV2 };
+
+        /// <summary>
+        /// Datatemplate 'Patient afspraken in groep'
+        /// </summary>
+        public const string PatientAppointmentsInGroupTemplate = "PatientAppointmentsInGroupTemplate";
+
+        /// <summary>
+        /// Datatemplate 'Arts'
+        /// </summary>
+        public const string PhysicianTemplate = "PhysicianTemplate";
     }
 }

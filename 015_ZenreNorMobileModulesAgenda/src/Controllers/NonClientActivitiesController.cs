@@ -1,5 +1,4 @@
 using ZenreNor.MacAllan;
-using ZenreNor.MacAllan.Controllers;
 using ZenreNor.Mobile.Modules.Agenda.Classes;
 using ZenreNor.Mobile.Modules.Agenda.Constants;
 using ZenreNor.Mobile.Modules.Agenda.Publics.Classes;

@@ -29,7 +29,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.DataProviders
 
         protected override Task<IServiceCaller> CreateServiceCaller()
         {
-            return Task.FromResult(ServiceLocator.Default
+            return Task.FromResult<IServiceCaller>(ServiceLocator.Default
                 .GetService<IRepositoryService>()
                 .GetRepository<IPlanObjectRepository>()
                 .GePatientAppointmentsInGroupAsPlanObjects(_groupAppointment));

@@ -110,7 +110,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.DataProviders
             // result.
             foreach (var app in groupedAppointments ?? Enumerable.Empty<HomecareDayWithAppointments>())
             {
-                foreach (var appointment in app.Appointments ?? Enumerable.Empty<IHomecareAppointment>())
+                foreach (IObjectModel appointment in app.Appointments ?? Enumerable.Empty<IHomecareAppointment>())
                 {
                     yield return (app.Title, appointment);
                 }

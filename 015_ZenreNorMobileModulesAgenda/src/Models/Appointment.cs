@@ -11,7 +11,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.Models
     /// A representation of an agenda appointment (AGENDA_APPTMT)
     /// </summary>
     [Model("AGENDA_AFSPRAAK")]
-    public class Appointment : AppointmentWithPatient, IEditableAppointment
+    public class Appointment : AppointmentWithPatient, IEditableAppointment, IAppointment
     {
         /// <inheritdoc />
         public Appointment(ExchangeObject dataSource) : base(dataSource)

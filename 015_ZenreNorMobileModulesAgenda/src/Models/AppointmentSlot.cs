@@ -39,7 +39,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.Models
         /// <summary>
         /// The patientnumber to which this appointment belongs.
         /// </summary>
-        string IPatientInfo.PatientNumber
+        public string PatientNumber
         {
             get
             {

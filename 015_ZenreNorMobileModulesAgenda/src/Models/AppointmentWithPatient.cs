@@ -22,7 +22,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.Models
         }
 
         /// <inheritdoc />
-        string IPatientInfo.PatientNumber
+        public string PatientNumber
         {
             get
             {

@@ -10,7 +10,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.Models
     /// A representation of an agenda appointment that requires an authorization (AGENDA_APPTMT).
     /// </summary>
     [Model("AGENDA_AFSPRAAK", DataTemplate = "PatientAppointmentAuthorizationTemplate")]
-    public class AuthorizationPatientAppointment : AppointmentWithPatient, IAuthorizationPatientAppointment
+    public class AuthorizationPatientAppointment : AppointmentWithPatient, IAuthorizationPatientAppointment, IAppointmentBase
     {
         /// <inheritdoc />
         public AuthorizationPatientAppointment(ExchangeObject dataSource) : base(dataSource)

@@ -128,7 +128,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.Models
 
         string IPatientInfo.PhoneNumber1 => this["PatientPhoneNumber1"]?.Value as string;
         string IPatientInfo.PhoneNumber2 => this["PatientPhoneNumber2"]?.Value as string;
-        string IAppointmentSlot.SubAgendaName => this["SubAgendaName"]?.Value as string;
+        public string SubAgendaName => this["SubAgendaName"]?.Value as string;
         public string PractitionerId => this["UitvoerendArtsId"]?.Value as string;
 
         string IPatientDossier.Id => PatientNumber;

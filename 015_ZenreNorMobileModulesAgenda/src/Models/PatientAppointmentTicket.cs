@@ -1,14 +1,12 @@
 using System;
-using ZenreNor.Mobile.Core.Collections;
 using ZenreNor.Mobile.Core.Data;
-using ZenreNor.Mobile.Core.Localization;
 using ZenreNor.Mobile.Core.Tools;
 using ZenreNor.Mobile.Modules.Agenda.Classes;
 using ZenreNor.Mobile.Modules.Agenda.Publics.Models;
 using ZenreNor.Mobile.Modules.Patient.Publics.Models;
 using ZenreNor.Mobile.Modules.SystemResources.Publics.Models;
 using ZenreNor.PlatformServices.Shared.Protocol;
-using ZenreNor.PlatformServices.Shared.SharedConstants;
+using static ZenreNor.PlatformServices.Shared.SharedConstants;
 
 namespace ZenreNor.Mobile.Modules.Agenda.Models
 {

@@ -1,4 +1,5 @@
 using ZenreNor.Mobile.Core.Data;
+using ZenreNor.Mobile.Modules.Agenda.Constants;
 using ZenreNor.Mobile.Modules.Agenda.Publics.Models;
 using ZenreNor.PlatformServices.Shared.Protocol;
 
@@ -13,5 +14,11 @@ namespace ZenreNor.Mobile.Modules.Agenda.Models
         public SubAgendaObject(ExchangeObject dataSource) : base(dataSource)
         {
         }
+
+        /// <inheritdoc />
+        public string Name => this[SubagendaFields.Name]?.DisplayValue;
+
+        /// <inheritdoc />
+        public string Description => this[SubagendaFields.Description]?.DisplayValue;
     }
 }

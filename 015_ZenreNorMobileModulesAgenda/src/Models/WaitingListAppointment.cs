@@ -1,12 +1,10 @@
 using ZenreNor.Mobile.Core.Data;
-using ZenreNor.Mobile.Core.DevelopmentAid;
-using ZenreNor.Mobile.Core.Localization;
 using ZenreNor.Mobile.Core.Models;
 using ZenreNor.Mobile.Modules.SystemResources.Publics.Models;
 using System;
 using ZenreNor.Mobile.Core;
 using ZenreNor.PlatformServices.Shared.Protocol;
-using ZenreNor.PlatformServices.Shared.SharedConstants;
+using static ZenreNor.PlatformServices.Shared.SharedConstants;
 using System.Linq;
 using ZenreNor.Mobile.Modules.Agenda.Publics.Models;
 

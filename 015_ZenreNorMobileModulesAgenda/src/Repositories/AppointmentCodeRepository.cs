@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Data;
-using ZenreNor.Mobile.Core.Data.Helpers;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.Agenda.Models;
 using ZenreNor.Mobile.Modules.Agenda.Publics.Models;

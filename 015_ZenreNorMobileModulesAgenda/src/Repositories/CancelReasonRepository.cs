@@ -51,7 +51,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.Repositories
         {
             // Availability is checked on every call, so the choice follows the server the app is
             // connected to at that moment.
-            bool mutationReasonsForAgendaAreAvailable = await VersionChecker.IsAvailableInfoAsync<GetMutationReasonsOfTypeForAgendaServiceCallDefinition>();
+            bool mutationReasonsForAgendaAreAvailable = await VersionChecker.IsAvailableAsync<GetMutationReasonsOfTypeForAgendaServiceCallDefinition>();
             
             // When supported, blockade reasons are asked for as mutation reasons of type Block for
             // this agenda; the agenda is not used on the fallback path.
@@ -77,7 +77,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.Repositories
         private async Task<bool> GetBlockadeReasonsForExecuterAvailableAsync()
         {
             // Awaiting here only passes on the checker's result.
-            return await VersionChecker.IsAvailableInfoAsync<GetBlockadeReasonsForExecuterServiceCallDefinition>();
+            return await VersionChecker.IsAvailableAsync<GetBlockadeReasonsForExecuterServiceCallDefinition>();
         }
     }
 }

@@ -4,6 +4,7 @@ using ZenreNor.Mobile.Core.Data.Has;
 using ZenreNor.Mobile.Core.Services;
 using ZenreNor.Mobile.Modules.Agenda.Publics.Models;
 using ZenreNor.PlatformServices.Agenda.Contracts;
+using ZenreNor.PlatformServices.Shared.Protocol;
 
 namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
 {

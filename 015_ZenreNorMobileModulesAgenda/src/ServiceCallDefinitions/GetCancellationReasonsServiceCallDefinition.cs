@@ -12,21 +12,21 @@ namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
     /// Definition to retrieve a list of cancellation reason based on an appointment.
     /// </summary>
     [RequiresHasOperation(typeof(IAgendaConfigurationServiceAsync), nameof(IAgendaConfigurationServiceAsync.GetAppointmentMutationReasonsOfTypeAsync))]
-    [RequiresHasDataTemplate(ObjectModels.AppointmentMutationReasonTemplate)]
+    [RequiresHasDataTemplate(DataTemplates.AgendaMutationTemplate)]
     internal class GetCancellationReasonsServiceCallDefinition : HasServiceCallDefinition<IAgendaConfigurationServiceAsync, ExchangeCollection>, ISupportsCache
     {
         /// <inheritdoc />
         protected override ClientActionHelperLevel Level => ClientActionHelperLevel.DocumentGeneration;
 
         /// <inheritdoc />
-        protected override string ResultClassId { get; } = ClassIds.MedicalElements.MutationReason;
+        protected override string ResultClassId { get; } = ClassIds.AppointmentMutationReason;
 
         /// <inheritdoc />
         protected override Task<ExchangeCollection> ExecuteCallAsync(ServiceCallContext context)
         {
             // Uses the cancellation reasons view with the mutation reason template declared on the
             // class.
-            var serviceViewOptions = CreateQueryOptions(context, ObjectModels.AppointmentMutationReasonTemplate, Views.CancellationReasons, ServiceDataOptions.IncludeData);
+            var serviceViewOptions = CreateQueryOptions(context, DataTemplates.AgendaMutationTemplate, Views.CancellationReasons, ServiceDataOptions.IncludeData);
 
             // Only reasons of the Cancellation type are requested.
             return GetService(context).GetAppointmentMutationReasonsOfTypeAsync(AppointmentMutationReasonType.Cancellation, serviceViewOptions);

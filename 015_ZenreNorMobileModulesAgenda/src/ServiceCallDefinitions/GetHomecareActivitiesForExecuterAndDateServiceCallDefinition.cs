@@ -10,7 +10,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
 {
     /// <inheritdoc />
     [RequiresHasOperation(typeof(IAgendaServiceAsync), nameof(IAgendaServiceAsync.GetHomecareActivitiesForExecuterAndDateAsync))]
-    [RequiresHasDataTemplate(ObjectModels.HomecareAppointmentTemplateV3)]
+    [RequiresHasDataTemplate(DataTemplates.HomecareDatatemplateV3)]
     [Obsolete]
     internal class GetHomecareActivitiesForExecuterAndDateServiceCallDefinition : HasServiceCallDefinition<IAgendaServiceAsync, ExchangeCollection>, IPerformLiveCallDuringOfflineMode
     {
@@ -28,7 +28,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
         private readonly string _view;
 
         /// <inheritdoc />
-        protected override string ResultClassId => ClassIds.MedicalElements.Appointment;
+        protected override string ResultClassId => ClassIds.Appointment;
         /// <inheritdoc />
         protected override ClientActionHelperLevel Level => ClientActionHelperLevel.Data;
 
@@ -46,10 +46,10 @@ namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
         {
             // Chooses among the templates in order from V8 down to V3; V3 is the template the
             // class attribute requires.
-            var objectModel = await VersionChecker.DataTemplateVersionerAsync(ObjectModels.HomecareAppointmentTemplateV8,
-                                                                             ObjectModels.HomecareAppointmentTemplateV7_5,
-                                                                             ObjectModels.HomecareAppointmentTemplateV7,
-                                                                             ObjectModels.HomecareAppointmentTemplateV3);
+            var objectModel = await VersionChecker.DataTemplateVersionerAsync(DataTemplates.HomecareDatatemplateV8,
+                                                                             DataTemplates.HomecareDatatemplateV7_5,
+                                                                             DataTemplates.HomecareDatatemplateV7,
+                                                                             DataTemplates.HomecareDatatemplateV3);
 
 #pragma warning disable 618
             // The obsolete warning is suppressed only around the obsolete service usage.

@@ -12,7 +12,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
 {
     /// <inheritdoc />
     [RequiresHasOperation(typeof(IAgendaServiceAsync), nameof(IAgendaServiceAsync.GetHomecareActivityDetailsForExecutorAndDateRangeAsync))]
-    [RequiresHasDataTemplate(ObjectModels.HomecareActivitiesOverviewDetailsTemplate)]
+    [RequiresHasDataTemplate(DataTemplates.HomecareActivitiesOverviewDetailsTemplate)]
     internal class GetHomecareActivitiesOverviewDetailsServiceCallDefinition : HasObjectServiceCallDefinition<IAgendaServiceAsync>, IPerformLiveCallDuringOfflineMode
     {
         /// <summary>
@@ -44,7 +44,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
         /// <inheritdoc />
         protected override async Task<ExchangeObject> ExecuteCallAsync(ServiceCallContext context)
         {
-            var serviceViewOptions = CreateViewOptions(context, ObjectModels.HomecareActivitiesOverviewDetailsTemplate, Views.HomecareActivitiesOverviewDetails, ServiceDataOptions.IncludeData);
+            var serviceViewOptions = CreateViewOptions(context, DataTemplates.HomecareActivitiesOverviewDetailsTemplate, Views.HomecareActivitiesOverviewDetails, ServiceDataOptions.IncludeData);
 
             // The date is used as both the start and the end of the range, so only that single day
             // is queried.

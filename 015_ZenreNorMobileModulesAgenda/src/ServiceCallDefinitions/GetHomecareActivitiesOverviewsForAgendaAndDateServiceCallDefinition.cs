@@ -6,7 +6,6 @@ using ZenreNor.PlatformServices.Shared.Protocol;
 using ZenreNor.PlatformServices.Shared.Protocol.Filters;
 using System;
 using System.Threading.Tasks;
-using AgendaConst = ZenreNor.Lib.Legacy.Shared.Agenda;
 
 namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
 {
@@ -27,7 +26,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
         protected override ClientActionHelperLevel Level => ClientActionHelperLevel.SyncService;
 
         /// <inheritdoc />
-        protected override string ResultClassId => AgendaConst.ClassId.HCActOverview;
+        protected override string ResultClassId => ClassIds.HomecareActivitiesOverview;
 
         /// <summary>
         /// Creates a new instance of the  <see cref="GetHomecareActivitiesOverviewsForAgendaAndDateServiceCallDefinition"/> class.

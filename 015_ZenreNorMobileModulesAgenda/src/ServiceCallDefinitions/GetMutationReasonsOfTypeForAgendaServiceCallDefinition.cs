@@ -8,7 +8,6 @@ using ZenreNor.PlatformServices.Shared.Protocol;
 using ZenreNor.PlatformServices.Shared.Protocol.Filters;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using AgendaConst = ZenreNor.Lib.Legacy.Shared.Agenda;
 
 namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
 {
@@ -33,7 +32,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
         public IEnumerable<CacheInput> Inputs => null;
 
         /// <inheritdoc />
-        protected override string ResultClassId { get; } = AgendaConst.ClassId.MutationReasons;
+        protected override string ResultClassId { get; } = ClassIds.AppointmentMutationReason;
 
         /// <summary>
         /// Creates a new instance of the <see cref="GetMutationReasonsOfTypeForAgendaServiceCallDefinition"/> class.

@@ -6,7 +6,6 @@ using ZenreNor.PlatformServices.Agenda.Contracts;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using AgendaConst = ZenreNor.Lib.Legacy.Shared.Agenda;
 
 namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
 {
@@ -40,6 +39,6 @@ namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
         IEnumerable<CacheInput> ISupportsCache.Inputs => null;
 
         /// <inheritdoc />
-        protected override string ResultClassId { get; } = AgendaConst.ClassId.Agenda;
+        protected override string ResultClassId { get; } = ClassIds.Agenda;
     }
 }

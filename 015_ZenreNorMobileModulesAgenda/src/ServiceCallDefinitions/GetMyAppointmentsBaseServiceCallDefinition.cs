@@ -7,7 +7,6 @@ using ZenreNor.PlatformServices.Shared.Protocol;
 using ZenreNor.PlatformServices.Shared.Protocol.Filters;
 using System;
 using System.Threading.Tasks;
-using AgendaConst = ZenreNor.Lib.Legacy.Shared.Agenda;
 
 namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
 {
@@ -30,7 +29,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
         protected override ClientActionHelperLevel Level => ClientActionHelperLevel.SyncService;
 
         /// <inheritdoc />
-        protected override string ResultClassId { get; } = AgendaConst.ClassId.AppointmentSlot;
+        protected override string ResultClassId { get; } = ClassIds.AppointmentSlot;
 
         /// <summary>
         /// Creates a new instance of the <see cref="GetMyAppointmentsBaseServiceCallDefinition"/> class.
@@ -42,7 +41,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
         {
             // The raw string id is wrapped with the SubAgenda class id. A null id is not checked
             // here.
-            _subAgenda = new HiXObjectReference(AgendaConst.ClassId.SubAgenda, subAgendaId);
+            _subAgenda = new HiXObjectReference(ClassIds.Subagenda, subAgendaId);
             _dateForAppointments = dateForAppointments;
         }
 
@@ -61,11 +60,11 @@ namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
 
             // Sorts are applied in the order they are added: first by Tijd, and slots with equal
             // times are then ordered by AfspraakNummer.
-            queryOptions.SortOptions.Add(new SortOption(XmlFieldNames.Tijd, SortDirection.Ascending));
-            queryOptions.SortOptions.Add(new SortOption(XmlFieldNames.AfspraakNummer, SortDirection.Ascending));
+            queryOptions.SortOptions.Add(new SortOption(AppointmentSlotFields.Time, SortDirection.Ascending));
+            queryOptions.SortOptions.Add(new SortOption(AppointmentSlotFields.AppointmentNumber, SortDirection.Ascending));
             // Only slots whose PositieType equals the integer value of
             // AppointmentSlotType.Reserved are returned.
-            queryOptions.FilterOptions.Filters.Add(new FilterExpression(XmlFieldNames.PositieType, FilterOperator.MatchingValue, new FilterIntegerValue((int)AppointmentSlotType.Reserved)));
+            queryOptions.FilterOptions.Filters.Add(new FilterExpression(AppointmentSlotFields.PositionType, FilterOperator.MatchingValue, new FilterIntegerValue((int)AppointmentSlotType.Reserved)));
 
             return queryOptions;
         }
@@ -89,9 +88,9 @@ namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
         {
             // Only V4, V5 and V6 count. Any other version, or null, returns false. The comparison
             // is an exact string match.
-            return dataTemplate == DataTemplates.ConsultationTemplate_V6
-                   || dataTemplate == DataTemplates.ConsultationTemplate_V5
-                   || dataTemplate == DataTemplates.ConsultationTemplate_V4;
+            return dataTemplate == DataTemplates.ConsultationTemplateV6
+                   || dataTemplate == DataTemplates.ConsultationTemplateV5
+                   || dataTemplate == DataTemplates.ConsultationTemplateV4;
         }
     }
 }

@@ -7,7 +7,6 @@ using ZenreNor.PlatformServices.Shared.Protocol;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using AgendaConst = ZenreNor.Lib.Legacy.Shared.Agenda;
 
 namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
 {
@@ -28,7 +27,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
         protected override ClientActionHelperLevel Level => ClientActionHelperLevel.SyncService;
 
         /// <inheritdoc />
-        protected override string ResultClassId => AgendaConst.ClassId.Appointment;
+        protected override string ResultClassId => ClassIds.Appointment;
 
         /// <inheritdoc />
         public IEnumerable<CacheInput> Inputs => null;
@@ -51,9 +50,9 @@ namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
         {
             // Templates are listed from newest to oldest, V8, then V7_5, then V7, and the first
             // one the server supports is used.
-            var homecareTemplate = await VersionChecker.DataTemplateVersionerAsync(DataTemplates.HomecareAppointmentTemplate_V8,
-                                                                                   DataTemplates.HomecareAppointmentTemplate_V7_5,
-                                                                                   DataTemplates.HomecareAppointmentTemplate_V7);
+            var homecareTemplate = await VersionChecker.DataTemplateVersionerAsync(DataTemplates.HomecareDatatemplateV8,
+                                                                                   DataTemplates.HomecareDatatemplateV7_5,
+                                                                                   DataTemplates.HomecareDatatemplateV7);
 
             // The HomecareAppointmentsV2 view is used whichever of the three templates is chosen.
             var queryOptions = CreateQueryOptions(context, homecareTemplate, Views.HomecareAppointmentsV2);

@@ -5,7 +5,6 @@ using ZenreNor.PlatformServices.Agenda.Contracts;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using System;
 using System.Threading.Tasks;
-using AgendaConst = ZenreNor.Lib.Legacy.Shared.Agenda;
 
 namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
 {
@@ -25,7 +24,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
         protected override ClientActionHelperLevel Level => ClientActionHelperLevel.SyncService;
 
         /// <inheritdoc />
-        protected override string ResultClassId => AgendaConst.ClassId.Appointment;
+        protected override string ResultClassId => ClassIds.Appointment;
         /// <summary>
         /// Creates a new instance of <see cref="GetMyHomecareActivitiesForDateServiceCallDefinition"/>.
         /// </summary>

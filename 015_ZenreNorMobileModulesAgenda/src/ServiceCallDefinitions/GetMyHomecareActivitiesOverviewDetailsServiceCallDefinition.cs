@@ -8,7 +8,6 @@ using ZenreNor.PlatformServices.Shared.Protocol;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using AgendaConst = ZenreNor.Lib.Legacy.Shared.Agenda;
 
 namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
 {
@@ -20,7 +19,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
     internal class GetMyHomecareActivitiesOverviewDetailsServiceCallDefinition : HasCollectionServiceCallDefinition<IAgendaServiceAsync>, ISupportsCache
     {
         /// <inheritdoc />
-        protected override string ResultClassId => AgendaConst.ClassId.HCActOverview;
+        protected override string ResultClassId => ClassIds.HomecareActivitiesOverview;
 
         /// <summary>
         /// This key name is part of the cache input. Renaming it changes the cache identity.

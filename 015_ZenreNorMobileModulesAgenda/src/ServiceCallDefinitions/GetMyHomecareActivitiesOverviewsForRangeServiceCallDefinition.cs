@@ -5,7 +5,6 @@ using ZenreNor.PlatformServices.Agenda.Contracts;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using System;
 using System.Threading.Tasks;
-using AgendaConst = ZenreNor.Lib.Legacy.Shared.Agenda;
 
 namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
 {
@@ -20,7 +19,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
         protected override ClientActionHelperLevel Level => ClientActionHelperLevel.SyncService;
 
         /// <inheritdoc />
-        protected override string ResultClassId => AgendaConst.ClassId.HCActOverview;
+        protected override string ResultClassId => ClassIds.HomecareActivitiesOverview;
 
         /// <summary>
         /// Both dates are passed through as given. The order and time parts are not checked here.

@@ -22,7 +22,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
         [SuppressMessage("ReSharper", "RedundantNameQualifier")]
         protected override ClientActionHelperLevel Level => ClientActionHelperLevel.Data;
         /// <inheritdoc />
-        protected override string ResultClassId { get; } = ClassIds.MedicalElements.Appointment;
+        protected override string ResultClassId { get; } = ClassIds.Appointment;
 
         /// <summary>
         /// Initializes a new instance of <see cref="GetPatientAppointmentsServiceCallDefinition" />.
@@ -43,7 +43,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
         {
             // This template matches the one used when the patient authorization values are set, so
             // both the read and the write work on the same shape.
-            var serviceQueryOptions = CreateQueryOptions(context, ObjectModels.PatientAppointmentAuthorizationTemplate, Views.PatientAppointmentAuthorization, ServiceDataOptions.IncludeData);
+            var serviceQueryOptions = CreateQueryOptions(context, DataTemplates.PatientAppointmentAuthorizationTemplate, Views.PatientAppointmentAuthorization, ServiceDataOptions.IncludeData);
 
             // The result is a collection of patient appointments tied to the given appointment.
             return GetService(context).GetPatientAppointmentsForAuthorizationAsync(_appointmentId, serviceQueryOptions);

@@ -1,11 +1,10 @@
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Data.Has;
-using ZenreNor.Mobile.Modules.Agenda.Services.Contracts.Shared;
+using ZenreNor.Mobile.Modules.Agenda.Constants;
 using ZenreNor.PlatformServices.Agenda.Contracts;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using System;
 using System.Threading.Tasks;
-using AgendaConst = ZenreNor.Lib.Legacy.Shared.Agenda;
 
 namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
 {
@@ -52,7 +51,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
             // This mirrors the next-date call, using the Agenda class id and SearchArgument.ANY,
             // but searches backward from _fromDate.
             return await GetService(context).GetPreviousDateWithConsulationSlotsForAgendaAsync(
-                                new HiXObjectReference(AgendaConst.ClassId.Agenda, _agendaId), _fromDate, SearchArgument.ANY);
+                                new HiXObjectReference(ClassIds.Agenda, _agendaId), _fromDate, SearchArgument.ANY);
         }
     }
 }

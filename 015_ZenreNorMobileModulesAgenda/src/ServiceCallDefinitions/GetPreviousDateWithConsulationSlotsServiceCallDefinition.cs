@@ -1,11 +1,10 @@
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Data.Has;
-using ZenreNor.Mobile.Modules.Agenda.Services.Contracts.Shared;
+using ZenreNor.Mobile.Modules.Agenda.Constants;
 using ZenreNor.PlatformServices.Agenda.Contracts;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using System;
 using System.Threading.Tasks;
-using AgendaConst = ZenreNor.Lib.Legacy.Shared.Agenda;
 
 namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
 {
@@ -59,7 +58,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
 
             // The same flags as the next-date call are passed: true, false.
             return await GetService(context).GetPreviousDateWithConsulationSlotsAsync(
-                                new HiXObjectReference(AgendaConst.ClassId.SubAgenda, _subAgendaId), _currentDate, true, false);
+                                new HiXObjectReference(ClassIds.Subagenda, _subAgendaId), _currentDate, true, false);
         }
     }
 }

@@ -2,6 +2,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Threading.Tasks;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Data.Has;
+using ZenreNor.Mobile.Modules.Agenda.Constants;
 using ZenreNor.Mobile.Modules.Agenda.Models;
 using ZenreNor.PlatformServices.Agenda.Contracts;
 using ZenreNor.PlatformServices.Shared.Protocol;
@@ -25,7 +26,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
         protected override ClientActionHelperLevel Level => ClientActionHelperLevel.Data;
 
         /// <inheritdoc />
-        protected override string ResultClassId { get; } = ClassIds.MedicalElements.Physician;
+        protected override string ResultClassId { get; } = ClassIds.Physician;
 
         /// <summary>
         /// Initializes a new instance of <see cref="GetRequestingPhysiciansServiceCallDefinition" />.
@@ -51,7 +52,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
         /// </summary>
         protected override Task<ExchangeCollection> ExecuteCallAsync(ServiceCallContext context)
         {
-            var aerServiceQueryOptions = CreateQueryOptions(context, ObjectModels.PhysicianTemplate, null, ServiceDataOptions.IncludeData);
+            var aerServiceQueryOptions = CreateQueryOptions(context, DataTemplates.PhysicianTemplate, null, ServiceDataOptions.IncludeData);
 
             // Subclasses override this to narrow the lookup to one physician.
             var filter = GetFilter();

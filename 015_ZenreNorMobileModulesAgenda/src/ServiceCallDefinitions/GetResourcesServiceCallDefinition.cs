@@ -23,7 +23,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
         [SuppressMessage("ReSharper", "RedundantNameQualifier")]
         protected override ClientActionHelperLevel Level => ClientActionHelperLevel.Data;
         /// <inheritdoc />
-        protected override string ResultClassId { get; } = ClassIds.MedicalElements.Appointment;
+        protected override string ResultClassId { get; } = ClassIds.Appointment;
 
         /// <summary>
         /// Initializes a new instance of <see cref="GetResourcesServiceCallDefinition" />.
@@ -42,7 +42,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
         {
             // Uses the resource authorization template and the appointment resources view; the
             // same template is used when the resource values are written back.
-            var serviceQueryOptions = CreateQueryOptions(context, ObjectModels.ResourceAppointmentAuthorizationTemplate, Views.AppointmentResources, ServiceDataOptions.IncludeData);
+            var serviceQueryOptions = CreateQueryOptions(context, DataTemplates.ResourceAppointmentAuthorizationTemplate, Views.AppointmentResources, ServiceDataOptions.IncludeData);
 
             // The call is made with whatever id was captured, including null.
             return GetService(context).GetResourcesForAuthorizationAsync(_appointmentId, serviceQueryOptions);

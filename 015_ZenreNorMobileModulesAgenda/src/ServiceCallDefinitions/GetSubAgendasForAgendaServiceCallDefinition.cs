@@ -7,7 +7,6 @@ using ZenreNor.PlatformServices.Shared.Protocol;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using AgendaConst = ZenreNor.Lib.Legacy.Shared.Agenda;
 
 namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
 {
@@ -30,7 +29,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
         protected override ClientActionHelperLevel Level => ClientActionHelperLevel.SyncService;
 
         /// <inheritdoc />
-        protected override string ResultClassId { get; } = AgendaConst.ClassId.SubAgenda;
+        protected override string ResultClassId { get; } = ClassIds.Subagenda;
 
         /// <summary>
         /// Creates a new instance of <see cref="GetSubAgendasForAgendaServiceCallDefinition"/>

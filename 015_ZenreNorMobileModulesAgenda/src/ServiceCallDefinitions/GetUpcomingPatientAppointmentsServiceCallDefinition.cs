@@ -1,6 +1,4 @@
 using ZenreNor.Mobile.Core.Data;
-using ZenreNor.Mobile.Core.Services.Data.ServiceCalls;
-using ZenreNor.Mobile.Core.Services.Data.ServiceDefinitions;
 using ZenreNor.PlatformServices.Shared.Protocol;
 
 namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions

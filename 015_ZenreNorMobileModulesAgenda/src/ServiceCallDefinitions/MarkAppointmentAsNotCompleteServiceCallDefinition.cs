@@ -7,7 +7,7 @@ using ZenreNor.Mobile.Core.Data.Cache;
 using ZenreNor.Mobile.Core.Data.Has;
 using ZenreNor.Mobile.Modules.Agenda.Constants;
 using ZenreNor.PlatformServices.Agenda.Contracts;
-using ZenreNor.PlatformServices.Shared.SharedConstants;
+using static ZenreNor.PlatformServices.Shared.SharedConstants;
 using ZenreNor.PlatformServices.Shared.Protocol;
 
 namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions

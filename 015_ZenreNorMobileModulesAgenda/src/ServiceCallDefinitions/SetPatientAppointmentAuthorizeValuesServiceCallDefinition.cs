@@ -2,6 +2,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Threading.Tasks;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Data.Has;
+using ZenreNor.Mobile.Modules.Agenda.Constants;
 using ZenreNor.Mobile.Modules.Agenda.Publics.Models;
 using ZenreNor.Mobile.Modules.SystemResources.Publics.Models;
 using ZenreNor.PlatformServices.Agenda.Contracts;
@@ -34,7 +35,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
         [SuppressMessage("ReSharper", "RedundantNameQualifier")]
         protected override ClientActionHelperLevel Level => ClientActionHelperLevel.Exchange;
         /// <inheritdoc />
-        protected override string ResultClassId => ClassIds.MedicalElements.Appointment;
+        protected override string ResultClassId => ClassIds.Appointment;
         /// <inheritdoc />
         protected override ServiceCallDefinitionDataAccessMode DataAccessMode { get; } = ServiceCallDefinitionDataAccessMode.ReadWriteAccess;
 
@@ -64,7 +65,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
         {
             // Returns the appointment in the same template that the patient appointment query
             // reads.
-            var serviceViewOptions = CreateViewOptions(context, ObjectModels.PatientAppointmentAuthorizationTemplate, null, ServiceDataOptions.IncludeData);
+            var serviceViewOptions = CreateViewOptions(context, DataTemplates.PatientAppointmentAuthorizationTemplate, null, ServiceDataOptions.IncludeData);
 
             // Null ids are passed straight through to the service.
             return GetService(context).SetPatientAuthorizationValuesAsync(_patientAppointmentId, _dbcId, _requestingPhysicianId, _notCompletedReasonId, serviceViewOptions);

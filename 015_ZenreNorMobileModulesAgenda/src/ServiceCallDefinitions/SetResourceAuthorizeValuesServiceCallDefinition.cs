@@ -2,6 +2,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Threading.Tasks;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Data.Has;
+using ZenreNor.Mobile.Modules.Agenda.Constants;
 using ZenreNor.Mobile.Modules.Agenda.Publics.Models;
 using ZenreNor.PlatformServices.Agenda.Contracts;
 using ZenreNor.PlatformServices.Shared.Protocol;
@@ -29,7 +30,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
         [SuppressMessage("ReSharper", "RedundantNameQualifier")]
         protected override ClientActionHelperLevel Level => ClientActionHelperLevel.Data;
         /// <inheritdoc />
-        protected override string ResultClassId => ClassIds.MedicalElements.Appointment;
+        protected override string ResultClassId => ClassIds.Appointment;
         /// <inheritdoc />
         protected override ServiceCallDefinitionDataAccessMode DataAccessMode { get; } = ServiceCallDefinitionDataAccessMode.ReadWriteAccess;
 
@@ -56,7 +57,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
         {
             // The same template as the resource query, so the result can replace the item that was
             // read.
-            var serviceViewOptions = CreateViewOptions(context, ObjectModels.ResourceAppointmentAuthorizationTemplate, null, ServiceDataOptions.IncludeData);
+            var serviceViewOptions = CreateViewOptions(context, DataTemplates.ResourceAppointmentAuthorizationTemplate, null, ServiceDataOptions.IncludeData);
 
             // The values are passed exactly as they were given to the constructor.
             return GetService(context).SetResourceAuthorizationValuesAsync(_resourceAppointmentId, _directTime, _directTimeValidated, serviceViewOptions);

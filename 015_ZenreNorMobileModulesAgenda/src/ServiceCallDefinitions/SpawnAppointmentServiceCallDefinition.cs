@@ -35,9 +35,9 @@ namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
             // Candidates are listed newest first, and the newest version the back end supports is
             // used. A new template version belongs at the front of this list.
             string dataTemplate = await VersionChecker.DataTemplateVersionerAsync(
-                ZenreNor.Mobile.Modules.Agenda.Constants.DataTemplates.HomecareAppointmentTemplate_V3,
-                ZenreNor.Mobile.Modules.Agenda.Constants.DataTemplates.HomecareAppointmentTemplate_V2,
-                ZenreNor.Mobile.Modules.Agenda.Constants.DataTemplates.HomecareAppointmentTemplate
+                ZenreNor.Mobile.Modules.Agenda.Constants.DataTemplates.HomecareDatatemplateV3,
+                ZenreNor.Mobile.Modules.Agenda.Constants.DataTemplates.HomecareDatatemplateV2,
+                ZenreNor.Mobile.Modules.Agenda.Constants.DataTemplates.HomecareDatatemplate
                 );
             return await GetService(context).GetAppointmentAsync(AppointmentId, CreateViewOptions(context, dataTemplate, this.ViewName, ServiceDataOptions.ForceEmptyCollection));
         }

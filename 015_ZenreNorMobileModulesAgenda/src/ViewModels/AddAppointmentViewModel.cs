@@ -10,7 +10,6 @@ using ZenreNor.Mobile.Modules.Agenda.Messages;
 using ZenreNor.Mobile.Modules.Agenda.Publics.Models;
 using ZenreNor.Mobile.Modules.Agenda.Repositories;
 using ZenreNor.Mobile.Modules.SystemResources.Publics.Models;
-using ZenreNor.PlatformServices.Agenda.Contracts.Models;
 
 namespace ZenreNor.Mobile.Modules.Agenda.ViewModels
 {

@@ -7,11 +7,11 @@ using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Commands;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Extensions;
-using ZenreNor.Mobile.Core.Messaging;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.Agenda.Classes;
 using ZenreNor.Mobile.Modules.Agenda.Controllers;
+using ZenreNor.Mobile.Modules.Agenda.Extensions;
 using ZenreNor.Mobile.Modules.Agenda.Helpers;
 using ZenreNor.Mobile.Modules.Agenda.Messages;
 using ZenreNor.Mobile.Modules.Agenda.Models;
@@ -21,14 +21,11 @@ using ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions;
 using ZenreNor.Mobile.Modules.Patient.Publics.ViewModels;
 using ZenreNor.Mobile.Modules.SystemResources.Publics.Models;
 using ZenreNor.PlatformServices.Extensions;
-using ZenreNor.PlatformServices.Shared.Helpers;
 using ZenreNor.PlatformServices.Shared.Protocol;
-using ZenreNor.PlatformServices.Agenda.Contracts.AuthorizeAppointment;
 
 using ZenreNor.MacAllan;
 
 using static ZenreNor.Mobile.Core.Extensions.ActivityIndicatorExtensions;
-using static ZenreNor.Mobile.Core.Extensions.LookupProviderExtensions;
 using static ZenreNor.Mobile.Core.Extensions.Unsafe.ServiceCallerContextExtensions;
 
 namespace ZenreNor.Mobile.Modules.Agenda.ViewModels

@@ -13,8 +13,6 @@ using ZenreNor.Mobile.Modules.Agenda.Helpers;
 using ZenreNor.Mobile.Modules.Agenda.Publics.Models;
 using ZenreNor.Mobile.Modules.Patient.Publics;
 using ZenreNor.Mobile.Modules.SystemResources.Publics.Models;
-using ZenreNor.Mobile.Modules.Workflow.Publics.Context;
-using ZenreNor.Mobile.Modules.Workflow.Publics.ExecutionCriteria;
 using ZenreNor.Mobile.Modules.Workflow.Publics.Models;
 namespace ZenreNor.Mobile.Modules.Agenda.ViewModels
 {

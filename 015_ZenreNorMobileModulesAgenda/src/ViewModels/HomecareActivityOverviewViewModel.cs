@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using ZenreNor.Mobile.Core.Commands;
 using ZenreNor.Mobile.Core.Data;
-using ZenreNor.Mobile.Core.Messaging;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Modules.Agenda.Messages;
 using ZenreNor.Mobile.Modules.Agenda.Publics.Models;

@@ -4,8 +4,6 @@ using System.Globalization;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using ZenreNor.PlatformServices.Agenda.Contracts.Responses;
-using ZenreNor.PlatformServices.Agenda.Contracts.Responses.RechercheAgendaPerDag;
 using ZenreNor.PlatformServices.Shared.Protocol.Filters;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Commands;
@@ -18,10 +16,8 @@ using ZenreNor.Mobile.Core.Models;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.Agenda.Classes;
-using ZenreNor.Mobile.Modules.Agenda.Classes.FilterBuilder;
 using ZenreNor.Mobile.Modules.Agenda.DataProviders;
 using ZenreNor.Mobile.Modules.Agenda.DataProviders.Base;
-using ZenreNor.Mobile.Modules.Agenda.Definitions;
 using ZenreNor.Mobile.Modules.Agenda.Helpers;
 using ZenreNor.Mobile.Modules.Agenda.Helpers.HomeCareDownloads;
 using ZenreNor.Mobile.Modules.Agenda.Messages;
@@ -666,9 +662,9 @@ namespace ZenreNor.Mobile.Modules.Agenda.ViewModels
                         {
                             Filters =
                             {
-                                new FilterExpression(AgendaFieldNames.Datum, FilterOperator.GreaterThan,
+                                new FilterExpression(Constants.AppointmentFields.Date, FilterOperator.GreaterThan,
                                     new FilterDateTimeValue(timeWindow.StartDateTime.Date)),
-                                new FilterExpression(AgendaFieldNames.Tijd, FilterOperator.GreaterThanOrEqual,
+                                new FilterExpression(Constants.AppointmentFields.Time, FilterOperator.GreaterThanOrEqual,
                                     new FilterDateTimeValue(timeWindow.StartDateTime)),
                             }
                         },
@@ -676,9 +672,9 @@ namespace ZenreNor.Mobile.Modules.Agenda.ViewModels
                         {
                             Filters =
                             {
-                                new FilterExpression(AgendaFieldNames.Datum, FilterOperator.GreaterThan,
+                                new FilterExpression(Constants.AppointmentFields.Date, FilterOperator.GreaterThan,
                                     new FilterDateTimeValue(timeWindow.EndDateTime.Date)),
-                                new FilterExpression(AgendaFieldNames.Tijd, FilterOperator.LessThanOrEqual,
+                                new FilterExpression(Constants.AppointmentFields.Time, FilterOperator.LessThanOrEqual,
                                     new FilterDateTimeValue(timeWindow.EndDateTime)),
                             }
                         }
@@ -692,10 +688,10 @@ namespace ZenreNor.Mobile.Modules.Agenda.ViewModels
             {
                 Filters =
                 {
-                    new FilterExpression(AgendaFieldNames.Datum, FilterOperator.Equal, new FilterDateTimeValue(timeWindow.StartDateTime.Date)),
-                    new FilterExpression(AgendaFieldNames.Tijd, FilterOperator.GreaterThanOrEqual, new FilterDateTimeValue(timeWindow.StartDateTime)),
-                    new FilterExpression(AgendaFieldNames.Datum, FilterOperator.LessThanOrEqual, new FilterDateTimeValue(timeWindow.EndDateTime.Date)),
-                    new FilterExpression(AgendaFieldNames.Tijd, FilterOperator.LessThanOrEqual, new FilterDateTimeValue(timeWindow.EndDateTime)),
+                    new FilterExpression(Constants.AppointmentFields.Date, FilterOperator.Equal, new FilterDateTimeValue(timeWindow.StartDateTime.Date)),
+                    new FilterExpression(Constants.AppointmentFields.Time, FilterOperator.GreaterThanOrEqual, new FilterDateTimeValue(timeWindow.StartDateTime)),
+                    new FilterExpression(Constants.AppointmentFields.Date, FilterOperator.LessThanOrEqual, new FilterDateTimeValue(timeWindow.EndDateTime.Date)),
+                    new FilterExpression(Constants.AppointmentFields.Time, FilterOperator.LessThanOrEqual, new FilterDateTimeValue(timeWindow.EndDateTime)),
                 },
             };
         }

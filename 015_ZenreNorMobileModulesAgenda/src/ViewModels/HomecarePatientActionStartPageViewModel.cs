@@ -6,10 +6,8 @@ using ZenreNor.Mobile.Core.Extensions;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Modules.Agenda.Classes;
 using ZenreNor.Mobile.Modules.Agenda.Controllers;
-using ZenreNor.Mobile.Modules.Agenda.Exceptions;
 using ZenreNor.Mobile.Modules.Agenda.Extensions;
 using ZenreNor.Mobile.Modules.Agenda.Messages;
-using ZenreNor.Mobile.Modules.Agenda.Properties;
 using ZenreNor.Mobile.Modules.Agenda.Publics.Models;
 using ZenreNor.Mobile.Modules.Agenda.Publics.Repositories;
 using ZenreNor.Mobile.Modules.Agenda.Publics.Services;
@@ -305,7 +303,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.ViewModels
             }
             else
             {
-                await NavigationService.ShowToastAsync(ResourceService.GetResource("Agenda", "CouldNotCheckOutAppointment"), isError: false);
+                await NavigationService.ShowToastAsync(ResourceService.GetResource("Agenda", "CouldNotCheckOutAppointment"), toastType: ToastType.Info);
             }
         }
 
@@ -348,7 +346,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.ViewModels
             }
             else
             {
-                await NavigationService.ShowToastAsync(ResourceService.GetResource("Agenda", "CouldNotCheckInAppointment"), isError: false);
+                await NavigationService.ShowToastAsync(ResourceService.GetResource("Agenda", "CouldNotCheckInAppointment"), toastType: ToastType.Info);
             }
         }
 
@@ -389,7 +387,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.ViewModels
             }
             else
             {
-                await NavigationService.ShowToastAsync(ResourceService.GetResource("Agenda", "CouldNotMarkAppointmentAsNotComplete"), isError: false);
+                await NavigationService.ShowToastAsync(ResourceService.GetResource("Agenda", "CouldNotMarkAppointmentAsNotComplete"), toastType: ToastType.Info);
             }
         }
 

@@ -3,7 +3,6 @@ using ZenreNor.Mobile.Core.Commands;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Messages;
 using ZenreNor.Mobile.Modules.Agenda.Messages;
-using ZenreNor.Mobile.Modules.Agenda.Properties;
 using ZenreNor.Mobile.Modules.Agenda.Publics.Models;
 using ZenreNor.Mobile.Modules.Agenda.Publics.Repositories;
 using ZenreNor.Mobile.Modules.Agenda.Publics.Services;

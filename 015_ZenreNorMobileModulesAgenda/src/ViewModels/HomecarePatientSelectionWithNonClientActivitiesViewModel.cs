@@ -9,7 +9,6 @@ using ZenreNor.Mobile.Modules.Agenda.Repositories;
 using ZenreNor.Mobile.Modules.Allergy.Publics.ViewModels;
 using ZenreNor.Mobile.Modules.Dcr.Publics.ViewModels;
 using ZenreNor.Mobile.Modules.DDR.Publics.ViewModels;
-using ZenreNor.Mobile.Modules.Dossier.Publics.ViewModels;
 using ZenreNor.Mobile.Modules.Nursing.Publics.ViewModels;
 using ZenreNor.Mobile.Modules.Patient.Publics.ViewModels;
 using ZenreNor.Mobile.Modules.ReportGenerator.Publics.ViewModels;

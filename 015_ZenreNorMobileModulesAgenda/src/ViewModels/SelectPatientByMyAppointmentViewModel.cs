@@ -4,7 +4,6 @@ using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Extensions;
 using ZenreNor.Mobile.Core.Extensions.Unsafe;
 using ZenreNor.Mobile.Core.Filtering;
-using ZenreNor.Mobile.Core.Message;
 using ZenreNor.Mobile.Core.Models;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Core.PhoneCall;
@@ -29,7 +28,7 @@ using System.Windows.Input;
 namespace ZenreNor.Mobile.Modules.Agenda.ViewModels
 {
     public class SelectPatientByMyAppointmentViewModel : PatientSelectionViewModel,
-        IDateNavigationViewModel
+        IDateNavigationViewModel, ISupportsDataProvider
     {
         public string EmptyItemsSourceText
         {
@@ -239,7 +238,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.ViewModels
             // patient is set.
             if (!await CanExecuteAuthorize(selectedAppointmentSlot))
             {
-                await NavigationService.ShowToastAsync(ResourceService.GetResource("Agenda", "AuthorizeAppointment_ErrorNotAllowed"), type: ToastType.Error);
+                await NavigationService.ShowToastAsync(ResourceService.GetResource("Agenda", "AuthorizeAppointment_ErrorNotAllowed"), toastType: ToastType.Error);
                 return;
             }
 
@@ -314,7 +313,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.ViewModels
             // is null and SelectedSubAgenda becomes null.
             var filter = changedFilters.FirstOrDefault(f => f.Id == "Subagendas");
 
-            SelectedSubAgenda = filter?.SelectedObject as string;
+            SelectedSubAgenda = (filter?.SelectedObject as ISubAgenda)?.ObjectId.ObjectIds[0];
             // Cleared before loading so no stale message shows while data is retrieved. It is set
             // again only after retrieval finishes.
             EmptyItemsSourceText = string.Empty;

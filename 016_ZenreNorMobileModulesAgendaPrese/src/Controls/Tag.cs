@@ -7,7 +7,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.Presentation.XF.Controls
     /// A templated tag whose control template is expected to bind these two styles, one for the
     /// background and one for the text.
     /// </summary>
-    public class Tag : TemplatedView
+    public class Tag : Core.XF.Presentation.Controls.TemplatedView
     {
         /// <summary>
         /// The style defaults to null and is one-way, so the tag only reads the style given to it.

@@ -1,4 +1,3 @@
-using ZenreNor.Mobile.Core.Controls;
 using ZenreNor.Mobile.Core.XF.Presentation.Controls;
 using ZenreNor.Mobile.Modules.Agenda.Publics.Views;
 using Xamarin.Forms;

@@ -1,5 +1,4 @@
 using System;
-using ZenreNor.Mobile.Core.Controls;
 using ZenreNor.Mobile.Core.XF.Presentation.Controls;
 using ZenreNor.Mobile.Modules.Agenda.Publics.Views;
 using Xamarin.Forms;

@@ -13,7 +13,6 @@ using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Core.Repositories.Interfaces;
 using ZenreNor.Mobile.Core.Interfaces;
 
-using ZenreNor.PlatformServices.Shared.Exceptions;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using ZenreNor.PlatformServices.Shared.Protocol.Filters;
 
@@ -37,19 +36,14 @@ using ZenreNor.Mobile.Modules.Dcr.Publics.Models;
 
 
 using ExchangeCollection = ZenreNor.PlatformServices.Shared.Protocol.ExchangeCollection;
-using ZenreNor.Mobile.Modules.Dossier.Publics.Models.HomecareTreatmentLimitations;
 using ZenreNor.Mobile.Modules.Nursing.Publics.Enums;
 using ZenreNor.Mobile.Modules.Nursing.Publics.Services;
 using System;
-using ZenreNor.Mobile.Modules.Dossier.Publics.Parsing;
-using ZenreNor.Mobile.Modules.Dossier.Publics.Services;
 using AppointmentSlotStatus = ZenreNor.Mobile.Modules.Agenda.Publics.Enums.AppointmentSlotStatus;
 using ZenreNor.Mobile.Modules.Dcr.Publics.Constants;
-using PatientInfo = ZenreNor.Mobile.Core.Models.PatientInfo;
 using ZenreNor.Mobile.Core.Models;
 using ZenreNor.Mobile.Modules.Agenda.Constants;
 using ZenreNor.Mobile.Modules.DDR.Publics.Models;
-using ZenreNor.Mobile.Core.DataServices;
 using ZenreNor.Mobile.Core.Repositories;
 using ZenreNor.Mobile.Modules.DDR.Publics.Repositories;
 

@@ -1,5 +1,6 @@
 using System;
 using System.Threading.Tasks;
+using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Data.Has;
 using ZenreNor.Mobile.Modules.Agenda.Constants;
 using ZenreNor.PlatformServices.Agenda.Contracts;

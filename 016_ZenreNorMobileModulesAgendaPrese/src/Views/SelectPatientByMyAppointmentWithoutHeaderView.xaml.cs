@@ -1,0 +1,19 @@
+using ZenreNor.Mobile.Core.XF.Presentation.Controls;
+using ZenreNor.Mobile.Modules.Agenda.Publics.Views;
+
+namespace ZenreNor.Mobile.Modules.Agenda.Presentation.XF.Views
+{
+    /// <summary>
+    /// The agenda of a sub-agenda on a day, as one list.
+    /// </summary>
+    public partial class SelectPatientByMyAppointmentWithoutHeaderView : RootCollectionView, ISelectPatientByMyAppointmentWithoutHeaderView
+    {
+        /// <summary>
+        /// Builds the view from its markup.
+        /// </summary>
+        public SelectPatientByMyAppointmentWithoutHeaderView()
+        {
+            InitializeComponent();
+        }
+    }
+}
