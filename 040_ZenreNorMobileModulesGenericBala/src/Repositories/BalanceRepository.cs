@@ -31,11 +31,11 @@ namespace ZenreNor.Mobile.Modules.GenericBalance.Repositories
         /// <param name="startDateTime">The date and time from which to retrieve all registrations.</param>
         /// <param name="endDateTime">The date and time until which to retrieve all registrations.</param>
         /// <returns>A new instance of <see cref="IServiceCaller{Balance}"/>.</returns>
-        public IServiceCaller<Balance> GetPatientBalanceServiceCaller(HiXObjectReference componentDefinition, DateTime startDateTime, DateTime endDateTime)
+        public IServiceCaller<Models.Balance> GetPatientBalanceServiceCaller(HiXObjectReference componentDefinition, DateTime startDateTime, DateTime endDateTime)
         {
             // Always passes the "Balance" view and editable false, so the result cannot be edited
             // on the client.
-            return Factory.CreateObjectServiceCaller<Balance>(new GetPatientBalanceServiceCallDefinition(componentDefinition, startDateTime, endDateTime, "Balance", false));
+            return Factory.CreateObjectServiceCaller<Models.Balance>(new GetPatientBalanceServiceCallDefinition(componentDefinition, startDateTime, endDateTime, "Balance", false));
         }
 
         /// <summary>
@@ -66,7 +66,7 @@ namespace ZenreNor.Mobile.Modules.GenericBalance.Repositories
         {
             // Returns the model through the public IBalance interface while still constructing the
             // concrete Balance type.
-            return Factory.CreateObjectServiceCaller<Publics.Models.IBalance, Balance>(new GetPatientDefaultFluidBalanceServiceCallDefinition());
+            return Factory.CreateObjectServiceCaller<Publics.Models.IBalance, Models.Balance>(new GetPatientDefaultFluidBalanceServiceCallDefinition());
         }
         #endregion
 

@@ -24,7 +24,7 @@ namespace ZenreNor.Mobile.Modules.GenericBalance.ViewModels {
     /// Shows one patient's balance for the chosen component definition and period, with intake and
     /// output totals and proportion bars.
     /// </summary>
-    public class BalanceViewModel : ObjectViewModel<Balance>, ISupportsDataProvider {
+    public class BalanceViewModel : ObjectViewModel<Models.Balance>, ISupportsDataProvider {
         public IEnumerable<ComponentDefinition> _componentDefinitions;
         private List<BalancePeriodFilterOption> _periodOptions;
         private BalancePeriodFilterOption _currentPeriod;
