@@ -2,6 +2,7 @@ using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Data.Has;
 using ZenreNor.Mobile.Core.Models;
 using ZenreNor.Mobile.Core.Mvvm;
+using ZenreNor.Mobile.Modules.Nutrition.Controllers.Base;
 using ZenreNor.Mobile.Modules.Nutrition.Extensions;
 using ZenreNor.Mobile.Modules.Nutrition.Models;
 using ZenreNor.Mobile.Modules.Nutrition.Publics.Models;
@@ -15,7 +16,7 @@ using System.Threading.Tasks;
 
 namespace ZenreNor.Mobile.Modules.Nutrition.Controllers
 {
-	internal class MenuController : ActionController
+	internal class MenuController : NutritionBaseController
 	{
 		[ActionText("Nutrition/PatientsView_Title")]
 		[OverviewType(OverviewType.Nutrition)]

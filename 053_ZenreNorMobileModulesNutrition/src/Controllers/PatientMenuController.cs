@@ -9,7 +9,6 @@ using ZenreNor.Mobile.Modules.Nutrition.Controllers.Base;
 using ZenreNor.Mobile.Modules.Nutrition.DataProviders;
 using ZenreNor.Mobile.Modules.Nutrition.Extensions;
 using ZenreNor.Mobile.Modules.Nutrition.Models;
-using ZenreNor.Mobile.Modules.Nutrition.Publics.ServiceCallInterfaces;
 using ZenreNor.Mobile.Modules.Nutrition.Publics.Views;
 using ZenreNor.Mobile.Modules.Nutrition.Publics.Views.PatientMenuInputRegionViews;
 using ZenreNor.Mobile.Modules.Nutrition.Repositories;
@@ -559,7 +558,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Controllers
             // Dishes that were on yesterday's menu but are missing today are appended. A dish that
             // is already present, compared with Dish.Equals, is skipped, so running the copy twice
             // adds no duplicates.
-            foreach (var inputDish in serviceCallResult.Collection.ToTypedCollection<InputDish>())
+            foreach (var inputDish in yesterdayPatientMenu.AvailableInputDishesForMenuSelection)
             {
                 if (!patientMenu.AvailableInputDishesForMenuSelection.Any(presentInputDish => presentInputDish.Dish.Equals(inputDish.Dish)))
                 {

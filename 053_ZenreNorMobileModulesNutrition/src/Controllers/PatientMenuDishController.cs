@@ -6,7 +6,6 @@ using ZenreNor.Mobile.Modules.Nutrition.Models;
 using ZenreNor.Mobile.Modules.Nutrition.Publics.Views;
 using ZenreNor.Mobile.Modules.Nutrition.Resources;
 using ZenreNor.Mobile.Modules.Nutrition.Repositories;
-using ZenreNor.Mobile.Modules.Nutrition.Repositories.Serializers;
 using ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions;
 using ZenreNor.Mobile.Modules.Nutrition.ViewModels;
 using ZenreNor.MacAllan;

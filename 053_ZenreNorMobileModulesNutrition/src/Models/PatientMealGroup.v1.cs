@@ -10,7 +10,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Models
 	/// <summary>
 	/// Pairs one patient with that patient's menu holders.
 	/// </summary>
-	public class PatientMealGroup : ObjectModel, IPatientMealGroup
+	public class PatientMealGroup : ObjectModel, IPatientMealGroup, ISupportPatient
 	{
 		public PatientMealGroup(ExchangeObject dataSource)
 			: base(dataSource)

@@ -29,7 +29,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Repositories
         {
             // The caller is only built here, not run; nothing goes over the network until the
             // returned caller is executed, so a caller can be stored and reused.
-            return Factory.CreateCollectionServiceCaller(
+            return Factory.CreateCollectionServiceCaller<MealMomentOnDate>(
                 new GetPlannableMealMomentsOnDateServiceCallDefinition(date, menuTargetGroup));
         }
 
@@ -42,7 +42,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Repositories
             // Same date and menu target group as the plannable variant, but a different call
             // definition; the name says the server returns these sorted, which this code does not
             // do itself.
-            return Factory.CreateCollectionServiceCaller(
+            return Factory.CreateCollectionServiceCaller<MealMomentOnDate>(
                 new GetSortedMealMomentsOnDatesToQueryServiceCallDefinition(date, menuTargetGroup));
         }
 

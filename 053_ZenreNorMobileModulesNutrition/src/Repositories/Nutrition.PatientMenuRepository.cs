@@ -2,8 +2,6 @@ using ZenreNor.Mobile.Modules.Nutrition.Publics.Repositories;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.PlatformServices.Nutrition.Contracts.Dishes;
-using ZenreNor.PlatformServices.Nutrition.Contracts.Dishes.Models;
-using ZenreNor.PlatformServices.Nutrition.Contracts.Diets;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -11,6 +9,7 @@ using ZenreNor.Mobile.Modules.Nutrition.Models;
 using System;
 using ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions;
 using ZenreNor.Mobile.Modules.Nutrition.Repositories.Base;
+using ZenreNor.Mobile.Modules.Nutrition.Constants;
 
 namespace ZenreNor.Mobile.Modules.Nutrition.Repositories
 {
@@ -36,7 +35,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Repositories
             // The selection type is sent to the server as an object reference of class
             // MenuSelectionType whose id is the raw code. It is built before the switch, so it is
             // also built for codes that fall through to the default branch.
-            HiXObjectReference menuSelectionType = new HiXObjectReference(className: ClassNames.MenuSelectionType, id: menuSelectionTypeCode);
+            HiXObjectReference menuSelectionType = new HiXObjectReference(classId: ClassNames.MenuSelectionType, objectId: menuSelectionTypeCode);
             // The dispatch is on the selection type code, not on a class id, because a new menu
             // has no object reference yet. Every case passes the same parameters, so adding a menu
             // kind means adding a case here and a matching service call definition.
@@ -152,7 +151,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Repositories
         {
             // This is the V1 form of adding an ordered menu. It takes no preparation round, unlike
             // AddOrderedPatientMenu further down, which sends one.
-            HiXObjectReference menuSelectionType = new HiXObjectReference(className: ClassNames.MenuSelectionType, id: menuSelectionTypeCode);
+            HiXObjectReference menuSelectionType = new HiXObjectReference(classId: ClassNames.MenuSelectionType, objectId: menuSelectionTypeCode);
             // The cases are Regular, Relation, Custom and Birthday only. The Extra code falls to
             // the default branch and gets null.
             switch (menuSelectionTypeCode)
@@ -272,7 +271,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Repositories
         {
             // This is the same as the V1 addition, plus an optional preparation round that is
             // passed through unchanged. A null round is forwarded as null.
-            HiXObjectReference menuSelectionType = new HiXObjectReference(className: ClassNames.MenuSelectionType, id: menuSelectionTypeCode);
+            HiXObjectReference menuSelectionType = new HiXObjectReference(classId: ClassNames.MenuSelectionType, objectId: menuSelectionTypeCode);
             // The set of menu kinds handled matches the V1 method, so the two stay interchangeable
             // apart from the preparation round.
             switch (menuSelectionTypeCode)
@@ -398,7 +397,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Repositories
             // Issued dishes are registered with an approval flag instead of the noMealOrdered and
             // isChecked flags used for ordered dishes. There is no preparation round at this
             // stage.
-            HiXObjectReference menuSelectionType = new HiXObjectReference(className: ClassNames.MenuSelectionType, id: menuSelectionTypeCode);
+            HiXObjectReference menuSelectionType = new HiXObjectReference(classId: ClassNames.MenuSelectionType, objectId: menuSelectionTypeCode);
             // The handled kinds are Regular, Relation, Custom and Birthday. Extra and unknown
             // codes give null.
             switch (menuSelectionTypeCode)
@@ -507,7 +506,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Repositories
         {
             // This mirrors AddIssuedPatientMenu for the consumed stage. The approval flag is
             // passed independently of the dishes list.
-            HiXObjectReference menuSelectionType = new HiXObjectReference(className: ClassNames.MenuSelectionType, id: menuSelectionTypeCode);
+            HiXObjectReference menuSelectionType = new HiXObjectReference(classId: ClassNames.MenuSelectionType, objectId: menuSelectionTypeCode);
             // The handled kinds are Regular, Relation, Custom and Birthday only.
             switch (menuSelectionTypeCode)
             {
@@ -640,7 +639,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Repositories
         {
             // Only Regular and Relation codes are supported. The result type is NewPatientMenu, as
             // in the orderable addition at the top.
-            HiXObjectReference menuSelectionType = new HiXObjectReference(className: ClassNames.MenuSelectionType, id: menuSelectionTypeCode);
+            HiXObjectReference menuSelectionType = new HiXObjectReference(classId: ClassNames.MenuSelectionType, objectId: menuSelectionTypeCode);
             switch (menuSelectionTypeCode)
             {
                 case MenuSelectionTypes.MenuSelectionTypeRegular:
@@ -697,7 +696,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Repositories
         public Core.Data.IServiceCaller<ExchangeObjectWithStatus<PostObjectStatus>> CopyMenuFromPreviousDay(DateTime date, string menuSelectionTypeCode, HiXObjectReference mealMoment, HiXObjectReference fixedCalendarMenu, HiXObjectReference menuTargetGroup = null)
         {
             // The handled codes are Regular, Relation and Extra.
-            HiXObjectReference menuSelectionType = new HiXObjectReference(className: ClassNames.MenuSelectionType, id: menuSelectionTypeCode);
+            HiXObjectReference menuSelectionType = new HiXObjectReference(classId: ClassNames.MenuSelectionType, objectId: menuSelectionTypeCode);
             switch (menuSelectionTypeCode)
             {
                 case MenuSelectionTypes.MenuSelectionTypeRegular:
@@ -728,7 +727,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Repositories
             // Here there is no switch on the selection type. Every code, including unknown ones,
             // goes to one shared definition, so this method never returns null for an unhandled
             // kind.
-            HiXObjectReference menuSelectionType = new HiXObjectReference(className: ClassNames.MenuSelectionType, id: menuSelectionTypeCode);
+            HiXObjectReference menuSelectionType = new HiXObjectReference(classId: ClassNames.MenuSelectionType, objectId: menuSelectionTypeCode);
             return Factory.CreateObjectServiceCaller<PatientMenu>(serviceCallDefinition: new ValidatePreparationRoundForNewPatientMenuServiceCallDefinition(
                     date: date,
                     menuSelectionType: menuSelectionType,
@@ -755,7 +754,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Repositories
         {
             // Moving on to issued-dish registration for a menu that does not exist yet sends the
             // ordered dishes and the noMealOrdered flag. No isChecked flag is sent at this step.
-            HiXObjectReference menuSelectionType = new HiXObjectReference(className: ClassNames.MenuSelectionType, id: menuSelectionTypeCode);
+            HiXObjectReference menuSelectionType = new HiXObjectReference(classId: ClassNames.MenuSelectionType, objectId: menuSelectionTypeCode);
             // The handled kinds are Regular, Relation, Custom and Birthday.
             switch (menuSelectionTypeCode)
             {
@@ -871,7 +870,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Repositories
         {
             // The move to consumed-dish registration for a new menu sends only the issued dishes,
             // without an approval flag.
-            HiXObjectReference menuSelectionType = new HiXObjectReference(className: ClassNames.MenuSelectionType, id: menuSelectionTypeCode);
+            HiXObjectReference menuSelectionType = new HiXObjectReference(classId: ClassNames.MenuSelectionType, objectId: menuSelectionTypeCode);
             // The handled kinds are Regular, Relation, Custom and Birthday.
             switch (menuSelectionTypeCode)
             {

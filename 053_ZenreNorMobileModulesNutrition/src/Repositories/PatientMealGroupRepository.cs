@@ -32,7 +32,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Repositories
         {
             // Unlike the patient-selection variant, location has no default here, so every caller
             // must state it, even if it passes null.
-            return Factory.CreateCollectionServiceCaller(
+            return Factory.CreateCollectionServiceCaller<PatientMealGroup>(
                 new GetPatientMealGroupsServiceCallDefinition(date, menuTargetGroup, location));
         }
 
@@ -44,7 +44,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Repositories
         {
             // Location defaults to null, so callers that filter only by date and menu target group
             // can leave it out.
-            return Factory.CreateCollectionServiceCaller(
+            return Factory.CreateCollectionServiceCaller<PatientMealGroup>(
                 new GetPatientMealGroupsForPatientSelectionServiceCallDefinition(date, menuTargetGroup, location));
         }
 

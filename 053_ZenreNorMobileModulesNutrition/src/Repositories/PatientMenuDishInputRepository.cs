@@ -31,7 +31,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Repositories
         {
             // Creates an object caller, so the result is a single InputDish rather than a
             // collection.
-            return Factory.CreateObjectServiceCaller(
+            return Factory.CreateObjectServiceCaller<InputDish>(
                 new AddDishInputServiceCallDefinition(dish));
         }
 
@@ -44,7 +44,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Repositories
         {
             // Although the method name starts with Get, the definition used is a Create one; the
             // same holds for the issued and consumed variants below.
-            return Factory.CreateObjectServiceCaller(
+            return Factory.CreateObjectServiceCaller<PatientMenuDishInputDetails>(
                 new CreateOrderedPatientMenuDishInputServiceCallDefinition(orderedDish));
         }
 
@@ -57,7 +57,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Repositories
         {
             // Same shape as the ordered variant, but takes an IssuedDish and uses the issued call
             // definition, so the two must not be swapped.
-            return Factory.CreateObjectServiceCaller(
+            return Factory.CreateObjectServiceCaller<PatientMenuDishInputDetails>(
                 new CreateIssuedPatientMenuDishInputServiceCallDefinition(issuedDish));
         }
 
@@ -70,7 +70,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Repositories
         {
             // Same shape as the ordered and issued variants, taking a ConsumedDish and using the
             // consumed call definition.
-            return Factory.CreateObjectServiceCaller(
+            return Factory.CreateObjectServiceCaller<PatientMenuDishInputDetails>(
                 new CreateConsumedPatientMenuDishInputServiceCallDefinition(consumedDish));
         }
 

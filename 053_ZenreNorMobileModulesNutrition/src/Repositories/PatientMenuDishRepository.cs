@@ -29,7 +29,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Repositories
         {
             // The definition name has no Consumed in it; only this method name and the parameter
             // note tie it to consumed dishes.
-            return Factory.CreateObjectServiceCaller(
+            return Factory.CreateObjectServiceCaller<PatientMenuDishDetails>(
                 new GetPatientMenuDishServiceCallDefinition(patientMenuDish));
         }
 

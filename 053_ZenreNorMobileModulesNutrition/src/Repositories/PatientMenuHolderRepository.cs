@@ -32,7 +32,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Repositories
         public IServiceCaller<IEnumerable<PatientMenuHolder>> GetPatientMenuHolders(DateTime date, HiXObjectReference menuTargetGroup = null)
         {
             // menuTargetGroup defaults to null, so holders can be asked for by date alone.
-            return Factory.CreateCollectionServiceCaller(
+            return Factory.CreateCollectionServiceCaller<PatientMenuHolder>(
                 new GetPatientMenuHoldersServiceCallDefinition(date, menuTargetGroup));
         }
 
@@ -43,7 +43,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Repositories
         public IServiceCaller<IEnumerable<PatientMenuHolder>> GetPatientMenuHoldersForPatientSelection(DateTime date, HiXObjectReference menuTargetGroup, HiXObjectReference mealMoment, HiXObjectReference location = null)
         {
             // mealMoment is required here, while location may be left out and stays null.
-            return Factory.CreateCollectionServiceCaller(
+            return Factory.CreateCollectionServiceCaller<PatientMenuHolder>(
                 new GetPatientMenuHoldersForPatientSelectionServiceCallDefinition(date, menuTargetGroup, mealMoment, location));
         }
 

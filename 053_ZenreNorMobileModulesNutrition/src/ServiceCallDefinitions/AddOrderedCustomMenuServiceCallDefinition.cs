@@ -5,17 +5,12 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 
 using ZenreNor.Mobile.Core;
-using ZenreNor.Mobile.Core.Comm;
-using ZenreNor.Mobile.Core.CoreService;
-using ZenreNor.Mobile.Core.Comm.CommData;
 using ZenreNor.Mobile.Core.Data;
-using ZenreNor.Mobile.Core.Data.Contexts;
 using ZenreNor.Mobile.Core.Data.Has;
 using ZenreNor.PlatformServices.Shared;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using ZenreNor.PlatformServices.Nutrition.Contracts;
 using ZenreNor.PlatformServices.Nutrition.Contracts.Dishes;
-using ZenreNor.PlatformServices.Nutrition.Contracts.Menu;
 using ZenreNor.Mobile.Modules.Nutrition.Publics;
 
 #endregion

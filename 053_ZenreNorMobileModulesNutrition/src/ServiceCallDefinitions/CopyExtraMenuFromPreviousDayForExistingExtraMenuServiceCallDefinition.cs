@@ -28,7 +28,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
         protected override async Task<ExchangeObjectWithStatus<PostObjectStatus>> ExecuteCallAsync(ServiceCallContext context)
         {
             // NoReadOnly is passed because the copied menu is returned for further editing.
-            ServiceViewOptions options = CreateViewOptions(context, dataOptions: ServiceDataOptions.NoReadOnly);
+            ServiceViewOptions options = CreateViewOptions(context, serviceDataOptions: ServiceDataOptions.NoReadOnly);
 
             // The template name is fixed here and not run through VersionChecker, unlike the
             // add-menu calls.

@@ -35,7 +35,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
         protected override async Task<ExchangeObjectWithStatus<PostObjectStatus>> ExecuteCallAsync(ServiceCallContext context)
         {
             // NoReadOnly lets the created menu be edited afterwards.
-            ServiceViewOptions options = CreateViewOptions(context, dataOptions: ServiceDataOptions.NoReadOnly);
+            ServiceViewOptions options = CreateViewOptions(context, serviceDataOptions: ServiceDataOptions.NoReadOnly);
 
             // This template is shared with the copy-for-existing regular menu call, so changing it
             // affects both.

@@ -28,7 +28,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
         protected override async Task<ExchangeObjectWithStatus<PostObjectStatus>> ExecuteCallAsync(ServiceCallContext context)
         {
             // NoReadOnly lets the returned copy be edited.
-            ServiceViewOptions options = CreateViewOptions(context, dataOptions: ServiceDataOptions.NoReadOnly);
+            ServiceViewOptions options = CreateViewOptions(context, serviceDataOptions: ServiceDataOptions.NoReadOnly);
 
             // The relation-menu template, kept in step with the NUT_RELATIONMENU class id above.
             options.DataTemplate = "RelationMenuForSameAsYesterday";

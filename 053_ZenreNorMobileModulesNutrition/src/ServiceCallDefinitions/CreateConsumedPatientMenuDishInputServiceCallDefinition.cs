@@ -33,7 +33,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
         protected override Task<ExchangeObject> ExecuteCallAsync(ServiceCallContext context)
         {
             // NoReadOnly lets the created input be edited in the details view.
-            ServiceViewOptions options = CreateViewOptions(context, dataOptions: ServiceDataOptions.NoReadOnly);
+            ServiceViewOptions options = CreateViewOptions(context, serviceDataOptions: ServiceDataOptions.NoReadOnly);
 
             options.ViewName = ApplicationInfo.ApplicationViewFolder + "ConsumedPatientMenuDishInputDetails";
 

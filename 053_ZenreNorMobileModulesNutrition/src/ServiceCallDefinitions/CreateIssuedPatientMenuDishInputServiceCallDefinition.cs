@@ -30,7 +30,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
         {
             // IncludeAllFields asks the service for every field, so the details view is not
             // limited to a trimmed field set.
-            var options = CreateViewOptions(context, dataOptions: ServiceDataOptions.IncludeAllFields);
+            var options = CreateViewOptions(context, serviceDataOptions: ServiceDataOptions.IncludeAllFields);
             options.ViewName = ApplicationInfo.ApplicationViewFolder + "IssuedPatientMenuDishInputDetails";
 
             // The IssuedDish given to the constructor is passed as is, so changes made to it

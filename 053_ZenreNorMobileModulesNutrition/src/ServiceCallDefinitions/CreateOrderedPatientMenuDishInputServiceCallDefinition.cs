@@ -30,7 +30,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
         {
             // IncludeAllFields returns the full created object, so the details view has every
             // field it binds.
-            var options = CreateViewOptions(context, dataOptions: ServiceDataOptions.IncludeAllFields);
+            var options = CreateViewOptions(context, serviceDataOptions: ServiceDataOptions.IncludeAllFields);
             options.ViewName = ApplicationInfo.ApplicationViewFolder + "OrderedPatientMenuDishInputDetails";
 
             // The object is sent exactly as it stands when the call executes, not when the

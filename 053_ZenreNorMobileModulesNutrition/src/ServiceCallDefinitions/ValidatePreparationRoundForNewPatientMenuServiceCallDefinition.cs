@@ -46,7 +46,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
         {
             // Strict data options with no view or template, because only the validation result is
             // read.
-            var options = CreateViewOptions(context, viewName: null, dataTemplate: null, dataOptions: ServiceDataOptions.Strict);
+            var options = CreateViewOptions(context, viewName: null, dataTemplate: null, serviceDataOptions: ServiceDataOptions.Strict);
             // Asks the server to validate the objects it returns.
             options.ValidateObjects = true;
             return await GetService(context).ValidatePreparationRoundForNewPatientMenuAsync(_date, _menuSelectionType, _menuTargetGroup, _mealMoment, _menuTemplate, _recurrencePattern, _preparationRound, options);

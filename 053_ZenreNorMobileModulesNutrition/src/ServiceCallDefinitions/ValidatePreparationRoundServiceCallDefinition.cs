@@ -38,7 +38,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
         {
             // Strict data options with no view or template, because only the validation outcome
             // matters.
-            var options = CreateViewOptions(context, viewName: null, dataTemplate: null, dataOptions: ServiceDataOptions.Strict);
+            var options = CreateViewOptions(context, viewName: null, dataTemplate: null, serviceDataOptions: ServiceDataOptions.Strict);
             options.ValidateObjects = true;
             return await GetService(context).ValidatePreparationRoundAsync(_patientMenu, _preparationRound, options);
         }

@@ -3,10 +3,7 @@ using System;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Extensions;
-using ZenreNor.Mobile.Core.Forms.Behaviors;
-using ZenreNor.Mobile.Core.IO;
 using ZenreNor.Mobile.Core.Mvvm;
-using ZenreNor.Mobile.Modules.Nutrition.Properties;
 using ZenreNor.Mobile.Modules.Nutrition.Repositories;
 
 namespace ZenreNor.Mobile.Modules.Nutrition.ViewModels

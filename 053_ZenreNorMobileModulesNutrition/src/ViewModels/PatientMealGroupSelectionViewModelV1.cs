@@ -9,15 +9,12 @@ using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Data.Cache;
 using ZenreNor.Mobile.Core.Extensions;
 using ZenreNor.Mobile.Core.Filtering;
-using ZenreNor.Mobile.Core.Forms.Behaviors;
-using ZenreNor.Mobile.Core.IO;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Modules.Nutrition.Extensions;
 using ZenreNor.Mobile.Modules.Nutrition.Publics.Interfaces;
 using ZenreNor.Mobile.Modules.Nutrition.Repositories;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using ZenreNor.PlatformServices.Shared.Protocol.Filters;
-using ZenreNor.Mobile.Modules.Nutrition.Properties;
 
 namespace ZenreNor.Mobile.Modules.Nutrition.ViewModels
 {

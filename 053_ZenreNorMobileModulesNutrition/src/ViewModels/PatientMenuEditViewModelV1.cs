@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel.DataAnnotations;
 using System.Threading.Tasks;
 using System.Windows.Input;
 
@@ -10,7 +9,6 @@ using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Extensions;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Modules.Nutrition.Models;
-using ZenreNor.Mobile.Modules.Nutrition.Strings;
 using ZenreNor.Mobile.Modules.Nutrition.ViewModels.Base;
 using ZenreNor.Mobile.Modules.Nutrition.ViewModels.PatientMenuInputRegionViewModels;
 

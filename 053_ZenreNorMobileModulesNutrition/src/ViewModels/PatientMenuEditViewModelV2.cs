@@ -8,7 +8,6 @@ using ZenreNor.Mobile.Core.Extensions;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Modules.Nutrition.Extensions;
 using ZenreNor.Mobile.Modules.Nutrition.Models;
-using ZenreNor.Mobile.Modules.Nutrition.Strings;
 using ZenreNor.Mobile.Modules.Nutrition.ViewModels.Base;
 using ZenreNor.Mobile.Modules.Nutrition.ViewModels.PatientMenuInputRegionViewModels;
 using ZenreNor.MacAllan;

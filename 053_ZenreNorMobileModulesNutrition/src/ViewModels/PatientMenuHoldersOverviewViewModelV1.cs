@@ -4,6 +4,7 @@ using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Data.Cache;
 using ZenreNor.Mobile.Core.Extensions;
 using ZenreNor.Mobile.Core.Models;
+using ZenreNor.Mobile.Modules.Nutrition.Controllers;
 using ZenreNor.Mobile.Modules.Nutrition.Extensions;
 using ZenreNor.Mobile.Modules.Nutrition.Models;
 using ZenreNor.Mobile.Modules.Nutrition.Publics.Models;

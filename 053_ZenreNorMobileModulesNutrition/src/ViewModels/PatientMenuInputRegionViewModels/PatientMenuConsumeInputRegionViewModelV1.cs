@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using ZenreNor.Mobile.Core.Extensions;
 using ZenreNor.Mobile.Modules.Nutrition.Controllers;
 using ZenreNor.Mobile.Modules.Nutrition.Models;
-using ZenreNor.Mobile.Modules.Nutrition.Models.Base;
 using ZenreNor.Mobile.Modules.Nutrition.Repositories;
 using ZenreNor.Mobile.Modules.Nutrition.Resources;
 using ZenreNor.MacAllan;

@@ -7,11 +7,9 @@ using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Modules.Nutrition.Controllers;
 using ZenreNor.Mobile.Modules.Nutrition.Extensions;
 using ZenreNor.Mobile.Modules.Nutrition.Models;
-using ZenreNor.Mobile.Modules.Nutrition.Models.Base;
 using ZenreNor.Mobile.Modules.Nutrition.Resources;
 using ZenreNor.Mobile.Modules.Nutrition.ViewModels.Base;
 using ZenreNor.MacAllan;
-using ZenreNor.MacAllan.Alert;
 
 namespace ZenreNor.Mobile.Modules.Nutrition.ViewModels.PatientMenuInputRegionViewModels
 {

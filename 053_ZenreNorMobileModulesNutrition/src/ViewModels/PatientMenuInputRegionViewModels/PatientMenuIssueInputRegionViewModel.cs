@@ -5,7 +5,6 @@ using ZenreNor.MacAllan;
 using ZenreNor.Mobile.Core.Commands;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Extensions;
-using ZenreNor.Mobile.Modules.Nutrition.Context;
 using ZenreNor.Mobile.Modules.Nutrition.Controllers;
 using ZenreNor.Mobile.Modules.Nutrition.Extensions;
 using ZenreNor.Mobile.Modules.Nutrition.Models;

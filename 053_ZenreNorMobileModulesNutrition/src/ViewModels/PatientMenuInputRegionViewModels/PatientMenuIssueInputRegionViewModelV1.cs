@@ -24,7 +24,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ViewModels.PatientMenuInputRegionVie
         /// The base receives the issued-dishes status icon and the issue caption, so this region
         /// reports issue progress rather than order progress.
         /// </summary>
-        public PatientMenuIssueInputRegionViewModelV1(PatientMenu patientMenu) : base(patientMenu, patientMenu[nameof(PatientMenu.IssuedDishesRegistrationStatusIcon)], Strings.PatientMenu_InputMode_Issue)
+        public PatientMenuIssueInputRegionViewModelV1(PatientMenu patientMenu) : base(patientMenu, patientMenu["IssuedDishesRegistrationStatusIcon"], Strings.PatientMenu_InputMode_Issue)
         {
         }        
 

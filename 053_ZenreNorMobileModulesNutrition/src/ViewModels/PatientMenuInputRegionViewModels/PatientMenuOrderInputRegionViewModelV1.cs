@@ -31,7 +31,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ViewModels.PatientMenuInputRegionVie
         /// Creates a patient menu input region.
         /// </summary>
         /// <param name="patientMenu">The patient menu.</param>
-        public PatientMenuOrderInputRegionViewModelV1(PatientMenu patientMenu) : base(patientMenu, patientMenu[nameof(PatientMenu.OrderedDishesRegistrationStatusIcon)], Strings.PatientMenu_InputMode_Order)
+        public PatientMenuOrderInputRegionViewModelV1(PatientMenu patientMenu) : base(patientMenu, patientMenu["OrderedDishesRegistrationStatusIcon"], Strings.PatientMenu_InputMode_Order)
         {
             // The can-execute check reads the current object each time it is evaluated, so it
             // follows the menu after the menu is replaced.

@@ -30,7 +30,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ViewModels.PatientMenuInputRegionVie
         /// Creates a patient menu input region.
         /// </summary>
         /// <param name="patientMenu">The patient menu.</param>
-        public PatientMenuOrderInputRegionViewModelV2(PatientMenu patientMenu) : base(patientMenu, patientMenu[nameof(PatientMenu.OrderedDishesRegistrationStatusIcon)], Strings.PatientMenu_InputMode_Order)
+        public PatientMenuOrderInputRegionViewModelV2(PatientMenu patientMenu) : base(patientMenu, patientMenu["OrderedDishesRegistrationStatusIcon"], Strings.PatientMenu_InputMode_Order)
         {
             // The command parameter must be a NutritionFixedPatientMenu. Only its default menu is
             // applied, and only while ordered dishes are editable.

@@ -1,0 +1,22 @@
+using Xamarin.Forms.Xaml;
+
+using ZenreNor.Mobile.Core.XF.Presentation.Controls;
+using ZenreNor.Mobile.Modules.Nutrition.Publics.Views.PatientMenuInputRegionViews;
+
+namespace ZenreNor.Mobile.Modules.Nutrition.Presentation.XF.Views.PatientMenuInputRegionViews
+{
+    /// <summary>
+    /// The consume region of a patient menu, without menu phases.
+    /// </summary>
+    [XamlCompilation (XamlCompilationOptions.Skip)]
+    public partial class PatientMenuConsumeInputRegionViewV1 : RootContentView, IPatientMenuConsumeInputRegionViewV1
+    {
+        /// <summary>
+        /// Builds the view from its XAML.
+        /// </summary>
+        public PatientMenuConsumeInputRegionViewV1 ()
+        {
+            InitializeComponent ();
+        }
+    }
+}
