@@ -13,6 +13,11 @@ namespace ZenreNor.Mobile.Modules.Workflow.Publics.ViewModels
         /// <summary>
         /// Optie om aan te geven dat een workflow compleet is.
         /// </summary>
-        Completed
+        Completed,
+
+        /// <summary>
+        /// Optie om aan te geven dat een workflow element (nog) niet gestart is.
+        /// </summary>
+        NotStarted
     }
 }
