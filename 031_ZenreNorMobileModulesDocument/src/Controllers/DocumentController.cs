@@ -1,7 +1,6 @@
 using ZenreNor.MacAllan;
 using ZenreNor.Mobile.Modules.Document.ViewModels;
 using ZenreNor.Mobile.Modules.Document.Publics.Views;
-using ZenreNor.Mobile.Modules.SystemResources.Publics.Resources;
 using ZenreNor.Mobile.Modules.Document.Publics.Models;
 using ZenreNor.PlatformServices.Shared.Protocol;
 
@@ -17,7 +16,7 @@ namespace ZenreNor.Mobile.Modules.Document.Controllers
 			new ViewResult<IDocumentsOverviewView>(() => new DocumentsOverviewViewModel());
 
 		public ShowViewResult DocumentsOverview() =>
-			new ShowViewResult(Name + "/DocumentOverviewView");
+			new ShowViewResult(Name + "/DocumentsOverviewView");
 
 		/// <summary>
 		/// Each *View action builds its view model. The matching Show action opens it by the route

@@ -1,6 +1,5 @@
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Modules.Document.Publics.Models;
-using ZenreNor.Mobile.Modules.SystemResources.Publics.Resources;
 using ZenreNor.PlatformServices.Shared.Protocol;
 
 

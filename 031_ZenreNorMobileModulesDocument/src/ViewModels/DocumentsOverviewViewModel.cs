@@ -90,7 +90,7 @@ namespace ZenreNor.Mobile.Modules.Document.ViewModels
                 {
                     // "Specialisme.Code" is the server-side field path and must be sent exactly as
                     // written.
-                    AddFilter("Specialisme.Code", FilterOperator.Equals, new FilterStringValue(_selectedSpecialismCode));
+                    AddFilter("Specialisme.Code", FilterOperator.Equal, new FilterStringValue(_selectedSpecialismCode));
                 }
 
                 // A retrieval still running is cancelled, and a fresh token source is made so the
