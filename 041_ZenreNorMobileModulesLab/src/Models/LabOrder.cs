@@ -123,10 +123,10 @@ namespace ZenreNor.Mobile.Modules.Lab.Models
         }
 
         /// <inheritdoc />
-        public bool IsEnabledExtractionDate => !DataSource.GetField("Afnamedatum").ReadOnly;
+        public bool IsEnabledExtractionDate => !DataSource.GetField("Afnamedatum", false).ReadOnly;
 
         /// <inheritdoc />
-        public bool IsEnabledExtractionTime => !DataSource.GetField("Afnametijd").ReadOnly;
+        public bool IsEnabledExtractionTime => !DataSource.GetField("Afnametijd", false).ReadOnly;
 
         /// <inheritdoc />
         public string CitoIndication
@@ -143,7 +143,7 @@ namespace ZenreNor.Mobile.Modules.Lab.Models
         }
 
         /// <inheritdoc />
-        public bool HasValidCitoIndication => DataSource.GetField("Citoindicatie").IsValid.Value;
+        public bool HasValidCitoIndication => DataSource.GetField("Citoindicatie", false).IsValid.Value;
 
         /// <inheritdoc />
         public IOrigin Origin
@@ -208,11 +208,11 @@ namespace ZenreNor.Mobile.Modules.Lab.Models
             }
             // A missing cito indication fails only when the field is reported invalid and the text
             // is blank. A null IsValid never fails this check.
-            if (DataSource.GetField("Citoindicatie").IsValid == false && String.IsNullOrWhiteSpace(CitoIndication))
+            if (DataSource.GetField("Citoindicatie", false).IsValid == false && String.IsNullOrWhiteSpace(CitoIndication))
             {
-                return ValidationResult.CreateError(DataSource.GetField("Citoindicatie").ValidationMessage);
+                return ValidationResult.CreateError(DataSource.GetField("Citoindicatie", false).ValidationMessage);
             }
-            if (DataSource.GetField("Herkomst").IsRequired == true &&
+            if (DataSource.GetField("Herkomst", false).IsRequired == true &&
                 (Origin == null || Origin.ObjectId.IsVoid))
             {
                 return ValidationResult.CreateError(string.Format(
@@ -220,7 +220,7 @@ namespace ZenreNor.Mobile.Modules.Lab.Models
                     ResourceService.GetResource("Lab", "LabOrder_FieldRequired_Message"),
                     "Herkomst"));
             }
-            if (DataSource.GetField("HerkomstAanvulling").IsRequired == true &&
+            if (DataSource.GetField("HerkomstAanvulling", false).IsRequired == true &&
                 string.IsNullOrEmpty(OriginSupplement))
             {
                 return ValidationResult.CreateError(string.Format(
@@ -228,7 +228,7 @@ namespace ZenreNor.Mobile.Modules.Lab.Models
                     ResourceService.GetResource("Lab", "LabOrder_FieldRequired_Message"),
                     "HerkomstAanvulling"));
             }
-            if (DataSource.GetField("Material").IsRequired == true &&
+            if (DataSource.GetField("Material", false).IsRequired == true &&
                 (Material == null || Material.ObjectId.IsVoid))
             {
                 return ValidationResult.CreateError(string.Format(

@@ -52,7 +52,7 @@ namespace ZenreNor.Mobile.Modules.Lab.ServiceCallDefinitions
                 Laboratory = LaboratorySourceType.Both,
                 TemplateCode = templateId,
                 ViewMode = "App",
-                PagerOptions = new LabPagerOptions(maxNumberOfExaminations),
+                PagerOptions = new LabPagerOptions(maxNumberOfExaminations, LabPagerDirection.Forward),
                 DisplayDirection = LabDisplayDirection.Horizontals,
             };
 

@@ -171,7 +171,7 @@ namespace ZenreNor.Mobile.Modules.Lab.ViewModels
             var getLabOrderResult = await getLabOrderServiceCaller.ExecuteAsync();
             if (getLabOrderResult.DidExecute)
             {
-                this.LabOrder = getLabOrderResult.Result.Edit();
+                this.LabOrder = (ILabOrder)getLabOrderResult.Result.Edit();
 
                 // Loaded before hooking PropertyChanged so filling the lookup cannot trigger the
                 // extract moment update.
@@ -258,7 +258,7 @@ namespace ZenreNor.Mobile.Modules.Lab.ViewModels
 
         protected override Task DiscardAsync(DiscardViewModelEventArgs e)
         {
-            ReportProgress?.Invoke(ElementProgress.NotComplete);
+            ReportProgress?.Invoke(ElementProgress.NotStarted);
 
             return base.DiscardAsync(e);
         }
@@ -324,7 +324,7 @@ namespace ZenreNor.Mobile.Modules.Lab.ViewModels
                     }
                     // Progress is reported only after a successful save; a failed save leaves the
                     // previous state.
-                    ReportProgress?.Invoke(_hasConfirmed ? ElementProgress.Complete : ElementProgress.NotComplete);
+                    ReportProgress?.Invoke(_hasConfirmed ? ElementProgress.Completed : ElementProgress.NotStarted);
                 }
             }
         }
@@ -338,7 +338,7 @@ namespace ZenreNor.Mobile.Modules.Lab.ViewModels
                 .GetLabOrderServiceCaller(LabOrder.ObjectId).ExecuteAsync();
             if (getLabOrderResult.DidExecute)
             {
-                this.LabOrder = getLabOrderResult.Result.Edit();
+                this.LabOrder = (ILabOrder)getLabOrderResult.Result.Edit();
                 this.LabOrder.PropertyChanged += this.LabOrder_PropertyChanged;
             }
         }
