@@ -105,7 +105,7 @@ namespace ZenreNor.Mobile.Modules.Admittance.FilterOptions
             if (string.IsNullOrWhiteSpace(displayValue)
                 && Selected is ObjectModel om)
             {
-                displayValue = om[nameof(IPhysician.ListName)].DisplayValue;
+                displayValue = om["ListName"].DisplayValue;
             }
 
             return displayValue;
@@ -124,7 +124,7 @@ namespace ZenreNor.Mobile.Modules.Admittance.FilterOptions
                                           "[ListName]",
                                           string.Empty,
                                           Selected,
-                                          operatorField: FilterOperator.EQ);
+                                          filterOperator: FilterOperator.EQ);
         }
     }
 }

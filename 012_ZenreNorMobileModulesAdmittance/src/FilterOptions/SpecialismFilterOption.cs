@@ -98,7 +98,7 @@ namespace ZenreNor.Mobile.Modules.Admittance.FilterOptions
                                           ServiceCaller, "[Code]",
                                           string.Empty,
                                           Selected,
-                                          operatorField: FilterOperator.EQ);
+                                          filterOperator: FilterOperator.EQ);
         }
     }
 }

@@ -95,7 +95,7 @@ namespace ZenreNor.Mobile.Modules.Admittance.FilterOptions
                                           new[] { "[ShortDescription]", "[Description]", null },
                                           string.Empty,
                                           Selected,
-                                          operatorField: FilterOperator.EQ);
+                                          filterOperator: FilterOperator.EQ);
         }
     }
 }

@@ -36,7 +36,7 @@ namespace ZenreNor.Mobile.Modules.Admittance.FilterOptions
         /// <summary>
         /// <see cref="BaseAdmittanceServiceCallerFilterOption{T}"/>
         /// </summary>
-        protected override string FilterTitleField => nameof(ILocation.ShortDescription);
+        protected override string FilterTitleField => "ShortDescription";
 
         /// <summary>
         /// Constructor
@@ -98,7 +98,7 @@ namespace ZenreNor.Mobile.Modules.Admittance.FilterOptions
                                           },
                                           string.Empty,
                                           Selected,
-                                          operatorField: FilterOperator.EQ);
+                                          filterOperator: FilterOperator.EQ);
         }
     }
 }

@@ -8,6 +8,7 @@ using ZenreNor.Mobile.Modules.Admittance.Publics.Models;
 using ZenreNor.Mobile.Modules.Admittance.Publics.Repositories;
 using ZenreNor.Mobile.Modules.Admittance.ServiceCallDefinitions;
 using ZenreNor.Mobile.Modules.Patient.Publics.Models;
+using ZenreNor.Mobile.Modules.Patient.Models;
 using ZenreNor.Mobile.Modules.SystemResources.Publics;
 using ZenreNor.PlatformServices.Shared.Protocol;
 

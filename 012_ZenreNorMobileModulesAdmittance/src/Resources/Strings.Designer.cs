@@ -175,5 +175,23 @@ namespace ZenreNor.Mobile.Modules.Admittance.Resources {
                 return ResourceManager.GetString("Ward_DisplayName", resourceCulture);
             }
         }
+        
+        public static string AddToMyBeds {
+            get {
+                return ResourceManager.GetString("AddToMyBeds", resourceCulture);
+            }
+        }
+        
+        public static string RemoveFromMyBeds {
+            get {
+                return ResourceManager.GetString("RemoveFromMyBeds", resourceCulture);
+            }
+        }
+        
+        public static string SelectBeds {
+            get {
+                return ResourceManager.GetString("SelectBeds", resourceCulture);
+            }
+        }
     }
 }

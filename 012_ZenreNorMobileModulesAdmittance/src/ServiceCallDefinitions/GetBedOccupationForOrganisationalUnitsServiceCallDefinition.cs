@@ -17,7 +17,7 @@ namespace ZenreNor.Mobile.Modules.Admittance.ServiceCallDefinitions
     /// Bed occupation for a set of organisational units, narrowed to one ward location when one was
     /// given.
     /// </summary>
-    [RequiresHasOperation(typeof(IAdmittanceServiceAsync), nameof(IAdmittanceService.GetBedOccupationForOrganisationalUnitsAsync))]
+    [RequiresHasOperation(typeof(IAdmittanceServiceAsync), nameof(IAdmittanceServiceAsync.GetBedOccupationForOrganisationalUnitsAsync))]
     [RequiresHasDataTemplate("BedOccupationDataTemplate_V2")]
     internal class GetBedOccupationForOrganisationalUnitsServiceCallDefinition : GetBedOccupationBaseServiceCallDefinition
     {

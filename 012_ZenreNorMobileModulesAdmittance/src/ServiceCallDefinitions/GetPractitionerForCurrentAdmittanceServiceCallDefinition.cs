@@ -27,7 +27,7 @@ namespace ZenreNor.Mobile.Modules.Admittance.ServiceCallDefinitions {
 		/// requires PhysicianTemplate on the server.
 		/// </summary>
 		protected override async Task<ExchangeObject> ExecuteCallAsync(ServiceCallContext context) {
-			var serviceQueryOptions = CreateQueryOptions(context, viewdefinition: CurrentPractitionerView);
+			var serviceQueryOptions = CreateQueryOptions(context, viewName: CurrentPractitionerView);
 			return await GetService(context).GetPractitionerForCurrentAdmittanceAsync(serviceQueryOptions);
 		}
 	}

@@ -13,7 +13,7 @@ namespace ZenreNor.Mobile.Modules.Admittance.ServiceCallDefinitions
     /// Runs the sorted admittance-period operation with the ward location, physician, specialism
     /// and co-practitioner values the base class read from the filter.
     /// </summary>
-    [RequiresHasOperation(typeof(IAdmittanceServiceAsync), nameof(IAdmittanceService.GetSortedAdmittancePeriodsForWardLocationPhysicianAndSpecialismAsync))]
+    [RequiresHasOperation(typeof(IAdmittanceServiceAsync), nameof(IAdmittanceServiceAsync.GetSortedAdmittancePeriodsForWardLocationPhysicianAndSpecialismAsync))]
     internal class GetSortedClinicalPatientsForWardLocationPhysicianAndSpecialismServiceCallDefinition : GetClinicalPatientsForWardLocationPhysicianAndSpecialismServiceBaseCallDefinition
     {
         public GetSortedClinicalPatientsForWardLocationPhysicianAndSpecialismServiceCallDefinition(IAdmittanceFilter admittanceFilterData) : base(admittanceFilterData)

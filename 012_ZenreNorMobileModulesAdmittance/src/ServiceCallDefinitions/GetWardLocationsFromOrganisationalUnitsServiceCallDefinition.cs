@@ -14,7 +14,7 @@ namespace ZenreNor.Mobile.Modules.Admittance.ServiceCallDefinitions
     /// Lists ward locations for the given organisational units, read locally first and never
     /// cached.
     /// </summary>
-    [RequiresHasOperation(typeof(IAdmittanceServiceAsync), nameof(IAdmittanceService.GetWardLocationsForOrganisationalUnitsAsync))]
+    [RequiresHasOperation(typeof(IAdmittanceServiceAsync), nameof(IAdmittanceServiceAsync.GetWardLocationsForOrganisationalUnitsAsync))]
     [RequiresHasDataTemplate("AdmittanceLocationDataTemplate")]
     internal class GetWardLocationsFromOrganisationalUnitsServiceCallDefinition : HasCollectionServiceCallDefinition<IAdmittanceServiceAsync>
     {

@@ -10,7 +10,7 @@ namespace ZenreNor.Mobile.Modules.Admittance.ServiceCallDefinitions
     /// <summary>
     /// Lists the ward locations of the current user, read locally first and never cached.
     /// </summary>
-    [RequiresHasOperation(typeof(IAdmittanceServiceAsync), nameof(IAdmittanceService.GetWardLocationsForCurrentUserAsync))]
+    [RequiresHasOperation(typeof(IAdmittanceServiceAsync), nameof(IAdmittanceServiceAsync.GetWardLocationsForCurrentUserAsync))]
     [RequiresHasDataTemplate("AdmittanceLocationDataTemplate")]
     internal class GetWardLocationsServiceCallDefinition : HasCollectionServiceCallDefinition<IAdmittanceServiceAsync>
     {

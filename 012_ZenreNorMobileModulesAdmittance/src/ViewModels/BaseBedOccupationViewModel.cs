@@ -3,19 +3,15 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using ZenreNor.Mobile.Core.Commands;
 using ZenreNor.Mobile.Core.Data;
-using ZenreNor.Mobile.Core.Dependency;
 using ZenreNor.Mobile.Core.Extensions;
 using ZenreNor.Mobile.Core.Filtering;
-using ZenreNor.Mobile.Core.Filtering.EventData;
 using ZenreNor.Mobile.Core.Logging;
 using ZenreNor.Mobile.Core.Models;
 using ZenreNor.Mobile.Modules.Admittance.Classes;
 using ZenreNor.Mobile.Modules.Admittance.Controllers;
 using ZenreNor.Mobile.Modules.Admittance.DataProviders.Base;
 using ZenreNor.Mobile.Modules.Admittance.Publics.Classes;
-using ZenreNor.Mobile.Modules.Patient.Classes;
 using ZenreNor.MacAllan;
-using ILogger = ZenreNor.Mobile.Core.Logging.ILogger;
 
 namespace ZenreNor.Mobile.Modules.Admittance.ViewModels
 {

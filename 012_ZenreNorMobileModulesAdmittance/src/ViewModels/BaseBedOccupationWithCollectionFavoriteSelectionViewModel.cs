@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using ZenreNor.Mobile.Core.Commands;
 using ZenreNor.Mobile.Core.Data;
-using ZenreNor.Mobile.Core.Dependency;
 using ZenreNor.Mobile.Core.Extensions;
 using ZenreNor.Mobile.Modules.Admittance.Classes;
 using ZenreNor.Mobile.Modules.Admittance.Controllers;

@@ -1,5 +1,4 @@
 using ZenreNor.Mobile.Core.Commands;
-using ZenreNor.Mobile.Core.Dependency;
 using ZenreNor.Mobile.Modules.Admittance.Builders;
 using ZenreNor.Mobile.Modules.Admittance.Classes;
 using ZenreNor.Mobile.Modules.Admittance.Classes.DataProviders;

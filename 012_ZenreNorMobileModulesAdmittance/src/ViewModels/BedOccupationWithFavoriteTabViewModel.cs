@@ -1,6 +1,5 @@
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Data;
-using ZenreNor.Mobile.Core.Dependency;
 using ZenreNor.Mobile.Modules.Admittance.Builders;
 using ZenreNor.Mobile.Modules.Admittance.Classes;
 using ZenreNor.Mobile.Modules.Admittance.Classes.DataProviders;

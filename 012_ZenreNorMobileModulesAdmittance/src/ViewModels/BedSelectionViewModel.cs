@@ -3,7 +3,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Data.Cache;
-using ZenreNor.Mobile.Core.Dependency;
 using ZenreNor.Mobile.Core.Enums;
 using ZenreNor.Mobile.Core.Extensions;
 using ZenreNor.Mobile.Core.Mvvm;

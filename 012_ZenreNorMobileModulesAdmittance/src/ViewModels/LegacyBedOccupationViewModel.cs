@@ -8,6 +8,7 @@ using ZenreNor.Mobile.Modules.Admittance.Builders;
 using ZenreNor.Mobile.Modules.Admittance.Classes;
 using ZenreNor.Mobile.Modules.Admittance.DataProviders.Base;
 using ZenreNor.Mobile.Modules.Admittance.DataProviders.Legacy;
+using ZenreNor.Mobile.Modules.Admittance.Enums;
 using ZenreNor.Mobile.Modules.Admittance.Messages;
 using ZenreNor.Mobile.Modules.Admittance.Models;
 using ZenreNor.Mobile.Modules.Admittance.Publics.Classes;

@@ -1,3 +1,4 @@
+using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Services.Interface;
 using System.Threading.Tasks;

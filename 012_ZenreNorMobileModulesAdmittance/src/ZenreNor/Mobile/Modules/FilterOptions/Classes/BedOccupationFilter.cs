@@ -78,7 +78,7 @@ namespace ZenreNor.Mobile.Modules.FilterOptions.Classes
                 string.Empty,
                 SelectedOrganisationalUnits,
                 FilterOperator.Contains,
-                cache: true
+                save: true
             );
             
             filterGroup.Add(_organisationalUnitsFilter);
