@@ -1,3 +1,5 @@
+using ZenreNor.PlatformServices.Workflow.Contracts;
+
 namespace ZenreNor.Mobile.Modules.Workflow
 {
     /// <summary>
@@ -152,6 +154,49 @@ namespace ZenreNor.Mobile.Modules.Workflow
             /// The name for a specific workflow fiel, that changes the Value of the FormattedName
             /// </summary>
             public const string DisplayValueSettingLinkedObject = "DisplayValueSettingLinkedObject";
+        }
+
+        /// <summary>
+        /// Data templates that the service call definitions ask for; each one must exist on the server.
+        /// </summary>
+        internal static class RequiredDataTemplates
+        {
+            /// <summary>
+            /// The template of an order-fields configuration object (ORDERCOM_FIELDS).
+            /// </summary>
+            public const string OrderFields = WorkflowContractConstants.OrderFields.DataTemplates.Default;
+
+            /// <summary>
+            /// The template of an order with the values of its fields.
+            /// </summary>
+            public const string DraftOrderFieldValues = WorkflowContractConstants.Order.DataTemplates.OrderFields;
+
+            /// <summary>
+            /// The template of an order in an order list.
+            /// </summary>
+            public const string Orders = "Orders";
+        }
+
+        /// <summary>
+        /// Codes of the global actions of an order.
+        /// </summary>
+        internal static class GlobalActions
+        {
+            /// <summary>
+            /// The action that completes an order.
+            /// </summary>
+            public const string AFG = WorkflowContractConstants.OrderGlobalAction.Actions.Voltooien;
+        }
+
+        /// <summary>
+        /// Names of the order fields that the workflow code recognises by name.
+        /// </summary>
+        internal static class WorkflowFieldNames
+        {
+            /// <summary>
+            /// The field that holds the setting of the order.
+            /// </summary>
+            public const string Setting = WorkflowContractConstants.OrderField.FieldNames.Setting;
         }
     }
 }

@@ -1,7 +1,6 @@
 using ZenreNor.MacAllan;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Services.Interface;
-using ZenreNor.Mobile.Core.Templating;
 using ZenreNor.Mobile.Modules.Patient.Publics.Models;
 using ZenreNor.Mobile.Modules.Patient.Publics.Models.Profile;
 using ZenreNor.Mobile.Modules.Workflow.Publics.Models;

@@ -1,6 +1,5 @@
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Logging;
-using ZenreNor.Mobile.Core.UI;
 using ZenreNor.Mobile.Modules.Workflow.Publics.Models;
 
 namespace ZenreNor.Mobile.Modules.Workflow.Models

@@ -71,6 +71,13 @@ namespace ZenreNor.Mobile.Modules.Workflow.Models
         }
 
         /// <summary>
+        /// An order without data, which only carries <see cref="LastErrorMessage"/>.
+        /// </summary>
+        internal Order()
+        {
+        }
+
+        /// <summary>
         /// Steps stays null until the first step is added, so members that enumerate Steps throw on
         /// an order without steps.
         /// </summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Modules.Workflow.Publics.Models;
 using ZenreNor.PlatformServices.Shared.Protocol;
-using ZenreNor.PlatformServices.Shared.Publics;
 
 namespace ZenreNor.Mobile.Modules.Workflow.Models
 {
@@ -73,7 +72,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.Models
                 case "Terugkeerpatroon":
                     // Lookup-style fields share one object field type; both extra arguments are
                     // passed as null.
-                    return new WorkflowOrderObjectField(exchangeObject, null, null);
+                    return new WorkflowOrderObjectField(exchangeObject, (ILookupProvider)null, null);
                 case "SettingLinkedObject":
                     return new WorkflowOrderSettingLinkedObjectField(exchangeObject);
                 case "Einddatum":

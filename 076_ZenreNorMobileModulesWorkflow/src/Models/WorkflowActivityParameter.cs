@@ -20,7 +20,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.Models
             // ValueType property below holds; other names use the default field.
             return name switch
             {
-                "ValueType" => new DynamicObjectModelField<WorkflowContractConstants.WorkflowActivityParameter.ValueType>(name, field.Value.ValueType, field.Value.ValueType),
+                "ValueType" => new DynamicObjectModelField<WorkflowContractConstants.WorkflowActivityParameter.ValueType>(name, field.Value.ValueType, (WorkflowContractConstants.WorkflowActivityParameter.ValueType)System.Convert.ToInt32(field.Value.Value)),
                 _ => base.CreateField(name, field),
             };
         }

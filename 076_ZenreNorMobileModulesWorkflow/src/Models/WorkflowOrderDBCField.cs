@@ -20,7 +20,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.Models
         /// No extra constructor arguments; the lookup is filled later by UpdateLookup.
         /// </summary>
         public WorkflowOrderDBCField(ExchangeObject dataSource)
-            : base(dataSource, null, null)
+            : base(dataSource, (ILookupProvider)null, null)
         {
         }
 

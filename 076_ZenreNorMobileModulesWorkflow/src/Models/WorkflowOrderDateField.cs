@@ -13,7 +13,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.Models
             SetValue(null);
         }
 
-        public override OrderFieldTypes OrderFieldType => OrderFieldTypes.Datum;
+        public override OrderFieldTypes OrderFieldType => OrderFieldTypes.Date;
 
         /// <inheritdoc />
         public override void SetValue(object value)

@@ -13,7 +13,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.Models
             Value = DateTime.Now;
         }
 
-        public override OrderFieldTypes OrderFieldType => OrderFieldTypes.Datumtijd;
+        public override OrderFieldTypes OrderFieldType => OrderFieldTypes.DateTime;
 
         /// <inheritdoc />
         protected override object GetValue()

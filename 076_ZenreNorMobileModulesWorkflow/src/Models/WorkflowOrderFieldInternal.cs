@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Modules.Workflow.Publics.Models;
-using ZenreNor.Mobile.Core.UI;
 using ZenreNor.Mobile.Core.Logging;
 using ZenreNor.PlatformServices.Shared.Protocol;
 

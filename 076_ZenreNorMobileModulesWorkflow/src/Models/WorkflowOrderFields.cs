@@ -15,6 +15,7 @@ using ZenreNor.Mobile.Modules.Workflow.Publics.Models;
 using ZenreNor.Mobile.Modules.Workflow.Publics.Repositories;
 using ZenreNor.Mobile.Modules.Workflow.Repositories;
 using ZenreNor.PlatformServices.Shared.Protocol;
+using static ZenreNor.Mobile.Modules.Workflow.Constants;
 
 namespace ZenreNor.Mobile.Modules.Workflow.Models
 {

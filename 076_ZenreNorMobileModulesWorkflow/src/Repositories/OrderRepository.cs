@@ -131,7 +131,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.Repositories
 
         internal async Task<bool> CanTraverseOrderWithErrorHandling()
         {
-            return await Factory.CreateServiceCaller(new TryTraverseOrderServiceCallDefinition()).IsAvailableAsync();
+            return await Factory.CreateServiceCaller(new TryTraverseOrderServiceCallDefinition(null)).IsAvailableAsync();
         }
 
         #endregion
@@ -224,7 +224,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.Repositories
                 return new List<IOrder>();
             }
 
-            var orderIds = new HiXCollectionReference(ReservedClass.Ordercom_Orddef);
+            var orderIds = new HiXCollectionReference(WorkflowContractConstants.OrderDefinition.ClassId);
             orderIds.AddRange(orderDefinitions.Select(d => d.ObjectId));
             var caller = GetOrdersServiceCaller(orderIds, filter, dateFrom, viewName);
             // The caller's own context is kept unless one is passed in.
@@ -314,7 +314,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.Repositories
             // transition falls through with a null transition id.
             if (!String.IsNullOrEmpty(transition?.GlobalActionCode))
             {
-                return GetDoGlobalActionV2ServiceCaller(orderId, new HiXObjectReference(ReservedClass.Ordercom_Globact, transition.GlobalActionCode), supportedCapabilities);
+                return GetDoGlobalActionV2ServiceCaller(orderId, new HiXObjectReference(WorkflowContractConstants.OrderGlobalAction.ClassId, transition.GlobalActionCode), supportedCapabilities);
             }
 
             return GetDoTransitionServiceCaller(orderId, transition?.ObjectId, supportedCapabilities);
@@ -365,7 +365,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.Repositories
         {
             // The plain code is wrapped into an Ordercom_Globact reference before the shared path
             // runs.
-            return DoGlobalActionAsync(order, new HiXObjectReference(ReservedClass.Ordercom_Globact, globalActionId));
+            return DoGlobalActionAsync(order, new HiXObjectReference(WorkflowContractConstants.OrderGlobalAction.ClassId, globalActionId));
         }
 
         public async Task<IOrder> DoGlobalActionAsync(HiXObjectReference orderId, HiXObjectReference globalActionId)
@@ -415,13 +415,13 @@ namespace ZenreNor.Mobile.Modules.Workflow.Repositories
 
         public async Task<bool> CanTryGlobalActionAsync()
         {
-            return await Factory.CreateServiceCaller(new TryGlobalActionServiceCallDefinition()).IsAvailableAsync();
+            return await Factory.CreateServiceCaller(new TryGlobalActionServiceCallDefinition(null, null)).IsAvailableAsync();
         }
 
         public IServiceCaller<ObjectModel> DoGlobalAction(HiXObjectReference orderId, HiXObjectReference repetitionId, DateTime startDateTime, string globalActionId)
         {
             // Same wrapping of a plain code into an Ordercom_Globact reference.
-            return DoGlobalAction(orderId, repetitionId, startDateTime, new HiXObjectReference(ReservedClass.Ordercom_Globact, globalActionId));
+            return DoGlobalAction(orderId, repetitionId, startDateTime, new HiXObjectReference(WorkflowContractConstants.OrderGlobalAction.ClassId, globalActionId));
         }
 
         public IServiceCaller<ObjectModel> DoGlobalAction(HiXObjectReference orderId, HiXObjectReference repetitionId, DateTime startDateTime, HiXObjectReference globalActionId)
@@ -551,7 +551,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.Repositories
 
         public IServiceCaller<IEnumerable<IObjectModel>> GetDBCLookupForWorkflow(HiXObjectReference order, HiXObjectReference requestingPhysician, HiXObjectReference location, DateTime? startdate)
         {
-            return Factory.CreateCollectionServiceCaller(
+            return Factory.CreateCollectionServiceCaller<IObjectModel>(
                 new GetDBCLookupForWorkflowServiceCaller(order, requestingPhysician, location, startdate),
                 obj => RepositoryService.GetRepository<IBillingDBCRepository>().GetDBCModelForExchangeObject(obj)
             );
@@ -629,7 +629,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.Repositories
 
         public IServiceCaller<IWorkflow> GetPostWorkflowFieldsServiceCaller(HiXObjectReference workflowId, PostValues postValues)
         {
-            return Factory.CreateObjectServiceCaller<IWorkflow, Workflow>(new PostWorkflowFieldsServiceCallDefinition(workflowId, postValues));
+            return Factory.CreateObjectServiceCaller<IWorkflow, Models.Workflow>(new PostWorkflowFieldsServiceCallDefinition(workflowId, postValues));
         }
 
         public IServiceCaller<IWorkflowProcessData> GetContinueWorkflowServiceCaller(HiXObjectReference workflowProcessDataId, Dictionary<HiXObjectReference, PostValue> results, string view = null, List<string> supportedCapabilities = null)
@@ -645,12 +645,12 @@ namespace ZenreNor.Mobile.Modules.Workflow.Repositories
 
         public IServiceCaller<IWorkflow> GetFinalizeOrderServiceCaller(HiXObjectReference workflowId, string view = null)
         {
-            return Factory.CreateObjectServiceCaller<IWorkflow, Workflow>(new FinalizeOrderServiceCallDefinition(workflowId, view));
+            return Factory.CreateObjectServiceCaller<IWorkflow, Models.Workflow>(new FinalizeOrderServiceCallDefinition(workflowId, view));
         }
 
         public IServiceCaller<IWorkflow> GetDraftOrderServiceCaller(HiXObjectReference workflowId, string view = null)
         {
-            return Factory.CreateObjectServiceCaller<IWorkflow, Workflow>(new GetDraftOrderServiceCallDefinition(workflowId, view));
+            return Factory.CreateObjectServiceCaller<IWorkflow, Models.Workflow>(new GetDraftOrderServiceCallDefinition(workflowId, view));
         }
 
         /// <summary>
@@ -661,7 +661,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.Repositories
         /// <returns></returns>
         public IServiceCaller<IWorkflow> GetOrderFieldValuesServiceCaller(HiXObjectReference orderId, string view = null)
         {
-            return Factory.CreateObjectServiceCaller<IWorkflow, Workflow>(new GetOrderFieldsServiceCallDefinition(orderId, view));
+            return Factory.CreateObjectServiceCaller<IWorkflow, Models.Workflow>(new GetOrderFieldsServiceCallDefinition(orderId, view));
         }
 
         public IServiceCaller<IWorkflowNote> GetOrderNoteServiceCaller(HiXObjectReference workflowNoteId, string view = null)
@@ -671,8 +671,8 @@ namespace ZenreNor.Mobile.Modules.Workflow.Repositories
             // ArgumentException before any call is made.
             var orderType = workflowNoteId.ClassId switch
             {
-                ReservedClass.OrderCom_Notitie => null,
-                ReservedClass.OrderCom_NotitieDraft => "DraftOrderNote",
+                WorkflowContractConstants.OrderNote.ClassId => null,
+                WorkflowContractConstants.OrderNote.DraftClassId => "DraftOrderNote",
                 _ => throw new ArgumentException("ClassId unsupported", nameof(workflowNoteId)),
             };
             return Factory.CreateObjectServiceCaller<IWorkflowNote, WorkflowNote>(new GetOrderNoteServiceCallDefinition(workflowNoteId, orderType, view));
@@ -752,13 +752,13 @@ namespace ZenreNor.Mobile.Modules.Workflow.Repositories
         {
             // HiXObjectReference.Empty(ReservedClass.Ordercom_Order) instead of emptyOrderId is not allowed, because a EmptyHiXObjectReference is sent to the Platform which is not allowed.
 
-            var emptyOrderId = new HiXObjectReference(ReservedClass.Ordercom_Order);
+            var emptyOrderId = new HiXObjectReference(WorkflowContractConstants.Order.ClassId);
             // This only probes availability. The reference carries the global action class and no
             // code, so nothing is executed.
             var isDoGlobalActionAvailable =
-                await GetDoGlobalActionV2ServiceCaller(emptyOrderId, new HiXObjectReference(ReservedClass.Ordercom_Globact), null).IsAvailableAsync();
+                await GetDoGlobalActionV2ServiceCaller(emptyOrderId, new HiXObjectReference(WorkflowContractConstants.OrderGlobalAction.ClassId), null).IsAvailableAsync();
             var isDoTransitionAvailable =
-                await GetDoTransitionServiceCaller(emptyOrderId, null, null).IsAvailableAsync();
+                await GetDoTransitionServiceCaller(emptyOrderId, (HiXObjectReference)null, null).IsAvailableAsync();
 
             return isDoGlobalActionAvailable && isDoTransitionAvailable;
         }
@@ -767,7 +767,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.Repositories
         {
             // The class-only order reference and null view serve just to build a probe for
             // availability.
-            var definition = new GetSearchablePhysiciansLookupServiceCallDefinition(new HiXObjectReference(ReservedClass.Ordercom_Order), null);
+            var definition = new GetSearchablePhysiciansLookupServiceCallDefinition(new HiXObjectReference(WorkflowContractConstants.Order.ClassId), null);
             return await Factory.CreateCollectionServiceCaller<IObjectModel, ObjectModel>(definition).IsAvailableAsync();
         }
 
@@ -775,8 +775,8 @@ namespace ZenreNor.Mobile.Modules.Workflow.Repositories
         {
             // Class-only references for the order and activity are used purely to probe
             // availability.
-            var definition = new GetSearchablePreparedRecipientsLookupServiceCallDefinition(new HiXObjectReference(ReservedClass.Ordercom_Order),
-                new HiXObjectReference(ReservedClass.OrderCom_Handeling));
+            var definition = new GetSearchablePreparedRecipientsLookupServiceCallDefinition(new HiXObjectReference(WorkflowContractConstants.Order.ClassId),
+                new HiXObjectReference(WorkflowContractConstants.OrderActivity.ClassId));
             return await Factory.CreateCollectionServiceCaller<IPreparedRecipient, PreparedRecipient>(definition).IsAvailableAsync();
         }
 

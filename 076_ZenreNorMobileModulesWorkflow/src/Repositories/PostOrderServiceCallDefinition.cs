@@ -33,7 +33,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.Repositories
         /// </summary>
         protected override async Task<OrderModel> ExecuteCallAsync(ServiceCallContext context)
         {
-            var viewOptions = CreateViewOptions(context, dataOptions: ZenreNor.PlatformServices.Shared.Protocol.ServiceDataOptions.ViewDependent);
+            var viewOptions = CreateViewOptions(context, serviceDataOptions: ZenreNor.PlatformServices.Shared.Protocol.ServiceDataOptions.ViewDependent);
             return await GetService(context).PostOrderAsync(order.DataSource, viewOptions);
         }
     }

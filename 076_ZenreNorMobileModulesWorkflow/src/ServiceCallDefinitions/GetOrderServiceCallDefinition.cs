@@ -4,7 +4,6 @@ using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Data.Has;
 using ZenreNor.Mobile.Modules.Patient.Publics.Entities;
-using ZenreNor.Mobile.Modules.SystemResources.Publics.CacheInputs;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using ZenreNor.PlatformServices.Workflow.Contracts;
 

@@ -7,7 +7,7 @@ using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Data.Cache;
 using ZenreNor.Mobile.Core.Data.Has;
 using ZenreNor.Mobile.Modules.Patient.Publics.Entities;
-using ZenreNor.Mobile.Modules.Workflow.Constants;
+using static ZenreNor.Mobile.Modules.Workflow.Constants;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using ZenreNor.PlatformServices.Shared.Protocol.Filters;
 using ZenreNor.PlatformServices.Workflow.Contracts;

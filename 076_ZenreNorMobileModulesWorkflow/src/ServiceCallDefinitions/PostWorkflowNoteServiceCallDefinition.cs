@@ -43,7 +43,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.ServiceCallDefinitions
         {
             // Passed by name so only the view is overridden, leaving the other options at their
             // defaults.
-            var options = CreateViewOptions(context, view: _view);
+            var options = CreateViewOptions(context, viewName: _view);
 
             return await GetService(context).UpdateOrderNoteAsync(_workflowNoteId, _noteText, options);
         }

@@ -1,6 +1,6 @@
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Data.Has;
-using ZenreNor.Mobile.Modules.Workflow.Constants;
+using static ZenreNor.Mobile.Modules.Workflow.Constants;
 using ZenreNor.Mobile.Modules.Workflow.Models;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using ZenreNor.PlatformServices.Workflow.Contracts;

@@ -1,11 +1,10 @@
 using System.Threading.Tasks;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Data.Has;
-using ZenreNor.Mobile.Modules.Workflow.Attributes;
 using ZenreNor.Mobile.Modules.Workflow.Models;
 using ZenreNor.PlatformServices.Workflow.Contracts;
 using ZenreNor.PlatformServices.Workflow.Contracts.Models;
-using ZenreNor.Mobile.Modules.Workflow.Constants;
+using static ZenreNor.Mobile.Modules.Workflow.Constants;
 
 namespace ZenreNor.Mobile.Modules.Workflow.ServiceCallDefinitions
 {

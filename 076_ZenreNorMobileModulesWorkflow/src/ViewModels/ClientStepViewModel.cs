@@ -127,7 +127,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.ViewModels
 			{
 				switch (progress)
 				{
-					case ElementProgress.Finished:
+					case ElementProgress.Completed:
 						// A finished element commits the whole step and closes it, not just that
 						// element.
 						await CommitAndCloseAsync().WithActivityIndicatorAsync(this);
@@ -266,7 +266,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.ViewModels
 				{
 					// Any element whose result is not a PostValue aborts the whole commit result,
 					// including elements that are committed but null.
-					throw new WorkflowException(_workflow, "Unexpected result value for element " + r.Element.ObjectId.ObjectIds[0]);
+					throw new WorkflowException(_workflow, "Unexpected result value for element " + r.Element.ObjectId.ObjectIds[0], null);
 				}
 			}
 

@@ -7,10 +7,8 @@ using System.Windows.Input;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Commands;
 using ZenreNor.Mobile.Core.Data;
-using ZenreNor.Mobile.Core.Infrastructure.Navigation;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Core.Services;
-using ZenreNor.Mobile.Core.Unity;
 using ZenreNor.Mobile.Modules.Workflow.Models;
 using ZenreNor.Mobile.Modules.Workflow.Publics.Models;
 using ZenreNor.Mobile.Modules.Workflow.Publics.ViewModels;
@@ -97,7 +95,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.ViewModels
 
             // Must be known before the wrappers initialize, because each wrapper is handed this
             // flag just before its own InitializeAsync runs.
-            HasCallsToSetRecurrencePattern = await OrderDefinitionRepository.Instance.GetRecurrencePatternDefinitionsServiceCaller().IsAvailableAsync();
+            HasCallsToSetRecurrencePattern = await OrderDefinitionRepository.Instance.GetRecurrencePatternDefinitionsServiceCaller(null).IsAvailableAsync();
             InitializeSimpleOrderItems();
             foreach (var simpleOrderItemWrapper in SimpleOrderItemWrappers)
             {

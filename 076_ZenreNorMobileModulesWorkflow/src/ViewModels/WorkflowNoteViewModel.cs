@@ -2,7 +2,6 @@ using System.Threading.Tasks;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Mvvm;
-using ZenreNor.Mobile.Core.Unity;
 using ZenreNor.Mobile.Modules.Workflow.Publics.Models;
 using ZenreNor.Mobile.Modules.Workflow.Publics.Repositories;
 using ZenreNor.Mobile.Modules.Workflow.Publics.ViewModels;

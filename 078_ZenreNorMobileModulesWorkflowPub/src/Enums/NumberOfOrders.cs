@@ -8,5 +8,6 @@ namespace ZenreNor.Mobile.Modules.Workflow.Publics.Enums
         All = 0,
         Five = 5,
         Ten = 10,
+        Unknown = -1,
     }
 }

@@ -19,7 +19,11 @@ namespace ZenreNor.Mobile.Modules.Workflow.Publics.Models
         DateTime,
         Time,
         Memo,
-        Unsupported
+        Unsupported,
+        Handeling,
+        Calculated,
+        SystemCapability,
+        CommandButton
     }
     /// <summary>
     /// Represents a WorkflowOrderField.

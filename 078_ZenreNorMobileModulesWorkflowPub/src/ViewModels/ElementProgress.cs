@@ -18,6 +18,16 @@ namespace ZenreNor.Mobile.Modules.Workflow.Publics.ViewModels
         /// <summary>
         /// Optie om aan te geven dat een workflow element (nog) niet gestart is.
         /// </summary>
-        NotStarted
+        NotStarted,
+
+        /// <summary>
+        /// Optie om aan te geven dat de status van een workflow element onbekend is.
+        /// </summary>
+        Unknown,
+
+        /// <summary>
+        /// Optie om aan te geven dat een workflow element gestart is.
+        /// </summary>
+        Started
     }
 }

@@ -51,7 +51,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.Models.LookupProviders
 		public override async Task<IEnumerable<IObjectModel>> FetchLookupCollection()
 		{
 			// Runs the pager built in the constructor and returns only its first result set.
-			PagerResult<IEnumerable<IObjectModel>> results = await ServiceCaller.ExecuteAsync();
+			ServiceCallResult<IEnumerable<IObjectModel>> results = await ServiceCaller.ExecuteAsync();
 			return results.Result;
 		}
 	}

@@ -48,7 +48,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.Models.LookupProviders
 		}
 		public override async Task<IEnumerable<IObjectModel>> FetchLookupCollection()
 		{
-			PagerResult<IEnumerable<IObjectModel>> results = await ServiceCaller.ExecuteAsync();
+			ServiceCallResult<IEnumerable<IObjectModel>> results = await ServiceCaller.ExecuteAsync();
 			return results.Result;
 		}
 	}

@@ -36,7 +36,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.Models.LookupProviders
 			// The pager is rebuilt on every fetch, so each call starts a fresh query instead of
 			// reusing a spent or paged one.
 			SetServiceCaller();
-			PagerResult<IEnumerable<IObjectModel>> results = await ServiceCaller.ExecuteAsync();
+			ServiceCallResult<IEnumerable<IObjectModel>> results = await ServiceCaller.ExecuteAsync();
 			return results.Result;
 		}
 

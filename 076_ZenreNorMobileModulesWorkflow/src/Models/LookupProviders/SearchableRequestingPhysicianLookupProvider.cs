@@ -33,7 +33,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.Models.LookupProviders
 		{
 			// A new pager per call keeps each search from continuing a previous query's paging.
 			SetServiceCaller();
-			PagerResult<IEnumerable<IObjectModel>> results = await ServiceCaller.ExecuteAsync();
+			ServiceCallResult<IEnumerable<IObjectModel>> results = await ServiceCaller.ExecuteAsync();
 			return results.Result;
 		}
 

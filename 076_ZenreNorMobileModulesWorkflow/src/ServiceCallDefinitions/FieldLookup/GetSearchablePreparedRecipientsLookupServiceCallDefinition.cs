@@ -2,6 +2,7 @@ using System;
 using System.Threading.Tasks;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Data.Has;
+using Has = ZenreNor.Mobile.Core.Data.Has;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using ZenreNor.PlatformServices.Workflow.Contracts;
 

@@ -1,4 +1,5 @@
 using ZenreNor.Mobile.Core.Data.Has;
+using Has = ZenreNor.Mobile.Core.Data.Has;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using ZenreNor.PlatformServices.Shared.Protocol.Filters;
 using ZenreNor.PlatformServices.Workflow.Contracts;
@@ -29,7 +30,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.ServiceCallDefinitions.FieldLookup
 			{
 				Filters =
 				{
-					new FilterExpression("Artscode", FilterOperator.Equals, new FilterStringValue(_specificItem.ObjectIds[0]))
+					new FilterExpression("Artscode", FilterOperator.Equal, new FilterStringValue(_specificItem.ObjectIds[0]))
 				}
 			};
 		}

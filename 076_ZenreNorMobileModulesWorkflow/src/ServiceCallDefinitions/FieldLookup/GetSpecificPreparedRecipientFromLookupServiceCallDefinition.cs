@@ -1,4 +1,5 @@
 using ZenreNor.Mobile.Core.Data.Has;
+using Has = ZenreNor.Mobile.Core.Data.Has;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using ZenreNor.PlatformServices.Shared.Protocol.Filters;
 using ZenreNor.PlatformServices.Workflow.Contracts;
@@ -35,8 +36,8 @@ namespace ZenreNor.Mobile.Modules.Workflow.ServiceCallDefinitions.FieldLookup
 
 			// The specific item is a composite reference: ObjectIds[0] holds the user id and
 			// ObjectIds[1] the role id, so it needs at least two ids or indexing throws.
-			var filterUserId = new FilterExpression("UserId", FilterOperator.Equals, new FilterStringValue(_specificItem.ObjectIds[0]));
-			var filterRoleId = new FilterExpression("RoleId", FilterOperator.Equals, new FilterStringValue(_specificItem.ObjectIds[1]));
+			var filterUserId = new FilterExpression("UserId", FilterOperator.Equal, new FilterStringValue(_specificItem.ObjectIds[0]));
+			var filterRoleId = new FilterExpression("RoleId", FilterOperator.Equal, new FilterStringValue(_specificItem.ObjectIds[1]));
 
 			filters.Filters.Add(filterUserId);			
 			filters.Filters.Add(filterRoleId);

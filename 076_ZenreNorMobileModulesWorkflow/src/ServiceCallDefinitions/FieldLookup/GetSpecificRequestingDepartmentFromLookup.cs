@@ -1,4 +1,5 @@
 using ZenreNor.Mobile.Core.Data.Has;
+using Has = ZenreNor.Mobile.Core.Data.Has;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using ZenreNor.PlatformServices.Shared.Protocol.Filters;
 using ZenreNor.PlatformServices.Workflow.Contracts;
@@ -38,7 +39,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.ServiceCallDefinitions.FieldLookup
 			{
 				Filters =
 				{
-					new FilterExpression(IdFieldName, FilterOperator.Equals, new FilterStringValue(_specificItem.ObjectIds[0]))
+					new FilterExpression(IdFieldName, FilterOperator.Equal, new FilterStringValue(_specificItem.ObjectIds[0]))
 				}
 			};
 		}

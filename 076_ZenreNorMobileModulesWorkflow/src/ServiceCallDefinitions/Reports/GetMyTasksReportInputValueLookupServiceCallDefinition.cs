@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using ZenreNor.Mobile.Core.Data;
-using ZenreNor.Mobile.Core.Data.Data;
 using ZenreNor.Mobile.Core.Data.Has;
-using ZenreNor.Mobile.Core.Data.Paging;
 using ZenreNor.Mobile.Modules.ReportGenerator.Publics.Models;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using ZenreNor.PlatformServices.Workflow.Contracts;
@@ -47,7 +45,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.ServiceCallDefinitions.Reports
         {
             // The view path is built from the input's class id, so each class needs its own view
             // under Lookup.
-            var queryOptions = CreateQueryOptions(context, view: $@"Lookup/{_inputValue.ClassId}");
+            var queryOptions = CreateQueryOptions(context, viewName: $@"Lookup/{_inputValue.ClassId}");
             var service = GetService(context);
             // An empty dictionary is always passed here, so no values of other inputs affect this
             // lookup.

@@ -2,7 +2,6 @@ using System.Threading.Tasks;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Data.Has;
-using ZenreNor.Mobile.Core.Data.Paging;
 using ZenreNor.Mobile.Modules.Workflow.Publics.Enums;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using ZenreNor.PlatformServices.Workflow.Contracts;
@@ -62,7 +61,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.ServiceCallDefinitions.Widgets
         protected override async Task<ExchangeCollection> ExecuteCallAsync(ServiceCallContext context)
         {
             var service = GetService(context);
-            var serviceQueryOptions = CreateQueryOptions(context, view: _view);
+            var serviceQueryOptions = CreateQueryOptions(context, viewName: _view);
             // The filter flags and the id collections are sent as given. The server applies the
             // filtering.
             var result = await service.GetOrdersForOrdersPerPatientWidgetAsync(_linkedObjectId, _orderIds, _reportId, _filterLinkedObject, _onlyMyTasks, _specialismIds, serviceQueryOptions);

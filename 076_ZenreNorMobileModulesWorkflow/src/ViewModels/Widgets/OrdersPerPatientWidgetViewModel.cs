@@ -83,7 +83,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.ViewModels.Widgets
     {
       // All filters are passed unchanged to the repository, which builds the report filter and
       // applies the per state limit from _numberOfOrders.
-      IServiceCaller<IEnumerable<IOrder>> ordersPerPatienWidgetServiceCaller = OrderRepository.Instance.GetOrdersForOrdersPerPatientWidgetServiceCaller(_linkedObjectId, _orderIds, _reportId, _filterLinkedObject, _onlyMyTasks, _specialismIds, _numberOfOrders);
+      IPager<IEnumerable<IOrder>> ordersPerPatienWidgetServiceCaller = OrderRepository.Instance.GetOrdersForOrdersPerPatientWidgetServiceCaller(_linkedObjectId, _orderIds, _reportId, _filterLinkedObject, _onlyMyTasks, _specialismIds, _numberOfOrders);
       // Wrapped in a completed task because creating the caller is synchronous; the call itself
       // runs when the provider executes it.
       return Task.FromResult(DataProvider.CreateWithServiceCallerStatus(ordersPerPatienWidgetServiceCaller));
