@@ -67,7 +67,7 @@ namespace ZenreNor.Mobile.Modules.Dossier.Controllers {
         /// </summary>
         /// <returns>The patient subdossier.</returns>
         private async Task<IPatientSubDossierResult> GetSingleActivePatientRecordAsync() {
-            var patientSubdossierResult = (IPatientSubDossierResult)new PatientSubDossierResult();
+            var patientSubdossierResult = new PatientSubDossierResult();
             var serviceCaller = DossierRepository.Instance.GetSingleActivePatientRecordServiceCaller();
             // When the service is unavailable, the result carries an error message and no
             // subdossier instead of throwing.
@@ -75,8 +75,8 @@ namespace ZenreNor.Mobile.Modules.Dossier.Controllers {
                 var result = await serviceCaller.ExecuteAsync();
                 patientSubdossierResult.SetPatientSubDossier(result);
             } else {
-                patientSubdossierResult.ErrorMessage = ResourceService.GetResource(ResourceKeys.DossierResources,
-                                                                          ResourceKeys.DossierResourceKeys.CouldNotRetrievePatientRecord);
+                patientSubdossierResult.ErrorMessage = ResourceService.GetResource("Dossier",
+                                                                          "CouldNotRetrievePatientRecord");
             }
             return patientSubdossierResult;
         }

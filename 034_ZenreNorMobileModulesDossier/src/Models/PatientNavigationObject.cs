@@ -2,6 +2,7 @@ using System;
 using ZenreNor.Mobile.Core.Models;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Modules.Dossier.Publics.Models;
+using ZenreNor.Mobile.Modules.Patient.Publics.Models;
 
 namespace ZenreNor.Mobile.Modules.Dossier.Models
 {

@@ -23,7 +23,7 @@ namespace ZenreNor.Mobile.Modules.Dossier.ServiceCallDefinitions
         protected override async Task<ExchangeObjectWithStatus<HomecareTreatmentLimitationsRetrievalStatus>> ExecuteCallAsync(ServiceCallContext context)
         {
             // Only data options are set, so the default template and view are used.
-            var viewOptions = CreateViewOptions(context, dataOptions: ServiceDataOptions.ProcessResults);
+            var viewOptions = CreateViewOptions(context, serviceDataOptions: ServiceDataOptions.ProcessResults);
             // Runs live during offline mode. The status tells callers how the retrieval went
             // alongside the limitations object.
             return await GetService(context).GetHomecareTreatmentLimitationsForPatientWithStatusAsync(viewOptions);

@@ -23,7 +23,7 @@ namespace ZenreNor.Mobile.Modules.Dossier.ServiceCallDefinitions
         protected override async Task<ExchangeObjectWithStatus<PatientRecordRetrievalStatus>> ExecuteCallAsync(ServiceCallContext context)
         {
             // Only data options are given, so the service's default template and view apply.
-            var viewOptions = CreateViewOptions(context, dataOptions: ServiceDataOptions.ProcessResults);
+            var viewOptions = CreateViewOptions(context, serviceDataOptions: ServiceDataOptions.ProcessResults);
             // The result carries a retrieval status next to the object, so callers can tell the
             // different outcomes apart. The call runs live even in offline mode.
             return await GetService(context).GetSingleActivePatientRecordAsync(viewOptions);

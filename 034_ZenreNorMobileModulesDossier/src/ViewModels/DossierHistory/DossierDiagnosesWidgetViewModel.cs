@@ -5,7 +5,6 @@ using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Extensions;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Core.Services.Interface;
-using ZenreNor.Mobile.Core.Tracika;
 using ZenreNor.Mobile.Modules.Dossier.Models;
 using ZenreNor.Mobile.Modules.Dossier.Publics.Repositories;
 using ZenreNor.Mobile.Modules.Dossier.Repositories;

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using ZenreNor.Mobile.Core.Commands;
+using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Filtering;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Modules.Dossier.Models;

@@ -8,12 +8,14 @@ using ZenreNor.Mobile.Core.Extensions;
 using ZenreNor.Mobile.Core.Filtering;
 using ZenreNor.Mobile.Core.Models;
 using ZenreNor.Mobile.Core.Mvvm;
+using ZenreNor.Mobile.Modules.Admittance.Classes;
 using ZenreNor.Mobile.Modules.Dossier.Classes;
 using ZenreNor.Mobile.Modules.Dossier.Messages;
 using ZenreNor.Mobile.Modules.Dossier.Models.Workspace;
 using ZenreNor.Mobile.Modules.Dossier.Repositories;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using ZenreNor.PlatformServices.Shared.Protocol.Filters;
+using ZenreNor.MacAllan;
 
 namespace ZenreNor.Mobile.Modules.Dossier.ViewModels.Workspace
 {
