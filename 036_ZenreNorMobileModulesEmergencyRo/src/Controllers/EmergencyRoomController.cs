@@ -1,5 +1,4 @@
 using ZenreNor.MacAllan;
-using ZenreNor.MacAllan.Execution;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Modules.EmergencyRoom.Publics.Views;

@@ -27,7 +27,7 @@ namespace ZenreNor.Mobile.Modules.EmergencyRoom.Models
         public const string StatusesFilterId = "Statuses";
         public IObjectModel DefaultLocation;
         public List<object> DefaultSpecialisms;
-        private readonly FilterData _filterData;
+        private readonly IFilterData _filterData;
         private IObjectModel _selectedLocations;
         private HiXObjectReference _locationId;
         private ObservableCollection<object> _selectedSpecialisms;
@@ -41,7 +41,7 @@ namespace ZenreNor.Mobile.Modules.EmergencyRoom.Models
         /// The defaults are read first so that later filter updates can fall back to them; the
         /// selections are then rebuilt from whatever ids were set beforehand.
         /// </summary>
-        public RegistrationFilter(FilterData data)
+        public RegistrationFilter(IFilterData data)
         {
             _filterData = data;
             SetDefaultLocation();
@@ -389,7 +389,7 @@ namespace ZenreNor.Mobile.Modules.EmergencyRoom.Models
             {
                 // Only the first specialism whose code matches is selected, and it replaces any
                 // earlier specialism selection.
-                if (ObjectModel.For(allFilter.DataSource) is ISpecialism specialism && specialism.Code == practitioner.SpecialismCode)
+                if (ObjectModel.For((ExchangeObject)allFilter.DataSource) is ISpecialism specialism && specialism.Code == practitioner.SpecialismCode)
                 {
                     specialismFilter.SelectedObject = new List<object>{allFilter};
                     break;

@@ -12,5 +12,6 @@ namespace ZenreNor.Mobile.Modules.NodeTree.ServiceCallDefinitions
         /// Search calls use this data template name for their paged results.
         /// </summary>
         protected const string DataTemplate = "SearchNodesTemplate";
+        protected const string SearchNodesTemplate = DataTemplate;
     }
 }

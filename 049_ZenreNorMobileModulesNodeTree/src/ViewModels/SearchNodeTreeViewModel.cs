@@ -3,7 +3,6 @@ using ZenreNor.Mobile.Core.Commands;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Extensions;
 using ZenreNor.Mobile.Core.Mvvm;
-using ZenreNor.Mobile.Core.Strings;
 using ZenreNor.Mobile.Modules.NodeTree.Publics.Models;
 using ZenreNor.Mobile.Modules.NodeTree.Publics.Utilities;
 using System;
