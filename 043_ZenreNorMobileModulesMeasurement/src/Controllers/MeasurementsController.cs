@@ -83,10 +83,9 @@ namespace ZenreNor.Mobile.Modules.Measurements.Controllers
 		/// </summary>
 		public ShowViewResult TabularOverview(IPatientInfo patient)
 		{
-			// The path is a literal, not nameof, because the method is named
-			// TabularOverviewViewAsync; renaming either side breaks the route unless the routing
-			// strips the Async suffix.
-			return new ShowViewResult(Name + "/TabularOverviewView", patient);
+			// The route names the view action by its method name, Async suffix included: the
+			// routing matches method names exactly.
+			return new ShowViewResult(Name + "/" + nameof(TabularOverviewViewAsync), patient);
 		}
 	}
 }

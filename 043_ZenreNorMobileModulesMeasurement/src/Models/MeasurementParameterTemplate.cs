@@ -11,7 +11,7 @@ namespace ZenreNor.Mobile.Modules.Measurements.Models
     /// ExchangeObject model representing a measurement parameterTemplate
     /// </summary>
     [Model("METINGEN_METPARSJA")]
-    public class MeasurementParameterTemplate : ObjectModel, IMeasurementParameterTemplate
+    public class MeasurementParameterTemplate : ObjectModel, IMeasurementParameterTemplate, IEnumerable<IParameterValueExtended>
     {
         public MeasurementParameterTemplate(ExchangeObject dataSource) : base(dataSource)
         {

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Commands;
 using ZenreNor.Mobile.Core.Services.Interface;
-using ZenreNor.Mobile.Core.Workflow;
 using ZenreNor.Mobile.Modules.Measurements.Publics;
 using ZenreNor.Mobile.Modules.Measurements.Publics.Models;
 using ZenreNor.Mobile.Modules.DDR.Publics.Models;

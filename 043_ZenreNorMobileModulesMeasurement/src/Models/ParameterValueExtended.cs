@@ -6,6 +6,7 @@ using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Modules.DDR.Publics.Models;
 using ZenreNor.Mobile.Modules.Measurements.Publics.Enumerations;
 using ZenreNor.Mobile.Modules.Measurements.Publics.Models;
+using ZenreNor.Mobile.Modules.Measurements.Publics.ViewModelFields;
 using ZenreNor.PlatformServices.Measurements.Contracts;
 using ZenreNor.PlatformServices.Shared.Protocol;
 

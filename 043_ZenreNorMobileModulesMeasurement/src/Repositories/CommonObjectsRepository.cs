@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ZenreNor.Mac.CommonObjects.Exchange;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Modules.Measurements.Models;
 using ZenreNor.Mobile.Modules.Measurements.Publics.Models;

@@ -4,7 +4,6 @@ using ZenreNor.Mobile.Core.Data.Has;
 using ZenreNor.PlatformServices.Measurements.Contracts;
 using ZenreNor.PlatformServices.Measurements.Contracts.PostObjects;
 using ZenreNor.PlatformServices.Shared.Protocol;
-using static ZenreNor.PlatformServices.Measurements.Contracts.MeasurementClassId;
 
 namespace ZenreNor.Mobile.Modules.Measurements.ServiceCallDefinitions
 {

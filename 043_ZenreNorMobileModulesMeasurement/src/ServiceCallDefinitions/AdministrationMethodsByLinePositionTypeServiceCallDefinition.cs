@@ -2,12 +2,10 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Data.Has;
-using ZenreNor.Mobile.Modules.Measurements.CodeExchange;
 using ZenreNor.Mobile.Modules.Measurements.Publics.HasOptions;
 using ZenreNor.PlatformServices.Measurements.Contracts;
 using ZenreNor.PlatformServices.Measurements.Contracts.Enums;
 using ZenreNor.PlatformServices.Shared.Protocol;
-using DataAccessor = ZenreNor.Mobile.Core.Data.DataAccessor;
 
 namespace ZenreNor.Mobile.Modules.Measurements.ServiceCallDefinitions
 {

@@ -6,7 +6,6 @@ using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.Measurements.Publics.Models;
 using ZenreNor.PlatformServices.Measurements.Contracts;
 using ZenreNor.PlatformServices.Shared.Protocol;
-using static ZenreNor.PlatformServices.Measurements.Contracts.MeasurementClassId;
 
 namespace ZenreNor.Mobile.Modules.Measurements.ServiceCallDefinitions
 {

@@ -7,7 +7,6 @@ using ZenreNor.Mobile.Core.Models;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Core.Navigation;
 using ZenreNor.Mobile.Core.Services;
-using ZenreNor.Mobile.Core.StatesHandling;
 using ZenreNor.Mobile.Modules.DDR.Publics.Models;
 using ZenreNor.Mobile.Modules.Measurements.Models;
 using ZenreNor.Mobile.Modules.Measurements.Publics.HasOptions;

@@ -2,7 +2,7 @@ using ZenreNor.MacAllan;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Modules.Measurements.Models;
 using ZenreNor.Mobile.Modules.Measurements.Publics.Models;
-using ZenreNor.PlatformServices.Shared.SharedConstants;
+using static ZenreNor.PlatformServices.Shared.SharedConstants;
 using System.Threading.Tasks;
 
 namespace ZenreNor.Mobile.Modules.Measurements.ViewModels

@@ -297,8 +297,8 @@ namespace ZenreNor.Mobile.Modules.Measurements.ViewModels
         /// </summary>
         private IServiceCaller<IEnumerable<IInputTemplate>> GetInputTemplatesServiceCaller()
         {
-            return CommonObjectsRepository.GetInputTemplatesServiceCaller(descriptionFields: ApplicationInfo.ApplicationViewFolder + ViewConstants.InputTemplateDescription,
-                                                                          sortParameters: new[] { new SortOption("UitgebreideOmschrijving", SortDirection.Ascending) });
+            return CommonObjectsRepository.GetInputTemplatesServiceCaller(viewName: ApplicationInfo.ApplicationViewFolder + ViewConstants.InputTemplateDescription,
+                                                                          sortOptions: new[] { new SortOption("UitgebreideOmschrijving", SortDirection.Ascending) });
         }
 
         /// <summary>
@@ -309,8 +309,8 @@ namespace ZenreNor.Mobile.Modules.Measurements.ViewModels
         {
             return FluidRepository.GetFluidAdministrationTypesForInputTemplatesServiceCaller(_admittanceReference,
                                                                                              inputTemplateIds,
-                                                                                             descriptionFields: ApplicationInfo.ApplicationViewFolder + ViewConstants.FluidAdministrationTypeDescription,
-                                                                                             sortParameters: new[] { new SortOption("Omschrijving", SortDirection.Ascending) });
+                                                                                             viewName: ApplicationInfo.ApplicationViewFolder + ViewConstants.FluidAdministrationTypeDescription,
+                                                                                             sortOptions: new[] { new SortOption("Omschrijving", SortDirection.Ascending) });
         }
 
         /// <summary>
@@ -323,8 +323,8 @@ namespace ZenreNor.Mobile.Modules.Measurements.ViewModels
             return FluidRepository.GetFluidAdministrationDefinitionsServiceCaller(_admittanceReference,
                                                                                   _inputTemplateIds,
                                                                                   _fluidAdministrationTypeId,
-                                                                                  descriptionFields: ApplicationInfo.ApplicationViewFolder + ViewConstants.FluidAdministrationDefinitionDescription,
-                                                                                  sortParameters: new[] { new SortOption("Omschrijving", SortDirection.Ascending) });
+                                                                                  viewName: ApplicationInfo.ApplicationViewFolder + ViewConstants.FluidAdministrationDefinitionDescription,
+                                                                                  sortOptions: new[] { new SortOption("Omschrijving", SortDirection.Ascending) });
         }
 
         /// <summary>

@@ -68,13 +68,13 @@ namespace ZenreNor.Mobile.Modules.Measurements.ViewModels
 			{
 				// The versioned lookup passes view names from the newest variant to the oldest.
 				// Only the newest one asks for the available-methods description.
-				var administrationDefinitionResult = await FluidRepository
+				var administrationDefinitionResult = await (await FluidRepository
 					.GetVersionedAdministrationDefinitionServiceCaller(
 						fluidAdministrationDefinition.ObjectId,
 						("InputEditFluidAdministration3", ApplicationInfo.ApplicationViewFolder + "FluidAdministrationDefinitionAvailableMethodsDescriptions"),
 						("InputEditFluidAdministration2", null),
 						("InputEditFluidAdministration", null)
-					)
+					))
 					.ExecuteAsync()
 					.WithActivityIndicatorAsync(this);
 
@@ -92,8 +92,8 @@ namespace ZenreNor.Mobile.Modules.Measurements.ViewModels
 						// A new region view model is built for each pick, so earlier entries are
 						// dropped.
 						FluidAdministrationRegionViewViewModelPair = 
-							await "FluidAdministration/RegisterRegionView"
-								.ExecuteAsync<IViewViewModelPair>(administrationDefinitionResult.Result, _admittanceReference);
+							await ActionLink.ExecuteAsync<IViewViewModelPair>("FluidAdministration/RegisterRegionView",
+								administrationDefinitionResult.Result, _admittanceReference);
 						AdministrationInputVisible = true;
 					}
 				}
@@ -113,8 +113,8 @@ namespace ZenreNor.Mobile.Modules.Measurements.ViewModels
 
 		private async Task ExecuteSearchDefinitionCommand(object arg)
 		{
-			var administrationDefinition = await $"FluidAdministrationDefinition/Search"
-				.ExecuteAsync<IFluidAdministrationDefinition>(_admittanceReference);
+			var administrationDefinition = await ActionLink.ExecuteAsync<IFluidAdministrationDefinition>($"FluidAdministrationDefinition/Search",
+				_admittanceReference);
 			
 			if (administrationDefinition != null)
 			{
@@ -231,7 +231,7 @@ namespace ZenreNor.Mobile.Modules.Measurements.ViewModels
 		{
 			// Set to Invalid before the await, so AdmittanceExists reads true during the lookup.
 			_admittanceReference = HiXObjectReference.Invalid;
-			_admittanceReference = await "Admittance/CurrentAdmittanceReferenceForPatient".ExecuteAsync<HiXObjectReference>(Patient);
+			_admittanceReference = await ActionLink.ExecuteAsync<HiXObjectReference>("Admittance/CurrentAdmittanceReferenceForPatient", Patient);
 			RaisePropertyChanged(() => AdmittanceExists);
 
 			// When there is no admittance, no definitions are loaded and the list stays null.
@@ -290,7 +290,7 @@ namespace ZenreNor.Mobile.Modules.Measurements.ViewModels
 				// administration.
 				if (questionnaireProvider.LinkedQuestionnaires.Any())
 				{
-					await "FluidAdministration/OpenQuestionnairesList".ExecuteAsync<bool>(sessionFluidAdministration);
+					await ActionLink.ExecuteAsync<bool>("FluidAdministration/OpenQuestionnairesList", sessionFluidAdministration);
 				}
 			}
 			await base.CommitAsync(e);

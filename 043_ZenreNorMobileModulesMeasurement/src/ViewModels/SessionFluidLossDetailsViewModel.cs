@@ -2,7 +2,7 @@ using System;
 using System.Threading.Tasks;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Modules.Measurements.Publics.Models;
-using ZenreNor.PlatformServices.Shared.SharedConstants;
+using static ZenreNor.PlatformServices.Shared.SharedConstants;
 using ZenreNor.MacAllan;
 
 namespace ZenreNor.Mobile.Modules.Measurements.ViewModels

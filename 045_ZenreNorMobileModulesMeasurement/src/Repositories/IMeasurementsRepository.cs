@@ -50,7 +50,7 @@ namespace ZenreNor.Mobile.Modules.Measurements.Publics.Repositories {
     /// <param name="dataTemplate">Datatemplate the parameter must use</param>
     /// <param name="view">View on the datatemplate</param>
     IServiceCaller<IHASMeasurements> GetAddMeasurementServiceCaller(HiXObjectReference templateId,
-      List<PostParameterValue> postValues, HiXObjectReference contextId, string dataTemplate, string view);
+      List<PostParameterValue> postValues, HiXObjectReference contextId, string dataTemplate = null, string view = null);
 
     /// <summary>
     /// Returns the measurements for the specified template as a tabular data object
@@ -81,7 +81,7 @@ namespace ZenreNor.Mobile.Modules.Measurements.Publics.Repositories {
     /// <param name="dataTemplate">Datatemplate the parameter must use</param>
     /// <param name="view">View on the datatemplate</param>
     IServiceCaller<IEnumerable<IMeasurementTemplateCollectionCombination>> GetOverviewTemplatesServiceCaller(
-      string dataTemplate, string view);
+      string dataTemplate, string view = null);
 
     /// <summary>
     /// Returns a <see cref="IParameterValue"/> provided a <see cref="IParameterObject"/> and a 

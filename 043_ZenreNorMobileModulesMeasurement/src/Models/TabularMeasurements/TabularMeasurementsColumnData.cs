@@ -6,7 +6,7 @@ using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Modules.Measurements.Extensions;
 using ZenreNor.Mobile.Modules.Measurements.Publics.Models.TabularMeasurements;
 using ZenreNor.PlatformServices.Shared.Protocol;
-using ZenreNor.PlatformServices.Shared.SharedConstants;
+using static ZenreNor.PlatformServices.Shared.SharedConstants;
 
 namespace ZenreNor.Mobile.Modules.Measurements.Models.TabularMeasurements
 {
