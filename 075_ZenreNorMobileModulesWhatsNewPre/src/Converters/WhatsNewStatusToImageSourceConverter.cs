@@ -12,12 +12,12 @@ namespace ZenreNor.Mobile.Modules.WhatsNew.Presentation.XF.Converters
             // The unboxing cast throws if value is null or is not a boxed WhatsNewStatus.
             WhatsNewStatus status = (WhatsNewStatus) value;
 
-            if (status == WhatsNewStatus.Followup)
+            if (status == WhatsNewStatus.FollowUp)
             {
                 // Each key must exist in the application resources, or the indexer throws.
                 return Application.Current.Resources["FollowupImageSource"];
             }
-            if (status == WhatsNewStatus.Done)
+            if (status == WhatsNewStatus.Approved)
             {
                 return Application.Current.Resources["DoneImageSource"];
             }

@@ -1,7 +1,6 @@
 using System;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Data;
-using ZenreNor.Mobile.Core.Models.Filtering;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.SystemResources.Publics.Repositories;
 using ZenreNor.Mobile.Modules.WhatsNew.Messages;

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Filtering;
-using ZenreNor.Mobile.Core.Models.Filter;
 using ZenreNor.Mobile.Modules.SystemResources.Publics.Models;
 using ZenreNor.Mobile.Modules.WhatsNew.Publics.Models;
 using ZenreNor.Mobile.Modules.WhatsNew.Repositories;

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Mvvm;
-using ZenreNor.Mobile.Core.Notifications.NotificationPopup.Model;
 using ZenreNor.Mobile.Core.Services;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.Lab.Publics.Models;
@@ -134,7 +133,7 @@ namespace ZenreNor.Mobile.Modules.WhatsNew.Models
         {
           var patient = (IObjectModel)this["Patient"].Value;
           // Built once on first access and then reused; a null "Patient" value makes this throw.
-          _patient = new WhatsNewPatient(patient.DataSource);
+          _patient = new WhatsNewPatient((ExchangeObject)patient.DataSource);
         }
         return _patient;
       }
@@ -147,7 +146,7 @@ namespace ZenreNor.Mobile.Modules.WhatsNew.Models
         if (_whatsNewSource == null)
         {
           var whatsNewSource = (IObjectModel)this["TypeObject"].Value;
-          _whatsNewSource = new WhatsNewSource(whatsNewSource.DataSource);
+          _whatsNewSource = new WhatsNewSource((ExchangeObject)whatsNewSource.DataSource);
         }
         return _whatsNewSource;
       }

@@ -41,7 +41,7 @@ namespace ZenreNor.Mobile.Modules.WhatsNew.Models
         if (_dossierInfoType == null)
         {
           var dossierInfoTyp = (IObjectModel)this["DossierInfoType"].Value;
-          _dossierInfoType = new DossierInfoType(dossierInfoTyp.DataSource);
+          _dossierInfoType = new DossierInfoType((ExchangeObject)dossierInfoTyp.DataSource);
         }
         return _dossierInfoType;
       }

@@ -34,7 +34,7 @@ namespace ZenreNor.Mobile.Modules.WhatsNew.Repositories
         /// </summary>
         public IServiceCaller<IEnumerable<IWhatsNewMessage>> GetMyMessages(DateTime fromDate, DateTime toDate, HiXCollectionReference physicianIds, HiXCollectionReference whatsNewSourceIds, HiXObjectReference clinicalPoliclinicalCode, Boolean onlyUnapproved)
         {
-			var serviceCallDefinition = new GetMyMessagesServiceCallDefinition(fromDate, toDate, physicianIds, whatsNewSourceIds, clinicalPoliclinicalCode, onlyUnapproved);
+			var serviceCallDefinition = new GetMyMessagesServiceCallDefinition(fromDate, toDate, physicianIds, whatsNewSourceIds, clinicalPoliclinicalCode, onlyUnapproved, null);
             return Factory.CreateCollectionServiceCaller<IWhatsNewMessage,WhatsNewMessage>(serviceCallDefinition);
         }
 
