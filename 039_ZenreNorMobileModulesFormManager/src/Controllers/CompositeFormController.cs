@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 
 using ZenreNor.MacAllan;
 using ZenreNor.Mobile.Core;
-using ZenreNor.Mobile.Core.Menu;
 using ZenreNor.Mobile.Core.Models;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Core.Services.Interface;
@@ -118,7 +117,7 @@ namespace ZenreNor.Mobile.Modules.FormManager.Controllers
         }
 
         /// <inheritdoc/>
-        protected override async Task<IEnumerable<MacAction>> GetDynamicActionsAsync()
+        protected internal override async Task<IEnumerable<MacAction>> GetDynamicActionsAsync()
         {
             var actions = new Collection<MacAction>();
 
@@ -133,7 +132,7 @@ namespace ZenreNor.Mobile.Modules.FormManager.Controllers
         }
 
         /// <inheritdoc/>
-        protected override async Task<MacAction> GetDynamicActionByNameAsync(string actionName)
+        protected internal override async Task<MacAction> GetDynamicActionByNameAsync(string actionName)
         {
             (string nameType, string nameValue) = ParseActionLinkName(actionName);
 

@@ -6,8 +6,6 @@ using ZenreNor.Mobile.Modules.FormManager.Publics.Models;
 using ZenreNor.Mobile.Modules.FormManager.Publics.Repositories;
 using ZenreNor.Mobile.Modules.FormManager.ServiceCallDefinitions;
 using ZenreNor.PlatformServices.FormManager.Contracts;
-using ZenreNor.PlatformServices.FormManager.Contracts.v3;
-using ZenreNor.PlatformServices.FormManager.Contracts.v6;
 using ZenreNor.PlatformServices.Shared.Protocol;
 
 namespace ZenreNor.Mobile.Modules.FormManager.Repositories

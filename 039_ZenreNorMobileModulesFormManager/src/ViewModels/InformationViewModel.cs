@@ -2,8 +2,6 @@ using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Commands;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.MacAllan;
-using ZenreNor.Mobile.Core.Actions.Interface;
-using ZenreNor.Mobile.Core.Dialog.Infrastructure;
 using ZenreNor.Mobile.Core.Services.Interface;
 
 namespace ZenreNor.Mobile.Modules.FormManager.ViewModels

@@ -2,7 +2,6 @@ using ZenreNor.MacAllan;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Core.Navigation;
-using ZenreNor.Mobile.Core.Utilities;
 using ZenreNor.Mobile.Modules.OR.Publics.Views;
 using ZenreNor.Mobile.Modules.OR.ViewModels;
 

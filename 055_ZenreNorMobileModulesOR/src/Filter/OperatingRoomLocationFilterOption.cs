@@ -5,6 +5,7 @@ using ZenreNor.Mobile.Modules.OR.Publics.Filter.Base;
 using ZenreNor.Mobile.Modules.OR.Publics.Models;
 using ZenreNor.Mobile.Modules.OR.Publics.Repositories;
 using ZenreNor.PlatformServices.Shared.Protocol.Filters;
+using System.Collections.Generic;
 using System.Threading.Tasks;
 
 namespace ZenreNor.Mobile.Modules.OR.Filter
@@ -33,6 +34,9 @@ namespace ZenreNor.Mobile.Modules.OR.Filter
 
         /// <inheritdoc />
         public override async Task<bool> IsFilterOptionActiveAsync() => await RepositoryService.GetRepository<IOperatingRoomRepository>().CanSurgeryScheduleForOperatingRoomLocationServiceCallerExecute(); 
+
+        /// <inheritdoc />
+        protected override bool IsFilterOptionChanged(List<object> initialValue, List<object> newValue) => !new HashSet<object>(initialValue ?? new List<object>()).SetEquals(newValue ?? new List<object>());
 
         /// <inheritdoc />
         protected override bool IsIdOfObject(IOperatingRoomLocation value, string id) => value.LocationId == id;

@@ -77,6 +77,6 @@ namespace ZenreNor.Mobile.Modules.OR.Models
         string IPatientDossier.Id => ((IPatientInfo)this).PatientNumber;
 
         /// <inheritdoc />
-        public HiXObjectReference GetObjectsProviderId() => new HiXObjectReference(SystemResourcesContants.ObjectsProviderClassId, OperatingRoomRepository.SurgeryScheduleClassId, ObjectId.ObjectIds[0]);
+        public HiXObjectReference GetObjectsProviderId() => new HiXObjectReference(SystemResourcesContants.ObjectsProviderClassId, new[] { OperatingRoomRepository.SurgeryScheduleClassId, ObjectId.ObjectIds[0] });
     }
 }

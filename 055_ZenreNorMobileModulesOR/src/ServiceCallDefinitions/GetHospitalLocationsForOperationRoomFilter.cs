@@ -9,6 +9,8 @@ namespace ZenreNor.Mobile.Modules.OR.ServiceCallDefinitions
     [RequiresHasOperation(typeof(IOperationRoomServiceAsync), nameof(IOperationRoomServiceAsync.GetHospitalLocationsForOperationRoomFilterAsync))]
     [RequiresHasDataTemplate("HospitalLocationTemplate")]
     internal sealed class GetHospitalLocationsForOperationRoomFilter : HasCollectionServiceCallDefinition<IOperationRoomServiceAsync> {
+        private const string DataTemplate = "HospitalLocationTemplate";
+
         protected override ClientActionHelperLevel Level => ClientActionHelperLevel.Institution;
         
         /// <summary>

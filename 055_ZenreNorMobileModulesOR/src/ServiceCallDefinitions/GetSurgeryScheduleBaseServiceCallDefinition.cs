@@ -15,6 +15,11 @@ namespace ZenreNor.Mobile.Modules.OR.ServiceCallDefinitions
     /// </summary>
     public abstract class GetSurgeryScheduleBaseServiceCallDefinition : HasPagedCollectionServiceCallDefinition<IOperationRoomServiceAsync>
     {
+        /// <summary>
+        /// Data template of the surgeries the schedule calls return.
+        /// </summary>
+        protected const string SurgeryTemplate = ORContractConstants.Surgery.DataTemplates.SurgeryTemplate;
+
         protected readonly DateTime _scheduleDate;
         protected readonly HiXObjectReference _specialistId;
         protected readonly HiXObjectReference _specialismId;

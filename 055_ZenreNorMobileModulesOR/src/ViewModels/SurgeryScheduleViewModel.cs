@@ -115,7 +115,7 @@ namespace ZenreNor.Mobile.Modules.OR.ViewModels
             await SurgeryScheduleFilter.LoadFilterDataAsync().WithActivityIndicatorAsync(this);
             await SurgeryScheduleFilter.SetupFilterAsync(filterGroup).WithActivityIndicatorAsync(this);
             // Starts on today; the display field supplies the previous/next day buttons.
-            _dateFilterOption = new DateFilterOption("Date", id: "", description: "", displayValue: DateDisplayValue, selectedObject: DateTime.Today, isDefaultValue: false, isAlwaysApplicable: false, isCheckedByDefault: true){};
+            _dateFilterOption = new DateFilterOption("Date", "", "", displayField: DateDisplayValue, selectedObject: DateTime.Today){};
             filterGroup.Add(_dateFilterOption);
             filtergroups.Add(filterGroup);
             FilterRootSource = filtergroups;
