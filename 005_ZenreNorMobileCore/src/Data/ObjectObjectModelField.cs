@@ -47,6 +47,11 @@ namespace ZenreNor.Mobile.Core.Data
         public override string Tooltip => DataSource.Tooltip;
 
         /// <summary>
+        /// The display value of the referenced object as the server sent it; the nested model itself has no display form.
+        /// </summary>
+        public override string DisplayValue => ValueFormatter.Format(DataSource.Value);
+
+        /// <summary>
         /// Returns the object id (a string), instead of the TModel object.
         /// </summary>
         public override object GetStreamableValue()

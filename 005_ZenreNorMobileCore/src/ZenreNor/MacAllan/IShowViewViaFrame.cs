@@ -50,7 +50,10 @@ namespace ZenreNor.MacAllan
         Popover,
         Popup,
         Push,
-        ReplaceRoot,
         ViewModelOnly,
+        /// <summary>
+        /// The root page is replaced: the same as <see cref="Root"/>.
+        /// </summary>
+        ReplaceRoot = Root,
     }
 }
