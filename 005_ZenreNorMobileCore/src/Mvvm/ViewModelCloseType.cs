@@ -19,7 +19,15 @@ namespace ZenreNor.Mobile.Core.Mvvm
         /// No changes occurred.
         /// </summary>
         None,
-        Cancelled,
-        Closed,
+
+        /// <summary>
+        /// The navigation service's name for <see cref="None"/>: the result is reported and the view stays.
+        /// </summary>
+        Cancelled = None,
+
+        /// <summary>
+        /// The navigation service's name for <see cref="Discarded"/>: the view is closed.
+        /// </summary>
+        Closed = Discarded,
     }
 }

@@ -55,7 +55,7 @@ namespace ZenreNor.Mobile.Modules.ReportGenerator.ServiceCallDefinitions {
         }
 
         protected override Task<ExchangeObject> ExecuteCallAsync(ServiceCallContext context) {
-            ServiceViewOptions query = CreateViewOptions(context, dataTemplateOrRelativeUri: _reportDataTemplate, viewName: _reportDescriptionView, dataOptions: ServiceDataOptions.IncludeClassDefinition | ServiceDataOptions.IncludeQueryConfiguration);
+            ServiceViewOptions query = CreateViewOptions(context, dataTemplate: _reportDataTemplate, viewName: _reportDescriptionView, serviceDataOptions: ServiceDataOptions.IncludeClassDefinition | ServiceDataOptions.IncludeQueryConfiguration);
             // The reference is built with the report generator class id, so the id must belong to
             // that class.
             HiXObjectReference reportObjectId = new HiXObjectReference(ReportRepository.ReportGeneratorClassId, this._reportId);

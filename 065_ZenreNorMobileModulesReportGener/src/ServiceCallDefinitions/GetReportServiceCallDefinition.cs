@@ -41,7 +41,7 @@ namespace ZenreNor.Mobile.Modules.ReportGenerator.ServiceCallDefinitions
         {
             // The template is passed as a literal and only the class definition is requested, so
             // no query configuration comes back.
-            var query = CreateViewOptions(context, "OverviewGeneratorObjectTemplate3", dataOptions: ServiceDataOptions.IncludeClassDefinition);
+            var query = CreateViewOptions(context, "OverviewGeneratorObjectTemplate3", serviceDataOptions: ServiceDataOptions.IncludeClassDefinition);
             return await GetService(context).GetOverviewAsync(_reportId, query);
         }
     }

@@ -142,7 +142,7 @@ namespace ZenreNor.Mobile.Modules.ReportGenerator.ViewModels
 
 		private FilterSet CreateReferenceFilter()
 		{
-			var filterSetAnd = new FilterSet();
+			var filterSetAnd = new FilterSet(FilterType.And);
 			var filterSet = DetermineQuestionnaireTypeFilter();
 			if (filterSet.Filters.Count > 0)
 			{
@@ -164,17 +164,17 @@ namespace ZenreNor.Mobile.Modules.ReportGenerator.ViewModels
 		{
 			// With two types selected, the OR holds "has value" plus one branch per type, each
 			// requiring a non-null type ID equal to that type's first object ID.
-			var filterSetOr = new FilterSet(type: FilterType.Or);
+			var filterSetOr = new FilterSet(filterType: FilterType.Or);
 			if (ReferenceFilter.QuestionnaireTypes.Count > 0)
 			{
-				filterSetOr.Filters.Add(new FilterExpression(fieldName: $"{nameof(IReferenceObjectModel.BeantwoordingIntern)}.{nameof(IReferenceObjectModel.BeantwoordingIntern.VrlijstTypeID)}", FilterOperator.HasValue, null));
+				filterSetOr.Filters.Add(new FilterExpression(fieldPath: $"{nameof(IReferenceObjectModel.BeantwoordingIntern)}.{nameof(IReferenceObjectModel.BeantwoordingIntern.VrlijstTypeID)}", FilterOperator.HasValue, null));
 			}
 			foreach (IObjectModel questionnaireType in ReferenceFilter.QuestionnaireTypes)
 			{
-				var filterSetAnd = new FilterSet();
-				filterSetAnd.Filters.Add(new FilterExpression(fieldName: $"{nameof(IReferenceObjectModel.BeantwoordingIntern)}.{nameof(IReferenceObjectModel.BeantwoordingIntern.VrlijstTypeID)}", FilterOperator.IsNot, null));
+				var filterSetAnd = new FilterSet(FilterType.And);
+				filterSetAnd.Filters.Add(new FilterExpression(fieldPath: $"{nameof(IReferenceObjectModel.BeantwoordingIntern)}.{nameof(IReferenceObjectModel.BeantwoordingIntern.VrlijstTypeID)}", FilterOperator.IsNot, null));
 				// Only the first object ID of each questionnaire type is compared.
-				filterSetAnd.Filters.Add(new FilterExpression(fieldName: $"{nameof(IReferenceObjectModel.BeantwoordingIntern)}.{nameof(IReferenceObjectModel.BeantwoordingIntern.VrlijstTypeID)}", FilterOperator.EqualTo, new PlatformServices.Shared.Protocol.Filters.FilterStringValue(questionnaireType.ObjectId.ObjectIds[0])));
+				filterSetAnd.Filters.Add(new FilterExpression(fieldPath: $"{nameof(IReferenceObjectModel.BeantwoordingIntern)}.{nameof(IReferenceObjectModel.BeantwoordingIntern.VrlijstTypeID)}", FilterOperator.EqualTo, new PlatformServices.Shared.Protocol.Filters.FilterStringValue(questionnaireType.ObjectId.ObjectIds[0])));
 				filterSetOr.Filters.Add(filterSetAnd);
 			}
 			return filterSetOr;
@@ -182,22 +182,22 @@ namespace ZenreNor.Mobile.Modules.ReportGenerator.ViewModels
 
 		private FilterSet DetermineSpecialismFilter()
 		{
-			var filterSetOr = new FilterSet(type: FilterType.Or);
+			var filterSetOr = new FilterSet(filterType: FilterType.Or);
 			// With no sub-dossiers selected the set stays empty and the specialism filter is left
 			// out.
 			if (ReferenceFilter.SubDossiers.Count > 0)
 			{
-				filterSetOr.Filters.Add(new FilterExpression(fieldName: $"{nameof(IReferenceObjectModel.BeantwoordingIntern)}.{nameof(IReferenceObjectModel.BeantwoordingIntern.DossierID)}", FilterOperator.HasValue, null));
+				filterSetOr.Filters.Add(new FilterExpression(fieldPath: $"{nameof(IReferenceObjectModel.BeantwoordingIntern)}.{nameof(IReferenceObjectModel.BeantwoordingIntern.DossierID)}", FilterOperator.HasValue, null));
 			}
 			foreach (IObjectModel subDossier in ReferenceFilter.SubDossiers)
 			{
-				var filterSetAnd = new FilterSet();
-				filterSetAnd.Filters.Add(new FilterExpression(fieldName: $"{nameof(IReferenceObjectModel.BeantwoordingIntern)}.{nameof(IReferenceObjectModel.BeantwoordingIntern.Dossier)}.{nameof(IReferenceObjectModel.BeantwoordingIntern.Dossier.SubDossierCode)}", FilterOperator.Contains, new PlatformServices.Shared.Protocol.Filters.FilterStringValue(subDossier.ObjectId.ObjectIds[0])));
-				filterSetAnd.Filters.Add(new FilterExpression(fieldName: $"{nameof(IReferenceObjectModel.BeantwoordingIntern)}.{nameof(IReferenceObjectModel.BeantwoordingIntern.DossierID)}", FilterOperator.IsNot, null));
+				var filterSetAnd = new FilterSet(FilterType.And);
+				filterSetAnd.Filters.Add(new FilterExpression(fieldPath: $"{nameof(IReferenceObjectModel.BeantwoordingIntern)}.{nameof(IReferenceObjectModel.BeantwoordingIntern.Dossier)}.{nameof(IReferenceObjectModel.BeantwoordingIntern.Dossier.SubDossierCode)}", FilterOperator.Contains, new PlatformServices.Shared.Protocol.Filters.FilterStringValue(subDossier.ObjectId.ObjectIds[0])));
+				filterSetAnd.Filters.Add(new FilterExpression(fieldPath: $"{nameof(IReferenceObjectModel.BeantwoordingIntern)}.{nameof(IReferenceObjectModel.BeantwoordingIntern.DossierID)}", FilterOperator.IsNot, null));
 				filterSetOr.Filters.Add(filterSetAnd);
 				// A sub-dossier also matches a question whose category ID contains its code, as a
 				// separate OR branch beside the dossier branch.
-				filterSetOr.Filters.Add(new FilterExpression(fieldName: $"{nameof(IReferenceObjectModel.VraagIntern)}.{nameof(IReferenceObjectModel.VraagIntern.CategorieID)}", FilterOperator.Contains, new PlatformServices.Shared.Protocol.Filters.FilterStringValue(subDossier.ObjectId.ObjectIds[0])));
+				filterSetOr.Filters.Add(new FilterExpression(fieldPath: $"{nameof(IReferenceObjectModel.VraagIntern)}.{nameof(IReferenceObjectModel.VraagIntern.CategorieID)}", FilterOperator.Contains, new PlatformServices.Shared.Protocol.Filters.FilterStringValue(subDossier.ObjectId.ObjectIds[0])));
 			}
 			return filterSetOr;
 		}

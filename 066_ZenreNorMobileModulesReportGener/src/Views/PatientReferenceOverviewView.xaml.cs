@@ -5,7 +5,6 @@ using ZenreNor.Mobile.Modules.ReportGenerator.Publics.Views;
 
 namespace ZenreNor.Mobile.Modules.ReportGenerator.Presentation.XF.Views
 {
-    [XamlFilePath("Views\\PatientReferenceOverviewView.xaml")]
     public partial class PatientReferenceOverviewView : RootContentView, IPatientReferenceOverviewView
     {
         public PatientReferenceOverviewView()

@@ -5,7 +5,6 @@ using ZenreNor.Mobile.Modules.ReportGenerator.Publics.Views;
 
 namespace ZenreNor.Mobile.Modules.ReportGenerator.Presentation.XF.Views
 {
-    [XamlFilePath("Views\\PatientReferenceView.xaml")]
     public partial class PatientReferenceView : RootContentView, IPatientReferenceView
     {
         public PatientReferenceView()

@@ -5,7 +5,6 @@ using ZenreNor.Mobile.Modules.ReportGenerator.Publics.Views;
 
 namespace ZenreNor.Mobile.Modules.ReportGenerator.Presentation.XF.Views
 {
-    [XamlFilePath("Views\\ReportResultDetailsView.xaml")]
     public partial class ReportResultDetailsView : RootContentView, IReportResultDetailsView
     {
         public ReportResultDetailsView()

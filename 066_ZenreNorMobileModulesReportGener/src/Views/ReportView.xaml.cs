@@ -5,7 +5,6 @@ using ZenreNor.Mobile.Modules.ReportGenerator.Publics.Views;
 
 namespace ZenreNor.Mobile.Modules.ReportGenerator.Presentation.XF.Views
 {
-    [XamlFilePath("Views\\ReportView.xaml")]
     public partial class ReportView : RootContentView, IReportView
     {
         public ReportView()

@@ -5,7 +5,6 @@ using ZenreNor.Mobile.Modules.ReportGenerator.Publics.Views;
 
 namespace ZenreNor.Mobile.Modules.ReportGenerator.Presentation.XF.Views
 {
-    [XamlFilePath("Views\\ReportsView.xaml")]
     public partial class ReportsView : RootCollectionView, IReportsView
     {
         public ReportsView()

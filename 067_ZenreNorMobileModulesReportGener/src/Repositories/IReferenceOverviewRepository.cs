@@ -14,6 +14,6 @@ namespace ZenreNor.Mobile.Modules.ReportGenerator.Publics.Repositories
         /// <summary>
         /// The filter set is passed to the overview lookup unchanged.
         /// </summary>
-        IServiceCaller<IEnumerable<IObjectModel>> GetReferenceOverviewServiceCaller(FilterSet filters);
+        IServiceCaller<IEnumerable<IObjectModel>> GetReferenceOverviewServiceCaller(FilterSet filters = null);
     }
 }

@@ -228,7 +228,7 @@ namespace ZenreNor.Mobile.Peripherals.Microphone.ViewModels
             // Any state other than these three leaves every property and the timer unchanged.
             switch (AudioRecorderService.State)
             {
-                case Publics.Enums.AudioRecorderState.New:
+                case Publics.Enums.AudioRecorderState.Virgin:
                     IsStart = true;
                     IsRecording = false;
                     IsFinished = false;
@@ -246,7 +246,7 @@ namespace ZenreNor.Mobile.Peripherals.Microphone.ViewModels
                     UpdateElapsedTime();
                     _durationUpdateTimer.Enabled = true;
                     break;
-                case Publics.Enums.AudioRecorderState.Available:
+                case Publics.Enums.AudioRecorderState.Stopped:
                     IsStart = false;
                     IsRecording = false;
                     IsFinished = true;
