@@ -36,8 +36,20 @@ namespace ZenreNor.Mobile.Modules.Billing.Models
         /// <value>The template group display value</value>
         private string _templateGroupDisplayValue;
 
+        /// <summary>Initializes a new instance of the <see cref="TemplateGroupObject"/> class from a server record.</summary>
+        /// <param name="dataSource">The template group record.</param>
+        public TemplateGroupObject(ExchangeObject dataSource) : base(dataSource)
+        {
+            _templateCode = this["Sjablooncode"].Value as string;
+            _templateGroupCode = this["Sjabloongroep"].Value as string;
+            _templateSourceCode = this["BronCode"].Value as string;
+            _templateGroupDisplayValue = _templateGroupCode != null && _templateGroupCode.Length > MaxDescriptionSize
+                ? _templateGroupCode.Substring(0, MaxDescriptionSize)
+                : _templateGroupCode;
+        }
+
         /// <summary> Gets the object id for the <see cref="TemplateGroupObject"/>.</summary>
-        public override HiXObjectReference ObjectId => new HiXObjectReference("AMBULANT_VERRSJGR", _templateCode, _templateGroupCode);
+        public override HiXObjectReference ObjectId => new HiXObjectReference("AMBULANT_VERRSJGR", new[] { _templateCode, _templateGroupCode });
 
         /// <summary>Gets or sets the template source code</summary>
         /// <value>The template source code</value>

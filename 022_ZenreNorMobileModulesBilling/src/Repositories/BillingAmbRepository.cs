@@ -7,6 +7,8 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using ZenreNor.Mobile.Core.Models;
 using ZenreNor.Mobile.Modules.Billing.Models;
+using ZenreNor.Mobile.Modules.SystemResources.Models;
+using ZenreNor.Mobile.Modules.SystemResources.Publics.Models;
 
 namespace ZenreNor.Mobile.Modules.Billing.Repositories
 {
@@ -72,6 +74,13 @@ namespace ZenreNor.Mobile.Modules.Billing.Repositories
             // Also an explicit interface member. The patient and the act are both passed, so the
             // definition can address the act within that patient's record.
             return Factory.CreateServiceCaller(new GetDeleteActServiceCallDefinition(patient, act));
+        }
+
+        /// <summary>Creates a service caller to get the physician of the patient's current admittance.</summary>
+        /// <returns>The service caller to get the physician of the current admittance</returns>
+        public IServiceCaller<IPhysician> GetPhysicianFromCurrentAdmittanceServiceCaller()
+        {
+            return Factory.CreateObjectServiceCaller<IPhysician, Physician>(new GetPhysicianFromCurrentAdmittanceServiceCallDefinition());
         }
 
         /// <summary>Creates a service caller to get the template groups.</summary>
