@@ -102,7 +102,7 @@ namespace ZenreNor.Mobile.Modules.Nursing.Filters
         {
             // Registering the same view model again replaces its entry rather than adding a second
             // one.
-            RefreshFuncDictionary[viewModel] = () => viewModel.RefreshAsync();
+            RefreshFuncDictionary[viewModel] = () => ((ISupportsRefresh)viewModel).RefreshAsync();
         }
 
         public void UnregisterRefresh(ViewModel viewModel)

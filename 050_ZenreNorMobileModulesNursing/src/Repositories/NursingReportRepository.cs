@@ -87,8 +87,8 @@ namespace ZenreNor.Mobile.Modules.Nursing.Repositories
         public IServiceCaller<IEnumerable<GroupedNursingReport>> GetGroupedNursingReportsServiceCaller(
             DateTime startDateTime, 
             DateTime endDateTime, 
-            HiXObjectReference careInstanceType, 
-            string searchTerm)
+            HiXObjectReference careInstanceType = null, 
+            string searchTerm = null)
         {
             return Factory.CreateCollectionServiceCaller<GroupedNursingReport>(new GetGroupedNursingReportsServiceCallDefinition(startDateTime, endDateTime, careInstanceType, searchTerm));
         }
@@ -108,8 +108,8 @@ namespace ZenreNor.Mobile.Modules.Nursing.Repositories
         }
 
         public IServiceCaller<IndicatorScore> GetAddIndicatorScoreServiceCaller(DateTime dateTime,
-            HiXObjectReference outcomeRegistrationId,
-            HiXObjectReference measurementId)
+            HiXObjectReference outcomeRegistrationId = null,
+            HiXObjectReference measurementId = null)
         {
             return Factory.CreateObjectServiceCaller<IndicatorScore>(new AddIndicatorScoreServiceCallDefinition(dateTime, outcomeRegistrationId, measurementId));
         }
@@ -120,7 +120,7 @@ namespace ZenreNor.Mobile.Modules.Nursing.Repositories
             // problemRegistration throws here.
             NursingReportServiceCallDefinition serviceCallDefinition = new NursingReportServiceCallDefinition(startDateTime, endDateTime, desiredViewId, problemRegistration.ObjectId);
             // Named arguments are used here, while the line above passes the ID by position.
-            NursingReportWithStructuredServiceCallDefinition serviceCallDefinitionNew= new NursingReportWithStructuredServiceCallDefinition(startDateTime, endDateTime, desiredViewId: desiredViewId, problemRegistrationId: problemRegistration.ObjectId);
+            NursingReportWithStructuredServiceCallDefinition serviceCallDefinitionNew= new NursingReportWithStructuredServiceCallDefinition(startDateTime, endDateTime, desiredViewIds: desiredViewId, nursingDiagnosisId: problemRegistration.ObjectId);
 
             return Factory.CreateCollectionServiceCaller<Report>(
                 Versioner.For<INursingServiceAsync, ExchangeCollection>(serviceCallDefinitionNew, serviceCallDefinition));

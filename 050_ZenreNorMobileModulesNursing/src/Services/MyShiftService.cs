@@ -2,13 +2,10 @@ using System;
 using System.Threading.Tasks;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Authentication;
-using ZenreNor.Mobile.Core.Helpers;
 using ZenreNor.Mobile.Core.Services;
 using ZenreNor.Mobile.Core.Services.Interface;
-using ZenreNor.Mobile.Core.Services.ServiceProxy.Interface;
 using ZenreNor.Mobile.Modules.Nursing.Publics.Services;
 using ZenreNor.Mobile.Modules.Nursing.Repositories;
-using ZenreNor.PlatformServices.Nursing.Contracts;
 
 namespace ZenreNor.Mobile.Modules.Nursing.Services {
 	/// <summary>

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Data;
-using ZenreNor.Mobile.Modules.Nursing.Extensions;
 using ZenreNor.Mobile.Modules.Nursing.Models;
 using ZenreNor.Mobile.Modules.Nursing.Models.Reports;
 using ZenreNor.Mobile.Modules.Nursing.Repositories;

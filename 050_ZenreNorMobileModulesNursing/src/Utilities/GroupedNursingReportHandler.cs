@@ -5,10 +5,8 @@ using System.Linq;
 using System.Threading.Tasks;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Data;
-using ZenreNor.Mobile.Modules.Nursing.Models.Interfaces;
 using ZenreNor.Mobile.Modules.Nursing.Models.Reports;
 using ZenreNor.Mobile.Modules.Nursing.Repositories;
-using ZenreNor.Mobile.Modules.Nursing.Repositories.Interfaces;
 
 namespace ZenreNor.Mobile.Modules.Nursing.Utilities
 {

@@ -65,7 +65,7 @@ namespace ZenreNor.Mobile.Modules.Nursing.Utilities
 
             var canAddNursingReport = await RepositoryService
                 .GetRepository<INursingReportRepository>()
-                .GetCanAddNursingReportServiceCaller()
+                .GetCanAddNursingReportServiceCaller(null)
                 .ExecuteAsync();
 
             if (canAddNursingReport.DidExecute)

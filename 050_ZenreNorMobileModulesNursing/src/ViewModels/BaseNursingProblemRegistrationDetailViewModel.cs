@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Extensions;
-using ZenreNor.Mobile.Core.InversionOfControl;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Modules.Nursing.Models;
 using ZenreNor.Mobile.Modules.Nursing.Publics.Models;

@@ -1,7 +1,6 @@
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Core.XF.Presentation.Controls;
-using ZenreNor.Mobile.Core.XF.Presentation.Resources.Finder;
 using System.Text;
 using Xamarin.Forms;
 using Label = ZenreNor.Mobile.Core.XF.Presentation.Controls.Label;

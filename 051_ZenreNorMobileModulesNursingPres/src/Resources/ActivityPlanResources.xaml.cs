@@ -1,5 +1,3 @@
-using ZenreNor.Mobile.Core.XF.Presentation.Controls.Converters;
-using ZenreNor.Mobile.Modules.Nursing.Presentation.XF.Value_converters;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -9,7 +7,6 @@ namespace ZenreNor.Mobile.Modules.Nursing.Presentation.XF.Resources
     ///     De resources voor de activiteitenplan pagina's
     /// </summary>
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    [XamlFilePath("Resources\\ActivityPlanResources.xaml")]
     public partial class ActivityPlanResources : ResourceDictionary
     {
         /// <inheritdoc />

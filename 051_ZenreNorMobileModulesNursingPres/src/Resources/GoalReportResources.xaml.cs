@@ -1,4 +1,3 @@
-using ZenreNor.Mobile.Core.XF.Presentation.Controls.Converters;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -8,7 +7,6 @@ namespace ZenreNor.Mobile.Modules.Nursing.Presentation.XF.Resources
     ///     De resources voor de doelverslag
     /// </summary>
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    [XamlFilePath("Resources\\GoalReportResources.xaml")]
     public partial class GoalReportResources : ResourceDictionary
     {
         /// <inheritdoc />

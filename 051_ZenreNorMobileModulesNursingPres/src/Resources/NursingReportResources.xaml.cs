@@ -7,7 +7,6 @@ namespace ZenreNor.Mobile.Modules.Nursing.Presentation.XF.Resources
     ///     De resources voor het verpleegkundig verslag
     /// </summary>
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    [XamlFilePath("Resources\\NursingReportResources.xaml")]
     public partial class NursingReportResources : ResourceDictionary
     {
         /// <inheritdoc />

@@ -8,7 +8,6 @@ namespace ZenreNor.Mobile.Modules.Nursing.Presentation.XF.Views
     /// <summary>
     ///     Pagina waarop alle actuele problemen van een patiënt getoond worden.
     /// </summary>
-    [XamlFilePath("Views\\ActiveProblemsView.xaml")]
     public partial class ActiveProblemsView : RootCollectionView, IActiveProblemsView
     {
         /// <inheritdoc />

@@ -9,7 +9,6 @@ namespace ZenreNor.Mobile.Modules.Nursing.Presentation.XF.Views
     ///     Pagina waarop de items van het activiteitenplan getoond worden.
     /// </summary>
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    [XamlFilePath("Views\\ActivityPlanView.xaml")]
     public partial class ActivityPlanView : RootContentView, IActivityPlanView
     {
         /// <inheritdoc />

@@ -8,7 +8,6 @@ namespace ZenreNor.Mobile.Modules.Nursing.Presentation.XF.Views
     /// <summary>
     ///     Pagina waarop Begindatum en EindDatum Shift worden toegevoegd.
     /// </summary>
-    [XamlFilePath("Views\\AddNursingReportShiftView.xaml")]
     public partial class AddNursingReportShiftView : RootContentView, IAddNursingReportShiftView
     {
         /// <inheritdoc />

@@ -9,7 +9,6 @@ namespace ZenreNor.Mobile.Modules.Nursing.Presentation.XF.Views
     ///     Pagina waarop een verslag gemaakt kan worden.
     /// </summary>
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    [XamlFilePath("Views\\Legacy\\AddNursingReportsView.xaml")]
     public partial class AddNursingReportsView : RootContentView, IAddNursingReportsView
     {
         /// <inheritdoc />

@@ -9,7 +9,6 @@ namespace ZenreNor.Mobile.Modules.Nursing.Presentation.XF.Views
     ///     Pagina waarop een tekst activiteit toegevoegd kan worden of een geselecteerd activiteitenplan item bewerkt
     ///     kan worden.
     /// </summary>
-    [XamlFilePath("Views\\AddTextActivityView.xaml")]
     public partial class AddTextActivityView : RootContentView, IAddTextActivityView
     {
         /// <inheritdoc />

@@ -8,7 +8,6 @@ namespace ZenreNor.Mobile.Modules.Nursing.Presentation.XF.Views
     /// <summary>
     ///     Pagina waarop Begindatum en EindDatum Shift worden bewerkt.
     /// </summary>
-    [XamlFilePath("Views\\EditNursingReportShiftView.xaml")]
     public partial class EditNursingReportItemsView : RootContentView, IEditNursingReportShiftView
     {
         /// <inheritdoc />

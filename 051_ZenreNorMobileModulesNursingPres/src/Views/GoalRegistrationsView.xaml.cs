@@ -8,7 +8,6 @@ namespace ZenreNor.Mobile.Modules.Nursing.Presentation.XF.Views
     /// <summary>
     ///     Pagina waarop het overzicht van doelen worden getoond.
     /// </summary>
-    [XamlFilePath("Views\\GoalRegistrationsView.xaml")]
     public partial class GoalRegistrationsView : RootCollectionView, IGoalRegistrationsView
     {
         /// <inheritdoc />

@@ -8,7 +8,6 @@ namespace ZenreNor.Mobile.Modules.Nursing.Presentation.XF.Views
     /// <summary>
     ///     Pagina waarop al de verslagen bekeken kunnen worden behorend bij een doel.
     /// </summary>
-    [XamlFilePath("Views\\GoalReportForGoalRegistrationView.xaml")]
     public partial class GoalReportForGoalRegistrationView : RootCollectionView, IGoalReportForGoalRegistrationView
     {
         /// <inheritdoc />

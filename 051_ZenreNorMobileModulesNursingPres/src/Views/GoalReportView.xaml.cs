@@ -8,7 +8,6 @@ namespace ZenreNor.Mobile.Modules.Nursing.Presentation.XF.Views
     /// <summary>
     ///     Pagina voor het maken van doel verslagen.
     /// </summary>
-    [XamlFilePath("Views\\GoalReportView.xaml")]
     public partial class GoalReportView : RootCollectionView, IGoalReportView
     {
         /// <inheritdoc />

@@ -8,7 +8,6 @@ namespace ZenreNor.Mobile.Modules.Nursing.Presentation.XF.Views
     /// <summary>
     ///     Pagina waarop de toelichting zien of aanpassen.
     /// </summary>
-    [XamlFilePath("Views\\MyShiftAnnotationView.xaml")]
     public partial class MyShiftAnnotationView : RootContentView, IMyShiftAnnotationView
     {
         /// <inheritdoc />

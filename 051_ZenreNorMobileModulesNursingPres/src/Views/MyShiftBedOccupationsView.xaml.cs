@@ -8,7 +8,6 @@ namespace ZenreNor.Mobile.Modules.Nursing.Presentation.XF.Views
     /// <summary>
     ///     Pagina waarop het overzicht van bed bezettingen worden getoond.
     /// </summary>
-    [XamlFilePath("Views\\MyShiftBedOccupationsView.xaml")]
     public partial class MyShiftBedOccupationsView : RootCollectionView, IMyShiftBedOccupationsView
     {
         /// <inheritdoc />

@@ -8,7 +8,6 @@ namespace ZenreNor.Mobile.Modules.Nursing.Presentation.XF.Views
     /// <summary>
     ///     De pagina waar het overzicht van registraties betreffende problemen te zien zijn.
     /// </summary>
-    [XamlFilePath("Views\\NursingProblemRegistrationsView.xaml")]
     public partial class NursingProblemRegistrationsView : RootCollectionView, INursingProblemRegistrationView
     {
         /// <inheritdoc />

@@ -9,7 +9,6 @@ namespace ZenreNor.Mobile.Modules.Nursing.Presentation.XF.Views
     ///     De pagina voor het zien van details van de problemen in het verslag.
     /// </summary>
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    [XamlFilePath("Views\\NursingReportProblemRegistrationDetailView.xaml")]
     public partial class NursingReportProblemRegistrationDetailView : RootCollectionView, INursingReportProblemRegistrationDetailView
     {
         /// <inheritdoc />

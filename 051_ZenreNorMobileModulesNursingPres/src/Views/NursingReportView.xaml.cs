@@ -9,7 +9,6 @@ namespace ZenreNor.Mobile.Modules.Nursing.Presentation.XF.Views
     ///     Pagina voor het maken van verslagen.
     /// </summary>
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    [XamlFilePath("Views\\NursingReportView.xaml")]
     public partial class NursingReportView : RootCollectionView, INursingReportView
     {
         /// <inheritdoc />

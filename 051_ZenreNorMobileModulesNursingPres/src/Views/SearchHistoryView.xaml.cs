@@ -8,7 +8,6 @@ namespace ZenreNor.Mobile.Modules.Nursing.Presentation.XF.Views
     /// <summary>
     ///     Pagina waarop de zoekgeschiedenis van de patienten getoond wordt.
     /// </summary>
-    [XamlFilePath("Views\\SearchHistoryView.xaml")]
     public partial class SearchHistoryView : RootCollectionView, ISearchHistoryView
     {
         /// <inheritdoc />

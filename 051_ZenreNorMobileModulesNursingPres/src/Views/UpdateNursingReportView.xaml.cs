@@ -8,7 +8,6 @@ namespace ZenreNor.Mobile.Modules.Nursing.Presentation.XF.Views
     /// <summary>
     ///     Pagina waarop verslagen bekeken en ingevoerd kunnen worden.
     /// </summary>
-    [XamlFilePath("Views\\UpdateNursingReportView.xaml")]
     public partial class UpdateNursingReportView : RootContentView, IUpdateNursingReportView
     {
         /// <inheritdoc />

@@ -107,19 +107,19 @@ namespace ZenreNor.Mobile.Modules.Nursing.Models.ActivityHolders
             {
                 // Moving forwards asks for the same time one day later, e.g. 09:00 on the 4th
                 // becomes 09:00 on the 5th.
-                ActivityItemActions.Add(new ItemAction(resource: ResourceService.GetResource("Nursing", "MoveActivityForwards"),
+                ActivityItemActions.Add(new ItemAction(text: ResourceService.GetResource("Nursing", "MoveActivityForwards"),
                     execute: (_) => MessagingService.Send(new MoveActivityMessage { SelectedActivity = Activity, ToDate = Activity.DateTime.AddDays(1)}, this),
                     canExecute: (holder) => holder != null && ((ActivityHolder)holder).Activity.CanMove));
                 // No ToDate is set here, so the receiver of the message has to obtain the target
                 // date itself.
-                ActivityItemActions.Add(new ItemAction(resource: ResourceService.GetResource("Nursing", "MoveActivityToDate"),
+                ActivityItemActions.Add(new ItemAction(text: ResourceService.GetResource("Nursing", "MoveActivityToDate"),
                     execute: (_) => MessagingService.Send(new MoveActivityMessage { SelectedActivity = Activity }, this),
                     canExecute: (holder) => holder != null && ((ActivityHolder)holder).Activity.CanMove));
             }
 
             // The cancel action is always listed; the subclass decides through CanCancelActivity
             // whether it can run.
-            ActivityItemActions.Add(new ItemAction(resource: ResourceService.GetResource("Nursing", "CancelActivity"),
+            ActivityItemActions.Add(new ItemAction(text: ResourceService.GetResource("Nursing", "CancelActivity"),
             execute: async (activity) => await CancelActivityAsync(),
             canExecute: (activity) => CanCancelActivity()));
 
@@ -132,7 +132,7 @@ namespace ZenreNor.Mobile.Modules.Nursing.Models.ActivityHolders
         /// </summary>
         private async Task AddToMyShiftAsync(ActivityHolder activityHolder)
         {
-            IMyShiftRepository repository = MyShiftRepository.Instance;
+            MyShiftRepository repository = MyShiftRepository.Instance;
             var result = await repository.AddActivityToMyShiftService(activityHolder.Activity).ExecuteAsync();
             if (result == null)
             {

@@ -1,11 +1,9 @@
 using ZenreNor.Mobile.Core.Data;
-using ZenreNor.Mobile.Core.Helpers;
 using ZenreNor.Mobile.Core.Tools;
 using ZenreNor.Mobile.Modules.Nursing.Constants.Fields;
 using ZenreNor.Mobile.Modules.Nursing.Publics.DTO;
 using ZenreNor.Mobile.Modules.Nursing.Publics.Models;
 using ZenreNor.Mobile.Modules.PredefinedText.Publics.Classes;
-using ZenreNor.Mobile.Util;
 using ZenreNor.PlatformServices.Shared.Protocol;
 
 namespace ZenreNor.Mobile.Modules.Nursing.Models.MyShift {

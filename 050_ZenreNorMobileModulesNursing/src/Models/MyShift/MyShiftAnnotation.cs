@@ -1,5 +1,4 @@
 using ZenreNor.Mobile.Core.Data;
-using ZenreNor.Mobile.Core.Helpers;
 using ZenreNor.Mobile.Modules.Nursing.Constants.Fields;
 using ZenreNor.Mobile.Modules.Nursing.Publics.DTO;
 using ZenreNor.PlatformServices.Shared.Protocol;

@@ -1,4 +1,3 @@
-using ZenreNor.Mobile.Core.Collections;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Modules.Nursing.Publics.Models;
 using ZenreNor.PlatformServices.Shared.Protocol;

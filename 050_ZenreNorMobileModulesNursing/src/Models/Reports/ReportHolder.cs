@@ -15,7 +15,7 @@ namespace ZenreNor.Mobile.Modules.Nursing.Models.Reports {
 
 		public ReportHolder(Report report) : base(report.ProblemRegistration) {
 			Report = report;
-			Description = XMLUtil.Convert(report.Description, null, 0) as string;
+			Description = XMLUtil.Convert(report.Description, null, 0, null) as string;
 			OriginalDescription = Description;
 		}
         public override Task SaveAsync(DateTime shiftDateTime) {

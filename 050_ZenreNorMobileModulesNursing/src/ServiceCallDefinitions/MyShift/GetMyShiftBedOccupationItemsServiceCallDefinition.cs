@@ -26,8 +26,8 @@ namespace ZenreNor.Mobile.Modules.Nursing.ServiceCallDefinitions.MyShift
 			var serviceQueryOptions = CreateQueryOptions(
 				context: context,
 				dataTemplate: _dataTemplate,
-				view: Views.MyShiftBedOccupationView,
-				dataOption: ServiceDataOptions.DataOnly
+				viewName: Views.MyShiftBedOccupationView,
+				dataOptions: ServiceDataOptions.DataOnly
 			);
 			return await GetService(context).GetMyShiftBedOccupationItemsAsync(serviceQueryOptions).ConfigureAwait(false);
 		}

@@ -23,7 +23,7 @@ namespace ZenreNor.Mobile.Modules.Nursing.ServiceCallDefinitions.Reports {
 
 		protected override string ResultClassId { get; } = "VPK_PROBREGCAT";
 
-		public BaseNursingDiagnosisCategoriesServiceCallDefinition( HiXCollectionReference desiredViewIds ) {
+		public BaseNursingDiagnosisCategoriesServiceCallDefinition( HiXObjectReference desiredViewIds ) {
 			// Covers today only. For example, built on 3 March, the window runs from 00:00 on 3
 			// March to 00:00 on 4 March.
 			StartDate = DateTime.Today;
@@ -31,7 +31,7 @@ namespace ZenreNor.Mobile.Modules.Nursing.ServiceCallDefinitions.Reports {
 
 			// A null argument is rejected here, because the views are both a cache key and a
 			// server argument.
-			DesiredViewIds = desiredViewIds ?? throw new ArgumentNullException( nameof( desiredViewIds ) );
+			DesiredViewIds = new HiXCollectionReference( ( desiredViewIds ?? throw new ArgumentNullException( nameof( desiredViewIds ) ) ).ClassId ) { desiredViewIds };
 		}
 
 		/// <summary>

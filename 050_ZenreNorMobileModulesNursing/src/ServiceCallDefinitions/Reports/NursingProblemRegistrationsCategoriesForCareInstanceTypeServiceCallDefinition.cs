@@ -27,8 +27,8 @@ namespace ZenreNor.Mobile.Modules.Nursing.ServiceCallDefinitions.Reports
 			var svcOptions = CreateQueryOptions(
 				context: context,
 				dataTemplate: "NursingDiagnosisCategoryDataTemplate_v2",
-				view: Views.NursingDiagnoseCategoryView,
-				dataOption: ServiceDataOptions.DataOnly
+				viewName: Views.NursingDiagnoseCategoryView,
+				dataOptions: ServiceDataOptions.DataOnly
 			);
 			// StartDate, EndDate and DesiredViewIds come from the base class; only the care
 			// instance type is added here.

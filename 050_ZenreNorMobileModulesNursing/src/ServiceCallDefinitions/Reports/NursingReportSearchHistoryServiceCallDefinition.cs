@@ -23,8 +23,8 @@ namespace ZenreNor.Mobile.Modules.Nursing.ServiceCallDefinitions.Reports
 				CreateQueryOptions(
 					context: context,
 					dataTemplate: "NursingReportSearchHistoryDataTemplate",
-					view: null,
-					dataOption: ServiceDataOptions.DataOnly
+					viewName: null,
+					dataOptions: ServiceDataOptions.DataOnly
 				);
 
 			// Takes no patient or date arguments; the history returned is that of the current

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Modules.Nursing.Models;
-using ZenreNor.Mobile.Modules.Nursing.Models.Interfaces;
 using ZenreNor.Mobile.Modules.Nursing.Models.Reports;
 using ZenreNor.MacAllan;
 

@@ -4,7 +4,6 @@ using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Modules.Nursing.Models;
 using ZenreNor.Mobile.Modules.DDR.Publics.Models;
-using ZenreNor.Mobile.Modules.Nursing.Extensions;
 using ZenreNor.Mobile.Modules.DDR.Publics.Legacy.Models.AnswerSets;
 using ZenreNor.MacAllan;
 
@@ -62,7 +61,7 @@ namespace ZenreNor.Mobile.Modules.Nursing.ViewModels.GoalReport
             // edit.
             if (result != null)
             {
-                await RefreshAsync();
+                await ((ISupportsRefresh)this).RefreshAsync();
             }
         }
     }

@@ -264,7 +264,7 @@ namespace ZenreNor.Mobile.Modules.Nursing.ViewModels.GoalReport
             // fresh data; the flag stays cleared.
             if (!IsInitializing)
             {
-                await RefreshAsync();
+                await ((ISupportsRefresh)this).RefreshAsync();
             }
         }
 

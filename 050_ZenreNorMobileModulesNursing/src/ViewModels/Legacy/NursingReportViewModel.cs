@@ -4,7 +4,6 @@ using ZenreNor.Mobile.Core.Commands;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Modules.Nursing.Models;
 using ZenreNor.Mobile.Modules.Nursing.Models.Reports;
-using ZenreNor.Mobile.Modules.Nursing.Models.Reports.Filters;
 using ZenreNor.Mobile.Modules.Nursing.Publics.Models;
 using ZenreNor.Mobile.Modules.Nursing.Repositories;
 using ZenreNor.Mobile.Modules.Nursing.Utilities.Legacy;

@@ -8,7 +8,6 @@ using ZenreNor.Mobile.Modules.Nursing.Models.MyShift;
 using ZenreNor.Mobile.Modules.Nursing.Publics.Messages;
 using ZenreNor.Mobile.Modules.Nursing.Publics.Models.Enums;
 using ZenreNor.Mobile.Modules.Nursing.Repositories;
-using ZenreNor.Mobile.Modules.Nursing.Utilities.FormattedText;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using MacAllan = ZenreNor.MacAllan;
 

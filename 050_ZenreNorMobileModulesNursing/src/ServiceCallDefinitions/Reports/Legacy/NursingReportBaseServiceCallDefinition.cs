@@ -76,13 +76,13 @@ namespace ZenreNor.Mobile.Modules.Nursing.ServiceCallDefinitions.Reports.Legacy
 			// filter.
 			if (nursingDiagnosisId.IsVoid)
 			{
-				filter.Filters.Add(new FilterExpression("RegistratieID", FilterOperator.IsVoid));
+				filter.Filters.Add(new FilterExpression("RegistratieID", FilterOperator.IsVoid, null));
 			}
 			else
 			{
 				// Only the first object id is used; any further ids in the reference are ignored
 				// by this filter.
-				filter.Filters.Add(new FilterExpression("RegistratieID", FilterOperator.Equals, new FilterStringValue(nursingDiagnosisId.ObjectIds[0])));
+				filter.Filters.Add(new FilterExpression("RegistratieID", FilterOperator.Equal, new FilterStringValue(nursingDiagnosisId.ObjectIds[0])));
 			}
 
 			// Overwrites any filter already on the query options, including a care instance type
@@ -113,8 +113,8 @@ namespace ZenreNor.Mobile.Modules.Nursing.ServiceCallDefinitions.Reports.Legacy
 			var serviceQueryOptions = CreateQueryOptions(
 				context: context,
 				dataTemplate: dataTemplate,
-				view: _nursingReportView,
-				dataOption: ServiceDataOptions.DataOnly
+				viewName: _nursingReportView,
+				dataOptions: ServiceDataOptions.DataOnly
 			);
 			// The diagnosis filter takes precedence: when both a diagnosis id and a care instance
 			// type filter are given, the care instance type filter is not applied.
