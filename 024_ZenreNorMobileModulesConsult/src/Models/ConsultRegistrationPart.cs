@@ -149,7 +149,7 @@ namespace ZenreNor.Mobile.Modules.Consult.Models
 			// Later changes to PartText are not copied over.
 			if (string.IsNullOrEmpty(Text) && !string.IsNullOrEmpty(PartText))
 			{
-				Text = PartText.Convert<string>();
+				Text = XMLUtil.Convert(PartText, typeof(string), 0, null);
 			}
 		}
 	}

@@ -4,7 +4,6 @@ using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.Consult.Models;
-using ZenreNor.Mobile.Modules.Consult.ProtocolExtension;
 using ZenreNor.Mobile.Modules.Consult.Publics.Models;
 using ZenreNor.Mobile.Modules.Consult.Publics.Repositories;
 using ZenreNor.Mobile.Modules.Consult.ServiceCallDefinitions.Registration;

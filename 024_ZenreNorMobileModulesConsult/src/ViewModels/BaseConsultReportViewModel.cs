@@ -16,6 +16,7 @@ using ZenreNor.Mobile.Modules.Consult.Models.Filtering;
 using ZenreNor.Mobile.Modules.Consult.Publics.Models;
 using ZenreNor.Mobile.Modules.Consult.Repositories;
 using ZenreNor.Mobile.Modules.Consult.Resources;
+using ZenreNor.Mobile.Modules.Admittance.Classes;
 using ZenreNor.Mobile.Modules.Consult.Utilities;
 using ZenreNor.PlatformServices.Shared.Protocol.Filters;
 

@@ -11,7 +11,6 @@ using ZenreNor.Mobile.Core.Extensions;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Core.PredefinedText;
 using ZenreNor.Mobile.Core.Services.Interface;
-using ZenreNor.Mobile.Core.Services.Interface.Data;
 using ZenreNor.Mobile.Modules.Authentication.Publics.Models;
 using ZenreNor.Mobile.Modules.Consult.Extensions;
 using ZenreNor.Mobile.Modules.Consult.Models;
@@ -491,7 +490,7 @@ namespace ZenreNor.Mobile.Modules.Consult.ViewModels
 
             if (result.DidExecute && result.Result != null)
             {
-                return XMLUtil.Convert(result.Result);
+                return XMLUtil.Convert(result.Result, typeof(string), 0, null);
             }
             return string.Empty;
         }

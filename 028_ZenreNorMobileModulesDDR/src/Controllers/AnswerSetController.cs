@@ -10,7 +10,6 @@ using ZenreNor.Mobile.Modules.DDR.Publics.Views;
 using ZenreNor.Mobile.Modules.DDR.Repositories;
 using ZenreNor.Mobile.Modules.DDR.Utilities;
 using ZenreNor.Mobile.Modules.DDR.ViewModels;
-using ZenreNor.Mobile.Modules.DDR.Views;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using Enumerable = System.Linq.Enumerable;
 

@@ -177,7 +177,7 @@ namespace ZenreNor.Mobile.Modules.DDR.Legacy
             CanEvaluateTriggersSeparately = await QuestionnaireConfigurationRepository.Instance.CanEvaluateTriggersSeparatelyAsync();
             // EnableExtraData is the inverse of this value. Before the first run this is false, so
             // EnableExtraData reads true.
-            SupportsLazyLogicLookup = await QuestionnaireRepository.Instance.GetLogicLookupQuestionLookUpServiceCaller().IsAvailableAsync();
+            SupportsLazyLogicLookup = await QuestionnaireRepository.Instance.GetLogicLookupQuestionLookUpServiceCaller(null, null, null).IsAvailableAsync();
 
             // Set only after all four results are stored. A partial run is never marked as
             // complete.

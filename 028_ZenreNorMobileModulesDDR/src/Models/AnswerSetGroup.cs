@@ -145,7 +145,7 @@ namespace ZenreNor.Mobile.Modules.DDR.Models
             }
             // Refreshes even when no edit ran or the edit threw, so the list reflects the server
             // state.
-            await ViewModel.RefreshAsync();
+            await ((ISupportsRefresh)ViewModel).RefreshAsync();
         }
 
         private void ToggleIsExpanded()

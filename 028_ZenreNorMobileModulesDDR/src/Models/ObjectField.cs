@@ -2,6 +2,7 @@ using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Modules.DDR.Publics.Models;
 using System;
 using System.ComponentModel;
+using ZenreNor.PlatformServices.Shared.Protocol;
 
 namespace ZenreNor.Mobile.Modules.DDR.Models
 {
@@ -16,6 +17,16 @@ namespace ZenreNor.Mobile.Modules.DDR.Models
 
         public override string Tooltip => string.Empty;
         public bool IsInitializing { get; private set; } = true;
+
+        /// <summary>
+        /// Creates a field of the given type holding the given answer value.
+        /// </summary>
+        public ObjectField(ExchangeFieldValueType fieldType, TValue value, bool isEditable, bool isRequired) : base(string.Empty, fieldType, value)
+        {
+            IsReadOnly = !isEditable;
+            IsRequired = isRequired;
+            PropertyChanged += ObjectField_PropertyChanged;
+        }
 
         /// <summary>
         /// The first Value change is treated as initialization and never commits; only later

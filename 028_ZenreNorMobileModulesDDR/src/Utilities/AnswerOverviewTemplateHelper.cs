@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Data;
-using ZenreNor.Mobile.Core.Data.Extensions;
 using ZenreNor.Mobile.Core.Models;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.DDR.Models;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using ZenreNor.Mobile.Core.Data.Extensions;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Modules.DDR.Models;
 using ZenreNor.Mobile.Modules.DDR.Repositories;

@@ -1,11 +1,10 @@
 using System;
 using System.Linq;
 using ZenreNor.Mobile.Modules.DDR.Legacy.Models.AnswerSets;
-using ZenreNor.Mobile.Modules.DDR.Legacy.Questionnaires.Wizard.Steps;
 using ZenreNor.Mobile.Modules.DDR.Publics.Models;
 using ZenreNor.PlatformServices.Questionnaire.Contracts.Protocol;
 using ZenreNor.PlatformServices.Questionnaire.Contracts.Wizard;
-using ZenreNor.PlatformServices.Shared.SharedConstants;
+using static ZenreNor.PlatformServices.Shared.SharedConstants;
 
 namespace ZenreNor.Mobile.Modules.DDR.Utilities
 {

@@ -65,9 +65,9 @@ namespace ZenreNor.Mobile.Modules.DDR.Presentation.XF.Behaviors
                 return nameof(DateTimeView.ObjectChanged);
             }
 
-            if (content is Entry or Editor)
+            if (content is Xamarin.Forms.Entry or Xamarin.Forms.Editor)
             {
-                return nameof(Entry.Unfocused);
+                return nameof(Xamarin.Forms.Entry.Unfocused);
             }
 
             if (content is Xamarin.Forms.Switch)

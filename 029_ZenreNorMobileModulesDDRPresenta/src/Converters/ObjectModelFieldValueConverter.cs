@@ -6,7 +6,7 @@ using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Modules.DDR.Legacy.ViewModels.Controls;
 using ZenreNor.Mobile.Modules.DDR.Models;
 using ZenreNor.Mobile.Modules.DDR.Publics.Models.Configuration;
-using ZenreNor.PlatformServices.Shared.SharedConstants;
+using static ZenreNor.PlatformServices.Shared.SharedConstants;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -11,5 +11,10 @@ namespace ZenreNor.Mobile.Modules.DDR.Publics.Models
         IBaseConfiguration ConfigurationObject { get; }
         IChoiceList ChoiceList { get; }
         bool IsEmptyAllowed { get; }
+
+        /// <summary>
+        /// Gets the field with the given name.
+        /// </summary>
+        Core.Data.IObjectModelField this[string fieldName] { get; }
 	}
 }

@@ -10,5 +10,10 @@ namespace ZenreNor.Mobile.Modules.DDR.Publics.Models
     {
 	    IEnumerable<ITreelayItem> Items { get; }
         string Name { get; }
+
+        /// <summary>
+        /// Gets the field with the given name.
+        /// </summary>
+        IObjectModelField this[string fieldName] { get; }
     }
 }

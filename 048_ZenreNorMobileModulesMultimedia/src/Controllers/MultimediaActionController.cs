@@ -12,7 +12,6 @@ using ZenreNor.Mobile.Modules.Multimedia.Publics.Repositories;
 using ZenreNor.Mobile.Modules.Multimedia.Publics.Views;
 using ZenreNor.Mobile.Modules.Multimedia.ViewModels;
 using ZenreNor.PlatformServices.Extensions;
-using ZenreNor.PlatformServices.MultiMedia.Contracts.Models;
 
 namespace ZenreNor.Mobile.Modules.Multimedia.Controllers
 {

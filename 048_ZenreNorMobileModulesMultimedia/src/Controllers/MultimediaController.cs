@@ -1,14 +1,10 @@
 using ZenreNor.PlatformServices.MultiMedia.Contracts;
-using ZenreNor.PlatformServices.MultiMedia.Contracts.Models;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Models;
 using ZenreNor.Mobile.Core.Services.Interface;
-using ZenreNor.Mobile.Core.Xamarin;
 using ZenreNor.Mobile.Modules.Multimedia.ViewModels;
-using ZenreNor.Mobile.Modules.Multimedia.Views;
 using ZenreNor.Mobile.Modules.Multimedia.Publics;
-using ZenreNor.Mobile.Modules.Multimedia.Publics.Actions;
 using ZenreNor.Mobile.Modules.Multimedia.Publics.Models;
 using ZenreNor.Mobile.Modules.Multimedia.Publics.Repositories;
 using ZenreNor.Mobile.Modules.Multimedia.Publics.Views;

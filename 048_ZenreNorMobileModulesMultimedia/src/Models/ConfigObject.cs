@@ -53,14 +53,14 @@ namespace ZenreNor.Mobile.Modules.Multimedia.Models
         }
 
         [IgnoreDataMember]
-		public HiXObjectReference MediaGroup => ((ExchangeObject)DataSource.GetField("MediaGroupObject").Value.Value).ObjectId;
+		public HiXObjectReference MediaGroup => ((ExchangeObject)DataSource.GetField("MediaGroupObject", false).Value.Value).ObjectId;
 
         [IgnoreDataMember]
 		public long MaxFileSizeInBytes
 		{
 			get
 			{
-				var field = DataSource.GetField("MaxBestandSizeBytes");
+				var field = DataSource.GetField("MaxBestandSizeBytes", false);
 				// Returns 0 when the field is absent. Callers should treat 0 as "no limit given",
 				// not as a limit of zero bytes.
 				return field == null ? 0 : (long)field.Value.Value;

@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using IImage = ZenreNor.Mobile.Core.Models.IImage;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.PlatformServices.Shared.Protocol;
 
@@ -38,9 +37,9 @@ namespace ZenreNor.Mobile.Modules.Multimedia.Models
 				// returned and the field is read again next time.
 				if (DataSource != null && _asImage == null)
 				{
-					if (DataSource.GetField("AsImage").Value.Value is HiXImageValue)
+					if (DataSource.GetField("AsImage", false).Value.Value is HiXImageValue)
 					{
-						_asImage = (HiXImageValue)DataSource.GetField("AsImage").Value.Value;
+						_asImage = (HiXImageValue)DataSource.GetField("AsImage", false).Value.Value;
 					}
 				}
 				return _asImage;

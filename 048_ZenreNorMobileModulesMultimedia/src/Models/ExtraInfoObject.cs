@@ -26,9 +26,9 @@ namespace ZenreNor.Mobile.Modules.Multimedia.Models
 		{
 			get
 			{
-				if (DataSource != null && DataSource.GetField("ModalityImage").Value.Value != null)
+				if (DataSource != null && DataSource.GetField("ModalityImage", false).Value.Value != null)
 				{
-					return (HiXImageValue)DataSource.GetField("ModalityImage").Value.Value;
+					return (HiXImageValue)DataSource.GetField("ModalityImage", false).Value.Value;
 				}
 				return null;
 			}

@@ -3,8 +3,6 @@ using System.Threading.Tasks;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Models;
-using ZenreNor.Mobile.Core.Services.FileSystem;
-using ZenreNor.Mobile.Core.Services.FileSystem.Models;
 using ZenreNor.Mobile.Modules.Multimedia.Models;
 using ZenreNor.Mobile.Modules.Multimedia.Publics.Models;
 using ZenreNor.Mobile.Modules.Multimedia.Publics.Repositories;

@@ -29,7 +29,7 @@ namespace ZenreNor.Mobile.Modules.Multimedia.ServiceCallDefinitions
 
         protected override Task<ExchangeObject> ExecuteCallAsync(ServiceCallContext context)
         {
-            var viewOptions = CreateViewOptions(context, "MultiMediaDocument", dataOption: ServiceDataOptions.SynchronizeObjectHandle);
+            var viewOptions = CreateViewOptions(context, "MultiMediaDocument", serviceDataOptions: ServiceDataOptions.SynchronizeObjectHandle);
             return GetService(context).AddDocumentForPatientAsync(_configId, _bytes, viewOptions);
         }
     }

@@ -1,7 +1,6 @@
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Data.Cache;
 using ZenreNor.Mobile.Core.Data.Has;
-using ZenreNor.Mobile.Core.Infrastructure;
 using ZenreNor.Mobile.Core.Models;
 using ZenreNor.PlatformServices.MultiMedia.Contracts;
 using ZenreNor.PlatformServices.Shared.Protocol;
@@ -49,7 +48,7 @@ namespace ZenreNor.Mobile.Modules.Multimedia.ServiceCallDefinitions
         /// </summary>
         protected override async Task<ExchangeObject> ExecuteCallAsync(ServiceCallContext context)
         {
-            var viewOptions = CreateViewOptions(context, "MultimediaDraftDocument", dataOption: ServiceDataOptions.SynchronizeObjectHandle);
+            var viewOptions = CreateViewOptions(context, "MultimediaDraftDocument", serviceDataOptions: ServiceDataOptions.SynchronizeObjectHandle);
             return await GetService(context).AddDraftDocumentForOrderOrFunctionAsync(_configId, _accessionId, _draftImage.Result, viewOptions).ConfigureAwait(false);
         }
     }

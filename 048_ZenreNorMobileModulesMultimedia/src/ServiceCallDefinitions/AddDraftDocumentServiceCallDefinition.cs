@@ -1,7 +1,6 @@
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Data.Cache;
 using ZenreNor.Mobile.Core.Data.Has;
-using ZenreNor.Mobile.Core.Infrastructure;
 using ZenreNor.Mobile.Core.Models;
 using ZenreNor.PlatformServices.MultiMedia.Contracts;
 using ZenreNor.PlatformServices.Shared.Protocol;
@@ -43,7 +42,7 @@ namespace ZenreNor.Mobile.Modules.Multimedia.ServiceCallDefinitions
         /// </summary>
         protected override async Task<ExchangeObject> ExecuteCallAsync(ServiceCallContext context)
         {
-            var viewOptions = CreateViewOptions(context, "MultimediaDraftDocument", dataOption: ServiceDataOptions.SynchronizeObjectHandle);
+            var viewOptions = CreateViewOptions(context, "MultimediaDraftDocument", serviceDataOptions: ServiceDataOptions.SynchronizeObjectHandle);
             return await GetService(context).AddDraftDocumentAsync(_configId, _draftImage.Result, viewOptions).ConfigureAwait(false);
         }
     }

@@ -1,7 +1,6 @@
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Data.Cache;
 using ZenreNor.Mobile.Core.Data.Has;
-using ZenreNor.Mobile.Core.Infrastructure;
 using ZenreNor.Mobile.Core.Repositories;
 using ZenreNor.PlatformServices.MultiMedia.Contracts;
 using ZenreNor.PlatformServices.Shared.Protocol;
@@ -41,7 +40,7 @@ namespace ZenreNor.Mobile.Modules.Multimedia.ServiceCallDefinitions
         {
             // The data template is set through the base options type because the view-options
             // factory here takes no template argument.
-            var viewOptions = CreateViewOptions(context, dataOption: ServiceDataOptions.SynchronizeObjectHandle);
+            var viewOptions = CreateViewOptions(context, serviceDataOptions: ServiceDataOptions.SynchronizeObjectHandle);
             ((ServiceQueryOptionsBase)viewOptions).DataTemplate = "DdrAnnotation";
             return GetService(context).AddNewAnnotationAsync(
                 _mobileAnnotation.CanvasHeight,

@@ -1,7 +1,6 @@
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Data.Cache;
 using ZenreNor.Mobile.Core.Data.Has;
-using ZenreNor.Mobile.Core.Infrastructure;
 using ZenreNor.PlatformServices.MultiMedia.Contracts;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@ using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Data.Cache;
 using ZenreNor.Mobile.Core.Data.Has;
-using ZenreNor.Mobile.Core.Infrastructure;
 using ZenreNor.PlatformServices.MultiMedia.Contracts;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using ZenreNor.PlatformServices.Shared.Protocol.Filters;
@@ -46,7 +45,7 @@ namespace ZenreNor.Mobile.Modules.Multimedia.ServiceCallDefinitions
                 context,
                 dataTemplate: "MultimediaBodyPartsTemplate",
                 viewName: ApplicationInfo.ApplicationViewFolder + "MultimediaBodyParts",
-                dataOption: ServiceDataOptions.SynchronizeObjectHandle);
+                dataOptions: ServiceDataOptions.SynchronizeObjectHandle);
             
             // The ID is matched on the Code field for equality, so at most the parts with that
             // code are returned.

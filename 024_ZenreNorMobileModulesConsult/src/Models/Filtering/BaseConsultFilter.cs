@@ -9,6 +9,7 @@ using ZenreNor.Mobile.Core.Filtering;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.Consult.Extensions;
 using ZenreNor.Mobile.Modules.Consult.Models.Filtering.FilterData;
+using ZenreNor.Mobile.Modules.Admittance.Classes;
 using ZenreNor.Mobile.Modules.Consult.Utilities;
 using ZenreNor.PlatformServices.Shared.Protocol.Filters;
 

@@ -6,6 +6,7 @@ using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Filtering;
 using ZenreNor.Mobile.Modules.Consult.Models.Filtering.FilterData;
 using ZenreNor.Mobile.Modules.Consult.Repositories;
+using ZenreNor.Mobile.Modules.Admittance.Classes;
 using ZenreNor.Mobile.Modules.Consult.Utilities;
 using ZenreNor.Mobile.Modules.Dcr.Publics.Models;
 using ZenreNor.PlatformServices.Shared.Protocol.Filters;

@@ -1,6 +1,7 @@
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Services.Interface;
+using ZenreNor.PlatformServices.Shared;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using System;
 using System.Collections.Generic;

@@ -26,7 +26,7 @@ namespace ZenreNor.Mobile.Modules.Consult.ServiceCallDefinitions.Registration
 		{
 			// Asks for the editable draft view so the new registration comes back ready for
 			// further edits through the data flow.
-			var options = base.CreateViewOptions(context, "ConsultRegistrationDraftTemplateV2", Views.RegistrationDraftViewName, optionsForDataFlow: ServiceDataOptions.EditableObjects);
+			var options = base.CreateViewOptions(context, "ConsultRegistrationDraftTemplateV2", Views.RegistrationDraftViewName, serviceDataOptions: ServiceDataOptions.EditableObjects);
 			options.EditableObjects = true;
 
 			// Template and sub-dossier may be null; they are passed through as given by the

@@ -1,16 +1,11 @@
 using System.Threading.Tasks;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Data.Has;
-using ZenreNor.Mobile.Core.OperatingSystem;
-using ZenreNor.Mobile.Modules.Consult.VasRegisterService;
 using ZenreNor.Mobile.Modules.Dcr.ViewModels;
 using ZenreNor.Mobile.Modules.Dossier.ViewModels;
-using ZenreNor.Mobile.Modules.PredefinedText.ServiceCallDefinitions.GetPredefinedTextDataSource;
 using ZenreNor.Mobile.Modules.PredefinedText.ViewModels;
 using ZenreNor.PlatformServices.Consult.Contracts;
-using ZenreNor.PlatformServices.Shared.AccessControl.ServiceAttributes;
 using ZenreNor.PlatformServices.Shared.Protocol;
-using VasDomain;
 
 namespace ZenreNor.Mobile.Modules.Consult.ServiceCallDefinitions.Registration
 {

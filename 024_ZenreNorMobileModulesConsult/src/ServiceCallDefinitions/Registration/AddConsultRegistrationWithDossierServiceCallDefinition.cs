@@ -26,7 +26,7 @@ namespace ZenreNor.Mobile.Modules.Consult.ServiceCallDefinitions.Registration
 		{
 			// Candidates are listed newest first, so V3 is used when available and V2 otherwise.
 			var dataTemplate = await VersionChecker.DataTemplateVersionerAsync(new[] {"ConsultRegistrationDraftTemplateV3", "ConsultRegistrationDraftTemplateV2"});
-			var options = base.CreateViewOptions(context, dataTemplate, Views.RegistrationDraftViewName, optionsForDataFlow: ServiceDataOptions.EditableObjects);
+			var options = base.CreateViewOptions(context, dataTemplate, Views.RegistrationDraftViewName, serviceDataOptions: ServiceDataOptions.EditableObjects);
 			options.EditableObjects = true;
 
 			// The dossier is sent as the context argument; no access level is involved in this

@@ -24,7 +24,7 @@ namespace ZenreNor.Mobile.Modules.Consult.ServiceCallDefinitions.Registration {
         protected override async Task<ExchangeObjectWithStatus<RegistrationEditStatus>> ExecuteCallAsync(ServiceCallContext context) {
            
             // Uses V3 directly, unlike the dossier variant which can fall back to V2.
-            var options = base.CreateViewOptions(context, "ConsultRegistrationDraftTemplateV3", Views.RegistrationDraftViewName, optionsForDataFlow: ServiceDataOptions.EditableObjects);
+            var options = base.CreateViewOptions(context, "ConsultRegistrationDraftTemplateV3", Views.RegistrationDraftViewName, serviceDataOptions: ServiceDataOptions.EditableObjects);
             options.EditableObjects = true;
 
             // The result carries an edit status alongside the draft, so the caller can tell

@@ -37,7 +37,7 @@ namespace ZenreNor.Mobile.Modules.Consult.ServiceCallDefinitions.Registration {
         protected override async Task<ExchangeObject> ExecuteCallAsync(ServiceCallContext context) {
 			// The part is requested in its draft view with editable objects so it can be edited
 			// right after it is added.
-			var options = base.CreateViewOptions(context, "ConsultRegistrationDraftPartTemplateV2", Views.DraftRegistrationPartViewName, optionsForDataFlow: ServiceDataOptions.EditableObjects);
+			var options = base.CreateViewOptions(context, "ConsultRegistrationDraftPartTemplateV2", Views.DraftRegistrationPartViewName, serviceDataOptions: ServiceDataOptions.EditableObjects);
 
             return await GetService(context).AddTextPartAsync(_consultRegistrationId, _consultRegistrationPartCategoryId, options);
         }

@@ -33,7 +33,7 @@ namespace ZenreNor.Mobile.Modules.Consult.ServiceCallDefinitions.Registration
         protected override async Task<ExchangeObject> ExecuteCallAsync(ServiceCallContext context)
         {
             // No template or view is named; only the editable data-flow option is set.
-            var options = base.CreateViewOptions(context, optionsForDataFlow: ServiceDataOptions.EditableObjects);
+            var options = base.CreateViewOptions(context, serviceDataOptions: ServiceDataOptions.EditableObjects);
 
             return await GetService(context).DeletePartAsync(_consultRegistrationPartId, options);
         }

@@ -33,7 +33,7 @@ namespace ZenreNor.Mobile.Modules.Consult.ServiceCallDefinitions.Registration
 			// Newest template first; the unversioned name is the last fallback and is also the one
 			// the attribute requires.
 			var dataTemplate = await VersionChecker.DataTemplateVersionerAsync(new[] {"ConsultNavigationObjectDataTemplateV3", "ConsultNavigationObjectDataTemplateV2", "ConsultNavigationObjectDataTemplate"});
-			var options = base.CreateViewOptions(context, dataTemplate, Views.NavigationObjectView, optionsForDataFlow: ServiceDataOptions.EditableObjects);
+			var options = base.CreateViewOptions(context, dataTemplate, Views.NavigationObjectView, serviceDataOptions: ServiceDataOptions.EditableObjects);
 
 			// The supported types come from a shared holder, so every navigation load announces
 			// the same capabilities.

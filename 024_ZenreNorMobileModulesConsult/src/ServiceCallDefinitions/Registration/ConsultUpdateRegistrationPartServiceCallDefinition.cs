@@ -40,7 +40,7 @@ namespace ZenreNor.Mobile.Modules.Consult.ServiceCallDefinitions.Registration
         }
         protected override async Task<ExchangeObject> ExecuteCallAsync(ServiceCallContext context)
         {
-            var options = base.CreateViewOptions(context, optionsForDataFlow: ServiceDataOptions.EditableObjects);
+            var options = base.CreateViewOptions(context, serviceDataOptions: ServiceDataOptions.EditableObjects);
 
             return await GetService(context).UpdateTextPartAsync(_consultRegistrationPartId, _partText, _index, options);
         }

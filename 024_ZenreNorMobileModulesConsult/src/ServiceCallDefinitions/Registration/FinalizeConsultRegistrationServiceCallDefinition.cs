@@ -38,7 +38,7 @@ namespace ZenreNor.Mobile.Modules.Consult.ServiceCallDefinitions.Registration
         protected override async Task<bool> ExecuteCallAsync(ServiceCallContext context)
         {
             // Only the template is named, since the call returns a flag and no view is needed.
-            var options = base.CreateViewOptions(context, "ConsultRegistrationDraftTemplateV2", optionsForDataFlow: ServiceDataOptions.EditableObjects);
+            var options = base.CreateViewOptions(context, "ConsultRegistrationDraftTemplateV2", serviceDataOptions: ServiceDataOptions.EditableObjects);
 
             return await GetService(context).FinalizeConsultRegistrationAsync(_consultRegistrationId, options);
         }

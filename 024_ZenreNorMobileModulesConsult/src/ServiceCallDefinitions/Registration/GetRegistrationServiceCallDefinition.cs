@@ -25,7 +25,7 @@ namespace ZenreNor.Mobile.Modules.Consult.ServiceCallDefinitions.Registration {
             
             // Editable objects are still requested through the data flow even though this is a
             // read.
-            var options = base.CreateViewOptions(context, "ConsultRegistrationTemplate", Views.ConsultRegistrationV2, optionsForDataFlow: ServiceDataOptions.EditableObjects);
+            var options = base.CreateViewOptions(context, "ConsultRegistrationTemplate", Views.ConsultRegistrationV2, serviceDataOptions: ServiceDataOptions.EditableObjects);
             
             return await GetService(context).GetRegistrationAsync(_consultRegistrationId, options);
         }

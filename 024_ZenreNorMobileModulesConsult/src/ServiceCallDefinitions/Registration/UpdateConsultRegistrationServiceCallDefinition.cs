@@ -33,7 +33,7 @@ namespace ZenreNor.Mobile.Modules.Consult.ServiceCallDefinitions.Registration {
 
         protected override async Task<ExchangeObjectWithStatus<PostObjectStatus>> ExecuteCallAsync(ServiceCallContext context)
         {
-            var options = base.CreateViewOptions(context, "ConsultRegistrationDraftTemplateV2", Views.UpdateDraftRegistrationViewName, optionsForDataFlow: ServiceDataOptions.EditableObjects);
+            var options = base.CreateViewOptions(context, "ConsultRegistrationDraftTemplateV2", Views.UpdateDraftRegistrationViewName, serviceDataOptions: ServiceDataOptions.EditableObjects);
 
             // The posted values are sent as given; the returned status tells the caller how the
             // post was handled.

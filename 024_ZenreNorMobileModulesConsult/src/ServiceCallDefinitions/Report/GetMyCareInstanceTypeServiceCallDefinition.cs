@@ -23,7 +23,7 @@ namespace ZenreNor.Mobile.Modules.Consult.ServiceCallDefinitions.Report
             // Uses view options rather than query options, because no data template is involved.
             var queryOptions = CreateViewOptions(
                 context,
-                dataOptions: ServiceDataOptions.DataObject
+                serviceDataOptions: ServiceDataOptions.DataObject
             );
             return await GetService(context).GetMyCareInstanceTypeAsync(queryOptions);
         }

@@ -27,7 +27,7 @@ namespace ZenreNor.Mobile.Modules.Consult.ServiceCallDefinitions.Report
         protected override async Task<ExchangeObject> ExecuteCallAsync(ServiceCallContext context)
         {
             // Only view options are sent; the part reference alone picks the object.
-            var queryOptions = CreateViewOptions(context, dataOptions: ServiceDataOptions.DataObject);
+            var queryOptions = CreateViewOptions(context, serviceDataOptions: ServiceDataOptions.DataObject);
             return await GetService(context).GetPartObjectAsync(
                 _partId,
                 queryOptions

@@ -10,7 +10,7 @@ namespace ZenreNor.Mobile.Modules.DDR.Models.Configuration
 	/// </summary>
 	[UsedImplicitly]
 	[Model("VRLIJST_LDLCONF")]
-	public class LogicLookupConfiguration : BaseConfiguration, ILogicLookupConfiguration
+	public class LogicLookupConfiguration : BaseConfiguration, ILogicLookupConfiguration, ILookupFieldsConfiguration
 	{
 		/// <inheritdoc />
 		public string DisplayFields => (string) this["DisplayFields"].Value;

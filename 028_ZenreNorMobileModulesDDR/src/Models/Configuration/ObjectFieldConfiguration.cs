@@ -10,7 +10,7 @@ namespace ZenreNor.Mobile.Modules.DDR.Models.Configuration
 	/// </summary>
 	[UsedImplicitly]
 	[Model("VRLIJST_OBJFCONF")]
-	public class ObjectFieldConfiguration : BaseConfiguration, IObjectFieldConfiguration
+	public class ObjectFieldConfiguration : BaseConfiguration, IObjectFieldConfiguration, ILookupFieldsConfiguration
 	{
 		/// <inheritdoc />
 		public bool IsEditable => (bool) this["Editable"].Value;

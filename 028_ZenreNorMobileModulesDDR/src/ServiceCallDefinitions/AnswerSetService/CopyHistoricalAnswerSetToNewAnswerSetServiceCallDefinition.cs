@@ -8,6 +8,7 @@ using ZenreNor.PlatformServices.Questionnaire.Contracts;
 using ZenreNor.PlatformServices.Questionnaire.Contracts.Protocol;
 using ZenreNor.PlatformServices.Shared.Protocol;
 
+using Constants = ZenreNor.Mobile.Modules.DDR.Publics.Constants;
 namespace ZenreNor.Mobile.Modules.DDR.ServiceCallDefinitions.AnswerSetService
 {
     /// <summary>

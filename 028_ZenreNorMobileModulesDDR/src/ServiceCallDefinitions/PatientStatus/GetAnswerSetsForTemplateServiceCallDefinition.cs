@@ -8,6 +8,7 @@ using ZenreNor.Mobile.Modules.DDR.Publics;
 using ZenreNor.PlatformServices.DDR.Contracts;
 using ZenreNor.PlatformServices.Shared.Protocol;
 
+using Constants = ZenreNor.Mobile.Modules.DDR.Publics.Constants;
 namespace ZenreNor.Mobile.Modules.DDR.ServiceCallDefinitions.PatientStatus
 {
     /// <summary>

@@ -5,9 +5,10 @@ using ZenreNor.Mobile.Core.Data.Has;
 using ZenreNor.Mobile.Modules.DDR.Publics;
 
 using ZenreNor.PlatformServices.DDR.Contracts;
-using ZenreNor.PlatformServices.DDR.Contracts.Model;
+using DataTemplateModel = ZenreNor.Mobile.Modules.DDR.Publics.Constants.DataTemplates;
 using ZenreNor.PlatformServices.Shared.Protocol;
 
+using Constants = ZenreNor.Mobile.Modules.DDR.Publics.Constants;
 namespace ZenreNor.Mobile.Modules.DDR.ServiceCallDefinitions.PatientStatus
 {
     /// <summary>
@@ -27,9 +28,9 @@ namespace ZenreNor.Mobile.Modules.DDR.ServiceCallDefinitions.PatientStatus
             var dataTemplate = DataTemplateModel.AnswerOverviewTemplate;
             // Uses the v2 data template whenever the server reports that it exists, and otherwise
             // falls back to the base template that the class attribute requires.
-            if (await VersionChecker.DataTemplatesExistsAsync(DataTemplateModel.AnswerOverviewTemplate_v2))
+            if (await VersionChecker.DataTemplatesExistsAsync(DataTemplateModel.AnswerOverviewTemplateV2))
             {
-                dataTemplate = DataTemplateModel.AnswerOverviewTemplate_v2;
+                dataTemplate = DataTemplateModel.AnswerOverviewTemplateV2;
             }
 
             var serviceOptions = CreateQueryOptions(context, dataTemplate, Constants.Views.AnswerOverviewTemplate, ServiceDataOptions.Full);

@@ -8,6 +8,7 @@ using ZenreNor.PlatformServices.DDR.Contracts;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using ZenreNor.PlatformServices.Shared.Protocol.Filters;
 
+using Constants = ZenreNor.Mobile.Modules.DDR.Publics.Constants;
 namespace ZenreNor.Mobile.Modules.DDR.ServiceCallDefinitions.PatientStatus
 {
     /// <summary>

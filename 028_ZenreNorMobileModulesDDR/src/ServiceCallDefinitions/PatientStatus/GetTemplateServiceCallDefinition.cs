@@ -4,10 +4,11 @@ using ZenreNor.Mobile.Core.Data.Has;
 
 using ZenreNor.Mobile.Modules.DDR.Publics;
 
-using ZenreNor.PlatformServices.DDR.Contracts.Model;
+using DataTemplateModel = ZenreNor.Mobile.Modules.DDR.Publics.Constants.DataTemplates;
 using ZenreNor.PlatformServices.Questionnaire.Contracts;
 using ZenreNor.PlatformServices.Shared.Protocol;
 
+using Constants = ZenreNor.Mobile.Modules.DDR.Publics.Constants;
 namespace ZenreNor.Mobile.Modules.DDR.ServiceCallDefinitions.PatientStatus
 {
     /// <summary>

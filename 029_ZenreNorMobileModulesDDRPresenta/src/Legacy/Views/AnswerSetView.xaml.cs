@@ -1,4 +1,3 @@
-using ZenreNor.Mobile.Core.ViewModel;
 using ZenreNor.Mobile.Core.XF.Presentation.Controls;
 using ZenreNor.Mobile.Modules.DDR.Legacy.ViewModels;
 using ZenreNor.Mobile.Modules.DDR.Publics.Legacy.ViewModels;

@@ -12,17 +12,17 @@ namespace ZenreNor.Mobile.Modules.Consult.Models.Filtering.FilterData
         /// <summary>
         /// List of Indications
         /// </summary>
-        public IEnumerable<IObjectModel> Indications => this["Indicaties"].Value;
+        public IEnumerable<IObjectModel> Indications => (IEnumerable<IObjectModel>)this["Indicaties"].Value;
 
         /// <summary>
         /// List of ConsultTypes
         /// </summary>
-        public IEnumerable<IObjectModel> ConsultTypes => this["ConsultTypes"].Value;
+        public IEnumerable<IObjectModel> ConsultTypes => (IEnumerable<IObjectModel>)this["ConsultTypes"].Value;
 
         /// <summary>
         /// List of ResultCategories
         /// </summary>
-        public IEnumerable<IObjectModel> ResultCategories => this["Onderzoekscategorieen"].Value;
+        public IEnumerable<IObjectModel> ResultCategories => (IEnumerable<IObjectModel>)this["Onderzoekscategorieen"].Value;
 
         /// <inheritdoc />
         public BaseConsultFilterData(ExchangeObject dataSource) : base(dataSource)

@@ -13,7 +13,7 @@ namespace ZenreNor.Mobile.Modules.Consult.Models.Filtering.FilterData
         /// <summary>
         /// List of EpisodeBundles
         /// </summary>
-        public IEnumerable<IObjectModel> EpisodeBundles => this["EpisodeBundles"].Value;
+        public IEnumerable<IObjectModel> EpisodeBundles => (IEnumerable<IObjectModel>)this["EpisodeBundles"].Value;
         
         /// <inheritdoc />
         public ConsultPrimaryCareFilterData(ExchangeObject dataSource) : base(dataSource)

@@ -14,7 +14,7 @@ namespace ZenreNor.Mobile.Modules.Consult.Models.Filtering.FilterData
         /// <summary>
         /// List of specialisms
         /// </summary>
-        public IEnumerable<IObjectModel> Specialisms => this["Specialismen"].Value;
+        public IEnumerable<IObjectModel> Specialisms => (IEnumerable<IObjectModel>)this["Specialismen"].Value;
         
         /// <inheritdoc />
         public ConsultSecondaryCareFilterData(ExchangeObject dataSource) : base(dataSource)

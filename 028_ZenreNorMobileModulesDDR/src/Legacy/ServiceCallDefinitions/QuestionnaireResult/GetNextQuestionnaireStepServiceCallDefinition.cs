@@ -1,11 +1,10 @@
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Data.Has;
-using ZenreNor.Mobile.Core.Id;
 using ZenreNor.Mobile.Modules.DDR.Legacy.Models.AnswerSets;
 using ZenreNor.Mobile.Modules.DDR.Publics.Legacy.Models.AnswerSets;
-using ZenreNor.Mobile.Modules.SystemResources.Publics.Store;
 using ZenreNor.PlatformServices.Questionnaire.Contracts;
 using ZenreNor.PlatformServices.Questionnaire.Contracts.Protocol;
+using ZenreNor.PlatformServices.Shared.Protocol;
 using ZenreNor.PlatformServices.Questionnaire.Contracts.Wizard;
 using System.Threading.Tasks;
 

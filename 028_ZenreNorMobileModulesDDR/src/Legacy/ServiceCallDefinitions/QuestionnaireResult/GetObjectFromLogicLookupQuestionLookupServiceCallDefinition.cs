@@ -1,6 +1,5 @@
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Data.Has;
-using ZenreNor.Mobile.Modules.SystemResources.Publics.Store;
 using ZenreNor.PlatformServices.Questionnaire.Contracts;
 using ZenreNor.PlatformServices.Questionnaire.Contracts.Protocol;
 using ZenreNor.PlatformServices.Shared.Protocol;

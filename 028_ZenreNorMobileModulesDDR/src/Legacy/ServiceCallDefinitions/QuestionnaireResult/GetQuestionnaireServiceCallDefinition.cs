@@ -1,7 +1,6 @@
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Data.Has;
 using ZenreNor.Mobile.Modules.DDR.Publics;
-using ZenreNor.Mobile.Modules.SystemResources.Publics.Store;
 using ZenreNor.PlatformServices.Questionnaire.Contracts;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using System.Threading.Tasks;

@@ -1,3 +1,5 @@
+using Constants = ZenreNor.Mobile.Modules.DDR.Publics.Constants;
+
 namespace ZenreNor.Mobile.Modules.DDR.Legacy.Utilities.Handlers
 {
     using System.Collections.Generic;

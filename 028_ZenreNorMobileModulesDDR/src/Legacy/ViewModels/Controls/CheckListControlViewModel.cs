@@ -4,8 +4,7 @@ namespace ZenreNor.Mobile.Modules.DDR.Legacy.ViewModels.Controls
     using ZenreNor.Mobile.Core;
     using ZenreNor.Mobile.Core.Commands;
     using ZenreNor.Mobile.Core.Data;
-    using ZenreNor.Mobile.Core.Logs;
-    using ZenreNor.Mobile.Modules.DDR.Models;
+        using ZenreNor.Mobile.Modules.DDR.Models;
     using ZenreNor.Mobile.Modules.DDR.Publics.Models;
     using ZenreNor.PlatformServices.Questionnaire.Contracts.TypedValue;
 
@@ -73,7 +72,7 @@ namespace ZenreNor.Mobile.Modules.DDR.Legacy.ViewModels.Controls
             }
             else
             {
-                foreach (var option in Options.Where(item => IsSelectedChoiceListItem(item.ChoiceListItem)))
+                foreach (var option in Options.Where(item => IsSelectedChoiceListItem(item.ChoiceListItem as IChoiceListItem)))
                 {
                     option.IsSelected = true;
                 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Modules.DDR.Legacy.Repositories;
 using ZenreNor.Mobile.Modules.DDR.Models.Answers;

@@ -34,7 +34,7 @@ namespace ZenreNor.Mobile.Modules.DDR.Legacy.ViewModels.Controls
             if (Answer?.Value != null)
             {
                 // Marks the option whose object id matches the stored answer.
-                Options.FirstOrDefault(item => IsSelectedChoiceListItem(item.ChoiceListItem)).IsSelected = true;
+                Options.FirstOrDefault(item => IsSelectedChoiceListItem(item.ChoiceListItem as IChoiceListItem)).IsSelected = true;
             }
         }
 

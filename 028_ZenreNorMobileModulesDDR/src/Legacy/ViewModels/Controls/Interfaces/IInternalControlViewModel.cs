@@ -15,7 +15,7 @@ namespace ZenreNor.Mobile.Modules.DDR.Legacy.ViewModels.Controls.Interfaces
     /// <summary>
     /// A single questionnaire control bound to an answer set and its step item.
     /// </summary>
-    public interface IInternalControlViewModel: IBaseControlViewModel, IRegionFieldContainer
+    public interface IInternalControlViewModel: IBaseControlViewModel, IRegionFieldContainer, Core.Mvvm.IViewModel
     {
         #region Properties
 

@@ -1,3 +1,4 @@
+using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Modules.DDR.Models;
 using ZenreNor.Mobile.Modules.DDR.Models.Configuration;
 using ZenreNor.Mobile.Modules.DDR.Publics.Models;

@@ -1,0 +1,22 @@
+using ZenreNor.Mobile.Core.XF.Presentation.Controls;
+using ZenreNor.Mobile.Modules.Multimedia.Publics.Views;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace ZenreNor.Mobile.Modules.Multimedia.Presentation.XF.Views
+{
+    /// <summary>
+    /// An image document with a series of images.
+    /// </summary>
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class DocumentSeriesView : RootContentView, IDocumentSeriesView
+    {
+        /// <summary>
+        /// Constructor initializing the components of this view.
+        /// </summary>
+        public DocumentSeriesView()
+        {
+            InitializeComponent();
+        }
+    }
+}

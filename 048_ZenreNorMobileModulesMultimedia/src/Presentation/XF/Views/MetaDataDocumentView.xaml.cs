@@ -1,0 +1,22 @@
+using ZenreNor.Mobile.Core.XF.Presentation.Controls;
+using ZenreNor.Mobile.Modules.Multimedia.Publics.Views;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace ZenreNor.Mobile.Modules.Multimedia.Presentation.XF.Views
+{
+    /// <summary>
+    /// The metadata of a document.
+    /// </summary>
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class MetaDataDocumentView : RootContentView, IMetaDataDocumentView
+    {
+        /// <summary>
+        /// Constructor initializing the components of this view.
+        /// </summary>
+        public MetaDataDocumentView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,70 @@
+using System.Collections.ObjectModel;
+using System.Threading.Tasks;
+using ZenreNor.MacAllan;
+using ZenreNor.Mobile.Core;
+using ZenreNor.Mobile.Core.Commands;
+using ZenreNor.Mobile.Core.Models;
+using ZenreNor.Mobile.Core.Mvvm;
+using ZenreNor.Mobile.Core.Services.Interface;
+using ZenreNor.Mobile.Modules.Multimedia.Models;
+using ZenreNor.Mobile.Modules.Multimedia.Publics.Models;
+
+namespace ZenreNor.Mobile.Modules.Multimedia.ViewModels
+{
+    /// <summary>
+    /// Imports images from the device when there is no camera: the picked images become drafts,
+    /// which go to the capture view to be described and saved. The view closes itself afterwards.
+    /// </summary>
+    internal class ImportImageFromDeviceViewModel : ViewModel
+    {
+        private string _result = string.Empty;
+
+        public IPatientInfo Patient { get; }
+
+        public IMobileAction MobileAction { get; }
+
+        /// <summary>
+        /// The picked images.
+        /// </summary>
+        public ObservableCollection<IDraftDocument> DraftDocuments { get; } = new ObservableCollection<IDraftDocument>();
+
+        /// <summary>
+        /// Picks an image from the device.
+        /// </summary>
+        public AsyncCommand PickImageCommand { get; }
+
+        /// <summary>
+        /// Sends the picked images to the capture view and closes.
+        /// </summary>
+        public AsyncCommand SaveCommand { get; }
+
+        public ImportImageFromDeviceViewModel(IPatientInfo patient, IMobileAction mobileAction)
+        {
+            Patient = patient;
+            MobileAction = mobileAction;
+            PickImageCommand = new AsyncCommand(async obj => await PickImageAsync());
+            SaveCommand = new AsyncCommand(async obj => await SaveAsync());
+        }
+
+        private async Task PickImageAsync()
+        {
+            byte[] data = await ServiceLocator.Default.GetService<IFilePickerService>().GetImageDataAsync();
+            if (data != null && data.Length > 0)
+            {
+                DraftDocuments.Add(new DraftDocument { Image = new PhotoResult(data) });
+            }
+        }
+
+        private async Task SaveAsync()
+        {
+            if (DraftDocuments.Count > 0)
+            {
+                _result = await ActionLink.ExecuteAsync<string>("Multimedia/GetCamera", Patient, MobileAction, DraftDocuments, null);
+            }
+
+            await CommitAndCloseAsync();
+        }
+
+        protected override object DetermineCommitResult() => _result;
+    }
+}
