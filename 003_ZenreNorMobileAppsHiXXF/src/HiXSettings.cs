@@ -2,9 +2,7 @@ using System;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Core.XF.Application;
-#if MODULE_MEDICATION
 using ZenreNor.Mobile.Modules.Medication;
-#endif
 using Device = Xamarin.Forms.Device;
 
 namespace ZenreNor.Mobile.Apps.HiX.XF
@@ -88,9 +86,7 @@ namespace ZenreNor.Mobile.Apps.HiX.XF
         {
             // This runs once the settings are applied. It turns on VMO in the shared medication
             // settings, which affects every part of the app that reads them.
-#if MODULE_MEDICATION
             MedicationSettings.IsVMOEnabled = true;
-#endif
 
             // Both phone prefix options are set on the IPhoneService instance resolved from the
             // locator, so this assumes that service is registered by now.

@@ -15,33 +15,21 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
     using ZenreNor.Mobile.Modules.Allergy.Publics.Repositories;
     using ZenreNor.Mobile.Modules.Billing.Publics.Repositories;
     using ZenreNor.Mobile.Modules.Consult.Publics.Repositories;
-#if MODULE_CONSULT
     using ZenreNor.Mobile.Modules.Consult.Utilities;
-#endif
     using ZenreNor.Mobile.Modules.DDR.Publics.Repositories;
     using ZenreNor.Mobile.Modules.Dossier.Publics.Repositories;
-#if MODULE_DOSSIER
     using ZenreNor.Mobile.Modules.Dossier.Utilities;
-#endif
     using ZenreNor.Mobile.Modules.Document.Publics.Repositories;
-#if MODULE_DOCUMENT
     using ZenreNor.Mobile.Modules.Document.Utilities;
-#endif
     using ZenreNor.Mobile.Modules.FormManager.Publics.Repositories;
     using ZenreNor.Mobile.Modules.GenericBalance.Publics.Repositories;
     using ZenreNor.Mobile.Modules.Lab.Publics.Repositories;
-#if MODULE_MDC
     using ZenreNor.Mobile.Modules.MDC.Repositories;
-#endif
     using ZenreNor.Mobile.Modules.Medication.Publics.Repositories;
     using ZenreNor.Mobile.Modules.Measurements.Publics.Repositories;
-#if MODULE_MEASUREMENTS
     using ZenreNor.Mobile.Modules.Measurements.Utilities;
-#endif
     using ZenreNor.Mobile.Modules.Multimedia.Publics.Repositories;
-#if MODULE_NURSING
     using ZenreNor.Mobile.Modules.Nursing.Utilities;
-#endif
     using ZenreNor.Mobile.Modules.ReportGenerator.Publics.Repositories;
     using ZenreNor.Mobile.Modules.ResourcePlanning.Publics.Repositories;
     using ZenreNor.Mobile.Modules.Workflow.Publics.Models;
@@ -73,35 +61,20 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
             // The order of the Add and AddRange calls is the order the start-screen entries are
             // registered in. Entries without a condition are always added; conditional ones depend
             // on their service check.
-#if MODULE_ADMITTANCE
             actions.Add("AdmittancePeriod/SpecialistAdmittanceView");
-#endif
-#if MODULE_AGENDA
             actions.Add("Agenda/SelectPatientByAgendaView");
-#endif
             actions.Add("Patient/GetSelectMruOrSearchPatientView");
-#if MODULE_WHATSNEW
             actions.Add("WhatsNew/GetWhatsNewOverviewView");
-#endif
-#if MODULE_EMERGENCYROOM
             actions.Add("EmergencyRoom/GetRegistrationsOverviewView");
-#endif
             // The condition is only evaluated when the action is checked, so the repository lookup
             // and availability call happen then, not while this method runs.
-#if MODULE_ADMITTANCE
             actions.Add(
                 a => a.SetCondition(async () => await RepositoryService.GetRepository<IBedOccupationRepository>().IsBedOccupationsServiceCallerAvailable()),
                 "BedOccupation/BedOccupationView");
-#endif
-#if MODULE_OR
             actions.Add("OR/SelectPatientByMySurgeryScheduleView");
-#endif
-#if MODULE_DOSSIER
             actions.Add(
                 a => a.SetCondition(async () => await RepositoryService.GetRepository<IFavoriteListRepository>().IsFavoriteListsAvailableAsync()),
                 "FavoriteList/GetFavoriteListsView");
-#endif
-#if MODULE_RESOURCEPLANNING
             actions.Add(
                 a => a.SetCondition(async () => await RepositoryService.GetRepository<IProgramRepository>().IsProgramResourceMapCollectionServiceCallerAvailableAsync()),
                 "Program/ProgramsView");
@@ -119,15 +92,11 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
                             return !programResourceMapsServiceCallerAvailable && getProgramsForSpecialismAndDateServiceCallerAvailable;
                         }),
                 "Program/OldProgramsView");
-#endif
-#if MODULE_MDC
             actions.Add(
                 a => a.SetCondition(async () => await RepositoryService.GetRepository<IMdcRepository>().IsMdcRegistrationsAvailableAsync()),
                 "Mdc/GetMdcPatientsInPlanningView");
-#endif
             // Creates one start action per report with execution type None. The report list is
             // fetched when the range is resolved, so an empty result adds no entries.
-#if MODULE_REPORTGENERATOR
             actions.AddRange(
                 async () => (await RepositoryService
                             .GetRepository<IReportRepository>()
@@ -155,10 +124,8 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
                        a.SetLink("ReportGenerator/GetPatientSelectionReportView", report, null);
                        a.SetBinding(ShellAction.TitleProperty, new Binding("Description", source: report));
                     });
-#endif
             // The context strings "PeerConsultation" and "MyTasks" select which of the user's
             // order reports are listed. Each report found becomes its own entry.
-#if MODULE_WORKFLOW
             actions.AddRange(
                 async () => await RepositoryService.GetRepository<IOrderRepository>().GetMyReportsForContext("PeerConsultation"),
                 (a, report) =>
@@ -173,10 +140,8 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
                             a.SetLink("Order/GetMyTasksReportView", report);
                             a.SetBinding(ShellAction.TitleProperty, new Binding("Description", source: report));
                         });
-#endif
             // The physician workspace link always gets this fixed object reference as its
             // parameter. The entry only appears when the workspace-patients service is available.
-#if MODULE_DOSSIER
             actions.Add(
                 a =>
                     {
@@ -185,7 +150,6 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
                         a.SetCondition(async () => await RepositoryService.GetRepository<IWorkspaceRepository>().IsGetWorkspacePatientsServiceCallerAvailable());
                     },
                 "PhysicianWorkspace/PhysicianWorkspace");
-#endif
 
             return actions;
         }
@@ -196,7 +160,6 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
             // Consult report availability is set up before the condition is registered, because
             // the condition reads IsConsultReportAvailable synchronously and does not await
             // initialization itself.
-#if MODULE_CONSULT
             actions.Add(
                 async a =>
                 {
@@ -212,8 +175,6 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
                     a.SetCondition(() => ConsultReportDataHolder.Instance.IsConsultReportAvailable);
                 },
                 "ConsultReport/ConsultReportView");
-#endif
-#if MODULE_REPORTGENERATOR
             actions.Add(
                 a =>
                     {
@@ -226,11 +187,9 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
                         a.SetCondition(async () => await caller.IsAvailableAsync());
                     },
                 "ReportGenerator/GetPatientReferenceOverviewView");
-#endif
             // Only patientContainer.ObjectId is passed, not the container itself. The condition
             // depends on the open medication agreements service, even though the entry opens the
             // cumulative request view.
-#if MODULE_LAB
             actions.Add(
                     a =>
                         {
@@ -259,28 +218,22 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
                                     });
                     },
                 "Lab/PatientLabOverview");
-#endif
             // These two entries have no condition, so they are always present for a patient.
-#if MODULE_MEDICATION
             actions.Add(
                 a =>
                     {
                         a.SetLinkParameters(patientContainer, null);
                     },
                 "Prescription/PrescriptionsView");
-#endif
-#if MODULE_RESULTS
             actions.Add(
                 a =>
                     {
                         a.SetLinkParameters(patientContainer);
                     },
                 "Results/GetPatientResultsOverviewView");
-#endif
             // One entry per mobile composite form. When the composite forms service is
             // unavailable, an empty sequence is returned, so no form entries are added and the
             // form list call is never made.
-#if MODULE_FORMMANAGER
             actions.AddRange(
                 async () =>
                         {
@@ -299,8 +252,6 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
 
                         a.SetLink(link);
                     });
-#endif
-#if MODULE_ALLERGY
             actions.Add(
                 a =>
                     {
@@ -314,8 +265,6 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
                         a.SetPreparation(() => caller.ExecuteAsync());
                     },
                 "Allergy/GetAllergiesView");
-#endif
-#if MODULE_DOSSIER
             actions.Add(
                 async a =>
                     {
@@ -328,8 +277,6 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
                         a.SetPreparation(() => pager.ExecuteAsync());
                     },
                 "Diagnoses/GetPatientDiagnosesOverviewView");
-#endif
-#if MODULE_DOCUMENT
             actions.Add(
                 a =>
                     {
@@ -347,8 +294,6 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
                                     });
                     },
                 "Document/DocumentsOverviewView");
-#endif
-#if MODULE_AGENDA
             actions.Add(
                 a =>
                 { 
@@ -359,8 +304,6 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
                             });
                 },
                 "PatientAppointments/PatientAppointmentsTabView");
-#endif
-#if MODULE_MDC
             actions.Add(
                 a =>
                 {
@@ -369,8 +312,6 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
                             await RepositoryService.GetRepository<IMdcRepository>().IsMdcRegistrationsPerPatientAvailableAsync());
                 },
                 "Mdc/GetMdcRegistrationsPerPatientView");
-#endif
-#if MODULE_DOSSIER
             actions.Add(
                 a =>
                     {
@@ -379,8 +320,6 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
                                 await RepositoryService.GetRepository<IDossierProblemRepository>().IsDossierHistoryAvailableAsync());
                     },
                 "DossierHistory/GetDossierHistoryView");
-#endif
-#if MODULE_MEASUREMENTS
             actions.Add(
                 a =>
                     {
@@ -393,8 +332,6 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
                         a.SetPreparation(() => helper.GetLastMeasurementDateTimeAsync(patientContainer));
                     },
                 "Measurements/TabularOverviewViewAsync");
-#endif
-#if MODULE_BILLING
             actions.Add(
                 a =>
                     {
@@ -405,10 +342,8 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
                         a.SetPreparation(() => caller.ExecuteAsync());
                     },
                 "Billing/GetActOverviewView");
-#endif
             // The detail is set only when the last report time can be retrieved; otherwise the
             // entry has no detail text. This entry has no condition.
-#if MODULE_NURSING
             actions.Add(
                 async a =>
                     {
@@ -419,8 +354,6 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
                         }
                     },
                 "NursingReport/GetNursingReportView");
-#endif
-#if MODULE_MULTIMEDIA
             actions.Add(
                 a =>
                     {
@@ -434,11 +367,9 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
                         a.SetPreparation(() => caller.ExecuteAsync());
                     },
                 "Multimedia/GetDocumentsView");
-#endif
             // The detail is a balance object fetched once during configuration. When the default
             // fluid balance service is unavailable, no detail binding is set, but the condition
             // still governs visibility.
-#if MODULE_GENERICBALANCE
             actions.Add(
                 async a =>
                     {
@@ -453,8 +384,6 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
                         }
                     },
                 "Balance/GetBalanceView");
-#endif
-#if MODULE_BALANCE
             actions.Add(
                 a =>
                     {
@@ -484,8 +413,6 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
                         a.SetBinding(ShellAction.DetailProperty, new Binding("FluidBalanceSummary", source: helper, converter: new ZenreNor.Mobile.Modules.Balance.Presentation.XF.Converters.BalanceTotalToStringConverter()));
                     },
                 "FluidBalance/FluidBalanceView");
-#endif
-#if MODULE_MEDICATION
             actions.Add(
                     a =>
                         {
@@ -500,8 +427,6 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
                                     });
                         },
                 "Administration/AdministrationsView");
-#endif
-#if MODULE_REPORTGENERATOR
             actions.AddRange(
                 async () =>
                         {
@@ -521,8 +446,6 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
                         a.SetBinding(ShellAction.TitleProperty, new Binding("Description", source: report));
                         a.SetCondition(() => patientId != null && !patientId.IsVoid);
                     });
-#endif
-#if MODULE_WORKFLOW
             actions.Add(
                 a =>
                     {
@@ -537,8 +460,6 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
                         a.SetPreparation(() => pager.ExecuteAsync());
                     },
                 "Order/GetOrdersView");
-#endif
-#if MODULE_DDR
             actions.AddRange(
                 async () =>
                 {
@@ -577,10 +498,8 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
                                     }
                                 });
                     });
-#endif
             // Wound orders use the same order-report availability check as the general orders
             // entry, so both appear or disappear together.
-#if MODULE_WORKFLOW
             actions.Add(
                 a =>
                     {
@@ -592,7 +511,6 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
                                 });
                     },
                 "Order/GetWoundOrdersView");
-#endif
             return actions;
         }
 
