@@ -8,8 +8,14 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Security;
+using System.Net.Sockets;
+using System.Security.Authentication;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 using System.Runtime.Serialization;
 using System.Text;
+using System.Text.Json;
 using System.Threading.Tasks;
 using ZenreNor.Mobile.Modules.Enrollment.Publics;
 using ZenreNor.Mobile.Modules.Enrollment.Publics.Models;
@@ -39,15 +45,27 @@ namespace ZenreNor.Server
             var keys = Keys.LoadOrCreate(keysPath);
             _store = Store.Load(Option("--data"));
             _sts = new SecurityTokenService(keys, _store);
-            _baseUrl = "http://127.0.0.1:" + port + "/";
+            _baseUrl = "https://127.0.0.1:" + port + "/";
 
+            // The app's transport speaks HTTPS only: a TLS front on the port hands each connection's plain bytes to
+            // the listener on a free inner port.
+            var inner = new TcpListener(IPAddress.Loopback, 0);
+            inner.Start();
+            int innerPort = ((IPEndPoint)inner.LocalEndpoint).Port;
+            inner.Stop();
             var listener = new HttpListener();
-            listener.Prefixes.Add(_baseUrl);
+            listener.Prefixes.Add("http://127.0.0.1:" + innerPort + "/");
             listener.Start();
+            var front = new TcpListener(IPAddress.Loopback, port);
+            front.Start();
+            Task.Run(() => ServeTls(front, keys.TlsCertificate, innerPort));
+            var trustPath = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(keysPath)), "tls-root.pem");
+            File.WriteAllText(trustPath, PemEncoding.WriteString("CERTIFICATE", keys.TlsRootCertificate) + "\n");
             Console.WriteLine("Server stand-in on " + _baseUrl + " (" + Operations.Count + " operations, " + _store.Users.Count + " users, "
                               + _store.Patients.Count + " patients; data " + Option("--data") + ", keys " + keysPath + ")");
             Console.WriteLine("  service calls: POST " + _baseUrl + " (any path); enrollment: GET " + _baseUrl + "api/v2.0/enrollments/{id}");
             Console.WriteLine("  token service root thumbprint " + keys.RootThumbprint);
+            Console.WriteLine("  HTTPS root for the device's trust store: " + trustPath + " (e.g. SSL_CERT_FILE=" + trustPath + ")");
             foreach (var unknown in _store.RecordOperations.Where(o => !Operations.IsKnown(o)))
             {
                 Console.WriteLine("  warning: no operation " + unknown + " in the client's proxies; its records answer nothing");
@@ -56,6 +74,34 @@ namespace ZenreNor.Server
             {
                 var context = listener.GetContext();
                 Task.Run(() => Serve(context));
+            }
+        }
+
+        /// <summary>The TLS front: each connection is decrypted and piped to the inner listener, both ways.</summary>
+        private static async Task ServeTls(TcpListener front, X509Certificate2 certificate, int innerPort)
+        {
+            while (true)
+            {
+                var client = await front.AcceptTcpClientAsync();
+                _ = Task.Run(async () =>
+                {
+                    using (client)
+                    using (var tls = new SslStream(client.GetStream()))
+                    using (var plain = new TcpClient())
+                    {
+                        try
+                        {
+                            await tls.AuthenticateAsServerAsync(certificate);
+                            await plain.ConnectAsync(IPAddress.Loopback, innerPort);
+                            var stream = plain.GetStream();
+                            await Task.WhenAny(tls.CopyToAsync(stream), stream.CopyToAsync(tls));
+                        }
+                        catch (Exception e) when (e is IOException || e is AuthenticationException || e is SocketException)
+                        {
+                            Console.WriteLine("  TLS connection ended: " + e.Message);
+                        }
+                    }
+                });
             }
         }
 
@@ -72,6 +118,12 @@ namespace ZenreNor.Server
                     else if (context.Request.HttpMethod == "GET" && context.Request.Url.AbsolutePath.Contains("/enrollments/"))
                     {
                         ServeEnrollment(context);
+                    }
+                    else if (context.Request.HttpMethod == "POST" && context.Request.Url.AbsolutePath.EndsWith("/logging/logon", StringComparison.Ordinal))
+                    {
+                        // The enrollment service's log of successful log-ons (the app's LogSuccessfulLogonServiceCallDefinition).
+                        Console.WriteLine("POST logging/logon");
+                        Send(context, 200, "text/plain; charset=utf-8", new byte[0]);
                     }
                     else
                     {
@@ -191,7 +243,7 @@ namespace ZenreNor.Server
                         {
                             Id = Env("id", "STANDIN"),
                             Internet = true,
-                            Intranet = false,
+                            Intranet = true,
                             Environment = new EnrollmentResponseHasEnvironment
                             {
                                 Id = Env("id", "STANDIN"),
@@ -199,7 +251,13 @@ namespace ZenreNor.Server
                                 Description = Env("description", "Server stand-in"),
                                 Internet = url,
                                 Intranet = url
-                            }
+                            },
+                            Tenant = user.Tenant is JsonElement tenant ? new EnrollmentResponseTenant
+                            {
+                                TenantId = tenant.TryGetProperty("tenantId", out var t) ? t.GetString() : null,
+                                ClientId = tenant.TryGetProperty("clientId", out var c) ? c.GetString() : null,
+                                Resource = tenant.TryGetProperty("resource", out var r) ? r.GetString() : null
+                            } : null
                         }
                     }
                 }

@@ -62,6 +62,9 @@ namespace ZenreNor.Server
         public List<string> Roles { get; } = new List<string>();
         public List<ObjectSpec> LogOnGroups { get; } = new List<ObjectSpec>();
         public List<ObjectSpec> ContextFilterRoles { get; } = new List<ObjectSpec>();
+
+        /// <summary>The Azure tenant of the user's enrollment (tenantId, clientId, resource), or null.</summary>
+        public JsonElement? Tenant { get; set; }
     }
 
     /// <summary>A record: the answer of an operation for calls whose parameters match.</summary>
@@ -113,7 +116,8 @@ namespace ZenreNor.Server
                         DisplayName = Str(u, "displayName"),
                         UserCode = Str(u, "userCode"),
                         EnrollmentId = Str(u, "enrollmentId"),
-                        AccessCode = Str(u, "accessCode")
+                        AccessCode = Str(u, "accessCode"),
+                        Tenant = u.TryGetProperty("tenant", out var tenant) ? tenant : (JsonElement?)null
                     };
                     user.Roles.AddRange(Items(u, "roles").Select(r => r.GetString()));
                     user.LogOnGroups.AddRange(Items(u, "logOnGroups").Select(g => ToObject(g, null)));

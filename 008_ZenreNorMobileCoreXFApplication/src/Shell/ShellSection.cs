@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 
 namespace ZenreNor.Mobile.Core.XF.Application.Shell
 {
-    internal class ShellSection : Notifier, IShellSection
+    internal class ShellSection : Notifier, IShellSection, IPersonalizable
     {
         private IPersonalizationService _personalizationService = ServiceLocator.Default.GetService<IPersonalizationService>();
         private IPersistencyService _persistencyService = ServiceLocator.Default.GetService<IPersistencyService>();

@@ -7,7 +7,8 @@ namespace ZenreNor.Mobile.Modules.Enrollment.Models
     /// <summary>
     /// The enrollment request read from a scanned access code. The enrollment string is the Base64
     /// (UTF-8) form of the fields enrollment id, organization id, user id, app id, access code,
-    /// signature, timestamp, enrollment type (User, Device or LDAP) and correlation id, joined by '|'.
+    /// signature, timestamp, enrollment type (User, Device or LDAP) and correlation id, joined by '|'; a tenth
+    /// field, when present, is the address of the enrollment service to enroll against.
     /// </summary>
     public class EnrollmentRequest : IEnrollmentRequest
     {
@@ -41,11 +42,16 @@ namespace ZenreNor.Mobile.Modules.Enrollment.Models
         public string CorrelationId { get; private set; }
 
         /// <summary>
+        /// The enrollment service address the string carries, or null to use the active connection cluster.
+        /// </summary>
+        public string ConnectionString { get; private set; }
+
+        /// <summary>
         /// Reads a request from its enrollment string.
         /// </summary>
         /// <exception cref="ArgumentNullException">No enrollment string is given.</exception>
         /// <exception cref="FormatException">The string is not Base64 or names an unknown enrollment type.</exception>
-        /// <exception cref="ArgumentException">The string does not hold the nine fields.</exception>
+        /// <exception cref="ArgumentException">The string does not hold the nine fields and an optional address.</exception>
         /// <exception cref="InvalidOperationException">The enrollment id or access code is empty.</exception>
         public static EnrollmentRequest Create(string enrollmentString)
         {
@@ -56,9 +62,9 @@ namespace ZenreNor.Mobile.Modules.Enrollment.Models
 
             var request = new EnrollmentRequest();
             string[] fields = request.DecodeEnrollmentString(enrollmentString).Split(Separator);
-            if (fields.Length != 9)
+            if (fields.Length != 9 && fields.Length != 10)
             {
-                throw new ArgumentException("The enrollment string does not hold the nine enrollment fields", nameof(enrollmentString));
+                throw new ArgumentException("The enrollment string does not hold the nine enrollment fields and an optional address", nameof(enrollmentString));
             }
 
             if (!Enum.TryParse(fields[7], true, out EnrollmentType enrollmentType))
@@ -75,6 +81,7 @@ namespace ZenreNor.Mobile.Modules.Enrollment.Models
             request.Timestamp = fields[6];
             request.EnrollmentType = enrollmentType;
             request.CorrelationId = fields[8];
+            request.ConnectionString = fields.Length == 10 ? fields[9] : null;
 
             if (string.IsNullOrEmpty(request.EnrollmentId) || string.IsNullOrEmpty(request.AccessCode))
             {
@@ -87,7 +94,8 @@ namespace ZenreNor.Mobile.Modules.Enrollment.Models
         /// <inheritdoc />
         public string EncodeEnrollmentString()
         {
-            string fields = string.Join(Separator.ToString(), EnrollmentId, OrganizationId, UserId, AppId, AccessCode, Signature, Timestamp, EnrollmentType, CorrelationId);
+            string fields = string.Join(Separator.ToString(), EnrollmentId, OrganizationId, UserId, AppId, AccessCode, Signature, Timestamp, EnrollmentType, CorrelationId)
+                + (ConnectionString == null ? string.Empty : Separator + ConnectionString);
             return Convert.ToBase64String(Encoding.UTF8.GetBytes(fields));
         }
 

@@ -41,7 +41,7 @@ namespace ZenreNor.Mobile.Modules.Enrollment.Repositories
 
             // The task is not awaited, so activation of the production cluster may still be
             // pending when the constructor returns.
-            _ = enrollmentService.SetActiveConnectionClusterAsync(enrollmentService.ConnectionClusters.FirstOrDefault((IConnectionCluster cluster) => cluster.IsProductionConnection));
+            _ = enrollmentService.SetActiveConnectionClusterAsync(GetEnrolledConnectionCluster() ?? enrollmentService.ConnectionClusters.FirstOrDefault((IConnectionCluster cluster) => cluster.IsProductionConnection));
 
             // This instance subscribes for its whole lifetime, so every completed login through
             // the relay can update the last used enrollment.
@@ -106,6 +106,13 @@ namespace ZenreNor.Mobile.Modules.Enrollment.Repositories
             if (enrollmentRequest == null)
             {
                 return new EnrollmentRequestStatus(5013);
+            }
+
+            // An enrollment string that names its enrollment service makes that the active cluster, now and on later starts.
+            if (((EnrollmentRequest)enrollmentRequest).ConnectionString is string connectionString)
+            {
+                PersistencyService.PersistObject(new PersistedWrapper(connectionString, "EnrolledConnectionString", null));
+                await ServiceLocator.Default.GetService<IEnrollmentService>().SetActiveConnectionClusterAsync(GetEnrolledConnectionCluster());
             }
 
             IEnrollmentRequestStatus result = await RequestEnrollmentAsync(enrollmentRequest);
@@ -584,6 +591,12 @@ namespace ZenreNor.Mobile.Modules.Enrollment.Repositories
         #endregion Credentials
 
         #region Last used enrollment retrieval
+
+        private IConnectionCluster GetEnrolledConnectionCluster()
+        {
+            string connectionString = PersistencyService.GetObject<PersistedWrapper, string>("EnrolledConnectionString");
+            return string.IsNullOrEmpty(connectionString) ? null : new ConnectionCluster(connectionString, connectionString, true);
+        }
 
         public void PersistLastUsedEnrollment(Publics.Models.Enrollment enrollment)
         {

@@ -8,6 +8,8 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Runtime.Loader;
 using System.Threading;
 using Android.App;
 using Android.Content;
@@ -55,6 +57,9 @@ namespace ZenreNor.Launcher
                 return 2;
             }
 
+            // The APK ships OpenSSL as libcrypto.3.0.11.so for part 092's P/Invokes; the machine's OpenSSL 3 stands in for it.
+            AssemblyLoadContext.Default.ResolvingUnmanagedDll += (assembly, name) =>
+                name == "libcrypto.3.0.11.so" && NativeLibrary.TryLoad("libcrypto.so.3", out var handle) ? handle : IntPtr.Zero;
             Looper.PrepareMainLooper();
             Looper.MainLooper.SetMessageLogging(Watch);
             _main = new Handler(Looper.MainLooper);

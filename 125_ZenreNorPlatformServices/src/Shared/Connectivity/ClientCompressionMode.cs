@@ -11,6 +11,9 @@ namespace ZenreNor.PlatformServices.Shared.Connectivity
 		Deflate       = 1,
 		GZip          = 2,
 		LZ4           = 3,
-        Default,
+        /// <summary>
+        /// The default mode, the enum's default value: no compression.
+        /// </summary>
+        Default = None,
     }
 }
