@@ -233,10 +233,8 @@ namespace ZenreNor.Mobile.Core.Data
         case ClientActionHelperLevel.None:
           return UnauthenticatedClientActionHelper;
         case ClientActionHelperLevel.User:
-        case ClientActionHelperLevel.Reference:
           return AuthenticatedClientActionHelper;
         case ClientActionHelperLevel.Patient:
-        case ClientActionHelperLevel.ReferenceForPatient:
           return PatientClientActionHelper;
         default:
           throw new NotSupportedException($"{nameof(ClientActionHelperLevel)} {level} is not supported");
