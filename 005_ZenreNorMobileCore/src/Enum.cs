@@ -270,8 +270,7 @@ namespace ZenreNor.Mobile.Core
         /// Failure has no case of its own in GetPinMessage and falls back to the "PinNotAvailable"
         /// text.
         /// </summary>
-        Failure,
-        DefinedPinTooSimple,
+        Failure
     }
 
     /// <summary>

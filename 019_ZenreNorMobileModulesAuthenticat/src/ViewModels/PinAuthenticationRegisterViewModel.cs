@@ -160,7 +160,7 @@ namespace ZenreNor.Mobile.Modules.Authentication.ViewModels
 
             if (string.IsNullOrEmpty(_previousPin))
             {
-                if (AuthenticationMethod.CheckPinComplexity(_pin) == PinResult.DefinedPinTooSimple)
+                if (AuthenticationMethod.CheckPinComplexity(_pin) == PinResult.TooSimple)
                 {
                     // Cleared here and again below; both raise change notifications, and the
                     // second one is what also covers the accepted case.
