@@ -42,7 +42,7 @@ namespace ZenreNor.Mobile.Core.XF.Application
         {
             var contextFilterRole =
                     await MacAllan.ActionLink.ExecuteAsync<IObjectModel>("ContextFilter/DoSelectContextFilterRole",
-                            _contextFilterRoles, ShowViewMode.ViewModelOnly);
+                            _contextFilterRoles, ShowViewMode.Modal);
             // A null result, such as a cancelled selection, keeps the current role.
             if (contextFilterRole != null)
                 CurrentContextFilterRole = contextFilterRole;

@@ -50,7 +50,6 @@ namespace ZenreNor.MacAllan
         Popover,
         Popup,
         Push,
-        ViewModelOnly,
         /// <summary>
         /// The root page is replaced: the same as <see cref="Root"/>.
         /// </summary>
