@@ -87,6 +87,7 @@ namespace ZenreNor.Mobile.Modules.Authentication.ViewModels
             // is sent for verification.
             ValidateCommand = new AsyncCommand(obj => ResumeAsync().WithActivityIndicatorAsync(this));
             ResetPincode = new AsyncCommand(async obj => await ResetPincodeConfirmationAsync());
+            SwitchUserCommand = new AsyncCommand(obj => ServiceLocator.Default.GetService<IAuthenticationService>().InvalidateCurrentSessionAsync());
 
             _title = ResourceService.GetResource(AuthenticationConstants.Resource.Group, AuthenticationConstants.Resource.Pincode.Enter);
 
