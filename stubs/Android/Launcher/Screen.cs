@@ -166,6 +166,12 @@ namespace ZenreNor.Launcher
             if (!headerOnly)
             {
                 Children(chain.Last(), depth + 1, false, false);
+
+                // The title view in the action bar (e.g. a modal page's close button), last so that it takes the last number.
+                if (NavigationPage.GetTitleView(chain.Last()) is View titleView)
+                {
+                    Walk(titleView, depth + 1, false, false);
+                }
             }
         }
 
