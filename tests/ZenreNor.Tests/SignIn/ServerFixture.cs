@@ -35,7 +35,7 @@ namespace ZenreNor.Tests.SignIn
         /// <summary>Starts the stand-in and waits until it listens.</summary>
         public void Start()
         {
-            var info = new ProcessStartInfo("dotnet", $"run --no-build --project stubs/Server -- --port {Port} --data stubs/Server/data.json")
+            var info = new ProcessStartInfo("dotnet", $"run --no-build --project stubs/Server -- --port {Port} --data stubs/Server/data.json --keys stubs/Server/keys.json")
             {
                 WorkingDirectory = Root,
                 RedirectStandardOutput = true,
