@@ -229,6 +229,7 @@ namespace ZenreNor.Mobile.Core
             switch (format)
             {
                 case DateDisplayFormat.Default:
+                case DateDisplayFormat.RelativeDate:
                     return DefaultFormat(dateTime);
                 case DateDisplayFormat.DefaultWithTime:
                     return DefaultFormat(dateTime, true);

@@ -103,7 +103,7 @@ namespace ZenreNor.Mobile.Core.Data
         MultipleSelectable = User,
         NEW = User,
         Negotiator = User,
-        Network = User,
+        Network = Patient,
         NonCatchingNonTransactional = User,
         NonReversible = User,
         Normal = User,

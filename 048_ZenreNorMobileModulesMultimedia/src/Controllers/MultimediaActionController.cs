@@ -126,7 +126,7 @@ namespace ZenreNor.Mobile.Modules.Multimedia.Controllers
             ICameraService cameraService = ServiceLocator.Default.GetService<ICameraService>();
             bool isCamAvailable = await cameraService.IsCameraAvailableAsync();
 
-            IFilePickerService filePickerService = ServiceLocator.Default.GetService<IFilePickerService>();
+            IFilePickerService filePickerService = ServiceLocator.Default.GetOptionalService<IFilePickerService>();
 
             // Returns false only when there is no camera and no file picker is registered. Either
             // one alone is enough to go on and check the actions.

@@ -165,6 +165,7 @@ namespace ZenreNor.Launcher
 
             if (!headerOnly)
             {
+                chain.Select(NavigationPage.GetTitleView).Where(view => view != null).ToList().ForEach(view => Walk(view, depth + 1, false, false));
                 Children(chain.Last(), depth + 1, false, false);
             }
         }
@@ -246,6 +247,13 @@ namespace ZenreNor.Launcher
                     if (!quiet)
                     {
                         Line(depth, "[" + ImageName(image.Source) + "]");
+                    }
+
+                    return;
+                case FFImageLoading.Forms.CachedImage cached:
+                    if (!quiet && cached.Source != null)
+                    {
+                        Line(depth, "[" + ImageName(cached.Source) + "]");
                     }
 
                     return;
