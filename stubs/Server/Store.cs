@@ -155,6 +155,10 @@ namespace ZenreNor.Server
 
         public DataUser FindUser(string name) => Users.FirstOrDefault(u => string.Equals(u.Name, name, StringComparison.OrdinalIgnoreCase));
 
+        /// <summary>Whether a CanSelectPatient record answers EmergencyAccessRequired for the patient.</summary>
+        public bool NeedsEmergencyProcedure(string patientId) => _records.Any(r => r.Operation == "IPatientService/CanSelectPatient"
+            && r.Match.TryGetValue("patientId", out var id) && id == patientId && r.Result?.ToString() == "EmergencyAccessRequired");
+
         private static string Str(JsonElement e, string name) => e.TryGetProperty(name, out var v) && v.ValueKind != JsonValueKind.Null ? (v.ValueKind == JsonValueKind.String ? v.GetString() : v.GetRawText()) : null;
 
         private static IEnumerable<JsonElement> Items(JsonElement e, string name) => e.TryGetProperty(name, out var v) && v.ValueKind == JsonValueKind.Array ? v.EnumerateArray() : Enumerable.Empty<JsonElement>();
