@@ -165,7 +165,6 @@ namespace ZenreNor.Launcher
 
             if (!headerOnly)
             {
-                chain.Select(NavigationPage.GetTitleView).Where(view => view != null).ToList().ForEach(view => Walk(view, depth + 1, false, false));
                 Children(chain.Last(), depth + 1, false, false);
 
                 // The title view in the action bar (e.g. a modal page's close button), last so that it takes the last number.
