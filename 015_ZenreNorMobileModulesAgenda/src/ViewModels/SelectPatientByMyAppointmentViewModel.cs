@@ -348,6 +348,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.ViewModels
 
         protected virtual Task<DataProvider> GetAppointmentDataProvider()
         {
+            IsGrouped = true;
             return Task.FromResult(DataProvider.CreateWithServiceCallerStatus(AppointmentServiceCaller, result => GroupAppointments((IEnumerable<IAppointmentSlot>) result)));
         }
 
