@@ -177,7 +177,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
             set => SetValue(SelectionChangedCommandParameterProperty, value);
         }
 
-        private IEnumerable Items => (IEnumerable)GetValue(ItemsProperty);
+        internal IEnumerable Items => (IEnumerable)GetValue(ItemsProperty);
 
         private INavigationService NavigationService => ServiceLocator.Default.GetService<INavigationService>();
 

@@ -360,6 +360,25 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Filtering
                 _pickerView.BindingPath = filter.DisplayField;
                 _pickerView.SetBinding(PickerView.ItemsSourceProperty, new Binding(nameof(ItemsSource), source: filter));
                 _pickerView.SelectionChangedCommand = new Command(() => OnObjectChanged(this, new ObjectChangedEventArgs<object>(_pickerView.SelectedItem)));
+                _pickerView.PropertyChanged += (sender, e) => SelectRestoredItem();
+            }
+
+            private HiXObjectReference _restoredReference;
+
+            /// <summary>
+            /// A value restored from persistence is the item's reference: the item with that id is
+            /// chosen once the picker has its items.
+            /// </summary>
+            private void SelectRestoredItem()
+            {
+                object item = _restoredReference != null && _pickerView.Items != null
+                    ? _pickerView.Items.OfType<IObjectModel>().FirstOrDefault(candidate => Equals(candidate.ObjectId, _restoredReference))
+                    : null;
+                if (item != null)
+                {
+                    _restoredReference = null;
+                    SelectedObject = item;
+                }
             }
 
             internal override object SelectedObject
@@ -367,6 +386,13 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Filtering
                 get => _pickerView.SelectedItem;
                 set
                 {
+                    if (value is HiXObjectReference reference)
+                    {
+                        _restoredReference = reference;
+                        SelectRestoredItem();
+                        return;
+                    }
+
                     object oldItem = _pickerView.SelectedItem;
                     _pickerView.SelectedItem = value;
                     OnObjectChanged(this, new ObjectChangedEventArgs<object>(oldItem, value));
