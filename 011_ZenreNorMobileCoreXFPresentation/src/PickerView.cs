@@ -191,7 +191,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
             {
                 SetBinding(ItemsProperty, new Binding(nameof(IServiceCaller<object>.DataSource), source: serviceCaller));
 
-                if (serviceCaller.RetrievalStatus == DataRetrievalStatus.None)
+                if (serviceCaller.RetrievalStatus == DataRetrievalStatus.DataRetrievalNotInitiated)
                 {
                     serviceCaller.ExecuteAsync();
                 }
