@@ -8,7 +8,7 @@ namespace ZenreNor.Mobile.Core.SeeLogging
 {
     /// <summary>
     /// Provides the service callers that write the audit (see) log of the current patient. The action that was executed gives the
-    /// logged code and request information; without an action there is nothing to log and no caller is given.
+    /// logged code and request information; a collection without an action has no caller, an object or page is logged without them.
     /// </summary>
     internal sealed class SeeLoggingRepository : Repository, ISeeLoggingRepository
     {
@@ -21,7 +21,7 @@ namespace ZenreNor.Mobile.Core.SeeLogging
         public IServiceCaller<SeeLogResult> LogObjectServiceCaller(IActionExecutingContext actionExecutingContext, HiXObjectReference objectId)
         {
             var action = actionExecutingContext?.Action;
-            return action == null ? null : Factory.CreateServiceCaller(new SeeLogObjectServiceCallDefinition(action.Uri, objectId, CreateRequestInformation(action)));
+            return Factory.CreateServiceCaller(new SeeLogObjectServiceCallDefinition(action?.Uri, objectId, action == null ? null : CreateRequestInformation(action)));
         }
 
         public IServiceCaller<SeeLogResult> LogPageServiceCaller(IActionExecutingContext actionExecutingContext)
