@@ -586,9 +586,9 @@ namespace ZenreNor.Mobile.Core
         /// <summary>
         /// Shows the activity plan of the patient.
         /// </summary>
-        ActivityPlan,
-        MedicationAdministrations,
-        PatientDossier,
+        ActivityPlan = Dossier,
+        MedicationAdministrations = Administration,
+        PatientDossier = Dossier,
     }
 }
 

@@ -23,10 +23,10 @@ namespace ZenreNor.PlatformServices.Patient.Contracts
         BreakGlass,
         EmergencyAccessRequired,
         NonAuthorized,
-        Ok,
         PatientDeceased,
         PatientLocal,
         SecuredByEmergencyProcedure,
         Success,
+        Ok = PatientLocal,
     }
 }
