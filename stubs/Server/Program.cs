@@ -15,7 +15,9 @@ using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Runtime.Serialization;
 using System.Text;
+using System.Reactive.Disposables;
 using System.Text.Json;
+using System.Threading;
 using System.Threading.Tasks;
 using ZenreNor.Mobile.Modules.Enrollment.Publics;
 using ZenreNor.Mobile.Modules.Enrollment.Publics.Models;
@@ -25,7 +27,7 @@ using ZenreNor.PlatformServices.Shared.Protocol;
 namespace ZenreNor.Server
 {
     /// <summary>Starts the stand-in and serves requests until it is stopped.</summary>
-    internal static class Program
+    public static class Program
     {
         private static readonly object _lock = new object();
         private static Store _store;
@@ -41,10 +43,28 @@ namespace ZenreNor.Server
                 return 2;
             }
 
-            var keysPath = Option("--keys") ?? Path.Combine(AppContext.BaseDirectory, "keys.json");
+            using (Start(port, Option("--data"), Option("--keys")))
+            {
+                Thread.Sleep(Timeout.Infinite);
+            }
+
+            return 0;
+        }
+
+        /// <summary>
+        /// Starts the stand-in on the port of 127.0.0.1 with the data file (and keys file, else keys.json beside the
+        /// program); it serves until the result is disposed. Called again, it serves the same data, tokens and posts.
+        /// </summary>
+        public static IDisposable Start(int port, string dataPath, string keysPath = null)
+        {
+            keysPath ??= Path.Combine(AppContext.BaseDirectory, "keys.json");
             var keys = Keys.LoadOrCreate(keysPath);
-            _store = Store.Load(Option("--data"));
-            _sts = new SecurityTokenService(keys, _store);
+            if (_store == null)
+            {
+                _store = Store.Load(dataPath);
+                _sts = new SecurityTokenService(keys, _store);
+            }
+
             _baseUrl = "https://127.0.0.1:" + port + "/";
 
             // The app's transport speaks HTTPS only: a TLS front on the port hands each connection's plain bytes to
@@ -58,11 +78,11 @@ namespace ZenreNor.Server
             listener.Start();
             var front = new TcpListener(IPAddress.Loopback, port);
             front.Start();
-            Task.Run(() => ServeTls(front, keys.TlsCertificate, innerPort));
+            Observe(Task.Run(() => ServeTls(front, keys.TlsCertificate, innerPort)));
             var trustPath = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(keysPath)), "tls-root.pem");
             File.WriteAllText(trustPath, PemEncoding.WriteString("CERTIFICATE", keys.TlsRootCertificate) + "\n");
             Console.WriteLine("Server stand-in on " + _baseUrl + " (" + Operations.Count + " operations, " + _store.Users.Count + " users, "
-                              + _store.Patients.Count + " patients; data " + Option("--data") + ", keys " + keysPath + ")");
+                              + _store.Patients.Count + " patients; data " + dataPath + ", keys " + keysPath + ")");
             Console.WriteLine("  service calls: POST " + _baseUrl + " (any path); enrollment: GET " + _baseUrl + "api/v2.0/enrollments/{id}");
             Console.WriteLine("  token service root thumbprint " + keys.RootThumbprint);
             Console.WriteLine("  HTTPS root for the device's trust store: " + trustPath + " (e.g. SSL_CERT_FILE=" + trustPath + ")");
@@ -70,11 +90,20 @@ namespace ZenreNor.Server
             {
                 Console.WriteLine("  warning: no operation " + unknown + " in the client's proxies; its records answer nothing");
             }
-            while (true)
+
+            Observe(Task.Run(async () =>
             {
-                var context = listener.GetContext();
-                Task.Run(() => Serve(context));
-            }
+                while (listener.IsListening)
+                {
+                    var context = await listener.GetContextAsync();
+                    _ = Task.Run(() => Serve(context));
+                }
+            }));
+            return Disposable.Create(() =>
+            {
+                front.Stop();
+                listener.Close();
+            });
         }
 
         /// <summary>The TLS front: each connection is decrypted and piped to the inner listener, both ways.</summary>
@@ -94,7 +123,9 @@ namespace ZenreNor.Server
                             await tls.AuthenticateAsServerAsync(certificate);
                             await plain.ConnectAsync(IPAddress.Loopback, innerPort);
                             var stream = plain.GetStream();
-                            await Task.WhenAny(tls.CopyToAsync(stream), stream.CopyToAsync(tls));
+                            var pipes = new[] { tls.CopyToAsync(stream), stream.CopyToAsync(tls) };
+                            Array.ForEach(pipes, Observe);
+                            await Task.WhenAny(pipes);
                         }
                         catch (Exception e) when (e is IOException || e is AuthenticationException || e is SocketException)
                         {
@@ -104,6 +135,12 @@ namespace ZenreNor.Server
                 });
             }
         }
+
+        /// <summary>
+        /// Sees the fault of a pipe or loop that a closed connection or listener ends, so that it does not reach the
+        /// handler of unobserved faults of the process (the app's, when the stand-in runs in a test process).
+        /// </summary>
+        private static void Observe(Task task) => task.ContinueWith(t => t.Exception, TaskContinuationOptions.OnlyOnFaulted);
 
         private static void Serve(HttpListenerContext context)
         {

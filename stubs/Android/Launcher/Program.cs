@@ -1,7 +1,7 @@
 // The launcher: Android's part for the app, and no more. It makes the main looper, starts the manifest's launcher
 // activity (SplashActivity), follows the intents the app starts (MainActivity), calls the activity lifecycle as
 // Android does, and after each step, once the loop is idle, prints the screen (Screen.cs). Commands come from the
-// console, a pipe or a script file on another thread and run on the loop.
+// console, a pipe or a script file on another thread and run on the loop; or, in a test process, from Start and Do.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -23,7 +23,7 @@ using Environment = System.Environment;
 
 namespace ZenreNor.Launcher
 {
-    internal static class Program
+    public static class Program
     {
         private const string Help = "commands: N or exact text = tap it | type N TEXT = type into field N | enter N = the keyboard's "
             + "enter key in field N | back | home | open | pick PATH (answers a file picker) | wait [SECONDS] [TEXT] | help | quit";
@@ -36,11 +36,18 @@ namespace ZenreNor.Launcher
         private static int _launching;
         private static bool _background;
         private static (Activity Caller, int Code)? _picker;
-        private static int _exitCode;
+        private static int _failures;
+        private static bool _echo;
+
+        // In a test process, whose host runs pool work of its own all the time: the pool threads that the host keeps
+        // busy and the callers waiting in Do or Invoke are left out of the idle check, and so is the count of pool work.
+        private static bool _hosted;
+        private static int _poolOutside;
 
         // The input thread waits until the screen after its command has been printed.
         private static int _commandsRun;
         private static int _commandsPrinted = -1;
+        private static int _posted = 1;
         private static bool _forcePrint;
         private static string _printed = string.Empty;
 
@@ -57,6 +64,71 @@ namespace ZenreNor.Launcher
                 return 2;
             }
 
+            Boot();
+            new Thread(() => ReadInput(script)) { IsBackground = true, Name = "input" }.Start();
+            Loop();
+            Console.Out.Flush();
+            Environment.Exit(_failures > 0 ? 1 : 0);
+            return _failures > 0 ? 1 : 0;
+        }
+
+        /// <summary>
+        /// Boots the device and the app in this process (a test's), as Main does with a thread of its own as the main
+        /// thread; returns the first screen.
+        /// </summary>
+        public static string Start()
+        {
+            _echo = _hosted = true;
+            ThreadPool.GetAvailableThreads(out var available, out _);
+            ThreadPool.GetMaxThreads(out var max, out _);
+            _poolOutside = max - available - (Thread.CurrentThread.IsThreadPoolThread ? 1 : 0);
+            new Thread(() =>
+            {
+                Boot();
+                Loop();
+            }) { IsBackground = true, Name = "main" }.Start();
+            return Do("wait 0");
+        }
+
+        /// <summary>The screen as last printed.</summary>
+        public static string ScreenText => Volatile.Read(ref _printed);
+
+        /// <summary>
+        /// Runs a command as typed, once the screen after the last one is printed; returns the screen after it, or
+        /// throws when it found nothing or a wait timed out.
+        /// </summary>
+        public static string Do(string line)
+        {
+            var failures = Volatile.Read(ref _failures);
+            var screen = Await(() => Command(line));
+            return Volatile.Read(ref _failures) == failures ? screen : throw new InvalidOperationException("\"" + line + "\" failed on:\n" + screen);
+        }
+
+        /// <summary>Runs the work on the main loop as a command; returns the screen after it.</summary>
+        public static string Invoke(Action work) => Await(() =>
+        {
+            WaitFor(() => Volatile.Read(ref _commandsPrinted) >= _posted, Timeout.InfiniteTimeSpan);
+            Post(work);
+        });
+
+        private static string Await(Action command)
+        {
+            var pool = Thread.CurrentThread.IsThreadPoolThread ? 1 : 0;
+            Interlocked.Add(ref _poolOutside, pool);
+            try
+            {
+                command();
+                WaitFor(() => Volatile.Read(ref _commandsPrinted) >= _posted, Timeout.InfiniteTimeSpan);
+                return ScreenText;
+            }
+            finally
+            {
+                Interlocked.Add(ref _poolOutside, -pool);
+            }
+        }
+
+        private static void Boot()
+        {
             // The APK ships OpenSSL as libcrypto.3.0.11.so for part 092's P/Invokes; the machine's OpenSSL 3 stands in for it.
             AssemblyLoadContext.Default.ResolvingUnmanagedDll += (assembly, name) =>
                 name == "libcrypto.3.0.11.so" && NativeLibrary.TryLoad("libcrypto.so.3", out var handle) ? handle : IntPtr.Zero;
@@ -84,7 +156,10 @@ namespace ZenreNor.Launcher
             Console.WriteLine(Help);
             Run(Launch);
             new Thread(WatchLoop) { IsBackground = true, Name = "screen" }.Start();
-            new Thread(() => ReadInput(script)) { IsBackground = true, Name = "input" }.Start();
+        }
+
+        private static void Loop()
+        {
             try
             {
                 Looper.Loop();
@@ -93,12 +168,8 @@ namespace ZenreNor.Launcher
             {
                 Console.WriteLine($"[the app stopped: {ex.GetType().Name}: {ex.Message}]");
                 Console.Error.WriteLine(ex);
-                _exitCode = 1;
+                Interlocked.Increment(ref _failures);
             }
-
-            Console.Out.Flush();
-            Environment.Exit(_exitCode);
-            return _exitCode;
         }
 
         /// <summary>Taps the app's icon: the launcher intent of the package.</summary>
@@ -126,44 +197,60 @@ namespace ZenreNor.Launcher
 
         private static void ReadInput(string script)
         {
-            var echo = script != null || Console.IsInputRedirected;
-            var posted = 1;
+            _echo = script != null || Console.IsInputRedirected;
             foreach (var raw in script != null ? File.ReadLines(script) : ReadConsole())
             {
-                WaitFor(() => Volatile.Read(ref _commandsPrinted) >= posted, Timeout.InfiniteTimeSpan);
-                var line = raw.Trim();
-                var verb = line.Split(' ')[0].ToLowerInvariant();
-                if (line.Length == 0 || line.StartsWith("#", StringComparison.Ordinal))
-                {
-                    continue;
-                }
-
-                if (echo)
-                {
-                    Console.WriteLine("> " + line);
-                }
-
-                if (verb == "quit")
+                if (!Command(raw))
                 {
                     break;
                 }
-                else if (verb == "help")
-                {
-                    Console.WriteLine(Help);
-                }
-                else if (verb == "wait")
-                {
-                    Wait(line.Substring(4).Trim());
-                }
-                else
-                {
-                    Run(() => Execute(line));
-                    posted++;
-                }
             }
 
-            WaitFor(() => Volatile.Read(ref _commandsPrinted) >= posted, TimeSpan.FromSeconds(30));
+            WaitFor(() => Volatile.Read(ref _commandsPrinted) >= _posted, TimeSpan.FromSeconds(30));
             _main.Post(Looper.MainLooper.Quit);
+        }
+
+        /// <summary>Runs a line once the screen after the last command has been printed; false for quit.</summary>
+        private static bool Command(string raw)
+        {
+            WaitFor(() => Volatile.Read(ref _commandsPrinted) >= _posted, Timeout.InfiniteTimeSpan);
+            var line = raw.Trim();
+            var verb = line.Split(' ')[0].ToLowerInvariant();
+            if (line.Length == 0 || line.StartsWith("#", StringComparison.Ordinal))
+            {
+                return true;
+            }
+
+            if (_echo)
+            {
+                Console.WriteLine("> " + line);
+            }
+
+            if (verb == "quit")
+            {
+                return false;
+            }
+            else if (verb == "help")
+            {
+                Console.WriteLine(Help);
+            }
+            else if (verb == "wait")
+            {
+                Wait(line.Substring(4).Trim());
+            }
+            else
+            {
+                Post(() => Execute(line));
+            }
+
+            return true;
+        }
+
+        /// <summary>Posts a command that the next wait for its screen counts.</summary>
+        private static void Post(Action command)
+        {
+            Run(command);
+            _posted++;
         }
 
         private static IEnumerable<string> ReadConsole()
@@ -187,7 +274,7 @@ namespace ZenreNor.Launcher
             else if (!WaitFor(() => Volatile.Read(ref _printed).IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0, TimeSpan.FromSeconds(hasSeconds ? seconds : 30)))
             {
                 Console.WriteLine($"[wait: \"{text}\" is not on the screen]");
-                _exitCode = 1;
+                Interlocked.Increment(ref _failures);
             }
         }
 
@@ -216,7 +303,7 @@ namespace ZenreNor.Launcher
             if (int.TryParse(key, out _) && Screen.Render(Status()) != Volatile.Read(ref _printed))
             {
                 Console.WriteLine($"[the screen changed before \"{line}\": nothing done]");
-                _exitCode = 1;
+                Interlocked.Increment(ref _failures);
                 return;
             }
 
@@ -232,7 +319,10 @@ namespace ZenreNor.Launcher
                 default: done = Screen.Tap(line); break;
             }
 
-            _exitCode = done ? _exitCode : 1;
+            if (!done)
+            {
+                Interlocked.Increment(ref _failures);
+            }
         }
 
         private static string Status() => _picker != null ? "[a file picker is open: pick PATH answers it, back cancels it]"
@@ -521,7 +611,7 @@ namespace ZenreNor.Launcher
                 ThreadPool.GetAvailableThreads(out var available, out _);
                 ThreadPool.GetMaxThreads(out var max, out _);
                 var now = Environment.TickCount64;
-                if (ThreadPool.CompletedWorkItemCount != _poolCompleted || ThreadPool.PendingWorkItemCount > 0 || available < max)
+                if ((!_hosted && ThreadPool.CompletedWorkItemCount != _poolCompleted) || ThreadPool.PendingWorkItemCount > 0 || available + Volatile.Read(ref _poolOutside) < max)
                 {
                     _poolCompleted = ThreadPool.CompletedWorkItemCount;
                     _poolActive = now;

@@ -1,53 +1,103 @@
 using System.IO;
 using Xunit;
+using ZenreNor.Mobile.Core;
+using ZenreNor.Mobile.Core.Services.Interface;
+using ZenreNor.Mobile.Modules.Enrollment.Publics.Repositories;
 
 namespace ZenreNor.Tests.SignIn
 {
     /// <summary>
-    /// Enrollment and sign-in from the launcher against the server stand-in, on the users of its data file.
+    /// Enrollment and sign-in against the server stand-in on the users of its data file: on the fixture's app (enrolled and
+    /// signed in as anna), and in launcher processes where a device of its own is needed. Each leaves the app on the start page.
     /// </summary>
-    public class SignInTests : IClassFixture<ServerFixture>
+    [Collection(AppFixture.Collection)]
+    public class SignInTests
     {
-        private readonly ServerFixture _server;
+        private readonly AppFixture _app;
 
-        public SignInTests(ServerFixture server) => _server = server;
-
-        private static string NewDevice() => Directory.CreateTempSubdirectory("zenrenor-device").FullName;
-
-        private string Enroll(string device, string code) =>
-            _server.Launch(device, $"wait 30 Enroll\nEnroll\nwait 10 Scan access code\nScan access code\nwait 10 OK\ntype 1 {code}\nOK\nwait 15 Welcome\nLog on\nwait 15 Password\nquit\n");
+        public SignInTests(AppFixture app) => _app = app;
 
         [Fact]
-        public void EnrollmentThenPasswordPinAndRoleOpenTheStartPage()
+        public void EnrollmentKeepsTheStandInsAddressFromTheAccessCode()
         {
-            string device = NewDevice();
-            string enrolled = Enroll(device, _server.AccessCode("ENR-ANNA-1", "JBSWY3DPEHPK3PXP", "anna"));
+            var enrollment = _app.OnLoop(() => ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IEnrollmentV2Repository>().GetLastUsedEnrollmentAsync());
 
-            string signedIn = _server.Launch(device, "wait 30 Password\ntype 1 anna-pass\nLog on\nwait 15 Choose a pincode\ntype 1 13579\nOK\nwait 10 Confirm your pincode\ntype 1 13579\nOK\nwait 15 Choose a role\n2\nwait 15 Clinic\nquit\n");
-            string resumed = _server.Launch(device, "wait 30 pincode\ntype 1 13579\nOK\nwait 15 Choose a role\nquit\n");
+            Assert.Equal("anna", enrollment.UserName);
+            Assert.Equal($"https://127.0.0.1:{AppFixture.Port}/", enrollment.Configuration.CurrentEnvironment.Environment.Internet);
+        }
 
-            Assert.Contains("Password", enrolled);
-            Assert.Contains("Clinic", signedIn);
-            Assert.Contains("Choose a role", resumed);
+        [Fact]
+        public void PasswordPinAndRoleOpenTheStartPage()
+        {
+            var role = _app.OnLoop(() => System.Threading.Tasks.Task.FromResult(ServiceLocator.Default.GetService<IContextFilterService>().GetCurrentContextFilterRole()));
+
+            Assert.Contains("== Clinic ==", _app.Screen);
+            Assert.Equal("anna", ApplicationInfo.CurrentUserName);
+            Assert.Equal("ROLE-CARD", role.ObjectId.ObjectIds[0]);
         }
 
         [Fact]
         public void WrongPasswordIsRefusedWithTheAppsMessage()
         {
-            string device = NewDevice();
-            Enroll(device, _server.AccessCode("ENR-BRAM-1", "KRSXG5CTMVRXEZLU", "bram"));
+            _app.Do("back", "Log off", "wait 15 Password", "type 1 not-the-password", "Log on");
 
-            string output = _server.Launch(device, "wait 30 Password\ntype 1 not-the-password\nLog on\nwait 15 Unknown user name or wrong password\nquit\n");
-
-            Assert.Contains("Unknown user name or wrong password", output);
+            Assert.Contains("Unknown user name or wrong password", _app.Do("wait 15 wrong password"));
+            _app.Do("type 1 anna-pass", "Log on", "wait 15 Choose a role", "Cardioloog", "wait 15 Clinic");
         }
 
         [Fact]
-        public void UnknownAccessCodeIsNotEnrolled()
+        public void ServerDownOffersTheConnectionIssuesScreen()
         {
-            string output = _server.Launch(NewDevice(), $"wait 30 Enroll\nEnroll\nwait 10 Scan access code\nScan access code\nwait 10 OK\ntype 1 {_server.AccessCode("ENR-ANNA-1", "WRONGCODE", "anna")}\nOK\nwait 10\nquit\n");
+            _app.Do("back", "Log off", "wait 15 Password", "type 1 anna-pass");
+            _app.Server(false);
+            string issues;
+            try
+            {
+                issues = _app.Do("Log on", "wait 15 Connection issues", "Connection issues");
+            }
+            finally
+            {
+                _app.Server(true);
+            }
 
-            Assert.DoesNotContain("Welcome", output);
+            Assert.Contains("The app cannot reach the hospital server", issues);
+            _app.Do("back", "Log on", "wait 15 Choose a role", "Cardioloog", "wait 15 Clinic");
+        }
+
+        [Fact]
+        public void PinResumesTheSessionAfterARestart()
+        {
+            string device = Directory.CreateTempSubdirectory("zenrenor-device").FullName;
+            _app.OnLoop(() => System.Threading.Tasks.Task.FromResult(CopyDevice(AppFixture.Device, device)));
+
+            string output = AppFixture.Launch(device, $"wait 30 pincode\ntype 1 11111\nOK\nwait 10 do not match\ntype 1 {AppFixture.Pin}\nOK\nwait 15 Choose a role\nCardioloog\nwait 15 Clinic\nquit\n");
+
+            Assert.Contains("The pincodes do not match.", output);
+            Assert.Contains("== Clinic ==", output);
+        }
+
+        [Fact]
+        public void UnknownAccessCodeIsRefusedAndAnAzureUserIsNotSignedIn()
+        {
+            string output = AppFixture.Launch(Directory.CreateTempSubdirectory("zenrenor-device").FullName,
+                $"wait 30 Enroll\nEnroll\nScan access code\ntype 1 {AppFixture.AccessCode("ENR-ANNA-1", "WRONGCODE", "anna")}\nOK\nwait 10 could not be completed\n"
+                + $"Scan access code\ntype 1 {AppFixture.AccessCode("ENR-CARLA-1", "MFRGGZDFMZTWQ2LK", "carla")}\nOK\nwait 10 Welcome\nLog on\nwait 10 Carla\nLog on\nwait 10 failed\nquit\n");
+
+            Assert.Contains("The enrollment could not be completed", output);
+            Assert.Contains("Welcome, Carla Smit.", output);
+            Assert.Contains("Signing in with your organisation account failed.", output);
+        }
+
+        /// <summary>Copies a device folder (on the main loop, so that the app writes nothing meanwhile).</summary>
+        private static bool CopyDevice(string from, string to)
+        {
+            foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+            {
+                string copy = Path.Combine(to, Path.GetRelativePath(from, file));
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
+            }
+            return true;
         }
     }
 }

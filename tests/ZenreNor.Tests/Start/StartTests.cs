@@ -1,4 +1,3 @@
-using System.Diagnostics;
 using System.IO;
 using Xunit;
 
@@ -9,36 +8,12 @@ namespace ZenreNor.Tests.Start
     /// </summary>
     public class StartTests
     {
-        private static string Launch(string commands)
-        {
-            string root = Path.GetDirectoryName(typeof(StartTests).Assembly.Location);
-            while (!File.Exists(Path.Combine(root, "ZenreNor.sln")))
-                root = Path.GetDirectoryName(root);
-            var device = Directory.CreateTempSubdirectory("zenrenor-device");
-            var info = new ProcessStartInfo("dotnet", "run --no-build --project stubs/Android/Launcher")
-            {
-                WorkingDirectory = root,
-                RedirectStandardInput = true,
-                RedirectStandardOutput = true,
-                RedirectStandardError = true,
-            };
-            info.Environment["ZENRENOR_DEVICE_DIR"] = device.FullName;
-            using (var launcher = Process.Start(info))
-            {
-                launcher.StandardInput.Write(commands);
-                launcher.StandardInput.Close();
-                var error = launcher.StandardError.ReadToEndAsync();
-                string output = launcher.StandardOutput.ReadToEnd();
-                launcher.WaitForExit();
-                device.Delete(true);
-                return output + error.Result;
-            }
-        }
-
         [Fact]
         public void NewDeviceOpensTheIntroductionAndMovesOnToEnrollment()
         {
-            string output = Launch("Enroll\nwait Scan access code\nquit\n");
+            var device = Directory.CreateTempSubdirectory("zenrenor-device");
+            string output = AppFixture.Launch(device.FullName, "Enroll\nwait Scan access code\nquit\n");
+            device.Delete(true);
 
             Assert.Contains("[MainActivity.OnResume]", output);
             Assert.Contains("This app is not enrolled yet", output);
