@@ -42,7 +42,7 @@ namespace ZenreNor.Tests
 
         public static int Port { get; } = FreePort();
 
-        /// <summary>The in-process app's device folder; its launcher output goes to the .log file beside it.</summary>
+        /// <summary>The in-process app's device folder (deleted at exit); its launcher output goes to the .log file beside it.</summary>
         public static string Device { get; private set; }
 
         /// <summary>The screen as the launcher last printed it.</summary>
@@ -51,6 +51,7 @@ namespace ZenreNor.Tests
         private static bool Boot()
         {
             Device = Directory.CreateTempSubdirectory("zenrenor-app").FullName;
+            AppDomain.CurrentDomain.ProcessExit += (_, _) => { try { Directory.Delete(Device, true); } catch (IOException) { } };
             var log = TextWriter.Synchronized(new StreamWriter(Device + ".log") { AutoFlush = true });
             Console.SetOut(log);
             Console.SetError(log);
@@ -82,27 +83,45 @@ namespace ZenreNor.Tests
         public string Do(params string[] commands) => commands.Aggregate("", (_, command) => Program.Do(command));
 
         /// <summary>
-        /// Runs an action link (<c>Controller/Action</c> with its parameters) on the main loop as the app's menus do: a view
-        /// the action returns is navigated to. Returns its view model, else the action's result, else the shown view's model.
+        /// Runs an action link (<c>Controller/Action</c> with its parameters) on the main loop as the app's menus do: when it
+        /// can execute, and a view the action returns is navigated to. Returns its view model, else the action's result,
+        /// else the shown view's model (a show action's, or when the action still runs).
         /// </summary>
         public object Run(string actionLink, params object[] parameters)
         {
-            var task = Begin(async () => await ActionLinkFactory.Create(actionLink, parameters).ExecuteAsync<object>());
+            var task = Begin(async () =>
+            {
+                var link = ActionLinkFactory.Create(actionLink, parameters);
+                return await link.CanExecuteAsync() ? await link.ExecuteAsync<object>() : throw new InvalidOperationException(actionLink + " cannot execute");
+            });
             if (task.IsCompletedSuccessfully && task.Result is IViewViewModelPair pair)
             {
                 Begin(async () => { await Service<INavigationService>().NavigateToAsync(pair); return pair; });
                 return pair.ViewModel;
             }
 
-            return task.IsCompletedSuccessfully && task.Result != null ? task.Result : ShownViewModel();
+            // A show action's result is the task that shows its view.
+            return task.IsCompletedSuccessfully && task.Result != null && !(task.Result is Task) ? task.Result : ShownViewModel();
         }
 
         /// <summary><see cref="Run"/> for the view model type the test reads.</summary>
         public T Open<T>(string actionLink, params object[] parameters) => (T)Run(actionLink, parameters);
 
-        /// <summary>Selects the patient (an id of data.json) as a patient list does: the patient's pages open. Returns the shown view model.</summary>
+        /// <summary>Goes back to the start page as a user does: back until the app asks to leave, and Cancel.</summary>
+        public string Home()
+        {
+            for (int i = 0; i < 10 && !Screen.Contains("Leave the app?"); i++)
+                Do("back");
+            return Do("Cancel");
+        }
+
+        /// <summary>
+        /// Selects the patient (an id of data.json) from the start page as a patient list does: the patient's pages open.
+        /// Returns the shown view model; <see cref="Home"/> closes the patient.
+        /// </summary>
         public object SelectPatient(string patientId)
         {
+            Home();
             Begin(async () =>
             {
                 var patients = await Service<IRepositoryService>().GetRepository<IPatientRepository>().PatientsByNumberServiceCaller(patientId).ExecuteAsync();

@@ -44,7 +44,7 @@ namespace ZenreNor.Launcher
         private static bool _hosted;
         private static int _poolOutside;
 
-        // The input thread waits until the screen after its command has been printed.
+        // The input thread (or a test in Do) waits until the screen after its command has been printed.
         private static int _commandsRun;
         private static int _commandsPrinted = -1;
         private static int _posted = 1;

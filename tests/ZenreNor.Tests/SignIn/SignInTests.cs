@@ -1,4 +1,5 @@
 using System.IO;
+using System.Threading.Tasks;
 using Xunit;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Services.Interface;
@@ -29,7 +30,7 @@ namespace ZenreNor.Tests.SignIn
         [Fact]
         public void PasswordPinAndRoleOpenTheStartPage()
         {
-            var role = _app.OnLoop(() => System.Threading.Tasks.Task.FromResult(ServiceLocator.Default.GetService<IContextFilterService>().GetCurrentContextFilterRole()));
+            var role = _app.OnLoop(() => Task.FromResult(ServiceLocator.Default.GetService<IContextFilterService>().GetCurrentContextFilterRole()));
 
             Assert.Contains("== Clinic ==", _app.Screen);
             Assert.Equal("anna", ApplicationInfo.CurrentUserName);
@@ -67,10 +68,11 @@ namespace ZenreNor.Tests.SignIn
         [Fact]
         public void PinResumesTheSessionAfterARestart()
         {
-            string device = Directory.CreateTempSubdirectory("zenrenor-device").FullName;
-            _app.OnLoop(() => System.Threading.Tasks.Task.FromResult(CopyDevice(AppFixture.Device, device)));
+            var device = Directory.CreateTempSubdirectory("zenrenor-device");
+            _app.OnLoop(() => Task.FromResult(CopyDevice(AppFixture.Device, device.FullName)));
 
-            string output = AppFixture.Launch(device, $"wait 30 pincode\ntype 1 11111\nOK\nwait 10 do not match\ntype 1 {AppFixture.Pin}\nOK\nwait 15 Choose a role\nCardioloog\nwait 15 Clinic\nquit\n");
+            string output = AppFixture.Launch(device.FullName, $"wait 30 pincode\ntype 1 11111\nOK\nwait 10 do not match\ntype 1 {AppFixture.Pin}\nOK\nwait 15 Choose a role\nCardioloog\nwait 15 Clinic\nquit\n");
+            device.Delete(true);
 
             Assert.Contains("The pincodes do not match.", output);
             Assert.Contains("== Clinic ==", output);
@@ -79,9 +81,10 @@ namespace ZenreNor.Tests.SignIn
         [Fact]
         public void UnknownAccessCodeIsRefusedAndAnAzureUserIsNotSignedIn()
         {
-            string output = AppFixture.Launch(Directory.CreateTempSubdirectory("zenrenor-device").FullName,
-                $"wait 30 Enroll\nEnroll\nScan access code\ntype 1 {AppFixture.AccessCode("ENR-ANNA-1", "WRONGCODE", "anna")}\nOK\nwait 10 could not be completed\n"
+            var device = Directory.CreateTempSubdirectory("zenrenor-device");
+            string output = AppFixture.Launch(device.FullName, $"wait 30 Enroll\nEnroll\nScan access code\ntype 1 {AppFixture.AccessCode("ENR-ANNA-1", "WRONGCODE", "anna")}\nOK\nwait 10 could not be completed\n"
                 + $"Scan access code\ntype 1 {AppFixture.AccessCode("ENR-CARLA-1", "MFRGGZDFMZTWQ2LK", "carla")}\nOK\nwait 10 Welcome\nLog on\nwait 10 Carla\nLog on\nwait 10 failed\nquit\n");
+            device.Delete(true);
 
             Assert.Contains("The enrollment could not be completed", output);
             Assert.Contains("Welcome, Carla Smit.", output);
