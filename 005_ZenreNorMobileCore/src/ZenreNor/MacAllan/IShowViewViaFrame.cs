@@ -48,7 +48,10 @@ namespace ZenreNor.MacAllan
         Overview,
         Page,
         Popover,
-        Popup,
+        /// <summary>
+        /// The page is shown modally with its own navigation bar: the same as <see cref="ModalWithNavigation"/>.
+        /// </summary>
+        Popup = ModalWithNavigation,
         Push,
         ViewModelOnly,
         /// <summary>
