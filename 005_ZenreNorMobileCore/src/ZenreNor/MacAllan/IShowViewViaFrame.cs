@@ -53,7 +53,6 @@ namespace ZenreNor.MacAllan
         /// </summary>
         Popup = ModalWithNavigation,
         Push,
-        ViewModelOnly,
         /// <summary>
         /// The root page is replaced: the same as <see cref="Root"/>.
         /// </summary>
