@@ -115,7 +115,7 @@ namespace ZenreNor.Mobile.Modules.Dcr.Controllers
             // EditDcrRegistrationView.
             return new ShowViewResult($"{Name}/EditDcrRegistrationView", dcrRegistration)
             {
-                Mode = ShowViewMode.Popup
+                Mode = ShowViewMode.ModalWithNavigation
             };
         }
 
@@ -146,7 +146,7 @@ namespace ZenreNor.Mobile.Modules.Dcr.Controllers
             // null.
             return new ShowViewResult($"{Name}/AddDcrRegistrationView", new object[] { registrationType, patientContainer })
             {
-                Mode = ShowViewMode.Popup
+                Mode = ShowViewMode.ModalWithNavigation
             };
         }
 

@@ -48,10 +48,6 @@ namespace ZenreNor.MacAllan
         Overview,
         Page,
         Popover,
-        /// <summary>
-        /// The page is shown modally with its own navigation bar: the same as <see cref="ModalWithNavigation"/>.
-        /// </summary>
-        Popup = ModalWithNavigation,
         Push,
         /// <summary>
         /// The root page is replaced: the same as <see cref="Root"/>.
