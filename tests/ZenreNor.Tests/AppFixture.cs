@@ -107,11 +107,11 @@ namespace ZenreNor.Tests
         /// <summary><see cref="Run"/> for the view model type the test reads.</summary>
         public T Open<T>(string actionLink, params object[] parameters) => (T)Run(actionLink, parameters);
 
-        /// <summary>Goes back to the start page as a user does: back until the app asks to leave, and Cancel.</summary>
+        /// <summary>Goes back to the start page as a user does: back (or a close button X: a patient page has no back) until the app asks to leave, and Cancel.</summary>
         public string Home()
         {
             for (int i = 0; i < 10 && !Screen.Contains("Leave the app?"); i++)
-                Do("back");
+                Do(Screen.Contains("] X (button)") ? "X" : "back");
             return Do("Cancel");
         }
 
@@ -124,6 +124,7 @@ namespace ZenreNor.Tests
             Home();
             Begin(async () =>
             {
+                await Service<IPatientAuthorizationService>().AuthorizeForPatientAsync(patientId);
                 var patients = await Service<IRepositoryService>().GetRepository<IPatientRepository>().PatientsByNumberServiceCaller(patientId).ExecuteAsync();
                 return await Service<IApplicationService>().ShowAuthorizedPageAsync(patients.Result.Single());
             });

@@ -1,0 +1,143 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using Xamarin.Forms;
+using Xunit;
+using ZenreNor.Mobile.Core;
+using ZenreNor.Mobile.Core.Data;
+using ZenreNor.Mobile.Core.Data.Cache;
+using ZenreNor.Mobile.Core.Models;
+using ZenreNor.Mobile.Core.Repositories.Interfaces;
+using ZenreNor.Mobile.Core.Services.Interface;
+using ZenreNor.Mobile.Modules.Dossier.ViewModels;
+using ZenreNor.Mobile.Modules.Patient.Models;
+using ZenreNor.Mobile.Modules.Patient.Publics.Models;
+using ZenreNor.Mobile.Modules.Patient.ServiceCallDefinitions;
+using ZenreNor.Mobile.Modules.Patient.ViewModels;
+using ZenreNor.Tests.Core;
+
+namespace ZenreNor.Tests.Patient
+{
+    /// <summary>Patient search (number, service number, scan), recent patients, the emergency procedure and the patient page.</summary>
+    [Collection(AppFixture.Collection)]
+    public sealed class PatientTests : IDisposable
+    {
+        private readonly AppFixture _app;
+
+        public PatientTests(AppFixture app) => _app = app;
+
+        public void Dispose() => _app.Home();
+
+        private static T Service<T>() => ServiceLocator.Default.GetService<T>();
+
+        private SelectPatientByMruViewModel OpenSearch()
+        {
+            var search = _app.Open<SelectPatientByMruViewModel>("Patient/GetSelectMruOrSearchPatientView");
+            _app.Do("wait 15 Recent patients");
+            return search;
+        }
+
+        private string Search(SelectPatientByMruViewModel search, string text, string wait)
+        {
+            _app.OnLoop(() => { search.SearchCriteria = text; search.SearchCommand.Execute(null); return Task.FromResult(0); });
+            return _app.Do("wait 15 " + wait);
+        }
+
+        private static List<(string Title, string Patients)> Groups(SelectPatientByMruViewModel search) =>
+            ((IEnumerable<PatientMruModelGroup>)search.DataProvider.DataSource).Select(g => (g.Title, string.Join(",", g.Cast<IPatientInfo>().Select(p => p.PatientNumber)))).ToList();
+
+        private static string Title(string key) => Service<IResourceService>().GetResource("Patient", key);
+
+        private object Shown() => _app.OnLoop(() => Task.FromResult(((BindableObject)Service<INavigationService>().CurrentView).BindingContext));
+
+        private string Number(string text) => Regex.Match(_app.Screen, @"\[(\d+)\][^\n]*" + Regex.Escape(text)).Groups[1].Value;
+
+        [Fact]
+        public void RecentPatientsAreListed()
+        {
+            Assert.Equal((Title("RecentPatients_Title"), "1000002,1000003"), Groups(OpenSearch()).Single());
+        }
+
+        [Fact]
+        public void SearchByPatientNumberFindsThePatient()
+        {
+            var search = OpenSearch();
+            Search(search, "1000001", "Jansen");
+            Assert.Equal((Title("SearchResult_Title_PatientNumber"), "1000001"), Groups(search)[0]);
+        }
+
+        [Fact]
+        public void SearchByServiceNumberFindsThePatientOfTheBsn()
+        {
+            var search = OpenSearch();
+            Search(search, "123456782", Title("SearchResult_Title_ServiceNumber"));
+            Assert.Equal((Title("SearchResult_Title_ServiceNumber"), "1000002"), Groups(search)[0]);
+        }
+
+        [Fact]
+        public void ScannedPatientNumberIsSearched()
+        {
+            var search = OpenSearch();
+            _app.Do("Scan", "wait 15 Scan patient number");
+            _app.Do($"type {Number("entry")} 1000001", "OK", "wait 15 Jansen");
+            Assert.Equal((Title("SearchResult_Title_PatientNumber"), "1000001"), Groups(search)[0]);
+        }
+
+        [Fact]
+        public void PatientScannerOpensTheScannedPatient()
+        {
+            var scanner = _app.Open<PatientScannerViewModel>("Patient/GetPatientScannerViewModelPair");
+            _app.OnLoop(() => { scanner.ScanResultText = "1000001"; scanner.ScanResultCommand.Execute(null); return Task.FromResult(0); });
+            _app.Do("wait 20 Jansen, P. | 1000001");
+            Assert.Equal("1000001", Service<IPatientAuthorizationService>().Patient.PatientNumber);
+        }
+
+        [Fact]
+        public void EmergencyProcedureGivesAccessWithAReason()
+        {
+            OpenSearch();
+            _app.Do(Number("Visser, T."), "wait 15 Reanimatie");
+            var reasons = (IEnumerable<IEmergencyReasonObject>)((EmergencyProcedureViewModel)Shown()).DataProvider.DataSource;
+            Assert.Equal(new[] { "Spoedeisende behandeling", "Reanimatie" }, reasons.Select(r => ((ObjectModel)r)["Description"].DisplayValue));
+            _app.Do("Reanimatie", "wait 20 Visser, T. | 1000003");
+            Assert.Equal("1000003", Service<IPatientAuthorizationService>().Patient.PatientNumber);
+        }
+
+        [Fact]
+        public void PatientPageShowsTitlePhotoAndContacts()
+        {
+            _app.SelectPatient("1000002");
+            var title = (PatientNavigationPageTitleViewModel)_app.OnLoop(() => Service<IApplicationService>().GetNavigationPageTitleViewAsync()).ViewModel;
+            Assert.Equal("1000002", title.Patient.PatientNumber);
+            var photo = _app.OnLoop(async () => (await ((IPatientPhotoRepository)Service<IRepositoryService>().GetRepository<IImageRepository>()).GetPatientPhotoByViewServiceCallDefinition().ExecuteAsync()).Result.PatientPhoto);
+            Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, photo.Data.Take(4));
+            _app.Do("Bakker-de Wit, M. | 1000002", "wait 15 Contacts", "Contacts", "wait 15 Echtgenoot");
+            var contacts = (IEnumerable<IPatientContact>)((PatientDetailContactViewModel)Shown()).DataProvider.DataSource;
+            Assert.Equal(new[] { "Bakker, J. (Echtgenoot)", "Bakker, L. (Dochter)" }, contacts.Select(c => $"{c.Name} ({c.Relation})"));
+        }
+    }
+
+    /// <summary>A patient search is kept in the download cache under its patient number, view and data template.</summary>
+    [Collection(CoreApp.Collection)]
+    public sealed class PatientSearchCacheTests
+    {
+        public PatientSearchCacheTests() => CoreApp.EnsureStarted();
+
+        [Fact]
+        public async Task SearchIsCachedPerNumberViewAndTemplate()
+        {
+            var download = ServiceLocator.Default.GetService<ICacheService>().Download;
+            var context = new ServiceCallContext { PatientId = "1000001" };
+            ISupportsCache Search(string number, string view, string template = null) => new PatientsByNumberServiceCallDefinition(number, view, template);
+
+            await download.WriteAsync(Search("1000001", "/AppV1/PatientsByNumber"), "Jansen, P.", context);
+
+            Assert.Equal("Jansen, P.", await download.ReadAsync(Search("1000001", "/AppV1/PatientsByNumber"), context));
+            await Assert.ThrowsAsync<NoCachedDataPresentException>(() => download.ReadAsync(Search("1000002", "/AppV1/PatientsByNumber"), context));
+            await Assert.ThrowsAsync<NoCachedDataPresentException>(() => download.ReadAsync(Search("1000001", "/AppV1/HomecarePatientByNumber"), context));
+            await Assert.ThrowsAsync<NoCachedDataPresentException>(() => download.ReadAsync(Search("1000001", "/AppV1/PatientsByNumber", "Detail"), context));
+        }
+    }
+}
