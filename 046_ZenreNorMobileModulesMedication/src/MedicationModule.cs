@@ -29,6 +29,7 @@ namespace ZenreNor.Mobile.Modules.Medication
             repositoryService.RegisterRepository<IAdministerActionDraftRepository>(() => new AdministerActionDraftRepository());
             repositoryService.RegisterRepository<IPrescriptionDraftRepository>(() => new PrescriptionDraftRepository());
             repositoryService.RegisterRepository<IPrescriptionTemplateRepository>(() => new PrescriptionTemplateRepository());
+            repositoryService.RegisterRepository<IMedicationAgreementRepository>(() => new MedicationAgreementRepository());
 
             // Texts are registered under the "Medication" key and backed by the module's Strings
             // resource manager. Lookups by that key must use the same name.
