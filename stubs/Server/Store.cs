@@ -25,6 +25,9 @@ namespace ZenreNor.Server
         /// <summary>Fields by their exchange name ("field:Name" for a plain "Name", "CLASS:Field" as written).</summary>
         public Dictionary<string, FieldSpec> Fields { get; } = new Dictionary<string, FieldSpec>(StringComparer.Ordinal);
 
+        /// <summary>The names of the object's enabled exchange commands ("commands" in the data file).</summary>
+        public List<string> Commands { get; } = new List<string>();
+
         /// <summary>A plain field's text, for searching.</summary>
         public string Text(string field) => Fields.TryGetValue(Store.FieldName(field), out var value) ? Convert.ToString(value.Value, CultureInfo.InvariantCulture) : null;
 
@@ -32,6 +35,7 @@ namespace ZenreNor.Server
         public ObjectSpec Merge(ObjectSpec over)
         {
             var merged = new ObjectSpec { ClassId = ClassId, Id = Id };
+            merged.Commands.AddRange(Commands);
             foreach (var field in Fields.Concat(over.Fields))
             {
                 merged.Fields[field.Key] = field.Value;
@@ -171,7 +175,8 @@ namespace ZenreNor.Server
         public static ObjectSpec ToObject(JsonElement e, string classId)
         {
             var spec = new ObjectSpec { ClassId = Str(e, "classId") ?? classId, Id = Str(e, "id") ?? "" };
-            foreach (var property in e.EnumerateObject().Where(p => p.Name != "id" && p.Name != "classId"))
+            spec.Commands.AddRange(Items(e, "commands").Select(c => c.GetString()));
+            foreach (var property in e.EnumerateObject().Where(p => p.Name != "id" && p.Name != "classId" && p.Name != "commands"))
             {
                 var field = ToField(property.Name, property.Value);
                 if (field != null)
@@ -672,6 +677,7 @@ namespace ZenreNor.Server
         private static ExchangeObjectManagerKey Add(ExchangeObjectCreator creator, ObjectSpec spec)
         {
             var key = creator.CreateObjectKey(new HiXObjectReference(spec.ClassId ?? "UNKNOWN", spec.Id ?? ""));
+            spec.Commands.ForEach(command => creator.AddExchangeCommand(key, new ExchangeCommand(command, true)));
             foreach (var field in spec.Fields)
             {
                 switch (field.Value.Type)
