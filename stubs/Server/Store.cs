@@ -52,6 +52,10 @@ namespace ZenreNor.Server
         public object Value { get; set; }
         public ObjectSpec Object { get; set; }
         public List<ObjectSpec> Collection { get; set; }
+
+        /// <summary>Whether the client may edit the field ("editable"; without it a field is read-only) and must fill it ("required").</summary>
+        public bool Editable { get; set; }
+        public bool? Required { get; set; }
     }
 
     /// <summary>A user of the data file.</summary>
@@ -217,6 +221,8 @@ namespace ZenreNor.Server
                         var exchangeType = Enum.Parse<ExchangeFieldValueType>(type.GetString(), true);
                         typed.Value = ConvertValue(typed.Value, exchangeType);
                         typed.Type = exchangeType;
+                        typed.Editable = v.TryGetProperty("editable", out var editable) && editable.GetBoolean();
+                        typed.Required = v.TryGetProperty("required", out var required) ? required.GetBoolean() : (bool?)null;
                         return typed;
                     }
 
@@ -689,7 +695,8 @@ namespace ZenreNor.Server
                         creator.SetFieldValue(key, field.Key, true, ExchangeFieldValueType.Collection, field.Value.Collection.Select(o => Add(creator, o)).ToList());
                         break;
                     default:
-                        creator.SetFieldValue(key, field.Key, true, field.Value.Type, field.Value.Value);
+                        creator.SetFieldValue(key, field.Key, true, field.Value.Type, field.Value.Value,
+                            field.Value.Editable ? new ExchangeFieldData { ReadOnly = false, IsRequired = field.Value.Required } : null);
                         break;
                 }
             }
