@@ -686,17 +686,17 @@ namespace ZenreNor.Server
             spec.Commands.ForEach(command => creator.AddExchangeCommand(key, new ExchangeCommand(command, true)));
             foreach (var field in spec.Fields)
             {
+                var data = field.Value.Editable ? new ExchangeFieldData { ReadOnly = false, IsRequired = field.Value.Required } : null;
                 switch (field.Value.Type)
                 {
                     case ExchangeFieldValueType.Object:
-                        creator.SetFieldValue(key, field.Key, true, ExchangeFieldValueType.Object, Add(creator, field.Value.Object));
+                        creator.SetFieldValue(key, field.Key, true, ExchangeFieldValueType.Object, Add(creator, field.Value.Object), data);
                         break;
                     case ExchangeFieldValueType.Collection:
-                        creator.SetFieldValue(key, field.Key, true, ExchangeFieldValueType.Collection, field.Value.Collection.Select(o => Add(creator, o)).ToList());
+                        creator.SetFieldValue(key, field.Key, true, ExchangeFieldValueType.Collection, field.Value.Collection.Select(o => Add(creator, o)).ToList(), data);
                         break;
                     default:
-                        creator.SetFieldValue(key, field.Key, true, field.Value.Type, field.Value.Value,
-                            field.Value.Editable ? new ExchangeFieldData { ReadOnly = false, IsRequired = field.Value.Required } : null);
+                        creator.SetFieldValue(key, field.Key, true, field.Value.Type, field.Value.Value, data);
                         break;
                 }
             }
