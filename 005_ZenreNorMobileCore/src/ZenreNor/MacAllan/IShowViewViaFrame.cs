@@ -48,7 +48,6 @@ namespace ZenreNor.MacAllan
         Overview,
         Page,
         Popover,
-        Popup,
         Push,
         /// <summary>
         /// The root page is replaced: the same as <see cref="Root"/>.
