@@ -1,0 +1,133 @@
+using System.Linq;
+using System.Threading.Tasks;
+using Xamarin.Forms;
+using Xunit;
+using ZenreNor.Mobile.Core;
+using ZenreNor.Mobile.Core.Models;
+using ZenreNor.Mobile.Core.Mvvm;
+using ZenreNor.Mobile.Modules.Patient.Publics.Repositories;
+using ZenreNor.Mobile.Core.Services.Interface;
+using ZenreNor.Mobile.Modules.Medication.ViewModels;
+using ZenreNor.PlatformServices.Shared.Protocol;
+
+namespace ZenreNor.Tests.Medication
+{
+    /// <summary>
+    /// The medication jobs on the stand-in's medication records: prescriptions, prescribing from a template, stopping,
+    /// and the administration overview. Each leaves the app on the start page.
+    /// </summary>
+    [Collection(AppFixture.Collection)]
+    public class MedicationTests
+    {
+        private readonly AppFixture _app;
+
+        public MedicationTests(AppFixture app) => _app = app;
+
+        private IPatientInfo Patient() => _app.OnLoop(async () =>
+            (IPatientInfo)(await ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IPatientRepository>().PatientsByNumberServiceCaller("1000001").ExecuteAsync()).Result.Single());
+
+        private object Current(string waitFor)
+        {
+            _app.Do("wait 15 " + waitFor);
+            return _app.OnLoop(() => Task.FromResult(((BindableObject)ServiceLocator.Default.GetService<INavigationService>().CurrentView)?.BindingContext));
+        }
+
+        [Fact]
+        public void PrescriptionsViewShowsActivePlannedAndStoppedRegions()
+        {
+            var prescriptions = _app.Open<PrescriptionsViewModel>("Prescription/PrescriptionsView", Patient(), null);
+            var screen = _app.Do("wait 15 Omeprazol");
+            _app.Home();
+
+            Assert.Equal(new[] { 2, 1, 1 }, prescriptions.PrescriptionsTabs.Select(tab => ((ViewModel)tab.ViewModel).DataProvider.ItemCount));
+            Assert.True(screen.IndexOf("Active") < screen.IndexOf("Metoprolol") && screen.IndexOf("Planned") < screen.IndexOf("Amoxicilline")
+                        && screen.IndexOf("Stopped and completed") < screen.IndexOf("Omeprazol"));
+        }
+
+        [Fact]
+        public void ActualPrescriptionsWidgetListsActiveAndPlanned()
+        {
+            var widget = _app.Open<WidgetActualPrescriptionsViewModel>("Prescription/ActualPrescriptionsWidget", new HiXObjectReference("PATIENT_PATIENT", "1000001"));
+            _app.Do("wait 15 Amoxicilline");
+            _app.Home();
+
+            Assert.Equal(3, widget.DataProvider.ItemCount);
+        }
+
+        [Fact]
+        public void PrescriptionShowsItsWarningAndPausingTogglesIt()
+        {
+            _app.Run("Prescription/GetAndShowPrescription", Patient(), new HiXObjectReference("MEDICAT_RECDEEL", "RX1"));
+            var prescription = (PrescriptionViewModel)Current("Dubbelmedicatie");
+            var warning = _app.Do("Show", "wait 5 thuismedicatie");
+            _app.Do("Close");
+            var paused = _app.Do("Pause", "wait 10 Gepauzeerd");
+            _app.Home();
+
+            Assert.Contains("Paracetamol staat ook in de thuismedicatie.", warning);
+            Assert.True(prescription.StopPrescriptionCommand.CanExecute(null));
+            Assert.True(prescription.CurrentObject.Paused);
+            Assert.Contains("Resume", paused);
+        }
+
+        [Fact]
+        public void StopViewOffersTheStopMomentsAndStopsAtTheFixedMoment()
+        {
+            _app.Run("Prescription/GetAndShowPrescription", Patient(), new HiXObjectReference("MEDICAT_RECDEEL", "RX1"));
+            _app.Do("wait 15 Dubbelmedicatie", "Stop");
+            var stop = (PatientMedicationStopViewModel)Current("Vast moment");
+            var fixedMoment = stop.DateDefinitionIsFixed;
+            var policy = _app.OnLoop(async () =>
+            {
+                stop.SelectedDateDefinition = stop.DateDefinitions.Last();
+                await Task.Delay(2000);
+                return (stop.DateDefinitionIsFixed, stop.SelectedDateDefinitionLink?["Omschrijving"].DisplayValue);
+            });
+            _app.OnLoop(() => Task.FromResult(stop.SelectedDateDefinition = stop.DefaultDateDefinition));
+            _app.Do("Stop", "wait 15 Clinic");
+            _app.Home();
+
+            Assert.True(fixedMoment);
+            Assert.Equal((false, "Na de laatste toediening"), policy);
+            Assert.Equal("Gestopt", ((ZenreNor.Mobile.Core.Data.ObjectModel)stop.CurrentObject)["StatusVirtueel"].DisplayValue);
+        }
+
+        [Fact]
+        public void PrescribingFromATemplateAsksToHandleTheRequiredWarning()
+        {
+            var patient = Patient();
+            _app.OnLoop(() => ServiceLocator.Default.GetService<IPatientAuthorizationService>().SetPatientAsync(patient));
+            _app.Run("Prescription/SelectTemplateAndAddPrescription");
+            var refused = _app.Do("wait 15 Ibuprofen", "Ibuprofen 400 mg, 3 dd 1 tablet", "wait 15 Interactie", "Prescribe", "wait 5 warnings");
+            var confirm = (PrescriptionConfirmViewModel)Current("Interactie");
+            _app.Do("Dispatch", "wait 10 Bewust", "Bewust voorgeschreven", "wait 10 entry: \"Bewust");
+            var handled = confirm.CurrentObject.Warnings.Single().InputDispatchText;
+            var done = _app.Do("wait 5", "Prescribe", "wait 3");
+            _app.Home();
+
+            Assert.Contains("Handle the required warnings first.", refused);
+            Assert.Equal("Bewust voorgeschreven", handled);
+            Assert.DoesNotContain("Interactie", done);
+        }
+
+        [Fact]
+        public void AdministrationsGroupDosageMomentsAndAnAdministrationCanBeEdited()
+        {
+            var administrations = _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
+            _app.Do("wait 15 14:00");
+            var group = administrations.PatientHolder.Categories.Single().Groups.Single();
+            _app.Do("08:00");
+            var administration = (AdministrationViewModel)Current("Notes");
+            _app.Do("Edit dosage", "wait 10 Dosage", "type 1 2", "OK", "wait 10 Amount: 2");
+            var canAdminister = administration.AdministerCommand.CanExecute(null);
+            var canUndo = administration.UndoWithConfirmCommand.CanExecute(null);
+            _app.Home();
+
+            Assert.Equal("Toe te dienen", administrations.PatientHolder.Categories.Single().Title);
+            Assert.Equal(new[] { "08:00", "14:00" }, group.Items.Select(item => item.TimeText));
+            Assert.Equal(2.0, administration.CurrentObject.Amount);
+            Assert.True(canAdminister);
+            Assert.False(canUndo);
+        }
+    }
+}
