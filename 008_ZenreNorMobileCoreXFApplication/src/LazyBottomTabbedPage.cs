@@ -278,7 +278,7 @@ namespace ZenreNor.Mobile.Core.XF.Application
                     // is set as the binding context by LoadPage.
                     LoadPageAsync(lazyPageBuilder, (MainNavigationPage) CurrentPage).ContinueWith(_ =>
                     {
-                        InitializePage(CurrentPage);
+                        InitializePage(((MainNavigationPage) CurrentPage).CurrentPage);
                     });
                     return;
                 }

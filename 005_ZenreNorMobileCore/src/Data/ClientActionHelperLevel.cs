@@ -132,7 +132,7 @@ namespace ZenreNor.Mobile.Core.Data
         Required = User,
         Resource = User,
         Root = User,
-        Scalability = User,
+        Scalability = Patient,
         SearchData = User,
         Searching = User,
         SequentialAsync = User,

@@ -27,9 +27,9 @@ namespace ZenreNor.Mobile.Modules.Allergy.ViewModels
 
         public Task<DataProvider> RetrieveDataProviderAsync()
         {
-            // Subscribes to the shared DataProvider change notifications so ReceiveStatus follows
-            // the load state.
-            DataProvider.PropertyChanged += DataProvider_PropertyChanged;
+            // Subscribes to this view model's notifications, which announce the DataProvider that
+            // replaces the current one once loaded, so ReceiveStatus follows the load state.
+            PropertyChanged += DataProvider_PropertyChanged;
             return Task.FromResult(DataProvider.CreateWithServiceCallerStatus(_serviceCaller ?? RepositoryService.GetRepository<IAllergyRepository>().PatientAllergyPagedServiceCaller()));
         }
 
@@ -40,24 +40,24 @@ namespace ZenreNor.Mobile.Modules.Allergy.ViewModels
 
         private void DataProvider_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            // Only status or data source changes can alter the message; other property changes are
-            // ignored.
-            if (e.PropertyName != "RetrievalStatus" && e.PropertyName != "DataSource") return;
+            // Only status, data source or provider changes can alter the message; other property
+            // changes are ignored.
+            if (e.PropertyName != "RetrievalStatus" && e.PropertyName != "DataSource" && e.PropertyName != "DataProvider") return;
 
             // Non-final states show their own message and stop here, so the checks below run only
             // once retrieval has finished.
             switch (DataProvider.RetrievalStatus)
             {
-                case DataRetrievalStatus.InProgress:
+                case DataRetrievalStatus.RetrievingData:
                     ReceiveStatus = ResourceService.GetResource("Application", "DataBeingRetrieved");
                     return;
-                case DataRetrievalStatus.NotInitiated:
+                case DataRetrievalStatus.DataRetrievalNotInitiated:
                     ReceiveStatus = ResourceService.GetResource("Application", "DataRetrievalNotInitiated");
                     return;
-                case DataRetrievalStatus.Faulted:
+                case DataRetrievalStatus.DataRetrievalFaulted:
                     ReceiveStatus = ResourceService.GetResource("Application", "DataRetrievalFaulted");
                     return;
-                case DataRetrievalStatus.Canceled:
+                case DataRetrievalStatus.DataRetrievalCanceled:
                     ReceiveStatus = ResourceService.GetResource("Application", "DataRetrievalCanceled");
                     return;
             }
