@@ -48,9 +48,7 @@ namespace ZenreNor.MacAllan
         Overview,
         Page,
         Popover,
-        Popup,
         Push,
-        ViewModelOnly,
         /// <summary>
         /// The root page is replaced: the same as <see cref="Root"/>.
         /// </summary>
