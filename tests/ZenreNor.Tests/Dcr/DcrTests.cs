@@ -1,0 +1,135 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Xunit;
+using ZenreNor.Mobile.Core;
+using ZenreNor.Mobile.Core.Mvvm;
+using ZenreNor.Mobile.Core.Services.Interface;
+using ZenreNor.Mobile.Modules.Dcr.Models;
+using ZenreNor.Mobile.Modules.Dcr.Publics.Models;
+using ZenreNor.Mobile.Modules.Dcr.Publics.Repositories;
+using ZenreNor.Mobile.Modules.Dcr.ViewModels;
+using ZenreNor.PlatformServices.Shared.Protocol;
+using DcrEnums = ZenreNor.PlatformServices.DCR.Contracts.DcrEnums;
+
+namespace ZenreNor.Tests.Dcr
+{
+    /// <summary>The DCR overviews, widget and registration popups on the stand-in's records (data.json, block "// Dcr").</summary>
+    [Collection(AppFixture.Collection)]
+    public class DcrTests : IDisposable
+    {
+        private static readonly List<string> Attentions = new List<string> { "NURATT", "NUTATT", "ATT", "VVATT", "ORATT", "DIAATT" };
+        private readonly AppFixture _app;
+
+        public DcrTests(AppFixture app) => _app = app;
+
+        public void Dispose() => _app.Home();
+
+        /// <summary>Opens the action, waits for the text on screen and returns the view model.</summary>
+        private T Open<T>(string text, string action, params object[] parameters)
+        {
+            var viewModel = _app.Open<T>(action, parameters);
+            _app.Do("wait 15 " + text);
+            return viewModel;
+        }
+
+        private static IEnumerable<T> Items<T>(ViewModel viewModel) => ((IEnumerable)viewModel.DataProvider.DataSource).Cast<T>();
+
+        private static string[] Items<T>(ViewModel viewModel, Func<T, string> text) => Items<T>(viewModel).Select(text).ToArray();
+
+        [Fact]
+        public void IsolationIndicationOverviewListsTheIndications()
+        {
+            var overview = Open<IsolationIndicationOverviewViewModel>("MRSA", "DcrRegistration/IsolationIndicationOverview", new object[] { null });
+
+            Assert.Equal(new[] { "Contactisolatie (MRSA)" }, Items<DcrRegistration>(overview, r => r.Description));
+        }
+
+        [Fact]
+        public void RegionOverviewListsTheRegistrationsAndTheTypesToAdd()
+        {
+            var overview = Open<DcrRegistrationOverviewViewModel>("Slechthorend", "DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", Attentions, null, null, true);
+
+            Assert.Equal(new[] { "Valrisico", "Slechthorend" }, Items<DcrRegistration>(overview, r => r.Description));
+            Assert.True(overview.AddButtonAvailable);
+            Assert.Equal(new[] { "Attentie" }, overview.ActionSheetItems.Select(i => i.Text));
+        }
+
+        [Fact]
+        public void AttentionsViewListsTheAttentions()
+        {
+            var attentions = Open<AttentionsViewModel>("Diabetes", "DcrRegistration/AttentionsView", new object[] { null });
+
+            Assert.Equal(new[] { "Diabetes mellitus type 2" }, Items<IAttention>(attentions, a => a.DisplayText));
+        }
+
+        [Fact]
+        public void MedicalHistoryViewListsTheHistory()
+        {
+            var history = Open<MedicalHistoryViewModel>("Appendectomie", "DcrRegistration/MedicalHistoryView");
+
+            Assert.Equal(new[] { "Hypertensie", "Appendectomie" }, Items<DcrRegistration>(history, r => r.Description));
+        }
+
+        [Fact]
+        public void ShowActionsOpenTheirViews()
+        {
+            Assert.IsType<AttentionsViewModel>(Open<object>("Diabetes", "DcrRegistration/ShowAttentions", new object[] { null }));
+            _app.Do("back", "wait 2");
+            Assert.IsType<MedicalHistoryViewModel>(Open<object>("Appendectomie", "DcrRegistration/ShowMedicalHistory"));
+        }
+
+        [Fact]
+        public void EditAndAddOpenTheRegistrationDraftModally()
+        {
+            var overview = Open<DcrRegistrationOverviewViewModel>("Valrisico", "DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", Attentions, null, null, true);
+            var types = new HiXCollectionReference("DCR_FUNCTYPE");
+            types.AddRange(Attentions.Select(code => new HiXObjectReference("DCR_FUNCTYPE", code)));
+            var type = _app.OnLoop(async () => (await ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IDcrRepository>()
+                .GetRegistrationTypesForFunctionalyTypesWithAddRightsServiceCaller(types).ExecuteAsync()).Result.First());
+
+            Assert.IsType<EditDcrRegistrationViewModel>(Open<object>("Save", "DcrRegistration/ShowEditDcrRegistration", Items<DcrRegistration>(overview).First()));
+            _app.Do("X", "Discard changes", "wait 2");
+            Assert.IsType<EditDcrRegistrationViewModel>(Open<object>("Save", "DcrRegistration/ShowAddDcrRegistration", type, null));
+            _app.Do("X", "Discard changes", "wait 2");
+        }
+
+        /// <summary>The widget shows the isolation overview for the isolation master type, else the overview of its functional types (the attention types when none are given).</summary>
+        [Fact]
+        public void DcrWidgetForPatientChoosesItsOverview()
+        {
+            var patient = new HiXObjectReference("PATIENT_PATIENT", "1000001");
+            var history = new HiXCollectionReference("DCR_FUNCTYPE") { new HiXObjectReference("DCR_FUNCTYPE", "V") };
+
+            Assert.IsType<IsolationIndicationOverviewViewModel>(Open<object>("MRSA", "DcrRegistration/ShowDcrWidgetForPatient", patient, null, new HiXObjectReference("DOSSIER_DRMASTER", "DT000004"), null,
+                DcrEnums.ActiveInactive.ALL, DcrEnums.DcrDateRange.DDDDD0, false, false, null, null));
+            _app.Do("back", "wait 2");
+            Assert.Equal(new[] { "Valrisico", "Slechthorend" }, Items<DcrRegistration>(Open<ViewModel>("Slechthorend", "DcrRegistration/ShowDcrWidgetForPatient", patient, null, null, null,
+                DcrEnums.ActiveInactive.ALL, DcrEnums.DcrDateRange.DDDDD0, false, false, null, null), r => r.Description));
+            _app.Do("back", "wait 2");
+            Assert.Equal(new[] { "Hypertensie", "Appendectomie" }, Items<DcrRegistration>(Open<ViewModel>("Appendectomie", "DcrRegistration/ShowDcrWidgetForPatient", patient, null, null, null,
+                DcrEnums.ActiveInactive.Actief, DcrEnums.DcrDateRange.DDDDD0, false, false, history, null), r => r.Description));
+        }
+
+        /// <summary>A registration without edit rights is not opened; one without delete rights cannot be deleted.</summary>
+        [Fact]
+        public void RightsGuardEditAndDelete()
+        {
+            var overview = Open<DcrRegistrationOverviewViewModel>("Slechthorend", "DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", Attentions, null, null, true);
+            var readOnly = Items<DcrRegistration>(overview).Last();
+
+            Assert.False(overview.ItemActions[1].CanExecute(readOnly));
+            Assert.True(overview.ItemActions[1].CanExecute(Items<DcrRegistration>(overview).First()));
+            _app.OnLoop(() => { overview.EditRegistrationCommand.Execute(readOnly); return Task.FromResult(0); });
+            Assert.Contains("not allowed to edit", _app.Do("wait 10 not allowed to edit"));
+        }
+
+        [Fact]
+        public void OverviewNeedsAFunctionalType()
+        {
+            Assert.Throws<ArgumentException>(() => new DcrRegistrationOverviewViewModel(true));
+        }
+    }
+}
