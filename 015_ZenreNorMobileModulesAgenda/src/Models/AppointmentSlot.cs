@@ -15,7 +15,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.Models
     /// A representation of an appointmentSlot (AGENDA_APPTMTSLT).
     /// </summary>
     [Model("AGENDA_AFSPRAAKSLOT")]
-    public class AppointmentSlot : ObjectModel, IAppointmentSlot, ISupportsDataTemplateVersioning
+    public class AppointmentSlot : ObjectModel, IAppointmentSlot, ISupportsDataTemplateVersioning, IHasParentGroupAppointment
     {
         /// <summary>
         /// Null means not yet computed; an empty string is a cached "no patient" result.
