@@ -43,7 +43,7 @@ namespace ZenreNor.Mobile.Core.Data
         ClassId = User,
         Client = User,
         ClientActionHelperLevel1 = User,
-        ClientActionHelperLevel2 = User,
+        ClientActionHelperLevel2 = Patient,
         Complete = User,
         Component = User,
         ConnectionRequired = User,
