@@ -34,8 +34,7 @@ namespace ZenreNor.Mobile.Modules.ResourcePlanning.Controllers
 
 		public ShowViewResult ShowOldProgramsView()
 		{
-			// This also points at ProgramsView, not OldProgramsView.
-			return new ShowViewResult($"{Name}/ProgramsView");
+			return new ShowViewResult($"{Name}/OldProgramsView");
 		}
 	}
 }
