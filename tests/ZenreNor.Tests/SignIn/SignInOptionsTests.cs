@@ -1,43 +1,35 @@
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace ZenreNor.Tests.SignIn
 {
     /// <summary>
-    /// The sign-in options from the launcher against the server stand-in, each on a copy of a device where anna enrolled,
-    /// signed in with her password, chose the pincode 13579 and a role.
+    /// The sign-in options: the More page's on the fixture's app (each leaves it on the start page), the PIN screen's and the
+    /// enrollments' in launcher processes on a copy of its device.
     /// </summary>
-    public class SignInOptionsTests : IClassFixture<ServerFixture>
+    [Collection(AppFixture.Collection)]
+    public class SignInOptionsTests
     {
-        private const string ResumeToMore = "wait 30 pincode\ntype 1 13579\nOK\nwait 15 Choose a role\n2\nwait 15 Clinic\n5\nwait 15 Log off\n";
-        private static readonly object Gate = new object();
-        private static string _signedIn;
-        private readonly ServerFixture _server;
+        private readonly AppFixture _app;
 
-        public SignInOptionsTests(ServerFixture server) => _server = server;
+        public SignInOptionsTests(AppFixture app) => _app = app;
 
-        /// <summary>A copy of the signed-in device, which is made once.</summary>
-        private string SignedInDevice()
+        /// <summary>Runs the launcher on a copy of the app's device (copied on the main loop, so that the app writes nothing meanwhile).</summary>
+        private string[] Launch(params string[] runs)
         {
-            lock (Gate)
+            var device = Directory.CreateTempSubdirectory("zenrenor-device");
+            _app.OnLoop(() => Task.FromResult(Directory.GetFiles(AppFixture.Device, "*", SearchOption.AllDirectories).All(file =>
             {
-                if (_signedIn == null)
-                {
-                    _signedIn = Directory.CreateTempSubdirectory("zenrenor-device").FullName;
-                    _server.Launch(_signedIn, $"wait 30 Enroll\nEnroll\nwait 10 Scan access code\nScan access code\nwait 10 OK\ntype 1 {_server.AccessCode("ENR-ANNA-1", "JBSWY3DPEHPK3PXP", "anna")}\nOK\nwait 15 Welcome\nLog on\nwait 15 Password\ntype 1 anna-pass\nLog on\nwait 15 Choose a pincode\ntype 1 13579\nOK\nwait 10 Confirm your pincode\ntype 1 13579\nOK\nwait 15 Choose a role\n2\nwait 15 Clinic\nquit\n");
-                }
-            }
-
-            string device = Directory.CreateTempSubdirectory("zenrenor-device").FullName;
-            foreach (string file in Directory.GetFiles(_signedIn, "*", SearchOption.AllDirectories))
-            {
-                string copy = Path.Combine(device, Path.GetRelativePath(_signedIn, file));
+                string copy = Path.Combine(device.FullName, Path.GetRelativePath(AppFixture.Device, file));
                 Directory.CreateDirectory(Path.GetDirectoryName(copy));
                 File.Copy(file, copy);
-            }
-
-            return device;
+                return true;
+            })));
+            string[] outputs = runs.Select(commands => AppFixture.Launch(device.FullName, commands)).ToArray();
+            device.Delete(true);
+            return outputs;
         }
 
         /// <summary>The last screen printed, without the commands echoed and the launcher's notes after it.</summary>
@@ -47,31 +39,34 @@ namespace ZenreNor.Tests.SignIn
         [Fact]
         public void MorePageLogsOff()
         {
-            string output = _server.Launch(SignedInDevice(), ResumeToMore + "Log off\nwait 15 Password\nquit\n");
+            string screen = _app.Do("5", "wait 15 Log off", "Log off", "wait 15 Password");
+            _app.Do("type 1 anna-pass", "Log on", "wait 15 Choose a role", "Cardioloog", "wait 15 tabs:", "1", "wait 15 Clinic");
 
-            Assert.Contains("entry: (Password)", LastScreen(output));
+            Assert.Contains("entry: (Password)", screen);
         }
 
         [Fact]
         public void BiometricsOptionIsOffWithoutHardwareAndOpensItsSwitch()
         {
-            string output = _server.Launch(SignedInDevice(), ResumeToMore + "Fingerprint recognition | Off\nwait 10 Log on with biometrics\nquit\n");
+            string screen = _app.Do("5", "wait 15 Log off", "Fingerprint recognition | Off", "wait 10 Log on with biometrics");
+            _app.Do("back", "1", "wait 15 Clinic");
 
-            Assert.Contains("switch: off", LastScreen(output));
+            Assert.Contains("switch: off", screen);
         }
 
         [Fact]
         public void RolesOptionChangesTheRole()
         {
-            string output = _server.Launch(SignedInDevice(), ResumeToMore + "Roles | Intensivist\nwait 10 Poliklinisch arts\nPoliklinisch arts\nwait 10 Roles | Poliklinisch arts\nquit\n");
+            string screen = _app.Do("5", "wait 15 Log off", "Roles | Cardioloog", "wait 10 Poliklinisch arts", "Poliklinisch arts", "wait 10 Roles | Poliklinisch arts");
+            _app.Do("back", "Log off", "wait 15 Password", "type 1 anna-pass", "Log on", "wait 15 Choose a role", "Cardioloog", "wait 15 tabs:", "1", "wait 15 Clinic");
 
-            Assert.Contains("Roles | Poliklinisch arts", LastScreen(output));
+            Assert.Contains("Roles | Poliklinisch arts", screen);
         }
 
         [Fact]
         public void SwitchUserOnThePinScreenOpensTheLogOnScreen()
         {
-            string output = _server.Launch(SignedInDevice(), "wait 30 pincode\nSwitch user\nwait 15 Password\nquit\n");
+            string output = Launch("wait 30 pincode\nSwitch user\nwait 15 Password\nquit\n")[0];
 
             Assert.Contains("entry: (Password)", LastScreen(output));
         }
@@ -79,17 +74,16 @@ namespace ZenreNor.Tests.SignIn
         [Fact]
         public void ThirdWrongPinEndsTheSession()
         {
-            string output = _server.Launch(SignedInDevice(), "wait 30 pincode\ntype 1 11111\nOK\nwait 3\ntype 1 22222\nOK\nwait 3\ntype 1 33333\nOK\nwait 15 Password\nquit\n");
-            int third = output.LastIndexOf("> OK");
+            string output = Launch("wait 30 pincode\ntype 1 11111\nOK\nwait 3\ntype 1 22222\nOK\nwait 3\ntype 1 33333\nOK\nwait 15 Password\nquit\n")[0];
 
-            Assert.DoesNotContain("(Password)", output.Substring(0, third));
+            Assert.DoesNotContain("(Password)", output.Substring(0, output.LastIndexOf("> OK")));
             Assert.Contains("entry: (Password)", LastScreen(output));
         }
 
         [Fact]
         public void TooSimplePinIsRefused()
         {
-            string output = _server.Launch(SignedInDevice(), "wait 30 pincode\nForgot pincode\nwait 10 Reset\nReset\nwait 15 Password\ntype 1 anna-pass\nLog on\nwait 15 Choose a pincode\ntype 1 12345\nOK\nwait 10 too simple\nquit\n");
+            string output = Launch("wait 30 pincode\nForgot pincode\nwait 10 Reset\nReset\nwait 15 Password\ntype 1 anna-pass\nLog on\nwait 15 Choose a pincode\ntype 1 12345\nOK\nwait 10 too simple\nquit\n")[0];
 
             Assert.Contains("The pincode is too simple.", LastScreen(output));
         }
@@ -97,14 +91,14 @@ namespace ZenreNor.Tests.SignIn
         [Fact]
         public void AddedEnrollmentIsListedAndSwitchedFrom()
         {
-            string device = SignedInDevice();
-            string added = _server.Launch(device, $"wait 30 pincode\nSwitch user\nwait 15 Password\nEnrollments\nwait 10 Add enrollment\nAdd enrollment\nwait 10 Scan access code\nScan access code\nwait 10 OK\ntype 1 {_server.AccessCode("ENR-BRAM-1", "KRSXG5CTMVRXEZLU", "bram")}\nOK\nwait 15 saved\nquit\n");
-            string switched = _server.Launch(device, "wait 30 Switch enrollment\nSwitch enrollment\nwait 10 Anna\nServer stand-in | Anna de Vries | Stand-in Hospital\nwait 10 Password\nquit\n");
+            string[] outputs = Launch(
+                $"wait 30 pincode\nSwitch user\nwait 15 Password\nEnrollments\nwait 10 Add enrollment\nAdd enrollment\nScan access code\ntype 1 {AppFixture.AccessCode("ENR-BRAM-1", "KRSXG5CTMVRXEZLU", "bram")}\nOK\nwait 15 saved\nquit\n",
+                "wait 30 Switch enrollment\nSwitch enrollment\nwait 10 Anna\nServer stand-in | Anna de Vries | Stand-in Hospital\nwait 10 Password\nquit\n");
 
-            Assert.Contains("Remove (button)", added);
-            Assert.Contains("Bram Jansen", switched);
-            Assert.Contains("Anna de Vries", LastScreen(switched));
-            Assert.DoesNotContain("Bram Jansen", LastScreen(switched));
+            Assert.Contains("Remove (button)", outputs[0]);
+            Assert.Contains("Bram Jansen", outputs[1]);
+            Assert.Contains("Anna de Vries", LastScreen(outputs[1]));
+            Assert.DoesNotContain("Bram Jansen", LastScreen(outputs[1]));
         }
     }
 }
