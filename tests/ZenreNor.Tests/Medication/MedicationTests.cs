@@ -24,7 +24,11 @@ namespace ZenreNor.Tests.Medication
         public MedicationTests(AppFixture app) => _app = app;
 
         private IPatientInfo Patient() => _app.OnLoop(async () =>
-            (IPatientInfo)(await ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IPatientRepository>().PatientsByNumberServiceCaller("1000001").ExecuteAsync()).Result.Single());
+        {
+            // The search by number runs on the patient's token, so the patient is authorized first, as the app's lists do.
+            await ServiceLocator.Default.GetService<IPatientAuthorizationService>().AuthorizeForPatientAsync("1000001");
+            return (IPatientInfo)(await ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IPatientRepository>().PatientsByNumberServiceCaller("1000001").ExecuteAsync()).Result.Single();
+        });
 
         private object Current(string waitFor)
         {

@@ -26,7 +26,12 @@ namespace ZenreNor.Tests.Patient
     {
         private readonly AppFixture _app;
 
-        public PatientTests(AppFixture app) => _app = app;
+        public PatientTests(AppFixture app)
+        {
+            _app = app;
+            // A test that authorized a patient without opening its pages leaves it selected; the lists then open nothing.
+            _app.OnLoop(async () => { await Service<IPatientAuthorizationService>().ClearAuthorizationAsync(); return 0; });
+        }
 
         public void Dispose() => _app.Home();
 
