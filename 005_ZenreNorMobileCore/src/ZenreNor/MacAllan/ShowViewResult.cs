@@ -77,6 +77,7 @@ namespace ZenreNor.MacAllan
                     await navigationService.SetRootPageAsync(activation);
                     break;
                 case ShowViewMode.Default:
+                case ShowViewMode.Push:
                     // PopModalOnCommit is passed on only for plain navigation; the modal and root
                     // modes ignore it.
                     await navigationService.NavigateToAsync(activation, PopModalOnCommit);
@@ -181,6 +182,7 @@ namespace ZenreNor.MacAllan
                     case ShowViewMode.Root:
                         return await navigationService.SetRootPageAsync<TResult>(activation);
                     case ShowViewMode.Default:
+                    case ShowViewMode.Push:
                         // These typed calls finish with the value the opened view produces.
                         return await navigationService.NavigateToAsync<TResult>(activation, PopModalOnCommit);
                     default:
@@ -201,6 +203,7 @@ namespace ZenreNor.MacAllan
                         await navigationService.SetRootPageAsync(activation);
                         break;
                     case ShowViewMode.Default:
+                    case ShowViewMode.Push:
                         await navigationService.NavigateToAsync(activation, PopModalOnCommit);
                         break;
                     default:
