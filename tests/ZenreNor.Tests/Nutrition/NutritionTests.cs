@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 using ZenreNor.Mobile.Core.Filtering;
 using ZenreNor.Mobile.Core.Models;
@@ -58,12 +59,22 @@ namespace ZenreNor.Tests.Nutrition
         {
             Holders("PatientMenuHolder/ShowPatientMenuHoldersOverviewView");
 
-            string item = System.Text.RegularExpressions.Regex.Match(_app.Do("wait 1"), @"\[(\d+)\] Ontbijt").Groups[1].Value;
-            string menu = _app.Do(item, "wait 15 Same as yesterday");
+            string menu = OpenBreakfast();
             Assert.Contains("Volkoren brood", menu);
             Assert.Contains("normal", menu);
             // The details are pushed beneath the modal menu: they show when it closes.
             Assert.Contains("Normaal", _app.Do("i", "wait 2", "X", "wait 15 Normaal"));
+            _app.Home();
+        }
+
+        [Fact]
+        public void SameAsYesterdayTakesYesterdaysPortionsWhenAccepted()
+        {
+            Holders("PatientMenuHolder/PatientMenuHoldersOverviewView");
+            string menu = OpenBreakfast();
+
+            Assert.DoesNotContain("large", menu);
+            Assert.Contains("large", _app.Do("Same as yesterday", "wait 10 Accept", "Accept", "wait 10 large"));
             _app.Home();
         }
 
@@ -92,6 +103,9 @@ namespace ZenreNor.Tests.Nutrition
             _app.Do("wait 15 Ontbijt");
             return holders;
         }
+
+        private string OpenBreakfast() =>
+            _app.Do(Regex.Match(_app.Do("wait 1"), @"\[(\d+)\] Ontbijt").Groups[1].Value, "wait 15 Same as yesterday");
 
         private static List<T> Items<T>(PatientSelectionViewModel selection) => ((IEnumerable)selection.DataProvider.DataSource).Cast<T>().ToList();
     }
