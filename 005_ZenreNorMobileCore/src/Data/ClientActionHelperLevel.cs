@@ -71,7 +71,7 @@ namespace ZenreNor.Mobile.Core.Data
         Frontend = User,
         Full = User,
         GET = User,
-        General = User,
+        General = Patient,
         GetLevel1 = User,
         GetLevel2 = User,
         Gui = User,
