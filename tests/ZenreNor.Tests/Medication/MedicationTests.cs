@@ -62,7 +62,7 @@ namespace ZenreNor.Tests.Medication
             var warning = _app.Do("Show", "wait 5 thuismedicatie");
             _app.Do("Close");
             var paused = _app.Do("Pause", "wait 10 Gepauzeerd");
-            _app.Home();
+            _app.Do("X", "wait 10 Clinic");
 
             Assert.Contains("Paracetamol staat ook in de thuismedicatie.", warning);
             Assert.True(prescription.StopPrescriptionCommand.CanExecute(null));
