@@ -163,6 +163,10 @@ namespace ZenreNor.Server
 
         public DataUser FindUser(string name) => Users.FirstOrDefault(u => string.Equals(u.Name, name, StringComparison.OrdinalIgnoreCase));
 
+        /// <summary>Whether a CanSelectPatient record answers EmergencyAccessRequired for the patient.</summary>
+        public bool NeedsEmergencyProcedure(string patientId) => _records.Any(r => r.Operation == "IPatientService/CanSelectPatient"
+            && r.Match.TryGetValue("patientId", out var id) && id == patientId && r.Result?.ToString() == "EmergencyAccessRequired");
+
         private static string Str(JsonElement e, string name) => e.TryGetProperty(name, out var v) && v.ValueKind != JsonValueKind.Null ? (v.ValueKind == JsonValueKind.String ? v.GetString() : v.GetRawText()) : null;
 
         private static IEnumerable<JsonElement> Items(JsonElement e, string name) => e.TryGetProperty(name, out var v) && v.ValueKind == JsonValueKind.Array ? v.EnumerateArray() : Enumerable.Empty<JsonElement>();
@@ -247,6 +251,7 @@ namespace ZenreNor.Server
                 case ExchangeFieldValueType.Date:
                 case ExchangeFieldValueType.DateTime:
                 case ExchangeFieldValueType.Time: return value is DateTime ? value : DateTime.Parse(Convert.ToString(value, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+                case ExchangeFieldValueType.Image: return new HiXImageValue(Convert.FromBase64String(Convert.ToString(value, CultureInfo.InvariantCulture)));
                 default: return value is string ? value : Convert.ToString(value, CultureInfo.InvariantCulture);
             }
         }

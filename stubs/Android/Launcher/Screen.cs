@@ -255,6 +255,13 @@ namespace ZenreNor.Launcher
                     }
 
                     return;
+                case FFImageLoading.Forms.CachedImage cached:
+                    if (!quiet && cached.Source != null)
+                    {
+                        Line(depth, "[" + ImageName(cached.Source) + "]");
+                    }
+
+                    return;
                 case ActivityIndicator indicator:
                     if (indicator.IsRunning)
                     {
