@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+using ZenreNor.Mobile.Modules.Agenda.Classes;
+using ZenreNor.Mobile.Modules.Agenda.Publics.Models;
+using ZenreNor.Mobile.Modules.Agenda.ViewModels;
+
+namespace ZenreNor.Tests.Agenda
+{
+    /// <summary>
+    /// The agenda module's jobs on the fixture's app, on the agenda records of stubs/Server/data.json. Each leaves the
+    /// app on the start page.
+    /// </summary>
+    [Collection(AppFixture.Collection)]
+    public class AgendaTests : IDisposable
+    {
+        private const string PatientPage = "The patient's pages stop on an error of another module (no IMedicationAgreementRepository is registered).";
+
+        private readonly AppFixture _app;
+
+        public AgendaTests(AppFixture app) => _app = app;
+
+        public void Dispose() => _app.Home();
+
+        /// <summary>Opens the agenda and picks the agenda and sub-agenda (by their place in the option sheets) in its filters.</summary>
+        private SelectPatientByMyAppointmentViewModel AgendaOf(string subAgenda)
+        {
+            var viewModel = _app.Open<SelectPatientByMyAppointmentViewModel>("Agenda/SelectPatientByAgendaView");
+            string filters = Regex.Match(_app.Do("wait 5"), @"\[(\d+)\]  \(button\)").Groups[1].Value;
+            _app.Do(filters, "wait 5 Agenda", "1", "wait 5", "1", "wait 5", "2", "wait 5", subAgenda, "wait 5", "Apply", "wait 5");
+            return viewModel;
+        }
+
+        private static List<T> Groups<T>(object dataSource) => ((IEnumerable<T>)dataSource).ToList();
+
+        [Fact]
+        public void AgendaShowsTheDaysAppointmentsGroupedByLocation()
+        {
+            var groups = Groups<IGrouping<string, IAppointmentSlot>>(AgendaOf("1").DataProvider.DataSource);
+
+            Assert.Equal(new[] { "Poli A", "Poli B" }, groups.Select(group => group.Key));
+            Assert.Equal(new[] { "Visser, T.", "Hartrevalidatie (groep)" }, groups[1].Select(slot => slot.PatientListName));
+            Assert.Contains("Jansen, P. | 09:00 | Spreekuur Dr. Smit", _app.Screen);
+        }
+
+        [Fact]
+        public void AgendaWithoutAppointmentsSaysSo()
+        {
+            var viewModel = AgendaOf("2");
+
+            Assert.True(viewModel.NoDataFound);
+            Assert.Contains("No appointments found.", _app.Screen);
+        }
+
+        [Fact(Skip = PatientPage)]
+        public void PatientAppointmentTabsSortTheirDays()
+        {
+            _app.SelectPatient("1000001");
+            var upcoming = _app.Open<UpcomingPatientAppointmentsTabViewModel>("PatientAppointments/UpcomingPatientAppointmentsTabView", new object[] { null });
+            var past = _app.Open<PastPatientAppointmentsTabViewModel>("PatientAppointments/PastPatientAppointmentsTabView", new object[] { null });
+            var waiting = _app.Open<WaitingListPatientAppointmentsTabViewModel>("PatientAppointments/WaitingListPatientAppointmentsTabView", new object[] { null });
+            _app.Do("wait 5");
+
+            Assert.Equal(new[] { new DateTime(2026, 12, 13), new DateTime(2027, 1, 20) }, Groups<IGrouping<DateTime, IAppointment>>(upcoming.DataProvider.DataSource).Select(group => group.Key));
+            Assert.Equal(new[] { new DateTime(2026, 6, 2), new DateTime(2025, 11, 5) }, Groups<IGrouping<DateTime, IAppointment>>(past.DataProvider.DataSource).Select(group => group.Key));
+            Assert.Equal(new DateTime(2026, 11, 30, 8, 45, 0), Groups<IGrouping<DateTime, IWaitingListAppointment>>(waiting.DataProvider.DataSource).Single().Key);
+        }
+
+        [Fact(Skip = PatientPage)]
+        public void AppointmentDetailsOfferEditAndCancel()
+        {
+            _app.SelectPatient("1000001");
+            var upcoming = _app.Open<UpcomingPatientAppointmentsTabViewModel>("PatientAppointments/UpcomingPatientAppointmentsTabView", new object[] { null });
+            _app.Do("wait 5");
+            var appointment = Groups<IGrouping<DateTime, IAppointment>>(upcoming.DataProvider.DataSource).Last().Single();
+
+            var details = _app.Run("Appointment/AppointmentDetailsView", appointment);
+            _app.Do("wait 5");
+            var mutations = (AppointmentMutationProvider)details.GetType().GetProperty("AppointmentMutationProvider").GetValue(details);
+
+            Assert.Equal("AF3", appointment.ObjectId.ObjectIds[0]);
+            Assert.True(mutations.CanEdit && mutations.CanCancel);
+        }
+
+        [Fact]
+        public void HomecareOverviewListsTheRoutesAndTheirActivities()
+        {
+            var overviews = _app.Open<HomecareActivityOverviewViewModel>("HomecareActivityOverview/HomecareActivityOverviewsView");
+            _app.Do("wait 5");
+            var overview = ((IEnumerable<IHomecareActivitiesOverview>)overviews.DataProvider.DataSource).Single();
+            var past = _app.Open<PastHomecareAppointmentsViewModel>("HomecareActivityOverview/PastHomecareAppointmentsView", overview);
+            _app.Do("wait 5");
+
+            Assert.Equal(new DateTime(2026, 12, 11), overview.Date);
+            Assert.Equal("Wijkzorg", ((IEnumerable<IAppointmentSlot>)past.DataProvider.DataSource).Single().SubAgendaName);
+        }
+
+        [Fact]
+        public void NewAppointmentWithoutItsFieldsGivesTheAppsMessage()
+        {
+            _app.Open<AddAppointmentViewModel>("Appointment/AddAppointmentView");
+
+            Assert.Contains("Fill in all required fields.", _app.Do("wait 5", "Save", "wait 5 required"));
+        }
+    }
+}
