@@ -98,6 +98,27 @@ namespace ZenreNor.Tests.Agenda
         }
 
         [Fact]
+        public void CancellationReasonsAreListed()
+        {
+            _app.Run("Appointment/AppointmentCancellationReasonsModal");
+
+            Assert.Contains("Arts afwezig", _app.Do("wait 5 Patiënt ziek"));
+        }
+
+        [Fact]
+        public void HomecareFormsRefuseAnEndNotAfterTheStart()
+        {
+            _app.Run("IndirectTime/AddIndirectTimeView", null, new TimeWindow(DateTime.Today), false);
+            Assert.Contains("Choose an activity type and an end after the start.", _app.Do("wait 5", "Save", "wait 5 end after"));
+            _app.Home();
+            _app.Run("NonClientActivities/AddNonClientActivityView", null, new TimeWindow(DateTime.Today), false);
+            Assert.Contains("Choose an activity and a contract, and an end after the start.", _app.Do("wait 5", "Save", "wait 5 end after"));
+            _app.Home();
+            _app.Run("Appointment/HomecarePatientArrrivalAndDepartureTimeSelectionView", TimeSpan.FromHours(9), TimeSpan.FromHours(8));
+            Assert.Contains("The departure time is before the arrival time.", _app.Do("wait 5", "Save", "wait 5 departure time is"));
+        }
+
+        [Fact]
         public void NewAppointmentWithoutItsFieldsGivesTheAppsMessage()
         {
             _app.Open<AddAppointmentViewModel>("Appointment/AddAppointmentView");
