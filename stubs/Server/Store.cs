@@ -25,6 +25,9 @@ namespace ZenreNor.Server
         /// <summary>Fields by their exchange name ("field:Name" for a plain "Name", "CLASS:Field" as written).</summary>
         public Dictionary<string, FieldSpec> Fields { get; } = new Dictionary<string, FieldSpec>(StringComparer.Ordinal);
 
+        /// <summary>The names of the object's enabled exchange commands ("commands" in the data file).</summary>
+        public List<string> Commands { get; } = new List<string>();
+
         /// <summary>A plain field's text, for searching.</summary>
         public string Text(string field) => Fields.TryGetValue(Store.FieldName(field), out var value) ? Convert.ToString(value.Value, CultureInfo.InvariantCulture) : null;
 
@@ -32,6 +35,7 @@ namespace ZenreNor.Server
         public ObjectSpec Merge(ObjectSpec over)
         {
             var merged = new ObjectSpec { ClassId = ClassId, Id = Id };
+            merged.Commands.AddRange(Commands);
             foreach (var field in Fields.Concat(over.Fields))
             {
                 merged.Fields[field.Key] = field.Value;
@@ -48,6 +52,10 @@ namespace ZenreNor.Server
         public object Value { get; set; }
         public ObjectSpec Object { get; set; }
         public List<ObjectSpec> Collection { get; set; }
+
+        /// <summary>Whether the client may edit the field ("editable"; without it a field is read-only) and must fill it ("required").</summary>
+        public bool Editable { get; set; }
+        public bool? Required { get; set; }
     }
 
     /// <summary>A user of the data file.</summary>
@@ -155,6 +163,10 @@ namespace ZenreNor.Server
 
         public DataUser FindUser(string name) => Users.FirstOrDefault(u => string.Equals(u.Name, name, StringComparison.OrdinalIgnoreCase));
 
+        /// <summary>Whether a CanSelectPatient record answers EmergencyAccessRequired for the patient.</summary>
+        public bool NeedsEmergencyProcedure(string patientId) => _records.Any(r => r.Operation == "IPatientService/CanSelectPatient"
+            && r.Match.TryGetValue("patientId", out var id) && id == patientId && r.Result?.ToString() == "EmergencyAccessRequired");
+
         private static string Str(JsonElement e, string name) => e.TryGetProperty(name, out var v) && v.ValueKind != JsonValueKind.Null ? (v.ValueKind == JsonValueKind.String ? v.GetString() : v.GetRawText()) : null;
 
         private static IEnumerable<JsonElement> Items(JsonElement e, string name) => e.TryGetProperty(name, out var v) && v.ValueKind == JsonValueKind.Array ? v.EnumerateArray() : Enumerable.Empty<JsonElement>();
@@ -171,7 +183,8 @@ namespace ZenreNor.Server
         public static ObjectSpec ToObject(JsonElement e, string classId)
         {
             var spec = new ObjectSpec { ClassId = Str(e, "classId") ?? classId, Id = Str(e, "id") ?? "" };
-            foreach (var property in e.EnumerateObject().Where(p => p.Name != "id" && p.Name != "classId"))
+            spec.Commands.AddRange(Items(e, "commands").Select(c => c.GetString()));
+            foreach (var property in e.EnumerateObject().Where(p => p.Name != "id" && p.Name != "classId" && p.Name != "commands"))
             {
                 var field = ToField(property.Name, property.Value);
                 if (field != null)
@@ -212,6 +225,8 @@ namespace ZenreNor.Server
                         var exchangeType = Enum.Parse<ExchangeFieldValueType>(type.GetString(), true);
                         typed.Value = ConvertValue(typed.Value, exchangeType);
                         typed.Type = exchangeType;
+                        typed.Editable = v.TryGetProperty("editable", out var editable) && editable.GetBoolean();
+                        typed.Required = v.TryGetProperty("required", out var required) ? required.GetBoolean() : (bool?)null;
                         return typed;
                     }
 
@@ -236,6 +251,7 @@ namespace ZenreNor.Server
                 case ExchangeFieldValueType.Date:
                 case ExchangeFieldValueType.DateTime:
                 case ExchangeFieldValueType.Time: return value is DateTime ? value : DateTime.Parse(Convert.ToString(value, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+                case ExchangeFieldValueType.Image: return new HiXImageValue(Convert.FromBase64String(Convert.ToString(value, CultureInfo.InvariantCulture)));
                 default: return value is string ? value : Convert.ToString(value, CultureInfo.InvariantCulture);
             }
         }
@@ -672,18 +688,20 @@ namespace ZenreNor.Server
         private static ExchangeObjectManagerKey Add(ExchangeObjectCreator creator, ObjectSpec spec)
         {
             var key = creator.CreateObjectKey(new HiXObjectReference(spec.ClassId ?? "UNKNOWN", spec.Id ?? ""));
+            spec.Commands.ForEach(command => creator.AddExchangeCommand(key, new ExchangeCommand(command, true)));
             foreach (var field in spec.Fields)
             {
+                var data = field.Value.Editable ? new ExchangeFieldData { ReadOnly = false, IsRequired = field.Value.Required } : null;
                 switch (field.Value.Type)
                 {
                     case ExchangeFieldValueType.Object:
-                        creator.SetFieldValue(key, field.Key, true, ExchangeFieldValueType.Object, Add(creator, field.Value.Object));
+                        creator.SetFieldValue(key, field.Key, true, ExchangeFieldValueType.Object, Add(creator, field.Value.Object), data);
                         break;
                     case ExchangeFieldValueType.Collection:
-                        creator.SetFieldValue(key, field.Key, true, ExchangeFieldValueType.Collection, field.Value.Collection.Select(o => Add(creator, o)).ToList());
+                        creator.SetFieldValue(key, field.Key, true, ExchangeFieldValueType.Collection, field.Value.Collection.Select(o => Add(creator, o)).ToList(), data);
                         break;
                     default:
-                        creator.SetFieldValue(key, field.Key, true, field.Value.Type, field.Value.Value);
+                        creator.SetFieldValue(key, field.Key, true, field.Value.Type, field.Value.Value, data);
                         break;
                 }
             }
