@@ -16,8 +16,6 @@ namespace ZenreNor.Tests.Agenda
     [Collection(AppFixture.Collection)]
     public class AgendaTests : IDisposable
     {
-        private const string PatientPage = "The patient's pages stop on an error of another module (no IMedicationAgreementRepository is registered).";
-
         private readonly AppFixture _app;
 
         public AgendaTests(AppFixture app) => _app = app;
@@ -54,7 +52,7 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("No appointments found.", _app.Screen);
         }
 
-        [Fact(Skip = PatientPage)]
+        [Fact]
         public void PatientAppointmentTabsSortTheirDays()
         {
             _app.SelectPatient("1000001");
@@ -68,7 +66,7 @@ namespace ZenreNor.Tests.Agenda
             Assert.Equal(new DateTime(2026, 11, 30, 8, 45, 0), Groups<IGrouping<DateTime, IWaitingListAppointment>>(waiting.DataProvider.DataSource).Single().Key);
         }
 
-        [Fact(Skip = PatientPage)]
+        [Fact]
         public void AppointmentDetailsOfferEditAndCancel()
         {
             _app.SelectPatient("1000001");
