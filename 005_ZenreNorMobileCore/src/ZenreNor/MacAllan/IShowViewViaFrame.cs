@@ -42,12 +42,12 @@ namespace ZenreNor.MacAllan
         Root,
         Asynchronous,
         Cover,
-        ModalNavigation,
+        ModalNavigation = ModalWithNavigation,
         NavigateForward,
         New,
         Overview,
         Page,
-        Popover,
+        Popover = Modal,
         Push,
         /// <summary>
         /// The root page is replaced: the same as <see cref="Root"/>.
