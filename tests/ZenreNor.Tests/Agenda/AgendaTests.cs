@@ -67,19 +67,16 @@ namespace ZenreNor.Tests.Agenda
         }
 
         [Fact]
-        public void AppointmentDetailsOfferEditAndCancel()
+        public void PatientAppointmentsPageOpensAnAppointmentsDetails()
         {
             _app.SelectPatient("1000001");
-            var upcoming = _app.Open<UpcomingPatientAppointmentsTabViewModel>("PatientAppointments/UpcomingPatientAppointmentsTabView", new object[] { null });
-            _app.Do("wait 5");
-            var appointment = Groups<IGrouping<DateTime, IAppointment>>(upcoming.DataProvider.DataSource).Last().Single();
+            _app.Run("PatientAppointments/PatientAppointmentsTabView");
+            Assert.Contains("Waiting list", _app.Do("wait 10 Fietstest"));
 
-            var details = _app.Run("Appointment/AppointmentDetailsView", appointment);
-            _app.Do("wait 5");
-            var mutations = (AppointmentMutationProvider)details.GetType().GetProperty("AppointmentMutationProvider").GetValue(details);
+            string details = _app.Do("ECG", "wait 10 Cancel appointment");
 
-            Assert.Equal("AF3", appointment.ObjectId.ObjectIds[0]);
-            Assert.True(mutations.CanEdit && mutations.CanCancel);
+            Assert.Contains("20-01-2027", details);
+            Assert.Contains("Edit (button)", details);
         }
 
         [Fact]
