@@ -24,7 +24,11 @@ namespace ZenreNor.Tests.Medication
         public MedicationTests(AppFixture app) => _app = app;
 
         private IPatientInfo Patient() => _app.OnLoop(async () =>
-            (IPatientInfo)(await ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IPatientRepository>().PatientsByNumberServiceCaller("1000001").ExecuteAsync()).Result.Single());
+        {
+            // The search by number runs on the patient's token, so the patient is authorized first, as the app's lists do.
+            await ServiceLocator.Default.GetService<IPatientAuthorizationService>().AuthorizeForPatientAsync("1000001");
+            return (IPatientInfo)(await ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IPatientRepository>().PatientsByNumberServiceCaller("1000001").ExecuteAsync()).Result.Single();
+        });
 
         private object Current(string waitFor)
         {
@@ -62,7 +66,7 @@ namespace ZenreNor.Tests.Medication
             var warning = _app.Do("Show", "wait 5 thuismedicatie");
             _app.Do("Close");
             var paused = _app.Do("Pause", "wait 10 Gepauzeerd");
-            _app.Home();
+            _app.Do("X", "wait 10 Clinic");
 
             Assert.Contains("Paracetamol staat ook in de thuismedicatie.", warning);
             Assert.True(prescription.StopPrescriptionCommand.CanExecute(null));
