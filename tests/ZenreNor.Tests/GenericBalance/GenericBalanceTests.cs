@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading.Tasks;
 using Xunit;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Modules.GenericBalance.Models;
@@ -16,8 +15,8 @@ namespace ZenreNor.Tests.GenericBalance
 
         public GenericBalanceTests(AppFixture app) => _app = app;
 
-        /// <summary>Opens the balance of patient 1000001 and loads the chosen period (the picker and Refresh).</summary>
-        private BalanceViewModel Balance(int period, string link = "Balance/GetBalanceView")
+        /// <summary>Opens patient 1000001's balance through the link and loads a period as its picker and Refresh do.</summary>
+        private BalanceViewModel Balance(string link, int period)
         {
             _app.SelectPatient("1000001");
             var model = _app.Open<BalanceViewModel>(link);
@@ -30,41 +29,51 @@ namespace ZenreNor.Tests.GenericBalance
         }
 
         [Fact]
-        public void BalanceShowsTotalsAndComponents()
+        public void PatientMenuOpensTheBalanceWithTotalsAndShares()
         {
-            var model = Balance(4);
+            _app.SelectPatient("1000001");
+            string menu = _app.Do("5", "wait 10 +1000 ml");
+            string screen = _app.Do("Fluid balance | +1000 ml", "wait 10 Vochtbalans", "type 7 Starting 00:00", "Refresh", "wait 10 Infuus");
             _app.Home();
 
-            Assert.Equal("Vochtbalans", model.CurrentComponentDefinition["Name"].DisplayValue);
-            Assert.Equal("+1000 ml", model.CurrentObject.TotalDescriptionDisplayValue);
-            Assert.Equal((75.0, 25.0), (model.InPercentage, model.OutPercentage));
-            Assert.Equal("Infuus 1500 ml", model.InGroups.Single().Component["Name"].DisplayValue + " " + model.InGroups.Single().Component.TotalString);
-            Assert.Equal(new[] { "Katheter 500 ml" }, model.OutGroups.Single().Select(item => item["Name"].DisplayValue + " " + item.ValueString));
+            Assert.Contains("Fluid balance | +1000 ml", menu);
+            Assert.Contains("+1000 ml\n", screen);
+            Assert.Contains("75 %\n      Infuus\n      1500 ml", screen);
+            Assert.Contains("25 %\n      Urine\n      500 ml", screen);
         }
 
         [Fact]
-        public void PeriodsAreTheDefaultsThenValidationMomentsNewestFirst()
+        public void InOpensTheItemsGroupedPerComponent()
         {
-            var model = Balance(0, "Balance/ShowObject");
+            Balance("Balance/GetBalanceView", 4);
+            string screen = _app.Do("In", "wait 10 NaCl");
+            _app.Home();
+
+            Assert.Contains("-- Infuus | 1500 ml --\n    [6] NaCl 0,9% | 1000 ml\n    [7] Glucose 5% | 500 ml", screen);
+        }
+
+        [Fact]
+        public void ComponentViewListsTheGroupsItIsGiven()
+        {
+            var balance = Balance("Balance/GetBalanceView", 4);
+            var model = _app.Open<BalanceComponentViewModel>("BalanceComponent/GetBalanceComponentView", balance.OutGroups);
+            _app.Home();
+
+            var group = Assert.Single((IEnumerable<BalanceItemComponentGroup>)model.DataProvider.DataSource);
+            Assert.Equal("Urine 500 ml", group.Component["Name"].DisplayValue + " " + group.Component.TotalString);
+            Assert.Equal(new[] { "Katheter 500 ml" }, group.Select(item => item["Name"].DisplayValue + " " + item.ValueString));
+        }
+
+        [Fact]
+        public void PeriodsAreRollingWindowsThenValidationMomentsNewestFirst()
+        {
+            var model = Balance("Balance/ShowObject", 0);
             _app.Home();
 
             Assert.Equal(7, model.PeriodOptions.Count);
+            Assert.InRange((model.PeriodOptions[0].EndDateTime - model.PeriodOptions[0].StartDateTime).TotalHours, 3.99, 4.01);
             Assert.Equal(new[] { new DateTime(2026, 12, 11, 7, 0, 0), new DateTime(2026, 12, 10, 7, 0, 0) }, model.PeriodOptions.Skip(5).Select(option => option.StartDateTime));
             Assert.Equal(new DateTime(2026, 12, 12, 7, 0, 0), model.PeriodOptions[5].EndDateTime);
-            Assert.InRange((model.PeriodOptions[0].EndDateTime - model.PeriodOptions[0].StartDateTime).TotalHours, 3.99, 4.01);
-        }
-
-        [Fact]
-        public void ComponentsOpenGroupedPerComponent()
-        {
-            var model = Balance(4);
-            var components = _app.Open<BalanceComponentViewModel>("BalanceComponent/ShowObject", model.InGroups);
-            var outComponents = _app.Open<BalanceComponentViewModel>("BalanceComponent/GetBalanceComponentView", model.OutGroups);
-            _app.Home();
-
-            var group = Assert.Single((IEnumerable<BalanceItemComponentGroup>)components.DataProvider.DataSource);
-            Assert.Equal("Urine", Assert.Single((IEnumerable<BalanceItemComponentGroup>)outComponents.DataProvider.DataSource).Component["Name"].DisplayValue);
-            Assert.Equal(new[] { "NaCl 0,9% 1000 ml", "Glucose 5% 500 ml" }, group.Select(item => item["Name"].DisplayValue + " " + item.ValueString));
         }
     }
 }
