@@ -1,0 +1,32 @@
+using Xunit;
+
+namespace ZenreNor.Tests.MDC
+{
+    [Collection(AppFixture.Collection)]
+    public class MdcTests
+    {
+        private readonly AppFixture _app;
+
+        public MdcTests(AppFixture app) => _app = app;
+
+        [Fact]
+        public void MorePageListsThePatientsInTheUsersMdcPlanning()
+        {
+            _app.Home();
+            string screen = _app.Do("5", "MDC patients", "wait 10 Hartteam");
+            _app.Home();
+
+            Assert.Contains("Bakker-de Wit, M. | Hartteam", screen);
+        }
+
+        [Fact]
+        public void PatientMenuListsThePatientsMdcRegistrations()
+        {
+            _app.SelectPatient("1000001");
+            string screen = _app.Do("5", "MDC registrations", "wait 10 Hartteam");
+            _app.Home();
+
+            Assert.Contains("Hartteam", screen);
+        }
+    }
+}
