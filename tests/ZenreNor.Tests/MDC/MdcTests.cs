@@ -20,13 +20,15 @@ namespace ZenreNor.Tests.MDC
         }
 
         [Fact]
-        public void PatientMenuListsThePatientsMdcRegistrations()
+        public void PatientMenuListsThePatientsRegistrationsThatOpenTheirDetails()
         {
             _app.SelectPatient("1000001");
-            string screen = _app.Do("5", "MDC registrations", "wait 10 Hartteam");
+            string list = _app.Do("5", "MDC registrations", "wait 10 Hartteam");
+            string detail = _app.Do("Hartteam", "wait 10 Preparation");
             _app.Home();
 
-            Assert.Contains("Hartteam", screen);
+            Assert.Contains("[7] Hartteam", list);
+            Assert.Contains("Preparation (button)", detail);
         }
     }
 }
