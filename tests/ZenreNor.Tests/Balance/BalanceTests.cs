@@ -1,0 +1,24 @@
+using Xunit;
+
+namespace ZenreNor.Tests.Balance
+{
+    [Collection(AppFixture.Collection)]
+    public class BalanceTests
+    {
+        private readonly AppFixture _app;
+
+        public BalanceTests(AppFixture app) => _app = app;
+
+        [Fact]
+        public void PatientMenuShowsTheCurrentFluidBalanceWithItsInAndOut()
+        {
+            _app.SelectPatient("1000001");
+            string menu = _app.Do("5", "wait 10 800 ml");
+            string screen = _app.Do("Fluid balance | 800 ml", "wait 10 Total");
+            _app.Home();
+
+            Assert.Contains("Fluid balance | 800 ml", menu);
+            Assert.Contains("Total\n      800\n          In\n          1200\n          Out\n          400", screen);
+        }
+    }
+}
