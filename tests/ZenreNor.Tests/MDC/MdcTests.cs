@@ -15,6 +15,7 @@ namespace ZenreNor.Tests.MDC
             _app.Home();
             string screen = _app.Do("5", "MDC patients", "wait 10 Hartteam");
             _app.Home();
+            _app.Do("1", "wait 10 Clinic");
 
             Assert.Contains("Bakker-de Wit, M. | Hartteam", screen);
         }
