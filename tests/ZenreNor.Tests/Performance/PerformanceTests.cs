@@ -46,6 +46,8 @@ namespace ZenreNor.Tests.Performance
             _app.Do("wait 10 Performance", "Performance", "wait 10 Performance info");
 
             Assert.Contains("Start measuring data holidays", _app.Screen);
+            _app.Home();
+            _app.Do("1", "wait 10 Clinic");
         }
 
         [Fact]

@@ -1,0 +1,79 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Xunit;
+using ZenreNor.Mobile.Core;
+using ZenreNor.Mobile.Modules.GenericBalance.Models;
+using ZenreNor.Mobile.Modules.GenericBalance.ViewModels;
+
+namespace ZenreNor.Tests.GenericBalance
+{
+    [Collection(AppFixture.Collection)]
+    public class GenericBalanceTests
+    {
+        private readonly AppFixture _app;
+
+        public GenericBalanceTests(AppFixture app) => _app = app;
+
+        /// <summary>Opens patient 1000001's balance through the link and loads a period as its picker and Refresh do.</summary>
+        private BalanceViewModel Balance(string link, int period)
+        {
+            _app.SelectPatient("1000001");
+            var model = _app.Open<BalanceViewModel>(link);
+            return _app.OnLoop(async () =>
+            {
+                model.CurrentPeriod = model.PeriodOptions[period];
+                await ((ISupportsRefresh)model).RefreshAsync();
+                return model;
+            });
+        }
+
+        [Fact]
+        public void PatientMenuOpensTheBalanceWithTotalsAndShares()
+        {
+            _app.SelectPatient("1000001");
+            string menu = _app.Do("5", "wait 10 +1000 ml");
+            string screen = _app.Do("Fluid balance | +1000 ml", "wait 10 Vochtbalans", "type 7 Starting 00:00", "Refresh", "wait 10 Infuus");
+            _app.Home();
+
+            Assert.Contains("Fluid balance | +1000 ml", menu);
+            Assert.Contains("+1000 ml\n", screen);
+            Assert.Contains("75 %\n      Infuus\n      1500 ml", screen);
+            Assert.Contains("25 %\n      Urine\n      500 ml", screen);
+        }
+
+        [Fact]
+        public void InOpensTheItemsGroupedPerComponent()
+        {
+            Balance("Balance/GetBalanceView", 4);
+            string screen = _app.Do("In", "wait 10 NaCl");
+            _app.Home();
+
+            Assert.Contains("-- Infuus | 1500 ml --\n    [6] NaCl 0,9% | 1000 ml\n    [7] Glucose 5% | 500 ml", screen);
+        }
+
+        [Fact]
+        public void ComponentViewListsTheGroupsItIsGiven()
+        {
+            var balance = Balance("Balance/GetBalanceView", 4);
+            var model = _app.Open<BalanceComponentViewModel>("BalanceComponent/GetBalanceComponentView", balance.OutGroups);
+            _app.Home();
+
+            var group = Assert.Single((IEnumerable<BalanceItemComponentGroup>)model.DataProvider.DataSource);
+            Assert.Equal("Urine 500 ml", group.Component["Name"].DisplayValue + " " + group.Component.TotalString);
+            Assert.Equal(new[] { "Katheter 500 ml" }, group.Select(item => item["Name"].DisplayValue + " " + item.ValueString));
+        }
+
+        [Fact]
+        public void PeriodsAreRollingWindowsThenValidationMomentsNewestFirst()
+        {
+            var model = Balance("Balance/ShowObject", 0);
+            _app.Home();
+
+            Assert.Equal(7, model.PeriodOptions.Count);
+            Assert.InRange((model.PeriodOptions[0].EndDateTime - model.PeriodOptions[0].StartDateTime).TotalHours, 3.99, 4.01);
+            Assert.Equal(new[] { new DateTime(2026, 12, 11, 7, 0, 0), new DateTime(2026, 12, 10, 7, 0, 0) }, model.PeriodOptions.Skip(5).Select(option => option.StartDateTime));
+            Assert.Equal(new DateTime(2026, 12, 12, 7, 0, 0), model.PeriodOptions[5].EndDateTime);
+        }
+    }
+}

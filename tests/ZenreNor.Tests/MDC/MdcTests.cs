@@ -1,0 +1,35 @@
+using Xunit;
+
+namespace ZenreNor.Tests.MDC
+{
+    [Collection(AppFixture.Collection)]
+    public class MdcTests
+    {
+        private readonly AppFixture _app;
+
+        public MdcTests(AppFixture app) => _app = app;
+
+        [Fact]
+        public void MorePageListsThePatientsInTheUsersMdcPlanning()
+        {
+            _app.Home();
+            string screen = _app.Do("5", "MDC patients", "wait 10 Hartteam");
+            _app.Home();
+            _app.Do("1", "wait 10 Clinic");
+
+            Assert.Contains("Bakker-de Wit, M. | Hartteam", screen);
+        }
+
+        [Fact]
+        public void PatientMenuListsThePatientsRegistrationsThatOpenTheirDetails()
+        {
+            _app.SelectPatient("1000001");
+            string list = _app.Do("5", "MDC registrations", "wait 10 Hartteam");
+            string detail = _app.Do("Hartteam", "wait 10 Preparation");
+            _app.Home();
+
+            Assert.Contains("[7] Hartteam", list);
+            Assert.Contains("Preparation (button)", detail);
+        }
+    }
+}
