@@ -21,7 +21,8 @@ namespace ZenreNor.Mobile.Core.Data
         Patient,
 
         // The names below are other names the service call definitions use for the three levels above: a name
-        // that speaks of the patient (or of what belongs to one) is the patient level, every other one the user level.
+        // that speaks of the patient (or of what belongs to one) is the patient level, and UseClientDatabase (only the patient's
+        // document calls, which name no patient), every other one the user level.
         Aggregated = User,
         AllClientActionsForMenu = User,
         AllThenFirstSuccess = User,
@@ -152,7 +153,7 @@ namespace ZenreNor.Mobile.Core.Data
         Transient = User,
         Unit = User,
         UpdateUserInterface = User,
-        UseClientDatabase = User,
+        UseClientDatabase = Patient,
         UserLocation = User,
         UserScope = User,
         ValidationLookUps = User,
