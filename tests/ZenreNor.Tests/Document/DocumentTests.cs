@@ -1,0 +1,92 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using Xunit;
+using ZenreNor.Mobile.Core.Data;
+using ZenreNor.Mobile.Core.Mvvm;
+using ZenreNor.Mobile.Modules.Document.Publics.Models;
+using ZenreNor.Mobile.Modules.Document.Utilities;
+using ZenreNor.Mobile.Modules.Document.ViewModels;
+
+namespace ZenreNor.Tests.Document
+{
+    /// <summary>The patient's documents, a document's content and its details on the stand-in's records (data.json, block "// Document").</summary>
+    [Collection(AppFixture.Collection)]
+    public class DocumentTests : IDisposable
+    {
+        private readonly AppFixture _app;
+
+        public DocumentTests(AppFixture app) => _app = app;
+
+        public void Dispose() => _app.Home();
+
+        /// <summary>Opens the action, waits for the text on screen and returns the view model.</summary>
+        private T Open<T>(string text, string action, params object[] parameters)
+        {
+            var viewModel = _app.Open<T>(action, parameters);
+            _app.Do("wait 15 " + text);
+            return viewModel;
+        }
+
+        private IDocumentObject[] Documents(string patientId)
+        {
+            _app.SelectPatient(patientId);
+            var overview = Open<ViewModel>("Poliklinische brief", "Document/DocumentsOverviewView");
+            return ((IEnumerable)overview.DataProvider.DataSource).Cast<IDocumentObject>().ToArray();
+        }
+
+        [Fact]
+        public void OverviewListsThePatientsDocuments()
+        {
+            Assert.Equal(new[] { "Ontslagbrief", "Poliklinische brief" }, Documents("1000002").Select(d => ((ObjectModel)d)["__DocumentCategorie"].DisplayValue));
+            _app.Do("back", "wait 2");
+            Assert.Equal("DocumentsOverviewViewModel", _app.Run("Document/DocumentsOverview").GetType().Name);
+        }
+
+        /// <summary>The content shows the HTML with the viewport and default styles and the addressees per send option (short label for the originals).</summary>
+        [Fact]
+        public void ContentShowsTheHtmlAndTheAddresseesPerSendOption()
+        {
+            var document = Documents("1000002")[0];
+            var content = Open<DocumentContentViewModel>("Smit, K.", "Document/DocumentContentView", document);
+
+            Assert.Contains("<meta name=\"viewport\" content=\"width=device-width,initial-scale=1,maximum-scale=1\" charset", content.HtmlText);
+            Assert.Contains("body{padding:0px 20px}", content.HtmlText);
+            Assert.Equal("Huisarts de Boer", content.OriginalAddressees);
+            Assert.Equal("Berg, J. van den, Smit, K.", content.CcAddressees);
+            Assert.Null(content.BccAddressees);
+            Assert.Contains("Geadresseerden.", _app.Screen);
+            _app.Do("back", "wait 2");
+            Assert.IsType<DocumentContentViewModel>(_app.Run("Document/DocumentContent", document));
+        }
+
+        /// <summary>The details group the addressees under the long label for the originals, then the copies.</summary>
+        [Fact]
+        public void DetailGroupsTheAddressees()
+        {
+            var document = Documents("1000002")[0];
+            var detail = Open<ViewModel>("Definitief", "Document/DocumentDetailView", document.ObjectId);
+            var groups = (IEnumerable<IEnumerable<IDocumentAddresseeObject>>)detail.GetType().GetProperty("AddresseeList").GetValue(detail);
+
+            Assert.Equal(new[] { "Alle geadresseerden.", "Kopie aan." }, groups.Select(g => (string)g.GetType().GetProperty("Name").GetValue(g)));
+            Assert.Equal(new[] { "Huisarts de Boer", "Berg, J. van den, Smit, K." }, groups.Select(g => (string)g.GetType().GetMethod("GetAddresseesString").Invoke(g, null)));
+            _app.Do("back", "wait 2");
+            Assert.Equal("DocumentDetailViewModel", _app.Run("Document/DocumentDetail", document.ObjectId).GetType().Name);
+        }
+
+        /// <summary>The patient page's documents entry tells how long ago the last document came, or that the call failed (no date).</summary>
+        [Fact]
+        public void MostRecentDocumentDateTellsTimeAgoOrFailure()
+        {
+            string MostRecent(string patientId)
+            {
+                _app.SelectPatient(patientId);
+                return _app.OnLoop(async () => { var helper = new DocumentHelper(); await helper.GetMostRecentDocumentCreatedDateForPatient(); return helper.MostRecentDocumentDateTime; });
+            }
+
+            Assert.EndsWith("ago", MostRecent("1000002"));
+            Assert.Equal("Ophalen van de laatste bericht tijd is gefaald", MostRecent("1000001"));
+        }
+    }
+}
