@@ -29,17 +29,26 @@ namespace ZenreNor.Tests.Document
             return viewModel;
         }
 
-        private IDocumentObject[] Documents(string patientId)
+        private static IDocumentObject[] Items(ViewModel overview) => ((IEnumerable)overview.DataProvider.DataSource).Cast<IDocumentObject>().ToArray();
+
+        private IDocumentObject[] Documents(string patientId) => Items(Overview(patientId));
+
+        private ViewModel Overview(string patientId)
         {
             _app.SelectPatient(patientId);
-            var overview = Open<ViewModel>("Poliklinische brief", "Document/DocumentsOverviewView");
-            return ((IEnumerable)overview.DataProvider.DataSource).Cast<IDocumentObject>().ToArray();
+            return Open<ViewModel>("Ontslagbrief", "Document/DocumentsOverviewView");
         }
 
+        /// <summary>The overview lists the patient's documents; the specialism filter (kept for the page) narrows them.</summary>
         [Fact]
-        public void OverviewListsThePatientsDocuments()
+        public void OverviewListsThePatientsDocumentsAndFiltersBySpecialism()
         {
-            Assert.Equal(new[] { "Ontslagbrief", "Poliklinische brief" }, Documents("1000002").Select(d => ((ObjectModel)d)["__DocumentCategorie"].DisplayValue));
+            var overview = Overview("1000002");
+            Assert.Equal(new[] { "Ontslagbrief", "Poliklinische brief" }, Items(overview).Select(d => ((ObjectModel)d)["__DocumentCategorie"].DisplayValue));
+
+            _app.Do("6", "wait 5 Specialisme", "1", "wait 5 INT", "CARD", "Apply", "wait 5 Ontslagbrief", "wait 2");
+            Assert.Equal(new[] { "DOC1" }, Items(overview).Select(d => d.ObjectId.ObjectIds[0]));
+            Assert.DoesNotContain("Poliklinische brief", _app.Screen);
             _app.Do("back", "wait 2");
             Assert.Equal("DocumentsOverviewViewModel", _app.Run("Document/DocumentsOverview").GetType().Name);
         }
