@@ -42,13 +42,13 @@ namespace ZenreNor.MacAllan
         Root,
         Asynchronous,
         Cover,
-        ModalNavigation,
+        ModalNavigation = ModalWithNavigation,
         NavigateForward,
         New,
         Overview,
         Page,
-        Popover,
-        Push,
+        Popover = Modal,
+        Push = Default,
         /// <summary>
         /// The root page is replaced: the same as <see cref="Root"/>.
         /// </summary>
