@@ -196,6 +196,25 @@ namespace ZenreNor.Server
             return spec;
         }
 
+        /// <summary>
+        /// The JSON of a record's result with each {"$object": {...}} written as the exchange object it describes (see
+        /// ToObject), so that data contracts holding exchange objects can be given in the data file's own form.
+        /// </summary>
+        private static string Exchanged(JsonElement e)
+        {
+            switch (e.ValueKind)
+            {
+                case JsonValueKind.Object when e.TryGetProperty("$object", out var o):
+                    return new CSDefaultJsonSerializer().Serialize(BuildObject(ToObject(o, null)), typeof(ExchangeObject));
+                case JsonValueKind.Object:
+                    return "{" + string.Join(",", e.EnumerateObject().Select(p => JsonSerializer.Serialize(p.Name) + ":" + Exchanged(p.Value))) + "}";
+                case JsonValueKind.Array:
+                    return "[" + string.Join(",", e.EnumerateArray().Select(Exchanged)) + "]";
+                default:
+                    return e.GetRawText();
+            }
+        }
+
         private static FieldSpec ToField(string name, JsonElement v)
         {
             var nestedClass = Regex.Replace(name.Substring(name.IndexOf(':') + 1), "_COLL$", "");
@@ -277,7 +296,7 @@ namespace ZenreNor.Server
             if (record?.Result != null && !IsExchange(returnType))
             {
                 Console.WriteLine("  " + session + ": record " + record.Number);
-                return new CSDefaultJsonSerializer().Deserialize(record.Result.Value.GetRawText(), returnType);
+                return new CSDefaultJsonSerializer().Deserialize(Exchanged(record.Result.Value), returnType);
             }
 
             List<ObjectSpec> objects = record?.Result != null ? Objects(record.Result.Value, classId) : BuiltIn(request, session, classId, values);
@@ -687,7 +706,7 @@ namespace ZenreNor.Server
 
         private static ExchangeObjectManagerKey Add(ExchangeObjectCreator creator, ObjectSpec spec)
         {
-            var key = creator.CreateObjectKey(new HiXObjectReference(spec.ClassId ?? "UNKNOWN", spec.Id ?? ""));
+            var key = creator.CreateObjectKey(new HiXObjectReference(spec.ClassId ?? "UNKNOWN", (spec.Id ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries)));
             spec.Commands.ForEach(command => creator.AddExchangeCommand(key, new ExchangeCommand(command, true)));
             foreach (var field in spec.Fields)
             {

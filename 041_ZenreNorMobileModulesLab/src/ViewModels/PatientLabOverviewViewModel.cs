@@ -52,9 +52,7 @@ namespace ZenreNor.Mobile.Modules.Lab.ViewModels
             // A result cell opens only when it holds a result object. Empty cells in the grid have
             // none.
             ResultClickCommand = new AsyncCommand(obj => ActionLink.ExecuteAsync("Lab/ShowResultView", new object[]{ ((ResultData)obj).ResultObject }), obj => CanShowResult(obj as ResultData));
-            // The cast to Examination in the can-execute check throws for any other IExamination
-            // implementation.
-            ExaminationClickCommand = new AsyncCommand(obj => NavigationService.ShowToastAsync(((IExamination)obj).Comment), obj => ((Examination)obj).ShowMemo);
+            ExaminationClickCommand = new AsyncCommand(obj => NavigationService.ShowToastAsync(((IExamination)obj).Comment), obj => (obj as Examination)?.ShowMemo == true);
         }
 
         private async void LabServiceCaller_ServiceCallFinished(object sender, ServiceCallFinishedEventArgs e)
@@ -62,7 +60,7 @@ namespace ZenreNor.Mobile.Modules.Lab.ViewModels
             // Rows are rebuilt only after a finished call that produced data. Any other outcome,
             // including failure, clears both rows and headers so that no stale results stay
             // visible.
-            if (LabServiceCaller.RetrievalStatus == DataRetrievalStatus.Finished && LabServiceCaller.DataSource != null)
+            if (LabServiceCaller.RetrievalStatus == DataRetrievalStatus.DataRetrieved && LabServiceCaller.DataSource != null)
             {
                 await CreateLabRowObjects().WithActivityIndicatorAsync(this);
             }
@@ -79,16 +77,16 @@ namespace ZenreNor.Mobile.Modules.Lab.ViewModels
             {
                 switch (LabServiceCaller.RetrievalStatus)
                 {
-                    case DataRetrievalStatus.NotStarted:
+                    case DataRetrievalStatus.DataRetrievalNotInitiated:
                         return " ?";
 
-                    case DataRetrievalStatus.Connecting:
+                    case DataRetrievalStatus.RetrievingData:
                         return " ...";
 
-                    case DataRetrievalStatus.Finished:
+                    case DataRetrievalStatus.DataRetrieved:
                         return $" {NumberOfRecordsRetrieved}";
 
-                    case DataRetrievalStatus.Failed:
+                    case DataRetrievalStatus.DataRetrievalFaulted:
                         return " ?";
 
                     default:
