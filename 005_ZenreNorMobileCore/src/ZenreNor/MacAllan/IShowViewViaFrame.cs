@@ -48,7 +48,10 @@ namespace ZenreNor.MacAllan
         Overview,
         Page,
         Popover,
-        Push,
+        /// <summary>
+        /// The page is pushed on the navigation stack: the same as <see cref="Default"/>.
+        /// </summary>
+        Push = Default,
         /// <summary>
         /// The root page is replaced: the same as <see cref="Root"/>.
         /// </summary>
