@@ -1,0 +1,69 @@
+using System;
+using System.Collections;
+using System.Linq;
+using Xunit;
+using ZenreNor.Mobile.Core;
+using ZenreNor.Mobile.Core.Services.Interface;
+using ZenreNor.Mobile.Modules.Lab.Models;
+using ZenreNor.Mobile.Modules.Lab.Publics.Models;
+using ZenreNor.Mobile.Modules.Lab.ViewModels;
+using ZenreNor.Mobile.Modules.Patient.Publics.Repositories;
+
+namespace ZenreNor.Tests.Lab
+{
+    /// <summary>The lab overview of a patient, a result and the filter on the stand-in's records (data.json, block "// Lab").</summary>
+    [Collection(AppFixture.Collection)]
+    public class LabTests : IDisposable
+    {
+        private readonly AppFixture _app;
+
+        public LabTests(AppFixture app) => _app = app;
+
+        public void Dispose() => _app.Home();
+
+        private PatientLabOverviewViewModel Overview()
+        {
+            _app.SelectPatient("1000002");
+            var patient = _app.OnLoop(async () => (await ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IPatientRepository>().PatientsByNumberServiceCaller("1000002").ExecuteAsync()).Result.Single());
+            var overview = _app.Open<PatientLabOverviewViewModel>("Lab/PatientLabOverview", patient, null);
+            _app.Do("wait 15 Leukocyten");
+            return overview;
+        }
+
+        [Fact]
+        public void OverviewPutsEachTestsResultsUnderTheirExaminations()
+        {
+            var overview = Overview();
+
+            Assert.Equal(new[] { new DateTime(2024, 5, 1, 8, 30, 0), new DateTime(2024, 5, 3, 9, 15, 0) }, overview.ExaminationHeaders.Select(e => e.ExtractionDateTime));
+            var group = Assert.Single(overview.LabRows);
+            Assert.Equal("Hematologie", group.Key);
+            Assert.Equal(new[] { "Hemoglobine", "Leukocyten" }, group.Select(t => t.Description));
+            Assert.Equal(new[] { "8.1", "6.9" }, group.First().Results.Select(r => r.Result));
+            Assert.Equal(new[] { "", "L" }, group.First().Results.Select(r => r.LimitFlag));
+            Assert.Equal(new[] { "12.4", " - " }, group.Last().Results.Select(r => r.Result));
+        }
+
+        [Fact]
+        public void ResultViewShowsTheTappedResult()
+        {
+            var cell = Overview().LabRows.Single().Last().Results.First();
+
+            Assert.NotNull(cell.ResultObject);
+            _app.Do("12.4", "wait 10 4.0-10.0");
+            Assert.Contains("12.4", _app.Screen);
+            var result = _app.Open<ResultViewModel>("Lab/GetResultView", cell.ResultObject);
+            Assert.Equal("H", ((LabObject)result.CurrentObject).LimitFlag);
+        }
+
+        [Fact]
+        public void FilterViewListsTheTemplates()
+        {
+            var filter = _app.Open<PatientLabFilterViewModel>("Lab/PatientLabFilterView", new LabFilterOptions { MaxNumberOfExaminations = 10 });
+            _app.Do("wait 15 Nierfunctie");
+
+            Assert.Equal(new[] { "Bloedbeeld", "Nierfunctie" }, ((IEnumerable)filter.DataProvider.DataSource).Cast<Template>().Select(t => t.Name));
+            Assert.Equal(10, filter.NumberOfExaminations);
+        }
+    }
+}
