@@ -130,10 +130,8 @@ namespace ZenreNor.Mobile.Modules.Lab.ViewModels
             // Result.
             ResultClickCommand = new AsyncCommand(obj => ActionLink.ExecuteAsync("Lab/ShowResultView", obj as Result),
                 obj => obj is Result);
-            // The can-execute casts to Examination while the execute casts to IExamination, so the
-            // parameter must be an Examination for both to succeed.
             ExaminationClickCommand = new AsyncCommand(obj => NavigationService.ShowToastAsync(((IExamination) obj).Comment),
-                obj => ((Examination)obj).ShowMemo);
+                obj => (obj as Examination)?.ShowMemo == true);
             FilterCommand = new AsyncCommand(async obj => { await ExecuteFilterTemplates(); });
         }
 
