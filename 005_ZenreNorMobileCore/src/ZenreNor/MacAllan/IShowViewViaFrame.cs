@@ -48,6 +48,9 @@ namespace ZenreNor.MacAllan
         Overview,
         Page,
         Popover = Modal,
+        /// <summary>
+        /// The page is pushed on the navigation stack: the same as <see cref="Default"/>.
+        /// </summary>
         Push = Default,
         /// <summary>
         /// The root page is replaced: the same as <see cref="Root"/>.
