@@ -9,6 +9,7 @@ using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.Patient.Publics.Repositories;
 using ZenreNor.Mobile.Modules.Radiology.Publics.Models;
 using ZenreNor.Mobile.Modules.Radiology.ViewModels;
+using ZenreNor.PlatformServices.Shared.Protocol;
 
 namespace ZenreNor.Tests.Radiology
 {
@@ -70,6 +71,17 @@ namespace ZenreNor.Tests.Radiology
             var screen = _app.Do("4", "wait 15 MRI knie links", "6", "wait 15 Authorizer");
 
             Assert.Matches(@"Er zijn addenda bij het verslag\s+Addendum\s+14-03-2024[\s\S]*Verslag\s+12-03-2024", screen);
+        }
+
+        [Fact]
+        public void FunctionRequestViewShowsTheDraftAndKeepsItWithoutItsQuestion()
+        {
+            var request = _app.Open<FunctionRequestViewModel>("FunctionRequest/FunctionRequestView", new HiXObjectReference("ORDERCOM_ORDER", "WF1"), new HiXObjectReference("RONTGEN_RONTAADF", "FD1"));
+            var screen = _app.Do("wait 15 Klinisch (K2)");
+
+            Assert.Equal("Pijn op de borst", ((ObjectModel)request.FunctionRequest)["KlinischeGegevens"].Value);
+            Assert.Contains("picker: Klinisch (K2)", screen);
+            Assert.Contains("Proceed (button)", _app.Do("Proceed", "wait 3"));
         }
     }
 }

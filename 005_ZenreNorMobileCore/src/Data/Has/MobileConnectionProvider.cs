@@ -104,6 +104,8 @@ namespace ZenreNor.Mobile.Core.Data.Has
                     return PostValueFieldType.Time;
                 case ExchangeFieldValueType.Duration:
                     return PostValueFieldType.Duration;
+                case ExchangeFieldValueType.Memo:
+                    return PostValueFieldType.Memo;
                 // New exchange field types must be added here explicitly, otherwise posting a
                 // model containing them fails.
                 default:
