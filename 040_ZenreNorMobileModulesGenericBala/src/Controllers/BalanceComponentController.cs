@@ -29,7 +29,7 @@ namespace ZenreNor.Mobile.Modules.GenericBalance.Controllers {
 		public ShowViewResult ShowObject(IEnumerable<BalanceItemComponentGroup> componentGroups) =>
 			new ShowViewResult(Name + "/GetBalanceComponentView", componentGroups)
 			{
-				Mode = ShowViewMode.Default
+				Mode = ShowViewMode.Push
 			};
 	}
 }
