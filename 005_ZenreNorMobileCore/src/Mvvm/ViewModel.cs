@@ -336,8 +336,9 @@ namespace ZenreNor.Mobile.Core.Mvvm
 
                     // Data is not retrieved when the page has a filter, because applying the
                     // filter is expected to trigger retrieval. It is also skipped when
-                    // InitializeDataAsync already left the provider busy, e.g. retrieving.
-                    if(!await hasFilterFunc() && DataProvider.RetrievalStatus != DataRetrievalStatus.RetrievingData)
+                    // InitializeDataAsync already left the provider busy, e.g. retrieving, or a provider
+                    // given with its data (retrieved) is there.
+                    if(!await hasFilterFunc() && DataProvider.RetrievalStatus == DataRetrievalStatus.DataRetrievalNotInitiated)
                     {
                         await RetrieveDataAsync().WithActivityIndicatorAsync(this);
                     }
