@@ -26,6 +26,19 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ViewModels
             this.Mode = ViewModelMode.Read;
         }
 
+        /// <summary>
+        /// The list selects one dish into the current object; it is also the selected collection that the commit returns.
+        /// </summary>
+        public override Dish CurrentObject
+        {
+            get => base.CurrentObject;
+            set
+            {
+                base.CurrentObject = value;
+                SelectedCollection = value == null ? null : new List<object> { value };
+            }
+        }
+
         protected override object DetermineCommitResult()
         {
             // The result is a sequence even with single selection, so callers get one dish or

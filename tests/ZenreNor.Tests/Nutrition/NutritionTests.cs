@@ -3,12 +3,16 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using Xunit;
+using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Filtering;
 using ZenreNor.Mobile.Core.Models;
 using ZenreNor.Mobile.Modules.Nutrition.Models;
 using ZenreNor.Mobile.Modules.Nutrition.Publics.Models;
+using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.Nutrition.ViewModels;
+using ZenreNor.PlatformServices.Shared.Protocol;
 using ObjectFilterOption = ZenreNor.Mobile.Core.XF.Presentation.Controls.Filtering.ObjectFilterOption;
 
 namespace ZenreNor.Tests.Nutrition
@@ -18,11 +22,13 @@ namespace ZenreNor.Tests.Nutrition
     /// day and the menu a holder opens with its input dish. Each leaves the app on the start page.
     /// </summary>
     [Collection(AppFixture.Collection)]
-    public class NutritionTests
+    public class NutritionTests : IDisposable
     {
         private readonly AppFixture _app;
 
         public NutritionTests(AppFixture app) => _app = app;
+
+        public void Dispose() => _app.Home();
 
         [Fact]
         public void PatientSelectionListsTheTargetGroupsPatients()
@@ -40,6 +46,13 @@ namespace ZenreNor.Tests.Nutrition
             Assert.IsType<PatientSelectionViewModel>(_app.Run("PatientMealGroup/ShowPatientMealGroupSelectionView"));
             _app.Home();
             Assert.Throws<InvalidOperationException>(() => _app.Run("Menu/GetPatientMealGroupsView"));
+        }
+
+        [Fact]
+        public void TheMenusOverviewGivesWayToTheMenuHolders()
+        {
+            var patient = Items<PatientMealGroup>(Selection()).Single().Patient;
+            Assert.Throws<InvalidOperationException>(() => _app.Run("Menu/GetMenusView", patient));
         }
 
         [Fact]
@@ -77,6 +90,96 @@ namespace ZenreNor.Tests.Nutrition
             Assert.Contains("large", _app.Do("Same as yesterday", "wait 10 Accept", "Accept", "wait 10 large"));
             _app.Home();
         }
+
+        [Fact]
+        public void AnExtraMenuOpensFromATemplateAndMealMomentWithItsThreeRegions()
+        {
+            var menu = OpenExtraMenu();
+
+            Assert.Equal(new[] { "ExtraMenuOrderInputRegionViewModel", "ExtraMenuIssueInputRegionViewModel", "ExtraMenuConsumeInputRegionViewModel" },
+                menu.InputRegions.Select(region => region.ViewModel.GetType().Name));
+            Assert.Equal("MM4", menu.CurrentObject.Meal.ObjectId.ObjectIds[0]);
+        }
+
+        [Fact]
+        public void EachRegionAddsTheDishesItsCallReturnsButNoDuplicate()
+        {
+            OpenExtraMenu();
+
+            Assert.Equal(3, Count(_app.Do(Nth("Add input dish", 0), "wait 15 Banaan", "Peer", "OK", "wait 15 Same as yesterday"), "Peer"));
+            Assert.Contains("Banaan uitgegeven", _app.Do(Nth("Add input dish", 1), "wait 15 Banaan", "Banaan", "OK", "wait 15 uitgegeven"));
+            _app.Do("Close", "wait 15 Same as yesterday");
+            string menu = _app.Do(Nth("Add input dish", 2), "wait 15 Banaan", "Banaan", "OK", "wait 15 Same as yesterday", "wait 2");
+            Assert.Equal(3, Count(menu, "Banaan"));
+            Assert.Equal(3, Count(menu, "Yoghurt"));
+        }
+
+        [Fact]
+        public void IssuedConsumedAndUnorderedDishesShowTheirOwnDetails()
+        {
+            OpenExtraMenu();
+
+            Assert.Contains("Elstar", _app.Do(Info("Appel", 0), "wait 15 Elstar"));
+            _app.Do("back", "wait 15 Same as yesterday");
+            Assert.Contains("Uitgegeven", _app.Do(Info("Yoghurt", 1), "wait 15 Uitgegeven"));
+            _app.Do("back", "wait 15 Same as yesterday");
+            Assert.Contains("Gegeten", _app.Do(Info("Yoghurt", 2), "wait 15 Gegeten"));
+        }
+
+        [Fact]
+        public void AConsumedMenuDishAndADishShowTheirDetails()
+        {
+            _app.SelectPatient("1000001");
+            _app.Run("PatientMenuDish/ShowObject", new HiXObjectReference("NUT_PATMENUDISH", "PMD1"));
+            Assert.Contains("Tomatensoep", _app.Do("wait 15 Tomatensoep"));
+
+            Assert.IsType<DishViewModel>(_app.Run("Menu/ShowDishView", new HiXObjectReference("NUT_DISH", "D4")));
+            Assert.Contains("Elstar", _app.Do("wait 15 Elstar"));
+        }
+
+        [Fact]
+        public void AMenuForAThirdPersonIsAddedForTheChosenMealMomentOnDate()
+        {
+            _app.Run("PatientMenu/AddRelationMenu", DateTime.Today, new HiXObjectReference("NUT_MENUTARGETGROUP", "MTG1"));
+
+            Assert.IsType<MealMomentOnDateSelectionViewModel>(CurrentViewModel());
+            _app.Do("wait 15 Lunch");
+            Assert.Contains("== Lunch ==", _app.Do(Nth("Lunch", 0), "wait 15 == Lunch"));
+        }
+
+        [Fact]
+        public void APreparationRoundIsChosenFromTheMenusLookUp()
+        {
+            Holders("PatientMenuHolder/PatientMenuHoldersOverviewView");
+            OpenBreakfast();
+
+            Assert.Contains("09:45", _app.Do("Preparation round", "wait 15 09:45"));
+            Assert.Contains("09:45", _app.Do("09:45", "wait 2"));
+            Assert.Equal("PR2", ((PatientMenuEditViewModel)CurrentViewModel()).CurrentObject.PreparationRound.ObjectId.ObjectIds[0]);
+        }
+
+        /// <summary>
+        /// Adds the stand-in's extra menu from the start page as ExtraMenu/AddExtraMenu does: its template, then its second meal
+        /// moment (on a patient's page the picker's commit closes that page).
+        /// </summary>
+        private ExtraMenuEditViewModel OpenExtraMenu()
+        {
+            _app.Run("ExtraMenu/AddExtraMenu", DateTime.Today, new HiXObjectReference("NUT_MENUTARGETGROUP", "MTG1"));
+            _app.Do("wait 15 Tussendoortje", "Tussendoortje", "wait 15 Middag", "Middag", "wait 15 Same as yesterday");
+            return (ExtraMenuEditViewModel)CurrentViewModel();
+        }
+
+        private object CurrentViewModel() =>
+            _app.OnLoop(() => Task.FromResult(((Xamarin.Forms.BindableObject)ServiceLocator.Default.GetService<INavigationService>().CurrentView).BindingContext));
+
+        /// <summary>The number of the nth element on screen whose text starts with the text.</summary>
+        private string Nth(string text, int n) => Regex.Matches(_app.Screen, @"\[(\d+)\] " + Regex.Escape(text))[n].Groups[1].Value;
+
+        /// <summary>The number of the details button of the dish's nth card (one per region).</summary>
+        private string Info(string dish, int n) =>
+            Regex.Matches(_app.Screen, Regex.Escape(dish) + @"\n(?:.*\n)*?\s*\[(\d+)\] i \(button\)")[n].Groups[1].Value;
+
+        private static int Count(string screen, string text) => Regex.Matches(screen, @"^\s*" + Regex.Escape(text) + "$", RegexOptions.Multiline).Count;
 
         private PatientSelectionViewModel Selection()
         {
