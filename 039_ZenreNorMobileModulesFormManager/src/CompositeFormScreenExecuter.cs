@@ -139,11 +139,11 @@ namespace ZenreNor.Mobile.Modules.FormManager
                     return true;
                 }
                 
-                Target = ActionLinkFactory.Create("CompositeForm/InformationView", ResourceService.GetResource("FormManager", "FM_INFO_SCREENUNPREPARED"), CompositeFormScreen.CompositeFormPane.Description);
+                Target = ActionLinkFactory.Create("CompositeForm/InformationView", CompositeFormScreen.CompositeFormPane.Description, ResourceService.GetResource("FormManager", "FM_INFO_SCREENUNPREPARED"));
             }
             else
             {
-                Target = ActionLinkFactory.Create("CompositeForm/InformationView",  ResourceService.GetResource("FormManager", "FM_INFO_SCREENINVALIDACTION"), CompositeFormScreen.CompositeFormPane.Description);
+                Target = ActionLinkFactory.Create("CompositeForm/InformationView", CompositeFormScreen.CompositeFormPane.Description, ResourceService.GetResource("FormManager", "FM_INFO_SCREENINVALIDACTION"));
             }
 
             return false;

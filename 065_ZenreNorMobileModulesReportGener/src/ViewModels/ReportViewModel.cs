@@ -194,7 +194,7 @@ namespace ZenreNor.Mobile.Modules.ReportGenerator.ViewModels
 			{
 				// The reload uses the id of the report already held, and the service result may be
 				// null.
-				Report = await GetReport($"{Report.ObjectId.ObjectIds}");
+				Report = await GetReport(Report.ObjectId.ObjectIds[0]);
 			}
 
 			// if after loading the Report is still not initialized, this means something went wrong.

@@ -1,0 +1,75 @@
+using System;
+using System.Linq;
+using Xamarin.Forms;
+using Xunit;
+using ZenreNor.MacAllan;
+using ZenreNor.Mobile.Core;
+using ZenreNor.Mobile.Core.Mvvm;
+using ZenreNor.Mobile.Core.Services.Interface;
+using ZenreNor.Mobile.Modules.FormManager.ViewModels;
+
+namespace ZenreNor.Tests.FormManager
+{
+    /// <summary>
+    /// Composite forms on the records of data.json: "Rapportages" (two report list screens and one whose screen info is
+    /// no action link), the deprecated "Oud formulier", and the patient page's "Allergieoverzicht".
+    /// </summary>
+    [Collection(AppFixture.Collection)]
+    public sealed class FormManagerTests : IDisposable
+    {
+        private readonly AppFixture _app;
+
+        public FormManagerTests(AppFixture app) => _app = app;
+
+        public void Dispose() => _app.Home();
+
+        private static INavigationService Navigation => ServiceLocator.Default.GetService<INavigationService>();
+
+        /// <summary>Starts the form by its dynamic action's link, as the patient page's More list does, and shows its view.</summary>
+        private object Start(string form)
+        {
+            var link = Link(form);
+            var pair = _app.OnLoop(() => link.ExecuteAsync<IViewViewModelPair>());
+            _app.OnLoop(async () => { await Navigation.NavigateToAsync(pair); return true; });
+            return pair.ViewModel;
+        }
+
+        private ActionLink Link(string form) =>
+            _app.OnLoop(() => ActionLink.FromStreamAsync($"<ActionLink Action=\"CompositeForm/StartCompositeForm_{form}\" Version=\"3\" HasContext=\"false\"><Parameters /></ActionLink>"));
+
+        [Fact]
+        public void StartingAFormOpensItsViewerWithAllScreens()
+        {
+            var form = (CompositeFormViewerViewModel)Start("CF-RPT");
+
+            Assert.Equal(new[] { "Overzichten", "Patientselecties", "Webpagina" },
+                form.CompositeFormExecuter.ScreenExecuters.Select(screen => screen.CompositeFormScreen.CompositeFormPane.Description));
+            Assert.Contains("Patienten op afdeling", _app.Do("wait 15 Patienten op afdeling"));
+        }
+
+        [Fact]
+        public void AScreenWithoutAnActionLinkShowsTheInformationView()
+        {
+            Start("CF-RPT");
+
+            Assert.Contains("Een preview van het geselecteerde scherm kan niet worden weergegeven.", _app.Do("wait 15 Een preview"));
+        }
+
+        [Fact]
+        public void ADeprecatedFormHasNoStartAction()
+        {
+            Assert.NotNull(Link("CF-RPT"));
+            Assert.Null(Link("CF-OLD"));
+        }
+
+        [Fact]
+        public void APatientFocusedFormOpensForTheSelectedPatient()
+        {
+            _app.SelectPatient("1000001");
+            _app.Do("5", "wait 15 Allergieoverzicht", "Allergieoverzicht", "wait 15 Penicilline");
+            var form = (CompositeFormViewerPatientViewModel)_app.OnLoop(() => System.Threading.Tasks.Task.FromResult(((BindableObject)Navigation.CurrentView).BindingContext));
+
+            Assert.Equal("1000001", form.Patient.PatientNumber);
+        }
+    }
+}

@@ -1,0 +1,51 @@
+using System;
+using System.Collections;
+using System.Linq;
+using System.Threading.Tasks;
+using Xunit;
+using ZenreNor.Mobile.Modules.WhatsNew.Publics.Models;
+using ZenreNor.Mobile.Modules.WhatsNew.ViewModels;
+
+namespace ZenreNor.Tests.WhatsNew
+{
+    /// <summary>
+    /// What's new on the WhatsNew records of data.json: anna's physicians, sources and clinical/policlinical codes, and
+    /// two messages (an unread letter of 1000001, an approved lab result of 1000002).
+    /// </summary>
+    [Collection(AppFixture.Collection)]
+    public sealed class WhatsNewTests : IDisposable
+    {
+        private readonly AppFixture _app;
+
+        public WhatsNewTests(AppFixture app) => _app = app;
+
+        public void Dispose() => _app.Home();
+
+        private WhatsNewViewModel Overview()
+        {
+            var overview = _app.Open<WhatsNewViewModel>("WhatsNew/GetWhatsNewOverviewView");
+            _app.Do("wait 15 Bakker-de Wit");
+            return overview;
+        }
+
+        private static IWhatsNewMessage[] Messages(WhatsNewViewModel overview) =>
+            ((IEnumerable)overview.DataProvider.DataSource).Cast<IEnumerable>().SelectMany(group => group.Cast<IWhatsNewMessage>()).ToArray();
+
+        [Fact]
+        public void OverviewListsTheMessagesNewestFirst()
+        {
+            Assert.Equal(new[] { "Jansen, P.", "Bakker-de Wit, M." }, Messages(Overview()).Select(message => message.Patient.Name));
+        }
+
+        [Fact]
+        public void OpeningAMessageShowsItsAttachmentAndMarksItRead()
+        {
+            var overview = Overview();
+            var letter = Messages(overview)[0];
+            _app.OnLoop(() => { overview.SelectionCommand.Execute(letter); return Task.FromResult(true); });
+
+            Assert.Contains("Ontslagbrief cardiologie", _app.Do("wait 15 Ontslagbrief"));
+            Assert.True(letter.Read);
+        }
+    }
+}
