@@ -22,7 +22,8 @@ namespace ZenreNor.Mobile.Core.Data
 
         // The names below are other names the service call definitions use for the three levels above: a name
         // that speaks of the patient (or of what belongs to one) is the patient level, and UseClientDatabase (only the patient's
-        // document calls, which name no patient), every other one the user level.
+        // document calls, which name no patient), every other one the user level; PatientUserAction (only What's new's calls
+        // for the user's own messages of all patients, made from the start page) is the user level too.
         Aggregated = User,
         AllClientActionsForMenu = User,
         AllThenFirstSuccess = User,
@@ -121,7 +122,7 @@ namespace ZenreNor.Mobile.Core.Data
         PatientFunctionality = Patient,
         PatientOpened = Patient,
         PatientRelated = Patient,
-        PatientUserAction = Patient,
+        PatientUserAction = User,
         Piggyback = User,
         Prescription = Patient,
         ReadFromServer = User,

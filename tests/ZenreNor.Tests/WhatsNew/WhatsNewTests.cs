@@ -31,6 +31,7 @@ namespace ZenreNor.Tests.WhatsNew
         private static IWhatsNewMessage[] Messages(WhatsNewViewModel overview) =>
             ((IEnumerable)overview.DataProvider.DataSource).Cast<IEnumerable>().SelectMany(group => group.Cast<IWhatsNewMessage>()).ToArray();
 
+        /// <summary>With nothing chosen in the filters, every physician and source and the first code are asked for (the record matches only those).</summary>
         [Fact]
         public void OverviewListsTheMessagesNewestFirst()
         {
