@@ -38,7 +38,7 @@ namespace ZenreNor.Tests.ReportGenerator
             (await ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IReportRepository>()
                 .GetReportsFromWorkContextByExecutionType<IReport, Report>(executionType).ExecuteAsync()).Result.Single());
 
-        /// <summary>Runs the action and waits for its screen and its data (report rows are drawn in a view the launcher doesn't print).</summary>
+        /// <summary>Runs the action and waits for its screen and its rows (a row shows its fields through the server's result view, which the stand-in doesn't serve, so the screen has no row text to wait for).</summary>
         private T Open<T>(string wait, string actionLink, params object[] parameters) where T : ViewModel
         {
             var viewModel = (T)_app.Run(actionLink, parameters);
@@ -50,11 +50,8 @@ namespace ZenreNor.Tests.ReportGenerator
 
         private object Shown() => _app.OnLoop(() => Task.FromResult(((BindableObject)ServiceLocator.Default.GetService<INavigationService>().CurrentView).BindingContext));
 
-        private void Select(ReportViewModel report, object result)
-        {
+        private void Select(ReportViewModel report, object result) =>
             _app.OnLoop(() => { report.SelectedReportResultCommand.Execute(result); return Task.FromResult(true); });
-            _app.Do("wait 2");
-        }
 
         private static IPatientInfo PatientInfo => ServiceLocator.Default.GetService<IPatientAuthorizationService>().Patient;
 
@@ -195,6 +192,8 @@ namespace ZenreNor.Tests.ReportGenerator
         {
             var report = Open<ReportViewModel>("Opnames vandaag", "ReportGenerator/GetReportView", Report(ReportExecutionType.None), null);
             Select(report, Items(report)[1]);
+            for (int i = 0; i < 15 && !(Shown() is ReportResultDetailsViewModel); i++)
+                _app.Do("wait 1");
 
             Assert.Equal("Afdeling", Assert.IsType<ReportResultDetailsViewModel>(Shown()).Captions["Field2"]);
         }
