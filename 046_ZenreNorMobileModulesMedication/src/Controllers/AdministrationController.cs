@@ -69,7 +69,7 @@ namespace ZenreNor.Mobile.Modules.Medication.Controllers
       return new ShowViewResult( Name + "/" + nameof( AdministrationsView ) );  
     }
 
-    public async Task<ViewResult> AdministrationView( Administration administration, HiXObjectReference locationId, HiXObjectReference scanTypeId )
+    public async Task<ViewResult> AdministrationView( Administration administration, [AllowNull] HiXObjectReference locationId, [AllowNull] HiXObjectReference scanTypeId )
     {
       // The single-dose screen uses a different feature check, supplemental product indication, so
       // it can fall back to V1 independently of the list screen.
@@ -79,7 +79,7 @@ namespace ZenreNor.Mobile.Modules.Medication.Controllers
       return new ViewResult<IAdministrationView>( () => new AdministrationViewModel( administration, locationId, scanTypeId ) );
     }
 
-    public ShowViewResult<Administration> ShowAdministration( Administration administration, HiXObjectReference locationId, HiXObjectReference scanTypeId )
+    public ShowViewResult<Administration> ShowAdministration( Administration administration, [AllowNull] HiXObjectReference locationId, [AllowNull] HiXObjectReference scanTypeId )
     {
       // Shown modally; the typed result hands an Administration back to the caller when the dialog
       // closes.

@@ -432,7 +432,7 @@ namespace ZenreNor.Launcher
         {
             if (items is StructuredItemsView structured)
             {
-                Loose(structured.Header, depth);
+                Loose(structured.Header, depth, items);
             }
 
             var source = items.ItemsSource?.Cast<object>().ToList() ?? new List<object>();
@@ -462,7 +462,7 @@ namespace ZenreNor.Launcher
             _itemViews[items] = used;
             if (items is StructuredItemsView footed)
             {
-                Loose(footed.Footer, depth);
+                Loose(footed.Footer, depth, items);
             }
         }
 
@@ -536,10 +536,16 @@ namespace ZenreNor.Launcher
         }
 
         /// <summary>A header, footer or empty view: a view, or a text.</summary>
-        private void Loose(object content, int depth)
+        private void Loose(object content, int depth, ItemsView items = null)
         {
             if (content is View view)
             {
+                // A header or footer is a child of its collection, as Android's adapter makes it, so it binds to the collection's context.
+                if (items != null && view.Parent == null)
+                {
+                    view.Parent = items;
+                }
+
                 Walk(view, depth, false, false);
             }
             else if (content != null)

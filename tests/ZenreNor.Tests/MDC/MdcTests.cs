@@ -30,6 +30,7 @@ namespace ZenreNor.Tests.MDC
 
             Assert.Contains("[7] Hartteam", list);
             Assert.Contains("Preparation (button)", detail);
+            Assert.Contains("Hartteam", detail);
         }
     }
 }

@@ -7,6 +7,9 @@ using ZenreNor.Mobile.Core.Models;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Modules.Patient.Publics.Repositories;
 using ZenreNor.Mobile.Core.Services.Interface;
+using ZenreNor.Mobile.Modules.Medication.Models;
+using ZenreNor.Mobile.Modules.Medication.Models.Infusions;
+using ZenreNor.Mobile.Modules.Medication.Repositories;
 using ZenreNor.Mobile.Modules.Medication.ViewModels;
 using ZenreNor.PlatformServices.Shared.Protocol;
 
@@ -119,7 +122,7 @@ namespace ZenreNor.Tests.Medication
         {
             var administrations = _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
             _app.Do("wait 15 14:00");
-            var group = administrations.PatientHolder.Categories.Single().Groups.Single();
+            var group = administrations.PatientHolder.Categories.First().Groups.Single();
             _app.Do("08:00");
             var administration = (AdministrationViewModel)Current("Notes");
             _app.Do("Edit dosage", "wait 10 Dosage", "type 1 2", "OK", "wait 10 Amount: 2");
@@ -127,11 +130,131 @@ namespace ZenreNor.Tests.Medication
             var canUndo = administration.UndoWithConfirmCommand.CanExecute(null);
             _app.Home();
 
-            Assert.Equal("Toe te dienen", administrations.PatientHolder.Categories.Single().Title);
+            Assert.Equal(new[] { "Toe te dienen", "Infusies" }, administrations.PatientHolder.Categories.Select(category => category.Title));
             Assert.Equal(new[] { "08:00", "14:00" }, group.Items.Select(item => item.TimeText));
             Assert.Equal(2.0, administration.CurrentObject.Amount);
             Assert.True(canAdminister);
             Assert.False(canUndo);
+        }
+
+        private AdministerAction InfusionAction() => _app.OnLoop(async () =>
+            (AdministerAction)await AdministerActionRepository.Instance.GetReadOnlyAdministerAction(new HiXObjectReference("MEDICAT_INFADMACT", "AA1")).ExecuteAsync());
+
+        private Administration ReadOnlyAdministration() => _app.OnLoop(async () =>
+            (Administration)await AdministrationRepository.Instance.GetReadOnlyAdministration(new HiXObjectReference("MEDICAT_DEELLST", "ADM1")).ExecuteAsync());
+
+        [Fact]
+        public void AnAdministeredInfusionActionShowsItsDetails()
+        {
+            // The infusion item's action sheet (Details) is run as its item runs it: the sheet itself never shows off a device.
+            var administrations = _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
+            _app.Do("wait 15 Infusies");
+            var item = administrations.PatientHolder.Categories.Last().Groups.Single().Items.Single();
+            _app.Run("AdministerAction/Details", item);
+            var details = _app.Do("wait 15 Infuus loopt goed");
+            _app.Home();
+
+            Assert.Contains("Start infusie NaCl 0,9% 500 ml", details);
+            Assert.Contains("50 ml/u", details);
+        }
+
+        [Fact]
+        public void InfusionActionApprovalApprovesTheDraft()
+        {
+            _app.SelectPatient("1000001");
+            var approval = _app.Open<AdministerActionApprovalViewModel>("AdministerAction/ShowAdministerActionApprovalView", InfusionAction());
+            var screen = _app.Do("wait 10 Approve");
+            _app.Do("Approve", "wait 10 Clinic");
+            _app.Home();
+
+            Assert.Contains("Start infusie NaCl 0,9% 500 ml | 13-12-2026 09:00:00", screen);
+            Assert.True(approval.ResultObject.IsApproved);
+        }
+
+        [Fact]
+        public void InfusionActionDoubleApprovalCodeAdministersAndFinalizes()
+        {
+            var code = _app.Open<AdministerActionDoubleApprovalCodeViewModel>("AdministerAction/ShowAdministerActionDoubleApprovalCodeView", InfusionAction());
+            var screen = _app.Do("wait 10 AACTDBCRDRFTAA1");
+            _app.Do("Administer", "wait 10 Clinic");
+            _app.Home();
+
+            Assert.Contains("AACTDBCRDRFTAA1", screen);
+            Assert.True(code.ResultObject.IsAdministered);
+        }
+
+        [Fact]
+        public void AnAdministrationOpensByItsId()
+        {
+            // ShowObject leaves the location and scan type out (null).
+            _app.Run("Administration/ShowObject", new HiXObjectReference("MEDICAT_DEELLST", "ADM1"));
+            var administration = (AdministrationViewModel)Current("Amount: 1");
+            _app.Home();
+
+            Assert.Equal("ADM1", administration.CurrentObject.ObjectId.ObjectIds.Single());
+        }
+
+        [Fact]
+        public void MovingAnAdministrationStoresTheNewMomentAndClosesIt()
+        {
+            _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
+            _app.Do("wait 15 14:00", "08:00", "wait 10 Notes", "Move");
+            var move = (MoveAdministrationViewModel)Current("Note");
+            _app.Do("OK", "wait 10 Infusies");
+            _app.Home();
+
+            Assert.Equal(new System.DateTime(2026, 12, 13, 10, 0, 0), move.CurrentObject["ToedienDatumTijd"].Value);
+        }
+
+        [Fact]
+        public void ScanningAnAdministrationsDoubleApprovalCodeOpensItsApproval()
+        {
+            _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
+            _app.Do("wait 15 Infusies", "Scan", "wait 10 Barcode");
+            var approval = _app.Do("type 1 ADBCRADM1", "OK", "wait 10 Approve");
+            var approved = _app.Do("Approve", "wait 5");
+            _app.Home();
+
+            Assert.Contains("Amount | 1", approval);
+            Assert.DoesNotContain("Approve", approved);
+        }
+
+        [Fact]
+        public void AdministrationDoubleApprovalCodeAdministersWhenApproved()
+        {
+            _app.Run("Administration/ShowAdministrationDoubleApprovalCode", ReadOnlyAdministration(), new HiXObjectReference("MEDICAT_SCANTYPE", "N"));
+            var screen = _app.Do("wait 10 ADBCRADM1");
+            _app.Do("Administer", "wait 10 Clinic");
+            _app.Home();
+
+            Assert.Contains("ADBCRADM1", screen);
+        }
+
+        [Fact]
+        public void AScannedBarcodeWithoutResultIsKeptAsBatchNumber()
+        {
+            var scan = _app.Open<AdministrationScanViewModel>("Administration/ShowAdministrationScan", ReadOnlyAdministration());
+            var question = _app.Do("wait 10 Barcode", "type 1 CH-4711", "OK", "wait 10 chargenummer");
+            _app.Do("Ja", "wait 10 Clinic");
+            _app.Home();
+
+            Assert.Contains("Geen resultaat gevonden", question);
+            Assert.Equal("CH-4711", scan.CurrentObject.BatchNumber);
+        }
+
+        [Fact]
+        public void PrescribingWithFreeInputCommitsTheDraft()
+        {
+            var patient = Patient();
+            _app.OnLoop(() => ServiceLocator.Default.GetService<IPatientAuthorizationService>().SetPatientAsync(patient));
+            _app.Run("Prescription/SelectTemplateAndAddPrescription");
+            _app.Do("wait 15 Morfine", "Morfine 10 mg/ml injectie, vrije invoer", "wait 15 Maximale");
+            var edit = (PrescriptionEditViewModel)Current("Maximale");
+            var done = _app.Do("Prescribe", "wait 10 Clinic");
+            _app.Home();
+
+            Assert.DoesNotContain("An error occurred", done);
+            Assert.Equal("MEDICAT_RECDEELDRFT", edit.EditableObjectModel.ObjectId.ClassId);
         }
     }
 }
