@@ -1,4 +1,5 @@
 using Xunit;
+using ZenreNor.PlatformServices.Shared.Protocol;
 
 namespace ZenreNor.Tests.MDC
 {
@@ -30,6 +31,17 @@ namespace ZenreNor.Tests.MDC
 
             Assert.Contains("[7] Hartteam", list);
             Assert.Contains("Preparation (button)", detail);
+            Assert.Contains("Hartteam", detail);
+        }
+
+        [Fact]
+        public void ARegistrationReadByItsIdShowsItsPatientAndDefinition()
+        {
+            _app.Run("Mdc/GetAndShowMdcRegistrationDetailView", new HiXObjectReference("MDC_REGISTRATION", "MR2"));
+            string detail = _app.Do("wait 10 Preparation");
+            _app.Home();
+
+            Assert.Contains("Jansen, P.", detail);
             Assert.Contains("Hartteam", detail);
         }
     }
