@@ -215,7 +215,8 @@ namespace ZenreNor.Mobile.Modules.Consult.Models.LookupFields
 			if (ObjectField.FieldType == ExchangeFieldValueType.Object)
 			{
 				var fieldValue = isDiscarding ? DiscardFallbackValue : GetStreamableValue(ObjectField.Value);
-				return new PostValueField(FieldName, PostValueFieldType.Object, fieldValue);
+				// The value is the referenced object's id, which a post carries as ObjectId (Object is a nested PostValues).
+				return new PostValueField(FieldName, PostValueFieldType.ObjectId, fieldValue);
 			}
 			else if (ObjectField.FieldType == ExchangeFieldValueType.Text)
 			{

@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Xunit;
+using ZenreNor.Mobile.Core;
+using ZenreNor.Mobile.Core.Data;
+using ZenreNor.Mobile.Core.Mvvm;
+using ZenreNor.Mobile.Core.Services.Interface;
+using ZenreNor.Mobile.Modules.Consult.DataGrouping;
+using ZenreNor.Mobile.Modules.Consult.Publics.Models;
+using ZenreNor.Mobile.Modules.Consult.Repositories;
+using ZenreNor.Mobile.Modules.Consult.ViewModels;
+using ZenreNor.PlatformServices.Shared.Protocol;
+
+namespace ZenreNor.Tests.Consult
+{
+    /// <summary>
+    /// The consult jobs on patient 1000001: the consult report (the patient page's first tab), its search history, and the
+    /// registrations CR1 (opens as draft CRD1), CR2 (final) and a new one (NEW1, without a consult type).
+    /// </summary>
+    [Collection(AppFixture.Collection)]
+    public sealed class ConsultTests : IDisposable
+    {
+        private static readonly HiXObjectReference Patient = new HiXObjectReference("PATIENT_PATIENT", "1000001");
+        private static readonly HiXObjectReference Secondary = new HiXObjectReference("CONSULT_CAREINSTANCE", "S");
+        private static readonly HiXObjectReference Registration1 = new HiXObjectReference("CONSULT_REGISTRATION", "CR1");
+        private static readonly HiXObjectReference Registration2 = new HiXObjectReference("CONSULT_REGISTRATION", "CR2");
+
+        private readonly AppFixture _app;
+
+        public ConsultTests(AppFixture app)
+        {
+            _app = app;
+            _app.SelectPatient("1000001");
+        }
+
+        public void Dispose() => _app.Home();
+
+        private T Shown<T>(string actionLink, string text, params object[] parameters)
+        {
+            _app.Run(actionLink, parameters);
+            _app.Do("wait 15 " + text);
+            return Current<T>();
+        }
+
+        private T Current<T>() => _app.OnLoop(() => Task.FromResult((T)((Xamarin.Forms.BindableObject)ServiceLocator.Default.GetService<INavigationService>().CurrentView).BindingContext));
+
+        private static string[] ReportTexts(ViewModel report) =>
+            ((IEnumerable<PartGrouping>)report.DataProvider.DataSource).SelectMany(group => group).Select(part => part.Text).ToArray();
+
+        private static string[] PartTexts(ConsultRegistrationViewModel registration) =>
+            registration.ConsultRegistrationPartGroups.SelectMany(group => group).Select(part => part.ConsultRegistrationPart.Text).ToArray();
+
+        private Task<IConsultRegistration> Registration(HiXObjectReference id) =>
+            _app.OnLoop(async () => Task.FromResult((await ConsultRegistrationRepository.Instance.GetRegistrationServiceCaller(id).ExecuteAsync()).Result));
+
+        [Fact]
+        public void ReportViewShowsThePatientsConsultParts()
+        {
+            var report = Shown<SecondaryConsultReportViewModel>("ConsultReport/ConsultReportView", "Start diuretica.", Patient, null, null, Secondary, "", null, null);
+            Assert.Equal(new[] { "Klachten van kortademigheid.", "Start diuretica." }, ReportTexts(report));
+        }
+
+        [Fact]
+        public void ConsultReportShowsTheReport()
+        {
+            var report = Shown<SecondaryConsultReportViewModel>("ConsultReport/ConsultReport", "Start diuretica.", Patient, null, null, Secondary, "", null, null);
+            Assert.Equal(new[] { "Klachten van kortademigheid.", "Start diuretica." }, ReportTexts(report));
+        }
+
+        [Fact]
+        public void SearchHistoryViewListsTheUsersSearches()
+        {
+            var history = Shown<SearchInSearchHistoryViewModel>("ConsultReport/GetSearchHistoryView", "hartfalen", "");
+            Assert.Equal(new[] { "diuretica", "hartfalen" }, history.AllSearchHistory.Select(item => item.SuggestionSearchTerm));
+        }
+
+        [Fact]
+        public void EditOrShowOpensADraftOfTheRegistrationToEdit()
+        {
+            var registration = Shown<ConsultRegistrationViewModel>("ConsultRegistration/EditOrShowConsultRegistration", "kortademigheid", Registration1);
+            Assert.Equal("CRD1", registration.ConsultRegistration.ObjectId.ObjectIds[0]);
+            Assert.True(registration.ConsultRegistration.IsEditing);
+            Assert.Equal(new[] { "Klachten van kortademigheid." }, PartTexts(registration));
+        }
+
+        [Fact]
+        public void ShowConsultRegistrationViewShowsAFinalRegistration()
+        {
+            var registration = Shown<ConsultRegistrationViewModel>("ConsultRegistration/ShowConsultRegistrationView", "Pijn op de borst", Registration(Registration2));
+            Assert.False(registration.ConsultRegistration.IsDraftRegistration);
+            Assert.Equal(new[] { "Pijn op de borst bij inspanning." }, PartTexts(registration));
+        }
+
+        [Fact]
+        public void ConsultRegistrationViewShowsTheRegistration()
+        {
+            var registration = Shown<ConsultRegistrationViewModel>("ConsultRegistration/GetConsultRegistrationView", "Pijn op de borst", Registration(Registration2));
+            Assert.Equal("CR2", registration.ConsultRegistration.ObjectId.ObjectIds[0]);
+        }
+
+        [Fact]
+        public void AddConsultRegistrationOpensANewDraft()
+        {
+            _app.OnLoop(async () => { await ConsultRegistrationRepository.Instance.InitializeConsultRegistrationAvailabilityAsync(); return true; });
+            var registration = Shown<ConsultRegistrationViewModel>("ConsultRegistration/AddConsultRegistration", "Verwezen door huisarts", new HiXObjectReference("CONSULT_ACCESS", "ACCES1"));
+            Assert.Equal("NEW1", registration.ConsultRegistration.ObjectId.ObjectIds[0]);
+        }
+
+        [Fact]
+        public void SettingsViewSavesAChangedPractitionerForTheNextRead()
+        {
+            var registration = Shown<ConsultRegistrationViewModel>("ConsultRegistration/EditOrShowConsultRegistration", "kortademigheid", Registration1);
+            var settings = _app.Open<ConsultRegistrationSettingsViewModel>("ConsultRegistration/GetConsultRegistrationSettingsView", registration.ConsultRegistration, false);
+            _app.Do("wait 3");
+            _app.OnLoop(async () =>
+            {
+                var practitioner = settings.ConsultRegistrationSettings["Practitioner"].ObjectField;
+                var practitioners = (await ((IServiceCaller<IEnumerable<IObjectModel>>)practitioner.LookupServiceCaller).ExecuteAsync()).Result;
+                practitioner.Value = practitioners.Single(p => p.ObjectId.ObjectIds[0] == "BSMIT");
+                settings.SettingsValueChangedCommand.Execute(null);
+                return true;
+            });
+            _app.Do("wait 3");
+
+            var reread = Shown<ConsultRegistrationViewModel>("ConsultRegistration/EditOrShowConsultRegistration", "kortademigheid", Registration1);
+            Assert.Equal("BSMIT", reread.ConsultRegistration.Practitioner.ObjectId.ObjectIds[0]);
+        }
+
+        [Fact]
+        public void SavingWithoutAConsultTypeOpensTheSettingsWithItsRequiredMessage()
+        {
+            _app.OnLoop(async () => { await ConsultRegistrationRepository.Instance.InitializeConsultRegistrationAvailabilityAsync(); return true; });
+            var registration = Shown<ConsultRegistrationViewModel>("ConsultRegistration/AddConsultRegistration", "Verwezen door huisarts", new HiXObjectReference("CONSULT_ACCESS", "ACCES1"));
+            _app.OnLoop(() => { registration.CommitCommand.Execute(null); return Task.FromResult(true); });
+            _app.Do("wait 3");
+            Assert.Equal("Soort is required but has no value.", Current<ConsultRegistrationSettingsViewModel>().ConsultRegistrationSettings["ConsultType"].ErrorMessage);
+        }
+    }
+}

@@ -1,0 +1,137 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using Xunit;
+using ZenreNor.Mobile.Core;
+using ZenreNor.Mobile.Core.Data;
+using ZenreNor.Mobile.Core.Services.Interface;
+using ZenreNor.Mobile.Modules.DDR.Legacy.ViewModels;
+using ZenreNor.Mobile.Modules.DDR.Models;
+using ZenreNor.Mobile.Modules.DDR.Publics.Models;
+using ZenreNor.Mobile.Modules.DDR.Repositories;
+using ZenreNor.Mobile.Modules.DDR.ViewModels;
+using ZenreNor.PlatformServices.Shared.Protocol;
+
+namespace ZenreNor.Tests.DDR
+{
+    /// <summary>
+    /// The DDR jobs on patient 1000001: the answer overview "Pijnmeting" (template BS1) of the patient page's More list with the
+    /// answer sets AS1 (pain 3, chest) and AS2 of questionnaire "Pijnscore".
+    /// </summary>
+    [Collection(AppFixture.Collection)]
+    public sealed class DdrTests : IDisposable
+    {
+        private static readonly HiXObjectReference Template = new HiXObjectReference("VRLIJST_BEASJAB", "BS1");
+        private static readonly HiXObjectReference AnswerSet1 = new HiXObjectReference("VRLIJST_LSTOPSLG", "AS1");
+
+        private readonly AppFixture _app;
+
+        public DdrTests(AppFixture app)
+        {
+            _app = app;
+            _app.SelectPatient("1000001");
+        }
+
+        public void Dispose() => _app.Home();
+
+        private T Shown<T>(string actionLink, string text, params object[] parameters)
+        {
+            var viewModel = (T)_app.Run(actionLink, parameters);
+            _app.Do("wait 15 " + text);
+            return viewModel;
+        }
+
+        /// <summary>Taps the list entry that starts with the text (its detail follows it).</summary>
+        private string Tap(string text) => _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] " + Regex.Escape(text)).Groups[1].Value);
+
+        private static string[] Answers(AnswerSetResultViewModel result) => result.AnswerSet.AnswerList.Select(answer => answer.AnswerDescription).ToArray();
+
+        private static string[] Ids(object dataSource) => ((IEnumerable<object>)dataSource).Select(set => ((IAnswerSet)set).ObjectId.ObjectIds[0]).ToArray();
+
+        private IEnumerable<IAnswerSet> AnswerSets() => _app.OnLoop(async () =>
+            (await PatientStatusRepository.Instance.GetAnswerSetsForTemplateServiceCaller(Template, null, new Dictionary<string, PostValue>()).ExecuteAsync()).Result.Cast<IAnswerSet>().ToList());
+
+        [Fact]
+        public void PatientStatusViewShowsTheTemplatesAnswerSets()
+        {
+            _app.Do("5", "wait 15 Pijnmeting");
+            Tap("Pijnmeting");
+            _app.Do("wait 15 Pijnscore");
+            var status = _app.OnLoop(() => Task.FromResult((PatientStatusViewModel)((Xamarin.Forms.BindableObject)ServiceLocator.Default.GetService<INavigationService>().CurrentView).BindingContext));
+            Assert.Equal(new[] { "AS1", "AS2" }, Ids(((IEnumerable<AnswerSetGroup>)status.DataProvider.DataSource).Select(group => group.AnswerSet)));
+        }
+
+        [Fact]
+        public void AnswerSetsViewListsTheAnswerSets()
+        {
+            var sets = Shown<AnswerSetsViewModel>("AnswerSet/GetAnswerSetsView", "Pijnscore", AnswerSets());
+            Assert.Equal(new[] { "AS1", "AS2" }, Ids(sets.DataProvider.DataSource));
+        }
+
+        [Fact]
+        public void ShowAnswerSetsViewOpensAnAnswerSetsResult()
+        {
+            Shown<AnswerSetsViewModel>("AnswerSet/ShowAnswerSetsView", "Pijnscore", AnswerSets());
+            Tap("Pijnscore | 12-12-2026");
+            var screen = _app.Do("wait 15 Borst");
+            Assert.Contains("Pijn (0-10)", screen);
+        }
+
+        [Fact]
+        public void CopyAnswerSetsViewListsTheHistory()
+        {
+            var pager = AnswerSetRepository.Instance.GetHistoricalAnswerSetsForAnswerSetServiceCaller(new HiXObjectReference("VRLIJST_LIJSTDEF", "VL1"), null).AsPager();
+            var copy = Shown<CopyAnswerSetsViewModel>("AnswerSet/GetCopyAnswerSetsView", "Pijnscore", pager);
+            Assert.Equal(new[] { "AS1", "AS2" }, Ids(copy.DataProvider.DataSource));
+        }
+
+        [Fact]
+        public void SelectQuestionnaireViewListsTheQuestionnairesToAdd()
+        {
+            Func<string, IServiceCaller<IEnumerable<Questionnaire>>> questionnaires = search => PatientStatusRepository.Instance.GetQuestionnairesForAddingAnswerSetsServiceCaller(Template, search);
+            var select = Shown<SelectQuestionnaireViewModel>("AnswerSet/GetSelectectQuestionnaireView", "Pijnscore", questionnaires, true, false);
+            Assert.Equal(new[] { "Pijnscore" }, ((IEnumerable<object>)select.DataProvider.DataSource).Select(questionnaire => ((Questionnaire)questionnaire).Name));
+        }
+
+        [Fact]
+        public void ShowAnswerSetResultViewShowsAnEditableResult()
+        {
+            var result = Shown<AnswerSetResultViewModel>("AnswerSet/ShowAnswerSetResultView", "Borst", AnswerSet1);
+            Assert.Equal(new[] { "3", "Borst" }, Answers(result));
+            Assert.True(result.CanEdit);
+        }
+
+        [Fact]
+        public void ResultForAnswerSetIdShowsItsAnswersReadOnly()
+        {
+            var result = Shown<AnswerSetResultViewModel>("AnswerSet/GetAnswerSetResultForAnswerSetIdView", "Borst", AnswerSet1);
+            Assert.Equal(new[] { "3", "Borst" }, Answers(result));
+            Assert.False(result.CanEdit);
+        }
+
+        [Fact]
+        public void ResultForServiceCallerShowsWhatTheCallerReads()
+        {
+            var result = Shown<AnswerSetResultViewModel>("AnswerSet/GetAnswerSetResultForServiceCallerView", "Borst", AnswerSetRepository.Instance.GetAnswerSetServiceCaller(AnswerSet1));
+            Assert.Equal(new[] { "3", "Borst" }, Answers(result));
+        }
+
+        [Fact]
+        public void ResultViewShowsTheGivenAnswerSet()
+        {
+            var answerSet = _app.OnLoop(async () => (await AnswerSetRepository.Instance.GetAnswerSetServiceCaller(AnswerSet1).ExecuteAsync()).Result);
+            var result = Shown<AnswerSetResultViewModel>("AnswerSet/GetAnswerSetResultView", "Borst", answerSet);
+            Assert.Equal(new[] { "3", "Borst" }, Answers(result));
+        }
+
+        [Fact]
+        public void AnswerSetViewOpensTheAnswerSetToEdit()
+        {
+            var answerSet = (AnswerSetViewModel)_app.Run("LegacyAnswerSet/EditAnswerSetAsync", AnswerSet1, true);
+            _app.Do("wait 5");
+            Assert.Equal("AS1", answerSet.AnswerSet.ObjectId.ObjectIds[0]);
+        }
+    }
+}
