@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Xunit;
 using ZenreNor.Mobile.Core;
@@ -136,6 +137,17 @@ namespace ZenreNor.Tests.Consult
             _app.OnLoop(() => { registration.CommitCommand.Execute(null); return Task.FromResult(true); });
             _app.Do("wait 3");
             Assert.Equal("Soort is required but has no value.", Current<ConsultRegistrationSettingsViewModel>().ConsultRegistrationSettings["ConsultType"].ErrorMessage);
+        }
+
+        [Fact]
+        public void ATermPickedFromTheSearchHistoryNarrowsTheReport()
+        {
+            var report = Shown<SecondaryConsultReportViewModel>("ConsultReport/ConsultReportView", "Start diuretica.", Patient, null, null, Secondary, "", null, null);
+            _app.OnLoop(() => { report.SearchbarFocusedCommand.Execute(null); return Task.FromResult(true); });
+            _app.Do("wait 15 hartfalen");
+            _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] diuretica").Groups[1].Value, "wait 3");
+            Assert.Equal("diuretica", report.SearchText);
+            Assert.Equal(new[] { "Start diuretica." }, ReportTexts(report));
         }
     }
 }

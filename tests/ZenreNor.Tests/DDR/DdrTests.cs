@@ -133,5 +133,15 @@ namespace ZenreNor.Tests.DDR
             _app.Do("wait 5");
             Assert.Equal("AS1", answerSet.AnswerSet.ObjectId.ObjectIds[0]);
         }
+
+        [Fact]
+        public void AnAnswerSetThatTheServerDoesNotConfirmStaysOpenWithItsMessage()
+        {
+            var answerSet = (AnswerSetViewModel)_app.Run("LegacyAnswerSet/EditAnswerSetAsync", AnswerSet1, true);
+            _app.Do("wait 3");
+            _app.OnLoop(() => { answerSet.CommitCommand.Execute(null); return Task.FromResult(true); });
+            Assert.Contains("There was a problem saving the completed answers", _app.Do("wait 15 problem saving"));
+            Assert.False(answerSet.AnswerSet.IsComitted);
+        }
     }
 }
