@@ -22,8 +22,7 @@ namespace ZenreNor.Mobile.Core
         Cancel,
         Ok,
         Yes,
-        No,
-        OK,
+        No
     }
 
     /// <summary>

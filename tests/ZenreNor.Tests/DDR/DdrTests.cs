@@ -43,6 +43,8 @@ namespace ZenreNor.Tests.DDR
             return viewModel;
         }
 
+        private T Current<T>() => _app.OnLoop(() => Task.FromResult((T)((Xamarin.Forms.BindableObject)ServiceLocator.Default.GetService<INavigationService>().CurrentView).BindingContext));
+
         /// <summary>Taps the list entry that starts with the text (its detail follows it).</summary>
         private string Tap(string text) => _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] " + Regex.Escape(text)).Groups[1].Value);
 
@@ -59,7 +61,7 @@ namespace ZenreNor.Tests.DDR
             _app.Do("5", "wait 15 Pijnmeting");
             Tap("Pijnmeting");
             _app.Do("wait 15 Pijnscore");
-            var status = _app.OnLoop(() => Task.FromResult((PatientStatusViewModel)((Xamarin.Forms.BindableObject)ServiceLocator.Default.GetService<INavigationService>().CurrentView).BindingContext));
+            var status = Current<PatientStatusViewModel>();
             Assert.Equal(new[] { "AS1", "AS2" }, Ids(((IEnumerable<AnswerSetGroup>)status.DataProvider.DataSource).Select(group => group.AnswerSet)));
         }
 
@@ -142,6 +144,20 @@ namespace ZenreNor.Tests.DDR
             _app.OnLoop(() => { answerSet.CommitCommand.Execute(null); return Task.FromResult(true); });
             Assert.Contains("There was a problem saving the completed answers", _app.Do("wait 15 problem saving"));
             Assert.False(answerSet.AnswerSet.IsComitted);
+        }
+
+        [Fact]
+        public void AddingAnAnswerSetCopiesAnEarlierOneWhenTheUserSaysYes()
+        {
+            _app.Do("5", "wait 15 Pijnmeting");
+            Tap("Pijnmeting");
+            _app.Do("wait 15 Pijnscore");
+            var status = Current<PatientStatusViewModel>();
+            _app.OnLoop(() => { status.AddAnswerSetCommand.Execute(null); return Task.FromResult(true); });
+            _app.Do("wait 15 Pijnscore", "Pijnscore", "wait 15 copy the answers", "Yes", "wait 15 05-12-2026");
+            Tap("Pijnscore | 05-12-2026");
+            _app.Do("wait 5");
+            Assert.Equal("AS3", Current<AnswerSetViewModel>().AnswerSet.ObjectId.ObjectIds[0]);
         }
     }
 }

@@ -132,7 +132,7 @@ namespace ZenreNor.Mobile.Modules.DDR.Legacy.Controllers
                 var message = string.Format(ResourceService.GetResource("DDR", "CopyFromExistingAnswerSetMessage"));
                 var clicked = await ActionLink.ExecuteAsync<DialogResult>("Dialog/SelectYesNoDialog", message);
 
-                if (clicked == DialogResult.OK)
+                if (clicked == DialogResult.Yes)
                 {
                     var result = await ActionLink.ExecuteAsync<IAnswerSet>("AnswerSet/ShowCopyAnswerSetsView", getHistoricalAnswersServiceCaller);
 
