@@ -83,6 +83,9 @@ namespace ZenreNor.Server
         public Dictionary<string, string> Match { get; } = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         public string ClassId { get; set; }
         public JsonElement? Result { get; set; }
+
+        /// <summary>"deletes": the object that the call's reference names is gone from later answers of its class.</summary>
+        public bool Deletes { get; set; }
     }
 
     /// <summary>
@@ -96,6 +99,7 @@ namespace ZenreNor.Server
         private readonly List<Record> _records = new List<Record>();
         private readonly List<(string PatientId, ObjectSpec Object)> _posted = new List<(string, ObjectSpec)>();
         private int _postedCount;
+        private readonly List<string> _deleted = new List<string>();
 
         public List<string> AppIds { get; } = new List<string>();
         public List<DataUser> Users { get; } = new List<DataUser>();
@@ -141,7 +145,8 @@ namespace ZenreNor.Server
                         Number = store._records.Count + 1,
                         Operation = Str(r, "operation"),
                         ClassId = Str(r, "classId"),
-                        Result = r.TryGetProperty("result", out var result) ? result : (JsonElement?)null
+                        Result = r.TryGetProperty("result", out var result) ? result : (JsonElement?)null,
+                        Deletes = r.TryGetProperty("deletes", out var deletes) && deletes.ValueKind == JsonValueKind.True
                     };
                     if (r.TryGetProperty("match", out var match))
                     {
@@ -293,13 +298,24 @@ namespace ZenreNor.Server
                 .OrderByDescending(r => r.Match.Count).ThenBy(r => r.Number)
                 .FirstOrDefault();
             var classId = record?.ClassId ?? operation.ResultClassId;
-            if (record?.Result != null && !IsExchange(returnType))
+            var recordResult = record?.Result == null ? null : WithValues(record.Result.Value, values);
+            if (record?.Deletes == true)
             {
-                Console.WriteLine("  " + session + ": record " + record.Number);
-                return new CSDefaultJsonSerializer().Deserialize(Exchanged(record.Result.Value), returnType);
+                _deleted.AddRange(request.Arguments.Values.OfType<HiXObjectReference>().Where(r => !r.IsVoid).Select(r => r.ClassId + "|" + string.Join(",", r.ObjectIds)));
             }
 
-            List<ObjectSpec> objects = record?.Result != null ? Objects(record.Result.Value, classId) : BuiltIn(request, session, classId, values);
+            if (recordResult != null && !IsExchange(returnType))
+            {
+                Console.WriteLine("  " + session + ": record " + record.Number);
+                return new CSDefaultJsonSerializer().Deserialize(Exchanged(recordResult.Value), returnType);
+            }
+
+            List<ObjectSpec> objects = recordResult != null ? Objects(recordResult.Value, classId) : BuiltIn(request, session, classId, values);
+            if (posted == null && objects?.Count == 1 && record?.Deletes != true && !IsQuestion(operation.Key)
+                && (returnType == typeof(ExchangeObject) || typeof(IExchangeObjectHolder).IsAssignableFrom(returnType)))
+            {
+                posted = Keep(WithClass(objects[0], classId), session);
+            }
             Console.WriteLine("  " + session + ": " + (record != null ? "record " + record.Number : objects != null ? "the data file's list" : "no record")
                               + (posted != null ? "; stored the posted " + posted.ClassId + " " + posted.Id : ""));
             if (objects == null && posted != null)
@@ -310,7 +326,7 @@ namespace ZenreNor.Server
             if (returnType == typeof(ExchangeCollection) || typeof(IExchangeCollectionHolder).IsAssignableFrom(returnType))
             {
                 var collection = BuildCollection(classId, WithPosted(objects ?? new List<ObjectSpec>(), classId, session));
-                return returnType == typeof(ExchangeCollection) ? collection : WithStatus(returnType, collection, record?.Result);
+                return returnType == typeof(ExchangeCollection) ? collection : WithStatus(returnType, collection, recordResult);
             }
 
             if (returnType == typeof(ExchangeObject) || typeof(IExchangeObjectHolder).IsAssignableFrom(returnType))
@@ -319,7 +335,7 @@ namespace ZenreNor.Server
                 var all = WithPosted(objects ?? new List<ObjectSpec>(), classId, session);
                 var found = all.FirstOrDefault(o => ids.Contains(o.Id)) ?? (objects?.Count > 0 ? all.FirstOrDefault() : posted);
                 var result = found == null ? null : BuildObject(found);
-                return returnType == typeof(ExchangeObject) ? result : WithStatus(returnType, result, record?.Result);
+                return returnType == typeof(ExchangeObject) ? result : WithStatus(returnType, result, recordResult);
             }
 
             return Default(returnType, operation.Key);
@@ -603,7 +619,13 @@ namespace ZenreNor.Server
             }
 
             var target = request.Arguments.Values.OfType<HiXObjectReference>().FirstOrDefault(r => !r.IsVoid && r.ClassId == postValues.ClassId);
-            var spec = FromPostValues(postValues, target != null ? string.Join(",", target.ObjectIds) : "new-" + (++_postedCount));
+            return Keep(FromPostValues(postValues, target != null ? string.Join(",", target.ObjectIds) : "new-" + (++_postedCount)), session);
+        }
+
+        /// <summary>Keeps the object (laid over an earlier one of the same class and id) for the caller's patient.</summary>
+        private ObjectSpec Keep(ObjectSpec spec, TokenSession session)
+        {
+            _deleted.Remove(spec.ClassId + "|" + spec.Id);
             var existing = _posted.FindIndex(p => p.PatientId == session?.PatientId && p.Object.ClassId == spec.ClassId && p.Object.Id == spec.Id);
             if (existing >= 0)
             {
@@ -658,11 +680,27 @@ namespace ZenreNor.Server
             return spec;
         }
 
-        /// <summary>The objects with the posted objects of their class laid over them (same id) or added.</summary>
+        /// <summary>
+        /// A call that writes (not a Get, Search, Is, Can or Has question) answered by a record with one object: the
+        /// object is kept as if posted.
+        /// </summary>
+        private static bool IsQuestion(string operation) => new[] { "Get", "Search", "Is", "Can", "Has" }.Any(operation.Split('/')[1].StartsWith);
+
+        /// <summary>The record's result with each "$name" in its strings replaced by the call's value of that name.</summary>
+        private static JsonElement? WithValues(JsonElement result, Dictionary<string, string> values)
+        {
+            string json = Regex.Replace(result.GetRawText(), @"\$(\w+)(?![\w""]*\s*:)", m => values.TryGetValue(m.Groups[1].Value, out var value) ? JsonSerializer.Serialize(value ?? "").Trim('"') : m.Value);
+            using (var document = JsonDocument.Parse(json))
+            {
+                return document.RootElement.Clone();
+            }
+        }
+
+        /// <summary>The objects with the posted objects of their class laid over them (same id) or added, less the deleted ones.</summary>
         private List<ObjectSpec> WithPosted(List<ObjectSpec> objects, string classId, TokenSession session)
         {
-            var result = objects.ToList();
-            foreach (var posted in _posted.Where(p => p.Object.ClassId == classId && (p.PatientId == null || p.PatientId == session?.PatientId)).Select(p => p.Object))
+            var result = objects.Where(o => !_deleted.Contains((o.ClassId ?? classId) + "|" + o.Id)).ToList();
+            foreach (var posted in _posted.Where(p => p.Object.ClassId == classId && (p.PatientId == null || p.PatientId == session?.PatientId) && !_deleted.Contains(classId + "|" + p.Object.Id)).Select(p => p.Object))
             {
                 int index = result.FindIndex(o => o.Id == posted.Id);
                 if (index >= 0)

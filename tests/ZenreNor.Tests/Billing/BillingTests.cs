@@ -1,0 +1,106 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Xunit;
+using ZenreNor.Mobile.Core;
+using ZenreNor.Mobile.Core.Models;
+using ZenreNor.Mobile.Core.Services.Interface;
+using ZenreNor.Mobile.Modules.Billing.Publics.Enums;
+using ZenreNor.Mobile.Modules.Billing.Publics.Models;
+using ZenreNor.Mobile.Modules.Billing.ViewModels;
+
+namespace ZenreNor.Tests.Billing
+{
+    /// <summary>The billing jobs on patient 1000001's acts (Consult 2x, ECG 1x) and template groups of the stand-in.</summary>
+    [Collection(AppFixture.Collection)]
+    public sealed class BillingTests : IDisposable
+    {
+        private readonly AppFixture _app;
+
+        public BillingTests(AppFixture app)
+        {
+            _app = app;
+            _app.SelectPatient("1000001");
+        }
+
+        public void Dispose()
+        {
+            _app.Home();
+            _app.Do("1");
+        }
+
+        private static IPatientInfo Patient => ServiceLocator.Default.GetService<IPatientAuthorizationService>().Patient;
+
+        private static string[] Acts(ActOverviewViewModel overview) =>
+            ((IEnumerable<object>)overview.DataProvider.DataSource).Cast<IActInfo>().Select(act => act.Description + " " + act.Number + "x").ToArray();
+
+        [Fact]
+        public void PatientMoreListsTheActs()
+        {
+            string menu = _app.Do("5", "wait 15 Billing | ");
+            string screen = _app.Do(System.Text.RegularExpressions.Regex.Match(menu, @"Billing \| \d+").Value, "wait 15 Consult");
+
+            Assert.Matches(@"\[6\] Consult \| 04 maart 2024 \| \dx\n  \[7\] ECG \| ", screen);
+        }
+
+        [Fact]
+        public void ShowOverviewOpensTheActs()
+        {
+            _app.Run("Billing/ShowGetActOverviewView", Patient, null);
+
+            Assert.Contains("Consult | 04 maart 2024 | ", _app.Do("wait 15 Consult"));
+        }
+
+        /// <summary>The acts as an overview's refresh (pull to refresh, past the read cache) reads them from the stand-in.</summary>
+        private string[] ActsRead()
+        {
+            _app.SelectPatient("1000001");
+            var overview = _app.Open<ActOverviewViewModel>("Billing/GetActOverviewView", Patient, null);
+            _app.Do("wait 15 Consult");
+            _app.OnLoop(async () => { await ((ISupportsRefresh)overview).RefreshAsync(); return 0; });
+            return Acts(overview);
+        }
+
+        private ActOverviewViewModel Overview(out IActInfo consult, out IActInfo ecg)
+        {
+            var overview = _app.Open<ActOverviewViewModel>("Billing/GetActOverviewView", Patient, null);
+            _app.Do("wait 15 Consult | ");
+            var acts = ((IEnumerable<object>)overview.DataProvider.DataSource).Cast<IActInfo>().ToList();
+            consult = acts.First(act => act.Description == "Consult");
+            ecg = acts.FirstOrDefault(act => act.Description == "ECG");
+            return overview;
+        }
+
+        [Fact]
+        public void AddingActsGoesThroughGroupItemsAndDateAndSavesTheNewAct()
+        {
+            _app.Run("Billing/ShowGetTemplateGroupsView", Patient, null);
+            string groups = _app.Do("wait 15 (1 / 3)");
+            _app.Do("DEFAULT", "wait 15 (2 / 3)", "wait 15 ECG | 039133 | 1x", "ECG | 039133 | 1x", "Next", "wait 15 (3 / 3)", "+", "Add", "wait 5");
+
+            Assert.DoesNotContain("KNO", groups);
+            Assert.Contains("ECG 2x", ActsRead());
+        }
+
+        [Fact]
+        public void EditingAnActSavesItsNewCount()
+        {
+            var overview = Overview(out var consult, out _);
+            _app.OnLoop(async () => { overview.ItemActions[0].Execute(consult); return 0; });
+            _app.Do("wait 10 Consult", "( ) Edit", "+", "OK", "wait 3");
+
+            Assert.Contains("Consult 3x", ActsRead());
+        }
+
+        [Fact]
+        public void DeletingAnActAfterConfirmationRemovesIt()
+        {
+            var overview = Overview(out var consult, out var ecg);
+            _app.OnLoop(async () => { overview.ItemActions[1].Execute(ecg); return 0; });
+            _app.Do("wait 10 \"ECG\"", "2", "wait 3");
+
+            Assert.False(overview.ItemActions[1].CanExecute(consult));
+            Assert.DoesNotContain("ECG 1x", ActsRead());
+        }
+    }
+}
