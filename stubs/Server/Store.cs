@@ -276,6 +276,7 @@ namespace ZenreNor.Server
                 case ExchangeFieldValueType.DateTime:
                 case ExchangeFieldValueType.Time: return value is DateTime ? value : DateTime.Parse(Convert.ToString(value, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
                 case ExchangeFieldValueType.Image: return new HiXImageValue(Convert.FromBase64String(Convert.ToString(value, CultureInfo.InvariantCulture)));
+                case ExchangeFieldValueType.Blob: return Convert.FromBase64String(Convert.ToString(value, CultureInfo.InvariantCulture));
                 default: return value is string ? value : Convert.ToString(value, CultureInfo.InvariantCulture);
             }
         }

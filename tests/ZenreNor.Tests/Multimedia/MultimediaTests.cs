@@ -1,0 +1,69 @@
+using System;
+using System.Threading.Tasks;
+using Xamarin.Forms;
+using Xunit;
+using ZenreNor.Mobile.Core;
+using ZenreNor.Mobile.Core.Models;
+using ZenreNor.Mobile.Core.Services.Interface;
+using ZenreNor.Mobile.Modules.Multimedia.ViewModels;
+
+namespace ZenreNor.Tests.Multimedia
+{
+    /// <summary>The multimedia jobs on patient 1000001's documents of the stand-in (a photo, a PDF letter).</summary>
+    [Collection(AppFixture.Collection)]
+    public sealed class MultimediaTests : IDisposable
+    {
+        private readonly AppFixture _app;
+
+        public MultimediaTests(AppFixture app)
+        {
+            _app = app;
+            _app.SelectPatient("1000001");
+        }
+
+        public void Dispose()
+        {
+            _app.Home();
+            _app.Do("1");
+        }
+
+        private static IPatientInfo Patient => ServiceLocator.Default.GetService<IPatientAuthorizationService>().Patient;
+
+        /// <summary>The view model of the page on screen.</summary>
+        private object Shown() => _app.OnLoop(() => Task.FromResult(((BindableObject)ServiceLocator.Default.GetService<INavigationService>().CurrentView)?.BindingContext));
+
+        private string Documents()
+        {
+            _app.Run("Multimedia/GetDocuments", Patient, null);
+            return _app.Do("wait 15 Verwijsbrief (button)");
+        }
+
+        [Fact]
+        public void PatientMoreListsTheDocumentsPerAgeGroup()
+        {
+            string screen = _app.Do("5", "wait 15 Multimedia | 1", "Multimedia | 1", "wait 15 Verwijsbrief (button)");
+
+            Assert.Contains("Deze maand\n      [7] Wondfoto (button)\n      [8] Verwijsbrief (button)", screen);
+        }
+
+        [Fact]
+        public void PhotoOpensWithItsFullImage()
+        {
+            Documents();
+            _app.Do("Wondfoto", "wait 15 [image]", "wait 2");
+
+            var document = Assert.IsType<DocumentViewModel>(Shown());
+            Assert.NotNull(document.Image);
+        }
+
+        [Fact]
+        public void PdfOpensItsPrintedPage()
+        {
+            Documents();
+            _app.Do("Verwijsbrief", "wait 3");
+
+            var pdf = Assert.IsType<DocumentPdfViewModel>(Shown());
+            Assert.IsType<SingleDocumentRegionViewModel>(pdf.DocumentRegion?.ViewModel);
+        }
+    }
+}
