@@ -1,10 +1,12 @@
 using System;
+using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xunit;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Models;
 using ZenreNor.Mobile.Core.Services.Interface;
+using ZenreNor.Mobile.Modules.Multimedia.Models;
 using ZenreNor.Mobile.Modules.Multimedia.ViewModels;
 
 namespace ZenreNor.Tests.Multimedia
@@ -43,7 +45,7 @@ namespace ZenreNor.Tests.Multimedia
         {
             string screen = _app.Do("5", "wait 15 Multimedia | 1", "Multimedia | 1", "wait 15 Verwijsbrief (button)");
 
-            Assert.Contains("Deze maand\n      [7] Wondfoto (button)\n      [8] Verwijsbrief (button)", screen);
+            Assert.Contains("Deze maand\n      [7] Wondfoto (button)\n      [8] Verwijsbrief (button)\n      [9] Rust-ECG (button)\n      [10] CT thorax (button)", screen);
         }
 
         [Fact]
@@ -64,6 +66,38 @@ namespace ZenreNor.Tests.Multimedia
 
             var pdf = Assert.IsType<DocumentPdfViewModel>(Shown());
             Assert.IsType<SingleDocumentRegionViewModel>(pdf.DocumentRegion?.ViewModel);
+        }
+    
+        [Fact]
+        public void EcgOpensAMeasurementsRegionPerPrintedPage()
+        {
+            Documents();
+            _app.Do("Rust-ECG", "wait 3");
+
+            var ecg = Assert.IsType<EcgViewModel>(Shown());
+            Assert.IsType<EcgWithMeasurementsViewModel>(Assert.Single(ecg.EcgRegions).ViewModel);
+        }
+
+        [Fact]
+        public void DicomStudyOpensItsMetaDataSeriesAndKeyImages()
+        {
+            Documents();
+            _app.Do("CT thorax", "wait 3");
+
+            var dicom = Assert.IsType<DocumentDicomViewModel>(Shown());
+            Assert.IsType<MetaDataDocumentViewModel>(dicom.MetaDataRegion?.ViewModel);
+            Assert.Equal(new[] { "Serie 1", "Serie 2" }, dicom.Series.Select(serie => ((MultimediaObject)serie).DocumentId));
+            Assert.Equal("Key image", ((MultimediaObject)Assert.Single(dicom.PreferredImages)).DocumentId);
+        }
+
+        [Fact]
+        public void MoreAddsTheGroupsRemainingDocuments()
+        {
+            Documents();
+            _app.Do("More", "wait 3");
+
+            var more = Assert.IsType<ShowMoreDocumentsViewModel>(Shown());
+            Assert.Equal(new[] { "Wondfoto", "Verwijsbrief", "Rust-ECG", "CT thorax", "Oudere foto" }, more.Documents.Select(document => ((MultimediaObject)document).DocumentId));
         }
     }
 }
