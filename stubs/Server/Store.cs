@@ -541,6 +541,12 @@ namespace ZenreNor.Server
                     break;
                 case JsonValueKind.Array:
                     values[name] = string.Join(",", e.EnumerateArray().Select(i => i.ValueKind == JsonValueKind.String ? i.GetString() : i.GetRawText()));
+                    int index = 0;
+                    foreach (var item in e.EnumerateArray())
+                    {
+                        FlattenJson(values, name + "." + index++, item);
+                    }
+
                     break;
                 case JsonValueKind.String:
                     values[name] = e.GetString();

@@ -40,7 +40,10 @@ namespace ZenreNor.MacAllan
         /// the root page.
         /// </summary>
         Root,
-        Asynchronous,
+        /// <summary>
+        /// The page is shown on top while the action goes on without waiting for it: the same as <see cref="Modal"/>.
+        /// </summary>
+        Asynchronous = Modal,
         Cover,
         ModalNavigation = ModalWithNavigation,
         NavigateForward,

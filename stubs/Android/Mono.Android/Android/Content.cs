@@ -859,8 +859,8 @@ namespace Android.Content.PM
     }
 
     /// <summary>
-    /// The installed packages: only the application itself, as its manifest declares it; the device has no
-    /// hardware features (no camera, microphone, bluetooth or fingerprint reader).
+    /// The installed packages: only the application itself, as its manifest declares it; the device's only hardware
+    /// feature is a microphone (the audio recorder stand-in records silence); no camera, bluetooth or fingerprint reader.
     /// </summary>
     public sealed class PackageManager : Java.Lang.Object
     {
@@ -886,8 +886,8 @@ namespace Android.Content.PM
             return new PackageInfo(manifest.VersionName);
         }
 
-        /// <summary>Whether the device has a hardware feature: it has none.</summary>
-        public bool HasSystemFeature(string name) => false;
+        /// <summary>Whether the device has a hardware feature: only the microphone.</summary>
+        public bool HasSystemFeature(string name) => name == FeatureMicrophone;
 
         /// <summary>The activity that would handle the intent: one of the application's, named by type; null otherwise.</summary>
         public ResolveInfo ResolveActivity(Intent intent, PackageInfoFlags flags)
