@@ -71,6 +71,7 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Droid
 				registerService(typeof(ICameraService), () => new CameraService(this));
 				registerService(typeof(IPhoneService), () => new PhoneService());
 				registerService(typeof(IMicrophoneService), () => new MicrophoneService(this));
+				registerService(typeof(IFilePickerService), () => new FilePickerService(this));
 			}
 		}
 	}

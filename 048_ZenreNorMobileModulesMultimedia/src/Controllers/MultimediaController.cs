@@ -355,9 +355,9 @@ namespace ZenreNor.Mobile.Modules.Multimedia.Controllers
         /// PopModalOnCommit is false, so committing in the import view leaves the modal open. The
         /// view model is then responsible for closing it.
         /// </summary>
-        public ShowViewResult GetImportImageFromDevice(IPatientInfo patient, IMobileAction mobileAction)
+        public ShowViewResult<string> GetImportImageFromDevice(IPatientInfo patient, IMobileAction mobileAction)
         {
-            return new ShowViewResult(Name + "/GetImportImageFromDeviceView", new object[] { patient, mobileAction })
+            return new ShowViewResult<string>(Name + "/GetImportImageFromDeviceView", new object[] { patient, mobileAction })
             {
                 PopModalOnCommit = false
             };

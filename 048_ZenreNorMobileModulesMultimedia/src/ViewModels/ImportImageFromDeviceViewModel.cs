@@ -8,6 +8,7 @@ using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.Multimedia.Models;
 using ZenreNor.Mobile.Modules.Multimedia.Publics.Models;
+using ZenreNor.Mobile.Modules.Multimedia.Publics.Repositories;
 
 namespace ZenreNor.Mobile.Modules.Multimedia.ViewModels
 {
@@ -51,7 +52,10 @@ namespace ZenreNor.Mobile.Modules.Multimedia.ViewModels
             byte[] data = await ServiceLocator.Default.GetService<IFilePickerService>().GetImageDataAsync();
             if (data != null && data.Length > 0)
             {
-                DraftDocuments.Add(new DraftDocument { Image = new PhotoResult(data) });
+                // Uploaded as a draft, as a taken photo is, so that saving finalizes it.
+                var image = new PhotoResult(data);
+                var draft = await RepositoryService.GetRepository<IDraftDocumentRepository>().UploadDraftDocumentAsync(MobileAction.Config.ObjectId, image);
+                DraftDocuments.Add(new DraftDocument { ID = draft?.DocumentID ?? string.Empty, Image = image });
             }
         }
 

@@ -99,5 +99,25 @@ namespace ZenreNor.Tests.Multimedia
             var more = Assert.IsType<ShowMoreDocumentsViewModel>(Shown());
             Assert.Equal(new[] { "Wondfoto", "Verwijsbrief", "Rust-ECG", "CT thorax", "Oudere foto" }, more.Documents.Select(document => ((MultimediaObject)document).DocumentId));
         }
+    
+        [Fact]
+        public void WoundPhotoWithoutCameraImportsAPickedImageForTheChosenAction()
+        {
+            string image = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllBytes(image, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg=="));
+            _app.Run("Multimedia/TakeWoundPhotoAsync", Patient, null);
+            string actions = _app.Do("wait 15 Huidfoto");
+            // "6" is the Pick image button (the launcher reads "pick ..." as its own command).
+            string picked = _app.Do("2", "wait 10 Pick image", "6", "pick " + image, "wait 10 Images: 1");
+            _app.Do("Save", "wait 10 Photos: 1", "wait 2");
+            var capture = Assert.IsType<CaptureImageViewModel>(Shown());
+            string saved = _app.Do("Save", "wait 10 References");
+
+            Assert.Matches(@"\[2\] Wondfoto\n  \[3\] Huidfoto", actions);
+            Assert.Contains("Wondfoto\n    Images: 1", picked);
+            Assert.Equal("CAT-WND", capture.Category.ObjectId.ObjectIds[0]);
+            Assert.DoesNotContain("Photos: 1", saved);
+            System.IO.File.Delete(image);
+        }
     }
 }

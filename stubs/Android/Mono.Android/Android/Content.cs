@@ -402,6 +402,9 @@ namespace Android.Content
         private ContentResolver()
         {
         }
+
+        /// <summary>Opens the content of a file: Uri (what the file picker answers).</summary>
+        public System.IO.Stream OpenInputStream(Android.Net.Uri uri) => File.OpenRead(new System.Uri(uri.ToString()).LocalPath);
     }
 
     /// <summary>
