@@ -91,6 +91,22 @@ namespace ZenreNor.Tests.Multimedia
         }
 
         [Fact]
+        public void DicomSeriesOpensItsImagesAndAKeyImageItsZoomableImage()
+        {
+            Documents();
+            _app.Do("CT thorax", "wait 15 Serie 1", "Serie 1", "wait 3");
+            var images = Assert.IsType<DicomImagesViewModel>(Shown());
+            _app.Do("back", "wait 15 Key image", "Key image", "wait 3");
+            var keyImage = Assert.IsType<SingleDicomImageViewModel>(Shown());
+
+            Assert.IsType<MetaDataDocumentViewModel>(images.MetaDataRegion?.ViewModel);
+            var collection = Assert.IsType<DicomImageCollectionRegionViewModel>(images.ImageCollectionRegion?.ViewModel);
+            Assert.Equal(2, ((System.Collections.IEnumerable)collection.DataProvider.DataSource).Cast<object>().Count());
+            Assert.IsType<MetaDataDocumentViewModel>(keyImage.MetaDataRegion?.ViewModel);
+            Assert.IsType<SingleImageZoomScrollViewModel>(keyImage.ImageRegion?.ViewModel);
+        }
+
+        [Fact]
         public void MoreAddsTheGroupsRemainingDocuments()
         {
             Documents();
