@@ -86,6 +86,9 @@ namespace ZenreNor.Server
 
         /// <summary>"deletes": the object that the call's reference names is gone from later answers of its class.</summary>
         public bool Deletes { get; set; }
+
+        /// <summary>"stores": the record's object is kept as if posted, so that it comes back in later answers of its class.</summary>
+        public bool Stores { get; set; }
     }
 
     /// <summary>
@@ -146,7 +149,8 @@ namespace ZenreNor.Server
                         Operation = Str(r, "operation"),
                         ClassId = Str(r, "classId"),
                         Result = r.TryGetProperty("result", out var result) ? result : (JsonElement?)null,
-                        Deletes = r.TryGetProperty("deletes", out var deletes) && deletes.ValueKind == JsonValueKind.True
+                        Deletes = r.TryGetProperty("deletes", out var deletes) && deletes.ValueKind == JsonValueKind.True,
+                        Stores = r.TryGetProperty("stores", out var stores) && stores.ValueKind == JsonValueKind.True
                     };
                     if (r.TryGetProperty("match", out var match))
                     {
@@ -312,8 +316,7 @@ namespace ZenreNor.Server
             }
 
             List<ObjectSpec> objects = recordResult != null ? Objects(recordResult.Value, classId) : BuiltIn(request, session, classId, values);
-            if (posted == null && objects?.Count == 1 && record?.Deletes != true && !IsQuestion(operation.Key)
-                && (returnType == typeof(ExchangeObject) || typeof(IExchangeObjectHolder).IsAssignableFrom(returnType)))
+            if (posted == null && objects?.Count == 1 && record?.Stores == true)
             {
                 posted = Keep(WithClass(objects[0], classId), session);
             }
@@ -686,12 +689,6 @@ namespace ZenreNor.Server
 
             return spec;
         }
-
-        /// <summary>
-        /// A call that writes (not a Get, Search, Is, Can or Has question) answered by a record with one object: the
-        /// object is kept as if posted.
-        /// </summary>
-        private static bool IsQuestion(string operation) => new[] { "Get", "Search", "Is", "Can", "Has" }.Any(operation.Split('/')[1].StartsWith);
 
         /// <summary>The record's result with each "$name" in its strings replaced by the call's value of that name.</summary>
         private static JsonElement? WithValues(JsonElement result, Dictionary<string, string> values)

@@ -27,7 +27,7 @@ namespace ZenreNor.Tests.Microphone
             _app.Run("MultimediaAudioRecording/RecordAudioAsync");
             string start = _app.Do("wait 15 New audio recording");
             string stopped = _app.Do("Record", "wait 10 Stop", "Stop", "wait 10 Save");
-            string saved = _app.Do("Save", "wait 10 References");
+            string saved = _app.Do("Save", "wait 10 tabs: [1]");
 
             Assert.Contains("0:00:00", start);
             Assert.Contains("Audio recording", stopped);

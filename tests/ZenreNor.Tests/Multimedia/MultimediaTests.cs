@@ -45,7 +45,7 @@ namespace ZenreNor.Tests.Multimedia
         {
             string screen = _app.Do("5", "wait 15 Multimedia | 1", "Multimedia | 1", "wait 15 Verwijsbrief (button)");
 
-            Assert.Contains("Deze maand\n      [7] Wondfoto (button)\n      [8] Verwijsbrief (button)\n      [9] Rust-ECG (button)\n      [10] CT thorax (button)", screen);
+            Assert.Contains("Deze maand\n      [7] Wondfoto (button)\n      [8] Verwijsbrief (button)\n      [9] Rust-ECG (button)\n      [10] CT thorax (button)\n      [11] Labformulier (button)\n      [12] Wondserie (button)", screen);
         }
 
         [Fact]
@@ -68,6 +68,26 @@ namespace ZenreNor.Tests.Multimedia
             Assert.IsType<SingleDocumentRegionViewModel>(pdf.DocumentRegion?.ViewModel);
         }
     
+        [Fact]
+        public void PdfOfSeveralPagesOpensThemAll()
+        {
+            Documents();
+            _app.Do("Labformulier", "wait 3");
+
+            var pdf = Assert.IsType<DocumentPdfViewModel>(Shown());
+            Assert.IsType<MultipleDocumentsRegionViewModel>(pdf.DocumentRegion?.ViewModel);
+        }
+
+        [Fact]
+        public void PhotoOfASeriesOpensTheSeriesRegion()
+        {
+            Documents();
+            _app.Do("Wondserie", "wait 3");
+
+            var document = Assert.IsType<DocumentViewModel>(Shown());
+            Assert.Equal("1/2", Assert.IsType<DicomSeriesRegionViewModel>(document.SeriesRegion?.ViewModel).NavigationCount);
+        }
+
         [Fact]
         public void EcgOpensAMeasurementsRegionPerPrintedPage()
         {
@@ -113,7 +133,7 @@ namespace ZenreNor.Tests.Multimedia
             _app.Do("More", "wait 3");
 
             var more = Assert.IsType<ShowMoreDocumentsViewModel>(Shown());
-            Assert.Equal(new[] { "Wondfoto", "Verwijsbrief", "Rust-ECG", "CT thorax", "Oudere foto" }, more.Documents.Select(document => ((MultimediaObject)document).DocumentId));
+            Assert.Equal(new[] { "Wondfoto", "Verwijsbrief", "Rust-ECG", "CT thorax", "Labformulier", "Wondserie", "Oudere foto" }, more.Documents.Select(document => ((MultimediaObject)document).DocumentId));
         }
     
         [Fact]
@@ -127,7 +147,7 @@ namespace ZenreNor.Tests.Multimedia
             string picked = _app.Do("2", "wait 10 Pick image", "6", "pick " + image, "wait 10 Images: 1");
             _app.Do("Save", "wait 10 Photos: 1", "wait 2");
             var capture = Assert.IsType<CaptureImageViewModel>(Shown());
-            string saved = _app.Do("Save", "wait 10 References");
+            string saved = _app.Do("Save", "wait 10 tabs: [1]");
 
             Assert.Matches(@"\[2\] Wondfoto\n  \[3\] Huidfoto", actions);
             Assert.Contains("Wondfoto\n    Images: 1", picked);

@@ -27,7 +27,7 @@ namespace ZenreNor.Tests.OR
         public void MoreTabListsTheDaysSurgeriesAndOpensTheirPatient()
         {
             string schedule = _app.Do("5", "Surgeries", "wait 15 Bakker-de Wit, M. | 1000002");
-            string patient = _app.Do("Jansen, P. | 1000001", "wait 15 ] X (button)", "wait 15 References");
+            string patient = _app.Do("Jansen, P. | 1000001", "wait 15 ] X (button)", "wait 15 tabs: [1]");
 
             Assert.Contains("[13] Jansen, P. | 1000001\n  [14] Bakker-de Wit, M. | 1000002", schedule);
             Assert.Contains(DateTime.Today.ToString("d-M-yyyy"), schedule);
