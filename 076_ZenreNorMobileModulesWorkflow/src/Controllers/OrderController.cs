@@ -330,8 +330,8 @@ namespace ZenreNor.Mobile.Modules.Workflow.Controllers
             // Loops until the server returns a step with no client steps left: each pass collects
             // the user's input for every pending client step, posts it back, and replaces
             // processData with the server's reply. A null processData ends the loop and is
-            // returned as is.
-            while (processData?.ClientSteps.Any() == true)
+            // returned as is; so do no client steps, which the protocol sends as a null collection.
+            while (processData?.ClientSteps?.Any() == true)
             {
                 var clientStepResult = new Dictionary<HiXObjectReference, PostValue>();
                 foreach (var clientStep in processData.ClientSteps)

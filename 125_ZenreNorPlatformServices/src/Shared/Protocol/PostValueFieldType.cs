@@ -44,8 +44,6 @@ namespace ZenreNor.PlatformServices.Shared.Protocol
 		Flow,
 		Duration,
         Bool,
-        Choice,
-        Control,
         Data,
         Double,
         EmptyDateTime,
@@ -55,5 +53,8 @@ namespace ZenreNor.PlatformServices.Shared.Protocol
         ObjectMemo,
         ObjectReference,
         Text,
+        // Other names the workflow's client steps give the kind of a posted object reference.
+        Choice = ObjectId,
+        Control = ObjectId,
     }
 }

@@ -1,0 +1,131 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using Xunit;
+using ZenreNor.Mobile.Core;
+using ZenreNor.Mobile.Core.Data;
+using ZenreNor.Mobile.Core.Models;
+using ZenreNor.Mobile.Core.Mvvm;
+using ZenreNor.Mobile.Core.Services.Interface;
+using ZenreNor.Mobile.Modules.Patient.Publics.Repositories;
+using ZenreNor.Mobile.Modules.Workflow.Publics.Models;
+using ZenreNor.Mobile.Modules.Workflow.Publics.Repositories;
+using ZenreNor.Mobile.Modules.Workflow.ViewModels;
+using ZenreNor.Mobile.Modules.Workflow.ViewModels.Legacy;
+using ZenreNor.Mobile.Modules.Workflow.ViewModels.Widgets;
+using ZenreNor.PlatformServices.Shared.Protocol;
+using ZenreNor.PlatformServices.Shared.Protocol.Filters;
+
+namespace ZenreNor.Tests.Workflow
+{
+    /// <summary>The workflow (orders) jobs on the Workflow records of data.json, for Jansen (1000001).</summary>
+    [Collection(AppFixture.Collection)]
+    public sealed class WorkflowTests : IDisposable
+    {
+        private readonly AppFixture _app;
+        private readonly IPatientInfo _patient;
+
+        public WorkflowTests(AppFixture app)
+        {
+            _app = app;
+            _app.SelectPatient("1000001");
+            _patient = _app.OnLoop(async () => (IPatientInfo)(await ServiceLocator.Default.GetService<IRepositoryService>()
+                .GetRepository<IPatientRepository>().PatientsByNumberServiceCaller("1000001").ExecuteAsync()).Result.Single());
+        }
+
+        public void Dispose() => _app.Home();
+
+        private string[] Names(object viewModel, string waitFor)
+        {
+            _app.Do("wait 15 " + waitFor);
+            var source = (IEnumerable)((ViewModel)viewModel).DataProvider.DataSource;
+            var items = source.Cast<object>().SelectMany(item => item is IEnumerable group && !(item is IOrder) ? group.Cast<object>() : new[] { item });
+            return items.Select(item => ((ObjectModel)item)["Omschrijving"].DisplayValue).ToArray();
+        }
+
+        [Fact]
+        public void OrdersViewListsThePatientsOrdersNewestFirst()
+        {
+            var orders = _app.Open<LegacyOrdersViewModel>("Order/GetOrdersView", _patient, new HiXCollectionReference("ORDERCOM_ORDDEF"), new FilterSet(FilterType.Inherited));
+            Assert.Equal(new[] { "Consult dietist", "Consult fysiotherapie" }, Names(orders, "Consult fysiotherapie"));
+        }
+
+        [Fact]
+        public void WoundOrdersViewListsTheWoundOrders()
+        {
+            var orders = _app.Open<WoundOrdersViewModel>("Order/GetWoundOrdersView", _patient, new FilterSet(FilterType.Inherited));
+            Assert.Equal(new[] { "Wondcontrole" }, Names(orders, "Wondcontrole"));
+        }
+
+        [Fact]
+        public void StomaOrdersViewListsTheStomaOrders()
+        {
+            var orders = _app.Open<StomaOrdersViewModel>("Order/GetStomaOrdersView", _patient, new FilterSet(FilterType.Inherited));
+            Assert.Equal(new[] { "Stomazorg" }, Names(orders, "Stomazorg"));
+        }
+
+        [Theory]
+        [InlineData("Order/GetOrdersPerPatientView")]
+        [InlineData("Order/ShowOrdersPerPatientView")]
+        public void OrdersPerPatientViewListsTheReportsOrders(string actionLink)
+        {
+            var orders = _app.Run(actionLink, new HiXObjectReference("OVZGEN_OVZGEN", "OVZ3"), new HiXObjectReference("PATIENT_PATIENT", "1000001"));
+            Assert.Equal(new[] { "Consult dietist" }, Names(orders, "Consult dietist"));
+        }
+
+        [Fact]
+        public void OrdersPerPatientWidgetListsTheOrders()
+        {
+            var widget = _app.Open<OrdersPerPatientWidgetViewModel>("Order/OrdersPerPatientWidgetView", new HiXObjectReference("PATIENT_PATIENT", "1000001"));
+            Assert.Equal(new[] { "Consult fysiotherapie" }, Names(widget, "Consult fysiotherapie"));
+        }
+
+        [Fact]
+        public void PeerConsultationAndMyTasksReportsListTheirOrders()
+        {
+            var repository = ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IOrderRepository>();
+            var peer = _app.OnLoop(() => repository.GetMyReportsForContext("PeerConsultation")).Single();
+            Assert.Equal(new[] { "Intercollegiaal consult neurologie" }, Names(_app.Run("Order/GetPeerConsultationOrderReportView", peer), "neurologie"));
+            _app.Home();
+            var tasks = _app.OnLoop(() => repository.GetMyReportsForContext("MyTasks")).Single();
+            Assert.Equal(new[] { "Bloeddruk meten" }, Names(_app.Run("Order/GetMyTasksReportView", tasks), "Bloeddruk"));
+        }
+
+        [Theory]
+        [InlineData("Order/GetReadOnlyOrderView")]
+        [InlineData("Order/ShowReadOnlyOrderView")]
+        public void ReadOnlyOrderViewShowsTheOrder(string actionLink)
+        {
+            var order = (ReadOnlyOrderViewModel)_app.Run(actionLink, new HiXObjectReference("ORDERCOM_ORDER", "ORD1"), _patient, true, false);
+            Assert.Contains("Fysiotherapie, mobiliseren", _app.Do("wait 15 Fysiotherapie"));
+            Assert.Equal("Consult fysiotherapie", order.CurrentObject.Name);
+        }
+
+        [Fact]
+        public void NoteViewShowsTheNote()
+        {
+            var note = _app.Open<WorkflowNoteViewModel>("Note/GetNoteView", new HiXObjectReference("ORDERCOM_NOTITIE", "NOT1"));
+            Assert.Contains("Patient graag in de ochtend", _app.Do("wait 15 ochtend"));
+        }
+    
+
+        [Fact]
+        public void PlacingAnOrderAsksForTheRequiredRemarkThenPostsIt()
+        {
+            var definitions = _app.OnLoop(async () => (await ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IOrderDefinitionRepository>()
+                .GetOrderDefinitionsForAddingServiceCaller().ExecuteAsync()).Result);
+            var definition = (IOrderDefinition)ObjectModel.For(definitions.Single());
+            _app.Run("Order/TryPlaceOrderAsync", definition, _patient);
+            _app.Do("wait 15 Opmerking");
+            Assert.Contains("WORKFLOWORDER_VALIDATION_CANNOT_BE_EMPTY", _app.Do("Save", "wait 5 CANNOT_BE_EMPTY"));
+            Assert.Contains("ORDER_ADDSUCCESFULLMESSAGE", _app.Do("type 2 Graag voor 10 uur", "wait 5", "Save", "wait 15 ORDER_ADDSUCCESFULLMESSAGE"));
+
+            var draft = _app.OnLoop(async () => (await ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IOrderRepository>()
+                .GetDraftOrderServiceCaller(new HiXObjectReference("ORDERCOM_ORDER_DFT", "DFT1")).ExecuteAsync()).Result);
+            Assert.Equal("Graag voor 10 uur", draft.Comment);
+            _app.Run("Order/GetOrderFieldsView", draft, new HiXObjectReference("ORDERCOM_FIELDS", "FLD1"), false);
+            Assert.Contains("entry: \"Graag voor 10 uur\"", _app.Do("wait 15 Graag"));
+        }
+    }
+}
