@@ -34,7 +34,7 @@ namespace ZenreNor.Mobile.Modules.NodeTree.Controllers
         /// <summary>
         /// The nodes selected for a filter object.
         /// </summary>
-        public ViewResult NodeTreeSelectedNodesView(INodeTreeContextObject filterObject, INodeServiceCallersHolder nodeServiceCallersHolder, [AllowNull] List<INodeContentObject> initialNodeContentObjects)
+        public ViewResult NodeTreeSelectedNodesView(INodeTreeContextObject filterObject, INodeServiceCallersHolder nodeServiceCallersHolder, List<INodeContentObject> initialNodeContentObjects)
         {
             return new ViewResult<INodeTreeSelectedNodesView>(() => new NodeTreeSelectedNodesViewModel(filterObject, nodeServiceCallersHolder, initialNodeContentObjects));
         }
@@ -44,7 +44,7 @@ namespace ZenreNor.Mobile.Modules.NodeTree.Controllers
         /// them or deleted any.
         /// </summary>
         [ShowView(Mode = ShowViewMode.Modal)]
-        public ShowViewResult<INodeTreeSelectedNodesResult> ShowNodeTreeSelectedNodesView(INodeTreeContextObject filterObject, INodeServiceCallersHolder nodeServiceCallersHolder, [AllowNull] List<INodeContentObject> initialNodeContentObjects)
+        public ShowViewResult<INodeTreeSelectedNodesResult> ShowNodeTreeSelectedNodesView(INodeTreeContextObject filterObject, INodeServiceCallersHolder nodeServiceCallersHolder, List<INodeContentObject> initialNodeContentObjects)
         {
             return new ShowViewResult<INodeTreeSelectedNodesResult>(Name + "/" + nameof(NodeTreeSelectedNodesView), filterObject, nodeServiceCallersHolder, initialNodeContentObjects);
         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Data;
@@ -36,12 +37,15 @@ namespace ZenreNor.Tests.Workflow
 
         public void Dispose() => _app.Home();
 
+        private static IEnumerable<object> Items(object viewModel) =>
+            ((IEnumerable)((ViewModel)viewModel).DataProvider.DataSource).Cast<object>().SelectMany(item => item is IEnumerable group && !(item is IOrder) ? group.Cast<object>() : new[] { item });
+
+        private string Tap(string text) => Regex.Match(_app.Screen, @"\[(\d+)\] " + text).Groups[1].Value;
+
         private string[] Names(object viewModel, string waitFor)
         {
             _app.Do("wait 15 " + waitFor);
-            var source = (IEnumerable)((ViewModel)viewModel).DataProvider.DataSource;
-            var items = source.Cast<object>().SelectMany(item => item is IEnumerable group && !(item is IOrder) ? group.Cast<object>() : new[] { item });
-            return items.Select(item => ((ObjectModel)item)["Omschrijving"].DisplayValue).ToArray();
+            return Items(viewModel).Select(item => ((ObjectModel)item)["Omschrijving"].DisplayValue).ToArray();
         }
 
         [Fact]
@@ -52,17 +56,21 @@ namespace ZenreNor.Tests.Workflow
         }
 
         [Fact]
-        public void WoundOrdersViewListsTheWoundOrders()
+        public void WoundOrdersViewListsTheWoundOrdersAndATapShowsTheWoundDetail()
         {
             var orders = _app.Open<WoundOrdersViewModel>("Order/GetWoundOrdersView", _patient, new FilterSet(FilterType.Inherited));
             Assert.Equal(new[] { "Wondcontrole" }, Names(orders, "Wondcontrole"));
+            Assert.Contains("WOUNDCARE_ALLPHOTOS", _app.Do(Tap("Wondcontrole"), "wait 15 WOUNDCARE_ALLPHOTOS"));
+            Assert.IsType<WoundOrderDetailViewModel>(_app.Run("Order/GetWoundOrderDetailView", Items(orders).Single()));
         }
 
         [Fact]
-        public void StomaOrdersViewListsTheStomaOrders()
+        public void StomaOrdersViewListsTheStomaOrdersAndATapShowsTheStomaDetail()
         {
             var orders = _app.Open<StomaOrdersViewModel>("Order/GetStomaOrdersView", _patient, new FilterSet(FilterType.Inherited));
             Assert.Equal(new[] { "Stomazorg" }, Names(orders, "Stomazorg"));
+            Assert.Contains("STOMACARE_ALLPHOTOS", _app.Do(Tap("Stomazorg"), "wait 15 STOMACARE_ALLPHOTOS"));
+            Assert.IsType<StomaOrderDetailViewModel>(_app.Run("Order/GetStomaOrderDetailView", Items(orders).Single()));
         }
 
         [Theory]

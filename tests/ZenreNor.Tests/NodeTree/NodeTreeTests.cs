@@ -1,0 +1,79 @@
+using System;
+using System.Linq;
+using Xunit;
+using ZenreNor.Mobile.Modules.NodeTree.Publics.Models;
+using ZenreNor.Mobile.Modules.NodeTree.ViewModels;
+using ZenreNor.Mobile.Modules.Radiology.Utilities;
+using ZenreNor.Mobile.Modules.Radiology.ViewModels;
+using ZenreNor.PlatformServices.Shared.Protocol;
+
+namespace ZenreNor.Tests.NodeTree
+{
+    /// <summary>
+    /// The node tree jobs on the request tree of Radiology's draft function request FR1 (NodeTree records of data.json): the
+    /// top node Cardiologie with ECG and Holter, the request's item Inspanningstest, the search for "hol".
+    /// </summary>
+    [Collection(AppFixture.Collection)]
+    public sealed class NodeTreeTests : IDisposable
+    {
+        private readonly AppFixture _app;
+
+        public NodeTreeTests(AppFixture app)
+        {
+            _app = app;
+            _app.SelectPatient("1000001");
+        }
+
+        public void Dispose() => _app.Home();
+
+        private INodeTreeContextObject FunctionRequest()
+        {
+            var request = _app.Open<FunctionRequestViewModel>("FunctionRequest/FunctionRequestView", new HiXObjectReference("ORDERCOM_ORDER", "WF1"), new HiXObjectReference("RONTGEN_RONTAADF", "FD1"));
+            _app.Do("wait 15 Klinisch (K2)");
+            return (INodeTreeContextObject)request.FunctionRequest;
+        }
+
+        /// <summary>The function request's Proceed, as the app opens the tree (NodeTree/ShowNodeTreeView).</summary>
+        private string Proceed()
+        {
+            FunctionRequest();
+            return _app.Do("type 6 Ritmestoornis?", "Proceed", "wait 15 Holter");
+        }
+
+        [Fact]
+        public void NodeTreeViewShowsTheTopNodesWithTheirNodes()
+        {
+            var tree = _app.Open<NodeTreeViewModel>("NodeTree/NodeTreeView", FunctionRequest(), new FunctionNodeServiceCallersHolder());
+            _app.Do("wait 15 Holter");
+            Assert.Equal("Cardiologie", ((ZenreNor.Mobile.Core.Data.ObjectModel)tree.TopNodes.Single())["Description"].DisplayValue);
+            Assert.Equal(1, tree.NumberOfNodesSelected);
+        }
+
+        [Fact]
+        public void ProceedingTheRequestOpensItsTreeWhereATapSelectsANode()
+        {
+            Assert.Matches(@"Cardiologie\s+\[\d+\] \[ \] \(checkbox\) \(disabled\)\s+\[\d+\] ECG \(button\)", Proceed());
+            Assert.Matches(@"\[x\] \(checkbox\) \(disabled\)\s+\[\d+\] Holter \(button\)\s+2", _app.Do("Holter", "wait 3"));
+        }
+
+        [Fact]
+        public void SelectedListsTheRequestsItems()
+        {
+            Assert.IsType<NodeTreeSelectedNodesViewModel>(_app.Run("NodeTree/NodeTreeSelectedNodesView", FunctionRequest(), new FunctionNodeServiceCallersHolder(), null));
+            Assert.Contains("Inspanningstest", _app.Do("wait 15 Inspanningstest"));
+            _app.SelectPatient("1000001");
+            Proceed();
+            Assert.Contains("Inspanningstest", _app.Do("Selected", "wait 15 Inspanningstest"));
+        }
+
+        [Fact]
+        public void SearchFindsANodeAndAddsItToTheRequest()
+        {
+            Assert.IsType<SearchNodeTreeViewModel>(_app.Run("NodeTree/SearchNodeTreeView", FunctionRequest(), new FunctionNodeServiceCallersHolder()));
+            _app.SelectPatient("1000001");
+            Proceed();
+            Assert.Contains("Holter", _app.Do("Search", "wait 5 search", "type 1 hol", "enter 1", "wait 15 Holter"));
+            Assert.Contains("Holter has been added.", _app.Do("Holter", "wait 15 has been added"));
+        }
+    }
+}
