@@ -119,13 +119,13 @@ namespace ZenreNor.Tests.Workflow
     
 
         [Fact]
-        public void PlacingAnOrderAsksForTheRequiredRemarkThenPostsIt()
+        public void PlacingAnOrderShowsItsRecipientAndAsksForTheRequiredRemarkThenPostsIt()
         {
             var definitions = _app.OnLoop(async () => (await ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IOrderDefinitionRepository>()
                 .GetOrderDefinitionsForAddingServiceCaller().ExecuteAsync()).Result);
             var definition = (IOrderDefinition)ObjectModel.For(definitions.Single());
             _app.Run("Order/TryPlaceOrderAsync", definition, _patient);
-            _app.Do("wait 15 Opmerking");
+            Assert.Contains("Afdeling fysiotherapie", _app.Do("wait 15 Afdeling fysiotherapie"));
             Assert.Contains("WORKFLOWORDER_VALIDATION_CANNOT_BE_EMPTY", _app.Do("Save", "wait 5 CANNOT_BE_EMPTY"));
             Assert.Contains("ORDER_ADDSUCCESFULLMESSAGE", _app.Do("type 2 Graag voor 10 uur", "wait 5", "Save", "wait 15 ORDER_ADDSUCCESFULLMESSAGE"));
 
