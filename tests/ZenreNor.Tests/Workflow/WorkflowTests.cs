@@ -49,18 +49,21 @@ namespace ZenreNor.Tests.Workflow
         }
 
         [Fact]
-        public void OrdersViewListsThePatientsOrdersNewestFirst()
+        public void PatientMoreListOpensTheOrderReportNewestFirst()
         {
+            _app.Do("5", "wait 10 OrderReport_Title | 2");
+            Assert.Matches(@"Consult dietist[\s\S]*Consult fysiotherapie", _app.Do(Tap("Application/OrderReport_Title"), "wait 15 Consult fysiotherapie"));
             var orders = _app.Open<LegacyOrdersViewModel>("Order/GetOrdersView", _patient, new HiXCollectionReference("ORDERCOM_ORDDEF"), new FilterSet(FilterType.Inherited));
             Assert.Equal(new[] { "Consult dietist", "Consult fysiotherapie" }, Names(orders, "Consult fysiotherapie"));
         }
 
         [Fact]
-        public void WoundOrdersViewListsTheWoundOrdersAndATapShowsTheWoundDetail()
+        public void PatientMoreListOpensTheWoundOrdersAndATapShowsTheWoundDetail()
         {
+            _app.Do("5", "wait 10 ORDERSORTYPE_WOUNDCARE", "ORDERSORTYPE_WOUNDCARE", "wait 15 Wondcontrole");
+            Assert.Contains("WOUNDCARE_ALLPHOTOS", _app.Do(Tap("Wondcontrole"), "wait 15 WOUNDCARE_ALLPHOTOS"));
             var orders = _app.Open<WoundOrdersViewModel>("Order/GetWoundOrdersView", _patient, new FilterSet(FilterType.Inherited));
             Assert.Equal(new[] { "Wondcontrole" }, Names(orders, "Wondcontrole"));
-            Assert.Contains("WOUNDCARE_ALLPHOTOS", _app.Do(Tap("Wondcontrole"), "wait 15 WOUNDCARE_ALLPHOTOS"));
             Assert.IsType<WoundOrderDetailViewModel>(_app.Run("Order/GetWoundOrderDetailView", Items(orders).Single()));
         }
 
@@ -89,15 +92,13 @@ namespace ZenreNor.Tests.Workflow
             Assert.Equal(new[] { "Consult fysiotherapie" }, Names(widget, "Consult fysiotherapie"));
         }
 
-        [Fact]
-        public void PeerConsultationAndMyTasksReportsListTheirOrders()
+        [Theory]
+        [InlineData("Mijn intercollegiale consulten", "Intercollegiaal consult neurologie")]
+        [InlineData("Mijn taken", "Bloeddruk meten")]
+        public void StartPageMoreTabOpensTheUsersOrderReports(string report, string order)
         {
-            var repository = ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IOrderRepository>();
-            var peer = _app.OnLoop(() => repository.GetMyReportsForContext("PeerConsultation")).Single();
-            Assert.Equal(new[] { "Intercollegiaal consult neurologie" }, Names(_app.Run("Order/GetPeerConsultationOrderReportView", peer), "neurologie"));
             _app.Home();
-            var tasks = _app.OnLoop(() => repository.GetMyReportsForContext("MyTasks")).Single();
-            Assert.Equal(new[] { "Bloeddruk meten" }, Names(_app.Run("Order/GetMyTasksReportView", tasks), "Bloeddruk"));
+            Assert.Contains(order, _app.Do("5", "wait 10 " + report, report, "wait 15 " + order));
         }
 
         [Theory]
@@ -135,5 +136,7 @@ namespace ZenreNor.Tests.Workflow
             _app.Run("Order/GetOrderFieldsView", draft, new HiXObjectReference("ORDERCOM_FIELDS", "FLD1"), false);
             Assert.Contains("entry: \"Graag voor 10 uur\"", _app.Do("wait 15 Graag"));
         }
+    
+
     }
 }
