@@ -40,6 +40,10 @@ namespace ZenreNor.Tests.Workflow
         private static IEnumerable<object> Items(object viewModel) =>
             ((IEnumerable)((ViewModel)viewModel).DataProvider.DataSource).Cast<object>().SelectMany(item => item is IEnumerable group && !(item is IOrder) ? group.Cast<object>() : new[] { item });
 
+        /// <summary>The order definition OD1 that the user may add.</summary>
+        private IOrderDefinition Definition() => (IOrderDefinition)ObjectModel.For(_app.OnLoop(async () => (await ServiceLocator.Default.GetService<IRepositoryService>()
+            .GetRepository<IOrderDefinitionRepository>().GetOrderDefinitionsForAddingServiceCaller().ExecuteAsync()).Result).Single());
+
         private string Tap(string text) => Regex.Match(_app.Screen, @"\[(\d+)\] " + text).Groups[1].Value;
 
         private string[] Names(object viewModel, string waitFor)
@@ -122,10 +126,7 @@ namespace ZenreNor.Tests.Workflow
         [Fact]
         public void PlacingAnOrderShowsItsRecipientAndAsksForTheRequiredRemarkThenPostsIt()
         {
-            var definitions = _app.OnLoop(async () => (await ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IOrderDefinitionRepository>()
-                .GetOrderDefinitionsForAddingServiceCaller().ExecuteAsync()).Result);
-            var definition = (IOrderDefinition)ObjectModel.For(definitions.Single());
-            _app.Run("Order/TryPlaceOrderAsync", definition, _patient);
+            _app.Run("Order/TryPlaceOrderAsync", Definition(), _patient);
             Assert.Contains("Afdeling fysiotherapie", _app.Do("wait 15 Afdeling fysiotherapie"));
             Assert.Contains("WORKFLOWORDER_VALIDATION_CANNOT_BE_EMPTY", _app.Do("Save", "wait 5 CANNOT_BE_EMPTY"));
             Assert.Contains("ORDER_ADDSUCCESFULLMESSAGE", _app.Do("type 2 Graag voor 10 uur", "wait 5", "Save", "wait 15 ORDER_ADDSUCCESFULLMESSAGE"));
@@ -138,5 +139,13 @@ namespace ZenreNor.Tests.Workflow
         }
     
 
+    
+
+        [Fact]
+        public void LegacyPlacingWithoutANewOrderFromTheServerSaysTheDefinitionIsNotAvailable()
+        {
+            _app.Run("Order/TryPlaceLegacyOrderAsync", Definition(), _patient);
+            Assert.Contains("WORKFLOWORDER_ERROR_DEFINITION_NOT_AVAILABLE", _app.Do("wait 15 DEFINITION_NOT_AVAILABLE"));
+        }
     }
 }
