@@ -36,11 +36,15 @@ namespace ZenreNor.Mobile.Modules.NodeTree.Utilities
             INodeObjectHolder nodeObjectHolder;
 
             // The first node object seen for an ObjectId decides the holder; later calls with
-            // another object of the same ObjectId get that same holder back.
-            if (!_nodeObjectHolderDictionary.TryGetValue(nodeObject.ObjectId, out nodeObjectHolder))
+            // another object of the same ObjectId get that same holder back. The tree loads a top
+            // node's nodes on the thread pool (Task.Run), so two loads may ask at once: one at a time.
+            lock (_nodeObjectHolderDictionary)
             {
-                nodeObjectHolder = new NodeObjectHolder(nodeObject);
-                _nodeObjectHolderDictionary.Add(nodeObject.ObjectId, nodeObjectHolder);
+                if (!_nodeObjectHolderDictionary.TryGetValue(nodeObject.ObjectId, out nodeObjectHolder))
+                {
+                    nodeObjectHolder = new NodeObjectHolder(nodeObject);
+                    _nodeObjectHolderDictionary.Add(nodeObject.ObjectId, nodeObjectHolder);
+                }
             }
 
             return nodeObjectHolder;
