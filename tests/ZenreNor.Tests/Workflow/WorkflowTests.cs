@@ -118,10 +118,9 @@ namespace ZenreNor.Tests.Workflow
         [Fact]
         public void NoteViewShowsTheNote()
         {
-            var note = _app.Open<WorkflowNoteViewModel>("Note/GetNoteView", new HiXObjectReference("ORDERCOM_NOTITIE", "NOT1"));
+            Assert.IsType<WorkflowNoteViewModel>(_app.Run("Note/GetNoteView", new HiXObjectReference("ORDERCOM_NOTITIE", "NOT1")));
             Assert.Contains("Patient graag in de ochtend", _app.Do("wait 15 ochtend"));
         }
-    
 
         [Fact]
         public void PlacingAnOrderShowsItsRecipientAndAsksForTheRequiredRemarkThenPostsIt()
@@ -137,9 +136,6 @@ namespace ZenreNor.Tests.Workflow
             _app.Run("Order/GetOrderFieldsView", draft, new HiXObjectReference("ORDERCOM_FIELDS", "FLD1"), false);
             Assert.Contains("entry: \"Graag voor 10 uur\"", _app.Do("wait 15 Graag"));
         }
-    
-
-    
 
         [Fact]
         public void LegacyPlacingWithoutANewOrderFromTheServerSaysTheDefinitionIsNotAvailable()
