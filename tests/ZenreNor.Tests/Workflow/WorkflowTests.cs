@@ -1,0 +1,147 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+using ZenreNor.Mobile.Core;
+using ZenreNor.Mobile.Core.Data;
+using ZenreNor.Mobile.Core.Models;
+using ZenreNor.Mobile.Core.Mvvm;
+using ZenreNor.Mobile.Core.Services.Interface;
+using ZenreNor.Mobile.Modules.Patient.Publics.Repositories;
+using ZenreNor.Mobile.Modules.Workflow.Publics.Models;
+using ZenreNor.Mobile.Modules.Workflow.Publics.Repositories;
+using ZenreNor.Mobile.Modules.Workflow.ViewModels;
+using ZenreNor.Mobile.Modules.Workflow.ViewModels.Legacy;
+using ZenreNor.Mobile.Modules.Workflow.ViewModels.Widgets;
+using ZenreNor.PlatformServices.Shared.Protocol;
+using ZenreNor.PlatformServices.Shared.Protocol.Filters;
+
+namespace ZenreNor.Tests.Workflow
+{
+    /// <summary>The workflow (orders) jobs on the Workflow records of data.json, for Jansen (1000001).</summary>
+    [Collection(AppFixture.Collection)]
+    public sealed class WorkflowTests : IDisposable
+    {
+        private readonly AppFixture _app;
+        private readonly IPatientInfo _patient;
+
+        public WorkflowTests(AppFixture app)
+        {
+            _app = app;
+            _app.SelectPatient("1000001");
+            _patient = _app.OnLoop(async () => (IPatientInfo)(await ServiceLocator.Default.GetService<IRepositoryService>()
+                .GetRepository<IPatientRepository>().PatientsByNumberServiceCaller("1000001").ExecuteAsync()).Result.Single());
+        }
+
+        public void Dispose() => _app.Home();
+
+        private static IEnumerable<object> Items(object viewModel) =>
+            ((IEnumerable)((ViewModel)viewModel).DataProvider.DataSource).Cast<object>().SelectMany(item => item is IEnumerable group && !(item is IOrder) ? group.Cast<object>() : new[] { item });
+
+        /// <summary>The order definition OD1 that the user may add.</summary>
+        private IOrderDefinition Definition() => (IOrderDefinition)ObjectModel.For(_app.OnLoop(async () => (await ServiceLocator.Default.GetService<IRepositoryService>()
+            .GetRepository<IOrderDefinitionRepository>().GetOrderDefinitionsForAddingServiceCaller().ExecuteAsync()).Result).Single());
+
+        private string Tap(string text) => Regex.Match(_app.Screen, @"\[(\d+)\] " + text).Groups[1].Value;
+
+        private string[] Names(object viewModel, string waitFor)
+        {
+            _app.Do("wait 15 " + waitFor);
+            return Items(viewModel).Select(item => ((ObjectModel)item)["Omschrijving"].DisplayValue).ToArray();
+        }
+
+        [Fact]
+        public void PatientMoreListOpensTheOrderReportNewestFirst()
+        {
+            _app.Do("5", "wait 10 OrderReport_Title | 2");
+            Assert.Matches(@"Consult dietist[\s\S]*Consult fysiotherapie", _app.Do(Tap("Application/OrderReport_Title"), "wait 15 Consult fysiotherapie"));
+            var orders = _app.Open<LegacyOrdersViewModel>("Order/GetOrdersView", _patient, new HiXCollectionReference("ORDERCOM_ORDDEF"), new FilterSet(FilterType.Inherited));
+            Assert.Equal(new[] { "Consult dietist", "Consult fysiotherapie" }, Names(orders, "Consult fysiotherapie"));
+        }
+
+        [Fact]
+        public void PatientMoreListOpensTheWoundOrdersAndATapShowsTheWoundDetail()
+        {
+            _app.Do("5", "wait 10 ORDERSORTYPE_WOUNDCARE", "ORDERSORTYPE_WOUNDCARE", "wait 15 Wondcontrole");
+            Assert.Contains("WOUNDCARE_ALLPHOTOS", _app.Do(Tap("Wondcontrole"), "wait 15 WOUNDCARE_ALLPHOTOS"));
+            var orders = _app.Open<WoundOrdersViewModel>("Order/GetWoundOrdersView", _patient, new FilterSet(FilterType.Inherited));
+            Assert.Equal(new[] { "Wondcontrole" }, Names(orders, "Wondcontrole"));
+            Assert.IsType<WoundOrderDetailViewModel>(_app.Run("Order/GetWoundOrderDetailView", Items(orders).Single()));
+        }
+
+        [Fact]
+        public void StomaOrdersViewListsTheStomaOrdersAndATapShowsTheStomaDetail()
+        {
+            var orders = _app.Open<StomaOrdersViewModel>("Order/GetStomaOrdersView", _patient, new FilterSet(FilterType.Inherited));
+            Assert.Equal(new[] { "Stomazorg" }, Names(orders, "Stomazorg"));
+            Assert.Contains("STOMACARE_ALLPHOTOS", _app.Do(Tap("Stomazorg"), "wait 15 STOMACARE_ALLPHOTOS"));
+            Assert.IsType<StomaOrderDetailViewModel>(_app.Run("Order/GetStomaOrderDetailView", Items(orders).Single()));
+        }
+
+        [Theory]
+        [InlineData("Order/GetOrdersPerPatientView")]
+        [InlineData("Order/ShowOrdersPerPatientView")]
+        public void OrdersPerPatientViewListsTheReportsOrders(string actionLink)
+        {
+            var orders = _app.Run(actionLink, new HiXObjectReference("OVZGEN_OVZGEN", "OVZ3"), new HiXObjectReference("PATIENT_PATIENT", "1000001"));
+            Assert.Equal(new[] { "Consult dietist" }, Names(orders, "Consult dietist"));
+        }
+
+        [Fact]
+        public void OrdersPerPatientWidgetListsTheOrders()
+        {
+            var widget = _app.Open<OrdersPerPatientWidgetViewModel>("Order/OrdersPerPatientWidgetView", new HiXObjectReference("PATIENT_PATIENT", "1000001"));
+            Assert.Equal(new[] { "Consult fysiotherapie" }, Names(widget, "Consult fysiotherapie"));
+        }
+
+        [Theory]
+        [InlineData("Mijn intercollegiale consulten", "Intercollegiaal consult neurologie")]
+        [InlineData("Mijn taken", "Bloeddruk meten")]
+        public void StartPageMoreTabOpensTheUsersOrderReports(string report, string order)
+        {
+            _app.Home();
+            Assert.Contains(order, _app.Do("5", "wait 10 " + report, report, "wait 15 " + order));
+        }
+
+        [Theory]
+        [InlineData("Order/GetReadOnlyOrderView")]
+        [InlineData("Order/ShowReadOnlyOrderView")]
+        public void ReadOnlyOrderViewShowsTheOrder(string actionLink)
+        {
+            var order = (ReadOnlyOrderViewModel)_app.Run(actionLink, new HiXObjectReference("ORDERCOM_ORDER", "ORD1"), _patient, true, false);
+            Assert.Contains("Fysiotherapie, mobiliseren", _app.Do("wait 15 Fysiotherapie"));
+            Assert.Equal("Consult fysiotherapie", order.CurrentObject.Name);
+        }
+
+        [Fact]
+        public void NoteViewShowsTheNote()
+        {
+            Assert.IsType<WorkflowNoteViewModel>(_app.Run("Note/GetNoteView", new HiXObjectReference("ORDERCOM_NOTITIE", "NOT1")));
+            Assert.Contains("Patient graag in de ochtend", _app.Do("wait 15 ochtend"));
+        }
+
+        [Fact]
+        public void PlacingAnOrderShowsItsRecipientAndAsksForTheRequiredRemarkThenPostsIt()
+        {
+            _app.Run("Order/TryPlaceOrderAsync", Definition(), _patient);
+            Assert.Contains("Afdeling fysiotherapie", _app.Do("wait 15 Afdeling fysiotherapie"));
+            Assert.Contains("WORKFLOWORDER_VALIDATION_CANNOT_BE_EMPTY", _app.Do("Save", "wait 5 CANNOT_BE_EMPTY"));
+            Assert.Contains("ORDER_ADDSUCCESFULLMESSAGE", _app.Do("type 2 Graag voor 10 uur", "wait 5", "Save", "wait 15 ORDER_ADDSUCCESFULLMESSAGE"));
+
+            var draft = _app.OnLoop(async () => (await ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IOrderRepository>()
+                .GetDraftOrderServiceCaller(new HiXObjectReference("ORDERCOM_ORDER_DFT", "DFT1")).ExecuteAsync()).Result);
+            Assert.Equal("Graag voor 10 uur", draft.Comment);
+            _app.Run("Order/GetOrderFieldsView", draft, new HiXObjectReference("ORDERCOM_FIELDS", "FLD1"), false);
+            Assert.Contains("entry: \"Graag voor 10 uur\"", _app.Do("wait 15 Graag"));
+        }
+
+        [Fact]
+        public void LegacyPlacingWithoutANewOrderFromTheServerSaysTheDefinitionIsNotAvailable()
+        {
+            _app.Run("Order/TryPlaceLegacyOrderAsync", Definition(), _patient);
+            Assert.Contains("WORKFLOWORDER_ERROR_DEFINITION_NOT_AVAILABLE", _app.Do("wait 15 DEFINITION_NOT_AVAILABLE"));
+        }
+    }
+}
