@@ -107,11 +107,14 @@ namespace ZenreNor.Tests
         /// <summary><see cref="Run"/> for the view model type the test reads.</summary>
         public T Open<T>(string actionLink, params object[] parameters) => (T)Run(actionLink, parameters);
 
-        /// <summary>Goes back to the start page as a user does: back (or a close button X: a patient page has no back) until the app asks to leave, and Cancel.</summary>
+        /// <summary>Goes back to the start page as a user does: back (or a close button X: a patient page has no back) until the app asks to leave, and Cancel; no patient stays authorized.</summary>
         public string Home()
         {
             for (int i = 0; i < 10 && !Screen.Contains("Leave the app?"); i++)
                 Do(Screen.Contains("] X (button)") ? "X" : "back");
+            // A patient chosen outside a patient page (nutrition's patient selection) stays authorized after back; the
+            // next test starts without one, as after closing a patient page.
+            OnLoop(async () => { await Service<IPatientAuthorizationService>().ClearAuthorizationAsync(); return 0; });
             return Do("Cancel");
         }
 

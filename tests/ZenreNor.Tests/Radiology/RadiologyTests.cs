@@ -68,7 +68,7 @@ namespace ZenreNor.Tests.Radiology
         [Fact]
         public void ResultsTabOpensAProcedureWithItsWarningAndReportsNewestFirst()
         {
-            var screen = _app.Do("4", "wait 15 MRI knie links", "6", "wait 15 Authorizer");
+            var screen = _app.Do("5", "wait 15 Results", "Results", "wait 15 MRI knie links", "6", "wait 15 Authorizer");
 
             Assert.Matches(@"Er zijn addenda bij het verslag\s+Addendum\s+14-03-2024[\s\S]*Verslag\s+12-03-2024", screen);
         }
@@ -81,7 +81,8 @@ namespace ZenreNor.Tests.Radiology
 
             Assert.Equal("Pijn op de borst", ((ObjectModel)request.FunctionRequest)["KlinischeGegevens"].Value);
             Assert.Contains("picker: Klinisch (K2)", screen);
-            Assert.Contains("Proceed (button)", _app.Do("Proceed", "wait 3"));
+            // Without its question (cleared: an earlier test may have saved one), Proceed keeps the request.
+            Assert.Contains("Proceed (button)", _app.Do("type 6", "Proceed", "wait 3"));
         }
     }
 }

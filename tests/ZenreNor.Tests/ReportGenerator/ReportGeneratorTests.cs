@@ -60,11 +60,11 @@ namespace ZenreNor.Tests.ReportGenerator
         private static string[] Rows(ViewModel viewModel) => Items(viewModel).Select(row => ((ObjectModel)row)["Field1"].DisplayValue).ToArray();
 
         [Fact]
-        public void PatientPageOpensOnTheReferenceOverview()
+        public void PatientPagesSecondTabIsTheReferenceOverview()
         {
             _app.SelectPatient("1000001");
 
-            Assert.Contains("Dr. Bos", _app.Do("wait 15 Dr. Bos"));
+            Assert.Contains("Dr. Bos", _app.Do("2", "wait 15 Dr. Bos"));
         }
 
         [Fact]
