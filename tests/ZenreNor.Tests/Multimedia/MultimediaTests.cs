@@ -155,5 +155,19 @@ namespace ZenreNor.Tests.Multimedia
             Assert.DoesNotContain("Photos: 1", saved);
             System.IO.File.Delete(image);
         }
+    
+        [Fact]
+        public void APhotoOpensFullScreenAndDeleteThereRemovesIt()
+        {
+            string image = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllBytes(image, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg=="));
+            _app.Run("Multimedia/TakeWoundPhotoAsync", Patient, null);
+            _app.Do("wait 15 Huidfoto", "2", "wait 10 Pick image", "6", "pick " + image, "wait 10 Images: 1", "Save", "wait 10 Photos: 1");
+            _app.Do("Photo", "wait 10 Delete", "wait 1");
+            Assert.IsType<FullScreenImageViewModel>(Shown());
+
+            Assert.Contains("Photos: 0", _app.Do("Delete", "wait 10 Photos: 0"));
+            System.IO.File.Delete(image);
+        }
     }
 }
