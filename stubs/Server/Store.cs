@@ -82,6 +82,10 @@ namespace ZenreNor.Server
         public string Operation { get; set; }
         public Dictionary<string, string> Match { get; } = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         public string ClassId { get; set; }
+        /// <summary>The data template that the answer's objects carry (the creator gives them "Custom").</summary>
+        public string DataTemplate { get; set; }
+        /// <summary>The view (uri) that the answer's objects name (the creator gives them "~client", a view without definition).</summary>
+        public string View { get; set; }
         public JsonElement? Result { get; set; }
     }
 
@@ -141,6 +145,8 @@ namespace ZenreNor.Server
                         Number = store._records.Count + 1,
                         Operation = Str(r, "operation"),
                         ClassId = Str(r, "classId"),
+                        DataTemplate = Str(r, "dataTemplate"),
+                        View = Str(r, "view"),
                         Result = r.TryGetProperty("result", out var result) ? result : (JsonElement?)null
                     };
                     if (r.TryGetProperty("match", out var match))
@@ -309,7 +315,7 @@ namespace ZenreNor.Server
 
             if (returnType == typeof(ExchangeCollection) || typeof(IExchangeCollectionHolder).IsAssignableFrom(returnType))
             {
-                var collection = BuildCollection(classId, WithPosted(objects ?? new List<ObjectSpec>(), classId, session));
+                var collection = AsRecordSays(BuildCollection(classId, WithPosted(objects ?? new List<ObjectSpec>(), classId, session)), record);
                 return returnType == typeof(ExchangeCollection) ? collection : WithStatus(returnType, collection, record?.Result);
             }
 
@@ -318,7 +324,7 @@ namespace ZenreNor.Server
                 var ids = request.Arguments.Values.OfType<HiXObjectReference>().Where(r => !r.IsVoid && (classId == null || r.ClassId == classId)).Select(r => string.Join(",", r.ObjectIds)).ToList();
                 var all = WithPosted(objects ?? new List<ObjectSpec>(), classId, session);
                 var found = all.FirstOrDefault(o => ids.Contains(o.Id)) ?? (objects?.Count > 0 ? all.FirstOrDefault() : posted);
-                var result = found == null ? null : BuildObject(found);
+                var result = found == null ? null : AsRecordSays(BuildObject(found), record);
                 return returnType == typeof(ExchangeObject) ? result : WithStatus(returnType, result, record?.Result);
             }
 
@@ -702,6 +708,24 @@ namespace ZenreNor.Server
             var creator = new ExchangeObjectCreator();
             var keys = objects.Select(o => Add(creator, o.ClassId == null ? WithClass(o, classId) : o)).ToList();
             return creator.CreateRootCollection(keys);
+        }
+
+        /// <summary>
+        /// The object or collection with the record's data template and view in place of the creator's ("Custom",
+        /// "~client"), on it and on its nested objects.
+        /// </summary>
+        private static T AsRecordSays<T>(T value, Record record)
+        {
+            if (record?.DataTemplate == null && record?.View == null)
+            {
+                return value;
+            }
+
+            var serializer = new CSDefaultJsonSerializer();
+            string json = serializer.Serialize(value, typeof(T));
+            json = record.DataTemplate == null ? json : json.Replace("\"DataTemplate\":\"Custom\"", "\"DataTemplate\":" + JsonSerializer.Serialize(record.DataTemplate));
+            json = record.View == null ? json : json.Replace("\"Uri\":\"~client\"", "\"Uri\":" + JsonSerializer.Serialize(record.View));
+            return (T)serializer.Deserialize(json, typeof(T));
         }
 
         private static ExchangeObjectManagerKey Add(ExchangeObjectCreator creator, ObjectSpec spec)

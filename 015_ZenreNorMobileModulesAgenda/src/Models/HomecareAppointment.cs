@@ -14,7 +14,7 @@ using ZenreNor.Mobile.Modules.SystemResources.Publics.Models;
 namespace ZenreNor.Mobile.Modules.Agenda.Models
 {
     [Model("AGENDA_AFSPRAAK", DataTemplate = "HomecareActivitiesOverviewDetailsTemplate")]
-    internal class HomecareAppointment : ObjectModel, IHomecareAppointment, ISupportsDataTemplateVersioning
+    internal class HomecareAppointment : ObjectModel, IHomecareAppointment, ISupportsDataTemplateVersioning, IStartDateTimeProvider
     {
         private readonly DataTemplateVersioner _dataTemplateVersioner;
         private string _appointmentNumber;

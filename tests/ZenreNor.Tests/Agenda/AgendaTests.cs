@@ -3,9 +3,18 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
+using ZenreNor.Mobile.Core;
+using ZenreNor.Mobile.Core.Data;
+using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.Agenda.Classes;
+using ZenreNor.Mobile.Modules.Agenda.Models;
 using ZenreNor.Mobile.Modules.Agenda.Publics.Models;
+using ZenreNor.Mobile.Modules.Agenda.Publics.Repositories;
+using ZenreNor.Mobile.Modules.Agenda.Repositories;
 using ZenreNor.Mobile.Modules.Agenda.ViewModels;
+using ZenreNor.Mobile.Modules.ResourcePlanning.Publics.Models;
+using ZenreNor.PlatformServices.Agenda.Contracts;
+using ZenreNor.PlatformServices.Shared.Protocol;
 
 namespace ZenreNor.Tests.Agenda
 {
@@ -32,6 +41,17 @@ namespace ZenreNor.Tests.Agenda
         }
 
         private static List<T> Groups<T>(object dataSource) => ((IEnumerable<T>)dataSource).ToList();
+
+        /// <summary>The slots of the first sub-agenda's day: Jansen, Visser and the group appointment.</summary>
+        private List<IAppointmentSlot> Slots() => Groups<IGrouping<string, IAppointmentSlot>>(AgendaOf("1").DataProvider.DataSource).SelectMany(group => group).ToList();
+
+        /// <summary>The user's homecare route around now (HomecareAppointmentsView): the visit and the non-client activity's part.</summary>
+        private List<IObjectModel> MyRoute()
+        {
+            var viewModel = _app.Open<HomecareAppointmentsViewModel>("Appointment/HomecareAppointmentsView");
+            _app.Do("wait 10");
+            return Groups<IGrouping<string, IObjectModel>>(viewModel.DataProvider.DataSource).SelectMany(group => group).ToList();
+        }
 
         [Fact]
         public void AgendaShowsTheDaysAppointmentsGroupedByLocation()
@@ -119,6 +139,107 @@ namespace ZenreNor.Tests.Agenda
             _app.Open<AddAppointmentViewModel>("Appointment/AddAppointmentView");
 
             Assert.Contains("Fill in all required fields.", _app.Do("wait 5", "Save", "wait 5 required"));
+        }
+
+        /// <summary>The group's plan objects are a patient-level call: they come on the patient's token.</summary>
+        [Fact]
+        public void GroupAppointmentListsItsPatients()
+        {
+            var group = ((AppointmentSlot)Slots().Last()).AppointmentField;
+            _app.SelectPatient("1000001");
+            _app.Run("Appointment/GroupAppointmentsView", group);
+
+            Assert.Contains("1000002 | Groepsles Bakker-de Wit", _app.Do("wait 5 Bakker"));
+        }
+
+        [Fact]
+        public void AuthorizeAppointmentOpensItsPatientsAndResources()
+        {
+            var slot = Slots().First();
+            _app.Home();
+            _app.Run("Appointment/AuthorizeAppointmentView", slot);
+            _app.Do("wait 5 20 min");
+
+            Assert.Contains("picker DBC", _app.Do("1000001", "wait 5 DBC"));
+            Assert.Contains("20", _app.Do("Cancel", "wait 5 20 min", "20 min", "wait 5"));
+        }
+
+        [Fact]
+        public void MutationReasonsOfTheAgendaAreListed()
+        {
+            var agenda = _app.OnLoop(async () => (await ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IAgendaRepository>().MyAgendasServiceCaller().ExecuteAsync()).Result.First());
+            _app.Run("MutationReason/ShowMutationReasonView", agenda, AppointmentMutationReasonType.Cancel, "Reden");
+
+            Assert.Contains("Opgenomen", _app.Do("wait 5 Verhinderd"));
+        }
+
+        [Fact]
+        public void FreeTimeSlotsAreGroupedByDay()
+        {
+            var subAgendas = _app.OnLoop(async () => (await SubAgendaRepository.Instance.GetSubAgendasForAgendaServiceCaller(new HiXObjectReference("AGENDA_AGENDA", "AG1")).ExecuteAsync()).Result.Take(1).ToList());
+            var viewModel = _app.Open<SelectTimeSlotViewModel>("Appointment/SelectTimeSlotView", subAgendas, null, null);
+            _app.Do("wait 5 15-12-2026");
+
+            Assert.Equal(new[] { new DateTime(2026, 12, 14), new DateTime(2026, 12, 15) }, Groups<IGrouping<DateTime, ITimeSlot>>(viewModel.DataProvider.DataSource).Select(group => group.Key));
+        }
+
+        [Fact]
+        public void WaitingListAppointmentDetailsShowTheRegistration()
+        {
+            _app.SelectPatient("1000001");
+            var waiting = _app.Open<WaitingListPatientAppointmentsTabViewModel>("PatientAppointments/WaitingListPatientAppointmentsTabView", new object[] { null });
+            _app.Do("wait 5");
+            _app.Run("PatientAppointments/ShowWaitingListPatientAppointmentTabDetailsView", Groups<IGrouping<DateTime, IWaitingListAppointment>>(waiting.DataProvider.DataSource).Single().Single());
+
+            Assert.Contains("30-11-2026", _app.Do("wait 5 30-11-2026"));
+        }
+
+        [Fact]
+        public void HomecareStartPagesShowTheVisit()
+        {
+            var overviews = _app.Open<HomecareActivityOverviewViewModel>("HomecareActivityOverview/HomecareActivityOverviewsView");
+            _app.Do("wait 5");
+            var past = _app.Open<PastHomecareAppointmentsViewModel>("HomecareActivityOverview/PastHomecareAppointmentsView", ((IEnumerable<IHomecareActivitiesOverview>)overviews.DataProvider.DataSource).Single());
+            _app.Do("wait 5");
+            var visit = ((IEnumerable<IAppointmentSlot>)past.DataProvider.DataSource).Single();
+            _app.Home();
+
+            _app.Run("HomecareActivityOverview/GetPatientActionStartPageView", visit);
+            Assert.Contains("Departure 09:05", _app.Do("wait 5 Departure"));
+            _app.Home();
+            _app.Run("HomecareActivityOverview/GetPatientStartPageView", visit);
+            Assert.Contains("More (button)", _app.Do("wait 5 More"));
+            _app.Home();
+            Assert.IsType<HomecarePatientRestrictedStartPageViewModel>(_app.Run("HomecareActivityOverview/GetPatientRestrictedStartPageView", visit, new ServiceCallContext()));
+        }
+
+        [Fact]
+        public void PhysiciansRouteOpensItsDetails()
+        {
+            _app.Run("HomecareActivityOverview/SelectPhysicianByHomecareActivitiesOverviewView");
+            _app.Do("wait 5", "6", "wait 5", "1", "wait 3", "1", "wait 3", "Apply", "wait 5 13-12-2026");
+
+            Assert.Contains("Steunkousen", _app.Do("7", "wait 10 Steunkousen"));
+        }
+
+        /// <summary>My route lists the visit and the non-client activity around now, and each opens in its form.</summary>
+        [Fact]
+        public void MyHomecareRouteOpensItsActivities()
+        {
+            var route = MyRoute();
+            var visit = route.OfType<IHomecareAppointment>().Single();
+            Assert.Equal(new DateTime(2026, 12, 13, 12, 0, 0), visit.StartDateTime);
+            var activity = route.OfType<IProgramPart>().Single().Program;
+            _app.Home();
+
+            _app.Run("NonClientActivities/EditNonClientActivityView", null, new TimeWindow(DateTime.Now), activity, false);
+            Assert.Contains("13-12-2026 23:00:00", _app.Do("wait 5 Wijkteam"));
+            _app.Home();
+            _app.Run("IndirectTime/EditIndirectTimeView", null, new TimeWindow(DateTime.Now), visit, false);
+            Assert.Contains("13-12-2026 23:30:00", _app.Do("wait 5 Delete"));
+            _app.Home();
+            _app.Run("HomecareActivityOverview/HomecareTakeOnAppointmentsFromRoutesSelectionView", new List<IHomecareAppointment> { visit });
+            Assert.Contains("12:00", _app.Do("wait 5 Take on"));
         }
     }
 }
