@@ -246,9 +246,10 @@ namespace ZenreNor.Server
                 case JsonValueKind.Object:
                     if (v.TryGetProperty("type", out var type) && v.TryGetProperty("value", out var value) && !v.TryGetProperty("id", out _))
                     {
-                        var typed = ToField(name, value);
+                        // A null value stays null: the value of the types that carry none (Alpha, EmptyDateTime, Lookup...).
+                        var typed = value.ValueKind == JsonValueKind.Null ? new FieldSpec() : ToField(name, value);
                         var exchangeType = Enum.Parse<ExchangeFieldValueType>(type.GetString(), true);
-                        typed.Value = ConvertValue(typed.Value, exchangeType);
+                        typed.Value = typed.Value == null ? null : ConvertValue(typed.Value, exchangeType);
                         typed.Type = exchangeType;
                         typed.Editable = v.TryGetProperty("editable", out var editable) && editable.GetBoolean();
                         typed.Required = v.TryGetProperty("required", out var required) ? required.GetBoolean() : (bool?)null;

@@ -45,14 +45,6 @@ namespace ZenreNor.Tests.Agenda
         /// <summary>The slots of the first sub-agenda's day: Jansen, Visser and the group appointment.</summary>
         private List<IAppointmentSlot> Slots() => Groups<IGrouping<string, IAppointmentSlot>>(AgendaOf("1").DataProvider.DataSource).SelectMany(group => group).ToList();
 
-        /// <summary>The user's homecare route around now (HomecareAppointmentsView): the visit and the non-client activity's part.</summary>
-        private List<IObjectModel> MyRoute()
-        {
-            var viewModel = _app.Open<HomecareAppointmentsViewModel>("Appointment/HomecareAppointmentsView");
-            _app.Do("wait 10");
-            return Groups<IGrouping<string, IObjectModel>>(viewModel.DataProvider.DataSource).SelectMany(group => group).ToList();
-        }
-
         [Fact]
         public void AgendaShowsTheDaysAppointmentsGroupedByLocation()
         {
@@ -87,7 +79,7 @@ namespace ZenreNor.Tests.Agenda
         }
 
         [Fact]
-        public void PatientAppointmentsPageOpensAnAppointmentsDetails()
+        public void PatientAppointmentsPageOpensAnAppointmentsDetailsAndItsEdit()
         {
             _app.SelectPatient("1000001");
             _app.Run("PatientAppointments/PatientAppointmentsTabView");
@@ -96,7 +88,9 @@ namespace ZenreNor.Tests.Agenda
             string details = _app.Do("ECG", "wait 10 Cancel appointment");
 
             Assert.Contains("20-01-2027", details);
-            Assert.Contains("Edit (button)", details);
+            string edit = _app.Do("Edit", "wait 10 time: 14:30");
+            Assert.Contains("picker Agenda: Cardiologie poli", edit);
+            Assert.Contains("15 min (button)", edit);
         }
 
         [Fact]
@@ -213,33 +207,29 @@ namespace ZenreNor.Tests.Agenda
             Assert.IsType<HomecarePatientRestrictedStartPageViewModel>(_app.Run("HomecareActivityOverview/GetPatientRestrictedStartPageView", visit, new ServiceCallContext()));
         }
 
+        /// <summary>A physician's route of the day lists the visit and the non-client activity, and each opens in its form.</summary>
         [Fact]
-        public void PhysiciansRouteOpensItsDetails()
+        public void PhysiciansRouteOpensItsActivities()
         {
-            _app.Run("HomecareActivityOverview/SelectPhysicianByHomecareActivitiesOverviewView");
+            var physicians = _app.Open<SelectPhysicianByHomecareActivitiesOverviewViewModel>("HomecareActivityOverview/SelectPhysicianByHomecareActivitiesOverviewView");
             _app.Do("wait 5", "6", "wait 5", "1", "wait 3", "1", "wait 3", "Apply", "wait 5 13-12-2026");
-
-            Assert.Contains("Steunkousen", _app.Do("7", "wait 10 Steunkousen"));
-        }
-
-        /// <summary>My route lists the visit and the non-client activity around now, and each opens in its form.</summary>
-        [Fact]
-        public void MyHomecareRouteOpensItsActivities()
-        {
-            var route = MyRoute();
+            var details = _app.Open<HomecareActivitiesOverviewDetailsViewModel>("HomecareActivityOverview/HomecareActivitiesOverviewDetailsView",
+                ((IEnumerable<IHomecareActivitiesOverview>)physicians.DataProvider.DataSource).Single(), physicians.SelectedAgenda);
+            _app.Do("wait 10");
+            var route = ((IEnumerable<IObjectModel>)details.DataProvider.DataSource).ToList();
             var visit = route.OfType<IHomecareAppointment>().Single();
-            Assert.Equal(new DateTime(2026, 12, 13, 12, 0, 0), visit.StartDateTime);
+            Assert.Equal(new DateTime(2026, 12, 13, 8, 30, 0), visit.StartDateTime);
             var activity = route.OfType<IProgramPart>().Single().Program;
             _app.Home();
 
             _app.Run("NonClientActivities/EditNonClientActivityView", null, new TimeWindow(DateTime.Now), activity, false);
-            Assert.Contains("13-12-2026 23:00:00", _app.Do("wait 5 Wijkteam"));
+            Assert.Contains("13-12-2026 15:00:00", _app.Do("wait 5 Scholing"));
             _app.Home();
             _app.Run("IndirectTime/EditIndirectTimeView", null, new TimeWindow(DateTime.Now), visit, false);
-            Assert.Contains("13-12-2026 23:30:00", _app.Do("wait 5 Delete"));
+            Assert.Contains("13-12-2026 09:00:00", _app.Do("wait 5 Delete"));
             _app.Home();
             _app.Run("HomecareActivityOverview/HomecareTakeOnAppointmentsFromRoutesSelectionView", new List<IHomecareAppointment> { visit });
-            Assert.Contains("12:00", _app.Do("wait 5 Take on"));
+            Assert.Contains("08:30", _app.Do("wait 5 Take on"));
         }
     }
 }

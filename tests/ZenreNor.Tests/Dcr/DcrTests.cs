@@ -82,7 +82,7 @@ namespace ZenreNor.Tests.Dcr
         }
 
         [Fact]
-        public void EditAndAddOpenTheRegistrationDraftModally()
+        public void EditAndAddOpenTheRegistrationDraftsFields()
         {
             var overview = Open<DcrRegistrationOverviewViewModel>("Valrisico", "DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", Attentions, null, null, true);
             var types = new HiXCollectionReference("DCR_FUNCTYPE");
@@ -90,9 +90,13 @@ namespace ZenreNor.Tests.Dcr
             var type = _app.OnLoop(async () => (await ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IDcrRepository>()
                 .GetRegistrationTypesForFunctionalyTypesWithAddRightsServiceCaller(types).ExecuteAsync()).Result.First());
 
-            Assert.IsType<EditDcrRegistrationViewModel>(Open<object>("Save", "DcrRegistration/ShowEditDcrRegistration", Items<DcrRegistration>(overview).First()));
+            var edit = Open<EditDcrRegistrationViewModel>("Attentie wijzigen", "DcrRegistration/ShowEditDcrRegistration", Items<DcrRegistration>(overview).First());
+            _app.Do("wait 2");
+            Assert.Equal(new[] { "Description", "Actief" }, edit.ControlModels.Select(c => c.FieldName));
             _app.Do("X", "Discard changes", "wait 2");
-            Assert.IsType<EditDcrRegistrationViewModel>(Open<object>("Save", "DcrRegistration/ShowAddDcrRegistration", type, null));
+            var add = Open<EditDcrRegistrationViewModel>("Nieuwe attentie", "DcrRegistration/ShowAddDcrRegistration", type, null);
+            _app.Do("wait 2");
+            Assert.Equal(2, add.ControlModels.Count());
             _app.Do("X", "Discard changes", "wait 2");
         }
 
