@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.Json;
 using System.Text.RegularExpressions;
 using ZenreNor.PlatformServices.Shared;
@@ -82,6 +83,7 @@ namespace ZenreNor.Server
         public string Operation { get; set; }
         public Dictionary<string, string> Match { get; } = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         public string ClassId { get; set; }
+        public string DataTemplate { get; set; }
         public JsonElement? Result { get; set; }
     }
 
@@ -141,6 +143,7 @@ namespace ZenreNor.Server
                         Number = store._records.Count + 1,
                         Operation = Str(r, "operation"),
                         ClassId = Str(r, "classId"),
+                        DataTemplate = Str(r, "dataTemplate"),
                         Result = r.TryGetProperty("result", out var result) ? result : (JsonElement?)null
                     };
                     if (r.TryGetProperty("match", out var match))
@@ -319,6 +322,12 @@ namespace ZenreNor.Server
                 var all = WithPosted(objects ?? new List<ObjectSpec>(), classId, session);
                 var found = all.FirstOrDefault(o => ids.Contains(o.Id)) ?? (objects?.Count > 0 ? all.FirstOrDefault() : posted);
                 var result = found == null ? null : BuildObject(found);
+                if (result != null && record?.DataTemplate != null)
+                {
+                    // The data template the server built the object in (the creator writes "Custom" into the sealed object).
+                    typeof(ExchangeObject).GetField("_dataTemplate", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(result, record.DataTemplate);
+                }
+
                 return returnType == typeof(ExchangeObject) ? result : WithStatus(returnType, result, record?.Result);
             }
 

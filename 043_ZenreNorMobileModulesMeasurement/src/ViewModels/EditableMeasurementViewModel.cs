@@ -206,7 +206,7 @@ namespace ZenreNor.Mobile.Modules.Measurements.ViewModels
                 var baseTitle = ResourceService.GetResource("Measurements", viewTitle);
                 var optionalDescription = EditableMeasurement?.TemplateObjectDescription;
                 if (!string.IsNullOrWhiteSpace(optionalDescription))
-                    return baseTitle + " " + optionalDescription;
+                    return string.Format(baseTitle, optionalDescription);
 
                 return baseTitle;
             }

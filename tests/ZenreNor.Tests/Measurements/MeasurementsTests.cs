@@ -1,0 +1,190 @@
+using System;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+using ZenreNor.Mobile.Core;
+using ZenreNor.Mobile.Core.Models;
+using ZenreNor.Mobile.Core.Services.Interface;
+using ZenreNor.Mobile.Modules.Patient.Publics.Repositories;
+using ZenreNor.PlatformServices.Shared.Protocol;
+
+namespace ZenreNor.Tests.Measurements
+{
+    /// <summary>
+    /// The measurements jobs on the Measurements records of data.json: the tabular overview of the patient page's More
+    /// list, a new and an existing measurement, the day's events, an action, fluid registrations with their details and
+    /// definition searches, and the inserted materials. Each leaves the app on the start page.
+    /// </summary>
+    [Collection(AppFixture.Collection)]
+    public class MeasurementsTests : IDisposable
+    {
+        private readonly AppFixture _app;
+
+        public MeasurementsTests(AppFixture app) => _app = app;
+
+        public void Dispose() => _app.Home();
+
+        /// <summary>Selects the patient and returns it as the patient page hands it to the module's links.</summary>
+        private IPatientInfo Patient(string id)
+        {
+            _app.SelectPatient(id);
+            return _app.OnLoop(async () => (IPatientInfo)(await ServiceLocator.Default.GetService<IRepositoryService>()
+                .GetRepository<IPatientRepository>().PatientsByNumberServiceCaller(id).ExecuteAsync()).Result.Single());
+        }
+
+        private string Open(string waitFor, string link, params object[] parameters)
+        {
+            _app.Run(link, parameters);
+            return _app.Do("wait 15 " + waitFor);
+        }
+
+        [Fact]
+        public void PatientMoreListOpensTheTabularOverviewOfTheFirstTemplate()
+        {
+            _app.SelectPatient("1000001");
+            string entry = Regex.Match(_app.Do("5", "wait 15 ago"), @"\[(\d+)\] Application/Measurements_Title \| \d+ days? ago").Groups[1].Value;
+            string screen = _app.Do(entry, "wait 15 37,2");
+
+            Assert.Contains("12-12-2026 08:00\n          Temperatuur\n          [6] 37,2 (button)\n          Pols\n          [7] 72 (button)", screen);
+        }
+
+        [Fact]
+        public void AddOpensADraftOfTheTemplateTitledWithItsDescription()
+        {
+            string screen = Open("Temperatuur", "Measurements/Add", new HiXObjectReference("METINGEN_PARSJABL", "VIT"), "PAT", Patient("1000001"));
+
+            Assert.Contains("Add measurement - Vitale functies", screen);
+            Assert.Contains("Temperatuur | C\n        [7] entry: (empty)", screen);
+        }
+
+        [Fact]
+        public void SaveSendsTheTypedValueAndClosesTheDraft()
+        {
+            Open("Temperatuur", "Measurements/Add", new HiXObjectReference("METINGEN_PARSJABL", "VIT"), "PAT", Patient("1000001"));
+
+            Assert.DoesNotContain("Add measurement", _app.Do("type 7 38,0", "Save", "wait 3"));
+        }
+
+        [Fact]
+        public void AValueOutOfRangeKeepsTheDraftWithTheServersMessage()
+        {
+            Open("Temperatuur", "Measurements/Add", new HiXObjectReference("METINGEN_PARSJABL", "VIT"), "PAT", Patient("1000001"));
+
+            string screen = _app.Do("type 7 99", "Save", "wait 15 buiten");
+            Assert.Contains("Temperatuur buiten bereik", screen);
+            Assert.Contains("Add measurement", screen);
+        }
+
+        [Fact]
+        public void EditOpensTheMeasurementWithItsValue()
+        {
+            string screen = Open("37,2", "Measurements/Edit", new HiXObjectReference("METINGEN_METINGEN", "M1"), Patient("1000001"));
+
+            Assert.Contains("Edit measurement - Vitale functies", screen);
+            Assert.Contains("entry: \"37,2\"", screen);
+        }
+
+        [Fact]
+        public void EventsOverviewGroupsTheDaysEventsPerType()
+        {
+            string screen = Open("Wondverzorging", "Events/Overview", Patient("1000001"));
+
+            Assert.Contains("Zorg\n          [6] Mobilisatie (button)\n          07:30\n          [7] Wondverzorging (button)\n          06:15", screen);
+        }
+
+        [Fact]
+        public void EventDetailsShowTheEventItsActionAndItsIntervals()
+        {
+            string screen = Open("07:50", "Events/Show", new HiXObjectReference("METINGEN_EVENTS", "E1"));
+
+            Assert.Contains("Patient opnieuw mobiliseren", screen);
+            Assert.Contains("13-12-2026 07:50", screen);
+        }
+
+        [Fact]
+        public void ActionShowsItsDescriptionAndFixedTime()
+        {
+            string screen = Open("mobiliseren", "Actions/Action", new HiXObjectReference("METINGEN_SESSACTI", "AC1"));
+
+            Assert.Contains("Over 2 uur\n    Patient opnieuw mobiliseren\n    13-12-2026 10:00", screen);
+        }
+
+        [Fact]
+        public void FluidAdministrationDetailsShowTheRegistration()
+        {
+            string screen = Open("Natriumchloride", "FluidAdministration/ShowDetailsTab", new HiXObjectReference("METINGEN_FLUIDIN", "FI1"));
+
+            Assert.Contains("NaCl 0,9%\n      Natriumchloride\n      Intraveneus\n      Volume: 500\n      Via perifeer infuus", screen);
+        }
+
+        [Fact]
+        public void FluidLossDetailsShowTheRegistrationAndItsAction()
+        {
+            string screen = Open("Helder", "FluidLoss/ShowDetailsTab", new HiXObjectReference("METINGEN_FLUIDOUT", "FO1"));
+
+            Assert.Contains("Helder", screen);
+            Assert.Contains("Volume: 300", screen);
+        }
+
+        [Fact]
+        public void RegisteringAnAdministrationSavesItAndOpensItsQuestionnaires()
+        {
+            Open("Glucose", "FluidAdministration/Register", Patient("1000002"));
+
+            Assert.Contains("Glucose 5%\n        [9] (PickerView)\n        Volume\n        [10] entry: \"250\"", _app.Do("Glucose 5%", "wait 15 Volume"));
+            Assert.Contains("Questionnaire for input registration Glucose 5% ==\n", _app.Do("Save", "wait 15 Infuuscontrole"));
+        }
+
+        [Fact]
+        public void RegisteringALossSavesItAndOpensItsQuestionnaires()
+        {
+            Open("Drain", "FluidLoss/Register", Patient("1000002"));
+            string volume = Regex.Match(_app.Do("Drain", "wait 15 Volume"), @"\[(\d+)\] entry: ""0""").Groups[1].Value;
+
+            Assert.Contains("Draincontrole", _app.Do($"type {volume} 150", "Save", "wait 15 Draincontrole"));
+        }
+
+        [Fact]
+        public void AMandatoryMethodLeftOpenIsNotSaved()
+        {
+            Open("NaCl", "FluidAdministration/Register", Patient("1000002"));
+
+            Assert.Contains("No administration method selected", _app.Do("NaCl 0,9%", "wait 15 Volume", "Save", "wait 15 No administration"));
+        }
+
+        [Fact]
+        public void RegisteringALossWithoutVolumeIsNotSaved()
+        {
+            Open("Drain", "FluidLoss/Register", Patient("1000002"));
+
+            Assert.Contains("The volume is too low.", _app.Do("Drain", "wait 15 Volume", "Save", "wait 15 too low"));
+        }
+
+        [Fact]
+        public void RegisterWithoutAdmittanceOffersNoDefinitions()
+        {
+            string screen = Open("Register", "FluidAdministration/Register", Patient("1000001"));
+
+            Assert.DoesNotContain("NaCl", _app.Do("wait 2"));
+            Assert.Contains("Register  Input", screen);
+        }
+
+        [Fact]
+        public void DefinitionSearchesListTheDefinitions()
+        {
+            Assert.Contains("[6] NaCl 0,9%\n  [7] Glucose 5%", Open("Glucose", "FluidAdministrationDefinition/SearchView", new HiXObjectReference("OPNAME_OPNAME", "OPN1")));
+            _app.Home();
+            Assert.Contains("[6] Urine\n  [7] Drain", Open("Drain", "FluidLossDefinition/SearchView"));
+        }
+
+        [Fact]
+        public void InsertedMaterialsWidgetAndRegionListThePatientsMaterials()
+        {
+            Patient("1000001");
+            Assert.Contains("[6] Perifeer infuus links\n  [7] Blaaskatheter", Open("Blaaskatheter", "ActiveInsertedMaterialsWidget/ShowCollectionWidget", new HiXObjectReference("PATIENT_PATIENT", "1000001")));
+            _app.Home();
+            Patient("1000001");
+            Assert.Contains("[6] Perifeer infuus links\n  [7] Blaaskatheter", Open("Blaaskatheter", "SessionInsertedMaterials/RegionOverview", true));
+        }
+    }
+}
