@@ -54,9 +54,10 @@ namespace ZenreNor.Server
         public ObjectSpec Object { get; set; }
         public List<ObjectSpec> Collection { get; set; }
 
-        /// <summary>Whether the client may edit the field ("editable"; without it a field is read-only) and must fill it ("required").</summary>
+        /// <summary>Whether the client may edit the field ("editable"; without it a field is read-only), must fill it ("required") and whether its value is valid ("valid").</summary>
         public bool Editable { get; set; }
         public bool? Required { get; set; }
+        public bool? Valid { get; set; }
     }
 
     /// <summary>A user of the data file.</summary>
@@ -249,6 +250,7 @@ namespace ZenreNor.Server
                         typed.Type = exchangeType;
                         typed.Editable = v.TryGetProperty("editable", out var editable) && editable.GetBoolean();
                         typed.Required = v.TryGetProperty("required", out var required) ? required.GetBoolean() : (bool?)null;
+                        typed.Valid = v.TryGetProperty("valid", out var valid) ? valid.GetBoolean() : (bool?)null;
                         return typed;
                     }
 
@@ -719,7 +721,7 @@ namespace ZenreNor.Server
             spec.Commands.ForEach(command => creator.AddExchangeCommand(key, new ExchangeCommand(command, true)));
             foreach (var field in spec.Fields)
             {
-                var data = field.Value.Editable ? new ExchangeFieldData { ReadOnly = false, IsRequired = field.Value.Required } : null;
+                var data = field.Value.Editable ? new ExchangeFieldData { ReadOnly = false, IsRequired = field.Value.Required, IsValid = field.Value.Valid } : null;
                 switch (field.Value.Type)
                 {
                     case ExchangeFieldValueType.Object:

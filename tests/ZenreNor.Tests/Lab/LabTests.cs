@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Linq;
+using System.Threading.Tasks;
 using Xunit;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Services.Interface;
@@ -8,6 +9,7 @@ using ZenreNor.Mobile.Modules.Lab.Models;
 using ZenreNor.Mobile.Modules.Lab.Publics.Models;
 using ZenreNor.Mobile.Modules.Lab.ViewModels;
 using ZenreNor.Mobile.Modules.Patient.Publics.Repositories;
+using ZenreNor.PlatformServices.Shared.Protocol;
 
 namespace ZenreNor.Tests.Lab
 {
@@ -64,6 +66,51 @@ namespace ZenreNor.Tests.Lab
 
             Assert.Equal(new[] { "Bloedbeeld", "Nierfunctie" }, ((IEnumerable)filter.DataProvider.DataSource).Cast<Template>().Select(t => t.Name));
             Assert.Equal(10, filter.NumberOfExaminations);
+        }
+
+        [Fact]
+        public void CumulativeViewPutsARowPerTestUnderItsGroup()
+        {
+            _app.SelectPatient("1000002");
+            _app.Run("Request/CumulativeView", new HiXObjectReference("PATIENT_PATIENT", "1000002"), null);
+
+            Assert.Contains("Hematologie\n        Hemoglobine\n        7.5-10.0 mmol/l", _app.Do("wait 15 Hemoglobine"));
+        }
+
+        [Fact]
+        public void FilterAppliesTheChosenTemplate()
+        {
+            _app.SelectPatient("1000002");
+            var cumulative = _app.Open<PatientCumulativeViewModel>("Request/CumulativeView", new HiXObjectReference("PATIENT_PATIENT", "1000002"), null);
+            _app.Do("wait 15 Hemoglobine", "Filter", "wait 15 Nierfunctie", "Nierfunctie", "Save", "wait 2");
+            // The applied template is kept for the user: the other tests start without it.
+            _app.OnLoop(() => Task.FromResult(ServiceLocator.Default.GetService<IPersistencyService>().ReleaseCollection<Template, HiXObjectReference>()));
+
+            Assert.Equal("Nierfunctie", cumulative.FilterTitle);
+        }
+
+        [Fact]
+        public void LabOrderViewShowsTheOrderWithItsExtractionMomentsAndAsksForACitoReason()
+        {
+            _app.SelectPatient("1000002");
+            var order = _app.Open<LabOrderViewModel>("LabOrder/GetLabOrderView", new HiXObjectReference("ORDERCOM_ORDER", "WF1"), new HiXObjectReference("ORDERLAB_LABORDER", "LO1"));
+            string screen = _app.Do("wait 15 Material");
+
+            Assert.Contains("date: 14-12-2026", screen);
+            Assert.Equal(new[] { "Ochtendronde", "Middagronde" }, order.ExtractMoments.Select(m => ((ExtractMoment)m).Description));
+            Assert.True(order.ShowCitoIndication);
+        }
+
+        [Fact]
+        public void CitoIndicationViewEditsTheOrdersReason()
+        {
+            _app.SelectPatient("1000002");
+            var order = _app.Open<LabOrderViewModel>("LabOrder/GetLabOrderView", new HiXObjectReference("ORDERCOM_ORDER", "WF1"), new HiXObjectReference("ORDERLAB_LABORDER", "LO1"));
+            _app.Do("wait 15 Material");
+            _app.Run("LabOrder/GetCitoIndicationView", order.LabOrder);
+            _app.Do("wait 15 Cito indication", "type 6 Spoedopname");
+
+            Assert.Equal("Spoedopname", order.LabOrder.CitoIndication);
         }
     }
 }

@@ -122,8 +122,8 @@ namespace ZenreNor.Tests.Measurements
         {
             string screen = Open("Helder", "FluidLoss/ShowDetailsTab", new HiXObjectReference("METINGEN_FLUIDOUT", "FO1"));
 
-            Assert.Contains("Helder", screen);
-            Assert.Contains("Volume: 300", screen);
+            Assert.Contains("Urine\n        Katheter\n        Volume: 300\n        Helder", screen);
+            Assert.Contains("Measurement settings\n        Over 2 uur\n        Patient opnieuw mobiliseren", screen);
         }
 
         [Fact]
