@@ -1,0 +1,123 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using Xamarin.Forms;
+using Xunit;
+using ZenreNor.Mobile.Core;
+using ZenreNor.Mobile.Core.Models;
+using ZenreNor.Mobile.Core.Services.Interface;
+using ZenreNor.Mobile.Modules.Multimedia.Models;
+using ZenreNor.Mobile.Modules.Multimedia.ViewModels;
+
+namespace ZenreNor.Tests.Multimedia
+{
+    /// <summary>The multimedia jobs on patient 1000001's documents of the stand-in (a photo, a PDF letter).</summary>
+    [Collection(AppFixture.Collection)]
+    public sealed class MultimediaTests : IDisposable
+    {
+        private readonly AppFixture _app;
+
+        public MultimediaTests(AppFixture app)
+        {
+            _app = app;
+            _app.SelectPatient("1000001");
+        }
+
+        public void Dispose()
+        {
+            _app.Home();
+            _app.Do("1");
+        }
+
+        private static IPatientInfo Patient => ServiceLocator.Default.GetService<IPatientAuthorizationService>().Patient;
+
+        /// <summary>The view model of the page on screen.</summary>
+        private object Shown() => _app.OnLoop(() => Task.FromResult(((BindableObject)ServiceLocator.Default.GetService<INavigationService>().CurrentView)?.BindingContext));
+
+        private string Documents()
+        {
+            _app.Run("Multimedia/GetDocuments", Patient, null);
+            return _app.Do("wait 15 Verwijsbrief (button)");
+        }
+
+        [Fact]
+        public void PatientMoreListsTheDocumentsPerAgeGroup()
+        {
+            string screen = _app.Do("5", "wait 15 Multimedia | 1", "Multimedia | 1", "wait 15 Verwijsbrief (button)");
+
+            Assert.Contains("Deze maand\n      [7] Wondfoto (button)\n      [8] Verwijsbrief (button)\n      [9] Rust-ECG (button)\n      [10] CT thorax (button)", screen);
+        }
+
+        [Fact]
+        public void PhotoOpensWithItsFullImage()
+        {
+            Documents();
+            _app.Do("Wondfoto", "wait 15 [image]", "wait 2");
+
+            var document = Assert.IsType<DocumentViewModel>(Shown());
+            Assert.NotNull(document.Image);
+        }
+
+        [Fact]
+        public void PdfOpensItsPrintedPage()
+        {
+            Documents();
+            _app.Do("Verwijsbrief", "wait 3");
+
+            var pdf = Assert.IsType<DocumentPdfViewModel>(Shown());
+            Assert.IsType<SingleDocumentRegionViewModel>(pdf.DocumentRegion?.ViewModel);
+        }
+    
+        [Fact]
+        public void EcgOpensAMeasurementsRegionPerPrintedPage()
+        {
+            Documents();
+            _app.Do("Rust-ECG", "wait 3");
+
+            var ecg = Assert.IsType<EcgViewModel>(Shown());
+            Assert.IsType<EcgWithMeasurementsViewModel>(Assert.Single(ecg.EcgRegions).ViewModel);
+        }
+
+        [Fact]
+        public void DicomStudyOpensItsMetaDataSeriesAndKeyImages()
+        {
+            Documents();
+            _app.Do("CT thorax", "wait 3");
+
+            var dicom = Assert.IsType<DocumentDicomViewModel>(Shown());
+            Assert.IsType<MetaDataDocumentViewModel>(dicom.MetaDataRegion?.ViewModel);
+            Assert.Equal(new[] { "Serie 1", "Serie 2" }, dicom.Series.Select(serie => ((MultimediaObject)serie).DocumentId));
+            Assert.Equal("Key image", ((MultimediaObject)Assert.Single(dicom.PreferredImages)).DocumentId);
+        }
+
+        [Fact]
+        public void MoreAddsTheGroupsRemainingDocuments()
+        {
+            Documents();
+            _app.Do("More", "wait 3");
+
+            var more = Assert.IsType<ShowMoreDocumentsViewModel>(Shown());
+            Assert.Equal(new[] { "Wondfoto", "Verwijsbrief", "Rust-ECG", "CT thorax", "Oudere foto" }, more.Documents.Select(document => ((MultimediaObject)document).DocumentId));
+        }
+    
+        [Fact]
+        public void WoundPhotoWithoutCameraImportsAPickedImageForTheChosenAction()
+        {
+            string image = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllBytes(image, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg=="));
+            _app.Run("Multimedia/TakeWoundPhotoAsync", Patient, null);
+            string actions = _app.Do("wait 15 Huidfoto");
+            // "6" is the Pick image button (the launcher reads "pick ..." as its own command).
+            string picked = _app.Do("2", "wait 10 Pick image", "6", "pick " + image, "wait 10 Images: 1");
+            _app.Do("Save", "wait 10 Photos: 1", "wait 2");
+            var capture = Assert.IsType<CaptureImageViewModel>(Shown());
+            string saved = _app.Do("Save", "wait 10 References");
+
+            Assert.Matches(@"\[2\] Wondfoto\n  \[3\] Huidfoto", actions);
+            Assert.Contains("Wondfoto\n    Images: 1", picked);
+            Assert.Equal("CAT-WND", capture.Category.ObjectId.ObjectIds[0]);
+            Assert.DoesNotContain("Photos: 1", saved);
+            System.IO.File.Delete(image);
+        }
+    }
+}
