@@ -133,6 +133,8 @@ namespace ZenreNor.Tests.Measurements
 
             Assert.Contains("Glucose 5%\n        [9] (PickerView)\n        Volume\n        [10] entry: \"250\"", _app.Do("Glucose 5%", "wait 15 Volume"));
             Assert.Contains("Questionnaire for input registration Glucose 5% ==\n", _app.Do("Save", "wait 15 Infuuscontrole"));
+            _app.Home();
+            Assert.Contains("Glucose 5%\n        Glucose\n        Intraveneus\n        Volume: 250", Open("Volume", "FluidAdministration/ShowDetailsTab", new HiXObjectReference("METINGEN_FLUIDIN", "FI2")));
         }
 
         [Fact]
