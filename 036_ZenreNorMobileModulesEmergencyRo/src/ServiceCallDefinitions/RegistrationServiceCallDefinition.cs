@@ -39,7 +39,9 @@ namespace ZenreNor.Mobile.Modules.EmergencyRoom.ServiceCallDefinitions
 			_statusIds = filter.StatusIds;
 		}
 
-		protected override ClientActionHelperLevel Level => ClientActionHelperLevel.Dossier;
+		// The registrations of a location are listed before any patient is chosen: the user's token (Dossier is the
+		// patient level, which has no token here).
+		protected override ClientActionHelperLevel Level => ClientActionHelperLevel.User;
 
 		protected override async Task<ExchangeCollection> ExecuteCallAsync(ServiceCallContext context)
 		{

@@ -1,0 +1,54 @@
+using System;
+using System.Collections;
+using System.Linq;
+using ZenreNor.Mobile.Modules.Dossier.Models.Workspace;
+using Xunit;
+using ZenreNor.Mobile.Modules.Dossier.ViewModels.Workspace;
+using ZenreNor.PlatformServices.Shared.Protocol;
+
+namespace ZenreNor.Tests.Dossier
+{
+    /// <summary>
+    /// Dossier on the Dossier records of data.json: the physician workspace's patient (More, PhysicianWorkspace) opens the
+    /// detail view of its workspace items. Each leaves the app on the start page.
+    /// </summary>
+    [Collection(AppFixture.Collection)]
+    public class DossierTests : IDisposable
+    {
+        private readonly AppFixture _app;
+
+        public DossierTests(AppFixture app) => _app = app;
+
+        public void Dispose() => _app.Home();
+
+        [Fact]
+        public void WorkspaceItemDetailViewListsThePatientsItemsWithTheFirstItemsDetails()
+        {
+            var patient = ((IEnumerable)OpenWorkspace().DataProvider.DataSource).Cast<WorkspacePatient>().Single();
+
+            var detail = _app.Open<WorkspaceItemDetailViewModel>("Workspace/GetWorkspaceItemDetailView", patient);
+            Assert.Contains("Poliklinische brief", _app.Do("wait 15 concept"));
+            Assert.Equal(new[] { "Ontslagbrief cardiologie, concept van 12-12", "Poliklinische brief" },
+                detail.WorkspaceItemDetailViewHandler.WorkspaceItemHolders.Select(holder => holder.WorkspaceItem.ContentDescription));
+        }
+
+        [Fact]
+        public void TappingAWorkspacePatientOpensItsItemsAndPickingAnItemLoadsItsDetails()
+        {
+            OpenWorkspace();
+
+            string detail = _app.Do("2 brieven te ondertekenen", "wait 15 concept");
+            Assert.Contains("Jansen, P. | 1000001", detail);
+            Assert.DoesNotContain("verzonden", detail);
+            Assert.Contains("Poliklinische brief, verzonden", _app.Do("type 1 Poliklinische brief", "wait 15 verzonden"));
+        }
+
+        /// <summary>Opens the workspace as the start page's More option does, with its workspace definition.</summary>
+        private PhysicianWorkspaceViewModel OpenWorkspace()
+        {
+            var workspace = _app.Open<PhysicianWorkspaceViewModel>("PhysicianWorkspace/PhysicianWorkspace", new HiXObjectReference("DOSSIER_WSDEF", "CS00000001"));
+            _app.Do("wait 15 te ondertekenen");
+            return workspace;
+        }
+    }
+}

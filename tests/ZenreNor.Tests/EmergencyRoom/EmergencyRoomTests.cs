@@ -1,0 +1,53 @@
+using System;
+using System.Collections;
+using System.Linq;
+using Xunit;
+using ZenreNor.Mobile.Core.Data;
+using ZenreNor.Mobile.Modules.EmergencyRoom.Publics.Models;
+using ZenreNor.Mobile.Modules.EmergencyRoom.ViewModels;
+
+namespace ZenreNor.Tests.EmergencyRoom
+{
+    /// <summary>
+    /// EmergencyRoom on the EmergencyRoom records of data.json: the active registrations of the default location, grouped
+    /// by status, and a registration opening its patient. Each leaves the app on the start page.
+    /// </summary>
+    [Collection(AppFixture.Collection)]
+    public class EmergencyRoomTests : IDisposable
+    {
+        private readonly AppFixture _app;
+
+        public EmergencyRoomTests(AppFixture app) => _app = app;
+
+        public void Dispose() => _app.Home();
+
+        [Fact]
+        public void RegistrationsOverviewGroupsTheDefaultLocationsRegistrationsByStatus()
+        {
+            var overview = _app.Open<RegistrationsOverviewViewModel>("EmergencyRoom/GetRegistrationsOverviewView");
+
+            Assert.Contains("In behandeling", _app.Do("wait 15 In behandeling"));
+            var groups = ((IEnumerable)overview.DataProvider.DataSource).Cast<ObservableGrouping<IStatus, IRegistration>>().ToList();
+            Assert.Equal(new[] { "Wachtkamer", "In behandeling" }, groups.Select(group => ((ZenreNor.Mobile.Modules.EmergencyRoom.Models.Status)group.Key).Description));
+            Assert.Equal(new[] { "1000003", "1000001" }, groups[0].Select(registration => registration.PatientNumber));
+            Assert.Equal("SEH1", overview.Filter.LocationId.ObjectIds[0]);
+        }
+
+        [Fact]
+        public void ShowRegistrationsOverviewViewShowsTheRegistrations()
+        {
+            Assert.IsType<RegistrationsOverviewViewModel>(_app.Run("EmergencyRoom/ShowRegistrationsOverviewView"));
+            Assert.Contains("Bakker-de Wit", _app.Do("wait 15 Bakker-de Wit"));
+        }
+
+        [Fact]
+        public void ARegistrationOpensItsPatient()
+        {
+            _app.Do("5", "wait 5 Application/EmergencyRoom_Title", "Application/EmergencyRoom_Title", "wait 15 Bakker-de Wit");
+
+            Assert.Contains("REG2", _app.Do("Bakker-de Wit, M. | 1000002", "wait 15 References"));
+            _app.Home();
+            _app.Do("1");
+        }
+    }
+}
