@@ -198,7 +198,8 @@ namespace ZenreNor.Server
 
         /// <summary>
         /// The JSON of a record's result with each {"$object": {...}} written as the exchange object it describes (see
-        /// ToObject), so that data contracts holding exchange objects can be given in the data file's own form.
+        /// ToObject), and each {"$collection": [...]} as the exchange collection of those objects, so that data contracts
+        /// holding exchange objects can be given in the data file's own form.
         /// </summary>
         private static string Exchanged(JsonElement e)
         {
@@ -206,6 +207,8 @@ namespace ZenreNor.Server
             {
                 case JsonValueKind.Object when e.TryGetProperty("$object", out var o):
                     return new CSDefaultJsonSerializer().Serialize(BuildObject(ToObject(o, null)), typeof(ExchangeObject));
+                case JsonValueKind.Object when e.TryGetProperty("$collection", out var c):
+                    return new CSDefaultJsonSerializer().Serialize(BuildCollection(null, c.EnumerateArray().Select(item => ToObject(item, null)).ToList()), typeof(ExchangeCollection));
                 case JsonValueKind.Object:
                     return "{" + string.Join(",", e.EnumerateObject().Select(p => JsonSerializer.Serialize(p.Name) + ":" + Exchanged(p.Value))) + "}";
                 case JsonValueKind.Array:
