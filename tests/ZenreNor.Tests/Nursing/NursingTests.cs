@@ -1,0 +1,87 @@
+using System;
+using System.Collections;
+using System.Linq;
+using Xunit;
+using ZenreNor.Mobile.Modules.Nursing.Models;
+using ZenreNor.Mobile.Modules.Nursing.ViewModels;
+using ZenreNor.Mobile.Modules.Nursing.ViewModels.GoalReport;
+using ZenreNor.Mobile.Modules.Nursing.ViewModels.MyShift;
+using ZenreNor.PlatformServices.Shared.Protocol;
+
+namespace ZenreNor.Tests.Nursing
+{
+    /// <summary>
+    /// Nursing on the Nursing records of data.json, with patient 1000001 chosen: the problem registrations, the search
+    /// history, the nursing report, goal report and activity screens and my shift's annotation. Each leaves the app on
+    /// the start page.
+    /// </summary>
+    [Collection(AppFixture.Collection)]
+    public class NursingTests : IDisposable
+    {
+        private readonly AppFixture _app;
+
+        public NursingTests(AppFixture app)
+        {
+            _app = app;
+            _app.SelectPatient("1000001");
+        }
+
+        public void Dispose() => _app.Home();
+
+        [Fact]
+        public void ActiveProblemsViewListsThePatientsProblemRegistrationsMarkingTheStoppedOnes()
+        {
+            var problems = _app.Open<ActiveProblemsViewModel>("ProblemRegistration/ActiveProblemsView", new HiXObjectReference("PATIENT_PATIENT", "1000001"), null, null, null);
+
+            string screen = _app.Do("wait 15 Decubitus");
+            Assert.Contains("Valrisico", screen);
+            Assert.Contains("Decubitus | True", screen);
+            Assert.Equal(new[] { false, true }, ((IEnumerable)problems.DataProvider.DataSource).Cast<ProblemRegistration>().Select(problem => problem.IsStopped));
+        }
+
+        [Fact]
+        public void SearchHistoryViewListsTheUsersSearchTerms()
+        {
+            Assert.IsType<SearchInReportSearchHistoryViewModel>(_app.Run("NursingReport/GetSearchHistoryView", ""));
+
+            Assert.Matches(@"\[\d+\] Wondzorg\s+\[\d+\] Mobiliteit", _app.Do("wait 15 Mobiliteit"));
+        }
+
+        [Fact]
+        public void NursingReportViewOpensWithTheSearchAndAddButtons()
+        {
+            Assert.IsType<GroupedNursingReportViewModel>(_app.Run("NursingReport/GetNursingReportView"));
+
+            string screen = _app.Do("wait 15 Zoeken");
+            Assert.Contains("Zoeken (button)", screen);
+            Assert.Contains("+ (button)", screen);
+            // The search bar's clear button X is no close button: back to the patient page first.
+            _app.Do("back");
+        }
+
+        [Fact]
+        public void GoalReportViewOpensForThePatient()
+        {
+            Assert.IsType<GoalReportViewModel>(_app.Run("GoalReports/GetGoalReportView"));
+        }
+
+        [Fact]
+        public void AddTextOrderActivityViewOffersTheTextAndOrderSwitch()
+        {
+            Assert.Equal("AddTextActivityViewModel", _app.Run("ActivityPlan/GetAddTextOrderActivityView", new object[] { null }).GetType().Name);
+
+            string screen = _app.Do("wait 15 switch");
+            Assert.Contains("editor: (empty)", screen);
+            Assert.Contains("switch: on", screen);
+        }
+
+        [Fact]
+        public void MyShiftAnnotationViewReadsThePatientsAnnotation()
+        {
+            var annotation = _app.Open<MyShiftAnnotationViewModel>("MyShift/GetMyShiftAnnotationView", false);
+
+            _app.Do("wait 5");
+            Assert.Equal("Let op: valrisico 's nachts", annotation.MyShiftAnnotation?.AnnotationValue);
+        }
+    }
+}
