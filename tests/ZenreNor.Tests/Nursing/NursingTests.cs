@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 using ZenreNor.Mobile.Modules.Nursing.Models;
 using ZenreNor.Mobile.Modules.Nursing.ViewModels;
@@ -27,6 +28,14 @@ namespace ZenreNor.Tests.Nursing
         }
 
         public void Dispose() => _app.Home();
+
+        [Fact]
+        public void MyShiftBedOccupationsViewListsMyBedsWithTheirActivitiesAndAnnotation()
+        {
+            Assert.IsType<MyShiftBedOccupationsViewModel>(_app.Run("MyShift/GetMyShiftBedOccupationsView"));
+
+            Assert.Contains("Jansen, P. | Let op: valrisico 's nachts | Mobiliseren", _app.Do("wait 15 Mobiliseren"));
+        }
 
         [Fact]
         public void ActiveProblemsViewListsThePatientsProblemRegistrationsMarkingTheStoppedOnes()
@@ -60,9 +69,23 @@ namespace ZenreNor.Tests.Nursing
         }
 
         [Fact]
-        public void GoalReportViewOpensForThePatient()
+        public void GoalReportViewShowsTheActiveGoalRegistrations()
         {
-            Assert.IsType<GoalReportViewModel>(_app.Run("GoalReports/GetGoalReportView"));
+            var report = Assert.IsType<GoalReportViewModel>(_app.Run("GoalReports/GetGoalReportView"));
+
+            Assert.Contains("Patient valt niet (button)", _app.Do("wait 15 Patient valt niet"));
+            Assert.Equal("Patient valt niet", Assert.Single(report.GoalRegistrationDataProvider.GoalRegistrations)["Description"].DisplayValue);
+        }
+
+        [Fact]
+        public void AllGoalsShowsEveryGoalRegistrationAndAGoalOpensItsReport()
+        {
+            _app.Run("GoalReports/GetGoalReportView");
+            string goals = _app.Do("wait 15 Patient valt niet", "...", "wait 15 Huid intact");
+
+            Assert.Contains("Huid intact | Decubitus | 01-11-2026 | 30-11-2026", goals);
+            string goal = _app.Do(Regex.Match(goals, @"Huid intact.*\n\s*\[(\d+)\] >").Groups[1].Value, "wait 15 30-11-2026");
+            Assert.Matches(@"Huid intact\s+Decubitus\s+30-11-2026", goal);
         }
 
         [Fact]
