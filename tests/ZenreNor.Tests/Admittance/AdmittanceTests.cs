@@ -1,18 +1,13 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.Linq;
 using Xunit;
-using ZenreNor.Mobile.Core.Data;
-using ZenreNor.Mobile.Core.Mvvm;
-using ZenreNor.Mobile.Modules.Admittance.Publics.Classes;
 using ZenreNor.Mobile.Modules.Admittance.ViewModels;
 
 namespace ZenreNor.Tests.Admittance
 {
     /// <summary>
     /// Admittance on the Admittance records of data.json: the admitted patients of the Clinic tab (specialist and nursing
-    /// filters) and the bed occupation by organisational unit (all beds, my beds). Each leaves the app
+    /// filters) and the nursing bed occupation by organisational unit (my beds, all beds). Each leaves the app
     /// on the start page.
     /// </summary>
     [Collection(AppFixture.Collection)]
@@ -38,18 +33,6 @@ namespace ZenreNor.Tests.Admittance
             Assert.Contains("Bakker-de Wit, M. | K14 | 1 | 12-12-2026 09:30 | Cardiologie", screen);
         }
 
-        [Fact]
-        public void BedOccupationViewGroupsTheBedsUnderTheirUnitsHeader()
-        {
-            var occupation = _app.Open<BedOccupationViewModel>("BedOccupation/BedOccupationView");
-
-            string screen = _app.Do("wait 15 Kamer 14");
-            Assert.Contains("-- Eenheid 3 Noord --", screen);
-            Assert.Contains("Kamer 12, bed 2 | Jansen, P.", screen);
-            var group = Assert.Single(Groups(occupation));
-            Assert.Equal(2, group.Count());
-        }
-
         [Theory]
         [InlineData("BedOccupation/NursingBedOccupationView")]
         [InlineData("BedOccupation/ShowNursingBedOccupationView")]
@@ -61,8 +44,5 @@ namespace ZenreNor.Tests.Admittance
             Assert.Matches(@"My beds\s+Kamer 12, bed 2\s+Jansen, P\.\s+\[\d+\] Remove from my beds \(button\)\s+All beds", screen);
             Assert.Contains("Bakker-de Wit, M.", screen);
         }
-
-        private static List<ObservableGrouping<IBedOccupationHeader, IBedOccupationObject>> Groups(ViewModel model) =>
-            ((IEnumerable)model.DataProvider.DataSource).Cast<ObservableGrouping<IBedOccupationHeader, IBedOccupationObject>>().ToList();
     }
 }

@@ -99,6 +99,39 @@ namespace ZenreNor.Tests.Nursing
         }
 
         [Fact]
+        public void ActivityPlanViewOpensOnTodayWithTheAddButton()
+        {
+            Assert.Equal("ActivityPlanViewModel", _app.Run("ActivityPlan/GetActivityPlanView").GetType().Name);
+
+            string screen = _app.Do("wait 15 date:");
+            Assert.Contains("date: " + DateTime.Today.ToString("dd-MM-yyyy"), screen);
+            Assert.Contains("+ (button)", screen);
+        }
+
+        [Fact]
+        public void AddNursingReportsOpensOnTodaysShift()
+        {
+            Assert.Equal("AddNursingReportShiftViewModel", _app.Run("NursingReport/GetAddNursingReports").GetType().Name);
+
+            Assert.Contains(DateTime.Today.ToString("dd-MM-yyyy"), _app.Do("wait 15 " + DateTime.Today.ToString("dd-MM-yyyy")));
+        }
+
+        [Fact]
+        public void ShowAddNursingReportsOpensThemModallyAndClosingAsksToDiscard()
+        {
+            Assert.Equal("AddNursingReportShiftViewModel", _app.Run("NursingReport/ShowAddNursingReports").GetType().Name);
+
+            Assert.Contains("Your changes have not been saved.", _app.Do("wait 15 " + DateTime.Today.ToString("dd-MM-yyyy"), "X"));
+            _app.Do("Discard changes");
+        }
+
+        [Fact]
+        public void NursingProblemRegistrationsViewOpensForThePatient()
+        {
+            Assert.Equal("NursingProblemRegistrationViewModel", _app.Run("NursingReport/GetNursingProblemRegistrationsView").GetType().Name);
+        }
+
+        [Fact]
         public void MyShiftAnnotationViewReadsThePatientsAnnotation()
         {
             var annotation = _app.Open<MyShiftAnnotationViewModel>("MyShift/GetMyShiftAnnotationView", false);
