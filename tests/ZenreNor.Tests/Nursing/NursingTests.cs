@@ -1,0 +1,143 @@
+using System;
+using System.Collections;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+using ZenreNor.Mobile.Modules.Nursing.Models;
+using ZenreNor.Mobile.Modules.Nursing.ViewModels;
+using ZenreNor.Mobile.Modules.Nursing.ViewModels.GoalReport;
+using ZenreNor.Mobile.Modules.Nursing.ViewModels.MyShift;
+using ZenreNor.PlatformServices.Shared.Protocol;
+
+namespace ZenreNor.Tests.Nursing
+{
+    /// <summary>
+    /// Nursing on the Nursing records of data.json, with patient 1000001 chosen: the problem registrations, the search
+    /// history, the nursing report, goal report and activity screens and my shift's annotation. Each leaves the app on
+    /// the start page.
+    /// </summary>
+    [Collection(AppFixture.Collection)]
+    public class NursingTests : IDisposable
+    {
+        private readonly AppFixture _app;
+
+        public NursingTests(AppFixture app)
+        {
+            _app = app;
+            _app.SelectPatient("1000001");
+        }
+
+        public void Dispose() => _app.Home();
+
+        [Fact]
+        public void MyShiftBedOccupationsViewListsMyBedsWithTheirActivitiesAndAnnotation()
+        {
+            Assert.IsType<MyShiftBedOccupationsViewModel>(_app.Run("MyShift/GetMyShiftBedOccupationsView"));
+
+            Assert.Contains("Jansen, P. | Let op: valrisico 's nachts | Mobiliseren", _app.Do("wait 15 Mobiliseren"));
+        }
+
+        [Fact]
+        public void ActiveProblemsViewListsThePatientsProblemRegistrationsMarkingTheStoppedOnes()
+        {
+            var problems = _app.Open<ActiveProblemsViewModel>("ProblemRegistration/ActiveProblemsView", new HiXObjectReference("PATIENT_PATIENT", "1000001"), null, null, null);
+
+            string screen = _app.Do("wait 15 Decubitus");
+            Assert.Contains("Valrisico", screen);
+            Assert.Contains("Decubitus | True", screen);
+            Assert.Equal(new[] { false, true }, ((IEnumerable)problems.DataProvider.DataSource).Cast<ProblemRegistration>().Select(problem => problem.IsStopped));
+        }
+
+        [Fact]
+        public void SearchHistoryViewListsTheUsersSearchTerms()
+        {
+            Assert.IsType<SearchInReportSearchHistoryViewModel>(_app.Run("NursingReport/GetSearchHistoryView", ""));
+
+            Assert.Matches(@"\[\d+\] Wondzorg\s+\[\d+\] Mobiliteit", _app.Do("wait 15 Mobiliteit"));
+        }
+
+        [Fact]
+        public void NursingReportViewOpensWithTheSearchAndAddButtons()
+        {
+            Assert.IsType<GroupedNursingReportViewModel>(_app.Run("NursingReport/GetNursingReportView"));
+
+            string screen = _app.Do("wait 15 Zoeken");
+            Assert.Contains("Zoeken (button)", screen);
+            Assert.Contains("+ (button)", screen);
+            // The search bar's clear button X is no close button: back to the patient page first.
+            _app.Do("back");
+        }
+
+        [Fact]
+        public void GoalReportViewShowsTheActiveGoalRegistrations()
+        {
+            var report = Assert.IsType<GoalReportViewModel>(_app.Run("GoalReports/GetGoalReportView"));
+
+            Assert.Contains("Patient valt niet (button)", _app.Do("wait 15 Patient valt niet"));
+            Assert.Equal("Patient valt niet", Assert.Single(report.GoalRegistrationDataProvider.GoalRegistrations)["Description"].DisplayValue);
+        }
+
+        [Fact]
+        public void AllGoalsShowsEveryGoalRegistrationAndAGoalOpensItsReport()
+        {
+            _app.Run("GoalReports/GetGoalReportView");
+            string goals = _app.Do("wait 15 Patient valt niet", "...", "wait 15 Huid intact");
+
+            Assert.Contains("Huid intact | Decubitus | 01-11-2026 | 30-11-2026", goals);
+            string goal = _app.Do(Regex.Match(goals, @"Huid intact.*\n\s*\[(\d+)\] >").Groups[1].Value, "wait 15 30-11-2026");
+            Assert.Matches(@"Huid intact\s+Decubitus\s+30-11-2026", goal);
+        }
+
+        [Fact]
+        public void AddTextOrderActivityViewOffersTheTextAndOrderSwitch()
+        {
+            Assert.Equal("AddTextActivityViewModel", _app.Run("ActivityPlan/GetAddTextOrderActivityView", new object[] { null }).GetType().Name);
+
+            string screen = _app.Do("wait 15 switch");
+            Assert.Contains("editor: (empty)", screen);
+            Assert.Contains("switch: on", screen);
+        }
+
+        [Fact]
+        public void ActivityPlanViewOpensOnTodayWithTheAddButton()
+        {
+            Assert.Equal("ActivityPlanViewModel", _app.Run("ActivityPlan/GetActivityPlanView").GetType().Name);
+
+            string screen = _app.Do("wait 15 date:");
+            Assert.Contains("date: " + DateTime.Today.ToString("dd-MM-yyyy"), screen);
+            Assert.Contains("+ (button)", screen);
+        }
+
+        [Fact]
+        public void AddNursingReportsOpensOnTodaysShift()
+        {
+            Assert.Equal("AddNursingReportShiftViewModel", _app.Run("NursingReport/GetAddNursingReports").GetType().Name);
+
+            Assert.Contains(DateTime.Today.ToString("dd-MM-yyyy"), _app.Do("wait 15 " + DateTime.Today.ToString("dd-MM-yyyy")));
+        }
+
+        [Fact]
+        public void ShowAddNursingReportsOpensThemModallyAndClosingAsksToDiscard()
+        {
+            Assert.Equal("AddNursingReportShiftViewModel", _app.Run("NursingReport/ShowAddNursingReports").GetType().Name);
+
+            Assert.Contains("Your changes have not been saved.", _app.Do("wait 15 " + DateTime.Today.ToString("dd-MM-yyyy"), "X"));
+            _app.Do("Discard changes");
+        }
+
+        [Fact]
+        public void NursingProblemRegistrationsViewOpensForThePatient()
+        {
+            Assert.Equal("NursingProblemRegistrationViewModel", _app.Run("NursingReport/GetNursingProblemRegistrationsView").GetType().Name);
+        }
+
+        [Fact]
+        public void MyShiftAnnotationViewReadsThePatientsAnnotation()
+        {
+            var annotation = _app.Open<MyShiftAnnotationViewModel>("MyShift/GetMyShiftAnnotationView", false);
+
+            _app.Do("wait 5");
+            Assert.Equal("Let op: valrisico 's nachts", annotation.MyShiftAnnotation?.AnnotationValue);
+        }
+    }
+}
