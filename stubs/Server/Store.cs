@@ -37,9 +37,19 @@ namespace ZenreNor.Server
         {
             var merged = new ObjectSpec { ClassId = ClassId, Id = Id };
             merged.Commands.AddRange(Commands);
-            foreach (var field in Fields.Concat(over.Fields))
+            foreach (var field in Fields)
             {
                 merged.Fields[field.Key] = field.Value;
+            }
+
+            foreach (var field in over.Fields)
+            {
+                // A posted value keeps what the data file says of its field (editable, required, valid).
+                merged.Fields[field.Key] = !Fields.TryGetValue(field.Key, out var earlier) ? field.Value : new FieldSpec
+                {
+                    Type = field.Value.Type, Value = field.Value.Value, Object = field.Value.Object, Collection = field.Value.Collection,
+                    Editable = field.Value.Editable || earlier.Editable, Required = field.Value.Required ?? earlier.Required, Valid = field.Value.Valid ?? earlier.Valid,
+                };
             }
 
             return merged;

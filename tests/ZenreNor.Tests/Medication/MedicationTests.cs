@@ -164,7 +164,7 @@ namespace ZenreNor.Tests.Medication
             _app.SelectPatient("1000001");
             var approval = _app.Open<AdministerActionApprovalViewModel>("AdministerAction/ShowAdministerActionApprovalView", InfusionAction());
             var screen = _app.Do("wait 10 Approve");
-            _app.Do("Approve", "wait 10 Clinic");
+            _app.Do("Approve", "wait 3");
             _app.Home();
 
             Assert.Contains("Start infusie NaCl 0,9% 500 ml | 13-12-2026 09:00:00", screen);
