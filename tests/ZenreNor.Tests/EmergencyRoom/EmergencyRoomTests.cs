@@ -43,9 +43,9 @@ namespace ZenreNor.Tests.EmergencyRoom
         [Fact]
         public void ARegistrationOpensItsPatient()
         {
-            _app.Do("5", "wait 5 Application/EmergencyRoom_Title", "Application/EmergencyRoom_Title", "wait 15 Bakker-de Wit");
+            _app.Do("5", "wait 5 Emergency room", "Emergency room", "wait 15 Bakker-de Wit");
 
-            Assert.Contains("REG2", _app.Do("Bakker-de Wit, M. | 1000002", "wait 15 References"));
+            Assert.Contains("REG2", _app.Do("Bakker-de Wit, M. | 1000002", "wait 15 REG2"));
             _app.Home();
             _app.Do("1");
         }

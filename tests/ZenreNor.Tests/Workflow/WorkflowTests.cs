@@ -55,8 +55,8 @@ namespace ZenreNor.Tests.Workflow
         [Fact]
         public void PatientMoreListOpensTheOrderReportNewestFirst()
         {
-            _app.Do("5", "wait 10 OrderReport_Title | 2");
-            Assert.Matches(@"Consult dietist[\s\S]*Consult fysiotherapie", _app.Do(Tap("Application/OrderReport_Title"), "wait 15 Consult fysiotherapie"));
+            _app.Do("5", "wait 10 Orders | 2");
+            Assert.Matches(@"Consult dietist[\s\S]*Consult fysiotherapie", _app.Do(Tap("Orders"), "wait 15 Consult fysiotherapie"));
             var orders = _app.Open<LegacyOrdersViewModel>("Order/GetOrdersView", _patient, new HiXCollectionReference("ORDERCOM_ORDDEF"), new FilterSet(FilterType.Inherited));
             Assert.Equal(new[] { "Consult dietist", "Consult fysiotherapie" }, Names(orders, "Consult fysiotherapie"));
         }
