@@ -127,11 +127,32 @@ namespace ZenreNor.Server
 
         #region Loading
 
+        /// <summary>
+        /// The data file's dates, written as of its "date", moved by as many days as today lies past it; dates more
+        /// than a year away from it (birth dates, old records) stay.
+        /// </summary>
+        private static string MovedDates(string text)
+        {
+            var dated = Regex.Match(text, "\"date\":\\s*\"(\\d{4}-\\d{2}-\\d{2})\"");
+            if (!dated.Success)
+            {
+                return text;
+            }
+
+            var dataDate = DateTime.ParseExact(dated.Groups[1].Value, "yyyy-MM-dd", CultureInfo.InvariantCulture);
+            int days = (DateTime.Today - dataDate).Days;
+            return Regex.Replace(text, @"(?<=["".])\d{4}-\d{2}-\d{2}", m =>
+            {
+                var date = DateTime.ParseExact(m.Value, "yyyy-MM-dd", CultureInfo.InvariantCulture);
+                return m.Index == dated.Groups[1].Index || Math.Abs((date - dataDate).TotalDays) > 366 ? m.Value : date.AddDays(days).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+            });
+        }
+
         /// <summary>Reads the data file (its format is in the README).</summary>
         public static Store Load(string path)
         {
             var store = new Store();
-            using (var document = JsonDocument.Parse(File.ReadAllText(path), new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true }))
+            using (var document = JsonDocument.Parse(MovedDates(File.ReadAllText(path)), new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true }))
             {
                 var root = document.RootElement.Clone();
                 store.Institution = Str(root, "institution") ?? "Stand-in hospital";

@@ -45,6 +45,23 @@ namespace ZenreNor.Tests
         /// <summary>The in-process app's device folder (deleted at exit); its launcher output goes to the .log file beside it.</summary>
         public static string Device { get; private set; }
 
+        /// <summary>The day that the data file's dates are written as of (its "date"); the stand-in moves them to today.</summary>
+        public static readonly DateTime DataDate = new DateTime(2026, 12, 13);
+
+        /// <summary>A date-time of the data file as the stand-in moves it.</summary>
+        public static DateTime Day(int year, int month, int day, int hour = 0, int minute = 0)
+        {
+            var date = new DateTime(year, month, day, hour, minute, 0);
+            return Math.Abs((date.Date - DataDate).TotalDays) > 366 ? date : date.AddDays((DateTime.Today - DataDate).Days);
+        }
+
+        /// <summary>A text with the data file's dates (dd-MM-yyyy) as the stand-in moves them.</summary>
+        public static string Moved(string text) => System.Text.RegularExpressions.Regex.Replace(text, @"\d{2}-\d{2}-\d{4}", m =>
+        {
+            var date = DateTime.ParseExact(m.Value, "dd-MM-yyyy", System.Globalization.CultureInfo.InvariantCulture);
+            return Day(date.Year, date.Month, date.Day).ToString("dd-MM-yyyy");
+        });
+
         /// <summary>The screen as the launcher last printed it.</summary>
         public string Screen => Program.ScreenText;
 

@@ -29,8 +29,8 @@ namespace ZenreNor.Tests.Admittance
             Assert.IsType<AdmittanceViewModel>(_app.Run(action));
 
             string screen = _app.Do("wait 15 Bakker-de Wit");
-            Assert.Contains("Jansen, P. | K12 | 2 | 10-12-2026 14:00 | Cardiologie", screen);
-            Assert.Contains("Bakker-de Wit, M. | K14 | 1 | 12-12-2026 09:30 | Cardiologie", screen);
+            Assert.Contains(AppFixture.Moved("Jansen, P. | K12 | 2 | 10-12-2026 14:00 | Cardiologie"), screen);
+            Assert.Contains(AppFixture.Moved("Bakker-de Wit, M. | K14 | 1 | 12-12-2026 09:30 | Cardiologie"), screen);
         }
 
         [Theory]

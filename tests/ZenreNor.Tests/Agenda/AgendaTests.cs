@@ -73,9 +73,9 @@ namespace ZenreNor.Tests.Agenda
             var waiting = _app.Open<WaitingListPatientAppointmentsTabViewModel>("PatientAppointments/WaitingListPatientAppointmentsTabView", new object[] { null });
             _app.Do("wait 5");
 
-            Assert.Equal(new[] { new DateTime(2026, 12, 13), new DateTime(2027, 1, 20) }, Groups<IGrouping<DateTime, IAppointment>>(upcoming.DataProvider.DataSource).Select(group => group.Key));
-            Assert.Equal(new[] { new DateTime(2026, 6, 2), new DateTime(2025, 11, 5) }, Groups<IGrouping<DateTime, IAppointment>>(past.DataProvider.DataSource).Select(group => group.Key));
-            Assert.Equal(new DateTime(2026, 11, 30, 8, 45, 0), Groups<IGrouping<DateTime, IWaitingListAppointment>>(waiting.DataProvider.DataSource).Single().Key);
+            Assert.Equal(new[] { AppFixture.Day(2026, 12, 13), AppFixture.Day(2027, 1, 20) }, Groups<IGrouping<DateTime, IAppointment>>(upcoming.DataProvider.DataSource).Select(group => group.Key));
+            Assert.Equal(new[] { AppFixture.Day(2026, 6, 2), AppFixture.Day(2025, 11, 5) }, Groups<IGrouping<DateTime, IAppointment>>(past.DataProvider.DataSource).Select(group => group.Key));
+            Assert.Equal(AppFixture.Day(2026, 11, 30, 8, 45), Groups<IGrouping<DateTime, IWaitingListAppointment>>(waiting.DataProvider.DataSource).Single().Key);
         }
 
         [Fact]
@@ -87,7 +87,7 @@ namespace ZenreNor.Tests.Agenda
 
             string details = _app.Do("ECG", "wait 10 Cancel appointment");
 
-            Assert.Contains("20-01-2027", details);
+            Assert.Contains(AppFixture.Moved("20-01-2027"), details);
             string edit = _app.Do("Edit", "wait 10 time: 14:30");
             Assert.Contains("picker Agenda: Cardiologie poli", edit);
             Assert.Contains("15 min (button)", edit);
@@ -102,7 +102,7 @@ namespace ZenreNor.Tests.Agenda
             var past = _app.Open<PastHomecareAppointmentsViewModel>("HomecareActivityOverview/PastHomecareAppointmentsView", overview);
             _app.Do("wait 5");
 
-            Assert.Equal(new DateTime(2026, 12, 11), overview.Date);
+            Assert.Equal(AppFixture.Day(2026, 12, 11), overview.Date);
             Assert.Equal("Wijkzorg", ((IEnumerable<IAppointmentSlot>)past.DataProvider.DataSource).Single().SubAgendaName);
         }
 
@@ -172,9 +172,9 @@ namespace ZenreNor.Tests.Agenda
         {
             var subAgendas = _app.OnLoop(async () => (await SubAgendaRepository.Instance.GetSubAgendasForAgendaServiceCaller(new HiXObjectReference("AGENDA_AGENDA", "AG1")).ExecuteAsync()).Result.Take(1).ToList());
             var viewModel = _app.Open<SelectTimeSlotViewModel>("Appointment/SelectTimeSlotView", subAgendas, null, null);
-            _app.Do("wait 5 15-12-2026");
+            _app.Do(AppFixture.Moved("wait 5 15-12-2026"));
 
-            Assert.Equal(new[] { new DateTime(2026, 12, 14), new DateTime(2026, 12, 15) }, Groups<IGrouping<DateTime, ITimeSlot>>(viewModel.DataProvider.DataSource).Select(group => group.Key));
+            Assert.Equal(new[] { AppFixture.Day(2026, 12, 14), AppFixture.Day(2026, 12, 15) }, Groups<IGrouping<DateTime, ITimeSlot>>(viewModel.DataProvider.DataSource).Select(group => group.Key));
         }
 
         [Fact]
@@ -185,7 +185,7 @@ namespace ZenreNor.Tests.Agenda
             _app.Do("wait 5");
             _app.Run("PatientAppointments/ShowWaitingListPatientAppointmentTabDetailsView", Groups<IGrouping<DateTime, IWaitingListAppointment>>(waiting.DataProvider.DataSource).Single().Single());
 
-            Assert.Contains("30-11-2026", _app.Do("wait 5 30-11-2026"));
+            Assert.Contains(AppFixture.Moved("30-11-2026"), _app.Do(AppFixture.Moved("wait 5 30-11-2026")));
         }
 
         [Fact]
@@ -212,21 +212,21 @@ namespace ZenreNor.Tests.Agenda
         public void PhysiciansRouteOpensItsActivities()
         {
             var physicians = _app.Open<SelectPhysicianByHomecareActivitiesOverviewViewModel>("HomecareActivityOverview/SelectPhysicianByHomecareActivitiesOverviewView");
-            _app.Do("wait 5", "6", "wait 5", "1", "wait 3", "1", "wait 3", "Apply", "wait 5 13-12-2026");
+            _app.Do("wait 5", "6", "wait 5", "1", "wait 3", "1", "wait 3", "Apply", AppFixture.Moved("wait 5 13-12-2026"));
             var details = _app.Open<HomecareActivitiesOverviewDetailsViewModel>("HomecareActivityOverview/HomecareActivitiesOverviewDetailsView",
                 ((IEnumerable<IHomecareActivitiesOverview>)physicians.DataProvider.DataSource).Single(), physicians.SelectedAgenda);
             _app.Do("wait 10");
             var route = ((IEnumerable<IObjectModel>)details.DataProvider.DataSource).ToList();
             var visit = route.OfType<IHomecareAppointment>().Single();
-            Assert.Equal(new DateTime(2026, 12, 13, 8, 30, 0), visit.StartDateTime);
+            Assert.Equal(AppFixture.Day(2026, 12, 13, 8, 30), visit.StartDateTime);
             var activity = route.OfType<IProgramPart>().Single().Program;
             _app.Home();
 
             _app.Run("NonClientActivities/EditNonClientActivityView", null, new TimeWindow(DateTime.Now), activity, false);
-            Assert.Contains("13-12-2026 15:00:00", _app.Do("wait 5 Scholing"));
+            Assert.Contains(AppFixture.Moved("13-12-2026 15:00:00"), _app.Do("wait 5 Scholing"));
             _app.Home();
             _app.Run("IndirectTime/EditIndirectTimeView", null, new TimeWindow(DateTime.Now), visit, false);
-            Assert.Contains("13-12-2026 09:00:00", _app.Do("wait 5 Delete"));
+            Assert.Contains(AppFixture.Moved("13-12-2026 09:00:00"), _app.Do("wait 5 Delete"));
             _app.Home();
             _app.Run("HomecareActivityOverview/HomecareTakeOnAppointmentsFromRoutesSelectionView", new List<IHomecareAppointment> { visit });
             Assert.Contains("08:30", _app.Do("wait 5 Take on"));

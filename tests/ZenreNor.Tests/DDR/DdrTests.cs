@@ -76,7 +76,7 @@ namespace ZenreNor.Tests.DDR
         public void ShowAnswerSetsViewOpensAnAnswerSetsResult()
         {
             Shown<AnswerSetsViewModel>("AnswerSet/ShowAnswerSetsView", "Pijnscore", AnswerSets());
-            Tap("Pijnscore | 12-12-2026");
+            Tap(AppFixture.Moved("Pijnscore | 12-12-2026"));
             var screen = _app.Do("wait 15 Borst");
             Assert.Contains("Pijn (0-10)", screen);
         }
@@ -154,8 +154,8 @@ namespace ZenreNor.Tests.DDR
             _app.Do("wait 15 Pijnscore");
             var status = Current<PatientStatusViewModel>();
             _app.OnLoop(() => { status.AddAnswerSetCommand.Execute(null); return Task.FromResult(true); });
-            _app.Do("wait 15 Pijnscore", "Pijnscore", "wait 15 copy the answers", "Yes", "wait 15 05-12-2026");
-            Tap("Pijnscore | 05-12-2026");
+            _app.Do("wait 15 Pijnscore", "Pijnscore", "wait 15 copy the answers", "Yes", AppFixture.Moved("wait 15 05-12-2026"));
+            Tap(AppFixture.Moved("Pijnscore | 05-12-2026"));
             _app.Do("wait 5");
             Assert.Equal("AS3", Current<AnswerSetViewModel>().AnswerSet.ObjectId.ObjectIds[0]);
         }

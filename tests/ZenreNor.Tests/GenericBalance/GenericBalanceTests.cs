@@ -72,8 +72,8 @@ namespace ZenreNor.Tests.GenericBalance
 
             Assert.Equal(7, model.PeriodOptions.Count);
             Assert.InRange((model.PeriodOptions[0].EndDateTime - model.PeriodOptions[0].StartDateTime).TotalHours, 3.99, 4.01);
-            Assert.Equal(new[] { new DateTime(2026, 12, 11, 7, 0, 0), new DateTime(2026, 12, 10, 7, 0, 0) }, model.PeriodOptions.Skip(5).Select(option => option.StartDateTime));
-            Assert.Equal(new DateTime(2026, 12, 12, 7, 0, 0), model.PeriodOptions[5].EndDateTime);
+            Assert.Equal(new[] { AppFixture.Day(2026, 12, 11, 7, 0), AppFixture.Day(2026, 12, 10, 7, 0) }, model.PeriodOptions.Skip(5).Select(option => option.StartDateTime));
+            Assert.Equal(AppFixture.Day(2026, 12, 12, 7, 0), model.PeriodOptions[5].EndDateTime);
         }
     }
 }

@@ -96,7 +96,7 @@ namespace ZenreNor.Tests.Lab
             var order = _app.Open<LabOrderViewModel>("LabOrder/GetLabOrderView", new HiXObjectReference("ORDERCOM_ORDER", "WF1"), new HiXObjectReference("ORDERLAB_LABORDER", "LO1"));
             string screen = _app.Do("wait 15 Material");
 
-            Assert.Contains("date: 14-12-2026", screen);
+            Assert.Contains(AppFixture.Moved("date: 14-12-2026"), screen);
             Assert.Equal(new[] { "Ochtendronde", "Middagronde" }, order.ExtractMoments.Select(m => ((ExtractMoment)m).Description));
             Assert.True(order.ShowCitoIndication);
         }

@@ -45,7 +45,7 @@ namespace ZenreNor.Tests.Measurements
             string entry = Regex.Match(_app.Do("5", "wait 15 ago"), @"\[(\d+)\] Measurements \| \d+ days? ago").Groups[1].Value;
             string screen = _app.Do(entry, "wait 15 37,2");
 
-            Assert.Contains("12-12-2026 08:00\n          Temperatuur\n          [6] 37,2 (button)\n          Pols\n          [7] 72 (button)", screen);
+            Assert.Contains(AppFixture.Moved("12-12-2026 08:00\n          Temperatuur\n          [6] 37,2 (button)\n          Pols\n          [7] 72 (button)"), screen);
         }
 
         [Fact]
@@ -98,7 +98,7 @@ namespace ZenreNor.Tests.Measurements
             string screen = Open("07:50", "Events/Show", new HiXObjectReference("METINGEN_EVENTS", "E1"));
 
             Assert.Contains("Patient opnieuw mobiliseren", screen);
-            Assert.Contains("13-12-2026 07:50", screen);
+            Assert.Contains(AppFixture.Moved("13-12-2026 07:50"), screen);
         }
 
         [Fact]
@@ -106,7 +106,7 @@ namespace ZenreNor.Tests.Measurements
         {
             string screen = Open("mobiliseren", "Actions/Action", new HiXObjectReference("METINGEN_SESSACTI", "AC1"));
 
-            Assert.Contains("Over 2 uur\n    Patient opnieuw mobiliseren\n    13-12-2026 10:00", screen);
+            Assert.Contains(AppFixture.Moved("Over 2 uur\n    Patient opnieuw mobiliseren\n    13-12-2026 10:00"), screen);
         }
 
         [Fact]

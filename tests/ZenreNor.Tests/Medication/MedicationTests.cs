@@ -167,7 +167,7 @@ namespace ZenreNor.Tests.Medication
             _app.Do("Approve", "wait 3");
             _app.Home();
 
-            Assert.Contains("Start infusie NaCl 0,9% 500 ml | 13-12-2026 09:00:00", screen);
+            Assert.Contains(AppFixture.Moved("Start infusie NaCl 0,9% 500 ml | 13-12-2026 09:00:00"), screen);
             Assert.True(approval.ResultObject.IsApproved);
         }
 
@@ -203,7 +203,7 @@ namespace ZenreNor.Tests.Medication
             _app.Do("OK", "wait 10 Infusies");
             _app.Home();
 
-            Assert.Equal(new System.DateTime(2026, 12, 13, 10, 0, 0), move.CurrentObject["ToedienDatumTijd"].Value);
+            Assert.Equal(AppFixture.Day(2026, 12, 13, 10, 0), move.CurrentObject["ToedienDatumTijd"].Value);
         }
 
         [Fact]

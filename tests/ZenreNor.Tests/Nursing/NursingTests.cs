@@ -83,9 +83,9 @@ namespace ZenreNor.Tests.Nursing
             _app.Run("GoalReports/GetGoalReportView");
             string goals = _app.Do("wait 15 Patient valt niet", "...", "wait 15 Huid intact");
 
-            Assert.Contains("Huid intact | Decubitus | 01-11-2026 | 30-11-2026", goals);
-            string goal = _app.Do(Regex.Match(goals, @"Huid intact.*\n\s*\[(\d+)\] >").Groups[1].Value, "wait 15 30-11-2026");
-            Assert.Matches(@"Huid intact\s+Decubitus\s+30-11-2026", goal);
+            Assert.Contains(AppFixture.Moved("Huid intact | Decubitus | 01-11-2026 | 30-11-2026"), goals);
+            string goal = _app.Do(Regex.Match(goals, @"Huid intact.*\n\s*\[(\d+)\] >").Groups[1].Value, AppFixture.Moved("wait 15 30-11-2026"));
+            Assert.Matches(AppFixture.Moved(@"Huid intact\s+Decubitus\s+30-11-2026"), goal);
         }
 
         [Fact]

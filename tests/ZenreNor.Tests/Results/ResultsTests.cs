@@ -28,7 +28,7 @@ namespace ZenreNor.Tests.Results
             _app.Open<PatientResultsOverviewViewModel>("Results/GetPatientResultsOverviewView", patient);
             var screen = _app.Do("wait 15 Huidbiopt");
 
-            Assert.Matches(@"Microbiology\s+\[\d+\] Bloedkweek \| 01-12-2026\s+\[\d+\] Urinekweek \| 05-12-2026\s+Pathology\s+\[\d+\] Huidbiopt \| 20-11-2026", screen);
+            Assert.Matches(AppFixture.Moved(@"Microbiology\s+\[\d+\] Bloedkweek \| 01-12-2026\s+\[\d+\] Urinekweek \| 05-12-2026\s+Pathology\s+\[\d+\] Huidbiopt \| 20-11-2026"), screen);
             var item = Regex.Match(screen, @"\[(\d+)\] Bloedkweek").Groups[1].Value;
             Assert.Contains("B-1001", _app.Do(item, "wait 10 B-1001"));
         }
