@@ -104,6 +104,9 @@ namespace ZenreNor.Server
 
         /// <summary>"stores": the record's object is kept as if posted, so that it comes back in later answers of its class.</summary>
         public bool Stores { get; set; }
+
+        /// <summary>"stores" given as an object: that object is kept as if posted, whatever the call answers (a write that returns no object).</summary>
+        public JsonElement? Kept { get; set; }
     }
 
     /// <summary>
@@ -188,7 +191,8 @@ namespace ZenreNor.Server
                         View = Str(r, "view"),
                         Result = r.TryGetProperty("result", out var result) ? result : (JsonElement?)null,
                         Deletes = r.TryGetProperty("deletes", out var deletes) && deletes.ValueKind == JsonValueKind.True,
-                        Stores = r.TryGetProperty("stores", out var stores) && stores.ValueKind == JsonValueKind.True
+                        Stores = r.TryGetProperty("stores", out var stores) && stores.ValueKind == JsonValueKind.True,
+                        Kept = stores.ValueKind == JsonValueKind.Object ? stores : (JsonElement?)null
                     };
                     if (r.TryGetProperty("match", out var match))
                     {
@@ -350,6 +354,11 @@ namespace ZenreNor.Server
             if (record?.Deletes == true)
             {
                 _deleted.AddRange(request.Arguments.Values.OfType<HiXObjectReference>().Where(r => !r.IsVoid).Select(r => r.ClassId + "|" + string.Join(",", r.ObjectIds)));
+            }
+
+            if (posted == null && record?.Kept != null)
+            {
+                posted = Keep(Objects(WithValues(record.Kept.Value, values).Value, null)[0], session);
             }
 
             if (recordResult != null && !IsExchange(returnType))

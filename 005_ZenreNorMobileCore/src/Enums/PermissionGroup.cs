@@ -19,7 +19,11 @@ namespace ZenreNor.Mobile.Core.Enums {
         MicrophoneAccess,
         Bluetooth,
         Camera,
-        CameraGroup,
+
+        /// <summary>
+        /// The same as <see cref="Camera"/> (the camera service's name for it).
+        /// </summary>
+        CameraGroup = Camera,
         Location,
         Microphone,
     }

@@ -26,7 +26,7 @@ namespace ZenreNor.Launcher
     public static class Program
     {
         private const string Help = "commands: N or exact text = tap it | type N TEXT = type into field N | enter N = the keyboard's "
-            + "enter key in field N | back | home | open | pick PATH (answers a file picker) | wait [SECONDS] [TEXT] | help | quit";
+            + "enter key in field N | back | home | open | pick PATH (answers a file picker) | camera PATH|off (what the device's camera sees) | wait [SECONDS] [TEXT] | help | quit";
 
         private static readonly List<Activity> Stack = new List<Activity>();
         private static readonly Dictionary<Activity, State> States = new Dictionary<Activity, State>();
@@ -314,6 +314,7 @@ namespace ZenreNor.Launcher
                 case "home": Home(); break;
                 case "open": _background = false; if (Stack.Count == 0) Launch(); break;
                 case "pick": done = Pick(line.Substring(4).Trim()); break;
+                case "camera": done = Camera(line.Substring(6).Trim()); break;
                 case "type" when parts.Length > 1: done = Screen.Type(key, parts.ElementAtOrDefault(2) ?? string.Empty); break;
                 case "enter" when parts.Length == 2: done = Screen.Enter(key); break;
                 default: done = Screen.Tap(line); break;
@@ -524,6 +525,19 @@ namespace ZenreNor.Launcher
             }
 
             Answer(caller, code, Result.Ok, new Intent((string)null).SetData(Android.Net.Uri.Parse(new Uri(Path.GetFullPath(path)).AbsoluteUri)));
+            return true;
+        }
+
+        /// <summary>Points the device's camera at a picture file (the device has a camera from then on), or "off" takes it away.</summary>
+        private static bool Camera(string path)
+        {
+            if (path != "off" && !File.Exists(path))
+            {
+                Console.WriteLine("[no such file: " + path + "]");
+                return false;
+            }
+
+            Android.Hardware.DeviceCamera.Sees(path == "off" ? null : path);
             return true;
         }
 

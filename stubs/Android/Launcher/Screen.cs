@@ -28,6 +28,7 @@ namespace ZenreNor.Launcher
     {
         private const int MaxItems = 50;
         private readonly StringBuilder _text = new StringBuilder();
+        private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<View, object> Cameras = new System.Runtime.CompilerServices.ConditionalWeakTable<View, object>();
         private readonly Dictionary<ItemsView, Dictionary<object, View>> _itemViews = new Dictionary<ItemsView, Dictionary<object, View>>();
         private List<Target> _targets = new List<Target>();
         private List<Target> _building;
@@ -274,6 +275,20 @@ namespace ZenreNor.Launcher
                     return;
                 case WebView web:
                     Line(depth, "[web page " + ((web.Source as UrlWebViewSource)?.Url ?? (web.Source as HtmlWebViewSource)?.BaseUrl ?? "(html)") + "]");
+                    return;
+                case ZenreNor.Mobile.Core.XF.Presentation.Controls.CameraPreview camera:
+                    // The device's camera answers the preview's photo requests (the renderer's part on a phone).
+                    if (!Cameras.TryGetValue(camera, out _))
+                    {
+                        Cameras.Add(camera, null);
+                        camera.TakePhotoEvent += (s, e) =>
+                        {
+                            var photo = Android.Hardware.DeviceCamera.TakePhoto();
+                            Device.BeginInvokeOnMainThread(() => camera.SetPhotoResult(new ZenreNor.Mobile.Core.Models.PhotoResult(photo, 0, photo.Length > 0)));
+                        };
+                    }
+
+                    Line(depth, Android.Hardware.DeviceCamera.IsPresent ? "[camera preview: sees camera.jpg]" : "[camera preview: no camera]");
                     return;
                 case ZXingScannerView scanner:
                     Add(depth, "barcode scanner (type N [FORMAT:]CODE)", null, scanner.IsEnabled, null, text => Set(scanner, ZXingScannerView.ResultProperty, Barcode(text)));

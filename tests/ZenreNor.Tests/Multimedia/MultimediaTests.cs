@@ -169,5 +169,51 @@ namespace ZenreNor.Tests.Multimedia
             Assert.Contains("Photos: 0", _app.Do("Delete", "wait 10 Photos: 0"));
             System.IO.File.Delete(image);
         }
+
+        /// <summary>The documents as a refresh (past the read cache) reads them from the stand-in.</summary>
+        private string DocumentsRead()
+        {
+            var documents = (ISupportsRefresh)_app.Run("Multimedia/GetDocumentsView", Patient, null);
+            _app.Do("wait 15 Verwijsbrief (button)");
+            _app.OnLoop(async () => { await documents.RefreshAsync(); return 0; });
+            return _app.Do("wait 15 Verwijsbrief (button)");
+        }
+
+        /// <summary>Runs the work with the device's camera seeing a picture (the launcher's camera command), then takes the camera away.</summary>
+        private void WithCamera(Action work)
+        {
+            string image = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllBytes(image, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg=="));
+            _app.Do("camera " + image);
+            try
+            {
+                work();
+            }
+            finally
+            {
+                _app.Do("camera off");
+                System.IO.File.Delete(image);
+            }
+        }
+
+        [Fact]
+        public void WoundPhotoWithACameraTakesAPhotoAndSavesTheDocument() => WithCamera(() =>
+        {
+            _app.Run("Multimedia/TakeWoundPhotoAsync", Patient, null);
+            _app.Do("wait 15 Huidfoto", "2", "wait 10 Take photo");
+            string taken = _app.Do("Take photo", "wait 10 Photos: 1");
+            _app.Do("Done", "wait 10 Save", "type 1 Wond links", "Save", "wait 10 tabs: [1]");
+
+            Assert.Contains("[camera preview: sees camera.jpg]", taken);
+            Assert.Matches(@"Nieuw\n +\[\d+\] Wond links \(button\)", DocumentsRead());
+        });
+
+        [Fact]
+        public void PassportPhotoOfThePatientInfoTakesAPhotoAndSavesIt() => WithCamera(() =>
+        {
+            _app.Do("Jansen, P. | 1000001", "wait 15 Passport photo", "Passport photo", "wait 10 Take photo", "Take photo", "wait 10 Save", "Save", "wait 5");
+
+            Assert.Matches(@"Pasfoto\n +\[\d+\] .+ \(button\)", DocumentsRead());
+        });
     }
 }

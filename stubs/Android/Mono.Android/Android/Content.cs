@@ -862,8 +862,9 @@ namespace Android.Content.PM
     }
 
     /// <summary>
-    /// The installed packages: only the application itself, as its manifest declares it; the device's only hardware
-    /// feature is a microphone (the audio recorder stand-in records silence); no camera, bluetooth or fingerprint reader.
+    /// The installed packages: only the application itself, as its manifest declares it; the device's hardware features
+    /// are a microphone (the audio recorder stand-in records silence) and, while it sees a picture, a camera
+    /// (<see cref="Android.Hardware.DeviceCamera"/>); no bluetooth or fingerprint reader.
     /// </summary>
     public sealed class PackageManager : Java.Lang.Object
     {
@@ -889,8 +890,8 @@ namespace Android.Content.PM
             return new PackageInfo(manifest.VersionName);
         }
 
-        /// <summary>Whether the device has a hardware feature: only the microphone.</summary>
-        public bool HasSystemFeature(string name) => name == FeatureMicrophone;
+        /// <summary>Whether the device has a hardware feature: the microphone, and the camera while it sees a picture.</summary>
+        public bool HasSystemFeature(string name) => name == FeatureMicrophone || (name == FeatureCamera && Android.Hardware.DeviceCamera.IsPresent);
 
         /// <summary>The activity that would handle the intent: one of the application's, named by type; null otherwise.</summary>
         public ResolveInfo ResolveActivity(Intent intent, PackageInfoFlags flags)

@@ -1,6 +1,6 @@
 // Stand-in for Android.Hardware (biometrics, camera2) and Android.Media (image readers) of Mono.Android. The device
-// has no camera and no biometric sensor: the camera list is empty, opening a camera fails, and a biometric prompt
-// answers "no hardware".
+// has no camera2 camera and no biometric sensor: the camera list is empty, opening a camera fails, and a biometric prompt
+// answers "no hardware" (the device's camera, when it has one, is DeviceCamera in Camera.cs).
 using System;
 using System.Collections.Generic;
 using Android.Content;
