@@ -127,6 +127,18 @@ namespace ZenreNor.Tests.Multimedia
         }
 
         [Fact]
+        public void SingleDicomRegionShowsTheStudyAsJpeg()
+        {
+            Documents();
+            _app.Do("CT thorax", "wait 3");
+            var study = ((DocumentDicomViewModel)Shown()).CurrentObject;
+            var region = _app.Run("Multimedia/GetSingleDicomRegionView", study, Patient);
+            _app.Do("wait 15 [image]", "wait 2");
+
+            Assert.NotNull(region.GetType().GetProperty("Image").GetValue(region));
+        }
+
+        [Fact]
         public void MoreAddsTheGroupsRemainingDocuments()
         {
             Documents();
