@@ -133,6 +133,17 @@ namespace ZenreNor.Mobile.Modules.Multimedia.ViewModels
             return retVal;
         }
 
+        /// <summary>
+        /// Saves the drawn signature as an annotation; its reference is the commit result.
+        /// </summary>
+        protected override async Task CommitAsync(Core.CommitViewModelEventArgs e)
+        {
+            DdrAnnotationResult = await AddSignatureAnnotation(GetCurrentAnnotation());
+            await base.CommitAsync(e);
+        }
+
+        protected override object DetermineCommitResult() => DdrAnnotationResult?.ObjectId;
+
         public Annotation GetCurrentAnnotation()
         {
             return ProvideAnnotation();

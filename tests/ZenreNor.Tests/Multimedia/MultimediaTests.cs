@@ -139,6 +139,17 @@ namespace ZenreNor.Tests.Multimedia
         }
 
         [Fact]
+        public void SignatureDrawnOnTheSurfaceIsSavedAsAnAnnotation()
+        {
+            Task<ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference> signing = null;
+            _app.OnLoop(() => Task.FromResult(signing = ZenreNor.MacAllan.ActionLink.ExecuteAsync<ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference>("Multimedia/GetSignatureAsync")));
+            _app.Do("wait 15 (SignatureSurface)", "(SignatureSurface)", "Save");
+
+            Assert.True(signing.Wait(10000));
+            Assert.Equal("ANN-1", signing.Result?.ObjectIds[0]);
+        }
+
+        [Fact]
         public void MoreAddsTheGroupsRemainingDocuments()
         {
             Documents();

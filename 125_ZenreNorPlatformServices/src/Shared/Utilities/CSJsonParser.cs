@@ -2466,6 +2466,10 @@ namespace ZenreNor.PlatformServices.Shared.Utilities
                 {
                     return reader.GetUInt32Value();
                 }
+                else if (expectedValueType == typeof(byte))
+                {
+                    return (byte)reader.GetInt32Value();
+                }
                 else if (expectedValueType == typeof(long))
                 {
                     return reader.GetInt64Value();

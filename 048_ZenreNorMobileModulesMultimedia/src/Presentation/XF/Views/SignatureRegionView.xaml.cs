@@ -18,5 +18,18 @@ namespace ZenreNor.Mobile.Modules.Multimedia.Presentation.XF.Views
         {
             InitializeComponent();
         }
+
+        /// <summary>
+        /// Hands the drawing surface to the view model, which draws on it and wipes it.
+        /// </summary>
+        protected override void OnBindingContextChanged()
+        {
+            base.OnBindingContextChanged();
+            if (BindingContext is ViewModels.SignatureViewModel viewModel)
+            {
+                viewModel.Renderer = Surface;
+                viewModel.ClearAnnotationAction = Surface.Clear;
+            }
+        }
     }
 }
