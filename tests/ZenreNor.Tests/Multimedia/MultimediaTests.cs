@@ -150,6 +150,28 @@ namespace ZenreNor.Tests.Multimedia
         }
 
         [Fact]
+        public void MetaDataShowActionOpensTheStudysData()
+        {
+            Documents();
+            _app.Do("CT thorax", "wait 3");
+            var study = ((DocumentDicomViewModel)Shown()).CurrentObject;
+            _app.Run("Multimedia/GetMetaDataDocument", study, Patient, System.Drawing.Color.White);
+            _app.Do("wait 3");
+
+            Assert.Same(study, Assert.IsType<MetaDataDocumentViewModel>(Shown()).CurrentObject);
+        }
+
+        [Fact]
+        public void ZoomScrollShowActionOpensTheImage()
+        {
+            var image = new ZenreNor.PlatformServices.Shared.Protocol.HiXImageValue(Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg=="));
+            _app.Run("Multimedia/GetSingleImageZoomScroll", image, System.Drawing.Color.Black);
+            _app.Do("wait 3");
+
+            Assert.Same(image, Assert.IsType<SingleImageZoomScrollViewModel>(Shown()).ImageValue);
+        }
+
+        [Fact]
         public void MoreAddsTheGroupsRemainingDocuments()
         {
             Documents();
