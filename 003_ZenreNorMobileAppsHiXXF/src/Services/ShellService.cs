@@ -511,6 +511,13 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
                                 });
                     },
                 "Order/GetWoundOrdersView");
+            actions.Add(
+                a =>
+                    {
+                        a.SetLinkParameters(patientContainer);
+                        a.SetCondition(() => RepositoryService.GetRepository<IEventsRepository>().IsEventsAvailable());
+                    },
+                "Events/OverviewView");
             return actions;
         }
 

@@ -47,6 +47,16 @@ namespace ZenreNor.Tests.Lab
         }
 
         [Fact]
+        public void ShowPatientLabOverviewShowsTheExaminations()
+        {
+            _app.SelectPatient("1000002");
+            var patient = _app.OnLoop(async () => (await ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IPatientRepository>().PatientsByNumberServiceCaller("1000002").ExecuteAsync()).Result.Single());
+            _app.Run("Lab/ShowPatientLabOverview", patient, null);
+
+            Assert.Contains("Hemoglobine", _app.Do("wait 15 Leukocyten"));
+        }
+
+        [Fact]
         public void ResultViewShowsTheTappedResult()
         {
             var cell = Overview().LabRows.Single().Last().Results.First();

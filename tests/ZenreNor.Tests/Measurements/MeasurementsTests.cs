@@ -144,6 +144,8 @@ namespace ZenreNor.Tests.Measurements
             string volume = Regex.Match(_app.Do("Drain", "wait 15 Volume"), @"\[(\d+)\] entry: ""0""").Groups[1].Value;
 
             Assert.Contains("Draincontrole", _app.Do($"type {volume} 150", "Save", "wait 15 Draincontrole"));
+            _app.Home();
+            Assert.Contains("Drain\n      Volume: 150", Open("Volume", "FluidLoss/ShowDetailsTab", new HiXObjectReference("METINGEN_FLUIDOUT", "FO2")));
         }
 
         [Fact]
@@ -187,6 +189,86 @@ namespace ZenreNor.Tests.Measurements
             _app.Home();
             Patient("1000001");
             Assert.Contains("[6] Perifeer infuus links\n  [7] Blaaskatheter", Open("Blaaskatheter", "SessionInsertedMaterials/RegionOverview", true));
+        }
+
+        [Fact]
+        public void PatientMoreListOpensTheDaysEventsAndAnEventsDetails()
+        {
+            _app.SelectPatient("1000001");
+            _app.Do("5", "wait 15 Output registrations", "Output registrations", "wait 15 Wondverzorging");
+
+            Assert.Contains("Patient opnieuw mobiliseren", _app.Do("Mobilisatie", "wait 15 mobiliseren"));
+        }
+
+        /// <summary>Opens the patient's tabular overview and refreshes it past the app's read cache (pull to refresh); returns the screen.</summary>
+        private string RefreshedOverview(string id)
+        {
+            var overview = _app.Run("Measurements/TabularOverview", Patient(id));
+            _app.Do("wait 15 Temperatuur");
+            _app.OnLoop(async () => { await ((ISupportsRefresh)overview).RefreshAsync(); return 0; });
+            return _app.Do("wait 15 38,0");
+        }
+
+        [Fact]
+        public void AddedMeasurementShowsInTheTabularOverview()
+        {
+            Open("Temperatuur", "Measurements/Add", new HiXObjectReference("METINGEN_PARSJABL", "VIT"), "PAT", Patient("1000002"));
+            _app.Do("type 7 38,0", "Save", "wait 3");
+
+            Assert.Matches(AppFixture.Moved("13-12-2026 09:00") + @"\s+Temperatuur\s+\[\d+\] 38,0", RefreshedOverview("1000002"));
+        }
+
+        [Fact]
+        public void EditingAValueOfTheOverviewSavesTheChangedValue()
+        {
+            _app.SelectPatient("1000002");
+            string entry = Regex.Match(_app.Do("5", "wait 15 Measurements"), @"\[(\d+)\] Measurements").Groups[1].Value;
+            string field = Regex.Match(_app.Do(entry, "wait 15 36,8", "36,8", "wait 15 Edit measurement"), @"\[(\d+)\] entry: ""36,8""").Groups[1].Value;
+            _app.Do($"type {field} 38,0", "Save", "wait 3");
+
+            Assert.Matches(AppFixture.Moved("12-12-2026 10:00") + @"\s+Temperatuur\s+\[\d+\] 38,0", RefreshedOverview("1000002"));
+        }
+
+        [Fact]
+        public void AddViewEditViewAndTabularOverviewOpenTheirScreens()
+        {
+            Assert.Contains("Add measurement - Vitale functies", Open("Temperatuur", "Measurements/AddView", new HiXObjectReference("METINGEN_PARSJABL", "VIT"), "PAT", Patient("1000001")));
+            _app.Home();
+            Assert.Contains("Edit measurement - Vitale functies", Open("37,2", "Measurements/EditView", new HiXObjectReference("METINGEN_METINGEN", "M1"), Patient("1000001")));
+            _app.Home();
+            Assert.Contains("37,2", Open("37,2", "Measurements/TabularOverview", Patient("1000001")));
+        }
+
+        [Theory]
+        [InlineData("Actions/ActionView", "METINGEN_SESSACTI", "AC1", "Patient opnieuw mobiliseren")]
+        [InlineData("Events/EventDetailsTabView", "METINGEN_EVENTS", "E1", "07:50")]
+        [InlineData("FluidAdministration/DetailsTabView", "METINGEN_FLUIDIN", "FI1", "Natriumchloride")]
+        [InlineData("FluidLoss/DetailsTabView", "METINGEN_FLUIDOUT", "FO1", "Helder")]
+        [InlineData("ActiveInsertedMaterialsWidget/CollectionWidget", "PATIENT_PATIENT", "1000001", "Blaaskatheter")]
+        public void ViewActionsOpenWhatTheirShowActionsOpen(string link, string classId, string id, string text)
+        {
+            Patient("1000001");
+            Assert.Contains(text, Open(text, link, new HiXObjectReference(classId, id)));
+        }
+
+        /// <summary>The screens of a details tab (an event, a fluid registration) open on their own with the tab's model.</summary>
+        [Theory]
+        [InlineData("Events/Show", "METINGEN_EVENTS", "E1", "EventModel", "Events/EventView", "Mobilisatie")]
+        [InlineData("Events/Show", "METINGEN_EVENTS", "E1", "EventModel", "Events/Event", "Mobilisatie")]
+        [InlineData("Events/Show", "METINGEN_EVENTS", "E1", "EventModel", "Events/EventIntervalsView", "07:50")]
+        [InlineData("Events/Show", "METINGEN_EVENTS", "E1", "EventModel", "Events/EventIntervals", "07:50")]
+        [InlineData("FluidAdministration/ShowDetailsTab", "METINGEN_FLUIDIN", "FI1", "SessionFluidAdministration", "FluidAdministration/DetailsView", "Natriumchloride")]
+        [InlineData("FluidAdministration/ShowDetailsTab", "METINGEN_FLUIDIN", "FI1", "SessionFluidAdministration", "FluidAdministration/ShowDetails", "Natriumchloride")]
+        [InlineData("FluidLoss/ShowDetailsTab", "METINGEN_FLUIDOUT", "FO1", "SessionFluidLoss", "FluidLoss/DetailsView", "Helder")]
+        [InlineData("FluidLoss/ShowDetailsTab", "METINGEN_FLUIDOUT", "FO1", "SessionFluidLoss", "FluidLoss/ShowDetails", "Helder")]
+        public void TabScreensOpenWithTheTabsModel(string tabLink, string classId, string id, string property, string link, string text)
+        {
+            var tab = _app.Run(tabLink, new HiXObjectReference(classId, id));
+            _app.Do("wait 15 " + text);
+            var model = tab.GetType().GetProperty(property).GetValue(tab);
+            _app.Home();
+
+            Assert.Contains(text, Open(text, link, model));
         }
     }
 }
