@@ -379,7 +379,7 @@ namespace ZenreNor.Server
             if (returnType == typeof(ExchangeObject) || typeof(IExchangeObjectHolder).IsAssignableFrom(returnType))
             {
                 var ids = request.Arguments.Values.OfType<HiXObjectReference>().Where(r => !r.IsVoid && (classId == null || r.ClassId == classId)).Select(r => string.Join(",", r.ObjectIds)).ToList();
-                var all = WithPosted(objects ?? new List<ObjectSpec>(), classId, session);
+                var all = WithPosted(objects ?? new List<ObjectSpec>(), classId, session, ids);
                 var found = all.FirstOrDefault(o => ids.Contains(o.Id)) ?? (objects?.Count > 0 ? all.FirstOrDefault() : posted);
                 var result = found == null ? null : AsRecordSays(BuildObject(found), record);
                 return returnType == typeof(ExchangeObject) ? result : WithStatus(returnType, result, recordResult);
@@ -743,11 +743,16 @@ namespace ZenreNor.Server
             }
         }
 
-        /// <summary>The objects with the posted objects of their class laid over them (same id) or added, less the deleted ones.</summary>
-        private List<ObjectSpec> WithPosted(List<ObjectSpec> objects, string classId, TokenSession session)
+        /// <summary>
+        /// The objects with the posted objects of their class laid over them (same id) or added, less the deleted ones. A call
+        /// without a patient that names objects by id (ids) sees them as posted for any patient.
+        /// </summary>
+        private List<ObjectSpec> WithPosted(List<ObjectSpec> objects, string classId, TokenSession session, List<string> ids = null)
         {
             var result = objects.Where(o => !_deleted.Contains((o.ClassId ?? classId) + "|" + o.Id)).ToList();
-            foreach (var posted in _posted.Where(p => p.Object.ClassId == classId && (p.PatientId == null || p.PatientId == session?.PatientId) && !_deleted.Contains(classId + "|" + p.Object.Id)).Select(p => p.Object))
+            foreach (var posted in _posted.Where(p => p.Object.ClassId == classId && (p.PatientId == null || p.PatientId == session?.PatientId
+                                                                                      || session?.PatientId == null && ids?.Contains(p.Object.Id) == true)
+                                                      && !_deleted.Contains(classId + "|" + p.Object.Id)).Select(p => p.Object))
             {
                 int index = result.FindIndex(o => o.Id == posted.Id);
                 if (index >= 0)

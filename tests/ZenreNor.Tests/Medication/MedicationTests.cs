@@ -92,8 +92,11 @@ namespace ZenreNor.Tests.Medication
             });
             _app.OnLoop(() => Task.FromResult(stop.SelectedDateDefinition = stop.DefaultDateDefinition));
             _app.Do("Stop", "wait 15 Clinic");
+            _app.Run("Prescription/GetAndShowPrescription", Patient(), new HiXObjectReference("MEDICAT_RECDEEL", "RX1"));
+            var reread = (PrescriptionViewModel)Current("Dubbelmedicatie");
             _app.Home();
 
+            Assert.Equal("Gestopt", reread.CurrentObject["StatusVirtueel"].DisplayValue);
             Assert.True(fixedMoment);
             Assert.Equal((false, "Na de laatste toediening"), policy);
             Assert.Equal("Gestopt", ((ZenreNor.Mobile.Core.Data.ObjectModel)stop.CurrentObject)["StatusVirtueel"].DisplayValue);
@@ -111,7 +114,11 @@ namespace ZenreNor.Tests.Medication
             var handled = confirm.CurrentObject.Warnings.Single().InputDispatchText;
             var done = _app.Do("wait 5", "Prescribe", "wait 3");
             _app.Home();
+            _app.Run("Prescription/GetAndShowPrescription", patient, new HiXObjectReference("MEDICAT_RECDEEL", "RX5"));
+            var saved = _app.Do("wait 15 Ibuprofen 400 mg tablet");
+            _app.Home();
 
+            Assert.Contains("Actief", saved);
             Assert.Contains("Handle the required warnings first.", refused);
             Assert.Equal("Bewust voorgeschreven", handled);
             Assert.DoesNotContain("Interactie", done);
@@ -135,6 +142,56 @@ namespace ZenreNor.Tests.Medication
             Assert.Equal(2.0, administration.CurrentObject.Amount);
             Assert.True(canAdminister);
             Assert.False(canUndo);
+        }
+
+        [Fact]
+        public void AdministeringWithAnEditedDosageIsKept()
+        {
+            _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
+            _app.Do("wait 15 14:00", "14:00", "wait 10 Notes", "Edit dosage", "wait 10 Dosage", "type 1 3", "OK", "wait 10 Amount: 3");
+            _app.Do("Administer", "wait 10 Administer without scan", "Administer without scan", "wait 10 Infusies", "14:00");
+            var reread = (AdministrationViewModel)Current("Notes");
+            _app.Home();
+
+            Assert.True(reread.CurrentObject.IsAdministered);
+            Assert.Equal(3.0, reread.CurrentObject.Amount);
+        }
+
+        [Fact]
+        public void ANotePickedFromTheMotivationsIsKept()
+        {
+            _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
+            _app.Do("wait 15 14:00", "08:00", "wait 10 Notes", "Add note", "wait 10 Patient nuchter", "Patient nuchter", "wait 10 Notes", "X", "wait 10 Infusies");
+            var reread = _app.Do("08:00", "wait 10 Patient nuchter");
+            _app.Home();
+
+            Assert.Contains("Patient nuchter\n        AVRIES", reread);
+        }
+
+        [Fact]
+        public void TheShowActionsOpenTheirScreens()
+        {
+            var patient = Patient();
+            var shown = new[]
+            {
+                ("Prescription/ShowPrescriptions", new object[] { patient, null }, "Omeprazol"),
+                ("Prescription/ShowActivePrescriptionsRegion", new object[] { patient }, "Metoprolol"),
+                ("Prescription/ShowPlannedPrescriptionsRegion", new object[] { patient }, "Amoxicilline"),
+                ("Prescription/ShowStoppedCompletedPrescriptionsRegion", new object[] { patient }, "Omeprazol"),
+                ("Prescription/ShowActualPrescriptionsWidget", new object[] { new HiXObjectReference("PATIENT_PATIENT", "1000001") }, "Amoxicilline"),
+                ("Prescription/ShowPrescriptionTemplates", new object[0], "Morfine"),
+                ("Administration/ShowAdministrations", new object[0], "Infusies"),
+                ("AdministerAction/ShowObject", new object[] { new HiXObjectReference("MEDICAT_INFADMACT", "AA1") }, "Start infusie NaCl"),
+            };
+            var screens = shown.Select(show =>
+            {
+                _app.Run(show.Item1, show.Item2);
+                var screen = _app.Do("wait 15 " + show.Item3);
+                _app.Home();
+                return screen;
+            }).ToList();
+
+            Assert.All(shown.Zip(screens), show => Assert.Contains(show.First.Item3, show.Second));
         }
 
         private AdministerAction InfusionAction() => _app.OnLoop(async () =>
@@ -200,10 +257,12 @@ namespace ZenreNor.Tests.Medication
             _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
             _app.Do("wait 15 14:00", "08:00", "wait 10 Notes", "Move");
             var move = (MoveAdministrationViewModel)Current("Note");
-            _app.Do("OK", "wait 10 Infusies");
+            _app.Do("OK", "wait 10 Infusies", "08:00");
+            var reread = (AdministrationViewModel)Current("Notes");
             _app.Home();
 
             Assert.Equal(AppFixture.Day(2026, 12, 13, 10, 0), move.CurrentObject["ToedienDatumTijd"].Value);
+            Assert.Equal(AppFixture.Day(2026, 12, 13, 10, 0), reread.CurrentObject["ToedienDatumTijd"].Value);
         }
 
         [Fact]
