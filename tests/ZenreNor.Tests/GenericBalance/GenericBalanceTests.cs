@@ -53,6 +53,16 @@ namespace ZenreNor.Tests.GenericBalance
         }
 
         [Fact]
+        public void AnItemOpensItsSourceTheInfusionAction()
+        {
+            Balance("Balance/GetBalanceView", 4);
+            string screen = _app.Do("In", "wait 10 NaCl", "NaCl 0,9% | 1000 ml", "wait 15 Start infusie");
+            _app.Home();
+
+            Assert.Contains("Start infusie NaCl 0,9% 500 ml", screen);
+        }
+
+        [Fact]
         public void ComponentViewListsTheGroupsItIsGiven()
         {
             var balance = Balance("Balance/GetBalanceView", 4);

@@ -78,6 +78,19 @@ namespace ZenreNor.Tests.Medication
         }
 
         [Fact]
+        public void ADeletedPrescriptionIsGoneOnTheNextRead()
+        {
+            var diclofenac = new HiXObjectReference("MEDICAT_RECDEEL", "RX6");
+            _app.Run("Prescription/GetAndShowPrescription", Patient(), diclofenac);
+            _app.Do("wait 15 Diclofenac", "Delete", "wait 10 Delete this prescription?", "Yes", "wait 10 Clinic");
+            _app.Run("Prescription/GetAndShowPrescription", Patient(), diclofenac);
+            var reread = _app.Do("wait 10 could not be loaded");
+            _app.Home();
+
+            Assert.Contains("The prescription could not be loaded.", reread);
+        }
+
+        [Fact]
         public void StopViewOffersTheStopMomentsAndStopsAtTheFixedMoment()
         {
             _app.Run("Prescription/GetAndShowPrescription", Patient(), new HiXObjectReference("MEDICAT_RECDEEL", "RX1"));
@@ -181,7 +194,6 @@ namespace ZenreNor.Tests.Medication
                 ("Prescription/ShowActualPrescriptionsWidget", new object[] { new HiXObjectReference("PATIENT_PATIENT", "1000001") }, "Amoxicilline"),
                 ("Prescription/ShowPrescriptionTemplates", new object[0], "Morfine"),
                 ("Administration/ShowAdministrations", new object[0], "Infusies"),
-                ("AdministerAction/ShowObject", new object[] { new HiXObjectReference("MEDICAT_INFADMACT", "AA1") }, "Start infusie NaCl"),
             };
             var screens = shown.Select(show =>
             {
@@ -270,10 +282,12 @@ namespace ZenreNor.Tests.Medication
         {
             _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
             _app.Do("wait 15 Infusies", "Scan", "wait 10 Barcode");
+            var unknown = _app.Do("type 1 XYZ-1", "OK", "wait 10 not recognised");
             var approval = _app.Do("type 1 ADBCRADM1", "OK", "wait 10 Approve");
             var approved = _app.Do("Approve", "wait 5");
             _app.Home();
 
+            Assert.Contains("The barcode was not recognised.", unknown);
             Assert.Contains("Amount | 1", approval);
             Assert.DoesNotContain("Approve", approved);
         }
