@@ -104,6 +104,9 @@ namespace ZenreNor.Server
 
         /// <summary>"stores": the record's object is kept as if posted, so that it comes back in later answers of its class.</summary>
         public bool Stores { get; set; }
+
+        /// <summary>"stores": {object}: the object kept for a call whose answer is no exchange object.</summary>
+        public JsonElement? Kept { get; set; }
     }
 
     /// <summary>
@@ -188,7 +191,8 @@ namespace ZenreNor.Server
                         View = Str(r, "view"),
                         Result = r.TryGetProperty("result", out var result) ? result : (JsonElement?)null,
                         Deletes = r.TryGetProperty("deletes", out var deletes) && deletes.ValueKind == JsonValueKind.True,
-                        Stores = r.TryGetProperty("stores", out var stores) && stores.ValueKind == JsonValueKind.True
+                        Stores = r.TryGetProperty("stores", out var stores) && stores.ValueKind == JsonValueKind.True,
+                        Kept = stores.ValueKind == JsonValueKind.Object ? stores : (JsonElement?)null
                     };
                     if (r.TryGetProperty("match", out var match))
                     {
@@ -354,6 +358,11 @@ namespace ZenreNor.Server
 
             if (recordResult != null && !IsExchange(returnType))
             {
+                if (record.Kept != null)
+                {
+                    Keep(WithClass(ToObject(WithValues(record.Kept.Value, values).Value, classId), classId), session);
+                }
+
                 Console.WriteLine("  " + session + ": record " + record.Number);
                 return new CSDefaultJsonSerializer().Deserialize(Exchanged(recordResult.Value), returnType);
             }
@@ -736,7 +745,7 @@ namespace ZenreNor.Server
         /// <summary>The record's result with each "$name" in its strings replaced by the call's value of that name.</summary>
         private static JsonElement? WithValues(JsonElement result, Dictionary<string, string> values)
         {
-            string json = Regex.Replace(result.GetRawText(), @"\$(\w+)(?![\w""]*\s*:)", m => values.TryGetValue(m.Groups[1].Value, out var value) ? JsonSerializer.Serialize(value ?? "").Trim('"') : m.Value);
+            string json = Regex.Replace(result.GetRawText(), @"\$(\w+(?:\.\w+)*)(?![\w""]*\s*:)", m => values.TryGetValue(m.Groups[1].Value, out var value) ? JsonSerializer.Serialize(value ?? "").Trim('"') : m.Value);
             using (var document = JsonDocument.Parse(json))
             {
                 return document.RootElement.Clone();

@@ -31,9 +31,11 @@ namespace ZenreNor.Tests.Workflow
         {
             _app = app;
             _app.SelectPatient("1000001");
-            _patient = _app.OnLoop(async () => (IPatientInfo)(await ServiceLocator.Default.GetService<IRepositoryService>()
-                .GetRepository<IPatientRepository>().PatientsByNumberServiceCaller("1000001").ExecuteAsync()).Result.Single());
+            _patient = Patient("1000001");
         }
+
+        private IPatientInfo Patient(string id) => _app.OnLoop(async () => (IPatientInfo)(await ServiceLocator.Default.GetService<IRepositoryService>()
+            .GetRepository<IPatientRepository>().PatientsByNumberServiceCaller(id).ExecuteAsync()).Result.Single());
 
         public void Dispose() => _app.Home();
 
@@ -142,6 +144,19 @@ namespace ZenreNor.Tests.Workflow
         {
             _app.Run("Order/TryPlaceLegacyOrderAsync", Definition(), _patient);
             Assert.Contains("WORKFLOWORDER_ERROR_DEFINITION_NOT_AVAILABLE", _app.Do("wait 15 DEFINITION_NOT_AVAILABLE"));
+        }
+
+        [Fact]
+        public void LegacyPlacingShowsTheStepsNoteAndFieldsAsksForTheNoteThenPostsIt()
+        {
+            _app.SelectPatient("1000002");
+            _app.Run("Order/TryPlaceLegacyOrderAsync", Definition(), Patient("1000002"));
+            Assert.Contains("Wondcontrole na operatie", _app.Do("wait 15 Wondcontrole na operatie"));
+            Assert.Contains("Empty text not allowed", _app.Do("Save", "wait 5 Empty text"));
+            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor").Groups[1].Value + " Nuchter komen", "wait 5", "Save", "wait 5");
+
+            _app.Run("Note/GetNoteView", new HiXObjectReference("ORDERCOM_NOTITIE", "NOT7"));
+            Assert.Contains("Nuchter komen", _app.Do("wait 15 Nuchter komen"));
         }
     }
 }
