@@ -140,6 +140,19 @@ namespace ZenreNor.Tests.Workflow
         }
 
         [Fact]
+        public void PlacingAnOrderAsksForItsNoteAndSavesItShownOnTheNextRead()
+        {
+            _app.SelectPatient("1000002");
+            _app.Run("Order/TryPlaceOrderAsync", Definition(), Patient("1000002"));
+            _app.Do("wait 15 Notitie bij de order", "Save");
+            Assert.Contains("Empty text not allowed", _app.Do("wait 5 Empty text"));
+            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor").Groups[1].Value + " Graag nuchter", "wait 5", "Save", "wait 15 ORDER_ADDSUCCESFULLMESSAGE");
+
+            _app.Run("Note/GetNoteView", new HiXObjectReference("ORDERCOM_NOTITIE", "NOT8"));
+            Assert.Contains("Graag nuchter", _app.Do("wait 15 Graag nuchter"));
+        }
+
+        [Fact]
         public void LegacyPlacingWithoutANewOrderFromTheServerSaysTheDefinitionIsNotAvailable()
         {
             _app.Run("Order/TryPlaceLegacyOrderAsync", Definition(), _patient);
