@@ -9,6 +9,8 @@ using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Models;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Core.Services.Interface;
+using ZenreNor.Mobile.Modules.DDR.Legacy.ViewModels;
+using ZenreNor.Mobile.Modules.DDR.Legacy.ViewModels.Controls;
 using ZenreNor.Mobile.Modules.Patient.Publics.Repositories;
 using ZenreNor.Mobile.Modules.Workflow.Publics.Models;
 using ZenreNor.Mobile.Modules.Workflow.Publics.Repositories;
@@ -150,6 +152,20 @@ namespace ZenreNor.Tests.Workflow
 
             _app.Run("Note/GetNoteView", new HiXObjectReference("ORDERCOM_NOTITIE", "NOT8"));
             Assert.Contains("Graag nuchter", _app.Do("wait 15 Graag nuchter"));
+        }
+
+        [Fact]
+        public void AQuestionnairesOrderControlOffersItsSimpleOrdersAndTheirSettings()
+        {
+            var answerSet = (AnswerSetViewModel)_app.Run("LegacyAnswerSet/EditAnswerSetAsync", new HiXObjectReference("VRLIJST_LSTOPSLG", "AS9"), true);
+            _app.Do("wait 15 Bloedafname");
+            var control = (OrderBaseControlViewModel)answerSet.AnswerSet.Steps.SelectMany(step => step.Items).Single().ControlViewModel;
+            var orders = (PlaceSimpleOrdersViewModel)control.OrderViewViewModelPair.ViewModel;
+            Assert.Equal(new[] { "Bloedafname" }, orders.SimpleOrderItemWrappers.Select(item => item.Description));
+
+            _app.OnLoop(() => { orders.SimpleOrderItemWrappers.Single().ShowAdvancedSettingsCommand.Execute(null); return System.Threading.Tasks.Task.FromResult(0); });
+            Assert.DoesNotContain("Aanvullende orders", _app.Do("wait 3"));
+            Assert.IsType<EditSimpleOrderItemViewModel>(_app.OnLoop(() => System.Threading.Tasks.Task.FromResult(((Xamarin.Forms.BindableObject)ServiceLocator.Default.GetService<INavigationService>().CurrentView).BindingContext)));
         }
 
         [Fact]

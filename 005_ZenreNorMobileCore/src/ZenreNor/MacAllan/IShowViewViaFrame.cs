@@ -47,7 +47,10 @@ namespace ZenreNor.MacAllan
         Cover,
         ModalNavigation = ModalWithNavigation,
         NavigateForward,
-        New,
+        /// <summary>
+        /// The page is pushed as a new page on the navigation stack: the same as <see cref="Default"/>.
+        /// </summary>
+        New = Default,
         Overview,
         Page,
         Popover = Modal,
