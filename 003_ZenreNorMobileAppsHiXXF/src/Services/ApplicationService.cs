@@ -17,7 +17,7 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
     /// <summary>
     /// Service voor het laden van de applicatie.
     /// </summary>
-    public class ApplicationService : BaseApplicationService, IOfflineApplicationService
+    public class ApplicationService : BaseApplicationService
     {
         #region Constructors
         /// <summary>
@@ -108,14 +108,6 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
         {
             // The default page uses the patient passed in, not the stored Patient property.
             return ActionLink.ExecuteAsync<IViewViewModelPair>("App/PatientView", new object[] { patient });
-        }
-
-        /// <summary>
-        /// Deze app bewaart geen patiëntgegevens offline: er is geen downloadcontext (null), dus er wordt niets gedownload.
-        /// </summary>
-        public Task<ServiceCallContext> CreateDownloadContextForPatientAsync(string patientId)
-        {
-            return Task.FromResult<ServiceCallContext>(null);
         }
 
         #endregion

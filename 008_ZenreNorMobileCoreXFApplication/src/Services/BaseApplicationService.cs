@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 namespace ZenreNor.Mobile.Core.XF.Application.Services
 {
     /// <Inheritdoc />
-    public abstract class BaseApplicationService : IApplicationService
+    public abstract class BaseApplicationService : IOfflineApplicationService
     {
         private ICoreNavigationService CoreNavigationService => ServiceLocator.Default.GetService<ICoreNavigationService>();
         private IShellService ShellService => ServiceLocator.Default.GetService<IShellService>();
@@ -166,7 +166,7 @@ namespace ZenreNor.Mobile.Core.XF.Application.Services
         /// Returns null when the patient id cannot be set, for example a deceased or restricted
         /// patient; callers must check for null.
         /// </summary>
-        protected async Task<Data.ServiceCallContext> CreateDownloadContextForPatientAsync(string patientId)
+        public async Task<Data.ServiceCallContext> CreateDownloadContextForPatientAsync(string patientId)
         {
             Data.ServiceCallContext context = new Data.ServiceCallContext()
             {
