@@ -104,6 +104,9 @@ namespace ZenreNor.Server
 
         /// <summary>"stores": the record's object is kept as if posted, so that it comes back in later answers of its class.</summary>
         public bool Stores { get; set; }
+
+        /// <summary>"stores" as an object: the object that a write answering no exchange object (a data contract) keeps.</summary>
+        public JsonElement? StoresObject { get; set; }
     }
 
     /// <summary>
@@ -188,7 +191,8 @@ namespace ZenreNor.Server
                         View = Str(r, "view"),
                         Result = r.TryGetProperty("result", out var result) ? result : (JsonElement?)null,
                         Deletes = r.TryGetProperty("deletes", out var deletes) && deletes.ValueKind == JsonValueKind.True,
-                        Stores = r.TryGetProperty("stores", out var stores) && stores.ValueKind == JsonValueKind.True
+                        Stores = r.TryGetProperty("stores", out var stores) && stores.ValueKind is JsonValueKind.True or JsonValueKind.Object,
+                        StoresObject = stores.ValueKind == JsonValueKind.Object ? stores.Clone() : null
                     };
                     if (r.TryGetProperty("match", out var match))
                     {
@@ -354,7 +358,12 @@ namespace ZenreNor.Server
 
             if (recordResult != null && !IsExchange(returnType))
             {
-                Console.WriteLine("  " + session + ": record " + record.Number);
+                if (record.StoresObject != null)
+                {
+                    posted = Keep(ToObject(WithValues(record.StoresObject.Value, values).Value, classId), session);
+                }
+
+                Console.WriteLine("  " + session + ": record " + record.Number + (posted != null ? "; stored " + posted.ClassId + " " + posted.Id : ""));
                 return new CSDefaultJsonSerializer().Deserialize(Exchanged(recordResult.Value), returnType);
             }
 

@@ -41,6 +41,7 @@ namespace ZenreNor.Mobile.Modules.Consult.Controllers
         {
             // Refuses to start when a registration with a dossier is not available, showing an
             // alert instead of opening the view.
+            await ConsultRegistrationRepository.Instance.InitializeConsultRegistrationAvailabilityAsync();
             if (!ConsultRegistrationDataHolder.Instance.IsConsultRegistrationWithDossierAvailable)
             {
                 await DisplayAlertMessageAsync(ResourceService.GetResource("Consult", "ConsultRegistrationNotAvailableError"));

@@ -18,7 +18,7 @@ namespace ZenreNor.Tests.Consult
 {
     /// <summary>
     /// The consult jobs on patient 1000001: the consult report (the patient page's first tab), its search history, and the
-    /// registrations CR1 (opens as draft CRD1), CR2 (final) and a new one (NEW1, without a consult type).
+    /// registrations CR1 (opens as draft CRD1), CR2 (final) and new ones (NEW1 without a consult type, NEW2 of access level ACCES2).
     /// </summary>
     [Collection(AppFixture.Collection)]
     public sealed class ConsultTests : IDisposable
@@ -55,6 +55,22 @@ namespace ZenreNor.Tests.Consult
 
         private Task<IConsultRegistration> Registration(HiXObjectReference id) =>
             _app.OnLoop(async () => Task.FromResult((await ConsultRegistrationRepository.Instance.GetRegistrationServiceCaller(id).ExecuteAsync()).Result));
+
+        /// <summary>Picks the setting's lookup value in the registration's settings, which saves it.</summary>
+        private void SaveSetting(ConsultRegistrationViewModel registration, string setting, string id)
+        {
+            var settings = _app.Open<ConsultRegistrationSettingsViewModel>("ConsultRegistration/GetConsultRegistrationSettingsView", registration.ConsultRegistration, false);
+            _app.Do("wait 3");
+            _app.OnLoop(async () =>
+            {
+                var field = settings.ConsultRegistrationSettings[setting].ObjectField;
+                var values = (await ((IServiceCaller<IEnumerable<IObjectModel>>)field.LookupServiceCaller).ExecuteAsync()).Result;
+                field.Value = values.Single(p => p.ObjectId.ObjectIds[0] == id);
+                settings.SettingsValueChangedCommand.Execute(null);
+                return true;
+            });
+            _app.Do("wait 3");
+        }
 
         [Fact]
         public void ReportViewShowsThePatientsConsultParts()
@@ -104,26 +120,25 @@ namespace ZenreNor.Tests.Consult
         [Fact]
         public void AddConsultRegistrationOpensANewDraft()
         {
-            _app.OnLoop(async () => { await ConsultRegistrationRepository.Instance.InitializeConsultRegistrationAvailabilityAsync(); return true; });
             var registration = Shown<ConsultRegistrationViewModel>("ConsultRegistration/AddConsultRegistration", "Verwezen door huisarts", new HiXObjectReference("CONSULT_ACCESS", "ACCES1"));
             Assert.Equal("NEW1", registration.ConsultRegistration.ObjectId.ObjectIds[0]);
+        }
+
+        [Fact]
+        public void AnAddedRegistrationShowsItsSavedConsultTypeOnTheNextRead()
+        {
+            var registration = Shown<ConsultRegistrationViewModel>("ConsultRegistration/AddConsultRegistration", "Second opinion", new HiXObjectReference("CONSULT_ACCESS", "ACCES2"));
+            SaveSetting(registration, "ConsultType", "EERST");
+
+            var reread = Shown<ConsultRegistrationViewModel>("ConsultRegistration/EditOrShowConsultRegistration", "Second opinion", new HiXObjectReference("CONSULT_REG_DFT", "NEW2"));
+            Assert.Equal("EERST", reread.ConsultRegistration.ConsultType.ObjectId.ObjectIds[0]);
         }
 
         [Fact]
         public void SettingsViewSavesAChangedPractitionerForTheNextRead()
         {
             var registration = Shown<ConsultRegistrationViewModel>("ConsultRegistration/EditOrShowConsultRegistration", "kortademigheid", Registration1);
-            var settings = _app.Open<ConsultRegistrationSettingsViewModel>("ConsultRegistration/GetConsultRegistrationSettingsView", registration.ConsultRegistration, false);
-            _app.Do("wait 3");
-            _app.OnLoop(async () =>
-            {
-                var practitioner = settings.ConsultRegistrationSettings["Practitioner"].ObjectField;
-                var practitioners = (await ((IServiceCaller<IEnumerable<IObjectModel>>)practitioner.LookupServiceCaller).ExecuteAsync()).Result;
-                practitioner.Value = practitioners.Single(p => p.ObjectId.ObjectIds[0] == "BSMIT");
-                settings.SettingsValueChangedCommand.Execute(null);
-                return true;
-            });
-            _app.Do("wait 3");
+            SaveSetting(registration, "Practitioner", "BSMIT");
 
             var reread = Shown<ConsultRegistrationViewModel>("ConsultRegistration/EditOrShowConsultRegistration", "kortademigheid", Registration1);
             Assert.Equal("BSMIT", reread.ConsultRegistration.Practitioner.ObjectId.ObjectIds[0]);
@@ -132,7 +147,6 @@ namespace ZenreNor.Tests.Consult
         [Fact]
         public void SavingWithoutAConsultTypeOpensTheSettingsWithItsRequiredMessage()
         {
-            _app.OnLoop(async () => { await ConsultRegistrationRepository.Instance.InitializeConsultRegistrationAvailabilityAsync(); return true; });
             var registration = Shown<ConsultRegistrationViewModel>("ConsultRegistration/AddConsultRegistration", "Verwezen door huisarts", new HiXObjectReference("CONSULT_ACCESS", "ACCES1"));
             _app.OnLoop(() => { registration.CommitCommand.Execute(null); return Task.FromResult(true); });
             _app.Do("wait 3");

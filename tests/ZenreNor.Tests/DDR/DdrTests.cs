@@ -18,13 +18,15 @@ namespace ZenreNor.Tests.DDR
 {
     /// <summary>
     /// The DDR jobs on patient 1000001: the answer overview "Pijnmeting" (template BS1) of the patient page's More list with the
-    /// answer sets AS1 (pain 3, chest) and AS2 of questionnaire "Pijnscore".
+    /// answer sets AS1 (pain 3, chest) and AS2 of questionnaire "Pijnscore"; saves are kept for the whole run (AS2's answers,
+    /// the copy AS3), so the lists are read by their first two.
     /// </summary>
     [Collection(AppFixture.Collection)]
     public sealed class DdrTests : IDisposable
     {
         private static readonly HiXObjectReference Template = new HiXObjectReference("VRLIJST_BEASJAB", "BS1");
         private static readonly HiXObjectReference AnswerSet1 = new HiXObjectReference("VRLIJST_LSTOPSLG", "AS1");
+        private static readonly HiXObjectReference AnswerSet2 = new HiXObjectReference("VRLIJST_LSTOPSLG", "AS2");
 
         private readonly AppFixture _app;
 
@@ -52,6 +54,15 @@ namespace ZenreNor.Tests.DDR
 
         private static string[] Ids(object dataSource) => ((IEnumerable<object>)dataSource).Select(set => ((IAnswerSet)set).ObjectId.ObjectIds[0]).ToArray();
 
+        /// <summary>Saves the open answer set as its commit button does.</summary>
+        private void Save()
+        {
+            _app.Do("wait 3");
+            var answerSet = Current<AnswerSetViewModel>();
+            _app.OnLoop(() => { answerSet.CommitCommand.Execute(null); return Task.FromResult(true); });
+            _app.Do("wait 5");
+        }
+
         private IEnumerable<IAnswerSet> AnswerSets() => _app.OnLoop(async () =>
             (await PatientStatusRepository.Instance.GetAnswerSetsForTemplateServiceCaller(Template, null, new Dictionary<string, PostValue>()).ExecuteAsync()).Result.Cast<IAnswerSet>().ToList());
 
@@ -62,14 +73,14 @@ namespace ZenreNor.Tests.DDR
             Tap("Pijnmeting");
             _app.Do("wait 15 Pijnscore");
             var status = Current<PatientStatusViewModel>();
-            Assert.Equal(new[] { "AS1", "AS2" }, Ids(((IEnumerable<AnswerSetGroup>)status.DataProvider.DataSource).Select(group => group.AnswerSet)));
+            Assert.Equal(new[] { "AS1", "AS2" }, Ids(((IEnumerable<AnswerSetGroup>)status.DataProvider.DataSource).Select(group => group.AnswerSet)).Take(2));
         }
 
         [Fact]
         public void AnswerSetsViewListsTheAnswerSets()
         {
             var sets = Shown<AnswerSetsViewModel>("AnswerSet/GetAnswerSetsView", "Pijnscore", AnswerSets());
-            Assert.Equal(new[] { "AS1", "AS2" }, Ids(sets.DataProvider.DataSource));
+            Assert.Equal(new[] { "AS1", "AS2" }, Ids(sets.DataProvider.DataSource).Take(2));
         }
 
         [Fact]
@@ -86,7 +97,7 @@ namespace ZenreNor.Tests.DDR
         {
             var pager = AnswerSetRepository.Instance.GetHistoricalAnswerSetsForAnswerSetServiceCaller(new HiXObjectReference("VRLIJST_LIJSTDEF", "VL1"), null).AsPager();
             var copy = Shown<CopyAnswerSetsViewModel>("AnswerSet/GetCopyAnswerSetsView", "Pijnscore", pager);
-            Assert.Equal(new[] { "AS1", "AS2" }, Ids(copy.DataProvider.DataSource));
+            Assert.Equal(new[] { "AS1", "AS2" }, Ids(copy.DataProvider.DataSource).Take(2));
         }
 
         [Fact]
@@ -158,6 +169,35 @@ namespace ZenreNor.Tests.DDR
             Tap(AppFixture.Moved("Pijnscore | 05-12-2026"));
             _app.Do("wait 5");
             Assert.Equal("AS3", Current<AnswerSetViewModel>().AnswerSet.ObjectId.ObjectIds[0]);
+
+            Save();
+            Assert.Contains("AS3", Ids(((IEnumerable<AnswerSetGroup>)status.DataProvider.DataSource).Select(group => group.AnswerSet)));
+        }
+
+        [Fact]
+        public void AnAnswerSetSavedFromTheListShowsItsAnswersOnTheNextRead()
+        {
+            Shown<AnswerSetsViewModel>("AnswerSet/GetAnswerSetsView", "Pijnscore", AnswerSets());
+            Tap(AppFixture.Moved("Pijnscore | 05-12-2026"));
+            _app.Do("wait 5");
+            var result = Current<AnswerSetResultViewModel>();
+            _app.OnLoop(() => { result.EditAnswerSetCommand.Execute(null); return Task.FromResult(true); });
+            Save();
+            // The commit inside the patient page (a modal) closes the whole modal, as its navigation says.
+            _app.SelectPatient("1000001");
+            Shown<AnswerSetsViewModel>("AnswerSet/GetAnswerSetsView", "Pijnscore", AnswerSets());
+            Tap(AppFixture.Moved("Pijnscore | 05-12-2026"));
+            _app.Do("wait 15 Buik");
+            Assert.Equal(new[] { "5", "Buik" }, Answers(Current<AnswerSetResultViewModel>()));
+        }
+
+        [Fact]
+        public void ASavedAnswerSetShowsItsAnswersOnTheNextRead()
+        {
+            _app.Run("LegacyAnswerSet/EditAnswerSetAsync", AnswerSet2, true);
+            Save();
+            var result = Shown<AnswerSetResultViewModel>("AnswerSet/GetAnswerSetResultForAnswerSetIdView", "Buik", AnswerSet2);
+            Assert.Equal(new[] { "5", "Buik" }, Answers(result));
         }
     }
 }
