@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Linq;
 using Xunit;
 using ZenreNor.Mobile.Modules.Admittance.ViewModels;
@@ -43,6 +44,27 @@ namespace ZenreNor.Tests.Admittance
             string screen = _app.Do("wait 15 Bakker-de Wit");
             Assert.Matches(@"My beds\s+Kamer 12, bed 2\s+Jansen, P\.\s+\[\d+\] Remove from my beds \(button\)\s+All beds", screen);
             Assert.Contains("Bakker-de Wit, M.", screen);
+        }
+
+        [Fact]
+        public void BedOccupationViewGroupsTheBedsUnderTheirUnitsHeader()
+        {
+            var occupation = _app.Open<BedOccupationViewModel>("BedOccupation/BedOccupationView");
+
+            string screen = _app.Do("wait 15 Kamer 14");
+            Assert.Contains("-- Eenheid 3 Noord --", screen);
+            Assert.Contains("Kamer 12, bed 2 | Jansen, P.", screen);
+            Assert.Equal(2, Assert.Single(((IEnumerable)occupation.DataProvider.DataSource).Cast<IEnumerable>()).Cast<object>().Count());
+        }
+
+        [Fact]
+        public void SelectBedsOpensTheBedSelectionWithMyBedsSelected()
+        {
+            _app.Run("BedOccupation/NursingBedOccupationView");
+
+            string screen = _app.Do("wait 15 Bakker-de Wit", "Select beds", "wait 15 * Kamer 12");
+            Assert.Matches(@"\* Kamer 12, bed 2 \| Jansen, P\.", screen);
+            Assert.Contains("] Kamer 14, bed 1", screen);
         }
     }
 }
