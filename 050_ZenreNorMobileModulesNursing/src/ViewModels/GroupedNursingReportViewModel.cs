@@ -85,6 +85,8 @@ namespace ZenreNor.Mobile.Modules.Nursing.ViewModels
 
             SelectionCommand = new AsyncCommand(
                 async obj => await OpenEditShiftViewAsync(obj), obj => Handler.CanOpenEditNursingReportShift(obj));
+            // Set after the view bound its list: the list takes the command on this notice.
+            RaisePropertyChanged(nameof(SelectionCommand));
         }
 
         #endregion

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 using ZenreNor.Mobile.Modules.Nursing.Models;
+using ZenreNor.Mobile.Modules.Nursing.Models.Reports;
 using ZenreNor.Mobile.Modules.Nursing.ViewModels;
 using ZenreNor.Mobile.Modules.Nursing.ViewModels.GoalReport;
 using ZenreNor.Mobile.Modules.Nursing.ViewModels.MyShift;
@@ -138,6 +139,48 @@ namespace ZenreNor.Tests.Nursing
 
             _app.Do("wait 5");
             Assert.Equal("Let op: valrisico 's nachts", annotation.MyShiftAnnotation?.AnnotationValue);
+        }
+
+        [Fact]
+        public void AProblemRegistrationOfTheReportOpensItsGroupedReportsWithANewReport()
+        {
+            string report = OpenReport();
+
+            string detail = _app.Do(Regex.Match(report, @"\[(\d+)\] Valrisico \(button\)").Groups[1].Value, "wait 15 editor:");
+            Assert.Matches(AppFixture.Moved(@"Valrisico\s+\[\d+\] editor: \(empty\)\s+-- 13-12-2026 \| Dagdienst --[\s\S]*Loopt met rollator"), detail);
+        }
+
+        [Fact]
+        public void ATappedReportOpensItsShiftForEditing()
+        {
+            string report = OpenReport();
+
+            string edit = _app.Do(Regex.Match(report, @"\[(\d+)\] Loopt met rollator").Groups[1].Value, "wait 15 X (button)");
+            Assert.Contains(AppFixture.Moved("13-12-2026"), edit);
+            Assert.DoesNotContain("Zoeken", edit);
+            _app.Do("X", "Discard changes");
+        }
+
+        [Fact]
+        public void TheLegacyDetailAndUpdateViewsOpenOnTheReportsProblemAndReport()
+        {
+            var report = _app.Open<GroupedNursingReportViewModel>("NursingReport/GetNursingReportView");
+            _app.Do("wait 15 niet gevallen");
+            var problem = report.NursingReportHandler.NursingProblemRegistrationCategories.First().First();
+            var holder = ((IEnumerable)report.DataProvider.DataSource).Cast<IEnumerable>().SelectMany(group => group.OfType<ReportHolder>()).Single();
+
+            Assert.Equal("NursingReportProblemRegistrationDetailViewModel", _app.Run("NursingReport/GetNursingReportProblemRegistrationDetailView", problem, report.CurrentNursingView).GetType().Name);
+            Assert.Contains("Valrisico", _app.Do("wait 15 Valrisico"));
+            _app.Do("back");
+            Assert.Equal("UpdateNursingReportViewModel", _app.Run("NursingReport/GetUpdateReportView", holder.Report).GetType().Name);
+            Assert.Contains("Loopt met rollator", _app.Do("wait 15 Loopt met rollator"));
+        }
+
+        /// <summary>Opens the nursing report with its shift's report; returns the screen.</summary>
+        private string OpenReport()
+        {
+            _app.Run("NursingReport/GetNursingReportView");
+            return _app.Do("wait 15 niet gevallen");
         }
     }
 }
