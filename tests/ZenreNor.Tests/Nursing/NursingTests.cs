@@ -182,5 +182,13 @@ namespace ZenreNor.Tests.Nursing
             _app.Run("NursingReport/GetNursingReportView");
             return _app.Do("wait 15 niet gevallen");
         }
+
+        [Fact]
+        public void ShowAddTextOrderActivityViewAsksForTheTextOnSave()
+        {
+            Assert.Equal("AddTextActivityViewModel", _app.Run("ActivityPlan/ShowAddTextOrderActivityView", new object[] { null }).GetType().Name);
+
+            Assert.Contains("Vul een tekst in.", _app.Do("wait 15 switch", "Save", "wait 5 Vul een tekst in."));
+        }
     }
 }

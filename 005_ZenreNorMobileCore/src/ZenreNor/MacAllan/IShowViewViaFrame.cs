@@ -49,7 +49,10 @@ namespace ZenreNor.MacAllan
         NavigateForward,
         New,
         Overview,
-        Page,
+        /// <summary>
+        /// The page is shown as a full page on the navigation stack: the same as <see cref="Default"/>.
+        /// </summary>
+        Page = Default,
         Popover = Modal,
         /// <summary>
         /// The page is pushed on the navigation stack: the same as <see cref="Default"/>.
