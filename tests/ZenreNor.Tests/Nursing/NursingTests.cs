@@ -176,6 +176,28 @@ namespace ZenreNor.Tests.Nursing
             Assert.Contains("Loopt met rollator", _app.Do("wait 15 Loopt met rollator"));
         }
 
+        [Fact]
+        public void AnEditedShiftAnnotationShowsOnTheNextRead()
+        {
+            try
+            {
+                _app.Run("MyShift/GetMyShiftAnnotationView", true);
+                _app.Do("wait 15 Save", "type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor:").Groups[1].Value + " Bed laag zetten", "Save", "wait 3");
+
+                var annotation = _app.Open<MyShiftAnnotationViewModel>("MyShift/GetMyShiftAnnotationView", false);
+                Assert.Contains("Bed laag zetten", _app.Do("wait 15 Bed laag zetten"));
+                Assert.Equal("Bed laag zetten", annotation.MyShiftAnnotation.AnnotationValue);
+            }
+            finally
+            {
+                // The stand-in keeps the post: the annotation is put back for the other tests.
+                _app.Home();
+                _app.SelectPatient("1000001");
+                _app.Run("MyShift/GetMyShiftAnnotationView", true);
+                _app.Do("wait 15 Save", "type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor:").Groups[1].Value + " Let op: valrisico 's nachts", "Save", "wait 3");
+            }
+        }
+
         /// <summary>Opens the nursing report with its shift's report; returns the screen.</summary>
         private string OpenReport()
         {
