@@ -105,7 +105,7 @@ namespace ZenreNor.Server
         /// <summary>"stores": the record's object is kept as if posted, so that it comes back in later answers of its class.</summary>
         public bool Stores { get; set; }
 
-        /// <summary>"stores" given as an object: that object is kept as if posted, whatever the call answers (a write that returns no object).</summary>
+        /// <summary>"stores": {object}: the object kept for a call whose answer is no exchange object.</summary>
         public JsonElement? Kept { get; set; }
     }
 
@@ -356,9 +356,9 @@ namespace ZenreNor.Server
                 _deleted.AddRange(request.Arguments.Values.OfType<HiXObjectReference>().Where(r => !r.IsVoid).Select(r => r.ClassId + "|" + string.Join(",", r.ObjectIds)));
             }
 
-            if (posted == null && record?.Kept != null)
+            if (record?.Kept != null && !IsExchange(returnType))
             {
-                posted = Keep(Objects(WithValues(record.Kept.Value, values).Value, null)[0], session);
+                Keep(WithClass(ToObject(WithValues(record.Kept.Value, values).Value, classId), classId), session);
             }
 
             if (recordResult != null && !IsExchange(returnType))
@@ -388,7 +388,7 @@ namespace ZenreNor.Server
             if (returnType == typeof(ExchangeObject) || typeof(IExchangeObjectHolder).IsAssignableFrom(returnType))
             {
                 var ids = request.Arguments.Values.OfType<HiXObjectReference>().Where(r => !r.IsVoid && (classId == null || r.ClassId == classId)).Select(r => string.Join(",", r.ObjectIds)).ToList();
-                var all = WithPosted(objects ?? new List<ObjectSpec>(), classId, session);
+                var all = WithPosted(objects ?? new List<ObjectSpec>(), classId, session, ids);
                 var found = all.FirstOrDefault(o => ids.Contains(o.Id)) ?? (objects?.Count > 0 ? all.FirstOrDefault() : posted);
                 var result = found == null ? null : AsRecordSays(BuildObject(found), record);
                 return returnType == typeof(ExchangeObject) ? result : WithStatus(returnType, result, recordResult);
@@ -745,18 +745,23 @@ namespace ZenreNor.Server
         /// <summary>The record's result with each "$name" in its strings replaced by the call's value of that name.</summary>
         private static JsonElement? WithValues(JsonElement result, Dictionary<string, string> values)
         {
-            string json = Regex.Replace(result.GetRawText(), @"\$(\w+)(?![\w""]*\s*:)", m => values.TryGetValue(m.Groups[1].Value, out var value) ? JsonSerializer.Serialize(value ?? "").Trim('"') : m.Value);
+            string json = Regex.Replace(result.GetRawText(), @"\$(\w+(?:\.\w+)*)(?![\w""]*\s*:)", m => values.TryGetValue(m.Groups[1].Value, out var value) ? JsonSerializer.Serialize(value ?? "").Trim('"') : m.Value);
             using (var document = JsonDocument.Parse(json))
             {
                 return document.RootElement.Clone();
             }
         }
 
-        /// <summary>The objects with the posted objects of their class laid over them (same id) or added, less the deleted ones.</summary>
-        private List<ObjectSpec> WithPosted(List<ObjectSpec> objects, string classId, TokenSession session)
+        /// <summary>
+        /// The objects with the posted objects of their class laid over them (same id) or added, less the deleted ones. A call
+        /// without a patient that names objects by id (ids) sees them as posted for any patient.
+        /// </summary>
+        private List<ObjectSpec> WithPosted(List<ObjectSpec> objects, string classId, TokenSession session, List<string> ids = null)
         {
             var result = objects.Where(o => !_deleted.Contains((o.ClassId ?? classId) + "|" + o.Id)).ToList();
-            foreach (var posted in _posted.Where(p => p.Object.ClassId == classId && (p.PatientId == null || p.PatientId == session?.PatientId) && !_deleted.Contains(classId + "|" + p.Object.Id)).Select(p => p.Object))
+            foreach (var posted in _posted.Where(p => p.Object.ClassId == classId && (p.PatientId == null || p.PatientId == session?.PatientId
+                                                                                      || session?.PatientId == null && ids?.Contains(p.Object.Id) == true)
+                                                      && !_deleted.Contains(classId + "|" + p.Object.Id)).Select(p => p.Object))
             {
                 int index = result.FindIndex(o => o.Id == posted.Id);
                 if (index >= 0)

@@ -78,6 +78,19 @@ namespace ZenreNor.Tests.Medication
         }
 
         [Fact]
+        public void ADeletedPrescriptionIsGoneOnTheNextRead()
+        {
+            var diclofenac = new HiXObjectReference("MEDICAT_RECDEEL", "RX6");
+            _app.Run("Prescription/GetAndShowPrescription", Patient(), diclofenac);
+            _app.Do("wait 15 Diclofenac", "Delete", "wait 10 Delete this prescription?", "Yes", "wait 10 Clinic");
+            _app.Run("Prescription/GetAndShowPrescription", Patient(), diclofenac);
+            var reread = _app.Do("wait 10 could not be loaded");
+            _app.Home();
+
+            Assert.Contains("The prescription could not be loaded.", reread);
+        }
+
+        [Fact]
         public void StopViewOffersTheStopMomentsAndStopsAtTheFixedMoment()
         {
             _app.Run("Prescription/GetAndShowPrescription", Patient(), new HiXObjectReference("MEDICAT_RECDEEL", "RX1"));
@@ -92,8 +105,11 @@ namespace ZenreNor.Tests.Medication
             });
             _app.OnLoop(() => Task.FromResult(stop.SelectedDateDefinition = stop.DefaultDateDefinition));
             _app.Do("Stop", "wait 15 Clinic");
+            _app.Run("Prescription/GetAndShowPrescription", Patient(), new HiXObjectReference("MEDICAT_RECDEEL", "RX1"));
+            var reread = (PrescriptionViewModel)Current("Dubbelmedicatie");
             _app.Home();
 
+            Assert.Equal("Gestopt", reread.CurrentObject["StatusVirtueel"].DisplayValue);
             Assert.True(fixedMoment);
             Assert.Equal((false, "Na de laatste toediening"), policy);
             Assert.Equal("Gestopt", ((ZenreNor.Mobile.Core.Data.ObjectModel)stop.CurrentObject)["StatusVirtueel"].DisplayValue);
@@ -111,7 +127,11 @@ namespace ZenreNor.Tests.Medication
             var handled = confirm.CurrentObject.Warnings.Single().InputDispatchText;
             var done = _app.Do("wait 5", "Prescribe", "wait 3");
             _app.Home();
+            _app.Run("Prescription/GetAndShowPrescription", patient, new HiXObjectReference("MEDICAT_RECDEEL", "RX5"));
+            var saved = _app.Do("wait 15 Ibuprofen 400 mg tablet");
+            _app.Home();
 
+            Assert.Contains("Actief", saved);
             Assert.Contains("Handle the required warnings first.", refused);
             Assert.Equal("Bewust voorgeschreven", handled);
             Assert.DoesNotContain("Interactie", done);
@@ -135,6 +155,55 @@ namespace ZenreNor.Tests.Medication
             Assert.Equal(2.0, administration.CurrentObject.Amount);
             Assert.True(canAdminister);
             Assert.False(canUndo);
+        }
+
+        [Fact]
+        public void AdministeringWithAnEditedDosageIsKept()
+        {
+            _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
+            _app.Do("wait 15 14:00", "14:00", "wait 10 Notes", "Edit dosage", "wait 10 Dosage", "type 1 3", "OK", "wait 10 Amount: 3");
+            _app.Do("Administer", "wait 10 Administer without scan", "Administer without scan", "wait 10 Infusies", "14:00");
+            var reread = (AdministrationViewModel)Current("Notes");
+            _app.Home();
+
+            Assert.True(reread.CurrentObject.IsAdministered);
+            Assert.Equal(3.0, reread.CurrentObject.Amount);
+        }
+
+        [Fact]
+        public void ANotePickedFromTheMotivationsIsKept()
+        {
+            _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
+            _app.Do("wait 15 14:00", "08:00", "wait 10 Notes", "Add note", "wait 10 Patient nuchter", "Patient nuchter", "wait 10 Notes", "X", "wait 10 Infusies");
+            var reread = _app.Do("08:00", "wait 10 Patient nuchter");
+            _app.Home();
+
+            Assert.Contains("Patient nuchter\n        AVRIES", reread);
+        }
+
+        [Fact]
+        public void TheShowActionsOpenTheirScreens()
+        {
+            var patient = Patient();
+            var shown = new[]
+            {
+                ("Prescription/ShowPrescriptions", new object[] { patient, null }, "Omeprazol"),
+                ("Prescription/ShowActivePrescriptionsRegion", new object[] { patient }, "Metoprolol"),
+                ("Prescription/ShowPlannedPrescriptionsRegion", new object[] { patient }, "Amoxicilline"),
+                ("Prescription/ShowStoppedCompletedPrescriptionsRegion", new object[] { patient }, "Omeprazol"),
+                ("Prescription/ShowActualPrescriptionsWidget", new object[] { new HiXObjectReference("PATIENT_PATIENT", "1000001") }, "Amoxicilline"),
+                ("Prescription/ShowPrescriptionTemplates", new object[0], "Morfine"),
+                ("Administration/ShowAdministrations", new object[0], "Infusies"),
+            };
+            var screens = shown.Select(show =>
+            {
+                _app.Run(show.Item1, show.Item2);
+                var screen = _app.Do("wait 15 " + show.Item3);
+                _app.Home();
+                return screen;
+            }).ToList();
+
+            Assert.All(shown.Zip(screens), show => Assert.Contains(show.First.Item3, show.Second));
         }
 
         private AdministerAction InfusionAction() => _app.OnLoop(async () =>
@@ -200,10 +269,12 @@ namespace ZenreNor.Tests.Medication
             _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
             _app.Do("wait 15 14:00", "08:00", "wait 10 Notes", "Move");
             var move = (MoveAdministrationViewModel)Current("Note");
-            _app.Do("OK", "wait 10 Infusies");
+            _app.Do("OK", "wait 10 Infusies", "08:00");
+            var reread = (AdministrationViewModel)Current("Notes");
             _app.Home();
 
             Assert.Equal(AppFixture.Day(2026, 12, 13, 10, 0), move.CurrentObject["ToedienDatumTijd"].Value);
+            Assert.Equal(AppFixture.Day(2026, 12, 13, 10, 0), reread.CurrentObject["ToedienDatumTijd"].Value);
         }
 
         [Fact]
@@ -211,10 +282,12 @@ namespace ZenreNor.Tests.Medication
         {
             _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
             _app.Do("wait 15 Infusies", "Scan", "wait 10 Barcode");
+            var unknown = _app.Do("type 1 XYZ-1", "OK", "wait 10 not recognised");
             var approval = _app.Do("type 1 ADBCRADM1", "OK", "wait 10 Approve");
             var approved = _app.Do("Approve", "wait 5");
             _app.Home();
 
+            Assert.Contains("The barcode was not recognised.", unknown);
             Assert.Contains("Amount | 1", approval);
             Assert.DoesNotContain("Approve", approved);
         }

@@ -9,6 +9,8 @@ using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Models;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Core.Services.Interface;
+using ZenreNor.Mobile.Modules.DDR.Legacy.ViewModels;
+using ZenreNor.Mobile.Modules.DDR.Legacy.ViewModels.Controls;
 using ZenreNor.Mobile.Modules.Patient.Publics.Repositories;
 using ZenreNor.Mobile.Modules.Workflow.Publics.Models;
 using ZenreNor.Mobile.Modules.Workflow.Publics.Repositories;
@@ -31,9 +33,11 @@ namespace ZenreNor.Tests.Workflow
         {
             _app = app;
             _app.SelectPatient("1000001");
-            _patient = _app.OnLoop(async () => (IPatientInfo)(await ServiceLocator.Default.GetService<IRepositoryService>()
-                .GetRepository<IPatientRepository>().PatientsByNumberServiceCaller("1000001").ExecuteAsync()).Result.Single());
+            _patient = Patient("1000001");
         }
+
+        private IPatientInfo Patient(string id) => _app.OnLoop(async () => (IPatientInfo)(await ServiceLocator.Default.GetService<IRepositoryService>()
+            .GetRepository<IPatientRepository>().PatientsByNumberServiceCaller(id).ExecuteAsync()).Result.Single());
 
         public void Dispose() => _app.Home();
 
@@ -138,10 +142,50 @@ namespace ZenreNor.Tests.Workflow
         }
 
         [Fact]
+        public void PlacingAnOrderAsksForItsNoteAndSavesItShownOnTheNextRead()
+        {
+            _app.SelectPatient("1000002");
+            _app.Run("Order/TryPlaceOrderAsync", Definition(), Patient("1000002"));
+            _app.Do("wait 15 Notitie bij de order", "Save");
+            Assert.Contains("Empty text not allowed", _app.Do("wait 5 Empty text"));
+            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor").Groups[1].Value + " Graag nuchter", "wait 5", "Save", "wait 15 ORDER_ADDSUCCESFULLMESSAGE");
+
+            _app.Run("Note/GetNoteView", new HiXObjectReference("ORDERCOM_NOTITIE", "NOT8"));
+            Assert.Contains("Graag nuchter", _app.Do("wait 15 Graag nuchter"));
+        }
+
+        [Fact]
+        public void AQuestionnairesOrderControlOffersItsSimpleOrdersAndTheirSettings()
+        {
+            var answerSet = (AnswerSetViewModel)_app.Run("LegacyAnswerSet/EditAnswerSetAsync", new HiXObjectReference("VRLIJST_LSTOPSLG", "AS9"), true);
+            _app.Do("wait 15 Bloedafname");
+            var control = (OrderBaseControlViewModel)answerSet.AnswerSet.Steps.SelectMany(step => step.Items).Single().ControlViewModel;
+            var orders = (PlaceSimpleOrdersViewModel)control.OrderViewViewModelPair.ViewModel;
+            Assert.Equal(new[] { "Bloedafname" }, orders.SimpleOrderItemWrappers.Select(item => item.Description));
+
+            _app.OnLoop(() => { orders.SimpleOrderItemWrappers.Single().ShowAdvancedSettingsCommand.Execute(null); return System.Threading.Tasks.Task.FromResult(0); });
+            Assert.DoesNotContain("Aanvullende orders", _app.Do("wait 3"));
+            Assert.IsType<EditSimpleOrderItemViewModel>(_app.OnLoop(() => System.Threading.Tasks.Task.FromResult(((Xamarin.Forms.BindableObject)ServiceLocator.Default.GetService<INavigationService>().CurrentView).BindingContext)));
+        }
+
+        [Fact]
         public void LegacyPlacingWithoutANewOrderFromTheServerSaysTheDefinitionIsNotAvailable()
         {
             _app.Run("Order/TryPlaceLegacyOrderAsync", Definition(), _patient);
             Assert.Contains("WORKFLOWORDER_ERROR_DEFINITION_NOT_AVAILABLE", _app.Do("wait 15 DEFINITION_NOT_AVAILABLE"));
+        }
+
+        [Fact]
+        public void LegacyPlacingShowsTheStepsNoteAndFieldsAsksForTheNoteThenPostsIt()
+        {
+            _app.SelectPatient("1000002");
+            _app.Run("Order/TryPlaceLegacyOrderAsync", Definition(), Patient("1000002"));
+            Assert.Contains("Wondcontrole na operatie", _app.Do("wait 15 Wondcontrole na operatie"));
+            Assert.Contains("Empty text not allowed", _app.Do("Save", "wait 5 Empty text"));
+            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor").Groups[1].Value + " Nuchter komen", "wait 5", "Save", "wait 5");
+
+            _app.Run("Note/GetNoteView", new HiXObjectReference("ORDERCOM_NOTITIE", "NOT7"));
+            Assert.Contains("Nuchter komen", _app.Do("wait 15 Nuchter komen"));
         }
     }
 }

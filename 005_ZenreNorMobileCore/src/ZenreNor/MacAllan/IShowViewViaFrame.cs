@@ -47,9 +47,15 @@ namespace ZenreNor.MacAllan
         Cover,
         ModalNavigation = ModalWithNavigation,
         NavigateForward,
-        New,
+        /// <summary>
+        /// The page is pushed as a new page on the navigation stack: the same as <see cref="Default"/>.
+        /// </summary>
+        New = Default,
         Overview,
-        Page,
+        /// <summary>
+        /// The page is shown as a full page on the navigation stack: the same as <see cref="Default"/>.
+        /// </summary>
+        Page = Default,
         Popover = Modal,
         /// <summary>
         /// The page is pushed on the navigation stack: the same as <see cref="Default"/>.
