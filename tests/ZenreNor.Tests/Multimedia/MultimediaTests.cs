@@ -139,14 +139,13 @@ namespace ZenreNor.Tests.Multimedia
         }
 
         [Fact]
-        public void SignatureDrawnOnTheSurfaceIsSavedAsAnAnnotation()
+        public async Task SignatureDrawnOnTheSurfaceIsSavedAsAnAnnotation()
         {
             Task<ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference> signing = null;
             _app.OnLoop(() => Task.FromResult(signing = ZenreNor.MacAllan.ActionLink.ExecuteAsync<ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference>("Multimedia/GetSignatureAsync")));
             _app.Do("wait 15 (SignatureSurface)", "(SignatureSurface)", "Save");
 
-            Assert.True(signing.Wait(10000));
-            Assert.Equal("ANN-1", signing.Result?.ObjectIds[0]);
+            Assert.Equal("ANN-1", (await signing.WaitAsync(TimeSpan.FromSeconds(10)))?.ObjectIds[0]);
         }
 
         [Fact]
