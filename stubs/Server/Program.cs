@@ -203,7 +203,7 @@ namespace ZenreNor.Server
                 if (!_sts.TryAnswer(request, out object result))
                 {
                     var session = _sts.Authenticate(request);
-                    result = request.Operation.Key == "IFarmInformationService/OperationContractExists"
+                    result = request.Operation.Key == "IFarmInformationService/OperationContractExists" && !_store.HasRecord(request, session)
                         ? Operations.Exists((string)request["serviceName"], (string[])request["operationNames"])
                         : _store.Answer(request, session);
                 }

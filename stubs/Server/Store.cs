@@ -340,11 +340,7 @@ namespace ZenreNor.Server
             var values = Flatten(request, session);
             var posted = Post(request, session);
 
-            var record = _records
-                .Where(r => r.Operation == operation.Key || r.Operation == operation.Info.Action)
-                .Where(r => r.Match.All(m => Matches(m.Value, values.TryGetValue(m.Key, out var actual) ? actual : null)))
-                .OrderByDescending(r => r.Match.Count).ThenBy(r => r.Number)
-                .FirstOrDefault();
+            var record = Find(request, values);
             var classId = record?.ClassId ?? operation.ResultClassId;
             var recordResult = record?.Result == null ? null : WithValues(record.Result.Value, values);
             if (record?.Deletes == true)
@@ -387,6 +383,16 @@ namespace ZenreNor.Server
 
             return Default(returnType, operation.Key);
         }
+
+        /// <summary>Whether a record of the data file answers the call.</summary>
+        public bool HasRecord(Request request, TokenSession session) => Find(request, Flatten(request, session)) != null;
+
+        /// <summary>The most specific record that matches the call's values (ties go to the first in the file), or null.</summary>
+        private Record Find(Request request, Dictionary<string, string> values) => _records
+            .Where(r => r.Operation == request.Operation.Key || r.Operation == request.Operation.Info.Action)
+            .Where(r => r.Match.All(m => Matches(m.Value, values.TryGetValue(m.Key, out var actual) ? actual : null)))
+            .OrderByDescending(r => r.Match.Count).ThenBy(r => r.Number)
+            .FirstOrDefault();
 
         /// <summary>The data file's lists for the operations that ask for them when no record answers.</summary>
         private List<ObjectSpec> BuiltIn(Request request, TokenSession session, string classId, Dictionary<string, string> values)
