@@ -56,6 +56,43 @@ namespace ZenreNor.Tests.Nutrition
         }
 
         [Fact]
+        public void WithoutMenuHoldersOnTheServerTheMenusOverviewOpensAMenu()
+        {
+            SignIn("Poliklinisch arts");
+            try
+            {
+                // The older server's patient list (meal groups) opens the patient's page with its target group and day.
+                var selection = _app.Open<PatientMealGroupSelectionViewModelV1>("PatientMealGroup/PatientMealGroupSelectionView");
+                _app.OnLoop(async () =>
+                {
+                    var filter = new ObjectFilterOption { Id = "MenuTargetGroup", SelectedObject = selection.MenuTargetGroups.Single() };
+                    await selection.OnFilterChangedAsync(filter, null);
+                    await selection.ApplyFilterAsync(new List<IFilter> { filter }, new List<IFilter> { filter }, null);
+                    return true;
+                });
+                _app.Do(Regex.Match(_app.Do("wait 15 Afdeling"), @"\[(\d+)\] .*Afdeling 3 Noord").Groups[1].Value, "wait 15 X");
+                var patient = ((IEnumerable)selection.DataProvider.DataSource).Cast<PatientMealGroup>().Single().Patient;
+
+                Assert.IsType<MenusViewModel>(_app.Run("Menu/GetMenusView", patient));
+                string menus = _app.Do("wait 15 Warme maaltijd");
+                Assert.Contains("Regulier", menus);
+                Assert.Contains("Stamppot boerenkool", _app.Do(Regex.Match(menus, @"\[(\d+)\] Warme maaltijd").Groups[1].Value, "wait 15 Stamppot"));
+                _app.Home();
+            }
+            finally
+            {
+                SignIn("Cardioloog");
+            }
+        }
+
+        /// <summary>Signs anna off and on again with the role (the app asks the server anew which operations it has).</summary>
+        private void SignIn(string role)
+        {
+            _app.Home();
+            _app.Do("back", "Log off", "wait 15 Password", "type 1 anna-pass", "Log on", "wait 15 Choose a role", role, "wait 15 Clinic");
+        }
+
+        [Fact]
         public void MenuHoldersAreGroupedByMenuTypeAndSortedByTime()
         {
             var holders = Holders("PatientMenuHolder/PatientMenuHoldersOverviewView");
