@@ -742,7 +742,7 @@ namespace ZenreNor.Server
         /// <summary>The record's result with each "$name" in its strings replaced by the call's value of that name.</summary>
         private static JsonElement? WithValues(JsonElement result, Dictionary<string, string> values)
         {
-            string json = Regex.Replace(result.GetRawText(), @"\$(\w+)(?![\w""]*\s*:)", m => values.TryGetValue(m.Groups[1].Value, out var value) ? JsonSerializer.Serialize(value ?? "").Trim('"') : m.Value);
+            string json = Regex.Replace(result.GetRawText(), @"\$(\w+(?:\.\w+)*)(?![\w""]*\s*:)", m => values.TryGetValue(m.Groups[1].Value, out var value) ? JsonSerializer.Serialize(value ?? "").Trim('"') : m.Value);
             using (var document = JsonDocument.Parse(json))
             {
                 return document.RootElement.Clone();

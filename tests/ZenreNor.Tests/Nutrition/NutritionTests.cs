@@ -129,6 +129,37 @@ namespace ZenreNor.Tests.Nutrition
         }
 
         [Fact]
+        public void AnOrderedQuantityIsSavedAndShowsWhenTheMenuOpensAgain()
+        {
+            Holders("PatientMenuHolder/PatientMenuHoldersOverviewView");
+            var soup = Regex.Match(Open("Diner"), @"Groentesoep\s+(\d+)\s+\[\d+\] - \(button\)\s+\[(\d+)\] \+");
+
+            _app.Do(soup.Groups[2].Value, "wait 1");
+            Assert.Matches(@"Groentesoep\s+" + (int.Parse(soup.Groups[1].Value) + 1) + @"\s", SaveAndReopen("Diner"));
+        }
+
+        [Fact]
+        public void AChosenPreparationRoundIsSavedAndShowsWhenTheMenuOpensAgain()
+        {
+            Holders("PatientMenuHolder/PatientMenuHoldersOverviewView");
+            OpenBreakfast();
+
+            _app.Do("Preparation round", "wait 15 09:45", "09:45", "wait 2");
+            Assert.Contains("09:45", SaveAndReopen("Ontbijt"));
+        }
+
+        /// <summary>Commits the open menu as its page does, then opens the holders and the meal anew.</summary>
+        private string SaveAndReopen(string meal)
+        {
+            var menu = (PatientMenuEditViewModel)CurrentViewModel();
+            _app.OnLoop(async () => { await menu.CommitAndCloseAsync(); return 0; });
+            _app.Do("wait 15 Ontbijt");
+            _app.Home();
+            Holders("PatientMenuHolder/PatientMenuHoldersOverviewView");
+            return Open(meal);
+        }
+
+        [Fact]
         public void AnExtraMenuOpensFromATemplateAndMealMomentWithItsThreeRegions()
         {
             var menu = OpenExtraMenu();
@@ -244,8 +275,10 @@ namespace ZenreNor.Tests.Nutrition
             return holders;
         }
 
-        private string OpenBreakfast() =>
-            _app.Do(Regex.Match(_app.Do("wait 1"), @"\[(\d+)\] Ontbijt").Groups[1].Value, "wait 15 Same as yesterday");
+        private string OpenBreakfast() => Open("Ontbijt");
+
+        private string Open(string meal) =>
+            _app.Do(Regex.Match(_app.Do("wait 1"), @"\[(\d+)\] (?:\* )?" + meal).Groups[1].Value, "wait 15 Same as yesterday");
 
         private static List<T> Items<T>(PatientSelectionViewModel selection) => ((IEnumerable)selection.DataProvider.DataSource).Cast<T>().ToList();
     }
