@@ -244,6 +244,8 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ViewModels
             // The regions must be loaded before the starting index is chosen, because
             // GetStartingIndex looks up positions in InputRegions.
             CurrentInputRegionIndex = GetStartingIndex();
+            // The round's button was bound before the regions existed: it asks again now.
+            ((Command)ChangePreparationRoundCommand).InvalidateCanExecute();
             
             // With no regions at all, the overlay view is shown instead of an empty editor.
             IsOverlayViewVisible = InputRegions.Count == 0;

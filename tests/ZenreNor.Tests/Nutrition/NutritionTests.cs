@@ -6,8 +6,10 @@ using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Xunit;
 using ZenreNor.Mobile.Core;
+using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Filtering;
 using ZenreNor.Mobile.Core.Models;
+using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Modules.Nutrition.Models;
 using ZenreNor.Mobile.Modules.Nutrition.Publics.Models;
 using ZenreNor.Mobile.Core.Services.Interface;
@@ -56,27 +58,38 @@ namespace ZenreNor.Tests.Nutrition
         }
 
         [Fact]
-        public void WithoutMenuHoldersOnTheServerTheMenusOverviewOpensAMenu()
+        public void WithoutMenuHoldersOnTheServerTheMenusOverviewOpensAMenu() => AsRole("Poliklinisch arts", () =>
         {
-            SignIn("Poliklinisch arts");
+            // The older server's patient list (meal groups) opens the patient's page with its target group and day.
+            var selection = _app.Open<PatientMealGroupSelectionViewModelV1>("PatientMealGroup/PatientMealGroupSelectionView");
+            Filter(selection, "MenuTargetGroup", () => selection.MenuTargetGroups.Single());
+            _app.Do(Regex.Match(_app.Do("wait 15 Afdeling"), @"\[(\d+)\] .*Afdeling 3 Noord").Groups[1].Value, "wait 15 X");
+            var patient = ((IEnumerable)selection.DataProvider.DataSource).Cast<PatientMealGroup>().Single().Patient;
+
+            Assert.IsType<MenusViewModel>(_app.Run("Menu/GetMenusView", patient));
+            string menus = _app.Do("wait 15 Warme maaltijd");
+            Assert.Contains("Regulier", menus);
+            Assert.Contains("Stamppot boerenkool", _app.Do(Regex.Match(menus, @"\[(\d+)\] Warme maaltijd").Groups[1].Value, "wait 15 Stamppot"));
+        });
+
+        [Fact]
+        public void WithoutTheSelectionTemplateOnTheServerTheMealGroupsOverviewOpensAPatient() => AsRole("Intensivist", () =>
+        {
+            var groups = _app.Open<PatientMealGroupsViewModel>("Menu/GetPatientMealGroupsView");
+            var targetGroups = _app.OnLoop(() => ((IServiceCaller<IEnumerable<IMenuTargetGroup>>)groups.MenuTargetGroupServiceCaller).ExecuteAsync());
+            Filter(groups, "TargetGroups", () => targetGroups.Result.Single());
+
+            string patients = _app.Do("wait 15 Afdeling 3 Noord");
+            Assert.Contains("Jansen, P. | 1000001", _app.Do(Regex.Match(patients, @"\[(\d+)\] .*Afdeling 3 Noord").Groups[1].Value, "wait 15 X"));
+        });
+
+        /// <summary>Runs the work signed on anew with the role (the app asks the server anew which operations it has), then as Cardioloog again.</summary>
+        private void AsRole(string role, Action work)
+        {
+            SignIn(role);
             try
             {
-                // The older server's patient list (meal groups) opens the patient's page with its target group and day.
-                var selection = _app.Open<PatientMealGroupSelectionViewModelV1>("PatientMealGroup/PatientMealGroupSelectionView");
-                _app.OnLoop(async () =>
-                {
-                    var filter = new ObjectFilterOption { Id = "MenuTargetGroup", SelectedObject = selection.MenuTargetGroups.Single() };
-                    await selection.OnFilterChangedAsync(filter, null);
-                    await selection.ApplyFilterAsync(new List<IFilter> { filter }, new List<IFilter> { filter }, null);
-                    return true;
-                });
-                _app.Do(Regex.Match(_app.Do("wait 15 Afdeling"), @"\[(\d+)\] .*Afdeling 3 Noord").Groups[1].Value, "wait 15 X");
-                var patient = ((IEnumerable)selection.DataProvider.DataSource).Cast<PatientMealGroup>().Single().Patient;
-
-                Assert.IsType<MenusViewModel>(_app.Run("Menu/GetMenusView", patient));
-                string menus = _app.Do("wait 15 Warme maaltijd");
-                Assert.Contains("Regulier", menus);
-                Assert.Contains("Stamppot boerenkool", _app.Do(Regex.Match(menus, @"\[(\d+)\] Warme maaltijd").Groups[1].Value, "wait 15 Stamppot"));
+                work();
                 _app.Home();
             }
             finally
@@ -85,7 +98,6 @@ namespace ZenreNor.Tests.Nutrition
             }
         }
 
-        /// <summary>Signs anna off and on again with the role (the app asks the server anew which operations it has).</summary>
         private void SignIn(string role)
         {
             _app.Home();
@@ -142,10 +154,10 @@ namespace ZenreNor.Tests.Nutrition
         public void AChosenPreparationRoundIsSavedAndShowsWhenTheMenuOpensAgain()
         {
             Holders("PatientMenuHolder/PatientMenuHoldersOverviewView");
-            OpenBreakfast();
+            Open("Diner");
 
             _app.Do("Preparation round", "wait 15 09:45", "09:45", "wait 2");
-            Assert.Contains("09:45", SaveAndReopen("Ontbijt"));
+            Assert.Contains("09:45", SaveAndReopen("Diner"));
         }
 
         /// <summary>Commits the open menu as its page does, then opens the holders and the meal anew.</summary>
@@ -252,15 +264,18 @@ namespace ZenreNor.Tests.Nutrition
         private PatientSelectionViewModel Selection()
         {
             var selection = _app.Open<PatientSelectionViewModel>("PatientMealGroup/PatientMealGroupSelectionView");
-            _app.OnLoop(async () =>
-            {
-                var filter = new ObjectFilterOption { Id = "MenuTargetGroup", SelectedObject = selection.MenuTargetGroups.Single() };
-                await selection.OnFilterChangedAsync(filter, null);
-                await selection.ApplyFilterAsync(new List<IFilter> { filter }, new List<IFilter> { filter }, null);
-                return true;
-            });
+            Filter(selection, "MenuTargetGroup", () => selection.MenuTargetGroups.Single());
             return selection;
         }
+
+        /// <summary>Chooses the list's filter option (read on the main loop) as its filter screen does and applies it.</summary>
+        private void Filter(ViewModel list, string id, Func<object> selected) => _app.OnLoop(async () =>
+        {
+            var filter = new ObjectFilterOption { Id = id, SelectedObject = selected() };
+            await list.OnFilterChangedAsync(filter, null);
+            await list.ApplyFilterAsync(new List<IFilter> { filter }, new List<IFilter> { filter }, null);
+            return true;
+        });
 
         /// <summary>Opens the holders of the selection's patient as its list does: with the day and target group chosen.</summary>
         private PatientMenuHoldersOverviewViewModelV1 Holders(string action)
