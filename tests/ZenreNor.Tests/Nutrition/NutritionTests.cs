@@ -6,8 +6,10 @@ using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Xunit;
 using ZenreNor.Mobile.Core;
+using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Filtering;
 using ZenreNor.Mobile.Core.Models;
+using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Modules.Nutrition.Models;
 using ZenreNor.Mobile.Modules.Nutrition.Publics.Models;
 using ZenreNor.Mobile.Core.Services.Interface;
@@ -56,6 +58,53 @@ namespace ZenreNor.Tests.Nutrition
         }
 
         [Fact]
+        public void WithoutMenuHoldersOnTheServerTheMenusOverviewOpensAMenu() => AsRole("Poliklinisch arts", () =>
+        {
+            // The older server's patient list (meal groups) opens the patient's page with its target group and day.
+            var selection = _app.Open<PatientMealGroupSelectionViewModelV1>("PatientMealGroup/PatientMealGroupSelectionView");
+            Filter(selection, "MenuTargetGroup", () => selection.MenuTargetGroups.Single());
+            _app.Do(Regex.Match(_app.Do("wait 15 Afdeling"), @"\[(\d+)\] .*Afdeling 3 Noord").Groups[1].Value, "wait 15 X");
+            var patient = ((IEnumerable)selection.DataProvider.DataSource).Cast<PatientMealGroup>().Single().Patient;
+
+            Assert.IsType<MenusViewModel>(_app.Run("Menu/GetMenusView", patient));
+            string menus = _app.Do("wait 15 Warme maaltijd");
+            Assert.Contains("Regulier", menus);
+            Assert.Contains("Stamppot boerenkool", _app.Do(Regex.Match(menus, @"\[(\d+)\] Warme maaltijd").Groups[1].Value, "wait 15 Stamppot"));
+        });
+
+        [Fact]
+        public void WithoutTheSelectionTemplateOnTheServerTheMealGroupsOverviewOpensAPatient() => AsRole("Intensivist", () =>
+        {
+            var groups = _app.Open<PatientMealGroupsViewModel>("Menu/GetPatientMealGroupsView");
+            var targetGroups = _app.OnLoop(() => ((IServiceCaller<IEnumerable<IMenuTargetGroup>>)groups.MenuTargetGroupServiceCaller).ExecuteAsync());
+            Filter(groups, "TargetGroups", () => targetGroups.Result.Single());
+
+            string patients = _app.Do("wait 15 Afdeling 3 Noord");
+            Assert.Contains("Jansen, P. | 1000001", _app.Do(Regex.Match(patients, @"\[(\d+)\] .*Afdeling 3 Noord").Groups[1].Value, "wait 15 X"));
+        });
+
+        /// <summary>Runs the work signed on anew with the role (the app asks the server anew which operations it has), then as Cardioloog again.</summary>
+        private void AsRole(string role, Action work)
+        {
+            SignIn(role);
+            try
+            {
+                work();
+                _app.Home();
+            }
+            finally
+            {
+                SignIn("Cardioloog");
+            }
+        }
+
+        private void SignIn(string role)
+        {
+            _app.Home();
+            _app.Do("back", "Log off", "wait 15 Password", "type 1 anna-pass", "Log on", "wait 15 Choose a role", role, "wait 15 Clinic");
+        }
+
+        [Fact]
         public void MenuHoldersAreGroupedByMenuTypeAndSortedByTime()
         {
             var holders = Holders("PatientMenuHolder/PatientMenuHoldersOverviewView");
@@ -89,6 +138,37 @@ namespace ZenreNor.Tests.Nutrition
             Assert.DoesNotContain("large", menu);
             Assert.Contains("large", _app.Do("Same as yesterday", "wait 10 Accept", "Accept", "wait 10 large"));
             _app.Home();
+        }
+
+        [Fact]
+        public void AnOrderedQuantityIsSavedAndShowsWhenTheMenuOpensAgain()
+        {
+            Holders("PatientMenuHolder/PatientMenuHoldersOverviewView");
+            var soup = Regex.Match(Open("Diner"), @"Groentesoep\s+(\d+)\s+\[\d+\] - \(button\)\s+\[(\d+)\] \+");
+
+            _app.Do(soup.Groups[2].Value, "wait 1");
+            Assert.Matches(@"Groentesoep\s+" + (int.Parse(soup.Groups[1].Value) + 1) + @"\s", SaveAndReopen("Diner"));
+        }
+
+        [Fact]
+        public void AChosenPreparationRoundIsSavedAndShowsWhenTheMenuOpensAgain()
+        {
+            Holders("PatientMenuHolder/PatientMenuHoldersOverviewView");
+            Open("Diner");
+
+            _app.Do("Preparation round", "wait 15 09:45", "09:45", "wait 2");
+            Assert.Contains("09:45", SaveAndReopen("Diner"));
+        }
+
+        /// <summary>Commits the open menu as its page does, then opens the holders and the meal anew.</summary>
+        private string SaveAndReopen(string meal)
+        {
+            var menu = (PatientMenuEditViewModel)CurrentViewModel();
+            _app.OnLoop(async () => { await menu.CommitAndCloseAsync(); return 0; });
+            _app.Do("wait 15 Ontbijt");
+            _app.Home();
+            Holders("PatientMenuHolder/PatientMenuHoldersOverviewView");
+            return Open(meal);
         }
 
         [Fact]
@@ -184,15 +264,18 @@ namespace ZenreNor.Tests.Nutrition
         private PatientSelectionViewModel Selection()
         {
             var selection = _app.Open<PatientSelectionViewModel>("PatientMealGroup/PatientMealGroupSelectionView");
-            _app.OnLoop(async () =>
-            {
-                var filter = new ObjectFilterOption { Id = "MenuTargetGroup", SelectedObject = selection.MenuTargetGroups.Single() };
-                await selection.OnFilterChangedAsync(filter, null);
-                await selection.ApplyFilterAsync(new List<IFilter> { filter }, new List<IFilter> { filter }, null);
-                return true;
-            });
+            Filter(selection, "MenuTargetGroup", () => selection.MenuTargetGroups.Single());
             return selection;
         }
+
+        /// <summary>Chooses the list's filter option (read on the main loop) as its filter screen does and applies it.</summary>
+        private void Filter(ViewModel list, string id, Func<object> selected) => _app.OnLoop(async () =>
+        {
+            var filter = new ObjectFilterOption { Id = id, SelectedObject = selected() };
+            await list.OnFilterChangedAsync(filter, null);
+            await list.ApplyFilterAsync(new List<IFilter> { filter }, new List<IFilter> { filter }, null);
+            return true;
+        });
 
         /// <summary>Opens the holders of the selection's patient as its list does: with the day and target group chosen.</summary>
         private PatientMenuHoldersOverviewViewModelV1 Holders(string action)
@@ -207,8 +290,10 @@ namespace ZenreNor.Tests.Nutrition
             return holders;
         }
 
-        private string OpenBreakfast() =>
-            _app.Do(Regex.Match(_app.Do("wait 1"), @"\[(\d+)\] Ontbijt").Groups[1].Value, "wait 15 Same as yesterday");
+        private string OpenBreakfast() => Open("Ontbijt");
+
+        private string Open(string meal) =>
+            _app.Do(Regex.Match(_app.Do("wait 1"), @"\[(\d+)\] (?:\* )?" + meal).Groups[1].Value, "wait 15 Same as yesterday");
 
         private static List<T> Items<T>(PatientSelectionViewModel selection) => ((IEnumerable)selection.DataProvider.DataSource).Cast<T>().ToList();
     }
