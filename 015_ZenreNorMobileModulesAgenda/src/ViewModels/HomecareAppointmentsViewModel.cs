@@ -85,6 +85,8 @@ namespace ZenreNor.Mobile.Modules.Agenda.ViewModels
         {
             SessionActive = true;
             _downloadFailed = false;
+            // The route comes grouped by Yesterday, Today and Tomorrow.
+            IsGrouped = true;
 
             RefreshDataCommand = new Command((obj) => Refresh());
             // Downloading is allowed only when no download is running and the device is online;

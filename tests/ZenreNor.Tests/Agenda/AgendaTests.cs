@@ -5,6 +5,7 @@ using System.Text.RegularExpressions;
 using Xunit;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Data;
+using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.Agenda.Classes;
 using ZenreNor.Mobile.Modules.Agenda.Models;
@@ -230,6 +231,43 @@ namespace ZenreNor.Tests.Agenda
             _app.Home();
             _app.Run("HomecareActivityOverview/HomecareTakeOnAppointmentsFromRoutesSelectionView", new List<IHomecareAppointment> { visit });
             Assert.Contains("08:30", _app.Do("wait 5 Take on"));
+        }
+
+        /// <summary>My route groups the visits of the time window around now under their day.</summary>
+        [Fact]
+        public void HomecareAppointmentsShowTheRouteByDay()
+        {
+            var viewModel = _app.Open<HomecareAppointmentsViewModel>("Appointment/HomecareAppointmentsView");
+
+            Assert.Contains("Medicatie toedienen", _app.Do("wait 15 Medicatie toedienen"));
+            Assert.Equal("Today", Groups<IGrouping<string, IObjectModel>>(viewModel.DataProvider.DataSource).Single().Key);
+        }
+
+        /// <summary>An edited appointment is saved (UpdateAppointment) and the patient's appointments show it on the next read.</summary>
+        [Fact]
+        public void EditedAppointmentIsSavedAndShown()
+        {
+            _app.SelectPatient("1000001");
+            _app.Run("PatientAppointments/PatientAppointmentsTabView");
+            _app.Do("wait 10 Fietstest", "ECG", "wait 10 Cancel appointment", "Edit", "wait 10 time: 14:30", "wait 3", "type 2 ECG", "wait 3", "type 3 ECG rust", "type 4 Functieafdeling",
+                "type 11 ECG met inspanning", "Save", "wait 5");
+            _app.Home();
+
+            _app.SelectPatient("1000001");
+            _app.Run("PatientAppointments/PatientAppointmentsTabView");
+            Assert.Contains("ECG met inspanning", _app.Do("wait 10 ECG met inspanning"));
+        }
+
+        /// <summary>
+        /// The ticket tabs (a care portal's) show the upcoming and past tab; they ask each HAS context of the session's
+        /// portals, and this app's single server session has none, so they send no call and find nothing.
+        /// </summary>
+        [Fact]
+        public void TicketTabsShowTheUpcomingAndPastTab()
+        {
+            _app.Run("PatientAppointments/PatientAppointmentsTicketTabView");
+
+            Assert.Matches(@"Upcoming\s+No data found\s+Past\s+No data found", _app.Do("wait 5 Past", "wait 2"));
         }
     }
 }
