@@ -258,6 +258,21 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("ECG met inspanning", _app.Do("wait 10 ECG met inspanning"));
         }
 
+        /// <summary>A new appointment is saved (AddAppointment) and the patient's appointments show it on the next read.</summary>
+        [Fact]
+        public void AddedAppointmentIsSavedAndShown()
+        {
+            _app.SelectPatient("1000001");
+            _app.Run("Appointment/AddAppointmentView");
+            string entry = Regex.Match(_app.Do("wait 5 Smit"), @"\[(\d+)\] entry").Groups[1].Value;
+            _app.Do("type 6 Cardiologie poli", "wait 3", "type 7 ECG", "wait 3", "type 8 ECG rust", "type 9 Functieafdeling", "type " + entry + " Holter", "Save", "wait 5");
+            _app.Home();
+
+            _app.SelectPatient("1000001");
+            _app.Run("PatientAppointments/PatientAppointmentsTabView");
+            Assert.Contains("Holter", _app.Do("wait 10 Holter"));
+        }
+
         /// <summary>
         /// The ticket tabs (a care portal's) show the upcoming and past tab; they ask each HAS context of the session's
         /// portals, and this app's single server session has none, so they send no call and find nothing.
