@@ -361,7 +361,11 @@ namespace ZenreNor.Server
             List<ObjectSpec> objects = recordResult != null ? Objects(recordResult.Value, classId) : BuiltIn(request, session, classId, values);
             if (posted == null && objects?.Count == 1 && record?.Stores == true)
             {
-                posted = Keep(WithClass(objects[0], classId), session);
+                // A write that makes an object of a posted draft (the call names the draft) keeps the draft's posted fields.
+                var draft = request.Arguments.Values.OfType<HiXObjectReference>().Where(r => !r.IsVoid)
+                    .Select(r => _posted.FirstOrDefault(p => p.PatientId == session?.PatientId && p.Object.ClassId == r.ClassId && p.Object.Id == string.Join(",", r.ObjectIds)).Object)
+                    .FirstOrDefault(o => o != null);
+                posted = Keep(draft == null ? WithClass(objects[0], classId) : WithClass(objects[0], classId).Merge(draft), session);
             }
             Console.WriteLine("  " + session + ": " + (record != null ? "record " + record.Number : objects != null ? "the data file's list" : "no record")
                               + (posted != null ? "; stored the posted " + posted.ClassId + " " + posted.Id : ""));
@@ -715,7 +719,7 @@ namespace ZenreNor.Server
                 else
                 {
                     var type = field.ValueType == PostValueFieldType.Bool ? ExchangeFieldValueType.Boolean
-                               : Enum.TryParse(field.ValueType.ToString(), out ExchangeFieldValueType t) && t != ExchangeFieldValueType.Object && t != ExchangeFieldValueType.Collection ? t
+                               : Enum.TryParse(field.ValueType.ToString(), out ExchangeFieldValueType t) && t != ExchangeFieldValueType.Object && t != ExchangeFieldValueType.Collection && t != ExchangeFieldValueType.ObjectMemo ? t
                                : ExchangeFieldValueType.String;
                     try
                     {

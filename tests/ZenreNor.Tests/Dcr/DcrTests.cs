@@ -135,5 +135,29 @@ namespace ZenreNor.Tests.Dcr
         {
             Assert.Throws<ArgumentException>(() => new DcrRegistrationOverviewViewModel(true));
         }
+
+        /// <summary>An edited registration saves (its draft's changed field, then AddOrUpdateRegistrationForDraft) and the overview shows it on the next read; deleted, it is gone.</summary>
+        [Fact]
+        public void EditedRegistrationIsSavedAndShown()
+        {
+            var homeAttentions = new List<string> { "HOMATT" };
+            var overview = Open<DcrRegistrationOverviewViewModel>("Sleutel", "DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", homeAttentions, null, null, true);
+            var edit = Open<EditDcrRegistrationViewModel>("Attentie wijzigen", "DcrRegistration/ShowEditDcrRegistration", Items<DcrRegistration>(overview).Single());
+            _app.Do("wait 2");
+            var description = edit.ControlModels.First();
+            // The form shows no field controls on screen (see the report), so the field gets its value as its editor would give it.
+            _app.OnLoop(() => { description.GetType().GetProperty("Value").SetValue(description, "Sleutel in de kluis"); edit.CommitCommand.Execute(null); return Task.FromResult(0); });
+            _app.Do("wait 5 Sleutel", "back", "wait 2");
+
+            var saved = Open<DcrRegistrationOverviewViewModel>("kluis", "DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", homeAttentions, null, null, true);
+            Assert.Equal(new[] { "Sleutel in de kluis" }, Items<DcrRegistration>(saved, r => r.Description));
+
+            // Deleting it (DeleteDcrRegistration) leaves it out of the next read, and out of the other overviews' answers of its class.
+            _app.OnLoop(() => { saved.DeleteRegistrationCommand.Execute(Items<DcrRegistration>(saved).Single()); return Task.FromResult(0); });
+            _app.Do("wait 5 Yes", "Yes", "wait 3", "back", "wait 2");
+            var deleted = _app.Open<DcrRegistrationOverviewViewModel>("DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", homeAttentions, null, null, true);
+            _app.Do("wait 3");
+            Assert.Empty(Items<DcrRegistration>(deleted));
+        }
     }
 }

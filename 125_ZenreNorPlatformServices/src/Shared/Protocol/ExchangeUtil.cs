@@ -74,6 +74,7 @@ namespace ZenreNor.PlatformServices.Shared.Protocol
                     return ValueType(typeof(DateTime), nullable);
                 case PostValueFieldType.String:
                 case PostValueFieldType.Memo:
+                case PostValueFieldType.ObjectMemo:
                 case PostValueFieldType.ImageUrl:
                 case PostValueFieldType.Url:
                 case PostValueFieldType.AudioUrl:

@@ -130,6 +130,7 @@ namespace ZenreNor.PlatformServices.Shared.Protocol
                 if ((allowNull && (this.Value == null)) || (this.Value is HiXCollectionReference)) return true;
             }
             else if (this.ValueType == PostValueFieldType.Memo ||
+                this.ValueType == PostValueFieldType.ObjectMemo ||
                 this.ValueType == PostValueFieldType.String ||
                 this.ValueType == PostValueFieldType.ImageUrl ||
                 this.ValueType == PostValueFieldType.AudioUrl ||
