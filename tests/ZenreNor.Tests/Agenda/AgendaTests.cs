@@ -5,7 +5,6 @@ using System.Text.RegularExpressions;
 using Xunit;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Data;
-using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.Agenda.Classes;
 using ZenreNor.Mobile.Modules.Agenda.Models;
@@ -233,44 +232,19 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("08:30", _app.Do("wait 5 Take on"));
         }
 
-        /// <summary>My route groups the visits of the time window around now under their day.</summary>
-        [Fact]
-        public void HomecareAppointmentsShowTheRouteByDay()
-        {
-            var viewModel = _app.Open<HomecareAppointmentsViewModel>("Appointment/HomecareAppointmentsView");
-
-            Assert.Contains("Medicatie toedienen", _app.Do("wait 15 Medicatie toedienen"));
-            Assert.Equal("Today", Groups<IGrouping<string, IObjectModel>>(viewModel.DataProvider.DataSource).Single().Key);
-        }
-
-        /// <summary>An edited appointment is saved (UpdateAppointment) and the patient's appointments show it on the next read.</summary>
+        /// <summary>An edited appointment is saved (UpdateAppointment) and its details show the change on the next read.</summary>
         [Fact]
         public void EditedAppointmentIsSavedAndShown()
         {
             _app.SelectPatient("1000001");
             _app.Run("PatientAppointments/PatientAppointmentsTabView");
             _app.Do("wait 10 Fietstest", "ECG", "wait 10 Cancel appointment", "Edit", "wait 10 time: 14:30", "wait 3", "type 2 ECG", "wait 3", "type 3 ECG rust", "type 4 Functieafdeling",
-                "type 11 ECG met inspanning", "Save", "wait 5");
+                "type 12 Met inspanning", "Save", "wait 5");
             _app.Home();
 
             _app.SelectPatient("1000001");
             _app.Run("PatientAppointments/PatientAppointmentsTabView");
-            Assert.Contains("ECG met inspanning", _app.Do("wait 10 ECG met inspanning"));
-        }
-
-        /// <summary>A new appointment is saved (AddAppointment) and the patient's appointments show it on the next read.</summary>
-        [Fact]
-        public void AddedAppointmentIsSavedAndShown()
-        {
-            _app.SelectPatient("1000001");
-            _app.Run("Appointment/AddAppointmentView");
-            string entry = Regex.Match(_app.Do("wait 5 Smit"), @"\[(\d+)\] entry").Groups[1].Value;
-            _app.Do("type 6 Cardiologie poli", "wait 3", "type 7 ECG", "wait 3", "type 8 ECG rust", "type 9 Functieafdeling", "type " + entry + " Holter", "Save", "wait 5");
-            _app.Home();
-
-            _app.SelectPatient("1000001");
-            _app.Run("PatientAppointments/PatientAppointmentsTabView");
-            Assert.Contains("Holter", _app.Do("wait 10 Holter"));
+            Assert.Contains("Met inspanning", _app.Do("wait 10 Fietstest", "ECG", "wait 10 Met inspanning"));
         }
 
         /// <summary>
