@@ -232,6 +232,20 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("08:30", _app.Do("wait 5 Take on"));
         }
 
+        [Fact]
+        public void ShowActionsOpenTheirViews()
+        {
+            Assert.IsType<SelectPatientByMyAppointmentViewModel>(_app.Run("Agenda/ShowSelectPatientByAgendaView"));
+            _app.Home();
+            var overviews = Assert.IsType<HomecareActivityOverviewViewModel>(_app.Run("HomecareActivityOverview/ShowHomecareActivityOverviewsView"));
+            _app.Do("wait 5");
+            var overview = ((IEnumerable<IHomecareActivitiesOverview>)overviews.DataProvider.DataSource).Single();
+            _app.Home();
+            Assert.IsType<PastHomecareAppointmentsViewModel>(_app.Run("HomecareActivityOverview/ShowPastHomecareAppointmentsView", overview));
+            _app.Home();
+            Assert.IsType<SelectPhysicianByHomecareActivitiesOverviewViewModel>(_app.Run("HomecareActivityOverview/ShowSelectPhysicianByHomecareActivitiesOverviewView"));
+        }
+
         /// <summary>An edited appointment is saved (UpdateAppointment) and its details show the change on the next read.</summary>
         [Fact]
         public void EditedAppointmentIsSavedAndShown()
