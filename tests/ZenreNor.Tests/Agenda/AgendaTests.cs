@@ -231,5 +231,46 @@ namespace ZenreNor.Tests.Agenda
             _app.Run("HomecareActivityOverview/HomecareTakeOnAppointmentsFromRoutesSelectionView", new List<IHomecareAppointment> { visit });
             Assert.Contains("08:30", _app.Do("wait 5 Take on"));
         }
+
+        [Fact]
+        public void ShowActionsOpenTheirViews()
+        {
+            Assert.IsType<SelectPatientByMyAppointmentViewModel>(_app.Run("Agenda/ShowSelectPatientByAgendaView"));
+            _app.Home();
+            var overviews = Assert.IsType<HomecareActivityOverviewViewModel>(_app.Run("HomecareActivityOverview/ShowHomecareActivityOverviewsView"));
+            _app.Do("wait 5");
+            var overview = ((IEnumerable<IHomecareActivitiesOverview>)overviews.DataProvider.DataSource).Single();
+            _app.Home();
+            Assert.IsType<PastHomecareAppointmentsViewModel>(_app.Run("HomecareActivityOverview/ShowPastHomecareAppointmentsView", overview));
+            _app.Home();
+            Assert.IsType<SelectPhysicianByHomecareActivitiesOverviewViewModel>(_app.Run("HomecareActivityOverview/ShowSelectPhysicianByHomecareActivitiesOverviewView"));
+        }
+
+        /// <summary>An edited appointment is saved (UpdateAppointment) and its details show the change on the next read.</summary>
+        [Fact]
+        public void EditedAppointmentIsSavedAndShown()
+        {
+            _app.SelectPatient("1000001");
+            _app.Run("PatientAppointments/PatientAppointmentsTabView");
+            _app.Do("wait 10 Fietstest", "ECG", "wait 10 Cancel appointment", "Edit", "wait 10 time: 14:30", "wait 3", "type 2 ECG", "wait 3", "type 3 ECG rust", "type 4 Functieafdeling",
+                "type 12 Met inspanning", "Save", "wait 5");
+            _app.Home();
+
+            _app.SelectPatient("1000001");
+            _app.Run("PatientAppointments/PatientAppointmentsTabView");
+            Assert.Contains("Met inspanning", _app.Do("wait 10 Fietstest", "ECG", "wait 10 Met inspanning"));
+        }
+
+        /// <summary>
+        /// The ticket tabs (a care portal's) show the upcoming and past tab; they ask each HAS context of the session's
+        /// portals, and this app's single server session has none, so they send no call and find nothing.
+        /// </summary>
+        [Fact]
+        public void TicketTabsShowTheUpcomingAndPastTab()
+        {
+            _app.Run("PatientAppointments/PatientAppointmentsTicketTabView");
+
+            Assert.Matches(@"Upcoming\s+No data found\s+Past\s+No data found", _app.Do("wait 5 Past", "wait 2"));
+        }
     }
 }
