@@ -141,6 +141,16 @@ namespace ZenreNor.Tests.Nutrition
         }
 
         [Fact]
+        public void SameAsYesterdayIsSavedAndShowsWhenTheMenuOpensAgain()
+        {
+            Holders("PatientMenuHolder/PatientMenuHoldersOverviewView");
+            Open("Diner");
+
+            _app.Do("Same as yesterday", "wait 10 Accept", "Accept", "wait 2");
+            Assert.Matches(@"Groentesoep\s+3\s", SaveAndReopen("Diner"));
+        }
+
+        [Fact]
         public void AnOrderedQuantityIsSavedAndShowsWhenTheMenuOpensAgain()
         {
             Holders("PatientMenuHolder/PatientMenuHoldersOverviewView");
