@@ -170,6 +170,30 @@ namespace ZenreNor.Tests.Nutrition
             Assert.Contains("09:45", SaveAndReopen("Diner"));
         }
 
+        [Fact]
+        public void AnIssuedQuantityIsSavedAndShowsWhenTheMenuOpensAgain()
+        {
+            Holders("PatientMenuHolder/PatientMenuHoldersOverviewView");
+            OpenBreakfast();
+
+            _app.Do(Nth("Fluid registration", 0), "wait 2", Nth("+", 1), "wait 1");
+            Assert.Equal("1", Quantities(SaveAndReopen("Ontbijt"))[1]);
+        }
+
+        [Fact]
+        public void AConsumedQuantityIsSavedAndShowsWhenTheMenuOpensAgain()
+        {
+            Holders("PatientMenuHolder/PatientMenuHoldersOverviewView");
+            OpenBreakfast();
+
+            _app.Do(Nth("Fluid registration", 0), "wait 2", Nth("Drunk", 0), "wait 2", Nth("+", 2), "wait 1");
+            Assert.Equal("1", Quantities(SaveAndReopen("Ontbijt"))[2]);
+        }
+
+        /// <summary>The bread's value in each region of the breakfast: ordered portion, issued and consumed quantity.</summary>
+        private static List<string> Quantities(string menu) =>
+            Regex.Matches(menu, @"Volkoren brood\n\s*(\S+)").Select(match => match.Groups[1].Value).ToList();
+
         /// <summary>Commits the open menu as its page does, then opens the holders and the meal anew.</summary>
         private string SaveAndReopen(string meal)
         {
