@@ -272,6 +272,20 @@ namespace ZenreNor.Tests.Nutrition
             Assert.Equal("PR2", ((PatientMenuEditViewModel)CurrentViewModel()).CurrentObject.PreparationRound.ObjectId.ObjectIds[0]);
         }
 
+        [Fact]
+        public void AnExtraMenusOrderedPortionIsSavedAndShowsWhenItOpensAgain()
+        {
+            var menu = OpenExtraMenu();
+
+            // The tabs step one phase at a time: from consume back through issue to order.
+            _app.Do(Nth("Fluid registration", 0), "wait 1", Nth("Food registration", 0), "wait 1");
+            _app.Do(Regex.Match(_app.Screen, @"Krentenbol\s+\[\d+\] - \(button\)(?: \(disabled\))?\s+\[(\d+)\] \+").Groups[1].Value, "wait 1");
+            _app.OnLoop(async () => { await menu.CommitAndCloseAsync(); return 0; });
+            _app.Home();
+            OpenExtraMenu();
+            Assert.Matches(@"Krentenbol\s+normal", _app.Screen);
+        }
+
         /// <summary>
         /// Adds the stand-in's extra menu from the start page as ExtraMenu/AddExtraMenu does: its template, then its second meal
         /// moment (on a patient's page the picker's commit closes that page).
