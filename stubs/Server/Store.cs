@@ -105,7 +105,7 @@ namespace ZenreNor.Server
         /// <summary>"stores": the record's object is kept as if posted, so that it comes back in later answers of its class.</summary>
         public bool Stores { get; set; }
 
-        /// <summary>"stores": {object}: the object kept for a call whose answer is no exchange object.</summary>
+        /// <summary>"stores": {object}: the object kept besides the answer (e.g. the group that holds what the call changed).</summary>
         public JsonElement? Kept { get; set; }
     }
 
@@ -356,7 +356,7 @@ namespace ZenreNor.Server
                 _deleted.AddRange(request.Arguments.Values.OfType<HiXObjectReference>().Where(r => !r.IsVoid).Select(r => r.ClassId + "|" + string.Join(",", r.ObjectIds)));
             }
 
-            if (record?.Kept != null && !IsExchange(returnType))
+            if (record?.Kept != null)
             {
                 Keep(WithClass(ToObject(WithValues(record.Kept.Value, values).Value, classId), classId), session);
             }

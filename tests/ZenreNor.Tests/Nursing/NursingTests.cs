@@ -198,11 +198,51 @@ namespace ZenreNor.Tests.Nursing
             }
         }
 
+        [Fact]
+        public void AnEditedReportShowsOnTheNextRead()
+        {
+            try
+            {
+                EditReport("Loopt met rollator, niet gevallen", "Loopt zelfstandig");
+                Assert.Matches(@"\[\d+\] Loopt zelfstandig", OpenReport("Loopt zelfstandig"));
+            }
+            finally
+            {
+                // The stand-in keeps the update for every patient: the report's text is put back for the other tests.
+                _app.Home();
+                _app.SelectPatient("1000001");
+                EditReport("Loopt zelfstandig", "Loopt met rollator, niet gevallen");
+            }
+        }
+
+        [Fact]
+        public void AReportAddedToAProblemRegistrationShowsOnTheNextRead()
+        {
+            // Patient 1000002: the added report is kept for that patient only.
+            _app.Home();
+            _app.SelectPatient("1000002");
+            string report = OpenReport();
+            _app.Do(Regex.Match(report, @"\[(\d+)\] Valrisico \(button\)").Groups[1].Value, "wait 15 editor:");
+            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor: \(empty\)").Groups[1].Value + " Bed laag gezet", "Save", "wait 5");
+
+            _app.Home();
+            _app.SelectPatient("1000002");
+            Assert.Matches(@"\[\d+\] Bed laag gezet", OpenReport("Bed laag gezet"));
+        }
+
+        /// <summary>Opens the report's shift for editing from the nursing report, types the report's new text and saves.</summary>
+        private void EditReport(string text, string newText)
+        {
+            string report = OpenReport(text);
+            _app.Do(Regex.Match(report, @"\[(\d+)\] " + Regex.Escape(text)).Groups[1].Value, "wait 15 X (button)", "wait 15 " + text);
+            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor: """ + Regex.Escape(text)).Groups[1].Value + " " + newText, "Save", "wait 5");
+        }
+
         /// <summary>Opens the nursing report with its shift's report; returns the screen.</summary>
-        private string OpenReport()
+        private string OpenReport(string text = "niet gevallen")
         {
             _app.Run("NursingReport/GetNursingReportView");
-            return _app.Do("wait 15 niet gevallen");
+            return _app.Do("wait 15 " + text);
         }
 
         [Fact]
