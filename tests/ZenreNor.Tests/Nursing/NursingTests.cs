@@ -230,6 +230,20 @@ namespace ZenreNor.Tests.Nursing
             Assert.Matches(@"\[\d+\] Bed laag gezet", OpenReport("Bed laag gezet"));
         }
 
+        [Fact]
+        public void ATextOrderActivityAddedFromThePlanShowsOnTheNextRead()
+        {
+            _app.Run("ActivityPlan/GetActivityPlanView");
+            string plan = _app.Do("wait 15 Drinken aanbieden");
+            _app.Do(Regex.Match(plan, @"\[(\d+)\] \+ \(button\)").Groups[1].Value, "wait 15 switch");
+            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor:").Groups[1].Value + " Extra water geven", "Save", "wait 5");
+
+            _app.Home();
+            _app.SelectPatient("1000001");
+            _app.Run("ActivityPlan/GetActivityPlanView");
+            Assert.Contains("Extra water geven", _app.Do("wait 15 Extra water geven"));
+        }
+
         /// <summary>Opens the report's shift for editing from the nursing report, types the report's new text and saves.</summary>
         private void EditReport(string text, string newText)
         {
