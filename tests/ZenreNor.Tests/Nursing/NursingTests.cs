@@ -2,7 +2,12 @@ using System;
 using System.Collections;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using Xunit;
+using ZenreNor.Mobile.Core;
+using ZenreNor.Mobile.Core.Data;
+using ZenreNor.Mobile.Core.Services.Interface;
+using ZenreNor.Mobile.Modules.DDR.Legacy.ViewModels;
 using ZenreNor.Mobile.Modules.Nursing.Models;
 using ZenreNor.Mobile.Modules.Nursing.Models.Reports;
 using ZenreNor.Mobile.Modules.Nursing.ViewModels;
@@ -242,6 +247,24 @@ namespace ZenreNor.Tests.Nursing
             _app.SelectPatient("1000001");
             _app.Run("ActivityPlan/GetActivityPlanView");
             Assert.Contains("Extra water geven", _app.Do("wait 15 Extra water geven"));
+        }
+
+        [Fact]
+        public void AGoalReportEditedFromTheGoalReportShowsOnTheNextRead()
+        {
+            var report = _app.Open<GoalReportViewModel>("GoalReports/GetGoalReportView");
+            _app.Do("wait 15 Valt niet, doel loopt");
+            var goalReport = ((IEnumerable)report.DataProvider.DataSource).Cast<IObjectModel>().Single(answerSet => answerSet.ObjectId.ObjectIds[0] == "AS5");
+            _app.OnLoop(() => { report.GoalRegistrationItemActions[0].Execute(goalReport); return Task.FromResult(true); });
+            _app.Do("wait 5");
+            var answerSet = _app.OnLoop(() => Task.FromResult((AnswerSetViewModel)((Xamarin.Forms.BindableObject)ServiceLocator.Default.GetService<INavigationService>().CurrentView).BindingContext));
+            _app.OnLoop(() => { answerSet.CommitCommand.Execute(null); return Task.FromResult(true); });
+            _app.Do("wait 5");
+
+            _app.Home();
+            _app.SelectPatient("1000001");
+            _app.Run("GoalReports/GetGoalReportView");
+            Assert.Contains("Doel bereikt", _app.Do("wait 15 Doel bereikt"));
         }
 
         /// <summary>Opens the report's shift for editing from the nursing report, types the report's new text and saves.</summary>
