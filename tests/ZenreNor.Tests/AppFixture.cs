@@ -48,11 +48,14 @@ namespace ZenreNor.Tests
         /// <summary>The day that the data file's dates are written as of (its "date"); the stand-in moves them to today.</summary>
         public static readonly DateTime DataDate = new DateTime(2026, 12, 13);
 
+        /// <summary>How many days the stand-in moves the data's dates: counted once, as the stand-in counts them when it starts.</summary>
+        private static readonly int DataShift = (DateTime.Today - DataDate).Days;
+
         /// <summary>A date-time of the data file as the stand-in moves it.</summary>
         public static DateTime Day(int year, int month, int day, int hour = 0, int minute = 0)
         {
             var date = new DateTime(year, month, day, hour, minute, 0);
-            return Math.Abs((date.Date - DataDate).TotalDays) > 366 ? date : date.AddDays((DateTime.Today - DataDate).Days);
+            return Math.Abs((date.Date - DataDate).TotalDays) > 366 ? date : date.AddDays(DataShift);
         }
 
         /// <summary>A text with the data file's dates (dd-MM-yyyy) as the stand-in moves them.</summary>
