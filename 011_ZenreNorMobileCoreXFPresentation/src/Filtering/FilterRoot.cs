@@ -128,7 +128,8 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Filtering {
          if(!string.IsNullOrWhiteSpace(_pageId)) {
             return;
          }
-         Task.Run(async () => {
+         // On the main thread: restoring sets the filters' bindable properties, which the main loop reads and sets too.
+         Device.InvokeOnMainThreadAsync(async () => {
             // Values are restored only after the view model finished initializing with true;
             // without a ViewModel binding context the page id is never set and nothing is applied.
             if(BindingContext is ViewModel vm && await vm.InitializeCompletionSource.Task) {
