@@ -42,7 +42,7 @@ namespace ZenreNor.Tests.Measurements
         public void PatientMoreListOpensTheTabularOverviewOfTheFirstTemplate()
         {
             _app.SelectPatient("1000001");
-            string entry = Regex.Match(_app.Do("5", "wait 15 ago"), @"\[(\d+)\] Measurements \| \d+ days? ago").Groups[1].Value;
+            string entry = Regex.Match(_app.Do("5", "wait 15 ago"), @"\[(\d+)\] Measurements \| \d+ \w+ ago").Groups[1].Value;
             string screen = _app.Do(entry, "wait 15 37,2");
 
             Assert.Contains(AppFixture.Moved("12-12-2026 08:00\n          Temperatuur\n          [6] 37,2 (button)\n          Pols\n          [7] 72 (button)"), screen);

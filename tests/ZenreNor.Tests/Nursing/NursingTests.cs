@@ -138,15 +138,6 @@ namespace ZenreNor.Tests.Nursing
         }
 
         [Fact]
-        public void MyShiftAnnotationViewReadsThePatientsAnnotation()
-        {
-            var annotation = _app.Open<MyShiftAnnotationViewModel>("MyShift/GetMyShiftAnnotationView", false);
-
-            _app.Do("wait 5");
-            Assert.Equal("Let op: valrisico 's nachts", annotation.MyShiftAnnotation?.AnnotationValue);
-        }
-
-        [Fact]
         public void AProblemRegistrationOfTheReportOpensItsGroupedReportsWithANewReport()
         {
             string report = OpenReport();
@@ -182,8 +173,14 @@ namespace ZenreNor.Tests.Nursing
         }
 
         [Fact]
-        public void AnEditedShiftAnnotationShowsOnTheNextRead()
+        public void TheShiftAnnotationIsReadAndAnEditShowsOnTheNextRead()
         {
+            // Read first: the edit below stays in the app's cache after it puts the text back.
+            var original = _app.Open<MyShiftAnnotationViewModel>("MyShift/GetMyShiftAnnotationView", false);
+            _app.Do("wait 5");
+            Assert.Equal("Let op: valrisico 's nachts", original.MyShiftAnnotation?.AnnotationValue);
+            _app.Home();
+            _app.SelectPatient("1000001");
             try
             {
                 _app.Run("MyShift/GetMyShiftAnnotationView", true);
