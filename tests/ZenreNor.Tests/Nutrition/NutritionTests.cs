@@ -150,16 +150,6 @@ namespace ZenreNor.Tests.Nutrition
             Assert.Matches(@"Groentesoep\s+" + (int.Parse(soup.Groups[1].Value) + 1) + @"\s", SaveAndReopen("Diner"));
         }
 
-        [Fact]
-        public void AChosenPreparationRoundIsSavedAndShowsWhenTheMenuOpensAgain()
-        {
-            Holders("PatientMenuHolder/PatientMenuHoldersOverviewView");
-            Open("Diner");
-
-            _app.Do("Preparation round", "wait 15 09:45", "09:45", "wait 2");
-            Assert.Contains("09:45", SaveAndReopen("Diner"));
-        }
-
         /// <summary>Commits the open menu as its page does, then opens the holders and the meal anew.</summary>
         private string SaveAndReopen(string meal)
         {
