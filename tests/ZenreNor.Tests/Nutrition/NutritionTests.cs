@@ -141,6 +141,16 @@ namespace ZenreNor.Tests.Nutrition
         }
 
         [Fact]
+        public void SameAsYesterdayIsSavedAndShowsWhenTheMenuOpensAgain()
+        {
+            Holders("PatientMenuHolder/PatientMenuHoldersOverviewView");
+            Open("Diner");
+
+            _app.Do("Same as yesterday", "wait 10 Accept", "Accept", "wait 2");
+            Assert.Matches(@"Groentesoep\s+3\s", SaveAndReopen("Diner"));
+        }
+
+        [Fact]
         public void AnOrderedQuantityIsSavedAndShowsWhenTheMenuOpensAgain()
         {
             Holders("PatientMenuHolder/PatientMenuHoldersOverviewView");
@@ -149,6 +159,40 @@ namespace ZenreNor.Tests.Nutrition
             _app.Do(soup.Groups[2].Value, "wait 1");
             Assert.Matches(@"Groentesoep\s+" + (int.Parse(soup.Groups[1].Value) + 1) + @"\s", SaveAndReopen("Diner"));
         }
+
+        [Fact]
+        public void AChosenPreparationRoundIsSavedAndShowsWhenTheMenuOpensAgain()
+        {
+            Holders("PatientMenuHolder/PatientMenuHoldersOverviewView");
+            Open("Diner");
+
+            _app.Do("Preparation round", "wait 15 09:45", "09:45", "wait 2");
+            Assert.Contains("09:45", SaveAndReopen("Diner"));
+        }
+
+        [Fact]
+        public void AnIssuedQuantityIsSavedAndShowsWhenTheMenuOpensAgain()
+        {
+            Holders("PatientMenuHolder/PatientMenuHoldersOverviewView");
+            OpenBreakfast();
+
+            _app.Do(Nth("Fluid registration", 0), "wait 2", Nth("+", 1), "wait 1");
+            Assert.Equal("1", Quantities(SaveAndReopen("Ontbijt"))[1]);
+        }
+
+        [Fact]
+        public void AConsumedQuantityIsSavedAndShowsWhenTheMenuOpensAgain()
+        {
+            Holders("PatientMenuHolder/PatientMenuHoldersOverviewView");
+            OpenBreakfast();
+
+            _app.Do(Nth("Fluid registration", 0), "wait 2", Nth("Drunk", 0), "wait 2", Nth("+", 2), "wait 1");
+            Assert.Equal("1", Quantities(SaveAndReopen("Ontbijt"))[2]);
+        }
+
+        /// <summary>The bread's value in each region of the breakfast: ordered portion, issued and consumed quantity.</summary>
+        private static List<string> Quantities(string menu) =>
+            Regex.Matches(menu, @"Volkoren brood\n\s*(\S+)").Select(match => match.Groups[1].Value).ToList();
 
         /// <summary>Commits the open menu as its page does, then opens the holders and the meal anew.</summary>
         private string SaveAndReopen(string meal)
@@ -226,6 +270,20 @@ namespace ZenreNor.Tests.Nutrition
             Assert.Contains("09:45", _app.Do("Preparation round", "wait 15 09:45"));
             Assert.Contains("09:45", _app.Do("09:45", "wait 2"));
             Assert.Equal("PR2", ((PatientMenuEditViewModel)CurrentViewModel()).CurrentObject.PreparationRound.ObjectId.ObjectIds[0]);
+        }
+
+        [Fact]
+        public void AnExtraMenusOrderedPortionIsSavedAndShowsWhenItOpensAgain()
+        {
+            var menu = OpenExtraMenu();
+
+            // The tabs step one phase at a time: from consume back through issue to order.
+            _app.Do(Nth("Fluid registration", 0), "wait 1", Nth("Food registration", 0), "wait 1");
+            _app.Do(Regex.Match(_app.Screen, @"Krentenbol\s+\[\d+\] - \(button\)(?: \(disabled\))?\s+\[(\d+)\] \+").Groups[1].Value, "wait 1");
+            _app.OnLoop(async () => { await menu.CommitAndCloseAsync(); return 0; });
+            _app.Home();
+            OpenExtraMenu();
+            Assert.Matches(@"Krentenbol\s+normal", _app.Screen);
         }
 
         /// <summary>
