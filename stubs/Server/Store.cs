@@ -120,6 +120,7 @@ namespace ZenreNor.Server
         private readonly List<Record> _records = new List<Record>();
         private readonly List<(string PatientId, ObjectSpec Object)> _posted = new List<(string, ObjectSpec)>();
         private int _postedCount;
+        private readonly HashSet<ObjectSpec> _drafts = new HashSet<ObjectSpec>();
         private readonly List<string> _deleted = new List<string>();
 
         public List<string> AppIds { get; } = new List<string>();
@@ -366,9 +367,10 @@ namespace ZenreNor.Server
             List<ObjectSpec> objects = recordResult != null ? Objects(recordResult.Value, classId) : BuiltIn(request, session, classId, values);
             if (posted == null && objects?.Count == 1 && record?.Stores == true)
             {
-                // A write that makes an object of a posted draft (the call names the draft) keeps the draft's posted fields.
+                // A write that makes an object of a posted draft (the call names the draft) keeps the draft's posted fields;
+                // an object that only a record stored (no PostValues) is no draft: the record's new answer replaces it.
                 var draft = request.Arguments.Values.OfType<HiXObjectReference>().Where(r => !r.IsVoid)
-                    .Select(r => _posted.FirstOrDefault(p => p.PatientId == session?.PatientId && p.Object.ClassId == r.ClassId && p.Object.Id == string.Join(",", r.ObjectIds)).Object)
+                    .Select(r => _posted.FirstOrDefault(p => p.PatientId == session?.PatientId && p.Object.ClassId == r.ClassId && p.Object.Id == string.Join(",", r.ObjectIds) && _drafts.Contains(p.Object)).Object)
                     .FirstOrDefault(o => o != null);
                 posted = Keep(draft == null ? WithClass(objects[0], classId) : WithClass(objects[0], classId).Merge(draft), session);
             }
@@ -691,7 +693,9 @@ namespace ZenreNor.Server
             }
 
             var target = request.Arguments.Values.OfType<HiXObjectReference>().FirstOrDefault(r => !r.IsVoid && r.ClassId == postValues.ClassId);
-            return Keep(FromPostValues(postValues, target != null ? string.Join(",", target.ObjectIds) : "new-" + (++_postedCount)), session);
+            var posted = Keep(FromPostValues(postValues, target != null ? string.Join(",", target.ObjectIds) : "new-" + (++_postedCount)), session);
+            _drafts.Add(posted);
+            return posted;
         }
 
         /// <summary>Keeps the object (laid over an earlier one of the same class and id) for the caller's patient.</summary>
