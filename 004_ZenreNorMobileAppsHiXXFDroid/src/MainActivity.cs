@@ -72,6 +72,9 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Droid
 				registerService(typeof(IPhoneService), () => new PhoneService());
 				registerService(typeof(IMicrophoneService), () => new MicrophoneService(this));
 				registerService(typeof(IFilePickerService), () => new FilePickerService(this));
+				// The agenda's homecare route downloads and uploads its visits (DownloadManager, UploadService), which
+				// needs the session, cache and mutation services.
+				RegisterOfflineServices();
 			}
 		}
 	}

@@ -383,7 +383,9 @@ namespace ZenreNor.Server
 
             if (returnType == typeof(ExchangeCollection) || typeof(IExchangeCollectionHolder).IsAssignableFrom(returnType))
             {
-                var collection = AsRecordSays(BuildCollection(classId, WithPosted(objects ?? new List<ObjectSpec>(), classId, session)), record);
+                // A list that the call asks of an object of its own class (an appointment's group or resources) gets no new posted objects.
+                bool ofItsClass = request.Arguments.Values.OfType<HiXObjectReference>().Any(r => !r.IsVoid && r.ClassId == classId);
+                var collection = AsRecordSays(BuildCollection(classId, WithPosted(objects ?? new List<ObjectSpec>(), classId, session, addNew: !ofItsClass)), record);
                 return returnType == typeof(ExchangeCollection) ? collection : WithStatus(returnType, collection, recordResult);
             }
 
@@ -767,10 +769,10 @@ namespace ZenreNor.Server
         }
 
         /// <summary>
-        /// The objects with the posted objects of their class laid over them (same id) or added, less the deleted ones. A call
+        /// The objects with the posted objects of their class laid over them (same id) or added (unless addNew is false), less the deleted ones. A call
         /// without a patient that names objects by id (ids) sees them as posted for any patient.
         /// </summary>
-        private List<ObjectSpec> WithPosted(List<ObjectSpec> objects, string classId, TokenSession session, List<string> ids = null)
+        private List<ObjectSpec> WithPosted(List<ObjectSpec> objects, string classId, TokenSession session, List<string> ids = null, bool addNew = true)
         {
             var result = objects.Where(o => !_deleted.Contains((o.ClassId ?? classId) + "|" + o.Id)).ToList();
             foreach (var posted in _posted.Where(p => p.Object.ClassId == classId && (p.PatientId == null || p.PatientId == session?.PatientId
@@ -782,7 +784,7 @@ namespace ZenreNor.Server
                 {
                     result[index] = result[index].Merge(posted);
                 }
-                else
+                else if (addNew)
                 {
                     result.Add(posted);
                 }

@@ -246,6 +246,29 @@ namespace ZenreNor.Tests.Agenda
             Assert.IsType<SelectPhysicianByHomecareActivitiesOverviewViewModel>(_app.Run("HomecareActivityOverview/ShowSelectPhysicianByHomecareActivitiesOverviewView"));
         }
 
+        /// <summary>My route groups the visits of the time window around now under their day.</summary>
+        [Fact]
+        public void HomecareAppointmentsShowTheRouteByDay()
+        {
+            var viewModel = Assert.IsType<HomecareAppointmentsViewModel>(_app.Run("Appointment/ShowHomecareAppointmentsView"));
+
+            Assert.Contains("Medicatie toedienen", _app.Do("wait 15 Medicatie toedienen"));
+            Assert.Equal("Today", Groups<IGrouping<string, IObjectModel>>(viewModel.DataProvider.DataSource).Single().Key);
+        }
+
+        /// <summary>A physician's route (chosen in the physicians' routes) lists the visits of its executer and day.</summary>
+        [Fact]
+        public void HomecareActivitiesListTheExecutersVisitsOfTheDay()
+        {
+            var physicians = _app.Open<SelectPhysicianByHomecareActivitiesOverviewViewModel>("HomecareActivityOverview/SelectPhysicianByHomecareActivitiesOverviewView");
+            _app.Do("wait 5", "6", "wait 5", "1", "wait 3", "1", "wait 3", "Apply", AppFixture.Moved("wait 5 13-12-2026"));
+            var overview = ((IEnumerable<IHomecareActivitiesOverview>)physicians.DataProvider.DataSource).Single();
+            _app.Home();
+
+            Assert.IsType<HomecareActivitiesViewModel>(_app.Run("Appointment/ShowHomecareActivitiesView", overview, physicians.SelectedAgenda));
+            Assert.Contains("Steunkousen", _app.Do("wait 10 Steunkousen"));
+        }
+
         /// <summary>An edited appointment is saved (UpdateAppointment) and its details show the change on the next read.</summary>
         [Fact]
         public void EditedAppointmentIsSavedAndShown()
@@ -259,6 +282,21 @@ namespace ZenreNor.Tests.Agenda
             _app.SelectPatient("1000001");
             _app.Run("PatientAppointments/PatientAppointmentsTabView");
             Assert.Contains("Met inspanning", _app.Do("wait 10 Fietstest", "ECG", "wait 10 Met inspanning"));
+        }
+
+        /// <summary>A new appointment is saved (AddAppointment) and the patient's appointments show it on the next read.</summary>
+        [Fact]
+        public void AddedAppointmentIsSavedAndShown()
+        {
+            _app.SelectPatient("1000001");
+            _app.Run("Appointment/AddAppointmentView");
+            string entry = Regex.Match(_app.Do("wait 5 Smit"), @"\[(\d+)\] entry").Groups[1].Value;
+            _app.Do("type 6 Cardiologie poli", "wait 3", "type 7 ECG", "wait 3", "type 8 ECG rust", "type 9 Functieafdeling", "type " + entry + " Holter", "Save", "wait 5");
+            _app.Home();
+
+            _app.SelectPatient("1000001");
+            _app.Run("PatientAppointments/PatientAppointmentsTabView");
+            Assert.Contains("Holter", _app.Do("wait 10 Holter"));
         }
 
         /// <summary>

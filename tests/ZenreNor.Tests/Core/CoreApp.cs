@@ -20,8 +20,7 @@ namespace ZenreNor.Tests.Core
 
     /// <summary>
     /// The mobile core as the app runs it: the fixture's signed-in app (its services in the service locator, the MacAllan
-    /// bridge, its modules), with the test assembly's module given to the extensibility service and the controller registry,
-    /// and the HAS cache that BaseMainActivity.RegisterOfflineServices registers for an app that works offline (this one does not).
+    /// bridge, its modules), with the test assembly's module given to the extensibility service and the controller registry.
     /// </summary>
     internal static class CoreApp
     {
@@ -37,7 +36,6 @@ namespace ZenreNor.Tests.Core
             IModule module = new TestModule();
             ((ExtensibilityService)ServiceLocator.Default.GetService(Type("ZenreNor.Mobile.Core.Services.Interface.IExtensibilityService"))).RegisterModule(module);
             Static("ZenreNor.MacAllan.ActionControllerRegistry", "RegisterControllers", module);
-            ServiceLocator.Default.RegisterService(typeof(ICacheService), () => New("ZenreNor.Mobile.Core.Services.HasCacheService", new DeviceSqlite()));
             return true;
         }
 
@@ -64,14 +62,6 @@ namespace ZenreNor.Tests.Core
         private sealed class TestModule : IModule
         {
             public void Register(IRepositoryService repositoryService, IResourceService resourceService) { }
-        }
-
-        /// <summary>The device's SQLite folder (the platform gives a path in the app's data).</summary>
-        private sealed class DeviceSqlite : ISQLiteAsyncConnectionProvider
-        {
-            public SQLiteAsyncConnection GetConnection(string filename) => new SQLiteAsyncConnection(GetDatabasePath(filename));
-
-            public string GetDatabasePath(string filename) => Path.Combine(AppFixture.Device, filename);
         }
     }
 }
