@@ -85,10 +85,7 @@ namespace ZenreNor.Tests.Dcr
         public void EditAndAddOpenTheRegistrationDraftsFields()
         {
             var overview = Open<DcrRegistrationOverviewViewModel>("Valrisico", "DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", Attentions, null, null, true);
-            var types = new HiXCollectionReference("DCR_FUNCTYPE");
-            types.AddRange(Attentions.Select(code => new HiXObjectReference("DCR_FUNCTYPE", code)));
-            var type = _app.OnLoop(async () => (await ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IDcrRepository>()
-                .GetRegistrationTypesForFunctionalyTypesWithAddRightsServiceCaller(types).ExecuteAsync()).Result.First());
+            var type = AttentionType();
 
             var edit = Open<EditDcrRegistrationViewModel>("Attentie wijzigen", "DcrRegistration/ShowEditDcrRegistration", Items<DcrRegistration>(overview).First());
             _app.Do("wait 2");
@@ -98,6 +95,15 @@ namespace ZenreNor.Tests.Dcr
             _app.Do("wait 2");
             Assert.Equal(2, add.ControlModels.Count());
             _app.Do("X", "Discard changes", "wait 2");
+        }
+
+        /// <summary>The registration type that the attention types may add (the overview's "+" offers it).</summary>
+        private object AttentionType()
+        {
+            var types = new HiXCollectionReference("DCR_FUNCTYPE");
+            types.AddRange(Attentions.Select(code => new HiXObjectReference("DCR_FUNCTYPE", code)));
+            return _app.OnLoop(async () => (await ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IDcrRepository>()
+                .GetRegistrationTypesForFunctionalyTypesWithAddRightsServiceCaller(types).ExecuteAsync()).Result.First());
         }
 
         /// <summary>The widget shows the isolation overview for the isolation master type, else the overview of its functional types (the attention types when none are given).</summary>
@@ -143,11 +149,7 @@ namespace ZenreNor.Tests.Dcr
             var homeAttentions = new List<string> { "HOMATT" };
             var overview = Open<DcrRegistrationOverviewViewModel>("Sleutel", "DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", homeAttentions, null, null, true);
             var edit = Open<EditDcrRegistrationViewModel>("Attentie wijzigen", "DcrRegistration/ShowEditDcrRegistration", Items<DcrRegistration>(overview).Single());
-            _app.Do("wait 2");
-            var description = edit.ControlModels.First();
-            // The form shows no field controls on screen (see the report), so the field gets its value as its editor would give it.
-            _app.OnLoop(() => { description.GetType().GetProperty("Value").SetValue(description, "Sleutel in de kluis"); edit.CommitCommand.Execute(null); return Task.FromResult(0); });
-            _app.Do("wait 5 Sleutel", "back", "wait 2");
+            _app.Do("wait 5 Omschrijving", "type 1 Sleutel in de kluis", "wait 2", "Save", "wait 5 Sleutel", "back", "wait 2");
 
             var saved = Open<DcrRegistrationOverviewViewModel>("kluis", "DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", homeAttentions, null, null, true);
             Assert.Equal(new[] { "Sleutel in de kluis" }, Items<DcrRegistration>(saved, r => r.Description));
@@ -158,6 +160,25 @@ namespace ZenreNor.Tests.Dcr
             var deleted = _app.Open<DcrRegistrationOverviewViewModel>("DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", homeAttentions, null, null, true);
             _app.Do("wait 3");
             Assert.Empty(Items<DcrRegistration>(deleted));
+        }
+
+        /// <summary>A new registration saves (its draft's field, then AddOrUpdateRegistrationForDraft) and the overview shows it on the next read.</summary>
+        [Fact]
+        public void AddedRegistrationIsSavedAndShown()
+        {
+            Open<EditDcrRegistrationViewModel>("Nieuwe attentie", "DcrRegistration/ShowAddDcrRegistration", AttentionType(), null);
+            _app.Do("wait 5 Omschrijving", "type 1 Rolstoelgebruiker", "wait 2", "Save", "wait 5");
+            _app.Home();
+
+            // The attentions overview was read before: refreshed, it asks past the app's read cache.
+            var saved = Open<DcrRegistrationOverviewViewModel>("Valrisico", "DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", Attentions, null, null, true);
+            _app.OnLoop(async () => { await ((ISupportsRefresh)saved).RefreshAsync(); return 0; });
+            _app.Do("wait 10 Rolstoelgebruiker");
+            var added = Items<DcrRegistration>(saved).Single(r => r.Description == "Rolstoelgebruiker");
+
+            // Deleted again, so that the other tests' overviews list the data file's registrations.
+            _app.OnLoop(() => { saved.DeleteRegistrationCommand.Execute(added); return Task.FromResult(0); });
+            _app.Do("wait 5 Yes", "Yes", "wait 3");
         }
     }
 }
