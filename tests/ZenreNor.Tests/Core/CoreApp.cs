@@ -1,8 +1,6 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Reflection;
-using SQLite;
 using Xunit;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Data;
