@@ -14,7 +14,9 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
     using ZenreNor.Mobile.Modules.Agenda.Publics.Repositories;
     using ZenreNor.Mobile.Modules.Allergy.Publics.Repositories;
     using ZenreNor.Mobile.Modules.Billing.Publics.Repositories;
+    using ZenreNor.Mobile.Modules.Consult.Models;
     using ZenreNor.Mobile.Modules.Consult.Publics.Repositories;
+    using ZenreNor.Mobile.Modules.Consult.Repositories;
     using ZenreNor.Mobile.Modules.Consult.Utilities;
     using ZenreNor.Mobile.Modules.DDR.Publics.Repositories;
     using ZenreNor.Mobile.Modules.Dossier.Publics.Repositories;
@@ -29,6 +31,8 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
     using ZenreNor.Mobile.Modules.Measurements.Publics.Repositories;
     using ZenreNor.Mobile.Modules.Measurements.Utilities;
     using ZenreNor.Mobile.Modules.Multimedia.Publics.Repositories;
+    using ZenreNor.Mobile.Modules.Nursing.Publics.Repositories;
+    using ZenreNor.Mobile.Modules.Nursing.Repositories;
     using ZenreNor.Mobile.Modules.Nursing.Utilities;
     using ZenreNor.Mobile.Modules.ReportGenerator.Publics.Repositories;
     using ZenreNor.Mobile.Modules.ResourcePlanning.Publics.Repositories;
@@ -524,7 +528,79 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
         /// <inheritdoc />
         protected override IShellActions ConfigurePatientFABActions(IShellActions actions, IObjectModel patientContainer)
         {
-            // The app adds no global floating action buttons for a patient; the list stays empty.
+            // One add entry per access level that the user may add a consult registration with;
+            // without the default consult access right there is none. The title is the access
+            // level's own ("add" with its description for levels other than the default).
+            actions.AddRange(
+                async () =>
+                    {
+                        await ConsultRegistrationRepository.Instance.InitializeConsultRegistrationAvailabilityAsync();
+                        var dataHolder = ConsultRegistrationDataHolder.Instance;
+                        if (!dataHolder.UserHasDefaultConsultAccessRight)
+                        {
+                            return Enumerable.Empty<ConsultAccessLevel>();
+                        }
+
+                        return dataHolder.CanAddConsultRegistrationForAccessLevel && dataHolder.AccessLevels != null
+                                   ? dataHolder.AccessLevels.ToList()
+                                   : new List<ConsultAccessLevel> { dataHolder.DefaultAccessLevel };
+                    },
+                (a, accessLevel) =>
+                    {
+                        a.SetLink("ConsultRegistration/AddConsultRegistration", accessLevel.ObjectId);
+                        a.SetBinding(ShellAction.TitleProperty, new Binding("Title", source: accessLevel));
+                    });
+            actions.Add(
+                a =>
+                    {
+                        a.SetCondition(async () => await RepositoryService.GetRepository<IAppointmentRepository>().IsCreateAppointmentAvailableAndAllowedAsync());
+                    },
+                "Appointment/ShowAddAppointmentView");
+            // The billing availability check is the action's own (AsyncCanExecuteMethod).
+            actions.Add(
+                a =>
+                    {
+                        a.SetLinkParameters(patientContainer, null);
+                    },
+                "Billing/ShowGetTemplateGroupsView");
+            actions.Add(
+                a =>
+                    {
+                        a.SetCondition(async () => await RepositoryService.GetRepository<INursingReportRepository>().IsReportEnabledAsync());
+                    },
+                "NursingReport/ShowAddNursingReports");
+            actions.Add("GoalReports/AddGoalReport");
+            actions.Add(
+                a =>
+                    {
+                        a.SetLinkParameters(new object[] { null });
+                        a.SetCondition(async () => (await ActivityPlanRepository.Instance.GetCanAddActivityServiceCaller().ExecuteAsync()).Result);
+                    },
+                "ActivityPlan/ShowAddTextOrderActivityView");
+            // The fluid registrations have no action text: their titles are the module's add texts.
+            actions.Add(
+                a =>
+                    {
+                        a.SetLinkParameters(patientContainer);
+                        a.SetValue(ShellAction.TitleProperty, ResourceService.GetResource("Measurements", "FluidAdministrationButtonText"));
+                        a.SetCondition(async () => await RepositoryService.GetRepository<IFluidRepository>().IsFluidAdministrationRegistrationPossible());
+                    },
+                "FluidAdministration/Register");
+            actions.Add(
+                a =>
+                    {
+                        a.SetLinkParameters(patientContainer);
+                        a.SetValue(ShellAction.TitleProperty, ResourceService.GetResource("Measurements", "FluidLossButtonText"));
+                        a.SetCondition(async () => await RepositoryService.GetRepository<IFluidRepository>().IsFluidLossRegistrationPossible());
+                    },
+                "FluidLoss/Register");
+            actions.Add(
+                a =>
+                    {
+                        a.SetLinkParameters(patientContainer, null);
+                    },
+                "Multimedia/TakeWoundPhotoAsync");
+            actions.Add("MultimediaAudioRecording/RecordAudioAsync");
             return actions;
         }
     }

@@ -15,6 +15,7 @@ using ZenreNor.Mobile.Modules.Agenda.ViewModels;
 using ZenreNor.Mobile.Modules.ResourcePlanning.Publics.Models;
 using ZenreNor.PlatformServices.Agenda.Contracts;
 using ZenreNor.PlatformServices.Shared.Protocol;
+using ZenreNor.Tests.Shell;
 
 namespace ZenreNor.Tests.Agenda
 {
@@ -284,14 +285,14 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("Met inspanning", _app.Do("wait 10 Fietstest", "ECG", "wait 10 Met inspanning"));
         }
 
-        /// <summary>A new appointment is saved (AddAppointment) and the patient's appointments show it on the next read.</summary>
+        /// <summary>A new appointment ("+" on the patient page) is saved (AddAppointment) and the patient's appointments show it on the next read.</summary>
         [Fact]
         public void AddedAppointmentIsSavedAndShown()
         {
             _app.SelectPatient("1000001");
-            _app.Run("Appointment/AddAppointmentView");
+            _app.Plus("New appointment");
             string entry = Regex.Match(_app.Do("wait 5 Smit"), @"\[(\d+)\] entry").Groups[1].Value;
-            _app.Do("type 6 Cardiologie poli", "wait 3", "type 7 ECG", "wait 3", "type 8 ECG rust", "type 9 Functieafdeling", "type " + entry + " Holter", "Save", "wait 5");
+            _app.Do("type 1 Cardiologie poli", "wait 3", "type 2 ECG", "wait 3", "type 3 ECG rust", "type 4 Functieafdeling", "type " + entry + " Holter", "Save", "wait 5");
             _app.Home();
 
             _app.SelectPatient("1000001");

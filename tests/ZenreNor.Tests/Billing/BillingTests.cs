@@ -8,6 +8,7 @@ using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.Billing.Publics.Enums;
 using ZenreNor.Mobile.Modules.Billing.Publics.Models;
 using ZenreNor.Mobile.Modules.Billing.ViewModels;
+using ZenreNor.Tests.Shell;
 
 namespace ZenreNor.Tests.Billing
 {
@@ -72,9 +73,9 @@ namespace ZenreNor.Tests.Billing
         }
 
         [Fact]
-        public void AddingActsGoesThroughGroupItemsAndDateAndSavesTheNewAct()
+        public void AddingActsFromThePatientPagesPlusGoesThroughGroupItemsAndDateAndSavesTheNewAct()
         {
-            _app.Run("Billing/ShowGetTemplateGroupsView", Patient, null);
+            _app.Plus("Add acts");
             string groups = _app.Do("wait 15 (1 / 3)");
             _app.Do("DEFAULT", "wait 15 (2 / 3)", "wait 15 ECG | 039133 | 1x", "ECG | 039133 | 1x", "Next", "wait 15 (3 / 3)", "+", "Add", "wait 5");
 
