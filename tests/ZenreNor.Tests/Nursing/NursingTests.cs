@@ -14,6 +14,7 @@ using ZenreNor.Mobile.Modules.Nursing.ViewModels;
 using ZenreNor.Mobile.Modules.Nursing.ViewModels.GoalReport;
 using ZenreNor.Mobile.Modules.Nursing.ViewModels.MyShift;
 using ZenreNor.PlatformServices.Shared.Protocol;
+using ZenreNor.Tests.Shell;
 
 namespace ZenreNor.Tests.Nursing
 {
@@ -105,21 +106,38 @@ namespace ZenreNor.Tests.Nursing
         }
 
         [Fact]
-        public void ActivityPlanViewOpensOnTodayWithTheAddButton()
+        public void ActivityPlanViewOpensOnTodayWithTheAddButtonAndItsShifts()
         {
             Assert.Equal("ActivityPlanViewModel", _app.Run("ActivityPlan/GetActivityPlanView").GetType().Name);
 
-            string screen = _app.Do("wait 15 date:");
+            string screen = _app.Do("wait 15 Alle diensten");
             Assert.Contains("date: " + DateTime.Today.ToString("dd-MM-yyyy"), screen);
             Assert.Contains("+ (button)", screen);
+            // The shift picker shows the filter's shift and offers the shifts.
+            Assert.Matches(@"✓ Alle diensten\s+\[\d+\] Dagdienst\s+\[\d+\] Avonddienst", _app.Do(Regex.Match(screen, @"\[(\d+)\] Alle diensten").Groups[1].Value, "wait 5 Avonddienst"));
+            _app.Do("Cancel");
         }
 
         [Fact]
-        public void AddNursingReportsOpensOnTodaysShift()
+        public void AReportWrittenInTheAddViewOfTodaysShiftShowsOnTheNextRead()
         {
-            Assert.Equal("AddNursingReportShiftViewModel", _app.Run("NursingReport/GetAddNursingReports").GetType().Name);
+            try
+            {
+                // "+" on the nursing report: the reports of today's shift, Save.
+                string report = OpenReport();
+                string add = _app.Do(Regex.Match(report, @"\[(\d+)\] \+ \(button\)").Groups[1].Value, "wait 15 " + DateTime.Today.ToString("dd-MM-yyyy"), "wait 15 Save");
+                _app.Do("type " + Regex.Match(add, @"\[(\d+)\] editor: ""Loopt met rollator").Groups[1].Value + " Loopt met rollator naar het toilet", "Save");
 
-            Assert.Contains(DateTime.Today.ToString("dd-MM-yyyy"), _app.Do("wait 15 " + DateTime.Today.ToString("dd-MM-yyyy")));
+                // The report reads the shift's reports again.
+                Assert.Matches(@"\[\d+\] Loopt met rollator naar het toilet", _app.Do("wait 15 naar het toilet"));
+            }
+            finally
+            {
+                // The stand-in keeps the update for every patient: the report's text is put back for the other tests.
+                _app.Home();
+                _app.SelectPatient("1000001");
+                EditReport("Loopt met rollator naar het toilet", "Loopt met rollator, niet gevallen");
+            }
         }
 
         [Fact]
@@ -280,11 +298,19 @@ namespace ZenreNor.Tests.Nursing
         }
 
         [Fact]
-        public void ShowAddTextOrderActivityViewAsksForTheTextOnSave()
+        public void ATextActivityAddedFromThePatientPagesPlusAsksForItsTextAndShowsOnTheNextRead()
         {
-            Assert.Equal("AddTextActivityViewModel", _app.Run("ActivityPlan/ShowAddTextOrderActivityView", new object[] { null }).GetType().Name);
+            _app.Plus("Activiteit toevoegen");
 
-            Assert.Contains("Vul een tekst in.", _app.Do("wait 15 switch", "Save", "wait 5 Vul een tekst in."));
+            // The pickers show the activity view's category and its input subcategory.
+            Assert.Matches(@"\[\d+\] Voeding\s+\[\d+\] Extra drinken", _app.Do("wait 15 switch"));
+            Assert.Contains("Vul een tekst in.", _app.Do("Save", "wait 5 Vul een tekst in."));
+            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor:").Groups[1].Value + " Thee aanbieden", "Save");
+
+            _app.Home();
+            _app.SelectPatient("1000001");
+            _app.Run("ActivityPlan/GetActivityPlanView");
+            Assert.Contains("Thee aanbieden", _app.Do("wait 15 Thee aanbieden"));
         }
     }
 }
