@@ -13,6 +13,7 @@ using ZenreNor.Mobile.Modules.Consult.Publics.Models;
 using ZenreNor.Mobile.Modules.Consult.Repositories;
 using ZenreNor.Mobile.Modules.Consult.ViewModels;
 using ZenreNor.PlatformServices.Shared.Protocol;
+using ZenreNor.Tests.Shell;
 
 namespace ZenreNor.Tests.Consult
 {
@@ -47,8 +48,10 @@ namespace ZenreNor.Tests.Consult
 
         private T Current<T>() => _app.OnLoop(() => Task.FromResult((T)((Xamarin.Forms.BindableObject)ServiceLocator.Default.GetService<INavigationService>().CurrentView).BindingContext));
 
+        /// <summary>The report's parts of registration CR1 (a registration saved by another test is in the report too).</summary>
         private static string[] ReportTexts(ViewModel report) =>
-            ((IEnumerable<PartGrouping>)report.DataProvider.DataSource).SelectMany(group => group).Select(part => part.Text).ToArray();
+            ((IEnumerable<PartGrouping>)report.DataProvider.DataSource).Where(group => group.Registration.ObjectId.ObjectIds[0] == "CR1")
+                .SelectMany(group => group).Select(part => part.Text).ToArray();
 
         private static string[] PartTexts(ConsultRegistrationViewModel registration) =>
             registration.ConsultRegistrationPartGroups.SelectMany(group => group).Select(part => part.ConsultRegistrationPart.Text).ToArray();
@@ -124,14 +127,32 @@ namespace ZenreNor.Tests.Consult
             Assert.Equal("NEW1", registration.ConsultRegistration.ObjectId.ObjectIds[0]);
         }
 
+        /// <summary>
+        /// "+" on the patient page adds a registration of access level ACCES2 (NEW2): its consult type is picked in the
+        /// settings (saved as it is picked, read again), and its Save puts its part in the consult report.
+        /// </summary>
         [Fact]
-        public void AnAddedRegistrationShowsItsSavedConsultTypeOnTheNextRead()
+        public void ARegistrationAddedFromThePatientPagesPlusIsSavedAndShowsInTheReport()
         {
-            var registration = Shown<ConsultRegistrationViewModel>("ConsultRegistration/AddConsultRegistration", "Second opinion", new HiXObjectReference("CONSULT_ACCESS", "ACCES2"));
-            SaveSetting(registration, "ConsultType", "EERST");
+            _app.Plus("Consult toevoegen (Second opinion)");
+            _app.Do("wait 15 Second opinion gevraagd.");
+            var registration = Current<ConsultRegistrationViewModel>();
 
+            string settings = _app.Do("Instellingen", "wait 15 Locatie");
+            _app.Do(Regex.Match(settings, @"Soort\s+\[(\d+)\]").Groups[1].Value, "wait 15 Vervolgconsult");
+            Assert.Contains("Eerste consult", _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] Eerste consult").Groups[1].Value, "wait 15 Soort"));
+            _app.Do("Save");
             var reread = Shown<ConsultRegistrationViewModel>("ConsultRegistration/EditOrShowConsultRegistration", "Second opinion", new HiXObjectReference("CONSULT_REG_DFT", "NEW2"));
             Assert.Equal("EERST", reread.ConsultRegistration.ConsultType.ObjectId.ObjectIds[0]);
+
+            // The settings' Save leaves the registration's page for the start page (the navigation's pop after a pushed
+            // view's commit is another job): the registration, which has the settings' result, is saved as its Save does;
+            // the patient's report, refreshed (past the app's read cache), has its part.
+            _app.OnLoop(async () => { await registration.CommitResultAsync(); return true; });
+            var report = (SecondaryConsultReportViewModel)_app.SelectPatient("1000001");
+            _app.Do("wait 15 Start diuretica.");
+            _app.OnLoop(() => { report.RefreshCommand.Execute(null); return Task.FromResult(true); });
+            Assert.Matches(@"-- Vries, A. de, 13 dec 2026 --\s+\[\d+\] Anamnese \| Second opinion gevraagd\.", _app.Do("wait 15 13 dec 2026"));
         }
 
         [Fact]
@@ -157,8 +178,8 @@ namespace ZenreNor.Tests.Consult
         public void ATermPickedFromTheSearchHistoryNarrowsTheReport()
         {
             var report = Shown<SecondaryConsultReportViewModel>("ConsultReport/ConsultReportView", "Start diuretica.", Patient, null, null, Secondary, "", null, null);
-            _app.OnLoop(() => { report.SearchbarFocusedCommand.Execute(null); return Task.FromResult(true); });
-            _app.Do("wait 15 hartfalen");
+            // Focusing the report's search bar opens the search history.
+            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] search:").Groups[1].Value + " d", "wait 15 hartfalen");
             _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] diuretica").Groups[1].Value, "wait 3");
             Assert.Equal("diuretica", report.SearchText);
             Assert.Equal(new[] { "Start diuretica." }, ReportTexts(report));
