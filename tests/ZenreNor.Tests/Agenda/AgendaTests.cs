@@ -285,7 +285,7 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("Met inspanning", _app.Do("wait 10 Fietstest", "ECG", "wait 10 Met inspanning"));
         }
 
-        /// <summary>A new appointment ("+" on the patient page) is saved (AddAppointment) and the patient's appointments show it on the next read.</summary>
+        /// <summary>A new appointment is saved (AddAppointment) and the patient's appointments show it on the next read, where its date puts it.</summary>
         [Fact]
         public void AddedAppointmentIsSavedAndShown()
         {
