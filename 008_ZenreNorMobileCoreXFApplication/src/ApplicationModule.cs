@@ -9,12 +9,13 @@ namespace ZenreNor.Mobile.Core.XF.Application
     {
         /// <summary>
         /// Each repository is registered with a factory, so no instance exists until one is first
-        /// requested; the resource service is not used here.
+        /// requested; the "Options" resources are the barcode screen's input options.
         /// </summary>
         public void Register(IRepositoryService repositoryService, IResourceService resourceService)
         {
             repositoryService.RegisterRepository<IColorSchemeRepository>(() => new ColorSchemeRepository());
             repositoryService.RegisterRepository<IDisabledActionsRepository>(() => new DisabledActionsRepository());
+            resourceService.RegisterRepository("Options", () => new Globalization.ResourceRepository(new System.Resources.ResourceManager("ZenreNor.Mobile.Core.XF.Application.Resources.Options", typeof(ApplicationModule).Assembly)));
         }
     }
 }
