@@ -1,12 +1,15 @@
+using System;
+using System.Linq;
 using Xamarin.Forms;
 
 namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Internal
 {
     /// <summary>
     /// The navigation page of the application: a <see cref="NavigationPage"/> that also tells
-    /// which page was current before the current one.
+    /// which page was current before the current one. Disposing it disposes its pages (the tabbed
+    /// page disposes the navigation pages of the tabs it removes).
     /// </summary>
-    public class MainNavigationPage : NavigationPage
+    public class MainNavigationPage : NavigationPage, IDisposable
     {
         private Page _previousPage;
 
@@ -35,6 +38,9 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Internal
         /// Tells whether the current page is the root page.
         /// </summary>
         public bool IsCurrentPageRoot() => CurrentPage == RootPage;
+
+        /// <inheritdoc />
+        public void Dispose() => Navigation.NavigationStack.OfType<IDisposable>().ToList().ForEach(page => page.Dispose());
 
         /// <inheritdoc />
         protected override void OnPropertyChanging(string propertyName = null)

@@ -46,7 +46,11 @@ namespace ZenreNor.MacAllan
         Asynchronous = Modal,
         Cover,
         ModalNavigation = ModalWithNavigation,
-        NavigateForward,
+        /// <summary>
+        /// The page is pushed forward on the current navigation stack (its own value: counted on from
+        /// <see cref="ModalNavigation"/> it was <see cref="Root"/>, which replaced the whole stack).
+        /// </summary>
+        NavigateForward = 4,
         /// <summary>
         /// The page is pushed as a new page on the navigation stack: the same as <see cref="Default"/>.
         /// </summary>

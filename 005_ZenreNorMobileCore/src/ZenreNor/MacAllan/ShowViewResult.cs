@@ -65,7 +65,7 @@ namespace ZenreNor.MacAllan
 
             switch (Mode)
             {
-                // Mode chooses how the page is shown; only the four listed values are accepted,
+                // Mode chooses how the page is shown; only the listed values are accepted,
                 // any other throws.
                 case ShowViewMode.ModalWithNavigation:
                     await navigationService.PushModalWithNavigationAsync(activation, IsAnimated);
@@ -77,6 +77,7 @@ namespace ZenreNor.MacAllan
                     await navigationService.SetRootPageAsync(activation);
                     break;
                 case ShowViewMode.Default:
+                case ShowViewMode.NavigateForward:
                     // PopModalOnCommit is passed on only for plain navigation; the modal and root
                     // modes ignore it.
                     await navigationService.NavigateToAsync(activation, PopModalOnCommit);
@@ -181,6 +182,7 @@ namespace ZenreNor.MacAllan
                     case ShowViewMode.Root:
                         return await navigationService.SetRootPageAsync<TResult>(activation);
                     case ShowViewMode.Default:
+                    case ShowViewMode.NavigateForward:
                         // These typed calls finish with the value the opened view produces.
                         return await navigationService.NavigateToAsync<TResult>(activation, PopModalOnCommit);
                     default:
@@ -201,6 +203,7 @@ namespace ZenreNor.MacAllan
                         await navigationService.SetRootPageAsync(activation);
                         break;
                     case ShowViewMode.Default:
+                    case ShowViewMode.NavigateForward:
                         await navigationService.NavigateToAsync(activation, PopModalOnCommit);
                         break;
                     default:
