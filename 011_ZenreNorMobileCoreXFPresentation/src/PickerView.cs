@@ -272,7 +272,8 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
 
             if (item is ObjectModel objectModel)
             {
-                return objectModel[BindingPath]?.DisplayValue;
+                // A filter's display field names the field in brackets ("[Description]"), as a binding path does.
+                return objectModel[BindingPath.Trim('[', ']')]?.DisplayValue;
             }
 
             var probe = new Xamarin.Forms.Label();

@@ -14,6 +14,7 @@ namespace ZenreNor.Mobile.Modules.Dossier.Controllers {
         /// <summary>
         /// Gets the diagnoses overview of the patient page, fed by the given pager.
         /// </summary>
+        [ActionText("Dossier/Diagnoses_Title")]
         public ViewResult GetPatientDiagnosesOverviewView(IPatientInfo patient, IPager<IEnumerable<IDiagnosisObject>> serviceCaller) {
             return new ViewResult<IPatientDiagnosesOverviewView>(() => new PatientDiagnosesOverviewViewModel(patient, serviceCaller));
         }

@@ -10,6 +10,7 @@ namespace ZenreNor.Mobile.Modules.Dossier.Controllers {
         /// <summary>
         /// Gets the dossier history view of the patient page.
         /// </summary>
+        [ActionText("Dossier/DossierHistory_Title")]
         public ViewResult GetDossierHistoryView() {
             return new ViewResult<IDossierHistoryView>(() => new DossierHistoryViewModel());
         }

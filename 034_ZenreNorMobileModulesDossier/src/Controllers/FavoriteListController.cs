@@ -10,6 +10,7 @@ namespace ZenreNor.Mobile.Modules.Dossier.Controllers {
         /// <summary>
         /// Gets the favorite lists view, the start page's entry for the user's favorite lists.
         /// </summary>
+        [ActionText("Dossier/FavoriteLists_Title")]
         public ViewResult GetFavoriteListsView() {
             return new ViewResult<IFavoriteListsView>(() => new FavoriteListsViewModel());
         }

@@ -12,6 +12,7 @@ namespace ZenreNor.Mobile.Modules.Dossier.Controllers {
         /// Gets the physician workspace view of the workspace definition.
         /// </summary>
         /// <param name="workspaceDefinition">The workspace definition whose patients are shown.</param>
+        [ActionText("Dossier/PhysicianWorkspace_Title")]
         public ViewResult PhysicianWorkspace(HiXObjectReference workspaceDefinition) {
             return new ViewResult<IPhysicianWorkspaceView>(() => new PhysicianWorkspaceViewModel(workspaceDefinition));
         }
