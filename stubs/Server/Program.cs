@@ -52,6 +52,13 @@ namespace ZenreNor.Server
         }
 
         /// <summary>
+        /// Forgets the tokens that the stand-in issued, as a restarted server has (its data and posts stay): the sessions
+        /// that devices stored are then unknown to it.
+        /// </summary>
+        public static void ForgetTokens(string keysPath = null) =>
+            _sts = new SecurityTokenService(Keys.LoadOrCreate(keysPath ?? Path.Combine(AppContext.BaseDirectory, "keys.json")), _store);
+
+        /// <summary>
         /// Starts the stand-in on the port of 127.0.0.1 with the data file (and keys file, else keys.json beside the
         /// program); it serves until the result is disposed. Called again, it serves the same data, tokens and posts.
         /// </summary>

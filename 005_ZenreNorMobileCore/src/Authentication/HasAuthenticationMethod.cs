@@ -209,6 +209,10 @@ namespace ZenreNor.Mobile.Core.Authentication
 			await ApplicationServices.Instance.InitializeConnectionAsync(credentials.ConnectionInfo);
 
 			await HasCommunicationService.SetUserTokenAsync(token);
+			// A token that the server no longer knows is dropped while it is set (its first call is
+			// refused), and the signed-out path takes over: the session is not restored.
+			if (((IInternalHasCommunicationService)HasCommunicationService).UserTokenId == null)
+				return false;
 			MessagingService.Send(new ActiveSessionRestoredMessage(), this);
 			return true;
 		}
