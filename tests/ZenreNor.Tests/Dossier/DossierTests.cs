@@ -22,6 +22,17 @@ namespace ZenreNor.Tests.Dossier
         public void Dispose() => _app.Home();
 
         [Fact]
+        public void FavouriteListsShowTheFirstListsPatientsAndOpenOne()
+        {
+            string list = _app.Do("5", "wait 15 Log off", "Favourite lists", "wait 15 Controle na opname");
+            string patient = _app.Do("Bakker-de Wit, M. | Uitslag echo", "wait 15 1000002");
+
+            Assert.Contains("Jansen, P. | Controle na opname", list);
+            Assert.Contains("Favourite list (button)", list);
+            Assert.Contains("Bakker-de Wit, M. | 1000002", patient);
+        }
+
+        [Fact]
         public void WorkspaceItemDetailViewListsThePatientsItemsWithTheFirstItemsDetails()
         {
             var patient = ((IEnumerable)OpenWorkspace().DataProvider.DataSource).Cast<WorkspacePatient>().Single();

@@ -2,6 +2,8 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Xunit;
+using ZenreNor.Mobile.Core;
+using ZenreNor.Mobile.Core.Services.Interface;
 
 namespace ZenreNor.Tests.SignIn
 {
@@ -49,9 +51,13 @@ namespace ZenreNor.Tests.SignIn
         public void BiometricsOptionIsOffWithoutHardwareAndOpensItsSwitch()
         {
             string screen = _app.Do("5", "wait 15 Log off", "Fingerprint recognition | Off", "wait 10 Log on with biometrics");
-            _app.Do("back", "1", "wait 15 Clinic");
+            string on = _app.Do("6", "wait 10 switch: on", "back", "wait 10 Log off");
+            // Off again for the other tests (the option stays selected on the More list, so it opens no second time).
+            _app.OnLoop(async () => { await ServiceLocator.Default.GetService<IBiometricService>().SetBiometricActivationStatusAsync(false); return 0; });
+            _app.Do("1", "wait 15 Clinic");
 
             Assert.Contains("switch: off", screen);
+            Assert.Contains("Fingerprint recognition | On", on);
         }
 
         [Fact]

@@ -79,6 +79,23 @@ namespace ZenreNor.Tests.SignIn
         }
 
         [Fact]
+        public void RestartAfterTheServerRestartedSignsOutToThePassword()
+        {
+            var device = Directory.CreateTempSubdirectory("zenrenor-device");
+            _app.OnLoop(() => Task.FromResult(CopyDevice(AppFixture.Device, device.FullName)));
+            _app.Do("back", "Log off", "wait 15 Password");
+            // As after a restart of the server: the tokens it issued, the copy's stored session among them, are unknown to it.
+            ZenreNor.Server.Program.ForgetTokens();
+
+            string output = AppFixture.Launch(device.FullName, "wait 30 Password\nquit\n");
+            device.Delete(true);
+            _app.Do("type 1 anna-pass", "Log on", "wait 15 Choose a role", "Cardioloog", "wait 15 Clinic");
+
+            Assert.Contains("entry: (Password)", output);
+            Assert.DoesNotContain("An error occurred", output);
+        }
+
+        [Fact]
         public void UnknownAccessCodeIsRefusedAndAnAzureUserIsNotSignedIn()
         {
             var device = Directory.CreateTempSubdirectory("zenrenor-device");

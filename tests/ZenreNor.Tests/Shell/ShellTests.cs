@@ -1,0 +1,106 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Xunit;
+using Xamarin.Forms;
+using ZenreNor.Mobile.Core.XF.Presentation.Controls;
+
+namespace ZenreNor.Tests.Shell
+{
+    /// <summary>
+    /// The shell's options on the start page's More tab (About and the screens it opens, Scan barcode, Help, Personalize)
+    /// and the texts of the app's log events. Each leaves the app on the start page.
+    /// </summary>
+    [Collection(AppFixture.Collection)]
+    public class ShellTests : IDisposable
+    {
+        private readonly AppFixture _app;
+
+        public ShellTests(AppFixture app) => _app = app;
+
+        public void Dispose() => _app.Home();
+
+        /// <summary>Opens the More tab; returns the number of the option whose title starts so (its detail varies, and "Help" is a launcher command).</summary>
+        private string Option(string title) =>
+            System.Text.RegularExpressions.Regex.Match(_app.Do("5", "wait 15 Log off"), @"\[(\d+)\] " + title).Groups[1].Value;
+
+        private static System.Collections.Generic.IEnumerable<Element> Descendants(Element element) =>
+            ((IElementController)element).LogicalChildren.SelectMany(child => new[] { child }.Concat(Descendants(child)));
+
+        [Fact]
+        public void AboutOpensTheLogItsDetailAndDialogAndTheStorageScreens()
+        {
+            string about = _app.Do("5", "wait 15 Log off", "About", "wait 10 Privacy");
+            string log = _app.Do("Log", "wait 10 Clear logs");
+            string detail = _app.Do("6", "wait 10 Log item");
+            string dialog = _app.Do("X", "wait 10 Clear logs", "Clear logs", "wait 10 Clear all log entries?");
+            _app.Do("No", "wait 10 Clear logs", "back", "wait 10 Storage", "Storage", "wait 10 Secure storage");
+            string secure = _app.Do("Secure storage", "wait 10 PinStorageKey");
+            string persisted = _app.Do("back", "wait 10 Persisted data", "Persisted data", "wait 10 LastUsedEnrollment");
+
+            Assert.Contains("Copyright", about);
+            Assert.Contains("[6] ", log.Substring(log.IndexOf("-----")));
+            Assert.Contains("== Log item ", detail);
+            Assert.Contains("[1] Yes (button)", dialog);
+            Assert.Contains("PinStorageKey | User", secure);
+            Assert.Contains("LastUsedEnrollment", persisted);
+        }
+
+        [Fact]
+        public void LogEventsOfTheAppHaveTheirTexts()
+        {
+            using var reader = new StreamReader(new FileStream(AppFixture.Device + ".log", FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
+            string output = reader.ReadToEnd();
+
+            Assert.Contains("V/crca: Request completed: http", output);
+            Assert.DoesNotContain("message layout is empty", output);
+        }
+
+        [Fact]
+        public void ScanBarcodeOpensTheBarcodeScreen()
+        {
+            string screen = _app.Do(Option("Scan barcode"), "wait 10 Manual input");
+
+            Assert.Contains("Bluetooth (button)", screen);
+        }
+
+        [Fact]
+        public void HelpShowsTheOnePageManual()
+        {
+            _app.Do(Option("Help"));
+            var viewer = _app.OnLoop(() => System.Threading.Tasks.Task.FromResult(Descendants((Element)ZenreNor.Mobile.Core.ServiceLocator.Default
+                .GetService<ZenreNor.Mobile.Core.Services.Interface.INavigationService>().CurrentView).OfType<PDFViewer>().Single()));
+
+            // The launcher runs no view renderers: the project's PDF renderer shows the viewer's document as Android would.
+            var rendererType = typeof(ZenreNor.Mobile.Apps.HiX.XF.Droid.MainActivity).Assembly.GetType("ZenreNor.Mobile.Core.XF.Platform.Droid.Renderers.PDFViewerRenderer");
+            var pages = _app.OnLoop(() =>
+            {
+                var renderer = (Xamarin.Forms.Platform.Android.IVisualElementRenderer)Activator.CreateInstance(rendererType, Android.App.Application.Context);
+                renderer.SetElement(viewer);
+                // The renderer's control shows the layout of the document's pages (its target view).
+                var control = rendererType.GetProperty("Control").GetValue(renderer);
+                var target = (Android.Views.ViewGroup)control.GetType().GetField("_target", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(control);
+                return System.Threading.Tasks.Task.FromResult(target.ChildCount);
+            });
+
+            Assert.Equal("ZenreNor.Mobile.Apps.HiX.XF/Documents/HiX_Mobile_Specialist.pdf", viewer.Path);
+            Assert.Equal(1, pages);
+        }
+
+        [Fact]
+        public void PersonalizeSavesAStartPageSlotAndGoesBack()
+        {
+            _app.Do("5", "wait 15 Log off", "Personalize", "wait 10 Reset", "type 9 Surgeries", "Save", "wait 15 Clinic");
+            string slot = _app.Do("4", "wait 15 Next day");
+            _app.Do("5", "wait 15 Log off", "Personalize", "wait 10 Reset", "Reset", "Save", "wait 15 Clinic");
+            string restored = _app.Do("4", "wait 15 Wat is er nieuw");
+            string back = _app.Do("5", "wait 15 Log off", "Personalize", "wait 10 Reset", "back", "wait 10 Log off");
+
+            Assert.Contains("== Surgeries ==", slot);
+            Assert.Contains("== Wat is er nieuw ==", restored);
+            Assert.Contains("== More ==", back);
+            Assert.DoesNotContain("An error occurred", back);
+        }
+    }
+}
