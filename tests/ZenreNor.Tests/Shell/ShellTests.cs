@@ -2,8 +2,12 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using Xunit;
 using Xamarin.Forms;
+using ZenreNor.Mobile.Core;
+using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Core.XF.Presentation.Controls;
 
 namespace ZenreNor.Tests.Shell
@@ -23,7 +27,7 @@ namespace ZenreNor.Tests.Shell
 
         /// <summary>Opens the More tab; returns the number of the option whose title starts so (its detail varies, and "Help" is a launcher command).</summary>
         private string Option(string title) =>
-            System.Text.RegularExpressions.Regex.Match(_app.Do("5", "wait 15 Log off"), @"\[(\d+)\] " + title).Groups[1].Value;
+            Regex.Match(_app.Do("5", "wait 15 Log off"), @"\[(\d+)\] " + title).Groups[1].Value;
 
         private static System.Collections.Generic.IEnumerable<Element> Descendants(Element element) =>
             ((IElementController)element).LogicalChildren.SelectMany(child => new[] { child }.Concat(Descendants(child)));
@@ -31,17 +35,19 @@ namespace ZenreNor.Tests.Shell
         [Fact]
         public void AboutOpensTheLogItsDetailAndDialogAndTheStorageScreens()
         {
+            // An entry of its own: the app uploads its entries and then drops them from the log.
+            _app.OnLoop(() => { ServiceLocator.Default.GetService<ILogService>().LogNotice("Shell test entry"); return Task.FromResult(0); });
             string about = _app.Do("5", "wait 15 Log off", "About", "wait 10 Privacy");
-            string log = _app.Do("Log", "wait 10 Clear logs");
-            string detail = _app.Do("6", "wait 10 Log item");
+            string log = _app.Do("Log", "wait 10 Shell test entry");
+            string detail = _app.Do(Regex.Match(log, @"\[(\d+)\] [^\n]*Shell test entry").Groups[1].Value, "wait 10 Log item");
             string dialog = _app.Do("X", "wait 10 Clear logs", "Clear logs", "wait 10 Clear all log entries?");
             _app.Do("No", "wait 10 Clear logs", "back", "wait 10 Storage", "Storage", "wait 10 Secure storage");
             string secure = _app.Do("Secure storage", "wait 10 PinStorageKey");
             string persisted = _app.Do("back", "wait 10 Persisted data", "Persisted data", "wait 10 LastUsedEnrollment");
 
             Assert.Contains("Copyright", about);
-            Assert.Contains("[6] ", log.Substring(log.IndexOf("-----")));
             Assert.Contains("== Log item ", detail);
+            Assert.Contains("Shell test entry", detail);
             Assert.Contains("[1] Yes (button)", dialog);
             Assert.Contains("PinStorageKey | User", secure);
             Assert.Contains("LastUsedEnrollment", persisted);
@@ -69,8 +75,7 @@ namespace ZenreNor.Tests.Shell
         public void HelpShowsTheOnePageManual()
         {
             _app.Do(Option("Help"));
-            var viewer = _app.OnLoop(() => System.Threading.Tasks.Task.FromResult(Descendants((Element)ZenreNor.Mobile.Core.ServiceLocator.Default
-                .GetService<ZenreNor.Mobile.Core.Services.Interface.INavigationService>().CurrentView).OfType<PDFViewer>().Single()));
+            var viewer = _app.OnLoop(() => Task.FromResult(Descendants((Element)ServiceLocator.Default.GetService<INavigationService>().CurrentView).OfType<PDFViewer>().Single()));
 
             // The launcher runs no view renderers: the project's PDF renderer shows the viewer's document as Android would.
             var rendererType = typeof(ZenreNor.Mobile.Apps.HiX.XF.Droid.MainActivity).Assembly.GetType("ZenreNor.Mobile.Core.XF.Platform.Droid.Renderers.PDFViewerRenderer");
@@ -81,7 +86,7 @@ namespace ZenreNor.Tests.Shell
                 // The renderer's control shows the layout of the document's pages (its target view).
                 var control = rendererType.GetProperty("Control").GetValue(renderer);
                 var target = (Android.Views.ViewGroup)control.GetType().GetField("_target", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(control);
-                return System.Threading.Tasks.Task.FromResult(target.ChildCount);
+                return Task.FromResult(target.ChildCount);
             });
 
             Assert.Equal("ZenreNor.Mobile.Apps.HiX.XF/Documents/HiX_Mobile_Specialist.pdf", viewer.Path);
