@@ -30,6 +30,7 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
     using ZenreNor.Mobile.Modules.Measurements.Utilities;
     using ZenreNor.Mobile.Modules.Multimedia.Publics.Repositories;
     using ZenreNor.Mobile.Modules.Nursing.Utilities;
+    using ZenreNor.Mobile.Modules.Nutrition.Publics.Repositories;
     using ZenreNor.Mobile.Modules.ReportGenerator.Publics.Repositories;
     using ZenreNor.Mobile.Modules.ResourcePlanning.Publics.Repositories;
     using ZenreNor.Mobile.Modules.Workflow.Publics.Models;
@@ -72,6 +73,14 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
                 a => a.SetCondition(async () => await RepositoryService.GetRepository<IBedOccupationRepository>().IsBedOccupationsServiceCallerAvailable()),
                 "BedOccupation/BedOccupationView");
             actions.Add("OR/SelectPatientByMySurgeryScheduleView");
+            // The meal groups list is the older server's patient list: its own check hides it
+            // while the meal group patient selection can execute.
+            actions.Add(
+                a => a.SetCondition(async () => await RepositoryService.GetRepository<IPatientMealGroupRepository>().IsPatientMealGroupsForSelectionServiceCallerAvailableAsync()),
+                "PatientMealGroup/PatientMealGroupSelectionView");
+            actions.Add(
+                a => a.SetCondition(async () => await RepositoryService.GetRepository<IMenuRepository>().IsPatientMealGroupsServiceCallerAvailableAsync()),
+                "Menu/GetPatientMealGroupsView");
             actions.Add(
                 a => a.SetCondition(async () => await RepositoryService.GetRepository<IFavoriteListRepository>().IsFavoriteListsAvailableAsync()),
                 "FavoriteList/GetFavoriteListsView");
@@ -518,6 +527,22 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
                         a.SetCondition(() => RepositoryService.GetRepository<IEventsRepository>().IsEventsAvailable());
                     },
                 "Events/OverviewView");
+            // The menus overview is the older server's: its own check hides it while the menu
+            // holders of the patient can be shown.
+            actions.Add(
+                a =>
+                    {
+                        a.SetLinkParameters(patientContainer);
+                        a.SetCondition(async () => await RepositoryService.GetRepository<IPatientMenuHolderRepository>().IsPatientMenuHoldersServiceCallerAvailableAsync());
+                    },
+                "PatientMenuHolder/PatientMenuHoldersOverviewView");
+            actions.Add(
+                a =>
+                    {
+                        a.SetLinkParameters(patientContainer);
+                        a.SetCondition(async () => await RepositoryService.GetRepository<IMenuRepository>().IsPatientMenusServiceCallerAvailableAsync());
+                    },
+                "Menu/GetMenusView");
             return actions;
         }
 

@@ -75,7 +75,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Controllers
 		}
 
 		[UsesServiceCallDefinition(typeof(ProceedToIssuedDishesRegistrationForNewExtraMenuServiceCallDefinition))]
-		public async Task<ActionResult<PatientMenu>> AddExtraMenu(DateTime date, HiXObjectReference menuTargetGroup)
+		public async Task<ActionResult<PatientMenu>> AddExtraMenu(DateTime date, [AllowNull] HiXObjectReference menuTargetGroup)
 		{
 			// Check for availability of extra menu templates.
 			var extraMenuTemplates = (await MenuRepository.Instance.GetExtraMenuTemplatesServiceCaller().ExecuteAsync()).Result;

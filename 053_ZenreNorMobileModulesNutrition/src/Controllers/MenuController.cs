@@ -55,7 +55,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Controllers
 		/// The view loads the menu through the given service caller, in the context of the target
 		/// group.
 		/// </summary>
-		public ViewResult GetMenuView(Core.Data.IServiceCaller<IPatientMenu> serviceCaller, IMenuTargetGroup menuTargetGroup)
+		public ViewResult GetMenuView(Core.Data.IServiceCaller<IPatientMenu> serviceCaller, [AllowNull] IMenuTargetGroup menuTargetGroup)
 			=> View<IMenuView>(() => new MenuViewModel(serviceCaller, menuTargetGroup));
 
 		#region Meal moments

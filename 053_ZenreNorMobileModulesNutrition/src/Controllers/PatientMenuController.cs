@@ -122,7 +122,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Controllers
 
         [UsesServiceCallDefinition(typeof(GetCustomMenuTemplatesServiceCallDefinition))]
         [UsesServiceCallDefinition(typeof(AddOrderableIssuableConsumableCustomMenuServiceCallDefinition))]
-        public async Task<ActionResult<PatientMenu>> AddCustomMenu(DateTime date, HiXObjectReference menuTargetGroup)
+        public async Task<ActionResult<PatientMenu>> AddCustomMenu(DateTime date, [AllowNull] HiXObjectReference menuTargetGroup)
         {
             var menuTemplates = (await MenuRepository.Instance.GetCustomMenuTemplatesServiceCaller().ExecuteAsync()).Result;
 
@@ -156,7 +156,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Controllers
         }
 
         [UsesServiceCallDefinition(typeof(AddOrderableIssuableConsumableRelationMenuServiceCallDefinition))]
-        public async Task<ActionResult<PatientMenu>> AddRelationMenu(DateTime date, HiXObjectReference menuTargetGroup)
+        public async Task<ActionResult<PatientMenu>> AddRelationMenu(DateTime date, [AllowNull] HiXObjectReference menuTargetGroup)
         {
             // The links are tried in order, so V2 is preferred whenever it can execute. If neither
             // can, the null-conditional leaves the result null inside an ActionResult.
@@ -168,7 +168,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Controllers
         }
 
         [UsesServiceCallDefinition(typeof(AddOrderableIssuableConsumableRelationMenuServiceCallDefinition))]
-        public async Task<ActionResult<PatientMenu>> AddRelationMenuV1(DateTime date, HiXObjectReference menuTargetGroup)
+        public async Task<ActionResult<PatientMenu>> AddRelationMenuV1(DateTime date, [AllowNull] HiXObjectReference menuTargetGroup)
         {
             var mealMomentsOnDate = (await MealMomentRepository.Instance.GetPlannableMealMomentsOnDate(date, menuTargetGroup).ExecuteAsync()).Result;
 
@@ -205,7 +205,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Controllers
 
         [UsesServiceCallDefinition(typeof(GetSortedMealMomentsOnDatesToQueryServiceCallDefinition))]
         [UsesServiceCallDefinition(typeof(AddOrderableIssuableConsumableRelationMenuServiceCallDefinition))]
-        public async Task<ActionResult<PatientMenu>> AddRelationMenuV2(DateTime date, HiXObjectReference menuTargetGroup)
+        public async Task<ActionResult<PatientMenu>> AddRelationMenuV2(DateTime date, [AllowNull] HiXObjectReference menuTargetGroup)
         {
             // V2 differs from V1 only in this query: it gets sorted meal moments for the date
             // instead of the plannable ones.
@@ -240,7 +240,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Controllers
 
         [UsesServiceCallDefinition(typeof(GetExtraMenuTemplatesServiceCallDefinition))]
         [UsesServiceCallDefinition(typeof(AddOrderableIssuableConsumableExtraMenuServiceCallDefinition))]
-        public async Task<ActionResult<PatientMenu>> AddExtraMenu(DateTime date, HiXObjectReference menuTargetGroup)
+        public async Task<ActionResult<PatientMenu>> AddExtraMenu(DateTime date, [AllowNull] HiXObjectReference menuTargetGroup)
         {
             var menuTemplates = (await MenuRepository.Instance.GetExtraMenuTemplatesServiceCaller().ExecuteAsync()).Result;
 

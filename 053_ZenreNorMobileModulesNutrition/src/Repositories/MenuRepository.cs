@@ -500,6 +500,18 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Repositories
                 .IsAvailableAsync();
         }
 
+        /// <inheritdoc />
+        public async Task<bool> IsPatientMenusServiceCallerAvailableAsync()
+        {
+            return await GetPatientMenusServiceCaller(default(DateTime)).IsAvailableAsync();
+        }
+
+        /// <inheritdoc />
+        public async Task<bool> IsPatientMealGroupsServiceCallerAvailableAsync()
+        {
+            return await GetPatientMealGroupsServiceCaller(default(DateTime), null, null).IsAvailableAsync();
+        }
+
         /// <summary>
         /// Maps a selection type code to its fetch caller. Code "1" costs a server round trip to
         /// choose between the regular and patient menus. A null or unknown code falls through and

@@ -48,6 +48,12 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Repositories
                 new GetPatientMealGroupsForPatientSelectionServiceCallDefinition(date, menuTargetGroup, location));
         }
 
+        /// <inheritdoc />
+        public async Task<bool> IsPatientMealGroupsForSelectionServiceCallerAvailableAsync()
+        {
+            return await GetPatientMealGroupsForSelection(new DateTime(), null, null).IsAvailableAsync();
+        }
+
         /// <summary>
         /// Checks the server, not the client: true only when the server reports the call behind
         /// GetPatientMealGroupsServiceCallDefinition as available.

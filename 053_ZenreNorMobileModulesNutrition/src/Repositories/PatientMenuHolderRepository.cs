@@ -47,6 +47,12 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Repositories
                 new GetPatientMenuHoldersForPatientSelectionServiceCallDefinition(date, menuTargetGroup, mealMoment, location));
         }
 
+        /// <inheritdoc />
+        public async Task<bool> IsPatientMenuHoldersServiceCallerAvailableAsync()
+        {
+            return await GetPatientMenuHolders(new DateTime()).IsAvailableAsync();
+        }
+
         /// <summary>
         /// Asks the server for the holders-for-patient-selection call; true only when the server
         /// reports it as available.

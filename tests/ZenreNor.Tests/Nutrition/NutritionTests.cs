@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using Xunit;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Data;
-using ZenreNor.Mobile.Core.Filtering;
 using ZenreNor.Mobile.Core.Models;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Modules.Nutrition.Models;
@@ -15,7 +14,6 @@ using ZenreNor.Mobile.Modules.Nutrition.Publics.Models;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.Nutrition.ViewModels;
 using ZenreNor.PlatformServices.Shared.Protocol;
-using ObjectFilterOption = ZenreNor.Mobile.Core.XF.Presentation.Controls.Filtering.ObjectFilterOption;
 
 namespace ZenreNor.Tests.Nutrition
 {
@@ -33,53 +31,44 @@ namespace ZenreNor.Tests.Nutrition
         public void Dispose() => _app.Home();
 
         [Fact]
-        public void PatientSelectionListsTheTargetGroupsPatients()
+        public void TheStartPagesNutritionListsTheTargetGroupsPatientsAndOpensOne()
         {
             var selection = Selection();
 
             Assert.Equal("1000001", Assert.Single(Items<PatientMealGroup>(selection)).Patient.PatientNumber);
-            Assert.Contains("Jansen, P. | Afdeling 3 Noord", _app.Do("wait 10 Afdeling"));
-            _app.Home();
+            Assert.Contains("Jansen, P. | Afdeling 3 Noord", _app.Screen);
+            Assert.Contains("Jansen, P. | 1000001", _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] Jansen, P\.").Groups[1].Value, "wait 15 X"));
         }
 
         [Fact]
-        public void OnlyOneEntryToThePatientsIsOffered()
+        public void OnlyOneEntryToThePatientsAndOneToTheMenusIsOffered()
         {
-            Assert.IsType<PatientSelectionViewModel>(_app.Run("PatientMealGroup/ShowPatientMealGroupSelectionView"));
-            _app.Home();
-            Assert.Throws<InvalidOperationException>(() => _app.Run("Menu/GetPatientMealGroupsView"));
+            // The meal groups list and the menus overview give way to the meal group selection and the menu holders.
+            Assert.Single(Regex.Matches(_app.Do("5", "wait 10 Nutrition"), @"\] (?:\* )?Nutrition$", RegexOptions.Multiline));
+            _app.SelectPatient("1000001");
+            Assert.Single(Regex.Matches(_app.Do("5", "wait 10 Nutrition"), @"\] (?:\* )?Nutrition$", RegexOptions.Multiline));
         }
 
         [Fact]
-        public void TheMenusOverviewGivesWayToTheMenuHolders()
+        public void WithoutMenuHoldersOnTheServerThePatientsNutritionOpensTheMenusOverviewAndAMenu() => AsRole("Poliklinisch arts", () =>
         {
-            var patient = Items<PatientMealGroup>(Selection()).Single().Patient;
-            Assert.Throws<InvalidOperationException>(() => _app.Run("Menu/GetMenusView", patient));
-        }
+            _app.SelectPatient("1000001");
+            string menus = _app.Do("5", "wait 10 Nutrition", "Nutrition", "wait 15 Warme maaltijd");
 
-        [Fact]
-        public void WithoutMenuHoldersOnTheServerTheMenusOverviewOpensAMenu() => AsRole("Poliklinisch arts", () =>
-        {
-            // The older server's patient list (meal groups) opens the patient's page with its target group and day.
-            var selection = _app.Open<PatientMealGroupSelectionViewModelV1>("PatientMealGroup/PatientMealGroupSelectionView");
-            Filter(selection, "MenuTargetGroup", () => selection.MenuTargetGroups.Single());
-            _app.Do(Regex.Match(_app.Do("wait 15 Afdeling"), @"\[(\d+)\] .*Afdeling 3 Noord").Groups[1].Value, "wait 15 X");
-            var patient = ((IEnumerable)selection.DataProvider.DataSource).Cast<PatientMealGroup>().Single().Patient;
-
-            Assert.IsType<MenusViewModel>(_app.Run("Menu/GetMenusView", patient));
-            string menus = _app.Do("wait 15 Warme maaltijd");
+            Assert.IsType<MenusViewModel>(CurrentViewModel());
             Assert.Contains("Regulier", menus);
             Assert.Contains("Stamppot boerenkool", _app.Do(Regex.Match(menus, @"\[(\d+)\] Warme maaltijd").Groups[1].Value, "wait 15 Stamppot"));
         });
 
         [Fact]
-        public void WithoutTheSelectionTemplateOnTheServerTheMealGroupsOverviewOpensAPatient() => AsRole("Intensivist", () =>
+        public void WithoutTheSelectionTemplateOnTheServerTheMealGroupsOverviewListsThePatientsByName() => AsRole("Intensivist", () =>
         {
-            var groups = _app.Open<PatientMealGroupsViewModel>("Menu/GetPatientMealGroupsView");
-            var targetGroups = _app.OnLoop(() => ((IServiceCaller<IEnumerable<IMenuTargetGroup>>)groups.MenuTargetGroupServiceCaller).ExecuteAsync());
-            Filter(groups, "TargetGroups", () => targetGroups.Result.Single());
+            _app.Do("5", "wait 10 Nutrition", "Nutrition", "wait 15 No data found");
+            Assert.IsType<PatientMealGroupsViewModel>(CurrentViewModel());
+            ChooseTargetGroup();
 
             string patients = _app.Do("wait 15 Afdeling 3 Noord");
+            Assert.Contains("Jansen, P. | Afdeling 3 Noord", patients);
             Assert.Contains("Jansen, P. | 1000001", _app.Do(Regex.Match(patients, @"\[(\d+)\] .*Afdeling 3 Noord").Groups[1].Value, "wait 15 X"));
         });
 
@@ -107,7 +96,7 @@ namespace ZenreNor.Tests.Nutrition
         [Fact]
         public void MenuHoldersAreGroupedByMenuTypeAndSortedByTime()
         {
-            var holders = Holders("PatientMenuHolder/PatientMenuHoldersOverviewView");
+            var holders = Holders();
 
             var group = Assert.Single(((IEnumerable)holders.DataProvider.DataSource).Cast<IGrouping<string, PatientMenuHolder>>());
             Assert.Equal("Regulier", group.Key);
@@ -119,7 +108,7 @@ namespace ZenreNor.Tests.Nutrition
         [Fact]
         public void AHolderOpensItsMenuWithTheInputDishAndItsDetails()
         {
-            Holders("PatientMenuHolder/ShowPatientMenuHoldersOverviewView");
+            Holders();
 
             string menu = OpenBreakfast();
             Assert.Contains("Volkoren brood", menu);
@@ -132,7 +121,7 @@ namespace ZenreNor.Tests.Nutrition
         [Fact]
         public void SameAsYesterdayTakesYesterdaysPortionsWhenAccepted()
         {
-            Holders("PatientMenuHolder/PatientMenuHoldersOverviewView");
+            Holders();
             string menu = OpenBreakfast();
 
             Assert.DoesNotContain("large", menu);
@@ -143,7 +132,7 @@ namespace ZenreNor.Tests.Nutrition
         [Fact]
         public void SameAsYesterdayIsSavedAndShowsWhenTheMenuOpensAgain()
         {
-            Holders("PatientMenuHolder/PatientMenuHoldersOverviewView");
+            Holders();
             Open("Diner");
 
             _app.Do("Same as yesterday", "wait 10 Accept", "Accept", "wait 2");
@@ -153,7 +142,7 @@ namespace ZenreNor.Tests.Nutrition
         [Fact]
         public void AnOrderedQuantityIsSavedAndShowsWhenTheMenuOpensAgain()
         {
-            Holders("PatientMenuHolder/PatientMenuHoldersOverviewView");
+            Holders();
             var soup = Regex.Match(Open("Diner"), @"Groentesoep\s+(\d+)\s+\[\d+\] - \(button\)\s+\[(\d+)\] \+");
 
             _app.Do(soup.Groups[2].Value, "wait 1");
@@ -163,7 +152,7 @@ namespace ZenreNor.Tests.Nutrition
         [Fact]
         public void AChosenPreparationRoundIsSavedAndShowsWhenTheMenuOpensAgain()
         {
-            Holders("PatientMenuHolder/PatientMenuHoldersOverviewView");
+            Holders();
             Open("Diner");
 
             _app.Do("Preparation round", "wait 15 09:45", "09:45", "wait 2");
@@ -173,7 +162,7 @@ namespace ZenreNor.Tests.Nutrition
         [Fact]
         public void AnIssuedQuantityIsSavedAndShowsWhenTheMenuOpensAgain()
         {
-            Holders("PatientMenuHolder/PatientMenuHoldersOverviewView");
+            Holders();
             OpenBreakfast();
 
             _app.Do(Nth("Fluid registration", 0), "wait 2", Nth("+", 1), "wait 1");
@@ -183,7 +172,7 @@ namespace ZenreNor.Tests.Nutrition
         [Fact]
         public void AConsumedQuantityIsSavedAndShowsWhenTheMenuOpensAgain()
         {
-            Holders("PatientMenuHolder/PatientMenuHoldersOverviewView");
+            Holders();
             OpenBreakfast();
 
             _app.Do(Nth("Fluid registration", 0), "wait 2", Nth("Drunk", 0), "wait 2", Nth("+", 2), "wait 1");
@@ -201,7 +190,7 @@ namespace ZenreNor.Tests.Nutrition
             _app.OnLoop(async () => { await menu.CommitAndCloseAsync(); return 0; });
             _app.Do("wait 15 Ontbijt");
             _app.Home();
-            Holders("PatientMenuHolder/PatientMenuHoldersOverviewView");
+            Holders();
             return Open(meal);
         }
 
@@ -254,17 +243,17 @@ namespace ZenreNor.Tests.Nutrition
         [Fact]
         public void AMenuForAThirdPersonIsAddedForTheChosenMealMomentOnDate()
         {
-            _app.Run("PatientMenu/AddRelationMenu", DateTime.Today, new HiXObjectReference("NUT_MENUTARGETGROUP", "MTG1"));
+            Holders();
+            _app.Do("Add menu for a third person", "wait 15 Lunch");
 
             Assert.IsType<MealMomentOnDateSelectionViewModel>(CurrentViewModel());
-            _app.Do("wait 15 Lunch");
             Assert.Contains("== Lunch ==", _app.Do(Nth("Lunch", 0), "wait 15 == Lunch"));
         }
 
         [Fact]
         public void APreparationRoundIsChosenFromTheMenusLookUp()
         {
-            Holders("PatientMenuHolder/PatientMenuHoldersOverviewView");
+            Holders();
             OpenBreakfast();
 
             Assert.Contains("09:45", _app.Do("Preparation round", "wait 15 09:45"));
@@ -309,33 +298,28 @@ namespace ZenreNor.Tests.Nutrition
 
         private static int Count(string screen, string text) => Regex.Matches(screen, @"^\s*" + Regex.Escape(text) + "$", RegexOptions.Multiline).Count;
 
+        /// <summary>The start page's More, "Nutrition": the patients of the target group chosen in its filter.</summary>
         private PatientSelectionViewModel Selection()
         {
-            var selection = _app.Open<PatientSelectionViewModel>("PatientMealGroup/PatientMealGroupSelectionView");
-            Filter(selection, "MenuTargetGroup", () => selection.MenuTargetGroups.Single());
-            return selection;
+            _app.Do("5", "wait 10 Nutrition", "Nutrition", "wait 15 No data found");
+            ChooseTargetGroup();
+            _app.Do("wait 15 Afdeling");
+            return (PatientSelectionViewModel)CurrentViewModel();
         }
 
-        /// <summary>Chooses the list's filter option (read on the main loop) as its filter screen does and applies it.</summary>
-        private void Filter(ViewModel list, string id, Func<object> selected) => _app.OnLoop(async () =>
+        /// <summary>The list's filter button, its first picker (the target group) "Volwassenen", Apply.</summary>
+        private void ChooseTargetGroup()
         {
-            var filter = new ObjectFilterOption { Id = id, SelectedObject = selected() };
-            await list.OnFilterChangedAsync(filter, null);
-            await list.ApplyFilterAsync(new List<IFilter> { filter }, new List<IFilter> { filter }, null);
-            return true;
-        });
+            _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\]  \(button\)").Groups[1].Value, "wait 5 Apply");
+            _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] \(PickerView\)").Groups[1].Value, "Volwassenen", "Apply");
+        }
 
-        /// <summary>Opens the holders of the selection's patient as its list does: with the day and target group chosen.</summary>
-        private PatientMenuHoldersOverviewViewModelV1 Holders(string action)
+        /// <summary>Opens the patient's menu holders of today from the patient page's More, "Nutrition".</summary>
+        private PatientMenuHoldersOverviewViewModelV1 Holders()
         {
-            var selection = Selection();
-            var patient = Items<PatientMealGroup>(selection).Single().Patient;
-            patient.Date = DateTime.Today;
-            patient.MenuTargetGroup = selection.MenuTargetGroups.Single();
             _app.SelectPatient("1000001");
-            var holders = (PatientMenuHoldersOverviewViewModelV1)_app.Run(action, patient);
-            _app.Do("wait 15 Ontbijt");
-            return holders;
+            _app.Do("5", "wait 10 Nutrition", "Nutrition", "wait 15 Ontbijt");
+            return (PatientMenuHoldersOverviewViewModelV1)CurrentViewModel();
         }
 
         private string OpenBreakfast() => Open("Ontbijt");

@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 using ZenreNor.Mobile.Core.Data;
 
 namespace ZenreNor.Mobile.Modules.Nutrition.Publics.Repositories
@@ -7,5 +8,14 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Publics.Repositories
     /// </summary>
     public interface IMenuRepository : IRepository
     {
+        /// <summary>
+        /// Whether the server offers the patient meal groups (the older patient list).
+        /// </summary>
+        Task<bool> IsPatientMealGroupsServiceCallerAvailableAsync();
+
+        /// <summary>
+        /// Whether the server offers the patient's menus of a day (the menus overview).
+        /// </summary>
+        Task<bool> IsPatientMenusServiceCallerAvailableAsync();
     }
 }

@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 using ZenreNor.Mobile.Core.Data;
 
 namespace ZenreNor.Mobile.Modules.Nutrition.Publics.Repositories
@@ -7,5 +8,9 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Publics.Repositories
     /// </summary>
     public interface IPatientMealGroupRepository : IRepository
     {
+        /// <summary>
+        /// Whether the server offers the patient meal groups of the patient selection.
+        /// </summary>
+        Task<bool> IsPatientMealGroupsForSelectionServiceCallerAvailableAsync();
     }
 }

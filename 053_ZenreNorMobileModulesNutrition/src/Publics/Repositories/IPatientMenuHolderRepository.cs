@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 using ZenreNor.Mobile.Core.Data;
 
 namespace ZenreNor.Mobile.Modules.Nutrition.Publics.Repositories
@@ -7,5 +8,9 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Publics.Repositories
     /// </summary>
     public interface IPatientMenuHolderRepository : IRepository
     {
+        /// <summary>
+        /// Whether the server offers the patient menu holders of a day.
+        /// </summary>
+        Task<bool> IsPatientMenuHoldersServiceCallerAvailableAsync();
     }
 }
