@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Core.PredefinedText;
 using ZenreNor.Mobile.Core.PredefinedText.Interfaces;
 using ZenreNor.Mobile.Core.Services.Interface;
@@ -13,10 +14,18 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Behaviors
     /// Offers the predefined texts of a field in an input view. The keywords of the field are
     /// loaded when the view first gets the focus; while typing, the keywords starting with the last
     /// typed word are offered, and a typed short code followed by a space is replaced by the text
-    /// of its predefined text.
+    /// of its predefined text. With a <see cref="Provider"/> the keywords and their texts come from
+    /// the provider (a field named by class id and field name); once loaded, the focused view hands
+    /// the keywords to its view model, whose predefined text overview then lists them.
     /// </summary>
     public class PredefinedTextBehavior : BehaviorBase<InputView>
     {
+        /// <summary>
+        /// The provider of the predefined texts, as a view model offers it.
+        /// </summary>
+        public static readonly BindableProperty ProviderProperty =
+            BindableProperty.Create(nameof(Provider), typeof(IPredefinedTextProvider), typeof(PredefinedTextBehavior));
+
         private IDefaultKeywords _keywords;
         private bool _isLoaded;
 
@@ -29,6 +38,16 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Behaviors
         /// Gets or sets the server path of the field that is edited.
         /// </summary>
         public string FieldName { get; set; }
+
+        /// <summary>
+        /// Gets or sets the provider of the predefined texts; when set, it is asked instead of the
+        /// target object's field.
+        /// </summary>
+        public IPredefinedTextProvider Provider
+        {
+            get => (IPredefinedTextProvider)GetValue(ProviderProperty);
+            set => SetValue(ProviderProperty, value);
+        }
 
         /// <summary>
         /// Gets the keywords of the field, e.g. for showing the suggestions.
@@ -60,13 +79,18 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Behaviors
 
         private async void OnFocused(object sender, FocusEventArgs e)
         {
-            if (_isLoaded)
+            if (!_isLoaded)
             {
-                return;
+                _isLoaded = true;
+                if (Provider != null)
+                {
+                    _keywords.SetGetServiceCaller(Provider.GetPredefinedTextExecutorsServiceCaller);
+                }
+
+                await _keywords.ReloadAsync();
             }
 
-            _isLoaded = true;
-            await _keywords.ReloadAsync();
+            (AssociatedObject?.BindingContext as IViewModel)?.SmartTextFocussedHandler(_keywords, true);
         }
 
         private void OnTextChanged(object sender, TextChangedEventArgs e)
@@ -104,7 +128,10 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Behaviors
         /// </summary>
         private async void OnKeywordExecuted(object predefinedTextExecutor, KeywordExecutionInfo keywordExecutionInfo)
         {
-            var serviceCaller = _keywords.GetExecutePredefinedTextServiceCaller((IPredefinedTextExecutor)predefinedTextExecutor, TargetObjectId, FieldName);
+            var executor = (IPredefinedTextExecutor)predefinedTextExecutor;
+            var serviceCaller = Provider != null
+                ? Provider.PredefinedTextExecutorFunc(executor.PredefinedText, executor.DictionaryLink)
+                : _keywords.GetExecutePredefinedTextServiceCaller(executor, TargetObjectId, FieldName);
             var result = await serviceCaller.ExecuteAsync();
 
             if (result.DidExecute && AssociatedObject != null)

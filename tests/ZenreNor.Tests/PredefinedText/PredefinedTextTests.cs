@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Xunit;
 using ZenreNor.Mobile.Core;
@@ -55,6 +56,18 @@ namespace ZenreNor.Tests.PredefinedText
             _app.Do("5", "wait 2");
             Assert.Equal("pst", _executed.ShortCode);
             Assert.DoesNotContain("Anamnese afgenomen", _app.Screen);
+        }
+
+        [Fact]
+        public void TheAppointmentMemoOpensItsTextsAndAChosenTextLandsInTheMemo()
+        {
+            _app.SelectPatient("1000001");
+            _app.Do("5", "wait 10 Patient appointments", "Patient appointments", "wait 10 Fietstest", "ECG", "wait 10 Cancel appointment", "Edit", "wait 10 time: 14:30");
+            string memo = Regex.Match(_app.Screen, @"\[(\d+)\] editor:").Groups[1].Value;
+
+            string overview = _app.Do("type " + memo + " Pijn", "wait 10 Predefined texts", "Predefined texts", "wait 15 Pijnstilling gegeven");
+            Assert.Contains("Pijnscore genoteerd | pijn", overview);
+            Assert.Contains("paracetamol 1 g.\"", _app.Do(Regex.Match(overview, @"\[(\d+)\] Pijnstilling gegeven").Groups[1].Value, "wait 10 paracetamol"));
         }
 
         [Fact]
