@@ -69,7 +69,7 @@ namespace ZenreNor.Mobile.Modules.NodeTree.ViewModels
 			}
 		}
 
-		private int _selectedIndex;
+		private int _selectedIndex = -1;
 		/// <summary>
 		/// The selected index of the top nodes.
 		/// </summary>
@@ -78,6 +78,14 @@ namespace ZenreNor.Mobile.Modules.NodeTree.ViewModels
 			get { return _selectedIndex; }
 			set
 			{
+				// The picker writes the index it was given back: only a new index loads its top
+				// node's sub nodes, else a second load registers the nodes twice and a node that the
+				// request holds is checked on the nodes not shown.
+				if (_selectedIndex == value)
+				{
+					return;
+				}
+
 				_selectedIndex = value;
 
 				RaisePropertyChanged(nameof(SelectedIndex));

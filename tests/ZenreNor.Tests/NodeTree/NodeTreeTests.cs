@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
+using ZenreNor.Mobile.Modules.NodeTree.Publics.Enumerations;
 using ZenreNor.Mobile.Modules.NodeTree.Publics.Models;
 using ZenreNor.Mobile.Modules.NodeTree.ViewModels;
 using ZenreNor.Mobile.Modules.Radiology.Utilities;
@@ -46,14 +48,18 @@ namespace ZenreNor.Tests.NodeTree
             var tree = _app.Open<NodeTreeViewModel>("NodeTree/NodeTreeView", FunctionRequest(), new FunctionNodeServiceCallersHolder());
             _app.Do("wait 15 Holter");
             Assert.Equal("Cardiologie", ((ZenreNor.Mobile.Core.Data.ObjectModel)tree.TopNodes.Single())["Description"].DisplayValue);
-            Assert.Equal(1, tree.NumberOfNodesSelected);
+            // Inspanningstest, which the tree does not show, counts beside the checked nodes (a node that a test added to the
+            // request stays on it).
+            Assert.Equal(1 + tree.TopNodes.Single().SubNodes.Count(node => node.NodeSelection == NodeSelection.Selected), tree.NumberOfNodesSelected);
         }
 
         [Fact]
         public void ProceedingTheRequestOpensItsTreeWhereATapSelectsANode()
         {
-            Assert.Matches(@"Cardiologie\s+\[\d+\] \[ \] \(checkbox\) \(disabled\)\s+\[\d+\] ECG \(button\)", Proceed());
-            Assert.Matches(@"\[x\] \(checkbox\) \(disabled\)\s+\[\d+\] Holter \(button\)\s+2", _app.Do("Holter", "wait 3"));
+            string tree = Proceed();
+            Assert.Matches(@"Cardiologie\s+\[\d+\] \[ \] \(checkbox\) \(disabled\)\s+\[\d+\] ECG \(button\)", tree);
+            int selected = int.Parse(Regex.Match(tree, @"(\d+)\s+\[\d+\] Selected").Groups[1].Value);
+            Assert.Matches(@"\[x\] \(checkbox\) \(disabled\)\s+\[\d+\] Holter \(button\)[\s\S]*Echocardiografie \(button\)\s+" + (selected + 1), _app.Do("Holter", "wait 3"));
         }
 
         [Fact]
@@ -67,13 +73,18 @@ namespace ZenreNor.Tests.NodeTree
         }
 
         [Fact]
-        public void SearchFindsANodeAndAddsItToTheRequest()
+        public void SearchFindsANodeAndAddsItToTheRequestWhereItStaysSelected()
         {
             Assert.IsType<SearchNodeTreeViewModel>(_app.Run("NodeTree/SearchNodeTreeView", FunctionRequest(), new FunctionNodeServiceCallersHolder()));
             _app.SelectPatient("1000001");
             Proceed();
-            Assert.Contains("Holter", _app.Do("Search", "wait 5 search", "type 1 hol", "enter 1", "wait 15 Holter"));
-            Assert.Contains("Holter has been added.", _app.Do("Holter", "wait 15 has been added"));
+            Assert.Contains("Echocardiografie", _app.Do("Search", "wait 5 search", "type 1 echo", "enter 1", "wait 15 Echocardiografie"));
+            Assert.Contains("Echocardiografie has been added.", _app.Do("Echocardiografie", "wait 15 has been added"));
+
+            // The request keeps the node: opened again, the tree checks it and "Selected" lists it beside the request's item.
+            _app.SelectPatient("1000001");
+            Assert.Matches(@"\[x\] \(checkbox\) \(disabled\)\s+\[\d+\] Echocardiografie \(button\)", Proceed());
+            Assert.Contains("Echocardiografie", _app.Do("Selected", "wait 15 Inspanningstest"));
         }
     }
 }
