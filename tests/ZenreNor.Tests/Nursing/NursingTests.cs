@@ -36,6 +36,17 @@ namespace ZenreNor.Tests.Nursing
         public void Dispose() => _app.Home();
 
         [Fact]
+        public void ThePatientsMoreListOffersTheNursingFormWithEachNursingScreenAndTheLastReportsTime()
+        {
+            string more = _app.Do("5", "wait 10 Verpleegkundig overzicht");
+            Assert.Contains("Verslag | Today", more);
+
+            var form = new Regex(@"Activiteitenplan[\s\S]*Drinken aanbieden[\s\S]*Doelrapportage\s+\[\d+\] Patient valt niet[\s\S]*Mijn dienst\s+\[\d+\] Jansen, P\. \| Let op: valrisico 's nachts \| Mobiliseren"
+                                 + @"\s+Dienstnotitie\s+Let op: valrisico 's nachts[\s\S]*Probleemregistraties[\s\S]*Valrisico\s+Actieve problemen\s+\[\d+\] Valrisico\s+\[\d+\] Decubitus \| True");
+            Assert.Matches(form, _app.Do("Verpleegkundig overzicht", "wait 15 Decubitus | True"));
+        }
+
+        [Fact]
         public void MyShiftBedOccupationsViewListsMyBedsWithTheirActivitiesAndAnnotation()
         {
             Assert.IsType<MyShiftBedOccupationsViewModel>(_app.Run("MyShift/GetMyShiftBedOccupationsView"));
@@ -75,12 +86,13 @@ namespace ZenreNor.Tests.Nursing
         }
 
         [Fact]
-        public void GoalReportViewShowsTheActiveGoalRegistrations()
+        public void GoalReportViewShowsTheActiveGoalRegistrationsAndAGoalOpensItsReport()
         {
             var report = Assert.IsType<GoalReportViewModel>(_app.Run("GoalReports/GetGoalReportView"));
 
             Assert.Contains("Patient valt niet (button)", _app.Do("wait 15 Patient valt niet"));
             Assert.Equal("Patient valt niet", Assert.Single(report.GoalRegistrationDataProvider.GoalRegistrations)["Description"].DisplayValue);
+            Assert.Matches(@"Patient valt niet\s+Valrisico\s+\S+\s+\[\d+\] Valt niet, doel loopt", _app.Do("Patient valt niet", "wait 15 Valrisico", "wait 15 Valt niet, doel loopt"));
         }
 
         [Fact]
@@ -89,6 +101,7 @@ namespace ZenreNor.Tests.Nursing
             _app.Run("GoalReports/GetGoalReportView");
             string goals = _app.Do("wait 15 Patient valt niet", "...", "wait 15 Huid intact");
 
+            Assert.Matches(@"-- Active goals --\s+\[\d+\] Patient valt niet[\s\S]*-- Completed goals --\s+\[\d+\] Huid intact", goals);
             Assert.Contains(AppFixture.Moved("Huid intact | Decubitus | 01-11-2026 | 30-11-2026"), goals);
             string goal = _app.Do(Regex.Match(goals, @"Huid intact.*\n\s*\[(\d+)\] >").Groups[1].Value, AppFixture.Moved("wait 15 30-11-2026"));
             Assert.Matches(AppFixture.Moved(@"Huid intact\s+Decubitus\s+30-11-2026"), goal);
@@ -201,35 +214,33 @@ namespace ZenreNor.Tests.Nursing
         }
 
         [Fact]
-        public void AnEditedReportShowsOnTheNextRead()
+        public void AnEditedReportAndAReportAddedAfterItShowOnTheNextRead()
         {
+            // Patient 1000002: the added report is kept for that patient only; the edit of RAP1 for every patient (put back below).
+            _app.Home();
+            _app.SelectPatient("1000002");
             try
             {
                 EditReport("Loopt met rollator, niet gevallen", "Loopt zelfstandig");
-                Assert.Matches(@"\[\d+\] Loopt zelfstandig", OpenReport("Loopt zelfstandig"));
+                _app.Home();
+                _app.SelectPatient("1000002");
+                string report = OpenReport("Loopt zelfstandig");
+                Assert.Matches(@"\[\d+\] Loopt zelfstandig", report);
+                _app.Do(Regex.Match(report, @"\[(\d+)\] Valrisico \(button\)").Groups[1].Value, "wait 15 editor:");
+                _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor: \(empty\)").Groups[1].Value + " Bed laag gezet", "Save", "wait 5");
+
+                _app.Home();
+                _app.SelectPatient("1000002");
+                report = OpenReport("Bed laag gezet");
+                Assert.Matches(@"\[\d+\] Bed laag gezet", report);
+                Assert.Matches(@"\[\d+\] Loopt zelfstandig", report);
             }
             finally
             {
-                // The stand-in keeps the update for every patient: the report's text is put back for the other tests.
                 _app.Home();
-                _app.SelectPatient("1000001");
+                _app.SelectPatient("1000002");
                 EditReport("Loopt zelfstandig", "Loopt met rollator, niet gevallen");
             }
-        }
-
-        [Fact]
-        public void AReportAddedToAProblemRegistrationShowsOnTheNextRead()
-        {
-            // Patient 1000002: the added report is kept for that patient only.
-            _app.Home();
-            _app.SelectPatient("1000002");
-            string report = OpenReport();
-            _app.Do(Regex.Match(report, @"\[(\d+)\] Valrisico \(button\)").Groups[1].Value, "wait 15 editor:");
-            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor: \(empty\)").Groups[1].Value + " Bed laag gezet", "Save", "wait 5");
-
-            _app.Home();
-            _app.SelectPatient("1000002");
-            Assert.Matches(@"\[\d+\] Bed laag gezet", OpenReport("Bed laag gezet"));
         }
 
         [Fact]
