@@ -73,8 +73,8 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
                 a => a.SetCondition(async () => await RepositoryService.GetRepository<IBedOccupationRepository>().IsBedOccupationsServiceCallerAvailable()),
                 "BedOccupation/BedOccupationView");
             actions.Add("OR/SelectPatientByMySurgeryScheduleView");
-            // The meal groups list is the older server's patient list: its own check hides it
-            // while the meal group patient selection can execute.
+            // The meal group patient selection, and the older server's meal groups list, whose own
+            // check hides it while the selection can execute.
             actions.Add(
                 a => a.SetCondition(async () => await RepositoryService.GetRepository<IPatientMealGroupRepository>().IsPatientMealGroupsForSelectionServiceCallerAvailableAsync()),
                 "PatientMealGroup/PatientMealGroupSelectionView");
@@ -527,8 +527,8 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
                         a.SetCondition(() => RepositoryService.GetRepository<IEventsRepository>().IsEventsAvailable());
                     },
                 "Events/OverviewView");
-            // The menus overview is the older server's: its own check hides it while the menu
-            // holders of the patient can be shown.
+            // The patient's menu holders, and the older server's menus overview, whose own check
+            // hides it while the menu holders can be shown.
             actions.Add(
                 a =>
                     {
