@@ -201,6 +201,9 @@ namespace ZenreNor.Mobile.Modules.Agenda.ViewModels
                 LongPressActions.Add(new ItemAction(ResourceService.GetResource("Agenda", "AuthorizeAppointment_Title"),
                     async appointmentSlot => await NavigateToAuthorizePageAsync(appointmentSlot as AppointmentSlot)));
             }
+
+            // The view binds the actions (a long press on an appointment offers them).
+            RaisePropertyChanged(nameof(LongPressActions));
         }
 
         private static async Task<bool> IsCanAuthorizeAppointmentAvailable() => await AuthorizationRepository.Instance.IsCanAuthorizeAppointmentAvailableAsync();

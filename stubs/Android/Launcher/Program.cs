@@ -26,7 +26,7 @@ namespace ZenreNor.Launcher
     public static class Program
     {
         private const string Help = "commands: N or exact text = tap it | type N TEXT = type into field N | enter N = the keyboard's "
-            + "enter key in field N | back | home | open | pick PATH (answers a file picker) | camera PATH|off (what the device's camera sees) | wait [SECONDS] [TEXT] | help | quit";
+            + "enter key in field N | hold N = a long press on N (a row's context actions) | back | home | open | pick PATH (answers a file picker) | camera PATH|off (what the device's camera sees) | wait [SECONDS] [TEXT] | help | quit";
 
         private static readonly List<Activity> Stack = new List<Activity>();
         private static readonly Dictionary<Activity, State> States = new Dictionary<Activity, State>();
@@ -299,7 +299,7 @@ namespace ZenreNor.Launcher
         {
             var parts = line.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
             var verb = parts[0].ToLowerInvariant();
-            var key = verb == "type" || verb == "enter" ? parts.ElementAtOrDefault(1) ?? string.Empty : line;
+            var key = verb == "type" || verb == "enter" ? parts.ElementAtOrDefault(1) ?? string.Empty : verb == "hold" && parts.Length > 1 ? line.Substring(4).Trim() : line;
             if (int.TryParse(key, out _) && Screen.Render(Status()) != Volatile.Read(ref _printed))
             {
                 Console.WriteLine($"[the screen changed before \"{line}\": nothing done]");
@@ -317,6 +317,7 @@ namespace ZenreNor.Launcher
                 case "camera": done = Camera(line.Substring(6).Trim()); break;
                 case "type" when parts.Length > 1: done = Screen.Type(key, parts.ElementAtOrDefault(2) ?? string.Empty); break;
                 case "enter" when parts.Length == 2: done = Screen.Enter(key); break;
+                case "hold" when parts.Length > 1: done = Screen.Hold(key); break;
                 default: done = Screen.Tap(line); break;
             }
 

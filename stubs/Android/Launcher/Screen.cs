@@ -13,6 +13,8 @@ using Android.Widget;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Platform.Android;
+using ZenreNor.Mobile.Core;
+using ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties;
 using ZXing.Net.Mobile.Forms;
 using AView = Android.Views.View;
 using AViewGroup = Android.Views.ViewGroup;
@@ -122,6 +124,9 @@ namespace ZenreNor.Launcher
 
         /// <summary>Presses the keyboard's enter key in the field.</summary>
         internal bool Enter(string key) => Act(key, target => target.Enter, "has no enter key");
+
+        /// <summary>Long-presses the element with the number or text: a list row offers its context actions in a menu.</summary>
+        internal bool Hold(string key) => Act(key, target => target.Hold, "offers nothing on a long press");
 
         private bool Act(string key, Func<Target, Action> action, string otherwise)
         {
@@ -424,6 +429,12 @@ namespace ZenreNor.Launcher
             }
 
             Add(depth, (selected ? "* " : string.Empty) + CellText(cell), null, cell.IsEnabled, tap);
+            if (cell.ContextActions.Count > 0)
+            {
+                // A long press on a row shows its context actions, as Android's list does in its action bar.
+                Held(() => cell.ContextActions.Select(item => (item.Text, item.IsEnabled, (Action)(() => ((IMenuItemController)item).Activate()))));
+            }
+
             if (cell is ViewCell viewCell && viewCell.View != null)
             {
                 Walk(viewCell.View, depth + 1, true, false);
@@ -494,6 +505,11 @@ namespace ZenreNor.Launcher
             {
                 var selected = Equals(selectable.SelectedItem, item) || (selectable.SelectedItems?.Contains(item) ?? false);
                 Add(depth, (selected ? "* " : string.Empty) + text, null, items.IsEnabled, () => Select(selectable, item));
+                if (items is CollectionView list && CollectionViewAttachedProperties.GetItemActionsSource(list) is IEnumerable<ItemAction> actions)
+                {
+                    // The row actions that the project's lists give their items (their TouchEffect's menu on a long press), for the item.
+                    Held(() => actions.Select(action => (action.Text, action.CanExecute(action.Parameter ?? item), (Action)(() => action.Execute(action.Parameter ?? item)))));
+                }
             }
             else if (view == null || !view.GestureRecognizers.OfType<TapGestureRecognizer>().Any())
             {
@@ -648,6 +664,26 @@ namespace ZenreNor.Launcher
                 + (kind != null ? " (" + kind + ")" : string.Empty) + (enabled ? string.Empty : " (disabled)"));
         }
 
+        /// <summary>What a long press on the element numbered last does: a menu of the actions (text, enabled, what a tap on it does).</summary>
+        private void Held(Func<IEnumerable<(string Text, bool Enabled, Action Run)>> actions)
+        {
+            var target = _numbered ? _building.LastOrDefault() : null;
+            if (target == null)
+            {
+                return;
+            }
+
+            target.Hold = () =>
+            {
+                // Built on each long press, so that each action's enabled state is that of the moment.
+                var list = actions().ToList();
+                var menu = new PopupMenu(Context, null);
+                list.ForEach(action => menu.Menu.Add(action.Text).SetEnabled(action.Enabled));
+                menu.MenuItemClick += (s, e) => list.First(action => action.Text == e.Item.TitleFormatted?.ToString()).Run();
+                menu.Show();
+            };
+        }
+
         private string Inline(string text, bool enabled, Action tap) => Number(new Target { Text = text.TrimEnd('*'), Enabled = enabled, Tap = tap }) + text + (enabled ? string.Empty : " (disabled)");
 
         private string Number(Target target)
@@ -719,6 +755,7 @@ namespace ZenreNor.Launcher
             public Action Tap;
             public Action<string> Type;
             public Action Enter;
+            public Action Hold;
         }
     }
 }

@@ -147,15 +147,16 @@ namespace ZenreNor.Tests.Agenda
         }
 
         [Fact]
-        public void AuthorizeAppointmentOpensItsPatientsAndResources()
+        public void AuthorizeAppointmentOpensFromALongPressWithItsPatientsAndResourcesAndSaves()
         {
-            var slot = Slots().First();
-            _app.Home();
-            _app.Run("Appointment/AuthorizeAppointmentView", slot);
-            _app.Do("wait 5 20 min");
+            AgendaOf("1");
+            string menu = _app.Do("hold Jansen, P. | 09:00 | Spreekuur Dr. Smit");
+            _app.Do("Authorize appointment", "wait 5 20 min");
 
+            Assert.Contains("Appointment details", menu);
             Assert.Contains("picker DBC", _app.Do("1000001", "wait 5 DBC"));
             Assert.Contains("20", _app.Do("Cancel", "wait 5 20 min", "20 min", "wait 5"));
+            Assert.Contains("Poli A", _app.Do("Cancel", "wait 5 Controle", "Authorize", "wait 5 Poli A"));
         }
 
         [Fact]

@@ -82,12 +82,15 @@ namespace ZenreNor.Tests.Billing
             Assert.Contains("ECG 2x", ActsRead());
         }
 
+        /// <summary>A long press on the act's row in the overview (as a user does); returns the screen with its row actions.</summary>
+        private string Hold(string act) => _app.Do("hold " + System.Text.RegularExpressions.Regex.Match(_app.Screen, @"\[(\d+)\] " + act + " \\|").Groups[1].Value);
+
         [Fact]
         public void EditingAnActSavesItsNewCount()
         {
-            var overview = Overview(out var consult, out _);
-            _app.OnLoop(async () => { overview.ItemActions[0].Execute(consult); return 0; });
-            _app.Do("wait 10 Consult", "( ) Edit", "+", "OK", "wait 3");
+            Overview(out _, out _);
+            Hold("Consult");
+            _app.Do("1", "wait 10 Consult", "( ) Edit", "+", "OK", "wait 3");
 
             Assert.Contains("Consult 3x", ActsRead());
         }
@@ -95,11 +98,13 @@ namespace ZenreNor.Tests.Billing
         [Fact]
         public void DeletingAnActAfterConfirmationRemovesIt()
         {
-            var overview = Overview(out var consult, out var ecg);
-            _app.OnLoop(async () => { overview.ItemActions[1].Execute(ecg); return 0; });
-            _app.Do("wait 10 \"ECG\"", "2", "wait 3");
+            Overview(out _, out _);
+            string consult = Hold("Consult");
+            _app.Do("back");
+            Hold("ECG");
+            _app.Do("2", "wait 10 \"ECG\"", "2", "wait 3");
 
-            Assert.False(overview.ItemActions[1].CanExecute(consult));
+            Assert.Contains("verwijderen? (disabled)", consult);
             Assert.DoesNotContain("ECG 1x", ActsRead());
         }
     }
