@@ -7,6 +7,7 @@ using ZenreNor.Mobile.Core.Models;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Modules.Patient.Publics.Repositories;
 using ZenreNor.Mobile.Core.Services.Interface;
+using ZenreNor.Mobile.Core.XF.Services;
 using ZenreNor.Mobile.Modules.Medication.Models;
 using ZenreNor.Mobile.Modules.Medication.Models.Infusions;
 using ZenreNor.Mobile.Modules.Medication.Repositories;
@@ -215,14 +216,21 @@ namespace ZenreNor.Tests.Medication
         [Fact]
         public void AnAdministeredInfusionActionShowsItsDetails()
         {
-            // The infusion item's action sheet (Details) is run as its item runs it: the sheet itself never shows off a device.
-            var administrations = _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
-            _app.Do("wait 15 Infusies");
-            var item = administrations.PatientHolder.Categories.Last().Groups.Single().Items.Single();
-            _app.Run("AdministerAction/Details", item);
+            // "Infusion" on the NaCl item puts its actions in the page's action sheet (ActionSheetItems), which only the
+            // project's CoreContentPageRenderer shows; the stand-in does not run it yet, so Details is tapped as it would be.
+            _app.SelectPatient("1000001");
+            _app.Do("5", "wait 15 Administrations", "Administrations", "wait 15 Infusies", "Infusion", "wait 5");
+            var offered = _app.OnLoop(() =>
+            {
+                var page = Xamarin.Forms.Application.Current.MainPage.Last<ContentPage>();
+                var sheet = (ActionSheetItemsList)page.GetType().GetProperty("ActionSheetItems").GetValue(page);
+                sheet.Single(item => item.Text == "Details").Execute(null);
+                return Task.FromResult(sheet.Select(item => item.Text).ToList());
+            });
             var details = _app.Do("wait 15 Infuus loopt goed");
             _app.Home();
 
+            Assert.Equal(new[] { "Details" }, offered);
             Assert.Contains("Start infusie NaCl 0,9% 500 ml", details);
             Assert.Contains("50 ml/u", details);
         }
