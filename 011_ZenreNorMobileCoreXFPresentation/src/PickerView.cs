@@ -272,7 +272,9 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
 
             if (item is ObjectModel objectModel)
             {
-                return objectModel[BindingPath]?.DisplayValue;
+                // A display field in the binding path's indexer form ("[Description]") names the field in the brackets.
+                var field = BindingPath.StartsWith("[") && BindingPath.EndsWith("]") ? BindingPath.Substring(1, BindingPath.Length - 2) : BindingPath;
+                return objectModel[field]?.DisplayValue;
             }
 
             var probe = new Xamarin.Forms.Label();

@@ -35,6 +35,17 @@ namespace ZenreNor.Tests.MDC
         }
 
         [Fact]
+        public void RegistrationsFilterNamesTheMdcTypes()
+        {
+            _app.SelectPatient("1000001");
+            string list = _app.Do("5", "MDC registrations", "wait 10 Hartteam");
+            string filter = _app.Do(System.Text.RegularExpressions.Regex.Match(list, @"\[(\d+)\]  \(button\)").Groups[1].Value, "wait 10 MDC types");
+            _app.Home();
+
+            Assert.Matches(@"MDC types\n\s+\[1\] Hartteam\n", filter);
+        }
+
+        [Fact]
         public void ARegistrationReadByItsIdShowsItsPatientAndDefinition()
         {
             _app.Run("Mdc/GetAndShowMdcRegistrationDetailView", new HiXObjectReference("MDC_REGISTRATION", "MR2"));
