@@ -52,6 +52,9 @@ namespace ZenreNor.Server
             return action != null && _byAction.TryGetValue(action, out var operation) ? operation : null;
         }
 
+        /// <summary>The operation of an operation key ("IAllergyService/GetAllergies") or action address, or null.</summary>
+        public static Operation Named(string operation) => Find(operation) ?? _byAction.Values.FirstOrDefault(o => o.Key == operation);
+
         /// <summary>Whether an operation key ("IAllergyService/GetAllergies") or action address is known.</summary>
         public static bool IsKnown(string operation)
         {

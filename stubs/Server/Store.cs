@@ -84,6 +84,9 @@ namespace ZenreNor.Server
 
         /// <summary>The Azure tenant of the user's enrollment (tenantId, clientId, resource), or null.</summary>
         public JsonElement? Tenant { get; set; }
+
+        /// <summary>The patient the user chose last (a patient token's): what the user's calls without a patient see posted.</summary>
+        public string CurrentPatient { get; set; }
     }
 
     /// <summary>A record: the answer of an operation for calls whose parameters match.</summary>
@@ -385,7 +388,7 @@ namespace ZenreNor.Server
             {
                 // A list that the call asks of an object of its own class (an appointment's group or resources) gets no new posted objects.
                 bool ofItsClass = request.Arguments.Values.OfType<HiXObjectReference>().Any(r => !r.IsVoid && r.ClassId == classId);
-                var collection = AsRecordSays(BuildCollection(classId, WithPosted(objects ?? new List<ObjectSpec>(), classId, session, addNew: !ofItsClass)), record);
+                var collection = AsRecordSays(BuildCollection(classId, WithPosted(objects ?? new List<ObjectSpec>(), classId, session, addNew: !ofItsClass, sorted: recordResult != null)), record);
                 return returnType == typeof(ExchangeCollection) ? collection : WithStatus(returnType, collection, recordResult);
             }
 
@@ -770,16 +773,28 @@ namespace ZenreNor.Server
 
         /// <summary>
         /// The objects with the posted objects of their class laid over them (same id) or added (unless addNew is false), less the deleted ones. A call
-        /// without a patient that names objects by id (ids) sees them as posted for any patient.
+        /// without a patient sees those posted for the user's current patient, and those it names by id (ids) as posted for any patient. A list that a record answers (sorted) keeps
+        /// or takes a posted object only when it is sorted into it (see Sorts).
         /// </summary>
-        private List<ObjectSpec> WithPosted(List<ObjectSpec> objects, string classId, TokenSession session, List<string> ids = null, bool addNew = true)
+        private List<ObjectSpec> WithPosted(List<ObjectSpec> objects, string classId, TokenSession session, List<string> ids = null, bool addNew = true, bool sorted = false)
         {
             var result = objects.Where(o => !_deleted.Contains((o.ClassId ?? classId) + "|" + o.Id)).ToList();
-            foreach (var posted in _posted.Where(p => p.Object.ClassId == classId && (p.PatientId == null || p.PatientId == session?.PatientId
+            var listed = result.ToList();
+            foreach (var posted in _posted.Where(p => p.Object.ClassId == classId && (p.PatientId == null || p.PatientId == (session?.PatientId ?? session?.User?.CurrentPatient)
                                                                                       || session?.PatientId == null && ids?.Contains(p.Object.Id) == true)
                                                       && !_deleted.Contains(classId + "|" + p.Object.Id)).Select(p => p.Object))
             {
                 int index = result.FindIndex(o => o.Id == posted.Id);
+                if (sorted && listed.Count > 0 && !Sorts(index >= 0 ? result[index].Merge(posted) : Known(classId, posted), listed, classId))
+                {
+                    if (index >= 0)
+                    {
+                        result.RemoveAt(index);
+                    }
+
+                    continue;
+                }
+
                 if (index >= 0)
                 {
                     result[index] = result[index].Merge(posted);
@@ -791,6 +806,59 @@ namespace ZenreNor.Server
             }
 
             return result;
+        }
+
+        /// <summary>
+        /// The objects of the data file's lists (the records of Get... operations that answer a collection), by class: what the
+        /// server's lists of a class look like.
+        /// </summary>
+        private Dictionary<string, List<List<ObjectSpec>>> Lists => _lists ??= _records
+            .Where(r => r.Result != null && r.Operation.Split('/').Last().StartsWith("Get", StringComparison.Ordinal)
+                        && Operations.Named(r.Operation)?.Info.ReturnType is Type type && (type == typeof(ExchangeCollection) || typeof(IExchangeCollectionHolder).IsAssignableFrom(type)))
+            .SelectMany(r => Objects(r.Result.Value, r.ClassId ?? Operations.Named(r.Operation).ResultClassId).Where(o => o.ClassId != null).GroupBy(o => o.ClassId))
+            .GroupBy(list => list.Key)
+            .ToDictionary(lists => lists.Key, lists => lists.Select(list => list.ToList()).ToList());
+
+        private Dictionary<string, List<List<ObjectSpec>>> _lists;
+
+        /// <summary>The posted object over what the data file's lists say of the object with its id (a new object: the posted one).</summary>
+        private ObjectSpec Known(string classId, ObjectSpec posted) =>
+            (Lists.TryGetValue(classId, out var lists) ? lists.SelectMany(list => list).Where(o => o.Id == posted.Id) : Enumerable.Empty<ObjectSpec>())
+            .Aggregate(new ObjectSpec { ClassId = classId, Id = posted.Id }, (known, o) => known.Merge(o)).Merge(posted);
+
+        /// <summary>
+        /// Whether an object is sorted into a list of its class. The data file's lists of a class show what sorts it: a field on
+        /// which two of their objects agree (a status, a type, an agenda; a date by its side of today) and whose values differ
+        /// from list to list. The object's value of each such field must be one that an object of the list has (none where they
+        /// have none).
+        /// </summary>
+        private bool Sorts(ObjectSpec spec, List<ObjectSpec> list, string classId)
+        {
+            var lists = Lists.TryGetValue(classId, out var known) ? known : new List<List<ObjectSpec>>();
+            var objects = lists.SelectMany(l => l).ToList();
+            return objects.SelectMany(o => o.Fields.Keys).Distinct()
+                .Where(field => objects.Where(o => SortValue(o, field) != null).GroupBy(o => SortValue(o, field)).Any(same => same.Select(o => o.Id).Distinct().Count() > 1)
+                                && lists.Where(l => l.Any(o => SortValue(o, field) != null)).Select(l => string.Join("|", l.Select(o => SortValue(o, field)).Distinct().OrderBy(v => v))).Distinct().Count() > 1)
+                .All(field => list.Any(o => SortValue(o, field) == SortValue(spec, field)));
+        }
+
+        /// <summary>A field's value as lists are sorted by it: a date's side of today, a nested object's id, else its text (null: none or a collection).</summary>
+        private static string SortValue(ObjectSpec spec, string field)
+        {
+            if (!spec.Fields.TryGetValue(field, out var value))
+            {
+                return null;
+            }
+
+            switch (value.Value)
+            {
+                case DateTime date:
+                    return date.Date < DateTime.Today ? "before today" : "from today";
+                case null:
+                    return value.Object?.Id;
+                default:
+                    return Convert.ToString(value.Value, CultureInfo.InvariantCulture);
+            }
         }
 
         #endregion

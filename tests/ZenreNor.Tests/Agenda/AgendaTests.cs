@@ -285,7 +285,7 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("Met inspanning", _app.Do("wait 10 Fietstest", "ECG", "wait 10 Met inspanning"));
         }
 
-        /// <summary>A new appointment is saved (AddAppointment) and the patient's appointments show it on the next read.</summary>
+        /// <summary>A new appointment is saved (AddAppointment) and the patient's appointments show it on the next read, where its date puts it.</summary>
         [Fact]
         public void AddedAppointmentIsSavedAndShown()
         {
@@ -297,7 +297,11 @@ namespace ZenreNor.Tests.Agenda
 
             _app.SelectPatient("1000001");
             _app.Run("PatientAppointments/PatientAppointmentsTabView");
-            Assert.Contains("Holter", _app.Do("wait 10 Holter"));
+            string screen = _app.Do("wait 10 Holter");
+
+            // Under "Future" only, not under "Past".
+            Assert.Contains("Holter", screen.Substring(0, screen.IndexOf("Past\n")));
+            Assert.DoesNotContain("Holter", screen.Substring(screen.IndexOf("Past\n")));
         }
 
         /// <summary>

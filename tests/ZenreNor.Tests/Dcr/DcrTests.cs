@@ -142,7 +142,7 @@ namespace ZenreNor.Tests.Dcr
             Assert.Throws<ArgumentException>(() => new DcrRegistrationOverviewViewModel(true));
         }
 
-        /// <summary>An edited registration saves (its draft's changed field, then AddOrUpdateRegistrationForDraft) and the overview shows it on the next read; deleted, it is gone.</summary>
+        /// <summary>An edited registration saves (its draft's changed field, then AddOrUpdateRegistrationForDraft) and the overview shows it on the next read, and no other list; deleted, it is gone.</summary>
         [Fact]
         public void EditedRegistrationIsSavedAndShown()
         {
@@ -153,6 +153,18 @@ namespace ZenreNor.Tests.Dcr
 
             var saved = Open<DcrRegistrationOverviewViewModel>("kluis", "DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", homeAttentions, null, null, true);
             Assert.Equal(new[] { "Sleutel in de kluis" }, Items<DcrRegistration>(saved, r => r.Description));
+
+            // It stays out of the other lists of its class (read past the app's read cache).
+            _app.Do("back", "wait 2");
+            var history = Open<MedicalHistoryViewModel>("Appendectomie", "DcrRegistration/MedicalHistoryView");
+            _app.OnLoop(async () => { await ((ISupportsRefresh)history).RefreshAsync(); return 0; });
+            Assert.Equal(new[] { "Hypertensie", "Appendectomie" }, Items<DcrRegistration>(history, r => r.Description));
+            _app.Do("back", "wait 2");
+            var isolation = Open<IsolationIndicationOverviewViewModel>("MRSA", "DcrRegistration/IsolationIndicationOverview", new object[] { null });
+            _app.OnLoop(async () => { await ((ISupportsRefresh)isolation).RefreshAsync(); return 0; });
+            Assert.Equal(new[] { "Contactisolatie (MRSA)" }, Items<DcrRegistration>(isolation, r => r.Description));
+            _app.Do("back", "wait 2");
+            saved = Open<DcrRegistrationOverviewViewModel>("kluis", "DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", homeAttentions, null, null, true);
 
             // Deleting it (DeleteDcrRegistration) leaves it out of the next read, and out of the other overviews' answers of its class.
             _app.OnLoop(() => { saved.DeleteRegistrationCommand.Execute(Items<DcrRegistration>(saved).Single()); return Task.FromResult(0); });

@@ -40,6 +40,22 @@ namespace ZenreNor.Tests.Medication
             return _app.OnLoop(() => Task.FromResult(((BindableObject)ServiceLocator.Default.GetService<INavigationService>().CurrentView)?.BindingContext));
         }
 
+        /// <summary>The prescriptions view's lists as a refresh reads them (past the app's read cache).</summary>
+        private string PrescriptionLists()
+        {
+            var prescriptions = _app.Open<PrescriptionsViewModel>("Prescription/PrescriptionsView", Patient(), null);
+            _app.Do("wait 15 Omeprazol");
+            _app.OnLoop(async () =>
+            {
+                foreach (var tab in prescriptions.PrescriptionsTabs)
+                    await ((ISupportsRefresh)tab.ViewModel).RefreshAsync();
+                return 0;
+            });
+            var lists = _app.Do("wait 15 Omeprazol");
+            _app.Home();
+            return lists;
+        }
+
         [Fact]
         public void PrescriptionsViewShowsActivePlannedAndStoppedRegions()
         {
@@ -109,6 +125,10 @@ namespace ZenreNor.Tests.Medication
             _app.Run("Prescription/GetAndShowPrescription", Patient(), new HiXObjectReference("MEDICAT_RECDEEL", "RX1"));
             var reread = (PrescriptionViewModel)Current("Dubbelmedicatie");
             _app.Home();
+            var lists = PrescriptionLists();
+
+            // Paracetamol is listed once, under "Stopped and completed".
+            Assert.True(lists.IndexOf("Paracetamol") > lists.IndexOf("Stopped and completed") && lists.IndexOf("Paracetamol") == lists.LastIndexOf("Paracetamol"), lists);
 
             Assert.Equal("Gestopt", reread.CurrentObject["StatusVirtueel"].DisplayValue);
             Assert.True(fixedMoment);
@@ -131,6 +151,10 @@ namespace ZenreNor.Tests.Medication
             _app.Run("Prescription/GetAndShowPrescription", patient, new HiXObjectReference("MEDICAT_RECDEEL", "RX5"));
             var saved = _app.Do("wait 15 Ibuprofen 400 mg tablet");
             _app.Home();
+            var lists = PrescriptionLists();
+
+            // The new prescription (active) is listed once, under "Active".
+            Assert.True(lists.IndexOf("Ibuprofen") > 0 && lists.IndexOf("Ibuprofen") < lists.IndexOf("Planned") && lists.IndexOf("Ibuprofen") == lists.LastIndexOf("Ibuprofen"), lists);
 
             Assert.Contains("Actief", saved);
             Assert.Contains("Handle the required warnings first.", refused);
