@@ -388,7 +388,7 @@ namespace ZenreNor.Server
             {
                 // A list that the call asks of an object of its own class (an appointment's group or resources) gets no new posted objects.
                 bool ofItsClass = request.Arguments.Values.OfType<HiXObjectReference>().Any(r => !r.IsVoid && r.ClassId == classId);
-                var collection = AsRecordSays(BuildCollection(classId, WithPosted(objects ?? new List<ObjectSpec>(), classId, session, addNew: !ofItsClass, sorted: recordResult != null)), record);
+                var collection = AsRecordSays(BuildCollection(classId, WithPosted(objects ?? new List<ObjectSpec>(), classId, session, addNew: !ofItsClass, service: recordResult != null ? operation.Key.Split('/')[0] : null)), record);
                 return returnType == typeof(ExchangeCollection) ? collection : WithStatus(returnType, collection, recordResult);
             }
 
@@ -773,19 +773,18 @@ namespace ZenreNor.Server
 
         /// <summary>
         /// The objects with the posted objects of their class laid over them (same id) or added (unless addNew is false), less the deleted ones. A call
-        /// without a patient sees those posted for the user's current patient, and those it names by id (ids) as posted for any patient. A list that a record answers (sorted) keeps
+        /// without a patient sees those posted for the user's current patient, and those it names by id (ids) as posted for any patient. A list that a record of a service answers keeps
         /// or takes a posted object only when it is sorted into it (see Sorts).
         /// </summary>
-        private List<ObjectSpec> WithPosted(List<ObjectSpec> objects, string classId, TokenSession session, List<string> ids = null, bool addNew = true, bool sorted = false)
+        private List<ObjectSpec> WithPosted(List<ObjectSpec> objects, string classId, TokenSession session, List<string> ids = null, bool addNew = true, string service = null)
         {
             var result = objects.Where(o => !_deleted.Contains((o.ClassId ?? classId) + "|" + o.Id)).ToList();
-            var listed = result.ToList();
             foreach (var posted in _posted.Where(p => p.Object.ClassId == classId && (p.PatientId == null || p.PatientId == (session?.PatientId ?? session?.User?.CurrentPatient)
                                                                                       || session?.PatientId == null && ids?.Contains(p.Object.Id) == true)
                                                       && !_deleted.Contains(classId + "|" + p.Object.Id)).Select(p => p.Object))
             {
                 int index = result.FindIndex(o => o.Id == posted.Id);
-                if (sorted && listed.Count > 0 && !Sorts(index >= 0 ? result[index].Merge(posted) : Known(classId, posted), listed, classId))
+                if (service != null && objects.Count > 0 && !Sorts(index >= 0 ? result[index].Merge(posted) : Known(service, classId, posted), objects, service, classId))
                 {
                     if (index >= 0)
                     {
@@ -809,32 +808,34 @@ namespace ZenreNor.Server
         }
 
         /// <summary>
-        /// The objects of the data file's lists (the records of Get... operations that answer a collection), by class: what the
-        /// server's lists of a class look like.
+        /// The objects of the data file's lists (the records of Get... operations that answer a collection), by service and
+        /// class ("IPrescriptionService|MEDICAT_RECDEEL"): what a service's lists of a class look like.
         /// </summary>
         private Dictionary<string, List<List<ObjectSpec>>> Lists => _lists ??= _records
-            .Where(r => r.Result != null && r.Operation.Split('/').Last().StartsWith("Get", StringComparison.Ordinal)
-                        && Operations.Named(r.Operation)?.Info.ReturnType is Type type && (type == typeof(ExchangeCollection) || typeof(IExchangeCollectionHolder).IsAssignableFrom(type)))
-            .SelectMany(r => Objects(r.Result.Value, r.ClassId ?? Operations.Named(r.Operation).ResultClassId).Where(o => o.ClassId != null).GroupBy(o => o.ClassId))
+            .Select(r => (Record: r, Operation: Operations.Named(r.Operation)))
+            .Where(r => r.Record.Result != null && r.Operation != null && r.Operation.Key.Split('/')[1].StartsWith("Get", StringComparison.Ordinal)
+                        && (r.Operation.Info.ReturnType == typeof(ExchangeCollection) || typeof(IExchangeCollectionHolder).IsAssignableFrom(r.Operation.Info.ReturnType)))
+            .SelectMany(r => Objects(r.Record.Result.Value, r.Record.ClassId ?? r.Operation.ResultClassId).Where(o => o.ClassId != null)
+                .GroupBy(o => r.Operation.Key.Split('/')[0] + "|" + o.ClassId))
             .GroupBy(list => list.Key)
             .ToDictionary(lists => lists.Key, lists => lists.Select(list => list.ToList()).ToList());
 
         private Dictionary<string, List<List<ObjectSpec>>> _lists;
 
-        /// <summary>The posted object over what the data file's lists say of the object with its id (a new object: the posted one).</summary>
-        private ObjectSpec Known(string classId, ObjectSpec posted) =>
-            (Lists.TryGetValue(classId, out var lists) ? lists.SelectMany(list => list).Where(o => o.Id == posted.Id) : Enumerable.Empty<ObjectSpec>())
+        /// <summary>The posted object over what the service's lists say of the object with its id (a new object: the posted one).</summary>
+        private ObjectSpec Known(string service, string classId, ObjectSpec posted) =>
+            (Lists.TryGetValue(service + "|" + classId, out var lists) ? lists.SelectMany(list => list).Where(o => o.Id == posted.Id) : Enumerable.Empty<ObjectSpec>())
             .Aggregate(new ObjectSpec { ClassId = classId, Id = posted.Id }, (known, o) => known.Merge(o)).Merge(posted);
 
         /// <summary>
-        /// Whether an object is sorted into a list of its class. The data file's lists of a class show what sorts it: a field on
-        /// which two of their objects agree (a status, a type, an agenda; a date by its side of today) and whose values differ
-        /// from list to list. The object's value of each such field must be one that an object of the list has (none where they
-        /// have none).
+        /// Whether an object is sorted into a list of its class that a service answers. The data file's lists of that service and
+        /// class show what sorts them: a field on which two of their objects agree (a status, a type, an agenda; a date by its side
+        /// of today) and whose values differ from list to list. The object's value of each such field must be one that an object
+        /// of the list has (none where they have none).
         /// </summary>
-        private bool Sorts(ObjectSpec spec, List<ObjectSpec> list, string classId)
+        private bool Sorts(ObjectSpec spec, List<ObjectSpec> list, string service, string classId)
         {
-            var lists = Lists.TryGetValue(classId, out var known) ? known : new List<List<ObjectSpec>>();
+            var lists = Lists.TryGetValue(service + "|" + classId, out var known) ? known : new List<List<ObjectSpec>>();
             var objects = lists.SelectMany(l => l).ToList();
             return objects.SelectMany(o => o.Fields.Keys).Distinct()
                 .Where(field => objects.Where(o => SortValue(o, field) != null).GroupBy(o => SortValue(o, field)).Any(same => same.Select(o => o.Id).Distinct().Count() > 1)
