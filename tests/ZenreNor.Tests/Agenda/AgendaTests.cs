@@ -147,15 +147,16 @@ namespace ZenreNor.Tests.Agenda
         }
 
         [Fact]
-        public void AuthorizeAppointmentOpensItsPatientsAndResources()
+        public void AuthorizeAppointmentOpensFromALongPressWithItsPatientsAndResourcesAndSaves()
         {
-            var slot = Slots().First();
-            _app.Home();
-            _app.Run("Appointment/AuthorizeAppointmentView", slot);
-            _app.Do("wait 5 20 min");
+            AgendaOf("1");
+            string menu = _app.Do("hold Jansen, P. | 09:00 | Spreekuur Dr. Smit");
+            _app.Do("Authorize appointment", "wait 5 20 min");
 
+            Assert.Contains("Appointment details", menu);
             Assert.Contains("picker DBC", _app.Do("1000001", "wait 5 DBC"));
             Assert.Contains("20", _app.Do("Cancel", "wait 5 20 min", "20 min", "wait 5"));
+            Assert.Contains("Poli A", _app.Do("Cancel", "wait 5 Controle", "Authorize", "wait 5 Poli A"));
         }
 
         [Fact]
@@ -284,7 +285,7 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("Met inspanning", _app.Do("wait 10 Fietstest", "ECG", "wait 10 Met inspanning"));
         }
 
-        /// <summary>A new appointment is saved (AddAppointment) and the patient's appointments show it on the next read.</summary>
+        /// <summary>A new appointment is saved (AddAppointment) and the patient's appointments show it on the next read, where its date puts it.</summary>
         [Fact]
         public void AddedAppointmentIsSavedAndShown()
         {
@@ -296,7 +297,11 @@ namespace ZenreNor.Tests.Agenda
 
             _app.SelectPatient("1000001");
             _app.Run("PatientAppointments/PatientAppointmentsTabView");
-            Assert.Contains("Holter", _app.Do("wait 10 Holter"));
+            string screen = _app.Do("wait 10 Holter");
+
+            // Under "Future" only, not under "Past".
+            Assert.Contains("Holter", screen.Substring(0, screen.IndexOf("Past\n")));
+            Assert.DoesNotContain("Holter", screen.Substring(screen.IndexOf("Past\n")));
         }
 
         /// <summary>
