@@ -274,11 +274,12 @@ namespace ZenreNor.Mobile.Core.XF.Services
                 switch (e.CloseType)
                 {
                     case ViewModelCloseType.Committed:
-                        // Committing inside a modal navigation stack with popModalOnCommit set
-                        // sets the result first. It then commits and closes the view model of the
-                        // stack's first page, which closes the whole modal rather than popping
-                        // this one page.
-                        if (mainNavigationPage!.Navigation.ModalStack.Count > 0 && popModalOnCommit)
+                        // Committing inside a navigation stack that is itself a modal shown over
+                        // the page below, with popModalOnCommit set, sets the result first. It then
+                        // commits and closes the view model of the stack's first page, which closes
+                        // the whole modal rather than popping this one page. A tab's stack in a
+                        // tabbed modal (the patient page) only pops this page.
+                        if (mainNavigationPage!.Navigation.ModalStack.Contains(mainNavigationPage) && popModalOnCommit)
                         {
                             setResultAction((TResult) result);
                             await ((IViewModel) mainNavigationPage.Navigation.NavigationStack.First().BindingContext)

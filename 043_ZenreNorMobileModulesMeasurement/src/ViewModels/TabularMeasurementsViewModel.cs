@@ -38,6 +38,27 @@ namespace ZenreNor.Mobile.Modules.Measurements.ViewModels
             });
             MessagingService.Subscribe<ChangesCommittedMessage>(this, msg => OnChangesCommitted(msg.ClassId));
             TapValueCommand = new AsyncCommand(ExecuteTapValueCommand);
+            RemainingExaminationsCommand = new AsyncCommand(ExecuteRemainingExaminationsCommand);
+        }
+
+        /// <summary>
+        /// Offers the templates other than the shown one; the chosen one is shown in its place.
+        /// </summary>
+        private async Task ExecuteRemainingExaminationsCommand(object obj)
+        {
+            var remaining = Templates?.Where(t => !t.TemplateObjectReference.Equals(_templateId)).ToList();
+            if (remaining == null || !remaining.Any())
+            {
+                return;
+            }
+
+            string chosen = await NavigationService.ShowOptionSheetAsync(null, ResourceService.GetResource("Commands", "CancelCommand"), null, remaining.Select(t => t.Description).ToArray());
+            var template = remaining.FirstOrDefault(t => t.Description == chosen);
+            if (template != null)
+            {
+                await InitializeWithTemplate(template).WithActivityIndicatorAsync(this);
+                await ((ISupportsRefresh)this).RefreshAsync();
+            }
         }
         private Task ExecuteTapValueCommand(object obj)
         {

@@ -52,14 +52,18 @@ namespace ZenreNor.Tests.GenericBalance
             Assert.Contains("-- Infuus | 1500 ml --\n    [6] NaCl 0,9% | 1000 ml\n    [7] Glucose 5% | 500 ml", screen);
         }
 
-        [Fact]
-        public void AnItemOpensItsSourceTheInfusionAction()
+        /// <summary>An item opens its source: the infusion action, the fluid administration with its first answer set, the fluid loss.</summary>
+        [Theory]
+        [InlineData("In", "NaCl 0,9% | 1000 ml", "Start infusie", "Start infusie NaCl 0,9% 500 ml")]
+        [InlineData("In", "Glucose 5% | 500 ml", "Insteekopening", "Volume: 500\n      Via perifeer infuus\n      Infuuscontrole\n          [6] Insteekopening | Rustig")]
+        [InlineData("Out", "Katheter | 500 ml", "Helder", "Urine\n        Katheter\n        Volume: 300\n        Helder")]
+        public void AnItemOpensItsSource(string side, string item, string waitFor, string text)
         {
             Balance("Balance/GetBalanceView", 4);
-            string screen = _app.Do("In", "wait 10 NaCl", "NaCl 0,9% | 1000 ml", "wait 15 Start infusie");
+            string screen = _app.Do(side, "wait 10 " + item, item, "wait 15 " + waitFor);
             _app.Home();
 
-            Assert.Contains("Start infusie NaCl 0,9% 500 ml", screen);
+            Assert.Contains(text, screen);
         }
 
         [Fact]

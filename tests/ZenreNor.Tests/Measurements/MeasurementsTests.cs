@@ -38,14 +38,17 @@ namespace ZenreNor.Tests.Measurements
             return _app.Do("wait 15 " + waitFor);
         }
 
+        /// <summary>The overview shows the first template; its More offers the other templates and shows the one chosen.</summary>
         [Fact]
-        public void PatientMoreListOpensTheTabularOverviewOfTheFirstTemplate()
+        public void PatientMoreListOpensTheTabularOverviewOfTheFirstTemplateAndMoreTheOthers()
         {
             _app.SelectPatient("1000001");
             string entry = Regex.Match(_app.Do("5", "wait 15 ago"), @"\[(\d+)\] Measurements \| \d+ \w+ ago").Groups[1].Value;
             string screen = _app.Do(entry, "wait 15 37,2");
 
             Assert.Contains(AppFixture.Moved("12-12-2026 08:00\n          Temperatuur\n          [6] 37,2 (button)\n          Pols\n          [7] 72 (button)"), screen);
+            Assert.Contains(AppFixture.Moved("13-12-2026 06:00\n        EMV-score\n        [6] E4M6V5 (button)"),
+                _app.Do("More", "wait 15 Neurologische controle", "Neurologische controle", "wait 15 E4M6V5"));
         }
 
         [Fact]
@@ -112,9 +115,9 @@ namespace ZenreNor.Tests.Measurements
         [Fact]
         public void FluidAdministrationDetailsShowTheRegistration()
         {
-            string screen = Open("Natriumchloride", "FluidAdministration/ShowDetailsTab", new HiXObjectReference("METINGEN_FLUIDIN", "FI1"));
+            string screen = Open("Insteekopening", "FluidAdministration/ShowDetailsTab", new HiXObjectReference("METINGEN_FLUIDIN", "FI1"));
 
-            Assert.Contains("NaCl 0,9%\n      Natriumchloride\n      Intraveneus\n      Volume: 500\n      Via perifeer infuus", screen);
+            Assert.Contains("Glucose 5%\n      Glucose\n      Intraveneus\n      Volume: 500\n      Via perifeer infuus\n      Infuuscontrole", screen);
         }
 
         [Fact]
@@ -218,15 +221,17 @@ namespace ZenreNor.Tests.Measurements
             Assert.Matches(AppFixture.Moved("13-12-2026 09:00") + @"\s+Temperatuur\s+\[\d+\] 38,0", RefreshedOverview("1000002"));
         }
 
+        /// <summary>The More list's entry tells the last measurement's age; Save on the pushed edit goes back to the overview, which shows the new value.</summary>
         [Fact]
-        public void EditingAValueOfTheOverviewSavesTheChangedValue()
+        public void EditingAValueOfTheOverviewSavesItAndGoesBackToTheOverview()
         {
             _app.SelectPatient("1000002");
-            string entry = Regex.Match(_app.Do("5", "wait 15 Measurements"), @"\[(\d+)\] Measurements").Groups[1].Value;
+            string entry = Regex.Match(_app.Do("5", "wait 15 ago"), @"\[(\d+)\] Measurements \| \d+ \w+ ago").Groups[1].Value;
             string field = Regex.Match(_app.Do(entry, "wait 15 36,8", "36,8", "wait 15 Edit measurement"), @"\[(\d+)\] entry: ""36,8""").Groups[1].Value;
-            _app.Do($"type {field} 38,0", "Save", "wait 3");
+            string screen = _app.Do($"type {field} 38,0", "Save", "wait 15 38,0 (button)");
 
-            Assert.Matches(AppFixture.Moved("12-12-2026 10:00") + @"\s+Temperatuur\s+\[\d+\] 38,0", RefreshedOverview("1000002"));
+            Assert.Matches(AppFixture.Moved("12-12-2026 10:00") + @"\s+Temperatuur\s+\[\d+\] 38,0 \(button\)", screen);
+            Assert.Contains("More (button)", screen);
         }
 
         [Fact]
@@ -242,7 +247,7 @@ namespace ZenreNor.Tests.Measurements
         [Theory]
         [InlineData("Actions/ActionView", "METINGEN_SESSACTI", "AC1", "Patient opnieuw mobiliseren")]
         [InlineData("Events/EventDetailsTabView", "METINGEN_EVENTS", "E1", "07:50")]
-        [InlineData("FluidAdministration/DetailsTabView", "METINGEN_FLUIDIN", "FI1", "Natriumchloride")]
+        [InlineData("FluidAdministration/DetailsTabView", "METINGEN_FLUIDIN", "FI1", "Infuuscontrole")]
         [InlineData("FluidLoss/DetailsTabView", "METINGEN_FLUIDOUT", "FO1", "Helder")]
         [InlineData("ActiveInsertedMaterialsWidget/CollectionWidget", "PATIENT_PATIENT", "1000001", "Blaaskatheter")]
         public void ViewActionsOpenWhatTheirShowActionsOpen(string link, string classId, string id, string text)
@@ -257,8 +262,8 @@ namespace ZenreNor.Tests.Measurements
         [InlineData("Events/Show", "METINGEN_EVENTS", "E1", "EventModel", "Events/Event", "Mobilisatie")]
         [InlineData("Events/Show", "METINGEN_EVENTS", "E1", "EventModel", "Events/EventIntervalsView", "07:50")]
         [InlineData("Events/Show", "METINGEN_EVENTS", "E1", "EventModel", "Events/EventIntervals", "07:50")]
-        [InlineData("FluidAdministration/ShowDetailsTab", "METINGEN_FLUIDIN", "FI1", "SessionFluidAdministration", "FluidAdministration/DetailsView", "Natriumchloride")]
-        [InlineData("FluidAdministration/ShowDetailsTab", "METINGEN_FLUIDIN", "FI1", "SessionFluidAdministration", "FluidAdministration/ShowDetails", "Natriumchloride")]
+        [InlineData("FluidAdministration/ShowDetailsTab", "METINGEN_FLUIDIN", "FI1", "SessionFluidAdministration", "FluidAdministration/DetailsView", "Infuuscontrole")]
+        [InlineData("FluidAdministration/ShowDetailsTab", "METINGEN_FLUIDIN", "FI1", "SessionFluidAdministration", "FluidAdministration/ShowDetails", "Infuuscontrole")]
         [InlineData("FluidLoss/ShowDetailsTab", "METINGEN_FLUIDOUT", "FO1", "SessionFluidLoss", "FluidLoss/DetailsView", "Helder")]
         [InlineData("FluidLoss/ShowDetailsTab", "METINGEN_FLUIDOUT", "FO1", "SessionFluidLoss", "FluidLoss/ShowDetails", "Helder")]
         public void TabScreensOpenWithTheTabsModel(string tabLink, string classId, string id, string property, string link, string text)
