@@ -10,7 +10,7 @@ namespace ZenreNor.Mobile.Modules.Measurements.Controllers
     {
         [ActionText(keyID: "Measurements/InsertedMaterialsHeader")]
         [ActionImage("{F14C59C4-6699-44AE-9539-FD75510A8E06}")]
-        public ShowViewResult ShowCollectionWidget([ParameterText(keyID: "Measurements/Dataobject")] HiXObjectReference dataObject)
+        public ShowViewResult ShowCollectionWidget([ParameterText(keyID: "Measurements/Dataobject"), BelongsToLogic("PATIENT_PATIENT")] HiXObjectReference dataObject)
         {
             // Routes to CollectionWidget. The data object is passed as its patient argument.
             return new ShowViewResult(Name + "/" + nameof(CollectionWidget), dataObject);

@@ -78,13 +78,14 @@ namespace ZenreNor.Tests.Lab
             Assert.Equal(10, filter.NumberOfExaminations);
         }
 
+        /// <summary>The patient page's More list opens the composite form whose screen is the cumulative view.</summary>
         [Fact]
         public void CumulativeViewPutsARowPerTestUnderItsGroup()
         {
             _app.SelectPatient("1000002");
-            _app.Run("Request/CumulativeView", new HiXObjectReference("PATIENT_PATIENT", "1000002"), null);
+            string screen = _app.Do("5", "wait 15 Labuitslagen cumulatief", "Labuitslagen cumulatief", "wait 15 Hemoglobine");
 
-            Assert.Contains("Hematologie\n        Hemoglobine\n        7.5-10.0 mmol/l", _app.Do("wait 15 Hemoglobine"));
+            Assert.Contains("Cumulatief overzicht\n      [6] Filter (button)\n        Hematologie\n          Hemoglobine\n          7.5-10.0 mmol/l", screen);
         }
 
         [Fact]

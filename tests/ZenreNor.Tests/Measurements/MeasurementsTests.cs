@@ -184,14 +184,14 @@ namespace ZenreNor.Tests.Measurements
             Assert.Contains("[6] Urine\n  [7] Drain", Open("Drain", "FluidLossDefinition/SearchView"));
         }
 
+        /// <summary>The patient page's More list opens the composite form whose screens are the inserted materials widget and region.</summary>
         [Fact]
         public void InsertedMaterialsWidgetAndRegionListThePatientsMaterials()
         {
-            Patient("1000001");
-            Assert.Contains("[6] Perifeer infuus links\n  [7] Blaaskatheter", Open("Blaaskatheter", "ActiveInsertedMaterialsWidget/ShowCollectionWidget", new HiXObjectReference("PATIENT_PATIENT", "1000001")));
-            _app.Home();
-            Patient("1000001");
-            Assert.Contains("[6] Perifeer infuus links\n  [7] Blaaskatheter", Open("Blaaskatheter", "SessionInsertedMaterials/RegionOverview", true));
+            _app.SelectPatient("1000001");
+            string screen = _app.Do("5", "wait 15 Ingebrachte materialen", "Ingebrachte materialen", "wait 15 Per regio", "wait 15 [9] Blaaskatheter");
+
+            Assert.Contains("Actief ingebracht\n        [6] Perifeer infuus links\n        [7] Blaaskatheter\n      Per regio\n        [8] Perifeer infuus links\n        [9] Blaaskatheter", screen);
         }
 
         [Fact]
