@@ -10,7 +10,7 @@ using System.Threading.Tasks;
 namespace ZenreNor.Mobile.Modules.Lab.Models
 {
     /// <inheritdoc />
-    internal sealed class LabOrder : ObjectModel, ILabOrder
+    internal sealed class LabOrder : ObjectModel, ILabOrder, INodeTreeContextObject
     {
         /// <summary>
         /// Values read from the fields are cached here, so each getter reads its field only while

@@ -4,11 +4,13 @@ using System.Linq;
 using System.Threading.Tasks;
 using Xunit;
 using ZenreNor.Mobile.Core;
+using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.Lab.Models;
 using ZenreNor.Mobile.Modules.Lab.Publics.Models;
 using ZenreNor.Mobile.Modules.Lab.ViewModels;
 using ZenreNor.Mobile.Modules.Patient.Publics.Repositories;
+using ZenreNor.Mobile.Modules.Workflow.Publics.Models;
 using ZenreNor.PlatformServices.Shared.Protocol;
 
 namespace ZenreNor.Tests.Lab
@@ -110,6 +112,27 @@ namespace ZenreNor.Tests.Lab
             Assert.Contains(AppFixture.Moved("date: 14-12-2026"), screen);
             Assert.Equal(new[] { "Ochtendronde", "Middagronde" }, order.ExtractMoments.Select(m => ((ExtractMoment)m).Description));
             Assert.True(order.ShowCitoIndication);
+        }
+
+        /// <summary>
+        /// An order whose client step has a lab-order parameter shows the lab order; its Save keeps the chosen extraction moment
+        /// and opens the order's request tree; the order read again has the saved time.
+        /// </summary>
+        [Fact]
+        public void AnOrdersLabOrderStepSavesTheOrderAndOpensItsRequestTree()
+        {
+            _app.SelectPatient("1000002");
+            var patient = _app.OnLoop(async () => (await ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IPatientRepository>().PatientsByNumberServiceCaller("1000002").ExecuteAsync()).Result.Single());
+            var definition = ExchangeObject.CreateNew();
+            definition.ObjectId = new HiXObjectReference("ORDERCOM_ORDDEF", "ODL");
+            _app.Run("Order/TryPlaceOrderAsync", (IOrderDefinition)ObjectModel.For(definition), patient);
+            Assert.Contains("Extraction moment\n        [2] Ochtendronde", _app.Do("wait 15 Bloed"));
+            _app.Do("Ochtendronde", "wait 5 Middagronde", "Middagronde", "wait 15 time: 13:00");
+
+            Assert.Contains("Hematologie\n        [3] [ ] (checkbox) (disabled)\n        [4] Hemoglobine (button)", _app.Do("Save", "wait 15 Hemoglobine"));
+            _app.Do("X", "wait 5 Plaatsen order", "X", "wait 5 Discard changes", "Discard changes", "wait 15 Consultverslag");
+            _app.Run("LabOrder/GetLabOrderView", new HiXObjectReference("ORDERCOM_ORDER_DFT", "DFTL"), new HiXObjectReference("ORDERLAB_LABORDER", "LO2"));
+            Assert.Contains(AppFixture.Moved("Middagronde\n    [7] date: 14-12-2026\n    [8] time: 13:00"), _app.Do("wait 15 Bloed"));
         }
 
         [Fact]
