@@ -43,7 +43,9 @@ namespace ZenreNor.Tests.Multimedia
         [Fact]
         public void PatientMoreListsTheDocumentsPerAgeGroup()
         {
-            string screen = _app.Do("5", "wait 15 Multimedia | 1", "Multimedia | 1", "wait 15 Verwijsbrief (button)");
+            // The entry counts the patient's document groups; the photos that other tests save add groups of their own.
+            string entry = System.Text.RegularExpressions.Regex.Match(_app.Do("5", "wait 15 Multimedia | "), @"\[(\d+)\] Multimedia \| \d+").Groups[1].Value;
+            string screen = _app.Do(entry, "wait 15 Verwijsbrief (button)");
 
             Assert.Contains("Deze maand\n      [7] Wondfoto (button)\n      [8] Verwijsbrief (button)\n      [9] Rust-ECG (button)\n      [10] CT thorax (button)\n      [11] Labformulier (button)\n      [12] Wondserie (button)", screen);
         }
