@@ -44,9 +44,11 @@ namespace ZenreNor.Server
             foreach (var field in over.Fields)
             {
                 // A posted value keeps what the data file says of its field (editable, required, valid).
+                // A nested object of the same id takes the fields laid over it and keeps its others.
                 merged.Fields[field.Key] = !Fields.TryGetValue(field.Key, out var earlier) ? field.Value : new FieldSpec
                 {
-                    Type = field.Value.Type, Value = field.Value.Value, Object = field.Value.Object, Collection = field.Value.Collection,
+                    Type = field.Value.Type, Value = field.Value.Value, Collection = field.Value.Collection,
+                    Object = earlier.Object != null && field.Value.Object != null && earlier.Object.Id == field.Value.Object.Id && field.Value.Object.Id != "" ? earlier.Object.Merge(field.Value.Object) : field.Value.Object,
                     Editable = field.Value.Editable || earlier.Editable, Required = field.Value.Required ?? earlier.Required, Valid = field.Value.Valid ?? earlier.Valid,
                 };
             }

@@ -316,18 +316,25 @@ namespace ZenreNor.Tests.Medication
         }
 
         [Fact]
-        public void PrescribingWithFreeInputCommitsTheDraft()
+        public void PrescribingWithFreeInputKeepsTheTypedValuesAndListsTheNewPrescription()
         {
-            var patient = Patient();
-            _app.OnLoop(() => ServiceLocator.Default.GetService<IPatientAuthorizationService>().SetPatientAsync(patient));
-            _app.Run("Prescription/SelectTemplateAndAddPrescription");
-            _app.Do("wait 15 Morfine", "Morfine 10 mg/ml injectie, vrije invoer", "wait 15 Maximale");
+            // Patient 1000002: the stand-in keeps the new prescription in that patient's lists only.
+            _app.SelectPatient("1000002");
+            _app.Do("wait 15 Bakker", "4", "wait 10 Prescribe", "Prescribe", "wait 10 vrije invoer", "Morfine 10 mg/ml injectie, vrije invoer", "wait 15 Frequency");
             var edit = (PrescriptionEditViewModel)Current("Maximale");
-            var done = _app.Do("Prescribe", "wait 10 Clinic");
+            // Leaving each entry sends its value (AlterFrequency, AlterDosageAmount); the draft that comes back keeps both.
+            var typed = _app.Do("type 6 2", "type 7 10", "wait 10 entry: \"10\"");
+            var kept = _app.OnLoop(() => Task.FromResult((edit.EditableObjectModel.Schema.Frequency["FrequencyAmount"].Value, edit.EditableObjectModel.Schema["DosageAmount"].Value)));
+            var done = _app.Do("Prescribe", "wait 10 Stopped and completed");
+            // The stand-in keeps the new prescription in every list of its class: deleting it leaves the other tests' lists as they were.
+            var deleted = _app.Do("Morfine 10 mg/ml injectie | zo nodig 2 dd 10 mg", "wait 10 Delete", "Delete", "wait 10 Delete this prescription?", "Yes", "wait 10 Stopped and completed");
             _app.Home();
 
+            Assert.Contains("[6] entry: \"2\"", typed);
+            Assert.Equal(((object)2.0, (object)10.0), kept);
             Assert.DoesNotContain("An error occurred", done);
-            Assert.Equal("MEDICAT_RECDEELDRFT", edit.EditableObjectModel.ObjectId.ClassId);
+            Assert.Contains("Morfine 10 mg/ml injectie | zo nodig 2 dd 10 mg", done);
+            Assert.DoesNotContain("Morfine", deleted);
         }
     }
 }
