@@ -38,13 +38,13 @@ namespace ZenreNor.Mobile.Modules.MDC.ViewModels
 		}
 
 		/// <summary>
-		/// Opens the registration through the application service, which decides whether the page
-		/// may be shown.
+		/// Opens the registration's patient through the application service, which decides whether
+		/// the page may be shown.
 		/// </summary>
 		protected override async Task SelectMdcRegistrationAsync(MdcRegistration selectedMdcRegistration)
 		{
 			await ServiceLocator.Default.GetService<IApplicationService>()
-				.ShowAuthorizedPageAsync(selectedMdcRegistration);
+				.ShowAuthorizedPageAsync((IObjectModel)selectedMdcRegistration["Patient"].Value);
 		}
 	}
 }

@@ -11,14 +11,19 @@ namespace ZenreNor.Tests.MDC
         public MdcTests(AppFixture app) => _app = app;
 
         [Fact]
-        public void MorePageListsThePatientsInTheUsersMdcPlanning()
+        public void MorePageListsThePatientsInTheUsersMdcPlanningThatOpenTheirPatientAndRegistration()
         {
             _app.Home();
             string screen = _app.Do("5", "MDC patients", "wait 10 Hartteam");
+            string patient = _app.Do("Bakker-de Wit, M. | Hartteam", "wait 15 1000002");
+            string detail = _app.Do("5", "MDC registrations", "wait 10 Hartteam", "Hartteam", "wait 10 Preparation");
             _app.Home();
             _app.Do("1", "wait 10 Clinic");
 
             Assert.Contains("Bakker-de Wit, M. | Hartteam", screen);
+            Assert.Contains("Bakker-de Wit, M. | 1000002", patient);
+            Assert.Contains("Preparation (button)", detail);
+            Assert.Contains("Bakker-de Wit, M.", detail);
         }
 
         [Fact]
