@@ -53,13 +53,17 @@ namespace ZenreNor.Tests.GenericBalance
         }
 
         [Fact]
-        public void AnItemOpensItsSourceTheInfusionAction()
+        public void AnItemOpensItsSourceTheInfusionActionOrTheAdministration()
         {
             Balance("Balance/GetBalanceView", 4);
             string screen = _app.Do("In", "wait 10 NaCl", "NaCl 0,9% | 1000 ml", "wait 15 Start infusie");
+            // The administration opens by its id (ShowObject): without a list item it shows what it holds itself.
+            string administration = _app.Do("X", "wait 10 Glucose", "Glucose 5% | 500 ml", "wait 15 Notes");
             _app.Home();
 
             Assert.Contains("Start infusie NaCl 0,9% 500 ml", screen);
+            Assert.Contains("== Morfine 10 mg/ml injectie ==", administration);
+            Assert.Contains("Morfine 10 mg/ml injectie\n    10:00\n    Dosage: 5", administration);
         }
 
         [Fact]

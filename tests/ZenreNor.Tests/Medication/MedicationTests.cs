@@ -142,7 +142,7 @@ namespace ZenreNor.Tests.Medication
         {
             var administrations = _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
             _app.Do("wait 15 14:00");
-            var group = administrations.PatientHolder.Categories.First().Groups.Single();
+            var group = administrations.PatientHolder.Categories.First().Groups.First();
             _app.Do("08:00");
             var administration = (AdministrationViewModel)Current("Notes");
             _app.Do("Edit dosage", "wait 10 Dosage", "type 1 2", "OK", "wait 10 Amount: 2");
@@ -225,6 +225,41 @@ namespace ZenreNor.Tests.Medication
 
             Assert.Contains("Start infusie NaCl 0,9% 500 ml", details);
             Assert.Contains("50 ml/u", details);
+        }
+
+        [Fact]
+        public void StoppingTheInfusionAdministersItsActionAfterTheDoubleApproval()
+        {
+            // The infusion item's action sheet (Stop) is run as its item runs it: the sheet itself never shows off a device.
+            var administrations = _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
+            _app.Do("wait 15 Infusies");
+            var item = administrations.PatientHolder.Categories.Last().Groups.Single().Items.Single();
+            var stop = (AdministerActionViewModel)_app.Run("AdministerAction/Stop", item);
+            var action = _app.Do("wait 15 300 ml");
+            var code = _app.Do("Administer", "wait 10 AACTDBCRDRFTAA2");
+            var refused = _app.Do("Administer", "wait 10 tweede controle");
+            var done = _app.Do("Approve", "wait 10 Infusies");
+            _app.Home();
+
+            Assert.Contains("Stop infusie NaCl 0,9% 500 ml", action);
+            Assert.Contains("Let a second nurse scan this code", code);
+            Assert.Contains("De tweede controle ontbreekt nog.", refused);
+            Assert.DoesNotContain("AACTDBCRDRFTAA2", done);
+            Assert.True(stop.ResultObject.IsApproved);
+        }
+
+        [Fact]
+        public void AnAdministrationThatNeedsADoubleApprovalShowsItsCodeAndAWrongCodeSaysSo()
+        {
+            _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
+            _app.Do("wait 15 Morfine", "10:00", "wait 10 Notes", "Administer", "wait 10 Administer without scan");
+            var code = _app.Do("Administer without scan", "wait 10 ADBCRADM4");
+            _app.Do("X", "wait 10 Administer without scan", "X", "wait 10 Notes", "X", "wait 10 Infusies");
+            var wrong = _app.Do("Scan", "wait 10 Barcode", "type 1 ADBCRADM9", "OK", "wait 10 could not be read");
+            _app.Home();
+
+            Assert.Contains("Let a second nurse scan this code", code);
+            Assert.Contains("The approval code could not be read.", wrong);
         }
 
         [Fact]
