@@ -253,6 +253,31 @@ namespace ZenreNor.Tests.Multimedia
         });
 
         [Fact]
+        public void AWoundOrdersPhotoIsSavedForTheOrderAndWithoutTheCameraTheButtonImportsAnImage() => WithCamera(() =>
+        {
+            _app.Do("wait 15 Consult", "5", "wait 10 ORDERSORTYPE_WOUNDCARE", "ORDERSORTYPE_WOUNDCARE", "wait 15 Wondcontrole | Wond onderbeen links",
+                "Wondcontrole | Wond onderbeen links", "wait 15 WOUNDCARE_TAKEPHOTO");
+            // The order's take-photo global action gives a step whose scan document activity takes the photos with the order as accession.
+            _app.Do("WOUNDCARE_TAKEPHOTO", "wait 15 Huidfoto", "2", "wait 10 Take photo", "Take photo", "wait 10 Photos: 1", "Done", "wait 10 Save");
+            string capture = _app.Do("type 1 Wond onderbeen");
+            // Saving gives the step its multimedia result and the order traverses (without that result the stand-in's traversal fails).
+            string saved = _app.Do("Save", "wait 15 WOUNDCARE_ALLPHOTOS");
+            // The camera goes away: the same button leads to the image import.
+            _app.Do("camera off", "WOUNDCARE_TAKEPHOTO", "wait 15 Huidfoto", "2", "wait 10 Pick image");
+            string image = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllBytes(image, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg=="));
+            // "6" is the Pick image button (the launcher reads "pick ..." as its own command).
+            string import = _app.Do("6", "pick " + image, "wait 10 Images: 1");
+            _app.Do("back", "wait 10 WOUNDCARE_ALLPHOTOS");
+            System.IO.File.Delete(image);
+
+            Assert.Contains("picker Category: Wonden", capture);
+            Assert.DoesNotContain("ERROR", saved, StringComparison.OrdinalIgnoreCase);
+            Assert.Contains("Wondfoto\n    Images: 1", import);
+            Assert.Matches(@"Wondcontrole\n +\[\d+\] Wond onderbeen \(button\)", DocumentsRead());
+        });
+
+        [Fact]
         public void PassportPhotoOfThePatientInfoTakesAPhotoAndSavesIt() => WithCamera(() =>
         {
             _app.Do("Jansen, P. | 1000001", "wait 15 Passport photo", "Passport photo", "wait 10 Take photo", "Take photo", "wait 10 Save", "Save", "wait 5");
