@@ -1,9 +1,12 @@
 using System;
 using Xunit;
+using ZenreNor.Mobile.Core;
+using ZenreNor.Mobile.Core.Mvvm;
+using ZenreNor.Mobile.Core.Services.Interface;
 
 namespace ZenreNor.Tests.Microphone
 {
-    /// <summary>Recording a voice memo for patient 1000001 with the stand-in's audio action (Spraakmemo).</summary>
+    /// <summary>Recording a voice memo for patient 1000001 with the stand-in's audio action (Spraakmemo), from the patient form that records it.</summary>
     [Collection(AppFixture.Collection)]
     public sealed class MicrophoneTests : IDisposable
     {
@@ -22,16 +25,20 @@ namespace ZenreNor.Tests.Microphone
         }
 
         [Fact]
-        public void RecordAudioRecordsAndSavesTheMemoForThePatient()
+        public void TheVoiceMemoFormRecordsAndSavesTheMemoThatTheMultimediaShowsNext()
         {
-            _app.Run("MultimediaAudioRecording/RecordAudioAsync");
-            string start = _app.Do("wait 15 New audio recording");
+            // The patient form "Spraakmemo opnemen" (a composite form screen) runs the recording for the form's patient.
+            string start = _app.Do("wait 15 Consult", "5", "wait 15 Spraakmemo opnemen", "Spraakmemo opnemen", "wait 15 New audio recording");
             string stopped = _app.Do("Record", "wait 10 Stop", "Stop", "wait 10 Save");
-            string saved = _app.Do("Save", "wait 10 tabs: [1]");
+            string saved = _app.Do("Save", "wait 10 < Spraakmemo opnemen");
+            var documents = (ISupportsRefresh)_app.Run("Multimedia/GetDocumentsView", ServiceLocator.Default.GetService<IPatientAuthorizationService>().Patient, null);
+            _app.OnLoop(async () => { await documents.RefreshAsync(); return 0; });
+            string read = _app.Do("wait 15 Spraakmemo (button)");
 
             Assert.Contains("0:00:00", start);
             Assert.Contains("Audio recording", stopped);
             Assert.DoesNotContain("Save", saved);
+            Assert.Matches(@"Audio\n +\[\d+\] Spraakmemo \(button\)", read);
         }
     }
 }

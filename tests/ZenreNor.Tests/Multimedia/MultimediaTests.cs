@@ -139,13 +139,14 @@ namespace ZenreNor.Tests.Multimedia
         }
 
         [Fact]
-        public async Task SignatureDrawnOnTheSurfaceIsSavedAsAnAnnotation()
+        public void SignatureDrawnOnTheFormsSurfaceIsSavedAsAnAnnotation()
         {
-            Task<ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference> signing = null;
-            _app.OnLoop(() => Task.FromResult(signing = ZenreNor.MacAllan.ActionLink.ExecuteAsync<ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference>("Multimedia/GetSignatureAsync")));
-            _app.Do("wait 15 (SignatureSurface)", "(SignatureSurface)", "Save");
+            // The patient form "Handtekening" (a composite form screen) shows the signature surface.
+            _app.Do("wait 15 Consult", "5", "wait 15 Handtekening", "Handtekening", "wait 15 (SignatureSurface)", "(SignatureSurface)", "Save");
+            var signature = _app.OnLoop(() => Task.FromResult(((Element)ServiceLocator.Default.GetService<INavigationService>().CurrentView)
+                .Descendants().Select(element => element.BindingContext).OfType<SignatureViewModel>().First()));
 
-            Assert.Equal("ANN-1", (await signing.WaitAsync(TimeSpan.FromSeconds(10)))?.ObjectIds[0]);
+            Assert.Equal("ANN-1", ((ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference)signature.Result)?.ObjectIds[0]);
         }
 
         [Fact]
