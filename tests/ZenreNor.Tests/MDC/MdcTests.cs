@@ -22,8 +22,7 @@ namespace ZenreNor.Tests.MDC
 
             Assert.Contains("Bakker-de Wit, M. | Hartteam", screen);
             Assert.Contains("Bakker-de Wit, M. | 1000002", patient);
-            Assert.Contains("Preparation (button)", detail);
-            Assert.Contains("Bakker-de Wit, M.", detail);
+            Assert.Contains("Hartteam\n  [6] Preparation (button)", detail);
         }
 
         [Fact]
