@@ -52,10 +52,12 @@ namespace ZenreNor.Tests.GenericBalance
             Assert.Contains("-- Infuus | 1500 ml --\n    [6] NaCl 0,9% | 1000 ml\n    [7] Glucose 5% | 500 ml", screen);
         }
 
-        /// <summary>An item opens its source: the infusion action, the fluid administration with its first answer set, the fluid loss.</summary>
+        /// <summary>An item opens its source: the infusion action, the fluid administration with its first answer set, the fluid loss,
+        /// and an administration, which (opened by its id, ShowObject, without a list item) shows what it holds itself.</summary>
         [Theory]
         [InlineData("In", "NaCl 0,9% | 1000 ml", "Start infusie", "Start infusie NaCl 0,9% 500 ml")]
         [InlineData("In", "Glucose 5% | 500 ml", "Insteekopening", "Volume: 500\n      Via perifeer infuus\n      Infuuscontrole\n          [6] Insteekopening | Rustig")]
+        [InlineData("In", "Morfine 10 mg/ml | 0,5 ml", "Notes", "Morfine 10 mg/ml injectie\n    10:00\n    Dosage: 5")]
         [InlineData("Out", "Katheter | 500 ml", "Helder", "Urine\n        Katheter\n        Volume: 300\n        Helder")]
         public void AnItemOpensItsSource(string side, string item, string waitFor, string text)
         {
