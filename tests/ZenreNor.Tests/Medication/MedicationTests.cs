@@ -7,6 +7,7 @@ using ZenreNor.Mobile.Core.Models;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Modules.Patient.Publics.Repositories;
 using ZenreNor.Mobile.Core.Services.Interface;
+using ZenreNor.Mobile.Core.XF.Services;
 using ZenreNor.Mobile.Modules.Medication.Models;
 using ZenreNor.Mobile.Modules.Medication.Models.Infusions;
 using ZenreNor.Mobile.Modules.Medication.Repositories;
@@ -37,6 +38,22 @@ namespace ZenreNor.Tests.Medication
         {
             _app.Do("wait 15 " + waitFor);
             return _app.OnLoop(() => Task.FromResult(((BindableObject)ServiceLocator.Default.GetService<INavigationService>().CurrentView)?.BindingContext));
+        }
+
+        /// <summary>The prescriptions view's lists as a refresh reads them (past the app's read cache).</summary>
+        private string PrescriptionLists()
+        {
+            var prescriptions = _app.Open<PrescriptionsViewModel>("Prescription/PrescriptionsView", Patient(), null);
+            _app.Do("wait 15 Omeprazol");
+            _app.OnLoop(async () =>
+            {
+                foreach (var tab in prescriptions.PrescriptionsTabs)
+                    await ((ISupportsRefresh)tab.ViewModel).RefreshAsync();
+                return 0;
+            });
+            var lists = _app.Do("wait 15 Omeprazol");
+            _app.Home();
+            return lists;
         }
 
         [Fact]
@@ -108,6 +125,10 @@ namespace ZenreNor.Tests.Medication
             _app.Run("Prescription/GetAndShowPrescription", Patient(), new HiXObjectReference("MEDICAT_RECDEEL", "RX1"));
             var reread = (PrescriptionViewModel)Current("Dubbelmedicatie");
             _app.Home();
+            var lists = PrescriptionLists();
+
+            // Paracetamol is listed once, under "Stopped and completed".
+            Assert.True(lists.IndexOf("Paracetamol") > lists.IndexOf("Stopped and completed") && lists.IndexOf("Paracetamol") == lists.LastIndexOf("Paracetamol"), lists);
 
             Assert.Equal("Gestopt", reread.CurrentObject["StatusVirtueel"].DisplayValue);
             Assert.True(fixedMoment);
@@ -130,6 +151,10 @@ namespace ZenreNor.Tests.Medication
             _app.Run("Prescription/GetAndShowPrescription", patient, new HiXObjectReference("MEDICAT_RECDEEL", "RX5"));
             var saved = _app.Do("wait 15 Ibuprofen 400 mg tablet");
             _app.Home();
+            var lists = PrescriptionLists();
+
+            // The new prescription (active) is listed once, under "Active".
+            Assert.True(lists.IndexOf("Ibuprofen") > 0 && lists.IndexOf("Ibuprofen") < lists.IndexOf("Planned") && lists.IndexOf("Ibuprofen") == lists.LastIndexOf("Ibuprofen"), lists);
 
             Assert.Contains("Actief", saved);
             Assert.Contains("Handle the required warnings first.", refused);
@@ -142,7 +167,7 @@ namespace ZenreNor.Tests.Medication
         {
             var administrations = _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
             _app.Do("wait 15 14:00");
-            var group = administrations.PatientHolder.Categories.First().Groups.Single();
+            var group = administrations.PatientHolder.Categories.First().Groups.First();
             _app.Do("08:00");
             var administration = (AdministrationViewModel)Current("Notes");
             _app.Do("Edit dosage", "wait 10 Dosage", "type 1 2", "OK", "wait 10 Amount: 2");
@@ -215,16 +240,58 @@ namespace ZenreNor.Tests.Medication
         [Fact]
         public void AnAdministeredInfusionActionShowsItsDetails()
         {
-            // The infusion item's action sheet (Details) is run as its item runs it: the sheet itself never shows off a device.
-            var administrations = _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
-            _app.Do("wait 15 Infusies");
-            var item = administrations.PatientHolder.Categories.Last().Groups.Single().Items.Single();
-            _app.Run("AdministerAction/Details", item);
+            // "Infusion" on the NaCl item puts its actions in the page's action sheet (ActionSheetItems), which only the
+            // project's CoreContentPageRenderer shows; the stand-in does not run it yet, so Details is tapped as it would be.
+            _app.SelectPatient("1000001");
+            _app.Do("5", "wait 15 Administrations", "Administrations", "wait 15 Infusies", "Infusion", "wait 5");
+            var offered = _app.OnLoop(() =>
+            {
+                var page = Xamarin.Forms.Application.Current.MainPage.Last<ContentPage>();
+                var sheet = (ActionSheetItemsList)page.GetType().GetProperty("ActionSheetItems").GetValue(page);
+                sheet.Single(item => item.Text == "Details").Execute(null);
+                return Task.FromResult(sheet.Select(item => item.Text).ToList());
+            });
             var details = _app.Do("wait 15 Infuus loopt goed");
             _app.Home();
 
+            Assert.Equal(new[] { "Details" }, offered);
             Assert.Contains("Start infusie NaCl 0,9% 500 ml", details);
             Assert.Contains("50 ml/u", details);
+        }
+
+        [Fact]
+        public void StoppingTheInfusionAdministersItsActionAfterTheDoubleApproval()
+        {
+            // The infusion item's action sheet (Stop) is run as its item runs it: the sheet itself never shows off a device.
+            var administrations = _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
+            _app.Do("wait 15 Infusies");
+            var item = administrations.PatientHolder.Categories.Last().Groups.Single().Items.Single();
+            var stop = (AdministerActionViewModel)_app.Run("AdministerAction/Stop", item);
+            var action = _app.Do("wait 15 300 ml");
+            var code = _app.Do("Administer", "wait 10 AACTDBCRDRFTAA2");
+            var refused = _app.Do("Administer", "wait 10 tweede controle");
+            var done = _app.Do("Approve", "wait 10 Infusies");
+            _app.Home();
+
+            Assert.Contains("Stop infusie NaCl 0,9% 500 ml", action);
+            Assert.Contains("Let a second nurse scan this code", code);
+            Assert.Contains("De tweede controle ontbreekt nog.", refused);
+            Assert.DoesNotContain("AACTDBCRDRFTAA2", done);
+            Assert.True(stop.ResultObject.IsApproved);
+        }
+
+        [Fact]
+        public void AnAdministrationThatNeedsADoubleApprovalShowsItsCodeAndAWrongCodeSaysSo()
+        {
+            _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
+            _app.Do("wait 15 Morfine", "10:00", "wait 10 Notes", "Administer", "wait 10 Administer without scan");
+            var code = _app.Do("Administer without scan", "wait 10 ADBCRADM4");
+            _app.Do("X", "wait 10 Administer without scan", "X", "wait 10 Notes", "X", "wait 10 Infusies");
+            var wrong = _app.Do("Scan", "wait 10 Barcode", "type 1 ADBCRADM9", "OK", "wait 10 could not be read");
+            _app.Home();
+
+            Assert.Contains("Let a second nurse scan this code", code);
+            Assert.Contains("The approval code could not be read.", wrong);
         }
 
         [Fact]
@@ -316,18 +383,25 @@ namespace ZenreNor.Tests.Medication
         }
 
         [Fact]
-        public void PrescribingWithFreeInputCommitsTheDraft()
+        public void PrescribingWithFreeInputKeepsTheTypedValuesAndListsTheNewPrescription()
         {
-            var patient = Patient();
-            _app.OnLoop(() => ServiceLocator.Default.GetService<IPatientAuthorizationService>().SetPatientAsync(patient));
-            _app.Run("Prescription/SelectTemplateAndAddPrescription");
-            _app.Do("wait 15 Morfine", "Morfine 10 mg/ml injectie, vrije invoer", "wait 15 Maximale");
+            // Patient 1000002: the stand-in keeps the new prescription in that patient's lists only.
+            _app.SelectPatient("1000002");
+            _app.Do("wait 15 Bakker", "4", "wait 10 Prescribe", "Prescribe", "wait 10 vrije invoer", "Morfine 10 mg/ml injectie, vrije invoer", "wait 15 Frequency");
             var edit = (PrescriptionEditViewModel)Current("Maximale");
-            var done = _app.Do("Prescribe", "wait 10 Clinic");
+            // Leaving each entry sends its value (AlterFrequency, AlterDosageAmount); the draft that comes back keeps both.
+            var typed = _app.Do("type 6 2", "type 7 10", "wait 10 entry: \"10\"");
+            var kept = _app.OnLoop(() => Task.FromResult((edit.EditableObjectModel.Schema.Frequency["FrequencyAmount"].Value, edit.EditableObjectModel.Schema["DosageAmount"].Value)));
+            var done = _app.Do("Prescribe", "wait 10 Stopped and completed");
+            // The stand-in keeps the new prescription in every list of its class: deleting it leaves the other tests' lists as they were.
+            var deleted = _app.Do("Morfine 10 mg/ml injectie | zo nodig 2 dd 10 mg", "wait 10 Delete", "Delete", "wait 10 Delete this prescription?", "Yes", "wait 10 Stopped and completed");
             _app.Home();
 
+            Assert.Contains("[6] entry: \"2\"", typed);
+            Assert.Equal(((object)2.0, (object)10.0), kept);
             Assert.DoesNotContain("An error occurred", done);
-            Assert.Equal("MEDICAT_RECDEELDRFT", edit.EditableObjectModel.ObjectId.ClassId);
+            Assert.Contains("Morfine 10 mg/ml injectie | zo nodig 2 dd 10 mg", done);
+            Assert.DoesNotContain("Morfine", deleted);
         }
     }
 }

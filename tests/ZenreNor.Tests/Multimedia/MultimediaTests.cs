@@ -43,7 +43,9 @@ namespace ZenreNor.Tests.Multimedia
         [Fact]
         public void PatientMoreListsTheDocumentsPerAgeGroup()
         {
-            string screen = _app.Do("5", "wait 15 Multimedia | 1", "Multimedia | 1", "wait 15 Verwijsbrief (button)");
+            // The entry counts the patient's document groups; the photos that other tests save add groups of their own.
+            string entry = System.Text.RegularExpressions.Regex.Match(_app.Do("5", "wait 15 Multimedia | "), @"\[(\d+)\] Multimedia \| \d+").Groups[1].Value;
+            string screen = _app.Do(entry, "wait 15 Verwijsbrief (button)");
 
             Assert.Contains("Deze maand\n      [7] Wondfoto (button)\n      [8] Verwijsbrief (button)\n      [9] Rust-ECG (button)\n      [10] CT thorax (button)\n      [11] Labformulier (button)\n      [12] Wondserie (button)", screen);
         }
@@ -139,13 +141,14 @@ namespace ZenreNor.Tests.Multimedia
         }
 
         [Fact]
-        public async Task SignatureDrawnOnTheSurfaceIsSavedAsAnAnnotation()
+        public void SignatureDrawnOnTheFormsSurfaceIsSavedAsAnAnnotation()
         {
-            Task<ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference> signing = null;
-            _app.OnLoop(() => Task.FromResult(signing = ZenreNor.MacAllan.ActionLink.ExecuteAsync<ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference>("Multimedia/GetSignatureAsync")));
-            _app.Do("wait 15 (SignatureSurface)", "(SignatureSurface)", "Save");
+            // The patient form "Handtekening" (a composite form screen) shows the signature surface.
+            _app.Do("wait 15 Consult", "5", "wait 15 Handtekening", "Handtekening", "wait 15 (SignatureSurface)", "(SignatureSurface)", "Save");
+            var signature = _app.OnLoop(() => Task.FromResult(((Element)ServiceLocator.Default.GetService<INavigationService>().CurrentView)
+                .Descendants().Select(element => element.BindingContext).OfType<SignatureViewModel>().First()));
 
-            Assert.Equal("ANN-1", (await signing.WaitAsync(TimeSpan.FromSeconds(10)))?.ObjectIds[0]);
+            Assert.Equal("ANN-1", ((ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference)signature.Result)?.ObjectIds[0]);
         }
 
         [Fact]
@@ -250,6 +253,31 @@ namespace ZenreNor.Tests.Multimedia
 
             Assert.Contains("[camera preview: sees camera.jpg]", taken);
             Assert.Matches(@"Nieuw\n +\[\d+\] Wond links \(button\)", DocumentsRead());
+        });
+
+        [Fact]
+        public void AWoundOrdersPhotoIsSavedForTheOrderAndWithoutTheCameraTheButtonImportsAnImage() => WithCamera(() =>
+        {
+            _app.Do("wait 15 Consult", "5", "wait 10 ORDERSORTYPE_WOUNDCARE", "ORDERSORTYPE_WOUNDCARE", "wait 15 Wondcontrole | Wond onderbeen links",
+                "Wondcontrole | Wond onderbeen links", "wait 15 WOUNDCARE_TAKEPHOTO");
+            // The order's take-photo global action gives a step whose scan document activity takes the photos with the order as accession.
+            _app.Do("WOUNDCARE_TAKEPHOTO", "wait 15 Huidfoto", "2", "wait 10 Take photo", "Take photo", "wait 10 Photos: 1", "Done", "wait 10 Save");
+            string capture = _app.Do("type 1 Wond onderbeen");
+            // Saving gives the step its multimedia result and the order traverses (without that result the stand-in's traversal fails).
+            string saved = _app.Do("Save", "wait 15 WOUNDCARE_ALLPHOTOS");
+            // The camera goes away: the same button leads to the image import.
+            _app.Do("camera off", "WOUNDCARE_TAKEPHOTO", "wait 15 Huidfoto", "2", "wait 10 Pick image");
+            string image = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllBytes(image, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg=="));
+            // "6" is the Pick image button (the launcher reads "pick ..." as its own command).
+            string import = _app.Do("6", "pick " + image, "wait 10 Images: 1");
+            _app.Do("back", "wait 10 WOUNDCARE_ALLPHOTOS");
+            System.IO.File.Delete(image);
+
+            Assert.Contains("picker Category: Wonden", capture);
+            Assert.DoesNotContain("ERROR", saved, StringComparison.OrdinalIgnoreCase);
+            Assert.Contains("Wondfoto\n    Images: 1", import);
+            Assert.Matches(@"Wondcontrole\n +\[\d+\] Wond onderbeen \(button\)", DocumentsRead());
         });
 
         [Fact]
