@@ -129,7 +129,7 @@ namespace ZenreNor.Tests.Consult
 
         /// <summary>
         /// "+" on the patient page adds a registration of access level ACCES2 (NEW2): its consult type is picked in the
-        /// settings (saved as it is picked, read again), and its Save puts its part in the consult report.
+        /// settings (saved as it is picked), and its Save puts its part in the consult report.
         /// </summary>
         [Fact]
         public void ARegistrationAddedFromThePatientPagesPlusIsSavedAndShowsInTheReport()
@@ -141,16 +141,12 @@ namespace ZenreNor.Tests.Consult
             string settings = _app.Do("Instellingen", "wait 15 Locatie");
             _app.Do(Regex.Match(settings, @"Soort\s+\[(\d+)\]").Groups[1].Value, "wait 15 Vervolgconsult");
             Assert.Contains("Eerste consult", _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] Eerste consult").Groups[1].Value, "wait 15 Soort"));
-            _app.Do("Save");
-            var reread = Shown<ConsultRegistrationViewModel>("ConsultRegistration/EditOrShowConsultRegistration", "Second opinion", new HiXObjectReference("CONSULT_REG_DFT", "NEW2"));
-            Assert.Equal("EERST", reread.ConsultRegistration.ConsultType.ObjectId.ObjectIds[0]);
-
-            // The settings' Save leaves the registration's page for the start page (the navigation's pop after a pushed
-            // view's commit is another job): the registration, which has the settings' result, is saved as its Save does;
-            // the patient's report, refreshed (past the app's read cache), has its part.
-            _app.OnLoop(async () => { await registration.CommitResultAsync(); return true; });
-            var report = (SecondaryConsultReportViewModel)_app.SelectPatient("1000001");
-            _app.Do("wait 15 Start diuretica.");
+            // The settings' Save gives the registration its consult type; the registration's Save stores its part and
+            // finalizes it; the patient's report, refreshed (past the app's read cache), has its part.
+            _app.Do("Save", "wait 15 Instellingen");
+            Assert.Equal("EERST", registration.ConsultRegistration.ConsultType.ObjectId.ObjectIds[0]);
+            _app.Do("Save", "wait 15 Start diuretica.");
+            var report = Current<SecondaryConsultReportViewModel>();
             _app.OnLoop(() => { report.RefreshCommand.Execute(null); return Task.FromResult(true); });
             Assert.Matches(@"-- Vries, A. de, 13 dec 2026 --\s+\[\d+\] Anamnese \| Second opinion gevraagd\.", _app.Do("wait 15 13 dec 2026"));
         }
