@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
-using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Data;
-using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.Agenda.Classes;
 using ZenreNor.Mobile.Modules.Agenda.Models;
 using ZenreNor.Mobile.Modules.Agenda.Publics.Models;
-using ZenreNor.Mobile.Modules.Agenda.Publics.Repositories;
 using ZenreNor.Mobile.Modules.Agenda.Repositories;
 using ZenreNor.Mobile.Modules.Agenda.ViewModels;
 using ZenreNor.Mobile.Modules.ResourcePlanning.Publics.Models;
@@ -88,7 +85,7 @@ namespace ZenreNor.Tests.Agenda
             string details = _app.Do("ECG", "wait 10 Cancel appointment");
 
             Assert.Contains(AppFixture.Moved("20-01-2027"), details);
-            string edit = _app.Do("Edit", "wait 10 time: 14:30");
+            string edit = _app.Do("Edit", "wait 10 15 min");
             Assert.Contains("picker Agenda: Cardiologie poli", edit);
             Assert.Contains("15 min (button)", edit);
         }
@@ -158,13 +155,21 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("20", _app.Do("Cancel", "wait 5 20 min", "20 min", "wait 5"));
         }
 
+        /// <summary>
+        /// Cancelling asks the agenda's cancel reasons (its settings register one); the chosen reason is saved with the
+        /// cancel (CancelAppointment) and the appointment leaves the upcoming list.
+        /// </summary>
         [Fact]
-        public void MutationReasonsOfTheAgendaAreListed()
+        public void CancelledAppointmentLeavesTheUpcomingList()
         {
-            var agenda = _app.OnLoop(async () => (await ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IAgendaRepository>().MyAgendasServiceCaller().ExecuteAsync()).Result.First());
-            _app.Run("MutationReason/ShowMutationReasonView", agenda, AppointmentMutationReasonType.Cancel, "Reden");
+            _app.SelectPatient("1000001");
+            _app.Run("PatientAppointments/PatientAppointmentsTabView");
+            Assert.Contains("Opgenomen", _app.Do("wait 10 Fietstest", "Uitslaggesprek", "wait 10 Cancel appointment", "Cancel appointment", "wait 5 Verhinderd"));
 
-            Assert.Contains("Opgenomen", _app.Do("wait 5 Verhinderd"));
+            string appointments = _app.Do("Verhinderd", "Save", "wait 5 Fietstest");
+
+            Assert.Contains("Controle", appointments);
+            Assert.DoesNotContain("Uitslaggesprek", appointments);
         }
 
         [Fact]
@@ -269,19 +274,24 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("Steunkousen", _app.Do("wait 10 Steunkousen"));
         }
 
-        /// <summary>An edited appointment is saved (UpdateAppointment) and its details show the change on the next read.</summary>
+        /// <summary>
+        /// An edited appointment is saved (UpdateAppointment) and its details show the change on the next read; a new time
+        /// asks the agenda's movement reason first.
+        /// </summary>
         [Fact]
         public void EditedAppointmentIsSavedAndShown()
         {
             _app.SelectPatient("1000001");
             _app.Run("PatientAppointments/PatientAppointmentsTabView");
-            _app.Do("wait 10 Fietstest", "ECG", "wait 10 Cancel appointment", "Edit", "wait 10 time: 14:30", "wait 3", "type 2 ECG", "wait 3", "type 3 ECG rust", "type 4 Functieafdeling",
-                "type 12 Met inspanning", "Save", "wait 5");
+            _app.Do("wait 10 Fietstest", "ECG", "wait 10 Cancel appointment", "Edit", "wait 10 15 min", "wait 3", "type 2 ECG", "wait 3", "type 3 ECG rust", "type 4 Functieafdeling",
+                "type 12 Met inspanning", "type 7 15:00", "Save", "wait 5 Op verzoek patiënt", "Op verzoek patiënt", "Save", "wait 5 Met inspanning");
             _app.Home();
 
             _app.SelectPatient("1000001");
             _app.Run("PatientAppointments/PatientAppointmentsTabView");
-            Assert.Contains("Met inspanning", _app.Do("wait 10 Fietstest", "ECG", "wait 10 Met inspanning"));
+            string details = _app.Do("wait 10 Fietstest", "ECG", "wait 10 Met inspanning");
+            Assert.Contains("15:00", details);
+            Assert.Contains("Met inspanning", details);
         }
 
         /// <summary>A new appointment is saved (AddAppointment) and the patient's appointments show it on the next read.</summary>
