@@ -172,14 +172,18 @@ namespace ZenreNor.Tests.Agenda
             Assert.DoesNotContain("Uitslaggesprek", appointments);
         }
 
+        /// <summary>The edit form's time slots are grouped under their day; a chosen slot fills the form's date and time.</summary>
         [Fact]
-        public void FreeTimeSlotsAreGroupedByDay()
+        public void ChosenTimeSlotFillsTheEditForm()
         {
-            var subAgendas = _app.OnLoop(async () => (await SubAgendaRepository.Instance.GetSubAgendasForAgendaServiceCaller(new HiXObjectReference("AGENDA_AGENDA", "AG1")).ExecuteAsync()).Result.Take(1).ToList());
-            var viewModel = _app.Open<SelectTimeSlotViewModel>("Appointment/SelectTimeSlotView", subAgendas, null, null);
-            _app.Do(AppFixture.Moved("wait 5 15-12-2026"));
+            _app.SelectPatient("1000001");
+            _app.Run("PatientAppointments/PatientAppointmentsTabView");
+            string slots = _app.Do("wait 10 Fietstest", "ECG", "wait 10 Cancel appointment", "Edit", "wait 10 15 min", "wait 3", "type 2 Spreekuur Dr. Smit", "wait 3",
+                "Select time slot", AppFixture.Moved("wait 5 15-12-2026"));
+            Assert.Contains(AppFixture.Moved("-- 14-12-2026 --"), slots);
 
-            Assert.Equal(new[] { AppFixture.Day(2026, 12, 14), AppFixture.Day(2026, 12, 15) }, Groups<IGrouping<DateTime, ITimeSlot>>(viewModel.DataProvider.DataSource).Select(group => group.Key));
+            string slot = Regex.Match(slots, @"\[(\d+)\] " + AppFixture.Moved("14-12-2026") + " 10:00").Groups[1].Value;
+            Assert.Contains(AppFixture.Moved("date: 14-12-2026"), _app.Do(slot, "wait 5 time: 10:00"));
         }
 
         [Fact]
