@@ -17,7 +17,7 @@ namespace ZenreNor.Mobile.Modules.ResourcePlanning
     {
         private readonly HiXObjectReference _groupAppointmentId;
 
-        protected override ClientActionHelperLevel Level => ClientActionHelperLevel.Patient;
+        protected override ClientActionHelperLevel Level => ClientActionHelperLevel.ClientActionHelperLevel1;
 
         protected override string ResultClassId { get; } = "RP_PLANOBJECT";
 

@@ -17,7 +17,7 @@ namespace ZenreNor.Mobile.Modules.ResourcePlanning.ServiceCallDefinitions
     {
         private readonly HiXObjectReference _specialismId;
 
-        protected override ClientActionHelperLevel Level => ClientActionHelperLevel.Patient;
+        protected override ClientActionHelperLevel Level => ClientActionHelperLevel.ClientActionHelperLevel1;
 
         protected override string ResultClassId => "CSZISLIB_ARTS";
 

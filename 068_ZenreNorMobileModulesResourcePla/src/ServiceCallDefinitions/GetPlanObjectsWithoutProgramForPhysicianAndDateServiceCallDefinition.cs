@@ -18,7 +18,7 @@ namespace ZenreNor.Mobile.Modules.ResourcePlanning.ServiceCallDefinitions
         private readonly HiXObjectReference _physicianId;
         private readonly DateTime _date;
 
-        protected override ClientActionHelperLevel Level => ClientActionHelperLevel.Patient;
+        protected override ClientActionHelperLevel Level => ClientActionHelperLevel.ClientActionHelperLevel1;
 
         protected override string ResultClassId { get; } = "RP_PLANOBJECT";
 

@@ -132,15 +132,13 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("Fill in all required fields.", _app.Do("wait 5", "Save", "wait 5 required"));
         }
 
-        /// <summary>The group's plan objects are a patient-level call: they come on the patient's token.</summary>
+        /// <summary>Tapping the group appointment on the agenda (no patient chosen) lists the group's appointments.</summary>
         [Fact]
         public void GroupAppointmentListsItsPatients()
         {
-            var group = ((AppointmentSlot)Slots().Last()).AppointmentField;
-            _app.SelectPatient("1000001");
-            _app.Run("Appointment/GroupAppointmentsView", group);
+            AgendaOf("1");
 
-            Assert.Contains("1000002 | Groepsles Bakker-de Wit", _app.Do("wait 5 Bakker"));
+            Assert.Contains("1000002 | Groepsles Bakker-de Wit", _app.Do("Hartrevalidatie (groep) | 11:00 | Spreekuur Dr. Smit", "wait 5 Bakker"));
         }
 
         [Fact]

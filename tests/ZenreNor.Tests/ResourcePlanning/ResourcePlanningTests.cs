@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Filtering;
@@ -13,8 +14,7 @@ namespace ZenreNor.Tests.ResourcePlanning
 {
     /// <summary>
     /// Resource planning: the program lists of a specialism or physician on a day (start page, More) and the plan objects
-    /// of a program, on the ResourcePlanning records of data.json. The physicians and a program's plan objects are
-    /// patient-level calls, so those tests select a patient first. Each leaves the app on the start page.
+    /// of a program, on the ResourcePlanning records of data.json. Each leaves the app on the start page.
     /// </summary>
     [Collection(AppFixture.Collection)]
     public class ResourcePlanningTests
@@ -64,8 +64,6 @@ namespace ZenreNor.Tests.ResourcePlanning
         [Fact]
         public void APhysicianGoesBeforeTheSpecialism()
         {
-            _app.SelectPatient("1000001");
-            _app.Home();
             var programs = _app.Open<ProgramResourceMapCollectionViewModel>("Program/ProgramsView");
             Filtered(programs, "CARD");
 
@@ -78,8 +76,6 @@ namespace ZenreNor.Tests.ResourcePlanning
         [Fact]
         public void PlanObjectsForProgramViewKeepsTheKindsItCanOpen()
         {
-            _app.SelectPatient("1000001");
-            _app.Home();
             var program = Filtered(_app.Open<ProgramResourceMapCollectionViewModel>("Program/ProgramsView"), "CARD").OfType<IProgramResourceMap>().First().Program;
             _app.Home();
 
@@ -90,12 +86,12 @@ namespace ZenreNor.Tests.ResourcePlanning
             _app.Home();
         }
 
+        /// <summary>The start page's More tab, "Programma's", a specialism: tapping a program's resource map lists its plan objects.</summary>
         [Fact]
         public void TappingAResourceMapShowsThePlanObjectsOfItsProgram()
         {
-            _app.SelectPatient("1000001");
-            _app.Home();
-            Filtered(_app.Open<ProgramResourceMapCollectionViewModel>("Program/ProgramsView"), "CARD");
+            string filters = Regex.Match(_app.Do("5", "wait 5 Programma's", "Programma's", "wait 5 No data found"), @"\[(\d+)\]  \(button\)").Groups[1].Value;
+            _app.Do(filters, "wait 5 Specialism", "1", "wait 5 INT", "1", "Apply", "wait 5 Hartcatheterisatie");
 
             string screen = _app.Do("Polikliniek ochtend | 08:30 | 12:00", "wait 15 MDC_REGISTRATION");
 
