@@ -529,6 +529,11 @@ namespace ZenreNor.Launcher
                     view.Parent = items;
                 }
             }
+            else if (view != null && !ReferenceEquals(view.BindingContext, item))
+            {
+                // An item read again is equal to the one before (the same object id) but a new object: the view shows the new one.
+                view.BindingContext = item;
+            }
 
             used[item] = view;
             return view;
