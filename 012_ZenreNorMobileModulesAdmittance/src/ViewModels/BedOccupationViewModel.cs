@@ -1,10 +1,12 @@
 using ZenreNor.Mobile.Core.Commands;
 using ZenreNor.Mobile.Modules.Admittance.Builders;
+using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.Admittance.Classes;
 using ZenreNor.Mobile.Modules.Admittance.Classes.DataProviders;
 using ZenreNor.Mobile.Modules.Admittance.Controllers;
 using ZenreNor.Mobile.Modules.Admittance.DataProviders.Base;
 using ZenreNor.Mobile.Modules.Admittance.DataProviders.Legacy;
+using ZenreNor.Mobile.Modules.Admittance.Messages;
 using ZenreNor.MacAllan;
 
 namespace ZenreNor.Mobile.Modules.Admittance.ViewModels
@@ -18,6 +20,16 @@ namespace ZenreNor.Mobile.Modules.Admittance.ViewModels
         public BedOccupationViewModel(IBedOccupationFilter bedOccupationFilter) : base(bedOccupationFilter)
         {
             IsGrouped = true;
+        }
+
+        protected override void SubscribeToMessageService(IMessagingService messagingService)
+        {
+            messagingService.Subscribe<MyBedsActionMessage>(this, ModifyMyBeds);
+        }
+
+        protected override void UnsubscribeFromMessageService(IMessagingService messagingService)
+        {
+            messagingService.Unsubscribe<MyBedsActionMessage>(this);
         }
 
         protected override BaseDataProvider CreateBedOccupationDataProvider()

@@ -1,10 +1,12 @@
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Modules.Admittance.Builders;
+using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.Admittance.Classes;
 using ZenreNor.Mobile.Modules.Admittance.Classes.DataProviders;
 using ZenreNor.Mobile.Modules.Admittance.DataProviders.Base;
 using ZenreNor.Mobile.Modules.Admittance.DataProviders.Legacy;
+using ZenreNor.Mobile.Modules.Admittance.Messages;
 using ZenreNor.Mobile.Modules.Admittance.Publics.Classes;
 using System;
 
@@ -21,6 +23,16 @@ namespace ZenreNor.Mobile.Modules.Admittance.ViewModels
         public BedOccupationWithFavoriteTabViewModel(IBedOccupationFilter bedOccupationFilter) : base(bedOccupationFilter)
         {
             BedOccupationFlipviewSource = new BedOccupationTabProvider();
+        }
+
+        protected override void SubscribeToMessageService(IMessagingService messagingService)
+        {
+            messagingService.Subscribe<MyBedsActionMessage>(this, ModifyMyBeds);
+        }
+
+        protected override void UnsubscribeFromMessageService(IMessagingService messagingService)
+        {
+            messagingService.Unsubscribe<MyBedsActionMessage>(this);
         }
 
         protected override void AfterBedCollectionChanged()

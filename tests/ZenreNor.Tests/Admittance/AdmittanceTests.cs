@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 using ZenreNor.Mobile.Modules.Admittance.ViewModels;
 
@@ -55,6 +56,18 @@ namespace ZenreNor.Tests.Admittance
             Assert.Contains("-- Eenheid 3 Noord --", screen);
             Assert.Contains("Kamer 12, bed 2 | Jansen, P.", screen);
             Assert.Equal(2, Assert.Single(((IEnumerable)occupation.DataProvider.DataSource).Cast<IEnumerable>()).Cast<object>().Count());
+        }
+
+        /// <summary>The start page's More tab, "Bed occupation": "Add to my beds" makes Kamer 14's bed one of my beds, "Remove from my beds" undoes it.</summary>
+        [Fact]
+        public void AddToMyBedsAndRemoveFromMyBedsChangeTheBed()
+        {
+            string beds = _app.Do("5", "wait 5 Bed occupation", "Bed occupation", "wait 15 Kamer 14");
+            string add = Regex.Match(beds, @"Kamer 14, bed 1 \| Bakker-de Wit, M\.\s+\[(\d+)\] Add to my beds").Groups[1].Value;
+
+            Assert.Contains("[" + add + "] Remove from my beds", _app.Do(add, "wait 5 Bakker-de Wit, M.\n      [" + add + "] Remove"));
+
+            Assert.Contains("[" + add + "] Add to my beds", _app.Do(add, "wait 5 [" + add + "] Add to my beds"));
         }
 
         [Fact]
