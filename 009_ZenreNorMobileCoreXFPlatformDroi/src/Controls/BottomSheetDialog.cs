@@ -27,6 +27,17 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Controls
             _actionSheetItems = actionSheetItems;
         }
 
+        /// <summary>
+        /// The items as a list; a click on a row asks the adapter for its id, which runs the item. While shown, the sheet
+        /// follows the activity's lifecycle.
+        /// </summary>
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            SetContentView(new NoScrollListview(Context) { Adapter = new BottomSheetsAdapter(Context, _actionSheetItems, Dismiss) });
+            BaseMainActivity.ActivityLifecycle += Handle_ActivityLifecycle;
+        }
+
 		public override void Dismiss()
         {
             base.Dismiss();

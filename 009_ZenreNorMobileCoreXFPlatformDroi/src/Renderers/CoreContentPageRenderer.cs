@@ -7,6 +7,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using AndroidContext = Android.Content.Context;
 
+[assembly: ExportRenderer(typeof(CoreContentPage), typeof(ZenreNor.Mobile.Core.XF.Platform.Droid.Renderers.CoreContentPageRenderer))]
+
 namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Renderers
 {
     /// <summary>

@@ -31,7 +31,7 @@ namespace Xamarin.Forms.Platform.Android
         protected void LoadApplication(Application application)
         {
             _application = application ?? throw new ArgumentNullException(nameof(application));
-            _platform = new Platform(application);
+            _platform = new Platform(application, this);
 
             if (_started) Start();
         }

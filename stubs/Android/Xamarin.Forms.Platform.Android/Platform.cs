@@ -1,6 +1,6 @@
 // Stand-in for the page host of Xamarin.Forms' Android platform (Platform): it shows the application's main page and
-// its modal pages, sends Appearing and Disappearing as pages come on and off the screen, and passes the back button
-// to the page on top. The launcher reads what is on screen from Platform.Current.
+// its modal pages, sends Appearing and Disappearing as pages come on and off the screen (giving a page the renderer
+// registered for its type), and passes the back button to the page on top. The launcher reads what is on screen from Platform.Current.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -16,6 +16,7 @@ namespace Xamarin.Forms.Platform.Android
     public sealed partial class Platform : INavigation
     {
         private readonly Application _application;
+        private readonly global::Android.Content.Context _context;
         private readonly List<Page> _modalStack = new List<Page>();
         /// <summary>
         /// The pages on screen, outermost first, each holding the next as its current page.
@@ -23,9 +24,10 @@ namespace Xamarin.Forms.Platform.Android
         private List<Page> _shown = new List<Page>();
         private bool _started;
 
-        internal Platform(Application application)
+        internal Platform(Application application, global::Android.Content.Context context)
         {
             _application = application;
+            _context = context;
             _application.PropertyChanged += OnApplicationPropertyChanged;
             Current = this;
             ShowMainPage();
@@ -176,6 +178,12 @@ namespace Xamarin.Forms.Platform.Android
 
             foreach (var page in shown.Except(_shown))
             {
+                // A page whose type has a registered renderer (an app's ExportRenderer) gets it, as on a device.
+                if (GetRenderer(page) == null && Registrar.Registered.GetHandlerType(page.GetType()) != null)
+                {
+                    SetRenderer(page, CreateRendererWithContext(page, _context));
+                }
+
                 page.PropertyChanged += OnShownPagePropertyChanged;
                 page.SendAppearing();
             }

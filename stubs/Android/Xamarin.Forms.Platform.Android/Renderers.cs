@@ -546,13 +546,15 @@ namespace Xamarin.Forms.Platform.Android
         }
 
         /// <summary>
-        /// Creates a renderer that shows the element: pages get a page renderer.
+        /// Creates a renderer that shows the element: pages get the page renderer registered for their type (an app's
+        /// ExportRenderer), else a page renderer.
         /// </summary>
         public static IVisualElementRenderer CreateRendererWithContext(VisualElement element, Context context)
         {
             if (!(element is Page page)) throw new NotSupportedException($"No renderer for {element.GetType()} off a device.");
 
-            var renderer = new PageRenderer(context);
+            var type = Xamarin.Forms.Internals.Registrar.Registered.GetHandlerType(page.GetType());
+            var renderer = type != null && typeof(PageRenderer).IsAssignableFrom(type) ? (PageRenderer)Activator.CreateInstance(type, context) : new PageRenderer(context);
             renderer.SetElement(page);
             return renderer;
         }

@@ -324,7 +324,7 @@ namespace Android.App
                 return;
             }
 
-            OnCreate();
+            OnCreate((Android.OS.Bundle)null);
             IsShowing = true;
             lock (Showing)
             {
@@ -355,6 +355,9 @@ namespace Android.App
         private protected virtual void OnCreate()
         {
         }
+
+        /// <summary>Called before it first shows, as Android's onCreate: an app's dialog builds its content here.</summary>
+        protected virtual void OnCreate(Android.OS.Bundle savedInstanceState) => OnCreate();
 
         /// <summary>Called when it shows.</summary>
         private protected virtual void OnStart()
