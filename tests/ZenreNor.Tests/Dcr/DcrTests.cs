@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Xunit;
 using ZenreNor.Mobile.Core;
@@ -149,7 +150,12 @@ namespace ZenreNor.Tests.Dcr
             var homeAttentions = new List<string> { "HOMATT" };
             var overview = Open<DcrRegistrationOverviewViewModel>("Sleutel", "DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", homeAttentions, null, null, true);
             var edit = Open<EditDcrRegistrationViewModel>("Attentie wijzigen", "DcrRegistration/ShowEditDcrRegistration", Items<DcrRegistration>(overview).Single());
-            _app.Do("wait 5 Omschrijving", "type 1 Sleutel in de kluis", "wait 2", "Save", "wait 5 Sleutel", "back", "wait 2");
+            _app.Do("wait 5 Omschrijving", "type 1 Sleutel in de kluis", "wait 2", "Save", "wait 5 Sleutel");
+
+            // The overview shows the new text, and the registration opens again to edit it.
+            string row = Regex.Matches(_app.Do("wait 5 kluis"), @"\[(\d+)\] Sleutel in de kluis").Last().Groups[1].Value;
+            Assert.Contains("editor: \"Sleutel in de kluis\"", _app.Do(row, "wait 5 editor"));
+            _app.Do("X", "wait 2", "back", "wait 2");
 
             var saved = Open<DcrRegistrationOverviewViewModel>("kluis", "DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", homeAttentions, null, null, true);
             Assert.Equal(new[] { "Sleutel in de kluis" }, Items<DcrRegistration>(saved, r => r.Description));
@@ -162,12 +168,12 @@ namespace ZenreNor.Tests.Dcr
             Assert.Empty(Items<DcrRegistration>(deleted));
         }
 
-        /// <summary>A new registration saves (its draft's field, then AddOrUpdateRegistrationForDraft) and the overview shows it on the next read.</summary>
+        /// <summary>The overview's "Add" offers the types to add in an action sheet; a new registration saves (its draft's field, then AddOrUpdateRegistrationForDraft) and the overview shows it on the next read.</summary>
         [Fact]
         public void AddedRegistrationIsSavedAndShown()
         {
-            Open<EditDcrRegistrationViewModel>("Nieuwe attentie", "DcrRegistration/ShowAddDcrRegistration", AttentionType(), null);
-            _app.Do("wait 5 Omschrijving", "type 1 Rolstoelgebruiker", "wait 2", "Save", "wait 5");
+            Open<DcrRegistrationOverviewViewModel>("Slechthorend", "DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", Attentions, null, null, true);
+            _app.Do("Add", "wait 5 Attentie", "Attentie", "wait 5 Nieuwe attentie", "wait 5 Omschrijving", "type 1 Rolstoelgebruiker", "wait 2", "Save", "wait 5");
             _app.Home();
 
             // The attentions overview was read before: refreshed, it asks past the app's read cache.

@@ -41,8 +41,10 @@ namespace ZenreNor.PlatformServices.Shared.Protocol
 		DateTimeMask,
 		Flow,
 		Duration,
-        Alpha,
-        BOOLEAN,
+        // Alpha is another name of String (the DCR draft's text fields, which its memo control edits); the names after it
+        // keep their numbers.
+        Alpha = String,
+        BOOLEAN = Duration + 2,
         BooleanType,
         Byte,
         CombinedFreetextList,
