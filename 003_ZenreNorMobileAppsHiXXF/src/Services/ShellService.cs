@@ -11,6 +11,7 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
     using ZenreNor.Mobile.Core.XF.Application.Services;
     using ZenreNor.Mobile.Core.XF.Presentation;
     using ZenreNor.Mobile.Modules.Admittance.Publics.Repositories;
+    using ZenreNor.Mobile.Modules.Agenda.Publics.Models;
     using ZenreNor.Mobile.Modules.Agenda.Publics.Repositories;
     using ZenreNor.Mobile.Modules.Allergy.Publics.Repositories;
     using ZenreNor.Mobile.Modules.Billing.Publics.Repositories;
@@ -150,6 +151,13 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
                         a.SetCondition(async () => await RepositoryService.GetRepository<IWorkspaceRepository>().IsGetWorkspacePatientsServiceCallerAvailable());
                     },
                 "PhysicianWorkspace/PhysicianWorkspace");
+            // The composite forms that need no patient (such as the homecare routes), one entry each, as the patient page
+            // lists all forms: from a patient page no other patient opens.
+            actions.AddRange(
+                async () => await RepositoryService.GetRepository<ICompositeFormRepository>().IsMobileCompositeFormsServiceCallerAvailableAsync()
+                    ? (await RepositoryService.GetRepository<ICompositeFormRepository>().GetMobileCompositeForms().ExecuteAsync()).Result.Where(compositeForm => !compositeForm.PatientFocused)
+                    : Enumerable.Empty<ZenreNor.Mobile.Modules.FormManager.Publics.Models.ICompositeForm>(),
+                async (a, compositeForm) => a.SetLink(await ActionLink.FromStreamAsync($"<ActionLink Action=\"CompositeForm/StartCompositeForm_{compositeForm.CompositeFormId}\" Version=\"3\" HasContext=\"false\"><Parameters /></ActionLink>")));
 
             return actions;
         }
@@ -157,6 +165,14 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
         /// <inheritdoc />
         protected override IShellActions ConfigurePatientActions(IShellActions actions, IObjectModel patientContainer)
         {
+            // A homecare visit (chosen in a route) opens on its start page: arrival, departure and the visit's actions.
+            actions.Add(
+                a =>
+                    {
+                        a.SetLinkParameters(patientContainer);
+                        a.SetCondition(() => patientContainer is IHomecareAppointment);
+                    },
+                "HomecareActivityOverview/GetPatientActionStartPageView");
             // Consult report availability is set up before the condition is registered, because
             // the condition reads IsConsultReportAvailable synchronously and does not await
             // initialization itself.

@@ -143,6 +143,16 @@ namespace ZenreNor.Mobile.Modules.Agenda.ViewModels
             NotifyUploadProperties();
         }
 
+        /// <summary>
+        /// Reads the connectivity before the base's permissions: a route shown in a section (a composite form's screen) is
+        /// initialized but gets no <see cref="OnInitialized"/>, which reads it for a page.
+        /// </summary>
+        protected override Task InitializeDataAsync()
+        {
+            HasCellularOrWifiConnectivity = ConnectivityService.HasCellularOrWifiConnectivity();
+            return base.InitializeDataAsync();
+        }
+
         private void NotifyUploadProperties()
         {
             RaisePropertyChanged(nameof(NumberOfUploads));

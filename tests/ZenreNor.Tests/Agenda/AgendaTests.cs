@@ -115,7 +115,9 @@ namespace ZenreNor.Tests.Agenda
         public void HomecareFormsRefuseAnEndNotAfterTheStart()
         {
             _app.Run("IndirectTime/AddIndirectTimeView", null, new TimeWindow(DateTime.Today), false);
-            Assert.Contains("Choose an activity type and an end after the start.", _app.Do("wait 5", "Save", "wait 5 end after"));
+            string picker = Regex.Match(_app.Do("wait 5 Activity type"), @"\[(\d+)\] picker Activity type").Groups[1].Value;
+            Assert.Contains("Reistijd", _app.Do(picker, "wait 5 Administratie"));
+            Assert.Contains("Choose an activity type and an end after the start.", _app.Do("Cancel", "Save", "wait 5 end after"));
             _app.Home();
             _app.Run("NonClientActivities/AddNonClientActivityView", null, new TimeWindow(DateTime.Today), false);
             Assert.Contains("Choose an activity and a contract, and an end after the start.", _app.Do("wait 5", "Save", "wait 5 end after"));
@@ -251,6 +253,23 @@ namespace ZenreNor.Tests.Agenda
             Assert.IsType<PastHomecareAppointmentsViewModel>(_app.Run("HomecareActivityOverview/ShowPastHomecareAppointmentsView", overview));
             _app.Home();
             Assert.IsType<SelectPhysicianByHomecareActivitiesOverviewViewModel>(_app.Run("HomecareActivityOverview/ShowSelectPhysicianByHomecareActivitiesOverviewView"));
+        }
+
+        /// <summary>
+        /// The start page's More tab, the form "Wijkzorg": my route (Download and "Add activity" offered), a non-client
+        /// activity's new end saved (UpdateNonClientActivity), and a visit opening on its homecare start page.
+        /// </summary>
+        [Fact]
+        public void WijkzorgFormShowsMyRouteAndItsVisitsStartPage()
+        {
+            string route = _app.Do("5", "wait 5 Wijkzorg", "Wijkzorg", "wait 15 Medicatie toedienen");
+            Assert.Contains("Download (button)\n", route);
+            Assert.Contains("Add activity (button)", route);
+            Assert.DoesNotContain("Data is being retrieved", route);
+
+            Assert.Contains("Check in (button)", _app.Do("00:00 | Medicatie toedienen", "wait 10 Check in"));
+
+            _app.Do("X", "wait 5 Wijkzorg", "13:00", "wait 10 Edit activity", "type 2 " + AppFixture.Moved("13-12-2026 22:00:00"), "Save", "wait 5 The activity has been changed");
         }
 
         /// <summary>My route groups the visits of the time window around now under their day.</summary>
