@@ -68,6 +68,8 @@ namespace ZenreNor.Tests.Admittance
             Assert.Contains("[" + add + "] Remove from my beds", _app.Do(add, "wait 5 Bakker-de Wit, M.\n      [" + add + "] Remove"));
 
             Assert.Contains("[" + add + "] Add to my beds", _app.Do(add, "wait 5 [" + add + "] Add to my beds"));
+            _app.Home();
+            _app.Do("1", "wait 5 Clinic");
         }
 
         [Fact]

@@ -270,6 +270,8 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("Check in (button)", _app.Do("00:00 | Medicatie toedienen", "wait 10 Check in"));
 
             _app.Do("X", "wait 5 Wijkzorg", "13:00", "wait 10 Edit activity", "type 2 " + AppFixture.Moved("13-12-2026 22:00:00"), "Save", "wait 5 The activity has been changed");
+            _app.Home();
+            _app.Do("1", "wait 5 Clinic");
         }
 
         /// <summary>My route groups the visits of the time window around now under their day.</summary>

@@ -155,7 +155,9 @@ namespace ZenreNor.Tests.Dcr
             // The overview shows the new text, and the registration opens again to edit it.
             string row = Regex.Matches(_app.Do("wait 5 kluis"), @"\[(\d+)\] Sleutel in de kluis").Last().Groups[1].Value;
             Assert.Contains("editor: \"Sleutel in de kluis\"", _app.Do(row, "wait 5 editor"));
-            _app.Do("X", "wait 2", "back", "wait 2");
+            if (_app.Do("X").Contains("Discard changes"))
+                _app.Do("Discard changes");
+            _app.Do("wait 2", "back", "wait 2");
 
             var saved = Open<DcrRegistrationOverviewViewModel>("kluis", "DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", homeAttentions, null, null, true);
             Assert.Equal(new[] { "Sleutel in de kluis" }, Items<DcrRegistration>(saved, r => r.Description));

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Text.RegularExpressions;
 using Xunit;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Filtering;
@@ -86,12 +85,11 @@ namespace ZenreNor.Tests.ResourcePlanning
             _app.Home();
         }
 
-        /// <summary>The start page's More tab, "Programma's", a specialism: tapping a program's resource map lists its plan objects.</summary>
+        /// <summary>Tapping a program's resource map lists its plan objects (no patient is open: they are asked at the user level).</summary>
         [Fact]
         public void TappingAResourceMapShowsThePlanObjectsOfItsProgram()
         {
-            string filters = Regex.Match(_app.Do("5", "wait 5 Programma's", "Programma's", "wait 5 No data found"), @"\[(\d+)\]  \(button\)").Groups[1].Value;
-            _app.Do(filters, "wait 5 Specialism", "1", "wait 5 INT", "1", "Apply", "wait 5 Hartcatheterisatie");
+            Filtered(_app.Open<ProgramResourceMapCollectionViewModel>("Program/ProgramsView"), "CARD");
 
             string screen = _app.Do("Polikliniek ochtend | 08:30 | 12:00", "wait 15 MDC_REGISTRATION");
 
