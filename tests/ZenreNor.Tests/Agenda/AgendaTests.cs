@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
-using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Data;
-using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.Agenda.Classes;
 using ZenreNor.Mobile.Modules.Agenda.Models;
 using ZenreNor.Mobile.Modules.Agenda.Publics.Models;
-using ZenreNor.Mobile.Modules.Agenda.Publics.Repositories;
 using ZenreNor.Mobile.Modules.Agenda.Repositories;
 using ZenreNor.Mobile.Modules.Agenda.ViewModels;
 using ZenreNor.Mobile.Modules.ResourcePlanning.Publics.Models;
@@ -89,7 +86,7 @@ namespace ZenreNor.Tests.Agenda
             string details = _app.Do("ECG", "wait 10 Cancel appointment");
 
             Assert.Contains(AppFixture.Moved("20-01-2027"), details);
-            string edit = _app.Do("Edit", "wait 10 time: 14:30");
+            string edit = _app.Do("Edit", "wait 10 15 min");
             Assert.Contains("picker Agenda: Cardiologie poli", edit);
             Assert.Contains("15 min (button)", edit);
         }
@@ -119,7 +116,9 @@ namespace ZenreNor.Tests.Agenda
         public void HomecareFormsRefuseAnEndNotAfterTheStart()
         {
             _app.Run("IndirectTime/AddIndirectTimeView", null, new TimeWindow(DateTime.Today), false);
-            Assert.Contains("Choose an activity type and an end after the start.", _app.Do("wait 5", "Save", "wait 5 end after"));
+            string picker = Regex.Match(_app.Do("wait 5 Activity type"), @"\[(\d+)\] picker Activity type").Groups[1].Value;
+            Assert.Contains("Reistijd", _app.Do(picker, "wait 5 Administratie"));
+            Assert.Contains("Choose an activity type and an end after the start.", _app.Do("Cancel", "Save", "wait 5 end after"));
             _app.Home();
             _app.Run("NonClientActivities/AddNonClientActivityView", null, new TimeWindow(DateTime.Today), false);
             Assert.Contains("Choose an activity and a contract, and an end after the start.", _app.Do("wait 5", "Save", "wait 5 end after"));
@@ -136,15 +135,13 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("Fill in all required fields.", _app.Do("wait 5", "Save", "wait 5 required"));
         }
 
-        /// <summary>The group's plan objects are a patient-level call: they come on the patient's token.</summary>
+        /// <summary>Tapping the group appointment on the agenda (no patient chosen) lists the group's appointments.</summary>
         [Fact]
         public void GroupAppointmentListsItsPatients()
         {
-            var group = ((AppointmentSlot)Slots().Last()).AppointmentField;
-            _app.SelectPatient("1000001");
-            _app.Run("Appointment/GroupAppointmentsView", group);
+            AgendaOf("1");
 
-            Assert.Contains("1000002 | Groepsles Bakker-de Wit", _app.Do("wait 5 Bakker"));
+            Assert.Contains("1000002 | Groepsles Bakker-de Wit", _app.Do("Hartrevalidatie (groep) | 11:00 | Spreekuur Dr. Smit", "wait 5 Bakker"));
         }
 
         [Fact]
@@ -160,23 +157,35 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("Poli A", _app.Do("Cancel", "wait 5 Controle", "Authorize", "wait 5 Poli A"));
         }
 
+        /// <summary>
+        /// Cancelling asks the agenda's cancel reasons (its settings register one); the chosen reason is saved with the
+        /// cancel (CancelAppointment) and the appointment leaves the upcoming list.
+        /// </summary>
         [Fact]
-        public void MutationReasonsOfTheAgendaAreListed()
+        public void CancelledAppointmentLeavesTheUpcomingList()
         {
-            var agenda = _app.OnLoop(async () => (await ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IAgendaRepository>().MyAgendasServiceCaller().ExecuteAsync()).Result.First());
-            _app.Run("MutationReason/ShowMutationReasonView", agenda, AppointmentMutationReasonType.Cancel, "Reden");
+            _app.SelectPatient("1000001");
+            _app.Run("PatientAppointments/PatientAppointmentsTabView");
+            Assert.Contains("Opgenomen", _app.Do("wait 10 Fietstest", "Uitslaggesprek", "wait 10 Cancel appointment", "Cancel appointment", "wait 5 Verhinderd"));
 
-            Assert.Contains("Opgenomen", _app.Do("wait 5 Verhinderd"));
+            string appointments = _app.Do("Verhinderd", "Save", "wait 5 Fietstest");
+
+            Assert.Contains("Controle", appointments);
+            Assert.DoesNotContain("Uitslaggesprek", appointments);
         }
 
+        /// <summary>The edit form's time slots are grouped under their day; a chosen slot fills the form's date and time.</summary>
         [Fact]
-        public void FreeTimeSlotsAreGroupedByDay()
+        public void ChosenTimeSlotFillsTheEditForm()
         {
-            var subAgendas = _app.OnLoop(async () => (await SubAgendaRepository.Instance.GetSubAgendasForAgendaServiceCaller(new HiXObjectReference("AGENDA_AGENDA", "AG1")).ExecuteAsync()).Result.Take(1).ToList());
-            var viewModel = _app.Open<SelectTimeSlotViewModel>("Appointment/SelectTimeSlotView", subAgendas, null, null);
-            _app.Do(AppFixture.Moved("wait 5 15-12-2026"));
+            _app.SelectPatient("1000001");
+            _app.Run("PatientAppointments/PatientAppointmentsTabView");
+            string slots = _app.Do("wait 10 Fietstest", "ECG", "wait 10 Cancel appointment", "Edit", "wait 10 15 min", "wait 3", "type 2 Spreekuur Dr. Smit", "wait 3",
+                "Select time slot", AppFixture.Moved("wait 5 15-12-2026"));
+            Assert.Contains(AppFixture.Moved("-- 14-12-2026 --"), slots);
 
-            Assert.Equal(new[] { AppFixture.Day(2026, 12, 14), AppFixture.Day(2026, 12, 15) }, Groups<IGrouping<DateTime, ITimeSlot>>(viewModel.DataProvider.DataSource).Select(group => group.Key));
+            string slot = Regex.Match(slots, @"\[(\d+)\] " + AppFixture.Moved("14-12-2026") + " 10:00").Groups[1].Value;
+            Assert.Contains(AppFixture.Moved("date: 14-12-2026"), _app.Do(slot, "wait 5 time: 10:00"));
         }
 
         [Fact]
@@ -248,6 +257,25 @@ namespace ZenreNor.Tests.Agenda
             Assert.IsType<SelectPhysicianByHomecareActivitiesOverviewViewModel>(_app.Run("HomecareActivityOverview/ShowSelectPhysicianByHomecareActivitiesOverviewView"));
         }
 
+        /// <summary>
+        /// The start page's More tab, the form "Wijkzorg": my route (Download and "Add activity" offered), a non-client
+        /// activity's new end saved (UpdateNonClientActivity), and a visit opening on its homecare start page.
+        /// </summary>
+        [Fact]
+        public void WijkzorgFormShowsMyRouteAndItsVisitsStartPage()
+        {
+            string route = _app.Do("5", "wait 5 Wijkzorg", "Wijkzorg", "wait 15 Medicatie toedienen");
+            Assert.Contains("Download (button)\n", route);
+            Assert.Contains("Add activity (button)", route);
+            Assert.DoesNotContain("Data is being retrieved", route);
+
+            Assert.Contains("Check in (button)", _app.Do("00:00 | Medicatie toedienen", "wait 10 Check in"));
+
+            _app.Do("X", "wait 5 Wijkzorg", "13:00", "wait 10 Edit activity", "type 2 " + AppFixture.Moved("13-12-2026 22:00:00"), "Save", "wait 5 The activity has been changed");
+            _app.Home();
+            _app.Do("1", "wait 5 Clinic");
+        }
+
         /// <summary>My route groups the visits of the time window around now under their day.</summary>
         [Fact]
         public void HomecareAppointmentsShowTheRouteByDay()
@@ -271,19 +299,24 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("Steunkousen", _app.Do("wait 10 Steunkousen"));
         }
 
-        /// <summary>An edited appointment is saved (UpdateAppointment) and its details show the change on the next read.</summary>
+        /// <summary>
+        /// An edited appointment is saved (UpdateAppointment) and its details show the change on the next read; a new time
+        /// asks the agenda's movement reason first.
+        /// </summary>
         [Fact]
         public void EditedAppointmentIsSavedAndShown()
         {
             _app.SelectPatient("1000001");
             _app.Run("PatientAppointments/PatientAppointmentsTabView");
-            _app.Do("wait 10 Fietstest", "ECG", "wait 10 Cancel appointment", "Edit", "wait 10 time: 14:30", "wait 3", "type 2 ECG", "wait 3", "type 3 ECG rust", "type 4 Functieafdeling",
-                "type 12 Met inspanning", "Save", "wait 5");
+            _app.Do("wait 10 Fietstest", "ECG", "wait 10 Cancel appointment", "Edit", "wait 10 15 min", "wait 3", "type 2 ECG", "wait 3", "type 3 ECG rust", "type 4 Functieafdeling",
+                "type 12 Met inspanning", "type 7 15:00", "Save", "wait 5 Op verzoek patiënt", "Op verzoek patiënt", "Save", "wait 5 Met inspanning");
             _app.Home();
 
             _app.SelectPatient("1000001");
             _app.Run("PatientAppointments/PatientAppointmentsTabView");
-            Assert.Contains("Met inspanning", _app.Do("wait 10 Fietstest", "ECG", "wait 10 Met inspanning"));
+            string details = _app.Do("wait 10 Fietstest", "ECG", "wait 10 Met inspanning");
+            Assert.Contains("15:00", details);
+            Assert.Contains("Met inspanning", details);
         }
 
         /// <summary>A new appointment is saved (AddAppointment) and the patient's appointments show it on the next read, where its date puts it.</summary>

@@ -13,8 +13,7 @@ namespace ZenreNor.Tests.ResourcePlanning
 {
     /// <summary>
     /// Resource planning: the program lists of a specialism or physician on a day (start page, More) and the plan objects
-    /// of a program, on the ResourcePlanning records of data.json. The physicians and a program's plan objects are
-    /// patient-level calls, so those tests select a patient first. Each leaves the app on the start page.
+    /// of a program, on the ResourcePlanning records of data.json. Each leaves the app on the start page.
     /// </summary>
     [Collection(AppFixture.Collection)]
     public class ResourcePlanningTests
@@ -64,8 +63,6 @@ namespace ZenreNor.Tests.ResourcePlanning
         [Fact]
         public void APhysicianGoesBeforeTheSpecialism()
         {
-            _app.SelectPatient("1000001");
-            _app.Home();
             var programs = _app.Open<ProgramResourceMapCollectionViewModel>("Program/ProgramsView");
             Filtered(programs, "CARD");
 
@@ -78,8 +75,6 @@ namespace ZenreNor.Tests.ResourcePlanning
         [Fact]
         public void PlanObjectsForProgramViewKeepsTheKindsItCanOpen()
         {
-            _app.SelectPatient("1000001");
-            _app.Home();
             var program = Filtered(_app.Open<ProgramResourceMapCollectionViewModel>("Program/ProgramsView"), "CARD").OfType<IProgramResourceMap>().First().Program;
             _app.Home();
 
@@ -90,11 +85,10 @@ namespace ZenreNor.Tests.ResourcePlanning
             _app.Home();
         }
 
+        /// <summary>Tapping a program's resource map lists its plan objects (no patient is open: they are asked at the user level).</summary>
         [Fact]
         public void TappingAResourceMapShowsThePlanObjectsOfItsProgram()
         {
-            _app.SelectPatient("1000001");
-            _app.Home();
             Filtered(_app.Open<ProgramResourceMapCollectionViewModel>("Program/ProgramsView"), "CARD");
 
             string screen = _app.Do("Polikliniek ochtend | 08:30 | 12:00", "wait 15 MDC_REGISTRATION");
