@@ -240,21 +240,13 @@ namespace ZenreNor.Tests.Medication
         [Fact]
         public void AnAdministeredInfusionActionShowsItsDetails()
         {
-            // "Infusion" on the NaCl item puts its actions in the page's action sheet (ActionSheetItems), which only the
-            // project's CoreContentPageRenderer shows; the stand-in does not run it yet, so Details is tapped as it would be.
+            // "Infusion" on the NaCl item shows its actions in the page's action sheet (the project's CoreContentPageRenderer).
             _app.SelectPatient("1000001");
-            _app.Do("5", "wait 15 Administrations", "Administrations", "wait 15 Infusies", "Infusion", "wait 5");
-            var offered = _app.OnLoop(() =>
-            {
-                var page = Xamarin.Forms.Application.Current.MainPage.Last<ContentPage>();
-                var sheet = (ActionSheetItemsList)page.GetType().GetProperty("ActionSheetItems").GetValue(page);
-                sheet.Single(item => item.Text == "Details").Execute(null);
-                return Task.FromResult(sheet.Select(item => item.Text).ToList());
-            });
-            var details = _app.Do("wait 15 Infuus loopt goed");
+            string sheet = _app.Do("5", "wait 15 Administrations", "Administrations", "wait 15 Infusies", "Infusion", "wait 15 Details");
+            var details = _app.Do("Details", "wait 15 Infuus loopt goed");
             _app.Home();
 
-            Assert.Equal(new[] { "Details" }, offered);
+            Assert.Contains("+-- dialog\n  [1] Details\n", sheet + "\n");
             Assert.Contains("Start infusie NaCl 0,9% 500 ml", details);
             Assert.Contains("50 ml/u", details);
         }
@@ -262,7 +254,7 @@ namespace ZenreNor.Tests.Medication
         [Fact]
         public void StoppingTheInfusionAdministersItsActionAfterTheDoubleApproval()
         {
-            // The infusion item's action sheet (Stop) is run as its item runs it: the sheet itself never shows off a device.
+            // The running infusion item's Stop (its action sheet's entry) is run as the sheet runs it.
             var administrations = _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
             _app.Do("wait 15 Infusies");
             var item = administrations.PatientHolder.Categories.Last().Groups.Single().Items.Single();
