@@ -788,6 +788,9 @@ namespace ZenreNor.MacAllan
             ResultCallback = actionLink.ResultCallback;
             // Settings are cloned and bound to this link rather than shared.
             Settings = actionLink.Settings.Clone(this);
+            // The link's own text goes with it, so that a prepared clone is named as the link was.
+            _actionResourceText = actionLink._actionResourceText;
+            HasCustomText = actionLink.HasCustomText;
         }
 
         /// <summary>

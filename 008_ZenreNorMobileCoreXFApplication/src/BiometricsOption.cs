@@ -61,8 +61,10 @@ namespace ZenreNor.Mobile.Core.XF.Application
             // Clears the detail while the option view is open, and sets it again from the returned
             // result.
             BiometricAuthenticationActivationState = string.Empty;
-            IsBiometricAuthenticationActivated = await MacAllan.ActionLink
-                .ExecuteAsync<bool>("Biometrics/ShowBiometricOptionView");
+            // The link carries this option's title, which the option view's page shows.
+            var link = ActionLinkFactory.Create("Biometrics/ShowBiometricOptionView");
+            link.Text = Title;
+            IsBiometricAuthenticationActivated = await link.ExecuteAsync<bool>();
             UpdateBiometricAuthenticationActivationState();
         }
 

@@ -15,8 +15,10 @@ namespace ZenreNor.Mobile.Core.XF.Application
 
         protected override Task ExecuteAsync()
         {
-            // Navigate to page.
-            return MacAllan.ActionLink.ExecuteAsync("App/ShowHelpViewModel");
+            // Navigate to page; the link carries this option's title, which the page shows.
+            var link = ActionLinkFactory.Create("App/ShowHelpViewModel");
+            link.Text = Title;
+            return link.ExecuteAsync();
         }
 
         protected override Task<T> ExecuteAsync<T>()

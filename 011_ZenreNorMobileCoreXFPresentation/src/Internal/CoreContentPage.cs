@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
+using ZenreNor.MacAllan;
 using ZenreNor.Mobile.Core.Extensions;
 using ZenreNor.Mobile.Core.Models;
 using ZenreNor.Mobile.Core.Mvvm;
@@ -81,10 +82,15 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Internal
             newRootTemplatedView.SetParentPageType(GetType());
 
             // Title and icon follow the view only when the page has no value of its own, so an
-            // explicitly set page title wins.
+            // explicitly set page title wins. A view without a title of its own shows its view
+            // model's Title, else the text of the action that made it (see TitleConverter).
             if (!IsSet(TitleProperty))
             {
-                SetBinding(TitleProperty, new Binding(nameof(Title), source: newRootTemplatedView));
+                var title = new MultiBinding { Converter = TitleConverter.Instance };
+                title.Bindings.Add(new Binding(nameof(Title), source: newRootTemplatedView));
+                title.Bindings.Add(new Binding("BindingContext.Title", source: newRootTemplatedView));
+                title.Bindings.Add(new Binding("BindingContext.ActionExecutingContext", source: newRootTemplatedView));
+                SetBinding(TitleProperty, title);
             }
 
             if (!IsSet(IconImageSourceProperty))
@@ -125,6 +131,43 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Internal
             CurrentViewObservable.Value = newRootTemplatedView;
 
             Device.InvokeOnMainThreadAsync(() => SetTitleViewAsync());
+        }
+
+        /// <summary>
+        /// The page title from the view's Title, the view model's Title and the executing context of
+        /// the action that made the view model, in that order; empty strings are skipped, as a
+        /// section's title skips them. The action gives its text only where it has one of its own
+        /// (the link's text or its [ActionText]), not its method name.
+        /// </summary>
+        private sealed class TitleConverter : IMultiValueConverter
+        {
+            public static TitleConverter Instance { get; } = new TitleConverter();
+
+            public object Convert(object[] values, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+            {
+                if (values[0] is string viewTitle && !string.IsNullOrEmpty(viewTitle))
+                {
+                    return viewTitle;
+                }
+
+                if (values[1] is string viewModelTitle && !string.IsNullOrEmpty(viewModelTitle))
+                {
+                    return viewModelTitle;
+                }
+
+                if (values[2] is IActionExecutingContext context)
+                {
+                    var link = (context as ActionExecutionContext)?.ActionLink;
+                    return link?.HasCustomText == true ? link.Text : context.Action?.TextAttributeSet == true ? context.Action.Text : null;
+                }
+
+                return null;
+            }
+
+            public object[] ConvertBack(object value, Type[] targetTypes, object parameter, System.Globalization.CultureInfo culture)
+            {
+                throw new NotSupportedException();
+            }
         }
 
         public int BadgeCount

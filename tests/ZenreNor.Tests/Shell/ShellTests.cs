@@ -94,6 +94,15 @@ namespace ZenreNor.Tests.Shell
         }
 
         [Fact]
+        public void APageShowsTheTitleOfTheActionThatOpenedIt()
+        {
+            // Personalize's view and view model give no title: the page shows its More option's, handed on by its show action.
+            string screen = _app.Do("5", "wait 15 Log off", "Personalize", "wait 10 Reset");
+
+            Assert.Contains("== < More / Personalize ==", screen);
+        }
+
+        [Fact]
         public void PersonalizeSavesAStartPageSlotAndGoesBack()
         {
             _app.Do("5", "wait 15 Log off", "Personalize", "wait 10 Reset", "type 9 Surgeries", "Save", "wait 15 Clinic");

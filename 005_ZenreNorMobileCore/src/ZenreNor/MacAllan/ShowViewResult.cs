@@ -52,7 +52,7 @@ namespace ZenreNor.MacAllan
         {
             // The view and view model come from running the action at this URI, not from a direct
             // constructor call.
-            IViewViewModelPair activation = await ActionLink.ExecuteAsync<IViewViewModelPair>(_uri, _args);
+            IViewViewModelPair activation = await CreateViewLink(_uri, _args, ActionExecutingContext).ExecuteAsync<IViewViewModelPair>();
 
             INavigationService navigationService = ServiceLocator.Default.GetService<INavigationService>();
 
@@ -108,6 +108,28 @@ namespace ZenreNor.MacAllan
 
         #endregion
 
+        /// <summary>
+        /// The link to the action that builds the view. Where that action has no text of its own,
+        /// the link carries the text of the showing action (its link's text or its [ActionText]),
+        /// so the view's page can show it as its title.
+        /// </summary>
+        internal static ActionLink CreateViewLink(string uri, object[] args, IActionExecutingContext context)
+        {
+            ActionLink link = ActionLinkFactory.Create(uri, args);
+            ActionLink showLink = (context as ActionExecutionContext)?.ActionLink;
+
+            if (!link.Action.TextAttributeSet && showLink?.HasCustomText == true)
+            {
+                link.Text = showLink.Text;
+            }
+            else if (!link.Action.TextAttributeSet && context?.Action?.TextAttributeSet == true)
+            {
+                link.Text = context.Action.Text;
+            }
+
+            return link;
+        }
+
         #region Fields
         private readonly object[] _args;
 
@@ -156,7 +178,7 @@ namespace ZenreNor.MacAllan
 
         public async Task<TResult> ExecuteAsync()
         {
-            IViewViewModelPair activation = await ActionLink.ExecuteAsync<IViewViewModelPair>(_uri, _args);
+            IViewViewModelPair activation = await ShowViewResult.CreateViewLink(_uri, _args, ActionExecutingContext).ExecuteAsync<IViewViewModelPair>();
 
             INavigationService navigationService = ServiceLocator.Default.GetService<INavigationService>();
 

@@ -23,7 +23,10 @@ namespace ZenreNor.Mobile.Core.XF.Application.Shell.Options
         /// <inheritdoc />
         protected override Task ExecuteAsync()
         {
-            return MacAllan.ActionLink.ExecuteAsync("App/ShowShellPersonalizeView", _shellSection);
+            // The link carries this option's title, which the personalize page shows.
+            var link = MacAllan.ActionLinkFactory.Create("App/ShowShellPersonalizeView", _shellSection);
+            link.Text = Title;
+            return link.ExecuteAsync();
         }
 
         /// <summary>
