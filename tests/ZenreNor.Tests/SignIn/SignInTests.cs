@@ -74,7 +74,8 @@ namespace ZenreNor.Tests.SignIn
             string output = AppFixture.Launch(device.FullName, $"wait 30 pincode\ntype 1 11111\nOK\nwait 10 do not match\ntype 1 {AppFixture.Pin}\nOK\nwait 15 Choose a role\nCardioloog\nwait 15 Clinic\nquit\n");
             device.Delete(true);
 
-            Assert.Contains("The pincodes do not match.", output);
+            // The message is the PIN screen's line where its view model puts it, under the app's title.
+            Assert.Contains("== Specialist ==\n    The pincodes do not match.\n", output);
             Assert.Contains("== Clinic ==", output);
         }
 
