@@ -14,6 +14,7 @@ namespace ZenreNor.Mobile.Modules.Dossier.Controllers {
         /// <summary>
         /// Gets the patient information view, opened from the patient page title.
         /// </summary>
+        [ActionText("Dossier/CoreData_DisplayName")]
         public ViewResult GetPatientInfoView(IPatientInfo patient, IServiceCaller<IEnumerable<ICoreDataRow>> serviceCaller, bool showPractionerPage, ServiceCallContext contextOverride = null) {
             return new ViewResult<IPatientInfoView>(() => new PatientInfoViewModel(patient, serviceCaller, showPractionerPage, contextOverride));
         }

@@ -14,6 +14,7 @@ namespace ZenreNor.Mobile.Modules.Enrollment.Controllers
         /// <summary>
         /// The request enrollment screen.
         /// </summary>
+        [ActionText("Enrollment/RequestEnrollment_Title")]
         public ViewResult GetRequestEnrollmentView()
         {
             return new ViewResult<IRequestEnrollmentView>(() => new RequestEnrollmentViewModel());
@@ -30,6 +31,7 @@ namespace ZenreNor.Mobile.Modules.Enrollment.Controllers
         /// <summary>
         /// The stored enrollments screen.
         /// </summary>
+        [ActionText("Enrollment/ConnectionEnrollments_Title")]
         public ViewResult GetEnrollmentSettingsView()
         {
             return new ViewResult<IConnectionEnrollmentsView>(() => new ConnectionEnrollmentsViewModel());
@@ -49,6 +51,7 @@ namespace ZenreNor.Mobile.Modules.Enrollment.Controllers
         /// <summary>
         /// The switch enrollment screen.
         /// </summary>
+        [ActionText("Enrollment/SwitchEnrollment_Title")]
         public ViewResult GetSwitchEnrollmentView()
         {
             return new ViewResult<ISwitchEnrollmentView>(() => new SwitchEnrollmentViewModel());

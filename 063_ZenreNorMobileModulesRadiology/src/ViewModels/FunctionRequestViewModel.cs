@@ -152,8 +152,10 @@ namespace ZenreNor.Mobile.Modules.Radiology.ViewModels
                         // server, not from the edited copy.
                         INodeTreeContextObject functionRequest = new FunctionRequest(serviceCallResult.Result.Object);
                         var functionServiceCallersHolder = new FunctionNodeServiceCallersHolder();
-                        _hasConfirmed = await ActionLink.ExecuteAsync<bool>("NodeTree/ShowNodeTreeView",
-                            functionRequest, functionServiceCallersHolder);
+                        // The link carries the procedure selector's title, which the tree's page shows.
+                        var nodeTreeLink = ActionLinkFactory.Create("NodeTree/ShowNodeTreeView", functionRequest, functionServiceCallersHolder);
+                        nodeTreeLink.Text = ResourceService.GetResource("Radiology", "RadiologyRequestProcedureSelector_Title");
+                        _hasConfirmed = await nodeTreeLink.ExecuteAsync<bool>();
                         // Cancelling the tree leaves the step not started, so the user can proceed
                         // again.
                         ReportProgress?.Invoke(_hasConfirmed ? ElementProgress.Completed : ElementProgress.NotStarted);
