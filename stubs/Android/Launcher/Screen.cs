@@ -1,6 +1,7 @@
 // The screen as text: the Xamarin.Forms page on screen (Platform.Current), then the Android dialogs and popup menus
-// over it. Each visible element is a line, indented by nesting, with its text or value; each element a finger could
-// tap or type into gets a number. Taps and typing go in as the Android renderers hand them to Xamarin.Forms.
+// over it. Each visible element is a line, indented by nesting, with its text or value (a button without text by its
+// image's name); each element a finger could tap or type into gets a number. Taps and typing go in as the Android
+// renderers hand them to Xamarin.Forms.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -207,7 +208,7 @@ namespace ZenreNor.Launcher
 
                     return;
                 case Button button:
-                    Add(depth, button.Text, "button", button.IsEnabled, () => ((IButtonController)button).SendClicked());
+                    Add(depth, string.IsNullOrEmpty(button.Text) && button.ImageSource != null ? "[" + ImageName(button.ImageSource) + "]" : button.Text, "button", button.IsEnabled, () => ((IButtonController)button).SendClicked());
                     return;
                 case ImageButton imageButton:
                     Add(depth, "[" + ImageName(imageButton.Source) + "]", "button", imageButton.IsEnabled, () => ((IButtonController)imageButton).SendClicked());
