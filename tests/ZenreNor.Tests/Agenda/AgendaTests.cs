@@ -35,7 +35,7 @@ namespace ZenreNor.Tests.Agenda
         private SelectPatientByMyAppointmentViewModel AgendaOf(string subAgenda)
         {
             var viewModel = _app.Open<SelectPatientByMyAppointmentViewModel>("Agenda/SelectPatientByAgendaView");
-            string filters = Regex.Match(_app.Do("wait 5"), @"\[(\d+)\]  \(button\)").Groups[1].Value;
+            string filters = Regex.Match(_app.Do("wait 5"), @"\[(\d+)\] \[ic_filter\w*\.png\] \(button\)").Groups[1].Value;
             _app.Do(filters, "wait 5 Agenda", "1", "wait 5", "1", "wait 5", "2", "wait 5", subAgenda, "wait 5", "Apply", "wait 5");
             return viewModel;
         }
