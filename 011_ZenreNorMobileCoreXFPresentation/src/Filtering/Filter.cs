@@ -417,6 +417,23 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Filtering
                 _pickerView.BindingPath = filter.CoreFilter.DisplayField as string;
                 _pickerView.SetBinding(PickerView.ItemsSourceProperty, new Binding(nameof(ItemsSource), source: filter));
                 _pickerView.SelectionChangedCommand = new Command(() => OnObjectChanged(this, new ObjectChangedEventArgs<object>(_pickerView.SelectedItems)));
+                _pickerView.PropertyChanged += (sender, e) => SelectRestoredItems();
+            }
+
+            private List<HiXObjectReference> _restoredReferences;
+
+            /// <summary>
+            /// A value restored from persistence is the items' references: the items with those ids
+            /// are chosen once the picker has its items.
+            /// </summary>
+            private void SelectRestoredItems()
+            {
+                if (_restoredReferences != null && _pickerView.Items != null)
+                {
+                    List<object> items = _pickerView.Items.OfType<IObjectModel>().Where(candidate => _restoredReferences.Contains(candidate.ObjectId)).ToList<object>();
+                    _restoredReferences = null;
+                    SelectedObject = items;
+                }
             }
 
             internal override object SelectedObject
@@ -424,6 +441,13 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Filtering
                 get => _pickerView.SelectedItems;
                 set
                 {
+                    if (value is IList restored && restored.Count > 0 && restored.Cast<object>().All(item => item is HiXObjectReference))
+                    {
+                        _restoredReferences = restored.Cast<HiXObjectReference>().ToList();
+                        SelectRestoredItems();
+                        return;
+                    }
+
                     IList oldItems = _pickerView.SelectedItems;
                     _pickerView.SelectedItems = value as IList;
                     OnObjectChanged(this, new ObjectChangedEventArgs<object>(oldItems, _pickerView.SelectedItems));

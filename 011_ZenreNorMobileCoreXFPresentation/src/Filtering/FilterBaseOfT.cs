@@ -2,6 +2,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
+using System.Linq;
+using Xamarin.Forms;
 
 namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Filtering
 {
@@ -19,7 +21,27 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Filtering
         /// </summary>
         protected FilterBase()
         {
-            _items.CollectionChanged += (sender, e) => CollectionChanged?.Invoke(this, e);
+            _items.CollectionChanged += (sender, e) =>
+            {
+                // A child shares the binding context of its list, as the children of a layout do.
+                foreach (BindableObject child in e.NewItems?.OfType<BindableObject>() ?? Enumerable.Empty<BindableObject>())
+                {
+                    SetInheritedBindingContext(child, BindingContext);
+                }
+
+                CollectionChanged?.Invoke(this, e);
+            };
+        }
+
+        /// <inheritdoc />
+        protected override void OnBindingContextChanged()
+        {
+            base.OnBindingContextChanged();
+
+            foreach (BindableObject child in _items.OfType<BindableObject>())
+            {
+                SetInheritedBindingContext(child, BindingContext);
+            }
         }
 
         /// <summary>

@@ -43,10 +43,16 @@ namespace ZenreNor.Tests.MDC
         {
             _app.SelectPatient("1000001");
             string list = _app.Do("5", "MDC registrations", "wait 10 Hartteam");
-            string filter = _app.Do(System.Text.RegularExpressions.Regex.Match(list, @"\[(\d+)\]  \(button\)").Groups[1].Value, "wait 10 MDC types");
+            string button = System.Text.RegularExpressions.Regex.Match(list, @"\[(\d+)\]  \(button\)").Groups[1].Value;
+            string filter = _app.Do(button, "wait 10 MDC types");
+            _app.Do("X");
+            // Closed, the filter is kept: the next opening restores its MDC types and reads the list with them.
+            _app.SelectPatient("1000001");
+            string again = _app.Do("5", "MDC registrations", "wait 10 Hartteam", button, "wait 10 MDC types");
             _app.Home();
 
             Assert.Matches(@"MDC types\n\s+\[1\] Hartteam\n", filter);
+            Assert.Matches(@"MDC types\n\s+\[1\] Hartteam\n", again);
         }
 
         [Fact]
