@@ -47,7 +47,7 @@ namespace ZenreNor.Tests.Measurements
             string screen = _app.Do(entry, "wait 15 37,2");
 
             Assert.Contains(AppFixture.Moved("12-12-2026 08:00\n          Temperatuur\n          [6] 37,2 (button)\n          Pols\n          [7] 72 (button)"), screen);
-            Assert.Contains(AppFixture.Moved("13-12-2026 06:00\n        EMV-score\n        [6] E4M6V5 (button)"),
+            Assert.Contains(AppFixture.Moved("12-12-2026 06:00\n        EMV-score\n        [6] E4M6V5 (button)"),
                 _app.Do("More", "wait 15 Neurologische controle", "Neurologische controle", "wait 15 E4M6V5"));
         }
 
