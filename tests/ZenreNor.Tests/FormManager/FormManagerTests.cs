@@ -37,10 +37,13 @@ namespace ZenreNor.Tests.FormManager
         private ActionLink Link(string form) =>
             _app.OnLoop(() => ActionLink.FromStreamAsync($"<ActionLink Action=\"CompositeForm/StartCompositeForm_{form}\" Version=\"3\" HasContext=\"false\"><Parameters /></ActionLink>"));
 
+        /// <summary>The server's form list offers "Rapportages" in the patient page's More list.</summary>
         [Fact]
-        public void StartingAFormOpensItsViewerWithAllScreens()
+        public void StartingAFormFromThePatientsMoreListOpensItsViewerWithAllScreens()
         {
-            var form = (CompositeFormViewerViewModel)Start("CF-RPT");
+            _app.SelectPatient("1000001");
+            _app.Do("5", "wait 15 Rapportages", "Rapportages", "wait 15 Overzichten");
+            var form = (CompositeFormViewerViewModel)_app.OnLoop(() => System.Threading.Tasks.Task.FromResult(((BindableObject)Navigation.CurrentView).BindingContext));
 
             Assert.Equal(new[] { "Overzichten", "Patientselecties", "Webpagina" },
                 form.CompositeFormExecuter.ScreenExecuters.Select(screen => screen.CompositeFormScreen.CompositeFormPane.Description));

@@ -48,5 +48,14 @@ namespace ZenreNor.Tests.WhatsNew
             Assert.Contains("Ontslagbrief cardiologie", _app.Do("wait 15 Ontslagbrief"));
             Assert.True(letter.Read);
         }
+
+        [Fact]
+        public void AMessageApprovedFromItsAttachmentShowsApprovedOnTheNextRead()
+        {
+            _app.Do("4", "wait 15 Jansen");
+            _app.Do(System.Text.RegularExpressions.Regex.Match(_app.Screen, @"\[(\d+)\] (\* )?Jansen, P\.").Groups[1].Value, "wait 15 Ontslagbrief");
+            Assert.Contains("Accordering intrekken", _app.Do("Accorderen", "wait 15 Accordering intrekken"));
+            Assert.True(Messages(Overview())[0].Approved);
+        }
     }
 }

@@ -60,7 +60,8 @@ namespace ZenreNor.Tests.Workflow
         public void PatientMoreListOpensTheOrderReportNewestFirst()
         {
             _app.Do("5", "wait 10 Orders | 2");
-            Assert.Matches(@"Consult dietist[\s\S]*Consult fysiotherapie", _app.Do(Tap("Orders"), "wait 15 Consult fysiotherapie"));
+            Assert.Matches(@"-- " + AppFixture.Day(2026, 12, 3).ToString("d-M-yyyy") + @" --\s+\[\d+\] Consult dietist[\s\S]*Consult fysiotherapie", _app.Do(Tap("Orders"), "wait 15 Consult fysiotherapie"));
+            Assert.Matches(@"\n\s+Dietist, voedingsadvies\r?\n", _app.Do(Tap("Consult dietist")));
             var orders = _app.Open<LegacyOrdersViewModel>("Order/GetOrdersView", _patient, new HiXCollectionReference("ORDERCOM_ORDDEF"), new FilterSet(FilterType.Inherited));
             Assert.Equal(new[] { "Consult dietist", "Consult fysiotherapie" }, Names(orders, "Consult fysiotherapie"));
         }
@@ -68,8 +69,10 @@ namespace ZenreNor.Tests.Workflow
         [Fact]
         public void PatientMoreListOpensTheWoundOrdersAndATapShowsTheWoundDetail()
         {
-            _app.Do("5", "wait 10 ORDERSORTYPE_WOUNDCARE", "ORDERSORTYPE_WOUNDCARE", "wait 15 Wondcontrole");
+            Assert.Contains("-- " + AppFixture.Day(2026, 12, 2).ToString("d-M-yyyy") + " --", _app.Do("5", "wait 10 ORDERSORTYPE_WOUNDCARE", "ORDERSORTYPE_WOUNDCARE", "wait 15 Wondcontrole"));
             Assert.Contains("WOUNDCARE_ALLPHOTOS", _app.Do(Tap("Wondcontrole"), "wait 15 WOUNDCARE_ALLPHOTOS"));
+            Assert.DoesNotContain("An error occurred", _app.Do("WOUND_FINISH"));
+            Assert.Contains("Wond onderbeen links", _app.Do("Order", "wait 15 Wond onderbeen links"));
             var orders = _app.Open<WoundOrdersViewModel>("Order/GetWoundOrdersView", _patient, new FilterSet(FilterType.Inherited));
             Assert.Equal(new[] { "Wondcontrole" }, Names(orders, "Wondcontrole"));
             Assert.IsType<WoundOrderDetailViewModel>(_app.Run("Order/GetWoundOrderDetailView", Items(orders).Single()));
@@ -101,12 +104,13 @@ namespace ZenreNor.Tests.Workflow
         }
 
         [Theory]
-        [InlineData("Mijn intercollegiale consulten", "Intercollegiaal consult neurologie")]
-        [InlineData("Mijn taken", "Bloeddruk meten")]
-        public void StartPageMoreTabOpensTheUsersOrderReports(string report, string order)
+        [InlineData("Mijn intercollegiale consulten", "Intercollegiaal consult neurologie", "Intercollegiaal consult neurologie")]
+        [InlineData("Mijn taken", "Bloeddruk meten", "Consult fysiotherapie")]
+        public void StartPageMoreTabOpensTheUsersOrderReportsAndARowItsOrder(string report, string row, string order)
         {
             _app.Home();
-            Assert.Contains(order, _app.Do("5", "wait 10 " + report, report, "wait 15 " + order));
+            Assert.Contains(row, _app.Do("5", "wait 10 " + report, report, "wait 15 " + row));
+            Assert.Matches(@"\n\s+" + order + @"\r?\n", _app.Do(Tap(row)));
         }
 
         [Theory]
