@@ -38,7 +38,7 @@ namespace ZenreNor.Tests.ReportGenerator
             (await ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IReportRepository>()
                 .GetReportsFromWorkContextByExecutionType<IReport, Report>(executionType).ExecuteAsync()).Result.Single());
 
-        /// <summary>Runs the action and waits for its screen and its rows (a row shows its fields through the server's result view, which the stand-in doesn't serve, so the screen has no row text to wait for).</summary>
+        /// <summary>Runs the action and waits for its screen and its rows.</summary>
         private T Open<T>(string wait, string actionLink, params object[] parameters) where T : ViewModel
         {
             var viewModel = (T)_app.Run(actionLink, parameters);
@@ -187,15 +187,14 @@ namespace ZenreNor.Tests.ReportGenerator
             Assert.False(detail.IsPatientSelection);
         }
 
+        /// <summary>The rows and the detail show the fields of the report's result view (ReportResultView/RPT-OPN) with the report's captions.</summary>
         [Fact]
-        public void SelectingAResultShowsItsDetail()
+        public void StartPageMoreTabShowsTheReportsRowsAndARowsDetail()
         {
-            var report = Open<ReportViewModel>("Opnames vandaag", "ReportGenerator/GetReportView", Report(ReportExecutionType.None), null);
-            Select(report, Items(report)[1]);
-            for (int i = 0; i < 15 && !(Shown() is ReportResultDetailsViewModel); i++)
-                _app.Do("wait 1");
+            Assert.Contains("Patient | Bakker-de Wit, M. | Afdeling | Longziekten", _app.Do("5", "wait 10 Opnames vandaag", "Opnames vandaag", "wait 15 Bakker-de Wit"));
 
-            Assert.Equal("Afdeling", Assert.IsType<ReportResultDetailsViewModel>(Shown()).Captions["Field2"]);
+            Assert.Matches(@"Patient\s+Bakker-de Wit, M\.\s+Afdeling\s+Longziekten", _app.Do("Patient | Bakker-de Wit, M. | Afdeling | Longziekten", "wait 15 Longziekten"));
+            Assert.IsType<ReportResultDetailsViewModel>(Shown());
         }
 
         [Fact]
