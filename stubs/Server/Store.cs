@@ -105,7 +105,7 @@ namespace ZenreNor.Server
         /// <summary>"stores": the record's object is kept as if posted, so that it comes back in later answers of its class.</summary>
         public bool Stores { get; set; }
 
-        /// <summary>"stores": {object}: the object kept besides the answer (e.g. the group that holds what the call changed).</summary>
+        /// <summary>"stores": {object} or [objects]: the objects kept besides the answer (e.g. the group that holds what the call changed).</summary>
         public JsonElement? Kept { get; set; }
     }
 
@@ -193,7 +193,7 @@ namespace ZenreNor.Server
                         Result = r.TryGetProperty("result", out var result) ? result : (JsonElement?)null,
                         Deletes = r.TryGetProperty("deletes", out var deletes) && deletes.ValueKind == JsonValueKind.True,
                         Stores = r.TryGetProperty("stores", out var stores) && stores.ValueKind == JsonValueKind.True,
-                        Kept = stores.ValueKind == JsonValueKind.Object ? stores : (JsonElement?)null
+                        Kept = stores.ValueKind == JsonValueKind.Object || stores.ValueKind == JsonValueKind.Array ? stores : (JsonElement?)null
                     };
                     if (r.TryGetProperty("match", out var match))
                     {
@@ -355,7 +355,11 @@ namespace ZenreNor.Server
 
             if (record?.Kept != null)
             {
-                Keep(WithClass(ToObject(WithValues(record.Kept.Value, values).Value, classId), classId), session);
+                var kept = WithValues(record.Kept.Value, values).Value;
+                foreach (var item in kept.ValueKind == JsonValueKind.Array ? kept.EnumerateArray().ToList() : new List<JsonElement> { kept })
+                {
+                    Keep(WithClass(ToObject(item, classId), classId), session);
+                }
             }
 
             if (recordResult != null && !IsExchange(returnType))

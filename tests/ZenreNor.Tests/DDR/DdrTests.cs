@@ -157,15 +157,49 @@ namespace ZenreNor.Tests.DDR
             Assert.False(answerSet.AnswerSet.IsComitted);
         }
 
-        [Fact]
-        public void AddingAnAnswerSetCopiesAnEarlierOneWhenTheUserSaysYes()
+        /// <summary>Opens "Pijnmeting" from the patient page's More list.</summary>
+        private PatientStatusViewModel Pijnmeting()
         {
             _app.Do("5", "wait 15 Pijnmeting");
             Tap("Pijnmeting");
             _app.Do("wait 15 Pijnscore");
-            var status = Current<PatientStatusViewModel>();
-            _app.OnLoop(() => { status.AddAnswerSetCommand.Execute(null); return Task.FromResult(true); });
-            _app.Do("wait 15 Pijnscore", "Pijnscore", "wait 15 copy the answers", "Yes", AppFixture.Moved("wait 15 05-12-2026"));
+            return Current<PatientStatusViewModel>();
+        }
+
+        /// <summary>Taps AS2's group header (the list's first group, AS1, starts expanded), so it expands to its records and its edit button.</summary>
+        private string ExpandAnswerSet2() =>
+            _app.Do(Regex.Matches(_app.Screen, @"\[(\d+)\] " + Regex.Escape(AppFixture.Moved("Pijnscore | 05-12-2026"))).Last().Groups[1].Value);
+
+        [Fact]
+        public void AnAnswerSetOfPijnmetingOpensToEditAndShowsItsSavedAnswersOnTheNextRead()
+        {
+            Pijnmeting();
+            var screen = ExpandAnswerSet2();
+            _app.Do(Regex.Match(screen, Regex.Escape(AppFixture.Moved("] Pijnscore | 05-12-2026")) + @"[^\n]*\n\s+\[(\d+)\] Edit").Groups[1].Value, "wait 15 Save");
+            Assert.Equal("AS2", Current<AnswerSetViewModel>().AnswerSet.ObjectId.ObjectIds[0]);
+            _app.Do("Save");
+
+            _app.SelectPatient("1000001");
+            Pijnmeting();
+            Assert.Contains("Pijnscore | Pijn (0-10): 5 | Locatie: Buik", ExpandAnswerSet2());
+        }
+
+        [Fact]
+        public void PlusAddsANewAnswerSetThatIsKeptOnSave()
+        {
+            var status = Pijnmeting();
+            _app.Do("+", "wait 15 Pijnscore", "Pijnscore", "wait 15 copy the answers", "No", "wait 15 Save");
+            Assert.Equal("AS4", Current<AnswerSetViewModel>().AnswerSet.ObjectId.ObjectIds[0]);
+
+            _app.Do("Save");
+            Assert.Contains("AS4", Ids(((IEnumerable<AnswerSetGroup>)status.DataProvider.DataSource).Select(group => group.AnswerSet)));
+        }
+
+        [Fact]
+        public void AddingAnAnswerSetCopiesAnEarlierOneWhenTheUserSaysYes()
+        {
+            var status = Pijnmeting();
+            _app.Do("+", "wait 15 Pijnscore", "Pijnscore", "wait 15 copy the answers", "Yes", AppFixture.Moved("wait 15 05-12-2026"));
             Tap(AppFixture.Moved("Pijnscore | 05-12-2026"));
             _app.Do("wait 5");
             Assert.Equal("AS3", Current<AnswerSetViewModel>().AnswerSet.ObjectId.ObjectIds[0]);

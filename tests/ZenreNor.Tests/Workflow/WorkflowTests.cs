@@ -161,8 +161,8 @@ namespace ZenreNor.Tests.Workflow
         [Fact]
         public void AQuestionnairesOrderControlOffersItsSimpleOrdersAndTheirSettings()
         {
-            var answerSet = (AnswerSetViewModel)_app.Run("LegacyAnswerSet/EditAnswerSetAsync", new HiXObjectReference("VRLIJST_LSTOPSLG", "AS9"), true);
-            _app.Do("wait 15 Bloedafname");
+            _app.Do("5", "wait 10 Opnameorders", "Opnameorders | -", "wait 15 Edit", "Edit", "wait 15 Bloedafname");
+            var answerSet = (AnswerSetViewModel)_app.OnLoop(() => System.Threading.Tasks.Task.FromResult(((Xamarin.Forms.BindableObject)ServiceLocator.Default.GetService<INavigationService>().CurrentView).BindingContext));
             var control = (OrderBaseControlViewModel)answerSet.AnswerSet.Steps.SelectMany(step => step.Items).Single().ControlViewModel;
             var orders = (PlaceSimpleOrdersViewModel)control.OrderViewViewModelPair.ViewModel;
             Assert.Equal(new[] { "Bloedafname" }, orders.SimpleOrderItemWrappers.Select(item => item.Description));
