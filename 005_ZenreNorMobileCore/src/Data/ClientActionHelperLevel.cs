@@ -22,7 +22,8 @@ namespace ZenreNor.Mobile.Core.Data
 
         // The names below are other names the service call definitions use for the three levels above: a name
         // that speaks of the patient (or of what belongs to one) is the patient level, and UseClientDatabase (only the patient's
-        // document calls, which name no patient), every other one the user level; PatientUserAction (only What's new's calls
+        // document calls, which name no patient) and System (only the workflow's calls for the patient's orders, which name no
+        // patient either), every other one the user level; PatientUserAction (only What's new's calls
         // for the user's own messages of all patients, made from the start page) is the user level too.
         Aggregated = User,
         AllClientActionsForMenu = User,
@@ -148,7 +149,7 @@ namespace ZenreNor.Mobile.Core.Data
         Static = User,
         Store = User,
         SyncService = User,
-        System = User,
+        System = Patient,
         SystemResourcesOutOfBox = User,
         Transaction = User,
         Transient = User,

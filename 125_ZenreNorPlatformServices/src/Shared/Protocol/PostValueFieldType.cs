@@ -51,9 +51,10 @@ namespace ZenreNor.PlatformServices.Shared.Protocol
         ObjRef,
         ObjectLink_AC,
         ObjectMemo,
-        ObjectReference,
         Text,
-        // Other names the workflow's client steps give the kind of a posted object reference.
+        // Other names the workflow's client steps (and the function request, lab order and medication posts) give the kind of a posted
+        // object reference.
+        ObjectReference = ObjectId,
         Choice = ObjectId,
         Control = ObjectId,
     }
