@@ -52,8 +52,9 @@ namespace ZenreNor.Tests.WhatsNew
         [Fact]
         public void AMessageApprovedFromItsAttachmentShowsApprovedOnTheNextRead()
         {
-            _app.Do("4", "wait 15 Jansen");
-            _app.Do(System.Text.RegularExpressions.Regex.Match(_app.Screen, @"\[(\d+)\] (\* )?Jansen, P\.").Groups[1].Value, "wait 15 Ontslagbrief");
+            var overview = Overview();
+            _app.OnLoop(() => { overview.SelectionCommand.Execute(Messages(overview)[0]); return Task.FromResult(true); });
+            _app.Do("wait 15 Ontslagbrief");
             Assert.Contains("Accordering intrekken", _app.Do("Accorderen", "wait 15 Accordering intrekken"));
             Assert.True(Messages(Overview())[0].Approved);
         }
