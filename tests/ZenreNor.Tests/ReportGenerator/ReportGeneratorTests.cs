@@ -189,9 +189,10 @@ namespace ZenreNor.Tests.ReportGenerator
 
         /// <summary>The rows and the detail show the fields of the report's result view (ReportResultView/RPT-OPN) with the report's captions.</summary>
         [Fact]
-        public void StartPageMoreTabShowsTheReportsRowsAndARowsDetail()
+        public void TheReportsRowsShowTheirFieldsAndARowItsDetail()
         {
-            Assert.Contains("Patient | Bakker-de Wit, M. | Afdeling | Longziekten", _app.Do("5", "wait 10 Opnames vandaag", "Opnames vandaag", "wait 15 Bakker-de Wit"));
+            Open<ReportViewModel>("Opnames vandaag", "ReportGenerator/GetReportView", Report(ReportExecutionType.None), null);
+            Assert.Contains("Patient | Bakker-de Wit, M. | Afdeling | Longziekten", _app.Do("wait 15 Bakker-de Wit"));
 
             Assert.Matches(@"Patient\s+Bakker-de Wit, M\.\s+Afdeling\s+Longziekten", _app.Do("Patient | Bakker-de Wit, M. | Afdeling | Longziekten", "wait 15 Longziekten"));
             Assert.IsType<ReportResultDetailsViewModel>(Shown());
