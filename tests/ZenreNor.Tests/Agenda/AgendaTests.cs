@@ -15,6 +15,7 @@ using ZenreNor.Mobile.Modules.Agenda.ViewModels;
 using ZenreNor.Mobile.Modules.ResourcePlanning.Publics.Models;
 using ZenreNor.PlatformServices.Agenda.Contracts;
 using ZenreNor.PlatformServices.Shared.Protocol;
+using ZenreNor.Tests.Shell;
 
 namespace ZenreNor.Tests.Agenda
 {
@@ -147,15 +148,16 @@ namespace ZenreNor.Tests.Agenda
         }
 
         [Fact]
-        public void AuthorizeAppointmentOpensItsPatientsAndResources()
+        public void AuthorizeAppointmentOpensFromALongPressWithItsPatientsAndResourcesAndSaves()
         {
-            var slot = Slots().First();
-            _app.Home();
-            _app.Run("Appointment/AuthorizeAppointmentView", slot);
-            _app.Do("wait 5 20 min");
+            AgendaOf("1");
+            string menu = _app.Do("hold Jansen, P. | 09:00 | Spreekuur Dr. Smit");
+            _app.Do("Authorize appointment", "wait 5 20 min");
 
+            Assert.Contains("Appointment details", menu);
             Assert.Contains("picker DBC", _app.Do("1000001", "wait 5 DBC"));
             Assert.Contains("20", _app.Do("Cancel", "wait 5 20 min", "20 min", "wait 5"));
+            Assert.Contains("Poli A", _app.Do("Cancel", "wait 5 Controle", "Authorize", "wait 5 Poli A"));
         }
 
         [Fact]
@@ -284,19 +286,23 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("Met inspanning", _app.Do("wait 10 Fietstest", "ECG", "wait 10 Met inspanning"));
         }
 
-        /// <summary>A new appointment is saved (AddAppointment) and the patient's appointments show it on the next read.</summary>
+        /// <summary>A new appointment is saved (AddAppointment) and the patient's appointments show it on the next read, where its date puts it.</summary>
         [Fact]
         public void AddedAppointmentIsSavedAndShown()
         {
             _app.SelectPatient("1000001");
-            _app.Run("Appointment/AddAppointmentView");
+            _app.Plus("New appointment");
             string entry = Regex.Match(_app.Do("wait 5 Smit"), @"\[(\d+)\] entry").Groups[1].Value;
-            _app.Do("type 6 Cardiologie poli", "wait 3", "type 7 ECG", "wait 3", "type 8 ECG rust", "type 9 Functieafdeling", "type " + entry + " Holter", "Save", "wait 5");
+            _app.Do("type 1 Cardiologie poli", "wait 3", "type 2 ECG", "wait 3", "type 3 ECG rust", "type 4 Functieafdeling", "type " + entry + " Holter", "Save", "wait 5");
             _app.Home();
 
             _app.SelectPatient("1000001");
             _app.Run("PatientAppointments/PatientAppointmentsTabView");
-            Assert.Contains("Holter", _app.Do("wait 10 Holter"));
+            string screen = _app.Do("wait 10 Holter");
+
+            // Under "Future" only, not under "Past".
+            Assert.Contains("Holter", screen.Substring(0, screen.IndexOf("Past\n")));
+            Assert.DoesNotContain("Holter", screen.Substring(screen.IndexOf("Past\n")));
         }
 
         /// <summary>

@@ -11,14 +11,18 @@ namespace ZenreNor.Tests.MDC
         public MdcTests(AppFixture app) => _app = app;
 
         [Fact]
-        public void MorePageListsThePatientsInTheUsersMdcPlanning()
+        public void MorePageListsThePatientsInTheUsersMdcPlanningThatOpenTheirPatientAndRegistration()
         {
             _app.Home();
             string screen = _app.Do("5", "MDC patients", "wait 10 Hartteam");
+            string patient = _app.Do("Bakker-de Wit, M. | Hartteam", "wait 15 1000002");
+            string detail = _app.Do("5", "MDC registrations", "wait 10 Hartteam", "Hartteam", "wait 10 Preparation");
             _app.Home();
             _app.Do("1", "wait 10 Clinic");
 
             Assert.Contains("Bakker-de Wit, M. | Hartteam", screen);
+            Assert.Contains("Bakker-de Wit, M. | 1000002", patient);
+            Assert.Contains("Hartteam\n  [6] Preparation (button)", detail);
         }
 
         [Fact]
@@ -32,6 +36,17 @@ namespace ZenreNor.Tests.MDC
             Assert.Contains("[7] Hartteam", list);
             Assert.Contains("Preparation (button)", detail);
             Assert.Contains("Hartteam", detail);
+        }
+
+        [Fact]
+        public void RegistrationsFilterNamesTheMdcTypes()
+        {
+            _app.SelectPatient("1000001");
+            string list = _app.Do("5", "MDC registrations", "wait 10 Hartteam");
+            string filter = _app.Do(System.Text.RegularExpressions.Regex.Match(list, @"\[(\d+)\]  \(button\)").Groups[1].Value, "wait 10 MDC types");
+            _app.Home();
+
+            Assert.Matches(@"MDC types\n\s+\[1\] Hartteam\n", filter);
         }
 
         [Fact]

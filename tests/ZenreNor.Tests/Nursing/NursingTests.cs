@@ -14,6 +14,7 @@ using ZenreNor.Mobile.Modules.Nursing.ViewModels;
 using ZenreNor.Mobile.Modules.Nursing.ViewModels.GoalReport;
 using ZenreNor.Mobile.Modules.Nursing.ViewModels.MyShift;
 using ZenreNor.PlatformServices.Shared.Protocol;
+using ZenreNor.Tests.Shell;
 
 namespace ZenreNor.Tests.Nursing
 {
@@ -34,6 +35,17 @@ namespace ZenreNor.Tests.Nursing
         }
 
         public void Dispose() => _app.Home();
+
+        [Fact]
+        public void ThePatientsMoreListOffersTheNursingFormWithEachNursingScreenAndTheLastReportsTime()
+        {
+            string more = _app.Do("5", "wait 10 Verpleegkundig overzicht");
+            Assert.Contains("Verslag | Today", more);
+
+            var form = new Regex(@"Activiteitenplan[\s\S]*Drinken aanbieden[\s\S]*Doelrapportage\s+\[\d+\] Patient valt niet[\s\S]*Mijn dienst\s+\[\d+\] Jansen, P\. \| Let op: valrisico 's nachts \| Mobiliseren"
+                                 + @"\s+Dienstnotitie\s+Let op: valrisico 's nachts[\s\S]*Probleemregistraties[\s\S]*Valrisico\s+Actieve problemen\s+\[\d+\] Valrisico\s+\[\d+\] Decubitus \| True");
+            Assert.Matches(form, _app.Do("Verpleegkundig overzicht", "wait 15 Decubitus | True"));
+        }
 
         [Fact]
         public void MyShiftBedOccupationsViewListsMyBedsWithTheirActivitiesAndAnnotation()
@@ -75,12 +87,13 @@ namespace ZenreNor.Tests.Nursing
         }
 
         [Fact]
-        public void GoalReportViewShowsTheActiveGoalRegistrations()
+        public void GoalReportViewShowsTheActiveGoalRegistrationsAndAGoalOpensItsReport()
         {
             var report = Assert.IsType<GoalReportViewModel>(_app.Run("GoalReports/GetGoalReportView"));
 
             Assert.Contains("Patient valt niet (button)", _app.Do("wait 15 Patient valt niet"));
             Assert.Equal("Patient valt niet", Assert.Single(report.GoalRegistrationDataProvider.GoalRegistrations)["Description"].DisplayValue);
+            Assert.Matches(@"Patient valt niet\s+Valrisico\s+\S+\s+\[\d+\] Valt niet, doel loopt", _app.Do("Patient valt niet", "wait 15 Valrisico", "wait 15 Valt niet, doel loopt"));
         }
 
         [Fact]
@@ -89,6 +102,7 @@ namespace ZenreNor.Tests.Nursing
             _app.Run("GoalReports/GetGoalReportView");
             string goals = _app.Do("wait 15 Patient valt niet", "...", "wait 15 Huid intact");
 
+            Assert.Matches(@"-- Active goals --\s+\[\d+\] Patient valt niet[\s\S]*-- Completed goals --\s+\[\d+\] Huid intact", goals);
             Assert.Contains(AppFixture.Moved("Huid intact | Decubitus | 01-11-2026 | 30-11-2026"), goals);
             string goal = _app.Do(Regex.Match(goals, @"Huid intact.*\n\s*\[(\d+)\] >").Groups[1].Value, AppFixture.Moved("wait 15 30-11-2026"));
             Assert.Matches(AppFixture.Moved(@"Huid intact\s+Decubitus\s+30-11-2026"), goal);
@@ -105,21 +119,38 @@ namespace ZenreNor.Tests.Nursing
         }
 
         [Fact]
-        public void ActivityPlanViewOpensOnTodayWithTheAddButton()
+        public void ActivityPlanViewOpensOnTodayWithTheAddButtonAndItsShifts()
         {
             Assert.Equal("ActivityPlanViewModel", _app.Run("ActivityPlan/GetActivityPlanView").GetType().Name);
 
-            string screen = _app.Do("wait 15 date:");
+            string screen = _app.Do("wait 15 Alle diensten");
             Assert.Contains("date: " + DateTime.Today.ToString("dd-MM-yyyy"), screen);
             Assert.Contains("+ (button)", screen);
+            // The shift picker shows the filter's shift and offers the shifts.
+            Assert.Matches(@"✓ Alle diensten\s+\[\d+\] Dagdienst\s+\[\d+\] Avonddienst", _app.Do(Regex.Match(screen, @"\[(\d+)\] Alle diensten").Groups[1].Value, "wait 5 Avonddienst"));
+            _app.Do("Cancel");
         }
 
         [Fact]
-        public void AddNursingReportsOpensOnTodaysShift()
+        public void AReportWrittenInTheAddViewOfTodaysShiftShowsOnTheNextRead()
         {
-            Assert.Equal("AddNursingReportShiftViewModel", _app.Run("NursingReport/GetAddNursingReports").GetType().Name);
+            try
+            {
+                // "+" on the nursing report: the reports of today's shift, Save.
+                string report = OpenReport();
+                string add = _app.Do(Regex.Match(report, @"\[(\d+)\] \+ \(button\)").Groups[1].Value, "wait 15 " + DateTime.Today.ToString("dd-MM-yyyy"), "wait 15 Save");
+                _app.Do("type " + Regex.Match(add, @"\[(\d+)\] editor: ""Loopt met rollator").Groups[1].Value + " Loopt met rollator naar het toilet", "Save");
 
-            Assert.Contains(DateTime.Today.ToString("dd-MM-yyyy"), _app.Do("wait 15 " + DateTime.Today.ToString("dd-MM-yyyy")));
+                // The report reads the shift's reports again.
+                Assert.Matches(@"\[\d+\] Loopt met rollator naar het toilet", _app.Do("wait 15 naar het toilet"));
+            }
+            finally
+            {
+                // The stand-in keeps the update for every patient: the report's text is put back for the other tests.
+                _app.Home();
+                _app.SelectPatient("1000001");
+                EditReport("Loopt met rollator naar het toilet", "Loopt met rollator, niet gevallen");
+            }
         }
 
         [Fact]
@@ -201,35 +232,33 @@ namespace ZenreNor.Tests.Nursing
         }
 
         [Fact]
-        public void AnEditedReportShowsOnTheNextRead()
+        public void AnEditedReportAndAReportAddedAfterItShowOnTheNextRead()
         {
+            // Patient 1000002: the added report is kept for that patient only; the edit of RAP1 for every patient (put back below).
+            _app.Home();
+            _app.SelectPatient("1000002");
             try
             {
                 EditReport("Loopt met rollator, niet gevallen", "Loopt zelfstandig");
-                Assert.Matches(@"\[\d+\] Loopt zelfstandig", OpenReport("Loopt zelfstandig"));
+                _app.Home();
+                _app.SelectPatient("1000002");
+                string report = OpenReport("Loopt zelfstandig");
+                Assert.Matches(@"\[\d+\] Loopt zelfstandig", report);
+                _app.Do(Regex.Match(report, @"\[(\d+)\] Valrisico \(button\)").Groups[1].Value, "wait 15 editor:");
+                _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor: \(empty\)").Groups[1].Value + " Bed laag gezet", "Save", "wait 5");
+
+                _app.Home();
+                _app.SelectPatient("1000002");
+                report = OpenReport("Bed laag gezet");
+                Assert.Matches(@"\[\d+\] Bed laag gezet", report);
+                Assert.Matches(@"\[\d+\] Loopt zelfstandig", report);
             }
             finally
             {
-                // The stand-in keeps the update for every patient: the report's text is put back for the other tests.
                 _app.Home();
-                _app.SelectPatient("1000001");
+                _app.SelectPatient("1000002");
                 EditReport("Loopt zelfstandig", "Loopt met rollator, niet gevallen");
             }
-        }
-
-        [Fact]
-        public void AReportAddedToAProblemRegistrationShowsOnTheNextRead()
-        {
-            // Patient 1000002: the added report is kept for that patient only.
-            _app.Home();
-            _app.SelectPatient("1000002");
-            string report = OpenReport();
-            _app.Do(Regex.Match(report, @"\[(\d+)\] Valrisico \(button\)").Groups[1].Value, "wait 15 editor:");
-            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor: \(empty\)").Groups[1].Value + " Bed laag gezet", "Save", "wait 5");
-
-            _app.Home();
-            _app.SelectPatient("1000002");
-            Assert.Matches(@"\[\d+\] Bed laag gezet", OpenReport("Bed laag gezet"));
         }
 
         [Fact]
@@ -280,11 +309,19 @@ namespace ZenreNor.Tests.Nursing
         }
 
         [Fact]
-        public void ShowAddTextOrderActivityViewAsksForTheTextOnSave()
+        public void ATextActivityAddedFromThePatientPagesPlusAsksForItsTextAndShowsOnTheNextRead()
         {
-            Assert.Equal("AddTextActivityViewModel", _app.Run("ActivityPlan/ShowAddTextOrderActivityView", new object[] { null }).GetType().Name);
+            _app.Plus("Activiteit toevoegen");
 
-            Assert.Contains("Vul een tekst in.", _app.Do("wait 15 switch", "Save", "wait 5 Vul een tekst in."));
+            // The pickers show the activity view's category and its input subcategory.
+            Assert.Matches(@"\[\d+\] Voeding\s+\[\d+\] Extra drinken", _app.Do("wait 15 switch"));
+            Assert.Contains("Vul een tekst in.", _app.Do("Save", "wait 5 Vul een tekst in."));
+            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor:").Groups[1].Value + " Thee aanbieden", "Save");
+
+            _app.Home();
+            _app.SelectPatient("1000001");
+            _app.Run("ActivityPlan/GetActivityPlanView");
+            Assert.Contains("Thee aanbieden", _app.Do("wait 15 Thee aanbieden"));
         }
     }
 }
