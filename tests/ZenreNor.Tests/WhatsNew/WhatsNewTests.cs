@@ -48,5 +48,15 @@ namespace ZenreNor.Tests.WhatsNew
             Assert.Contains("Ontslagbrief cardiologie", _app.Do("wait 15 Ontslagbrief"));
             Assert.True(letter.Read);
         }
+
+        [Fact]
+        public void AMessageApprovedFromItsAttachmentShowsApprovedOnTheNextRead()
+        {
+            var overview = Overview();
+            _app.OnLoop(() => { overview.SelectionCommand.Execute(Messages(overview)[0]); return Task.FromResult(true); });
+            _app.Do("wait 15 Ontslagbrief");
+            Assert.Contains("Accordering intrekken", _app.Do("Accorderen", "wait 15 Accordering intrekken"));
+            Assert.True(Messages(Overview())[0].Approved);
+        }
     }
 }

@@ -60,7 +60,8 @@ namespace ZenreNor.Tests.Workflow
         public void PatientMoreListOpensTheOrderReportNewestFirst()
         {
             _app.Do("5", "wait 10 Orders | 2");
-            Assert.Matches(@"Consult dietist[\s\S]*Consult fysiotherapie", _app.Do(Tap("Orders"), "wait 15 Consult fysiotherapie"));
+            Assert.Matches(@"-- " + AppFixture.Day(2026, 12, 3).ToString("d-M-yyyy") + @" --\s+\[\d+\] Consult dietist[\s\S]*Consult fysiotherapie", _app.Do(Tap("Orders"), "wait 15 Consult fysiotherapie"));
+            Assert.Matches(@"\n\s+Dietist, voedingsadvies\r?\n", _app.Do(Tap("Consult dietist")));
             var orders = _app.Open<LegacyOrdersViewModel>("Order/GetOrdersView", _patient, new HiXCollectionReference("ORDERCOM_ORDDEF"), new FilterSet(FilterType.Inherited));
             Assert.Equal(new[] { "Consult dietist", "Consult fysiotherapie" }, Names(orders, "Consult fysiotherapie"));
         }
@@ -68,8 +69,10 @@ namespace ZenreNor.Tests.Workflow
         [Fact]
         public void PatientMoreListOpensTheWoundOrdersAndATapShowsTheWoundDetail()
         {
-            _app.Do("5", "wait 10 ORDERSORTYPE_WOUNDCARE", "ORDERSORTYPE_WOUNDCARE", "wait 15 Wondcontrole");
+            Assert.Contains("-- " + AppFixture.Day(2026, 12, 2).ToString("d-M-yyyy") + " --", _app.Do("5", "wait 10 ORDERSORTYPE_WOUNDCARE", "ORDERSORTYPE_WOUNDCARE", "wait 15 Wondcontrole"));
             Assert.Contains("WOUNDCARE_ALLPHOTOS", _app.Do(Tap("Wondcontrole"), "wait 15 WOUNDCARE_ALLPHOTOS"));
+            Assert.DoesNotContain("An error occurred", _app.Do("WOUND_FINISH"));
+            Assert.Contains("Wond onderbeen links", _app.Do("Order", "wait 15 Wond onderbeen links"));
             var orders = _app.Open<WoundOrdersViewModel>("Order/GetWoundOrdersView", _patient, new FilterSet(FilterType.Inherited));
             Assert.Equal(new[] { "Wondcontrole" }, Names(orders, "Wondcontrole"));
             Assert.IsType<WoundOrderDetailViewModel>(_app.Run("Order/GetWoundOrderDetailView", Items(orders).Single()));
@@ -101,12 +104,13 @@ namespace ZenreNor.Tests.Workflow
         }
 
         [Theory]
-        [InlineData("Mijn intercollegiale consulten", "Intercollegiaal consult neurologie")]
-        [InlineData("Mijn taken", "Bloeddruk meten")]
-        public void StartPageMoreTabOpensTheUsersOrderReports(string report, string order)
+        [InlineData("Mijn intercollegiale consulten", "Intercollegiaal consult neurologie", "Intercollegiaal consult neurologie")]
+        [InlineData("Mijn taken", "Bloeddruk meten", "Consult fysiotherapie")]
+        public void StartPageMoreTabOpensTheUsersOrderReportsAndARowItsOrder(string report, string row, string order)
         {
             _app.Home();
-            Assert.Contains(order, _app.Do("5", "wait 10 " + report, report, "wait 15 " + order));
+            Assert.Contains(row, _app.Do("5", "wait 10 " + report, report, "wait 15 " + row));
+            Assert.Matches(@"\n\s+" + order + @"\r?\n", _app.Do(Tap(row)));
         }
 
         [Theory]
@@ -157,8 +161,8 @@ namespace ZenreNor.Tests.Workflow
         [Fact]
         public void AQuestionnairesOrderControlOffersItsSimpleOrdersAndTheirSettings()
         {
-            var answerSet = (AnswerSetViewModel)_app.Run("LegacyAnswerSet/EditAnswerSetAsync", new HiXObjectReference("VRLIJST_LSTOPSLG", "AS9"), true);
-            _app.Do("wait 15 Bloedafname");
+            _app.Do("5", "wait 10 Opnameorders", "Opnameorders | -", "wait 15 Edit", "Edit", "wait 15 Bloedafname");
+            var answerSet = (AnswerSetViewModel)_app.OnLoop(() => System.Threading.Tasks.Task.FromResult(((Xamarin.Forms.BindableObject)ServiceLocator.Default.GetService<INavigationService>().CurrentView).BindingContext));
             var control = (OrderBaseControlViewModel)answerSet.AnswerSet.Steps.SelectMany(step => step.Items).Single().ControlViewModel;
             var orders = (PlaceSimpleOrdersViewModel)control.OrderViewViewModelPair.ViewModel;
             Assert.Equal(new[] { "Bloedafname" }, orders.SimpleOrderItemWrappers.Select(item => item.Description));
@@ -166,6 +170,29 @@ namespace ZenreNor.Tests.Workflow
             _app.OnLoop(() => { orders.SimpleOrderItemWrappers.Single().ShowAdvancedSettingsCommand.Execute(null); return System.Threading.Tasks.Task.FromResult(0); });
             Assert.DoesNotContain("Aanvullende orders", _app.Do("wait 3"));
             Assert.IsType<EditSimpleOrderItemViewModel>(_app.OnLoop(() => System.Threading.Tasks.Task.FromResult(((Xamarin.Forms.BindableObject)ServiceLocator.Default.GetService<INavigationService>().CurrentView).BindingContext)));
+        }
+
+        /// <summary>
+        /// The wound orders' "+" (patient 1000002) runs the wound order's client step (note, order fields, recipient and the function
+        /// request with its request tree) to the placed order ORD12, which the list shows when it is read again, and the note kept.
+        /// </summary>
+        [Fact]
+        public void WoundOrdersPlusPlacesAWoundOrderThroughItsClientStep()
+        {
+            _app.SelectPatient("1000002");
+            _app.Do("5", "wait 10 ORDERSORTYPE_WOUNDCARE", "ORDERSORTYPE_WOUNDCARE", "wait 15 Wondcontrole", "+", "wait 15 Wondverpleegkundige");
+            Assert.Contains("Holter", _app.Do("type 2 Wond dagelijks verbinden", "type 3 Sacrum", "type 4 Infectie?", "Save", "wait 15 Holter", "ECG"));
+            // The request tree's views offer no confirm button (NodeTree's): its commit as that button would run it.
+            var tree = (ZenreNor.Mobile.Modules.NodeTree.ViewModels.NodeTreeViewModel)_app.OnLoop(() => System.Threading.Tasks.Task.FromResult(((Xamarin.Forms.BindableObject)ServiceLocator.Default.GetService<INavigationService>().CurrentView).BindingContext));
+            _app.OnLoop(() => { tree.CommitCommand.Execute(null); return System.Threading.Tasks.Task.FromResult(0); });
+
+            Assert.Contains("ORDER_ADDSUCCESFULLMESSAGE", _app.Do("wait 15 ORDER_ADDSUCCESFULLMESSAGE"));
+            // The list read again past the read cache (pull to refresh) shows the placed order.
+            var orders = (WoundOrdersViewModel)_app.OnLoop(() => System.Threading.Tasks.Task.FromResult(((Xamarin.Forms.BindableObject)ServiceLocator.Default.GetService<INavigationService>().CurrentView).BindingContext));
+            _app.OnLoop(async () => { await ((ISupportsRefresh)orders).RefreshAsync(); return 0; });
+            Assert.Contains("Wondcontrole | Wond sacrum", _app.Do("wait 15 Wond sacrum"));
+            _app.Run("Note/GetNoteView", new HiXObjectReference("ORDERCOM_NOTITIE", "NOT3"));
+            Assert.Contains("Wond dagelijks verbinden", _app.Do("wait 15 dagelijks"));
         }
 
         [Fact]
