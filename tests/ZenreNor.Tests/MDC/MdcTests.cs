@@ -43,7 +43,7 @@ namespace ZenreNor.Tests.MDC
         {
             _app.SelectPatient("1000001");
             string list = _app.Do("5", "MDC registrations", "wait 10 Hartteam");
-            string button = System.Text.RegularExpressions.Regex.Match(list, @"\[(\d+)\]  \(button\)").Groups[1].Value;
+            string button = System.Text.RegularExpressions.Regex.Match(list, @"\[(\d+)\] \[ic_filter\w*\.png\] \(button\)").Groups[1].Value;
             string filter = _app.Do(button, "wait 10 MDC types");
             _app.Do("X");
             // Closed, the filter is kept: the next opening restores its MDC types and reads the list with them.

@@ -310,7 +310,7 @@ namespace ZenreNor.Tests.Nutrition
         /// <summary>The list's filter button, its first picker (the target group) "Volwassenen", Apply.</summary>
         private void ChooseTargetGroup()
         {
-            _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\]  \(button\)").Groups[1].Value, "wait 5 Apply");
+            _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] \[ic_filter\w*\.png\] \(button\)").Groups[1].Value, "wait 5 Apply");
             _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] \(PickerView\)").Groups[1].Value, "Volwassenen", "Apply");
         }
 

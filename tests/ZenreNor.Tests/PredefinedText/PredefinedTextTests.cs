@@ -62,7 +62,7 @@ namespace ZenreNor.Tests.PredefinedText
         public void TheAppointmentMemoOpensItsTextsAndAChosenTextLandsInTheMemo()
         {
             _app.SelectPatient("1000001");
-            _app.Do("5", "wait 10 Patient appointments", "Patient appointments", "wait 10 Fietstest", "ECG", "wait 10 Cancel appointment", "Edit", "wait 10 time: 14:30");
+            _app.Do("5", "wait 10 Patient appointments", "Patient appointments", "wait 10 Fietstest", "ECG", "wait 10 Cancel appointment", "Edit", "wait 10 Select time slot");
             string memo = Regex.Match(_app.Screen, @"\[(\d+)\] editor:").Groups[1].Value;
 
             string overview = _app.Do("type " + memo + " Pijn", "wait 10 Predefined texts", "Predefined texts", "wait 15 Pijnstilling gegeven");
