@@ -12,6 +12,8 @@ using PDFViewerControl = ZenreNor.Mobile.Core.XF.Presentation.Controls.PDFViewer
 using FileFrom = ZenreNor.Mobile.Core.XF.Presentation.Controls.FileFrom;
 using File = Java.IO.File;
 
+[assembly: ExportRenderer(typeof(PDFViewerControl), typeof(ZenreNor.Mobile.Core.XF.Platform.Droid.Renderers.PDFViewerRenderer))]
+
 namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Renderers
 {
     /// <summary>

@@ -31,6 +31,7 @@ namespace ZenreNor.Launcher
     {
         private const int MaxItems = 50;
         private readonly StringBuilder _text = new StringBuilder();
+        private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<View, AViewGroup> Rendered = new System.Runtime.CompilerServices.ConditionalWeakTable<View, AViewGroup>();
         private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<View, object> Cameras = new System.Runtime.CompilerServices.ConditionalWeakTable<View, object>();
         private readonly Dictionary<ItemsView, Dictionary<object, View>> _itemViews = new Dictionary<ItemsView, Dictionary<object, View>>();
         private List<Target> _targets = new List<Target>();
@@ -200,6 +201,18 @@ namespace ZenreNor.Launcher
                 Add(depth, text.Length > 0 ? text : "(" + view.GetType().Name + ")", null, view.IsEnabled,
                     () => view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList().ForEach(tap => tap.SendTapped(view)));
                 Children(view, depth + 1, true, grouped);
+                return;
+            }
+
+            // A view whose type has a registered renderer (an app's ExportRenderer) shows what its renderer draws, as on a device.
+            if (element is View rendered && Xamarin.Forms.Internals.Registrar.Registered.GetHandlerType(rendered.GetType()) != null)
+            {
+                var native = Rendered.GetValue(rendered, v => Xamarin.Forms.Platform.Android.Platform.CreateRendererWithContext(v, Android.App.Application.Context).View as AViewGroup);
+                for (var i = 0; i < native.ChildCount; i++)
+                {
+                    NativeView(native.GetChildAt(i), depth);
+                }
+
                 return;
             }
 
@@ -649,6 +662,11 @@ namespace ZenreNor.Launcher
                     {
                         Add(depth, "(" + view.GetType().Name + ")", null, view.Enabled, () => view.PerformClick());
                     }
+
+                    // A view that draws itself shows the images that it draws.
+                    var canvas = new Android.Graphics.Canvas();
+                    view.Draw(canvas);
+                    canvas.Bitmaps.ForEach(bitmap => Line(depth, $"[image {bitmap.Width}x{bitmap.Height}]"));
 
                     return;
             }

@@ -546,14 +546,20 @@ namespace Xamarin.Forms.Platform.Android
         }
 
         /// <summary>
-        /// Creates a renderer that shows the element: pages get the page renderer registered for their type (an app's
-        /// ExportRenderer), else a page renderer.
+        /// Creates a renderer that shows the element: pages and views get the renderer registered for their type (an app's
+        /// ExportRenderer), other pages a page renderer.
         /// </summary>
         public static IVisualElementRenderer CreateRendererWithContext(VisualElement element, Context context)
         {
-            if (!(element is Page page)) throw new NotSupportedException($"No renderer for {element.GetType()} off a device.");
+            var type = Xamarin.Forms.Internals.Registrar.Registered.GetHandlerType(element.GetType());
+            if (!(element is Page page))
+            {
+                if (type == null) throw new NotSupportedException($"No renderer for {element.GetType()} off a device.");
+                var viewRenderer = (IVisualElementRenderer)Activator.CreateInstance(type, context);
+                viewRenderer.SetElement(element);
+                return viewRenderer;
+            }
 
-            var type = Xamarin.Forms.Internals.Registrar.Registered.GetHandlerType(page.GetType());
             var renderer = type != null && typeof(PageRenderer).IsAssignableFrom(type) ? (PageRenderer)Activator.CreateInstance(type, context) : new PageRenderer(context);
             renderer.SetElement(page);
             return renderer;

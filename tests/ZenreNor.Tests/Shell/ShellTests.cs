@@ -74,23 +74,12 @@ namespace ZenreNor.Tests.Shell
         [Fact]
         public void HelpShowsTheOnePageManual()
         {
-            _app.Do(Option("Help"));
+            string screen = _app.Do(Option("Help"), "wait 10 [image");
             var viewer = _app.OnLoop(() => Task.FromResult(Descendants((Element)ServiceLocator.Default.GetService<INavigationService>().CurrentView).OfType<PDFViewer>().Single()));
 
-            // The launcher runs no view renderers: the project's PDF renderer shows the viewer's document as Android would.
-            var rendererType = typeof(ZenreNor.Mobile.Apps.HiX.XF.Droid.MainActivity).Assembly.GetType("ZenreNor.Mobile.Core.XF.Platform.Droid.Renderers.PDFViewerRenderer");
-            var pages = _app.OnLoop(() =>
-            {
-                var renderer = (Xamarin.Forms.Platform.Android.IVisualElementRenderer)Activator.CreateInstance(rendererType, Android.App.Application.Context);
-                renderer.SetElement(viewer);
-                // The renderer's control shows the layout of the document's pages (its target view).
-                var control = rendererType.GetProperty("Control").GetValue(renderer);
-                var target = (Android.Views.ViewGroup)control.GetType().GetField("_target", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(control);
-                return Task.FromResult(target.ChildCount);
-            });
-
+            // The project's PDF renderer draws each page of the document as an image.
             Assert.Equal("ZenreNor.Mobile.Apps.HiX.XF/Documents/HiX_Mobile_Specialist.pdf", viewer.Path);
-            Assert.Equal(1, pages);
+            Assert.Single(Regex.Matches(screen, @"\[image \d+x\d+\]"));
         }
 
         [Fact]

@@ -505,6 +505,9 @@ namespace Android.Graphics
         public void DrawCircle(float cx, float cy, float radius, Paint paint)
         {
         }
+
+        /// <summary>The bitmaps drawn on it, in order (there are no pixels to draw on).</summary>
+        public List<Bitmap> Bitmaps { get; } = new List<Bitmap>();
     }
 
     /// <summary>
@@ -617,6 +620,11 @@ namespace Android.Graphics.Drawables
         public void InvalidateSelf()
         {
         }
+
+        /// <summary>Draws it on a canvas.</summary>
+        public virtual void Draw(Canvas canvas)
+        {
+        }
     }
 
     /// <summary>
@@ -701,6 +709,9 @@ namespace Android.Graphics.Drawables
         public BitmapDrawable(Resources res, Bitmap bitmap) : this(bitmap)
         {
         }
+
+        /// <summary>Draws its bitmap.</summary>
+        public override void Draw(Canvas canvas) => canvas.Bitmaps.Add(Bitmap);
 
         /// <summary>The bitmap.</summary>
         public Bitmap Bitmap { get; }

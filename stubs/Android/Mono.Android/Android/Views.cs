@@ -419,7 +419,16 @@ namespace Android.Views
         }
 
         /// <summary>Draws the view.</summary>
-        public void Draw(Canvas canvas) => OnDraw(canvas);
+        public void Draw(Canvas canvas)
+        {
+            OnDraw(canvas);
+            DispatchDraw(canvas);
+        }
+
+        /// <summary>Draws the children.</summary>
+        protected virtual void DispatchDraw(Canvas canvas)
+        {
+        }
 
         /// <summary>Draws the content.</summary>
         protected virtual void OnDraw(Canvas canvas)
@@ -543,6 +552,9 @@ namespace Android.Views
 
         /// <summary>The number of children.</summary>
         public int ChildCount => _children.Count;
+
+        /// <summary>Draws the visible children.</summary>
+        protected override void DispatchDraw(Canvas canvas) => _children.Where(child => child.Visibility == ViewStates.Visible).ToList().ForEach(child => child.Draw(canvas));
 
         /// <summary>The child at the index, or null.</summary>
         public View GetChildAt(int index) => index >= 0 && index < _children.Count ? _children[index] : null;

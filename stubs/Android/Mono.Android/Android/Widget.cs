@@ -272,6 +272,9 @@ namespace Android.Widget
 
         /// <summary>Shows a bitmap.</summary>
         public void SetImageBitmap(Bitmap bm) => Drawable = new BitmapDrawable(Resources, bm);
+
+        /// <summary>Draws the drawable.</summary>
+        protected override void OnDraw(Canvas canvas) => Drawable?.Draw(canvas);
     }
 
     /// <summary>
