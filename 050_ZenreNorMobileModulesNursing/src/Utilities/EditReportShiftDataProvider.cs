@@ -99,15 +99,15 @@ namespace ZenreNor.Mobile.Modules.Nursing.Utilities
             ServiceCallResult<IEnumerable<GroupedNursingReport>> groupedNursingReportsResult =
                 await GroupedNursingReportServiceCaller.ExecuteAsync();
 
-            // Picks the first group whose problem registration has a void id. Throws if the
-            // service call returned a null Result.
+            // Picks the first group whose problem registration has an id (not the general report's
+            // void one). Throws if the service call returned a null Result.
             GroupedNursingReport problemRegistrationGroup = groupedNursingReportsResult.Result
-                .FirstOrDefault(group => group.ProblemRegistration?.ObjectId.IsVoid ?? false);
+                .FirstOrDefault(group => !group.ProblemRegistration?.ObjectId.IsVoid ?? false);
 
-            // The void-registration group id, or null when there is none, decides whether a report
-            // can be added.
+            // That group's problem registration id, or null when there is none, decides whether a
+            // report can be added or updated (the general report's right is always determined).
             await ActionLink.ExecuteAsync("NursingReport/DetermineCanAddReport",
-                problemRegistrationGroup?.ObjectId);
+                problemRegistrationGroup?.ProblemRegistration.ObjectId);
 
             IEnumerable<GroupedNursingReport> groupedNursingReports = groupedNursingReportsResult.Result;
             NursingReportHolderGroups = await GroupAndInitializeAsync(groupedNursingReports);
