@@ -104,7 +104,7 @@ namespace ZenreNor.Server
         public string View { get; set; }
         public JsonElement? Result { get; set; }
 
-        /// <summary>"deletes": the object that the call's reference names is gone from later answers of its class.</summary>
+        /// <summary>"deletes": the object that the call's first reference names (not a reason it gives) is gone from later answers of its class.</summary>
         public bool Deletes { get; set; }
 
         /// <summary>"stores": the record's object is kept as if posted, so that it comes back in later answers of its class.</summary>
@@ -355,7 +355,7 @@ namespace ZenreNor.Server
             var recordResult = record?.Result == null ? null : WithValues(record.Result.Value, values);
             if (record?.Deletes == true)
             {
-                _deleted.AddRange(request.Arguments.Values.OfType<HiXObjectReference>().Where(r => !r.IsVoid).Select(r => r.ClassId + "|" + string.Join(",", r.ObjectIds)));
+                _deleted.AddRange(request.Operation.Info.Parameters.Select(p => request[p.Name]).OfType<HiXObjectReference>().Where(r => !r.IsVoid).Take(1).Select(r => r.ClassId + "|" + string.Join(",", r.ObjectIds)));
             }
 
             if (record?.Kept != null)

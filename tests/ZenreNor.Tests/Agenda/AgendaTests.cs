@@ -159,7 +159,7 @@ namespace ZenreNor.Tests.Agenda
 
         /// <summary>
         /// Cancelling asks the agenda's cancel reasons (its settings register one); the chosen reason is saved with the
-        /// cancel (CancelAppointment) and the appointment leaves the upcoming list.
+        /// cancel (CancelAppointment) and the appointment leaves the upcoming list; the next cancel offers the reasons again.
         /// </summary>
         [Fact]
         public void CancelledAppointmentLeavesTheUpcomingList()
@@ -172,6 +172,7 @@ namespace ZenreNor.Tests.Agenda
 
             Assert.Contains("Controle", appointments);
             Assert.DoesNotContain("Uitslaggesprek", appointments);
+            Assert.Contains("Verhinderd", _app.Do("Controle", "wait 10 Cancel appointment", "Cancel appointment", "wait 5 Opgenomen"));
         }
 
         /// <summary>The edit form's time slots are grouped under their day; a chosen slot fills the form's date and time.</summary>
