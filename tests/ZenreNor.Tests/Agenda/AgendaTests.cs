@@ -301,8 +301,8 @@ namespace ZenreNor.Tests.Agenda
         }
 
         /// <summary>
-        /// An edited appointment is saved (UpdateAppointment) and its details show the change on the next read; a new time
-        /// asks the agenda's movement reason first.
+        /// An edited appointment is saved (UpdateAppointment) and its details show the change on the next read, listed
+        /// under the upcoming appointments still; a new time asks the agenda's movement reason first.
         /// </summary>
         [Fact]
         public void EditedAppointmentIsSavedAndShown()
@@ -315,7 +315,9 @@ namespace ZenreNor.Tests.Agenda
 
             _app.SelectPatient("1000001");
             _app.Run("PatientAppointments/PatientAppointmentsTabView");
-            string details = _app.Do("wait 10 Fietstest", "ECG", "wait 10 Met inspanning");
+            string appointments = _app.Do("wait 10 Fietstest");
+            Assert.Contains("ECG", appointments.Substring(0, appointments.IndexOf("Past\n")));
+            string details = _app.Do("ECG", "wait 10 Met inspanning");
             Assert.Contains("15:00", details);
             Assert.Contains("Met inspanning", details);
         }
