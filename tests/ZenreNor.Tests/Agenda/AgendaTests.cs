@@ -159,7 +159,7 @@ namespace ZenreNor.Tests.Agenda
 
         /// <summary>
         /// Cancelling asks the agenda's cancel reasons (its settings register one); the chosen reason is saved with the
-        /// cancel (CancelAppointment) and the appointment leaves the upcoming list.
+        /// cancel (CancelAppointment) and the appointment leaves the upcoming list; the next cancel offers the reasons again.
         /// </summary>
         [Fact]
         public void CancelledAppointmentLeavesTheUpcomingList()
@@ -172,6 +172,7 @@ namespace ZenreNor.Tests.Agenda
 
             Assert.Contains("Controle", appointments);
             Assert.DoesNotContain("Uitslaggesprek", appointments);
+            Assert.Contains("Verhinderd", _app.Do("Controle", "wait 10 Cancel appointment", "Cancel appointment", "wait 5 Opgenomen"));
         }
 
         /// <summary>The edit form's time slots are grouped under their day; a chosen slot fills the form's date and time.</summary>
@@ -300,8 +301,8 @@ namespace ZenreNor.Tests.Agenda
         }
 
         /// <summary>
-        /// An edited appointment is saved (UpdateAppointment) and its details show the change on the next read; a new time
-        /// asks the agenda's movement reason first.
+        /// An edited appointment is saved (UpdateAppointment) and its details show the change on the next read, listed
+        /// under the upcoming appointments still; a new time asks the agenda's movement reason first.
         /// </summary>
         [Fact]
         public void EditedAppointmentIsSavedAndShown()
@@ -314,7 +315,9 @@ namespace ZenreNor.Tests.Agenda
 
             _app.SelectPatient("1000001");
             _app.Run("PatientAppointments/PatientAppointmentsTabView");
-            string details = _app.Do("wait 10 Fietstest", "ECG", "wait 10 Met inspanning");
+            string appointments = _app.Do("wait 10 Fietstest");
+            Assert.Contains("ECG", appointments.Substring(0, appointments.IndexOf("Past\n")));
+            string details = _app.Do("ECG", "wait 10 Met inspanning");
             Assert.Contains("15:00", details);
             Assert.Contains("Met inspanning", details);
         }
