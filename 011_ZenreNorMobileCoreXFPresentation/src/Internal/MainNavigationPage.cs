@@ -6,8 +6,9 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Internal
 {
     /// <summary>
     /// The navigation page of the application: a <see cref="NavigationPage"/> that also tells
-    /// which page was current before the current one. Disposing it disposes its pages (the tabbed
-    /// page disposes the navigation pages of the tabs it removes).
+    /// which page was current before the current one. It carries its root page's title and icon,
+    /// which a tab bar shows for it. Disposing it disposes its pages (the tabbed page disposes the
+    /// navigation pages of the tabs it removes).
     /// </summary>
     public class MainNavigationPage : NavigationPage, IDisposable
     {
@@ -19,6 +20,8 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Internal
         /// <param name="root">The root page.</param>
         public MainNavigationPage(Page root) : base(root)
         {
+            SetBinding(TitleProperty, new Binding(nameof(Title), source: root));
+            SetBinding(IconImageSourceProperty, new Binding(nameof(IconImageSource), source: root));
         }
 
         /// <summary>
