@@ -156,7 +156,8 @@ namespace ZenreNor.Launcher
             }
 
             var back = chain.OfType<NavigationPage>().Any(navigation => navigation.Navigation.NavigationStack.Count > 1) ? "< " : string.Empty;
-            var title = string.Join(" / ", chain.Select(item => item.Title).Where(item => !string.IsNullOrEmpty(item)).Distinct());
+            // A navigation page's own title names its tab; its action bar shows the titles of the pages in it.
+            var title = string.Join(" / ", chain.Where(item => !(item is NavigationPage)).Select(item => item.Title).Where(item => !string.IsNullOrEmpty(item)).Distinct());
             Line(depth, $"== {(back + title).Trim()} ==" + (chain.Any(item => item.IsBusy) ? " (busy)" : string.Empty));
 
             foreach (var tabs in chain.OfType<TabbedPage>())

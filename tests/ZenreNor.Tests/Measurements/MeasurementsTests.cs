@@ -48,7 +48,7 @@ namespace ZenreNor.Tests.Measurements
 
             Assert.Contains(AppFixture.Moved("12-12-2026 08:00\n          Temperatuur\n          [6] 37,2 (button)\n          Pols\n          [7] 72 (button)"), screen);
             Assert.Contains(AppFixture.Moved("12-12-2026 06:00\n        EMV-score\n        [6] E4M6V5 (button)"),
-                _app.Do("More", "wait 15 Neurologische controle", "Neurologische controle", "wait 15 E4M6V5"));
+                _app.Do(Regex.Match(screen, @"\[(\d+)\] More \(button\)").Groups[1].Value, "wait 15 Neurologische controle", "Neurologische controle", "wait 15 E4M6V5"));
         }
 
         [Fact]

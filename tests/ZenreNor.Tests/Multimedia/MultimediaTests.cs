@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xunit;
@@ -176,8 +177,7 @@ namespace ZenreNor.Tests.Multimedia
         [Fact]
         public void MoreAddsTheGroupsRemainingDocuments()
         {
-            Documents();
-            _app.Do("More", "wait 3");
+            _app.Do(Regex.Match(Documents(), @"\[(\d+)\] More \(button\)").Groups[1].Value, "wait 3");
 
             var more = Assert.IsType<ShowMoreDocumentsViewModel>(Shown());
             Assert.Equal(new[] { "Wondfoto", "Verwijsbrief", "Rust-ECG", "CT thorax", "Labformulier", "Wondserie", "Oudere foto" }, more.Documents.Select(document => ((MultimediaObject)document).DocumentId));

@@ -101,6 +101,7 @@ namespace ZenreNor.Tests.Shell
             string back = _app.Do("5", "wait 15 Log off", "Personalize", "wait 10 Reset", "back", "wait 10 Log off");
 
             Assert.Contains("== Surgeries ==", slot);
+            Assert.Contains("tabs: [1] Clinic | [2] Agenda | [3] Patients | [4] Surgeries* | [5] More", slot);
             Assert.Contains("== Wat is er nieuw ==", restored);
             Assert.Contains("== More ==", back);
             Assert.DoesNotContain("An error occurred", back);
