@@ -124,6 +124,11 @@ namespace ZenreNor.Tests.Core
             var upload = ServiceLocator.Default.GetService<ICacheService>().Upload;
             int runs = RecordAllergyDefinition.Runs;
             CoreApp.SetOffline(true);
+            // An added upload starts the background upload at once, which would send the queued write while this test reads the
+            // queue: the upload service pauses as after a failed upload (its grace period).
+            var uploader = ServiceLocator.Default.GetService(typeof(ServiceLocator).Assembly.GetType("ZenreNor.Mobile.Core.Data.Cache.IUploadService", true));
+            var lastFailure = uploader.GetType().GetField("_timeOfLastUploadFailure", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            lastFailure.SetValue(uploader, DateTime.Now);
 
             var result = await ServiceCallerFactory.Default.CreateServiceCaller(new RecordAllergyDefinition("P-400", "penicillin")).ExecuteAsync();
 
@@ -132,6 +137,7 @@ namespace ZenreNor.Tests.Core
             var queued = (await upload.GetAllAsync()).Where(c => c.CallDefinitionType == typeof(RecordAllergyDefinition).AssemblyQualifiedName).ToList();
             var replay = (RecordAllergyDefinition)await upload.CreateDefinitionAsync(Assert.Single(queued));
             Assert.Equal(("P-400", "penicillin"), (replay.Patient, replay.Allergy));
+            lastFailure.SetValue(uploader, null);
         }
     }
 }
