@@ -118,7 +118,9 @@ namespace ZenreNor.Tests.Patient
             Assert.Equal("1000002", title.Patient.PatientNumber);
             var photo = _app.OnLoop(async () => (await ((IPatientPhotoRepository)Service<IRepositoryService>().GetRepository<IImageRepository>()).GetPatientPhotoByViewServiceCallDefinition().ExecuteAsync()).Result.PatientPhoto);
             Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, photo.Data.Take(4));
-            _app.Do("Bakker-de Wit, M. | 1000002", "wait 15 Contacts", "Contacts", "wait 15 Echtgenoot");
+            var info = _app.Do("Bakker-de Wit, M. | 1000002", "wait 15 Isolatie");
+            Assert.Matches(@"Reanimeren\s+No\s+Isolatie\s+Yes", info);
+            _app.Do("Contacts", "wait 15 Echtgenoot");
             var contacts = (IEnumerable<IPatientContact>)((PatientDetailContactViewModel)Shown()).DataProvider.DataSource;
             Assert.Equal(new[] { "Bakker, J. (Echtgenoot)", "Bakker, L. (Dochter)" }, contacts.Select(c => $"{c.Name} ({c.Relation})"));
         }
