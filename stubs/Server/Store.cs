@@ -574,6 +574,7 @@ namespace ZenreNor.Server
             switch (value)
             {
                 case null:
+                    values[name] = null;
                     return;
                 case HiXObjectReference reference:
                     values[name] = string.Join(",", reference.ObjectIds ?? new string[0]);
@@ -630,6 +631,7 @@ namespace ZenreNor.Server
                     values[name] = e.GetString();
                     break;
                 case JsonValueKind.Null:
+                    values[name] = null;
                     break;
                 default:
                     values[name] = e.GetRawText();
@@ -767,7 +769,7 @@ namespace ZenreNor.Server
             return spec;
         }
 
-        /// <summary>The record's result with each "$name" in its strings replaced by the call's value of that name.</summary>
+        /// <summary>The record's result with each "$name" in its strings replaced by the call's value of that name (empty for a null value).</summary>
         private static JsonElement? WithValues(JsonElement result, Dictionary<string, string> values)
         {
             string json = Regex.Replace(result.GetRawText(), @"\$(\w+(?:\.\w+)*)(?![\w""]*\s*:)", m => values.TryGetValue(m.Groups[1].Value, out var value) ? JsonSerializer.Serialize(value ?? "").Trim('"') : m.Value);
