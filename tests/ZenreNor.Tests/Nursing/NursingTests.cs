@@ -139,10 +139,17 @@ namespace ZenreNor.Tests.Nursing
                 // "+" on the nursing report: the reports of today's shift, Save.
                 string report = OpenReport();
                 string add = _app.Do(Regex.Match(report, @"\[(\d+)\] \+ \(button\)").Groups[1].Value, "wait 15 " + DateTime.Today.ToString("dd-MM-yyyy"), "wait 15 Save");
-                _app.Do("type " + Regex.Match(add, @"\[(\d+)\] editor: ""Loopt met rollator").Groups[1].Value + " Loopt met rollator naar het toilet", "Save");
+                // The problem's indicator score (Mobiliteit, scored by measurement M1) shows its measurement's edit view with the value's entry.
+                Assert.Matches(@"Edit measurement - Vitale functies[\s\S]*Temperatuur \| C\s+\[\d+\] entry: ""37,2""", add);
+                _app.Do("type " + Regex.Match(add, @"\[(\d+)\] entry: ""37,2""").Groups[1].Value + " 37,9",
+                    "type " + Regex.Match(add, @"\[(\d+)\] editor: ""Loopt met rollator").Groups[1].Value + " Loopt met rollator naar het toilet", "Save");
 
-                // The report reads the shift's reports again.
-                Assert.Matches(@"\[\d+\] Loopt met rollator naar het toilet", _app.Do("wait 15 naar het toilet"));
+                // The report reads the shift's reports again; the shift's reports show the measurement's new value, which is put back.
+                string read = _app.Do("wait 15 naar het toilet");
+                Assert.Matches(@"\[\d+\] Loopt met rollator naar het toilet", read);
+                string again = _app.Do(Regex.Match(read, @"\[(\d+)\] \+ \(button\)").Groups[1].Value, "wait 15 naar het toilet");
+                Assert.Contains("entry: \"37,9\"", again);
+                _app.Do("type " + Regex.Match(again, @"\[(\d+)\] entry: ""37,9""").Groups[1].Value + " 37,2", "Save", "wait 15 naar het toilet");
             }
             finally
             {
@@ -185,6 +192,7 @@ namespace ZenreNor.Tests.Nursing
             string edit = _app.Do(Regex.Match(report, @"\[(\d+)\] Loopt met rollator").Groups[1].Value, "wait 15 X (button)");
             Assert.Contains(AppFixture.Moved("13-12-2026"), edit);
             Assert.DoesNotContain("Zoeken", edit);
+            Assert.Contains("Edit measurement - Vitale functies", edit);
             _app.Do("X", "Discard changes");
         }
 
