@@ -11,6 +11,9 @@ using ZenreNor.Mobile.Modules.Admittance.Classes;
 using ZenreNor.Mobile.Modules.Admittance.Controllers;
 using ZenreNor.Mobile.Modules.Admittance.DataProviders.Base;
 using ZenreNor.Mobile.Modules.Admittance.Publics.Classes;
+using ZenreNor.Mobile.Modules.Admittance.Publics.Repositories;
+using ZenreNor.Mobile.Modules.Admittance.Messages;
+using ZenreNor.Mobile.Modules.Admittance.Enums;
 using ZenreNor.MacAllan;
 
 namespace ZenreNor.Mobile.Modules.Admittance.ViewModels
@@ -96,6 +99,26 @@ namespace ZenreNor.Mobile.Modules.Admittance.ViewModels
         protected override IEnumerable<ISupportsDataProvider> GetDataProviders()
         {
             yield return BedOccupationDataProvider;
+        }
+
+        /// <summary>
+        /// async void, so exceptions from the service calls are not passed to the message sender.
+        /// </summary>
+        private protected async void ModifyMyBeds(object sender, MyBedsActionMessage message)
+        {
+            // The sender must be the bed itself. Any other type throws InvalidCastException.
+            IBedOccupationWithLocation bedOccupation = (IBedOccupationWithLocation)sender;
+            // Any action other than Add is treated as a removal.
+            if (message.Action == MyBedsAction.Add)
+            {
+                await RepositoryService.GetRepository<IBedOccupationRepository>().AddToMyBedsServiceCaller(bedOccupation).ExecuteAsync().WithActivityIndicatorAsync(this);
+            }
+            else
+            {
+                await RepositoryService.GetRepository<IBedOccupationRepository>().RemoveFromMyBedsServiceCaller(bedOccupation).ExecuteAsync().WithActivityIndicatorAsync(this);
+            }
+            // The list is reloaded after the change so both groups show the new state.
+            await RetrieveDataAsync().WithActivityIndicatorAsync(this);
         }
     }
 }

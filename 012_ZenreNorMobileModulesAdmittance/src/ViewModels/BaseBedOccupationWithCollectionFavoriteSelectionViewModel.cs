@@ -83,22 +83,5 @@ namespace ZenreNor.Mobile.Modules.Admittance.ViewModels
 
         protected virtual void AfterBedCollectionChanged() { }
 
-        /// <summary>
-        /// Adds the bed that sent the message (its "Add to my beds" or "Remove from my beds") to my beds or removes it, and
-        /// reads the beds again. The bed occupation screens receive it through their message subscription.
-        /// </summary>
-        private protected async void ModifyMyBeds(object sender, MyBedsActionMessage message)
-        {
-            IBedOccupationWithLocation bedOccupation = (IBedOccupationWithLocation)sender;
-            if (message.Action == MyBedsAction.Add)
-            {
-                await RepositoryService.GetRepository<IBedOccupationRepository>().AddToMyBedsServiceCaller(bedOccupation).ExecuteAsync().WithActivityIndicatorAsync(this);
-            }
-            else
-            {
-                await RepositoryService.GetRepository<IBedOccupationRepository>().RemoveFromMyBedsServiceCaller(bedOccupation).ExecuteAsync().WithActivityIndicatorAsync(this);
-            }
-            await RetrieveDataAsync().WithActivityIndicatorAsync(this);
-        }
     }
 }

@@ -56,25 +56,5 @@ namespace ZenreNor.Mobile.Modules.Admittance.ViewModels
         {
             messagingService.Unsubscribe<MyBedsActionMessage>(this);
         }
-
-        /// <summary>
-        /// async void, so exceptions from the service calls are not passed to the message sender.
-        /// </summary>
-        private async void ModifyMyBeds(object sender, MyBedsActionMessage message)
-        {
-            // The sender must be the bed itself. Any other type throws InvalidCastException.
-            IBedOccupationWithLocation bedOccupation = (IBedOccupationWithLocation)sender;
-            // Any action other than Add is treated as a removal.
-            if (message.Action == MyBedsAction.Add)
-            {
-                await RepositoryService.GetRepository<IBedOccupationRepository>().AddToMyBedsServiceCaller(bedOccupation).ExecuteAsync().WithActivityIndicatorAsync(this);
-            }
-            else
-            {
-                await RepositoryService.GetRepository<IBedOccupationRepository>().RemoveFromMyBedsServiceCaller(bedOccupation).ExecuteAsync().WithActivityIndicatorAsync(this);
-            }
-            // The list is reloaded after the change so both groups show the new state.
-            await RetrieveDataAsync().WithActivityIndicatorAsync(this);
-        }
     }
 }
