@@ -244,8 +244,12 @@ namespace ZenreNor.Tests.Medication
             _app.SelectPatient("1000001");
             string sheet = _app.Do("5", "wait 15 Administrations", "Administrations", "wait 15 Infusies", "Infusion", "wait 15 Details");
             var details = _app.Do("Details", "wait 15 Infuus loopt goed");
+            var batch = _app.Do("type 1 CH-77");
+            var administration = _app.Do("X", "wait 10 Infusies", "09:00", "wait 10 Notes");
             _app.Home();
 
+            Assert.Contains("[1] entry: \"CH-77\"", batch);
+            Assert.Contains("Notes", administration);
             Assert.Contains("+-- dialog\n  [1] Details\n", sheet + "\n");
             Assert.Contains("Start infusie NaCl 0,9% 500 ml", details);
             Assert.Contains("50 ml/u", details);
@@ -254,12 +258,11 @@ namespace ZenreNor.Tests.Medication
         [Fact]
         public void StoppingTheInfusionAdministersItsActionAfterTheDoubleApproval()
         {
-            // The running infusion item's Stop (its action sheet's entry) is run as the sheet runs it.
-            var administrations = _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
-            _app.Do("wait 15 Infusies");
-            var item = administrations.PatientHolder.Categories.Last().Groups.Single().Items.Single();
-            var stop = (AdministerActionViewModel)_app.Run("AdministerAction/Stop", item);
-            var action = _app.Do("wait 15 300 ml");
+            // The running (continuous) infusion's action sheet offers Stop.
+            _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
+            _app.Do("wait 15 Infusies", "Infusion", "wait 10 Stop", "Stop");
+            var stop = (AdministerActionViewModel)Current("300 ml");
+            var action = _app.Screen;
             var code = _app.Do("Administer", "wait 10 AACTDBCRDRFTAA2");
             var refused = _app.Do("Administer", "wait 10 tweede controle");
             var done = _app.Do("Approve", "wait 10 Infusies");
@@ -284,6 +287,38 @@ namespace ZenreNor.Tests.Medication
 
             Assert.Contains("Let a second nurse scan this code", code);
             Assert.Contains("The approval code could not be read.", wrong);
+        }
+
+        [Fact]
+        public void AnAdministrationsDoubleApprovalIsApprovedOnItsCodeAndByScanningIt()
+        {
+            _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
+            _app.Do("wait 15 Morfine", "10:00", "wait 10 Notes", "Administer", "wait 10 Administer without scan", "Administer without scan", "wait 10 ADBCRADM4");
+            var approved = _app.Do("Approve", "wait 10 Infusies");
+            var approval = _app.Do("Scan", "wait 10 Barcode", "type 1 ADBCRADM4", "OK", "wait 10 Approve");
+            var scanned = _app.Do("Approve", "wait 10 Scan medication");
+            _app.Home();
+
+            Assert.Contains("Infusies", approved);
+            Assert.Contains("Amount | 1", approval);
+            Assert.DoesNotContain("Approve", scanned);
+        }
+
+        [Fact]
+        public void EachListedPrescriptionOpens()
+        {
+            _app.SelectPatient("1000001");
+            _app.Do("4", "wait 15 Omeprazol");
+            var rows = new[] { ("Metoprolol 50 mg tablet | 1 dd 1 tablet", "Actief"), ("Amoxicilline 500 mg capsule | 3 dd 1 capsule", "Gepland"), ("Omeprazol 20 mg capsule | 1 dd 1 capsule", "Gestopt") };
+            var shown = rows.Select(row =>
+            {
+                var screen = _app.Do(row.Item1, "wait 10 " + row.Item2);
+                _app.Do("X", "wait 10 Stopped and completed");
+                return screen;
+            }).ToList();
+            _app.Home();
+
+            Assert.All(rows.Zip(shown), row => Assert.Contains(row.First.Item2 + "\n", row.Second));
         }
 
         [Fact]
@@ -328,12 +363,12 @@ namespace ZenreNor.Tests.Medication
             _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
             _app.Do("wait 15 14:00", "08:00", "wait 10 Notes", "Move");
             var move = (MoveAdministrationViewModel)Current("Note");
-            _app.Do("OK", "wait 10 Infusies", "08:00");
+            _app.Do("type 2 11:30", "OK", "wait 10 Infusies", "08:00");
             var reread = (AdministrationViewModel)Current("Notes");
             _app.Home();
 
-            Assert.Equal(AppFixture.Day(2026, 12, 13, 10, 0), move.CurrentObject["ToedienDatumTijd"].Value);
-            Assert.Equal(AppFixture.Day(2026, 12, 13, 10, 0), reread.CurrentObject["ToedienDatumTijd"].Value);
+            Assert.Equal(System.DateTime.Today.AddHours(11.5), move.CurrentObject["ToedienDatumTijd"].Value);
+            Assert.Equal(System.DateTime.Today.AddHours(11.5), reread.CurrentObject["ToedienDatumTijd"].Value);
         }
 
         [Fact]
@@ -381,18 +416,18 @@ namespace ZenreNor.Tests.Medication
             _app.SelectPatient("1000002");
             _app.Do("wait 15 Bakker", "4", "wait 10 Prescribe", "Prescribe", "wait 10 vrije invoer", "Morfine 10 mg/ml injectie, vrije invoer", "wait 15 Frequency");
             var edit = (PrescriptionEditViewModel)Current("Maximale");
-            // Leaving each entry sends its value (AlterFrequency, AlterDosageAmount); the draft that comes back keeps both.
-            var typed = _app.Do("type 6 2", "type 7 10", "wait 10 entry: \"10\"");
-            var kept = _app.OnLoop(() => Task.FromResult((edit.EditableObjectModel.Schema.Frequency["FrequencyAmount"].Value, edit.EditableObjectModel.Schema["DosageAmount"].Value)));
+            // Leaving each entry sends its value (AlterFrequency, AlterDosageAmount, AlterNote); the draft that comes back keeps them.
+            var typed = _app.Do("type 6 3", "type 7 10", "type 8 Bij pijn", "type 7 10", "wait 10 entry: \"Bij pijn\"");
+            var kept = _app.OnLoop(() => Task.FromResult((edit.EditableObjectModel.Schema.Frequency["FrequencyAmount"].Value, edit.EditableObjectModel.Schema["DosageAmount"].Value, edit.EditableObjectModel.Schema["Note"].Value)));
             var done = _app.Do("Prescribe", "wait 10 Stopped and completed");
             // The stand-in keeps the new prescription in every list of its class: deleting it leaves the other tests' lists as they were.
-            var deleted = _app.Do("Morfine 10 mg/ml injectie | zo nodig 2 dd 10 mg", "wait 10 Delete", "Delete", "wait 10 Delete this prescription?", "Yes", "wait 10 Stopped and completed");
+            var deleted = _app.Do("Morfine 10 mg/ml injectie | zo nodig 3 dd", "wait 10 Delete", "Delete", "wait 10 Delete this prescription?", "Yes", "wait 10 Stopped and completed");
             _app.Home();
 
-            Assert.Contains("[6] entry: \"2\"", typed);
-            Assert.Equal(((object)2.0, (object)10.0), kept);
+            Assert.Contains("[6] entry: \"3\"", typed);
+            Assert.Equal(((object)3.0, (object)10.0, (object)"Bij pijn"), kept);
             Assert.DoesNotContain("An error occurred", done);
-            Assert.Contains("Morfine 10 mg/ml injectie | zo nodig 2 dd 10 mg", done);
+            Assert.Contains("Morfine 10 mg/ml injectie | zo nodig 3 dd", done);
             Assert.DoesNotContain("Morfine", deleted);
         }
     }
