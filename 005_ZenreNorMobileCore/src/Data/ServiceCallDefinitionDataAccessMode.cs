@@ -15,7 +15,6 @@ namespace ZenreNor.Mobile.Core.Data
         /// </summary>
         Write,
         AllowOnlineAndOffline,
-        Append,
         ApplicationContext,
         BackEndData,
         Copy,
@@ -30,7 +29,6 @@ namespace ZenreNor.Mobile.Core.Data
         InitializeAndSendEveryTime,
         LocalFirst,
         Lookup,
-        ManipulateData,
         MasterCallGroup,
         ModificationAccess,
         Most,
@@ -42,7 +40,6 @@ namespace ZenreNor.Mobile.Core.Data
         OfflineDataOnly,
         OnDemand,
         Online,
-        OnlyOnTemplateChange,
         OnlyRead,
         OnlyRemote,
         PerformLive,
@@ -60,5 +57,10 @@ namespace ZenreNor.Mobile.Core.Data
         UpdateDatabase,
         WriteAccess,
         WriteOnly,
+
+        // Billing's writes (add, update, delete an act) write data: a write commits its changes (the read cache drops its class).
+        Append = Write,
+        ManipulateData = Write,
+        OnlyOnTemplateChange = Write,
     }
 }

@@ -89,24 +89,27 @@ namespace ZenreNor.Tests.Billing
         [Fact]
         public void EditingAnActSavesItsNewCount()
         {
-            Overview(out _, out _);
+            // The row action opens the edit with Edit chosen; the overview's reload after the save reads past its read cache.
+            var overview = Overview(out _, out _);
             Hold("Consult");
-            _app.Do("1", "wait 10 Consult", "( ) Edit", "+", "OK", "wait 3");
+            string edit = _app.Do("1", "wait 10 Consult");
+            _app.Do("+", "OK", "wait 10 Consult | 04 maart 2024 | 3x");
 
-            Assert.Contains("Consult 3x", ActsRead());
+            Assert.Contains("(o) Edit", edit);
+            Assert.Contains("Consult 3x", Acts(overview));
         }
 
         [Fact]
         public void DeletingAnActAfterConfirmationRemovesIt()
         {
-            Overview(out _, out _);
+            var overview = Overview(out _, out _);
             string consult = Hold("Consult");
             _app.Do("back");
             Hold("ECG");
             _app.Do("2", "wait 10 \"ECG\"", "2", "wait 3");
 
             Assert.Contains("verwijderen? (disabled)", consult);
-            Assert.DoesNotContain("ECG 1x", ActsRead());
+            Assert.DoesNotContain("ECG 1x", Acts(overview));
         }
     }
 }

@@ -11,14 +11,14 @@ namespace ZenreNor.Mobile.Modules.Billing.Publics.Enums
         Unknown,
 
         /// <summary>
-        /// The user picks whether to edit or delete the act.
+        /// The act is edited (the overview's edit action); the user may pick delete instead.
         /// </summary>
         Change,
 
         /// <summary>
-        /// The act is edited.
+        /// The act is edited: the same as Change.
         /// </summary>
-        Edit,
+        Edit = Change,
 
         /// <summary>
         /// The act is deleted.
