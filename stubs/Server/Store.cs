@@ -89,6 +89,9 @@ namespace ZenreNor.Server
 
         /// <summary>The patient the user chose last (a patient token's): what the user's calls without a patient see posted.</summary>
         public string CurrentPatient { get; set; }
+
+        /// <summary>The patients the user chose (a patient token's), the last first: the user's recent patients.</summary>
+        public List<string> RecentPatients { get; } = new List<string>();
     }
 
     /// <summary>A record: the answer of an operation for calls whose parameters match.</summary>
@@ -182,6 +185,7 @@ namespace ZenreNor.Server
                     user.Roles.AddRange(Items(u, "roles").Select(r => r.GetString()));
                     user.LogOnGroups.AddRange(Items(u, "logOnGroups").Select(g => ToObject(g, null)));
                     user.ContextFilterRoles.AddRange(Items(u, "contextFilterRoles").Select(r => ToObject(r, null)));
+                    user.RecentPatients.AddRange(Items(u, "recentPatients").Select(r => r.GetString()));
                     store.Users.Add(user);
                 }
 
@@ -438,7 +442,13 @@ namespace ZenreNor.Server
                                                                                 || p.Fields.Values.Any(f => f.Value is string s && s.Contains(t, StringComparison.OrdinalIgnoreCase))))
                         .Select(p => WithClass(p, classId)).ToList();
                 case "IPatientService/GetRecentPatients":
-                    return Patients.Select(p => WithClass(p, classId)).ToList();
+                    return user?.RecentPatients.Select(id => Patients.First(p => p.Id == id)).Select(p =>
+                    {
+                        // A recent patient (PATIENT_PATLAST) names its patient in its field Patient.
+                        var recent = new ObjectSpec { ClassId = classId, Id = p.Id }.Merge(p);
+                        recent.Fields[FieldName("Patient")] = new FieldSpec { Type = ExchangeFieldValueType.Object, Object = p };
+                        return recent;
+                    }).ToList();
                 case "IPatientService/GetPatient":
                 case "IPatientService/GetRecentPatient":
                     return Patients.Where(p => ids.Contains(p.Id)).Select(p => WithClass(p, classId)).ToList();

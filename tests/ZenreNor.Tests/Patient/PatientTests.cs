@@ -60,9 +60,13 @@ namespace ZenreNor.Tests.Patient
         private string Number(string text) => Regex.Match(_app.Screen, @"\[(\d+)\][^\n]*" + Regex.Escape(text)).Groups[1].Value;
 
         [Fact]
-        public void RecentPatientsAreListed()
+        public void RecentPatientsListAnOpenedPatient()
         {
-            Assert.Equal((Title("RecentPatients_Title"), "1000002,1000003"), Groups(OpenSearch()).Single());
+            _app.SelectPatient("1000001");
+            _app.Home();
+            var (title, patients) = Groups(OpenSearch()).Single();
+            Assert.Equal(Title("RecentPatients_Title"), title);
+            Assert.Equal(new[] { "1000001", "1000002", "1000003" }, patients.Split(',').OrderBy(p => p));
         }
 
         [Fact]
