@@ -84,9 +84,9 @@ namespace ZenreNor.Tests.Document
             Assert.Equal("DocumentDetailViewModel", _app.Run("Document/DocumentDetail", document.ObjectId).GetType().Name);
         }
 
-        /// <summary>The patient page's documents entry tells how long ago the last document came, or that the call failed (no date).</summary>
+        /// <summary>The patient page's documents entry tells how long ago the last document came, or that there is none (the empty date).</summary>
         [Fact]
-        public void MostRecentDocumentDateTellsTimeAgoOrFailure()
+        public void MostRecentDocumentDateTellsTimeAgoOrNone()
         {
             string MostRecent(string patientId)
             {
@@ -95,7 +95,7 @@ namespace ZenreNor.Tests.Document
             }
 
             Assert.EndsWith("ago", MostRecent("1000002"));
-            Assert.Equal("Ophalen van de laatste bericht tijd is gefaald", MostRecent("1000001"));
+            Assert.Equal("Geen berichten beschikbaar", MostRecent("1000001"));
         }
     }
 }
