@@ -3,7 +3,7 @@ using Xunit;
 
 namespace ZenreNor.Tests.OR
 {
-    /// <summary>The surgery schedule of the start page's More tab on the stand-in's surgeries (OK 1: Jansen, OK 2: Bakker-de Wit).</summary>
+    /// <summary>The surgery schedule of the start page's More tab on the stand-in's surgeries (today: Jansen and Bakker-de Wit).</summary>
     [Collection(AppFixture.Collection)]
     public sealed class ORTests : IDisposable
     {
@@ -35,11 +35,15 @@ namespace ZenreNor.Tests.OR
         }
 
         [Fact]
-        public void NextDayJumpsToTheServersNextSurgeryDay()
+        public void NextAndPreviousDayJumpToTheServersSurgeryDays()
         {
             Schedule();
+            string next = AppFixture.Day(2026, 12, 16).ToString("d-M-yyyy"), today = DateTime.Today.ToString("d-M-yyyy");
 
-            Assert.Contains("7-1-2030", _app.Do("Next day", "wait 10 7-1-2030"));
+            Assert.Contains(next, _app.Do("Next day", "wait 10 " + next));
+            Assert.Contains(today, _app.Do("Previous day", "wait 10 " + today));
+            // From a day that the server has no earlier surgery day for, a calendar day back.
+            Assert.Contains(AppFixture.Day(2026, 12, 12).ToString("d-M-yyyy"), _app.Do("Previous day", "wait 10 " + AppFixture.Day(2026, 12, 12).ToString("d-M-yyyy")));
         }
 
         [Fact]
