@@ -22,10 +22,12 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Filtering
     {
         /// <summary>
         /// The backing store for <see cref="SelectedObject"/>; two-way, so a binding to the core
-        /// filter keeps both in step.
+        /// filter keeps both in step. A value the core filter is given once the cell is shown goes to
+        /// the cell, which reports it like a choice of the user.
         /// </summary>
         public static readonly BindableProperty SelectedObjectProperty =
-            BindableProperty.Create(nameof(SelectedObject), typeof(object), typeof(Filter), null, BindingMode.TwoWay);
+            BindableProperty.Create(nameof(SelectedObject), typeof(object), typeof(Filter), null, BindingMode.TwoWay,
+                propertyChanged: (b, o, n) => { if (((Filter)b)._cell != null && !Equals(((Filter)b)._cell.SelectedObject, n)) ((Filter)b)._cell.SelectedObject = n; });
 
         /// <summary>
         /// The backing store for <see cref="DefaultSelectedObject"/>.

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace ZenreNor.Tests.OR
 {
-    /// <summary>The surgery schedule of the start page's More tab on the stand-in's surgeries (today: Jansen and Bakker-de Wit).</summary>
+    /// <summary>The surgery schedule of the start page's More tab on the stand-in's surgeries (today: Jansen and Bakker-de Wit; three days on: Visser).</summary>
     [Collection(AppFixture.Collection)]
     public sealed class ORTests : IDisposable
     {
@@ -40,8 +40,9 @@ namespace ZenreNor.Tests.OR
             Schedule();
             string next = AppFixture.Day(2026, 12, 16).ToString("d-M-yyyy"), today = DateTime.Today.ToString("d-M-yyyy");
 
-            Assert.Contains(next, _app.Do("Next day", "wait 10 " + next));
-            Assert.Contains(today, _app.Do("Previous day", "wait 10 " + today));
+            string schedule = _app.Do("Next day", "wait 10 " + next, "wait 10 Visser, T. | 1000003");
+            Assert.DoesNotContain("Bakker-de Wit", schedule);
+            Assert.Contains("Bakker-de Wit, M. | 1000002", _app.Do("Previous day", "wait 10 " + today, "wait 10 Bakker-de Wit, M. | 1000002"));
             // From a day that the server has no earlier surgery day for, a calendar day back.
             Assert.Contains(AppFixture.Day(2026, 12, 12).ToString("d-M-yyyy"), _app.Do("Previous day", "wait 10 " + AppFixture.Day(2026, 12, 12).ToString("d-M-yyyy")));
         }
