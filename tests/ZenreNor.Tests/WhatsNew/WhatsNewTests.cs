@@ -50,6 +50,15 @@ namespace ZenreNor.Tests.WhatsNew
         }
 
         [Fact]
+        public void ALabMessageShowsThePatientsLabOverview()
+        {
+            var overview = Overview();
+            _app.OnLoop(() => { overview.SelectionCommand.Execute(Messages(overview)[1]); return Task.FromResult(true); });
+
+            Assert.Contains("Hemoglobine", _app.Do("wait 15 Hemoglobine"));
+        }
+
+        [Fact]
         public void AMessageApprovedFromItsAttachmentShowsApprovedOnTheNextRead()
         {
             var overview = Overview();
