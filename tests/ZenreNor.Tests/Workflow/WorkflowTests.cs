@@ -182,11 +182,8 @@ namespace ZenreNor.Tests.Workflow
             _app.SelectPatient("1000002");
             _app.Do("5", "wait 10 ORDERSORTYPE_WOUNDCARE", "ORDERSORTYPE_WOUNDCARE", "wait 15 Wondcontrole", "+", "wait 15 Wondverpleegkundige");
             Assert.Contains("Holter", _app.Do("type 2 Wond dagelijks verbinden", "type 3 Sacrum", "type 4 Infectie?", "Save", "wait 15 Holter", "ECG"));
-            // The request tree's views offer no confirm button (NodeTree's): its commit as that button would run it.
-            var tree = (ZenreNor.Mobile.Modules.NodeTree.ViewModels.NodeTreeViewModel)_app.OnLoop(() => System.Threading.Tasks.Task.FromResult(((Xamarin.Forms.BindableObject)ServiceLocator.Default.GetService<INavigationService>().CurrentView).BindingContext));
-            _app.OnLoop(() => { tree.CommitCommand.Execute(null); return System.Threading.Tasks.Task.FromResult(0); });
-
-            Assert.Contains("ORDER_ADDSUCCESFULLMESSAGE", _app.Do("wait 15 ORDER_ADDSUCCESFULLMESSAGE"));
+            // The request tree's OK (its commit) confirms the chosen examinations.
+            Assert.Contains("ORDER_ADDSUCCESFULLMESSAGE", _app.Do("OK", "wait 15 ORDER_ADDSUCCESFULLMESSAGE"));
             // The list read again past the read cache (pull to refresh) shows the placed order.
             var orders = (WoundOrdersViewModel)_app.OnLoop(() => System.Threading.Tasks.Task.FromResult(((Xamarin.Forms.BindableObject)ServiceLocator.Default.GetService<INavigationService>().CurrentView).BindingContext));
             _app.OnLoop(async () => { await ((ISupportsRefresh)orders).RefreshAsync(); return 0; });
