@@ -71,7 +71,9 @@ namespace ZenreNor.Tests.Workflow
         {
             Assert.Contains("-- " + AppFixture.Day(2026, 12, 2).ToString("d-M-yyyy") + " --", _app.Do("5", "wait 10 ORDERSORTYPE_WOUNDCARE", "ORDERSORTYPE_WOUNDCARE", "wait 15 Wondcontrole"));
             Assert.Contains("WOUNDCARE_ALLPHOTOS", _app.Do(Tap("Wondcontrole"), "wait 15 WOUNDCARE_ALLPHOTOS"));
-            Assert.DoesNotContain("An error occurred", _app.Do("WOUND_FINISH"));
+            // The answer pane (template CS00359623) shows the order's wound assessment; finishing the check adds today's.
+            Assert.Contains("Wondbeoordeling | " + AppFixture.Day(2026, 12, 2, 8, 15).ToString("dd-MM-yyyy HH:mm"), _app.Do("wait 15 Wondbeoordeling"));
+            Assert.Contains("Wondbeoordeling | " + AppFixture.Day(2026, 12, 13, 10).ToString("dd-MM-yyyy HH:mm"), _app.Do("WOUND_FINISH", "wait 15 " + AppFixture.Day(2026, 12, 13).ToString("dd-MM-yyyy")));
             Assert.Contains("Wond onderbeen links", _app.Do("Order", "wait 15 Wond onderbeen links"));
             var orders = _app.Open<WoundOrdersViewModel>("Order/GetWoundOrdersView", _patient, new FilterSet(FilterType.Inherited));
             Assert.Equal(new[] { "Wondcontrole" }, Names(orders, "Wondcontrole"));
@@ -83,7 +85,7 @@ namespace ZenreNor.Tests.Workflow
         {
             var orders = _app.Open<StomaOrdersViewModel>("Order/GetStomaOrdersView", _patient, new FilterSet(FilterType.Inherited));
             Assert.Equal(new[] { "Stomazorg" }, Names(orders, "Stomazorg"));
-            Assert.Contains("STOMACARE_ALLPHOTOS", _app.Do(Tap("Stomazorg"), "wait 15 STOMACARE_ALLPHOTOS"));
+            Assert.Contains("Stomabeoordeling | " + AppFixture.Day(2026, 12, 4, 14, 30).ToString("dd-MM-yyyy HH:mm"), _app.Do(Tap("Stomazorg"), "wait 15 STOMACARE_ALLPHOTOS", "wait 15 Stomabeoordeling"));
             Assert.IsType<StomaOrderDetailViewModel>(_app.Run("Order/GetStomaOrderDetailView", Items(orders).Single()));
         }
 
