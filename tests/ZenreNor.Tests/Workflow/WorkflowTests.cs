@@ -71,7 +71,9 @@ namespace ZenreNor.Tests.Workflow
         {
             Assert.Contains("-- " + AppFixture.Day(2026, 12, 2).ToString("d-M-yyyy") + " --", _app.Do("5", "wait 10 ORDERSORTYPE_WOUNDCARE", "ORDERSORTYPE_WOUNDCARE", "wait 15 Wondcontrole"));
             Assert.Contains("WOUNDCARE_ALLPHOTOS", _app.Do(Tap("Wondcontrole"), "wait 15 WOUNDCARE_ALLPHOTOS"));
-            Assert.DoesNotContain("An error occurred", _app.Do("WOUND_FINISH"));
+            // The answer pane (template CS00359623) shows the order's wound assessment; finishing the check adds today's.
+            Assert.Contains("Wondbeoordeling | " + AppFixture.Day(2026, 12, 2, 8, 15).ToString("dd-MM-yyyy HH:mm"), _app.Do("wait 15 Wondbeoordeling"));
+            Assert.Contains("Wondbeoordeling | " + AppFixture.Day(2026, 12, 13, 10).ToString("dd-MM-yyyy HH:mm"), _app.Do("WOUND_FINISH", "wait 15 " + AppFixture.Day(2026, 12, 13).ToString("dd-MM-yyyy")));
             Assert.Contains("Wond onderbeen links", _app.Do("Order", "wait 15 Wond onderbeen links"));
             var orders = _app.Open<WoundOrdersViewModel>("Order/GetWoundOrdersView", _patient, new FilterSet(FilterType.Inherited));
             Assert.Equal(new[] { "Wondcontrole" }, Names(orders, "Wondcontrole"));
@@ -83,7 +85,7 @@ namespace ZenreNor.Tests.Workflow
         {
             var orders = _app.Open<StomaOrdersViewModel>("Order/GetStomaOrdersView", _patient, new FilterSet(FilterType.Inherited));
             Assert.Equal(new[] { "Stomazorg" }, Names(orders, "Stomazorg"));
-            Assert.Contains("STOMACARE_ALLPHOTOS", _app.Do(Tap("Stomazorg"), "wait 15 STOMACARE_ALLPHOTOS"));
+            Assert.Contains("Stomabeoordeling | " + AppFixture.Day(2026, 12, 4, 14, 30).ToString("dd-MM-yyyy HH:mm"), _app.Do(Tap("Stomazorg"), "wait 15 STOMACARE_ALLPHOTOS", "wait 15 Stomabeoordeling"));
             Assert.IsType<StomaOrderDetailViewModel>(_app.Run("Order/GetStomaOrderDetailView", Items(orders).Single()));
         }
 
@@ -162,6 +164,10 @@ namespace ZenreNor.Tests.Workflow
         public void AQuestionnairesOrderControlOffersItsSimpleOrdersAndTheirSettings()
         {
             _app.Do("5", "wait 10 Opnameorders", "Opnameorders | -", "wait 15 Edit", "Edit", "wait 15 Bloedafname");
+            // A tap on a simple order chooses it (its row's command); Save posts the answer set with it.
+            Assert.Contains("[x] (checkbox) (disabled)", _app.Do("Bloedafname", "wait 3"));
+            Assert.Contains("Orders bij opname", _app.Do("Save", "wait 15 Answer overview"));
+            _app.Do("Edit", "wait 15 Bloedafname");
             var answerSet = (AnswerSetViewModel)_app.OnLoop(() => System.Threading.Tasks.Task.FromResult(((Xamarin.Forms.BindableObject)ServiceLocator.Default.GetService<INavigationService>().CurrentView).BindingContext));
             var control = (OrderBaseControlViewModel)answerSet.AnswerSet.Steps.SelectMany(step => step.Items).Single().ControlViewModel;
             var orders = (PlaceSimpleOrdersViewModel)control.OrderViewViewModelPair.ViewModel;
@@ -182,11 +188,8 @@ namespace ZenreNor.Tests.Workflow
             _app.SelectPatient("1000002");
             _app.Do("5", "wait 10 ORDERSORTYPE_WOUNDCARE", "ORDERSORTYPE_WOUNDCARE", "wait 15 Wondcontrole", "+", "wait 15 Wondverpleegkundige");
             Assert.Contains("Holter", _app.Do("type 2 Wond dagelijks verbinden", "type 3 Sacrum", "type 4 Infectie?", "Save", "wait 15 Holter", "ECG"));
-            // The request tree's views offer no confirm button (NodeTree's): its commit as that button would run it.
-            var tree = (ZenreNor.Mobile.Modules.NodeTree.ViewModels.NodeTreeViewModel)_app.OnLoop(() => System.Threading.Tasks.Task.FromResult(((Xamarin.Forms.BindableObject)ServiceLocator.Default.GetService<INavigationService>().CurrentView).BindingContext));
-            _app.OnLoop(() => { tree.CommitCommand.Execute(null); return System.Threading.Tasks.Task.FromResult(0); });
-
-            Assert.Contains("ORDER_ADDSUCCESFULLMESSAGE", _app.Do("wait 15 ORDER_ADDSUCCESFULLMESSAGE"));
+            // The request tree's OK (its commit) confirms the chosen examinations.
+            Assert.Contains("ORDER_ADDSUCCESFULLMESSAGE", _app.Do("OK", "wait 15 ORDER_ADDSUCCESFULLMESSAGE"));
             // The list read again past the read cache (pull to refresh) shows the placed order.
             var orders = (WoundOrdersViewModel)_app.OnLoop(() => System.Threading.Tasks.Task.FromResult(((Xamarin.Forms.BindableObject)ServiceLocator.Default.GetService<INavigationService>().CurrentView).BindingContext));
             _app.OnLoop(async () => { await ((ISupportsRefresh)orders).RefreshAsync(); return 0; });
