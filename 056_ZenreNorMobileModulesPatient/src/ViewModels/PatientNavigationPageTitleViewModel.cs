@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading.Tasks;
 using ZenreNor.Mobile.Core.Commands;
 using ZenreNor.Mobile.Core.Data;
@@ -122,7 +123,7 @@ namespace ZenreNor.Mobile.Modules.Patient.ViewModels
         }
 
         /// <inheritdoc />
-        protected override Task InitializeDataAsync()
+        protected override async Task InitializeDataAsync()
         {
             // The null-conditional checks make a missing caller fall into the else branch, so no
             // retrieval indicator is shown and no handler is attached.
@@ -141,9 +142,12 @@ namespace ZenreNor.Mobile.Modules.Patient.ViewModels
                 // No need to retrieve patient data.
                 IsRetrievingPatientData = false;
             }
-            // Initialization finishes synchronously; the retrieval indicator is cleared later by
-            // the event, not awaited here.
-            return Task.FromResult(0);
+            // A list's row (an admission, appointment, registration) names the patient only by its number:
+            // the patient is read by that number, so every way into a patient shows its name and number
+            // (the title binds the patient's fields and id). The retrieval indicator is cleared later by the
+            // event, not awaited here.
+            var patient = (await RepositoryService.GetRepository<IPatientRepository>().PatientsByNumberServiceCaller(Patient.PatientNumber).ExecuteAsync()).Result?.FirstOrDefault();
+            if (patient != null) Patient = patient;
         }
 
         /// <summary>

@@ -45,7 +45,7 @@ namespace ZenreNor.Tests.EmergencyRoom
         {
             _app.Do("5", "wait 5 Emergency room", "Emergency room", "wait 15 Bakker-de Wit");
 
-            Assert.Contains("REG2", _app.Do("Bakker-de Wit, M. | 1000002", "wait 15 REG2"));
+            Assert.Matches(@"Bakker-de Wit, M\. \| 1000002\s+\[\d+\] X \(button\)", _app.Do("Bakker-de Wit, M. | 1000002", "wait 15 X (button)"));
             _app.Home();
             _app.Do("1");
         }

@@ -111,6 +111,21 @@ namespace ZenreNor.Tests.Patient
         }
 
         [Fact]
+        public void PatientPageTitleFromAClinicRowAndAnAgendaRowNamesThePatientAndItsNumber()
+        {
+            _app.Do("1", "wait 15 Bakker-de Wit");
+            string clinic = _app.Do(Number("Bakker-de Wit, M. | K14"), "wait 20 X (button)");
+            _app.Home();
+            _app.Run("Agenda/SelectPatientByAgendaView");
+            string filters = Regex.Match(_app.Do("wait 5"), @"\[(\d+)\] \[ic_filter\w*\.png\] \(button\)").Groups[1].Value;
+            _app.Do(filters, "wait 5 Agenda", "1", "wait 5", "1", "wait 5", "2", "wait 5", "1", "wait 5", "Apply", "wait 15 Spreekuur Dr. Smit");
+            string agenda = _app.Do("Jansen, P. | 09:00 | Spreekuur Dr. Smit", "wait 20 X (button)");
+
+            Assert.Matches(@"Bakker-de Wit, M\. \| 1000002\s+\[\d+\] X \(button\)", clinic);
+            Assert.Matches(@"Jansen, P\. \| 1000001\s+\[\d+\] X \(button\)", agenda);
+        }
+
+        [Fact]
         public void PatientPageShowsTitlePhotoAndContacts()
         {
             _app.SelectPatient("1000002");
