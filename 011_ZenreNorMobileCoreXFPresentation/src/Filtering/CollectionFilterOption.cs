@@ -28,7 +28,13 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Filtering
             SetBinding(ItemsSourceProperty, new Binding(nameof(ItemsSource), BindingMode.TwoWay, source: filter));
             // SelectedObject uses BindingMode.Default, unlike the explicit TwoWay on ItemsSource.
             SetBinding(SelectedObjectProperty, new Binding(nameof(SelectedObject), source: filter));
+            DisplayField = DisplayPath(filter);
         }
+
+        /// <summary>
+        /// Gets or sets the path of the items' text in the picker.
+        /// </summary>
+        public string DisplayField { get; set; }
 
         /// <inheritdoc />
         /// <exception cref="NotSupportedException">Cannot set <see cref="DefaultSelectedObject"/> for a collection filter.</exception>

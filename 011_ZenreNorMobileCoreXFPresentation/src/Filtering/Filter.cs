@@ -53,6 +53,13 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Filtering
         }
 
         /// <summary>
+        /// The path of the items' text that a core filter gives: a path, or the paths of an item's
+        /// lines (its first line is the text).
+        /// </summary>
+        protected static string DisplayPath(ZenreNor.Mobile.Core.Filtering.Filter filter) =>
+            filter.DisplayField as string ?? (filter.DisplayField as string[])?.FirstOrDefault();
+
+        /// <summary>
         /// Occurs when the user changed the value; the event data holds the filter expressions of
         /// the old and the new value.
         /// </summary>
@@ -414,7 +421,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Filtering
             public CollectionCell(Filter filter)
             {
                 DataView = _pickerView;
-                _pickerView.BindingPath = filter.CoreFilter.DisplayField as string;
+                _pickerView.BindingPath = (filter as CollectionFilterOption)?.DisplayField;
                 _pickerView.SetBinding(PickerView.ItemsSourceProperty, new Binding(nameof(ItemsSource), source: filter));
                 _pickerView.SelectionChangedCommand = new Command(() => OnObjectChanged(this, new ObjectChangedEventArgs<object>(_pickerView.SelectedItems)));
                 _pickerView.PropertyChanged += (sender, e) => SelectRestoredItems();

@@ -20,7 +20,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Filtering
         /// <param name="filter">The intern Filter to use.</param>
         public ObjectFilterOption(ZenreNor.Mobile.Core.Filtering.Filter filter) : base(filter)
         {
-            DisplayField = filter.DisplayField as string;
+            DisplayField = DisplayPath(filter);
             SetBinding(ItemsSourceProperty, new Binding(nameof(ItemsSource), BindingMode.TwoWay, source: filter));
             SetBinding(SelectedObjectProperty, new Binding(nameof(SelectedObject), source: filter));
             SetBinding(DefaultSelectedObjectProperty, new Binding(nameof(DefaultSelectedObject), source: filter));

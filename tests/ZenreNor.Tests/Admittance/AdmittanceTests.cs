@@ -73,6 +73,17 @@ namespace ZenreNor.Tests.Admittance
         }
 
         [Fact]
+        public void TheClinicFiltersPickersShowTheItemsTexts()
+        {
+            string clinic = _app.Do("1", "wait 15 Bakker-de Wit");
+            string wards = _app.Do(Regex.Match(clinic, @"\[(\d+)\] \[ic_filter\w*\.png\]").Groups[1].Value, "wait 10 Apply", "1", "wait 5 Cancel");
+            string physicians = _app.Do("back", "wait 5 Apply", "2", "wait 5 Cancel");
+
+            Assert.Matches(@"\[1\] 3N\s+\[2\] 4Z", wards);
+            Assert.Matches(@"\[1\] Vries, A\. de\s+\[2\] Cancel", physicians);
+        }
+
+        [Fact]
         public void SelectBedsOpensTheBedSelectionWithMyBedsSelected()
         {
             _app.Run("BedOccupation/NursingBedOccupationView");

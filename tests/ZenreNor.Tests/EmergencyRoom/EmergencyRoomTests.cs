@@ -41,6 +41,21 @@ namespace ZenreNor.Tests.EmergencyRoom
         }
 
         [Fact]
+        public void TheStatusesFilterNamesTheStatusesAndListsTheChosenOnesRegistrations()
+        {
+            _app.Run("EmergencyRoom/ShowRegistrationsOverviewView");
+            _app.Do("wait 15 Bakker-de Wit", "[ic_filter.png]", "wait 10 Apply");
+            string statuses = _app.Do("4", "wait 5 In behandeling");
+            string screen = _app.Do("In behandeling", "wait 5", "Apply", "wait 15 Bakker-de Wit");
+            // The filter is kept: the status is chosen off again.
+            _app.Do("[ic_filter_active.png]", "wait 10 Apply", "4", "wait 5 In behandeling", "2", "wait 5", "Apply", "wait 15 Wachtkamer");
+
+            Assert.Matches(@"\[1\] Wachtkamer\s+\[2\] In behandeling", statuses);
+            Assert.Contains("-- In behandeling --", screen);
+            Assert.DoesNotContain("Wachtkamer", screen);
+        }
+
+        [Fact]
         public void ARegistrationOpensItsPatient()
         {
             _app.Do("5", "wait 5 Emergency room", "Emergency room", "wait 15 Bakker-de Wit");
