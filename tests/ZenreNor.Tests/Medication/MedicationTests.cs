@@ -170,6 +170,7 @@ namespace ZenreNor.Tests.Medication
             var group = administrations.PatientHolder.Categories.First().Groups.First();
             _app.Do("08:00");
             var administration = (AdministrationViewModel)Current("Notes");
+            string buttons = _app.Screen;
             _app.Do("Edit dosage", "wait 10 Dosage", "type 1 2", "OK", "wait 10 Amount: 2");
             var canAdminister = administration.AdministerCommand.CanExecute(null);
             var canUndo = administration.UndoWithConfirmCommand.CanExecute(null);
@@ -180,6 +181,7 @@ namespace ZenreNor.Tests.Medication
             Assert.Equal(2.0, administration.CurrentObject.Amount);
             Assert.True(canAdminister);
             Assert.False(canUndo);
+            Assert.DoesNotContain("]  (button)", buttons);
         }
 
         [Fact]
