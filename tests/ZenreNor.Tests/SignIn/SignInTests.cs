@@ -100,11 +100,13 @@ namespace ZenreNor.Tests.SignIn
         public void UnknownAccessCodeIsRefusedAndAnAzureUserIsNotSignedIn()
         {
             var device = Directory.CreateTempSubdirectory("zenrenor-device");
-            string output = AppFixture.Launch(device.FullName, $"wait 30 Enroll\nEnroll\nScan access code\ntype 1 {AppFixture.AccessCode("ENR-ANNA-1", "WRONGCODE", "anna")}\nOK\nwait 10 could not be completed\n"
+            string output = AppFixture.Launch(device.FullName, "wait 30 Enroll\nEnroll\nScan access code\nOK\nwait 10 could not be completed\n"
+                + $"Scan access code\ntype 1 {AppFixture.AccessCode("ENR-ANNA-1", "WRONGCODE", "anna")}\nOK\nwait 10 could not be completed\n"
                 + $"Scan access code\ntype 1 {AppFixture.AccessCode("ENR-CARLA-1", "MFRGGZDFMZTWQ2LK", "carla")}\nOK\nwait 10 Welcome\nLog on\nwait 10 Carla\nLog on\nwait 10 failed\nquit\n");
             device.Delete(true);
 
-            Assert.Contains("The enrollment could not be completed", output);
+            Assert.Contains("The enrollment could not be completed", output.Substring(0, output.IndexOf("> type 1")));
+            Assert.Contains("The enrollment could not be completed", output.Substring(output.IndexOf("> type 1")));
             Assert.Contains("Welcome, Carla Smit.", output);
             Assert.Contains("Signing in with your organisation account failed.", output);
         }
