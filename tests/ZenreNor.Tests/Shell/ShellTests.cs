@@ -7,6 +7,7 @@ using System.Threading.Tasks;
 using Xunit;
 using Xamarin.Forms;
 using ZenreNor.Mobile.Core;
+using ZenreNor.Mobile.Core.Barcodes;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Core.XF.Presentation.Controls;
 
@@ -67,8 +68,16 @@ namespace ZenreNor.Tests.Shell
         public void ScanBarcodeOpensTheBarcodeScreen()
         {
             string screen = _app.Do(Option("Scan barcode"), "wait 10 Manual input");
+            string manual = Regex.Match(screen, @"\[(\d+)\] \* Manual input").Groups[1].Value;
+            string off = _app.Do(manual, "wait 5");
+            bool manualOn = _app.OnLoop(() => Task.FromResult(((IBarcodeReaderExecutor)ServiceLocator.Default.GetService<IBarcodeReaderService>()).GetInputOptions()[InputOption.Manual]));
+            string on = _app.Do(manual, "wait 5");
 
             Assert.Contains("Bluetooth (button)", screen);
+            Assert.Contains("* Camera", screen);
+            Assert.Contains($"[{manual}] Manual input", off);
+            Assert.False(manualOn);
+            Assert.Contains($"[{manual}] * Manual input", on);
         }
 
         [Fact]
