@@ -183,12 +183,10 @@ namespace ZenreNor.Tests.Nutrition
         private static List<string> Quantities(string menu) =>
             Regex.Matches(menu, @"Volkoren brood\n\s*(\S+)").Select(match => match.Groups[1].Value).ToList();
 
-        /// <summary>Commits the open menu as its page does, then opens the holders and the meal anew.</summary>
+        /// <summary>Saves the open menu by its Save button, then opens the holders and the meal anew.</summary>
         private string SaveAndReopen(string meal)
         {
-            var menu = (PatientMenuEditViewModel)CurrentViewModel();
-            _app.OnLoop(async () => { await menu.CommitAndCloseAsync(); return 0; });
-            _app.Do("wait 15 Ontbijt");
+            _app.Do("Save", "wait 15 Ontbijt");
             _app.Home();
             Holders();
             return Open(meal);
@@ -264,12 +262,12 @@ namespace ZenreNor.Tests.Nutrition
         [Fact]
         public void AnExtraMenusOrderedPortionIsSavedAndShowsWhenItOpensAgain()
         {
-            var menu = OpenExtraMenu();
+            OpenExtraMenu();
 
             // The tabs step one phase at a time: from consume back through issue to order.
             _app.Do(Nth("Fluid registration", 0), "wait 1", Nth("Food registration", 0), "wait 1");
             _app.Do(Regex.Match(_app.Screen, @"Krentenbol\s+\[\d+\] - \(button\)(?: \(disabled\))?\s+\[(\d+)\] \+").Groups[1].Value, "wait 1");
-            _app.OnLoop(async () => { await menu.CommitAndCloseAsync(); return 0; });
+            _app.Do("Save", "wait 15 Clinic");
             _app.Home();
             OpenExtraMenu();
             Assert.Matches(@"Krentenbol\s+normal", _app.Screen);
