@@ -222,8 +222,9 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ViewModels
         /// </summary>
         /// <param name="arg">ignored</param>
         /// <returns></returns>
+        /// <remarks>The view reads it when bound, while InitializeDataAsync may have set OrderRegion but not yet InputRegions.</remarks>
         private bool CanChangePreparationRound(object arg) => CurrentObject.MenuSelectionTypeCode == "1" 
-                                                              && OrderRegion != null && InputRegions[CurrentInputRegionIndex] == OrderRegion && CurrentObject.CanEditOrderedDishes;
+                                                              && OrderRegion != null && InputRegions?[CurrentInputRegionIndex] == OrderRegion && CurrentObject.CanEditOrderedDishes;
 
         /// <summary>
         /// Method that unlocks the patient menu for editing upon clicking on the continue button for a sober prescription.

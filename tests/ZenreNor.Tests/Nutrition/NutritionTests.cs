@@ -183,6 +183,18 @@ namespace ZenreNor.Tests.Nutrition
         private static List<string> Quantities(string menu) =>
             Regex.Matches(menu, @"Volkoren brood\n\s*(\S+)").Select(match => match.Groups[1].Value).ToList();
 
+        [Fact]
+        public void AMenuOpensAfterAnotherWasClosedUnsaved()
+        {
+            Holders();
+            Open("Diner");
+
+            // The round's button asked its regions while the menu's view model was still loading them.
+            _app.Do("X", "wait 15 Ontbijt");
+            Assert.Contains("Volkoren brood", Open("Ontbijt"));
+            _app.Home();
+        }
+
         /// <summary>Saves the open menu by its Save button, then opens the holders and the meal anew.</summary>
         private string SaveAndReopen(string meal)
         {
