@@ -36,7 +36,7 @@ namespace ZenreNor.Tests.Nutrition
             var selection = Selection();
 
             Assert.Equal("1000001", Assert.Single(Items<PatientMealGroup>(selection)).Patient.PatientNumber);
-            Assert.Contains("Jansen, P. | Afdeling 3 Noord", _app.Screen);
+            Assert.Contains("Jansen, P. | Afdeling 3 Noord | Ontbijt | Standaard", _app.Screen);
             Assert.Contains("Jansen, P. | 1000001", _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] Jansen, P\.").Groups[1].Value, "wait 15 X"));
         }
 
@@ -101,7 +101,10 @@ namespace ZenreNor.Tests.Nutrition
             var group = Assert.Single(((IEnumerable)holders.DataProvider.DataSource).Cast<IGrouping<string, PatientMenuHolder>>());
             Assert.Equal("Regulier", group.Key);
             Assert.Equal(new[] { "PMH1", "PMH2" }, group.Select(holder => holder.ObjectId.ObjectIds[0]));
-            Assert.Contains("Ontbijt | 08:00", _app.Do("wait 1"));
+            string screen = _app.Do("wait 1");
+            Assert.Contains("Ontbijt | 08:00 | Standaard", screen);
+            Assert.Contains("Zoutbeperkt dieet\n", screen);
+            Assert.Contains("Latex, Penicilline\n", screen);
             _app.Home();
         }
 
