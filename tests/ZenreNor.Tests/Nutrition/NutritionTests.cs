@@ -288,6 +288,21 @@ namespace ZenreNor.Tests.Nutrition
             Assert.Matches(@"Krentenbol\s+normal", _app.Screen);
         }
 
+        [Fact]
+        public void AnExtraMenusConsumedQuantityIsSavedAndShowsWhenItOpensAgain()
+        {
+            OpenExtraMenu();
+
+            // The menu opens on its consume region, the last of the regions.
+            _app.Do(ConsumedKrentenbol().Groups[2].Value, "wait 1", "Save", "wait 15 Clinic");
+            _app.Home();
+            OpenExtraMenu();
+            Assert.Equal("1", ConsumedKrentenbol().Groups[1].Value);
+        }
+
+        private Match ConsumedKrentenbol() =>
+            Regex.Matches(_app.Screen, @"Krentenbol\s+(\S+)\s+\[\d+\] - \(button\)(?: \(disabled\))?\s+\[(\d+)\] \+").Last();
+
         /// <summary>
         /// Adds the stand-in's extra menu from the start page as ExtraMenu/AddExtraMenu does: its template, then its second meal
         /// moment (on a patient's page the picker's commit closes that page).
