@@ -187,6 +187,19 @@ namespace ZenreNor.Tests.Nutrition
             Regex.Matches(menu, @"Volkoren brood\n\s*(\S+)").Select(match => match.Groups[1].Value).ToList();
 
         [Fact]
+        public void ANewMenuFromATemplateIsSavedAndShowsWhenItOpensAgain()
+        {
+            Holders();
+            var soup = Regex.Match(AddNewMenu(), @"Groentesoep\s+(\d+)\s+\[\d+\] - \(button\)\s+\[(\d+)\] \+");
+
+            _app.Do(soup.Groups[2].Value, "wait 1", "Save", "wait 15 Ontbijt");
+            Assert.Matches(@"Groentesoep\s+" + (int.Parse(soup.Groups[1].Value) + 1) + @"\s", AddNewMenu());
+            _app.Home();
+        }
+
+        private string AddNewMenu() => _app.Do("Add new menu", "wait 15 Eigen menu", "Eigen menu", "wait 15 Same as yesterday");
+
+        [Fact]
         public void AMenuOpensAfterAnotherWasClosedUnsaved()
         {
             Holders();
