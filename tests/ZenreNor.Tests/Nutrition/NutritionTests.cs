@@ -36,7 +36,7 @@ namespace ZenreNor.Tests.Nutrition
             var selection = Selection();
 
             Assert.Equal("1000001", Assert.Single(Items<PatientMealGroup>(selection)).Patient.PatientNumber);
-            Assert.Contains("Jansen, P. | Afdeling 3 Noord", _app.Screen);
+            Assert.Contains("Jansen, P. | Afdeling 3 Noord | Ontbijt | Standaard", _app.Screen);
             Assert.Contains("Jansen, P. | 1000001", _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] Jansen, P\.").Groups[1].Value, "wait 15 X"));
         }
 
@@ -101,7 +101,10 @@ namespace ZenreNor.Tests.Nutrition
             var group = Assert.Single(((IEnumerable)holders.DataProvider.DataSource).Cast<IGrouping<string, PatientMenuHolder>>());
             Assert.Equal("Regulier", group.Key);
             Assert.Equal(new[] { "PMH1", "PMH2" }, group.Select(holder => holder.ObjectId.ObjectIds[0]));
-            Assert.Contains("Ontbijt | 08:00", _app.Do("wait 1"));
+            string screen = _app.Do("wait 1");
+            Assert.Contains("Ontbijt | 08:00 | Standaard", screen);
+            Assert.Contains("Zoutbeperkt dieet\n", screen);
+            Assert.Contains("Latex, Penicilline\n", screen);
             _app.Home();
         }
 
@@ -183,12 +186,35 @@ namespace ZenreNor.Tests.Nutrition
         private static List<string> Quantities(string menu) =>
             Regex.Matches(menu, @"Volkoren brood\n\s*(\S+)").Select(match => match.Groups[1].Value).ToList();
 
-        /// <summary>Commits the open menu as its page does, then opens the holders and the meal anew.</summary>
+        [Fact]
+        public void ANewMenuFromATemplateIsSavedAndShowsWhenItOpensAgain()
+        {
+            Holders();
+            var soup = Regex.Match(AddNewMenu(), @"Groentesoep\s+(\d+)\s+\[\d+\] - \(button\)\s+\[(\d+)\] \+");
+
+            _app.Do(soup.Groups[2].Value, "wait 1", "Save", "wait 15 Ontbijt");
+            Assert.Matches(@"Groentesoep\s+" + (int.Parse(soup.Groups[1].Value) + 1) + @"\s", AddNewMenu());
+            _app.Home();
+        }
+
+        private string AddNewMenu() => _app.Do("Add new menu", "wait 15 Eigen menu", "Eigen menu", "wait 15 Same as yesterday");
+
+        [Fact]
+        public void AMenuOpensAfterAnotherWasClosedUnsaved()
+        {
+            Holders();
+            Open("Diner");
+
+            // The round's button asked its regions while the menu's view model was still loading them.
+            _app.Do("X", "wait 15 Ontbijt");
+            Assert.Contains("Volkoren brood", Open("Ontbijt"));
+            _app.Home();
+        }
+
+        /// <summary>Saves the open menu by its Save button, then opens the holders and the meal anew.</summary>
         private string SaveAndReopen(string meal)
         {
-            var menu = (PatientMenuEditViewModel)CurrentViewModel();
-            _app.OnLoop(async () => { await menu.CommitAndCloseAsync(); return 0; });
-            _app.Do("wait 15 Ontbijt");
+            _app.Do("Save", "wait 15 Ontbijt");
             _app.Home();
             Holders();
             return Open(meal);
@@ -264,16 +290,31 @@ namespace ZenreNor.Tests.Nutrition
         [Fact]
         public void AnExtraMenusOrderedPortionIsSavedAndShowsWhenItOpensAgain()
         {
-            var menu = OpenExtraMenu();
+            OpenExtraMenu();
 
             // The tabs step one phase at a time: from consume back through issue to order.
             _app.Do(Nth("Fluid registration", 0), "wait 1", Nth("Food registration", 0), "wait 1");
             _app.Do(Regex.Match(_app.Screen, @"Krentenbol\s+\[\d+\] - \(button\)(?: \(disabled\))?\s+\[(\d+)\] \+").Groups[1].Value, "wait 1");
-            _app.OnLoop(async () => { await menu.CommitAndCloseAsync(); return 0; });
+            _app.Do("Save", "wait 15 Clinic");
             _app.Home();
             OpenExtraMenu();
             Assert.Matches(@"Krentenbol\s+normal", _app.Screen);
         }
+
+        [Fact]
+        public void AnExtraMenusConsumedQuantityIsSavedAndShowsWhenItOpensAgain()
+        {
+            OpenExtraMenu();
+
+            // The menu opens on its consume region, the last of the regions.
+            _app.Do(ConsumedKrentenbol().Groups[2].Value, "wait 1", "Save", "wait 15 Clinic");
+            _app.Home();
+            OpenExtraMenu();
+            Assert.Equal("1", ConsumedKrentenbol().Groups[1].Value);
+        }
+
+        private Match ConsumedKrentenbol() =>
+            Regex.Matches(_app.Screen, @"Krentenbol\s+(\S+)\s+\[\d+\] - \(button\)(?: \(disabled\))?\s+\[(\d+)\] \+").Last();
 
         /// <summary>
         /// Adds the stand-in's extra menu from the start page as ExtraMenu/AddExtraMenu does: its template, then its second meal
