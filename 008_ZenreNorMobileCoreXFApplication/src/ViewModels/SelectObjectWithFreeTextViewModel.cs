@@ -67,6 +67,7 @@ namespace ZenreNor.Mobile.Core.XF.Application.ViewModels
         {
             _freeValueAllowed = freeValueAllowed;
             _resetable = resetable;
+            PageTitle = title;
             SearchBarPlaceHolder = placeholderText;
             // A missing subtitle delegate is replaced by one that returns empty text, which
             // matches the property's default.
