@@ -40,11 +40,11 @@ namespace ZenreNor.Mobile.Modules.Agenda.ViewModels
             // Find returns null when no item has a matching ObjectId, so that field is left
             // unselected.
             SelectedAgenda = Agendas.Find(a => a.ObjectId == Appointment.Agenda.ObjectId);
-            // The subagenda list is searched only after this awaited call, and the code, location
-            // and subagenda-dependent lookups only after the next one.
-            await DetermineSubAgendaLookupAsync();
+            // The subagenda list is searched only after the lookups that the agenda's setter
+            // started, and the code and location lists only after those of the subagenda's.
+            await AgendaFieldsTask;
             SelectedSubagenda = Subagendas.Find(a => a.ObjectId == Appointment.Subagenda.ObjectId);
-            await SetFieldsForSubagendaAsync();
+            await SubagendaFieldsTask;
             SelectedAppointmentCode = AppointmentCodes.Find(a => a.ObjectId == Appointment.AppointmentCode.ObjectId);
             SelectedLocation = SubagendaLocations.Find(a => a.ObjectId == Appointment.Location.ObjectId);
         }

@@ -98,11 +98,14 @@ namespace ZenreNor.Mobile.Modules.Agenda.ViewModels
 			get => _selectedAgenda;
 			set
 			{
+				// A picker's binding writes back the value it was given; a second run of the
+				// lookups would replace the lists after a pick from them.
+				if (Equals(_selectedAgenda, value)) return;
 				_selectedAgenda = value;
 				// The task is not awaited, so this setter returns and raises its change before the
 				// lookups finish. Sub-calendars and codes arrive later through their own property
-				// changes.
-				SetFieldsForAgendaAsync();
+				// changes; code that picks from those lists awaits AgendaFieldsTask first.
+				AgendaFieldsTask = SetFieldsForAgendaAsync();
 				RaisePropertyChanged();
 			}
 		}
@@ -112,13 +115,20 @@ namespace ZenreNor.Mobile.Modules.Agenda.ViewModels
 			get => _selectedSubagenda;
 			set
 			{
+				// A picker's binding writes back the value it was given; a second run of the
+				// lookups would replace the lists after a pick from them.
+				if (Equals(_selectedSubagenda, value)) return;
 				_selectedSubagenda = value;
 				// Not awaited, as with the agenda setter. Codes and locations for the new
-				// sub-calendar fill in after the setter has returned.
-				SetFieldsForSubagendaAsync();
+				// sub-calendar fill in after the setter has returned (awaited by SubagendaFieldsTask).
+				SubagendaFieldsTask = SetFieldsForSubagendaAsync();
 				RaisePropertyChanged();
 			}
 		}
+
+		/// <summary>The lookups that the last <see cref="SelectedAgenda"/> and <see cref="SelectedSubagenda"/> started; a list picked from before they end is replaced.</summary>
+		protected Task AgendaFieldsTask { get; private set; } = Task.CompletedTask;
+		protected Task SubagendaFieldsTask { get; private set; } = Task.CompletedTask;
 
 		public IAppointmentCode SelectedAppointmentCode
 		{
@@ -492,6 +502,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.ViewModels
 		{
 			_selectedTimeSlot = selectedTimeSlot;
 			SetSubagendaFromTimeSlot(selectedTimeSlot);
+			await SubagendaFieldsTask;
 			await SetLocationFromTimeSlotAsync(selectedTimeSlot);
 			SetAppointmentCodeFromTimeSlot(selectedTimeSlot);
 			SetDateTimeWithDurationProviderFieldsFromTimeSlot(selectedTimeSlot);
