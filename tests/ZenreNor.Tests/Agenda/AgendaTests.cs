@@ -186,7 +186,29 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains(AppFixture.Moved("-- 14-12-2026 --"), slots);
 
             string slot = Regex.Match(slots, @"\[(\d+)\] " + AppFixture.Moved("14-12-2026") + " 10:00").Groups[1].Value;
-            Assert.Contains(AppFixture.Moved("date: 14-12-2026"), _app.Do(slot, "wait 5 time: 10:00"));
+            string form = _app.Do(slot, "wait 5 time: 10:00", "wait 5 Poli A");
+            Assert.Contains(AppFixture.Moved("date: 14-12-2026"), form);
+            Assert.Contains("picker Appointment code: Controle", form);
+            Assert.Contains("picker Location: Poli A", form);
+        }
+
+        /// <summary>
+        /// The edit form keeps its sub-agenda, location and description; its duration picker shows its title, and the
+        /// keyboard's enter on a typed text searches it.
+        /// </summary>
+        [Fact]
+        public void DurationPickerShowsItsTitleAndSearchesOnEnter()
+        {
+            _app.SelectPatient("1000001");
+            _app.Run("PatientAppointments/PatientAppointmentsTabView");
+            string form = _app.Do("wait 10 Fietstest", "ECG", "wait 10 Cancel appointment", "Edit", "wait 10 15 min", "wait 5 Functieafdeling");
+            Assert.Contains("picker Sub-agenda: ECG", form);
+            Assert.Contains("entry: \"ECG\"", form);
+            Assert.Contains("== Duration ==", _app.Do("15 min", "wait 5 45 min"));
+
+            Assert.Contains("search: \"abc\"", _app.Do("type 1 abc", "enter 1", "wait 2"));
+            Assert.DoesNotContain("An error occurred", _app.Screen);
+            Assert.Contains("picker Location: Functieafdeling", _app.Do("X", "wait 5 Edit appointment"));
         }
 
         [Fact]
