@@ -144,17 +144,22 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("1000002 | Groepsles Bakker-de Wit", _app.Do("Hartrevalidatie (groep) | 11:00 | Spreekuur Dr. Smit", "wait 5 Bakker"));
         }
 
+        /// <summary>
+        /// A long press offers the appointment's details (of its patient) and its authorization: the patient's DBC and reason
+        /// (SetPatientAuthorizationValues) and the resource's direct time (SetResourceAuthorizationValues) save.
+        /// </summary>
         [Fact]
         public void AuthorizeAppointmentOpensFromALongPressWithItsPatientsAndResourcesAndSaves()
         {
             AgendaOf("1");
-            string menu = _app.Do("hold Jansen, P. | 09:00 | Spreekuur Dr. Smit");
-            _app.Do("Authorize appointment", "wait 5 20 min");
+            Assert.Contains("Controle", _app.Do("hold Jansen, P. | 09:00 | Spreekuur Dr. Smit", "Appointment details", "wait 5 Nuchter komen."));
+            _app.Do("X", "wait 5 Jansen", "hold Jansen, P. | 09:00 | Spreekuur Dr. Smit", "Authorize appointment", "wait 5 20 min");
 
-            Assert.Contains("Appointment details", menu);
-            Assert.Contains("picker DBC", _app.Do("1000001", "wait 5 DBC"));
-            Assert.Contains("20", _app.Do("Cancel", "wait 5 20 min", "20 min", "wait 5"));
-            Assert.Contains("Poli A", _app.Do("Cancel", "wait 5 Controle", "Authorize", "wait 5 Poli A"));
+            string patient = _app.Do("1000001", "wait 5 DBC");
+            Assert.Contains("picker DBC: Hartfalen", patient);
+            Assert.Contains("picker Reason: Opgenomen", patient);
+            Assert.Contains("25 min", _app.Do("type 2 Pijn op de borst", "Save", "wait 5 20 min", "20 min", "wait 5 Time validated", "type 1 25", "Save", "wait 5 25 min"));
+            Assert.Contains("Poli A", _app.Do("Authorize", "wait 5 Poli A"));
         }
 
         /// <summary>
@@ -331,14 +336,16 @@ namespace ZenreNor.Tests.Agenda
         {
             _app.SelectPatient("1000001");
             _app.Run("PatientAppointments/PatientAppointmentsTabView");
-            _app.Do("wait 10 Fietstest", "ECG", "wait 10 Cancel appointment", "Edit", "wait 10 15 min", "wait 3", "type 2 ECG", "wait 3", "type 3 ECG rust", "type 4 Functieafdeling",
-                "type 12 Met inspanning", "type 7 15:00", "Save", "wait 5 Op verzoek patiënt", "Op verzoek patiënt", "Save", "wait 5 Met inspanning");
+            string saved = _app.Do("wait 10 Fietstest", "ECG", "wait 10 Cancel appointment", "Edit", "wait 10 15 min", "wait 5 Functieafdeling",
+                "type 12 Met inspanning", "type 6 " + AppFixture.Day(2026, 12, 22).ToString("yyyy-MM-dd"), "type 7 15:00", "Save", "wait 5 Op verzoek patiënt", "Op verzoek patiënt", "Save", "wait 5 Met inspanning");
+            Assert.Matches(@"\n\s+ECG\n", saved);
+            Assert.Contains(AppFixture.Moved("22-12-2026"), saved);
             _app.Home();
 
             _app.SelectPatient("1000001");
             _app.Run("PatientAppointments/PatientAppointmentsTabView");
             string appointments = _app.Do("wait 10 Fietstest");
-            Assert.Contains("ECG", appointments.Substring(0, appointments.IndexOf("Past\n")));
+            Assert.Matches(Regex.Escape(AppFixture.Moved("-- 22-12-2026 --")) + @"\s+\[\d+\] ECG", appointments.Substring(0, appointments.IndexOf("Past\n")));
             string details = _app.Do("ECG", "wait 10 Met inspanning");
             Assert.Contains("15:00", details);
             Assert.Contains("Met inspanning", details);
@@ -351,15 +358,16 @@ namespace ZenreNor.Tests.Agenda
             _app.SelectPatient("1000001");
             _app.Plus("New appointment");
             string entry = Regex.Match(_app.Do("wait 5 Smit"), @"\[(\d+)\] entry").Groups[1].Value;
-            _app.Do("type 1 Cardiologie poli", "wait 3", "type 2 ECG", "wait 3", "type 3 ECG rust", "type 4 Functieafdeling", "type " + entry + " Holter", "Save", "wait 5");
+            _app.Do("type 1 Cardiologie poli", "wait 3", "type 2 ECG", "wait 3", "type 3 ECG rust", "type 4 Functieafdeling", "type 6 " + AppFixture.Day(2026, 12, 21).ToString("yyyy-MM-dd"),
+                "type " + entry + " Holter", "Save", "wait 5");
             _app.Home();
 
             _app.SelectPatient("1000001");
             _app.Run("PatientAppointments/PatientAppointmentsTabView");
             string screen = _app.Do("wait 10 Holter");
 
-            // Under "Future" only, not under "Past".
-            Assert.Contains("Holter", screen.Substring(0, screen.IndexOf("Past\n")));
+            // Under its day in "Future" only, not under "Past".
+            Assert.Matches(Regex.Escape(AppFixture.Moved("-- 21-12-2026 --")) + @"\s+\[\d+\] Holter", screen.Substring(0, screen.IndexOf("Past\n")));
             Assert.DoesNotContain("Holter", screen.Substring(screen.IndexOf("Past\n")));
         }
 
