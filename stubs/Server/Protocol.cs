@@ -33,6 +33,9 @@ namespace ZenreNor.Server
 
         /// <summary>The class id of the result ([return: HiXClassId] on the contract method), or null.</summary>
         public string ResultClassId { get; set; }
+
+        /// <summary>Whether the operation runs in the patient's context ([HiXPatientRequired], Required): the user's current patient's.</summary>
+        public bool PatientRequired { get; set; }
     }
 
     /// <summary>
@@ -120,7 +123,8 @@ namespace ZenreNor.Server
                         {
                             Key = segments[segments.Length - 2] + "/" + segments[segments.Length - 1],
                             Info = captured,
-                            ResultClassId = method.ReturnParameter.GetCustomAttributes<HiXClassIdAttribute>().FirstOrDefault()?.ClassId
+                            ResultClassId = method.ReturnParameter.GetCustomAttributes<HiXClassIdAttribute>().FirstOrDefault()?.ClassId,
+                            PatientRequired = method.GetCustomAttribute<HiXPatientRequiredAttribute>()?.PatientRequired == HiXPatientRequiredType.Required
                         });
                     }
                 }

@@ -44,10 +44,11 @@ namespace ZenreNor.Server
             foreach (var field in over.Fields)
             {
                 // A posted value keeps what the data file says of its field (editable, required, valid).
-                // A nested object of the same id takes the fields laid over it and keeps its others.
+                // A nested object of the same id (an item of a nested list too) takes the fields laid over it and keeps its others.
                 merged.Fields[field.Key] = !Fields.TryGetValue(field.Key, out var earlier) ? field.Value : new FieldSpec
                 {
-                    Type = field.Value.Type, Value = field.Value.Value, Collection = field.Value.Collection,
+                    Type = field.Value.Type, Value = field.Value.Value,
+                    Collection = earlier.Collection == null ? field.Value.Collection : field.Value.Collection?.Select(o => earlier.Collection.FirstOrDefault(e => e.Id == o.Id && o.Id != "")?.Merge(o) ?? o).ToList(),
                     Object = earlier.Object != null && field.Value.Object != null && earlier.Object.Id == field.Value.Object.Id && field.Value.Object.Id != "" ? earlier.Object.Merge(field.Value.Object) : field.Value.Object,
                     Editable = field.Value.Editable || earlier.Editable, Required = field.Value.Required ?? earlier.Required, Valid = field.Value.Valid ?? earlier.Valid,
                 };
@@ -127,6 +128,8 @@ namespace ZenreNor.Server
         private int _postedCount;
         private readonly HashSet<ObjectSpec> _drafts = new HashSet<ObjectSpec>();
         private readonly List<string> _deleted = new List<string>();
+        private readonly Dictionary<string, object> _settings = new Dictionary<string, object>();
+        private readonly Dictionary<string, string> _answeredFor = new Dictionary<string, string>();
 
         public List<string> AppIds { get; } = new List<string>();
         public List<DataUser> Users { get; } = new List<DataUser>();
@@ -256,20 +259,20 @@ namespace ZenreNor.Server
         /// <summary>
         /// The JSON of a record's result with each {"$object": {...}} written as the exchange object it describes (see
         /// ToObject), and each {"$collection": [...]} as the exchange collection of those objects, so that data contracts
-        /// holding exchange objects can be given in the data file's own form.
+        /// holding exchange objects can be given in the data file's own form; the posted objects are laid over them (see Over).
         /// </summary>
-        private static string Exchanged(JsonElement e)
+        private static string Exchanged(JsonElement e, List<ObjectSpec> posted)
         {
             switch (e.ValueKind)
             {
                 case JsonValueKind.Object when e.TryGetProperty("$object", out var o):
-                    return new CSDefaultJsonSerializer().Serialize(BuildObject(ToObject(o, null)), typeof(ExchangeObject));
+                    return new CSDefaultJsonSerializer().Serialize(BuildObject(Over(ToObject(o, null), posted)), typeof(ExchangeObject));
                 case JsonValueKind.Object when e.TryGetProperty("$collection", out var c):
-                    return new CSDefaultJsonSerializer().Serialize(BuildCollection(null, c.EnumerateArray().Select(item => ToObject(item, null)).ToList()), typeof(ExchangeCollection));
+                    return new CSDefaultJsonSerializer().Serialize(BuildCollection(null, c.EnumerateArray().Select(item => Over(ToObject(item, null), posted)).ToList()), typeof(ExchangeCollection));
                 case JsonValueKind.Object:
-                    return "{" + string.Join(",", e.EnumerateObject().Select(p => JsonSerializer.Serialize(p.Name) + ":" + Exchanged(p.Value))) + "}";
+                    return "{" + string.Join(",", e.EnumerateObject().Select(p => JsonSerializer.Serialize(p.Name) + ":" + Exchanged(p.Value, posted))) + "}";
                 case JsonValueKind.Array:
-                    return "[" + string.Join(",", e.EnumerateArray().Select(Exchanged)) + "]";
+                    return "[" + string.Join(",", e.EnumerateArray().Select(item => Exchanged(item, posted))) + "]";
                 default:
                     return e.GetRawText();
             }
@@ -348,7 +351,22 @@ namespace ZenreNor.Server
             var operation = request.Operation;
             var returnType = operation.Info.ReturnType;
             var values = Flatten(request, session);
-            var posted = Post(request, session);
+            var name = operation.Key.Split('/');
+            var setting = session?.User?.Name + "|" + name[0] + "|" + name[1].Substring(3);
+            if (name[1].StartsWith("Set", StringComparison.Ordinal) && request.Arguments.Count == 1 && !(request.Arguments.Values.Single() is PostValues))
+            {
+                // A Set... call without PostValues keeps its value for the user (a profile); the Get... of that name answers it.
+                _settings[setting] = request.Arguments.Values.Single();
+            }
+            else if (name[1].StartsWith("Get", StringComparison.Ordinal) && _settings.TryGetValue(setting, out var kept) && returnType.IsInstanceOfType(kept))
+            {
+                Console.WriteLine("  " + session + ": the value that " + name[0] + "/Set" + name[1].Substring(3) + " kept");
+                return kept;
+            }
+
+            var reader = session?.PatientId ?? NamedPatient(request) ?? session?.User?.CurrentPatient;
+            var patient = Owner(request, session);
+            var posted = Post(request, session, patient);
 
             var record = Find(request, values);
             var classId = record?.ClassId ?? operation.ResultClassId;
@@ -363,25 +381,33 @@ namespace ZenreNor.Server
                 var kept = WithValues(record.Kept.Value, values).Value;
                 foreach (var item in kept.ValueKind == JsonValueKind.Array ? kept.EnumerateArray().ToList() : new List<JsonElement> { kept })
                 {
-                    Keep(WithClass(ToObject(item, classId), classId), session);
+                    Keep(WithClass(ToObject(item, classId), classId), patient);
                 }
             }
 
             if (recordResult != null && !IsExchange(returnType))
             {
                 Console.WriteLine("  " + session + ": record " + record.Number);
-                return new CSDefaultJsonSerializer().Deserialize(Exchanged(recordResult.Value), returnType);
+                return new CSDefaultJsonSerializer().Deserialize(Exchanged(recordResult.Value, Visible(reader)), returnType);
             }
 
             List<ObjectSpec> objects = recordResult != null ? Objects(recordResult.Value, classId) : BuiltIn(request, session, classId, values);
+            objects?.ForEach(o => Answered(o, patient));
             if (posted == null && objects?.Count == 1 && record?.Stores == true)
             {
                 // A write that makes an object of a posted draft (the call names the draft) keeps the draft's posted fields;
                 // an object that only a record stored (no PostValues) is no draft: the record's new answer replaces it.
-                var draft = request.Arguments.Values.OfType<HiXObjectReference>().Where(r => !r.IsVoid)
-                    .Select(r => _posted.FirstOrDefault(p => p.PatientId == session?.PatientId && p.Object.ClassId == r.ClassId && p.Object.Id == string.Join(",", r.ObjectIds) && _drafts.Contains(p.Object)).Object)
+                var draft = References(request)
+                    .Select(r => _posted.FirstOrDefault(p => p.PatientId == patient && p.Object.ClassId == r.ClassId && p.Object.Id == string.Join(",", r.ObjectIds) && _drafts.Contains(p.Object)).Object)
                     .FirstOrDefault(o => o != null);
-                posted = Keep(draft == null ? WithClass(objects[0], classId) : WithClass(objects[0], classId).Merge(draft), session);
+                var stored = WithClass(objects[0], classId);
+                if (!References(request).Any(r => r.ClassId == stored.ClassId && string.Join(",", r.ObjectIds) == stored.Id) && _posted.Any(p => p.PatientId == patient && p.Object.ClassId == stored.ClassId && p.Object.Id == stored.Id))
+                {
+                    // A new object (the call names none of its class and id) whose id an earlier one has gets an id of its own.
+                    stored = objects[0] = new ObjectSpec { ClassId = stored.ClassId, Id = "new-" + (++_postedCount) }.Merge(stored);
+                }
+
+                posted = Keep(draft == null ? stored : stored.Merge(draft), patient);
             }
             Console.WriteLine("  " + session + ": " + (record != null ? "record " + record.Number : objects != null ? "the data file's list" : "no record")
                               + (posted != null ? "; stored the posted " + posted.ClassId + " " + posted.Id : ""));
@@ -393,15 +419,15 @@ namespace ZenreNor.Server
             if (returnType == typeof(ExchangeCollection) || typeof(IExchangeCollectionHolder).IsAssignableFrom(returnType))
             {
                 // A list that the call asks of an object of its own class (an appointment's group or resources) gets no new posted objects.
-                bool ofItsClass = request.Arguments.Values.OfType<HiXObjectReference>().Any(r => !r.IsVoid && r.ClassId == classId);
-                var collection = AsRecordSays(BuildCollection(classId, WithPosted(objects ?? new List<ObjectSpec>(), classId, session, addNew: !ofItsClass, service: recordResult != null ? operation.Key.Split('/')[0] : null)), record);
+                bool ofItsClass = References(request).Any(r => r.ClassId == classId);
+                var collection = AsRecordSays(BuildCollection(classId, WithPosted(objects ?? new List<ObjectSpec>(), classId, session, reader, addNew: !ofItsClass, service: recordResult != null ? operation.Key.Split('/')[0] : null)), record);
                 return returnType == typeof(ExchangeCollection) ? collection : WithStatus(returnType, collection, recordResult);
             }
 
             if (returnType == typeof(ExchangeObject) || typeof(IExchangeObjectHolder).IsAssignableFrom(returnType))
             {
                 var ids = request.Arguments.Values.OfType<HiXObjectReference>().Where(r => !r.IsVoid && (classId == null || r.ClassId == classId)).Select(r => string.Join(",", r.ObjectIds)).ToList();
-                var all = WithPosted(objects ?? new List<ObjectSpec>(), classId, session, ids);
+                var all = WithPosted(objects ?? new List<ObjectSpec>(), classId, session, reader, ids);
                 var found = all.FirstOrDefault(o => ids.Contains(o.Id)) ?? (objects?.Count > 0 ? all.FirstOrDefault() : posted);
                 var result = found == null ? null : AsRecordSays(BuildObject(found), record);
                 return returnType == typeof(ExchangeObject) ? result : WithStatus(returnType, result, recordResult);
@@ -695,9 +721,9 @@ namespace ZenreNor.Server
         /// <summary>
         /// Stores the PostValues that a call carries (unless the operation is a Get...) as an object of their class: an
         /// update of the object that the call names (an object reference of that class), else a new one. Kept in memory (not written back), for the
-        /// caller's patient when the token has one.
+        /// patient it belongs to (see Owner).
         /// </summary>
-        private ObjectSpec Post(Request request, TokenSession session)
+        private ObjectSpec Post(Request request, TokenSession session, string patient)
         {
             var postValues = request.Arguments.Values.OfType<PostValues>().FirstOrDefault();
             if (postValues == null || string.IsNullOrEmpty(postValues.ClassId) || request.Operation.Key.Split('/')[1].StartsWith("Get", StringComparison.Ordinal))
@@ -706,28 +732,64 @@ namespace ZenreNor.Server
             }
 
             var target = request.Arguments.Values.OfType<HiXObjectReference>().FirstOrDefault(r => !r.IsVoid && r.ClassId == postValues.ClassId);
-            var posted = Keep(FromPostValues(postValues, target != null ? string.Join(",", target.ObjectIds) : "new-" + (++_postedCount)), session);
+            var posted = Keep(FromPostValues(postValues, target != null ? string.Join(",", target.ObjectIds) : "new-" + (++_postedCount)), patient);
             _drafts.Add(posted);
             return posted;
         }
 
-        /// <summary>Keeps the object (laid over an earlier one of the same class and id) for the caller's patient.</summary>
-        private ObjectSpec Keep(ObjectSpec spec, TokenSession session)
+        /// <summary>Keeps the object (laid over an earlier one of the same class and id) for the patient.</summary>
+        private ObjectSpec Keep(ObjectSpec spec, string patient)
         {
             _deleted.Remove(spec.ClassId + "|" + spec.Id);
-            var existing = _posted.FindIndex(p => p.PatientId == session?.PatientId && p.Object.ClassId == spec.ClassId && p.Object.Id == spec.Id);
+            var existing = _posted.FindIndex(p => p.PatientId == patient && p.Object.ClassId == spec.ClassId && p.Object.Id == spec.Id);
             if (existing >= 0)
             {
                 spec = _posted[existing].Object.Merge(spec);
-                _posted[existing] = (session?.PatientId, spec);
+                _posted[existing] = (patient, spec);
             }
             else
             {
-                _posted.Add((session?.PatientId, spec));
+                _posted.Add((patient, spec));
             }
 
             return spec;
         }
+
+        /// <summary>
+        /// The patient that a call's posted object belongs to: the token's, the patient that the call names, the user's current
+        /// patient for an operation that runs in the patient's context, else that of the object (a draft) that the call names
+        /// (the patient it was posted or answered for).
+        /// </summary>
+        private string Owner(Request request, TokenSession session) => session?.PatientId ?? NamedPatient(request)
+            ?? (request.Operation.PatientRequired ? session?.User?.CurrentPatient : null)
+            ?? References(request).Select(r => _answeredFor.TryGetValue(r.ClassId + "|" + string.Join(",", r.ObjectIds), out var id) ? id
+                                               : _posted.FirstOrDefault(p => p.Object.ClassId == r.ClassId && p.Object.Id == string.Join(",", r.ObjectIds)).PatientId).FirstOrDefault(id => id != null);
+
+        /// <summary>A patient of the data file that the call names by reference (a measurement's context), or null.</summary>
+        private string NamedPatient(Request request) => References(request).Select(r => string.Join(",", r.ObjectIds))
+            .FirstOrDefault(id => Patients.Any(p => p.Id == id));
+
+        /// <summary>Notes the patient that an answer's object (and those nested in it) was read for.</summary>
+        private void Answered(ObjectSpec spec, string patient)
+        {
+            if (patient == null || spec == null)
+            {
+                return;
+            }
+
+            _answeredFor[spec.ClassId + "|" + spec.Id] = patient;
+            foreach (var field in spec.Fields.Values)
+            {
+                Answered(field.Object, patient);
+                field.Collection?.ForEach(o => Answered(o, patient));
+            }
+        }
+
+        /// <summary>The objects that a call names: its object references and the items of its collection references.</summary>
+        private static IEnumerable<HiXObjectReference> References(Request request) => request.Arguments.Values
+            .SelectMany(v => v is HiXCollectionReference c ? c.Select(r => string.IsNullOrEmpty(r?.ClassId) ? new HiXObjectReference(c.ClassId, r?.ObjectIds ?? new string[0]) : r)
+                             : v is HiXObjectReference r ? new[] { r } : Enumerable.Empty<HiXObjectReference>())
+            .Where(r => r != null && !r.IsVoid);
 
         private static ObjectSpec FromPostValues(PostValues postValues, string id)
         {
@@ -784,15 +846,15 @@ namespace ZenreNor.Server
         /// without a patient sees those posted for the user's current patient, and those it names by id (ids) as posted for any patient. A list that a record of a service answers keeps
         /// or takes a posted object only when it is sorted into it (see Sorts).
         /// </summary>
-        private List<ObjectSpec> WithPosted(List<ObjectSpec> objects, string classId, TokenSession session, List<string> ids = null, bool addNew = true, string service = null)
+        private List<ObjectSpec> WithPosted(List<ObjectSpec> objects, string classId, TokenSession session, string reader, List<string> ids = null, bool addNew = true, string service = null)
         {
             var result = objects.Where(o => !_deleted.Contains((o.ClassId ?? classId) + "|" + o.Id)).ToList();
-            foreach (var posted in _posted.Where(p => p.Object.ClassId == classId && (p.PatientId == null || p.PatientId == (session?.PatientId ?? session?.User?.CurrentPatient)
+            foreach (var posted in _posted.Where(p => p.Object.ClassId == classId && (p.PatientId == null || p.PatientId == reader
                                                                                       || session?.PatientId == null && ids?.Contains(p.Object.Id) == true)
                                                       && !_deleted.Contains(classId + "|" + p.Object.Id)).Select(p => p.Object))
             {
                 int index = result.FindIndex(o => o.Id == posted.Id);
-                if (service != null && objects.Count > 0 && !Sorts(index >= 0 ? result[index].Merge(posted) : Known(service, classId, posted), objects, service, classId))
+                if (service != null && objects.Count > 0 && !Sorts(index >= 0 ? result[index].Merge(posted) : Known(service, classId, posted), objects, service, classId, index >= 0))
                 {
                     if (index >= 0)
                     {
@@ -812,7 +874,35 @@ namespace ZenreNor.Server
                 }
             }
 
-            return result;
+            return result.Select(o => Nested(o, Visible(reader))).ToList();
+        }
+
+        /// <summary>The posted objects that a call of the patient sees: those without a patient and those of the patient.</summary>
+        private List<ObjectSpec> Visible(string reader) => _posted.Where(p => p.PatientId == null || p.PatientId == reader).Select(p => p.Object).ToList();
+
+        /// <summary>The object, or the posted object of its class and id laid over it; a stored object replaces its copies wherever they nest.</summary>
+        private static ObjectSpec Over(ObjectSpec spec, List<ObjectSpec> posted)
+        {
+            var stored = posted.FirstOrDefault(p => p.ClassId == spec.ClassId && p.Id == spec.Id && spec.Id != "");
+            return stored != null ? spec.Merge(stored) : Nested(spec, posted);
+        }
+
+        /// <summary>The object with the posted objects laid over the objects nested in it (see Over).</summary>
+        private static ObjectSpec Nested(ObjectSpec spec, List<ObjectSpec> posted)
+        {
+            var copy = new ObjectSpec { ClassId = spec.ClassId, Id = spec.Id };
+            copy.Commands.AddRange(spec.Commands);
+            foreach (var field in spec.Fields)
+            {
+                var value = field.Value;
+                copy.Fields[field.Key] = value.Object == null && value.Collection == null ? value : new FieldSpec
+                {
+                    Type = value.Type, Value = value.Value, Editable = value.Editable, Required = value.Required, Valid = value.Valid,
+                    Object = value.Object == null ? null : Over(value.Object, posted), Collection = value.Collection?.Select(o => Over(o, posted)).ToList(),
+                };
+            }
+
+            return copy;
         }
 
         /// <summary>
@@ -839,16 +929,16 @@ namespace ZenreNor.Server
         /// Whether an object is sorted into a list of its class that a service answers. The data file's lists of that service and
         /// class show what sorts them: a field on which two of their objects agree (a status, a type, an agenda; a date by its side
         /// of today) and whose values differ from list to list. The object's value of each such field must be one that an object
-        /// of the list has (none where they have none).
+        /// of the list has (none where they have none); a value that no list has (a paused prescription) keeps it in a list that held it.
         /// </summary>
-        private bool Sorts(ObjectSpec spec, List<ObjectSpec> list, string service, string classId)
+        private bool Sorts(ObjectSpec spec, List<ObjectSpec> list, string service, string classId, bool held)
         {
             var lists = Lists.TryGetValue(service + "|" + classId, out var known) ? known : new List<List<ObjectSpec>>();
             var objects = lists.SelectMany(l => l).ToList();
             return objects.SelectMany(o => o.Fields.Keys).Distinct()
                 .Where(field => objects.Where(o => SortValue(o, field) != null).GroupBy(o => SortValue(o, field)).Any(same => same.Select(o => o.Id).Distinct().Count() > 1)
                                 && lists.Where(l => l.Any(o => SortValue(o, field) != null)).Select(l => string.Join("|", l.Select(o => SortValue(o, field)).Distinct().OrderBy(v => v))).Distinct().Count() > 1)
-                .All(field => list.Any(o => SortValue(o, field) == SortValue(spec, field)));
+                .All(field => list.Any(o => SortValue(o, field) == SortValue(spec, field)) || held && !objects.Any(o => SortValue(o, field) == SortValue(spec, field)));
         }
 
         /// <summary>A field's value as lists are sorted by it: a date's side of today, a nested object's id, else its text (null: none or a collection).</summary>

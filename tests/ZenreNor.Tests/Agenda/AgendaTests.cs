@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
+using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Modules.Agenda.Classes;
 using ZenreNor.Mobile.Modules.Agenda.Models;
@@ -270,9 +271,20 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("Add activity (button)", route);
             Assert.DoesNotContain("Data is being retrieved", route);
 
-            Assert.Contains("Check in (button)", _app.Do("00:00 | Medicatie toedienen", "wait 10 Check in"));
+            // The patient page keeps the user's tab order once one was saved (the server keeps the profile): the start page is then under More.
+            bool underMore = !_app.Do("00:00 | Medicatie toedienen", "wait 15 AF8").Contains("Check in");
+            if (underMore)
+                _app.Do("5", "wait 10 Start page", "Start page");
+            Assert.Contains("Check in (button)", _app.Do("wait 10 Check in"));
+            if (underMore)
+                _app.Do("back", "wait 10 Start page");
 
-            _app.Do("X", "wait 5 Wijkzorg", "13:00", "wait 10 Edit activity", "type 2 " + AppFixture.Moved("13-12-2026 22:00:00"), "Save", "wait 5 The activity has been changed");
+            _app.Do("X", "wait 5 Wijkzorg", "13:00", "wait 10 Edit activity", "type 1 " + AppFixture.Moved("13-12-2026 13:30:00"), "type 2 " + AppFixture.Moved("13-12-2026 15:00:00"), "Save", "wait 5 The activity has been changed");
+            // My route (HO3's activities), read again past the app's read cache, has the new times.
+            var myRoute = _app.Open<HomecareAppointmentsViewModel>("Appointment/HomecareAppointmentsView");
+            _app.Do("wait 15 Medicatie toedienen");
+            _app.OnLoop(async () => { await ((ISupportsRefresh)myRoute).RefreshAsync(); return 0; });
+            Assert.Contains("13:30", _app.Do("wait 10 13:30"));
             _app.Home();
             _app.Do("1", "wait 5 Clinic");
         }

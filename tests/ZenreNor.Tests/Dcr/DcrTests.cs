@@ -188,17 +188,23 @@ namespace ZenreNor.Tests.Dcr
         {
             Open<DcrRegistrationOverviewViewModel>("Slechthorend", "DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", Attentions, null, null, true);
             _app.Do("Add", "wait 5 Attentie", "Attentie", "wait 5 Nieuwe attentie", "wait 5 Omschrijving", "type 1 Rolstoelgebruiker", "wait 2", "Save", "wait 5");
+            // A second new registration is one of its own.
+            _app.Do("Add", "wait 5 Attentie", "Attentie", "wait 5 Nieuwe attentie", "wait 5 Omschrijving", "type 1 Slechtziend", "wait 2", "Save", "wait 5");
             _app.Home();
 
             // The attentions overview was read before: refreshed, it asks past the app's read cache.
             var saved = Open<DcrRegistrationOverviewViewModel>("Valrisico", "DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", Attentions, null, null, true);
             _app.OnLoop(async () => { await ((ISupportsRefresh)saved).RefreshAsync(); return 0; });
             _app.Do("wait 10 Rolstoelgebruiker");
-            var added = Items<DcrRegistration>(saved).Single(r => r.Description == "Rolstoelgebruiker");
+            var added = Items<DcrRegistration>(saved).Where(r => r.Description == "Rolstoelgebruiker" || r.Description == "Slechtziend").ToList();
+            Assert.Equal(2, added.Count);
 
             // Deleted again, so that the other tests' overviews list the data file's registrations.
-            _app.OnLoop(() => { saved.DeleteRegistrationCommand.Execute(added); return Task.FromResult(0); });
-            _app.Do("wait 5 Yes", "Yes", "wait 3");
+            foreach (var registration in added)
+            {
+                _app.OnLoop(() => { saved.DeleteRegistrationCommand.Execute(registration); return Task.FromResult(0); });
+                _app.Do("wait 5 Yes", "Yes", "wait 3");
+            }
         }
     }
 }

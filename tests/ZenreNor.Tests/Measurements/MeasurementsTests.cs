@@ -219,6 +219,10 @@ namespace ZenreNor.Tests.Measurements
             _app.Do("type 7 38,0", "Save", "wait 3");
 
             Assert.Matches(AppFixture.Moved("13-12-2026 09:00") + @"\s+Temperatuur\s+\[\d+\] 38,0", RefreshedOverview("1000002"));
+            // It is 1000002's: 1000001's overview does not show it.
+            var other = _app.Run("Measurements/TabularOverview", Patient("1000001"));
+            _app.OnLoop(async () => { await ((ISupportsRefresh)other).RefreshAsync(); return 0; });
+            Assert.DoesNotContain("38,0", _app.Do("wait 3"));
         }
 
         /// <summary>The More list's entry tells the last measurement's age; Save on the pushed edit goes back to the overview, which shows the new value.</summary>

@@ -27,11 +27,11 @@ namespace ZenreNor.Tests.Medication
 
         public MedicationTests(AppFixture app) => _app = app;
 
-        private IPatientInfo Patient() => _app.OnLoop(async () =>
+        private IPatientInfo Patient(string id = "1000001") => _app.OnLoop(async () =>
         {
             // The search by number runs on the patient's token, so the patient is authorized first, as the app's lists do.
-            await ServiceLocator.Default.GetService<IPatientAuthorizationService>().AuthorizeForPatientAsync("1000001");
-            return (IPatientInfo)(await ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IPatientRepository>().PatientsByNumberServiceCaller("1000001").ExecuteAsync()).Result.Single();
+            await ServiceLocator.Default.GetService<IPatientAuthorizationService>().AuthorizeForPatientAsync(id);
+            return (IPatientInfo)(await ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IPatientRepository>().PatientsByNumberServiceCaller(id).ExecuteAsync()).Result.Single();
         });
 
         private object Current(string waitFor)
@@ -41,9 +41,9 @@ namespace ZenreNor.Tests.Medication
         }
 
         /// <summary>The prescriptions view's lists as a refresh reads them (past the app's read cache).</summary>
-        private string PrescriptionLists()
+        private string PrescriptionLists(string patient = "1000001")
         {
-            var prescriptions = _app.Open<PrescriptionsViewModel>("Prescription/PrescriptionsView", Patient(), null);
+            var prescriptions = _app.Open<PrescriptionsViewModel>("Prescription/PrescriptionsView", Patient(patient), null);
             _app.Do("wait 15 Omeprazol");
             _app.OnLoop(async () =>
             {
@@ -87,6 +87,10 @@ namespace ZenreNor.Tests.Medication
             _app.Do("Close");
             var paused = _app.Do("Pause", "wait 10 Gepauzeerd");
             _app.Do("X", "wait 10 Clinic");
+            var lists = PrescriptionLists();
+
+            // The paused prescription stays under "Active".
+            Assert.True(lists.IndexOf("Paracetamol") > 0 && lists.IndexOf("Paracetamol") < lists.IndexOf("Planned"), lists);
 
             Assert.Contains("Paracetamol staat ook in de thuismedicatie.", warning);
             Assert.True(prescription.StopPrescriptionCommand.CanExecute(null));
@@ -126,9 +130,11 @@ namespace ZenreNor.Tests.Medication
             var reread = (PrescriptionViewModel)Current("Dubbelmedicatie");
             _app.Home();
             var lists = PrescriptionLists();
+            var other = PrescriptionLists("1000002");
 
-            // Paracetamol is listed once, under "Stopped and completed".
+            // Paracetamol is listed once, under "Stopped and completed"; it was stopped for 1000001, not for 1000002.
             Assert.True(lists.IndexOf("Paracetamol") > lists.IndexOf("Stopped and completed") && lists.IndexOf("Paracetamol") == lists.LastIndexOf("Paracetamol"), lists);
+            Assert.True(other.IndexOf("Paracetamol") < other.IndexOf("Planned"), other);
 
             Assert.Equal("Gestopt", reread.CurrentObject["StatusVirtueel"].DisplayValue);
             Assert.True(fixedMoment);
@@ -151,12 +157,17 @@ namespace ZenreNor.Tests.Medication
             _app.Run("Prescription/GetAndShowPrescription", patient, new HiXObjectReference("MEDICAT_RECDEEL", "RX5"));
             var saved = _app.Do("wait 15 Ibuprofen 400 mg tablet");
             _app.Home();
+            // Stopping another prescription answers only that one (the stop view takes its single object).
+            _app.Run("Prescription/GetAndShowPrescription", patient, new HiXObjectReference("MEDICAT_RECDEEL", "RX1"));
+            _app.Do("wait 15 Dubbelmedicatie", "Stop", "wait 15 Vast moment", "Stop");
+            var stopped = _app.Do("wait 15 Clinic");
             var lists = PrescriptionLists();
 
             // The new prescription (active) is listed once, under "Active".
             Assert.True(lists.IndexOf("Ibuprofen") > 0 && lists.IndexOf("Ibuprofen") < lists.IndexOf("Planned") && lists.IndexOf("Ibuprofen") == lists.LastIndexOf("Ibuprofen"), lists);
 
             Assert.Contains("Actief", saved);
+            Assert.DoesNotContain("Sequence contains", stopped);
             Assert.Contains("Handle the required warnings first.", refused);
             Assert.Equal("Bewust voorgeschreven", handled);
             Assert.DoesNotContain("Interactie", done);

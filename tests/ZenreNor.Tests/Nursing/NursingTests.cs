@@ -325,11 +325,16 @@ namespace ZenreNor.Tests.Nursing
             Assert.Matches(@"\[\d+\] Voeding\s+\[\d+\] Extra drinken", _app.Do("wait 15 switch"));
             Assert.Contains("Vul een tekst in.", _app.Do("Save", "wait 5 Vul een tekst in."));
             _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor:").Groups[1].Value + " Thee aanbieden", "Save");
+            _app.Home();
+            // A second activity is one of its own: both show.
+            _app.SelectPatient("1000001");
+            _app.Plus("Activiteit toevoegen");
+            _app.Do("wait 15 switch", "type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor:").Groups[1].Value + " Water aanbieden", "Save");
 
             _app.Home();
             _app.SelectPatient("1000001");
             _app.Run("ActivityPlan/GetActivityPlanView");
-            Assert.Contains("Thee aanbieden", _app.Do("wait 15 Thee aanbieden"));
+            Assert.Contains("Thee aanbieden", _app.Do("wait 15 Water aanbieden"));
         }
     }
 }

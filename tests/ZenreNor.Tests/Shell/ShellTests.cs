@@ -7,6 +7,7 @@ using System.Threading.Tasks;
 using Xunit;
 using Xamarin.Forms;
 using ZenreNor.Mobile.Core;
+using ZenreNor.Mobile.Core.Repositories.Interfaces;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Core.XF.Presentation.Controls;
 
@@ -96,11 +97,14 @@ namespace ZenreNor.Tests.Shell
         {
             _app.Do("5", "wait 15 Log off", "Personalize", "wait 10 Reset", "type 9 Surgeries", "Save", "wait 15 Clinic");
             string slot = _app.Do("4", "wait 15 Next day");
+            // The profile that the app reads at its next sign-in is the one it saved.
+            var kept = _app.OnLoop(async () => (await ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IPersonalizationRepository>().DownloadMyPersonalizationProfileServiceCaller().ExecuteAsync()).Result);
             _app.Do("5", "wait 15 Log off", "Personalize", "wait 10 Reset", "Reset", "Save", "wait 15 Clinic");
             string restored = _app.Do("4", "wait 15 Wat is er nieuw");
             string back = _app.Do("5", "wait 15 Log off", "Personalize", "wait 10 Reset", "back", "wait 10 Log off");
 
             Assert.Contains("== Surgeries ==", slot);
+            Assert.Contains("OR", string.Join(",", kept.PersonalizationPreferences.SelectMany(p => p.Value)));
             Assert.Contains("tabs: [1] Clinic | [2] Agenda | [3] Patients | [4] Surgeries* | [5] More", slot);
             Assert.Contains("== Wat is er nieuw ==", restored);
             Assert.Contains("== More ==", back);
