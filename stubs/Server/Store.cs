@@ -418,7 +418,7 @@ namespace ZenreNor.Server
 
             if (returnType == typeof(ExchangeCollection) || typeof(IExchangeCollectionHolder).IsAssignableFrom(returnType))
             {
-                // A list that the call asks of an object of its own class (an appointment's group or resources) gets no new posted objects.
+                // A list that the call asks of objects of its own class (an appointment's group or resources; the prescriptions that a stop names) gets no new posted objects.
                 bool ofItsClass = References(request).Any(r => r.ClassId == classId);
                 var collection = AsRecordSays(BuildCollection(classId, WithPosted(objects ?? new List<ObjectSpec>(), classId, session, reader, addNew: !ofItsClass, service: recordResult != null ? operation.Key.Split('/')[0] : null)), record);
                 return returnType == typeof(ExchangeCollection) ? collection : WithStatus(returnType, collection, recordResult);
