@@ -299,7 +299,7 @@ namespace ZenreNor.Tests.Agenda
             Assert.DoesNotContain("Data is being retrieved", route);
 
             // The patient page keeps the user's tab order once one was saved (the server keeps the profile): the start page is then under More.
-            bool underMore = !_app.Do("00:00 | Medicatie toedienen", "wait 15 AF8").Contains("Check in");
+            bool underMore = !_app.Do("00:00 | Medicatie toedienen", "wait 15 Jansen, P. | 1000001").Contains("Check in");
             if (underMore)
                 _app.Do("5", "wait 10 Start page", "Start page");
             Assert.Contains("Check in (button)", _app.Do("wait 10 Check in"));
