@@ -80,14 +80,19 @@ namespace ZenreNor.Tests.Lab
             Assert.Equal(10, filter.NumberOfExaminations);
         }
 
-        /// <summary>The patient page's More list opens the composite form whose screen is the cumulative view.</summary>
+        /// <summary>
+        /// The patient page's More list opens the composite form whose screen is the cumulative view: the tests under their group,
+        /// a column per examination with its date and the result of each test; a tapped result opens it.
+        /// </summary>
         [Fact]
-        public void CumulativeViewPutsARowPerTestUnderItsGroup()
+        public void CumulativeViewPutsEachExaminationsResultBesideItsTest()
         {
             _app.SelectPatient("1000002");
-            string screen = _app.Do("5", "wait 15 Labuitslagen cumulatief", "Labuitslagen cumulatief", "wait 15 Hemoglobine");
+            string screen = _app.Do("5", "wait 15 Labuitslagen cumulatief", "Labuitslagen cumulatief", "wait 15 8.1 (button)");
 
-            Assert.Contains("Cumulatief overzicht\n      [6] Filter (button)\n        Hematologie\n          Hemoglobine\n          7.5-10.0 mmol/l", screen);
+            Assert.Contains("Cumulatief overzicht\n      [6] Filter (button)\n      [7] 01-05-2024 08:30 (button) (disabled)\n        Hematologie\n"
+                + "          Hemoglobine\n          7.5-10.0 mmol/l\n      - \n          [8] 8.1 (button)", screen);
+            Assert.Contains("Hemoglobine\n    01-05-2024 08:30\n      8.1", _app.Do("8.1", "wait 10 == < =="));
         }
 
         [Fact]
