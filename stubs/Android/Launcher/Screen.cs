@@ -516,24 +516,39 @@ namespace ZenreNor.Launcher
 
             var view = ItemView(items, item, items.ItemTemplate, cache, used);
             var text = view != null ? Texts(view) : item.ToString();
-            if (items is SelectableItemsView selectable && selectable.SelectionMode != SelectionMode.None)
+            // An item view that takes taps itself takes the row's tap, as on a device (the list selects nothing): one row, its own.
+            var tapped = Tapped(view);
+            if (items is SelectableItemsView selectable && selectable.SelectionMode != SelectionMode.None && !tapped)
             {
                 var selected = Equals(selectable.SelectedItem, item) || (selectable.SelectedItems?.Contains(item) ?? false);
                 Add(depth, (selected ? "* " : string.Empty) + text, null, items.IsEnabled, () => Select(selectable, item));
-                if (items is CollectionView list && CollectionViewAttachedProperties.GetItemActionsSource(list) is IEnumerable<ItemAction> actions)
-                {
-                    // The row actions that the project's lists give their items (their TouchEffect's menu on a long press), for the item.
-                    Held(() => actions.Select(action => (action.Text, action.CanExecute(action.Parameter ?? item), (Action)(() => action.Execute(action.Parameter ?? item)))));
-                }
+                RowActions(items, item, null);
             }
-            else if (view == null || !view.GestureRecognizers.OfType<TapGestureRecognizer>().Any())
+            else if (!tapped)
             {
                 Line(depth, "- " + text);
             }
 
             if (view != null)
             {
+                var row = _building.Count;
                 Walk(view, depth + 1, true, false);
+                if (tapped && _numbered && _building.Count > row)
+                {
+                    RowActions(items, item, _building[row]);
+                }
+            }
+        }
+
+        /// <summary>Whether the view, or the content that fills it, takes taps itself.</summary>
+        private static bool Tapped(View view) => view != null && (view.GestureRecognizers.OfType<TapGestureRecognizer>().Any() || (view is ContentView content && Tapped(content.Content)));
+
+        /// <summary>The row actions that the project's lists give their items (their TouchEffect's menu on a long press), for the item's row.</summary>
+        private void RowActions(ItemsView items, object item, Target row)
+        {
+            if (items is CollectionView list && CollectionViewAttachedProperties.GetItemActionsSource(list) is IEnumerable<ItemAction> actions)
+            {
+                Held(() => actions.Select(action => (action.Text, action.CanExecute(action.Parameter ?? item), (Action)(() => action.Execute(action.Parameter ?? item)))), row);
             }
         }
 
@@ -689,10 +704,10 @@ namespace ZenreNor.Launcher
                 + (kind != null ? " (" + kind + ")" : string.Empty) + (enabled ? string.Empty : " (disabled)"));
         }
 
-        /// <summary>What a long press on the element numbered last does: a menu of the actions (text, enabled, what a tap on it does).</summary>
-        private void Held(Func<IEnumerable<(string Text, bool Enabled, Action Run)>> actions)
+        /// <summary>What a long press on the element numbered last (or the row given) does: a menu of the actions (text, enabled, what a tap on it does).</summary>
+        private void Held(Func<IEnumerable<(string Text, bool Enabled, Action Run)>> actions, Target row = null)
         {
-            var target = _numbered ? _building.LastOrDefault() : null;
+            var target = _numbered ? row ?? _building.LastOrDefault() : null;
             if (target == null)
             {
                 return;

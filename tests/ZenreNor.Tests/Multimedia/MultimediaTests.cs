@@ -191,12 +191,12 @@ namespace ZenreNor.Tests.Multimedia
             _app.Run("Multimedia/TakeWoundPhotoAsync", Patient, null);
             string actions = _app.Do("wait 15 Huidfoto");
             // "6" is the Pick image button (the launcher reads "pick ..." as its own command).
-            string picked = _app.Do("2", "wait 10 Pick image", "6", "pick " + image, "wait 10 Images: 1");
+            string picked = _app.Do("Wondfoto", "wait 10 Pick image", "6", "pick " + image, "wait 10 Images: 1");
             _app.Do("Save", "wait 10 Photos: 1", "wait 2");
             var capture = Assert.IsType<CaptureImageViewModel>(Shown());
             string saved = _app.Do("Save", "wait 10 tabs: [1]");
 
-            Assert.Matches(@"\[2\] Wondfoto\n  \[3\] Huidfoto", actions);
+            Assert.Matches(@"\[1\] Wondfoto\n +\[2\] Huidfoto", actions);
             Assert.Contains("Wondfoto\n    Images: 1", picked);
             Assert.Equal("CAT-WND", capture.Category.ObjectId.ObjectIds[0]);
             Assert.DoesNotContain("Photos: 1", saved);
@@ -209,7 +209,7 @@ namespace ZenreNor.Tests.Multimedia
             string image = System.IO.Path.GetTempFileName();
             System.IO.File.WriteAllBytes(image, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg=="));
             _app.Run("Multimedia/TakeWoundPhotoAsync", Patient, null);
-            _app.Do("wait 15 Huidfoto", "2", "wait 10 Pick image", "6", "pick " + image, "wait 10 Images: 1", "Save", "wait 10 Photos: 1");
+            _app.Do("wait 15 Huidfoto", "Wondfoto", "wait 10 Pick image", "6", "pick " + image, "wait 10 Images: 1", "Save", "wait 10 Photos: 1");
             _app.Do("Photo", "wait 10 Delete", "wait 1");
             Assert.IsType<FullScreenImageViewModel>(Shown());
 
@@ -247,7 +247,7 @@ namespace ZenreNor.Tests.Multimedia
         public void WoundPhotoWithACameraTakesAPhotoAndSavesTheDocument() => WithCamera(() =>
         {
             _app.Run("Multimedia/TakeWoundPhotoAsync", Patient, null);
-            _app.Do("wait 15 Huidfoto", "2", "wait 10 Take photo");
+            _app.Do("wait 15 Huidfoto", "Wondfoto", "wait 10 Take photo");
             string taken = _app.Do("Take photo", "wait 10 Photos: 1");
             _app.Do("Done", "wait 10 Save", "type 1 Wond links", "Save", "wait 10 tabs: [1]");
 
@@ -261,12 +261,12 @@ namespace ZenreNor.Tests.Multimedia
             _app.Do("wait 15 Consult", "5", "wait 10 ORDERSORTYPE_WOUNDCARE", "ORDERSORTYPE_WOUNDCARE", "wait 15 Wondcontrole | Wond onderbeen links",
                 "Wondcontrole | Wond onderbeen links", "wait 15 WOUNDCARE_TAKEPHOTO");
             // The order's take-photo global action gives a step whose scan document activity takes the photos with the order as accession.
-            _app.Do("WOUNDCARE_TAKEPHOTO", "wait 15 Huidfoto", "2", "wait 10 Take photo", "Take photo", "wait 10 Photos: 1", "Done", "wait 10 Save");
+            _app.Do("WOUNDCARE_TAKEPHOTO", "wait 15 Huidfoto", "Wondfoto", "wait 10 Take photo", "Take photo", "wait 10 Photos: 1", "Done", "wait 10 Save");
             string capture = _app.Do("type 1 Wond onderbeen");
             // Saving gives the step its multimedia result and the order traverses (without that result the stand-in's traversal fails).
             string saved = _app.Do("Save", "wait 15 WOUNDCARE_ALLPHOTOS");
             // The camera goes away: the same button leads to the image import.
-            _app.Do("camera off", "WOUNDCARE_TAKEPHOTO", "wait 15 Huidfoto", "2", "wait 10 Pick image");
+            _app.Do("camera off", "WOUNDCARE_TAKEPHOTO", "wait 15 Huidfoto", "Wondfoto", "wait 10 Pick image");
             string image = System.IO.Path.GetTempFileName();
             System.IO.File.WriteAllBytes(image, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg=="));
             // "6" is the Pick image button (the launcher reads "pick ..." as its own command).
