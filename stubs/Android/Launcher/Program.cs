@@ -26,7 +26,7 @@ namespace ZenreNor.Launcher
     public static class Program
     {
         private const string Help = "commands: N or exact text = tap it | type N TEXT = type into field N | enter N = the keyboard's "
-            + "enter key in field N | hold N = a long press on N (a row's context actions) | back | home | open | pick PATH (answers a file picker) | camera PATH|off (what the device's camera sees) | wait [SECONDS] [TEXT] | help | quit";
+            + "enter key in field N | hold N = a long press on N (a row's context actions) | back | home | open | pick PATH (answers a file picker) | camera PATH|off (what the device's camera sees) | network on|off (the device's network) | wait [SECONDS] [TEXT] | help | quit";
 
         private static readonly List<Activity> Stack = new List<Activity>();
         private static readonly Dictionary<Activity, State> States = new Dictionary<Activity, State>();
@@ -315,6 +315,7 @@ namespace ZenreNor.Launcher
                 case "open": _background = false; if (Stack.Count == 0) Launch(); break;
                 case "pick": done = Pick(line.Substring(4).Trim()); break;
                 case "camera": done = Camera(line.Substring(6).Trim()); break;
+                case "network" when parts.Length == 2 && (parts[1] == "on" || parts[1] == "off"): Android.Net.DeviceNetwork.Turn(parts[1] == "on"); break;
                 case "type" when parts.Length > 1: done = Screen.Type(key, parts.ElementAtOrDefault(2) ?? string.Empty); break;
                 case "enter" when parts.Length == 2: done = Screen.Enter(key); break;
                 case "hold" when parts.Length > 1: done = Screen.Hold(key); break;

@@ -1,6 +1,6 @@
 // Stand-in for the device queries of Xamarin.Essentials (MainThread, DeviceInfo, Connectivity, DeviceDisplay,
 // Clipboard), answered as on Android from the Android stand-in: its main looper, build, display and clipboard.
-// The launcher's device is always online and its display never turns.
+// The launcher's device is online while its network is on (the launcher's "network on|off"); its display never turns.
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -33,22 +33,27 @@ namespace Xamarin.Essentials
     }
 
     /// <summary>
-    /// The state of the network: the launcher's device is always connected, over ethernet, with internet access.
+    /// The state of the network: while the device's network is on, connected over ethernet with internet access; else none.
     /// </summary>
     public static class Connectivity
     {
-        /// <summary>
-        /// Gets the network access: internet.
-        /// </summary>
-        public static NetworkAccess NetworkAccess => NetworkAccess.Internet;
+        static Connectivity()
+        {
+            global::Android.Net.DeviceNetwork.Changed += (sender, e) => ConnectivityChanged?.Invoke(null, new ConnectivityChangedEventArgs(NetworkAccess, ConnectionProfiles));
+        }
 
         /// <summary>
-        /// Gets the active connection kinds: ethernet.
+        /// Gets the network access: internet, or none.
         /// </summary>
-        public static IEnumerable<ConnectionProfile> ConnectionProfiles => new[] { ConnectionProfile.Ethernet };
+        public static NetworkAccess NetworkAccess => global::Android.Net.DeviceNetwork.IsOn ? NetworkAccess.Internet : NetworkAccess.None;
 
         /// <summary>
-        /// Raised when the connection changes, which it never does on the launcher's device.
+        /// Gets the active connection kinds: ethernet, or none.
+        /// </summary>
+        public static IEnumerable<ConnectionProfile> ConnectionProfiles => global::Android.Net.DeviceNetwork.IsOn ? new[] { ConnectionProfile.Ethernet } : new ConnectionProfile[0];
+
+        /// <summary>
+        /// Raised when the device's network goes on or off.
         /// </summary>
         public static event EventHandler<ConnectivityChangedEventArgs> ConnectivityChanged;
     }
@@ -58,6 +63,7 @@ namespace Xamarin.Essentials
     /// </summary>
     public enum NetworkAccess
     {
+        None = 1,
         Internet = 4
     }
 
@@ -76,6 +82,15 @@ namespace Xamarin.Essentials
     /// </summary>
     public class ConnectivityChangedEventArgs : EventArgs
     {
+        /// <summary>
+        /// Creates the arguments of a change.
+        /// </summary>
+        public ConnectivityChangedEventArgs(NetworkAccess access, IEnumerable<ConnectionProfile> connectionProfiles)
+        {
+            NetworkAccess = access;
+            ConnectionProfiles = connectionProfiles;
+        }
+
         /// <summary>
         /// Gets the network access.
         /// </summary>

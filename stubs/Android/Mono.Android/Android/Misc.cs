@@ -1,5 +1,5 @@
 // Stand-in for small namespaces of Mono.Android: Android.Util (logging to stderr, sizes, display metrics),
-// Android.Net.Uri, Android.Provider.Settings (the device id, kept in the device folder), Android.Webkit's cookie
+// Android.Net.Uri and the device's network (on or off), Android.Provider.Settings (the device id, kept in the device folder), Android.Webkit's cookie
 // store, and the framework's public resource ids and permission names (Android.Resource, Android.Manifest).
 using System;
 using System.IO;
@@ -106,6 +106,25 @@ namespace Android.Util
 
 namespace Android.Net
 {
+    /// <summary>
+    /// The device's network: on, or off as in flight mode (the launcher's "network off"); while it is off, connections fail.
+    /// </summary>
+    public static class DeviceNetwork
+    {
+        /// <summary>Whether the device has its network.</summary>
+        public static bool IsOn { get; private set; } = true;
+
+        /// <summary>Raised when the network goes on or off.</summary>
+        public static event EventHandler Changed;
+
+        /// <summary>Turns the network on or off.</summary>
+        public static void Turn(bool on)
+        {
+            IsOn = on;
+            Changed?.Invoke(null, EventArgs.Empty);
+        }
+    }
+
     /// <summary>
     /// An immutable URI reference.
     /// </summary>

@@ -241,7 +241,7 @@ namespace Xamarin.Android.Net
 
     /// <summary>
     /// Xamarin.Android's HTTP handler: a subclass may give its own TLS socket factory for a connection, whose trust
-    /// manager then decides on the server's certificate chain instead of the platform's checks.
+    /// manager then decides on the server's certificate chain instead of the platform's checks; it needs the device's network.
     /// </summary>
     public class AndroidClientHandler : HttpClientHandler
     {
@@ -250,6 +250,11 @@ namespace Xamarin.Android.Net
         {
             ServerCertificateCustomValidationCallback = ValidateServerCertificate;
         }
+
+        /// <summary>Sends the request; without the device's network it fails as a connection that finds no host.</summary>
+        protected override System.Threading.Tasks.Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, System.Threading.CancellationToken cancellationToken) =>
+            global::Android.Net.DeviceNetwork.IsOn ? base.SendAsync(request, cancellationToken)
+                : System.Threading.Tasks.Task.FromException<HttpResponseMessage>(new HttpRequestException("Unable to resolve host \"" + request.RequestUri.Host + "\": No address associated with hostname"));
 
         /// <summary>The socket factory for an HTTPS connection; null keeps the platform's.</summary>
         protected virtual Javax.Net.Ssl.SSLSocketFactory ConfigureCustomSSLSocketFactory(Javax.Net.Ssl.HttpsURLConnection connection)
