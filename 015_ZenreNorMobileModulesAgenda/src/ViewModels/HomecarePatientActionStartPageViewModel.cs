@@ -46,6 +46,8 @@ namespace ZenreNor.Mobile.Modules.Agenda.ViewModels
                 _isCheckedOut = value;
                 RaisePropertyChanged(nameof(IsCheckedOut));
                 RaisePropertyChanged(nameof(DepartureTime));
+                // The times can be set only once checked out.
+                (SetArrivalAndDepartureTimeCommand as AsyncCommand)?.InvalidateCanExecute();
                 // The action sheet depends on check state, so it is rebuilt on every change.
                 InitializeActionSheet();
             }
@@ -382,6 +384,8 @@ namespace ZenreNor.Mobile.Modules.Agenda.ViewModels
                 // A not-complete visit starts over, with neither check-in nor check-out.
                 IsCheckedOut = false;
                 IsCheckedIn = false;
+                ((AsyncCommand)CheckInCommand).InvalidateCanExecute();
+                ((AsyncCommand)CheckOutCommand).InvalidateCanExecute();
 
                 MessagingService.Send(new RefreshMyAppointmentsMessage(), this);
             }

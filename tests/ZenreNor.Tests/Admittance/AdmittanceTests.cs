@@ -58,7 +58,7 @@ namespace ZenreNor.Tests.Admittance
             Assert.Equal(2, Assert.Single(((IEnumerable)occupation.DataProvider.DataSource).Cast<IEnumerable>()).Cast<object>().Count());
         }
 
-        /// <summary>The start page's More tab, "Bed occupation": "Add to my beds" makes Kamer 14's bed one of my beds, "Remove from my beds" undoes it.</summary>
+        /// <summary>The start page's More tab, "Bed occupation": "Add to my beds" makes Kamer 14's bed one of my beds, "Remove from my beds" undoes it; Kamer 12's bed leaves my beds and comes back.</summary>
         [Fact]
         public void AddToMyBedsAndRemoveFromMyBedsChangeTheBed()
         {
@@ -68,6 +68,10 @@ namespace ZenreNor.Tests.Admittance
             Assert.Contains("[" + add + "] Remove from my beds", _app.Do(add, "wait 5 Bakker-de Wit, M.\n      [" + add + "] Remove"));
 
             Assert.Contains("[" + add + "] Add to my beds", _app.Do(add, "wait 5 [" + add + "] Add to my beds"));
+
+            string remove = Regex.Match(beds, @"Kamer 12, bed 2 \| Jansen, P\.\s+\[(\d+)\] Remove from my beds").Groups[1].Value;
+            Assert.Contains("[" + remove + "] Add to my beds", _app.Do(remove, "wait 5 [" + remove + "] Add to my beds"));
+            Assert.Contains("[" + remove + "] Remove from my beds", _app.Do(remove, "wait 5 [" + remove + "] Remove from my beds"));
             _app.Home();
             _app.Do("1", "wait 5 Clinic");
         }

@@ -38,6 +38,13 @@ namespace ZenreNor.Tests.Agenda
             return viewModel;
         }
 
+        /// <summary>Opens my homecare route (as the form "Wijkzorg" shows it) and runs the commands on it.</summary>
+        private string Route(params string[] commands)
+        {
+            _app.Run("Appointment/ShowHomecareAppointmentsView");
+            return _app.Do(commands);
+        }
+
         private static List<T> Groups<T>(object dataSource) => ((IEnumerable<T>)dataSource).ToList();
 
         /// <summary>The slots of the first sub-agenda's day: Jansen, Visser and the group appointment.</summary>
@@ -275,6 +282,87 @@ namespace ZenreNor.Tests.Agenda
             _app.Do("X", "wait 5 Wijkzorg", "13:00", "wait 10 Edit activity", "type 2 " + AppFixture.Moved("13-12-2026 22:00:00"), "Save", "wait 5 The activity has been changed");
             _app.Home();
             _app.Do("1", "wait 5 Clinic");
+        }
+
+        /// <summary>A visit's homecare start page (Wijkzorg, my route) shows the Dcr HOMATT attentions and the isolation indications, each row once.</summary>
+        [Fact]
+        public void HomecareStartPageShowsTheAttentionsAndIsolation()
+        {
+            string page = Route("wait 15 Medicatie toedienen", "00:00 | Medicatie toedienen", "wait 10 Contactisolatie");
+
+            Assert.Single(Regex.Matches(page, @"\] Sleutel bij de buren"));
+            Assert.Contains("Contactisolatie (MRSA)", page);
+        }
+
+        /// <summary>
+        /// A visit's homecare start page: Check in and Check out keep their times, the arrival and departure times are saved,
+        /// "Not complete" asks a cancel reason and then offers Check in again.
+        /// </summary>
+        [Fact]
+        public void HomecareVisitIsCheckedInAndOutAndMarkedNotComplete()
+        {
+            Route("wait 15 Medicatie toedienen", "00:00 | Medicatie toedienen", "wait 10 Check in",
+                "Check in", "wait 5 Check out (button)\n", "Check out", "wait 5 Arrival and departure (button)\n");
+            string times = _app.Do("Arrival and departure", "wait 5 Save", "type 1 09:10", "type 2 09:40", "Save", "wait 5 Departure 09:40");
+            Assert.Contains("Arrival 09:10", times);
+
+            string more = Regex.Match(times, @"\[(\d+)\] More \(button\)").Groups[1].Value;
+            _app.Do(more, "wait 5 Not complete", "Not complete", "wait 10 Arts afwezig", "Arts afwezig", "wait 5 Arrival 00:00");
+            Assert.Contains("[1] Check in", _app.Do(more, "wait 5 Check in"));
+            _app.Do("back");
+        }
+
+        /// <summary>My route's "Add activity" offers the activities, contracts and a contract's schedule groups, and saves the activity.</summary>
+        [Fact]
+        public void HomecareAddActivityOffersTheActivitiesAndContracts()
+        {
+            string end = DateTime.Today.AddHours(DateTime.Now.Hour + 1).ToString("dd-MM-yyyy HH:mm:ss");
+            string added = Route("wait 15 Medicatie toedienen", "Add activity", "wait 10 Contract",
+                "type 1 Scholing", "type 2 Wijkverpleging 32 uur", "wait 3", "type 3 Team Centrum", "type 5 " + end, "Save", "wait 10 The activity has been added");
+
+            Assert.Contains("Add activity (button)", added);
+        }
+
+        /// <summary>
+        /// Where non-client activities can't be changed (role "Poliklinisch arts"), my route offers "Add indirect time" (its activity
+        /// types) and an indirect time entry opens to edit and saves.
+        /// </summary>
+        [Fact]
+        public void HomecareIndirectTimeIsAddedAndEditedWhereTheCodeAllowsIt()
+        {
+            _app.Do("back", "Log off", "wait 15 Password", "type 1 anna-pass", "Log on", "wait 15 Choose a role", "Poliklinisch arts", "wait 15 Clinic");
+            try
+            {
+                string route = Route("wait 15 Administratie");
+                Assert.Contains("Add indirect time (button)\n", route);
+                _app.Do("Add indirect time", "wait 10 Activity type", "type 1 Reistijd", "Cancel", "wait 10 Administratie");
+
+                string edit = _app.Do("10:00 | Administratie", "wait 10 Delete");
+                Assert.Contains("picker Activity type: Administratie", edit);
+                _app.Do("type 4 Rapportage", "Save", "wait 10 Add indirect time");
+            }
+            finally
+            {
+                _app.Home();
+                _app.Do("back", "Log off", "wait 15 Password", "type 1 anna-pass", "Log on", "wait 15 Choose a role", "Cardioloog", "wait 15 Clinic");
+            }
+        }
+
+        /// <summary>The launcher's "network off" takes the device's network away: my route can't download and an activity's save fails; "network on" gives it back.</summary>
+        [Fact]
+        public void WithoutTheDevicesNetworkMyRouteCannotDownloadOrSave()
+        {
+            try
+            {
+                Route("wait 15 Medicatie toedienen", "network off", "wait 5 Download (button) (disabled)");
+                Assert.Contains("The activity could not be saved", _app.Do("13:00", "wait 10 Edit activity", "Save", "wait 10 could not be saved"));
+            }
+            finally
+            {
+                _app.Do("network on");
+            }
+
+            Assert.Contains("Download (button)\n", _app.Do("Cancel", "wait 10 Download (button)\n"));
         }
 
         /// <summary>My route groups the visits of the time window around now under their day.</summary>
