@@ -25,9 +25,9 @@ namespace ZenreNor.Mobile.Modules.Lab.Controllers
 
         public ShowViewResult<ILabOrder> ShowCitoIndicationView(ILabOrder labOrder)
         {
-            // PopModalOnCommit is false, so committing the cito indication leaves the modal open
-            // and the caller has to close it.
-            return new ShowViewResult<ILabOrder>("LabOrder/GetCitoIndicationView", labOrder){PopModalOnCommit = false};
+            // A modal of its own: the order's client step that asks for it is a modal without navigation, so a
+            // page pushed from it would go beneath it. Its commit closes it alone.
+            return new ShowViewResult<ILabOrder>("LabOrder/GetCitoIndicationView", labOrder){PopModalOnCommit = false, Mode = ShowViewMode.Modal};
         }
 
         public ViewResult GetCitoIndicationView(ILabOrder labOrder)

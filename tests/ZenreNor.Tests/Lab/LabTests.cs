@@ -116,23 +116,27 @@ namespace ZenreNor.Tests.Lab
 
         /// <summary>
         /// An order whose client step has a lab-order parameter shows the lab order; its Save keeps the chosen extraction moment
-        /// and opens the order's request tree; the order read again has the saved time.
+        /// and opens the order's request tree; the tree's OK with Hemoglobine asks for a cito reason, whose Save places the order;
+        /// the order read again has the saved time and reason.
         /// </summary>
         [Fact]
-        public void AnOrdersLabOrderStepSavesTheOrderAndOpensItsRequestTree()
+        public void AnOrdersLabOrderStepSavesTheOrderAndItsTestsAndCitoReasonAndPlacesIt()
         {
             _app.SelectPatient("1000002");
             var patient = _app.OnLoop(async () => (await ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IPatientRepository>().PatientsByNumberServiceCaller("1000002").ExecuteAsync()).Result.Single());
-            var definition = ExchangeObject.CreateNew();
-            definition.ObjectId = new HiXObjectReference("ORDERCOM_ORDDEF", "ODL");
-            _app.Run("Order/TryPlaceOrderAsync", (IOrderDefinition)ObjectModel.For(definition), patient);
+            var creator = new ExchangeObjectCreator();
+            var key = creator.CreateObjectKey(new HiXObjectReference("ORDERCOM_ORDDEF", "ODL"));
+            creator.SetFieldValue(key, "field:Omschrijving", true, ExchangeFieldValueType.String, "Labaanvraag");
+            _app.Run("Order/TryPlaceOrderAsync", (IOrderDefinition)ObjectModel.For(creator.CreateRootObject(key)), patient);
             Assert.Contains("Extraction moment\n        [2] Ochtendronde", _app.Do("wait 15 Bloed"));
             _app.Do("Ochtendronde", "wait 5 Middagronde", "Middagronde", "wait 15 time: 13:00");
 
             Assert.Contains("Hematologie\n        [3] [ ] (checkbox) (disabled)\n        [4] Hemoglobine (button)", _app.Do("Save", "wait 15 Hemoglobine"));
-            _app.Do("X", "wait 5 Plaatsen order", "X", "wait 5 Discard changes", "Discard changes", "wait 15 Consultverslag");
+            _app.Do("Hemoglobine", "OK", "wait 15 Cito indication", "type 1 Spoedopname", "Save");
+            Assert.Contains("ORDER_ADDSUCCESFULLMESSAGE", _app.Do("wait 15 ORDER_ADDSUCCESFULLMESSAGE"));
             _app.Run("LabOrder/GetLabOrderView", new HiXObjectReference("ORDERCOM_ORDER_DFT", "DFTL"), new HiXObjectReference("ORDERLAB_LABORDER", "LO2"));
             Assert.Contains(AppFixture.Moved("Middagronde\n    [7] date: 14-12-2026\n    [8] time: 13:00"), _app.Do("wait 15 Bloed"));
+            Assert.Contains("Spoedopname", _app.Screen);
         }
 
         [Fact]

@@ -49,12 +49,12 @@ namespace ZenreNor.PlatformServices.Shared.Protocol
         EmptyDateTime,
         Lookup,
         ObjRef,
-        ObjectLink_AC,
         ObjectMemo,
         Text,
         // Other names the workflow's client steps (and the function request, lab order and medication posts) give the kind of a posted
         // object reference.
         ObjectReference = ObjectId,
+        ObjectLink_AC = ObjectId,
         Choice = ObjectId,
         Control = ObjectId,
     }
