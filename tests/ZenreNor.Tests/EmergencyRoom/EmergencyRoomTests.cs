@@ -44,7 +44,8 @@ namespace ZenreNor.Tests.EmergencyRoom
         public void TheStatusesFilterNamesTheStatusesAndListsTheChosenOnesRegistrations()
         {
             _app.Run("EmergencyRoom/ShowRegistrationsOverviewView");
-            _app.Do("wait 15 Bakker-de Wit", "[ic_filter.png]", "wait 10 Apply");
+            string list = _app.Do("wait 15 Bakker-de Wit");
+            _app.Do(System.Text.RegularExpressions.Regex.Match(list, @"\[(\d+)\] \[ic_filter\w*\.png\]").Groups[1].Value, "wait 10 Apply");
             string statuses = _app.Do("4", "wait 5 In behandeling");
             string screen = _app.Do("In behandeling", "wait 5", "Apply", "wait 15 Bakker-de Wit");
             // The filter is kept: the status is chosen off again.
