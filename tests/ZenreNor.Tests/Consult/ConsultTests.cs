@@ -151,6 +151,23 @@ namespace ZenreNor.Tests.Consult
             Assert.Matches(@"-- Vries, A. de, 13 dec 2026 --\s+\[\d+\] Anamnese \| Second opinion gevraagd\.", _app.Do("wait 15 13 dec 2026"));
         }
 
+        /// <summary>
+        /// "+", "Consult toevoegen (Normaal)" (NEW1): Save without a consult type opens the settings; the picked "Vervolgconsult"
+        /// is saved on the whole draft (the stand-in answered the posted field alone, so the settings met a null old value).
+        /// </summary>
+        [Fact]
+        public void ANormalRegistrationsPickedConsultTypeIsSaved()
+        {
+            _app.Plus("Consult toevoegen (Normaal)");
+            _app.Do("wait 15 Verwezen door huisarts.");
+            var registration = Current<ConsultRegistrationViewModel>();
+            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor:").Groups[1].Value + " Pijn op de borst.", "Save", "wait 15 Soort is required");
+            _app.Do(Regex.Match(_app.Screen, @"Soort\s+\[(\d+)\]").Groups[1].Value, "wait 15 Vervolgconsult", "Vervolgconsult");
+            Assert.Contains("Vervolgconsult", _app.Do("wait 15 Locatie"));
+            _app.Do("Save", "wait 15 Instellingen");
+            Assert.Equal("VERV", registration.ConsultRegistration.ConsultType.ObjectId.ObjectIds[0]);
+        }
+
         [Fact]
         public void SettingsViewSavesAChangedPractitionerForTheNextRead()
         {
