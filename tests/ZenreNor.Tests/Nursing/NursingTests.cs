@@ -240,7 +240,7 @@ namespace ZenreNor.Tests.Nursing
         }
 
         [Fact]
-        public void AnEditedReportAndAReportAddedAfterItShowOnTheNextRead()
+        public void AnEditedReportAndAReportAddedAfterItShowOnTheNextReadAndTheAddedOneEditsAgain()
         {
             // Patient 1000002: the added report is kept for that patient only; the edit of RAP1 for every patient (put back below).
             _app.Home();
@@ -260,6 +260,11 @@ namespace ZenreNor.Tests.Nursing
                 report = OpenReport("Bed laag gezet");
                 Assert.Matches(@"\[\d+\] Bed laag gezet", report);
                 Assert.Matches(@"\[\d+\] Loopt zelfstandig", report);
+                // The added report (RAP2) edited again keeps its new text.
+                EditReport("Bed laag gezet", "Bed laag, hek omhoog");
+                _app.Home();
+                _app.SelectPatient("1000002");
+                Assert.Matches(@"\[\d+\] Bed laag, hek omhoog", OpenReport("hek omhoog"));
             }
             finally
             {
