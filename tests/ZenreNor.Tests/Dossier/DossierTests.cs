@@ -54,6 +54,14 @@ namespace ZenreNor.Tests.Dossier
             Assert.Contains("Poliklinische brief, verzonden", _app.Do("type 1 Poliklinische brief", "wait 15 verzonden"));
         }
 
+        /// <summary>The patient's More, "Dossier history": the work setting's dossier GD1 with its diagnoses and relevant history.</summary>
+        [Fact]
+        public void DossierHistoryShowsTheDossiersDiagnosesAndHistory()
+        {
+            _app.SelectPatient("1000001");
+            Assert.Matches(@"\[\d+\] Hartfalen\s+\[\d+\]\s+\[\d+\] Myocardinfarct 2019", _app.Do("More", "wait 15 Dossier history", "Dossier history", "wait 15 Myocardinfarct 2019"));
+        }
+
         /// <summary>Opens the workspace as the start page's More option does, with its workspace definition.</summary>
         private PhysicianWorkspaceViewModel OpenWorkspace()
         {
