@@ -96,6 +96,17 @@ namespace ZenreNor.Tests.Nursing
             Assert.Matches(@"Patient valt niet\s+Valrisico\s+\S+\s+\[\d+\] Valt niet, doel loopt", _app.Do("Patient valt niet", "wait 15 Valrisico", "wait 15 Valt niet, doel loopt"));
         }
 
+        /// <summary>"+", the second "Verslag toevoegen": a new goal report (AS6) asks its evaluation; the typed text is kept and listed in the goal's reports.</summary>
+        [Fact]
+        public void ANewGoalReportFromThePatientPagesPlusKeepsItsTypedEvaluation()
+        {
+            _app.Plus("Verslag toevoegen", 1);
+            _app.Do("wait 15 Evaluatie", "type " + Regex.Match(_app.Screen, @"Evaluatie\s+\[(\d+)\] entry:").Groups[1].Value + " Loopt zelfstandig, doel bereikt", "Save", "wait 5");
+
+            _app.Run("GoalReports/GetGoalReportView");
+            Assert.Matches(@"\[\d+\] Valt niet, doel loopt\s+\[\d+\] Loopt zelfstandig, doel bereikt", _app.Do("wait 15 Patient valt niet", "Patient valt niet", "wait 15 doel bereikt"));
+        }
+
         [Fact]
         public void AllGoalsShowsEveryGoalRegistrationAndAGoalOpensItsReport()
         {
