@@ -151,6 +151,25 @@ namespace ZenreNor.Tests.Measurements
             Assert.Contains("Drain\n      Volume: 150", Open("Volume", "FluidLoss/ShowDetailsTab", new HiXObjectReference("METINGEN_FLUIDOUT", "FO2")));
         }
 
+        /// <summary>An input and an output registered for patient 1000002 show in its fluid balance with their volumes; FO1's "Draincontrole" shows its answers.</summary>
+        [Fact]
+        public void RegisteredInputAndOutputShowInTheFluidBalance()
+        {
+            Open("Glucose", "FluidAdministration/Register", Patient("1000002"));
+            _app.Do("Glucose 5%", "wait 15 Volume", "type 10 300", "Save", "wait 15 Infuuscontrole");
+            Open("Drain", "FluidLoss/Register", Patient("1000002"));
+            string volume = Regex.Match(_app.Do("Drain", "wait 15 Volume"), @"\[(\d+)\] entry: ""0""").Groups[1].Value;
+            _app.Do($"type {volume} 150", "Save", "wait 15 Draincontrole");
+
+            _app.Home();
+            _app.SelectPatient("1000002");
+            _app.Do("5", "wait 15 Fluid balance | +1000 ml", "Fluid balance | +1000 ml", "wait 10 Vochtbalans", "type 7 Starting 00:00", "Refresh", "wait 10 Infuus");
+            Assert.Contains("Glucose 5% | 300", _app.Do("9", "wait 10 Glucose 5% | 300"));
+            Assert.Contains("Drain | 150", _app.Do("back", "wait 10 Infuus", "10", "wait 10 Drain | 150"));
+            _app.Home();
+            Assert.Contains("Draincontrole\n            [6] Aspect | Helder", Open("Aspect", "FluidLoss/ShowDetailsTab", new HiXObjectReference("METINGEN_FLUIDOUT", "FO1")));
+        }
+
         [Fact]
         public void AMandatoryMethodLeftOpenIsNotSaved()
         {
