@@ -168,6 +168,24 @@ namespace ZenreNor.Tests.Consult
             Assert.Equal("VERV", registration.ConsultRegistration.ConsultType.ObjectId.ObjectIds[0]);
         }
 
+        /// <summary>
+        /// The patient forms link the registrations: "Consult: eerste consult" shows CR2 read-only, "Consult: vervolgconsult" opens CR1
+        /// as draft CRD1, whose typed text is saved. The form's screen runs the link while the form page is built, so the
+        /// registration opens beneath the form page: `back` shows it.
+        /// </summary>
+        [Fact]
+        public void TheRegistrationFormsShowCR2AndEditCR1()
+        {
+            Assert.DoesNotContain("Save (button)", _app.Do("5", "wait 15 Consult: eerste consult", "Consult: eerste consult", "wait 15 < Consult: eerste consult", "back", "wait 15 Pijn op de borst bij inspanning."));
+            _app.Home();
+            _app.SelectPatient("1000001");
+            _app.Do("5", "wait 15 Consult: vervolgconsult", "Consult: vervolgconsult", "wait 15 < Consult: vervolgconsult", "back", "wait 15 Instellingen");
+            var registration = Current<ConsultRegistrationViewModel>();
+            Assert.Equal("CRD1", registration.ConsultRegistration.ObjectId.ObjectIds[0]);
+            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor:").Groups[1].Value + " Kortademig bij traplopen.", "Save", "wait 15 Dossier history");
+            Assert.Equal("Kortademig bij traplopen.", PartTexts(registration).Single());
+        }
+
         [Fact]
         public void SettingsViewSavesAChangedPractitionerForTheNextRead()
         {
