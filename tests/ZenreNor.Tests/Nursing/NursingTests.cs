@@ -171,6 +171,19 @@ namespace ZenreNor.Tests.Nursing
             }
         }
 
+        /// <summary>Patient 1000002's score IS3 of today's shift has no measurement: the add view of its score definition shows, and a typed value is saved.</summary>
+        [Fact]
+        public void AScoreWithoutMeasurementShowsTheAddViewAndSavesATypedValue()
+        {
+            _app.Home();
+            _app.SelectPatient("1000002");
+            string report = OpenReport();
+            string add = _app.Do(Regex.Match(report, @"\[(\d+)\] \+ \(button\)").Groups[1].Value, "wait 15 Add measurement", "wait 15 Save");
+            var entry = Regex.Match(add, @"Add measurement - Vitale functies[\s\S]*?Temperatuur \| C\s+\[(\d+)\] entry: \(empty\)").Groups[1].Value;
+            Assert.Contains("entry: \"38,1\"", _app.Do("type " + entry + " 38,1"));
+            Assert.Contains("Loopt met rollator", _app.Do("Save", "wait 15 Zoeken"));
+        }
+
         [Fact]
         public void ShowAddNursingReportsOpensThemModallyAndClosingAsksToDiscard()
         {
