@@ -96,6 +96,17 @@ namespace ZenreNor.Tests.Nursing
             Assert.Matches(@"Patient valt niet\s+Valrisico\s+\S+\s+\[\d+\] Valt niet, doel loopt", _app.Do("Patient valt niet", "wait 15 Valrisico", "wait 15 Valt niet, doel loopt"));
         }
 
+        /// <summary>"+", the second "Verslag toevoegen": a new goal report (AS6) asks its evaluation; the typed text is kept and listed in the goal's reports.</summary>
+        [Fact]
+        public void ANewGoalReportFromThePatientPagesPlusKeepsItsTypedEvaluation()
+        {
+            _app.Plus("Verslag toevoegen", 1);
+            _app.Do("wait 15 Evaluatie", "type " + Regex.Match(_app.Screen, @"Evaluatie\s+\[(\d+)\] entry:").Groups[1].Value + " Loopt zelfstandig, doel bereikt", "Save", "wait 5");
+
+            _app.Run("GoalReports/GetGoalReportView");
+            Assert.Matches(@"\[\d+\] Valt niet, doel loopt\s+\[\d+\] Loopt zelfstandig, doel bereikt", _app.Do("wait 15 Patient valt niet", "Patient valt niet", "wait 15 doel bereikt"));
+        }
+
         [Fact]
         public void AllGoalsShowsEveryGoalRegistrationAndAGoalOpensItsReport()
         {
@@ -158,6 +169,19 @@ namespace ZenreNor.Tests.Nursing
                 _app.SelectPatient("1000001");
                 EditReport("Loopt met rollator naar het toilet", "Loopt met rollator, niet gevallen");
             }
+        }
+
+        /// <summary>Patient 1000002's score IS3 of today's shift has no measurement: the add view of its score definition shows, and a typed value is saved.</summary>
+        [Fact]
+        public void AScoreWithoutMeasurementShowsTheAddViewAndSavesATypedValue()
+        {
+            _app.Home();
+            _app.SelectPatient("1000002");
+            string report = OpenReport();
+            string add = _app.Do(Regex.Match(report, @"\[(\d+)\] \+ \(button\)").Groups[1].Value, "wait 15 Add measurement", "wait 15 Save");
+            var entry = Regex.Match(add, @"Add measurement - Vitale functies[\s\S]*?Temperatuur \| C\s+\[(\d+)\] entry: \(empty\)").Groups[1].Value;
+            Assert.Contains("entry: \"38,1\"", _app.Do("type " + entry + " 38,1"));
+            Assert.Contains("Loopt met rollator", _app.Do("Save", "wait 15 Zoeken"));
         }
 
         [Fact]
@@ -240,7 +264,7 @@ namespace ZenreNor.Tests.Nursing
         }
 
         [Fact]
-        public void AnEditedReportAndAReportAddedAfterItShowOnTheNextRead()
+        public void AnEditedReportAndAReportAddedAfterItShowOnTheNextReadAndTheAddedOneEditsAgain()
         {
             // Patient 1000002: the added report is kept for that patient only; the edit of RAP1 for every patient (put back below).
             _app.Home();
@@ -260,6 +284,11 @@ namespace ZenreNor.Tests.Nursing
                 report = OpenReport("Bed laag gezet");
                 Assert.Matches(@"\[\d+\] Bed laag gezet", report);
                 Assert.Matches(@"\[\d+\] Loopt zelfstandig", report);
+                // The added report (RAP2) edited again keeps its new text.
+                EditReport("Bed laag gezet", "Bed laag, hek omhoog");
+                _app.Home();
+                _app.SelectPatient("1000002");
+                Assert.Matches(@"\[\d+\] Bed laag, hek omhoog", OpenReport("hek omhoog"));
             }
             finally
             {
