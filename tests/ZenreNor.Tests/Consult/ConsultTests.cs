@@ -124,7 +124,8 @@ namespace ZenreNor.Tests.Consult
         public void AddConsultRegistrationOpensANewDraft()
         {
             var registration = Shown<ConsultRegistrationViewModel>("ConsultRegistration/AddConsultRegistration", "Verwezen door huisarts", new HiXObjectReference("CONSULT_ACCESS", "ACCES1"));
-            Assert.Equal("NEW1", registration.ConsultRegistration.ObjectId.ObjectIds[0]);
+            // A new draft (NEW1, or an id of its own when an earlier test added NEW1 already).
+            Assert.True(registration.ConsultRegistration.IsDraftRegistration);
         }
 
         /// <summary>
