@@ -242,6 +242,14 @@ namespace ZenreNor.Mobile.Core.XF.Services
             // exists beneath MainPage.
             var mainNavigationPage = Xamarin.Forms.Application.Current.MainPage.Last<MainNavigationPage>();
 
+            // A modal page without navigation shown over that navigation page has no stack to push on: the target is
+            // shown over it as a modal with navigation, so closing the target returns to it.
+            if (!mainNavigationPage!.Navigation.NavigationStack.Contains(Xamarin.Forms.Application.Current.MainPage.Last<Page>()))
+            {
+                await PushModalAsync(target, setResultAction, RootType.MainNavigationPage, true);
+                return;
+            }
+
             MessagingService.Send(new NavigatingToViewMessage(target), this);
 
             // An unauthenticated user on a screen that needs sign-in is sent to authentication.

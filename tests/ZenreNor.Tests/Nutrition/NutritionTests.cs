@@ -116,8 +116,10 @@ namespace ZenreNor.Tests.Nutrition
             string menu = OpenBreakfast();
             Assert.Contains("Volkoren brood", menu);
             Assert.Contains("normal", menu);
-            // The details are pushed beneath the modal menu: they show when it closes.
-            Assert.Contains("Normaal", _app.Do("i", "wait 2", "X", "wait 15 Normaal"));
+            // The details are pushed from the modal menu: they show over it, and their X returns to the menu.
+            Assert.Contains("Normaal", _app.Do("i", "wait 5 == Volkoren brood"));
+            _app.Do("X", "wait 15 Same as yesterday");
+            Assert.IsType<PatientMenuEditViewModel>(CurrentViewModel());
             _app.Home();
         }
 
