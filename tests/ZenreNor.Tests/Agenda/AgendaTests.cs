@@ -46,6 +46,14 @@ namespace ZenreNor.Tests.Agenda
             return _app.Do(commands);
         }
 
+        /// <summary>Opens the visit AF8's homecare start page (under More once the user's tab order was saved), then runs the commands.</summary>
+        private string Visit(params string[] commands)
+        {
+            if (Route("wait 15 Medicatie toedienen", "00:00 | Medicatie toedienen", "wait 15 Jansen, P. | 1000001").Contains("tabs: [1] Consultverslag aanmaken"))
+                _app.Do("5", "wait 10 Start page", "Start page");
+            return _app.Do(commands);
+        }
+
         private static List<T> Groups<T>(object dataSource) => ((IEnumerable<T>)dataSource).ToList();
 
         /// <summary>The slots of the first sub-agenda's day: Jansen, Visser and the group appointment.</summary>
@@ -327,7 +335,7 @@ namespace ZenreNor.Tests.Agenda
         [Fact]
         public void HomecareStartPageShowsTheAttentionsAndIsolation()
         {
-            string page = Route("wait 15 Medicatie toedienen", "00:00 | Medicatie toedienen", "wait 10 Contactisolatie");
+            string page = Visit("wait 10 Contactisolatie");
 
             Assert.Single(Regex.Matches(page, @"\] Sleutel bij de buren"));
             Assert.Contains("Contactisolatie (MRSA)", page);
@@ -340,7 +348,7 @@ namespace ZenreNor.Tests.Agenda
         [Fact]
         public void HomecareVisitIsCheckedInAndOutAndMarkedNotComplete()
         {
-            Route("wait 15 Medicatie toedienen", "00:00 | Medicatie toedienen", "wait 10 Check in",
+            Visit("wait 10 Check in",
                 "Check in", "wait 5 Check out (button)\n", "Check out", "wait 5 Arrival and departure (button)\n");
             string times = _app.Do("Arrival and departure", "wait 5 Save", "type 1 09:10", "type 2 09:40", "Save", "wait 5 Departure 09:40");
             Assert.Contains("Arrival 09:10", times);
