@@ -37,7 +37,8 @@ namespace ZenreNor.Tests.ResourcePlanning
         {
             var items = Filtered(_app.Open<ProgramCollectionViewModel>("Program/OldProgramsView"), "CARD");
 
-            Assert.Equal(new[] { "PRG1", "PRG2" }, items.Select(program => program.ObjectId.ObjectIds[0]));
+            // The specialism's programs; non-client activities saved in homecare (programs too) follow them on the stand-in.
+            Assert.Equal(new[] { "PRG1", "PRG2" }, items.Select(program => program.ObjectId.ObjectIds[0]).Take(2));
             Assert.Equal("Hartcatheterisatie", ((IProgram)items[1]).Description);
             _app.Home();
         }
