@@ -73,12 +73,17 @@ namespace ZenreNor.Tests.Shell
             string off = _app.Do(manual, "wait 5");
             bool manualOn = _app.OnLoop(() => Task.FromResult(((IBarcodeReaderExecutor)ServiceLocator.Default.GetService<IBarcodeReaderService>()).GetInputOptions()[InputOption.Manual]));
             string on = _app.Do(manual, "wait 5");
+            // The scanner's intent is typed on Android and kept for the user by the Intent button.
+            string entry = Regex.Match(on, @"\[(\d+)\] entry:").Groups[1].Value;
+            _app.Do($"type {entry} com.scan.ACTION", "Intent", "back", "wait 10 Manual input");
+            string intent = _app.OnLoop(() => Task.FromResult(ServiceLocator.Default.GetService<IPersistencyService>().GetObjectForCurrentUser<PersistedWrapper, string>("Intent")));
 
             Assert.Contains("Bluetooth (button)", screen);
             Assert.Contains("* Camera", screen);
             Assert.Contains($"[{manual}] Manual input", off);
             Assert.False(manualOn);
             Assert.Contains($"[{manual}] * Manual input", on);
+            Assert.Equal("com.scan.ACTION", intent);
         }
 
         [Fact]
