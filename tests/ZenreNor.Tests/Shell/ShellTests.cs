@@ -80,6 +80,7 @@ namespace ZenreNor.Tests.Shell
 
             Assert.Contains("Bluetooth (button)", screen);
             Assert.Contains("* Camera", screen);
+            Assert.Contains("* Launcher", screen);
             Assert.Contains($"[{manual}] Manual input", off);
             Assert.False(manualOn);
             Assert.Contains($"[{manual}] * Manual input", on);
