@@ -1,11 +1,18 @@
+using ZenreNor.Mobile.Core.Commands;
+using ZenreNor.Mobile.Core.Extensions;
 using ZenreNor.Mobile.Core.Models;
+using ZenreNor.Mobile.Modules.Nutrition.Controllers;
+using ZenreNor.Mobile.Modules.Nutrition.Extensions;
+using ZenreNor.Mobile.Modules.Nutrition.Publics.Models;
 
 namespace ZenreNor.Mobile.Modules.Nutrition.ViewModels
 {
     /// <summary>
     /// The overview of a patient's menus on servers with menu phases. The phases are handled by the
     /// patient menu edit view and its input regions, so the overview lists, adds, opens and deletes
-    /// the menus of a day as <see cref="PatientMenuHoldersOverviewViewModelV1"/> does.
+    /// the menus of a day as <see cref="PatientMenuHoldersOverviewViewModelV1"/> does, except that an
+    /// extra menu is added in its own editor (<see cref="ExtraMenuController"/>): the regions of the
+    /// patient menu edit view with menu phases post no extra menus.
     /// </summary>
     public class PatientMenuHoldersOverviewViewModel : PatientMenuHoldersOverviewViewModelV1
     {
@@ -15,6 +22,9 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ViewModels
         /// </summary>
         public PatientMenuHoldersOverviewViewModel(IPatientInfo patient) : base(patient)
         {
+            AddExtraMenuCommand = new AsyncCommand(async _ => await ExecuteActionLinkWithRefresh(
+                $"{nameof(ExtraMenuController).ToControllerPrefix()}/{nameof(ExtraMenuController.AddExtraMenu)}",
+                CurrentDate, (patient as IPatientSelectionNutritionData)?.MenuTargetGroup?.ObjectId).WithActivityIndicatorAsync(this));
         }
     }
 }

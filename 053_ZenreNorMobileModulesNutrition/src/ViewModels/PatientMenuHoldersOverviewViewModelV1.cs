@@ -87,7 +87,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ViewModels
         }
 
         public ICommand AddRelationMenuCommand { get; }
-        public ICommand AddExtraMenuCommand { get; }
+        public ICommand AddExtraMenuCommand { get; protected set; }
         public ICommand AddCustomMenuCommand { get; }
         public ICommand NextDayCommand { get; }
 

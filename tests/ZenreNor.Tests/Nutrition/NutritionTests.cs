@@ -315,8 +315,27 @@ namespace ZenreNor.Tests.Nutrition
             Assert.Equal("1", ConsumedKrentenbol().Groups[1].Value);
         }
 
-        private Match ConsumedKrentenbol() =>
-            Regex.Matches(_app.Screen, @"Krentenbol\s+(\S+)\s+\[\d+\] - \(button\)(?: \(disabled\))?\s+\[(\d+)\] \+").Last();
+        private Match ConsumedKrentenbol() => Consumed("Krentenbol");
+
+        /// <summary>The dish's consumed quantity and its + in the menu's last region.</summary>
+        private Match Consumed(string dish) =>
+            Regex.Matches(_app.Screen, Regex.Escape(dish) + @"\s+(\S+)\s+\[\d+\] - \(button\)(?: \(disabled\))?\s+\[(\d+)\] \+").Last();
+
+        [Fact]
+        public void AnExtraMenuAddedFromThePatientsNutritionIsSavedInItsOwnEditorAndShowsWhenAddedAgain()
+        {
+            Holders();
+            AddExtraMenu();
+            Assert.IsType<ExtraMenuEditViewModel>(CurrentViewModel());
+            var apple = Consumed("Appel");
+
+            _app.Do(apple.Groups[2].Value, "wait 1", "Save", "wait 15 Ontbijt");
+            AddExtraMenu();
+            Assert.Equal((int.Parse(apple.Groups[1].Value) + 1).ToString(), Consumed("Appel").Groups[1].Value);
+            _app.Home();
+        }
+
+        private string AddExtraMenu() => _app.Do("Add extra menu", "wait 15 Tussendoortje", "Tussendoortje", "wait 15 Middag", "Middag", "wait 15 Same as yesterday");
 
         /// <summary>
         /// Adds the stand-in's extra menu from the start page as ExtraMenu/AddExtraMenu does: its template, then its second meal
