@@ -305,6 +305,12 @@ namespace ZenreNor.Server
                 case JsonValueKind.Array:
                     return new FieldSpec { Type = ExchangeFieldValueType.Collection, Collection = v.EnumerateArray().Select(o => ToObject(o, nestedClass)).ToList() };
                 case JsonValueKind.Object:
+                    if (v.TryGetProperty("sum", out var sum) && !v.TryGetProperty("id", out _))
+                    {
+                        // A computed field (see Sum): worked out when the answer is built, as its "type" says (a text without one).
+                        return new FieldSpec { Type = v.TryGetProperty("type", out var sumType) ? Enum.Parse<ExchangeFieldValueType>(sumType.GetString(), true) : ExchangeFieldValueType.String, Value = new Sum(sum, Str(v, "format")) };
+                    }
+
                     if (v.TryGetProperty("type", out var type) && v.TryGetProperty("value", out var value) && !v.TryGetProperty("id", out _))
                     {
                         // A null value stays null: the value of the types that carry none (Alpha, EmptyDateTime, Lookup...).
@@ -1031,7 +1037,7 @@ namespace ZenreNor.Server
                         creator.SetFieldValue(key, field.Key, true, ExchangeFieldValueType.Collection, field.Value.Collection.Select(o => Add(creator, o)).ToList(), data);
                         break;
                     default:
-                        creator.SetFieldValue(key, field.Key, true, field.Value.Type, field.Value.Value, data);
+                        creator.SetFieldValue(key, field.Key, true, field.Value.Type, field.Value.Value is Sum sum ? sum.Of(spec, field.Value.Type) : field.Value.Value, data);
                         break;
                 }
             }

@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.Json;
 using Xunit;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Modules.GenericBalance.Models;
 using ZenreNor.Mobile.Modules.GenericBalance.ViewModels;
+using ZenreNor.Server;
 
 namespace ZenreNor.Tests.GenericBalance
 {
@@ -32,13 +34,13 @@ namespace ZenreNor.Tests.GenericBalance
         public void PatientMenuOpensTheBalanceWithTotalsAndShares()
         {
             _app.SelectPatient("1000001");
-            string menu = _app.Do("5", "wait 10 +1000 ml");
-            string screen = _app.Do("Fluid balance | +1000 ml", "wait 10 Vochtbalans", "type 7 Starting 00:00", "Refresh", "wait 10 Infuus");
+            string menu = _app.Do("5", "wait 10 +1000,5 ml");
+            string screen = _app.Do("Fluid balance | +1000,5 ml", "wait 10 Vochtbalans", "type 7 Starting 00:00", "Refresh", "wait 10 Infuus");
             _app.Home();
 
-            Assert.Contains("Fluid balance | +1000 ml", menu);
-            Assert.Contains("+1000 ml\n", screen);
-            Assert.Contains("75 %\n      Infuus\n      1500 ml", screen);
+            Assert.Contains("Fluid balance | +1000,5 ml", menu);
+            Assert.Contains("+1000,5 ml\n", screen);
+            Assert.Contains("75 %\n      Infuus\n      1500,5 ml", screen);
             Assert.Contains("25 %\n      Urine\n      500 ml", screen);
         }
 
@@ -49,7 +51,7 @@ namespace ZenreNor.Tests.GenericBalance
             string screen = _app.Do("In", "wait 10 NaCl");
             _app.Home();
 
-            Assert.Contains("-- Infuus | 1500 ml --\n    [6] NaCl 0,9% | 1000 ml\n    [7] Glucose 5% | 500 ml", screen);
+            Assert.Contains("-- Infuus | 1500,5 ml --\n    [6] NaCl 0,9% | 1000 ml\n    [7] Glucose 5% | 500 ml", screen);
         }
 
         /// <summary>An item opens its source: the infusion action, the fluid administration with its first answer set, the fluid loss,
@@ -78,6 +80,19 @@ namespace ZenreNor.Tests.GenericBalance
             var group = Assert.Single((IEnumerable<BalanceItemComponentGroup>)model.DataProvider.DataSource);
             Assert.Equal("Urine 500 ml", group.Component["Name"].DisplayValue + " " + group.Component.TotalString);
             Assert.Equal(new[] { "Katheter 500 ml" }, group.Select(item => item["Name"].DisplayValue + " " + item.ValueString));
+        }
+
+        /// <summary>The stand-in's computed fields ("sum"): the balance's totals are worked out from the values its object holds when the answer is built.</summary>
+        [Fact]
+        public void StandInSumsTheValuesTheAnswersObjectHolds()
+        {
+            using var json = JsonDocument.Parse(@"{ ""id"": ""B"", ""Items"": [ { ""id"": ""I1"", ""Value"": ""0,5"" }, { ""id"": ""I2"", ""Value"": 250 } ], ""Out"": { ""id"": ""O"", ""Value"": ""1000"" },
+                ""Total"": { ""sum"": ""Items.Value"" }, ""In"": { ""type"": ""Float"", ""sum"": ""Items.Value"" }, ""Net"": { ""sum"": [ ""Items.Value"", ""-Out.Value"" ], ""format"": ""+0.# ml;-0.# ml"" } }");
+            var balance = Store.BuildObject(Store.ToObject(json.RootElement, "BALANCE_BALANCE"));
+
+            Assert.Equal("250,5", balance.GetValue<string>("field:Total"));
+            Assert.Equal(250.5, balance.GetValue<double>("field:In"));
+            Assert.Equal("-749,5 ml", balance.GetValue<string>("field:Net"));
         }
 
         [Fact]
