@@ -585,7 +585,7 @@ namespace ZenreNor.Server
 
         /// <summary>
         /// The call's values to match records on: each parameter by name (an object reference as its ids, with
-        /// "name.ClassId"; a date as yyyy-MM-ddTHH:mm:ss, its date part as "name.Date"; other objects by their serialized members as "name.Member"),
+        /// "name.ClassId"; a date as yyyy-MM-ddTHH:mm:ss, its date part as "name.Date", its time as "name.Time" (HH:mm); other objects by their serialized members as "name.Member"),
         /// and $user, $patient, $role and $logOnGroup of the caller's token.
         /// </summary>
         private static Dictionary<string, string> Flatten(Request request, TokenSession session)
@@ -619,6 +619,7 @@ namespace ZenreNor.Server
                 case DateTime date:
                     values[name] = date.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture);
                     values[name + ".Date"] = date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+                    values[name + ".Time"] = date.ToString("HH:mm", CultureInfo.InvariantCulture);
                     return;
                 case string _:
                 case Enum _:

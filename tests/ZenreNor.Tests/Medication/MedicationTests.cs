@@ -376,12 +376,18 @@ namespace ZenreNor.Tests.Medication
             _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
             _app.Do("wait 15 14:00", "08:00", "wait 10 Notes", "Move");
             var move = (MoveAdministrationViewModel)Current("Note");
-            _app.Do("type 2 11:30", "OK", "wait 10 Infusies", "08:00");
+            _app.Do("type 2 11:30", "OK", "wait 10 Infusies");
+            var list = _app.Do("wait 10 11:30 (button)");
+            _app.Do("11:30");
             var reread = (AdministrationViewModel)Current("Notes");
+            var times = (move.CurrentObject["ToedienDatumTijd"].Value, reread.CurrentObject["ToedienDatumTijd"].Value);
+            // Moving it back to 08:00 leaves the list as the other tests read it.
+            var back = _app.Do("Move", "wait 10 Note", "type 2 08:00", "OK", "wait 10 Infusies", "wait 10 08:00 (button)");
             _app.Home();
 
-            Assert.Equal(System.DateTime.Today.AddHours(11.5), move.CurrentObject["ToedienDatumTijd"].Value);
-            Assert.Equal(System.DateTime.Today.AddHours(11.5), reread.CurrentObject["ToedienDatumTijd"].Value);
+            Assert.Equal(((object)System.DateTime.Today.AddHours(11.5), (object)System.DateTime.Today.AddHours(11.5)), times);
+            Assert.DoesNotContain("08:00", list);
+            Assert.DoesNotContain("11:30", back);
         }
 
         [Fact]
