@@ -369,6 +369,17 @@ namespace ZenreNor.Server
             }
 
             var reader = session?.PatientId ?? NamedPatient(request) ?? session?.User?.CurrentPatient;
+            foreach (var argument in request.Arguments.Where(a => a.Value is HiXObjectReference))
+            {
+                // A reference names the fields stored for its object too ("$prescription.Schema.DosageAmount": what an earlier call set on a draft).
+                var reference = (HiXObjectReference)argument.Value;
+                var stored = Visible(reader).FirstOrDefault(o => o.ClassId == reference.ClassId && o.Id == string.Join(",", reference.ObjectIds ?? new string[0]));
+                if (stored != null)
+                {
+                    FlattenStored(values, argument.Key, stored);
+                }
+            }
+
             var patient = Owner(request, session);
             var posted = Post(request, session, patient);
 
@@ -642,6 +653,23 @@ namespace ZenreNor.Server
             using (var document = JsonDocument.Parse(new CSDefaultJsonSerializer().Serialize(value, value.GetType())))
             {
                 FlattenJson(values, name, document.RootElement);
+            }
+        }
+
+        /// <summary>A stored object's fields (not its lists) as "name.Field", "name.Nested.Field"; the call's own values come first.</summary>
+        private static void FlattenStored(Dictionary<string, string> values, string name, ObjectSpec spec)
+        {
+            foreach (var field in spec.Fields.Where(f => f.Value.Collection == null))
+            {
+                string key = name + "." + field.Key.Substring(field.Key.IndexOf(':') + 1);
+                if (field.Value.Object != null)
+                {
+                    FlattenStored(values, key, field.Value.Object);
+                }
+                else
+                {
+                    values.TryAdd(key, Convert.ToString(field.Value.Value, CultureInfo.InvariantCulture));
+                }
             }
         }
 

@@ -440,13 +440,13 @@ namespace ZenreNor.Tests.Medication
             var kept = _app.OnLoop(() => Task.FromResult((edit.EditableObjectModel.Schema.Frequency["FrequencyAmount"].Value, edit.EditableObjectModel.Schema["DosageAmount"].Value, edit.EditableObjectModel.Schema["Note"].Value)));
             var done = _app.Do("Prescribe", "wait 10 Stopped and completed");
             // The stand-in keeps the new prescription in every list of its class: deleting it leaves the other tests' lists as they were.
-            var deleted = _app.Do("Morfine 10 mg/ml injectie | zo nodig 3 dd", "wait 10 Delete", "Delete", "wait 10 Delete this prescription?", "Yes", "wait 10 Stopped and completed");
+            var deleted = _app.Do("Morfine 10 mg/ml injectie | zo nodig 3 dd 10 mg", "wait 10 Delete", "Delete", "wait 10 Delete this prescription?", "Yes", "wait 10 Stopped and completed");
             _app.Home();
 
             Assert.Contains("[6] entry: \"3\"", typed);
             Assert.Equal(((object)3.0, (object)10.0, (object)"Bij pijn"), kept);
             Assert.DoesNotContain("An error occurred", done);
-            Assert.Contains("Morfine 10 mg/ml injectie | zo nodig 3 dd", done);
+            Assert.Contains("Morfine 10 mg/ml injectie | zo nodig 3 dd 10 mg", done);
             Assert.DoesNotContain("Morfine", deleted);
         }
     }
