@@ -169,6 +169,9 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Internal
         {
             var actionLinkToEvaluate = newValue as ActionLink;
 
+            // The link runs once the page being built (the section's binding is set while it is built) has been pushed,
+            // so a link that shows a page of its own shows it on top of this one.
+            await Task.Yield();
             var value = actionLinkToEvaluate == null ? null : await ViewFromActionLinkAsync(actionLinkToEvaluate);
 
             // The resolved pair, not a View, is stored here; CoerceContentValue turns it into its

@@ -171,19 +171,19 @@ namespace ZenreNor.Tests.Consult
 
         /// <summary>
         /// The patient forms link the registrations: "Consult: eerste consult" shows CR2 read-only, "Consult: vervolgconsult" opens CR1
-        /// as draft CRD1, whose typed text is saved. The form's screen runs the link while the form page is built, so the
-        /// registration opens beneath the form page: `back` shows it.
+        /// as draft CRD1, each on top of the form's page (its screen runs the link once the page is pushed); CR1's typed text is saved.
         /// </summary>
         [Fact]
         public void TheRegistrationFormsShowCR2AndEditCR1()
         {
-            Assert.DoesNotContain("Save (button)", _app.Do("5", "wait 15 Consult: eerste consult", "Consult: eerste consult", "wait 15 < Consult: eerste consult", "back", "wait 15 Pijn op de borst bij inspanning."));
+            Assert.DoesNotContain("Save (button)", _app.Do("5", "wait 15 Consult: eerste consult", "Consult: eerste consult", "wait 15 Pijn op de borst bij inspanning."));
+            Assert.Equal("CR2", Current<ConsultRegistrationViewModel>().ConsultRegistration.ObjectId.ObjectIds[0]);
             _app.Home();
             _app.SelectPatient("1000001");
-            _app.Do("5", "wait 15 Consult: vervolgconsult", "Consult: vervolgconsult", "wait 15 < Consult: vervolgconsult", "back", "wait 15 Instellingen");
+            _app.Do("5", "wait 15 Consult: vervolgconsult", "Consult: vervolgconsult", "wait 15 Instellingen");
             var registration = Current<ConsultRegistrationViewModel>();
             Assert.Equal("CRD1", registration.ConsultRegistration.ObjectId.ObjectIds[0]);
-            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor:").Groups[1].Value + " Kortademig bij traplopen.", "Save", "wait 15 Dossier history");
+            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor:").Groups[1].Value + " Kortademig bij traplopen.", "Save", "wait 15 < Consult: vervolgconsult");
             Assert.Equal("Kortademig bij traplopen.", PartTexts(registration).Single());
         }
 
