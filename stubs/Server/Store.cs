@@ -424,7 +424,11 @@ namespace ZenreNor.Server
             {
                 // A list that the call asks of objects of its own class (an appointment's group or resources; the prescriptions that a stop names) gets no new posted objects.
                 bool ofItsClass = References(request).Any(r => r.ClassId == classId);
-                var collection = AsRecordSays(BuildCollection(classId, WithPosted(objects ?? new List<ObjectSpec>(), classId, session, reader, addNew: !ofItsClass, service: recordResult != null ? operation.Key.Split('/')[0] : null)), record);
+                var listed = WithPosted(objects ?? new List<ObjectSpec>(), classId, session, reader, addNew: !ofItsClass, service: recordResult != null ? operation.Key.Split('/')[0] : null);
+                // A list that a record answers for a search text (a matched parameter named search...) takes no posted object without that text.
+                listed.RemoveAll(o => objects?.Any(r => r.Id == o.Id) != true && record?.Match.Any(m => m.Key.StartsWith("search", StringComparison.OrdinalIgnoreCase)
+                                                                                    && !o.Fields.Values.Any(f => f.Value is string text && text.Contains(m.Value, StringComparison.OrdinalIgnoreCase))) == true);
+                var collection = AsRecordSays(BuildCollection(classId, listed), record);
                 return returnType == typeof(ExchangeCollection) ? collection : WithStatus(returnType, collection, recordResult);
             }
 

@@ -171,7 +171,8 @@ namespace ZenreNor.Tests.Consult
 
         /// <summary>
         /// The patient forms link the registrations: "Consult: eerste consult" shows CR2 read-only, "Consult: vervolgconsult" opens CR1
-        /// as draft CRD1, each on top of the form's page (its screen runs the link once the page is pushed); CR1's typed text is saved.
+        /// as draft CRD1, each on top of the form's page (its screen runs the link once the page is pushed). CR1's typed text is saved:
+        /// the consult report, refreshed (past the app's read cache), and CR1's next draft read it.
         /// </summary>
         [Fact]
         public void TheRegistrationFormsShowCR2AndEditCR1()
@@ -185,6 +186,22 @@ namespace ZenreNor.Tests.Consult
             Assert.Equal("CRD1", registration.ConsultRegistration.ObjectId.ObjectIds[0]);
             _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor:").Groups[1].Value + " Kortademig bij traplopen.", "Save", "wait 15 < Consult: vervolgconsult");
             Assert.Equal("Kortademig bij traplopen.", PartTexts(registration).Single());
+            Assert.Contains("Anamnese | Kortademig bij traplopen.", RefreshedReport("Kortademig bij traplopen."));
+            // CR1's next draft has the saved text too; the data file's text is saved back for the report's other tests.
+            _app.Home();
+            _app.SelectPatient("1000001");
+            Assert.Contains("editor: \"Kortademig bij traplopen.\"", _app.Do("5", "wait 15 Consult: vervolgconsult", "Consult: vervolgconsult", "wait 15 Instellingen"));
+            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor:").Groups[1].Value + " Klachten van kortademigheid.", "Save", "wait 15 < Consult: vervolgconsult");
+            Assert.Contains("Anamnese | Klachten van kortademigheid.", RefreshedReport("Klachten van kortademigheid."));
+        }
+
+        /// <summary>The patient page's consult report tab, refreshed (past the app's read cache) until the text shows.</summary>
+        private string RefreshedReport(string text)
+        {
+            _app.Do("1", "wait 15 Start diuretica.");
+            var report = Current<SecondaryConsultReportViewModel>();
+            _app.OnLoop(() => { report.RefreshCommand.Execute(null); return Task.FromResult(true); });
+            return _app.Do("wait 15 " + text);
         }
 
         [Fact]
