@@ -265,14 +265,15 @@ namespace ZenreNor.Server
         /// ToObject), and each {"$collection": [...]} as the exchange collection of those objects, so that data contracts
         /// holding exchange objects can be given in the data file's own form; the posted objects are laid over them (see Over).
         /// </summary>
-        private static string Exchanged(JsonElement e, List<ObjectSpec> posted)
+        private string Exchanged(JsonElement e, List<ObjectSpec> posted)
         {
             switch (e.ValueKind)
             {
                 case JsonValueKind.Object when e.TryGetProperty("$object", out var o):
                     return new CSDefaultJsonSerializer().Serialize(BuildObject(Over(ToObject(o, null), posted)), typeof(ExchangeObject));
                 case JsonValueKind.Object when e.TryGetProperty("$collection", out var c):
-                    return new CSDefaultJsonSerializer().Serialize(BuildCollection(null, c.EnumerateArray().Select(item => Over(ToObject(item, null), posted)).ToList()), typeof(ExchangeCollection));
+                    var items = c.EnumerateArray().Select(item => ToObject(item, null)).ToList();
+                    return new CSDefaultJsonSerializer().Serialize(BuildCollection(null, items.Select(item => Over(item, posted)).Concat(Joining(null, items, posted)).ToList()), typeof(ExchangeCollection));
                 case JsonValueKind.Object:
                     return "{" + string.Join(",", e.EnumerateObject().Select(p => JsonSerializer.Serialize(p.Name) + ":" + Exchanged(p.Value, posted))) + "}";
                 case JsonValueKind.Array:
@@ -356,6 +357,7 @@ namespace ZenreNor.Server
             var returnType = operation.Info.ReturnType;
             var values = Flatten(request, session);
             var name = operation.Key.Split('/');
+            _reading = name[1].StartsWith("Get", StringComparison.Ordinal) ? request : null;
             var setting = session?.User?.Name + "|" + name[0] + "|" + name[1].Substring(3);
             if (name[1].StartsWith("Set", StringComparison.Ordinal) && request.Arguments.Count == 1 && !(request.Arguments.Values.Single() is PostValues))
             {
@@ -892,14 +894,14 @@ namespace ZenreNor.Server
         private List<ObjectSpec> Visible(string reader) => _posted.Where(p => p.PatientId == null || p.PatientId == reader).Select(p => p.Object).ToList();
 
         /// <summary>The object, or the posted object of its class and id laid over it; a stored object replaces its copies wherever they nest.</summary>
-        private static ObjectSpec Over(ObjectSpec spec, List<ObjectSpec> posted)
+        private ObjectSpec Over(ObjectSpec spec, List<ObjectSpec> posted)
         {
             var stored = posted.FirstOrDefault(p => p.ClassId == spec.ClassId && p.Id == spec.Id && spec.Id != "");
             return stored != null ? spec.Merge(stored) : Nested(spec, posted);
         }
 
-        /// <summary>The object with the posted objects laid over the objects nested in it (see Over).</summary>
-        private static ObjectSpec Nested(ObjectSpec spec, List<ObjectSpec> posted)
+        /// <summary>The object with the posted objects laid over the objects nested in it (see Over); its lists take those that join them (see Joining).</summary>
+        private ObjectSpec Nested(ObjectSpec spec, List<ObjectSpec> posted)
         {
             var copy = new ObjectSpec { ClassId = spec.ClassId, Id = spec.Id };
             copy.Commands.AddRange(spec.Commands);
@@ -909,12 +911,49 @@ namespace ZenreNor.Server
                 copy.Fields[field.Key] = value.Object == null && value.Collection == null ? value : new FieldSpec
                 {
                     Type = value.Type, Value = value.Value, Editable = value.Editable, Required = value.Required, Valid = value.Valid,
-                    Object = value.Object == null ? null : Over(value.Object, posted), Collection = value.Collection?.Select(o => Over(o, posted)).ToList(),
+                    Object = value.Object == null ? null : Over(value.Object, posted), Collection = value.Collection?.Select(o => Over(o, posted)).Concat(Joining(spec, value.Collection, posted)).ToList(),
                 };
             }
 
             return copy;
         }
+
+        /// <summary>
+        /// The stored objects (of those that the call sees) that a list nested in the answer of a Get... call takes besides its own:
+        /// those of its class that it is sorted into (see Sorts), judged by the lists of that class nested in the objects of the
+        /// service's Get... records (an activity added to my route's activities; a bed added to my beds, beside all beds), and that
+        /// name each object that the list's parent names (a physician's route its executer, a shift's bed its bed).
+        /// </summary>
+        private IEnumerable<ObjectSpec> Joining(ObjectSpec parent, List<ObjectSpec> list, List<ObjectSpec> posted)
+        {
+            var classId = list.FirstOrDefault()?.ClassId;
+            if (_reading == null || classId == null)
+            {
+                return Enumerable.Empty<ObjectSpec>();
+            }
+
+            // The nested lists are kept with the data file's lists, under "IAgendaService nested|RP_PROGRAM", so that Known and Sorts judge by them.
+            var service = _reading.Operation.Key.Split('/')[0] + " nested";
+            if (!Lists.ContainsKey(service + "|" + classId))
+            {
+                Lists[service + "|" + classId] = _records.Where(r => r.Result != null && Regex.IsMatch(r.Operation, "(^|/)" + Regex.Escape(_reading.Operation.Key.Split('/')[0]) + "/Get"))
+                    .SelectMany(r => Objects(r.Result.Value, r.ClassId)).SelectMany(NestedLists).Where(l => l.Any(o => o.ClassId == classId)).ToList();
+            }
+
+            var links = parent?.Fields.Values.Select(f => f.Object).Where(o => o != null && o.Id != "").ToList() ?? new List<ObjectSpec>();
+            return posted.Where(p => p.ClassId == classId && list.All(o => o.Id != p.Id)).Where(p =>
+            {
+                var known = Known(service, classId, p);
+                return links.All(l => known.Fields.Values.Any(f => f.Object?.ClassId == l.ClassId && f.Object.Id == l.Id)) && Sorts(known, list, service, classId, false);
+            }).ToList();
+        }
+
+        /// <summary>The lists nested in an object, at any depth.</summary>
+        private static IEnumerable<List<ObjectSpec>> NestedLists(ObjectSpec spec) => spec.Fields.Values
+            .SelectMany(f => (f.Collection == null ? Enumerable.Empty<List<ObjectSpec>>() : new[] { f.Collection })
+                .Concat((f.Collection ?? Enumerable.Empty<ObjectSpec>()).Append(f.Object).Where(o => o != null).SelectMany(NestedLists)));
+
+        private Request _reading;
 
         /// <summary>
         /// The objects of the data file's lists (the records of Get... operations that answer a collection), by service and

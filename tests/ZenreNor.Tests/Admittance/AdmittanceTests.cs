@@ -66,9 +66,9 @@ namespace ZenreNor.Tests.Admittance
             string add = Regex.Match(beds, @"Kamer 14, bed 1 \| Bakker-de Wit, M\.\s+\[(\d+)\] Add to my beds").Groups[1].Value;
 
             Assert.Contains("[" + add + "] Remove from my beds", _app.Do(add, "wait 5 Bakker-de Wit, M.\n      [" + add + "] Remove"));
-            // The nursing bed occupation's lists (nested in its answer) read the changed bed.
+            // The nursing bed occupation's lists (nested in its answer) read the changed bed, my beds too.
             _app.Run("BedOccupation/NursingBedOccupationView");
-            Assert.Matches(@"All beds[\s\S]*Kamer 14, bed 1\s+Bakker-de Wit, M\.\s+\[\d+\] Remove from my beds", _app.Do("wait 15 Bakker-de Wit"));
+            Assert.Matches(@"My beds[\s\S]*Kamer 14, bed 1[\s\S]*All beds[\s\S]*Kamer 14, bed 1\s+Bakker-de Wit, M\.\s+\[\d+\] Remove from my beds", _app.Do("wait 15 Bakker-de Wit"));
             _app.Do("back", "wait 15 Kamer 14");
 
             Assert.Contains("[" + add + "] Add to my beds", _app.Do(add, "wait 5 [" + add + "] Add to my beds"));

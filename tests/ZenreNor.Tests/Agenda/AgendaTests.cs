@@ -359,15 +359,19 @@ namespace ZenreNor.Tests.Agenda
             _app.Do("back");
         }
 
-        /// <summary>My route's "Add activity" offers the activities, contracts and a contract's schedule groups, and saves the activity.</summary>
+        /// <summary>My route's "Add activity" offers the activities, contracts and a contract's schedule groups, and saves the activity, which my route then lists.</summary>
         [Fact]
         public void HomecareAddActivityOffersTheActivitiesAndContracts()
         {
             string end = DateTime.Today.AddHours(DateTime.Now.Hour + 1).ToString("dd-MM-yyyy HH:mm:ss");
-            string added = Route("wait 15 Medicatie toedienen", "Add activity", "wait 10 Contract",
+            var myRoute = (HomecareAppointmentsViewModel)_app.Run("Appointment/ShowHomecareAppointmentsView");
+            string added = _app.Do("wait 15 Medicatie toedienen", "Add activity", "wait 10 Contract",
                 "type 1 Scholing", "type 2 Wijkverpleging 32 uur", "wait 3", "type 3 Team Centrum", "type 5 " + end, "Save", "wait 10 The activity has been added");
 
             Assert.Contains("Add activity (button)", added);
+            _app.OnLoop(async () => { await ((ISupportsRefresh)myRoute).RefreshAsync(); return 0; });
+            _app.Do("wait 10 " + DateTime.Today.AddHours(DateTime.Now.Hour).ToString("HH:mm"));
+            Assert.Contains(Groups<IGrouping<string, IObjectModel>>(myRoute.DataProvider.DataSource).SelectMany(group => group).OfType<IProgramPart>(), part => part.Program.Description == "Scholing");
         }
 
         /// <summary>
