@@ -937,7 +937,7 @@ namespace ZenreNor.Server
             if (!Lists.ContainsKey(service + "|" + classId))
             {
                 Lists[service + "|" + classId] = _records.Where(r => r.Result != null && Regex.IsMatch(r.Operation, "(^|/)" + Regex.Escape(_reading.Operation.Key.Split('/')[0]) + "/Get"))
-                    .SelectMany(r => Objects(r.Result.Value, r.ClassId)).SelectMany(NestedLists).Where(l => l.Any(o => o.ClassId == classId)).ToList();
+                    .SelectMany(NestedLists).Where(l => l.Any(o => o.ClassId == classId)).ToList();
             }
 
             var links = parent?.Fields.Values.Select(f => f.Object).Where(o => o != null && o.Id != "").ToList() ?? new List<ObjectSpec>();
@@ -946,6 +946,41 @@ namespace ZenreNor.Server
                 var known = Known(service, classId, p);
                 return links.All(l => known.Fields.Values.Any(f => f.Object?.ClassId == l.ClassId && f.Object.Id == l.Id)) && Sorts(known, list, service, classId, false);
             }).ToList();
+        }
+
+        /// <summary>
+        /// The lists nested in a record's answer: in its objects (an exchange answer), else in its $object and $collection parts (a
+        /// $collection is such a list); none where a typed value is a "$name" that only a call gives (a Float "$amount").
+        /// </summary>
+        private static IEnumerable<List<ObjectSpec>> NestedLists(Record record)
+        {
+            try
+            {
+                var operation = Operations.Named(record.Operation);
+                return (operation != null && IsExchange(operation.Info.ReturnType) ? Objects(record.Result.Value, record.ClassId).SelectMany(NestedLists) : NestedLists(record.Result.Value)).ToList();
+            }
+            catch (FormatException)
+            {
+                return Enumerable.Empty<List<ObjectSpec>>();
+            }
+        }
+
+        private static IEnumerable<List<ObjectSpec>> NestedLists(JsonElement e)
+        {
+            switch (e.ValueKind)
+            {
+                case JsonValueKind.Object when e.TryGetProperty("$object", out var o):
+                    return NestedLists(ToObject(o, null));
+                case JsonValueKind.Object when e.TryGetProperty("$collection", out var c):
+                    var items = c.EnumerateArray().Select(item => ToObject(item, null)).ToList();
+                    return items.SelectMany(NestedLists).Prepend(items);
+                case JsonValueKind.Object:
+                    return e.EnumerateObject().SelectMany(p => NestedLists(p.Value));
+                case JsonValueKind.Array:
+                    return e.EnumerateArray().SelectMany(NestedLists);
+                default:
+                    return Enumerable.Empty<List<ObjectSpec>>();
+            }
         }
 
         /// <summary>The lists nested in an object, at any depth.</summary>
