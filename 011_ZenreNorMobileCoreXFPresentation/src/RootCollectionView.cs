@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 
+using ZenreNor.Mobile.Core.Enums;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Core.Navigation;
 using ZenreNor.Mobile.Core.Resources;
@@ -225,6 +226,27 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
         /// <inheritdoc />
         protected override void OnModeChanged()
         {
+        }
+
+        private bool _hasAppearedBefore;
+
+        /// <summary>
+        /// On a return to the list, the item chosen before is no longer chosen where the view model keeps no selection
+        /// (SelectionMode None: a tap runs its selection command), so that it can be chosen again. The template's command
+        /// binding is lifted meanwhile, so the command doesn't run for the cleared choice.
+        /// </summary>
+        public override void OnAppearing()
+        {
+            base.OnAppearing();
+
+            if (_hasAppearedBefore && BindingContext?.GetType().GetProperty("SelectionMode")?.GetValue(BindingContext) is CollectionViewSelectionMode.None && GetTemplateChild("ItemsList") is CollectionView list && list.SelectedItem != null)
+            {
+                list.SelectionChangedCommand = null;
+                list.SelectedItem = null;
+                list.SetBinding(SelectableItemsView.SelectionChangedCommandProperty, "SelectionCommand");
+            }
+
+            _hasAppearedBefore = true;
         }
     }
 }
