@@ -77,6 +77,9 @@ namespace ZenreNor.Tests.Shell
             string entry = Regex.Match(on, @"\[(\d+)\] entry:").Groups[1].Value;
             _app.Do($"type {entry} com.scan.ACTION", "Intent", "back", "wait 10 Manual input");
             string intent = _app.OnLoop(() => Task.FromResult(ServiceLocator.Default.GetService<IPersistencyService>().GetObjectForCurrentUser<PersistedWrapper, string>("Intent")));
+            // Back on the More tab, the option chosen before opens again.
+            _app.Do("back", "wait 15 Log off");
+            string again = _app.Do(Option("Scan barcode"), "wait 10 Manual input");
 
             Assert.Contains("Bluetooth (button)", screen);
             Assert.Contains("* Camera", screen);
@@ -85,6 +88,7 @@ namespace ZenreNor.Tests.Shell
             Assert.False(manualOn);
             Assert.Contains($"[{manual}] * Manual input", on);
             Assert.Equal("com.scan.ACTION", intent);
+            Assert.Contains("Manual input", again);
         }
 
         [Fact]
