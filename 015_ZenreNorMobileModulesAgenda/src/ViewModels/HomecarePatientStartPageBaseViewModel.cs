@@ -117,7 +117,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.ViewModels
             // that single task.
             await Task.WhenAll(InitializationTasks());
 
-            HasTransfersOrders = TransferItems?.Any() != true;
+            HasTransfersOrders = TransferItems?.Any() == true;
         }
 
         /// <summary>

@@ -256,7 +256,7 @@ namespace ZenreNor.Launcher
                 case DatePicker date:
                     Add(depth, "date: " + date.Date.ToString(string.IsNullOrEmpty(date.Format) ? "d" : date.Format), null, date.IsEnabled,
                         () => new DatePickerDialog(Context, (s, e) => Set(date, DatePicker.DateProperty, e.Date), date.Date.Year, date.Date.Month - 1, date.Date.Day).Show(),
-                        text => Set(date, DatePicker.DateProperty, DateTime.Parse(text, CultureInfo.InvariantCulture).Date));
+                        text => Set(date, DatePicker.DateProperty, DateTime.Parse(text, CultureInfo.CurrentCulture).Date));
                     return;
                 case TimePicker time:
                     Add(depth, "time: " + DateTime.Today.Add(time.Time).ToString(string.IsNullOrEmpty(time.Format) ? "t" : time.Format), null, time.IsEnabled,

@@ -331,7 +331,7 @@ namespace ZenreNor.Tests.Agenda
             _app.Do("1", "wait 5 Clinic");
         }
 
-        /// <summary>A visit's homecare start page (Wijkzorg, my route) shows the Dcr HOMATT attentions and the isolation indications, each row once.</summary>
+        /// <summary>A visit's homecare start page (Wijkzorg, my route) shows the Dcr HOMATT attentions and the isolation indications, each row once, and no transfers where the visit has none.</summary>
         [Fact]
         public void HomecareStartPageShowsTheAttentionsAndIsolation()
         {
@@ -339,6 +339,7 @@ namespace ZenreNor.Tests.Agenda
 
             Assert.Single(Regex.Matches(page, @"\] Sleutel bij de buren"));
             Assert.Contains("Contactisolatie (MRSA)", page);
+            Assert.DoesNotContain("Transfers", page);
         }
 
         /// <summary>
@@ -463,14 +464,14 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("Met inspanning", details);
         }
 
-        /// <summary>A new appointment is saved (AddAppointment) and the patient's appointments show it on the next read, where its date puts it.</summary>
+        /// <summary>A new appointment (its date typed as the form shows dates) is saved (AddAppointment) and the patient's appointments show it on the next read, where its date puts it.</summary>
         [Fact]
         public void AddedAppointmentIsSavedAndShown()
         {
             _app.SelectPatient("1000001");
             _app.Plus("New appointment");
             string entry = Regex.Match(_app.Do("wait 5 Smit"), @"\[(\d+)\] entry").Groups[1].Value;
-            _app.Do("type 1 Cardiologie poli", "wait 3", "type 2 ECG", "wait 3", "type 3 ECG rust", "type 4 Functieafdeling", "type 6 " + AppFixture.Day(2026, 12, 21).ToString("yyyy-MM-dd"),
+            _app.Do("type 1 Cardiologie poli", "wait 3", "type 2 ECG", "wait 3", "type 3 ECG rust", "type 4 Functieafdeling", "type 6 " + AppFixture.Moved("21-12-2026"),
                 "type " + entry + " Holter", "Save", "wait 5");
             _app.Home();
 
