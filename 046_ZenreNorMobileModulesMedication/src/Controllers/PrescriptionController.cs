@@ -17,6 +17,7 @@ using ZenreNor.Mobile.Modules.Medication.Publics.Views;
 using ZenreNor.Mobile.Modules.Medication.Repositories;
 using ZenreNor.Mobile.Modules.Medication.Resources;
 using ZenreNor.Mobile.Modules.Medication.ViewModels;
+using ZenreNor.Mobile.Modules.Patient.Publics.Repositories;
 using ZenreNor.PlatformServices.Shared.Protocol;
 
 namespace ZenreNor.Mobile.Modules.Medication.Controllers
@@ -410,6 +411,10 @@ namespace ZenreNor.Mobile.Modules.Medication.Controllers
                     .ShowToastAsync(Strings.ServiceCall_Get_Error_Prescription);
                 return new VoidActionResult();
             }
+
+            // The patient page's patient is the row it was opened from (a clinic admission, an appointment), which holds
+            // no Schrijfnaam: the patient is read by its number, as the patient title does, so the view names the patient.
+            patient = (await ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IPatientRepository>().PatientsByNumberServiceCaller(patient.PatientNumber).ExecuteAsync()).Result?.FirstOrDefault() ?? patient;
 
             // The bool returned by the modal is ignored, because this action only displays the
             // prescription.

@@ -320,7 +320,8 @@ namespace ZenreNor.Tests.Medication
         [Fact]
         public void EachListedPrescriptionOpens()
         {
-            _app.SelectPatient("1000001");
+            // Opened from the clinic list, whose row (an admission) is the patient page's patient, not a patient record.
+            _app.Do("1", "wait 15 Jansen", AppFixture.Moved("Jansen, P. | K12 | 2 | 10-12-2026 14:00 | Cardiologie"), "wait 20 X (button)");
             _app.Do("4", "wait 15 Omeprazol");
             var rows = new[] { ("Metoprolol 50 mg tablet | 1 dd 1 tablet", "Actief"), ("Amoxicilline 500 mg capsule | 3 dd 1 capsule", "Gepland"), ("Omeprazol 20 mg capsule | 1 dd 1 capsule", "Gestopt") };
             var shown = rows.Select(row =>
@@ -332,6 +333,8 @@ namespace ZenreNor.Tests.Medication
             _app.Home();
 
             Assert.All(rows.Zip(shown), row => Assert.Contains(row.First.Item2 + "\n", row.Second));
+            // The first line names the patient, as the patient title does.
+            Assert.All(rows.Zip(shown), row => Assert.Contains("Jansen, P.\n    " + row.First.Item1.Split(" | ")[0] + "\n", row.Second));
         }
 
         [Fact]
