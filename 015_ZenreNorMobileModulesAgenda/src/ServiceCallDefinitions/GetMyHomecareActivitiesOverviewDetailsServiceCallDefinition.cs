@@ -22,6 +22,12 @@ namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
         protected override string ResultClassId => ClassIds.HomecareActivitiesOverview;
 
         /// <summary>
+        /// My route never comes from the read cache, so what a save changed in it is read again on its next read (no save drops it
+        /// from that cache).
+        /// </summary>
+        protected override ServiceCallDefinitionCacheMode CacheMode => ServiceCallDefinitionCacheMode.NotAllowed;
+
+        /// <summary>
         /// This key name is part of the cache input. Renaming it changes the cache identity.
         /// </summary>
         private const string CacheInputDate = "Date";

@@ -302,8 +302,9 @@ namespace ZenreNor.Tests.Agenda
         }
 
         /// <summary>
-        /// The start page's More tab, the form "Wijkzorg": my route (Download and "Add activity" offered), a non-client
-        /// activity's new end saved (UpdateNonClientActivity), and a visit opening on its homecare start page.
+        /// The start page's More tab, the form "Wijkzorg": my route (Download and "Add activity" offered), a visit opening on its
+        /// homecare start page, and a non-client activity's new times saved (UpdateNonClientActivity), read again on opening the form
+        /// again and on Refresh.
         /// </summary>
         [Fact]
         public void WijkzorgFormShowsMyRouteAndItsVisitsStartPage()
@@ -322,11 +323,11 @@ namespace ZenreNor.Tests.Agenda
                 _app.Do("back", "wait 10 Start page");
 
             _app.Do("X", "wait 5 Wijkzorg", "13:00", "wait 10 Edit activity", "type 1 " + AppFixture.Moved("13-12-2026 13:30:00"), "type 2 " + AppFixture.Moved("13-12-2026 15:00:00"), "Save", "wait 5 The activity has been changed");
-            // My route (HO3's activities), read again past the app's read cache, has the new times.
-            var myRoute = _app.Open<HomecareAppointmentsViewModel>("Appointment/HomecareAppointmentsView");
-            _app.Do("wait 15 Medicatie toedienen");
-            _app.OnLoop(async () => { await ((ISupportsRefresh)myRoute).RefreshAsync(); return 0; });
-            Assert.Contains("13:30", _app.Do("wait 10 13:30"));
+            // My route (HO3's activities) is read again, not taken from the app's read cache: when the form opens again, and on
+            // Refresh (its download) after the times are set back.
+            Assert.Contains("] 13:30\n", _app.Do("back", "wait 5 Wijkzorg", "Wijkzorg", "wait 15 ] 13:30"));
+            _app.Do("13:30", "wait 10 Edit activity", "type 1 " + AppFixture.Moved("13-12-2026 13:00:00"), "type 2 " + AppFixture.Moved("13-12-2026 23:00:00"), "Save", "wait 5 Download (button)");
+            Assert.Contains("] 13:00\n", _app.Do("Refresh", "wait 10 ] 13:00"));
             _app.Home();
             _app.Do("1", "wait 5 Clinic");
         }
