@@ -304,7 +304,7 @@ namespace ZenreNor.Tests.Agenda
         /// <summary>
         /// The start page's More tab, the form "Wijkzorg": my route (Download and "Add activity" offered), a visit opening on its
         /// homecare start page, and a non-client activity's new times saved (UpdateNonClientActivity), read again on opening the form
-        /// again and on Refresh.
+        /// again and on Refresh, which asks before it downloads again.
         /// </summary>
         [Fact]
         public void WijkzorgFormShowsMyRouteAndItsVisitsStartPage()
@@ -328,6 +328,9 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("] 13:30\n", _app.Do("back", "wait 5 Wijkzorg", "Wijkzorg", "wait 15 ] 13:30"));
             _app.Do("13:30", "wait 10 Edit activity", "type 1 " + AppFixture.Moved("13-12-2026 13:00:00"), "type 2 " + AppFixture.Moved("13-12-2026 23:00:00"), "Save", "wait 5 Download (button)");
             Assert.Contains("] 13:00\n", _app.Do("Refresh", "wait 10 ] 13:00"));
+            // Refresh over that download first asks whether to download again, which removes the data downloaded before.
+            Assert.Contains("will be removed. Do you want to download again?", _app.Do("Refresh", "wait 10 Download again?"));
+            _app.Do("Cancel");
             _app.Home();
             _app.Do("1", "wait 5 Clinic");
         }
