@@ -34,8 +34,9 @@ namespace ZenreNor.Tests.Agenda
         private SelectPatientByMyAppointmentViewModel AgendaOf(string subAgenda)
         {
             var viewModel = _app.Open<SelectPatientByMyAppointmentViewModel>("Agenda/SelectPatientByAgendaView");
-            string filters = Regex.Match(_app.Do("wait 5"), @"\[(\d+)\] \[ic_filter\w*\.png\] \(button\)").Groups[1].Value;
-            _app.Do(filters, "wait 5 Agenda", "1", "wait 5", "1", "wait 5", "2", "wait 5", subAgenda, "wait 5", "Apply", "wait 5");
+            string filters = Regex.Match(_app.Do("wait 5 ic_filter"), @"\[(\d+)\] \[ic_filter\w*\.png\] \(button\)").Groups[1].Value;
+            _app.Do(filters, "wait 5 Sub-agenda", "1", "wait 5 Hartfalen poli", "1", "wait 5 Sub-agenda", "2", "wait 5 Spreekuur Dr. Smit", subAgenda, "wait 5 Sub-agenda",
+                "Apply", "wait 5 " + (subAgenda == "1" ? "Hartrevalidatie" : "No appointments found."));
             return viewModel;
         }
 
@@ -267,10 +268,10 @@ namespace ZenreNor.Tests.Agenda
         public void PhysiciansRouteOpensItsActivities()
         {
             var physicians = _app.Open<SelectPhysicianByHomecareActivitiesOverviewViewModel>("HomecareActivityOverview/SelectPhysicianByHomecareActivitiesOverviewView");
-            _app.Do("wait 5", "6", "wait 5", "1", "wait 3", "1", "wait 3", "Apply", AppFixture.Moved("wait 5 13-12-2026"));
+            _app.Do("wait 5 ic_filter", "6", "wait 5 Apply", "1", "wait 3 Hartfalen poli", "1", "wait 3 Date", "Apply", AppFixture.Moved("wait 5 13-12-2026"));
             var details = _app.Open<HomecareActivitiesOverviewDetailsViewModel>("HomecareActivityOverview/HomecareActivitiesOverviewDetailsView",
                 ((IEnumerable<IHomecareActivitiesOverview>)physicians.DataProvider.DataSource).Single(), physicians.SelectedAgenda);
-            _app.Do("wait 10");
+            _app.Do("wait 10 ] 14:00");
             var route = ((IEnumerable<IObjectModel>)details.DataProvider.DataSource).ToList();
             var visit = route.OfType<IHomecareAppointment>().Single();
             Assert.Equal(AppFixture.Day(2026, 12, 13, 8, 30), visit.StartDateTime);
@@ -436,7 +437,7 @@ namespace ZenreNor.Tests.Agenda
         public void HomecareActivitiesListTheExecutersVisitsOfTheDay()
         {
             var physicians = _app.Open<SelectPhysicianByHomecareActivitiesOverviewViewModel>("HomecareActivityOverview/SelectPhysicianByHomecareActivitiesOverviewView");
-            _app.Do("wait 5", "6", "wait 5", "1", "wait 3", "1", "wait 3", "Apply", AppFixture.Moved("wait 5 13-12-2026"));
+            _app.Do("wait 5 ic_filter", "6", "wait 5 Apply", "1", "wait 3 Hartfalen poli", "1", "wait 3 Date", "Apply", AppFixture.Moved("wait 5 13-12-2026"));
             var overview = ((IEnumerable<IHomecareActivitiesOverview>)physicians.DataProvider.DataSource).Single();
             _app.Home();
 

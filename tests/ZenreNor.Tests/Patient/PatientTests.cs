@@ -121,8 +121,8 @@ namespace ZenreNor.Tests.Patient
             string clinic = _app.Do(Number("Bakker-de Wit, M. | K14"), "wait 20 X (button)");
             _app.Home();
             _app.Run("Agenda/SelectPatientByAgendaView");
-            string filters = Regex.Match(_app.Do("wait 5"), @"\[(\d+)\] \[ic_filter\w*\.png\] \(button\)").Groups[1].Value;
-            _app.Do(filters, "wait 5 Agenda", "1", "wait 5", "1", "wait 5", "2", "wait 5", "1", "wait 5", "Apply", "wait 15 Spreekuur Dr. Smit");
+            string filters = Regex.Match(_app.Do("wait 5 ic_filter"), @"\[(\d+)\] \[ic_filter\w*\.png\] \(button\)").Groups[1].Value;
+            _app.Do(filters, "wait 5 Sub-agenda", "1", "wait 5 Hartfalen poli", "1", "wait 5 Sub-agenda", "2", "wait 5 Spreekuur Dr. Smit", "1", "wait 5 Sub-agenda", "Apply", "wait 15 Jansen, P. | 09:00");
             string agenda = _app.Do("Jansen, P. | 09:00 | Spreekuur Dr. Smit", "wait 20 X (button)");
 
             Assert.Matches(@"Bakker-de Wit, M\. \| 1000002\s+\[\d+\] X \(button\)", clinic);
