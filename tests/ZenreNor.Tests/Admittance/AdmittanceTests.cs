@@ -80,15 +80,22 @@ namespace ZenreNor.Tests.Admittance
             _app.Do("1", "wait 5 Clinic");
         }
 
+        /// <summary>The Clinic's filter: its pickers (the physician chosen by default), and a chosen ward location and physician, which the line names and the list's call gets (4Z has no patients; 3N lists both again).</summary>
         [Fact]
-        public void TheClinicFiltersPickersShowTheItemsTexts()
+        public void TheClinicFiltersPickersShowTheItemsTextsAndTheChosenOnesFilterTheList()
         {
             string clinic = _app.Do("1", "wait 15 Bakker-de Wit");
-            string wards = _app.Do(Regex.Match(clinic, @"\[(\d+)\] \[ic_filter\w*\.png\]").Groups[1].Value, "wait 10 Apply", "1", "wait 5 Cancel");
+            string filter = Regex.Match(clinic, @"\[(\d+)\] \[ic_filter\w*\.png\]").Groups[1].Value;
+            string wards = _app.Do(filter, "wait 10 Apply", "1", "wait 5 Cancel");
             string physicians = _app.Do("back", "wait 5 Apply", "2", "wait 5 Cancel");
 
             Assert.Matches(@"\[1\] 3N\s+\[2\] 4Z", wards);
-            Assert.Matches(@"\[1\] Vries, A\. de\s+\[2\] Cancel", physicians);
+            Assert.Matches(@"\[1\] ✓ Vries, A\. de\s+\[2\] Cancel", physicians);
+
+            string ward4Z = _app.Do("1", "wait 5 Apply", "1", "wait 5 Cancel", "4Z", "wait 5 Apply", "Apply", "wait 15 No data found");
+            Assert.Matches(@"4Z \| AVRIES\s+\[\d+\] \[ic_filter_active\.png\]", ward4Z);
+            Assert.DoesNotContain("Jansen, P.", ward4Z);
+            Assert.Contains("3N | AVRIES", _app.Do(filter, "wait 10 Apply", "1", "wait 5 Cancel", "3N", "wait 5 Apply", "Apply", "wait 15 Bakker-de Wit"));
         }
 
         [Fact]

@@ -71,7 +71,7 @@ namespace ZenreNor.Mobile.Modules.Admittance.FilterOptions.Base
         {
             // Runs the call only when it has not started yet; an already running or finished
             // caller is left as it is.
-            if (ServiceCaller.RetrievalStatus == DataRetrievalStatus.Initiated)
+            if (ServiceCaller.RetrievalStatus == DataRetrievalStatus.DataRetrievalNotInitiated)
             {
                 await ServiceCaller.ExecuteAsync();
             }
@@ -96,7 +96,7 @@ namespace ZenreNor.Mobile.Modules.Admittance.FilterOptions.Base
 
             // Loads the option list only when there is an id to resolve; no selection needs no
             // server call.
-            if (ServiceCaller.RetrievalStatus == DataRetrievalStatus.Initiated)
+            if (ServiceCaller.RetrievalStatus == DataRetrievalStatus.DataRetrievalNotInitiated)
             {
                 await ServiceCaller.ExecuteAsync();
             }
