@@ -455,7 +455,8 @@ namespace ZenreNor.Server
             {
                 var ids = request.Arguments.Values.OfType<HiXObjectReference>().Where(r => !r.IsVoid && (classId == null || r.ClassId == classId)).Select(r => string.Join(",", r.ObjectIds)).ToList();
                 var all = WithPosted(objects ?? new List<ObjectSpec>(), classId, session, reader, ids);
-                var found = all.FirstOrDefault(o => ids.Contains(o.Id)) ?? (objects?.Count > 0 ? all.FirstOrDefault() : posted);
+                // A record's object answers the call (the one that the call names, where the record gives it); a stored object that the call names answers a call without one.
+                var found = all.FirstOrDefault(o => ids.Contains(o.Id) && (objects?.Count > 0 != true || objects.Any(r => r.Id == o.Id))) ?? (objects?.Count > 0 ? all.FirstOrDefault() : posted);
                 var result = found == null ? null : AsRecordSays(BuildObject(found), record);
                 return returnType == typeof(ExchangeObject) ? result : WithStatus(returnType, result, recordResult);
             }

@@ -138,9 +138,11 @@ namespace ZenreNor.Tests.Nutrition
         public void SameAsYesterdayIsSavedAndShowsWhenTheMenuOpensAgain()
         {
             Holders();
-            Open("Diner");
+            // The menu saved before with one soup less (not yesterday's 3): the copy still answers yesterday's menu.
+            _app.Do(Regex.Match(Open("Diner"), @"Groentesoep\s+\d+\s+\[(\d+)\] - \(button\)").Groups[1].Value, "wait 1");
+            Assert.DoesNotMatch(@"Groentesoep\s+3\s", SaveAndReopen("Diner"));
 
-            _app.Do("Same as yesterday", "wait 10 Accept", "Accept", "wait 2");
+            Assert.Matches(@"Groentesoep\s+3\s", _app.Do("Same as yesterday", "wait 10 Accept", "Accept", "wait 2"));
             Assert.Matches(@"Groentesoep\s+3\s", SaveAndReopen("Diner"));
         }
 
