@@ -40,17 +40,18 @@ namespace ZenreNor.Tests.Medication
             return _app.OnLoop(() => Task.FromResult(((BindableObject)ServiceLocator.Default.GetService<INavigationService>().CurrentView)?.BindingContext));
         }
 
-        /// <summary>The prescriptions view's lists as a refresh reads them (past the app's read cache).</summary>
-        private string PrescriptionLists(string patient = "1000001")
+        /// <summary>The prescriptions view's lists as a refresh reads them (past the app's read cache), or as the view reads them.</summary>
+        private string PrescriptionLists(string patient = "1000001", bool refresh = true)
         {
             var prescriptions = _app.Open<PrescriptionsViewModel>("Prescription/PrescriptionsView", Patient(patient), null);
             _app.Do("wait 15 Omeprazol");
-            _app.OnLoop(async () =>
-            {
-                foreach (var tab in prescriptions.PrescriptionsTabs)
-                    await ((ISupportsRefresh)tab.ViewModel).RefreshAsync();
-                return 0;
-            });
+            if (refresh)
+                _app.OnLoop(async () =>
+                {
+                    foreach (var tab in prescriptions.PrescriptionsTabs)
+                        await ((ISupportsRefresh)tab.ViewModel).RefreshAsync();
+                    return 0;
+                });
             var lists = _app.Do("wait 15 Omeprazol");
             _app.Home();
             return lists;
@@ -114,8 +115,9 @@ namespace ZenreNor.Tests.Medication
         [Fact]
         public void StopViewOffersTheStopMomentsAndStopsAtTheFixedMoment()
         {
-            _app.Run("Prescription/GetAndShowPrescription", Patient(), new HiXObjectReference("MEDICAT_RECDEEL", "RX1"));
-            _app.Do("wait 15 Dubbelmedicatie", "Stop");
+            // Paracetamol (RX1) is stopped from the list, which the read cache then holds.
+            _app.Open<PrescriptionsViewModel>("Prescription/PrescriptionsView", Patient(), null);
+            _app.Do("wait 15 Omeprazol", "Paracetamol 500 mg tablet | 4 dd 1 tablet", "wait 15 Dubbelmedicatie", "Stop");
             var stop = (PatientMedicationStopViewModel)Current("Vast moment");
             var fixedMoment = stop.DateDefinitionIsFixed;
             var policy = _app.OnLoop(async () =>
@@ -125,14 +127,16 @@ namespace ZenreNor.Tests.Medication
                 return (stop.DateDefinitionIsFixed, stop.SelectedDateDefinitionLink?["Omschrijving"].DisplayValue);
             });
             _app.OnLoop(() => Task.FromResult(stop.SelectedDateDefinition = stop.DefaultDateDefinition));
-            _app.Do("Stop", "wait 15 Clinic");
+            _app.Do("Stop", "wait 15 Omeprazol");
+            _app.Home();
             _app.Run("Prescription/GetAndShowPrescription", Patient(), new HiXObjectReference("MEDICAT_RECDEEL", "RX1"));
             var reread = (PrescriptionViewModel)Current("Dubbelmedicatie");
             _app.Home();
-            var lists = PrescriptionLists();
+            var lists = PrescriptionLists(refresh: false);
             var other = PrescriptionLists("1000002");
 
-            // Paracetamol is listed once, under "Stopped and completed"; it was stopped for 1000001, not for 1000002.
+            // On the next read (the stop drops the prescriptions from the read cache) Paracetamol is listed once, under "Stopped and
+            // completed"; it was stopped for 1000001, not for 1000002.
             Assert.True(lists.IndexOf("Paracetamol") > lists.IndexOf("Stopped and completed") && lists.IndexOf("Paracetamol") == lists.LastIndexOf("Paracetamol"), lists);
             Assert.True(other.IndexOf("Paracetamol") < other.IndexOf("Planned"), other);
 

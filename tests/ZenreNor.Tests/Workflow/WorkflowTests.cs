@@ -190,9 +190,7 @@ namespace ZenreNor.Tests.Workflow
             Assert.Contains("Holter", _app.Do("type 2 Wond dagelijks verbinden", "type 3 Sacrum", "type 4 Infectie?", "Save", "wait 15 Holter", "ECG"));
             // The request tree's OK (its commit) confirms the chosen examinations.
             Assert.Contains("ORDER_ADDSUCCESFULLMESSAGE", _app.Do("OK", "wait 15 ORDER_ADDSUCCESFULLMESSAGE"));
-            // The list read again past the read cache (pull to refresh) shows the placed order.
-            var orders = (WoundOrdersViewModel)_app.OnLoop(() => System.Threading.Tasks.Task.FromResult(((Xamarin.Forms.BindableObject)ServiceLocator.Default.GetService<INavigationService>().CurrentView).BindingContext));
-            _app.OnLoop(async () => { await ((ISupportsRefresh)orders).RefreshAsync(); return 0; });
+            // The list, read again after placing (the finalize drops the orders from the read cache), shows the placed order.
             Assert.Contains("Wondcontrole | Wond sacrum", _app.Do("wait 15 Wond sacrum"));
             _app.Run("Note/GetNoteView", new HiXObjectReference("ORDERCOM_NOTITIE", "NOT3"));
             Assert.Contains("Wond dagelijks verbinden", _app.Do("wait 15 dagelijks"));

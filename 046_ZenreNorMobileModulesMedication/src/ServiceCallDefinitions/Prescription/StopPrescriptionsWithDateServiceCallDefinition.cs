@@ -24,7 +24,7 @@ namespace ZenreNor.Mobile.Modules.Medication.ServiceCallDefinitions.Prescription
         private readonly DateTime _stopDateTime;
 
         protected override ClientActionHelperLevel Level => ClientActionHelperLevel.HelperOperation;
-        protected override ServiceCallDefinitionDataAccessMode DataAccessMode { get; } = ServiceCallDefinitionDataAccessMode.Global;
+        protected override ServiceCallDefinitionDataAccessMode DataAccessMode { get; } = ServiceCallDefinitionDataAccessMode.Write;
         /// <summary>
         /// Shares this result class id with the policy stop and pause toggle, so all three return
         /// prescriptions in one shape.

@@ -27,7 +27,7 @@ namespace ZenreNor.Mobile.Modules.Medication.ServiceCallDefinitions.Prescription
         private readonly HiXObjectReference _dateDefinitionLinkId;
 
         protected override ClientActionHelperLevel Level => ClientActionHelperLevel.HelperOperation;
-        protected override ServiceCallDefinitionDataAccessMode DataAccessMode { get; } = ServiceCallDefinitionDataAccessMode.Global;
+        protected override ServiceCallDefinitionDataAccessMode DataAccessMode { get; } = ServiceCallDefinitionDataAccessMode.Write;
         protected override string ResultClassId { get; } = "MEDICAT_RECDEEL";
 
         public StopPrescriptionsWithPolicyServiceCallDefinition(HiXCollectionReference prescriptionIds, string stopMotivation, HiXObjectReference stopReasonUsageId, HiXObjectReference dateDefinitionId, HiXObjectReference dateDefinitionLinkId) {
