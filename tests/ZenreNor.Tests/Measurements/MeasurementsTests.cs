@@ -151,7 +151,7 @@ namespace ZenreNor.Tests.Measurements
             Assert.Contains("Drain\n      Volume: 150", Open("Volume", "FluidLoss/ShowDetailsTab", new HiXObjectReference("METINGEN_FLUIDOUT", "FO2")));
         }
 
-        /// <summary>An input and an output registered for patient 1000002 show in its fluid balance with their volumes, counted in its totals; FO1's "Draincontrole" shows its answers.</summary>
+        /// <summary>An input and an output registered for patient 1000002 show in its fluid balance with their volumes, counted in its totals and in the More list's line read again; FO1's "Draincontrole" shows its answers.</summary>
         [Fact]
         public void RegisteredInputAndOutputShowInTheFluidBalance()
         {
@@ -163,7 +163,7 @@ namespace ZenreNor.Tests.Measurements
 
             _app.Home();
             _app.SelectPatient("1000002");
-            string screen = _app.Do("5", "wait 15 Fluid balance | +1000,5 ml", "Fluid balance | +1000,5 ml", "wait 10 Vochtbalans", "type 7 Starting 00:00", "Refresh", "wait 10 Infuus");
+            string screen = _app.Do("5", "wait 15 Fluid balance | +1150,5 ml", "Fluid balance | +1150,5 ml", "wait 10 Vochtbalans", "type 7 Starting 00:00", "Refresh", "wait 10 Infuus");
             Assert.Contains("+1150,5 ml\n    [9] In (button)\n    73 %\n      Infuus\n      1800,5 ml\n    [10] Out (button)\n    27 %\n        Urine\n        500 ml\n        Drain\n        150 ml", screen);
             Assert.Contains("Glucose 5% | 300", _app.Do("9", "wait 10 Glucose 5% | 300"));
             Assert.Contains("Drain | 150", _app.Do("back", "wait 10 Infuus", "10", "wait 10 Drain | 150"));
