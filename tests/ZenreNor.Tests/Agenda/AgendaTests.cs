@@ -323,12 +323,12 @@ namespace ZenreNor.Tests.Agenda
             if (underMore)
                 _app.Do("back", "wait 10 Start page");
 
-            _app.Do("X", "wait 5 Wijkzorg", "13:00", "wait 10 Edit activity", "type 1 " + AppFixture.Moved("13-12-2026 13:30:00"), "type 2 " + AppFixture.Moved("13-12-2026 15:00:00"), "Save", "wait 5 The activity has been changed");
+            _app.Do("X", "wait 5 Wijkzorg", "09:00", "wait 10 Edit activity", "type 1 " + AppFixture.Moved("13-12-2026 09:30:00"), "type 2 " + AppFixture.Moved("13-12-2026 15:00:00"), "Save", "wait 5 The activity has been changed");
             // My route (HO3's activities) is read again, not taken from the app's read cache: when the form opens again, and on
             // Refresh (its download) after the times are set back.
-            Assert.Contains("] 13:30\n", _app.Do("back", "wait 5 Wijkzorg", "Wijkzorg", "wait 15 ] 13:30"));
-            _app.Do("13:30", "wait 10 Edit activity", "type 1 " + AppFixture.Moved("13-12-2026 13:00:00"), "type 2 " + AppFixture.Moved("13-12-2026 23:00:00"), "Save", "wait 5 Download (button)");
-            Assert.Contains("] 13:00\n", _app.Do("Refresh", "wait 10 ] 13:00"));
+            Assert.Contains("] 09:30\n", _app.Do("back", "wait 5 Wijkzorg", "Wijkzorg", "wait 15 ] 09:30"));
+            _app.Do("09:30", "wait 10 Edit activity", "type 1 " + AppFixture.Moved("13-12-2026 09:00:00"), "type 2 " + AppFixture.Moved("13-12-2026 23:00:00"), "Save", "wait 5 Download (button)");
+            Assert.Contains("] 09:00\n", _app.Do("Refresh", "wait 10 ] 09:00"));
             // Refresh over that download first asks whether to download again, which removes the data downloaded before.
             Assert.Contains("will be removed. Do you want to download again?", _app.Do("Refresh", "wait 10 Download again?"));
             _app.Do("Cancel");
@@ -412,7 +412,7 @@ namespace ZenreNor.Tests.Agenda
             try
             {
                 Route("wait 15 Medicatie toedienen", "network off", "wait 5 Download (button) (disabled)");
-                Assert.Contains("The activity could not be saved", _app.Do("13:00", "wait 10 Edit activity", "Save", "wait 10 could not be saved"));
+                Assert.Contains("The activity could not be saved", _app.Do("09:00", "wait 10 Edit activity", "Save", "wait 10 could not be saved"));
             }
             finally
             {
