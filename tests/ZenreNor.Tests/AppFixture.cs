@@ -31,6 +31,12 @@ namespace ZenreNor.Tests
     public sealed class AppFixture
     {
         public const string Collection = "App";
+
+        /// <summary>
+        /// The process's time zone for the run: one in which the run starts at noon, so that the data's dates (moved to
+        /// today when the stand-in starts) and the homecare route's window (now ± 10 hours) hold for a run at any hour.
+        /// </summary>
+        private static readonly string Zone = NoonZone();
         public const string Pin = "13579";
 
         private static readonly Lazy<bool> Booted = new Lazy<bool>(Boot);
@@ -85,6 +91,15 @@ namespace ZenreNor.Tests
                 "wait 10 Confirm your pincode", "type 1 " + Pin, "OK", "wait 15 Choose a role", "Cardioloog", "wait 15 Clinic" }
                 .ToList().ForEach(command => Program.Do(command));
             return true;
+        }
+
+        private static string NoonZone()
+        {
+            int hours = 12 - DateTime.UtcNow.Hour;
+            string zone = hours == 0 ? "Etc/UTC" : $"Etc/GMT{(hours > 0 ? "-" : "+")}{Math.Abs(hours)}";
+            Environment.SetEnvironmentVariable("TZ", zone);
+            TimeZoneInfo.ClearCachedData();
+            return zone;
         }
 
         [DllImport("libc")]
@@ -197,6 +212,7 @@ namespace ZenreNor.Tests
             };
             info.Environment["ZENRENOR_DEVICE_DIR"] = device;
             info.Environment["SSL_CERT_FILE"] = Path.Combine(AppContext.BaseDirectory, "tls-root.pem");
+            info.Environment["TZ"] = Zone;
             info.Environment["HTTPS_PROXY"] = info.Environment["HTTP_PROXY"] = "http://127.0.0.1:9";
             info.Environment["NO_PROXY"] = "127.0.0.1,localhost";
             using (var launcher = Process.Start(info))
