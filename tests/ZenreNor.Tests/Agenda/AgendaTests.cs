@@ -336,12 +336,13 @@ namespace ZenreNor.Tests.Agenda
             _app.Do("1", "wait 5 Clinic");
         }
 
-        /// <summary>A visit's homecare start page (Wijkzorg, my route) shows the Dcr HOMATT attentions and the isolation indications, each row once, and no transfers where the visit has none.</summary>
+        /// <summary>A visit's homecare start page (Wijkzorg, my route) shows the Dcr HOMATT attentions (with Add) and the isolation indications, each row once, and no transfers where the visit has none.</summary>
         [Fact]
         public void HomecareStartPageShowsTheAttentionsAndIsolation()
         {
             string page = Visit("wait 10 Contactisolatie");
 
+            Assert.Matches(@"Attentions\s+\[\d+\] Add \(button\)", page);
             Assert.Single(Regex.Matches(page, @"\] Sleutel bij de buren"));
             Assert.Contains("Contactisolatie (MRSA)", page);
             Assert.DoesNotContain("Transfers", page);

@@ -182,20 +182,25 @@ namespace ZenreNor.Tests.Dcr
             Assert.Empty(Items<DcrRegistration>(deleted));
         }
 
-        /// <summary>The overview's "Add" offers the types to add in an action sheet; a new registration saves (its draft's field, then AddOrUpdateRegistrationForDraft) and the overview shows it on the next read.</summary>
+        /// <summary>
+        /// The overview's "Add" offers the types to add in an action sheet; a new registration saves (its draft's field, then AddOrUpdateRegistrationForDraft)
+        /// and the overview shows it on the next read, dated today.
+        /// </summary>
         [Fact]
         public void AddedRegistrationIsSavedAndShown()
         {
             Open<DcrRegistrationOverviewViewModel>("Slechthorend", "DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", Attentions, null, null, true);
             _app.Do("Add", "wait 5 Attentie", "Attentie", "wait 5 Nieuwe attentie", "wait 5 Omschrijving", "type 1 Rolstoelgebruiker", "wait 2", "Save", "wait 5");
-            // A second new registration is one of its own.
-            _app.Do("Add", "wait 5 Attentie", "Attentie", "wait 5 Nieuwe attentie", "wait 5 Omschrijving", "type 1 Slechtziend", "wait 2", "Save", "wait 5");
+            // A second new registration is one of its own: its draft opens empty, and "Actief" stays on once its text is posted.
+            Assert.Contains("editor: (empty)", _app.Do("Add", "wait 5 Attentie", "Attentie", "wait 5 Nieuwe attentie", "wait 5 Omschrijving"));
+            Assert.Contains("switch: on", _app.Do("type 1 Slechtziend", "wait 2"));
+            _app.Do("Save", "wait 5");
             _app.Home();
 
             // The attentions overview was read before: refreshed, it asks past the app's read cache.
             var saved = Open<DcrRegistrationOverviewViewModel>("Valrisico", "DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", Attentions, null, null, true);
             _app.OnLoop(async () => { await ((ISupportsRefresh)saved).RefreshAsync(); return 0; });
-            _app.Do("wait 10 Rolstoelgebruiker");
+            Assert.Contains("Slechtziend | " + AppFixture.Moved("13-12-2026"), _app.Do("wait 10 Rolstoelgebruiker", "wait 10 Slechtziend"));
             var added = Items<DcrRegistration>(saved).Where(r => r.Description == "Rolstoelgebruiker" || r.Description == "Slechtziend").ToList();
             Assert.Equal(2, added.Count);
 
