@@ -12,7 +12,7 @@ namespace ZenreNor.Tests.FormManager
 {
     /// <summary>
     /// Composite forms on the records of data.json: "Rapportages" (two report list screens and one whose screen info is
-    /// no action link), the deprecated "Oud formulier", and the patient page's "Allergieoverzicht".
+    /// no action link), the deprecated "Oud formulier", the patient page's "Allergieoverzicht" and "Zorgoverzicht", and the start page's "Afdeling".
     /// </summary>
     [Collection(AppFixture.Collection)]
     public sealed class FormManagerTests : IDisposable
@@ -73,6 +73,21 @@ namespace ZenreNor.Tests.FormManager
             var form = (CompositeFormViewerPatientViewModel)_app.OnLoop(() => System.Threading.Tasks.Task.FromResult(((BindableObject)Navigation.CurrentView).BindingContext));
 
             Assert.Equal("1000001", form.Patient.PatientNumber);
+        }
+
+        /// <summary>The forms name the screens that only links reach: the patient's "Zorgoverzicht" (orders widget, attentions with Add), the start page's "Afdeling" (nursing bed occupation, uploads).</summary>
+        [Fact]
+        public void FormsOpenTheScreensThatOnlyLinksReach()
+        {
+            _app.SelectPatient("1000001");
+            string care = _app.Do("5", "wait 15 Zorgoverzicht", "Zorgoverzicht", "wait 15 Valrisico", "wait 15 Consult fysiotherapie");
+            Assert.Contains("Consult fysiotherapie | Fysiotherapie, mobiliseren", care);
+            Assert.Matches(@"Attenties\s+\[\d+\] Add \(button\)", care);
+            _app.Home();
+
+            string ward = _app.Do("5", "wait 15 Afdeling", "Afdeling", "wait 15 Items to upload", "wait 15 Bakker-de Wit");
+            Assert.Matches(@"Bedbezetting\s+\[\d+\] Select beds \(button\)\s+My beds", ward);
+            Assert.Matches(@"Uploads\s+Items to upload", ward);
         }
     }
 }
