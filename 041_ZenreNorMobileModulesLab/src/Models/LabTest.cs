@@ -47,10 +47,8 @@ namespace ZenreNor.Mobile.Modules.Lab.Models
         /// without reading the field.
         /// </summary>
         public bool IsPendingDeletion => DataSource.DataTemplate == "LabOrderItemDraftTemplateV2" && (bool) this["IsPendingDeletion"].Value;
-        /// <summary>
-        /// This throws if the "Kinderen" value is null.
-        /// </summary>
-        public bool HasChildren => Children.Count() > 0;
+        /// <inheritdoc />
+        public bool HasChildren => Children?.Any() ?? false;
 
         /// <inheritdoc />
         public IEnumerable<INodeContentObject> Children => (IEnumerable<INodeContentObject>) this["Kinderen"].Value;

@@ -121,8 +121,8 @@ namespace ZenreNor.Tests.Lab
 
         /// <summary>
         /// An order whose client step has a lab-order parameter shows the lab order; its Save with the extraction moment left as
-        /// it is keeps the typed origin supplement and opens the order's request tree; the tree's OK with Hemoglobine asks for a
-        /// cito reason, whose Save places the order; the order read again has the moment, supplement and reason, and takes another
+        /// it is keeps the typed origin supplement and opens the order's request tree; Hemoglobine added there is listed under
+        /// Selected, whose OK asks for a cito reason, whose Save places the order; the order read again has the moment, supplement and reason, and takes another
         /// extraction moment.
         /// </summary>
         [Fact]
@@ -136,7 +136,8 @@ namespace ZenreNor.Tests.Lab
             _app.Run("Order/TryPlaceOrderAsync", (IOrderDefinition)ObjectModel.For(creator.CreateRootObject(key)), patient);
             Assert.Contains("Extraction moment\n        [2] Ochtendronde", _app.Do("wait 15 Bloed"));
             Assert.Contains("Hematologie\n        [3] [ ] (checkbox) (disabled)\n        [4] Hemoglobine (button)", _app.Do("type 6 Kamer 3", "Save", "wait 15 Hemoglobine"));
-            _app.Do("Hemoglobine", "OK", "wait 15 Cito indication", "type 1 Spoedopname", "Save");
+            Assert.Matches(@"Hemoglobine\s+\[\d+\] Remove \(button\)", _app.Do("Hemoglobine", "Selected", "wait 15 Remove"));
+            _app.Do("OK", "wait 15 Cito indication", "type 1 Spoedopname", "Save");
             Assert.Contains("ORDER_ADDSUCCESFULLMESSAGE", _app.Do("wait 15 ORDER_ADDSUCCESFULLMESSAGE"));
             _app.Run("LabOrder/GetLabOrderView", new HiXObjectReference("ORDERCOM_ORDER_DFT", "DFTL"), new HiXObjectReference("ORDERLAB_LABORDER", "LO2"));
             Assert.Contains(AppFixture.Moved("Ochtendronde\n    [7] date: 14-12-2026\n    [8] time: 07:00"), _app.Do("wait 15 Bloed"));
