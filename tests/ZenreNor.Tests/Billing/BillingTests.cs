@@ -77,7 +77,7 @@ namespace ZenreNor.Tests.Billing
         {
             _app.Plus("Add acts");
             string groups = _app.Do("wait 15 (1 / 3)");
-            _app.Do("DEFAULT", "wait 15 (2 / 3)", "wait 15 ECG | 039133 | 1x", "ECG | 039133 | 1x", "Next", "wait 15 (3 / 3)", "+", "Add", "wait 5");
+            _app.Do("DEFAULT", "wait 15 (2 / 3)", "wait 15 ECG | 039133 | 1x", "ECG | 039133 | 1x", "Next", "wait 15 (3 / 3)", "+", "Add", "wait 15 Specialismen");
 
             Assert.DoesNotContain("KNO", groups);
             Assert.Contains("ECG 2x", ActsRead());
@@ -106,7 +106,7 @@ namespace ZenreNor.Tests.Billing
             string consult = Hold("Consult");
             _app.Do("back");
             Hold("ECG");
-            _app.Do("2", "wait 10 \"ECG\"", "2", "wait 3");
+            _app.Do("2", "wait 10 \"ECG\"", "2", "wait 15 Consult | 04 maart 2024");
 
             Assert.Contains("verwijderen? (disabled)", consult);
             Assert.DoesNotContain("ECG 1x", Acts(overview));

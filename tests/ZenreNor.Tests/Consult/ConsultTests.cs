@@ -59,11 +59,11 @@ namespace ZenreNor.Tests.Consult
         private Task<IConsultRegistration> Registration(HiXObjectReference id) =>
             _app.OnLoop(async () => Task.FromResult((await ConsultRegistrationRepository.Instance.GetRegistrationServiceCaller(id).ExecuteAsync()).Result));
 
-        /// <summary>Picks the setting's lookup value in the registration's settings, which saves it.</summary>
-        private void SaveSetting(ConsultRegistrationViewModel registration, string setting, string id)
+        /// <summary>Picks the setting's lookup value in the registration's settings, which saves it (the settings then show it as <paramref name="shown"/>).</summary>
+        private void SaveSetting(ConsultRegistrationViewModel registration, string setting, string id, string shown)
         {
             var settings = _app.Open<ConsultRegistrationSettingsViewModel>("ConsultRegistration/GetConsultRegistrationSettingsView", registration.ConsultRegistration, false);
-            _app.Do("wait 3");
+            _app.Do("wait 15 Locatie");
             _app.OnLoop(async () =>
             {
                 var field = settings.ConsultRegistrationSettings[setting].ObjectField;
@@ -72,7 +72,7 @@ namespace ZenreNor.Tests.Consult
                 settings.SettingsValueChangedCommand.Execute(null);
                 return true;
             });
-            _app.Do("wait 3");
+            _app.Do("wait 15 " + shown);
         }
 
         [Fact]
@@ -208,7 +208,7 @@ namespace ZenreNor.Tests.Consult
         public void SettingsViewSavesAChangedPractitionerForTheNextRead()
         {
             var registration = Shown<ConsultRegistrationViewModel>("ConsultRegistration/EditOrShowConsultRegistration", "kortademigheid", Registration1);
-            SaveSetting(registration, "Practitioner", "BSMIT");
+            SaveSetting(registration, "Practitioner", "BSMIT", "Smit, B.");
 
             var reread = Shown<ConsultRegistrationViewModel>("ConsultRegistration/EditOrShowConsultRegistration", "kortademigheid", Registration1);
             Assert.Equal("BSMIT", reread.ConsultRegistration.Practitioner.ObjectId.ObjectIds[0]);
@@ -219,7 +219,7 @@ namespace ZenreNor.Tests.Consult
         {
             var registration = Shown<ConsultRegistrationViewModel>("ConsultRegistration/AddConsultRegistration", "Verwezen door huisarts", new HiXObjectReference("CONSULT_ACCESS", "ACCES1"));
             _app.OnLoop(() => { registration.CommitCommand.Execute(null); return Task.FromResult(true); });
-            _app.Do("wait 3");
+            _app.Do("wait 15 is required but has no value");
             Assert.Equal("Soort is required but has no value.", Current<ConsultRegistrationSettingsViewModel>().ConsultRegistrationSettings["ConsultType"].ErrorMessage);
         }
 
@@ -229,7 +229,7 @@ namespace ZenreNor.Tests.Consult
             var report = Shown<SecondaryConsultReportViewModel>("ConsultReport/ConsultReportView", "Start diuretica.", Patient, null, null, Secondary, "", null, null);
             // Focusing the report's search bar opens the search history.
             _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] search:").Groups[1].Value + " d", "wait 15 hartfalen");
-            _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] diuretica").Groups[1].Value, "wait 3");
+            _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] diuretica").Groups[1].Value, "wait 15 search: \"diuretica\"");
             Assert.Equal("diuretica", report.SearchText);
             Assert.Equal(new[] { "Start diuretica." }, ReportTexts(report));
         }

@@ -54,13 +54,13 @@ namespace ZenreNor.Tests.DDR
 
         private static string[] Ids(object dataSource) => ((IEnumerable<object>)dataSource).Select(set => ((IAnswerSet)set).ObjectId.ObjectIds[0]).ToArray();
 
-        /// <summary>Saves the open answer set as its commit button does.</summary>
-        private void Save()
+        /// <summary>Saves the open answer set as its commit button does; waits until the page it returns to shows its text.</summary>
+        private void Save(string shown)
         {
-            _app.Do("wait 3");
+            _app.Do("wait 15 Save");
             var answerSet = Current<AnswerSetViewModel>();
             _app.OnLoop(() => { answerSet.CommitCommand.Execute(null); return Task.FromResult(true); });
-            _app.Do("wait 5");
+            _app.Do("wait 15 " + shown);
         }
 
         private IEnumerable<IAnswerSet> AnswerSets() => _app.OnLoop(async () =>
@@ -143,7 +143,7 @@ namespace ZenreNor.Tests.DDR
         public void AnswerSetViewOpensTheAnswerSetToEdit()
         {
             var answerSet = (AnswerSetViewModel)_app.Run("LegacyAnswerSet/EditAnswerSetAsync", AnswerSet1, true);
-            _app.Do("wait 5");
+            _app.Do("wait 15 Save");
             Assert.Equal("AS1", answerSet.AnswerSet.ObjectId.ObjectIds[0]);
         }
 
@@ -151,7 +151,7 @@ namespace ZenreNor.Tests.DDR
         public void AnAnswerSetThatTheServerDoesNotConfirmStaysOpenWithItsMessage()
         {
             var answerSet = (AnswerSetViewModel)_app.Run("LegacyAnswerSet/EditAnswerSetAsync", AnswerSet1, true);
-            _app.Do("wait 3");
+            _app.Do("wait 15 Save");
             _app.OnLoop(() => { answerSet.CommitCommand.Execute(null); return Task.FromResult(true); });
             Assert.Contains("There was a problem saving the completed answers", _app.Do("wait 15 problem saving"));
             Assert.False(answerSet.AnswerSet.IsComitted);
@@ -201,10 +201,10 @@ namespace ZenreNor.Tests.DDR
             var status = Pijnmeting();
             _app.Do("+", "wait 15 Pijnscore", "Pijnscore", "wait 15 copy the answers", "Yes", AppFixture.Moved("wait 15 05-12-2026"));
             Tap(AppFixture.Moved("Pijnscore | 05-12-2026"));
-            _app.Do("wait 5");
+            _app.Do("wait 15 Save");
             Assert.Equal("AS3", Current<AnswerSetViewModel>().AnswerSet.ObjectId.ObjectIds[0]);
 
-            Save();
+            Save("Answer overview");
             Assert.Contains("AS3", Ids(((IEnumerable<AnswerSetGroup>)status.DataProvider.DataSource).Select(group => group.AnswerSet)));
         }
 
@@ -213,10 +213,10 @@ namespace ZenreNor.Tests.DDR
         {
             Shown<AnswerSetsViewModel>("AnswerSet/GetAnswerSetsView", "Pijnscore", AnswerSets());
             Tap(AppFixture.Moved("Pijnscore | 05-12-2026"));
-            _app.Do("wait 5");
+            _app.Do("wait 15 Buik");
             var result = Current<AnswerSetResultViewModel>();
             _app.OnLoop(() => { result.EditAnswerSetCommand.Execute(null); return Task.FromResult(true); });
-            Save();
+            Save("Questionnaires");
             // The commit inside the patient page (a modal) closes the whole modal, as its navigation says.
             _app.SelectPatient("1000001");
             Shown<AnswerSetsViewModel>("AnswerSet/GetAnswerSetsView", "Pijnscore", AnswerSets());
@@ -229,7 +229,7 @@ namespace ZenreNor.Tests.DDR
         public void ASavedAnswerSetShowsItsAnswersOnTheNextRead()
         {
             _app.Run("LegacyAnswerSet/EditAnswerSetAsync", AnswerSet2, true);
-            Save();
+            Save("Specialismen");
             var result = Shown<AnswerSetResultViewModel>("AnswerSet/GetAnswerSetResultForAnswerSetIdView", "Buik", AnswerSet2);
             Assert.Equal(new[] { "5", "Buik" }, Answers(result));
         }

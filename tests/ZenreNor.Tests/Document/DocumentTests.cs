@@ -46,10 +46,10 @@ namespace ZenreNor.Tests.Document
             var overview = Overview("1000002");
             Assert.Equal(new[] { "Ontslagbrief", "Poliklinische brief" }, Items(overview).Select(d => ((ObjectModel)d)["__DocumentCategorie"].DisplayValue));
 
-            _app.Do("6", "wait 5 Specialisme", "1", "wait 5 INT", "CARD", "Apply", "wait 5 Ontslagbrief", "wait 2");
+            _app.Do("6", "wait 5 Specialisme", "1", "wait 5 INT", "CARD", "Apply", "wait 5 Ontslagbrief", "wait 15 [ic_filter_active.png]");
             Assert.Equal(new[] { "DOC1" }, Items(overview).Select(d => d.ObjectId.ObjectIds[0]));
             Assert.DoesNotContain("Poliklinische brief", _app.Screen);
-            _app.Do("back", "wait 2");
+            _app.Do("back", "wait 15 Specialismen");
             Assert.Equal("DocumentsOverviewViewModel", _app.Run("Document/DocumentsOverview").GetType().Name);
         }
 
@@ -66,7 +66,7 @@ namespace ZenreNor.Tests.Document
             Assert.Equal("Berg, J. van den, Smit, K.", content.CcAddressees);
             Assert.Null(content.BccAddressees);
             Assert.Contains("Geadresseerden.", _app.Screen);
-            _app.Do("back", "wait 2");
+            _app.Do("back", "wait 15 Poliklinische brief");
             Assert.IsType<DocumentContentViewModel>(_app.Run("Document/DocumentContent", document));
         }
 
@@ -80,7 +80,7 @@ namespace ZenreNor.Tests.Document
 
             Assert.Equal(new[] { "Alle geadresseerden.", "Kopie aan." }, groups.Select(g => (string)g.GetType().GetProperty("Name").GetValue(g)));
             Assert.Equal(new[] { "Huisarts de Boer", "Berg, J. van den, Smit, K." }, groups.Select(g => (string)g.GetType().GetMethod("GetAddresseesString").Invoke(g, null)));
-            _app.Do("back", "wait 2");
+            _app.Do("back", "wait 15 Poliklinische brief");
             Assert.Equal("DocumentDetailViewModel", _app.Run("Document/DocumentDetail", document.ObjectId).GetType().Name);
         }
 

@@ -47,9 +47,9 @@ namespace ZenreNor.Tests.EmergencyRoom
             string list = _app.Do("wait 15 Bakker-de Wit");
             _app.Do(System.Text.RegularExpressions.Regex.Match(list, @"\[(\d+)\] \[ic_filter\w*\.png\]").Groups[1].Value, "wait 10 Apply");
             string statuses = _app.Do("4", "wait 5 In behandeling");
-            string screen = _app.Do("In behandeling", "wait 5", "Apply", "wait 15 Bakker-de Wit");
+            string screen = _app.Do("In behandeling", "wait 15 Apply", "Apply", "wait 15 Bakker-de Wit");
             // The filter is kept: the status is chosen off again.
-            _app.Do("[ic_filter_active.png]", "wait 10 Apply", "4", "wait 5 In behandeling", "2", "wait 5", "Apply", "wait 15 Wachtkamer");
+            _app.Do("[ic_filter_active.png]", "wait 10 Apply", "4", "wait 5 In behandeling", "2", "wait 15 Apply", "Apply", "wait 15 Wachtkamer");
 
             Assert.Matches(@"\[1\] Wachtkamer\s+\[2\] In behandeling", statuses);
             Assert.Contains("-- In behandeling --", screen);

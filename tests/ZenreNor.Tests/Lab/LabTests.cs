@@ -100,7 +100,7 @@ namespace ZenreNor.Tests.Lab
         {
             _app.SelectPatient("1000002");
             var cumulative = _app.Open<PatientCumulativeViewModel>("Request/CumulativeView", new HiXObjectReference("PATIENT_PATIENT", "1000002"), null);
-            _app.Do("wait 15 Hemoglobine", "Filter", "wait 15 Nierfunctie", "Nierfunctie", "Save", "wait 2");
+            _app.Do("wait 15 Hemoglobine", "Filter", "wait 15 Nierfunctie", "Nierfunctie", "Save", "wait 15 Nierfunctie (button)");
             // The applied template is kept for the user: the other tests start without it.
             _app.OnLoop(() => Task.FromResult(ServiceLocator.Default.GetService<IPersistencyService>().ReleaseCollection<Template, HiXObjectReference>()));
 

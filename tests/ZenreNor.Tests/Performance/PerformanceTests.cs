@@ -75,7 +75,7 @@ namespace ZenreNor.Tests.Performance
         {
             var first = _app.Open<PerformanceViewModel>("Performance/GetPerformanceViewModelPair");
             Measure(first, first.MeasurePerformanceWithPingCommand, 1);
-            _app.Do("back", "wait 2");
+            _app.Do("back", "wait 15 AVRIES");
 
             var second = _app.Open<PerformanceViewModel>("Performance/GetPerformanceViewModelPair");
 

@@ -53,7 +53,7 @@ namespace ZenreNor.Tests.PredefinedText
             var overview = OpenOverview("");
 
             Assert.Equal(new[] { "Anamnese afgenomen", "Patient mobiliseert", "Pijnscore genoteerd", "Pijnstilling gegeven" }, Items(overview));
-            _app.Do("5", "wait 2");
+            _app.Do("5", "wait 15 Specialismen");
             Assert.Equal("pst", _executed.ShortCode);
             Assert.DoesNotContain("Anamnese afgenomen", _app.Screen);
         }
@@ -76,10 +76,10 @@ namespace ZenreNor.Tests.PredefinedText
             var overview = OpenOverview("PIJ");
             Assert.Equal(new[] { "Pijnscore genoteerd", "Pijnstilling gegeven" }, Items(overview));
 
-            _app.Do("type 1 pst", "enter 1", "wait 2");
+            _app.Do("type 1 pst", "enter 1", "wait 15 [2] Pijnstilling gegeven");
             Assert.Equal(new[] { "Pijnstilling gegeven" }, Items(overview));
 
-            _app.Do("type 1 ", "enter 1", "wait 2");
+            _app.Do("type 1 ", "enter 1", "wait 15 Anamnese afgenomen");
             Assert.Equal(4, Items(overview).Length);
         }
     }

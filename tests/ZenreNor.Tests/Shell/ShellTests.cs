@@ -70,9 +70,9 @@ namespace ZenreNor.Tests.Shell
         {
             string screen = _app.Do(Option("Scan barcode"), "wait 10 Manual input");
             string manual = Regex.Match(screen, @"\[(\d+)\] \* Manual input").Groups[1].Value;
-            string off = _app.Do(manual, "wait 5");
+            string off = _app.Do(manual, $"wait 15 [{manual}] Manual input");
             bool manualOn = _app.OnLoop(() => Task.FromResult(((IBarcodeReaderExecutor)ServiceLocator.Default.GetService<IBarcodeReaderService>()).GetInputOptions()[InputOption.Manual]));
-            string on = _app.Do(manual, "wait 5");
+            string on = _app.Do(manual, $"wait 15 [{manual}] * Manual input");
             // The scanner's intent is typed on Android and kept for the user by the Intent button.
             string entry = Regex.Match(on, @"\[(\d+)\] entry:").Groups[1].Value;
             _app.Do($"type {entry} com.scan.ACTION", "Intent", "back", "wait 10 Manual input");

@@ -165,7 +165,7 @@ namespace ZenreNor.Tests.Workflow
         {
             _app.Do("5", "wait 10 Opnameorders", "Opnameorders | -", "wait 15 Edit", "Edit", "wait 15 Bloedafname");
             // A tap on a simple order chooses it (its row's command); Save posts the answer set with it.
-            Assert.Contains("[x] (checkbox) (disabled)", _app.Do("Bloedafname", "wait 3"));
+            Assert.Contains("[x] (checkbox) (disabled)", _app.Do("Bloedafname", "wait 15 [x] (checkbox)"));
             Assert.Contains("Orders bij opname", _app.Do("Save", "wait 15 Answer overview"));
             _app.Do("Edit", "wait 15 Bloedafname");
             var answerSet = (AnswerSetViewModel)_app.OnLoop(() => System.Threading.Tasks.Task.FromResult(((Xamarin.Forms.BindableObject)ServiceLocator.Default.GetService<INavigationService>().CurrentView).BindingContext));
@@ -210,7 +210,7 @@ namespace ZenreNor.Tests.Workflow
             _app.Run("Order/TryPlaceLegacyOrderAsync", Definition(), Patient("1000002"));
             Assert.Contains("Wondcontrole na operatie", _app.Do("wait 15 Wondcontrole na operatie"));
             Assert.Contains("Empty text not allowed", _app.Do("Save", "wait 5 Empty text"));
-            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor").Groups[1].Value + " Nuchter komen", "wait 5", "Save", "wait 5");
+            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor").Groups[1].Value + " Nuchter komen", "wait 5", "Save", "wait 15 Specialismen");
 
             _app.Run("Note/GetNoteView", new HiXObjectReference("ORDERCOM_NOTITIE", "NOT7"));
             Assert.Contains("Nuchter komen", _app.Do("wait 15 Nuchter komen"));
