@@ -48,11 +48,14 @@ namespace ZenreNor.Tests.OR
         }
 
         [Fact]
-        public void ShowActionOpensTheSchedule()
+        public void ShowActionOpensTheScheduleWhoseFilterNamesItsOptions()
         {
             _app.Run("OR/ShowSelectPatientByMySurgeryScheduleView");
 
             Assert.Contains("Bakker-de Wit, M. | 1000002", _app.Do("wait 15 Bakker-de Wit, M. | 1000002"));
+            // The options read the fields that the filter shows: location code, room short description, specialist list name.
+            _app.Do("Location", "wait 10 Apply", "1", "HL1", "2", "OK 2", "3", "Vries, A. de", "4", "INT");
+            Assert.Contains("HL1 | OK 2 | AVRIES | INT", _app.Do("Apply", "wait 10 HL1 | OK 2"));
         }
     }
 }
