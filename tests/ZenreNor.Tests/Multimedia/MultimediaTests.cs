@@ -65,7 +65,7 @@ namespace ZenreNor.Tests.Multimedia
         public void PdfOpensItsPrintedPage()
         {
             Documents();
-            _app.Do("Verwijsbrief", "wait 3");
+            _app.Do("Verwijsbrief", "wait 10 [image]");
 
             var pdf = Assert.IsType<DocumentPdfViewModel>(Shown());
             Assert.IsType<SingleDocumentRegionViewModel>(pdf.DocumentRegion?.ViewModel);
@@ -75,7 +75,7 @@ namespace ZenreNor.Tests.Multimedia
         public void PdfOfSeveralPagesOpensThemAll()
         {
             Documents();
-            _app.Do("Labformulier", "wait 3");
+            _app.Do("Labformulier", "wait 10 1/2");
 
             var pdf = Assert.IsType<DocumentPdfViewModel>(Shown());
             Assert.IsType<MultipleDocumentsRegionViewModel>(pdf.DocumentRegion?.ViewModel);
@@ -85,7 +85,7 @@ namespace ZenreNor.Tests.Multimedia
         public void PhotoOfASeriesOpensTheSeriesRegion()
         {
             Documents();
-            _app.Do("Wondserie", "wait 3");
+            _app.Do("Wondserie", "wait 10 1/2");
 
             var document = Assert.IsType<DocumentViewModel>(Shown());
             Assert.Equal("1/2", Assert.IsType<DicomSeriesRegionViewModel>(document.SeriesRegion?.ViewModel).NavigationCount);
@@ -95,7 +95,7 @@ namespace ZenreNor.Tests.Multimedia
         public void EcgOpensAMeasurementsRegionPerPrintedPage()
         {
             Documents();
-            _app.Do("Rust-ECG", "wait 3");
+            _app.Do("Rust-ECG", "wait 10 [image]");
 
             var ecg = Assert.IsType<EcgViewModel>(Shown());
             Assert.IsType<EcgWithMeasurementsViewModel>(Assert.Single(ecg.EcgRegions).ViewModel);
@@ -105,7 +105,7 @@ namespace ZenreNor.Tests.Multimedia
         public void DicomStudyOpensItsMetaDataSeriesAndKeyImages()
         {
             Documents();
-            _app.Do("CT thorax", "wait 3");
+            _app.Do("CT thorax", "wait 10 Serie 2 (button)");
 
             var dicom = Assert.IsType<DocumentDicomViewModel>(Shown());
             Assert.IsType<MetaDataDocumentViewModel>(dicom.MetaDataRegion?.ViewModel);
@@ -117,9 +117,9 @@ namespace ZenreNor.Tests.Multimedia
         public void DicomSeriesOpensItsImagesAndAKeyImageItsZoomableImage()
         {
             Documents();
-            _app.Do("CT thorax", "wait 15 Serie 1", "Serie 1", "wait 3");
+            _app.Do("CT thorax", "wait 15 Serie 1", "Serie 1", "wait 10 (StackLayout)");
             var images = Assert.IsType<DicomImagesViewModel>(Shown());
-            _app.Do("back", "wait 15 Key image", "Key image", "wait 3");
+            _app.Do("back", "wait 15 Key image", "Key image", "wait 10 [image]");
             var keyImage = Assert.IsType<SingleDicomImageViewModel>(Shown());
 
             Assert.IsType<MetaDataDocumentViewModel>(images.MetaDataRegion?.ViewModel);
@@ -133,7 +133,7 @@ namespace ZenreNor.Tests.Multimedia
         public void SingleDicomRegionShowsTheStudyAsJpeg()
         {
             Documents();
-            _app.Do("CT thorax", "wait 3");
+            _app.Do("CT thorax", "wait 10 Serie 2 (button)");
             var study = ((DocumentDicomViewModel)Shown()).CurrentObject;
             var region = _app.Run("Multimedia/GetSingleDicomRegionView", study, Patient);
             _app.Do("wait 15 [image]", "wait 2");
@@ -156,7 +156,7 @@ namespace ZenreNor.Tests.Multimedia
         public void MetaDataShowActionOpensTheStudysData()
         {
             Documents();
-            _app.Do("CT thorax", "wait 3");
+            _app.Do("CT thorax", "wait 10 Serie 2 (button)");
             var study = ((DocumentDicomViewModel)Shown()).CurrentObject;
             _app.Run("Multimedia/GetMetaDataDocument", study, Patient, System.Drawing.Color.White);
             _app.Do("wait 3");
@@ -177,7 +177,7 @@ namespace ZenreNor.Tests.Multimedia
         [Fact]
         public void MoreAddsTheGroupsRemainingDocuments()
         {
-            _app.Do(Regex.Match(Documents(), @"\[(\d+)\] More \(button\)").Groups[1].Value, "wait 3");
+            _app.Do(Regex.Match(Documents(), @"\[(\d+)\] More \(button\)").Groups[1].Value, "wait 10 Oudere foto");
 
             var more = Assert.IsType<ShowMoreDocumentsViewModel>(Shown());
             Assert.Equal(new[] { "Wondfoto", "Verwijsbrief", "Rust-ECG", "CT thorax", "Labformulier", "Wondserie", "Oudere foto" }, more.Documents.Select(document => ((MultimediaObject)document).DocumentId));
@@ -246,12 +246,18 @@ namespace ZenreNor.Tests.Multimedia
         [Fact]
         public void WoundPhotoWithACameraTakesAPhotoAndSavesTheDocument() => WithCamera(() =>
         {
+            // Each photo action's configuration gets its drafts: two of "Huidfoto" are saved.
+            _app.Run("Multimedia/TakeWoundPhotoAsync", Patient, null);
+            _app.Do("wait 15 Huidfoto", "Huidfoto", "wait 10 Take photo", "Take photo", "wait 10 Photos: 1", "Take photo", "wait 10 Photos: 2", "Done", "wait 10 Save");
+            string skin = _app.Do("Save", "wait 10 photo(s) saved.");
+            _app.Do("wait 10 tabs: [1]");
             _app.Run("Multimedia/TakeWoundPhotoAsync", Patient, null);
             _app.Do("wait 15 Huidfoto", "Wondfoto", "wait 10 Take photo");
             string taken = _app.Do("Take photo", "wait 10 Photos: 1");
             _app.Do("Done", "wait 10 Save", "type 1 Wond links", "Save", "wait 10 tabs: [1]");
 
             Assert.Contains("[camera preview: sees camera.jpg]", taken);
+            Assert.Contains("] 2 photo(s) saved.", skin);
             Assert.Matches(@"Nieuw\n +\[\d+\] Wond links \(button\)", DocumentsRead());
         });
 
