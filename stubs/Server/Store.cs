@@ -377,9 +377,11 @@ namespace ZenreNor.Server
             }
 
             var reader = session?.PatientId ?? NamedPatient(request) ?? session?.User?.CurrentPatient;
-            foreach (var argument in request.Arguments.Where(a => a.Value is HiXObjectReference))
+            foreach (var argument in request.Arguments.SelectMany(a => a.Value is HiXCollectionReference c ? c.Select((r, i) => new KeyValuePair<string, object>(a.Key + "." + i, string.IsNullOrEmpty(r?.ClassId) ? new HiXObjectReference(c.ClassId, r?.ObjectIds ?? new string[0]) : r)) : new[] { a })
+                         .Where(a => a.Value is HiXObjectReference))
             {
-                // A reference names the fields stored for its object too ("$prescription.Schema.DosageAmount": what an earlier call set on a draft).
+                // A reference names the fields stored for its object too ("$prescription.Schema.DosageAmount": what an earlier call set on a draft);
+                // a collection reference's item by its index ("prescriptionIds.0.TotNaderOrdeGestopt": the state that an earlier toggle stored).
                 var reference = (HiXObjectReference)argument.Value;
                 var stored = Visible(reader).FirstOrDefault(o => o.ClassId == reference.ClassId && o.Id == string.Join(",", reference.ObjectIds ?? new string[0]));
                 if (stored != null)

@@ -89,9 +89,16 @@ namespace ZenreNor.Tests.Medication
             var paused = _app.Do("Pause", "wait 10 Gepauzeerd");
             _app.Do("X", "wait 10 Clinic");
             var lists = PrescriptionLists();
+            // Resume turns the stored pause over (and leaves RX1 active for the other tests).
+            _app.Run("Prescription/GetAndShowPrescription", Patient(), new HiXObjectReference("MEDICAT_RECDEEL", "RX1"));
+            var resumed = (PrescriptionViewModel)Current("Resume");
+            var active = _app.Do("Resume", "wait 10 Actief");
+            _app.Home();
 
             // The paused prescription stays under "Active".
             Assert.True(lists.IndexOf("Paracetamol") > 0 && lists.IndexOf("Paracetamol") < lists.IndexOf("Planned"), lists);
+            Assert.Contains("Pause", active);
+            Assert.False(resumed.CurrentObject.Paused);
 
             Assert.Contains("Paracetamol staat ook in de thuismedicatie.", warning);
             Assert.True(prescription.StopPrescriptionCommand.CanExecute(null));
