@@ -269,11 +269,15 @@ namespace ZenreNor.Tests.Medication
             string sheet = _app.Do("5", "wait 15 Administrations", "Administrations", "wait 15 Infusies", "Infusion", "wait 15 Details");
             var details = _app.Do("Details", "wait 15 Infuus loopt goed");
             var batch = _app.Do("type 1 CH-77");
+            // Administer posts the batch number; the details read it back.
+            var reread = _app.Do("Administer", "wait 10 Infusies", "Infusion", "wait 10 Details", "Details", "wait 15 Infuus loopt goed");
             var administration = _app.Do("X", "wait 10 Infusies", "09:00", "wait 10 Notes");
             _app.Home();
 
             Assert.Contains("[1] entry: \"CH-77\"", batch);
+            Assert.Contains("[1] entry: \"CH-77\"", reread);
             Assert.Contains("Notes", administration);
+            Assert.Contains("Amount: 1", administration);
             Assert.Contains("+-- dialog\n  [1] Details\n", sheet + "\n");
             Assert.Contains("Start infusie NaCl 0,9% 500 ml", details);
             Assert.Contains("50 ml/u", details);
