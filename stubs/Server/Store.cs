@@ -133,6 +133,7 @@ namespace ZenreNor.Server
         private readonly List<string> _deleted = new List<string>();
         private readonly Dictionary<string, object> _settings = new Dictionary<string, object>();
         private readonly Dictionary<string, string> _answeredFor = new Dictionary<string, string>();
+        private readonly Dictionary<string, ObjectSpec> _answered = new Dictionary<string, ObjectSpec>();
 
         public List<string> AppIds { get; } = new List<string>();
         public List<DataUser> Users { get; } = new List<DataUser>();
@@ -393,7 +394,15 @@ namespace ZenreNor.Server
 
             var record = Find(request, values);
             var classId = record?.ClassId ?? operation.ResultClassId;
-            var recordResult = record?.Result == null ? null : WithValues(record.Result.Value, values);
+            // A result's "$name" reads the fields of the object that a reference names as the stand-in last answered it too: an item of a
+            // collection reference ("$dishes.0.Description") or a reference in a parameter object ("$issuedDish.Dish.Description", a menu's dish).
+            var named = new Dictionary<string, string>(values, StringComparer.OrdinalIgnoreCase);
+            foreach (var reference in Named(request, values).Where(n => _answered.ContainsKey(n.Key)))
+            {
+                FlattenStored(named, reference.Name, _answered[reference.Key]);
+            }
+
+            var recordResult = record?.Result == null ? null : WithValues(record.Result.Value, named);
             if (record?.Deletes == true)
             {
                 _deleted.AddRange(request.Operation.Info.Parameters.Select(p => request[p.Name]).OfType<HiXObjectReference>().Where(r => !r.IsVoid).Take(1).Select(r => r.ClassId + "|" + string.Join(",", r.ObjectIds)));
@@ -401,7 +410,7 @@ namespace ZenreNor.Server
 
             if (record?.Kept != null)
             {
-                var kept = WithValues(record.Kept.Value, values).Value;
+                var kept = WithValues(record.Kept.Value, named).Value;
                 foreach (var item in kept.ValueKind == JsonValueKind.Array ? kept.EnumerateArray().ToList() : new List<JsonElement> { kept })
                 {
                     Keep(WithClass(ToObject(item, classId), classId), patient);
@@ -822,21 +831,39 @@ namespace ZenreNor.Server
         private string NamedPatient(Request request) => References(request).Select(r => string.Join(",", r.ObjectIds))
             .FirstOrDefault(id => Patients.Any(p => p.Id == id));
 
-        /// <summary>Notes the patient that an answer's object (and those nested in it) was read for.</summary>
+        /// <summary>Notes an answer's object (and those nested in it) as answered, and the patient that it was read for.</summary>
         private void Answered(ObjectSpec spec, string patient)
         {
-            if (patient == null || spec == null)
+            if (spec == null)
             {
                 return;
             }
 
-            _answeredFor[spec.ClassId + "|" + spec.Id] = patient;
+            _answered[spec.ClassId + "|" + spec.Id] = spec;
+            if (patient != null)
+            {
+                _answeredFor[spec.ClassId + "|" + spec.Id] = patient;
+            }
+
             foreach (var field in spec.Fields.Values)
             {
                 Answered(field.Object, patient);
                 field.Collection?.ForEach(o => Answered(o, patient));
             }
         }
+
+        /// <summary>
+        /// The references that a call names by the names of its values ("class|id" keys): its object references, the items of its collection
+        /// references ("dishes.0") and the references in its parameter objects ("issuedDish.Dish").
+        /// </summary>
+        private static IEnumerable<(string Name, string Key)> Named(Request request, Dictionary<string, string> values) => request.Arguments
+            .SelectMany(a => a.Value is HiXObjectReference r ? new[] { (a.Key, r) }
+                             : a.Value is HiXCollectionReference c ? c.Where(i => i != null).Select((i, n) => (a.Key + "." + n, string.IsNullOrEmpty(i.ClassId) ? new HiXObjectReference(c.ClassId, i.ObjectIds ?? new string[0]) : i))
+                             : Enumerable.Empty<(string, HiXObjectReference)>())
+            .Select(n => (n.Item1, n.Item2.ClassId + "|" + string.Join(",", n.Item2.ObjectIds ?? new string[0])))
+            .Concat(values.Keys.Where(k => k.EndsWith(".ObjectIds", StringComparison.Ordinal) && values.ContainsKey(k.Substring(0, k.Length - 10) + ".ClassId"))
+                        .Select(k => (k.Substring(0, k.Length - 10), values[k.Substring(0, k.Length - 10) + ".ClassId"] + "|" + values[k])))
+            .ToList();
 
         /// <summary>The objects that a call names: its object references and the items of its collection references.</summary>
         private static IEnumerable<HiXObjectReference> References(Request request) => request.Arguments.Values

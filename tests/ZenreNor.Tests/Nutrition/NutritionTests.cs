@@ -98,7 +98,8 @@ namespace ZenreNor.Tests.Nutrition
         {
             var holders = Holders();
 
-            var group = Assert.Single(((IEnumerable)holders.DataProvider.DataSource).Cast<IGrouping<string, PatientMenuHolder>>());
+            // A menu saved by "Add new menu" or "Add extra menu" is listed in a group of its own type.
+            var group = ((IEnumerable)holders.DataProvider.DataSource).Cast<IGrouping<string, PatientMenuHolder>>().First();
             Assert.Equal("Regulier", group.Key);
             Assert.Equal(new[] { "PMH1", "PMH2" }, group.Select(holder => holder.ObjectId.ObjectIds[0]));
             string screen = _app.Do("wait 1");
@@ -172,8 +173,9 @@ namespace ZenreNor.Tests.Nutrition
             Holders();
             OpenBreakfast();
 
-            _app.Do(Nth("Fluid registration", 0), "wait 2", Nth("+", 1), "wait 1");
-            Assert.Equal("1", Quantities(SaveAndReopen("Ontbijt"))[1]);
+            int issued = int.Parse(Quantities(_app.Do(Nth("Fluid registration", 0), "wait 2"))[1]);
+            _app.Do(Nth("+", 1), "wait 1");
+            Assert.Equal((issued + 1).ToString(), Quantities(SaveAndReopen("Ontbijt"))[1]);
         }
 
         [Fact]
@@ -182,8 +184,12 @@ namespace ZenreNor.Tests.Nutrition
             Holders();
             OpenBreakfast();
 
-            _app.Do(Nth("Fluid registration", 0), "wait 2", Nth("Drunk", 0), "wait 2", Nth("+", 2), "wait 1");
-            Assert.Equal("1", Quantities(SaveAndReopen("Ontbijt"))[2]);
+            // The quantity issued before Drunk stays after the save (it read 0).
+            int issued = int.Parse(Quantities(_app.Do(Nth("Fluid registration", 0), "wait 2"))[1]) + 1;
+            _app.Do(Nth("+", 1), "wait 1", Nth("Drunk", 0), "wait 2", Nth("+", 2), "wait 1");
+            var quantities = Quantities(SaveAndReopen("Ontbijt"));
+            Assert.Equal(issued.ToString(), quantities[1]);
+            Assert.Equal("1", quantities[2]);
         }
 
         /// <summary>The bread's value in each region of the breakfast: ordered portion, issued and consumed quantity.</summary>
@@ -196,12 +202,13 @@ namespace ZenreNor.Tests.Nutrition
             Holders();
             var soup = Regex.Match(AddNewMenu(), @"Groentesoep\s+(\d+)\s+\[\d+\] - \(button\)\s+\[(\d+)\] \+");
 
-            _app.Do(soup.Groups[2].Value, "wait 1", "Save", "wait 15 Ontbijt");
-            Assert.Matches(@"Groentesoep\s+" + (int.Parse(soup.Groups[1].Value) + 1) + @"\s", AddNewMenu());
+            // The saved menu is listed with the day's menus and opens from there.
+            Assert.Contains("Avond | 19:00 | Eigen menu", _app.Do(soup.Groups[2].Value, "wait 1", "Save", "wait 15 Avond |"));
+            Assert.Matches(@"Groentesoep\s+" + (int.Parse(soup.Groups[1].Value) + 1) + @"\s", Open("Avond"));
             _app.Home();
         }
 
-        private string AddNewMenu() => _app.Do("Add new menu", "wait 15 Eigen menu", "Eigen menu", "wait 15 Same as yesterday");
+        private string AddNewMenu() => _app.Do("Add new menu", "wait 15 Eigen menu (button)", "Eigen menu", "wait 15 Same as yesterday");
 
         [Fact]
         public void AMenuOpensAfterAnotherWasClosedUnsaved()
@@ -239,10 +246,13 @@ namespace ZenreNor.Tests.Nutrition
         {
             OpenExtraMenu();
 
-            Assert.Equal(3, Count(_app.Do(Nth("Add input dish", 0), "wait 15 Banaan", "Peer", "OK", "wait 15 Same as yesterday"), "Peer"));
-            Assert.Contains("Banaan uitgegeven", _app.Do(Nth("Add input dish", 1), "wait 15 Banaan", "Banaan", "OK", "wait 15 uitgegeven"));
+            // Each adds the chosen dish (the order region added Peer for any), whose + orders a portion.
+            Assert.Equal(3, Count(_app.Do(Nth("Add input dish", 0), "wait 15 Banaan", "Banaan", "OK", "wait 15 Same as yesterday"), "Banaan"));
+            Assert.Matches(@"Banaan\s+normal", _app.Do(Regex.Match(_app.Screen, @"Banaan\s+\[\d+\] - \(button\)(?: \(disabled\))?\s+\[(\d+)\] \+").Groups[1].Value, "wait 1"));
+            Assert.Contains("Peer uitgegeven", _app.Do(Nth("Add input dish", 1), "wait 15 Banaan", "Peer", "OK", "wait 15 uitgegeven"));
             _app.Do("Close", "wait 15 Same as yesterday");
-            string menu = _app.Do(Nth("Add input dish", 2), "wait 15 Banaan", "Banaan", "OK", "wait 15 Same as yesterday", "wait 2");
+            string menu = _app.Do(Nth("Add input dish", 2), "wait 15 Banaan", "Peer", "OK", "wait 15 Same as yesterday", "wait 2");
+            Assert.Equal(3, Count(menu, "Peer"));
             Assert.Equal(3, Count(menu, "Banaan"));
             Assert.Equal(3, Count(menu, "Yoghurt"));
         }
@@ -254,9 +264,10 @@ namespace ZenreNor.Tests.Nutrition
 
             Assert.Contains("Elstar", _app.Do(Info("Appel", 0), "wait 15 Elstar"));
             _app.Do("back", "wait 15 Same as yesterday");
-            Assert.Contains("Uitgegeven", _app.Do(Info("Yoghurt", 1), "wait 15 Uitgegeven"));
+            // They name their own dish and its issued and consumed quantity (Yoghurt's name and Unknown before).
+            Assert.Matches(@"Krentenbol\n\s*1\n\s*Uitgegeven\n\s*\d+\n\s*\d+", _app.Do(Info("Krentenbol", 1), "wait 15 Uitgegeven"));
             _app.Do("back", "wait 15 Same as yesterday");
-            Assert.Contains("Gegeten", _app.Do(Info("Yoghurt", 2), "wait 15 Gegeten"));
+            Assert.Matches(@"Krentenbol\n\s*1\n\s*Gegeten\n\s*\d+\n\s*\d+", _app.Do(Info("Krentenbol", 2), "wait 15 Gegeten"));
         }
 
         [Fact]
@@ -331,13 +342,14 @@ namespace ZenreNor.Tests.Nutrition
             Assert.IsType<ExtraMenuEditViewModel>(CurrentViewModel());
             var apple = Consumed("Appel");
 
-            _app.Do(apple.Groups[2].Value, "wait 1", "Save", "wait 15 Ontbijt");
+            // The saved extra menu is listed with the day's menus.
+            Assert.Contains("Middag | 15:00 | Tussendoortje", _app.Do(apple.Groups[2].Value, "wait 1", "Save", "wait 15 Middag |"));
             AddExtraMenu();
             Assert.Equal((int.Parse(apple.Groups[1].Value) + 1).ToString(), Consumed("Appel").Groups[1].Value);
             _app.Home();
         }
 
-        private string AddExtraMenu() => _app.Do("Add extra menu", "wait 15 Tussendoortje", "Tussendoortje", "wait 15 Middag", "Middag", "wait 15 Same as yesterday");
+        private string AddExtraMenu() => _app.Do("Add extra menu", "wait 15 Tussendoortje (button)", "Tussendoortje", "wait 15 Middag (button)", "Middag", "wait 15 Same as yesterday");
 
         /// <summary>
         /// Adds the stand-in's extra menu from the start page as ExtraMenu/AddExtraMenu does: its template, then its second meal
