@@ -349,18 +349,18 @@ namespace ZenreNor.Tests.Agenda
 
         /// <summary>
         /// A visit's homecare start page: Check in and Check out keep their times, the arrival and departure times are saved,
-        /// "Not complete" asks a cancel reason and then offers Check in again.
+        /// "Not complete" asks a cancel reason and then offers Check in again; the visit keeps its description throughout.
         /// </summary>
         [Fact]
         public void HomecareVisitIsCheckedInAndOutAndMarkedNotComplete()
         {
-            Visit("wait 10 Check in",
-                "Check in", "wait 5 Check out (button)\n", "Check out", "wait 5 Arrival and departure (button)\n");
+            Assert.Contains("  Medicatie toedienen\n", Visit("wait 10 Check in", "Check in", "wait 5 Check out (button)\n"));
+            Assert.Contains("  Medicatie toedienen\n", _app.Do("Check out", "wait 5 Arrival and departure (button)\n"));
             string times = _app.Do("Arrival and departure", "wait 5 Save", "type 1 09:10", "type 2 09:40", "Save", "wait 5 Departure 09:40");
             Assert.Contains("Arrival 09:10", times);
 
             string more = Regex.Match(times, @"\[(\d+)\] More \(button\)").Groups[1].Value;
-            _app.Do(more, "wait 5 Not complete", "Not complete", "wait 10 Arts afwezig", "Arts afwezig", "wait 5 Arrival 00:00");
+            Assert.Contains("  Medicatie toedienen\n", _app.Do(more, "wait 5 Not complete", "Not complete", "wait 10 Arts afwezig", "Arts afwezig", "wait 5 Arrival 00:00"));
             Assert.Contains("[1] Check in", _app.Do(more, "wait 5 Check in"));
             _app.Do("back");
         }
