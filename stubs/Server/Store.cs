@@ -379,13 +379,12 @@ namespace ZenreNor.Server
             var reader = session?.PatientId ?? NamedPatient(request) ?? session?.User?.CurrentPatient;
             foreach (var argument in request.Arguments.Where(a => a.Value is HiXObjectReference))
             {
-                // A reference names the fields stored for its object too ("$prescription.Schema.DosageAmount": what an earlier call set on a draft).
+                // A reference names the fields stored for its object too ("$prescription.Schema.DosageAmount": what an earlier call set on a draft),
+                // laid over what the service's lists say of it ("$subagendaId.Naam": the sub-agenda's name).
                 var reference = (HiXObjectReference)argument.Value;
-                var stored = Visible(reader).FirstOrDefault(o => o.ClassId == reference.ClassId && o.Id == string.Join(",", reference.ObjectIds ?? new string[0]));
-                if (stored != null)
-                {
-                    FlattenStored(values, argument.Key, stored);
-                }
+                var id = string.Join(",", reference.ObjectIds ?? new string[0]);
+                var stored = Visible(reader).FirstOrDefault(o => o.ClassId == reference.ClassId && o.Id == id);
+                FlattenStored(values, argument.Key, Known(name[0], reference.ClassId, stored ?? new ObjectSpec { ClassId = reference.ClassId, Id = id }));
             }
 
             var patient = Owner(request, session);

@@ -447,36 +447,45 @@ namespace ZenreNor.Tests.Agenda
 
         /// <summary>
         /// An edited appointment is saved (UpdateAppointment) and its details show the change on the next read, listed
-        /// under the upcoming appointments still; a new time asks the agenda's movement reason first.
+        /// under the upcoming appointments still; a new time asks the agenda's movement reason first. A time slot of another
+        /// sub-agenda keeps its sub-agenda, code and location, shown by the next read's edit form (whose save of ECG's undoes it).
         /// </summary>
         [Fact]
         public void EditedAppointmentIsSavedAndShown()
         {
             _app.SelectPatient("1000001");
             _app.Run("PatientAppointments/PatientAppointmentsTabView");
-            string saved = _app.Do("wait 10 Fietstest", "ECG", "wait 10 Cancel appointment", "Edit", "wait 10 15 min", "wait 5 Functieafdeling",
-                "type 12 Met inspanning", "type 6 " + AppFixture.Day(2026, 12, 22).ToString("yyyy-MM-dd"), "type 7 15:00", "Save", "wait 5 Op verzoek patiënt", "Op verzoek patiënt", "Save", "wait 5 Met inspanning");
+            string slots = _app.Do("wait 10 Fietstest", "ECG", "wait 10 Cancel appointment", "Edit", "wait 10 15 min", "wait 5 Functieafdeling",
+                "type 12 Met inspanning", "type 2 Spreekuur Dr. Smit", "Select time slot", "wait 5 11:30");
+            string slot = Regex.Match(slots, @"\[(\d+)\] " + AppFixture.Moved("15-12-2026") + " 11:30").Groups[1].Value;
+            string saved = _app.Do(slot, "wait 5 Poli A", "Save", "wait 5 Op verzoek patiënt", "Op verzoek patiënt", "Save", "wait 5 Met inspanning");
             Assert.Matches(@"\n\s+ECG\n", saved);
-            Assert.Contains(AppFixture.Moved("22-12-2026"), saved);
+            Assert.Contains(AppFixture.Moved("15-12-2026"), saved);
+            Assert.Contains("Spreekuur Dr. Smit", saved);
             _app.Home();
 
             _app.SelectPatient("1000001");
             _app.Run("PatientAppointments/PatientAppointmentsTabView");
             string appointments = _app.Do("wait 10 Fietstest");
-            Assert.Matches(Regex.Escape(AppFixture.Moved("-- 22-12-2026 --")) + @"\s+\[\d+\] ECG", appointments.Substring(0, appointments.IndexOf("Past\n")));
+            Assert.Matches(Regex.Escape(AppFixture.Moved("-- 15-12-2026 --")) + @"\s+\[\d+\] ECG", appointments.Substring(0, appointments.IndexOf("Past\n")));
             string details = _app.Do("ECG", "wait 10 Met inspanning");
-            Assert.Contains("15:00", details);
+            Assert.Contains("11:30", details);
             Assert.Contains("Met inspanning", details);
+
+            string form = _app.Do("Edit", "wait 10 15 min", "wait 5 Poli A");
+            Assert.Contains("picker Sub-agenda: Spreekuur Dr. Smit", form);
+            Assert.Contains("picker Appointment code: Controle", form);
+            _app.Do("type 2 ECG", "wait 5 Location: (Location)", "type 3 ECG rust", "type 4 Functieafdeling", "Save", "wait 5 Cancel appointment");
         }
 
-        /// <summary>A new appointment (its date typed as the form shows dates) is saved (AddAppointment) and the patient's appointments show it on the next read, where its date puts it.</summary>
+        /// <summary>A new appointment (its date typed as the form shows dates; sub-agenda Spreekuur Dr. Smit) is saved (AddAppointment) and the patient's appointments show it on the next read, where its date puts it, with its sub-agenda.</summary>
         [Fact]
         public void AddedAppointmentIsSavedAndShown()
         {
             _app.SelectPatient("1000001");
             _app.Plus("New appointment");
             string entry = Regex.Match(_app.Do("wait 5 Smit"), @"\[(\d+)\] entry").Groups[1].Value;
-            _app.Do("type 1 Cardiologie poli", "wait 3", "type 2 ECG", "wait 3", "type 3 ECG rust", "type 4 Functieafdeling", "type 6 " + AppFixture.Moved("21-12-2026"),
+            _app.Do("type 1 Cardiologie poli", "wait 3", "type 2 Spreekuur Dr. Smit", "wait 3", "type 3 Controle", "type 4 Poli A", "type 6 " + AppFixture.Moved("21-12-2026"),
                 "type " + entry + " Holter", "Save", "wait 5");
             _app.Home();
 
@@ -487,6 +496,7 @@ namespace ZenreNor.Tests.Agenda
             // Under its day in "Future" only, not under "Past".
             Assert.Matches(Regex.Escape(AppFixture.Moved("-- 21-12-2026 --")) + @"\s+\[\d+\] Holter", screen.Substring(0, screen.IndexOf("Past\n")));
             Assert.DoesNotContain("Holter", screen.Substring(screen.IndexOf("Past\n")));
+            Assert.Contains("Spreekuur Dr. Smit", _app.Do("Holter", "wait 10 Spreekuur Dr. Smit"));
         }
 
         /// <summary>
