@@ -381,14 +381,13 @@ namespace ZenreNor.Server
             foreach (var argument in request.Arguments.SelectMany(a => a.Value is HiXCollectionReference c ? c.Select((r, i) => new KeyValuePair<string, object>(a.Key + "." + i, string.IsNullOrEmpty(r?.ClassId) ? new HiXObjectReference(c.ClassId, r?.ObjectIds ?? new string[0]) : r)) : new[] { a })
                          .Where(a => a.Value is HiXObjectReference))
             {
-                // A reference names the fields stored for its object too ("$prescription.Schema.DosageAmount": what an earlier call set on a draft);
-                // a collection reference's item by its index ("prescriptionIds.0.TotNaderOrdeGestopt": the state that an earlier toggle stored).
+                // A reference names the fields stored for its object too ("$prescription.Schema.DosageAmount": what an earlier call set on a draft),
+                // laid over what the service's lists say of it ("$subagendaId.Naam": the sub-agenda's name); a collection reference's item by its
+                // index ("prescriptionIds.0.TotNaderOrdeGestopt": the state that an earlier toggle stored).
                 var reference = (HiXObjectReference)argument.Value;
-                var stored = Visible(reader).FirstOrDefault(o => o.ClassId == reference.ClassId && o.Id == string.Join(",", reference.ObjectIds ?? new string[0]));
-                if (stored != null)
-                {
-                    FlattenStored(values, argument.Key, stored);
-                }
+                var id = string.Join(",", reference.ObjectIds ?? new string[0]);
+                var stored = Visible(reader).FirstOrDefault(o => o.ClassId == reference.ClassId && o.Id == id);
+                FlattenStored(values, argument.Key, Known(name[0], reference.ClassId, stored ?? new ObjectSpec { ClassId = reference.ClassId, Id = id }));
             }
 
             var patient = Owner(request, session);
