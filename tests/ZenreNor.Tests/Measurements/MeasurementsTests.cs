@@ -136,6 +136,8 @@ namespace ZenreNor.Tests.Measurements
 
             Assert.Contains("Glucose 5%\n        [9] (PickerView)\n        Volume\n        [10] entry: \"250\"", _app.Do("Glucose 5%", "wait 15 Volume"));
             Assert.Contains("Questionnaire for input registration Glucose 5% ==\n", _app.Do("Save", "wait 15 Infuuscontrole"));
+            // Its new answer set MAS1 opens.
+            Assert.Contains("Infuuscontrole\n    [6] Save (button)", _app.Do("Infuuscontrole", "wait 15 Save (button)"));
             _app.Home();
             Assert.Contains("Glucose 5%\n        Glucose\n        Intraveneus\n        Volume: 250", Open("Volume", "FluidAdministration/ShowDetailsTab", new HiXObjectReference("METINGEN_FLUIDIN", "FI2")));
         }
@@ -147,6 +149,8 @@ namespace ZenreNor.Tests.Measurements
             string volume = Regex.Match(_app.Do("Drain", "wait 15 Volume"), @"\[(\d+)\] entry: ""0""").Groups[1].Value;
 
             Assert.Contains("Draincontrole", _app.Do($"type {volume} 150", "Save", "wait 15 Draincontrole"));
+            // Its new answer set MAS2 opens.
+            Assert.Contains("Draincontrole\n    [6] Save (button)", _app.Do("Draincontrole", "wait 15 Save (button)"));
             _app.Home();
             Assert.Contains("Drain\n      Volume: 150", Open("Volume", "FluidLoss/ShowDetailsTab", new HiXObjectReference("METINGEN_FLUIDOUT", "FO2")));
         }
