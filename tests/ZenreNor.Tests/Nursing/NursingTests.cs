@@ -171,17 +171,22 @@ namespace ZenreNor.Tests.Nursing
             }
         }
 
-        /// <summary>Patient 1000002's score IS3 of today's shift has no measurement: the add view of its score definition shows, and a typed value is saved.</summary>
+        /// <summary>Patient 1000002's score IS3 of today's shift has no measurement: the add view of its score definition shows, and a typed value is saved: the reopened reports show it in the score's measurement.</summary>
         [Fact]
         public void AScoreWithoutMeasurementShowsTheAddViewAndSavesATypedValue()
         {
             _app.Home();
             _app.SelectPatient("1000002");
             string report = OpenReport();
-            string add = _app.Do(Regex.Match(report, @"\[(\d+)\] \+ \(button\)").Groups[1].Value, "wait 15 Add measurement", "wait 15 Save");
+            string plus = Regex.Match(report, @"\[(\d+)\] \+ \(button\)").Groups[1].Value;
+            string add = _app.Do(plus, "wait 15 Add measurement", "wait 15 Save");
             var entry = Regex.Match(add, @"Add measurement - Vitale functies[\s\S]*?Temperatuur \| C\s+\[(\d+)\] entry: \(empty\)").Groups[1].Value;
             Assert.Contains("entry: \"38,1\"", _app.Do("type " + entry + " 38,1"));
             Assert.Contains("Loopt met rollator", _app.Do("Save", "wait 15 Zoeken"));
+
+            string again = _app.Do(plus, "wait 15 entry: \"38,1\"");
+            Assert.Matches(@"Edit measurement - Vitale functies[\s\S]*Edit measurement - Vitale functies[\s\S]*?Temperatuur \| C\s+\[\d+\] entry: ""38,1""", again);
+            _app.Do("X", "Discard changes");
         }
 
         [Fact]
