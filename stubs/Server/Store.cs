@@ -884,10 +884,10 @@ namespace ZenreNor.Server
             return spec;
         }
 
-        /// <summary>The record's result with each "$name" in its strings replaced by the call's value of that name (empty for a null value).</summary>
+        /// <summary>The record's result with each "$name" in its strings replaced by the call's value of that name (empty for a null value or one the call doesn't carry).</summary>
         private static JsonElement? WithValues(JsonElement result, Dictionary<string, string> values)
         {
-            string json = Regex.Replace(result.GetRawText(), @"\$(\w+(?:\.\w+)*)(?![\w""]*\s*:)", m => values.TryGetValue(m.Groups[1].Value, out var value) ? JsonSerializer.Serialize(value ?? "").Trim('"') : m.Value);
+            string json = Regex.Replace(result.GetRawText(), @"\$(\w+(?:\.\w+)*)(?![\w""]*\s*:)", m => values.TryGetValue(m.Groups[1].Value, out var value) ? JsonSerializer.Serialize(value ?? "").Trim('"') : "");
             using (var document = JsonDocument.Parse(json))
             {
                 return document.RootElement.Clone();

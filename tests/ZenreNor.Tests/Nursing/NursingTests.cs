@@ -96,15 +96,24 @@ namespace ZenreNor.Tests.Nursing
             Assert.Matches(@"Patient valt niet\s+Valrisico\s+\S+\s+\[\d+\] Valt niet, doel loopt", _app.Do("Patient valt niet", "wait 15 Valrisico", "wait 15 Valt niet, doel loopt"));
         }
 
-        /// <summary>"+", the second "Verslag toevoegen": a new goal report (AS6) asks its evaluation; the typed text is kept and listed in the goal's reports.</summary>
+        /// <summary>
+        /// "+", the second "Verslag toevoegen": a new goal report (AS6) asks its evaluation; saved empty, it is listed without a text
+        /// (no "$name" of the record that the call doesn't carry); saved again, the typed text is kept and listed in the goal's reports.
+        /// </summary>
         [Fact]
         public void ANewGoalReportFromThePatientPagesPlusKeepsItsTypedEvaluation()
         {
             _app.Plus("Verslag toevoegen", 1);
-            _app.Do("wait 15 Evaluatie", "type " + Regex.Match(_app.Screen, @"Evaluatie\s+\[(\d+)\] entry:").Groups[1].Value + " Loopt zelfstandig, doel bereikt", "Save", "wait 5");
+            _app.Do("wait 15 Evaluatie", "Save", "wait 15 Specialismen");
+            _app.Run("GoalReports/GetGoalReportView");
+            string empty = _app.Do("wait 15 Patient valt niet", "Patient valt niet", "wait 15 doel loopt");
+            _app.SelectPatient("1000001");
+            _app.Plus("Verslag toevoegen", 1);
+            _app.Do("wait 15 Evaluatie", "type " + Regex.Match(_app.Screen, @"Evaluatie\s+\[(\d+)\] entry:").Groups[1].Value + " Loopt zelfstandig, doel bereikt", "Save", "wait 15 Specialismen");
 
             _app.Run("GoalReports/GetGoalReportView");
             Assert.Matches(@"\[\d+\] Valt niet, doel loopt\s+\[\d+\] Loopt zelfstandig, doel bereikt", _app.Do("wait 15 Patient valt niet", "Patient valt niet", "wait 15 doel bereikt"));
+            Assert.DoesNotContain("$", empty);
         }
 
         [Fact]
