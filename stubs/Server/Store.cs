@@ -88,7 +88,7 @@ namespace ZenreNor.Server
         /// <summary>The Azure tenant of the user's enrollment (tenantId, clientId, resource), or null.</summary>
         public JsonElement? Tenant { get; set; }
 
-        /// <summary>The patient the user chose last (a patient token's): what the user's calls without a patient see posted.</summary>
+        /// <summary>The patient the user chose or called for last (a patient token's): what the user's calls without a patient see posted.</summary>
         public string CurrentPatient { get; set; }
 
         /// <summary>The patients the user chose (a patient token's), the last first: the user's recent patients.</summary>
@@ -361,6 +361,12 @@ namespace ZenreNor.Server
         {
             var operation = request.Operation;
             var returnType = operation.Info.ReturnType;
+            if (session?.PatientId != null && session.User != null)
+            {
+                // A call on a patient's token makes its patient the user's current one, as choosing the patient does.
+                session.User.CurrentPatient = session.PatientId;
+            }
+
             var values = Flatten(request, session);
             var name = operation.Key.Split('/');
             _reading = name[1].StartsWith("Get", StringComparison.Ordinal) ? request : null;
@@ -443,7 +449,10 @@ namespace ZenreNor.Server
             {
                 // A list that the call asks of objects of its own class (an appointment's group or resources; the prescriptions that a stop names) gets no new posted objects.
                 bool ofItsClass = References(request).Any(r => r.ClassId == classId);
-                var listed = WithPosted(objects ?? new List<ObjectSpec>(), classId, session, reader, addNew: !ofItsClass, service: recordResult != null ? operation.Key.Split('/')[0] : null);
+                // A list without objects of its own (another patient's) takes the posted objects that the operation's records' lists would.
+                var like = objects?.Count > 0 ? null : _records.Where(r => (r.Operation == operation.Key || r.Operation == operation.Info.Action) && r.Result != null)
+                    .SelectMany(r => Objects(r.Result.Value, r.ClassId ?? classId)).ToList();
+                var listed = WithPosted(objects ?? new List<ObjectSpec>(), classId, session, reader, addNew: !ofItsClass, service: recordResult != null || like?.Count > 0 ? operation.Key.Split('/')[0] : null, like: like);
                 // A list that a record answers for a search text (a matched parameter named search...) takes no posted object without that text.
                 listed.RemoveAll(o => objects?.Any(r => r.Id == o.Id) != true && record?.Match.Any(m => m.Key.StartsWith("search", StringComparison.OrdinalIgnoreCase)
                                                                                     && !o.Fields.Values.Any(f => f.Value is string text && text.Contains(m.Value, StringComparison.OrdinalIgnoreCase))) == true);
@@ -610,14 +619,14 @@ namespace ZenreNor.Server
         /// <summary>
         /// The call's values to match records on: each parameter by name (an object reference as its ids, with
         /// "name.ClassId"; a date as yyyy-MM-ddTHH:mm:ss, its date part as "name.Date", its time as "name.Time" (HH:mm); other objects by their serialized members as "name.Member"),
-        /// and $user, $patient, $role and $logOnGroup of the caller's token.
+        /// and $user, $patient, $role and $logOnGroup of the caller's token ($patient: else the user's current patient).
         /// </summary>
         private static Dictionary<string, string> Flatten(Request request, TokenSession session)
         {
             var values = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
             {
                 ["$user"] = session?.User?.Name,
-                ["$patient"] = session?.PatientId,
+                ["$patient"] = session?.PatientId ?? session?.User?.CurrentPatient,
                 ["$role"] = session?.ContextFilterRole,
                 ["$logOnGroup"] = session?.LogOnGroup
             };
@@ -897,17 +906,18 @@ namespace ZenreNor.Server
         /// <summary>
         /// The objects with the posted objects of their class laid over them (same id) or added (unless addNew is false), less the deleted ones. A call
         /// without a patient sees those posted for the user's current patient, and those it names by id (ids) as posted for any patient. A list that a record of a service answers keeps
-        /// or takes a posted object only when it is sorted into it (see Sorts).
+        /// or takes a posted object only when it is sorted into it (see Sorts); an empty one, when it is sorted into the list like (the operation's records' objects).
         /// </summary>
-        private List<ObjectSpec> WithPosted(List<ObjectSpec> objects, string classId, TokenSession session, string reader, List<string> ids = null, bool addNew = true, string service = null)
+        private List<ObjectSpec> WithPosted(List<ObjectSpec> objects, string classId, TokenSession session, string reader, List<string> ids = null, bool addNew = true, string service = null, List<ObjectSpec> like = null)
         {
             var result = objects.Where(o => !_deleted.Contains((o.ClassId ?? classId) + "|" + o.Id)).ToList();
+            var list = objects.Count > 0 ? objects : like ?? objects;
             foreach (var posted in _posted.Where(p => p.Object.ClassId == classId && (p.PatientId == null || p.PatientId == reader
                                                                                       || session?.PatientId == null && ids?.Contains(p.Object.Id) == true)
                                                       && !_deleted.Contains(classId + "|" + p.Object.Id)).Select(p => p.Object))
             {
                 int index = result.FindIndex(o => o.Id == posted.Id);
-                if (service != null && objects.Count > 0 && !Sorts(index >= 0 ? result[index].Merge(posted) : Known(service, classId, posted), objects, service, classId, index >= 0))
+                if (service != null && list.Count > 0 && !Sorts(index >= 0 ? result[index].Merge(posted) : Known(service, classId, posted), list, service, classId, index >= 0))
                 {
                     if (index >= 0)
                     {

@@ -80,6 +80,9 @@ namespace ZenreNor.Tests.Consult
         {
             var report = Shown<SecondaryConsultReportViewModel>("ConsultReport/ConsultReportView", "Start diuretica.", Patient, null, null, Secondary, "", null, null);
             Assert.Equal(new[] { "Klachten van kortademigheid.", "Start diuretica." }, ReportTexts(report));
+            // Patient 1000002's page opens on its own report, which has no parts.
+            _app.SelectPatient("1000002");
+            Assert.DoesNotContain("Start diuretica.", _app.Do("wait 15 No data found"));
         }
 
         [Fact]

@@ -29,9 +29,12 @@ namespace ZenreNor.Tests.Medication
 
         private IPatientInfo Patient(string id = "1000001") => _app.OnLoop(async () =>
         {
-            // The search by number runs on the patient's token, so the patient is authorized first, as the app's lists do.
+            // The search by number runs on the patient's token, so the patient is authorized first, as the app's lists do; the patient
+            // is then the app's current one, as a chosen patient is (the lists are the patient's own).
             await ServiceLocator.Default.GetService<IPatientAuthorizationService>().AuthorizeForPatientAsync(id);
-            return (IPatientInfo)(await ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IPatientRepository>().PatientsByNumberServiceCaller(id).ExecuteAsync()).Result.Single();
+            var patient = (IPatientInfo)(await ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IPatientRepository>().PatientsByNumberServiceCaller(id).ExecuteAsync()).Result.Single();
+            await ServiceLocator.Default.GetService<IPatientAuthorizationService>().SetPatientAsync(patient);
+            return patient;
         });
 
         private object Current(string waitFor)
@@ -41,10 +44,10 @@ namespace ZenreNor.Tests.Medication
         }
 
         /// <summary>The prescriptions view's lists as a refresh reads them (past the app's read cache), or as the view reads them.</summary>
-        private string PrescriptionLists(string patient = "1000001", bool refresh = true)
+        private string PrescriptionLists(string patient = "1000001", bool refresh = true, string waitFor = "Omeprazol")
         {
             var prescriptions = _app.Open<PrescriptionsViewModel>("Prescription/PrescriptionsView", Patient(patient), null);
-            _app.Do("wait 15 Omeprazol");
+            _app.Do("wait 15 " + waitFor);
             if (refresh)
                 _app.OnLoop(async () =>
                 {
@@ -52,7 +55,7 @@ namespace ZenreNor.Tests.Medication
                         await ((ISupportsRefresh)tab.ViewModel).RefreshAsync();
                     return 0;
                 });
-            var lists = _app.Do("wait 15 Omeprazol");
+            var lists = _app.Do("wait 15 " + waitFor);
             _app.Home();
             return lists;
         }
@@ -72,6 +75,8 @@ namespace ZenreNor.Tests.Medication
         [Fact]
         public void ActualPrescriptionsWidgetListsActiveAndPlanned()
         {
+            // The widget of 1000001's page: the stand-in answers the patient that the app works for last.
+            Patient();
             var widget = _app.Open<WidgetActualPrescriptionsViewModel>("Prescription/ActualPrescriptionsWidget", new HiXObjectReference("PATIENT_PATIENT", "1000001"));
             _app.Do("wait 15 Amoxicilline");
             _app.Home();
@@ -133,12 +138,12 @@ namespace ZenreNor.Tests.Medication
             var reread = (PrescriptionViewModel)Current("Dubbelmedicatie");
             _app.Home();
             var lists = PrescriptionLists(refresh: false);
-            var other = PrescriptionLists("1000002");
+            var other = PrescriptionLists("1000002", waitFor: "Stopped and completed");
 
             // On the next read (the stop drops the prescriptions from the read cache) Paracetamol is listed once, under "Stopped and
-            // completed"; it was stopped for 1000001, not for 1000002.
+            // completed"; 1000002's lists hold none of 1000001's prescriptions.
             Assert.True(lists.IndexOf("Paracetamol") > lists.IndexOf("Stopped and completed") && lists.IndexOf("Paracetamol") == lists.LastIndexOf("Paracetamol"), lists);
-            Assert.True(other.IndexOf("Paracetamol") < other.IndexOf("Planned"), other);
+            Assert.DoesNotContain("Paracetamol", other);
 
             Assert.Equal("Gestopt", reread.CurrentObject["StatusVirtueel"].DisplayValue);
             Assert.True(fixedMoment);
@@ -446,14 +451,18 @@ namespace ZenreNor.Tests.Medication
             var typed = _app.Do("type 6 3", "type 7 10", "type 8 Bij pijn", "type 7 10", "wait 10 entry: \"Bij pijn\"");
             var kept = _app.OnLoop(() => Task.FromResult((edit.EditableObjectModel.Schema.Frequency["FrequencyAmount"].Value, edit.EditableObjectModel.Schema["DosageAmount"].Value, edit.EditableObjectModel.Schema["Note"].Value)));
             var done = _app.Do("Prescribe", "wait 10 Stopped and completed");
-            // The stand-in keeps the new prescription in every list of its class: deleting it leaves the other tests' lists as they were.
-            var deleted = _app.Do("Morfine 10 mg/ml injectie | zo nodig 3 dd 10 mg", "wait 10 Delete", "Delete", "wait 10 Delete this prescription?", "Yes", "wait 10 Stopped and completed");
+            // Refreshed, 1000002's lists (the data file has none of its own) hold it once, under "Active".
+            var lists = PrescriptionLists("1000002", waitFor: "Morfine");
+            _app.SelectPatient("1000002");
+            // The stand-in keeps the new prescription: deleting it leaves the other tests' lists as they were.
+            var deleted = _app.Do("4", "wait 10 Morfine", "Morfine 10 mg/ml injectie | zo nodig 3 dd 10 mg", "wait 10 Delete", "Delete", "wait 10 Delete this prescription?", "Yes", "wait 10 Stopped and completed");
             _app.Home();
 
             Assert.Contains("[6] entry: \"3\"", typed);
             Assert.Equal(((object)3.0, (object)10.0, (object)"Bij pijn"), kept);
             Assert.DoesNotContain("An error occurred", done);
             Assert.Contains("Morfine 10 mg/ml injectie | zo nodig 3 dd 10 mg", done);
+            Assert.True(lists.IndexOf("Morfine") < lists.IndexOf("Planned") && lists.IndexOf("Morfine") == lists.LastIndexOf("Morfine") && !lists.Contains("Omeprazol"), lists);
             Assert.DoesNotContain("Morfine", deleted);
         }
     }
