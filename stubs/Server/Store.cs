@@ -384,16 +384,14 @@ namespace ZenreNor.Server
             }
 
             var reader = session?.PatientId ?? NamedPatient(request) ?? session?.User?.CurrentPatient;
-            foreach (var argument in request.Arguments.SelectMany(a => a.Value is HiXCollectionReference c ? c.Select((r, i) => new KeyValuePair<string, object>(a.Key + "." + i, string.IsNullOrEmpty(r?.ClassId) ? new HiXObjectReference(c.ClassId, r?.ObjectIds ?? new string[0]) : r)) : new[] { a })
-                         .Where(a => a.Value is HiXObjectReference))
+            foreach (var (argument, reference) in NamedReferences(request))
             {
                 // A reference names the fields stored for its object too ("$prescription.Schema.DosageAmount": what an earlier call set on a draft),
                 // laid over what the service's lists say of it ("$subagendaId.Naam": the sub-agenda's name); a collection reference's item by its
                 // index ("prescriptionIds.0.TotNaderOrdeGestopt": the state that an earlier toggle stored).
-                var reference = (HiXObjectReference)argument.Value;
                 var id = string.Join(",", reference.ObjectIds ?? new string[0]);
                 var stored = Visible(reader).FirstOrDefault(o => o.ClassId == reference.ClassId && o.Id == id);
-                FlattenStored(values, argument.Key, Known(name[0], reference.ClassId, stored ?? new ObjectSpec { ClassId = reference.ClassId, Id = id }));
+                FlattenStored(values, argument, Known(name[0], reference.ClassId, stored ?? new ObjectSpec { ClassId = reference.ClassId, Id = id }));
             }
 
             var patient = Owner(request, session);
@@ -866,20 +864,20 @@ namespace ZenreNor.Server
         /// The references that a call names by the names of its values ("class|id" keys): its object references, the items of its collection
         /// references ("dishes.0") and the references in its parameter objects ("issuedDish.Dish").
         /// </summary>
-        private static IEnumerable<(string Name, string Key)> Named(Request request, Dictionary<string, string> values) => request.Arguments
-            .SelectMany(a => a.Value is HiXObjectReference r ? new[] { (a.Key, r) }
-                             : a.Value is HiXCollectionReference c ? c.Where(i => i != null).Select((i, n) => (a.Key + "." + n, string.IsNullOrEmpty(i.ClassId) ? new HiXObjectReference(c.ClassId, i.ObjectIds ?? new string[0]) : i))
-                             : Enumerable.Empty<(string, HiXObjectReference)>())
-            .Select(n => (n.Item1, n.Item2.ClassId + "|" + string.Join(",", n.Item2.ObjectIds ?? new string[0])))
+        private static IEnumerable<(string Name, string Key)> Named(Request request, Dictionary<string, string> values) => NamedReferences(request)
+            .Select(n => (n.Name, n.Reference.ClassId + "|" + string.Join(",", n.Reference.ObjectIds ?? new string[0])))
             .Concat(values.Keys.Where(k => k.EndsWith(".ObjectIds", StringComparison.Ordinal) && values.ContainsKey(k.Substring(0, k.Length - 10) + ".ClassId"))
                         .Select(k => (k.Substring(0, k.Length - 10), values[k.Substring(0, k.Length - 10) + ".ClassId"] + "|" + values[k])))
             .ToList();
 
         /// <summary>The objects that a call names: its object references and the items of its collection references.</summary>
-        private static IEnumerable<HiXObjectReference> References(Request request) => request.Arguments.Values
-            .SelectMany(v => v is HiXCollectionReference c ? c.Select(r => string.IsNullOrEmpty(r?.ClassId) ? new HiXObjectReference(c.ClassId, r?.ObjectIds ?? new string[0]) : r)
-                             : v is HiXObjectReference r ? new[] { r } : Enumerable.Empty<HiXObjectReference>())
+        private static IEnumerable<HiXObjectReference> References(Request request) => NamedReferences(request).Select(n => n.Reference)
             .Where(r => r != null && !r.IsVoid);
+
+        /// <summary>The call's object references by their parameter's name, and the items of its collection references by name and index ("prescriptionIds.0").</summary>
+        private static IEnumerable<(string Name, HiXObjectReference Reference)> NamedReferences(Request request) => request.Arguments
+            .SelectMany(a => a.Value is HiXCollectionReference c ? c.Select((r, i) => (a.Key + "." + i, string.IsNullOrEmpty(r?.ClassId) ? new HiXObjectReference(c.ClassId, r?.ObjectIds ?? new string[0]) : r))
+                             : a.Value is HiXObjectReference r ? new[] { (a.Key, r) } : Enumerable.Empty<(string, HiXObjectReference)>());
 
         private static ObjectSpec FromPostValues(PostValues postValues, string id)
         {

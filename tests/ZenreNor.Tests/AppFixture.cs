@@ -31,13 +31,13 @@ namespace ZenreNor.Tests
     public sealed class AppFixture
     {
         public const string Collection = "App";
+        public const string Pin = "13579";
 
         /// <summary>
         /// The process's time zone for the run: one in which the run starts at noon, so that the data's dates (moved to
         /// today when the stand-in starts) and the homecare route's window (now ± 10 hours) hold for a run at any hour.
         /// </summary>
         private static readonly string Zone = NoonZone();
-        public const string Pin = "13579";
 
         private static readonly Lazy<bool> Booted = new Lazy<bool>(Boot);
         private static IDisposable _server;
