@@ -37,6 +37,7 @@ namespace ZenreNor.Launcher
         private List<Target> _targets = new List<Target>();
         private List<Target> _building;
         private bool _numbered;
+        private bool _refused;
 
         private static Context Context => Android.App.Application.Context;
 
@@ -121,8 +122,12 @@ namespace ZenreNor.Launcher
         /// <summary>Taps the element with the number or text.</summary>
         internal bool Tap(string key) => Act(key, target => target.Tap, "is a field: type " + key + " TEXT");
 
-        /// <summary>Types the text into the field with the number or text (replacing its text).</summary>
-        internal bool Type(string key, string text) => Act(key, target => target.Type == null ? null : () => target.Type(text), "takes no typing");
+        /// <summary>Types the text into the field with the number or text (replacing its text); a text that is no value of the field is refused.</summary>
+        internal bool Type(string key, string text)
+        {
+            _refused = false;
+            return Act(key, target => target.Type == null ? null : () => target.Type(text), "takes no typing") && !_refused;
+        }
 
         /// <summary>Presses the keyboard's enter key in the field.</summary>
         internal bool Enter(string key) => Act(key, target => target.Enter, "has no enter key");
@@ -256,18 +261,18 @@ namespace ZenreNor.Launcher
                 case DatePicker date:
                     Add(depth, "date: " + date.Date.ToString(string.IsNullOrEmpty(date.Format) ? "d" : date.Format), null, date.IsEnabled,
                         () => new DatePickerDialog(Context, (s, e) => Set(date, DatePicker.DateProperty, e.Date), date.Date.Year, date.Date.Month - 1, date.Date.Day).Show(),
-                        text => Set(date, DatePicker.DateProperty, DateTime.Parse(text, CultureInfo.CurrentCulture).Date));
+                        text => Set(date, DatePicker.DateProperty, text, "a date", typed => DateTime.Parse(typed, CultureInfo.CurrentCulture).Date));
                     return;
                 case TimePicker time:
                     Add(depth, "time: " + DateTime.Today.Add(time.Time).ToString(string.IsNullOrEmpty(time.Format) ? "t" : time.Format), null, time.IsEnabled,
                         () => new TimePickerDialog(Context, (s, e) => Set(time, TimePicker.TimeProperty, new TimeSpan(e.HourOfDay, e.Minute, 0)), time.Time.Hours, time.Time.Minutes, true).Show(),
-                        text => Set(time, TimePicker.TimeProperty, TimeSpan.Parse(text, CultureInfo.InvariantCulture)));
+                        text => Set(time, TimePicker.TimeProperty, text, "a time", typed => TimeSpan.Parse(typed, CultureInfo.InvariantCulture) is var value && value >= TimeSpan.Zero && value.TotalHours < 24 ? value : throw new OverflowException()));
                     return;
                 case Slider slider:
-                    Add(depth, "slider: " + slider.Value, null, slider.IsEnabled, null, text => Set(slider, Slider.ValueProperty, double.Parse(text, CultureInfo.InvariantCulture)));
+                    Add(depth, "slider: " + slider.Value, null, slider.IsEnabled, null, text => Set(slider, Slider.ValueProperty, text, "a number", typed => double.Parse(typed, CultureInfo.InvariantCulture)));
                     return;
                 case Stepper stepper:
-                    Add(depth, "stepper: " + stepper.Value, null, stepper.IsEnabled, null, text => Set(stepper, Stepper.ValueProperty, double.Parse(text, CultureInfo.InvariantCulture)));
+                    Add(depth, "stepper: " + stepper.Value, null, stepper.IsEnabled, null, text => Set(stepper, Stepper.ValueProperty, text, "a number", typed => double.Parse(typed, CultureInfo.InvariantCulture)));
                     return;
                 case Image image:
                     if (!quiet)
@@ -739,6 +744,24 @@ namespace ZenreNor.Launcher
         }
 
         private static void Set(BindableObject element, BindableProperty property, object value) => ((IElementController)element).SetValueFromRenderer(property, value);
+
+        /// <summary>Sets the typed text's value; a text that is not one (e.g. 31-02-2027 for a date) is refused, and the field keeps its value.</summary>
+        private void Set(BindableObject element, BindableProperty property, string text, string kind, Func<string, object> parse)
+        {
+            object value;
+            try
+            {
+                value = parse(text);
+            }
+            catch (Exception ex) when (ex is FormatException || ex is OverflowException)
+            {
+                Console.Write($"[\"{text}\" is not {kind}]\n");
+                _refused = true;
+                return;
+            }
+
+            Set(element, property, value);
+        }
 
         private static void Set(BindableObject element, BindablePropertyKey property, object value) => ((IElementController)element).SetValueFromRenderer(property, value);
 

@@ -486,6 +486,8 @@ namespace ZenreNor.Tests.Agenda
             _app.SelectPatient("1000001");
             _app.Plus("New appointment");
             string entry = Regex.Match(_app.Do("wait 5 Smit"), @"\[(\d+)\] entry").Groups[1].Value;
+            // A typed text that is no date is refused (the command fails) and the date keeps its value.
+            Assert.Contains("[6] date: " + DateTime.Today.ToString("dd-MM-yyyy"), Assert.Throws<InvalidOperationException>(() => _app.Do("type 6 31-02-2027")).Message);
             _app.Do("type 1 Cardiologie poli", "wait 3", "type 2 Spreekuur Dr. Smit", "wait 3", "type 3 Controle", "type 4 Poli A", "type 6 " + AppFixture.Moved("21-12-2026"),
                 "type " + entry + " Holter", "Save", "wait 5");
             _app.Home();
