@@ -521,9 +521,11 @@ namespace ZenreNor.Mobile.Core.Services
 				return;
 			}
 
-			// Only a token fault from the server signs the user out. Other HTTP errors are logged
-			// and nothing else happens.
-			if (httpConnectionProviderException.ServiceFault?.GetType() == typeof(CSTokenExceptionFault))
+			// Only a token fault from the server signs the user out, and only while a user token is
+			// set: a call of a session that was logged off (the log-off clears and cancels its token)
+			// is refused after the log-on page shows, and signs out nothing more. Other HTTP errors
+			// are logged and nothing else happens.
+			if (httpConnectionProviderException.ServiceFault?.GetType() == typeof(CSTokenExceptionFault) && _userToken != null)
 			{
 				_isHandling = true;
 				try
