@@ -304,7 +304,7 @@ namespace ZenreNor.Tests.Agenda
 
         /// <summary>
         /// The start page's More tab, the form "Wijkzorg": my route (Download and "Add activity" offered), a visit opening on its
-        /// homecare start page, and a non-client activity's new times saved (UpdateNonClientActivity), read again on opening the form
+        /// homecare start page, and a non-client activity's new times and memo saved (UpdateNonClientActivity), read again on opening the form
         /// again and on Refresh, which asks before it downloads again.
         /// </summary>
         [Fact]
@@ -323,11 +323,13 @@ namespace ZenreNor.Tests.Agenda
             if (underMore)
                 _app.Do("back", "wait 10 Start page");
 
-            _app.Do("X", "wait 5 Wijkzorg", "09:00", "wait 10 Edit activity", "type 1 " + AppFixture.Moved("13-12-2026 09:30:00"), "type 2 " + AppFixture.Moved("13-12-2026 15:00:00"), "Save", "wait 5 The activity has been changed");
+            _app.Do("X", "wait 5 Wijkzorg", "09:00", "wait 10 Edit activity", "type 1 " + AppFixture.Moved("13-12-2026 09:30:00"), "type 2 " + AppFixture.Moved("13-12-2026 15:00:00"),
+                "type 3 Overleg wijk Oost", "Save", "wait 5 The activity has been changed");
             // My route (HO3's activities) is read again, not taken from the app's read cache: when the form opens again, and on
             // Refresh (its download) after the times are set back.
             Assert.Contains("] 09:30\n", _app.Do("back", "wait 5 Wijkzorg", "Wijkzorg", "wait 15 ] 09:30"));
-            _app.Do("09:30", "wait 10 Edit activity", "type 1 " + AppFixture.Moved("13-12-2026 09:00:00"), "type 2 " + AppFixture.Moved("13-12-2026 23:00:00"), "Save", "wait 5 Download (button)");
+            Assert.Contains("editor: \"Overleg wijk Oost\"", _app.Do("09:30", "wait 10 Edit activity"));
+            _app.Do("type 1 " + AppFixture.Moved("13-12-2026 09:00:00"), "type 2 " + AppFixture.Moved("13-12-2026 23:00:00"), "Save", "wait 5 Download (button)");
             Assert.Contains("] 09:00\n", _app.Do("Refresh", "wait 10 ] 09:00"));
             // Refresh over that download first asks whether to download again, which removes the data downloaded before.
             Assert.Contains("will be removed. Do you want to download again?", _app.Do("Refresh", "wait 10 Download again?"));
@@ -366,7 +368,7 @@ namespace ZenreNor.Tests.Agenda
             _app.Do("back");
         }
 
-        /// <summary>My route's "Add activity" offers the activities, contracts and a contract's schedule groups, and saves the activity, which my route then lists.</summary>
+        /// <summary>My route's "Add activity" offers the activities, contracts and a contract's schedule groups, and saves the activity, which my route then lists, also at a new start saved in its edit.</summary>
         [Fact]
         public void HomecareAddActivityOffersTheActivitiesAndContracts()
         {
@@ -379,11 +381,16 @@ namespace ZenreNor.Tests.Agenda
             _app.OnLoop(async () => { await ((ISupportsRefresh)myRoute).RefreshAsync(); return 0; });
             _app.Do("wait 10 " + DateTime.Today.AddHours(DateTime.Now.Hour).ToString("HH:mm"));
             Assert.Contains(Groups<IGrouping<string, IObjectModel>>(myRoute.DataProvider.DataSource).SelectMany(group => group).OfType<IProgramPart>(), part => part.Program.Description == "Scholing");
+
+            var start = DateTime.Today.AddHours(DateTime.Now.Hour);
+            _app.Do(start.ToString("HH:mm"), "wait 10 Edit activity", "type 1 " + start.AddMinutes(25).ToString("dd-MM-yyyy HH:mm:ss"), "Save", "wait 10 The activity has been changed");
+            _app.OnLoop(async () => { await ((ISupportsRefresh)myRoute).RefreshAsync(); return 0; });
+            Assert.Contains("] " + start.AddMinutes(25).ToString("HH:mm"), _app.Do("wait 10 ] " + start.AddMinutes(25).ToString("HH:mm")));
         }
 
         /// <summary>
         /// Where non-client activities can't be changed (role "Poliklinisch arts"), my route offers "Add indirect time" (its activity
-        /// types) and an indirect time entry opens to edit and saves.
+        /// types): the added entry is listed with its type; it and the entry IT1 open to edit and save, the added one listed at its new time.
         /// </summary>
         [Fact]
         public void HomecareIndirectTimeIsAddedAndEditedWhereTheCodeAllowsIt()
@@ -393,11 +400,13 @@ namespace ZenreNor.Tests.Agenda
             {
                 string route = Route("wait 15 Administratie");
                 Assert.Contains("Add indirect time (button)\n", route);
-                _app.Do("Add indirect time", "wait 10 Activity type", "type 1 Reistijd", "Cancel", "wait 10 Administratie");
+                string At(int hour, int minute) => DateTime.Today.AddHours(hour).AddMinutes(minute).ToString("dd-MM-yyyy HH:mm:ss");
+                _app.Do("Add indirect time", "wait 10 Activity type", "type 1 Reistijd", "type 2 " + At(11, 0), "type 3 " + At(11, 30), "Save", "wait 10 11:00 | Reistijd");
 
                 string edit = _app.Do("10:00 | Administratie", "wait 10 Delete");
                 Assert.Contains("picker Activity type: Administratie", edit);
                 _app.Do("type 4 Rapportage", "Save", "wait 10 Add indirect time");
+                Assert.Contains("11:10 | Reistijd", _app.Do("11:00 | Reistijd", "wait 10 Delete", "type 2 " + At(11, 10), "Save", "wait 10 11:10 | Reistijd"));
             }
             finally
             {
@@ -479,7 +488,10 @@ namespace ZenreNor.Tests.Agenda
             _app.Do("type 2 ECG", "wait 5 Location: (Location)", "type 3 ECG rust", "type 4 Functieafdeling", "Save", "wait 5 Cancel appointment");
         }
 
-        /// <summary>A new appointment (its date typed as the form shows dates; sub-agenda Spreekuur Dr. Smit) is saved (AddAppointment) and the patient's appointments show it on the next read, where its date puts it, with its sub-agenda.</summary>
+        /// <summary>
+        /// A new appointment (its date typed as the form shows dates; sub-agenda Spreekuur Dr. Smit) is saved (AddAppointment) and the patient's appointments show it
+        /// on the next read, where its date puts it, with its sub-agenda; its edit form shows its date, time and duration (its plan) and saves a new time.
+        /// </summary>
         [Fact]
         public void AddedAppointmentIsSavedAndShown()
         {
@@ -487,7 +499,7 @@ namespace ZenreNor.Tests.Agenda
             _app.Plus("New appointment");
             string entry = Regex.Match(_app.Do("wait 5 Smit"), @"\[(\d+)\] entry").Groups[1].Value;
             _app.Do("type 1 Cardiologie poli", "wait 3", "type 2 Spreekuur Dr. Smit", "wait 3", "type 3 Controle", "type 4 Poli A", "type 6 " + AppFixture.Moved("21-12-2026"),
-                "type " + entry + " Holter", "Save", "wait 5");
+                "type 7 11:40", "type 10 12:05", "type " + entry + " Holter", "Save", "wait 5");
             _app.Home();
 
             _app.SelectPatient("1000001");
@@ -498,6 +510,11 @@ namespace ZenreNor.Tests.Agenda
             Assert.Matches(Regex.Escape(AppFixture.Moved("-- 21-12-2026 --")) + @"\s+\[\d+\] Holter", screen.Substring(0, screen.IndexOf("Past\n")));
             Assert.DoesNotContain("Holter", screen.Substring(screen.IndexOf("Past\n")));
             Assert.Contains("Spreekuur Dr. Smit", _app.Do("Holter", "wait 10 Spreekuur Dr. Smit"));
+
+            string form = _app.Do("Edit", "wait 10 25 min");
+            Assert.Contains("date: " + AppFixture.Moved("21-12-2026"), form);
+            Assert.Contains("time: 11:40", form);
+            Assert.Contains("13:35", _app.Do("type 7 13:35", "Save", "wait 5 Op verzoek patiënt", "Op verzoek patiënt", "Save", "wait 5 13:35"));
         }
 
         /// <summary>
