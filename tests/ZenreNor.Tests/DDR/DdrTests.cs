@@ -54,6 +54,14 @@ namespace ZenreNor.Tests.DDR
 
         private static string[] Ids(object dataSource) => ((IEnumerable<object>)dataSource).Select(set => ((IAnswerSet)set).ObjectId.ObjectIds[0]).ToArray();
 
+        /// <summary>Types the answers into the open answer set's questions.</summary>
+        private void Answer(string pain, string location)
+        {
+            string screen = _app.Do("wait 15 Locatie");
+            _app.Do("type " + Regex.Match(screen, @"Pijn \(0-10\)\s+\[(\d+)\] entry:").Groups[1].Value + " " + pain,
+                "type " + Regex.Match(screen, @"Locatie\s+\[(\d+)\] entry:").Groups[1].Value + " " + location);
+        }
+
         /// <summary>Saves the open answer set as its commit button does; waits until the page it returns to shows its text.</summary>
         private void Save(string shown)
         {
@@ -177,11 +185,12 @@ namespace ZenreNor.Tests.DDR
             var screen = ExpandAnswerSet2();
             _app.Do(Regex.Match(screen, Regex.Escape(AppFixture.Moved("] Pijnscore | 05-12-2026")) + @"[^\n]*\n\s+\[(\d+)\] Edit").Groups[1].Value, "wait 15 Save");
             Assert.Equal("AS2", Current<AnswerSetViewModel>().AnswerSet.ObjectId.ObjectIds[0]);
+            Answer("7", "Rechterknie");
             _app.Do("Save");
 
             _app.SelectPatient("1000001");
             Pijnmeting();
-            Assert.Contains("Pijnscore | Pijn (0-10): 5 | Locatie: Buik", ExpandAnswerSet2());
+            Assert.Contains("Pijnscore | Pijn (0-10): 7 | Locatie: Rechterknie", ExpandAnswerSet2());
         }
 
         [Fact]
@@ -213,25 +222,27 @@ namespace ZenreNor.Tests.DDR
         {
             Shown<AnswerSetsViewModel>("AnswerSet/GetAnswerSetsView", "Pijnscore", AnswerSets());
             Tap(AppFixture.Moved("Pijnscore | 05-12-2026"));
-            _app.Do("wait 15 Buik");
+            _app.Do("wait 15 == < ==");
             var result = Current<AnswerSetResultViewModel>();
             _app.OnLoop(() => { result.EditAnswerSetCommand.Execute(null); return Task.FromResult(true); });
+            Answer("4", "Onderrug");
             Save("Questionnaires");
             // The commit inside the patient page (a modal) closes the whole modal, as its navigation says.
             _app.SelectPatient("1000001");
             Shown<AnswerSetsViewModel>("AnswerSet/GetAnswerSetsView", "Pijnscore", AnswerSets());
             Tap(AppFixture.Moved("Pijnscore | 05-12-2026"));
-            _app.Do("wait 15 Buik");
-            Assert.Equal(new[] { "5", "Buik" }, Answers(Current<AnswerSetResultViewModel>()));
+            _app.Do("wait 15 Onderrug");
+            Assert.Equal(new[] { "4", "Onderrug" }, Answers(Current<AnswerSetResultViewModel>()));
         }
 
         [Fact]
         public void ASavedAnswerSetShowsItsAnswersOnTheNextRead()
         {
             _app.Run("LegacyAnswerSet/EditAnswerSetAsync", AnswerSet2, true);
+            Answer("2", "Nek");
             Save("Specialismen");
-            var result = Shown<AnswerSetResultViewModel>("AnswerSet/GetAnswerSetResultForAnswerSetIdView", "Buik", AnswerSet2);
-            Assert.Equal(new[] { "5", "Buik" }, Answers(result));
+            var result = Shown<AnswerSetResultViewModel>("AnswerSet/GetAnswerSetResultForAnswerSetIdView", "Nek", AnswerSet2);
+            Assert.Equal(new[] { "2", "Nek" }, Answers(result));
         }
     }
 }

@@ -60,12 +60,14 @@ namespace ZenreNor.Tests.Measurements
             Assert.Contains("Temperatuur | C\n        [7] entry: (empty)", screen);
         }
 
+        /// <summary>Save sends the typed value and closes the draft; the patient's overview shows the value in a column of its own.</summary>
         [Fact]
         public void SaveSendsTheTypedValueAndClosesTheDraft()
         {
             Open("Temperatuur", "Measurements/Add", new HiXObjectReference("METINGEN_PARSJABL", "VIT"), "PAT", Patient("1000001"));
 
-            Assert.DoesNotContain("Add measurement", _app.Do("type 7 38,0", "Save", "wait 3"));
+            Assert.DoesNotContain("Add measurement", _app.Do("type 7 37,6", "Save", "wait 3"));
+            Assert.Matches(AppFixture.Moved("13-12-2026 09:00") + @"\s+Temperatuur\s+\[\d+\] 37,6", RefreshedOverview("1000001", "37,6"));
         }
 
         [Fact]
@@ -129,30 +131,37 @@ namespace ZenreNor.Tests.Measurements
             Assert.Contains("Measurement settings\n        Over 2 uur\n        Patient opnieuw mobiliseren", screen);
         }
 
+        /// <summary>The typed volume and comment are kept; the new answer set MAS1 opens with its question, and the questionnaires' Save posts the answer, which the details show.</summary>
         [Fact]
         public void RegisteringAnAdministrationSavesItAndOpensItsQuestionnaires()
         {
             Open("Glucose", "FluidAdministration/Register", Patient("1000002"));
 
             Assert.Contains("Glucose 5%\n        [9] (PickerView)\n        Volume\n        [10] entry: \"250\"", _app.Do("Glucose 5%", "wait 15 Volume"));
-            Assert.Contains("Questionnaire for input registration Glucose 5% ==\n", _app.Do("Save", "wait 15 Infuuscontrole"));
-            // Its new answer set MAS1 opens.
-            Assert.Contains("Infuuscontrole\n    [6] Save (button)", _app.Do("Infuuscontrole", "wait 15 Save (button)"));
+            string comment = Regex.Match(_app.Screen, @"\[(\d+)\] entry: \(Comment\)").Groups[1].Value;
+            Assert.Contains("Questionnaire for input registration Glucose 5% ==\n", _app.Do("type 10 330", $"type {comment} Via centrale lijn", "Save", "wait 15 Infuuscontrole"));
+            string answer = _app.Do("Infuuscontrole", "wait 15 Insteekopening");
+            _app.Do("type " + Regex.Match(answer, @"Insteekopening\s+\[(\d+)\] entry:").Groups[1].Value + " Licht rood", "Save", "wait 15 Questionnaire for input", "Save", "wait 15 Specialismen");
             _app.Home();
-            Assert.Contains("Glucose 5%\n        Glucose\n        Intraveneus\n        Volume: 250", Open("Volume", "FluidAdministration/ShowDetailsTab", new HiXObjectReference("METINGEN_FLUIDIN", "FI2")));
+            Assert.Matches(@"Glucose 5%\s+Glucose\s+Intraveneus\s+Volume: 330\s+Via centrale lijn\s+Infuuscontrole\s+\[\d+\] Insteekopening \| Licht rood",
+                Open("Licht rood", "FluidAdministration/ShowDetailsTab", new HiXObjectReference("METINGEN_FLUIDIN", "FI2")));
         }
 
+        /// <summary>The typed volume and comment are kept; the new answer set MAS2 opens with its question, and the questionnaires' Save posts the answer, which the details show.</summary>
         [Fact]
         public void RegisteringALossSavesItAndOpensItsQuestionnaires()
         {
             Open("Drain", "FluidLoss/Register", Patient("1000002"));
-            string volume = Regex.Match(_app.Do("Drain", "wait 15 Volume"), @"\[(\d+)\] entry: ""0""").Groups[1].Value;
+            string screen = _app.Do("Drain", "wait 15 Volume");
+            string volume = Regex.Match(screen, @"\[(\d+)\] entry: ""0""").Groups[1].Value;
+            string comment = Regex.Match(screen, @"\[(\d+)\] entry: \(Comment\)").Groups[1].Value;
 
-            Assert.Contains("Draincontrole", _app.Do($"type {volume} 150", "Save", "wait 15 Draincontrole"));
-            // Its new answer set MAS2 opens.
-            Assert.Contains("Draincontrole\n    [6] Save (button)", _app.Do("Draincontrole", "wait 15 Save (button)"));
+            Assert.Contains("Draincontrole", _app.Do($"type {volume} 135", $"type {comment} Helder rood", "Save", "wait 15 Draincontrole"));
+            string answer = _app.Do("Draincontrole", "wait 15 Aspect");
+            _app.Do("type " + Regex.Match(answer, @"Aspect\s+\[(\d+)\] entry:").Groups[1].Value + " Licht troebel", "Save", "wait 15 Questionnaire for output", "Save", "wait 15 Specialismen");
             _app.Home();
-            Assert.Contains("Drain\n      Volume: 150", Open("Volume", "FluidLoss/ShowDetailsTab", new HiXObjectReference("METINGEN_FLUIDOUT", "FO2")));
+            Assert.Matches(@"Drain\s+Volume: 135\s+Helder rood\s+Draincontrole\s+\[\d+\] Aspect \| Licht troebel",
+                Open("Licht troebel", "FluidLoss/ShowDetailsTab", new HiXObjectReference("METINGEN_FLUIDOUT", "FO2")));
         }
 
         /// <summary>An input and an output registered for patient 1000002 show in its fluid balance with their volumes, counted in its totals and in the More list's line read again; FO1's "Draincontrole" shows its answers.</summary>
@@ -227,39 +236,46 @@ namespace ZenreNor.Tests.Measurements
             Assert.Contains("Patient opnieuw mobiliseren", _app.Do("Mobilisatie", "wait 15 mobiliseren"));
         }
 
-        /// <summary>Opens the patient's tabular overview and refreshes it past the app's read cache (pull to refresh); returns the screen.</summary>
-        private string RefreshedOverview(string id)
+        /// <summary>Opens the patient's tabular overview and refreshes it past the app's read cache (pull to refresh); returns the screen once it shows the text.</summary>
+        private string RefreshedOverview(string id, string text)
         {
             var overview = _app.Run("Measurements/TabularOverview", Patient(id));
             _app.Do("wait 15 Temperatuur");
             _app.OnLoop(async () => { await ((ISupportsRefresh)overview).RefreshAsync(); return 0; });
-            return _app.Do("wait 15 38,0");
+            return _app.Do("wait 15 " + text);
         }
 
         [Fact]
         public void AddedMeasurementShowsInTheTabularOverview()
         {
             Open("Temperatuur", "Measurements/Add", new HiXObjectReference("METINGEN_PARSJABL", "VIT"), "PAT", Patient("1000002"));
-            _app.Do("type 7 38,0", "Save", "wait 3");
+            _app.Do("type 7 38,6", "Save", "wait 3");
 
-            Assert.Matches(AppFixture.Moved("13-12-2026 09:00") + @"\s+Temperatuur\s+\[\d+\] 38,0", RefreshedOverview("1000002"));
+            Assert.Matches(AppFixture.Moved("13-12-2026 09:00") + @"\s+Temperatuur\s+\[\d+\] 38,6", RefreshedOverview("1000002", "38,6"));
             // It is 1000002's: 1000001's overview does not show it.
             var other = _app.Run("Measurements/TabularOverview", Patient("1000001"));
             _app.OnLoop(async () => { await ((ISupportsRefresh)other).RefreshAsync(); return 0; });
-            Assert.DoesNotContain("38,0", _app.Do("wait 3"));
+            Assert.DoesNotContain("38,6", _app.Do("wait 3"));
         }
 
-        /// <summary>The More list's entry tells the last measurement's age; Save on the pushed edit goes back to the overview, which shows the new value.</summary>
+        /// <summary>
+        /// The More list's entry tells the last measurement's age; Save on the pushed edit goes back to the overview, which shows the new value;
+        /// the edit opens again with it, and a second save changes the same column.
+        /// </summary>
         [Fact]
         public void EditingAValueOfTheOverviewSavesItAndGoesBackToTheOverview()
         {
             _app.SelectPatient("1000002");
             string entry = Regex.Match(_app.Do("5", "wait 15 ago"), @"\[(\d+)\] Measurements \| \d+ \w+ ago").Groups[1].Value;
             string field = Regex.Match(_app.Do(entry, "wait 15 36,8", "36,8", "wait 15 Edit measurement"), @"\[(\d+)\] entry: ""36,8""").Groups[1].Value;
-            string screen = _app.Do($"type {field} 38,0", "Save", "wait 15 38,0 (button)");
+            string screen = _app.Do($"type {field} 39,5", "Save", "wait 15 39,5 (button)");
 
-            Assert.Matches(AppFixture.Moved("12-12-2026 10:00") + @"\s+Temperatuur\s+\[\d+\] 38,0 \(button\)", screen);
+            Assert.Matches(AppFixture.Moved("12-12-2026 10:00") + @"\s+Temperatuur\s+\[\d+\] 39,5 \(button\)", screen);
             Assert.Contains("More (button)", screen);
+            field = Regex.Match(_app.Do("39,5", "wait 15 Edit measurement"), @"\[(\d+)\] entry: ""39,5""").Groups[1].Value;
+            screen = _app.Do($"type {field} 37,4", "Save", "wait 15 37,4 (button)");
+            Assert.Matches(AppFixture.Moved("12-12-2026 10:00") + @"\s+Temperatuur\s+\[\d+\] 37,4 \(button\)", screen);
+            Assert.DoesNotContain("39,5", screen);
         }
 
         [Fact]

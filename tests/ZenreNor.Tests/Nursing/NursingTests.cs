@@ -194,7 +194,11 @@ namespace ZenreNor.Tests.Nursing
             Assert.Contains("Loopt met rollator", _app.Do("Save", "wait 15 Zoeken"));
 
             string again = _app.Do(plus, "wait 15 entry: \"38,1\"");
-            Assert.Matches(@"Edit measurement - Vitale functies[\s\S]*Edit measurement - Vitale functies[\s\S]*?Temperatuur \| C\s+\[\d+\] entry: ""38,1""", again);
+            var edit = Regex.Match(again, @"Edit measurement - Vitale functies[\s\S]*Edit measurement - Vitale functies[\s\S]*?Temperatuur \| C\s+\[(\d+)\] entry: ""38,1""");
+            Assert.True(edit.Success);
+            // The score's measurement edited again keeps the new value in turn.
+            _app.Do("type " + edit.Groups[1].Value + " 39,4", "Save", "wait 15 Zoeken");
+            Assert.Contains("entry: \"39,4\"", _app.Do(plus, "wait 15 entry: \"39,4\""));
             _app.Do("X", "Discard changes");
         }
 
@@ -333,15 +337,17 @@ namespace ZenreNor.Tests.Nursing
             _app.Do("wait 15 Valt niet, doel loopt");
             var goalReport = ((IEnumerable)report.DataProvider.DataSource).Cast<IObjectModel>().Single(answerSet => answerSet.ObjectId.ObjectIds[0] == "AS5");
             _app.OnLoop(() => { report.GoalRegistrationItemActions[0].Execute(goalReport); return Task.FromResult(true); });
-            _app.Do("wait 5");
+            // It opens with its evaluation, which is changed.
+            string screen = _app.Do("wait 15 Evaluatie");
+            _app.Do("type " + Regex.Match(screen, @"Evaluatie\s+\[(\d+)\] entry: ""Valt niet, doel loopt""").Groups[1].Value + " Zelfstandig naar het toilet");
             var answerSet = _app.OnLoop(() => Task.FromResult((AnswerSetViewModel)((Xamarin.Forms.BindableObject)ServiceLocator.Default.GetService<INavigationService>().CurrentView).BindingContext));
             _app.OnLoop(() => { answerSet.CommitCommand.Execute(null); return Task.FromResult(true); });
-            _app.Do("wait 5");
+            _app.Do("wait 15 == < Verslag ==");
 
             _app.Home();
             _app.SelectPatient("1000001");
             _app.Run("GoalReports/GetGoalReportView");
-            Assert.Contains("Doel bereikt", _app.Do("wait 15 Doel bereikt"));
+            Assert.Contains("Zelfstandig naar het toilet", _app.Do("wait 15 Zelfstandig naar het toilet"));
         }
 
         /// <summary>Opens the report's shift for editing from the nursing report, types the report's new text and saves.</summary>
