@@ -120,10 +120,11 @@ namespace ZenreNor.Tests.Lab
         }
 
         /// <summary>
-        /// An order whose client step has a lab-order parameter shows the lab order; its Save with the extraction moment left as
-        /// it is keeps the typed origin supplement and opens the order's request tree; Hemoglobine added there is listed under
-        /// Selected, whose OK asks for a cito reason, whose Save places the order; the order read again has the moment, supplement and reason, and takes another
-        /// extraction moment.
+        /// An order whose client step has a lab-order definition shows a new lab order; a chosen extraction moment is answered
+        /// with its time, and so is the next one; its Save keeps the typed origin supplement and opens the order's request tree;
+        /// Hemoglobine and Leukocyten added there are listed under Selected, where Leukocyten is removed; its OK asks for a cito
+        /// reason, whose Save places the order; the order read again has the moment, supplement and reason, and takes another
+        /// extraction moment; the next order placed is a new one, without them.
         /// </summary>
         [Fact]
         public void AnOrdersLabOrderStepSavesTheOrderAndItsTestsAndCitoReasonAndPlacesIt()
@@ -133,17 +134,30 @@ namespace ZenreNor.Tests.Lab
             var creator = new ExchangeObjectCreator();
             var key = creator.CreateObjectKey(new HiXObjectReference("ORDERCOM_ORDDEF", "ODL"));
             creator.SetFieldValue(key, "field:Omschrijving", true, ExchangeFieldValueType.String, "Labaanvraag");
-            _app.Run("Order/TryPlaceOrderAsync", (IOrderDefinition)ObjectModel.For(creator.CreateRootObject(key)), patient);
+            var definition = (IOrderDefinition)ObjectModel.For(creator.CreateRootObject(key));
+            _app.Run("Order/TryPlaceOrderAsync", definition, patient);
             Assert.Contains("Extraction moment\n        [2] Ochtendronde", _app.Do("wait 15 Bloed"));
+            Assert.Contains("[2] Middagronde\n        [3] date:", _app.Do("Ochtendronde", "wait 5 Middagronde", "Middagronde", "wait 15 13:00"));
+            Assert.Contains(AppFixture.Moved("[2] Ochtendronde\n        [3] date: 14-12-2026\n        [4] time: 07:00"),
+                _app.Do("Middagronde", "wait 5 Ochtendronde", "Ochtendronde", "wait 15 07:00"));
             Assert.Contains("Hematologie\n        [3] [ ] (checkbox) (disabled)\n        [4] Hemoglobine (button)", _app.Do("type 6 Kamer 3", "Save", "wait 15 Hemoglobine"));
-            Assert.Matches(@"Hemoglobine\s+\[\d+\] Remove \(button\)", _app.Do("Hemoglobine", "Selected", "wait 15 Remove"));
+            Assert.Contains("[3] Leukocyten\n    [4] Remove (button)", _app.Do("Hemoglobine", "Leukocyten", "Selected", "wait 15 Remove"));
+            string selected = _app.Do("4");
+            Assert.Matches(@"Hemoglobine\s+\[\d+\] Remove \(button\)", selected);
+            Assert.DoesNotContain("Leukocyten", selected);
             _app.Do("OK", "wait 15 Cito indication", "type 1 Spoedopname", "Save");
             Assert.Contains("ORDER_ADDSUCCESFULLMESSAGE", _app.Do("wait 15 ORDER_ADDSUCCESFULLMESSAGE"));
             _app.Run("LabOrder/GetLabOrderView", new HiXObjectReference("ORDERCOM_ORDER_DFT", "DFTL"), new HiXObjectReference("ORDERLAB_LABORDER", "LO2"));
             Assert.Contains(AppFixture.Moved("Ochtendronde\n    [7] date: 14-12-2026\n    [8] time: 07:00"), _app.Do("wait 15 Bloed"));
             Assert.Contains("entry: \"Kamer 3\"", _app.Screen);
             Assert.Contains("Spoedopname", _app.Screen);
-            Assert.Contains("[6] Middagronde\n    [7] date:", _app.Do("Ochtendronde", "wait 5 Middagronde", "Middagronde"));
+            Assert.Contains("[6] Middagronde\n    [7] date:", _app.Do("Ochtendronde", "wait 5 Middagronde", "Middagronde", "wait 15 13:00"));
+            _app.Run("Order/TryPlaceOrderAsync", definition, patient);
+            string next = _app.Do("wait 15 Bloed");
+            Assert.Contains("[6] entry: (empty)", next);
+            Assert.DoesNotContain("Spoedopname", next);
+            Assert.Contains("Hematologie", _app.Do("Save", "wait 15 Leukocyten"));
+            _app.Do("X", "wait 5 Extraction moment", "X", "wait 5 Discard changes", "Discard changes");
         }
 
         [Fact]
