@@ -161,7 +161,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ViewModels
             await RetrieveDataAsync();
         }
 
-        private async Task SelectPatientMenuHolder(object holder)
+        protected virtual async Task SelectPatientMenuHolder(object holder)
         {
             PatientMenuHolder patientMenuHolder = (PatientMenuHolder) holder;
             // A holder with a void menu id has no stored menu yet, so selection adds one instead

@@ -117,8 +117,9 @@ namespace ZenreNor.Tests.Nutrition
             string menu = OpenBreakfast();
             Assert.Contains("Volkoren brood", menu);
             Assert.Contains("normal", menu);
-            // The details are pushed from the modal menu: they show over it, and their X returns to the menu.
-            Assert.Contains("Normaal", _app.Do("i", "wait 5 == Volkoren brood"));
+            // The details are pushed from the modal menu: they show over it, and their X returns to the menu. They show the
+            // ordered quantity and portion that their call posts (a large one, code 2).
+            Assert.Matches(@"== Volkoren brood ==\n\s*Volkoren brood\n\s*1\n\s*2\n", _app.Do(Nth("+", 0), "wait 1", "i", "wait 5 == Volkoren brood"));
             _app.Do("X", "wait 15 Same as yesterday");
             Assert.IsType<PatientMenuEditViewModel>(CurrentViewModel());
             _app.Home();
@@ -190,6 +191,12 @@ namespace ZenreNor.Tests.Nutrition
             var quantities = Quantities(SaveAndReopen("Ontbijt"));
             Assert.Equal(issued.ToString(), quantities[1]);
             Assert.Equal("1", quantities[2]);
+
+            // A later save of the issued quantity keeps the consumed one.
+            _app.Do(Nth("Fluid registration", 0), "wait 2", Nth("-", 1), "wait 1");
+            quantities = Quantities(SaveAndReopen("Ontbijt"));
+            Assert.Equal((issued - 1).ToString(), quantities[1]);
+            Assert.Equal("1", quantities[2]);
         }
 
         /// <summary>The bread's value in each region of the breakfast: ordered portion, issued and consumed quantity.</summary>
@@ -205,6 +212,9 @@ namespace ZenreNor.Tests.Nutrition
             // The saved menu is listed with the day's menus and opens from there.
             Assert.Contains("Avond | 19:00 | Eigen menu", _app.Do(soup.Groups[2].Value, "wait 1", "Save", "wait 15 Avond |"));
             Assert.Matches(@"Groentesoep\s+" + (int.Parse(soup.Groups[1].Value) + 1) + @"\s", Open("Avond"));
+            // Changed and saved again, it keeps the change.
+            _app.Do(Regex.Match(_app.Screen, @"Groentesoep\s+\d+\s+\[\d+\] - \(button\)\s+\[(\d+)\] \+").Groups[1].Value, "wait 1", "Save", "wait 15 Avond |");
+            Assert.Matches(@"Groentesoep\s+" + (int.Parse(soup.Groups[1].Value) + 2) + @"\s", Open("Avond"));
             _app.Home();
         }
 
@@ -264,10 +274,11 @@ namespace ZenreNor.Tests.Nutrition
 
             Assert.Contains("Elstar", _app.Do(Info("Appel", 0), "wait 15 Elstar"));
             _app.Do("back", "wait 15 Same as yesterday");
-            // They name their own dish and its issued and consumed quantity (Yoghurt's name and Unknown before).
-            Assert.Matches(@"Krentenbol\n\s*1\n\s*Uitgegeven\n\s*\d+\n\s*\d+", _app.Do(Info("Krentenbol", 1), "wait 15 Uitgegeven"));
+            // They name their own dish and the issued or consumed quantity that their call posts (Yoghurt's name and Unknown
+            // before), not another phase's (a fixed 0 and 1 before).
+            Assert.Matches(@"Krentenbol\n\s*Unknown\n\s*Uitgegeven\n\s*\d+\n\s*Unknown", _app.Do(Info("Krentenbol", 1), "wait 15 Uitgegeven"));
             _app.Do("back", "wait 15 Same as yesterday");
-            Assert.Matches(@"Krentenbol\n\s*1\n\s*Gegeten\n\s*\d+\n\s*\d+", _app.Do(Info("Krentenbol", 2), "wait 15 Gegeten"));
+            Assert.Matches(@"Krentenbol\n\s*Unknown\n\s*Gegeten\n\s*Unknown\n\s*\d+", _app.Do(Info("Krentenbol", 2), "wait 15 Gegeten"));
         }
 
         [Fact]
@@ -346,6 +357,15 @@ namespace ZenreNor.Tests.Nutrition
             Assert.Contains("Middag | 15:00 | Tussendoortje", _app.Do(apple.Groups[2].Value, "wait 1", "Save", "wait 15 Middag |"));
             AddExtraMenu();
             Assert.Equal((int.Parse(apple.Groups[1].Value) + 1).ToString(), Consumed("Appel").Groups[1].Value);
+
+            // The listed extra menu opens in its own editor too (its save crashed in the patient menu's), and its save shows when it opens again.
+            _app.Home();
+            Holders();
+            Open("Middag");
+            Assert.IsType<ExtraMenuEditViewModel>(CurrentViewModel());
+            _app.Do(Consumed("Appel").Groups[2].Value, "wait 1", "Save", "wait 15 Middag |");
+            Open("Middag");
+            Assert.Equal((int.Parse(apple.Groups[1].Value) + 2).ToString(), Consumed("Appel").Groups[1].Value);
             _app.Home();
         }
 
