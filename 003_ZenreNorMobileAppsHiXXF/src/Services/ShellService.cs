@@ -527,8 +527,8 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
                                     }
                                 });
                     });
-            // Wound orders use the same order-report availability check as the general orders
-            // entry, so both appear or disappear together.
+            // Wound and stoma orders use the same order-report availability check as the general
+            // orders entry, so they appear or disappear together.
             actions.Add(
                 a =>
                     {
@@ -540,6 +540,13 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
                                 });
                     },
                 "Order/GetWoundOrdersView");
+            actions.Add(
+                a =>
+                    {
+                        a.SetLinkParameters(patientContainer, new FilterSet(FilterType.Inherited));
+                        a.SetCondition(async () => await RepositoryService.GetRepository<IOrderRepository>().IsOrderReportSupported());
+                    },
+                "Order/GetStomaOrdersView");
             actions.Add(
                 a =>
                     {

@@ -81,12 +81,10 @@ namespace ZenreNor.Tests.Workflow
         }
 
         [Fact]
-        public void StomaOrdersViewListsTheStomaOrdersAndATapShowsTheStomaDetail()
+        public void PatientMoreListOpensTheStomaOrdersAndATapShowsTheStomaDetail()
         {
-            var orders = _app.Open<StomaOrdersViewModel>("Order/GetStomaOrdersView", _patient, new FilterSet(FilterType.Inherited));
-            Assert.Equal(new[] { "Stomazorg" }, Names(orders, "Stomazorg"));
+            Assert.Contains("-- " + AppFixture.Day(2026, 12, 4).ToString("d-M-yyyy") + " --", _app.Do("5", "wait 10 ORDERSORTYPE_STOMACARE", "ORDERSORTYPE_STOMACARE", "wait 15 Stomazorg"));
             Assert.Contains("Stomabeoordeling | " + AppFixture.Day(2026, 12, 4, 14, 30).ToString("dd-MM-yyyy HH:mm"), _app.Do(Tap("Stomazorg"), "wait 15 STOMACARE_ALLPHOTOS", "wait 15 Stomabeoordeling"));
-            Assert.IsType<StomaOrderDetailViewModel>(_app.Run("Order/GetStomaOrderDetailView", Items(orders).Single()));
         }
 
         [Theory]
