@@ -56,6 +56,13 @@ namespace ZenreNor.Tests.OR
             // The options read the fields that the filter shows: location code, room short description, specialist list name.
             _app.Do("Location", "wait 10 Apply", "1", "HL1", "2", "OK 2", "3", "Vries, A. de", "4", "INT");
             Assert.Contains("HL1 | OK 2 | AVRIES | INT", _app.Do("Apply", "wait 10 HL1 | OK 2"));
+            // The schedule lists the surgeries that the filter names: none of INT; of CARD, OK 2's.
+            Assert.DoesNotContain("Bakker-de Wit", _app.Do("wait 10 No planned surgical procedures"));
+            string room = _app.Do("Location", "wait 10 Apply", "4", "CARD", "Apply", "wait 10 OK 2 | AVRIES | CARD", "wait 10 Bakker-de Wit, M. | 1000002");
+            Assert.Contains("Bakker-de Wit, M. | 1000002", room);
+            Assert.DoesNotContain("Jansen", room);
+            // Without a room chosen (OK 2 tapped off), the day's surgeries again, as the other tests find them.
+            Assert.Contains("Jansen, P. | 1000001", _app.Do("Location", "wait 10 Apply", "2", "2", "Apply", "wait 10 Jansen, P. | 1000001"));
         }
     }
 }
