@@ -258,7 +258,10 @@ namespace ZenreNor.Tests.Multimedia
 
             Assert.Contains("[camera preview: sees camera.jpg]", taken);
             Assert.Contains("] 2 photo(s) saved.", skin);
-            Assert.Matches(@"Nieuw\n +\[\d+\] Wond links \(button\)", DocumentsRead());
+            // Each save is a document of its own, listed in its category.
+            string documents = DocumentsRead();
+            Assert.Matches(@"Dermatologie\n +\[\d+\] .+ \(button\)", documents);
+            Assert.Matches(@"Wonden\n +\[\d+\] Wond links \(button\)", documents);
         });
 
         [Fact]
