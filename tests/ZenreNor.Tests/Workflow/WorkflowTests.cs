@@ -185,11 +185,11 @@ namespace ZenreNor.Tests.Workflow
         {
             _app.SelectPatient("1000002");
             _app.Do("5", "wait 10 ORDERSORTYPE_WOUNDCARE", "ORDERSORTYPE_WOUNDCARE", "wait 15 Wondcontrole", "+", "wait 15 Wondverpleegkundige");
-            Assert.Contains("Holter", _app.Do("type 2 Wond dagelijks verbinden", "type 3 Sacrum", "type 4 Infectie?", "Save", "wait 15 Holter", "ECG"));
+            Assert.Contains("Holter", _app.Do("type 2 Wond dagelijks verbinden", "type 3 Hiel rechts", "type 4 Infectie?", "Save", "wait 15 Holter", "ECG"));
             // The request tree's OK (its commit) confirms the chosen examinations.
             Assert.Contains("ORDER_ADDSUCCESFULLMESSAGE", _app.Do("OK", "wait 15 ORDER_ADDSUCCESFULLMESSAGE"));
-            // The list, read again after placing (the finalize drops the orders from the read cache), shows the placed order.
-            Assert.Contains("Wondcontrole | Wond sacrum", _app.Do("wait 15 Wond sacrum"));
+            // The list, read again after placing (the finalize drops the orders from the read cache), shows the placed order with its typed place.
+            Assert.Contains("Wondcontrole | Hiel rechts", _app.Do("wait 15 Hiel rechts"));
             _app.Run("Note/GetNoteView", new HiXObjectReference("ORDERCOM_NOTITIE", "NOT3"));
             Assert.Contains("Wond dagelijks verbinden", _app.Do("wait 15 dagelijks"));
         }
