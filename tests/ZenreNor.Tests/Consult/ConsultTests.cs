@@ -152,7 +152,10 @@ namespace ZenreNor.Tests.Consult
             _app.Do("Save", "wait 15 Start diuretica.");
             var report = Current<SecondaryConsultReportViewModel>();
             _app.OnLoop(() => { report.RefreshCommand.Execute(null); return Task.FromResult(true); });
-            Assert.Matches(@"-- Vries, A. de, 13 dec 2026 --\s+\[\d+\] Anamnese \| Second opinion gevraagd\.", _app.Do("wait 15 13 dec 2026"));
+            // Its header reads the save's date (today), as the data's texts write dates ("13 dec 2026").
+            var today = AppFixture.Day(2026, 12, 13);
+            string saved = today.Day + " " + "jan feb mrt apr mei jun jul aug sep okt nov dec".Split(' ')[today.Month - 1] + " " + today.Year;
+            Assert.Matches(@"-- Vries, A. de, " + saved + @" --\s+\[\d+\] Anamnese \| Second opinion gevraagd\.", _app.Do("wait 15 " + saved));
         }
 
         /// <summary>
