@@ -70,6 +70,16 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("Jansen, P. | 09:00 | Spreekuur Dr. Smit", _app.Screen);
         }
 
+        /// <summary>A failed re-read of my route (HomecareAppointmentsViewModel's toast) says that the download failed; the download's question keeps its own text.</summary>
+        [Fact]
+        public void AFailedRouteRefreshToastSaysTheDownloadFailed()
+        {
+            var resources = ServiceLocator.Default.GetService<ZenreNor.Mobile.Core.Services.Interface.IResourceService>();
+
+            Assert.Equal("Download failed", resources.GetResource("Errors", "DownloadFailed_Short"));
+            Assert.Equal("Download again?", resources.GetResource("Errors", "DownloadError_Title"));
+        }
+
         [Fact]
         public void AgendaWithoutAppointmentsSaysSo()
         {
