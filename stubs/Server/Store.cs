@@ -129,7 +129,6 @@ namespace ZenreNor.Server
         private readonly List<Record> _records = new List<Record>();
         private readonly List<(string PatientId, ObjectSpec Object)> _posted = new List<(string, ObjectSpec)>();
         private int _postedCount;
-        private readonly HashSet<ObjectSpec> _drafts = new HashSet<ObjectSpec>();
         private readonly List<string> _deleted = new List<string>();
         private readonly Dictionary<string, object> _settings = new Dictionary<string, object>();
         private readonly Dictionary<string, string> _answeredFor = new Dictionary<string, string>();
@@ -432,19 +431,27 @@ namespace ZenreNor.Server
             objects?.ForEach(o => Answered(o, patient));
             if (posted == null && objects?.Count == 1 && record?.Stores == true)
             {
-                // A write that makes an object of a posted draft (the call names the draft) keeps the draft's posted fields;
-                // an object that only a record stored (no PostValues) is no draft: the record's new answer replaces it.
-                var draft = References(request)
-                    .Select(r => _posted.FirstOrDefault(p => p.PatientId == patient && p.Object.ClassId == r.ClassId && p.Object.Id == string.Join(",", r.ObjectIds) && _drafts.Contains(p.Object)).Object)
-                    .FirstOrDefault(o => o != null);
+                // A write that makes an object of a draft (another object that the call names, posted or kept before) keeps the draft's
+                // fields that its answer does not give; an object that the call names and answers itself takes the answer over what was kept of it.
                 var stored = WithClass(objects[0], classId);
-                if (!References(request).Any(r => r.ClassId == stored.ClassId && string.Join(",", r.ObjectIds) == stored.Id) && _posted.Any(p => p.PatientId == patient && p.Object.ClassId == stored.ClassId && p.Object.Id == stored.Id))
+                var draft = References(request)
+                    .Select(r => _posted.FirstOrDefault(p => p.PatientId == patient && p.Object.ClassId == r.ClassId && p.Object.Id == string.Join(",", r.ObjectIds)).Object)
+                    .FirstOrDefault(o => o != null && (o.ClassId != stored.ClassId || o.Id != stored.Id));
+                if (!References(request).Any(r => string.Join(",", r.ObjectIds) == stored.Id) && !Lists.Values.Any(lists => lists.Any(list => list.Any(o => o.ClassId == stored.ClassId && o.Id == stored.Id)))
+                    && _posted.Any(p => p.PatientId == patient && p.Object.ClassId == stored.ClassId && p.Object.Id == stored.Id))
                 {
-                    // A new object (the call names none of its class and id) whose id an earlier one has gets an id of its own.
+                    // A new object (the call names none of its id, and no list of the data file holds it) whose id an earlier one has gets an id of its own.
                     stored = objects[0] = new ObjectSpec { ClassId = stored.ClassId, Id = "new-" + (++_postedCount) }.Merge(stored);
                 }
 
-                posted = Keep(draft == null ? stored : stored.Merge(draft), patient);
+                if (draft != null)
+                {
+                    var made = new ObjectSpec { ClassId = stored.ClassId, Id = stored.Id }.Merge(draft).Merge(stored);
+                    made.Commands.AddRange(stored.Commands);
+                    stored = made;
+                }
+
+                posted = Keep(stored, patient);
             }
             Console.WriteLine("  " + session + ": " + (record != null ? "record " + record.Number : objects != null ? "the data file's list" : "no record")
                               + (posted != null ? "; stored the posted " + posted.ClassId + " " + posted.Id : ""));
@@ -802,9 +809,7 @@ namespace ZenreNor.Server
             }
 
             var target = request.Arguments.Values.OfType<HiXObjectReference>().FirstOrDefault(r => !r.IsVoid && r.ClassId == postValues.ClassId);
-            var posted = Keep(FromPostValues(postValues, target != null ? string.Join(",", target.ObjectIds) : "new-" + (++_postedCount)), patient);
-            _drafts.Add(posted);
-            return posted;
+            return Keep(FromPostValues(postValues, target != null ? string.Join(",", target.ObjectIds) : "new-" + (++_postedCount)), patient);
         }
 
         /// <summary>Keeps the object (laid over an earlier one of the same class and id) for the patient.</summary>
