@@ -89,7 +89,9 @@ namespace ZenreNor.Tests.Dcr
             var type = AttentionType();
 
             var edit = Open<EditDcrRegistrationViewModel>("Attentie wijzigen", "DcrRegistration/ShowEditDcrRegistration", Items<DcrRegistration>(overview).First());
-            _app.Do("wait 2");
+            // The draft opens with the registration's text, active.
+            Assert.Contains("editor: \"Valrisico\"", _app.Do("wait 5 Valrisico"));
+            Assert.Contains("switch: on", _app.Screen);
             Assert.Equal(new[] { "Description", "Actief" }, edit.ControlModels.Select(c => c.FieldName));
             _app.Do("X", "Discard changes", "wait 2");
             var add = Open<EditDcrRegistrationViewModel>("Nieuwe attentie", "DcrRegistration/ShowAddDcrRegistration", type, null);
@@ -143,24 +145,26 @@ namespace ZenreNor.Tests.Dcr
             Assert.Throws<ArgumentException>(() => new DcrRegistrationOverviewViewModel(true));
         }
 
-        /// <summary>An edited registration saves (its draft's changed field, then AddOrUpdateRegistrationForDraft) and the overview shows it on the next read, and no other list; deleted, it is gone.</summary>
+        /// <summary>
+        /// An edited registration saves (its draft's changed field, then AddOrUpdateRegistrationForDraft; "Actief" stays on) and the overview shows it
+        /// on the next read, and no other list; edited again, it keeps the second text; deleted, it is gone.
+        /// </summary>
         [Fact]
         public void EditedRegistrationIsSavedAndShown()
         {
             var homeAttentions = new List<string> { "HOMATT" };
             var overview = Open<DcrRegistrationOverviewViewModel>("Sleutel", "DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", homeAttentions, null, null, true);
             var edit = Open<EditDcrRegistrationViewModel>("Attentie wijzigen", "DcrRegistration/ShowEditDcrRegistration", Items<DcrRegistration>(overview).Single());
-            _app.Do("wait 5 Omschrijving", "type 1 Sleutel in de kluis", "wait 2", "Save", "wait 5 Sleutel");
+            Assert.Contains("editor: \"Sleutel bij de buren\"", _app.Do("wait 5 buren"));
+            Assert.Contains("switch: on", _app.Do("type 1 Sleutel in de kluis", "wait 2"));
 
-            // The overview shows the new text, and the registration opens again to edit it.
-            string row = Regex.Matches(_app.Do("wait 5 kluis"), @"\[(\d+)\] Sleutel in de kluis").Last().Groups[1].Value;
+            // The overview shows the new text, and the registration opens again to edit it; its second edit is kept too.
+            string row = Regex.Matches(_app.Do("Save", "wait 5 kluis |"), @"\[(\d+)\] Sleutel in de kluis").Last().Groups[1].Value;
             Assert.Contains("editor: \"Sleutel in de kluis\"", _app.Do(row, "wait 5 editor"));
-            if (_app.Do("X").Contains("Discard changes"))
-                _app.Do("Discard changes");
-            _app.Do("wait 2", "back", "wait 2");
+            _app.Do("type 1 Sleutel bij de bakker", "wait 2", "Save", "wait 5 bakker |", "back", "wait 2");
 
-            var saved = Open<DcrRegistrationOverviewViewModel>("kluis", "DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", homeAttentions, null, null, true);
-            Assert.Equal(new[] { "Sleutel in de kluis" }, Items<DcrRegistration>(saved, r => r.Description));
+            var saved = Open<DcrRegistrationOverviewViewModel>("bakker", "DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", homeAttentions, null, null, true);
+            Assert.Equal(new[] { "Sleutel bij de bakker" }, Items<DcrRegistration>(saved, r => r.Description));
 
             // It stays out of the other lists of its class (read past the app's read cache).
             _app.Do("back", "wait 2");
@@ -172,7 +176,7 @@ namespace ZenreNor.Tests.Dcr
             _app.OnLoop(async () => { await ((ISupportsRefresh)isolation).RefreshAsync(); return 0; });
             Assert.Equal(new[] { "Contactisolatie (MRSA)" }, Items<DcrRegistration>(isolation, r => r.Description));
             _app.Do("back", "wait 2");
-            saved = Open<DcrRegistrationOverviewViewModel>("kluis", "DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", homeAttentions, null, null, true);
+            saved = Open<DcrRegistrationOverviewViewModel>("bakker", "DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", homeAttentions, null, null, true);
 
             // Deleting it (DeleteDcrRegistration) leaves it out of the next read, and out of the other overviews' answers of its class.
             _app.OnLoop(() => { saved.DeleteRegistrationCommand.Execute(Items<DcrRegistration>(saved).Single()); return Task.FromResult(0); });
@@ -184,25 +188,33 @@ namespace ZenreNor.Tests.Dcr
 
         /// <summary>
         /// The overview's "Add" offers the types to add in an action sheet; a new registration saves (its draft's field, then AddOrUpdateRegistrationForDraft)
-        /// and the overview shows it on the next read, dated today.
+        /// and the overview shows it on the next read, dated today, and opens it again; one saved without a text is no isolation indication.
         /// </summary>
         [Fact]
         public void AddedRegistrationIsSavedAndShown()
         {
             Open<DcrRegistrationOverviewViewModel>("Slechthorend", "DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", Attentions, null, null, true);
-            _app.Do("Add", "wait 5 Attentie", "Attentie", "wait 5 Nieuwe attentie", "wait 5 Omschrijving", "type 1 Rolstoelgebruiker", "wait 2", "Save", "wait 5");
+            _app.Do("Add", "wait 5 Attentie", "Attentie", "wait 5 Nieuwe attentie", "wait 5 Omschrijving", "type 1 Rolstoelgebruiker", "wait 2", "Save", "wait 5 Rolstoelgebruiker |");
+            string row = Regex.Match(_app.Screen, @"\[(\d+)\] Rolstoelgebruiker").Groups[1].Value;
+            Assert.Contains("editor: \"Rolstoelgebruiker\"", _app.Do(row, "wait 5 editor"));
+            if (_app.Do("X").Contains("Discard changes"))
+                _app.Do("Discard changes");
             // A second new registration is one of its own: its draft opens empty, and "Actief" stays on once its text is posted.
             Assert.Contains("editor: (empty)", _app.Do("Add", "wait 5 Attentie", "Attentie", "wait 5 Nieuwe attentie", "wait 5 Omschrijving"));
             Assert.Contains("switch: on", _app.Do("type 1 Slechtziend", "wait 2"));
-            _app.Do("Save", "wait 5");
+            _app.Do("Save", "wait 5 Slechtziend |", "Add", "wait 5 Attentie", "Attentie", "wait 5 Omschrijving", "Save", "wait 5 Add (button)");
+            _app.Home();
+            var isolation = Open<IsolationIndicationOverviewViewModel>("MRSA", "DcrRegistration/IsolationIndicationOverview", new object[] { null });
+            _app.OnLoop(async () => { await ((ISupportsRefresh)isolation).RefreshAsync(); return 0; });
+            Assert.Equal(new[] { "Contactisolatie (MRSA)" }, Items<DcrRegistration>(isolation, r => r.Description));
             _app.Home();
 
             // The attentions overview was read before: refreshed, it asks past the app's read cache.
             var saved = Open<DcrRegistrationOverviewViewModel>("Valrisico", "DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", Attentions, null, null, true);
             _app.OnLoop(async () => { await ((ISupportsRefresh)saved).RefreshAsync(); return 0; });
             Assert.Contains("Slechtziend | " + AppFixture.Moved("13-12-2026"), _app.Do("wait 10 Rolstoelgebruiker", "wait 10 Slechtziend"));
-            var added = Items<DcrRegistration>(saved).Where(r => r.Description == "Rolstoelgebruiker" || r.Description == "Slechtziend").ToList();
-            Assert.Equal(2, added.Count);
+            var added = Items<DcrRegistration>(saved).Where(r => r.Description == "Rolstoelgebruiker" || r.Description == "Slechtziend" || string.IsNullOrEmpty(r.Description)).ToList();
+            Assert.Equal(3, added.Count);
 
             // Deleted again, so that the other tests' overviews list the data file's registrations.
             foreach (var registration in added)
