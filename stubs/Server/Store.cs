@@ -111,6 +111,9 @@ namespace ZenreNor.Server
         /// <summary>"deletes": the object that the call's first reference names (not a reason it gives) is gone from later answers of its class.</summary>
         public bool Deletes { get; set; }
 
+        /// <summary>"deletes": {object} or [objects]: the objects gone from later answers of their class (e.g. an item that the call names by its parent and content).</summary>
+        public JsonElement? Deleted { get; set; }
+
         /// <summary>"stores": the record's object is kept as if posted, so that it comes back in later answers of its class.</summary>
         public bool Stores { get; set; }
 
@@ -205,7 +208,8 @@ namespace ZenreNor.Server
                         Result = r.TryGetProperty("result", out var result) ? result : (JsonElement?)null,
                         Deletes = r.TryGetProperty("deletes", out var deletes) && deletes.ValueKind == JsonValueKind.True,
                         Stores = r.TryGetProperty("stores", out var stores) && stores.ValueKind == JsonValueKind.True,
-                        Kept = stores.ValueKind == JsonValueKind.Object || stores.ValueKind == JsonValueKind.Array ? stores : (JsonElement?)null
+                        Kept = stores.ValueKind == JsonValueKind.Object || stores.ValueKind == JsonValueKind.Array ? stores : (JsonElement?)null,
+                        Deleted = deletes.ValueKind == JsonValueKind.Object || deletes.ValueKind == JsonValueKind.Array ? deletes : (JsonElement?)null
                     };
                     if (r.TryGetProperty("match", out var match))
                     {
@@ -419,6 +423,13 @@ namespace ZenreNor.Server
                 {
                     Keep(WithClass(ToObject(item, classId), classId), patient);
                 }
+            }
+
+            if (record?.Deleted != null)
+            {
+                var deleted = WithValues(record.Deleted.Value, named).Value;
+                _deleted.AddRange((deleted.ValueKind == JsonValueKind.Array ? deleted.EnumerateArray().ToList() : new List<JsonElement> { deleted })
+                    .Select(item => WithClass(ToObject(item, classId), classId)).Select(o => o.ClassId + "|" + o.Id));
             }
 
             if (recordResult != null && !IsExchange(returnType))

@@ -145,6 +145,8 @@ namespace ZenreNor.Tests.Lab
             string selected = _app.Do("4");
             Assert.Matches(@"Hemoglobine\s+\[\d+\] Remove \(button\)", selected);
             Assert.DoesNotContain("Leukocyten", selected);
+            // Closed and opened again, Selected reads the order's tests: the removed one is gone.
+            Assert.DoesNotContain("Leukocyten", _app.Do("X", "wait 15 Selected", "Selected", "wait 15 Remove"));
             _app.Do("OK", "wait 15 Cito indication", "type 1 Spoedopname", "Save");
             Assert.Contains("ORDER_ADDSUCCESFULLMESSAGE", _app.Do("wait 15 ORDER_ADDSUCCESFULLMESSAGE"));
             _app.Run("LabOrder/GetLabOrderView", new HiXObjectReference("ORDERCOM_ORDER_DFT", "DFTL"), new HiXObjectReference("ORDERLAB_LABORDER", "LO2"));
