@@ -482,6 +482,10 @@ namespace ZenreNor.Server
                 // A list that a record answers for a search text (a matched parameter named search...) takes no posted object without that text.
                 listed.RemoveAll(o => objects?.Any(r => r.Id == o.Id) != true && record?.Match.Any(m => m.Key.StartsWith("search", StringComparison.OrdinalIgnoreCase)
                                                                                     && !o.Fields.Values.Any(f => f.Value is string text && text.Contains(m.Value, StringComparison.OrdinalIgnoreCase))) == true);
+                // A list that the call asks for an object that it names (a lab order's tests) takes no stored object that names another object of that class.
+                var references = References(request).ToList();
+                listed.RemoveAll(o => objects?.Any(r => r.Id == o.Id) != true && o.Fields.Values.Any(f => f.Object != null && references.Any(r => r.ClassId == f.Object.ClassId)
+                                                                                                         && !references.Any(r => r.ClassId == f.Object.ClassId && string.Join(",", r.ObjectIds) == f.Object.Id)));
                 var collection = AsRecordSays(BuildCollection(classId, listed), record);
                 return returnType == typeof(ExchangeCollection) ? collection : WithStatus(returnType, collection, recordResult);
             }

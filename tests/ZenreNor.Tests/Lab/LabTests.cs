@@ -158,7 +158,10 @@ namespace ZenreNor.Tests.Lab
             string next = _app.Do("wait 15 Bloed");
             Assert.Contains("[6] entry: (empty)", next);
             Assert.DoesNotContain("Spoedopname", next);
-            Assert.Contains("Hematologie", _app.Do("Save", "wait 15 Leukocyten"));
+            string tree = _app.Do("Save", "wait 15 Leukocyten");
+            Assert.Contains("Hematologie", tree);
+            // Its tree ticks none of the first order's tests.
+            Assert.DoesNotContain("[x]", tree);
             _app.Do("X", "wait 5 Extraction moment", "X", "wait 5 Discard changes", "Discard changes");
         }
 
