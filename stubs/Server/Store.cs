@@ -147,7 +147,8 @@ namespace ZenreNor.Server
 
         /// <summary>
         /// The data file's dates, written as of its "date", moved by as many days as today lies past it; dates more
-        /// than a year away from it (birth dates, old records) stay.
+        /// than a year away from it (birth dates, old records) stay. A date that a text writes as "13 dec 2026" (Dutch
+        /// month abbreviations: a report header's) moves too, written the same way.
         /// </summary>
         private static string MovedDates(string text)
         {
@@ -159,10 +160,14 @@ namespace ZenreNor.Server
 
             var dataDate = DateTime.ParseExact(dated.Groups[1].Value, "yyyy-MM-dd", CultureInfo.InvariantCulture);
             int days = (DateTime.Today - dataDate).Days;
-            return Regex.Replace(text, @"(?<=["".])\d{4}-\d{2}-\d{2}", m =>
+            DateTime Moved(DateTime date) => Math.Abs((date - dataDate).TotalDays) > 366 ? date : date.AddDays(days);
+            var months = "jan feb mrt apr mei jun jul aug sep okt nov dec".Split(' ');
+            text = Regex.Replace(text, @"(?<=["".])\d{4}-\d{2}-\d{2}", m => m.Index == dated.Groups[1].Index ? m.Value
+                : Moved(DateTime.ParseExact(m.Value, "yyyy-MM-dd", CultureInfo.InvariantCulture)).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
+            return Regex.Replace(text, @"\b(\d{1,2}) (" + string.Join("|", months) + @") (\d{4})\b", m =>
             {
-                var date = DateTime.ParseExact(m.Value, "yyyy-MM-dd", CultureInfo.InvariantCulture);
-                return m.Index == dated.Groups[1].Index || Math.Abs((date - dataDate).TotalDays) > 366 ? m.Value : date.AddDays(days).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+                var date = Moved(new DateTime(int.Parse(m.Groups[3].Value), Array.IndexOf(months, m.Groups[2].Value) + 1, int.Parse(m.Groups[1].Value)));
+                return date.Day + " " + months[date.Month - 1] + " " + date.Year;
             });
         }
 
