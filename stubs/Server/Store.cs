@@ -137,6 +137,9 @@ namespace ZenreNor.Server
         private readonly Dictionary<string, string> _answeredFor = new Dictionary<string, string>();
         private readonly Dictionary<string, ObjectSpec> _answered = new Dictionary<string, ObjectSpec>();
 
+        /// <summary>The mark of a list item that a record writes per item of a posted list (see Each).</summary>
+        private static readonly string EachMark = FieldName("$each");
+
         public List<string> AppIds { get; } = new List<string>();
         public List<DataUser> Users { get; } = new List<DataUser>();
         public List<ObjectSpec> Patients { get; } = new List<ObjectSpec>();
@@ -864,10 +867,10 @@ namespace ZenreNor.Server
         private string NamedPatient(Request request) => References(request).Select(r => string.Join(",", r.ObjectIds))
             .FirstOrDefault(id => Patients.Any(p => p.Id == id));
 
-        /// <summary>Notes an answer's object (and those nested in it) as answered, and the patient that it was read for.</summary>
+        /// <summary>Notes an answer's object (and those nested in it) as answered, and the patient that it was read for; not an item written per posted item (see Each).</summary>
         private void Answered(ObjectSpec spec, string patient)
         {
-            if (spec == null)
+            if (spec == null || spec.Fields.ContainsKey(EachMark))
             {
                 return;
             }
@@ -944,13 +947,40 @@ namespace ZenreNor.Server
             return spec;
         }
 
-        /// <summary>The record's result with each "$name" in its strings replaced by the call's value of that name (empty for a null value or one the call doesn't carry).</summary>
+        /// <summary>
+        /// The record's result with each "$name" in its strings replaced by the call's value of that name (empty for a null value or one the call
+        /// doesn't carry), after each list item {"$each": "name", ...} is written once per item of the call's list of that name (see Each).
+        /// </summary>
         private static JsonElement? WithValues(JsonElement result, Dictionary<string, string> values)
         {
-            string json = Regex.Replace(result.GetRawText(), @"\$(\w+(?:\.\w+)*)(?![\w""]*\s*:)", m => values.TryGetValue(m.Groups[1].Value, out var value) ? JsonSerializer.Serialize(value ?? "").Trim('"') : "");
+            string raw = result.GetRawText();
+            string json = Regex.Replace(raw.Contains("\"$each\"") ? Each(result, values) : raw, @"\$(\w+(?:\.\w+)*)(?![\w""]*\s*:)", m => values.TryGetValue(m.Groups[1].Value, out var value) ? JsonSerializer.Serialize(value ?? "").Trim('"') : "");
             using (var document = JsonDocument.Parse(json))
             {
                 return document.RootElement.Clone();
+            }
+        }
+
+        /// <summary>
+        /// The JSON with each list item {"$each": "name", ...} written once per item of the call's list of that name, its "$name.#" as "$name.0",
+        /// "$name.1", ...; "$each" stays on each as its mark (see Nested).
+        /// </summary>
+        private static string Each(JsonElement e, Dictionary<string, string> values)
+        {
+            switch (e.ValueKind)
+            {
+                case JsonValueKind.Object:
+                    return "{" + string.Join(",", e.EnumerateObject().Select(p => JsonSerializer.Serialize(p.Name) + ":" + Each(p.Value, values))) + "}";
+                case JsonValueKind.Array:
+                    return "[" + string.Join(",", e.EnumerateArray().SelectMany(item =>
+                    {
+                        var name = item.ValueKind == JsonValueKind.Object && item.TryGetProperty("$each", out var each) ? each.GetString() : null;
+                        return name == null ? new[] { Each(item, values) } : Enumerable.Range(0, int.MaxValue)
+                            .TakeWhile(i => values.Keys.Any(k => k.Equals(name + "." + i, StringComparison.OrdinalIgnoreCase) || k.StartsWith(name + "." + i + ".", StringComparison.OrdinalIgnoreCase)))
+                            .Select(i => Each(item, values).Replace("$" + name + ".#", "$" + name + "." + i)).ToArray();
+                    })) + "]";
+                default:
+                    return e.GetRawText();
             }
         }
 
@@ -1004,6 +1034,14 @@ namespace ZenreNor.Server
         /// <summary>The object with the posted objects laid over the objects nested in it (see Over); its lists take those that join them (see Joining).</summary>
         private ObjectSpec Nested(ObjectSpec spec, List<ObjectSpec> posted)
         {
+            if (spec.Fields.ContainsKey(EachMark))
+            {
+                // An item written per item of a posted list ("$each") takes, under its own fields, those of the object with its id as the stand-in last answered it (an added dish's).
+                var own = new ObjectSpec { ClassId = spec.ClassId, Id = spec.Id }.Merge(spec);
+                own.Fields.Remove(EachMark);
+                spec = _answered.TryGetValue(spec.ClassId + "|" + spec.Id, out var answered) ? answered.Merge(own) : own;
+            }
+
             var copy = new ObjectSpec { ClassId = spec.ClassId, Id = spec.Id };
             copy.Commands.AddRange(spec.Commands);
             foreach (var field in spec.Fields)

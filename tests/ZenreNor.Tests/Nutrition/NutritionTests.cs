@@ -352,11 +352,15 @@ namespace ZenreNor.Tests.Nutrition
             AddExtraMenu();
             Assert.IsType<ExtraMenuEditViewModel>(CurrentViewModel());
             var apple = Consumed("Appel");
+            _app.Do(apple.Groups[2].Value, "wait 1", Nth("Add input dish", 2), "wait 15 Banaan", "Banaan", "OK", "wait 15 Same as yesterday");
+            string banana = Consumed("Banaan").Groups[2].Value;
 
             // The saved extra menu is listed with the day's menus.
-            Assert.Contains("Middag | 15:00 | Tussendoortje", _app.Do(apple.Groups[2].Value, "wait 1", "Save", "wait 15 Middag |"));
+            Assert.Contains("Middag | 15:00 | Tussendoortje", _app.Do(banana, "wait 1", banana, "wait 1", "Save", "wait 15 Middag |"));
             AddExtraMenu();
             Assert.Equal((int.Parse(apple.Groups[1].Value) + 1).ToString(), Consumed("Appel").Groups[1].Value);
+            // The added dish and its quantity are saved with it.
+            Assert.Equal("2", Consumed("Banaan").Groups[1].Value);
 
             // The listed extra menu opens in its own editor too (its save crashed in the patient menu's), and its save shows when it opens again.
             _app.Home();
