@@ -94,9 +94,11 @@ namespace ZenreNor.Tests.Agenda
         {
             _app.SelectPatient("1000001");
             var upcoming = _app.Open<UpcomingPatientAppointmentsTabViewModel>("PatientAppointments/UpcomingPatientAppointmentsTabView", new object[] { null });
+            _app.Do("wait 5 Controle");
             var past = _app.Open<PastPatientAppointmentsTabViewModel>("PatientAppointments/PastPatientAppointmentsTabView", new object[] { null });
+            _app.Do("wait 5 Echo");
             var waiting = _app.Open<WaitingListPatientAppointmentsTabViewModel>("PatientAppointments/WaitingListPatientAppointmentsTabView", new object[] { null });
-            _app.Do("wait 5");
+            _app.Do("wait 5 Fietstest");
 
             Assert.Equal(new[] { AppFixture.Day(2026, 12, 13), AppFixture.Day(2027, 1, 20) }, Groups<IGrouping<DateTime, IAppointment>>(upcoming.DataProvider.DataSource).Select(group => group.Key));
             Assert.Equal(new[] { AppFixture.Day(2026, 6, 2), AppFixture.Day(2025, 11, 5) }, Groups<IGrouping<DateTime, IAppointment>>(past.DataProvider.DataSource).Select(group => group.Key));
@@ -122,10 +124,10 @@ namespace ZenreNor.Tests.Agenda
         public void HomecareOverviewListsTheRoutesAndTheirActivities()
         {
             var overviews = _app.Open<HomecareActivityOverviewViewModel>("HomecareActivityOverview/HomecareActivityOverviewsView");
-            _app.Do("wait 5");
+            _app.Do(AppFixture.Moved("wait 5 11-12-2026"));
             var overview = ((IEnumerable<IHomecareActivitiesOverview>)overviews.DataProvider.DataSource).Single();
             var past = _app.Open<PastHomecareAppointmentsViewModel>("HomecareActivityOverview/PastHomecareAppointmentsView", overview);
-            _app.Do("wait 5");
+            _app.Do("wait 5 | Wijkzorg");
 
             Assert.Equal(AppFixture.Day(2026, 12, 11), overview.Date);
             Assert.Equal("Wijkzorg", ((IEnumerable<IAppointmentSlot>)past.DataProvider.DataSource).Single().SubAgendaName);
@@ -148,10 +150,10 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("Choose an activity type and an end after the start.", _app.Do("Cancel", "Save", "wait 5 end after"));
             _app.Home();
             _app.Run("NonClientActivities/AddNonClientActivityView", null, new TimeWindow(DateTime.Today), false);
-            Assert.Contains("Choose an activity and a contract, and an end after the start.", _app.Do("wait 5", "Save", "wait 5 end after"));
+            Assert.Contains("Choose an activity and a contract, and an end after the start.", _app.Do("wait 5 New activity", "Save", "wait 5 end after"));
             _app.Home();
             _app.Run("Appointment/HomecarePatientArrrivalAndDepartureTimeSelectionView", TimeSpan.FromHours(9), TimeSpan.FromHours(8));
-            Assert.Contains("The departure time is before the arrival time.", _app.Do("wait 5", "Save", "wait 5 departure time is"));
+            Assert.Contains("The departure time is before the arrival time.", _app.Do("wait 5 Departure", "Save", "wait 5 departure time is"));
         }
 
         [Fact]
@@ -159,7 +161,7 @@ namespace ZenreNor.Tests.Agenda
         {
             _app.Open<AddAppointmentViewModel>("Appointment/AddAppointmentView");
 
-            Assert.Contains("Fill in all required fields.", _app.Do("wait 5", "Save", "wait 5 required"));
+            Assert.Contains("Fill in all required fields.", _app.Do("wait 5 Smit", "Save", "wait 5 required"));
         }
 
         /// <summary>Tapping the group appointment on the agenda (no patient chosen) lists the group's appointments.</summary>
@@ -213,7 +215,7 @@ namespace ZenreNor.Tests.Agenda
         {
             _app.SelectPatient("1000001");
             _app.Run("PatientAppointments/PatientAppointmentsTabView");
-            string slots = _app.Do("wait 10 Fietstest", "ECG", "wait 10 Cancel appointment", "Edit", "wait 10 15 min", "wait 3", "type 2 Spreekuur Dr. Smit", "wait 3",
+            string slots = _app.Do("wait 10 Fietstest", "ECG", "wait 10 Cancel appointment", "Edit", "wait 10 15 min", "wait 5 Functieafdeling", "type 2 Spreekuur Dr. Smit", "wait 5 Location: (Location)",
                 "Select time slot", AppFixture.Moved("wait 5 15-12-2026"));
             Assert.Contains(AppFixture.Moved("-- 14-12-2026 --"), slots);
 
@@ -238,7 +240,7 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("entry: \"ECG\"", form);
             Assert.Contains("== Duration ==", _app.Do("15 min", "wait 5 45 min"));
 
-            Assert.Contains("search: \"abc\"", _app.Do("type 1 abc", "enter 1", "wait 2"));
+            Assert.Contains("search: \"abc\"", _app.Do("type 1 abc", "enter 1"));
             Assert.DoesNotContain("An error occurred", _app.Screen);
             Assert.Contains("picker Location: Functieafdeling", _app.Do("X", "wait 5 Edit appointment"));
         }
@@ -248,7 +250,7 @@ namespace ZenreNor.Tests.Agenda
         {
             _app.SelectPatient("1000001");
             var waiting = _app.Open<WaitingListPatientAppointmentsTabViewModel>("PatientAppointments/WaitingListPatientAppointmentsTabView", new object[] { null });
-            _app.Do("wait 5");
+            _app.Do("wait 5 Fietstest");
             _app.Run("PatientAppointments/ShowWaitingListPatientAppointmentTabDetailsView", Groups<IGrouping<DateTime, IWaitingListAppointment>>(waiting.DataProvider.DataSource).Single().Single());
 
             Assert.Contains(AppFixture.Moved("30-11-2026"), _app.Do(AppFixture.Moved("wait 5 30-11-2026")));
@@ -258,9 +260,9 @@ namespace ZenreNor.Tests.Agenda
         public void HomecareStartPagesShowTheVisit()
         {
             var overviews = _app.Open<HomecareActivityOverviewViewModel>("HomecareActivityOverview/HomecareActivityOverviewsView");
-            _app.Do("wait 5");
+            _app.Do(AppFixture.Moved("wait 5 11-12-2026"));
             var past = _app.Open<PastHomecareAppointmentsViewModel>("HomecareActivityOverview/PastHomecareAppointmentsView", ((IEnumerable<IHomecareActivitiesOverview>)overviews.DataProvider.DataSource).Single());
-            _app.Do("wait 5");
+            _app.Do("wait 5 | Wijkzorg");
             var visit = ((IEnumerable<IAppointmentSlot>)past.DataProvider.DataSource).Single();
             _app.Home();
 
@@ -304,7 +306,7 @@ namespace ZenreNor.Tests.Agenda
             Assert.IsType<SelectPatientByMyAppointmentViewModel>(_app.Run("Agenda/ShowSelectPatientByAgendaView"));
             _app.Home();
             var overviews = Assert.IsType<HomecareActivityOverviewViewModel>(_app.Run("HomecareActivityOverview/ShowHomecareActivityOverviewsView"));
-            _app.Do("wait 5");
+            _app.Do(AppFixture.Moved("wait 5 11-12-2026"));
             var overview = ((IEnumerable<IHomecareActivitiesOverview>)overviews.DataProvider.DataSource).Single();
             _app.Home();
             Assert.IsType<PastHomecareAppointmentsViewModel>(_app.Run("HomecareActivityOverview/ShowPastHomecareAppointmentsView", overview));
@@ -385,7 +387,7 @@ namespace ZenreNor.Tests.Agenda
             string end = DateTime.Today.AddHours(DateTime.Now.Hour + 1).ToString("dd-MM-yyyy HH:mm:ss");
             var myRoute = (HomecareAppointmentsViewModel)_app.Run("Appointment/ShowHomecareAppointmentsView");
             string added = _app.Do("wait 15 Medicatie toedienen", "Add activity", "wait 10 Contract",
-                "type 1 Scholing", "type 2 Wijkverpleging 32 uur", "wait 3", "type 3 Team Centrum", "type 5 " + end, "Save", "wait 10 The activity has been added");
+                "type 1 Scholing", "type 2 Wijkverpleging 32 uur", "type 3 Team Centrum", "type 5 " + end, "Save", "wait 10 The activity has been added");
 
             Assert.Contains("Add activity (button)", added);
             _app.OnLoop(async () => { await ((ISupportsRefresh)myRoute).RefreshAsync(); return 0; });
@@ -510,8 +512,8 @@ namespace ZenreNor.Tests.Agenda
             string entry = Regex.Match(_app.Do("wait 5 Smit"), @"\[(\d+)\] entry").Groups[1].Value;
             // A typed text that is no date is refused (the command fails) and the date keeps its value.
             Assert.Contains("[6] date: " + DateTime.Today.ToString("dd-MM-yyyy"), Assert.Throws<InvalidOperationException>(() => _app.Do("type 6 31-02-2027")).Message);
-            _app.Do("type 1 Cardiologie poli", "wait 3", "type 2 Spreekuur Dr. Smit", "wait 3", "type 3 Controle", "type 4 Poli A", "type 6 " + AppFixture.Moved("21-12-2026"),
-                "type 7 11:40", "type 10 12:05", "type " + entry + " Holter", "Save", "wait 5");
+            _app.Do("type 1 Cardiologie poli", "type 2 Spreekuur Dr. Smit", "type 3 Controle", "type 4 Poli A", "type 6 " + AppFixture.Moved("21-12-2026"),
+                "type 7 11:40", "type 10 12:05", "type " + entry + " Holter", "Save", "wait 10 + (button)");
             _app.Home();
 
             _app.SelectPatient("1000001");
@@ -538,7 +540,7 @@ namespace ZenreNor.Tests.Agenda
         {
             _app.Run("PatientAppointments/PatientAppointmentsTicketTabView");
 
-            Assert.Matches(@"Upcoming\s+No data found\s+Past\s+No data found", _app.Do("wait 5 Past", "wait 2"));
+            Assert.Matches(@"Upcoming\s+No data found\s+Past\s+No data found", _app.Do("wait 5 Past"));
         }
     }
 }
