@@ -78,7 +78,7 @@ namespace ZenreNor.Tests.Dcr
         public void ShowActionsOpenTheirViews()
         {
             Assert.IsType<AttentionsViewModel>(Open<object>("Diabetes", "DcrRegistration/ShowAttentions", new object[] { null }));
-            _app.Do("back", "wait 2");
+            _app.Do("back", "wait 10 == Clinic ==");
             Assert.IsType<MedicalHistoryViewModel>(Open<object>("Appendectomie", "DcrRegistration/ShowMedicalHistory"));
         }
 
@@ -93,11 +93,11 @@ namespace ZenreNor.Tests.Dcr
             Assert.Contains("editor: \"Valrisico\"", _app.Do("wait 5 Valrisico"));
             Assert.Contains("switch: on", _app.Screen);
             Assert.Equal(new[] { "Description", "Actief" }, edit.ControlModels.Select(c => c.FieldName));
-            _app.Do("X", "Discard changes", "wait 2");
+            _app.Do("X", "Discard changes", "wait 10 Add (button)");
             var add = Open<EditDcrRegistrationViewModel>("Nieuwe attentie", "DcrRegistration/ShowAddDcrRegistration", type, null);
-            _app.Do("wait 2");
+            _app.Do("wait 10 Omschrijving");
             Assert.Equal(2, add.ControlModels.Count());
-            _app.Do("X", "Discard changes", "wait 2");
+            _app.Do("X", "Discard changes", "wait 10 Add (button)");
         }
 
         /// <summary>The registration type that the attention types may add (the overview's "+" offers it).</summary>
@@ -118,10 +118,10 @@ namespace ZenreNor.Tests.Dcr
 
             Assert.IsType<IsolationIndicationOverviewViewModel>(Open<object>("MRSA", "DcrRegistration/ShowDcrWidgetForPatient", patient, null, new HiXObjectReference("DOSSIER_DRMASTER", "DT000004"), null,
                 DcrEnums.ActiveInactive.ALL, DcrEnums.DcrDateRange.DDDDD0, false, false, null, null));
-            _app.Do("back", "wait 2");
+            _app.Do("back", "wait 10 == Clinic ==");
             Assert.Equal(new[] { "Valrisico", "Slechthorend" }, Items<DcrRegistration>(Open<ViewModel>("Slechthorend", "DcrRegistration/ShowDcrWidgetForPatient", patient, null, null, null,
                 DcrEnums.ActiveInactive.ALL, DcrEnums.DcrDateRange.DDDDD0, false, false, null, null), r => r.Description));
-            _app.Do("back", "wait 2");
+            _app.Do("back", "wait 10 == Clinic ==");
             Assert.Equal(new[] { "Hypertensie", "Appendectomie" }, Items<DcrRegistration>(Open<ViewModel>("Appendectomie", "DcrRegistration/ShowDcrWidgetForPatient", patient, null, null, null,
                 DcrEnums.ActiveInactive.Actief, DcrEnums.DcrDateRange.DDDDD0, false, false, history, null), r => r.Description));
         }
@@ -156,33 +156,33 @@ namespace ZenreNor.Tests.Dcr
             var overview = Open<DcrRegistrationOverviewViewModel>("Sleutel", "DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", homeAttentions, null, null, true);
             var edit = Open<EditDcrRegistrationViewModel>("Attentie wijzigen", "DcrRegistration/ShowEditDcrRegistration", Items<DcrRegistration>(overview).Single());
             Assert.Contains("editor: \"Sleutel bij de buren\"", _app.Do("wait 5 buren"));
-            Assert.Contains("switch: on", _app.Do("type 1 Sleutel in de kluis", "wait 2"));
+            Assert.Contains("switch: on", _app.Do("type 1 Sleutel in de kluis"));
 
             // The overview shows the new text, and the registration opens again to edit it; its second edit is kept too.
             string row = Regex.Matches(_app.Do("Save", "wait 5 kluis |"), @"\[(\d+)\] Sleutel in de kluis").Last().Groups[1].Value;
             Assert.Contains("editor: \"Sleutel in de kluis\"", _app.Do(row, "wait 5 editor"));
-            _app.Do("type 1 Sleutel bij de bakker", "wait 2", "Save", "wait 5 bakker |", "back", "wait 2");
+            _app.Do("type 1 Sleutel bij de bakker", "Save", "wait 5 bakker |", "back", "wait 10 == Clinic ==");
 
             var saved = Open<DcrRegistrationOverviewViewModel>("bakker", "DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", homeAttentions, null, null, true);
             Assert.Equal(new[] { "Sleutel bij de bakker" }, Items<DcrRegistration>(saved, r => r.Description));
 
             // It stays out of the other lists of its class (read past the app's read cache).
-            _app.Do("back", "wait 2");
+            _app.Do("back", "wait 10 == Clinic ==");
             var history = Open<MedicalHistoryViewModel>("Appendectomie", "DcrRegistration/MedicalHistoryView");
             _app.OnLoop(async () => { await ((ISupportsRefresh)history).RefreshAsync(); return 0; });
             Assert.Equal(new[] { "Hypertensie", "Appendectomie" }, Items<DcrRegistration>(history, r => r.Description));
-            _app.Do("back", "wait 2");
+            _app.Do("back", "wait 10 == Clinic ==");
             var isolation = Open<IsolationIndicationOverviewViewModel>("MRSA", "DcrRegistration/IsolationIndicationOverview", new object[] { null });
             _app.OnLoop(async () => { await ((ISupportsRefresh)isolation).RefreshAsync(); return 0; });
             Assert.Equal(new[] { "Contactisolatie (MRSA)" }, Items<DcrRegistration>(isolation, r => r.Description));
-            _app.Do("back", "wait 2");
+            _app.Do("back", "wait 10 == Clinic ==");
             saved = Open<DcrRegistrationOverviewViewModel>("bakker", "DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", homeAttentions, null, null, true);
 
             // Deleting it (DeleteDcrRegistration) leaves it out of the next read, and out of the other overviews' answers of its class.
             _app.OnLoop(() => { saved.DeleteRegistrationCommand.Execute(Items<DcrRegistration>(saved).Single()); return Task.FromResult(0); });
-            _app.Do("wait 5 Yes", "Yes", "wait 3", "back", "wait 2");
+            _app.Do("wait 5 Yes", "Yes", "wait 10 No data found", "back", "wait 10 == Clinic ==");
             var deleted = _app.Open<DcrRegistrationOverviewViewModel>("DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", homeAttentions, null, null, true);
-            _app.Do("wait 3");
+            _app.Do("wait 10 No data found");
             Assert.Empty(Items<DcrRegistration>(deleted));
         }
 
@@ -194,14 +194,14 @@ namespace ZenreNor.Tests.Dcr
         public void AddedRegistrationIsSavedAndShown()
         {
             Open<DcrRegistrationOverviewViewModel>("Slechthorend", "DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", Attentions, null, null, true);
-            _app.Do("Add", "wait 5 Attentie", "Attentie", "wait 5 Nieuwe attentie", "wait 5 Omschrijving", "type 1 Rolstoelgebruiker", "wait 2", "Save", "wait 5 Rolstoelgebruiker |");
+            _app.Do("Add", "wait 5 Attentie", "Attentie", "wait 5 Nieuwe attentie", "wait 5 Omschrijving", "type 1 Rolstoelgebruiker", "Save", "wait 5 Rolstoelgebruiker |");
             string row = Regex.Match(_app.Screen, @"\[(\d+)\] Rolstoelgebruiker").Groups[1].Value;
             Assert.Contains("editor: \"Rolstoelgebruiker\"", _app.Do(row, "wait 5 editor"));
             if (_app.Do("X").Contains("Discard changes"))
                 _app.Do("Discard changes");
             // A second new registration is one of its own: its draft opens empty, and "Actief" stays on once its text is posted.
             Assert.Contains("editor: (empty)", _app.Do("Add", "wait 5 Attentie", "Attentie", "wait 5 Nieuwe attentie", "wait 5 Omschrijving"));
-            Assert.Contains("switch: on", _app.Do("type 1 Slechtziend", "wait 2"));
+            Assert.Contains("switch: on", _app.Do("type 1 Slechtziend"));
             _app.Do("Save", "wait 5 Slechtziend |", "Add", "wait 5 Attentie", "Attentie", "wait 5 Omschrijving", "Save", "wait 5 Add (button)");
             _app.Home();
             var isolation = Open<IsolationIndicationOverviewViewModel>("MRSA", "DcrRegistration/IsolationIndicationOverview", new object[] { null });
@@ -220,7 +220,7 @@ namespace ZenreNor.Tests.Dcr
             foreach (var registration in added)
             {
                 _app.OnLoop(() => { saved.DeleteRegistrationCommand.Execute(registration); return Task.FromResult(0); });
-                _app.Do("wait 5 Yes", "Yes", "wait 3");
+                _app.Do("wait 5 Yes", "Yes", "wait 10 Add (button)");
             }
         }
     }

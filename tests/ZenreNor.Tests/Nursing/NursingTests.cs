@@ -174,7 +174,6 @@ namespace ZenreNor.Tests.Nursing
             finally
             {
                 // The stand-in keeps the update for every patient: the report's text is put back for the other tests.
-                _app.Home();
                 _app.SelectPatient("1000001");
                 EditReport("Loopt met rollator naar het toilet", "Loopt met rollator, niet gevallen");
             }
@@ -184,7 +183,6 @@ namespace ZenreNor.Tests.Nursing
         [Fact]
         public void AScoreWithoutMeasurementShowsTheAddViewAndSavesATypedValue()
         {
-            _app.Home();
             _app.SelectPatient("1000002");
             string report = OpenReport();
             string plus = Regex.Match(report, @"\[(\d+)\] \+ \(button\)").Groups[1].Value;
@@ -258,14 +256,13 @@ namespace ZenreNor.Tests.Nursing
         {
             // Read first: the edit below stays in the app's cache after it puts the text back.
             var original = _app.Open<MyShiftAnnotationViewModel>("MyShift/GetMyShiftAnnotationView", false);
-            _app.Do("wait 5");
+            _app.Do("wait 15 Let op: valrisico 's nachts");
             Assert.Equal("Let op: valrisico 's nachts", original.MyShiftAnnotation?.AnnotationValue);
-            _app.Home();
             _app.SelectPatient("1000001");
             try
             {
                 _app.Run("MyShift/GetMyShiftAnnotationView", true);
-                _app.Do("wait 15 Save", "type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor:").Groups[1].Value + " Bed laag zetten", "Save", "wait 3");
+                _app.Do("wait 15 Save", "type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor:").Groups[1].Value + " Bed laag zetten", "Save", "wait 15 Specialismen");
 
                 var annotation = _app.Open<MyShiftAnnotationViewModel>("MyShift/GetMyShiftAnnotationView", false);
                 Assert.Contains("Bed laag zetten", _app.Do("wait 15 Bed laag zetten"));
@@ -274,10 +271,9 @@ namespace ZenreNor.Tests.Nursing
             finally
             {
                 // The stand-in keeps the post: the annotation is put back for the other tests.
-                _app.Home();
                 _app.SelectPatient("1000001");
                 _app.Run("MyShift/GetMyShiftAnnotationView", true);
-                _app.Do("wait 15 Save", "type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor:").Groups[1].Value + " Let op: valrisico 's nachts", "Save", "wait 3");
+                _app.Do("wait 15 Save", "type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor:").Groups[1].Value + " Let op: valrisico 's nachts", "Save", "wait 15 Specialismen");
             }
         }
 
@@ -285,32 +281,27 @@ namespace ZenreNor.Tests.Nursing
         public void AnEditedReportAndAReportAddedAfterItShowOnTheNextReadAndTheAddedOneEditsAgain()
         {
             // Patient 1000002: the added report is kept for that patient only; the edit of RAP1 for every patient (put back below).
-            _app.Home();
             _app.SelectPatient("1000002");
             try
             {
                 EditReport("Loopt met rollator, niet gevallen", "Loopt zelfstandig");
-                _app.Home();
                 _app.SelectPatient("1000002");
                 string report = OpenReport("Loopt zelfstandig");
                 Assert.Matches(@"\[\d+\] Loopt zelfstandig", report);
                 _app.Do(Regex.Match(report, @"\[(\d+)\] Valrisico \(button\)").Groups[1].Value, "wait 15 editor:");
-                _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor: \(empty\)").Groups[1].Value + " Bed laag gezet", "Save", "wait 5");
+                _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor: \(empty\)").Groups[1].Value + " Bed laag gezet", "Save", "wait 15 Zoeken (button)");
 
-                _app.Home();
                 _app.SelectPatient("1000002");
                 report = OpenReport("Bed laag gezet");
                 Assert.Matches(@"\[\d+\] Bed laag gezet", report);
                 Assert.Matches(@"\[\d+\] Loopt zelfstandig", report);
                 // The added report (RAP2) edited again keeps its new text.
                 EditReport("Bed laag gezet", "Bed laag, hek omhoog");
-                _app.Home();
                 _app.SelectPatient("1000002");
                 Assert.Matches(@"\[\d+\] Bed laag, hek omhoog", OpenReport("hek omhoog"));
             }
             finally
             {
-                _app.Home();
                 _app.SelectPatient("1000002");
                 EditReport("Loopt zelfstandig", "Loopt met rollator, niet gevallen");
             }
@@ -322,9 +313,8 @@ namespace ZenreNor.Tests.Nursing
             _app.Run("ActivityPlan/GetActivityPlanView");
             string plan = _app.Do("wait 15 Drinken aanbieden");
             _app.Do(Regex.Match(plan, @"\[(\d+)\] \+ \(button\)").Groups[1].Value, "wait 15 switch");
-            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor:").Groups[1].Value + " Extra water geven", "Save", "wait 5");
+            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor:").Groups[1].Value + " Extra water geven", "Save", "wait 15 | Extra water geven");
 
-            _app.Home();
             _app.SelectPatient("1000001");
             _app.Run("ActivityPlan/GetActivityPlanView");
             Assert.Contains("Extra water geven", _app.Do("wait 15 Extra water geven"));
@@ -344,7 +334,6 @@ namespace ZenreNor.Tests.Nursing
             _app.OnLoop(() => { answerSet.CommitCommand.Execute(null); return Task.FromResult(true); });
             _app.Do("wait 15 == < Verslag ==");
 
-            _app.Home();
             _app.SelectPatient("1000001");
             _app.Run("GoalReports/GetGoalReportView");
             Assert.Contains("Zelfstandig naar het toilet", _app.Do("wait 15 Zelfstandig naar het toilet"));
@@ -355,7 +344,7 @@ namespace ZenreNor.Tests.Nursing
         {
             string report = OpenReport(text);
             _app.Do(Regex.Match(report, @"\[(\d+)\] " + Regex.Escape(text)).Groups[1].Value, "wait 15 X (button)", "wait 15 " + text);
-            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor: """ + Regex.Escape(text)).Groups[1].Value + " " + newText, "Save", "wait 5");
+            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor: """ + Regex.Escape(text)).Groups[1].Value + " " + newText, "Save", "wait 15 Zoeken (button)");
         }
 
         /// <summary>Opens the nursing report with its shift's report; returns the screen.</summary>
@@ -374,13 +363,11 @@ namespace ZenreNor.Tests.Nursing
             Assert.Matches(@"\[\d+\] Voeding\s+\[\d+\] Extra drinken", _app.Do("wait 15 switch"));
             Assert.Contains("Vul een tekst in.", _app.Do("Save", "wait 5 Vul een tekst in."));
             _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor:").Groups[1].Value + " Thee aanbieden", "Save");
-            _app.Home();
             // A second activity is one of its own: both show.
             _app.SelectPatient("1000001");
             _app.Plus("Activiteit toevoegen");
             _app.Do("wait 15 switch", "type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor:").Groups[1].Value + " Water aanbieden", "Save");
 
-            _app.Home();
             _app.SelectPatient("1000001");
             _app.Run("ActivityPlan/GetActivityPlanView");
             Assert.Contains("Thee aanbieden", _app.Do("wait 15 Water aanbieden"));
