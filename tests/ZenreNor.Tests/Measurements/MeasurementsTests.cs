@@ -66,7 +66,7 @@ namespace ZenreNor.Tests.Measurements
         {
             Open("Temperatuur", "Measurements/Add", new HiXObjectReference("METINGEN_PARSJABL", "VIT"), "PAT", Patient("1000001"));
 
-            Assert.DoesNotContain("Add measurement", _app.Do("type 7 37,6", "Save", "wait 3"));
+            Assert.DoesNotContain("Add measurement", _app.Do("type 7 37,6", "Save", "wait 10 == Consultverslag aanmaken =="));
             Assert.Matches(AppFixture.Moved("13-12-2026 09:00") + @"\s+Temperatuur\s+\[\d+\] 37,6", RefreshedOverview("1000001", "37,6"));
         }
 
@@ -174,7 +174,6 @@ namespace ZenreNor.Tests.Measurements
             string volume = Regex.Match(_app.Do("Drain", "wait 15 Volume"), @"\[(\d+)\] entry: ""0""").Groups[1].Value;
             _app.Do($"type {volume} 150", "Save", "wait 15 Draincontrole");
 
-            _app.Home();
             _app.SelectPatient("1000002");
             string screen = _app.Do("5", "wait 15 Fluid balance | +1150,5 ml", "Fluid balance | +1150,5 ml", "wait 10 Vochtbalans", "type 7 Starting 00:00", "Refresh", "wait 10 Infuus");
             Assert.Contains("+1150,5 ml\n    [9] In (button)\n    73 %\n      Infuus\n      1800,5 ml\n    [10] Out (button)\n    27 %\n        Urine\n        500 ml\n        Drain\n        150 ml", screen);
@@ -205,7 +204,7 @@ namespace ZenreNor.Tests.Measurements
         {
             string screen = Open("Register", "FluidAdministration/Register", Patient("1000001"));
 
-            Assert.DoesNotContain("NaCl", _app.Do("wait 2"));
+            Assert.DoesNotContain("NaCl", _app.Screen);
             Assert.Contains("Register  Input", screen);
         }
 
@@ -249,13 +248,13 @@ namespace ZenreNor.Tests.Measurements
         public void AddedMeasurementShowsInTheTabularOverview()
         {
             Open("Temperatuur", "Measurements/Add", new HiXObjectReference("METINGEN_PARSJABL", "VIT"), "PAT", Patient("1000002"));
-            _app.Do("type 7 38,6", "Save", "wait 3");
+            _app.Do("type 7 38,6", "Save", "wait 10 == Consultverslag aanmaken ==");
 
             Assert.Matches(AppFixture.Moved("13-12-2026 09:00") + @"\s+Temperatuur\s+\[\d+\] 38,6", RefreshedOverview("1000002", "38,6"));
             // It is 1000002's: 1000001's overview does not show it.
             var other = _app.Run("Measurements/TabularOverview", Patient("1000001"));
             _app.OnLoop(async () => { await ((ISupportsRefresh)other).RefreshAsync(); return 0; });
-            Assert.DoesNotContain("38,6", _app.Do("wait 3"));
+            Assert.DoesNotContain("38,6", _app.Do("wait 15 37,2"));
         }
 
         /// <summary>
@@ -282,9 +281,7 @@ namespace ZenreNor.Tests.Measurements
         public void AddViewEditViewAndTabularOverviewOpenTheirScreens()
         {
             Assert.Contains("Add measurement - Vitale functies", Open("Temperatuur", "Measurements/AddView", new HiXObjectReference("METINGEN_PARSJABL", "VIT"), "PAT", Patient("1000001")));
-            _app.Home();
             Assert.Contains("Edit measurement - Vitale functies", Open("37,2", "Measurements/EditView", new HiXObjectReference("METINGEN_METINGEN", "M1"), Patient("1000001")));
-            _app.Home();
             Assert.Contains("37,2", Open("37,2", "Measurements/TabularOverview", Patient("1000001")));
         }
 

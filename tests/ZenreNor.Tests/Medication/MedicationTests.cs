@@ -132,12 +132,9 @@ namespace ZenreNor.Tests.Medication
             _app.Do("wait 15 Omeprazol", "Paracetamol 500 mg tablet | 4 dd 1 tablet", "wait 15 Dubbelmedicatie", "Stop");
             var stop = (PatientMedicationStopViewModel)Current("Vast moment");
             var fixedMoment = stop.DateDefinitionIsFixed;
-            var policy = _app.OnLoop(async () =>
-            {
-                stop.SelectedDateDefinition = stop.DateDefinitions.Last();
-                await Task.Delay(2000);
-                return (stop.DateDefinitionIsFixed, stop.SelectedDateDefinitionLink?["Omschrijving"].DisplayValue);
-            });
+            _app.OnLoop(() => Task.FromResult(stop.SelectedDateDefinition = stop.DateDefinitions.Last()));
+            _app.Do("wait 10 Stop policy: Na de laatste toediening");
+            var policy = _app.OnLoop(() => Task.FromResult((stop.DateDefinitionIsFixed, stop.SelectedDateDefinitionLink?["Omschrijving"].DisplayValue)));
             _app.OnLoop(() => Task.FromResult(stop.SelectedDateDefinition = stop.DefaultDateDefinition));
             _app.Do("Stop", "wait 15 Omeprazol");
             _app.Home();
@@ -168,7 +165,7 @@ namespace ZenreNor.Tests.Medication
             var confirm = (PrescriptionConfirmViewModel)Current("Interactie");
             _app.Do("Dispatch", "wait 10 Bewust", "Bewust voorgeschreven", "wait 10 entry: \"Bewust");
             var handled = confirm.CurrentObject.Warnings.Single().InputDispatchText;
-            var done = _app.Do("wait 5", "Prescribe", "wait 3");
+            var done = _app.Do("wait 10 [5] Jansen, P. | 1000001", "Prescribe", "wait 10 Clinic");
             _app.Home();
             _app.Run("Prescription/GetAndShowPrescription", patient, new HiXObjectReference("MEDICAT_RECDEEL", "RX5"));
             var saved = _app.Do("wait 15 Ibuprofen 400 mg tablet");
@@ -363,7 +360,7 @@ namespace ZenreNor.Tests.Medication
             _app.SelectPatient("1000001");
             var approval = _app.Open<AdministerActionApprovalViewModel>("AdministerAction/ShowAdministerActionApprovalView", InfusionAction());
             var screen = _app.Do("wait 10 Approve");
-            _app.Do("Approve", "wait 3");
+            _app.Do("Approve", "wait 10 Consultverslag aanmaken");
             _app.Home();
 
             Assert.Contains(AppFixture.Moved("Start infusie NaCl 0,9% 500 ml | 13-12-2026 09:00:00"), screen);
@@ -420,7 +417,7 @@ namespace ZenreNor.Tests.Medication
             _app.Do("wait 15 Infusies", "Scan", "wait 10 Barcode");
             var unknown = _app.Do("type 1 XYZ-1", "OK", "wait 10 not recognised");
             var approval = _app.Do("type 1 ADBCRADM1", "OK", "wait 10 Approve");
-            var approved = _app.Do("Approve", "wait 5");
+            var approved = _app.Do("Approve", "wait 10 Scan medication");
             _app.Home();
 
             Assert.Contains("The barcode was not recognised.", unknown);

@@ -55,7 +55,7 @@ namespace ZenreNor.Tests.Multimedia
         public void PhotoOpensWithItsFullImage()
         {
             Documents();
-            _app.Do("Wondfoto", "wait 15 [image]", "wait 2");
+            _app.Do("Wondfoto", "wait 15 [image]");
 
             var document = Assert.IsType<DocumentViewModel>(Shown());
             Assert.NotNull(document.Image);
@@ -136,7 +136,7 @@ namespace ZenreNor.Tests.Multimedia
             _app.Do("CT thorax", "wait 10 Serie 2 (button)");
             var study = ((DocumentDicomViewModel)Shown()).CurrentObject;
             var region = _app.Run("Multimedia/GetSingleDicomRegionView", study, Patient);
-            _app.Do("wait 15 [image]", "wait 2");
+            _app.Do("wait 15 [image]");
 
             Assert.NotNull(region.GetType().GetProperty("Image").GetValue(region));
         }
@@ -159,7 +159,6 @@ namespace ZenreNor.Tests.Multimedia
             _app.Do("CT thorax", "wait 10 Serie 2 (button)");
             var study = ((DocumentDicomViewModel)Shown()).CurrentObject;
             _app.Run("Multimedia/GetMetaDataDocument", study, Patient, System.Drawing.Color.White);
-            _app.Do("wait 3");
 
             Assert.Same(study, Assert.IsType<MetaDataDocumentViewModel>(Shown()).CurrentObject);
         }
@@ -169,7 +168,7 @@ namespace ZenreNor.Tests.Multimedia
         {
             var image = new ZenreNor.PlatformServices.Shared.Protocol.HiXImageValue(Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg=="));
             _app.Run("Multimedia/GetSingleImageZoomScroll", image, System.Drawing.Color.Black);
-            _app.Do("wait 3");
+            _app.Do("wait 10 [image]");
 
             Assert.Same(image, Assert.IsType<SingleImageZoomScrollViewModel>(Shown()).ImageValue);
         }
@@ -192,7 +191,7 @@ namespace ZenreNor.Tests.Multimedia
             string actions = _app.Do("wait 15 Huidfoto");
             // "6" is the Pick image button (the launcher reads "pick ..." as its own command).
             string picked = _app.Do("Wondfoto", "wait 10 Pick image", "6", "pick " + image, "wait 10 Images: 1");
-            _app.Do("Save", "wait 10 Photos: 1", "wait 2");
+            _app.Do("Save", "wait 10 Photos: 1", "wait 10 Category: Wonden");
             var capture = Assert.IsType<CaptureImageViewModel>(Shown());
             string saved = _app.Do("Save", "wait 10 tabs: [1]");
 
@@ -210,7 +209,7 @@ namespace ZenreNor.Tests.Multimedia
             System.IO.File.WriteAllBytes(image, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg=="));
             _app.Run("Multimedia/TakeWoundPhotoAsync", Patient, null);
             _app.Do("wait 15 Huidfoto", "Wondfoto", "wait 10 Pick image", "6", "pick " + image, "wait 10 Images: 1", "Save", "wait 10 Photos: 1");
-            _app.Do("Photo", "wait 10 Delete", "wait 1");
+            _app.Do("Photo", "wait 10 Delete");
             Assert.IsType<FullScreenImageViewModel>(Shown());
 
             Assert.Contains("Photos: 0", _app.Do("Delete", "wait 10 Photos: 0"));
@@ -292,7 +291,7 @@ namespace ZenreNor.Tests.Multimedia
         [Fact]
         public void PassportPhotoOfThePatientInfoTakesAPhotoAndSavesIt() => WithCamera(() =>
         {
-            _app.Do("Jansen, P. | 1000001", "wait 15 Passport photo", "Passport photo", "wait 10 Take photo", "Take photo", "wait 10 Save", "Save", "wait 5");
+            _app.Do("Jansen, P. | 1000001", "wait 15 Passport photo", "Passport photo", "wait 10 Take photo", "Take photo", "wait 10 Save", "Save", "wait 10 Algemene gegevens");
 
             Assert.Matches(@"Pasfoto\n +\[\d+\] .+ \(button\)", DocumentsRead());
         });

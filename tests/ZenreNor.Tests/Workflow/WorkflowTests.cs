@@ -136,7 +136,7 @@ namespace ZenreNor.Tests.Workflow
             _app.Run("Order/TryPlaceOrderAsync", Definition(), _patient);
             Assert.Contains("Afdeling fysiotherapie", _app.Do("wait 15 Afdeling fysiotherapie"));
             Assert.Contains("WORKFLOWORDER_VALIDATION_CANNOT_BE_EMPTY", _app.Do("Save", "wait 5 CANNOT_BE_EMPTY"));
-            Assert.Contains("ORDER_ADDSUCCESFULLMESSAGE", _app.Do("type 2 Graag voor 10 uur", "wait 5", "Save", "wait 15 ORDER_ADDSUCCESFULLMESSAGE"));
+            Assert.Contains("ORDER_ADDSUCCESFULLMESSAGE", _app.Do("type 2 Graag voor 10 uur", "wait 10 [3] Jansen, P. | 1000001", "Save", "wait 15 ORDER_ADDSUCCESFULLMESSAGE"));
 
             var draft = _app.OnLoop(async () => (await ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IOrderRepository>()
                 .GetDraftOrderServiceCaller(new HiXObjectReference("ORDERCOM_ORDER_DFT", "DFT1")).ExecuteAsync()).Result);
@@ -152,7 +152,7 @@ namespace ZenreNor.Tests.Workflow
             _app.Run("Order/TryPlaceOrderAsync", Definition(), Patient("1000002"));
             _app.Do("wait 15 Notitie bij de order", "Save");
             Assert.Contains("Empty text not allowed", _app.Do("wait 5 Empty text"));
-            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor").Groups[1].Value + " Graag nuchter", "wait 5", "Save", "wait 15 ORDER_ADDSUCCESFULLMESSAGE");
+            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor").Groups[1].Value + " Graag nuchter", "wait 10 [3] Bakker-de Wit, M. | 1000002", "Save", "wait 15 ORDER_ADDSUCCESFULLMESSAGE");
 
             _app.Run("Note/GetNoteView", new HiXObjectReference("ORDERCOM_NOTITIE", "NOT8"));
             Assert.Contains("Graag nuchter", _app.Do("wait 15 Graag nuchter"));
@@ -172,7 +172,7 @@ namespace ZenreNor.Tests.Workflow
             Assert.Equal(new[] { "Bloedafname" }, orders.SimpleOrderItemWrappers.Select(item => item.Description));
 
             _app.OnLoop(() => { orders.SimpleOrderItemWrappers.Single().ShowAdvancedSettingsCommand.Execute(null); return System.Threading.Tasks.Task.FromResult(0); });
-            Assert.DoesNotContain("Aanvullende orders", _app.Do("wait 3"));
+            Assert.DoesNotContain("Aanvullende orders", _app.Do("wait 10 [6] Jansen, P. | 1000001"));
             Assert.IsType<EditSimpleOrderItemViewModel>(_app.OnLoop(() => System.Threading.Tasks.Task.FromResult(((Xamarin.Forms.BindableObject)ServiceLocator.Default.GetService<INavigationService>().CurrentView).BindingContext)));
         }
 
@@ -208,7 +208,7 @@ namespace ZenreNor.Tests.Workflow
             _app.Run("Order/TryPlaceLegacyOrderAsync", Definition(), Patient("1000002"));
             Assert.Contains("Wondcontrole na operatie", _app.Do("wait 15 Wondcontrole na operatie"));
             Assert.Contains("Empty text not allowed", _app.Do("Save", "wait 5 Empty text"));
-            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor").Groups[1].Value + " Nuchter komen", "wait 5", "Save", "wait 15 Specialismen");
+            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor").Groups[1].Value + " Nuchter komen", "wait 10 [3] Bakker-de Wit, M. | 1000002", "Save", "wait 15 Specialismen");
 
             _app.Run("Note/GetNoteView", new HiXObjectReference("ORDERCOM_NOTITIE", "NOT7"));
             Assert.Contains("Nuchter komen", _app.Do("wait 15 Nuchter komen"));
