@@ -73,9 +73,7 @@ namespace ZenreNor.Tests.Allergy
         public void PatientPageFormShowsTheAllergyScreens()
         {
             var screens = new Regex(@"Allergie-widget\s+\[\d+\] Latex \| 01-04-2019\s+\[\d+\] Penicilline.*\s+Allergieën per regio\s+\[\d+\] Latex.*\s+.*Penicilline.*\s+Alle allergieën\s+\[\d+\] Latex.*\s+.*Penicilline");
-            var screen = _app.Do("5", "wait 15 Allergieoverzicht", "Allergieoverzicht");
-            for (int i = 0; i < 15 && !screens.IsMatch(screen); i++)
-                screen = _app.Do("wait 1");
+            var screen = _app.Do("5", "wait 15 Allergieoverzicht", "Allergieoverzicht", "wait 15 Alle allergieën");
 
             Assert.Matches(screens, screen);
         }

@@ -59,7 +59,7 @@ namespace ZenreNor.Tests.NodeTree
             string tree = Proceed();
             Assert.Matches(@"Cardiologie\s+\[\d+\] \[ \] \(checkbox\) \(disabled\)\s+\[\d+\] ECG \(button\)", tree);
             int selected = int.Parse(Regex.Match(tree, @"(\d+)\s+\[\d+\] Selected").Groups[1].Value);
-            Assert.Matches(@"\[x\] \(checkbox\) \(disabled\)\s+\[\d+\] Holter \(button\)[\s\S]*Echocardiografie \(button\)\s+" + (selected + 1), _app.Do("Holter", "wait 3"));
+            Assert.Matches(@"\[x\] \(checkbox\) \(disabled\)\s+\[\d+\] Holter \(button\)[\s\S]*Echocardiografie \(button\)\s+" + (selected + 1), _app.Do("Holter"));
         }
 
         [Fact]

@@ -79,7 +79,6 @@ namespace ZenreNor.Tests.Nutrition
             try
             {
                 work();
-                _app.Home();
             }
             finally
             {
@@ -102,11 +101,10 @@ namespace ZenreNor.Tests.Nutrition
             var group = ((IEnumerable)holders.DataProvider.DataSource).Cast<IGrouping<string, PatientMenuHolder>>().First();
             Assert.Equal("Regulier", group.Key);
             Assert.Equal(new[] { "PMH1", "PMH2" }, group.Select(holder => holder.ObjectId.ObjectIds[0]));
-            string screen = _app.Do("wait 1");
+            string screen = _app.Do("wait 15 Zoutbeperkt dieet", "wait 15 Latex, Penicilline");
             Assert.Contains("Ontbijt | 08:00 | Standaard", screen);
             Assert.Contains("Zoutbeperkt dieet\n", screen);
             Assert.Contains("Latex, Penicilline\n", screen);
-            _app.Home();
         }
 
         [Fact]
@@ -119,10 +117,9 @@ namespace ZenreNor.Tests.Nutrition
             Assert.Contains("normal", menu);
             // The details are pushed from the modal menu: they show over it, and their X returns to the menu. They show the
             // ordered quantity and portion that their call posts (a large one, code 2).
-            Assert.Matches(@"== Volkoren brood ==\n\s*Volkoren brood\n\s*1\n\s*2\n", _app.Do(Nth("+", 0), "wait 1", "i", "wait 5 == Volkoren brood"));
+            Assert.Matches(@"== Volkoren brood ==\n\s*Volkoren brood\n\s*1\n\s*2\n", _app.Do(Nth("+", 0), "wait 15 large", "i", "wait 5 == Volkoren brood"));
             _app.Do("X", "wait 15 Same as yesterday");
             Assert.IsType<PatientMenuEditViewModel>(CurrentViewModel());
-            _app.Home();
         }
 
         [Fact]
@@ -133,7 +130,6 @@ namespace ZenreNor.Tests.Nutrition
 
             Assert.DoesNotContain("large", menu);
             Assert.Contains("large", _app.Do("Same as yesterday", "wait 10 Accept", "Accept", "wait 10 large"));
-            _app.Home();
         }
 
         [Fact]
@@ -141,10 +137,10 @@ namespace ZenreNor.Tests.Nutrition
         {
             Holders();
             // The menu saved before with one soup less (not yesterday's 3): the copy still answers yesterday's menu.
-            _app.Do(Regex.Match(Open("Diner"), @"Groentesoep\s+\d+\s+\[(\d+)\] - \(button\)").Groups[1].Value, "wait 1");
+            _app.Do(Regex.Match(Open("Diner"), @"Groentesoep\s+\d+\s+\[(\d+)\] - \(button\)").Groups[1].Value);
             Assert.DoesNotMatch(@"Groentesoep\s+3\s", SaveAndReopen("Diner"));
 
-            Assert.Matches(@"Groentesoep\s+3\s", _app.Do("Same as yesterday", "wait 10 Accept", "Accept", "wait 2"));
+            Assert.Matches(@"Groentesoep\s+3\s", _app.Do("Same as yesterday", "wait 10 Accept", "Accept", "wait 15 Save (button)"));
             Assert.Matches(@"Groentesoep\s+3\s", SaveAndReopen("Diner"));
         }
 
@@ -154,7 +150,7 @@ namespace ZenreNor.Tests.Nutrition
             Holders();
             var soup = Regex.Match(Open("Diner"), @"Groentesoep\s+(\d+)\s+\[\d+\] - \(button\)\s+\[(\d+)\] \+");
 
-            _app.Do(soup.Groups[2].Value, "wait 1");
+            _app.Do(soup.Groups[2].Value);
             Assert.Matches(@"Groentesoep\s+" + (int.Parse(soup.Groups[1].Value) + 1) + @"\s", SaveAndReopen("Diner"));
         }
 
@@ -164,7 +160,7 @@ namespace ZenreNor.Tests.Nutrition
             Holders();
             Open("Diner");
 
-            _app.Do("Preparation round", "wait 15 09:45", "09:45", "wait 2");
+            _app.Do("Preparation round", "wait 15 09:45", "09:45", "wait 15 Save (button)");
             Assert.Contains("09:45", SaveAndReopen("Diner"));
         }
 
@@ -174,8 +170,8 @@ namespace ZenreNor.Tests.Nutrition
             Holders();
             OpenBreakfast();
 
-            int issued = int.Parse(Quantities(_app.Do(Nth("Fluid registration", 0), "wait 2"))[1]);
-            _app.Do(Nth("+", 1), "wait 1");
+            int issued = int.Parse(Quantities(_app.Do(Nth("Fluid registration", 0)))[1]);
+            _app.Do(Nth("+", 1));
             Assert.Equal((issued + 1).ToString(), Quantities(SaveAndReopen("Ontbijt"))[1]);
         }
 
@@ -186,14 +182,14 @@ namespace ZenreNor.Tests.Nutrition
             OpenBreakfast();
 
             // The quantity issued before Drunk stays after the save (it read 0).
-            int issued = int.Parse(Quantities(_app.Do(Nth("Fluid registration", 0), "wait 2"))[1]) + 1;
-            _app.Do(Nth("+", 1), "wait 1", Nth("Drunk", 0), "wait 2", Nth("+", 2), "wait 1");
+            int issued = int.Parse(Quantities(_app.Do(Nth("Fluid registration", 0)))[1]) + 1;
+            _app.Do(Nth("+", 1), Nth("Drunk", 0), Nth("+", 2));
             var quantities = Quantities(SaveAndReopen("Ontbijt"));
             Assert.Equal(issued.ToString(), quantities[1]);
             Assert.Equal("1", quantities[2]);
 
             // A later save of the issued quantity keeps the consumed one.
-            _app.Do(Nth("Fluid registration", 0), "wait 2", Nth("-", 1), "wait 1");
+            _app.Do(Nth("Fluid registration", 0), Nth("-", 1));
             quantities = Quantities(SaveAndReopen("Ontbijt"));
             Assert.Equal((issued - 1).ToString(), quantities[1]);
             Assert.Equal("1", quantities[2]);
@@ -210,12 +206,11 @@ namespace ZenreNor.Tests.Nutrition
             var soup = Regex.Match(AddNewMenu(), @"Groentesoep\s+(\d+)\s+\[\d+\] - \(button\)\s+\[(\d+)\] \+");
 
             // The saved menu is listed with the day's menus and opens from there.
-            Assert.Contains("Avond | 19:00 | Eigen menu", _app.Do(soup.Groups[2].Value, "wait 1", "Save", "wait 15 Avond |"));
+            Assert.Contains("Avond | 19:00 | Eigen menu", _app.Do(soup.Groups[2].Value, "Save", "wait 15 Avond |"));
             Assert.Matches(@"Groentesoep\s+" + (int.Parse(soup.Groups[1].Value) + 1) + @"\s", Open("Avond"));
             // Changed and saved again, it keeps the change.
-            _app.Do(Regex.Match(_app.Screen, @"Groentesoep\s+\d+\s+\[\d+\] - \(button\)\s+\[(\d+)\] \+").Groups[1].Value, "wait 1", "Save", "wait 15 Avond |");
+            _app.Do(Regex.Match(_app.Screen, @"Groentesoep\s+\d+\s+\[\d+\] - \(button\)\s+\[(\d+)\] \+").Groups[1].Value, "Save", "wait 15 Avond |");
             Assert.Matches(@"Groentesoep\s+" + (int.Parse(soup.Groups[1].Value) + 2) + @"\s", Open("Avond"));
-            _app.Home();
         }
 
         private string AddNewMenu() => _app.Do("Add new menu", "wait 15 Eigen menu (button)", "Eigen menu", "wait 15 Same as yesterday");
@@ -229,14 +224,12 @@ namespace ZenreNor.Tests.Nutrition
             // The round's button asked its regions while the menu's view model was still loading them.
             _app.Do("X", "wait 15 Ontbijt");
             Assert.Contains("Volkoren brood", Open("Ontbijt"));
-            _app.Home();
         }
 
         /// <summary>Saves the open menu by its Save button, then opens the holders and the meal anew.</summary>
         private string SaveAndReopen(string meal)
         {
             _app.Do("Save", "wait 15 Ontbijt");
-            _app.Home();
             Holders();
             return Open(meal);
         }
@@ -258,10 +251,10 @@ namespace ZenreNor.Tests.Nutrition
 
             // Each adds the chosen dish (the order region added Peer for any), whose + orders a portion.
             Assert.Equal(3, Count(_app.Do(Nth("Add input dish", 0), "wait 15 Banaan", "Banaan", "OK", "wait 15 Same as yesterday"), "Banaan"));
-            Assert.Matches(@"Banaan\s+normal", _app.Do(Regex.Match(_app.Screen, @"Banaan\s+\[\d+\] - \(button\)(?: \(disabled\))?\s+\[(\d+)\] \+").Groups[1].Value, "wait 1"));
+            Assert.Matches(@"Banaan\s+normal", _app.Do(Regex.Match(_app.Screen, @"Banaan\s+\[\d+\] - \(button\)(?: \(disabled\))?\s+\[(\d+)\] \+").Groups[1].Value));
             Assert.Contains("Peer uitgegeven", _app.Do(Nth("Add input dish", 1), "wait 15 Banaan", "Peer", "OK", "wait 15 uitgegeven"));
             _app.Do("Close", "wait 15 Same as yesterday");
-            string menu = _app.Do(Nth("Add input dish", 2), "wait 15 Banaan", "Peer", "OK", "wait 15 Same as yesterday", "wait 2");
+            string menu = _app.Do(Nth("Add input dish", 2), "wait 15 Banaan", "Peer", "OK", "wait 15 Same as yesterday");
             Assert.Equal(3, Count(menu, "Peer"));
             Assert.Equal(3, Count(menu, "Banaan"));
             Assert.Equal(3, Count(menu, "Yoghurt"));
@@ -309,7 +302,7 @@ namespace ZenreNor.Tests.Nutrition
             OpenBreakfast();
 
             Assert.Contains("09:45", _app.Do("Preparation round", "wait 15 09:45"));
-            Assert.Contains("09:45", _app.Do("09:45", "wait 2"));
+            Assert.Contains("09:45", _app.Do("09:45", "wait 15 Save (button)"));
             Assert.Equal("PR2", ((PatientMenuEditViewModel)CurrentViewModel()).CurrentObject.PreparationRound.ObjectId.ObjectIds[0]);
         }
 
@@ -319,8 +312,8 @@ namespace ZenreNor.Tests.Nutrition
             OpenExtraMenu();
 
             // The tabs step one phase at a time: from consume back through issue to order.
-            _app.Do(Nth("Fluid registration", 0), "wait 1", Nth("Food registration", 0), "wait 1");
-            _app.Do(Regex.Match(_app.Screen, @"Krentenbol\s+\[\d+\] - \(button\)(?: \(disabled\))?\s+\[(\d+)\] \+").Groups[1].Value, "wait 1");
+            _app.Do(Nth("Fluid registration", 0), Nth("Food registration", 0));
+            _app.Do(Regex.Match(_app.Screen, @"Krentenbol\s+\[\d+\] - \(button\)(?: \(disabled\))?\s+\[(\d+)\] \+").Groups[1].Value);
             _app.Do("Save", "wait 15 Clinic");
             _app.Home();
             OpenExtraMenu();
@@ -333,7 +326,7 @@ namespace ZenreNor.Tests.Nutrition
             OpenExtraMenu();
 
             // The menu opens on its consume region, the last of the regions.
-            _app.Do(ConsumedKrentenbol().Groups[2].Value, "wait 1", "Save", "wait 15 Clinic");
+            _app.Do(ConsumedKrentenbol().Groups[2].Value, "Save", "wait 15 Clinic");
             _app.Home();
             OpenExtraMenu();
             Assert.Equal("1", ConsumedKrentenbol().Groups[1].Value);
@@ -352,25 +345,23 @@ namespace ZenreNor.Tests.Nutrition
             AddExtraMenu();
             Assert.IsType<ExtraMenuEditViewModel>(CurrentViewModel());
             var apple = Consumed("Appel");
-            _app.Do(apple.Groups[2].Value, "wait 1", Nth("Add input dish", 2), "wait 15 Banaan", "Banaan", "OK", "wait 15 Same as yesterday");
+            _app.Do(apple.Groups[2].Value, Nth("Add input dish", 2), "wait 15 Banaan", "Banaan", "OK", "wait 15 Same as yesterday");
             string banana = Consumed("Banaan").Groups[2].Value;
 
             // The saved extra menu is listed with the day's menus.
-            Assert.Contains("Middag | 15:00 | Tussendoortje", _app.Do(banana, "wait 1", banana, "wait 1", "Save", "wait 15 Middag |"));
+            Assert.Contains("Middag | 15:00 | Tussendoortje", _app.Do(banana, banana, "Save", "wait 15 Middag |"));
             AddExtraMenu();
             Assert.Equal((int.Parse(apple.Groups[1].Value) + 1).ToString(), Consumed("Appel").Groups[1].Value);
             // The added dish and its quantity are saved with it.
             Assert.Equal("2", Consumed("Banaan").Groups[1].Value);
 
             // The listed extra menu opens in its own editor too (its save crashed in the patient menu's), and its save shows when it opens again.
-            _app.Home();
             Holders();
             Open("Middag");
             Assert.IsType<ExtraMenuEditViewModel>(CurrentViewModel());
-            _app.Do(Consumed("Appel").Groups[2].Value, "wait 1", "Save", "wait 15 Middag |");
+            _app.Do(Consumed("Appel").Groups[2].Value, "Save", "wait 15 Middag |");
             Open("Middag");
             Assert.Equal((int.Parse(apple.Groups[1].Value) + 2).ToString(), Consumed("Appel").Groups[1].Value);
-            _app.Home();
         }
 
         private string AddExtraMenu() => _app.Do("Add extra menu", "wait 15 Tussendoortje (button)", "Tussendoortje", "wait 15 Middag (button)", "Middag", "wait 15 Same as yesterday");
@@ -425,7 +416,7 @@ namespace ZenreNor.Tests.Nutrition
         private string OpenBreakfast() => Open("Ontbijt");
 
         private string Open(string meal) =>
-            _app.Do(Regex.Match(_app.Do("wait 1"), @"\[(\d+)\] (?:\* )?" + meal).Groups[1].Value, "wait 15 Same as yesterday");
+            _app.Do(Regex.Match(_app.Do("wait 15 " + meal), @"\[(\d+)\] (?:\* )?" + meal).Groups[1].Value, "wait 15 Same as yesterday");
 
         private static List<T> Items<T>(PatientSelectionViewModel selection) => ((IEnumerable)selection.DataProvider.DataSource).Cast<T>().ToList();
     }

@@ -1,4 +1,6 @@
 using System;
+using System.ComponentModel;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using BindableObject = Xamarin.Forms.BindableObject;
 using Xunit;
@@ -28,11 +30,28 @@ namespace ZenreNor.Tests.Performance
         /// <summary>Presses the button's command, lets the measurement run until it has the count and presses it again; waits for the last run.</summary>
         private void Measure(PerformanceViewModel performance, Command command, int count)
         {
-            _app.OnLoop(() => { command.Execute(null); return Task.FromResult(0); });
-            for (int i = 0; i < 30 && performance.MeasurementCount < count; i++)
-                _app.Do("wait 1");
-            _app.OnLoop(() => { command.Execute(null); return Task.FromResult(0); });
-            _app.Do("wait 2");
+            Task counted = null;
+            _app.OnLoop(() => { counted = Counted(performance, count); command.Execute(null); return Task.FromResult(0); });
+            counted.Wait(TimeSpan.FromSeconds(30));
+            _app.OnLoop(() => { counted = Counted(performance, 1); command.Execute(null); return Task.FromResult(0); });
+            counted.Wait(TimeSpan.FromSeconds(15));
+        }
+
+        /// <summary>Completes when a run sets the shown measurement count to at least the count (a start's reset to 0 is no run).</summary>
+        private static Task Counted(PerformanceViewModel performance, int count)
+        {
+            var counted = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
+            PropertyChangedEventHandler changed = null;
+            changed = (sender, e) =>
+            {
+                if (e.PropertyName == nameof(PerformanceViewModel.MeasurementCount) && performance.MeasurementCount >= count)
+                {
+                    performance.PropertyChanged -= changed;
+                    counted.TrySetResult(true);
+                }
+            };
+            performance.PropertyChanged += changed;
+            return counted.Task;
         }
 
         [Fact]
@@ -73,9 +92,11 @@ namespace ZenreNor.Tests.Performance
         [Fact]
         public void ViewModelPairIsANewMeasurementEachTime()
         {
+            // Back returns to the start page on the tab it was left on (its title).
+            string start = Regex.Match(_app.Screen, "^== .+ ==$", RegexOptions.Multiline).Value;
             var first = _app.Open<PerformanceViewModel>("Performance/GetPerformanceViewModelPair");
             Measure(first, first.MeasurePerformanceWithPingCommand, 1);
-            _app.Do("back", "wait 15 AVRIES");
+            _app.Do("back", "wait 15 " + start);
 
             var second = _app.Open<PerformanceViewModel>("Performance/GetPerformanceViewModelPair");
 

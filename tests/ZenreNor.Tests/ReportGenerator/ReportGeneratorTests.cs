@@ -38,13 +38,11 @@ namespace ZenreNor.Tests.ReportGenerator
             (await ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IReportRepository>()
                 .GetReportsFromWorkContextByExecutionType<IReport, Report>(executionType).ExecuteAsync()).Result.Single());
 
-        /// <summary>Runs the action and waits for its screen and its rows.</summary>
+        /// <summary>Runs the action and waits for its screen's rows (the text of one).</summary>
         private T Open<T>(string wait, string actionLink, params object[] parameters) where T : ViewModel
         {
             var viewModel = (T)_app.Run(actionLink, parameters);
             _app.Do("wait 15 " + wait);
-            for (int i = 0; i < 15 && Items(viewModel).Length == 0; i++)
-                _app.Do("wait 1");
             return viewModel;
         }
 
@@ -89,7 +87,7 @@ namespace ZenreNor.Tests.ReportGenerator
         [Fact]
         public void ReportViewListsTheReportsResults()
         {
-            var report = Open<ReportViewModel>("Opnames vandaag", "ReportGenerator/GetReportView", Report(ReportExecutionType.None), null);
+            var report = Open<ReportViewModel>("Patient | Bakker-de Wit, M.", "ReportGenerator/GetReportView", Report(ReportExecutionType.None), null);
 
             Assert.Equal("Opnames vandaag", report.FilterViewTitle);
             Assert.Equal(new[] { "Jansen, P.", "Bakker-de Wit, M." }, Rows(report));
@@ -98,13 +96,13 @@ namespace ZenreNor.Tests.ReportGenerator
         [Fact]
         public void ShowReportViewOpensTheReport()
         {
-            Assert.Equal(new[] { "Jansen, P.", "Bakker-de Wit, M." }, Rows(Open<ReportViewModel>("Opnames vandaag", "ReportGenerator/ShowReportView", Report(ReportExecutionType.None), null)));
+            Assert.Equal(new[] { "Jansen, P.", "Bakker-de Wit, M." }, Rows(Open<ReportViewModel>("Patient | Bakker-de Wit, M.", "ReportGenerator/ShowReportView", Report(ReportExecutionType.None), null)));
         }
 
         [Fact]
         public void PatientSelectionReportListsThePatients()
         {
-            var report = Open<PatientSelectionReportViewModel>("Patienten op afdeling", "ReportGenerator/GetPatientSelectionReportView", Report(ReportExecutionType.List), null, false);
+            var report = Open<PatientSelectionReportViewModel>("Bakker-de Wit, M. | Afdeling", "ReportGenerator/GetPatientSelectionReportView", Report(ReportExecutionType.List), null, false);
 
             Assert.Equal(new[] { "Bakker-de Wit, M." }, Rows(report));
         }
@@ -112,14 +110,14 @@ namespace ZenreNor.Tests.ReportGenerator
         [Fact]
         public void ShowPatientSelectionReportViewOpensTheReport()
         {
-            Assert.Equal(new[] { "Bakker-de Wit, M." }, Rows(Open<PatientSelectionReportViewModel>("Patienten op afdeling", "ReportGenerator/ShowPatientSelectionReportView", Report(ReportExecutionType.List), null, false)));
+            Assert.Equal(new[] { "Bakker-de Wit, M." }, Rows(Open<PatientSelectionReportViewModel>("Bakker-de Wit, M. | Afdeling", "ReportGenerator/ShowPatientSelectionReportView", Report(ReportExecutionType.List), null, false)));
         }
 
         [Fact]
         public void PatientOrientedReportListsThePatientsResults()
         {
             _app.SelectPatient("1000001");
-            var report = Open<PatientOrientedReportViewModel>("Opnamehistorie", "ReportGenerator/GetPatientOrientedReportView", Report(ReportExecutionType.Patient), Patient);
+            var report = Open<PatientOrientedReportViewModel>("Patient | Jansen, P.", "ReportGenerator/GetPatientOrientedReportView", Report(ReportExecutionType.Patient), Patient);
 
             Assert.Equal(new[] { "Jansen, P." }, Rows(report));
         }
@@ -129,7 +127,7 @@ namespace ZenreNor.Tests.ReportGenerator
         {
             _app.SelectPatient("1000001");
 
-            Assert.Single(Rows(Open<PatientOrientedReportViewModel>("Opnamehistorie", "ReportGenerator/ShowPatientOrientedReportView", Report(ReportExecutionType.Patient), Patient)));
+            Assert.Single(Rows(Open<PatientOrientedReportViewModel>("Patient | Jansen, P.", "ReportGenerator/ShowPatientOrientedReportView", Report(ReportExecutionType.Patient), Patient)));
         }
 
         [Fact]
@@ -180,7 +178,7 @@ namespace ZenreNor.Tests.ReportGenerator
         [Fact]
         public void ReportDetailGetsTheResultWithTheReportsCaptions()
         {
-            var report = Open<ReportViewModel>("Opnames vandaag", "ReportGenerator/GetReportView", Report(ReportExecutionType.None), null);
+            var report = Open<ReportViewModel>("Patient | Bakker-de Wit, M.", "ReportGenerator/GetReportView", Report(ReportExecutionType.None), null);
             var detail = _app.Open<ReportResultDetailsViewModel>("ReportGenerator/GetReportDetailView", Items(report)[0], report.Captions, false, false);
 
             Assert.Equal("Patient", detail.Captions["Field1"]);
@@ -191,7 +189,7 @@ namespace ZenreNor.Tests.ReportGenerator
         [Fact]
         public void TheReportsRowsShowTheirFieldsAndARowItsDetail()
         {
-            Open<ReportViewModel>("Opnames vandaag", "ReportGenerator/GetReportView", Report(ReportExecutionType.None), null);
+            Open<ReportViewModel>("Patient | Bakker-de Wit, M.", "ReportGenerator/GetReportView", Report(ReportExecutionType.None), null);
             Assert.Contains("Patient | Bakker-de Wit, M. | Afdeling | Longziekten", _app.Do("wait 15 Bakker-de Wit"));
 
             Assert.Matches(@"Patient\s+Bakker-de Wit, M\.\s+Afdeling\s+Longziekten", _app.Do("Patient | Bakker-de Wit, M. | Afdeling | Longziekten", "wait 15 Longziekten"));
@@ -201,7 +199,7 @@ namespace ZenreNor.Tests.ReportGenerator
         [Fact]
         public void SelectingAPatientSelectionResultOpensThatPatient()
         {
-            var report = Open<PatientSelectionReportViewModel>("Patienten op afdeling", "ReportGenerator/GetPatientSelectionReportView", Report(ReportExecutionType.List), null, false);
+            var report = Open<PatientSelectionReportViewModel>("Bakker-de Wit, M. | Afdeling", "ReportGenerator/GetPatientSelectionReportView", Report(ReportExecutionType.List), null, false);
             Select(report, Items(report)[0]);
 
             Assert.Contains("Bakker-de Wit, M. | 1000002", _app.Do("wait 15 1000002"));

@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Xunit;
 using ZenreNor.Mobile.Core.Data;
@@ -25,13 +26,15 @@ namespace ZenreNor.Tests.SignIn
         private (string Screen, IObjectModel Chosen) Choose(string entry)
         {
             Task<IObjectModel> chosen = null;
+            // The picker closes to the page it was shown over (its title).
+            string start = Regex.Match(_app.Screen, "^== .+ ==$", RegexOptions.Multiline).Value;
             _app.OnLoop(() =>
             {
                 chosen = ((IAuthenticationViewModel)new HiXAuthenticationViewModel()).GetSelectedLogOnGroupAsync();
                 return Task.FromResult(true);
             });
             string screen = _app.Do("wait 15 Intensive care");
-            _app.Do(entry, "wait 3");
+            _app.Do(entry, "wait 15 " + start);
             return (screen, _app.OnLoop(() => chosen));
         }
 
