@@ -242,6 +242,11 @@ namespace ZenreNor.Tests.Nutrition
             Assert.Equal(new[] { "ExtraMenuOrderInputRegionViewModel", "ExtraMenuIssueInputRegionViewModel", "ExtraMenuConsumeInputRegionViewModel" },
                 menu.InputRegions.Select(region => region.ViewModel.GetType().Name));
             Assert.Equal("MM4", menu.CurrentObject.Meal.ObjectId.ObjectIds[0]);
+
+            // Added on the next day of the patient's menus, it is that day's menu (it read the data's day).
+            Holders();
+            _app.Do(">", "wait 15 Add extra menu");
+            Assert.Contains(DateTime.Today.AddDays(1).ToString("dd-MM-yyyy") + "\n", AddExtraMenu());
         }
 
         [Fact]
@@ -318,6 +323,14 @@ namespace ZenreNor.Tests.Nutrition
             _app.Home();
             OpenExtraMenu();
             Assert.Matches(@"Krentenbol\s+normal", _app.Screen);
+
+            // Saved in its issue phase, a new extra menu keeps the issued quantity (the server could not be reached).
+            _app.Do(Nth("Fluid registration", 0));
+            var issued = Issued("Appel");
+            _app.Do(issued.Groups[2].Value, issued.Groups[2].Value, "Save", "wait 15 Clinic");
+            _app.Home();
+            OpenExtraMenu();
+            Assert.Equal((int.Parse(issued.Groups[1].Value) + 2).ToString(), Issued("Appel").Groups[1].Value);
         }
 
         [Fact]
@@ -362,6 +375,31 @@ namespace ZenreNor.Tests.Nutrition
             _app.Do(Consumed("Appel").Groups[2].Value, "Save", "wait 15 Middag |");
             Open("Middag");
             Assert.Equal((int.Parse(apple.Groups[1].Value) + 2).ToString(), Consumed("Appel").Groups[1].Value);
+
+            // Saved in its issue phase too (the server could not be reached).
+            _app.Do(Nth("Fluid registration", 0));
+            var issued = Issued("Appel");
+            _app.Do(issued.Groups[2].Value, issued.Groups[2].Value, issued.Groups[2].Value, "Save", "wait 15 Middag |");
+            Open("Middag");
+            Assert.Equal((int.Parse(issued.Groups[1].Value) + 3).ToString(), Issued("Appel").Groups[1].Value);
+
+            // Ordered and moved on to its issue phase, it keeps the order; back to the previous phase it keeps what was issued.
+            _app.Do(Nth("Fluid registration", 0), Nth("Food registration", 0));
+            var order = Regex.Match(_app.Screen, @"Krentenbol\n\s*(?:\w+\n\s*)?\[(\d+)\] - \(button\)( \(disabled\))?\n\s*\[(\d+)\] \+ \(button\)( \(disabled\))?\n");
+            _app.Do(order.Groups[order.Groups[4].Success ? 1 : 3].Value);
+            string portion = Regex.Match(_app.Screen, @"Krentenbol\n\s*(\w*)").Groups[1].Value;
+            Assert.Matches(@"\] Add input dish \(button\) \(disabled\)\n", _app.Do(Nth("Fluid registration", 0), "wait 15 Add input dish (button) (disabled)"));
+            _app.Do(Nth("Back to previous phase", 0), "wait 15 " + Nth("Add input dish", 2) + "] Add input dish (button) (disabled)");
+            Assert.Equal((int.Parse(issued.Groups[1].Value) + 3).ToString(), Issued("Appel").Groups[1].Value);
+            _app.Do("Save", "wait 15 Middag |");
+            Assert.Matches(@"Krentenbol\n\s*" + portion + @"\s", Open("Middag"));
+        }
+
+        /// <summary>The dish's issued quantity and its + in the menu's issue region (the last but one).</summary>
+        private Match Issued(string dish)
+        {
+            var matches = Regex.Matches(_app.Screen, Regex.Escape(dish) + @"\s+(\d+)\s+\[\d+\] - \(button\)(?: \(disabled\))?\s+\[(\d+)\] \+");
+            return matches[matches.Count - 2];
         }
 
         private string AddExtraMenu() => _app.Do("Add extra menu", "wait 15 Tussendoortje (button)", "Tussendoortje", "wait 15 Middag (button)", "Middag", "wait 15 Same as yesterday");
