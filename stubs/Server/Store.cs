@@ -494,6 +494,8 @@ namespace ZenreNor.Server
                 var references = References(request).ToList();
                 listed.RemoveAll(o => objects?.Any(r => r.Id == o.Id) != true && o.Fields.Values.Any(f => f.Object != null && references.Any(r => r.ClassId == f.Object.ClassId)
                                                                                                          && !references.Any(r => r.ClassId == f.Object.ClassId && string.Join(",", r.ObjectIds) == f.Object.Id)));
+                // A list that the call asks with activeOnly true (the Dcr registrations) takes no object whose Actief is false (an attention saved inactive).
+                listed.RemoveAll(o => values.TryGetValue("activeOnly", out var active) && active == "True" && SortValue(o, FieldName("Actief")) == "False");
                 var collection = AsRecordSays(BuildCollection(classId, listed), record);
                 return returnType == typeof(ExchangeCollection) ? collection : WithStatus(returnType, collection, recordResult);
             }

@@ -188,7 +188,7 @@ namespace ZenreNor.Tests.Dcr
 
         /// <summary>
         /// The overview's "Add" offers the types to add in an action sheet; a new registration saves (its draft's field, then AddOrUpdateRegistrationForDraft)
-        /// and the overview shows it on the next read, dated today, and opens it again; one saved without a text is no isolation indication.
+        /// and the overview shows it on the next read, dated today, and opens it again; one saved without a text is no isolation indication; one saved inactive leaves it.
         /// </summary>
         [Fact]
         public void AddedRegistrationIsSavedAndShown()
@@ -215,6 +215,12 @@ namespace ZenreNor.Tests.Dcr
             Assert.Contains("Slechtziend | " + AppFixture.Moved("13-12-2026"), _app.Do("wait 10 Rolstoelgebruiker", "wait 10 Slechtziend"));
             var added = Items<DcrRegistration>(saved).Where(r => r.Description == "Rolstoelgebruiker" || r.Description == "Slechtziend" || string.IsNullOrEmpty(r.Description)).ToList();
             Assert.Equal(3, added.Count);
+
+            // Saved with "Actief" off, a registration leaves this list of active attentions (asked with activeOnly).
+            string edited = Regex.Match(_app.Screen, @"\[(\d+)\] Rolstoelgebruiker").Groups[1].Value;
+            _app.Do(edited, "wait 5 switch: on", "2", "wait 5 switch: off", "Save", "wait 5 Slechtziend |");
+            _app.OnLoop(async () => { await ((ISupportsRefresh)saved).RefreshAsync(); return 0; });
+            Assert.DoesNotContain("Rolstoelgebruiker", Items<DcrRegistration>(saved, r => r.Description));
 
             // Deleted again, so that the other tests' overviews list the data file's registrations.
             foreach (var registration in added)
