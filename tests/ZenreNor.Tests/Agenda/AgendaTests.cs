@@ -175,7 +175,7 @@ namespace ZenreNor.Tests.Agenda
 
         /// <summary>
         /// A long press offers the appointment's details (of its patient) and its authorization: the patient's DBC and reason
-        /// (SetPatientAuthorizationValues) and the resource's direct time (SetResourceAuthorizationValues) save.
+        /// (SetPatientAuthorizationValues) and the resource's direct time (SetResourceAuthorizationValues) save, shown on the next read.
         /// </summary>
         [Fact]
         public void AuthorizeAppointmentOpensFromALongPressWithItsPatientsAndResourcesAndSaves()
@@ -187,8 +187,14 @@ namespace ZenreNor.Tests.Agenda
             string patient = _app.Do("1000001", "wait 5 DBC");
             Assert.Contains("picker DBC: Hartfalen", patient);
             Assert.Contains("picker Reason: Opgenomen", patient);
-            Assert.Contains("25 min", _app.Do("type 2 Pijn op de borst", "Save", "wait 5 20 min", "20 min", "wait 5 Time validated", "type 1 25", "Save", "wait 5 25 min"));
-            Assert.Contains("Poli A", _app.Do("Authorize", "wait 5 Poli A"));
+            Assert.Contains("25 min", _app.Do("type 2 Pijn op de borst", "type 3 Verhinderd", "Save", "wait 5 20 min", "20 min", "wait 5 Time validated", "type 1 25", "Save", "wait 5 25 min"));
+
+            // The next read shows the saved values.
+            Assert.Contains("25 min", _app.Do("X", "wait 5 Jansen", "hold Jansen, P. | 09:00 | Spreekuur Dr. Smit", "Authorize appointment", "wait 5 min (button)"));
+            patient = _app.Do("1000001", "wait 5 DBC");
+            Assert.Contains("picker DBC: Pijn op de borst", patient);
+            Assert.Contains("picker Reason: Verhinderd", patient);
+            Assert.Contains("Poli A", _app.Do("X", "wait 5 Resources", "Authorize", "wait 5 Poli A"));
         }
 
         /// <summary>
@@ -502,7 +508,8 @@ namespace ZenreNor.Tests.Agenda
 
         /// <summary>
         /// A new appointment (its date typed as the form shows dates; sub-agenda Spreekuur Dr. Smit) is saved (AddAppointment) and the patient's appointments show it
-        /// on the next read, where its date puts it, with its sub-agenda; its edit form shows its date, time and duration (its plan) and saves a new time.
+        /// on the next read, where its date puts it, with its sub-agenda; its edit form shows its date, time and duration (its plan) and saves a new time;
+        /// cancelled, it leaves the list.
         /// </summary>
         [Fact]
         public void AddedAppointmentIsSavedAndShown()
@@ -529,6 +536,9 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("date: " + AppFixture.Moved("21-12-2026"), form);
             Assert.Contains("time: 11:40", form);
             Assert.Contains("13:35", _app.Do("type 7 13:35", "Save", "wait 5 Op verzoek patiënt", "Op verzoek patiënt", "Save", "wait 5 13:35"));
+
+            // Cancelled (CancelAppointment), it leaves the upcoming list.
+            Assert.DoesNotContain("Holter", _app.Do("Cancel appointment", "wait 5 Verhinderd", "Verhinderd", "Save", "wait 5 Fietstest"));
         }
 
         /// <summary>
