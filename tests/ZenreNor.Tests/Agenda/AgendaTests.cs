@@ -175,7 +175,8 @@ namespace ZenreNor.Tests.Agenda
 
         /// <summary>
         /// A long press offers the appointment's details (of its patient) and its authorization: the patient's DBC and reason
-        /// (SetPatientAuthorizationValues) and the resource's direct time (SetResourceAuthorizationValues) save, shown on the next read.
+        /// (SetPatientAuthorizationValues) and the resource's direct time (SetResourceAuthorizationValues) save, as does the code that
+        /// Authorize posts (AuthorizeAppointment), each shown on the next read.
         /// </summary>
         [Fact]
         public void AuthorizeAppointmentOpensFromALongPressWithItsPatientsAndResourcesAndSaves()
@@ -194,7 +195,8 @@ namespace ZenreNor.Tests.Agenda
             patient = _app.Do("1000001", "wait 5 DBC");
             Assert.Contains("picker DBC: Pijn op de borst", patient);
             Assert.Contains("picker Reason: Verhinderd", patient);
-            Assert.Contains("Poli A", _app.Do("X", "wait 5 Resources", "Authorize", "wait 5 Poli A"));
+            Assert.Contains("Poli A", _app.Do("X", "wait 5 Resources", "type 1 Controle uitgebreid", "Authorize", "wait 5 Poli A"));
+            Assert.Contains("picker Appointment code: Controle uitgebreid", _app.Do("hold Jansen, P. | 09:00 | Spreekuur Dr. Smit", "Authorize appointment", "wait 5 min (button)"));
         }
 
         /// <summary>
