@@ -197,6 +197,12 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("picker Reason: Verhinderd", patient);
             Assert.Contains("Poli A", _app.Do("X", "wait 5 Resources", "type 1 Controle uitgebreid", "Authorize", "wait 5 Poli A"));
             Assert.Contains("picker Appointment code: Controle uitgebreid", _app.Do("hold Jansen, P. | 09:00 | Spreekuur Dr. Smit", "Authorize appointment", "wait 5 min (button)"));
+
+            // The appointment's edit form offers the authorized code among its sub-agenda's codes.
+            _app.Home();
+            _app.SelectPatient("1000001");
+            _app.Run("PatientAppointments/PatientAppointmentsTabView");
+            Assert.Contains("picker Appointment code: Controle uitgebreid", _app.Do("wait 10 Fietstest", "Controle", "wait 10 Cancel appointment", "Edit", "wait 10 Poli A"));
         }
 
         /// <summary>
