@@ -319,10 +319,18 @@ namespace ZenreNor.Tests.Nutrition
             // The tabs step one phase at a time: from consume back through issue to order.
             _app.Do(Nth("Fluid registration", 0), Nth("Food registration", 0));
             _app.Do(Regex.Match(_app.Screen, @"Krentenbol\s+\[\d+\] - \(button\)(?: \(disabled\))?\s+\[(\d+)\] \+").Groups[1].Value);
+            // Appel's + orders a portion too (it crashed: the dish offered none), and its - takes it off again.
+            _app.Do(Regex.Match(_app.Screen, @"Appel\s+\[\d+\] - \(button\)(?: \(disabled\))?\s+\[(\d+)\] \+").Groups[1].Value);
             _app.Do("Save", "wait 15 Clinic");
             _app.Home();
             OpenExtraMenu();
             Assert.Matches(@"Krentenbol\s+normal", _app.Screen);
+            Assert.Matches(@"Appel\s+normal", _app.Screen);
+            _app.Do(Nth("Fluid registration", 0), Nth("Food registration", 0));
+            _app.Do(Regex.Match(_app.Screen, @"Appel\s+normal\s+\[(\d+)\] -").Groups[1].Value, "Save", "wait 15 Clinic");
+            _app.Home();
+            OpenExtraMenu();
+            Assert.DoesNotMatch(@"Appel\s+normal", _app.Screen);
 
             // Saved in its issue phase, a new extra menu keeps the issued quantity (the server could not be reached).
             _app.Do(Nth("Fluid registration", 0));
