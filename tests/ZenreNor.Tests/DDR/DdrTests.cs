@@ -174,9 +174,11 @@ namespace ZenreNor.Tests.DDR
             return Current<PatientStatusViewModel>();
         }
 
-        /// <summary>Taps AS2's group header (the list's first group, AS1, starts expanded), so it expands to its records and its edit button.</summary>
-        private string ExpandAnswerSet2() =>
-            _app.Do(Regex.Matches(_app.Screen, @"\[(\d+)\] " + Regex.Escape(AppFixture.Moved("Pijnscore | 05-12-2026"))).Last().Groups[1].Value);
+        /// <summary>Taps the group header of the answer set of that text (the list's first group, AS1, starts expanded), so it expands to its records (and its edit button).</summary>
+        private string Expand(string header) =>
+            _app.Do(Regex.Matches(_app.Screen, @"\[(\d+)\] " + Regex.Escape(AppFixture.Moved(header))).Last().Groups[1].Value);
+
+        private string ExpandAnswerSet2() => Expand("Pijnscore | 05-12-2026");
 
         [Fact]
         public void AnAnswerSetOfPijnmetingOpensToEditAndShowsItsSavedAnswersOnTheNextRead()
@@ -199,9 +201,14 @@ namespace ZenreNor.Tests.DDR
             var status = Pijnmeting();
             _app.Do("+", "wait 15 Pijnscore", "Pijnscore", "wait 15 copy the answers", "No", "wait 15 Save");
             Assert.Equal("AS4", Current<AnswerSetViewModel>().AnswerSet.ObjectId.ObjectIds[0]);
+            Answer("9", "Rechterschouder");
 
             _app.Do("Save");
             Assert.Contains("AS4", Ids(((IEnumerable<AnswerSetGroup>)status.DataProvider.DataSource).Select(group => group.AnswerSet)));
+            Expand("Pijnscore | 13-12-2026 10:00");
+            Assert.Contains("Pijnscore | Pijn (0-10): 9 | Locatie: Rechterschouder", _app.Do("wait 15 Rechterschouder"));
+            var result = Shown<AnswerSetResultViewModel>("AnswerSet/GetAnswerSetResultForAnswerSetIdView", "Rechterschouder", new HiXObjectReference("VRLIJST_LSTOPSLG", "AS4"));
+            Assert.Equal(new[] { "9", "Rechterschouder" }, Answers(result));
         }
 
         [Fact]
@@ -212,9 +219,14 @@ namespace ZenreNor.Tests.DDR
             Tap(AppFixture.Moved("Pijnscore | 05-12-2026"));
             _app.Do("wait 15 Save");
             Assert.Equal("AS3", Current<AnswerSetViewModel>().AnswerSet.ObjectId.ObjectIds[0]);
+            Answer("8", "Linkerenkel");
 
             Save("Answer overview");
             Assert.Contains("AS3", Ids(((IEnumerable<AnswerSetGroup>)status.DataProvider.DataSource).Select(group => group.AnswerSet)));
+            Expand("Pijnscore | 13-12-2026 09:00");
+            Assert.Contains("Pijnscore | Pijn (0-10): 8 | Locatie: Linkerenkel", _app.Do("wait 15 Linkerenkel"));
+            var result = Shown<AnswerSetResultViewModel>("AnswerSet/GetAnswerSetResultForAnswerSetIdView", "Linkerenkel", new HiXObjectReference("VRLIJST_LSTOPSLG", "AS3"));
+            Assert.Equal(new[] { "8", "Linkerenkel" }, Answers(result));
         }
 
         [Fact]
