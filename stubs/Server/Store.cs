@@ -418,6 +418,12 @@ namespace ZenreNor.Server
                 FlattenStored(named, reference.Name, _answered[reference.Key]);
             }
 
+            // "$new" is a fresh id (new-N) for each call, the same in its answer and what it stores (each saved document one of its own).
+            if (record != null && new[] { record.Result, record.Kept }.Any(e => e != null && Regex.IsMatch(e.Value.GetRawText(), @"\$new\b")))
+            {
+                named["new"] = "new-" + (++_postedCount);
+            }
+
             var recordResult = record?.Result == null ? null : WithValues(record.Result.Value, named);
             if (record?.Deletes == true)
             {

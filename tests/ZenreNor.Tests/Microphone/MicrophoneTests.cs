@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using Xunit;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Mvvm;
@@ -31,6 +32,8 @@ namespace ZenreNor.Tests.Microphone
             string start = _app.Do("wait 15 Consult", "5", "wait 15 Spraakmemo opnemen", "Spraakmemo opnemen", "wait 15 New audio recording");
             string stopped = _app.Do("Record", "wait 10 Stop", "Stop", "wait 10 Save");
             string saved = _app.Do("Save", "wait 10 < Spraakmemo opnemen");
+            // A second memo is a document of its own: it replaces none before it.
+            _app.Do("back", "wait 15 Spraakmemo opnemen", "Spraakmemo opnemen", "wait 15 New audio recording", "Record", "wait 10 Stop", "Stop", "wait 10 Save", "Save", "wait 10 < Spraakmemo opnemen");
             var documents = (ISupportsRefresh)_app.Run("Multimedia/GetDocumentsView", ServiceLocator.Default.GetService<IPatientAuthorizationService>().Patient, null);
             _app.OnLoop(async () => { await documents.RefreshAsync(); return 0; });
             string read = _app.Do("wait 15 Spraakmemo (button)");
@@ -38,7 +41,7 @@ namespace ZenreNor.Tests.Microphone
             Assert.Contains("0:00:00", start);
             Assert.Contains("Audio recording", stopped);
             Assert.DoesNotContain("Save", saved);
-            Assert.Matches(@"Audio\n +\[\d+\] Spraakmemo \(button\)", read);
+            Assert.Equal(2, Regex.Matches(read, @"Audio\n +\[\d+\] Spraakmemo \(button\)").Count);
         }
     }
 }

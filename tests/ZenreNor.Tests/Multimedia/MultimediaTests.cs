@@ -250,6 +250,9 @@ namespace ZenreNor.Tests.Multimedia
             _app.Do("wait 15 Huidfoto", "Huidfoto", "wait 10 Take photo", "Take photo", "wait 10 Photos: 1", "Take photo", "wait 10 Photos: 2", "Done", "wait 10 Save");
             string skin = _app.Do("Save", "wait 10 photo(s) saved.");
             _app.Do("wait 10 tabs: [1]");
+            // Another save in that category, with the app's default name of the same minute, is a document of its own.
+            _app.Run("Multimedia/TakeWoundPhotoAsync", Patient, null);
+            _app.Do("wait 15 Huidfoto", "Huidfoto", "wait 10 Take photo", "Take photo", "wait 10 Photos: 1", "Done", "wait 10 Save", "Save", "wait 10 tabs: [1]");
             _app.Run("Multimedia/TakeWoundPhotoAsync", Patient, null);
             _app.Do("wait 15 Huidfoto", "Wondfoto", "wait 10 Take photo");
             string taken = _app.Do("Take photo", "wait 10 Photos: 1");
@@ -259,7 +262,7 @@ namespace ZenreNor.Tests.Multimedia
             Assert.Contains("] 2 photo(s) saved.", skin);
             // Each save is a document of its own, listed in its category.
             string documents = DocumentsRead();
-            Assert.Matches(@"Dermatologie\n +\[\d+\] .+ \(button\)", documents);
+            Assert.Equal(2, Regex.Matches(documents, @"Dermatologie\n +\[\d+\] .+ \(button\)").Count);
             Assert.Matches(@"Wonden\n +\[\d+\] Wond links \(button\)", documents);
         });
 
@@ -273,6 +276,9 @@ namespace ZenreNor.Tests.Multimedia
             string capture = _app.Do("type 1 Wond onderbeen");
             // Saving gives the step its multimedia result and the order traverses (without that result the stand-in's traversal fails).
             string saved = _app.Do("Save", "wait 15 WOUNDCARE_ALLPHOTOS");
+            // A second photo of the order is a document of its own beside the first.
+            _app.Do("WOUNDCARE_TAKEPHOTO", "wait 15 Huidfoto", "Wondfoto", "wait 10 Take photo", "Take photo", "wait 10 Photos: 1", "Done", "wait 10 Save",
+                "type 1 Wond hiel", "Save", "wait 15 WOUNDCARE_ALLPHOTOS");
             // The camera goes away: the same button leads to the image import.
             _app.Do("camera off", "WOUNDCARE_TAKEPHOTO", "wait 15 Huidfoto", "Wondfoto", "wait 10 Pick image");
             string image = System.IO.Path.GetTempFileName();
@@ -285,7 +291,9 @@ namespace ZenreNor.Tests.Multimedia
             Assert.Contains("picker Category: Wonden", capture);
             Assert.DoesNotContain("ERROR", saved, StringComparison.OrdinalIgnoreCase);
             Assert.Contains("Wondfoto\n    Images: 1", import);
-            Assert.Matches(@"Wondcontrole\n +\[\d+\] Wond onderbeen \(button\)", DocumentsRead());
+            string documents = DocumentsRead();
+            Assert.Matches(@"Wondcontrole\n +\[\d+\] Wond onderbeen \(button\)", documents);
+            Assert.Matches(@"Wondcontrole\n +\[\d+\] Wond hiel \(button\)", documents);
         });
 
         [Fact]
