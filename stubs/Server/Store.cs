@@ -718,15 +718,27 @@ namespace ZenreNor.Server
             }
         }
 
-        /// <summary>A stored object's fields (not its lists) as "name.Field", "name.Nested.Field"; the call's own values come first.</summary>
+        /// <summary>
+        /// A stored object's fields as "name.Field", "name.Nested.Field" (a nested object's id as "name.Nested"), its lists' items by their
+        /// index, "name.List.0" (the item's id), "name.List.0.Field"; the call's own values come first.
+        /// </summary>
         private static void FlattenStored(Dictionary<string, string> values, string name, ObjectSpec spec)
         {
-            foreach (var field in spec.Fields.Where(f => f.Value.Collection == null))
+            foreach (var field in spec.Fields)
             {
                 string key = name + "." + field.Key.Substring(field.Key.IndexOf(':') + 1);
                 if (field.Value.Object != null)
                 {
+                    values.TryAdd(key, field.Value.Object.Id);
                     FlattenStored(values, key, field.Value.Object);
+                }
+                else if (field.Value.Collection != null)
+                {
+                    for (int i = 0; i < field.Value.Collection.Count; i++)
+                    {
+                        values.TryAdd(key + "." + i, field.Value.Collection[i].Id);
+                        FlattenStored(values, key + "." + i, field.Value.Collection[i]);
+                    }
                 }
                 else
                 {

@@ -192,7 +192,12 @@ namespace ZenreNor.Tests.DDR
 
             _app.SelectPatient("1000001");
             Pijnmeting();
-            Assert.Contains("Pijnscore | Pijn (0-10): 7 | Locatie: Rechterknie", ExpandAnswerSet2());
+            screen = ExpandAnswerSet2();
+            Assert.Contains("Pijnscore | Pijn (0-10): 7 | Locatie: Rechterknie", screen);
+
+            // Edit again opens the saved answers in their questions.
+            screen = _app.Do(Regex.Match(screen, Regex.Escape(AppFixture.Moved("] Pijnscore | 05-12-2026")) + @"[^\n]*\n\s+\[(\d+)\] Edit").Groups[1].Value, "wait 15 entry: \"Rechterknie\"");
+            Assert.Matches(@"Pijn \(0-10\)\s+\[\d+\] entry: ""7""\s+Locatie\s+\[\d+\] entry: ""Rechterknie""", screen);
         }
 
         [Fact]
