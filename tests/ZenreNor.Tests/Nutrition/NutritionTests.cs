@@ -298,6 +298,12 @@ namespace ZenreNor.Tests.Nutrition
 
             Assert.IsType<MealMomentOnDateSelectionViewModel>(CurrentViewModel());
             Assert.Contains("== Lunch ==", _app.Do(Nth("Lunch", 0), "wait 15 == Lunch"));
+
+            // Saved (the server could not be reached), it is listed with the day's menus and opens with its order; saved again, it keeps the change.
+            _app.Do(Regex.Match(_app.Do("wait 15 Same as yesterday"), @"Volkoren brood\s+\[\d+\] - \(button\)(?: \(disabled\))?\s+\[(\d+)\] \+").Groups[1].Value, "Save", "wait 15 Lunch |");
+            Assert.Matches(@"Volkoren brood\s+normal", Open("Lunch"));
+            _app.Do(Regex.Match(_app.Screen, @"Volkoren brood\s+normal\s+\[(\d+)\] -").Groups[1].Value, "Save", "wait 15 Lunch |");
+            Assert.DoesNotMatch(@"Volkoren brood\s+normal", Open("Lunch"));
         }
 
         [Fact]
