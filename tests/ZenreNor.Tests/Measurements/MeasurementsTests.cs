@@ -131,7 +131,19 @@ namespace ZenreNor.Tests.Measurements
             Assert.Contains("Measurement settings\n        Over 2 uur\n        Patient opnieuw mobiliseren", screen);
         }
 
-        /// <summary>The typed volume and comment are kept; the new answer set MAS1 opens with its question, and the questionnaires' Save posts the answer, which the details show.</summary>
+        /// <summary>Opens patient 1000002's fluid balance (More) of today, taps In or Out and the item with the text, and returns its registration's details.</summary>
+        private string BalanceItemDetails(string side, string item, string waitFor)
+        {
+            _app.SelectPatient("1000002");
+            string more = _app.Do("5", "wait 15 Fluid balance");
+            _app.Do(Regex.Match(more, @"\[(\d+)\] Fluid balance \| [+-]").Groups[1].Value, "wait 10 Vochtbalans", "type 7 Starting 00:00", "Refresh", "wait 10 Infuus", side, "wait 10 " + item);
+            return _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] " + Regex.Escape(item)).Groups[1].Value, "wait 15 " + waitFor);
+        }
+
+        /// <summary>
+        /// The typed volume and comment are kept; the new answer set opens with its question, and the questionnaires' Save posts the answer, which
+        /// the registration's details show; a second registration is one of its own, whose answer set opens without the first's answers.
+        /// </summary>
         [Fact]
         public void RegisteringAnAdministrationSavesItAndOpensItsQuestionnaires()
         {
@@ -142,12 +154,18 @@ namespace ZenreNor.Tests.Measurements
             Assert.Contains("Questionnaire for input registration Glucose 5% ==\n", _app.Do("type 10 330", $"type {comment} Via centrale lijn", "Save", "wait 15 Infuuscontrole"));
             string answer = _app.Do("Infuuscontrole", "wait 15 Insteekopening");
             _app.Do("type " + Regex.Match(answer, @"Insteekopening\s+\[(\d+)\] entry:").Groups[1].Value + " Licht rood", "Save", "wait 15 Questionnaire for input", "Save", "wait 15 Specialismen");
-            _app.Home();
             Assert.Matches(@"Glucose 5%\s+Glucose\s+Intraveneus\s+Volume: 330\s+Via centrale lijn\s+Infuuscontrole\s+\[\d+\] Insteekopening \| Licht rood",
-                Open("Licht rood", "FluidAdministration/ShowDetailsTab", new HiXObjectReference("METINGEN_FLUIDIN", "FI2")));
+                BalanceItemDetails("9", "Glucose 5% | 330", "Licht rood"));
+
+            Open("Glucose", "FluidAdministration/Register", Patient("1000002"));
+            _app.Do("Glucose 5%", "wait 15 Volume", "type 10 270", "Save", "wait 15 Infuuscontrole");
+            Assert.Matches(@"Insteekopening\s+\[\d+\] entry: \(empty\)", _app.Do("Infuuscontrole", "wait 15 Insteekopening"));
         }
 
-        /// <summary>The typed volume and comment are kept; the new answer set MAS2 opens with its question, and the questionnaires' Save posts the answer, which the details show.</summary>
+        /// <summary>
+        /// The typed volume and comment are kept; the new answer set opens with its question, and the questionnaires' Save posts the answer, which
+        /// the registration's details show; a second registration is one of its own, whose answer set opens without the first's answers.
+        /// </summary>
         [Fact]
         public void RegisteringALossSavesItAndOpensItsQuestionnaires()
         {
@@ -159,9 +177,11 @@ namespace ZenreNor.Tests.Measurements
             Assert.Contains("Draincontrole", _app.Do($"type {volume} 135", $"type {comment} Helder rood", "Save", "wait 15 Draincontrole"));
             string answer = _app.Do("Draincontrole", "wait 15 Aspect");
             _app.Do("type " + Regex.Match(answer, @"Aspect\s+\[(\d+)\] entry:").Groups[1].Value + " Licht troebel", "Save", "wait 15 Questionnaire for output", "Save", "wait 15 Specialismen");
-            _app.Home();
-            Assert.Matches(@"Drain\s+Volume: 135\s+Helder rood\s+Draincontrole\s+\[\d+\] Aspect \| Licht troebel",
-                Open("Licht troebel", "FluidLoss/ShowDetailsTab", new HiXObjectReference("METINGEN_FLUIDOUT", "FO2")));
+            Assert.Matches(@"Drain\s+Volume: 135\s+Helder rood\s+Draincontrole\s+\[\d+\] Aspect \| Licht troebel", BalanceItemDetails("10", "Drain | 135", "Licht troebel"));
+
+            Open("Drain", "FluidLoss/Register", Patient("1000002"));
+            _app.Do("Drain", "wait 15 Volume", $"type {volume} 85", "Save", "wait 15 Draincontrole");
+            Assert.Matches(@"Aspect\s+\[\d+\] entry: \(empty\)", _app.Do("Draincontrole", "wait 15 Aspect"));
         }
 
         /// <summary>An input and an output registered for patient 1000002 show in its fluid balance with their volumes, counted in its totals and in the More list's line read again; FO1's "Draincontrole" shows its answers.</summary>
