@@ -19,7 +19,7 @@ namespace ZenreNor.Tests.DDR
     /// <summary>
     /// The DDR jobs on patient 1000001: the answer overview "Pijnmeting" (template BS1) of the patient page's More list with the
     /// answer sets AS1 (pain 3, chest) and AS2 of questionnaire "Pijnscore"; saves are kept for the whole run (AS2's answers,
-    /// the copy AS3), so the lists are read by their first two.
+    /// the new sets), so the lists are read by their first two.
     /// </summary>
     [Collection(AppFixture.Collection)]
     public sealed class DdrTests : IDisposable
@@ -205,14 +205,21 @@ namespace ZenreNor.Tests.DDR
         {
             var status = Pijnmeting();
             _app.Do("+", "wait 15 Pijnscore", "Pijnscore", "wait 15 copy the answers", "No", "wait 15 Save");
-            Assert.Equal("AS4", Current<AnswerSetViewModel>().AnswerSet.ObjectId.ObjectIds[0]);
+            string first = Current<AnswerSetViewModel>().AnswerSet.ObjectId.ObjectIds[0];
             Answer("9", "Rechterschouder");
+            _app.Do("Save", "wait 15 Answer overview");
+            // A second new answer set is one of its own; the first keeps its answers.
+            _app.Do("+", "wait 15 Pijnscore", "Pijnscore", "wait 15 copy the answers", "No", "wait 15 Save");
+            string second = Current<AnswerSetViewModel>().AnswerSet.ObjectId.ObjectIds[0];
+            Assert.NotEqual(first, second);
+            Answer("6", "Linkerheup");
 
             _app.Do("Save");
-            Assert.Contains("AS4", Ids(((IEnumerable<AnswerSetGroup>)status.DataProvider.DataSource).Select(group => group.AnswerSet)));
+            Assert.Contains(first, Ids(((IEnumerable<AnswerSetGroup>)status.DataProvider.DataSource).Select(group => group.AnswerSet)));
+            Assert.Contains(second, Ids(((IEnumerable<AnswerSetGroup>)status.DataProvider.DataSource).Select(group => group.AnswerSet)));
             Expand("Pijnscore | 13-12-2026 10:00");
-            Assert.Contains("Pijnscore | Pijn (0-10): 9 | Locatie: Rechterschouder", _app.Do("wait 15 Rechterschouder"));
-            var result = Shown<AnswerSetResultViewModel>("AnswerSet/GetAnswerSetResultForAnswerSetIdView", "Rechterschouder", new HiXObjectReference("VRLIJST_LSTOPSLG", "AS4"));
+            Assert.Contains("Pijnscore | Pijn (0-10): 6 | Locatie: Linkerheup", _app.Do("wait 15 Linkerheup"));
+            var result = Shown<AnswerSetResultViewModel>("AnswerSet/GetAnswerSetResultForAnswerSetIdView", "Rechterschouder", new HiXObjectReference("VRLIJST_LSTOPSLG", first));
             Assert.Equal(new[] { "9", "Rechterschouder" }, Answers(result));
         }
 
@@ -223,14 +230,14 @@ namespace ZenreNor.Tests.DDR
             _app.Do("+", "wait 15 Pijnscore", "Pijnscore", "wait 15 copy the answers", "Yes", AppFixture.Moved("wait 15 05-12-2026"));
             Tap(AppFixture.Moved("Pijnscore | 05-12-2026"));
             _app.Do("wait 15 Save");
-            Assert.Equal("AS3", Current<AnswerSetViewModel>().AnswerSet.ObjectId.ObjectIds[0]);
+            string copy = Current<AnswerSetViewModel>().AnswerSet.ObjectId.ObjectIds[0];
             Answer("8", "Linkerenkel");
 
             Save("Answer overview");
-            Assert.Contains("AS3", Ids(((IEnumerable<AnswerSetGroup>)status.DataProvider.DataSource).Select(group => group.AnswerSet)));
+            Assert.Contains(copy, Ids(((IEnumerable<AnswerSetGroup>)status.DataProvider.DataSource).Select(group => group.AnswerSet)));
             Expand("Pijnscore | 13-12-2026 09:00");
             Assert.Contains("Pijnscore | Pijn (0-10): 8 | Locatie: Linkerenkel", _app.Do("wait 15 Linkerenkel"));
-            var result = Shown<AnswerSetResultViewModel>("AnswerSet/GetAnswerSetResultForAnswerSetIdView", "Linkerenkel", new HiXObjectReference("VRLIJST_LSTOPSLG", "AS3"));
+            var result = Shown<AnswerSetResultViewModel>("AnswerSet/GetAnswerSetResultForAnswerSetIdView", "Linkerenkel", new HiXObjectReference("VRLIJST_LSTOPSLG", copy));
             Assert.Equal(new[] { "8", "Linkerenkel" }, Answers(result));
         }
 
