@@ -97,8 +97,8 @@ namespace ZenreNor.Tests.Nursing
         }
 
         /// <summary>
-        /// "+", the second "Verslag toevoegen": a new goal report (AS6) asks its evaluation; saved empty, it is listed without a text
-        /// (no "$name" of the record that the call doesn't carry); saved again, the typed text is kept and listed in the goal's reports.
+        /// "+", the second "Verslag toevoegen": a new goal report asks its evaluation; saved empty, it is listed without a text
+        /// (no "$name" of the record that the call doesn't carry); a second new report is one of its own, its typed text kept and listed in the goal's reports after the first.
         /// </summary>
         [Fact]
         public void ANewGoalReportFromThePatientPagesPlusKeepsItsTypedEvaluation()
@@ -112,7 +112,7 @@ namespace ZenreNor.Tests.Nursing
             _app.Do("wait 15 Evaluatie", "type " + Regex.Match(_app.Screen, @"Evaluatie\s+\[(\d+)\] entry:").Groups[1].Value + " Loopt zelfstandig, doel bereikt", "Save", "wait 15 Specialismen");
 
             _app.Run("GoalReports/GetGoalReportView");
-            Assert.Matches(@"\[\d+\] Valt niet, doel loopt\s+\[\d+\] Loopt zelfstandig, doel bereikt", _app.Do("wait 15 Patient valt niet", "Patient valt niet", "wait 15 doel bereikt"));
+            Assert.Matches(@"\[\d+\] Valt niet, doel loopt\s+\[\d+\] \n\s+\[\d+\] Loopt zelfstandig, doel bereikt", _app.Do("wait 15 Patient valt niet", "Patient valt niet", "wait 15 doel bereikt"));
             Assert.DoesNotContain("$", empty);
         }
 
