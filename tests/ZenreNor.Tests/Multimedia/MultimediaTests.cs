@@ -300,8 +300,10 @@ namespace ZenreNor.Tests.Multimedia
         public void PassportPhotoOfThePatientInfoTakesAPhotoAndSavesIt() => WithCamera(() =>
         {
             _app.Do("Jansen, P. | 1000001", "wait 15 Passport photo", "Passport photo", "wait 10 Take photo", "Take photo", "wait 10 Save", "Save", "wait 10 Algemene gegevens");
+            // A second passport photo is a document of its own beside the first.
+            _app.Do("Passport photo", "wait 10 Take photo", "Take photo", "wait 10 Save", "Save", "wait 10 Algemene gegevens");
 
-            Assert.Matches(@"Pasfoto\n +\[\d+\] .+ \(button\)", DocumentsRead());
+            Assert.Equal(2, Regex.Matches(DocumentsRead(), @"Pasfoto\n +\[\d+\] .+ \(button\)").Count);
         });
     }
 }
