@@ -1051,7 +1051,7 @@ namespace ZenreNor.Server
             return stored != null ? spec.Merge(stored) : Nested(spec, posted);
         }
 
-        /// <summary>The object with the posted objects laid over the objects nested in it (see Over); its lists take those that join them (see Joining).</summary>
+        /// <summary>The object with the posted objects laid over the objects nested in it (see Over); its lists take those that join them (see Joining), less the deleted ones.</summary>
         private ObjectSpec Nested(ObjectSpec spec, List<ObjectSpec> posted)
         {
             if (spec.Fields.ContainsKey(EachMark))
@@ -1070,7 +1070,8 @@ namespace ZenreNor.Server
                 copy.Fields[field.Key] = value.Object == null && value.Collection == null ? value : new FieldSpec
                 {
                     Type = value.Type, Value = value.Value, Editable = value.Editable, Required = value.Required, Valid = value.Valid,
-                    Object = value.Object == null ? null : Over(value.Object, posted), Collection = value.Collection?.Select(o => Over(o, posted)).Concat(Joining(spec, value.Collection, posted)).ToList(),
+                    Object = value.Object == null ? null : Over(value.Object, posted), Collection = value.Collection?.Select(o => Over(o, posted)).Concat(Joining(spec, value.Collection, posted))
+                                     .Where(o => !_deleted.Contains(o.ClassId + "|" + o.Id)).ToList(),
                 };
             }
 

@@ -394,7 +394,7 @@ namespace ZenreNor.Tests.Agenda
             _app.Do("back");
         }
 
-        /// <summary>My route's "Add activity" offers the activities, contracts and a contract's schedule groups, and saves the activity, which my route then lists, also at a new start saved in its edit.</summary>
+        /// <summary>My route's "Add activity" offers the activities, contracts and a contract's schedule groups, and saves the activity, which my route then lists, also at a new start saved in its edit, until it is deleted.</summary>
         [Fact]
         public void HomecareAddActivityOffersTheActivitiesAndContracts()
         {
@@ -412,11 +412,18 @@ namespace ZenreNor.Tests.Agenda
             _app.Do(start.ToString("HH:mm"), "wait 10 Edit activity", "type 1 " + start.AddMinutes(25).ToString("dd-MM-yyyy HH:mm:ss"), "Save", "wait 10 The activity has been changed");
             _app.OnLoop(async () => { await ((ISupportsRefresh)myRoute).RefreshAsync(); return 0; });
             Assert.Contains("] " + start.AddMinutes(25).ToString("HH:mm"), _app.Do("wait 10 ] " + start.AddMinutes(25).ToString("HH:mm")));
+
+            // Deleted (DeleteNonClientActivity), my route read again no longer lists it.
+            string time = start.AddMinutes(25).ToString("HH:mm");
+            _app.Home();
+            string route = _app.Do("5", "wait 5 Wijkzorg", "Wijkzorg", "wait 15 ] " + time);
+            _app.Do(Regex.Match(route, @"\[(\d+)\] " + time).Groups[1].Value, "wait 10 Edit activity", "Delete", "wait 5 Yes", "Yes", "wait 10 Add activity (button)");
+            Assert.DoesNotContain("] " + time, Route("wait 15 Medicatie toedienen"));
         }
 
         /// <summary>
         /// Where non-client activities can't be changed (role "Poliklinisch arts"), my route offers "Add indirect time" (its activity
-        /// types): the added entry is listed with its type; it and the entry IT1 open to edit and save, the added one listed at its new time.
+        /// types): the added entry is listed with its type; it and the entry IT1 open to edit and save, the added one listed at its new time until it is deleted.
         /// </summary>
         [Fact]
         public void HomecareIndirectTimeIsAddedAndEditedWhereTheCodeAllowsIt()
@@ -433,6 +440,8 @@ namespace ZenreNor.Tests.Agenda
                 Assert.Contains("picker Activity type: Administratie", edit);
                 _app.Do("type 4 Rapportage", "Save", "wait 10 Add indirect time");
                 Assert.Contains("11:10 | Reistijd", _app.Do("11:00 | Reistijd", "wait 10 Delete", "type 2 " + At(11, 10), "Save", "wait 10 11:10 | Reistijd"));
+                // Deleted (DeleteBlockade), it leaves my route.
+                Assert.DoesNotContain("11:10 | Reistijd", _app.Do("11:10 | Reistijd", "wait 10 Delete", "Delete", "wait 5 Yes", "Yes", "wait 10 Add indirect time (button)"));
             }
             finally
             {
