@@ -19,7 +19,7 @@ namespace ZenreNor.Tests.Consult
 {
     /// <summary>
     /// The consult jobs on patient 1000001: the consult report (the patient page's first tab), its search history, and the
-    /// registrations CR1 (opens as draft CRD1), CR2 (final) and new ones (NEW1 without a consult type, NEW2 of access level ACCES2).
+    /// registrations CR1 (opens as draft CRD1), CR2 (final) and new ones (each a draft of its own without a consult type, NEW2 of access level ACCES2).
     /// </summary>
     [Collection(AppFixture.Collection)]
     public sealed class ConsultTests : IDisposable
@@ -127,7 +127,7 @@ namespace ZenreNor.Tests.Consult
         public void AddConsultRegistrationOpensANewDraft()
         {
             var registration = Shown<ConsultRegistrationViewModel>("ConsultRegistration/AddConsultRegistration", "Verwezen door huisarts", new HiXObjectReference("CONSULT_ACCESS", "ACCES1"));
-            // A new draft (NEW1, or an id of its own when an earlier test added NEW1 already).
+            // A new draft, with an id of its own.
             Assert.True(registration.ConsultRegistration.IsDraftRegistration);
         }
 
@@ -159,8 +159,9 @@ namespace ZenreNor.Tests.Consult
         }
 
         /// <summary>
-        /// "+", "Consult toevoegen (Normaal)" (NEW1): Save without a consult type opens the settings; the picked "Vervolgconsult"
-        /// is saved on the whole draft (the stand-in answered the posted field alone, so the settings met a null old value).
+        /// "+", "Consult toevoegen (Normaal)" (a new draft): Save without a consult type opens the settings; the picked "Vervolgconsult"
+        /// is saved on the whole draft (the stand-in answered the posted field alone, so the settings met a null old value). Its Save
+        /// puts its text in the report; a second one added after it is a registration of its own there, beside the first.
         /// </summary>
         [Fact]
         public void ANormalRegistrationsPickedConsultTypeIsSaved()
@@ -173,6 +174,13 @@ namespace ZenreNor.Tests.Consult
             Assert.Contains("Vervolgconsult", _app.Do("wait 15 Locatie"));
             _app.Do("Save", "wait 15 Instellingen");
             Assert.Equal("VERV", registration.ConsultRegistration.ConsultType.ObjectId.ObjectIds[0]);
+            _app.Do("Save", "wait 15 Pijn op de borst.");
+            _app.Plus("Consult toevoegen (Normaal)");
+            _app.Do("wait 15 Verwezen door huisarts.");
+            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor:").Groups[1].Value + " Oedeem beide enkels.", "Save", "wait 15 Soort is required");
+            _app.Do(Regex.Match(_app.Screen, @"Soort\s+\[(\d+)\]").Groups[1].Value, "wait 15 Eerste consult", "Eerste consult", "wait 15 Locatie", "Save", "wait 15 Instellingen");
+            string report = _app.Do("Save", "wait 15 Oedeem beide enkels.");
+            Assert.Matches(@"-- [^\n]+ --\s+\[\d+\] Anamnese \| Pijn op de borst\.\s+-- [^\n]+ --\s+\[\d+\] Anamnese \| Oedeem beide enkels\.", report);
         }
 
         /// <summary>
