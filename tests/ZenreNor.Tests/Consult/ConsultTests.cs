@@ -19,7 +19,7 @@ namespace ZenreNor.Tests.Consult
 {
     /// <summary>
     /// The consult jobs on patient 1000001: the consult report (the patient page's first tab), its search history, and the
-    /// registrations CR1 (opens as draft CRD1), CR2 (final) and new ones (each a draft of its own without a consult type, NEW2 of access level ACCES2).
+    /// registrations CR1 (opens as draft CRD1), CR2 (final) and new ones (each a draft of its own without a consult type, of access level ACCES1 or ACCES2).
     /// </summary>
     [Collection(AppFixture.Collection)]
     public sealed class ConsultTests : IDisposable
@@ -132,7 +132,7 @@ namespace ZenreNor.Tests.Consult
         }
 
         /// <summary>
-        /// "+" on the patient page adds a registration of access level ACCES2 (NEW2): its consult type is picked in the
+        /// "+" on the patient page adds a registration of access level ACCES2: its consult type is picked in the
         /// settings (saved as it is picked), and its Save puts its part in the consult report.
         /// </summary>
         [Fact]
@@ -156,6 +156,13 @@ namespace ZenreNor.Tests.Consult
             var today = AppFixture.Day(2026, 12, 13);
             string saved = today.Day + " " + "jan feb mrt apr mei jun jul aug sep okt nov dec".Split(' ')[today.Month - 1] + " " + today.Year;
             Assert.Matches(@"-- Vries, A. de, " + saved + @" --\s+\[\d+\] Anamnese \| Second opinion gevraagd\.", _app.Do("wait 15 " + saved));
+            // A second one added after it is a registration of its own, with its typed text, beside the first.
+            _app.Plus("Consult toevoegen (Second opinion)");
+            _app.Do("wait 15 Second opinion gevraagd.", "type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor:").Groups[1].Value + " Hartfalen, tweede mening.", "Instellingen", "wait 15 Locatie");
+            _app.Do(Regex.Match(_app.Screen, @"Soort\s+\[(\d+)\]").Groups[1].Value, "wait 15 Vervolgconsult", "Vervolgconsult", "wait 15 Locatie", "Save", "wait 15 Instellingen");
+            string reread = _app.Do("Save", "wait 15 Hartfalen, tweede mening.");
+            Assert.Contains("Anamnese | Second opinion gevraagd.", reread);
+            Assert.Contains("Anamnese | Hartfalen, tweede mening.", reread);
         }
 
         /// <summary>
