@@ -289,7 +289,7 @@ namespace ZenreNor.Tests.Agenda
             Assert.IsType<HomecarePatientRestrictedStartPageViewModel>(_app.Run("HomecareActivityOverview/GetPatientRestrictedStartPageView", visit, new ServiceCallContext()));
         }
 
-        /// <summary>A physician's route of the day lists the visit and the non-client activity, and each opens in its form.</summary>
+        /// <summary>A physician's route of the day lists the visit and the non-client activity, and each opens in its form; the visit checks in on its start page.</summary>
         [Fact]
         public void PhysiciansRouteOpensItsActivities()
         {
@@ -302,6 +302,10 @@ namespace ZenreNor.Tests.Agenda
             var visit = route.OfType<IHomecareAppointment>().Single();
             Assert.Equal(AppFixture.Day(2026, 12, 13, 8, 30), visit.StartDateTime);
             var activity = route.OfType<IProgramPart>().Single().Program;
+            // The visit (AF6) opens on its homecare start page (under More once the user's tab order was saved) and checks in.
+            if (!_app.Do("08:30 | Steunkousen", "wait 15 Bakker-de Wit, M. | 1000002").Contains("Check in"))
+                _app.Do("5", "wait 10 Start page", "Start page");
+            Assert.Contains("Check out (button)\n", _app.Do("wait 10 Check in", "Check in", "wait 10 Check out (button)\n"));
             _app.Home();
 
             _app.Run("NonClientActivities/EditNonClientActivityView", null, new TimeWindow(DateTime.Now), activity, false);
