@@ -927,7 +927,7 @@ namespace ZenreNor.Server
             .SelectMany(a => a.Value is HiXCollectionReference c ? c.Select((r, i) => (a.Key + "." + i, string.IsNullOrEmpty(r?.ClassId) ? new HiXObjectReference(c.ClassId, r?.ObjectIds ?? new string[0]) : r))
                              : a.Value is HiXObjectReference r ? new[] { (a.Key, r) } : Enumerable.Empty<(string, HiXObjectReference)>());
 
-        private static ObjectSpec FromPostValues(PostValues postValues, string id)
+        private ObjectSpec FromPostValues(PostValues postValues, string id)
         {
             var spec = new ObjectSpec { ClassId = postValues.ClassId, Id = id };
             foreach (PostValueField field in postValues.Fields)
@@ -944,7 +944,9 @@ namespace ZenreNor.Server
                 }
                 else if (field.Value is HiXObjectReference reference)
                 {
-                    value = new FieldSpec { Type = ExchangeFieldValueType.Object, Object = new ObjectSpec { ClassId = reference.ClassId, Id = string.Join(",", reference.ObjectIds) } };
+                    // A reference keeps the fields of its object as the stand-in last answered it (a picked lookup item's description).
+                    var referenced = new ObjectSpec { ClassId = reference.ClassId, Id = string.Join(",", reference.ObjectIds) };
+                    value = new FieldSpec { Type = ExchangeFieldValueType.Object, Object = _answered.TryGetValue(referenced.ClassId + "|" + referenced.Id, out var answered) ? answered : referenced };
                 }
                 else
                 {

@@ -233,6 +233,9 @@ namespace ZenreNor.Tests.Consult
 
             var reread = Shown<ConsultRegistrationViewModel>("ConsultRegistration/EditOrShowConsultRegistration", "kortademigheid", Registration1);
             Assert.Equal("BSMIT", reread.ConsultRegistration.Practitioner.ObjectId.ObjectIds[0]);
+            // The settings opened again show the picked practitioner by name.
+            _app.Open<ConsultRegistrationSettingsViewModel>("ConsultRegistration/GetConsultRegistrationSettingsView", reread.ConsultRegistration, false);
+            Assert.Contains("Smit, B.", _app.Do("wait 15 Locatie"));
         }
 
         [Fact]
