@@ -31,8 +31,8 @@ namespace ZenreNor.Server
         /// <summary>A plain field's text, for searching.</summary>
         public string Text(string field) => Fields.TryGetValue(Store.FieldName(field), out var value) ? Convert.ToString(value.Value, CultureInfo.InvariantCulture) : null;
 
-        /// <summary>This object with the fields of another laid over it.</summary>
-        public ObjectSpec Merge(ObjectSpec over)
+        /// <summary>This object with the fields of another laid over it; a nested list that gives an item whose id the call's "$new" made (<paramref name="fresh"/>) keeps its earlier items too.</summary>
+        public ObjectSpec Merge(ObjectSpec over, string fresh = null)
         {
             var merged = new ObjectSpec { ClassId = ClassId, Id = Id };
             merged.Commands.AddRange(Commands);
@@ -45,11 +45,16 @@ namespace ZenreNor.Server
             {
                 // A posted value keeps what the data file says of its field (editable, required, valid).
                 // A nested object of the same id (an item of a nested list too) takes the fields laid over it and keeps its others.
+                // A nested list that gives an item of a fresh id (a registration's balance item) is added to: its earlier items stay before the new ones.
+                var added = fresh != null && field.Value.Collection?.Any(o => Regex.IsMatch(o.Id ?? "", @"\b" + Regex.Escape(fresh) + @"\b")) == true;
                 merged.Fields[field.Key] = !Fields.TryGetValue(field.Key, out var earlier) ? field.Value : new FieldSpec
                 {
                     Type = field.Value.Type, Value = field.Value.Value,
-                    Collection = earlier.Collection == null ? field.Value.Collection : field.Value.Collection?.Select(o => earlier.Collection.FirstOrDefault(e => e.Id == o.Id && o.Id != "")?.Merge(o) ?? o).ToList(),
-                    Object = earlier.Object != null && field.Value.Object != null && earlier.Object.Id == field.Value.Object.Id && field.Value.Object.Id != "" ? earlier.Object.Merge(field.Value.Object) : field.Value.Object,
+                    Collection = earlier.Collection == null ? field.Value.Collection : added
+                        ? earlier.Collection.Select(e => field.Value.Collection.FirstOrDefault(o => o.Id == e.Id && o.Id != "") is ObjectSpec o ? e.Merge(o, fresh) : e)
+                            .Concat(field.Value.Collection.Where(o => !earlier.Collection.Any(e => e.Id == o.Id))).ToList()
+                        : field.Value.Collection?.Select(o => earlier.Collection.FirstOrDefault(e => e.Id == o.Id && o.Id != "")?.Merge(o, fresh) ?? o).ToList(),
+                    Object = earlier.Object != null && field.Value.Object != null && earlier.Object.Id == field.Value.Object.Id && field.Value.Object.Id != "" ? earlier.Object.Merge(field.Value.Object, fresh) : field.Value.Object,
                     Editable = field.Value.Editable || earlier.Editable, Required = field.Value.Required ?? earlier.Required, Valid = field.Value.Valid ?? earlier.Valid,
                 };
             }
@@ -435,7 +440,7 @@ namespace ZenreNor.Server
                 var kept = WithValues(record.Kept.Value, named).Value;
                 foreach (var item in kept.ValueKind == JsonValueKind.Array ? kept.EnumerateArray().ToList() : new List<JsonElement> { kept })
                 {
-                    Keep(WithClass(ToObject(item, classId), classId), patient);
+                    Keep(WithClass(ToObject(item, classId), classId), patient, named.TryGetValue("new", out var fresh) ? fresh : null);
                 }
             }
 
@@ -855,14 +860,14 @@ namespace ZenreNor.Server
             return Keep(FromPostValues(postValues, target != null ? string.Join(",", target.ObjectIds) : "new-" + (++_postedCount)), patient);
         }
 
-        /// <summary>Keeps the object (laid over an earlier one of the same class and id) for the patient.</summary>
-        private ObjectSpec Keep(ObjectSpec spec, string patient)
+        /// <summary>Keeps the object (laid over an earlier one of the same class and id; <paramref name="fresh"/>: the call's "$new", see Merge) for the patient.</summary>
+        private ObjectSpec Keep(ObjectSpec spec, string patient, string fresh = null)
         {
             _deleted.Remove(spec.ClassId + "|" + spec.Id);
             var existing = _posted.FindIndex(p => p.PatientId == patient && p.Object.ClassId == spec.ClassId && p.Object.Id == spec.Id);
             if (existing >= 0)
             {
-                spec = _posted[existing].Object.Merge(spec);
+                spec = _posted[existing].Object.Merge(spec, fresh);
                 _posted[existing] = (patient, spec);
             }
             else

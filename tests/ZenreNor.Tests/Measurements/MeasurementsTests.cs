@@ -134,10 +134,23 @@ namespace ZenreNor.Tests.Measurements
         /// <summary>Opens patient 1000002's fluid balance (More) of today, taps In or Out and the item with the text, and returns its registration's details.</summary>
         private string BalanceItemDetails(string side, string item, string waitFor)
         {
+            BalanceSide(side, item);
+            return _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] " + Regex.Escape(item)).Groups[1].Value, "wait 15 " + waitFor);
+        }
+
+        /// <summary>Patient 1000002's fluid balance (More) of today, its side (9 In, 10 Out) opened once it lists the item.</summary>
+        private string BalanceSide(string side, string item)
+        {
+            Balance();
+            return _app.Do(side, "wait 10 " + item);
+        }
+
+        /// <summary>Opens patient 1000002's fluid balance (More) of today and returns it.</summary>
+        private string Balance()
+        {
             _app.SelectPatient("1000002");
             string more = _app.Do("5", "wait 15 Fluid balance");
-            _app.Do(Regex.Match(more, @"\[(\d+)\] Fluid balance \| [+-]").Groups[1].Value, "wait 10 Vochtbalans", "type 7 Starting 00:00", "Refresh", "wait 10 Infuus", side, "wait 10 " + item);
-            return _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] " + Regex.Escape(item)).Groups[1].Value, "wait 15 " + waitFor);
+            return _app.Do(Regex.Match(more, @"\[(\d+)\] Fluid balance \| [+-]").Groups[1].Value, "wait 10 Vochtbalans", "type 7 Starting 00:00", "Refresh", "wait 10 Infuus");
         }
 
         /// <summary>
@@ -164,7 +177,7 @@ namespace ZenreNor.Tests.Measurements
 
         /// <summary>
         /// The typed volume and comment are kept; the new answer set opens with its question, and the questionnaires' Save posts the answer, which
-        /// the registration's details show; a second registration is one of its own, whose answer set opens without the first's answers.
+        /// the registration's details show; a second registration is one of its own, whose answer set opens without the first's answers; the balance lists both.
         /// </summary>
         [Fact]
         public void RegisteringALossSavesItAndOpensItsQuestionnaires()
@@ -182,12 +195,15 @@ namespace ZenreNor.Tests.Measurements
             Open("Drain", "FluidLoss/Register", Patient("1000002"));
             _app.Do("Drain", "wait 15 Volume", $"type {volume} 85", "Save", "wait 15 Draincontrole");
             Assert.Matches(@"Aspect\s+\[\d+\] entry: \(empty\)", _app.Do("Draincontrole", "wait 15 Aspect"));
+            Assert.Matches(@"\[\d+\] Drain \| 135(\.0)? ml\s+\[\d+\] Drain \| 85(\.0)? ml", BalanceSide("10", "Drain | 85"));
         }
 
         /// <summary>An input and an output registered for patient 1000002 show in its fluid balance with their volumes, counted in its totals and in the More list's line read again; FO1's "Draincontrole" shows its answers.</summary>
         [Fact]
         public void RegisteredInputAndOutputShowInTheFluidBalance()
         {
+            // Other fluid tests register for 1000002 in the same stand-in too: the totals are checked by what these registrations add.
+            var before = BalanceTotals(Balance());
             Open("Glucose", "FluidAdministration/Register", Patient("1000002"));
             _app.Do("Glucose 5%", "wait 15 Volume", "type 10 300", "Save", "wait 15 Infuuscontrole");
             Open("Drain", "FluidLoss/Register", Patient("1000002"));
@@ -195,12 +211,21 @@ namespace ZenreNor.Tests.Measurements
             _app.Do($"type {volume} 150", "Save", "wait 15 Draincontrole");
 
             _app.SelectPatient("1000002");
-            string screen = _app.Do("5", "wait 15 Fluid balance | +1150,5 ml", "Fluid balance | +1150,5 ml", "wait 10 Vochtbalans", "type 7 Starting 00:00", "Refresh", "wait 10 Infuus");
-            Assert.Contains("+1150,5 ml\n    [9] In (button)\n    73 %\n      Infuus\n      1800,5 ml\n    [10] Out (button)\n    27 %\n        Urine\n        500 ml\n        Drain\n        150 ml", screen);
+            string total = (before.Total + 150).ToString("+0.#;-0.#", new System.Globalization.CultureInfo("nl-NL")) + " ml";
+            string screen = _app.Do("5", "wait 15 Fluid balance | " + total, "Fluid balance | " + total, "wait 10 Vochtbalans", "type 7 Starting 00:00", "Refresh", "wait 10 Infuus");
+            var after = BalanceTotals(screen);
+            Assert.Equal((before.Total + 150, before.In + 300, before.Drain + 150), (after.Total, after.In, after.Drain));
             Assert.Contains("Glucose 5% | 300", _app.Do("9", "wait 10 Glucose 5% | 300"));
             Assert.Contains("Drain | 150", _app.Do("back", "wait 10 Infuus", "10", "wait 10 Drain | 150"));
             _app.Home();
             Assert.Contains("Draincontrole\n            [6] Aspect | Helder", Open("Aspect", "FluidLoss/ShowDetailsTab", new HiXObjectReference("METINGEN_FLUIDOUT", "FO1")));
+        }
+
+        /// <summary>The fluid balance screen's total, its Infuus and its Drain (0 without one), in ml.</summary>
+        private static (double Total, double In, double Drain) BalanceTotals(string screen)
+        {
+            double Ml(string pattern) => double.Parse(Regex.Match(screen, pattern + @"\s+([+-]?[\d,]+) ml") is var m && m.Success ? m.Groups[1].Value : "0", new System.Globalization.CultureInfo("nl-NL"));
+            return (Ml("Total"), Ml("Infuus"), Ml("Drain"));
         }
 
         [Fact]
