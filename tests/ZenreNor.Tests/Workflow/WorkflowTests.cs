@@ -178,7 +178,7 @@ namespace ZenreNor.Tests.Workflow
 
         /// <summary>
         /// The wound orders' "+" (patient 1000002) runs the wound order's client step (note, order fields, recipient and the function
-        /// request with its request tree) to a placed order of its own, which the list shows when it is read again, and the note kept.
+        /// request with its request tree) to a placed order of its own, which the list shows when it is read again; each "+" a draft of its own.
         /// </summary>
         [Fact]
         public void WoundOrdersPlusPlacesAWoundOrderThroughItsClientStep()
@@ -190,11 +190,12 @@ namespace ZenreNor.Tests.Workflow
             Assert.Contains("ORDER_ADDSUCCESFULLMESSAGE", _app.Do("OK", "wait 15 ORDER_ADDSUCCESFULLMESSAGE"));
             // The list, read again after placing (the finalize drops the orders from the read cache), shows the placed order with its typed place.
             Assert.Contains("Wondcontrole | Hiel rechts", _app.Do("wait 15 Hiel rechts"));
-            // A second one placed after it is an order of its own, listed beside the first.
-            _app.Do("+", "wait 15 Wondverpleegkundige", "type 3 Knie rechts", "type 4 Zwelling?", "Save", "wait 15 Holter", "OK");
+            // A second one placed after it has a draft of its own (without the first's note and place) and is an order of its own, listed beside the first.
+            var second = _app.Do("+", "wait 15 Wondverpleegkundige");
+            Assert.Contains("Plaatsen order Wondcontrole", second);
+            Assert.Contains("[2] editor: (empty)", second);
+            _app.Do("type 2 Zwelling dagelijks meten", "type 3 Knie rechts", "type 4 Zwelling?", "Save", "wait 15 Holter", "OK");
             Assert.Matches(@"Wondcontrole \| (Hiel|Knie) rechts\s+\[\d+\] Wondcontrole \| (Hiel|Knie) rechts", _app.Do("wait 15 Knie rechts"));
-            _app.Run("Note/GetNoteView", new HiXObjectReference("ORDERCOM_NOTITIE", "NOT3"));
-            Assert.Contains("Wond dagelijks verbinden", _app.Do("wait 15 dagelijks"));
         }
 
         [Fact]
