@@ -12,7 +12,7 @@ using ZenreNor.PlatformServices.Shared.Protocol;
 namespace ZenreNor.Tests.NodeTree
 {
     /// <summary>
-    /// The node tree jobs on the request tree of Radiology's draft function request FR1 (NodeTree records of data.json): the
+    /// The node tree jobs on the request tree of Radiology's draft function request (NodeTree records of data.json): the
     /// top node Cardiologie with ECG and Holter, the request's item Inspanningstest, the search for "hol".
     /// </summary>
     [Collection(AppFixture.Collection)]
@@ -81,9 +81,8 @@ namespace ZenreNor.Tests.NodeTree
             Assert.Contains("Echocardiografie", _app.Do("Search", "wait 5 search", "type 1 echo", "enter 1", "wait 15 Echocardiografie"));
             Assert.Contains("Echocardiografie has been added.", _app.Do("Echocardiografie", "wait 15 has been added"));
 
-            // The request keeps the node: opened again, the tree checks it and "Selected" lists it beside the request's item.
-            _app.SelectPatient("1000001");
-            Assert.Matches(@"\[x\] \(checkbox\) \(disabled\)\s+\[\d+\] Echocardiografie \(button\)", Proceed());
+            // The request keeps the node: opened again from the request, its tree checks it and "Selected" lists it beside the request's item.
+            Assert.Matches(@"\[x\] \(checkbox\) \(disabled\)\s+\[\d+\] Echocardiografie \(button\)", _app.Do("back", "wait 15 Vraagstelling", "Proceed", "wait 15 Holter"));
             Assert.Contains("Echocardiografie", _app.Do("Selected", "wait 15 Inspanningstest"));
         }
     }

@@ -81,8 +81,8 @@ namespace ZenreNor.Tests.Radiology
 
             Assert.Equal("Pijn op de borst", ((ObjectModel)request.FunctionRequest)["KlinischeGegevens"].Value);
             Assert.Contains("picker: Klinisch (K2)", screen);
-            // Without its question (cleared: an earlier test may have saved one), Proceed keeps the request.
-            Assert.Contains("Proceed (button)", _app.Do("type 6", "Proceed"));
+            // Without its question (a new draft has none), Proceed keeps the request.
+            Assert.Contains("Proceed (button)", _app.Do("Proceed"));
         }
     }
 }

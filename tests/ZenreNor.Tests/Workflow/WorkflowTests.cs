@@ -190,11 +190,14 @@ namespace ZenreNor.Tests.Workflow
             Assert.Contains("ORDER_ADDSUCCESFULLMESSAGE", _app.Do("OK", "wait 15 ORDER_ADDSUCCESFULLMESSAGE"));
             // The list, read again after placing (the finalize drops the orders from the read cache), shows the placed order with its typed place.
             Assert.Contains("Wondcontrole | Hiel rechts", _app.Do("wait 15 Hiel rechts"));
-            // A second one placed after it has a draft of its own (without the first's note and place) and is an order of its own, listed beside the first.
+            // A second one placed after it has a draft of its own (without the first's note, place and question, and a function request of its
+            // own, without the first's ECG) and is an order of its own, listed beside the first.
             var second = _app.Do("+", "wait 15 Wondverpleegkundige");
             Assert.Contains("Plaatsen order Wondcontrole", second);
             Assert.Contains("[2] editor: (empty)", second);
-            _app.Do("type 2 Zwelling dagelijks meten", "type 3 Knie rechts", "type 4 Zwelling?", "Save", "wait 15 Holter", "OK");
+            Assert.Contains("[4] editor: (empty)", second);
+            Assert.DoesNotContain("[x]", _app.Do("type 2 Zwelling dagelijks meten", "type 3 Knie rechts", "type 4 Zwelling?", "Save", "wait 15 Holter"));
+            _app.Do("OK");
             Assert.Matches(@"Wondcontrole \| (Hiel|Knie) rechts\s+\[\d+\] Wondcontrole \| (Hiel|Knie) rechts", _app.Do("wait 15 Knie rechts"));
         }
 
