@@ -407,6 +407,10 @@ namespace ZenreNor.Tests.Nutrition
             Assert.Equal((int.Parse(issued.Groups[1].Value) + 3).ToString(), Issued("Appel").Groups[1].Value);
             _app.Do("Save", "wait 15 Middag |");
             Assert.Matches(@"Krentenbol\n\s*" + portion + @"\s", Open("Middag"));
+
+            // Another meal moment's extra menu is saved and listed with its meal moment (it failed to save).
+            _app.Do("back", "wait 15 Add extra menu", "Add extra menu", "wait 15 Tussendoortje (button)", "Tussendoortje", "wait 15 Ochtend (button)", "Ochtend", "wait 15 Same as yesterday");
+            Assert.Contains("Ochtend | 15:00 | Tussendoortje", _app.Do("Save", "wait 15 Ochtend |"));
         }
 
         /// <summary>The dish's issued quantity and its + in the menu's issue region (the last but one).</summary>
