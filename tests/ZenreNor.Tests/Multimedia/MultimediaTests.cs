@@ -146,10 +146,20 @@ namespace ZenreNor.Tests.Multimedia
         {
             // The patient form "Handtekening" (a composite form screen) shows the signature surface.
             _app.Do("wait 15 Consult", "5", "wait 15 Handtekening", "Handtekening", "wait 15 (SignatureSurface)", "(SignatureSurface)", "Save");
+            string first = Annotation();
+            // A second signature is an annotation of its own.
+            _app.Do("back", "wait 15 Handtekening", "Handtekening", "wait 15 (SignatureSurface)", "(SignatureSurface)", "Save");
+
+            Assert.StartsWith("ANN-", first);
+            Assert.NotEqual(first, Annotation());
+        }
+
+        /// <summary>The annotation that the signature on screen was saved as.</summary>
+        private string Annotation()
+        {
             var signature = _app.OnLoop(() => Task.FromResult(((Element)ServiceLocator.Default.GetService<INavigationService>().CurrentView)
                 .Descendants().Select(element => element.BindingContext).OfType<SignatureViewModel>().First()));
-
-            Assert.Equal("ANN-1", ((ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference)signature.Result)?.ObjectIds[0]);
+            return ((ZenreNor.PlatformServices.Shared.Protocol.HiXObjectReference)signature.Result)?.ObjectIds[0];
         }
 
         [Fact]
@@ -276,9 +286,9 @@ namespace ZenreNor.Tests.Multimedia
             string capture = _app.Do("type 1 Wond onderbeen");
             // Saving gives the step its multimedia result and the order traverses (without that result the stand-in's traversal fails).
             string saved = _app.Do("Save", "wait 15 WOUNDCARE_ALLPHOTOS");
-            // A second photo of the order is a document of its own beside the first.
-            _app.Do("WOUNDCARE_TAKEPHOTO", "wait 15 Huidfoto", "Wondfoto", "wait 10 Take photo", "Take photo", "wait 10 Photos: 1", "Done", "wait 10 Save",
-                "type 1 Wond hiel", "Save", "wait 15 WOUNDCARE_ALLPHOTOS");
+            // A second photo of the order, of the other photo action, is a document of its own beside the first.
+            _app.Do("WOUNDCARE_TAKEPHOTO", "wait 15 Huidfoto", "Huidfoto", "wait 10 Take photo", "Take photo", "wait 10 Photos: 1", "Done", "wait 10 Save",
+                "type 1 Huid enkel", "Save", "wait 15 WOUNDCARE_ALLPHOTOS");
             // The camera goes away: the same button leads to the image import.
             _app.Do("camera off", "WOUNDCARE_TAKEPHOTO", "wait 15 Huidfoto", "Wondfoto", "wait 10 Pick image");
             string image = System.IO.Path.GetTempFileName();
@@ -293,7 +303,7 @@ namespace ZenreNor.Tests.Multimedia
             Assert.Contains("Wondfoto\n    Images: 1", import);
             string documents = DocumentsRead();
             Assert.Matches(@"Wondcontrole\n +\[\d+\] Wond onderbeen \(button\)", documents);
-            Assert.Matches(@"Wondcontrole\n +\[\d+\] Wond hiel \(button\)", documents);
+            Assert.Matches(@"Wondcontrole\n +\[\d+\] Huid enkel \(button\)", documents);
         });
 
         [Fact]
