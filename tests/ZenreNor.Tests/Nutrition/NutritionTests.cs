@@ -328,22 +328,21 @@ namespace ZenreNor.Tests.Nutrition
             // Appel's + orders a portion too (it crashed: the dish offered none), and its - takes it off again.
             _app.Do(Regex.Match(_app.Screen, @"Appel\s+\[\d+\] - \(button\)(?: \(disabled\))?\s+\[(\d+)\] \+").Groups[1].Value);
             _app.Do("Save", "wait 15 Clinic");
-            _app.Home();
-            OpenExtraMenu();
+            ReopenExtraMenu();
             Assert.Matches(@"Krentenbol\s+normal", _app.Screen);
             Assert.Matches(@"Appel\s+normal", _app.Screen);
             _app.Do(Nth("Fluid registration", 0), Nth("Food registration", 0));
-            _app.Do(Regex.Match(_app.Screen, @"Appel\s+normal\s+\[(\d+)\] -").Groups[1].Value, "Save", "wait 15 Clinic");
+            _app.Do(Regex.Match(_app.Screen, @"Appel\s+normal\s+\[(\d+)\] -").Groups[1].Value, "Save", "wait 15 Middag |");
+            Open("Middag");
+            Assert.DoesNotMatch(@"Appel\s+normal", _app.Screen);
             _app.Home();
             OpenExtraMenu();
-            Assert.DoesNotMatch(@"Appel\s+normal", _app.Screen);
 
             // Saved in its issue phase, a new extra menu keeps the issued quantity (the server could not be reached).
             _app.Do(Nth("Fluid registration", 0));
             var issued = Issued("Appel");
             _app.Do(issued.Groups[2].Value, issued.Groups[2].Value, "Save", "wait 15 Clinic");
-            _app.Home();
-            OpenExtraMenu();
+            ReopenExtraMenu();
             Assert.Equal((int.Parse(issued.Groups[1].Value) + 2).ToString(), Issued("Appel").Groups[1].Value);
         }
 
@@ -354,8 +353,7 @@ namespace ZenreNor.Tests.Nutrition
 
             // The menu opens on its consume region, the last of the regions.
             _app.Do(ConsumedKrentenbol().Groups[2].Value, "Save", "wait 15 Clinic");
-            _app.Home();
-            OpenExtraMenu();
+            ReopenExtraMenu();
             Assert.Equal("1", ConsumedKrentenbol().Groups[1].Value);
         }
 
@@ -366,7 +364,7 @@ namespace ZenreNor.Tests.Nutrition
             Regex.Matches(_app.Screen, Regex.Escape(dish) + @"\s+(\S+)\s+\[\d+\] - \(button\)(?: \(disabled\))?\s+\[(\d+)\] \+").Last();
 
         [Fact]
-        public void AnExtraMenuAddedFromThePatientsNutritionIsSavedInItsOwnEditorAndShowsWhenAddedAgain()
+        public void AnExtraMenuAddedFromThePatientsNutritionIsSavedInItsOwnEditorAndShowsWhenItOpensAgain()
         {
             Holders();
             AddExtraMenu();
@@ -377,7 +375,7 @@ namespace ZenreNor.Tests.Nutrition
 
             // The saved extra menu is listed with the day's menus.
             Assert.Contains("Middag | 15:00 | Tussendoortje", _app.Do(banana, banana, "Save", "wait 15 Middag |"));
-            AddExtraMenu();
+            Open("Middag");
             Assert.Equal((int.Parse(apple.Groups[1].Value) + 1).ToString(), Consumed("Appel").Groups[1].Value);
             // The added dish and its quantity are saved with it.
             Assert.Equal("2", Consumed("Banaan").Groups[1].Value);
@@ -408,9 +406,26 @@ namespace ZenreNor.Tests.Nutrition
             _app.Do("Save", "wait 15 Middag |");
             Assert.Matches(@"Krentenbol\n\s*" + portion + @"\s", Open("Middag"));
 
-            // Another meal moment's extra menu is saved and listed with its meal moment (it failed to save).
+            // Another meal moment's extra menu is saved and listed with its meal moment (it failed to save), beside the first one
+            // (it replaced it: every extra menu was the one PM3), and each opens with its own meal moment, dishes and quantities.
             _app.Do("back", "wait 15 Add extra menu", "Add extra menu", "wait 15 Tussendoortje (button)", "Tussendoortje", "wait 15 Ochtend (button)", "Ochtend", "wait 15 Same as yesterday");
-            Assert.Contains("Ochtend | 15:00 | Tussendoortje", _app.Do("Save", "wait 15 Ochtend |"));
+            _app.Do(Nth("Add input dish", 2), "wait 15 Peer", "Peer", "OK", "wait 15 Same as yesterday");
+            string pear = Consumed("Peer").Groups[2].Value;
+            string holders = _app.Do(pear, pear, "Save", "wait 15 Ochtend |");
+            Assert.Contains("Ochtend | 15:00 | Tussendoortje", holders);
+            Assert.Contains("Middag | 15:00 | Tussendoortje", holders);
+            Assert.Contains("== < Ochtend ==", Open("Ochtend"));
+            Assert.Equal("2", Consumed("Peer").Groups[1].Value);
+            Assert.DoesNotContain("Banaan", _app.Screen);
+            // Changed and saved, the reopened one keeps the change; the other keeps its own.
+            _app.Do(Consumed("Appel").Groups[2].Value, "Save", "wait 15 Ochtend |");
+            Open("Ochtend");
+            Assert.Equal("1", Consumed("Appel").Groups[1].Value);
+            Assert.Equal("2", Consumed("Peer").Groups[1].Value);
+            _app.Do("back", "wait 15 Middag |");
+            Assert.Contains("== < Middag ==", Open("Middag"));
+            Assert.DoesNotContain("Peer", _app.Screen);
+            Assert.Matches(@"Krentenbol\n\s*" + portion + @"\s", _app.Screen);
         }
 
         /// <summary>The dish's issued quantity and its + in the menu's issue region (the last but one).</summary>
@@ -431,6 +446,14 @@ namespace ZenreNor.Tests.Nutrition
             _app.Run("ExtraMenu/AddExtraMenu", DateTime.Today, new HiXObjectReference("NUT_MENUTARGETGROUP", "MTG1"));
             _app.Do("wait 15 Tussendoortje", "Tussendoortje", "wait 15 Middag", "Middag", "wait 15 Same as yesterday");
             return (ExtraMenuEditViewModel)CurrentViewModel();
+        }
+
+        /// <summary>Reopens the last saved extra menu of the meal moment "Middag" from the patient's menu holders.</summary>
+        private string ReopenExtraMenu()
+        {
+            _app.Home();
+            Holders();
+            return Open("Middag");
         }
 
         private object CurrentViewModel() =>
@@ -472,7 +495,7 @@ namespace ZenreNor.Tests.Nutrition
         private string OpenBreakfast() => Open("Ontbijt");
 
         private string Open(string meal) =>
-            _app.Do(Regex.Match(_app.Do("wait 15 " + meal), @"\[(\d+)\] (?:\* )?" + meal).Groups[1].Value, "wait 15 Same as yesterday");
+            _app.Do(Regex.Matches(_app.Do("wait 15 " + meal), @"\[(\d+)\] (?:\* )?" + meal).Last().Groups[1].Value, "wait 15 Same as yesterday");
 
         private static List<T> Items<T>(PatientSelectionViewModel selection) => ((IEnumerable)selection.DataProvider.DataSource).Cast<T>().ToList();
     }
