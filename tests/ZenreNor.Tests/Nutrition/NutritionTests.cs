@@ -193,7 +193,20 @@ namespace ZenreNor.Tests.Nutrition
             quantities = Quantities(SaveAndReopen("Ontbijt"));
             Assert.Equal((issued - 1).ToString(), quantities[1]);
             Assert.Equal("1", quantities[2]);
+
+            // Back to the previous phase from Drunk (it threw) and then from the issue phase, each answered by the server with what was kept.
+            Assert.Equal("--+", Phase(_app.Do(Nth("Fluid registration", 0), Nth("Drunk", 0))));
+            Assert.Equal("-+-", Phase(_app.Do(Nth("Back to previous phase", 1))));
+            Assert.Equal("+--", Phase(_app.Do(Nth("Back to previous phase", 0))));
+            quantities = Quantities(SaveAndReopen("Ontbijt"));
+            Assert.Equal("+--", Phase(_app.Screen));
+            Assert.Equal((issued - 1).ToString(), quantities[1]);
+            Assert.Equal("1", quantities[2]);
         }
+
+        /// <summary>The menu's phase: each region's + (order, issue, consume), "+" where enabled.</summary>
+        private static string Phase(string menu) =>
+            string.Concat(Regex.Matches(menu, @"\] \+ \(button\)( \(disabled\))?").Select(match => match.Groups[1].Success ? "-" : "+"));
 
         /// <summary>The bread's value in each region of the breakfast: ordered portion, issued and consumed quantity.</summary>
         private static List<string> Quantities(string menu) =>
@@ -397,13 +410,14 @@ namespace ZenreNor.Tests.Nutrition
             Open("Middag");
             Assert.Equal((int.Parse(issued.Groups[1].Value) + 3).ToString(), Issued("Appel").Groups[1].Value);
 
-            // Ordered and moved on to its issue phase, it keeps the order; back to the previous phase it keeps what was issued.
+            // Ordered and moved on to its issue phase, it keeps the order; back to the previous phase (ordering) it keeps what was issued.
             _app.Do(Nth("Fluid registration", 0), Nth("Food registration", 0));
             var order = Regex.Match(_app.Screen, @"Krentenbol\n\s*(?:\w+\n\s*)?\[(\d+)\] - \(button\)( \(disabled\))?\n\s*\[(\d+)\] \+ \(button\)( \(disabled\))?\n");
             _app.Do(order.Groups[order.Groups[4].Success ? 1 : 3].Value);
             string portion = Regex.Match(_app.Screen, @"Krentenbol\n\s*(\w*)").Groups[1].Value;
             Assert.Matches(@"\] Add input dish \(button\) \(disabled\)\n", _app.Do(Nth("Fluid registration", 0), "wait 15 Add input dish (button) (disabled)"));
-            _app.Do(Nth("Back to previous phase", 0), "wait 15 " + Nth("Add input dish", 2) + "] Add input dish (button) (disabled)");
+            string add = Nth("Add input dish", 0);
+            Assert.Matches(@"\[" + add + @"\] Add input dish \(button\)\n", _app.Do(Nth("Back to previous phase", 0)));
             Assert.Equal((int.Parse(issued.Groups[1].Value) + 3).ToString(), Issued("Appel").Groups[1].Value);
             _app.Do("Save", "wait 15 Middag |");
             Assert.Matches(@"Krentenbol\n\s*" + portion + @"\s", Open("Middag"));
