@@ -454,13 +454,16 @@ namespace ZenreNor.Tests.Agenda
             }
         }
 
-        /// <summary>The launcher's "network off" takes the device's network away: my route can't download and an activity's save fails; "network on" gives it back.</summary>
+        /// <summary>The launcher's "network off" takes the device's network away: my route can't download (its Refresh says why) and an activity's save fails; "network on" gives it back.</summary>
         [Fact]
         public void WithoutTheDevicesNetworkMyRouteCannotDownloadOrSave()
         {
             try
             {
                 Route("wait 15 Medicatie toedienen", "network off", "wait 5 Download (button) (disabled)");
+                string refresh = _app.Do("Refresh", "wait 5 Close");
+                _app.Do("Close", "wait 5 Download (button) (disabled)");
+                Assert.Contains("Cannot download\n  There is no internet connection; the data cannot be downloaded.", refresh);
                 Assert.Contains("The activity could not be saved", _app.Do("09:00", "wait 10 Edit activity", "Save", "wait 10 could not be saved"));
             }
             finally
