@@ -147,22 +147,39 @@ namespace ZenreNor.Tests.DDR
             Assert.Equal(new[] { "3", "Borst" }, Answers(result));
         }
 
+        /// <summary>AS1 opens to edit; its save keeps the typed answers, which its result reads (then its own answers are saved back for the other tests).</summary>
         [Fact]
         public void AnswerSetViewOpensTheAnswerSetToEdit()
         {
             var answerSet = (AnswerSetViewModel)_app.Run("LegacyAnswerSet/EditAnswerSetAsync", AnswerSet1, true);
             _app.Do("wait 15 Save");
             Assert.Equal("AS1", answerSet.AnswerSet.ObjectId.ObjectIds[0]);
+            Answer("5", "Schouder");
+            Save("Specialismen");
+            var result = Shown<AnswerSetResultViewModel>("AnswerSet/GetAnswerSetResultForAnswerSetIdView", "Schouder", AnswerSet1);
+            Assert.Equal(new[] { "5", "Schouder" }, Answers(result));
+
+            _app.Home();
+            _app.Run("LegacyAnswerSet/EditAnswerSetAsync", AnswerSet1, true);
+            Answer("3", "Borst");
+            Save("== Clinic ==");
         }
 
         [Fact]
         public void AnAnswerSetThatTheServerDoesNotConfirmStaysOpenWithItsMessage()
         {
             var answerSet = (AnswerSetViewModel)_app.Run("LegacyAnswerSet/EditAnswerSetAsync", AnswerSet1, true);
-            _app.Do("wait 15 Save");
+            _app.Do("wait 15 Save", "network off");
             _app.OnLoop(() => { answerSet.CommitCommand.Execute(null); return Task.FromResult(true); });
-            Assert.Contains("There was a problem saving the completed answers", _app.Do("wait 15 problem saving"));
-            Assert.False(answerSet.AnswerSet.IsComitted);
+            try
+            {
+                Assert.Contains("There was a problem saving the completed answers", _app.Do("wait 15 problem saving"));
+                Assert.False(answerSet.AnswerSet.IsComitted);
+            }
+            finally
+            {
+                _app.Do("network on");
+            }
         }
 
         /// <summary>Opens "Pijnmeting" from the patient page's More list.</summary>
