@@ -187,7 +187,9 @@ namespace ZenreNor.Tests.Measurements
             string volume = Regex.Match(screen, @"\[(\d+)\] entry: ""0""").Groups[1].Value;
             string comment = Regex.Match(screen, @"\[(\d+)\] entry: \(Comment\)").Groups[1].Value;
 
-            Assert.Contains("Draincontrole", _app.Do($"type {volume} 135", $"type {comment} Helder rood", "Save", "wait 15 Draincontrole"));
+            string list = _app.Do($"type {volume} 135", $"type {comment} Helder rood", "Save", "wait 15 Draincontrole");
+            Assert.Contains("Draincontrole", list);
+            Assert.DoesNotContain("AnswerSet", list);
             string answer = _app.Do("Draincontrole", "wait 15 Aspect");
             _app.Do("type " + Regex.Match(answer, @"Aspect\s+\[(\d+)\] entry:").Groups[1].Value + " Licht troebel", "Save", "wait 15 Questionnaire for output", "Save", "wait 15 Specialismen");
             Assert.Matches(@"Drain\s+Volume: 135\s+Helder rood\s+Draincontrole\s+\[\d+\] Aspect \| Licht troebel", BalanceItemDetails("10", "Drain | 135", "Licht troebel"));
