@@ -784,6 +784,10 @@ namespace ZenreNor.Server
                 case JsonValueKind.Null:
                     values[name] = null;
                     break;
+                case JsonValueKind.Number when !e.TryGetInt64(out _):
+                    // A posted number as a value is written ("135", "135.5"), not as the client wrote it ("135.0").
+                    values[name] = e.GetDouble().ToString(CultureInfo.InvariantCulture);
+                    break;
                 default:
                     values[name] = e.GetRawText();
                     break;

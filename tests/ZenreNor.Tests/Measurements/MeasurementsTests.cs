@@ -197,7 +197,7 @@ namespace ZenreNor.Tests.Measurements
             Open("Drain", "FluidLoss/Register", Patient("1000002"));
             _app.Do("Drain", "wait 15 Volume", $"type {volume} 85", "Save", "wait 15 Draincontrole");
             Assert.Matches(@"Aspect\s+\[\d+\] entry: \(empty\)", _app.Do("Draincontrole", "wait 15 Aspect"));
-            Assert.Matches(@"\[\d+\] Drain \| 135(\.0)? ml\s+\[\d+\] Drain \| 85(\.0)? ml", BalanceSide("10", "Drain | 85"));
+            Assert.Matches(@"\[\d+\] Drain \| 135 ml\s+\[\d+\] Drain \| 85 ml", BalanceSide("10", "Drain | 85"));
         }
 
         /// <summary>An input and an output registered for patient 1000002 show in its fluid balance with their volumes, counted in its totals and in the More list's line read again; FO1's "Draincontrole" shows its answers.</summary>
