@@ -279,6 +279,9 @@ namespace ZenreNor.Tests.Multimedia
         [Fact]
         public void AWoundOrdersPhotoIsSavedForTheOrderAndWithoutTheCameraTheButtonImportsAnImage() => WithCamera(() =>
         {
+            // A photo of the patient's own (the patient page's "+", Photo), not of the order.
+            _app.Do("wait 15 Consult", "+", "wait 10 Photo", "Photo", "wait 15 Huidfoto", "Wondfoto", "wait 10 Take photo", "Take photo", "wait 10 Photos: 1", "Done", "wait 10 Save",
+                "type 1 Voet links", "Save", "wait 10 photo(s) saved.", "wait 10 tabs: [1]");
             _app.Do("wait 15 Consult", "5", "wait 10 ORDERSORTYPE_WOUNDCARE", "ORDERSORTYPE_WOUNDCARE", "wait 15 Wondcontrole | Wond onderbeen links",
                 "Wondcontrole | Wond onderbeen links", "wait 15 WOUNDCARE_TAKEPHOTO");
             // The order's take-photo global action gives a step whose scan document activity takes the photos with the order as accession.
@@ -297,6 +300,8 @@ namespace ZenreNor.Tests.Multimedia
             string import = _app.Do("6", "pick " + image, "wait 10 Images: 1");
             _app.Do("back", "wait 10 WOUNDCARE_ALLPHOTOS");
             System.IO.File.Delete(image);
+            // The order's photos list holds the photos saved for the order only.
+            string orderPhotos = _app.Do("WOUNDCARE_ALLPHOTOS", "wait 15 Huid enkel");
 
             Assert.Contains("picker Category: Wonden", capture);
             Assert.DoesNotContain("ERROR", saved, StringComparison.OrdinalIgnoreCase);
@@ -304,6 +309,9 @@ namespace ZenreNor.Tests.Multimedia
             string documents = DocumentsRead();
             Assert.Matches(@"Wondcontrole\n +\[\d+\] Wond onderbeen \(button\)", documents);
             Assert.Matches(@"Wondcontrole\n +\[\d+\] Huid enkel \(button\)", documents);
+            Assert.Matches(@"Wonden\n +\[\d+\] Voet links \(button\)", documents);
+            Assert.Contains("Wond onderbeen (button)", orderPhotos);
+            Assert.DoesNotContain("Voet links", orderPhotos);
         });
 
         [Fact]
