@@ -190,6 +190,10 @@ namespace ZenreNor.Tests.Workflow
             Assert.Contains("ORDER_ADDSUCCESFULLMESSAGE", _app.Do("OK", "wait 15 ORDER_ADDSUCCESFULLMESSAGE"));
             // The list, read again after placing (the finalize drops the orders from the read cache), shows the placed order with its typed place.
             Assert.Contains("Wondcontrole | Hiel rechts", _app.Do("wait 15 Hiel rechts"));
+            // Its detail's WOUND_FINISH completes it (the stand-in answered only ORD3's) and its answer pane lists the check's assessment.
+            Assert.Contains("Wondbeoordeling | " + AppFixture.Day(2026, 12, 13, 10).ToString("dd-MM-yyyy HH:mm"),
+                _app.Do("Wondcontrole | Hiel rechts", "wait 15 WOUND_FINISH", "WOUND_FINISH", "wait 15 Wondbeoordeling"));
+            _app.Do("back", "wait 15 Hiel rechts");
             // A second one placed after it has a draft of its own (without the first's note, place and question, and a function request of its
             // own, without the first's ECG) and is an order of its own, listed beside the first.
             var second = _app.Do("+", "wait 15 Wondverpleegkundige");
