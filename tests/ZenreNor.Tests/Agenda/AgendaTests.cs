@@ -289,7 +289,7 @@ namespace ZenreNor.Tests.Agenda
             Assert.IsType<HomecarePatientRestrictedStartPageViewModel>(_app.Run("HomecareActivityOverview/GetPatientRestrictedStartPageView", visit, new ServiceCallContext()));
         }
 
-        /// <summary>A physician's route of the day lists the visit and the non-client activity, and each opens in its form; the visit checks in on its start page.</summary>
+        /// <summary>A physician's route of the day lists the visit and the non-client activity, and each opens in its form; the visit checks in on its start page; an activity added there is saved.</summary>
         [Fact]
         public void PhysiciansRouteOpensItsActivities()
         {
@@ -302,6 +302,10 @@ namespace ZenreNor.Tests.Agenda
             var visit = route.OfType<IHomecareAppointment>().Single();
             Assert.Equal(AppFixture.Day(2026, 12, 13, 8, 30), visit.StartDateTime);
             var activity = route.OfType<IProgramPart>().Single().Program;
+            // Its "Add activity" saves the user's activity with the route's agenda (AddNonClientActivityWithAgendaAndScheduleGroup); my route lists it (below).
+            string At(int hour, int minute) => DateTime.Today.AddHours(hour).AddMinutes(minute).ToString("dd-MM-yyyy HH:mm:ss");
+            _app.Do("Add activity", "wait 10 Contract", "type 1 Teamoverleg", "type 2 Wijkverpleging 32 uur", "type 3 Team Centrum",
+                "type 4 " + At(17, 50), "type 5 " + At(18, 20), "type 6 Casuistiek bespreking", "Save", "wait 10 Add activity (button)");
             // The visit (AF6) opens on its homecare start page (under More once the user's tab order was saved) and checks in.
             if (!_app.Do("08:30 | Steunkousen", "wait 15 Bakker-de Wit, M. | 1000002").Contains("Check in"))
                 _app.Do("5", "wait 10 Start page", "Start page");
@@ -316,6 +320,10 @@ namespace ZenreNor.Tests.Agenda
             _app.Home();
             _app.Run("HomecareActivityOverview/HomecareTakeOnAppointmentsFromRoutesSelectionView", new List<IHomecareAppointment> { visit });
             Assert.Contains("08:30", _app.Do("wait 5 Take on"));
+            _app.Home();
+
+            Assert.Contains("editor: \"Casuistiek bespreking\"", Route("wait 15 ] 17:50", "17:50", "wait 10 Edit activity"));
+            _app.Do("Delete", "wait 5 Yes", "Yes", "wait 10 Add activity (button)");
         }
 
         [Fact]
