@@ -435,7 +435,8 @@ namespace ZenreNor.Tests.Agenda
 
         /// <summary>
         /// Where non-client activities can't be changed (role "Poliklinisch arts"), my route offers "Add indirect time" (its activity
-        /// types): the added entry is listed with its type; it and the entry IT1 open to edit and save, the added one listed at its new time until it is deleted.
+        /// types): the added entry is listed with its type; it and the entry IT1 open to edit and save, the added one listed at its new time until it is deleted;
+        /// a physician's route offers it too.
         /// </summary>
         [Fact]
         public void HomecareIndirectTimeIsAddedAndEditedWhereTheCodeAllowsIt()
@@ -454,6 +455,16 @@ namespace ZenreNor.Tests.Agenda
                 Assert.Contains("11:10 | Reistijd", _app.Do("11:00 | Reistijd", "wait 10 Delete", "type 2 " + At(11, 10), "Save", "wait 10 11:10 | Reistijd"));
                 // Deleted (DeleteBlockade), it leaves my route.
                 Assert.DoesNotContain("11:10 | Reistijd", _app.Do("11:10 | Reistijd", "wait 10 Delete", "Delete", "wait 5 Yes", "Yes", "wait 10 Add indirect time (button)"));
+
+                // A physician's route offers it with its agenda's activity types; the entry saved there is listed in my route (deleted again).
+                var physicians = _app.Open<SelectPhysicianByHomecareActivitiesOverviewViewModel>("HomecareActivityOverview/SelectPhysicianByHomecareActivitiesOverviewView");
+                _app.Do("wait 5 ic_filter", "6", "wait 5 Apply", "1", "wait 3 Hartfalen poli", "1", "wait 3 Date", "Apply", AppFixture.Moved("wait 5 13-12-2026"));
+                _app.Open<HomecareActivitiesOverviewDetailsViewModel>("HomecareActivityOverview/HomecareActivitiesOverviewDetailsView",
+                    ((IEnumerable<IHomecareActivitiesOverview>)physicians.DataProvider.DataSource).Single(), physicians.SelectedAgenda);
+                _app.Do("wait 10 Steunkousen", "Add indirect time", "wait 10 Activity type", "type 1 Reistijd", "type 2 " + At(19, 10), "type 3 " + At(19, 40),
+                    "Save", "wait 10 The indirect time has been added");
+                _app.Home();
+                Route("wait 15 19:10 | Reistijd", "19:10 | Reistijd", "wait 10 Delete", "Delete", "wait 5 Yes", "Yes", "wait 10 Add indirect time (button)");
             }
             finally
             {
