@@ -1112,7 +1112,8 @@ namespace ZenreNor.Server
             }
 
             var links = parent?.Fields.Values.Select(f => f.Object).Where(o => o != null && o.Id != "").ToList() ?? new List<ObjectSpec>();
-            return posted.Where(p => p.ClassId == classId && list.All(o => o.Id != p.Id)).Where(p =>
+            // An object that a list of the data file holds (a physician's route's activity) joins no other list.
+            return posted.Where(p => p.ClassId == classId && list.All(o => o.Id != p.Id) && !Lists[service + "|" + classId].Any(l => l.Any(o => o.Id == p.Id))).Where(p =>
             {
                 var known = Known(service, classId, p);
                 return links.All(l => known.Fields.Values.Any(f => f.Object?.ClassId == l.ClassId && f.Object.Id == l.Id)) && Sorts(known, list, service, classId, false);

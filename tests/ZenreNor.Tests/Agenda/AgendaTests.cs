@@ -314,6 +314,8 @@ namespace ZenreNor.Tests.Agenda
 
             _app.Run("NonClientActivities/EditNonClientActivityView", null, new TimeWindow(DateTime.Now), activity, false);
             Assert.Contains(AppFixture.Moved("13-12-2026 15:00:00"), _app.Do("wait 5 Scholing"));
+            // Saved, the physician's activity (HO2's NC2) stays out of my route (HO3's list takes only activities that no route of the data holds).
+            _app.Do("type 8 Scholing regio Noord", "Save", "wait 5 Clinic");
             _app.Home();
             _app.Run("IndirectTime/EditIndirectTimeView", null, new TimeWindow(DateTime.Now), visit, false);
             Assert.Contains(AppFixture.Moved("13-12-2026 09:00:00"), _app.Do("wait 5 Delete"));
@@ -322,7 +324,8 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("08:30", _app.Do("wait 5 Take on"));
             _app.Home();
 
-            Assert.Contains("editor: \"Casuistiek bespreking\"", Route("wait 15 ] 17:50", "17:50", "wait 10 Edit activity"));
+            Assert.DoesNotContain("] 14:00", Route("wait 15 ] 17:50"));
+            Assert.Contains("editor: \"Casuistiek bespreking\"", _app.Do("17:50", "wait 10 Edit activity"));
             _app.Do("Delete", "wait 5 Yes", "Yes", "wait 10 Add activity (button)");
         }
 
