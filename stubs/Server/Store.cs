@@ -1112,8 +1112,11 @@ namespace ZenreNor.Server
             }
 
             var links = parent?.Fields.Values.Select(f => f.Object).Where(o => o != null && o.Id != "").ToList() ?? new List<ObjectSpec>();
-            // An object that a list of the data file holds (a physician's route's activity) joins no other list.
-            return posted.Where(p => p.ClassId == classId && list.All(o => o.Id != p.Id) && !Lists[service + "|" + classId].Any(l => l.Any(o => o.Id == p.Id))).Where(p =>
+            // An object that the data file's lists nest in another object of the parent's class (a physician's route's activity, HO2's NC2) joins no list of this one.
+            var others = parent != null && Lists.TryGetValue(_reading.Operation.Key.Split('/')[0] + "|" + parent.ClassId, out var parents)
+                ? parents.SelectMany(l => l).Where(o => o.Id != parent.Id).SelectMany(o => o.Fields.Values).SelectMany(f => f.Collection ?? new List<ObjectSpec>()).ToList()
+                : new List<ObjectSpec>();
+            return posted.Where(p => p.ClassId == classId && list.All(o => o.Id != p.Id) && others.All(o => o.ClassId != classId || o.Id != p.Id)).Where(p =>
             {
                 var known = Known(service, classId, p);
                 return links.All(l => known.Fields.Values.Any(f => f.Object?.ClassId == l.ClassId && f.Object.Id == l.Id)) && Sorts(known, list, service, classId, false);
