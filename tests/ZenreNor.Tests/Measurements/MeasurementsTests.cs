@@ -162,7 +162,7 @@ namespace ZenreNor.Tests.Measurements
         {
             Open("Glucose", "FluidAdministration/Register", Patient("1000002"));
 
-            Assert.Contains("Glucose 5%\n        [9] (PickerView)\n        Volume\n        [10] entry: \"250\"", _app.Do("Glucose 5%", "wait 15 Volume"));
+            Assert.Contains("Glucose 5%\n        [9] Intraveneus\n        Volume\n        [10] entry: \"250\"", _app.Do("Glucose 5%", "wait 15 Volume"));
             string comment = Regex.Match(_app.Screen, @"\[(\d+)\] entry: \(Comment\)").Groups[1].Value;
             Assert.Contains("Questionnaire for input registration Glucose 5% ==\n", _app.Do("type 10 330", $"type {comment} Via centrale lijn", "Save", "wait 15 Infuuscontrole"));
             string answer = _app.Do("Infuuscontrole", "wait 15 Insteekopening");
@@ -200,7 +200,10 @@ namespace ZenreNor.Tests.Measurements
             Assert.Matches(@"\[\d+\] Drain \| 135 ml\s+\[\d+\] Drain \| 85 ml", BalanceSide("10", "Drain | 85"));
         }
 
-        /// <summary>An input and an output registered for patient 1000002 show in its fluid balance with their volumes, counted in its totals and in the More list's line read again; FO1's "Draincontrole" shows its answers.</summary>
+        /// <summary>
+        /// Inputs and outputs of each definition registered for patient 1000002 (Glucose 5%, NaCl 0,9% with its method; Drain, Urine) show in its fluid balance
+        /// with their names and volumes, counted in its totals and in the More list's line read again; FO1's "Draincontrole" shows its answers.
+        /// </summary>
         [Fact]
         public void RegisteredInputAndOutputShowInTheFluidBalance()
         {
@@ -208,26 +211,34 @@ namespace ZenreNor.Tests.Measurements
             var before = BalanceTotals(Balance());
             Open("Glucose", "FluidAdministration/Register", Patient("1000002"));
             _app.Do("Glucose 5%", "wait 15 Volume", "type 10 300", "Save", "wait 15 Infuuscontrole");
+            Open("NaCl", "FluidAdministration/Register", Patient("1000002"));
+            _app.Do("NaCl 0,9%", "wait 15 Volume", "9", "wait 10 Intraveneus", "Intraveneus", "wait 10 Volume", "type 10 215", "Save", "wait 15 Infuuscontrole");
             Open("Drain", "FluidLoss/Register", Patient("1000002"));
             string volume = Regex.Match(_app.Do("Drain", "wait 15 Volume"), @"\[(\d+)\] entry: ""0""").Groups[1].Value;
             _app.Do($"type {volume} 150", "Save", "wait 15 Draincontrole");
+            Open("Urine", "FluidLoss/Register", Patient("1000002"));
+            string screen = _app.Do("Urine", "wait 15 Volume");
+            string comment = Regex.Match(screen, @"\[(\d+)\] entry: \(Comment\)").Groups[1].Value;
+            _app.Do("type " + Regex.Match(screen, @"\[(\d+)\] entry: ""0""").Groups[1].Value + " 165", $"type {comment} Donker geel", "Save", "wait 15 Draincontrole");
 
             _app.SelectPatient("1000002");
-            string total = (before.Total + 150).ToString("+0.#;-0.#", new System.Globalization.CultureInfo("nl-NL")) + " ml";
-            string screen = _app.Do("5", "wait 15 Fluid balance | " + total, "Fluid balance | " + total, "wait 10 Vochtbalans", "type 7 Starting 00:00", "Refresh", "wait 10 Infuus");
+            string total = (before.Total + 200).ToString("+0.#;-0.#", new System.Globalization.CultureInfo("nl-NL")) + " ml";
+            screen = _app.Do("5", "wait 15 Fluid balance | " + total, "Fluid balance | " + total, "wait 10 Vochtbalans", "type 7 Starting 00:00", "Refresh", "wait 10 Infuus");
             var after = BalanceTotals(screen);
-            Assert.Equal((before.Total + 150, before.In + 300, before.Drain + 150), (after.Total, after.In, after.Drain));
-            Assert.Contains("Glucose 5% | 300", _app.Do("9", "wait 10 Glucose 5% | 300"));
-            Assert.Contains("Drain | 150", _app.Do("back", "wait 10 Infuus", "10", "wait 10 Drain | 150"));
+            Assert.Equal((before.Total + 200, before.In + 515, before.Drain + 150, before.Urine + 165), (after.Total, after.In, after.Drain, after.Urine));
+            Assert.Contains("NaCl 0,9% | 215", _app.Do("9", "wait 10 NaCl 0,9% | 215"));
+            Assert.Contains("Glucose 5% | 300", _app.Screen);
+            Assert.Contains("Drain | 150", _app.Do("back", "wait 10 Infuus", "10", "wait 10 Urine | 165"));
+            Assert.Matches(@"Urine\s+Volume: 165\s+Donker geel", _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] Urine \| 165").Groups[1].Value, "wait 15 Donker geel"));
             _app.Home();
             Assert.Contains("Draincontrole\n            [6] Aspect | Helder", Open("Aspect", "FluidLoss/ShowDetailsTab", new HiXObjectReference("METINGEN_FLUIDOUT", "FO1")));
         }
 
-        /// <summary>The fluid balance screen's total, its Infuus and its Drain (0 without one), in ml.</summary>
-        private static (double Total, double In, double Drain) BalanceTotals(string screen)
+        /// <summary>The fluid balance screen's total, its Infuus, its Drain (0 without one) and its Urine, in ml.</summary>
+        private static (double Total, double In, double Drain, double Urine) BalanceTotals(string screen)
         {
             double Ml(string pattern) => double.Parse(Regex.Match(screen, pattern + @"\s+([+-]?[\d,]+) ml") is var m && m.Success ? m.Groups[1].Value : "0", new System.Globalization.CultureInfo("nl-NL"));
-            return (Ml("Total"), Ml("Infuus"), Ml("Drain"));
+            return (Ml("Total"), Ml("Infuus"), Ml("Drain"), Ml("Urine"));
         }
 
         [Fact]
