@@ -198,8 +198,11 @@ namespace ZenreNor.Tests.Nutrition
             Assert.Equal("--+", Phase(_app.Do(Nth("Fluid registration", 0), Nth("Drunk", 0))));
             Assert.Equal("-+-", Phase(_app.Do(Nth("Back to previous phase", 1))));
             Assert.Equal("+--", Phase(_app.Do(Nth("Back to previous phase", 0))));
+            // Back in ordering, Save posts the order (it posted through the Drunk region, which stayed selected: the order was lost).
+            _app.Do(Nth("+", 0));
             quantities = Quantities(SaveAndReopen("Ontbijt"));
-            Assert.Equal("+--", Phase(_app.Screen));
+            // It opens in ordering (its - enabled) with the order.
+            Assert.Matches(@"Volkoren brood\n\s*large\n\s*\[\d+\] - \(button\)\n", _app.Screen);
             Assert.Equal((issued - 1).ToString(), quantities[1]);
             Assert.Equal("1", quantities[2]);
         }
@@ -417,8 +420,10 @@ namespace ZenreNor.Tests.Nutrition
             string add = Nth("Add input dish", 0);
             Assert.Matches(@"\[" + add + @"\] Add input dish \(button\)\n", _app.Do(Nth("Back to previous phase", 0)));
             Assert.Equal((int.Parse(issued.Groups[1].Value) + 3).ToString(), Issued("Appel").Groups[1].Value);
-            _app.Do("Save", "wait 15 Middag |");
+            // Ordered there, Appel is kept too (Save posted through the issue region, which stayed selected).
+            _app.Do(Regex.Match(_app.Screen, @"Appel\s+\[\d+\] - \(button\)(?: \(disabled\))?\s+\[(\d+)\] \+").Groups[1].Value, "Save", "wait 15 Middag |");
             Assert.Matches(@"Krentenbol\n\s*" + portion + @"\s", Open("Middag"));
+            Assert.Matches(@"Appel\s+normal", _app.Screen);
 
             // Another meal moment's extra menu is saved and listed with its meal moment (it failed to save), beside the first one
             // (it replaced it: every extra menu was the one PM3), and each opens with its own meal moment, dishes and quantities.
