@@ -205,6 +205,8 @@ namespace ZenreNor.Tests.Nutrition
             Assert.Matches(@"Volkoren brood\n\s*large\n\s*\[\d+\] - \(button\)\n", _app.Screen);
             Assert.Equal((issued - 1).ToString(), quantities[1]);
             Assert.Equal("1", quantities[2]);
+            // The order is taken back for the other tests.
+            _app.Do(Nth("-", 0), "Save", "wait 15 Ontbijt");
         }
 
         /// <summary>The menu's phase: each region's + (order, issue, consume), "+" where enabled.</summary>
@@ -259,10 +261,13 @@ namespace ZenreNor.Tests.Nutrition
                 menu.InputRegions.Select(region => region.ViewModel.GetType().Name));
             Assert.Equal("MM4", menu.CurrentObject.Meal.ObjectId.ObjectIds[0]);
 
-            // Added on the next day of the patient's menus, it is that day's menu (it read the data's day).
+            // Added on the day before of the patient's menus, it is that day's menu (it read the data's day); saved, it opens again
+            // with that day (it read the data's day too). Listed first among the Middag menus, it leaves the others' last one.
             Holders();
-            _app.Do(">", "wait 15 Add extra menu");
-            Assert.Contains(DateTime.Today.AddDays(1).ToString("dd-MM-yyyy") + "\n", AddExtraMenu());
+            _app.Do("<", "wait 15 Add extra menu");
+            Assert.Contains(DateTime.Today.AddDays(-1).ToString("dd-MM-yyyy") + "\n", AddExtraMenu());
+            _app.Do(ConsumedKrentenbol().Groups[2].Value, "Save", "wait 15 Middag |");
+            Assert.Contains(DateTime.Today.AddDays(-1).ToString("dd-MM-yyyy") + "\n", _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] Middag").Groups[1].Value, "wait 15 Same as yesterday"));
         }
 
         [Fact]
