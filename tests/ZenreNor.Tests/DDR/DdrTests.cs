@@ -85,6 +85,17 @@ namespace ZenreNor.Tests.DDR
         }
 
         [Fact]
+        public void AnotherPatientsPijnmetingListsNoneOfTheFirstPatientsAnswerSets()
+        {
+            _app.SelectPatient("1000002");
+            _app.Do("5", "wait 15 Pijnmeting");
+            Tap("Pijnmeting");
+            _app.Do("wait 15 Answer overview");
+            var status = Current<PatientStatusViewModel>();
+            Assert.DoesNotContain(Ids(((IEnumerable<AnswerSetGroup>)status.DataProvider.DataSource).Select(group => group.AnswerSet)), id => id == "AS1" || id == "AS2");
+        }
+
+        [Fact]
         public void AnswerSetsViewListsTheAnswerSets()
         {
             var sets = Shown<AnswerSetsViewModel>("AnswerSet/GetAnswerSetsView", "Pijnscore", AnswerSets());
