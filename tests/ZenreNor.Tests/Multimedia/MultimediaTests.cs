@@ -307,8 +307,9 @@ namespace ZenreNor.Tests.Multimedia
             Assert.DoesNotContain("ERROR", saved, StringComparison.OrdinalIgnoreCase);
             Assert.Contains("Wondfoto\n    Images: 1", import);
             string documents = DocumentsRead();
-            Assert.Matches(@"Wondcontrole\n +\[\d+\] Wond onderbeen \(button\)", documents);
-            Assert.Matches(@"Wondcontrole\n +\[\d+\] Huid enkel \(button\)", documents);
+            // Each in a group of the category chosen for it (Wondfoto: Wonden, Huidfoto: Dermatologie).
+            Assert.Matches(@"Wonden\n +\[\d+\] Wond onderbeen \(button\)", documents);
+            Assert.Matches(@"Dermatologie\n +\[\d+\] Huid enkel \(button\)", documents);
             Assert.Matches(@"Wonden\n +\[\d+\] Voet links \(button\)", documents);
             Assert.Contains("Wond onderbeen (button)", orderPhotos);
             Assert.DoesNotContain("Voet links", orderPhotos);
