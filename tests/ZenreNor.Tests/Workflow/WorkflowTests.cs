@@ -190,9 +190,17 @@ namespace ZenreNor.Tests.Workflow
             Assert.Contains("ORDER_ADDSUCCESFULLMESSAGE", _app.Do("OK", "wait 15 ORDER_ADDSUCCESFULLMESSAGE"));
             // The list, read again after placing (the finalize drops the orders from the read cache), shows the placed order with its typed place.
             Assert.Contains("Wondcontrole | Hiel rechts", _app.Do("wait 15 Hiel rechts"));
-            // Its detail's WOUND_FINISH completes it (the stand-in answered only ORD3's) and its answer pane lists the check's assessment.
+            // Its detail's WOUNDCARE_TAKEPHOTO saves a photo for it, which its WOUNDCARE_ALLPHOTOS lists (the stand-in answered only ORD3's:
+            // 'Object reference not set').
+            string image = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllBytes(image, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg=="));
+            _app.Do("camera " + image, "Wondcontrole | Hiel rechts", "wait 15 WOUNDCARE_TAKEPHOTO", "WOUNDCARE_TAKEPHOTO", "wait 15 Huidfoto", "Huidfoto", "wait 10 Take photo",
+                "Take photo", "wait 10 Photos: 1", "Done", "wait 10 Save", "type 1 Blaar wreef", "Save", "wait 15 WOUNDCARE_ALLPHOTOS", "camera off");
+            System.IO.File.Delete(image);
+            Assert.Contains("Blaar wreef (button)", _app.Do("WOUNDCARE_ALLPHOTOS", "wait 15 Blaar wreef"));
+            // Its WOUND_FINISH completes it (the stand-in answered only ORD3's) and its answer pane lists the check's assessment.
             Assert.Contains("Wondbeoordeling | " + AppFixture.Day(2026, 12, 13, 10).ToString("dd-MM-yyyy HH:mm"),
-                _app.Do("Wondcontrole | Hiel rechts", "wait 15 WOUND_FINISH", "WOUND_FINISH", "wait 15 Wondbeoordeling"));
+                _app.Do("back", "wait 15 WOUND_FINISH", "WOUND_FINISH", "wait 15 Wondbeoordeling"));
             _app.Do("back", "wait 15 Hiel rechts");
             // A second one placed after it has a draft of its own (without the first's note, place and question, and a function request of its
             // own, without the first's ECG) and is an order of its own, listed beside the first.
