@@ -174,7 +174,7 @@ namespace ZenreNor.Tests.Agenda
         }
 
         /// <summary>
-        /// A long press offers the appointment's details (of its patient) and its authorization: the patient's DBC and reason
+        /// A long press offers the appointment's details (of its patient; its edit form shows its plan) and its authorization: the patient's DBC and reason
         /// (SetPatientAuthorizationValues) and the resource's direct time (SetResourceAuthorizationValues) save, as does the code that
         /// Authorize posts (AuthorizeAppointment), each shown on the next read.
         /// </summary>
@@ -183,7 +183,12 @@ namespace ZenreNor.Tests.Agenda
         {
             AgendaOf("1");
             Assert.Contains("Controle", _app.Do("hold Jansen, P. | 09:00 | Spreekuur Dr. Smit", "Appointment details", "wait 5 Nuchter komen."));
-            _app.Do("X", "wait 5 Jansen", "hold Jansen, P. | 09:00 | Spreekuur Dr. Smit", "Authorize appointment", "wait 5 20 min");
+            // Its edit form (the agenda's appointment) shows its plan.
+            string edit = _app.Do("Edit", "wait 10 Poli A");
+            Assert.Contains("date: " + AppFixture.Moved("13-12-2026") + "\n", edit);
+            Assert.Contains("time: 09:00\n", edit);
+            Assert.Contains("15 min (button)", edit);
+            _app.Do("X", "wait 5 Cancel appointment", "X", "wait 5 Jansen", "hold Jansen, P. | 09:00 | Spreekuur Dr. Smit", "Authorize appointment", "wait 5 20 min");
 
             string patient = _app.Do("1000001", "wait 5 DBC");
             Assert.Contains("picker DBC: Hartfalen", patient);
