@@ -229,6 +229,15 @@ namespace ZenreNor.Tests.Nutrition
             // Changed and saved again, it keeps the change.
             _app.Do(Regex.Match(_app.Screen, @"Groentesoep\s+\d+\s+\[\d+\] - \(button\)\s+\[(\d+)\] \+").Groups[1].Value, "Save", "wait 15 Avond |");
             Assert.Matches(@"Groentesoep\s+" + (int.Parse(soup.Groups[1].Value) + 2) + @"\s", Open("Avond"));
+
+            // A second one is a menu of its own: listed beside the first, each opens with its own soup.
+            int listed = Regex.Matches(_app.Do("X", "wait 15 Avond |"), @"\] Avond \|").Count;
+            string plus = Regex.Match(AddNewMenu(), @"Groentesoep\s+\d+\s+\[\d+\] - \(button\)\s+\[(\d+)\] \+").Groups[1].Value;
+            var menus = Regex.Matches(_app.Do(plus, plus, plus, "Save", "wait 15 Avond |"), @"\[(\d+)\] Avond \|");
+            Assert.Equal(listed + 1, menus.Count);
+            Assert.Matches(@"Groentesoep\s+" + (int.Parse(soup.Groups[1].Value) + 3) + @"\s", Open("Avond"));
+            _app.Do("X", "wait 15 Avond |");
+            Assert.Matches(@"Groentesoep\s+" + (int.Parse(soup.Groups[1].Value) + 2) + @"\s", _app.Do(menus[menus.Count - 2].Groups[1].Value, "wait 15 Same as yesterday"));
         }
 
         private string AddNewMenu() => _app.Do("Add new menu", "wait 15 Eigen menu (button)", "Eigen menu", "wait 15 Same as yesterday");
@@ -315,16 +324,33 @@ namespace ZenreNor.Tests.Nutrition
         public void AMenuForAThirdPersonIsAddedForTheChosenMealMomentOnDate()
         {
             Holders();
-            _app.Do("Add menu for a third person", "wait 15 Lunch");
+            int listed = Regex.Matches(_app.Screen, @"\] Lunch \|").Count;
+            string yesterday = DateTime.Today.AddDays(-1).ToString("dd-MM-yyyy"), today = DateTime.Today.ToString("dd-MM-yyyy");
 
+            // On the day before, the meal moment offered is that day's.
+            Assert.Contains("Lunch | " + yesterday, _app.Do("<", "wait 15 Yesterday", "Add menu for a third person", "wait 15 Meal moment"));
             Assert.IsType<MealMomentOnDateSelectionViewModel>(CurrentViewModel());
             Assert.Contains("== Lunch ==", _app.Do(Nth("Lunch", 0), "wait 15 == Lunch"));
 
-            // Saved (the server could not be reached), it is listed with the day's menus and opens with its order; saved again, it keeps the change.
+            // Saved (the server could not be reached), it is listed with the day's menus and opens with its order and day; saved again, it keeps the change.
             _app.Do(Regex.Match(_app.Do("wait 15 Same as yesterday"), @"Volkoren brood\s+\[\d+\] - \(button\)(?: \(disabled\))?\s+\[(\d+)\] \+").Groups[1].Value, "Save", "wait 15 Lunch |");
-            Assert.Matches(@"Volkoren brood\s+normal", Open("Lunch"));
+            string menu = Open("Lunch");
+            Assert.Matches(@"Volkoren brood\s+normal", menu);
+            Assert.Contains(yesterday + "\n", menu);
             _app.Do(Regex.Match(_app.Screen, @"Volkoren brood\s+normal\s+\[(\d+)\] -").Groups[1].Value, "Save", "wait 15 Lunch |");
             Assert.DoesNotMatch(@"Volkoren brood\s+normal", Open("Lunch"));
+
+            // A second one, today's, is a menu of its own: listed beside the first, each opens with its own order and day.
+            _app.Do("X", "wait 15 Lunch |", ">", "wait 15 Today", "Add menu for a third person", "wait 15 Meal moment");
+            _app.Do(Nth("Lunch", 0), "wait 15 Same as yesterday");
+            var menus = Regex.Matches(_app.Do(Regex.Match(_app.Screen, @"Volkoren brood\s+\[\d+\] - \(button\)(?: \(disabled\))?\s+\[(\d+)\] \+").Groups[1].Value, "Save", "wait 15 Lunch |"), @"\[(\d+)\] Lunch \|");
+            Assert.Equal(listed + 2, menus.Count);
+            menu = Open("Lunch");
+            Assert.Matches(@"Volkoren brood\s+normal", menu);
+            Assert.Contains(today + "\n", menu);
+            menu = _app.Do("X", "wait 15 Lunch |", menus[menus.Count - 2].Groups[1].Value, "wait 15 Same as yesterday");
+            Assert.DoesNotMatch(@"Volkoren brood\s+normal", menu);
+            Assert.Contains(yesterday + "\n", menu);
         }
 
         [Fact]
