@@ -314,6 +314,8 @@ namespace ZenreNor.Tests.Agenda
             // The visit (AF6) opens on its homecare start page (under More once the user's tab order was saved) and checks in.
             if (!_app.Do("08:30 | Steunkousen", "wait 15 Bakker-de Wit, M. | 1000002").Contains("Check in"))
                 _app.Do("5", "wait 10 Start page", "Start page");
+            // Its patient's attentions and isolation indications: none of patient 1000001's (AF8's).
+            Assert.DoesNotContain("Sleutel bij de buren", _app.Do("wait 10 No data found"));
             Assert.Contains("Check out (button)\n", _app.Do("wait 10 Check in", "Check in", "wait 10 Check out (button)\n"));
             _app.Home();
 

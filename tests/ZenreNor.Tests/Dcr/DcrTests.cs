@@ -24,7 +24,12 @@ namespace ZenreNor.Tests.Dcr
         private static readonly List<string> Attentions = new List<string> { "NURATT", "NUTATT", "ATT", "VVATT", "ORATT", "DIAATT" };
         private readonly AppFixture _app;
 
-        public DcrTests(AppFixture app) => _app = app;
+        /// <summary>The registrations of data.json are patient 1000001's: the tests read them for that patient, as its patient page does.</summary>
+        public DcrTests(AppFixture app)
+        {
+            _app = app;
+            _app.OnLoop(async () => { await ServiceLocator.Default.GetService<IPatientAuthorizationService>().AuthorizeForPatientAsync("1000001"); return 0; });
+        }
 
         public void Dispose() => _app.Home();
 
@@ -137,6 +142,16 @@ namespace ZenreNor.Tests.Dcr
             Assert.True(overview.ItemActions[1].CanExecute(Items<DcrRegistration>(overview).First()));
             _app.OnLoop(() => { overview.EditRegistrationCommand.Execute(readOnly); return Task.FromResult(0); });
             Assert.Contains("not allowed to edit", _app.Do("wait 10 not allowed to edit"));
+        }
+
+        /// <summary>Another patient's "Zorgoverzicht" (More) lists none of patient 1000001's attentions.</summary>
+        [Fact]
+        public void AnotherPatientsAttentionsListNoneOfTheFirstPatients()
+        {
+            _app.SelectPatient("1000002");
+            string care = _app.Do("5", "wait 15 Zorgoverzicht", "Zorgoverzicht", "wait 15 Attenties", "wait 15 No data found");
+            Assert.DoesNotContain("Valrisico", care);
+            Assert.DoesNotContain("Slechthorend", care);
         }
 
         [Fact]
