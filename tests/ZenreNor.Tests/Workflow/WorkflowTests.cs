@@ -177,14 +177,20 @@ namespace ZenreNor.Tests.Workflow
         }
 
         /// <summary>
-        /// The wound orders' "+" (patient 1000002) runs the wound order's client step (note, order fields, recipient and the function
+        /// The wound orders' "+" (patients 1000001 and 1000002) runs the wound order's client step (note, order fields, recipient and the function
         /// request with its request tree) to a placed order of its own, which the list shows when it is read again; each "+" a draft of its own.
         /// </summary>
         [Fact]
         public void WoundOrdersPlusPlacesAWoundOrderThroughItsClientStep()
         {
+            // Jansen's (1000001) "+" places one too (the draft's record was for 1000002 only: "+" did nothing), listed in Jansen's wound orders only.
+            _app.Do("5", "wait 10 ORDERSORTYPE_WOUNDCARE", "ORDERSORTYPE_WOUNDCARE", "wait 15 Wondcontrole", "+", "wait 15 Wondverpleegkundige",
+                "type 2 Dagelijks spoelen", "type 3 Elleboog links", "type 4 Pus?", "Save", "wait 15 Holter", "ECG", "OK");
+            Assert.Contains("Wondcontrole | Elleboog links", _app.Do("wait 15 Elleboog links"));
             _app.SelectPatient("1000002");
-            _app.Do("5", "wait 10 ORDERSORTYPE_WOUNDCARE", "ORDERSORTYPE_WOUNDCARE", "wait 15 Wondcontrole", "+", "wait 15 Wondverpleegkundige");
+            _app.Do("5", "wait 10 ORDERSORTYPE_WOUNDCARE", "ORDERSORTYPE_WOUNDCARE", "wait 15 Wondcontrole");
+            Assert.DoesNotContain("Elleboog links", _app.Screen);
+            _app.Do("+", "wait 15 Wondverpleegkundige");
             Assert.Contains("Holter", _app.Do("type 2 Wond dagelijks verbinden", "type 3 Hiel rechts", "type 4 Infectie?", "Save", "wait 15 Holter", "ECG"));
             // The request tree's OK (its commit) confirms the chosen examinations.
             Assert.Contains("ORDER_ADDSUCCESFULLMESSAGE", _app.Do("OK", "wait 15 ORDER_ADDSUCCESFULLMESSAGE"));
