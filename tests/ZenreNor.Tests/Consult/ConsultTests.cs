@@ -167,7 +167,8 @@ namespace ZenreNor.Tests.Consult
 
         /// <summary>
         /// "+", "Consult toevoegen (Normaal)" (a new draft): Save without a consult type opens the settings; the picked "Vervolgconsult"
-        /// is saved on the whole draft (the stand-in answered the posted field alone, so the settings met a null old value). Its Save
+        /// is saved on the whole draft (the stand-in answered the posted field alone, so the settings met a null old value), as are
+        /// its other picked settings. Its Save
         /// puts its text in the report; a second one added after it is a registration of its own there, beside the first.
         /// </summary>
         [Fact]
@@ -179,7 +180,17 @@ namespace ZenreNor.Tests.Consult
             _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor:").Groups[1].Value + " Pijn op de borst.", "Save", "wait 15 Soort is required");
             _app.Do(Regex.Match(_app.Screen, @"Soort\s+\[(\d+)\]").Groups[1].Value, "wait 15 Vervolgconsult", "Vervolgconsult");
             Assert.Contains("Vervolgconsult", _app.Do("wait 15 Locatie"));
+            // A changed Arts empties DBC-episodes; each setting's picker offers its values (DBC-episodes, Indicatie, Locatie and Specialisme
+            // had no record: nothing to pick), and the picked ones are kept: the settings opened again read them.
+            foreach (var (setting, value) in new[] { ("Arts", "Smit, B."), ("DBC-episodes", "Atriumfibrilleren"), ("Indicatie", "Nacontrole"), ("Specialisme", "Interne geneeskunde"), ("Locatie", "Kliniek") })
+            {
+                _app.Do(Regex.Match(_app.Screen, setting + @"\s+\[(\d+)\]").Groups[1].Value, "wait 15 " + value, value, "wait 15 Locatie");
+            }
+
             _app.Do("Save", "wait 15 Instellingen");
+            Assert.Matches(@"Smit, B\.\s+Specialisme\s+\[\d+\] Interne geneeskunde\s+DBC-episodes\s+\[\d+\] Atriumfibrilleren\s+Indicatie\s+\[\d+\] Nacontrole\s+Soort\s+\[\d+\] Vervolgconsult[\s\S]+Locatie\s+\[\d+\] Kliniek",
+                _app.Do("Instellingen", "wait 15 Locatie"));
+            _app.Do("back", "wait 15 Instellingen");
             Assert.Equal("VERV", registration.ConsultRegistration.ConsultType.ObjectId.ObjectIds[0]);
             _app.Do("Save", "wait 15 Pijn op de borst.");
             _app.Plus("Consult toevoegen (Normaal)");
