@@ -496,8 +496,10 @@ namespace ZenreNor.Server
             {
                 // A list that the call asks of objects of its own class (an appointment's group or resources; the prescriptions that a stop names) gets no new posted objects.
                 bool ofItsClass = References(request).Any(r => r.ClassId == classId);
-                // A list without objects of its own (another patient's) takes the posted objects that the operation's records' lists would.
-                var like = objects?.Count > 0 ? null : _records.Where(r => (r.Operation == operation.Key || r.Operation == operation.Info.Action) && r.Result != null)
+                // A list without objects of its own (another patient's) takes the posted objects that the operation's records' lists would,
+                // of the records that ask the same but for the patient (the same list of another patient).
+                var like = objects?.Count > 0 ? null : _records.Where(r => (r.Operation == operation.Key || r.Operation == operation.Info.Action) && r.Result != null
+                                                                           && r.Match.Where(m => m.Key != "$patient").All(m => Matches(m.Value, values.TryGetValue(m.Key, out var actual) ? actual : null)))
                     .SelectMany(r => Objects(r.Result.Value, r.ClassId ?? classId)).ToList();
                 var listed = WithPosted(objects ?? new List<ObjectSpec>(), classId, session, reader, addNew: !ofItsClass, service: recordResult != null || like?.Count > 0 ? operation.Key.Split('/')[0] : null, like: like);
                 // A list that a record answers for a search text (a matched parameter named search...) takes no posted object without that text.
@@ -981,13 +983,13 @@ namespace ZenreNor.Server
         }
 
         /// <summary>
-        /// The record's result with each "$name" in its strings replaced by the call's value of that name (empty for a null value or one the call
-        /// doesn't carry), after each list item {"$each": "name", ...} is written once per item of the call's list of that name (see Each).
+        /// The record's result with each "$name" in its strings replaced by the call's value of that name (else the token's $user, $patient, $role,
+        /// $logOnGroup; empty for a null value or one the call doesn't carry), after each list item {"$each": "name", ...} is written once per item of the call's list of that name (see Each).
         /// </summary>
         private static JsonElement? WithValues(JsonElement result, Dictionary<string, string> values)
         {
             string raw = result.GetRawText();
-            string json = Regex.Replace(raw.Contains("\"$each\"") ? Each(result, values) : raw, @"\$(\w+(?:\.\w+)*)(?![\w""]*\s*:)", m => values.TryGetValue(m.Groups[1].Value, out var value) ? JsonSerializer.Serialize(value ?? "").Trim('"') : "");
+            string json = Regex.Replace(raw.Contains("\"$each\"") ? Each(result, values) : raw, @"\$(\w+(?:\.\w+)*)(?![\w""]*\s*:)", m => values.TryGetValue(m.Groups[1].Value, out var value) || values.TryGetValue("$" + m.Groups[1].Value, out value) ? JsonSerializer.Serialize(value ?? "").Trim('"') : "");
             using (var document = JsonDocument.Parse(json))
             {
                 return document.RootElement.Clone();

@@ -152,6 +152,13 @@ namespace ZenreNor.Tests.Dcr
             string care = _app.Do("5", "wait 15 Zorgoverzicht", "Zorgoverzicht", "wait 15 Attenties", "wait 15 No data found");
             Assert.DoesNotContain("Valrisico", care);
             Assert.DoesNotContain("Slechthorend", care);
+            // A homecare attention saved for it joins its homecare list only, not its other attentions (read past the app's read cache).
+            Open<DcrRegistrationOverviewViewModel>("No data found", "DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", new List<string> { "HOMATT" }, null, null, true);
+            string draft = _app.Do("Add", "wait 5 Attentie", "Attentie", "wait 5 Nieuwe attentie", "wait 5 Omschrijving");
+            _app.Do("type " + Regex.Match(draft, @"\[(\d+)\] editor").Groups[1].Value + " Hond aanwezig", "Save", "wait 5 Hond aanwezig |", "back");
+            var attentions = Open<DcrRegistrationOverviewViewModel>("Add", "DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", Attentions, null, null, true);
+            _app.OnLoop(async () => { await ((ISupportsRefresh)attentions).RefreshAsync(); return 0; });
+            Assert.Empty(Items<DcrRegistration>(attentions));
         }
 
         [Fact]
