@@ -509,6 +509,9 @@ namespace ZenreNor.Server
                                                                                                          && !references.Any(r => r.ClassId == f.Object.ClassId && string.Join(",", r.ObjectIds) == f.Object.Id)));
                 // A list that the call asks with activeOnly true (the Dcr registrations) takes no object whose Actief is false (an attention saved inactive).
                 listed.RemoveAll(o => values.TryGetValue("activeOnly", out var active) && active == "True" && SortValue(o, FieldName("Actief")) == "False");
+                // A list that the call asks for a day (a date parameter named date: a patient's menu holders) takes no posted object whose Date is another day.
+                listed.RemoveAll(o => objects?.Any(r => r.Id == o.Id) != true && values.TryGetValue("date.Date", out var day) && o.Fields.TryGetValue(FieldName("Date"), out var date)
+                                      && date.Value is DateTime at && at.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) != day);
                 var collection = AsRecordSays(BuildCollection(classId, listed), record);
                 return returnType == typeof(ExchangeCollection) ? collection : WithStatus(returnType, collection, recordResult);
             }

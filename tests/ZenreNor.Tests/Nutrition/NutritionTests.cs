@@ -47,6 +47,9 @@ namespace ZenreNor.Tests.Nutrition
             Assert.Single(Regex.Matches(_app.Do("5", "wait 10 Nutrition"), @"\] (?:\* )?Nutrition$", RegexOptions.Multiline));
             _app.SelectPatient("1000001");
             Assert.Single(Regex.Matches(_app.Do("5", "wait 10 Nutrition"), @"\] (?:\* )?Nutrition$", RegexOptions.Multiline));
+            // Another patient's menu holders hold none of 1000001's menus.
+            _app.SelectPatient("1000002");
+            Assert.DoesNotContain("] Ontbijt |", _app.Do("5", "wait 10 Nutrition", "Nutrition", "wait 15 Add new menu", "wait 15 No data found"));
         }
 
         [Fact]
@@ -340,17 +343,14 @@ namespace ZenreNor.Tests.Nutrition
             _app.Do(Regex.Match(_app.Screen, @"Volkoren brood\s+normal\s+\[(\d+)\] -").Groups[1].Value, "Save", "wait 15 Lunch |");
             Assert.DoesNotMatch(@"Volkoren brood\s+normal", Open("Lunch"));
 
-            // A second one, today's, is a menu of its own: listed beside the first, each opens with its own order and day.
+            // A second one, today's, is a menu of its own: listed with today's menus (the first one, yesterday's, is not), it opens with its own order and day.
             _app.Do("X", "wait 15 Lunch |", ">", "wait 15 Today", "Add menu for a third person", "wait 15 Meal moment");
             _app.Do(Nth("Lunch", 0), "wait 15 Same as yesterday");
             var menus = Regex.Matches(_app.Do(Regex.Match(_app.Screen, @"Volkoren brood\s+\[\d+\] - \(button\)(?: \(disabled\))?\s+\[(\d+)\] \+").Groups[1].Value, "Save", "wait 15 Lunch |"), @"\[(\d+)\] Lunch \|");
-            Assert.Equal(listed + 2, menus.Count);
+            Assert.Equal(listed + 1, menus.Count);
             menu = Open("Lunch");
             Assert.Matches(@"Volkoren brood\s+normal", menu);
             Assert.Contains(today + "\n", menu);
-            menu = _app.Do("X", "wait 15 Lunch |", menus[menus.Count - 2].Groups[1].Value, "wait 15 Same as yesterday");
-            Assert.DoesNotMatch(@"Volkoren brood\s+normal", menu);
-            Assert.Contains(yesterday + "\n", menu);
         }
 
         [Fact]
