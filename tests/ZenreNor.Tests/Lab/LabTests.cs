@@ -56,6 +56,14 @@ namespace ZenreNor.Tests.Lab
             _app.Run("Lab/ShowPatientLabOverview", patient, null);
 
             Assert.Contains("Hemoglobine", _app.Do("wait 15 Leukocyten"));
+            // Another patient's overview holds none of 1000002's examinations.
+            _app.SelectPatient("1000001");
+            var other = _app.OnLoop(async () => (await ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IPatientRepository>().PatientsByNumberServiceCaller("1000001").ExecuteAsync()).Result.Single());
+            var none = _app.Open<PatientLabOverviewViewModel>("Lab/PatientLabOverview", other, null);
+            _app.SelectPatient("1000002");
+            _app.Run("Lab/ShowPatientLabOverview", patient, null);
+            _app.Do("wait 15 Leukocyten");
+            Assert.Empty(none.ExaminationHeaders ?? new System.Collections.ObjectModel.ObservableCollection<IExamination>());
         }
 
         [Fact]
