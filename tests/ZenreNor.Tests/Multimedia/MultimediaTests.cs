@@ -49,6 +49,11 @@ namespace ZenreNor.Tests.Multimedia
             string screen = _app.Do(entry, "wait 15 Verwijsbrief (button)");
 
             Assert.Contains("Deze maand\n      [7] Wondfoto (button)\n      [8] Verwijsbrief (button)\n      [9] Rust-ECG (button)\n      [10] CT thorax (button)\n      [11] Labformulier (button)\n      [12] Wondserie (button)", screen);
+            // Another patient's documents hold none of 1000001's.
+            _app.Home();
+            _app.SelectPatient("1000002");
+            entry = System.Text.RegularExpressions.Regex.Match(_app.Do("5", "wait 15 Multimedia | "), @"\[(\d+)\] Multimedia \| \d+").Groups[1].Value;
+            Assert.DoesNotContain("Verwijsbrief", _app.Do(entry, "wait 15 == < Multimedia"));
         }
 
         [Fact]
