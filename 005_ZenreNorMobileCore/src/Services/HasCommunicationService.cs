@@ -39,6 +39,7 @@ namespace ZenreNor.Mobile.Core.Services
 		private readonly ISecurityTokenRequestOptionsProvider _securityTokenRequestOptionsProvider;
 		private volatile bool _isHandling = false;
 		private bool _executingSignedOutAlert = false;
+		private const string EndedSessionDataKey = "EndedSession";
 
 		private readonly TimeSpan _invalidationNotificationPeriod = TimeSpan.FromHours(24);
 
@@ -127,7 +128,7 @@ namespace ZenreNor.Mobile.Core.Services
 		{
 			if (msg.Exception != null)
 			{
-				if (msg.Exception is HttpConnectionProviderException httpConnectionProviderException)
+				if (msg.Exception is HttpConnectionProviderException httpConnectionProviderException && !httpConnectionProviderException.Data.Contains(EndedSessionDataKey))
 				{
 					LogService.LogWarning(httpConnectionProviderException.Message, httpConnectionProviderException.StackTrace);
 					await HandleHttpConnectionProviderExceptionAsync(httpConnectionProviderException);
@@ -332,10 +333,22 @@ namespace ZenreNor.Mobile.Core.Services
 
 		private ClientActionHelperSettings CreateClientActionHelperSettings([NotNull] TokenReference token)
 		{
+			// The user token of the session the helper belongs to: a call of an ended session (logged
+			// off, its token cleared and cancelled) that is refused late, after the user has logged on
+			// again, signs out nothing of the next session.
+			TokenReference sessionToken = _userToken;
 			return new ClientActionHelperSettings()
 			{
 				ExceptionHandler = async e =>
 				{
+					if (sessionToken != _userToken)
+					{
+						// Marked, so the unreachable-server message that the call's caller sends
+						// next signs out nothing either.
+						e.Exception.Data[EndedSessionDataKey] = true;
+						return;
+					}
+
 					// The handler first logs and checks for a rejected token, then checks whether
 					// this helper's token has expired. The finally block clears the re-entry guard
 					// whatever either step does.

@@ -1,9 +1,12 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Xunit;
 using ZenreNor.Mobile.Core;
+using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Services.Interface;
+using ZenreNor.PlatformServices.FarmInformation.Contracts;
 
 namespace ZenreNor.Tests.SignIn
 {
@@ -41,9 +44,16 @@ namespace ZenreNor.Tests.SignIn
         [Fact]
         public void MorePageLogsOff()
         {
+            var communication = (IInternalHasCommunicationService)ServiceLocator.Default.GetService<IHasCommunicationService>();
+            // A call of this session that reaches the server only after the next log-on, as a slow one does.
+            var farm = _app.OnLoop(() => Task.FromResult(communication.AuthenticatedClientActionHelper.Service<IFarmInformationServiceAsync>()));
             string screen = _app.Do("5", "wait 15 Log off", "Log off", "wait 15 Password");
-            _app.Do("type 1 anna-pass", "Log on", "wait 15 Choose a role", "Cardioloog", "wait 15 tabs:", "1", "wait 15 Clinic");
+            _app.Do("type 1 anna-pass", "Log on", "wait 15 Choose a role", "Cardioloog", "wait 15 tabs:");
 
+            // Refused (the log-off cancelled its token) as the app's calls run: it signs out nothing of the next session.
+            Assert.ThrowsAny<Exception>(() => _app.OnLoop(() => new PlatformServicesCaller().Call(() => farm.OperationContractExistsAsync("ISystemService", null, null))));
+            Assert.NotNull(communication.UserTokenId);
+            _app.Do("1", "wait 15 Clinic");
             Assert.Contains("entry: (Password)", screen);
         }
 
