@@ -159,7 +159,7 @@ namespace ZenreNor.Mobile.Core.Authentication
 			HixCredentials = null;
 			HiXCredentials.ClearCurrentUserInfo();
 			await RemoveUserTokenFromLocalStorageAsync();
-			LogOffUser();
+			await LogOffUser();
 		}
 
 		#region ActiveSession
@@ -261,14 +261,15 @@ namespace ZenreNor.Mobile.Core.Authentication
 			MessagingService.Send(new UserLoggedOnMessage(), this);
 		}
 
-		protected void LogOffUser()
+		protected Task LogOffUser()
 		{
 			UserLoggingOffMessage userLoggingOffMessage = new UserLoggingOffMessage();
 			MessagingService.Send(userLoggingOffMessage, this);
 			MessagingService.Send(new UserLoggedOffMessage(), this);
 			
-			// Not awaited, so the logoff tasks finish in the background after this method returns.
-			HandleLogOffTasksAsync(userLoggingOffMessage);
+			// Awaited by the caller, so the token is cancelled and the connection closed before the
+			// log-on page shows, and never the connection of the log-on that follows.
+			return HandleLogOffTasksAsync(userLoggingOffMessage);
 		}
 
 		private async Task HandleLogOffTasksAsync(UserLoggingOffMessage message)
