@@ -267,7 +267,13 @@ namespace ZenreNor.Launcher
             var parts = argument.Split(new[] { ' ' }, 2);
             var hasSeconds = double.TryParse(parts[0], NumberStyles.Float, CultureInfo.InvariantCulture, out var seconds);
             var text = hasSeconds ? parts.ElementAtOrDefault(1) : argument;
-            if (string.IsNullOrEmpty(text))
+            if (hasSeconds && !(seconds >= 0 && seconds <= int.MaxValue / 1000.0))
+            {
+                // NaN, a negative or too large a number is no time to wait: refused as a text that is no value of its field.
+                Console.WriteLine($"[\"{parts[0]}\" is not a number of seconds]");
+                Interlocked.Increment(ref _failures);
+            }
+            else if (string.IsNullOrEmpty(text))
             {
                 Thread.Sleep(TimeSpan.FromSeconds(hasSeconds ? seconds : 1));
             }

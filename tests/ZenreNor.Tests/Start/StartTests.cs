@@ -12,12 +12,14 @@ namespace ZenreNor.Tests.Start
         public void NewDeviceOpensTheIntroductionAndMovesOnToEnrollment()
         {
             var device = Directory.CreateTempSubdirectory("zenrenor-device");
-            string output = AppFixture.Launch(device.FullName, "Enroll\nwait Scan access code\nquit\n");
+            // A wait whose seconds are no time to wait (NaN) is refused as other input that is no value, not the launcher's end.
+            string output = AppFixture.Launch(device.FullName, "Enroll\nwait Scan access code\nwait NaN Scan access code\nquit\n");
             device.Delete(true);
 
             Assert.Contains("[MainActivity.OnResume]", output);
             Assert.Contains("This app is not enrolled yet", output);
             Assert.Contains("Scan access code", output);
+            Assert.Contains("[\"NaN\" is not a number of seconds]", output);
         }
     }
 }
