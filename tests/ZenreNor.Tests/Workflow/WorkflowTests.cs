@@ -189,8 +189,10 @@ namespace ZenreNor.Tests.Workflow
                 "type 2 Dagelijks spoelen", "type 3 Elleboog links", "type 4 Pus?", "Save", "wait 15 Holter", "ECG", "OK");
             Assert.Contains("Wondcontrole | Elleboog links", _app.Do("wait 15 Elleboog links"));
             _app.SelectPatient("1000002");
-            _app.Do("5", "wait 10 ORDERSORTYPE_WOUNDCARE", "ORDERSORTYPE_WOUNDCARE", "wait 15 Wondcontrole");
+            _app.Do("5", "wait 10 ORDERSORTYPE_WOUNDCARE", "ORDERSORTYPE_WOUNDCARE", "wait 15 No data found");
+            // Nor Jansen's stock wound order ORD3.
             Assert.DoesNotContain("Elleboog links", _app.Screen);
+            Assert.DoesNotContain("Wond onderbeen links", _app.Screen);
             _app.Do("+", "wait 15 Wondverpleegkundige");
             Assert.Contains("Holter", _app.Do("type 2 Wond dagelijks verbinden", "type 3 Hiel rechts", "type 4 Infectie?", "Save", "wait 15 Holter", "ECG"));
             // The request tree's OK (its commit) confirms the chosen examinations.
