@@ -412,6 +412,9 @@ namespace ZenreNor.Server
                 FlattenStored(values, argument, Known(name[0], reference.ClassId, stored ?? new ObjectSpec { ClassId = reference.ClassId, Id = id }));
             }
 
+            // "$patient.Schrijfnaam": a field of the caller's patient (a new appointment's agenda slot names its patient).
+            FlattenStored(values, "$patient", Patients.FirstOrDefault(p => p.Id == values["$patient"]) ?? new ObjectSpec());
+
             var patient = Owner(request, session);
             var posted = Post(request, session, patient);
 
@@ -509,6 +512,8 @@ namespace ZenreNor.Server
                 var references = References(request).ToList();
                 listed.RemoveAll(o => objects?.Any(r => r.Id == o.Id) != true && o.Fields.Values.Any(f => f.Object != null && references.Any(r => r.ClassId == f.Object.ClassId)
                                                                                                          && !references.Any(r => r.ClassId == f.Object.ClassId && string.Join(",", r.ObjectIds) == f.Object.Id)));
+                // A list item whose object in a field is deleted goes with it (the agenda slot of a cancelled appointment).
+                listed.RemoveAll(o => o.Fields.Values.Any(f => f.Object != null && _deleted.Contains(f.Object.ClassId + "|" + f.Object.Id)));
                 // A list that the call asks with activeOnly true (the Dcr registrations) takes no object whose Actief is false (an attention saved inactive).
                 listed.RemoveAll(o => values.TryGetValue("activeOnly", out var active) && active == "True" && SortValue(o, FieldName("Actief")) == "False");
                 // A list that the call asks for a day (a date parameter named date: a patient's menu holders) takes no posted object whose Date is another day.

@@ -30,13 +30,13 @@ namespace ZenreNor.Tests.Agenda
 
         public void Dispose() => _app.Home();
 
-        /// <summary>Opens the agenda and picks the agenda and sub-agenda (by their place in the option sheets) in its filters.</summary>
-        private SelectPatientByMyAppointmentViewModel AgendaOf(string subAgenda)
+        /// <summary>Opens the agenda and picks the agenda and sub-agenda (by their place in the option sheets) and the day (else today) in its filters.</summary>
+        private SelectPatientByMyAppointmentViewModel AgendaOf(string subAgenda, string day = null)
         {
             var viewModel = _app.Open<SelectPatientByMyAppointmentViewModel>("Agenda/SelectPatientByAgendaView");
             string filters = Regex.Match(_app.Do("wait 5 ic_filter"), @"\[(\d+)\] \[ic_filter\w*\.png\] \(button\)").Groups[1].Value;
-            _app.Do(filters, "wait 5 Sub-agenda", "1", "wait 5 Hartfalen poli", "1", "wait 5 Sub-agenda", "2", "wait 5 Spreekuur Dr. Smit", subAgenda, "wait 5 Sub-agenda",
-                "Apply", "wait 5 " + (subAgenda == "1" ? "Hartrevalidatie" : "No appointments found."));
+            _app.Do(filters, "wait 5 Sub-agenda", "1", "wait 5 Hartfalen poli", "1", "wait 5 Sub-agenda", "2", "wait 5 Spreekuur Dr. Smit", subAgenda, "wait 5 Sub-agenda");
+            _app.Do((day == null ? new string[0] : new[] { "type 3 " + day }).Concat(new[] { "Apply", "wait 5 " + (subAgenda == "1" ? "Hartrevalidatie" : "No appointments found.") }).ToArray());
             return viewModel;
         }
 
@@ -562,7 +562,7 @@ namespace ZenreNor.Tests.Agenda
         /// <summary>
         /// A new appointment (its date typed as the form shows dates; sub-agenda Spreekuur Dr. Smit) is saved (AddAppointment) and the patient's appointments show it
         /// on the next read, where its date puts it, with its sub-agenda; its edit form shows its date, time and duration (its plan) and saves a new time;
-        /// cancelled, it leaves the list.
+        /// the agenda lists it on its day under its location, with that time; cancelled there, it leaves the agenda.
         /// </summary>
         [Fact]
         public void AddedAppointmentIsSavedAndShown()
@@ -590,8 +590,12 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("time: 11:40", form);
             Assert.Contains("13:35", _app.Do("type 7 13:35", "Save", "wait 5 Op verzoek patiënt", "Op verzoek patiënt", "Save", "wait 5 13:35"));
 
-            // Cancelled (CancelAppointment), it leaves the upcoming list.
-            Assert.DoesNotContain("Holter", _app.Do("Cancel appointment", "wait 5 Verhinderd", "Verhinderd", "Save", "wait 5 Fietstest"));
+            // The agenda's day lists it under its location; cancelled there (CancelAppointment), it leaves the agenda.
+            _app.Home();
+            AgendaOf("1", AppFixture.Moved("21-12-2026"));
+            Assert.Matches(@"-- Poli A --\n(\s+\[\d+\] .*\n)*\s+\[\d+\] Jansen, P\. \| 13:35 \| Spreekuur Dr\. Smit\n", _app.Screen);
+            Assert.DoesNotContain("13:35", _app.Do("hold Jansen, P. | 13:35 | Spreekuur Dr. Smit", "Appointment details", "wait 10 Holter", "Cancel appointment", "wait 5 Verhinderd",
+                "Verhinderd", "Save", "wait 10 Hartrevalidatie"));
         }
 
         /// <summary>
