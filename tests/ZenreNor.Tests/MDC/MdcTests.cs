@@ -16,13 +16,14 @@ namespace ZenreNor.Tests.MDC
             _app.Home();
             string screen = _app.Do("5", "MDC patients", "wait 10 Hartteam");
             string patient = _app.Do("Bakker-de Wit, M. | Hartteam", "wait 15 1000002");
-            string detail = _app.Do("5", "MDC registrations", "wait 10 Hartteam", "Hartteam", "wait 10 Preparation");
+            // Its own registrations list none of patient 1000001's (they listed 1000001's Hartteam for every patient).
+            string registrations = _app.Do("5", "MDC registrations", "wait 10 No data found");
             _app.Home();
             _app.Do("1", "wait 10 Clinic");
 
             Assert.Contains("Bakker-de Wit, M. | Hartteam", screen);
             Assert.Contains("Bakker-de Wit, M. | 1000002", patient);
-            Assert.Contains("Hartteam\n  [6] Preparation (button)", detail);
+            Assert.DoesNotContain("Hartteam", registrations);
         }
 
         [Fact]
