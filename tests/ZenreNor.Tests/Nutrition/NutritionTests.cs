@@ -47,9 +47,11 @@ namespace ZenreNor.Tests.Nutrition
             Assert.Single(Regex.Matches(_app.Do("5", "wait 10 Nutrition"), @"\] (?:\* )?Nutrition$", RegexOptions.Multiline));
             _app.SelectPatient("1000001");
             Assert.Single(Regex.Matches(_app.Do("5", "wait 10 Nutrition"), @"\] (?:\* )?Nutrition$", RegexOptions.Multiline));
-            // Another patient's menu holders hold none of 1000001's menus.
+            // Another patient's menu holders hold none of 1000001's menus, nor its diet and allergies (the meal group answered them for every patient).
             _app.SelectPatient("1000002");
-            Assert.DoesNotContain("] Ontbijt |", _app.Do("5", "wait 10 Nutrition", "Nutrition", "wait 15 Add new menu", "wait 15 No data found"));
+            string other = _app.Do("5", "wait 10 Nutrition", "Nutrition", "wait 15 Add new menu", "wait 15 No data found");
+            Assert.DoesNotContain("] Ontbijt |", other);
+            Assert.DoesNotContain("Zoutbeperkt dieet", other);
         }
 
         [Fact]
