@@ -217,7 +217,7 @@ namespace ZenreNor.Mobile.Core.Data
         Connecting,
         DataLoaded,
         Downloaded,
-        Error,
+        Error = DataRetrievalFaulted,
         Failed,
         Faulted,
         Finished,

@@ -78,6 +78,9 @@ namespace ZenreNor.Mobile.Modules.FormManager.Controllers
             // The full form definition is fetched, not the lighter dynamic action data used to
             // build the menu, because the executer needs its panels and parameters.
             var compositeForm = (await CompositeFormRepository.GetCompositeForm(new PlatformServices.Shared.Protocol.HiXObjectReference("FORMBASE_COMPFORM", actionId)).ExecuteAsync()).Result;
+            // A failed read (the server cannot be reached) gives no form; the information view says so.
+            if (compositeForm == null)
+                return new ActionResult<IViewViewModelPair>(await ActionLink.ExecuteAsync<IViewViewModelPair>(Name + "/InformationView", context.Action.Text, ResourceService.GetResource("Errors", "ConnectionError")));
 
             // The form data must be initialised from the action context before ExecuteAllAsync
             // runs, since execution works on that data.

@@ -483,7 +483,10 @@ namespace ZenreNor.Tests.Agenda
             }
         }
 
-        /// <summary>The launcher's "network off" takes the device's network away: my route can't download (its Refresh says why) and an activity's save fails; "network on" gives it back.</summary>
+        /// <summary>
+        /// The launcher's "network off" takes the device's network away: my route can't download (its Refresh says why) and an activity's save fails; "network on" gives it back.
+        /// With the server stopped, Refresh's download fails: my route says so and keeps its visits, and the form "Wijkzorg" says the server cannot be reached.
+        /// </summary>
         [Fact]
         public void WithoutTheDevicesNetworkMyRouteCannotDownloadOrSave()
         {
@@ -501,6 +504,25 @@ namespace ZenreNor.Tests.Agenda
             }
 
             Assert.Contains("Download (button)\n", _app.Do("Cancel", "wait 10 Download (button)\n"));
+
+            // Over an earlier download, Refresh first asks whether to download again.
+            bool asks = _app.OnLoop(() => ServiceLocator.Default.GetService<ZenreNor.Mobile.Core.Services.Interface.ISessionService>().HasActiveSessionForUserAsync());
+            _app.Server(false);
+            try
+            {
+                string failed = _app.Do(asks ? new[] { "Refresh", "wait 10 Download again?", "Download", "wait 15 Download failed" } : new[] { "Refresh", "wait 15 Download failed" });
+                Assert.Contains("Download failed\n", failed);
+                Assert.Contains("Medicatie toedienen", failed);
+                _app.Home();
+                Assert.Contains("The server cannot be reached.", _app.Do("5", "wait 5 Wijkzorg", "Wijkzorg", "wait 15 cannot be reached"));
+            }
+            finally
+            {
+                // The restarted server knows no session of the app: log on again.
+                _app.Server(true);
+                _app.Home();
+                _app.Do("back", "Log off", "wait 15 Password", "type 1 anna-pass", "Log on", "wait 15 Choose a role", "Cardioloog", "wait 15 Clinic", "1", "wait 10 == Clinic ==");
+            }
         }
 
         /// <summary>My route groups the visits of the time window around now under their day.</summary>
