@@ -220,6 +220,9 @@ namespace ZenreNor.Tests.Workflow
             Assert.DoesNotContain("[x]", _app.Do("type 2 Zwelling dagelijks meten", "type 3 Knie rechts", "type 4 Zwelling?", "Save", "wait 15 Holter"));
             _app.Do("OK");
             Assert.Matches(@"Wondcontrole \| (Hiel|Knie) rechts\s+\[\d+\] Wondcontrole \| (Hiel|Knie) rechts", _app.Do("wait 15 Knie rechts"));
+            // Bakker-de Wit's stoma orders and Zorgoverzicht's orders are none of Jansen's (ORD4, ORD1), only what was placed for her.
+            Assert.DoesNotContain("Stomazorg", _app.Do("back", "wait 10 ORDERSORTYPE_STOMACARE", "ORDERSORTYPE_STOMACARE", "wait 15 No data found"));
+            Assert.DoesNotContain("Consult fysiotherapie", _app.Do("back", "wait 10 Zorgoverzicht", "Zorgoverzicht", "wait 15 Knie rechts"));
         }
 
         [Fact]
