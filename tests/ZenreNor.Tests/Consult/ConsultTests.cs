@@ -211,7 +211,13 @@ namespace ZenreNor.Tests.Consult
         {
             Assert.DoesNotContain("Save (button)", _app.Do("5", "wait 15 Consult: eerste consult", "Consult: eerste consult", "wait 15 Pijn op de borst bij inspanning."));
             Assert.Equal("CR2", Current<ConsultRegistrationViewModel>().ConsultRegistration.ObjectId.ObjectIds[0]);
-            _app.Home();
+            // Bakker-de Wit's (1000002) form opens no draft of Jansen's CR1, and a registration that her "+" adds is hers.
+            _app.SelectPatient("1000002");
+            Assert.DoesNotContain("kortademigheid", _app.Do("5", "wait 15 Consult: vervolgconsult", "Consult: vervolgconsult", "wait 15 mislukt"));
+            _app.SelectPatient("1000002");
+            _app.Plus("Consult toevoegen (Normaal)");
+            _app.Do("wait 15 Verwezen door huisarts.");
+            Assert.Equal("1000002", Current<ConsultRegistrationViewModel>().ConsultRegistration.ContextObjects.Single().ContextObject.ObjectId.ObjectIds[0]);
             _app.SelectPatient("1000001");
             _app.Do("5", "wait 15 Consult: vervolgconsult", "Consult: vervolgconsult", "wait 15 Instellingen");
             var registration = Current<ConsultRegistrationViewModel>();
