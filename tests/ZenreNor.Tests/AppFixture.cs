@@ -142,7 +142,7 @@ namespace ZenreNor.Tests
         /// <summary><see cref="Run"/> for the view model type the test reads.</summary>
         public T Open<T>(string actionLink, params object[] parameters) => (T)Run(actionLink, parameters);
 
-        /// <summary>Goes back to the start page as a user does: back (or a close button X: a patient page has no back) until the app asks to leave, and Cancel; no patient stays authorized.</summary>
+        /// <summary>Goes back to the start page as a user does: back (or a close button X: a patient page has no back) until the app asks to leave, and Cancel, on its first tab (Clinic); no patient stays authorized.</summary>
         public string Home()
         {
             for (int i = 0; i < 10 && !Screen.Contains("Leave the app?"); i++)
@@ -150,7 +150,9 @@ namespace ZenreNor.Tests
             // A patient chosen outside a patient page (nutrition's patient selection) stays authorized after back; the
             // next test starts without one, as after closing a patient page.
             OnLoop(async () => { await Service<IPatientAuthorizationService>().ClearAuthorizationAsync(); return 0; });
-            return Do("Cancel");
+            // The start page keeps the tab a test chose (More); the next test starts on Clinic whichever test ran before it.
+            string start = Do("Cancel");
+            return start.Contains("tabs: [1] Clinic |") ? Do("1", "wait 10 == Clinic ==") : start;
         }
 
         /// <summary>
