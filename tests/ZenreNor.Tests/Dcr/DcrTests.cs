@@ -206,6 +206,9 @@ namespace ZenreNor.Tests.Dcr
             var deleted = _app.Open<DcrRegistrationOverviewViewModel>("DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", homeAttentions, null, null, true);
             _app.Do("wait 10 No data found");
             Assert.Empty(Items<DcrRegistration>(deleted));
+
+            // Added again, so that the other tests (the homecare start page's attentions) list the data file's text.
+            _app.Do("Add", "wait 5 Attentie", "Attentie", "wait 5 Omschrijving", "type 1 Sleutel bij de buren", "Save", "wait 5 buren |");
         }
 
         /// <summary>

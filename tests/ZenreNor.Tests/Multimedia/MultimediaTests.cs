@@ -260,7 +260,10 @@ namespace ZenreNor.Tests.Multimedia
         [Fact]
         public void WoundPhotoWithACameraTakesAPhotoAndSavesTheDocument() => WithCamera(() =>
         {
-            // Each photo action's configuration gets its drafts: two of "Huidfoto" are saved.
+            // Each photo action's configuration gets its drafts: two of "Huidfoto" are saved (beside the Dermatologie photos other tests save for 1000001).
+            const string Dermatologie = @"Dermatologie\n +\[\d+\] .+ \(button\)";
+            int before = Regex.Matches(DocumentsRead(), Dermatologie).Count;
+            _app.Do("back", "wait 10 tabs: [1]");
             _app.Run("Multimedia/TakeWoundPhotoAsync", Patient, null);
             _app.Do("wait 15 Huidfoto", "Huidfoto", "wait 10 Take photo", "Take photo", "wait 10 Photos: 1", "Take photo", "wait 10 Photos: 2", "Done", "wait 10 Save");
             string skin = _app.Do("Save", "wait 10 photo(s) saved.");
@@ -277,7 +280,7 @@ namespace ZenreNor.Tests.Multimedia
             Assert.Contains("] 2 photo(s) saved.", skin);
             // Each save is a document of its own, listed in its category.
             string documents = DocumentsRead();
-            Assert.Equal(2, Regex.Matches(documents, @"Dermatologie\n +\[\d+\] .+ \(button\)").Count);
+            Assert.Equal(before + 2, Regex.Matches(documents, Dermatologie).Count);
             Assert.Matches(@"Wonden\n +\[\d+\] Wond links \(button\)", documents);
         });
 
