@@ -556,7 +556,9 @@ namespace ZenreNor.Tests.Agenda
             string form = _app.Do("Edit", "wait 10 15 min", "wait 5 Poli A");
             Assert.Contains("picker Sub-agenda: Spreekuur Dr. Smit", form);
             Assert.Contains("picker Appointment code: Controle", form);
-            _app.Do("type 2 ECG", "wait 5 Location: (Location)", "type 3 ECG rust", "type 4 Functieafdeling", "Save", "wait 5 Cancel appointment");
+            // The data file's sub-agenda, code, location, date and time are saved back for the other tests that read AF3.
+            _app.Do("type 2 ECG", "wait 5 Location: (Location)", "type 3 ECG rust", "type 4 Functieafdeling", "type 6 " + AppFixture.Moved("20-01-2027"), "type 7 14:15",
+                "Save", "wait 5 Op verzoek patiënt", "Op verzoek patiënt", "Save", "wait 5 Cancel appointment");
         }
 
         /// <summary>
