@@ -584,7 +584,8 @@ namespace ZenreNor.Tests.Agenda
         /// <summary>
         /// A new appointment (its date typed as the form shows dates; sub-agenda Spreekuur Dr. Smit) is saved (AddAppointment) and the patient's appointments show it
         /// on the next read, where its date puts it, with its sub-agenda; its edit form shows its date, time and duration (its plan) and saves a new time;
-        /// the agenda lists it on its day under its location, with that time; cancelled there, it leaves the agenda.
+        /// the agenda lists it on its day under its location, with that time, and authorizes it (its patient's DBC and reason, its resource's direct time and its code,
+        /// each shown on the next read); cancelled there, it leaves the agenda.
         /// </summary>
         [Fact]
         public void AddedAppointmentIsSavedAndShown()
@@ -616,6 +617,14 @@ namespace ZenreNor.Tests.Agenda
             _app.Home();
             AgendaOf("1", AppFixture.Moved("21-12-2026"));
             Assert.Matches(@"-- Poli A --\n(\s+\[\d+\] .*\n)*\s+\[\d+\] Jansen, P\. \| 13:35 \| Spreekuur Dr\. Smit\n", _app.Screen);
+            // Its authorization lists its patient and resource; the DBC, reason, direct time and code saved show on the next read.
+            _app.Do("hold Jansen, P. | 13:35 | Spreekuur Dr. Smit", "Authorize appointment", "wait 5 0 min", "1000001", "wait 5 DBC", "type 2 Pijn op de borst", "type 3 Verhinderd", "Save",
+                "wait 5 0 min", "0 min", "wait 5 Time validated", "type 1 35", "Save", "wait 5 35 min", "type 1 Controle uitgebreid", "Authorize", "wait 5 Poli A");
+            Assert.Contains("picker Appointment code: Controle uitgebreid", _app.Do("hold Jansen, P. | 13:35 | Spreekuur Dr. Smit", "Authorize appointment", "wait 5 35 min"));
+            string patient = _app.Do("1000001", "wait 5 DBC");
+            Assert.Contains("picker DBC: Pijn op de borst", patient);
+            Assert.Contains("picker Reason: Verhinderd", patient);
+            _app.Do("X", "wait 5 Resources", "X", "wait 5 Poli A");
             Assert.DoesNotContain("13:35", _app.Do("hold Jansen, P. | 13:35 | Spreekuur Dr. Smit", "Appointment details", "wait 10 Holter", "Cancel appointment", "wait 5 Verhinderd",
                 "Verhinderd", "Save", "wait 10 Hartrevalidatie"));
         }
