@@ -292,7 +292,15 @@ namespace ZenreNor.Server
                     return new CSDefaultJsonSerializer().Serialize(BuildObject(Over(ToObject(o, null), posted)), typeof(ExchangeObject));
                 case JsonValueKind.Object when e.TryGetProperty("$collection", out var c):
                     var items = c.EnumerateArray().Select(item => ToObject(item, null)).ToList();
-                    return new CSDefaultJsonSerializer().Serialize(BuildCollection(null, items.Select(item => Over(item, posted)).Concat(Joining(null, items, posted)).ToList()), typeof(ExchangeCollection));
+                    var listed = items.Select(item => Over(item, posted)).Concat(Joining(null, items, posted)).ToList();
+                    if (e.TryGetProperty("$max", out var max))
+                    {
+                        // {"$max": "Field", "$collection": [...]}: the field's largest value among the objects that the collection answers (the latest measurement's time).
+                        var value = listed.Select(o => o.Fields.TryGetValue(FieldName(max.GetString()), out var f) ? f.Value : null).Where(v => v != null).Max();
+                        return JsonSerializer.Serialize(value is DateTime at ? at.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) : value);
+                    }
+
+                    return new CSDefaultJsonSerializer().Serialize(BuildCollection(null, listed), typeof(ExchangeCollection));
                 case JsonValueKind.Object:
                     return "{" + string.Join(",", e.EnumerateObject().Select(p => JsonSerializer.Serialize(p.Name) + ":" + Exchanged(p.Value, posted))) + "}";
                 case JsonValueKind.Array:
@@ -1240,7 +1248,7 @@ namespace ZenreNor.Server
         public static ExchangeObject BuildObject(ObjectSpec spec)
         {
             var creator = new ExchangeObjectCreator();
-            return creator.CreateRootObject(Add(creator, spec));
+            return creator.CreateRootObject(Add(creator, spec, spec));
         }
 
         /// <summary>An exchange collection built with the project's ExchangeObjectCreator (an empty one for no objects).</summary>
@@ -1254,7 +1262,7 @@ namespace ZenreNor.Server
             }
 
             var creator = new ExchangeObjectCreator();
-            var keys = objects.Select(o => Add(creator, o.ClassId == null ? WithClass(o, classId) : o)).ToList();
+            var keys = objects.Select(o => o.ClassId == null ? WithClass(o, classId) : o).Select(o => Add(creator, o, o)).ToList();
             return creator.CreateRootCollection(keys);
         }
 
@@ -1276,7 +1284,7 @@ namespace ZenreNor.Server
             return (T)serializer.Deserialize(json, typeof(T));
         }
 
-        private static ExchangeObjectManagerKey Add(ExchangeObjectCreator creator, ObjectSpec spec)
+        private static ExchangeObjectManagerKey Add(ExchangeObjectCreator creator, ObjectSpec spec, ObjectSpec top)
         {
             var key = creator.CreateObjectKey(new HiXObjectReference(spec.ClassId ?? "UNKNOWN", (spec.Id ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries)));
             spec.Commands.ForEach(command => creator.AddExchangeCommand(key, new ExchangeCommand(command, true)));
@@ -1286,13 +1294,13 @@ namespace ZenreNor.Server
                 switch (field.Value.Type)
                 {
                     case ExchangeFieldValueType.Object:
-                        creator.SetFieldValue(key, field.Key, true, ExchangeFieldValueType.Object, Add(creator, field.Value.Object), data);
+                        creator.SetFieldValue(key, field.Key, true, ExchangeFieldValueType.Object, Add(creator, field.Value.Object, top), data);
                         break;
                     case ExchangeFieldValueType.Collection:
-                        creator.SetFieldValue(key, field.Key, true, ExchangeFieldValueType.Collection, field.Value.Collection.Select(o => Add(creator, o)).ToList(), data);
+                        creator.SetFieldValue(key, field.Key, true, ExchangeFieldValueType.Collection, field.Value.Collection.Select(o => Add(creator, o, top)).ToList(), data);
                         break;
                     default:
-                        creator.SetFieldValue(key, field.Key, true, field.Value.Type, field.Value.Value is Sum sum ? sum.Of(spec, field.Value.Type) : field.Value.Value, data);
+                        creator.SetFieldValue(key, field.Key, true, field.Value.Type, field.Value.Value is Sum sum ? sum.Of(spec, field.Value.Type, top) : field.Value.Value, data);
                         break;
                 }
             }

@@ -24,10 +24,14 @@ namespace ZenreNor.Server
             _format = format;
         }
 
-        /// <summary>The sum over the object: a number, or for a text field the number in the field's "format" (e.g. "+0.# ml;-0.# ml").</summary>
-        public object Of(ObjectSpec spec, ExchangeFieldValueType type)
+        /// <summary>
+        /// The sum over the object: a number, or for a text field the number in the field's "format" (e.g. "+0.# ml;-0.# ml");
+        /// a path whose first field the object lacks reads the answer's top object (a nested detail's total of its parent's balance).
+        /// </summary>
+        public object Of(ObjectSpec spec, ExchangeFieldValueType type, ObjectSpec top)
         {
-            double sum = _paths.Sum(p => p.StartsWith("-", StringComparison.Ordinal) ? -Values(spec, p.Substring(1).Split('.')).Sum() : Values(spec, p.Split('.')).Sum());
+            IEnumerable<double> At(string[] path) => Values(spec.Fields.ContainsKey(Store.FieldName(path[0])) ? spec : top, path);
+            double sum = _paths.Sum(p => p.StartsWith("-", StringComparison.Ordinal) ? -At(p.Substring(1).Split('.')).Sum() : At(p.Split('.')).Sum());
             return type == ExchangeFieldValueType.String ? sum.ToString(_format, DecimalComma) : (object)sum;
         }
 

@@ -13,12 +13,12 @@ namespace ZenreNor.Tests.Balance
         public void PatientMenuShowsTheCurrentFluidBalanceWithItsInAndOut()
         {
             _app.SelectPatient("1000001");
-            string menu = _app.Do("5", "wait 10 800 ml");
-            string screen = _app.Do("Fluid balance | 800 ml", "wait 10 Total");
+            string menu = _app.Do("5", "wait 10 | 1000,5 ml");
+            string screen = _app.Do("Fluid balance | 1000,5 ml", "wait 10 Total");
             _app.Home();
 
-            Assert.Contains("Fluid balance | 800 ml", menu);
-            Assert.Contains("Total\n      800\n          In\n          1200\n          Out\n          400", screen);
+            Assert.Contains("Fluid balance | 1000,5 ml", menu);
+            Assert.Contains("Total\n      1000,5\n          In\n          1500,5\n          Out\n          500", screen);
         }
     }
 }

@@ -223,7 +223,10 @@ namespace ZenreNor.Tests.Measurements
 
             _app.SelectPatient("1000002");
             string total = (before.Total + 200).ToString("+0.#;-0.#", new System.Globalization.CultureInfo("nl-NL")) + " ml";
-            screen = _app.Do("5", "wait 15 Fluid balance | " + total, "Fluid balance | " + total, "wait 10 Vochtbalans", "type 7 Starting 00:00", "Refresh", "wait 10 Infuus");
+            // The current fluid balance's line (in - out, without a sign) counts them too.
+            string current = (before.Total + 200).ToString("0.#", new System.Globalization.CultureInfo("nl-NL")) + " ml";
+            Assert.Contains("Fluid balance | " + current, _app.Do("5", "wait 15 Fluid balance | " + total, "wait 15 Fluid balance | " + current));
+            screen = _app.Do("Fluid balance | " + total, "wait 10 Vochtbalans", "type 7 Starting 00:00", "Refresh", "wait 10 Infuus");
             var after = BalanceTotals(screen);
             Assert.Equal((before.Total + 200, before.In + 515, before.Drain + 150, before.Urine + 165), (after.Total, after.In, after.Drain, after.Urine));
             Assert.Contains("NaCl 0,9% | 215", _app.Do("9", "wait 10 NaCl 0,9% | 215"));
@@ -309,6 +312,9 @@ namespace ZenreNor.Tests.Measurements
             _app.Do("type 7 38,6", "Save", "wait 10 == Consultverslag aanmaken ==");
 
             Assert.Matches(AppFixture.Moved("13-12-2026 09:00") + @"\s+Temperatuur\s+\[\d+\] 38,6", RefreshedOverview("1000002", "38,6"));
+            // The More list's entry tells the age of this last measurement, of today.
+            _app.SelectPatient("1000002");
+            Assert.Matches(@"Measurements \| \d+ hours? ago", _app.Do("5", "wait 15 ago"));
             // It is 1000002's: 1000001's overview does not show it.
             var other = _app.Run("Measurements/TabularOverview", Patient("1000001"));
             _app.OnLoop(async () => { await ((ISupportsRefresh)other).RefreshAsync(); return 0; });

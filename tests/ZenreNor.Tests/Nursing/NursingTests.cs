@@ -188,11 +188,13 @@ namespace ZenreNor.Tests.Nursing
             string plus = Regex.Match(report, @"\[(\d+)\] \+ \(button\)").Groups[1].Value;
             string add = _app.Do(plus, "wait 15 Add measurement", "wait 15 Save");
             var entry = Regex.Match(add, @"Add measurement - Vitale functies[\s\S]*?Temperatuur \| C\s+\[(\d+)\] entry: \(empty\)").Groups[1].Value;
+            // The shift's group lists 1000002's own score only: not 1000001's measurement M1 (its edit view, 37,2) before it.
+            Assert.Matches(@"-- Valrisico --\s+- Add measurement", add);
             Assert.Contains("entry: \"38,1\"", _app.Do("type " + entry + " 38,1"));
             Assert.Contains("Loopt met rollator", _app.Do("Save", "wait 15 Zoeken"));
 
             string again = _app.Do(plus, "wait 15 entry: \"38,1\"");
-            var edit = Regex.Match(again, @"Edit measurement - Vitale functies[\s\S]*Edit measurement - Vitale functies[\s\S]*?Temperatuur \| C\s+\[(\d+)\] entry: ""38,1""");
+            var edit = Regex.Match(again, @"Edit measurement - Vitale functies[\s\S]*?Temperatuur \| C\s+\[(\d+)\] entry: ""38,1""");
             Assert.True(edit.Success);
             // The score's measurement edited again keeps the new value in turn.
             _app.Do("type " + edit.Groups[1].Value + " 39,4", "Save", "wait 15 Zoeken");
