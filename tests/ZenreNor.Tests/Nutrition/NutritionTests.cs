@@ -55,15 +55,23 @@ namespace ZenreNor.Tests.Nutrition
         }
 
         [Fact]
-        public void WithoutMenuHoldersOnTheServerThePatientsNutritionOpensTheMenusOverviewAndAMenu() => AsRole("Poliklinisch arts", () =>
+        public void WithoutMenuHoldersOnTheServerThePatientsNutritionOpensTheMenusOverviewAndAMenu()
         {
-            _app.SelectPatient("1000001");
-            string menus = _app.Do("5", "wait 10 Nutrition", "Nutrition", "wait 15 Warme maaltijd");
+            // A saved regular menu is listed in the overview with its delivery time (without it the overview crashed).
+            Holders();
+            OpenBreakfast();
+            _app.Do("Save", "wait 15 Ontbijt |");
+            AsRole("Poliklinisch arts", () =>
+            {
+                _app.SelectPatient("1000001");
+                string menus = _app.Do("5", "wait 10 Nutrition", "Nutrition", "wait 15 Warme maaltijd");
 
-            Assert.IsType<MenusViewModel>(CurrentViewModel());
-            Assert.Contains("Regulier", menus);
-            Assert.Contains("Stamppot boerenkool", _app.Do(Regex.Match(menus, @"\[(\d+)\] Warme maaltijd").Groups[1].Value, "wait 15 Stamppot"));
-        });
+                Assert.IsType<MenusViewModel>(CurrentViewModel());
+                Assert.Matches(@"\] Ontbijt \(button\)\n\s*08:00\n", menus);
+                Assert.Contains("Regulier", menus);
+                Assert.Contains("Stamppot boerenkool", _app.Do(Regex.Match(menus, @"\[(\d+)\] Warme maaltijd").Groups[1].Value, "wait 15 Stamppot"));
+            });
+        }
 
         [Fact]
         public void WithoutTheSelectionTemplateOnTheServerTheMealGroupsOverviewListsThePatientsByName() => AsRole("Intensivist", () =>
