@@ -67,7 +67,7 @@ namespace ZenreNor.Tests.Nutrition
                 string menus = _app.Do("5", "wait 10 Nutrition", "Nutrition", "wait 15 Warme maaltijd");
 
                 Assert.IsType<MenusViewModel>(CurrentViewModel());
-                Assert.Matches(@"\] Ontbijt \(button\)\n\s*08:00\n", menus);
+                Assert.Single(Regex.Matches(menus, @"\] Ontbijt \(button\)\n\s*08:00\n"));
                 Assert.Contains("Regulier", menus);
                 Assert.Contains("Stamppot boerenkool", _app.Do(Regex.Match(menus, @"\[(\d+)\] Warme maaltijd").Groups[1].Value, "wait 15 Stamppot"));
             });
