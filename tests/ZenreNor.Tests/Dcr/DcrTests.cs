@@ -213,7 +213,8 @@ namespace ZenreNor.Tests.Dcr
 
         /// <summary>
         /// The overview's "Add" offers the types to add in an action sheet; a new registration saves (its draft's field, then AddOrUpdateRegistrationForDraft)
-        /// and the overview shows it on the next read, dated today, and opens it again; one saved without a text is no isolation indication; one saved inactive leaves it.
+        /// and the overview shows it on the next read, dated today, and opens it again; one saved without a text is no isolation indication; one saved inactive leaves it;
+        /// deleted, they stay gone after another patient's attention is saved.
         /// </summary>
         [Fact]
         public void AddedRegistrationIsSavedAndShown()
@@ -253,6 +254,19 @@ namespace ZenreNor.Tests.Dcr
                 _app.OnLoop(() => { saved.DeleteRegistrationCommand.Execute(registration); return Task.FromResult(0); });
                 _app.Do("wait 5 Yes", "Yes", "wait 10 Add (button)");
             }
+
+            // Another patient's new attention is one of its own: the deleted ones stay out of this patient's list of all attentions (read past the app's read cache).
+            _app.SelectPatient("1000002");
+            var other = Open<DcrRegistrationOverviewViewModel>("Add", "DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", Attentions, null, null, true);
+            _app.Do("Add", "wait 5 Attentie", "Attentie", "wait 5 Omschrijving", "type 1 Kat in huis", "Save", "wait 5 Kat in huis |");
+            _app.OnLoop(async () => { await ServiceLocator.Default.GetService<IPatientAuthorizationService>().AuthorizeForPatientAsync("1000001"); return 0; });
+            var all = Open<DcrRegistrationOverviewViewModel>("Add (button)", "DcrRegistration/DcrRegistrationsRegionOverviewForFunctionalTypes", Attentions, null, null, false);
+            _app.OnLoop(async () => { await ((ISupportsRefresh)all).RefreshAsync(); return 0; });
+            Assert.Equal(new[] { "Valrisico", "Slechthorend" }, Items<DcrRegistration>(all, r => r.Description));
+            _app.Do("back", "wait 10 Kat in huis |");
+            _app.OnLoop(async () => { await ServiceLocator.Default.GetService<IPatientAuthorizationService>().AuthorizeForPatientAsync("1000002"); return 0; });
+            _app.OnLoop(() => { other.DeleteRegistrationCommand.Execute(Items<DcrRegistration>(other).Single()); return Task.FromResult(0); });
+            _app.Do("wait 5 Yes", "Yes", "wait 10 No data found");
         }
     }
 }
