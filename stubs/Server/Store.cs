@@ -512,9 +512,7 @@ namespace ZenreNor.Server
                 var like = objects?.Count > 0 ? null : _records.Where(r => (r.Operation == operation.Key || r.Operation == operation.Info.Action) && r.Result != null
                                                                            && r.Match.Where(m => m.Key != "$patient").All(m => Matches(m.Value, values.TryGetValue(m.Key, out var actual) ? actual : null)))
                     .SelectMany(r => Objects(r.Result.Value, r.ClassId ?? classId)).ToList();
-                // A list that no record answers, of an operation whose records answer other values (the older server's menus of another selection type), takes no new posted objects.
-                bool answered = objects != null || like.Count > 0 || !_records.Any(r => r.Operation == operation.Key || r.Operation == operation.Info.Action);
-                var listed = WithPosted(objects ?? new List<ObjectSpec>(), classId, session, reader, addNew: !ofItsClass && answered, service: recordResult != null || like?.Count > 0 ? operation.Key.Split('/')[0] : null, like: like);
+                var listed = WithPosted(objects ?? new List<ObjectSpec>(), classId, session, reader, addNew: !ofItsClass, service: recordResult != null || like?.Count > 0 ? operation.Key.Split('/')[0] : null, like: like);
                 // A list that a record answers for a search text (a matched parameter named search...) takes no posted object without that text.
                 listed.RemoveAll(o => objects?.Any(r => r.Id == o.Id) != true && record?.Match.Any(m => m.Key.StartsWith("search", StringComparison.OrdinalIgnoreCase)
                                                                                     && !o.Fields.Values.Any(f => f.Value is string text && text.Contains(m.Value, StringComparison.OrdinalIgnoreCase))) == true);
