@@ -202,7 +202,8 @@ namespace ZenreNor.Tests.Nutrition
             Assert.Equal("1", quantities[2]);
 
             // A later save of the issued quantity keeps the consumed one.
-            _app.Do(Nth("Fluid registration", 0), Nth("-", 1));
+            _app.Do(Nth("Fluid registration", 0));
+            _app.Do(Enabled(Nth("-", 1)));
             quantities = Quantities(SaveAndReopen("Ontbijt"));
             Assert.Equal((issued - 1).ToString(), quantities[1]);
             Assert.Equal("1", quantities[2]);
@@ -520,6 +521,13 @@ namespace ZenreNor.Tests.Nutrition
             _app.OnLoop(() => Task.FromResult(((Xamarin.Forms.BindableObject)ServiceLocator.Default.GetService<INavigationService>().CurrentView).BindingContext));
 
         /// <summary>The number of the nth element on screen whose text starts with the text.</summary>
+        /// <summary>The button's number, once the screen shows it enabled (a region's buttons are enabled when the tapped region's answer is in).</summary>
+        private string Enabled(string number)
+        {
+            System.Threading.SpinWait.SpinUntil(() => _app.Screen.Contains("[" + number + "] - (button)\n") || _app.Screen.Contains("[" + number + "] + (button)\n"), 15000);
+            return number;
+        }
+
         private string Nth(string text, int n) => Regex.Matches(_app.Screen, @"\[(\d+)\] " + Regex.Escape(text))[n].Groups[1].Value;
 
         /// <summary>The number of the details button of the dish's nth card (one per region).</summary>
