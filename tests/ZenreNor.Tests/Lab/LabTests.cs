@@ -132,7 +132,7 @@ namespace ZenreNor.Tests.Lab
         /// with its time, and so is the next one; its Save keeps the typed origin supplement and opens the order's request tree;
         /// Hemoglobine and Leukocyten added there are listed under Selected, where Leukocyten is removed; its OK asks for a cito
         /// reason, whose Save places the order; the order read again has the moment, supplement and reason, and takes another
-        /// extraction moment; the next order placed is a new one, without them.
+        /// extraction moment; the next order placed is a new one, without them, placed without a cito reason once Hemoglobine is removed.
         /// </summary>
         [Fact]
         public void AnOrdersLabOrderStepSavesTheOrderAndItsTestsAndCitoReasonAndPlacesIt()
@@ -170,7 +170,8 @@ namespace ZenreNor.Tests.Lab
             Assert.Contains("Hematologie", tree);
             // Its tree ticks none of the first order's tests.
             Assert.DoesNotContain("[x]", tree);
-            _app.Do("X", "wait 5 Extraction moment", "X", "wait 5 Discard changes", "Discard changes");
+            // Hemoglobine removed in Selected, the order asks no cito reason for Leukocyten and is placed.
+            Assert.Contains("ORDER_ADDSUCCESFULLMESSAGE", _app.Do("Hemoglobine", "Leukocyten", "Selected", "wait 15 Remove", "2", "OK", "wait 15 ORDER_ADDSUCCESFULLMESSAGE"));
         }
 
         [Fact]
