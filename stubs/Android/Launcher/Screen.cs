@@ -269,10 +269,10 @@ namespace ZenreNor.Launcher
                         text => Set(time, TimePicker.TimeProperty, text, "a time", typed => TimeSpan.Parse(typed, CultureInfo.InvariantCulture) is var value && value >= TimeSpan.Zero && value.TotalHours < 24 ? value : throw new OverflowException()));
                     return;
                 case Slider slider:
-                    Add(depth, "slider: " + slider.Value, null, slider.IsEnabled, null, text => Set(slider, Slider.ValueProperty, text, "a number", typed => double.Parse(typed, CultureInfo.InvariantCulture)));
+                    Add(depth, "slider: " + slider.Value, null, slider.IsEnabled, null, text => Set(slider, Slider.ValueProperty, text, "a number", typed => double.Parse(typed, CultureInfo.InvariantCulture) is var value && double.IsFinite(value) ? value : throw new FormatException()));
                     return;
                 case Stepper stepper:
-                    Add(depth, "stepper: " + stepper.Value, null, stepper.IsEnabled, null, text => Set(stepper, Stepper.ValueProperty, text, "a number", typed => double.Parse(typed, CultureInfo.InvariantCulture)));
+                    Add(depth, "stepper: " + stepper.Value, null, stepper.IsEnabled, null, text => Set(stepper, Stepper.ValueProperty, text, "a number", typed => double.Parse(typed, CultureInfo.InvariantCulture) is var value && double.IsFinite(value) ? value : throw new FormatException()));
                     return;
                 case Image image:
                     if (!quiet)
