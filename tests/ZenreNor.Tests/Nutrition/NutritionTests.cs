@@ -69,6 +69,9 @@ namespace ZenreNor.Tests.Nutrition
                 Assert.IsType<MenusViewModel>(CurrentViewModel());
                 Assert.Single(Regex.Matches(menus, @"\] Ontbijt \(button\)\n\s*08:00\n"));
                 Assert.Contains("Regulier", menus);
+                // The saved menu opens with its type and meal (it opened an empty menu: it named no selection type code).
+                Assert.Matches(@"== Regulier ==\n\s*Ontbijt\n", _app.Do(Regex.Match(menus, @"\[(\d+)\] Ontbijt \(button\)").Groups[1].Value, "wait 15 == Regulier"));
+                menus = _app.Do("X", "wait 15 Warme maaltijd");
                 Assert.Contains("Stamppot boerenkool", _app.Do(Regex.Match(menus, @"\[(\d+)\] Warme maaltijd").Groups[1].Value, "wait 15 Stamppot"));
             });
         }
