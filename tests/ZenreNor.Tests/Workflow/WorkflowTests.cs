@@ -85,8 +85,19 @@ namespace ZenreNor.Tests.Workflow
         [Fact]
         public void PatientMoreListOpensTheStomaOrdersAndATapShowsTheStomaDetail()
         {
+            string image = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllBytes(image, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg=="));
+            _app.Do("camera " + image);
             Assert.Contains("-- " + AppFixture.Day(2026, 12, 4).ToString("d-M-yyyy") + " --", _app.Do("5", "wait 10 ORDERSORTYPE_STOMACARE", "ORDERSORTYPE_STOMACARE", "wait 15 Stomazorg"));
             Assert.Contains("Stomabeoordeling | " + AppFixture.Day(2026, 12, 4, 14, 30).ToString("dd-MM-yyyy HH:mm"), _app.Do(Tap("Stomazorg"), "wait 15 STOMACARE_ALLPHOTOS", "wait 15 Stomabeoordeling"));
+            // Its Order shows the order (no GetOrder record answered ORD4: an empty page).
+            Assert.Contains("Colostoma, plaat wisselen", _app.Do("Order", "wait 15 Colostoma"));
+            // Its STOMACARE_TAKEPHOTO saves a photo for it, which its STOMACARE_ALLPHOTOS lists (the step's traversal was answered as the
+            // legacy order ORD7 of 1000002: 'Unknown error').
+            _app.Do("back", "wait 15 STOMACARE_TAKEPHOTO", "STOMACARE_TAKEPHOTO", "wait 15 Huidfoto", "Huidfoto", "wait 10 Take photo", "Take photo",
+                "wait 10 Photos: 1", "Done", "wait 10 Save", "type 1 Stoma rand", "Save", "wait 15 STOMACARE_ALLPHOTOS", "camera off");
+            System.IO.File.Delete(image);
+            Assert.Contains("Stoma rand (button)", _app.Do("STOMACARE_ALLPHOTOS", "wait 15 Stoma rand"));
         }
 
         [Theory]
