@@ -83,9 +83,10 @@ namespace ZenreNor.Tests.FormManager
             string care = _app.Do("5", "wait 15 Zorgoverzicht", "Zorgoverzicht", "wait 15 Valrisico", "wait 15 Consult fysiotherapie");
             Assert.Contains("Consult fysiotherapie | Fysiotherapie, mobiliseren", care);
             Assert.Matches(@"Attenties\s+\[\d+\] Add \(button\)", care);
-            // The orders widget's More opens its report's orders, under their day.
-            Assert.Matches(@"-- " + AppFixture.Moved("03-12-2026") + @" --\s+\[\d+\] Consult dietist \| Dietist, voedingsadvies",
-                _app.Do(System.Text.RegularExpressions.Regex.Match(care, @"\[(\d+)\] More \(button\)").Groups[1].Value, "wait 15 Consult dietist"));
+            // The orders widget's More opens its report's orders, under their day: the widget's order among them (the report answered ORD2 only).
+            string more = _app.Do(System.Text.RegularExpressions.Regex.Match(care, @"\[(\d+)\] More \(button\)").Groups[1].Value, "wait 15 Consult dietist");
+            Assert.Matches(@"-- " + AppFixture.Moved("03-12-2026") + @" --\s+\[\d+\] Consult dietist \| Dietist, voedingsadvies", more);
+            Assert.Contains("Consult fysiotherapie | Fysiotherapie, mobiliseren", more);
             _app.Home();
 
             string ward = _app.Do("5", "wait 15 Afdeling", "Afdeling", "wait 15 Items to upload", "wait 15 Bakker-de Wit");
