@@ -192,8 +192,9 @@ namespace ZenreNor.Mobile.Modules.GenericBalance.ViewModels {
             }
 
             // These are lazy queries, so the groups are rebuilt each time they are enumerated.
-            InGroups = CurrentObject.ComponentsIn.Select(component => new BalanceItemComponentGroup(component, component.BalanceItems));
-            OutGroups = CurrentObject.ComponentsOut.Select(component => new BalanceItemComponentGroup(component, component.BalanceItems));
+            // A side without components (a balance with no outputs yet) comes as a null collection.
+            InGroups = (CurrentObject.ComponentsIn ?? Enumerable.Empty<BalanceComponent>()).Select(component => new BalanceItemComponentGroup(component, component.BalanceItems));
+            OutGroups = (CurrentObject.ComponentsOut ?? Enumerable.Empty<BalanceComponent>()).Select(component => new BalanceItemComponentGroup(component, component.BalanceItems));
             UpdatePercentageBars();
 
             // The period list is refreshed after every load, replacing PeriodOptions and any

@@ -150,7 +150,7 @@ namespace ZenreNor.Tests.Measurements
         {
             _app.SelectPatient("1000002");
             string more = _app.Do("5", "wait 15 Fluid balance");
-            return _app.Do(Regex.Match(more, @"\[(\d+)\] Fluid balance \| [+-]").Groups[1].Value, "wait 10 Vochtbalans", "type 7 Starting 00:00", "Refresh", "wait 10 Infuus");
+            return _app.Do(Regex.Match(more, @"\[(\d+)\] Fluid balance \| [+-]?\d").Groups[1].Value, "wait 10 Vochtbalans", "type 7 Starting 00:00", "Refresh", "wait 10 ml");
         }
 
         /// <summary>
@@ -231,7 +231,10 @@ namespace ZenreNor.Tests.Measurements
             Assert.Equal((before.Total + 200, before.In + 515, before.Drain + 150, before.Urine + 165), (after.Total, after.In, after.Drain, after.Urine));
             Assert.Contains("NaCl 0,9% | 215", _app.Do("9", "wait 10 NaCl 0,9% | 215"));
             Assert.Contains("Glucose 5% | 300", _app.Screen);
+            // 1000002's balance holds its own registrations only, none of patient 1000001's items (Morfine, Katheter).
+            Assert.DoesNotContain("Morfine", _app.Screen);
             Assert.Contains("Drain | 150", _app.Do("back", "wait 10 Infuus", "10", "wait 10 Urine | 165"));
+            Assert.DoesNotContain("Katheter", _app.Screen);
             Assert.Matches(@"Urine\s+Volume: 165\s+Donker geel", _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] Urine \| 165").Groups[1].Value, "wait 15 Donker geel"));
             _app.Home();
             Assert.Contains("Draincontrole\n            [6] Aspect | Helder", Open("Aspect", "FluidLoss/ShowDetailsTab", new HiXObjectReference("METINGEN_FLUIDOUT", "FO1")));

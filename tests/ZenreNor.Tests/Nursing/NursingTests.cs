@@ -297,8 +297,8 @@ namespace ZenreNor.Tests.Nursing
                 report = OpenReport("Bed laag gezet");
                 Assert.Matches(@"\[\d+\] Bed laag gezet", report);
                 Assert.Matches(@"\[\d+\] Loopt zelfstandig", report);
-                // The added report (RAP2) edited again keeps its new text.
-                EditReport("Bed laag gezet", "Bed laag, hek omhoog");
+                // The added report (RAP2) edited again keeps its new text; its shift's scores are 1000002's own (not 1000001's measurement M1, 37,2).
+                Assert.DoesNotContain("entry: \"37,2\"", EditReport("Bed laag gezet", "Bed laag, hek omhoog"));
                 _app.SelectPatient("1000002");
                 Assert.Matches(@"\[\d+\] Bed laag, hek omhoog", OpenReport("hek omhoog"));
             }
@@ -341,12 +341,13 @@ namespace ZenreNor.Tests.Nursing
             Assert.Contains("Zelfstandig naar het toilet", _app.Do("wait 15 Zelfstandig naar het toilet"));
         }
 
-        /// <summary>Opens the report's shift for editing from the nursing report, types the report's new text and saves.</summary>
-        private void EditReport(string text, string newText)
+        /// <summary>Opens the report's shift for editing from the nursing report, types the report's new text and saves; returns the shift's edit screen as it opened.</summary>
+        private string EditReport(string text, string newText)
         {
             string report = OpenReport(text);
-            _app.Do(Regex.Match(report, @"\[(\d+)\] " + Regex.Escape(text)).Groups[1].Value, "wait 15 X (button)", "wait 15 " + text);
+            string edit = _app.Do(Regex.Match(report, @"\[(\d+)\] " + Regex.Escape(text)).Groups[1].Value, "wait 15 X (button)", "wait 15 " + text);
             _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor: """ + Regex.Escape(text)).Groups[1].Value + " " + newText, "Save", "wait 15 Zoeken (button)");
+            return edit;
         }
 
         /// <summary>Opens the nursing report with its shift's report; returns the screen.</summary>
