@@ -282,6 +282,8 @@ namespace ZenreNor.Tests.Multimedia
             string documents = DocumentsRead();
             Assert.Equal(before + 2, Regex.Matches(documents, Dermatologie).Count);
             Assert.Matches(@"Wonden\n +\[\d+\] Wond links \(button\)", documents);
+            // A group without more documents offers no More.
+            Assert.DoesNotMatch(@"Wond links \(button\)\n +\[\d+\] More", documents);
         });
 
         [Fact]
