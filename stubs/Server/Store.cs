@@ -142,6 +142,7 @@ namespace ZenreNor.Server
         private readonly List<string> _deleted = new List<string>();
         private readonly Dictionary<string, object> _settings = new Dictionary<string, object>();
         private readonly Dictionary<string, string> _answeredFor = new Dictionary<string, string>();
+        private readonly HashSet<string> _shared = new HashSet<string>();
         private readonly Dictionary<string, ObjectSpec> _answered = new Dictionary<string, ObjectSpec>();
 
         /// <summary>The mark of a list item that a record writes per item of a posted list (see Each).</summary>
@@ -453,7 +454,9 @@ namespace ZenreNor.Server
                 var kept = WithValues(record.Kept.Value, named).Value;
                 foreach (var item in kept.ValueKind == JsonValueKind.Array ? kept.EnumerateArray().ToList() : new List<JsonElement> { kept })
                 {
-                    Keep(WithClass(ToObject(item, classId), classId), patient, named.TryGetValue("new", out var fresh) ? fresh : null);
+                    // An object that names its patient in its own field (a new appointment's agenda slot) is the user's: kept for no patient.
+                    var spec = WithClass(ToObject(item, classId), classId);
+                    Keep(spec, spec.Fields.ContainsKey(FieldName("Patient")) ? null : patient, named.TryGetValue("new", out var fresh) ? fresh : null);
                 }
             }
 
@@ -472,6 +475,12 @@ namespace ZenreNor.Server
 
             List<ObjectSpec> objects = recordResult != null ? Objects(recordResult.Value, classId) : BuiltIn(request, session, classId, values);
             objects?.ForEach(o => Answered(o, patient));
+            if (patient == null)
+            {
+                // An answer's own object that a call without a patient reads (an agenda of the user's) is shared: a write that names it takes no patient from it.
+                objects?.ForEach(o => _shared.Add(o.ClassId + "|" + o.Id));
+            }
+
             if (posted == null && objects?.Count == 1 && record?.Stores == true)
             {
                 // A write that makes an object of a draft (another object that the call names, posted or kept before) keeps the draft's
@@ -524,9 +533,11 @@ namespace ZenreNor.Server
                 listed.RemoveAll(o => o.Fields.Values.Any(f => f.Object != null && _deleted.Contains(f.Object.ClassId + "|" + f.Object.Id)));
                 // A list that the call asks with activeOnly true (the Dcr registrations) takes no object whose Actief is false (an attention saved inactive).
                 listed.RemoveAll(o => values.TryGetValue("activeOnly", out var active) && active == "True" && SortValue(o, FieldName("Actief")) == "False");
-                // A list that the call asks for a day (a date parameter named date: a patient's menu holders) takes no posted object whose Date is another day.
-                listed.RemoveAll(o => objects?.Any(r => r.Id == o.Id) != true && values.TryGetValue("date.Date", out var day) && o.Fields.TryGetValue(FieldName("Date"), out var date)
-                                      && date.Value is DateTime at && at.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) != day);
+                // A list that the call asks for a day (a date parameter named date: a patient's menu holders) takes no posted object whose Date (its own, else
+                // that of an object in its fields: an agenda slot's appointment, moved by its edit) is another day.
+                listed.RemoveAll(o => objects?.Any(r => r.Id == o.Id) != true && values.TryGetValue("date.Date", out var day)
+                                      && new[] { o }.Concat(o.Fields.Values.Select(f => f.Object)).FirstOrDefault(n => n?.Fields.ContainsKey(FieldName("Date")) == true) is ObjectSpec dated
+                                      && dated.Fields[FieldName("Date")].Value is DateTime at && at.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) != day);
                 var collection = AsRecordSays(BuildCollection(classId, listed), record);
                 return returnType == typeof(ExchangeCollection) ? collection : WithStatus(returnType, collection, recordResult);
             }
@@ -899,17 +910,35 @@ namespace ZenreNor.Server
                 _posted.Add((patient, spec));
             }
 
+            // It also updates its copies nested in the other stored objects, whoever they were kept for (a new appointment in its agenda slot).
+            _posted.ForEach(p => Renest(p.Object, spec));
             return spec;
+        }
+
+        /// <summary>Lays the stored object over its copies nested (as objects) in the holder.</summary>
+        private static void Renest(ObjectSpec holder, ObjectSpec spec)
+        {
+            foreach (var field in holder.Fields.Values.Where(f => f.Object != null && f.Object != spec))
+            {
+                if (field.Object.ClassId == spec.ClassId && field.Object.Id == spec.Id && spec.Id != "")
+                {
+                    field.Object = field.Object.Merge(spec);
+                }
+                else
+                {
+                    Renest(field.Object, spec);
+                }
+            }
         }
 
         /// <summary>
         /// The patient that a call's posted object belongs to: the token's, the patient that the call names, the user's current
         /// patient for an operation that runs in the patient's context, else that of the object (a draft) that the call names
-        /// (the patient it was posted or answered for).
+        /// (the patient it was posted or answered for; not a shared object that a call without a patient answered, an agenda).
         /// </summary>
         private string Owner(Request request, TokenSession session) => session?.PatientId ?? NamedPatient(request)
             ?? (request.Operation.PatientRequired ? session?.User?.CurrentPatient : null)
-            ?? References(request).Select(r => _answeredFor.TryGetValue(r.ClassId + "|" + string.Join(",", r.ObjectIds), out var id) ? id
+            ?? References(request).Select(r => !_shared.Contains(r.ClassId + "|" + string.Join(",", r.ObjectIds)) && _answeredFor.TryGetValue(r.ClassId + "|" + string.Join(",", r.ObjectIds), out var id) ? id
                                                : _posted.FirstOrDefault(p => p.Object.ClassId == r.ClassId && p.Object.Id == string.Join(",", r.ObjectIds)).PatientId).FirstOrDefault(id => id != null);
 
         /// <summary>A patient of the data file that the call names by reference (a measurement's context), or null.</summary>

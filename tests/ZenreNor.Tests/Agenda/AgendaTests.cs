@@ -298,6 +298,11 @@ namespace ZenreNor.Tests.Agenda
         [Fact]
         public void PhysiciansRouteOpensItsActivities()
         {
+            // A patient's appointments answer the agenda AG1 for that patient; the route's writes that name AG1 stay the user's (listed in my route below).
+            _app.SelectPatient("1000001");
+            _app.Run("PatientAppointments/PatientAppointmentsTabView");
+            _app.Do("wait 10 Fietstest");
+            _app.Home();
             var physicians = _app.Open<SelectPhysicianByHomecareActivitiesOverviewViewModel>("HomecareActivityOverview/SelectPhysicianByHomecareActivitiesOverviewView");
             _app.Do("wait 5 ic_filter", "6", "wait 5 Apply", "1", "wait 3 Hartfalen poli", "1", "wait 3 Date", "Apply", AppFixture.Moved("wait 5 13-12-2026"));
             var details = _app.Open<HomecareActivitiesOverviewDetailsViewModel>("HomecareActivityOverview/HomecareActivitiesOverviewDetailsView",
@@ -585,8 +590,8 @@ namespace ZenreNor.Tests.Agenda
 
         /// <summary>
         /// A new appointment (its date typed as the form shows dates; sub-agenda Spreekuur Dr. Smit) is saved (AddAppointment) and the patient's appointments show it
-        /// on the next read, where its date puts it, with its sub-agenda; its edit form shows its date, time and duration (its plan) and saves a new time;
-        /// the agenda lists it on its day under its location, with that time, and authorizes it (its patient's DBC and reason, its resource's direct time and its code,
+        /// on the next read, where its date puts it, with its sub-agenda; its edit form shows its date, time and duration (its plan) and saves a new day and time;
+        /// the agenda lists it on that day under its location, with that time, also after another patient was opened, and authorizes it (its patient's DBC and reason, its resource's direct time and its code,
         /// each shown on the next read); cancelled there, it leaves the agenda.
         /// </summary>
         [Fact]
@@ -613,11 +618,12 @@ namespace ZenreNor.Tests.Agenda
             string form = _app.Do("Edit", "wait 10 25 min");
             Assert.Contains("date: " + AppFixture.Moved("21-12-2026"), form);
             Assert.Contains("time: 11:40", form);
-            Assert.Contains("13:35", _app.Do("type 7 13:35", "Save", "wait 5 Op verzoek patiënt", "Op verzoek patiënt", "Save", "wait 5 13:35"));
+            Assert.Contains(AppFixture.Moved("22-12-2026"), _app.Do("type 6 " + AppFixture.Moved("22-12-2026"), "type 7 13:35", "Save", "wait 5 Op verzoek patiënt", "Op verzoek patiënt", "Save", "wait 5 13:35"));
 
-            // The agenda's day lists it under its location; cancelled there (CancelAppointment), it leaves the agenda.
+            // The agenda (the user's, whichever patient was opened last) lists it on its new day under its location; cancelled there (CancelAppointment), it leaves the agenda.
+            _app.SelectPatient("1000002");
             _app.Home();
-            AgendaOf("1", AppFixture.Moved("21-12-2026"));
+            AgendaOf("1", AppFixture.Moved("22-12-2026"));
             Assert.Matches(@"-- Poli A --\n(\s+\[\d+\] .*\n)*\s+\[\d+\] Jansen, P\. \| 13:35 \| Spreekuur Dr\. Smit\n", _app.Screen);
             // Its authorization lists its patient and resource; the DBC, reason, direct time and code saved show on the next read.
             _app.Do("hold Jansen, P. | 13:35 | Spreekuur Dr. Smit", "Authorize appointment", "wait 5 0 min", "1000001", "wait 5 DBC", "type 2 Pijn op de borst", "type 3 Verhinderd", "Save",
