@@ -498,6 +498,11 @@ namespace ZenreNor.Mobile.Core.Services
 			// treated as expired when checked at 10:00:00.
 			if (expirationTime < DateTime.UtcNow.AddMinutes(1) && !_isHandling)
 			{
+				// A missing token (the log-off cleared it) counts as expired, but its session has ended: it signs out
+				// nothing more, so the log-on page shown stays with what is typed (a second one would replace it).
+				if (token == null)
+					return true;
+
 				_isHandling = true;
 				try
 				{

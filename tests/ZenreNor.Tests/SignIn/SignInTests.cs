@@ -43,7 +43,11 @@ namespace ZenreNor.Tests.SignIn
             _app.Do("back", "Log off", "wait 15 Password", "type 1 not-the-password", "Log on");
 
             Assert.Contains("Unknown user name or wrong password", _app.Do("wait 15 wrong password"));
-            _app.Do("type 1 anna-pass", "Log on", "wait 15 Choose a role", "Cardioloog", "wait 15 Clinic");
+            _app.Do("type 1 anna-pass");
+            // The uploads' minute timer asks whether the token expired while the log-on page shows (the log-off cleared
+            // the token): the page stays with the typed password (it was replaced by an empty one).
+            _app.OnLoop(() => { _ = ServiceLocator.Default.GetService<IHasCommunicationService>().IsUserTokenExpiredAsync(); return Task.FromResult(0); });
+            _app.Do("Log on", "wait 15 Choose a role", "Cardioloog", "wait 15 Clinic");
         }
 
         [Fact]
