@@ -153,8 +153,7 @@ namespace ZenreNor.Tests.Consult
             var report = Current<SecondaryConsultReportViewModel>();
             _app.OnLoop(() => { report.RefreshCommand.Execute(null); return Task.FromResult(true); });
             // Its header reads the save's date (today), as the data's texts write dates ("13 dec 2026").
-            var today = AppFixture.Day(2026, 12, 13);
-            string saved = today.Day + " " + "jan feb mrt apr mei jun jul aug sep okt nov dec".Split(' ')[today.Month - 1] + " " + today.Year;
+            string saved = Today();
             Assert.Matches(@"-- Vries, A. de, " + saved + @" --\s+\[\d+\] Anamnese \| Second opinion gevraagd\.", _app.Do("wait 15 " + saved));
             // A second one added after it is a registration of its own, with its typed text, beside the first.
             _app.Plus("Consult toevoegen (Second opinion)");
@@ -224,13 +223,21 @@ namespace ZenreNor.Tests.Consult
             Assert.Equal("CRD1", registration.ConsultRegistration.ObjectId.ObjectIds[0]);
             _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor:").Groups[1].Value + " Kortademig bij traplopen.", "Save", "wait 15 < Consult: vervolgconsult");
             Assert.Equal("Kortademig bij traplopen.", PartTexts(registration).Single());
-            Assert.Contains("Anamnese | Kortademig bij traplopen.", RefreshedReport("Kortademig bij traplopen."));
+            // Its header reads the save's date (today), not CR1's first one.
+            Assert.Matches(@"-- Vries, A. de, " + Today() + @" --\s+\[\d+\] Anamnese \| Kortademig bij traplopen\.", RefreshedReport("Kortademig bij traplopen."));
             // CR1's next draft has the saved text too; the data file's text is saved back for the report's other tests.
             _app.Home();
             _app.SelectPatient("1000001");
             Assert.Contains("editor: \"Kortademig bij traplopen.\"", _app.Do("5", "wait 15 Consult: vervolgconsult", "Consult: vervolgconsult", "wait 15 Instellingen"));
             _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor:").Groups[1].Value + " Klachten van kortademigheid.", "Save", "wait 15 < Consult: vervolgconsult");
             Assert.Contains("Anamnese | Klachten van kortademigheid.", RefreshedReport("Klachten van kortademigheid."));
+        }
+
+        /// <summary>Today as the data's texts write dates ("13 dec 2026").</summary>
+        private static string Today()
+        {
+            var today = AppFixture.Day(2026, 12, 13);
+            return today.Day + " " + "jan feb mrt apr mei jun jul aug sep okt nov dec".Split(' ')[today.Month - 1] + " " + today.Year;
         }
 
         /// <summary>The patient page's consult report tab, refreshed (past the app's read cache) until the text shows.</summary>
