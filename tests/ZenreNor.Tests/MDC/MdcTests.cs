@@ -32,11 +32,14 @@ namespace ZenreNor.Tests.MDC
             _app.SelectPatient("1000001");
             string list = _app.Do("5", "MDC registrations", "wait 10 Hartteam");
             string detail = _app.Do("Hartteam", "wait 10 Preparation");
+            // Preparation opens the user's preparation form (it threw a NullReferenceException); its Save lists the typed answer.
+            string prepared = _app.Do("Preparation", "wait 10 Vraagstelling", "type 6 Mdo-Vraag-73", "Save", "wait 10 Mdo-Vraag-73");
             _app.Home();
 
             Assert.Contains("[7] Hartteam", list);
             Assert.Contains("Preparation (button)", detail);
             Assert.Contains("Hartteam", detail);
+            Assert.Contains("Mdo-Vraag-73", prepared);
         }
 
         [Fact]
