@@ -202,6 +202,16 @@ namespace ZenreNor.Tests.Workflow
             _app.Do("5", "wait 10 ORDERSORTYPE_WOUNDCARE", "ORDERSORTYPE_WOUNDCARE", "wait 15 Wondcontrole", "+", "wait 15 Wondverpleegkundige",
                 "type 2 Dagelijks spoelen", "type 3 Elleboog links", "type 4 Pus?", "Save", "wait 15 Holter", "ECG", "OK");
             Assert.Contains("Wondcontrole | Elleboog links", _app.Do("wait 15 Elleboog links"));
+            // The checks of ORD3 (WOUND_FINISH) and ORD4 (STOMA_FINISH) are assessments of those orders: the placed order's answer pane lists
+            // its own check's only (it listed theirs too).
+            string today = AppFixture.Day(2026, 12, 13).ToString("dd-MM-yyyy");
+            _app.Do("Wondcontrole | Wond onderbeen links", "wait 15 WOUND_FINISH", "WOUND_FINISH", "wait 15 " + today, "back", "wait 15 Elleboog links", "back",
+                "wait 10 ORDERSORTYPE_STOMACARE", "ORDERSORTYPE_STOMACARE", "wait 15 Stomazorg", "Stomazorg | Colostoma, plaat wisselen", "wait 15 STOMA_FINISH", "STOMA_FINISH",
+                "wait 15 " + today, "back", "wait 15 Stomazorg", "back", "wait 10 ORDERSORTYPE_WOUNDCARE", "ORDERSORTYPE_WOUNDCARE", "wait 15 Elleboog links");
+            string pane = _app.Do("Wondcontrole | Elleboog links", "wait 15 WOUND_FINISH", "WOUND_FINISH", "wait 15 Wondbeoordeling");
+            Assert.DoesNotContain("Stomabeoordeling", pane);
+            Assert.Equal(2, Regex.Matches(pane, @"Wondbeoordeling \| ").Count);
+            _app.Do("back", "wait 15 Elleboog links");
             _app.SelectPatient("1000002");
             _app.Do("5", "wait 10 ORDERSORTYPE_WOUNDCARE", "ORDERSORTYPE_WOUNDCARE", "wait 15 No data found");
             // Nor Jansen's stock wound order ORD3.
