@@ -39,6 +39,7 @@ namespace ZenreNor.Tests.MDC
             Assert.Contains("[7] Hartteam", list);
             Assert.Contains("Preparation (button)", detail);
             Assert.Contains("Hartteam", detail);
+            Assert.Contains("Voorbereiding MDO", prepared);
             Assert.Contains("Mdo-Vraag-73", prepared);
         }
 
