@@ -177,10 +177,10 @@ namespace ZenreNor.Tests.Workflow
         public void AQuestionnairesOrderControlOffersItsSimpleOrdersAndTheirSettings()
         {
             _app.Do("5", "wait 10 Opnameorders", "Opnameorders | -", "wait 15 Edit", "Edit", "wait 15 Bloedafname");
-            // A tap on a simple order chooses it (its row's command); Save posts the answer set with it.
+            // A tap on a simple order chooses it (its row's command); Save posts the answer set with it, which the next Edit reads back chosen.
             Assert.Contains("[x] (checkbox) (disabled)", _app.Do("Bloedafname", "wait 15 [x] (checkbox)"));
             Assert.Contains("Orders bij opname", _app.Do("Save", "wait 15 Answer overview"));
-            _app.Do("Edit", "wait 15 Bloedafname");
+            Assert.Contains("[x] (checkbox)", _app.Do("Edit", "wait 15 Bloedafname"));
             var answerSet = (AnswerSetViewModel)_app.OnLoop(() => System.Threading.Tasks.Task.FromResult(((Xamarin.Forms.BindableObject)ServiceLocator.Default.GetService<INavigationService>().CurrentView).BindingContext));
             var control = (OrderBaseControlViewModel)answerSet.AnswerSet.Steps.SelectMany(step => step.Items).Single().ControlViewModel;
             var orders = (PlaceSimpleOrdersViewModel)control.OrderViewViewModelPair.ViewModel;
