@@ -38,7 +38,10 @@ namespace ZenreNor.Tests.Measurements
             return _app.Do("wait 15 " + waitFor);
         }
 
-        /// <summary>The overview shows the first template; its More offers the other templates and shows the one chosen.</summary>
+        /// <summary>
+        /// The overview shows the first template; its More offers the other templates and shows the one chosen; its EMV score opens to edit,
+        /// and a saved score shows in its column and in the edit opened again.
+        /// </summary>
         [Fact]
         public void PatientMoreListOpensTheTabularOverviewOfTheFirstTemplateAndMoreTheOthers()
         {
@@ -49,6 +52,9 @@ namespace ZenreNor.Tests.Measurements
             Assert.Contains(AppFixture.Moved("12-12-2026 08:00\n          Temperatuur\n          [6] 37,2 (button)\n          Pols\n          [7] 72 (button)"), screen);
             Assert.Contains(AppFixture.Moved("12-12-2026 06:00\n        EMV-score\n        [6] E4M6V5 (button)"),
                 _app.Do(Regex.Match(screen, @"\[(\d+)\] More \(button\)").Groups[1].Value, "wait 15 Neurologische controle", "Neurologische controle", "wait 15 E4M6V5"));
+            Assert.Contains(AppFixture.Moved("12-12-2026 06:00\n        EMV-score\n        [6] E3M5V4 (button)"),
+                _app.Do("E4M6V5", "wait 15 entry: \"E4M6V5\"", "type 7 E3M5V4", "Save", "wait 15 E3M5V4 (button)"));
+            Assert.Contains("entry: \"E3M5V4\"", _app.Do("E3M5V4", "wait 15 entry: \"E3M5V4\""));
         }
 
         [Fact]
