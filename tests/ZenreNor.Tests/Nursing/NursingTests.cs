@@ -292,15 +292,18 @@ namespace ZenreNor.Tests.Nursing
                 Assert.Matches(@"\[\d+\] Loopt zelfstandig", report);
                 _app.Do(Regex.Match(report, @"\[(\d+)\] Valrisico \(button\)").Groups[1].Value, "wait 15 editor:");
                 _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor: \(empty\)").Groups[1].Value + " Bed laag gezet", "Save", "wait 15 Zoeken (button)");
+                // A second added report is one of its own, kept beside the first.
+                _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] Valrisico \(button\)").Groups[1].Value, "wait 15 editor: (empty)");
+                _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor: \(empty\)").Groups[1].Value + " Sensormat bij bed", "Save", "wait 15 Zoeken (button)");
 
                 _app.SelectPatient("1000002");
-                report = OpenReport("Bed laag gezet");
-                Assert.Matches(@"\[\d+\] Bed laag gezet", report);
+                report = OpenReport("Sensormat bij bed");
+                Assert.Matches(@"\[\d+\] Bed laag gezet\s+\[\d+\] Sensormat bij bed", report);
                 Assert.Matches(@"\[\d+\] Loopt zelfstandig", report);
-                // The added report (RAP2) edited again keeps its new text; its shift's scores are 1000002's own (not 1000001's measurement M1, 37,2).
+                // The first added report edited again keeps its new text beside the second; its shift's scores are 1000002's own (not 1000001's measurement M1, 37,2).
                 Assert.DoesNotContain("entry: \"37,2\"", EditReport("Bed laag gezet", "Bed laag, hek omhoog"));
                 _app.SelectPatient("1000002");
-                Assert.Matches(@"\[\d+\] Bed laag, hek omhoog", OpenReport("hek omhoog"));
+                Assert.Matches(@"\[\d+\] Bed laag, hek omhoog\s+\[\d+\] Sensormat bij bed", OpenReport("hek omhoog"));
             }
             finally
             {
