@@ -1237,7 +1237,7 @@ namespace ZenreNor.Server
         /// <summary>
         /// Whether an object is sorted into a list of its class that a service answers. The data file's lists of that service and
         /// class show what sorts them: a field on which two of their objects agree (a status, a type, an agenda; a date by its side
-        /// of today) and whose values differ from list to list. The object's value of each such field must be one that an object
+        /// of today; not on none, an empty reference or text) and whose values differ from list to list. The object's value of each such field must be one that an object
         /// of the list has (none where they have none); a value that no list has (a paused prescription) keeps it in a list that held it.
         /// </summary>
         private bool Sorts(ObjectSpec spec, List<ObjectSpec> list, string service, string classId, bool held)
@@ -1245,7 +1245,7 @@ namespace ZenreNor.Server
             var lists = Lists.TryGetValue(service + "|" + classId, out var known) ? known : new List<List<ObjectSpec>>();
             var objects = lists.SelectMany(l => l).ToList();
             return objects.SelectMany(o => o.Fields.Keys).Distinct()
-                .Where(field => objects.Where(o => SortValue(o, field) != null).GroupBy(o => SortValue(o, field)).Any(same => same.Select(o => o.Id).Distinct().Count() > 1)
+                .Where(field => objects.Where(o => !string.IsNullOrEmpty(SortValue(o, field))).GroupBy(o => SortValue(o, field)).Any(same => same.Select(o => o.Id).Distinct().Count() > 1)
                                 && lists.Where(l => l.Any(o => SortValue(o, field) != null)).Select(l => string.Join("|", l.Select(o => SortValue(o, field)).Distinct().OrderBy(v => v))).Distinct().Count() > 1)
                 .All(field => list.Any(o => SortValue(o, field) == SortValue(spec, field)) || held && !objects.Any(o => SortValue(o, field) == SortValue(spec, field)));
         }

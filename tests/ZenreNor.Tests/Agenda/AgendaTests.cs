@@ -164,11 +164,23 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("Fill in all required fields.", _app.Do("wait 5 Smit", "Save", "wait 5 required"));
         }
 
-        /// <summary>Tapping the group appointment on the agenda (no patient chosen) lists the group's appointments.</summary>
+        /// <summary>
+        /// Tapping the group appointment on the agenda (no patient chosen) lists the group's appointments. Its authorization lists the
+        /// group's patients, not the patient opened last; a patient's DBC and reason saved there show on the next read.
+        /// </summary>
         [Fact]
         public void GroupAppointmentListsItsPatients()
         {
+            _app.SelectPatient("1000002");
+            _app.Home();
             AgendaOf("1");
+
+            string patients = _app.Do("hold Hartrevalidatie (groep) | 11:00 | Spreekuur Dr. Smit", "Authorize appointment", "wait 5 min (button)");
+            Assert.Contains("1000001 (button)", patients);
+            Assert.Contains("1000002 (button)", patients);
+            _app.Do("1000001", "wait 5 DBC", "type 2 Hartfalen", "type 3 Opgenomen", "Save", "wait 5 Resources", "X", "wait 5 Poli A");
+            Assert.Contains("picker Reason: Opgenomen", _app.Do("hold Hartrevalidatie (groep) | 11:00 | Spreekuur Dr. Smit", "Authorize appointment", "wait 5 min (button)", "1000001", "wait 5 DBC"));
+            _app.Do("X", "wait 5 Resources", "X", "wait 5 Poli A");
 
             Assert.Contains("1000002 | Groepsles Bakker-de Wit", _app.Do("Hartrevalidatie (groep) | 11:00 | Spreekuur Dr. Smit", "wait 5 Bakker"));
         }
