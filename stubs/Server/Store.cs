@@ -700,7 +700,7 @@ namespace ZenreNor.Server
 
         /// <summary>
         /// The call's values to match records on: each parameter by name (an object reference as its ids, with
-        /// "name.ClassId"; a date as yyyy-MM-ddTHH:mm:ss, its date part as "name.Date", its time as "name.Time" (HH:mm); other objects by their serialized members as "name.Member"),
+        /// "name.ClassId"; a date as yyyy-MM-ddTHH:mm:ss, its date part as "name.Date", its time as "name.Time" (HH:mm); bytes as Base64; other objects by their serialized members as "name.Member"),
         /// and $user, $patient, $role and $logOnGroup of the caller's token ($patient: else the user's current patient).
         /// </summary>
         private static Dictionary<string, string> Flatten(Request request, TokenSession session)
@@ -730,6 +730,10 @@ namespace ZenreNor.Server
                 case HiXObjectReference reference:
                     values[name] = string.Join(",", reference.ObjectIds ?? new string[0]);
                     values[name + ".ClassId"] = reference.ClassId;
+                    return;
+                case byte[] bytes:
+                    // Posted bytes (a photo) as Base64, as a record's {"type": "Image", "value": ...} holds them.
+                    values[name] = Convert.ToBase64String(bytes);
                     return;
                 case DateTime date:
                     values[name] = date.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture);

@@ -30,6 +30,9 @@ namespace ZenreNor.Tests.Multimedia
             _app.Do("1");
         }
 
+        /// <summary>A picture that no record of the stand-in holds (a 3x2 PNG): what the device's camera or file picker gives.</summary>
+        private static readonly byte[] Picture = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAMAAAACCAIAAAASFvFNAAAAEElEQVR4nGP4z8AAQQxwFgBB0gX7h/C5SAAAAABJRU5ErkJggg==");
+
         private static IPatientInfo Patient => ServiceLocator.Default.GetService<IPatientAuthorizationService>().Patient;
 
         /// <summary>The view model of the page on screen.</summary>
@@ -221,11 +224,12 @@ namespace ZenreNor.Tests.Multimedia
         public void APhotoOpensFullScreenAndDeleteThereRemovesIt()
         {
             string image = System.IO.Path.GetTempFileName();
-            System.IO.File.WriteAllBytes(image, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg=="));
+            System.IO.File.WriteAllBytes(image, Picture);
             _app.Run("Multimedia/TakeWoundPhotoAsync", Patient, null);
             _app.Do("wait 15 Huidfoto", "Wondfoto", "wait 10 Pick image", "6", "pick " + image, "wait 10 Images: 1", "Save", "wait 10 Photos: 1");
             _app.Do("Photo", "wait 10 Delete");
-            Assert.IsType<FullScreenImageViewModel>(Shown());
+            // The uploaded draft, read again from the stand-in, holds the picked image.
+            Assert.Equal(Picture, Assert.IsType<FullScreenImageViewModel>(Shown()).ImageData);
 
             Assert.Contains("Photos: 0", _app.Do("Delete", "wait 10 Photos: 0"));
             System.IO.File.Delete(image);
@@ -244,7 +248,7 @@ namespace ZenreNor.Tests.Multimedia
         private void WithCamera(Action work)
         {
             string image = System.IO.Path.GetTempFileName();
-            System.IO.File.WriteAllBytes(image, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg=="));
+            System.IO.File.WriteAllBytes(image, Picture);
             _app.Do("camera " + image);
             try
             {
@@ -332,7 +336,13 @@ namespace ZenreNor.Tests.Multimedia
             // A second passport photo is a document of its own beside the first.
             _app.Do("Passport photo", "wait 10 Take photo", "Take photo", "wait 10 Save", "Save", "wait 10 Algemene gegevens");
 
-            Assert.Equal(2, Regex.Matches(DocumentsRead(), @"Pasfoto\n +\[\d+\] .+ \(button\)").Count);
+            var passports = Regex.Matches(DocumentsRead(), @"Pasfoto\n +\[(\d+)\] .+ \(button\)");
+            Assert.Equal(2, passports.Count);
+            // The saved passport photo's document holds the photo taken (the app posts it as a JPEG of the picture's 3x2 pixels).
+            _app.Do(passports[1].Groups[1].Value, "wait 15 [image]");
+            var photo = Assert.IsType<DocumentViewModel>(Shown()).Image?.Data ?? new byte[0];
+            var bitmap = Android.Graphics.BitmapFactory.DecodeByteArray(photo, 0, photo.Length, null);
+            Assert.Equal((3, 2), (bitmap?.Width, bitmap?.Height));
         });
     }
 }
