@@ -788,7 +788,7 @@ namespace ZenreNor.Server
                 }
                 else
                 {
-                    values.TryAdd(key, Convert.ToString(field.Value.Value, CultureInfo.InvariantCulture));
+                    values.TryAdd(key, field.Value.Value is HiXImageValue image ? Convert.ToBase64String(image.Data) : Convert.ToString(field.Value.Value, CultureInfo.InvariantCulture));
                 }
             }
         }

@@ -288,6 +288,11 @@ namespace ZenreNor.Tests.Multimedia
             Assert.Matches(@"Wonden\n +\[\d+\] Wond links \(button\)", documents);
             // A group without more documents offers no More.
             Assert.DoesNotMatch(@"Wond links \(button\)\n +\[\d+\] More", documents);
+            // The saved document holds the photo taken (its draft's image, the picture's 3x2 pixels).
+            _app.Do(Regex.Match(documents, @"\[(\d+)\] Wond links \(button\)").Groups[1].Value, "wait 15 [image]");
+            var photo = Assert.IsType<DocumentViewModel>(Shown()).Image?.Data ?? new byte[0];
+            var bitmap = Android.Graphics.BitmapFactory.DecodeByteArray(photo, 0, photo.Length, null);
+            Assert.Equal((3, 2), (bitmap?.Width, bitmap?.Height));
         });
 
         [Fact]
