@@ -226,6 +226,11 @@ namespace ZenreNor.Tests.DDR
             // Edit again opens the saved answers in their questions.
             screen = _app.Do(Regex.Match(screen, Regex.Escape(AppFixture.Moved("] Pijnscore | 05-12-2026")) + @"[^\n]*\n\s+\[(\d+)\] Edit").Groups[1].Value, "wait 15 entry: \"Rechterknie\"");
             Assert.Matches(@"Pijn \(0-10\)\s+\[\d+\] entry: ""7""\s+Locatie\s+\[\d+\] entry: ""Rechterknie""", screen);
+
+            // A new answer set that copies it opens with its saved answers (it opened empty).
+            _app.Do("back", "wait 15 Answer overview", "+", "wait 15 Pijnscore", "Pijnscore", "wait 15 copy the answers", "Yes", AppFixture.Moved("wait 15 05-12-2026"));
+            Tap(AppFixture.Moved("Pijnscore | 05-12-2026"));
+            Assert.Matches(@"Pijn \(0-10\)\s+\[\d+\] entry: ""7""\s+Locatie\s+\[\d+\] entry: ""Rechterknie""", _app.Do("wait 15 entry: \"Rechterknie\""));
         }
 
         [Fact]
@@ -255,9 +260,10 @@ namespace ZenreNor.Tests.DDR
         public void AddingAnAnswerSetCopiesAnEarlierOneWhenTheUserSaysYes()
         {
             var status = Pijnmeting();
-            _app.Do("+", "wait 15 Pijnscore", "Pijnscore", "wait 15 copy the answers", "Yes", AppFixture.Moved("wait 15 05-12-2026"));
-            Tap(AppFixture.Moved("Pijnscore | 05-12-2026"));
-            _app.Do("wait 15 Save");
+            _app.Do("+", "wait 15 Pijnscore", "Pijnscore", "wait 15 copy the answers", "Yes", AppFixture.Moved("wait 15 12-12-2026"));
+            Tap(AppFixture.Moved("Pijnscore | 12-12-2026"));
+            // A copy of AS1 opens with AS1's answers (no copy was made of it, and AS1's answers were unknown until its result was read).
+            Assert.Matches(@"Pijn \(0-10\)\s+\[\d+\] entry: ""\S+""\s+Locatie\s+\[\d+\] entry: ""\S+""", _app.Do("wait 15 Save"));
             string copy = Current<AnswerSetViewModel>().AnswerSet.ObjectId.ObjectIds[0];
             Answer("8", "Linkerenkel");
 
