@@ -800,7 +800,9 @@ namespace ZenreNor.Launcher
         private static ZXing.Result Barcode(string text)
         {
             var colon = text.IndexOf(':');
-            if (colon > 0 && Enum.TryParse<ZXing.BarcodeFormat>(text.Substring(0, colon), true, out var format))
+            // A format's name only: Enum.TryParse also takes a number ("12:ABC" is CODE_128 "12:ABC", not format 12).
+            if (colon > 0 && Enum.GetNames(typeof(ZXing.BarcodeFormat)).Contains(text.Substring(0, colon), StringComparer.OrdinalIgnoreCase)
+                && Enum.TryParse<ZXing.BarcodeFormat>(text.Substring(0, colon), true, out var format))
             {
                 return new ZXing.Result(text.Substring(colon + 1), null, null, format);
             }

@@ -85,10 +85,28 @@ namespace ZenreNor.Tests.Patient
             Assert.Equal((Title("SearchResult_Title_ServiceNumber"), "1000002"), Groups(search)[0]);
         }
 
+        /// <summary>
+        /// With a camera the launcher's scanner reads a typed "FORMAT:CODE" by a format's name only: "12:XQ7" is the code
+        /// "12:XQ7" (a number took it as format 12 and read "XQ7"). Without one the entry screen searches the typed number.
+        /// </summary>
         [Fact]
         public void ScannedPatientNumberIsSearched()
         {
             var search = OpenSearch();
+            string image = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllBytes(image, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg=="));
+            try
+            {
+                _app.Do("camera " + image, "Scan", "wait 15 barcode scanner");
+                _app.Do($"type {Number("barcode scanner")} 12:XQ7");
+                object scanner = Shown();
+                Assert.Equal("12:XQ7", scanner.GetType().GetProperty("ScanResultText").GetValue(scanner));
+            }
+            finally
+            {
+                _app.Do("camera off", "back", "wait 15 Recent patients");
+            }
+
             _app.Do("Scan", "wait 15 Scan patient number");
             _app.Do($"type {Number("entry")} 1000001", "OK", "wait 15 Jansen");
             Assert.Equal((Title("SearchResult_Title_PatientNumber"), "1000001"), Groups(search)[0]);
