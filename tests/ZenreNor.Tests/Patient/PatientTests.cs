@@ -105,6 +105,7 @@ namespace ZenreNor.Tests.Patient
             finally
             {
                 _app.Do("camera off", "back", "wait 15 Recent patients");
+                System.IO.File.Delete(image);
             }
 
             _app.Do("Scan", "wait 15 Scan patient number");
