@@ -316,7 +316,7 @@ namespace ZenreNor.Launcher
                     Line(depth, Android.Hardware.DeviceCamera.IsPresent ? "[camera preview: sees camera.jpg]" : "[camera preview: no camera]");
                     return;
                 case ZXingScannerView scanner:
-                    Add(depth, "barcode scanner (type N [FORMAT:]CODE)", null, scanner.IsEnabled, null, text => Set(scanner, ZXingScannerView.ResultProperty, Barcode(text)));
+                    Add(depth, "barcode scanner (type N [FORMAT:]CODE)", null, scanner.IsEnabled, null, text => scanner.Read(Barcode(text)));
                     return;
                 case Xamarin.Forms.ListView list:
                     List(list, depth);

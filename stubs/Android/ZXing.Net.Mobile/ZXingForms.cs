@@ -1,5 +1,6 @@
 // Stand-in for ZXing.Net.Mobile's Xamarin.Forms views (camera barcode scanner), which no registry serves here: only
-// the members the app calls. There is no camera behind it: the scanner view never produces a result by itself.
+// the members the app calls. There is no camera behind it: the scanner view reads a barcode only when handed one (Read).
+using System.Windows.Input;
 using Xamarin.Forms;
 
 namespace ZXing.Net.Mobile.Forms
@@ -24,8 +25,27 @@ namespace ZXing.Net.Mobile.Forms
         /// <summary>Whether frames are decoded.</summary>
         public bool IsAnalyzing { get => (bool)GetValue(IsAnalyzingProperty); set => SetValue(IsAnalyzingProperty, value); }
 
+        /// <summary>Bindable <see cref="ScanResultCommand"/>.</summary>
+        public static readonly BindableProperty ScanResultCommandProperty = BindableProperty.Create(nameof(ScanResultCommand), typeof(ICommand), typeof(ZXingScannerView));
+
         /// <summary>The last barcode read.</summary>
         public Result Result { get => (Result)GetValue(ResultProperty); set => SetValue(ResultProperty, value); }
+
+        /// <summary>Run with the <see cref="Result"/> when a barcode is read.</summary>
+        public ICommand ScanResultCommand { get => (ICommand)GetValue(ScanResultCommandProperty); set => SetValue(ScanResultCommandProperty, value); }
+
+        /// <summary>
+        /// A barcode is read (on a device the camera's decoder; here the launcher's typed code): it becomes the
+        /// <see cref="Result"/>, then <see cref="ScanResultCommand"/> runs with it.
+        /// </summary>
+        public void Read(Result result)
+        {
+            Result = result;
+            if (ScanResultCommand?.CanExecute(result) == true)
+            {
+                ScanResultCommand.Execute(result);
+            }
+        }
     }
 
     /// <summary>

@@ -87,7 +87,8 @@ namespace ZenreNor.Tests.Patient
 
         /// <summary>
         /// With a camera the launcher's scanner reads a typed "FORMAT:CODE" by a format's name only: "12:XQ7" is the code
-        /// "12:XQ7" (a number took it as format 12 and read "XQ7"). Without one the entry screen searches the typed number.
+        /// "12:XQ7" (a number took it as format 12 and read "XQ7"), and the read is searched. Without one the entry screen
+        /// searches the typed number.
         /// </summary>
         [Fact]
         public void ScannedPatientNumberIsSearched()
@@ -98,13 +99,14 @@ namespace ZenreNor.Tests.Patient
             try
             {
                 _app.Do("camera " + image, "Scan", "wait 15 barcode scanner");
-                _app.Do($"type {Number("barcode scanner")} 12:XQ7");
-                object scanner = Shown();
-                Assert.Equal("12:XQ7", scanner.GetType().GetProperty("ScanResultText").GetValue(scanner));
+                // The read runs the scanner's command: the search takes the code and searches it (no patient has it).
+                string searched = string.Format(Title("PatientSearchFailed"), "12:XQ7");
+                _app.Do($"type {Number("barcode scanner")} 12:XQ7", "wait 15 " + searched);
+                Assert.Equal(searched, Groups(search)[0].Title);
             }
             finally
             {
-                _app.Do("camera off", "back", "wait 15 Recent patients");
+                _app.Do("camera off");
                 System.IO.File.Delete(image);
             }
 
