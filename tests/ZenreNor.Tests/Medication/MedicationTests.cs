@@ -431,6 +431,8 @@ namespace ZenreNor.Tests.Medication
             _app.Run("Administration/ShowAdministrationDoubleApprovalCode", ReadOnlyAdministration(), new HiXObjectReference("MEDICAT_SCANTYPE", "N"));
             var screen = _app.Do("wait 10 ADBCRADM1");
             _app.Do("Administer", "wait 10 Clinic");
+            // The stand-in keeps ADM1 given; undone, it is as the other tests read it.
+            _app.OnLoop(async () => await AdministrationRepository.Instance.UndoAdministration(new HiXObjectReference("MEDICAT_DEELLST", "ADM1")).ExecuteAsync());
             _app.Home();
 
             Assert.Contains("ADBCRADM1", screen);
@@ -442,10 +444,16 @@ namespace ZenreNor.Tests.Medication
             var scan = _app.Open<AdministrationScanViewModel>("Administration/ShowAdministrationScan", ReadOnlyAdministration());
             var question = _app.Do("wait 10 Barcode", "type 1 CH-4711", "OK", "wait 10 chargenummer");
             _app.Do("Ja", "wait 10 Clinic");
+            // The administration reads back given with that batch number; its Undo leaves it as the other tests read it.
+            _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
+            var reread = _app.Do("wait 15 14:00", "08:00", "wait 10 Notes");
+            _app.Do("Undo", "wait 10 Undo this", "Yes", "wait 10 Infusies");
             _app.Home();
 
             Assert.Contains("Geen resultaat gevonden", question);
             Assert.Equal("CH-4711", scan.CurrentObject.BatchNumber);
+            Assert.Contains("entry: \"CH-4711\"", reread);
+            Assert.Contains("Administer (button) (disabled)", reread);
         }
 
         [Fact]
