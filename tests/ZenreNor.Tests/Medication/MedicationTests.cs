@@ -213,12 +213,13 @@ namespace ZenreNor.Tests.Medication
         {
             _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
             _app.Do("wait 15 14:00", "14:00", "wait 10 Notes", "Edit dosage", "wait 10 Dosage", "type 1 3", "OK", "wait 10 Amount: 3");
-            _app.Do("Administer", "wait 10 Administer without scan", "Administer without scan", "wait 10 Infusies", "14:00");
+            _app.Do("type 2 CH-5822", "Administer", "wait 10 Administer without scan", "Administer without scan", "wait 10 Infusies", "14:00");
             var reread = (AdministrationViewModel)Current("Notes");
             _app.Home();
 
             Assert.True(reread.CurrentObject.IsAdministered);
             Assert.Equal(3.0, reread.CurrentObject.Amount);
+            Assert.Equal("CH-5822", reread.CurrentObject.BatchNumber);
         }
 
         [Fact]
