@@ -269,6 +269,11 @@ namespace ZenreNor.Tests.Nursing
                 var annotation = _app.Open<MyShiftAnnotationViewModel>("MyShift/GetMyShiftAnnotationView", false);
                 Assert.Contains("Bed laag zetten", _app.Do("wait 15 Bed laag zetten"));
                 Assert.Equal("Bed laag zetten", annotation.MyShiftAnnotation.AnnotationValue);
+
+                // Another patient's annotation is its own (none in the data), not the first patient's saved text.
+                _app.SelectPatient("1000002");
+                _app.Run("MyShift/GetMyShiftAnnotationView", true);
+                Assert.Contains("editor: (empty)", _app.Do("wait 15 Save"));
             }
             finally
             {
