@@ -180,7 +180,10 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("1000002 (button)", patients);
             _app.Do("1000001", "wait 5 DBC", "type 2 Hartfalen", "type 3 Opgenomen", "Save", "wait 5 Resources", "X", "wait 5 Poli A");
             Assert.Contains("picker Reason: Opgenomen", _app.Do("hold Hartrevalidatie (groep) | 11:00 | Spreekuur Dr. Smit", "Authorize appointment", "wait 5 min (button)", "1000001", "wait 5 DBC"));
-            _app.Do("X", "wait 5 Resources", "X", "wait 5 Poli A");
+            // The group's own authorization: its code (its physician is the group's), kept for the next read.
+            _app.Do("X", "wait 5 Resources", "type 1 Controle uitgebreid", "Authorize", "wait 5 Poli A");
+            Assert.Contains("picker Appointment code: Controle uitgebreid", _app.Do("hold Hartrevalidatie (groep) | 11:00 | Spreekuur Dr. Smit", "Authorize appointment", "wait 5 min (button)"));
+            _app.Do("X", "wait 5 Poli A");
 
             Assert.Contains("1000002 | Groepsles Bakker-de Wit", _app.Do("Hartrevalidatie (groep) | 11:00 | Spreekuur Dr. Smit", "wait 5 Bakker"));
         }
@@ -219,7 +222,11 @@ namespace ZenreNor.Tests.Agenda
             _app.Home();
             _app.SelectPatient("1000001");
             _app.Run("PatientAppointments/PatientAppointmentsTabView");
-            Assert.Contains("picker Appointment code: Controle uitgebreid", _app.Do("wait 10 Fietstest", "Controle", "wait 10 Cancel appointment", "Edit", "wait 10 Poli A"));
+            edit = _app.Do("wait 10 Fietstest", "Controle", "wait 10 Cancel appointment", "Edit", "wait 10 Poli A");
+            Assert.Contains("picker Appointment code: Controle uitgebreid", edit);
+            // Its memo is the agenda's; an edited one is kept.
+            Assert.Contains("editor: \"Nuchter komen.\"", edit);
+            Assert.Contains("Zonder bril komen", _app.Do("type 12 Zonder bril komen", "Save", "wait 10 Zonder bril komen"));
         }
 
         /// <summary>
