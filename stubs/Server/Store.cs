@@ -1227,11 +1227,14 @@ namespace ZenreNor.Server
             .Where(r => r.Record.Result != null && r.Operation != null && r.Operation.Key.Split('/')[1].StartsWith("Get", StringComparison.Ordinal)
                         && (r.Operation.Info.ReturnType == typeof(ExchangeCollection) || typeof(IExchangeCollectionHolder).IsAssignableFrom(r.Operation.Info.ReturnType)))
             .SelectMany(r => Objects(r.Record.Result.Value, r.Record.ClassId ?? r.Operation.ResultClassId).Where(o => o.ClassId != null)
-                .GroupBy(o => r.Operation.Key.Split('/')[0] + "|" + o.ClassId))
+                .GroupBy(o => r.Operation.Key.Split('/')[0] + "|" + o.ClassId).Select(list => (list.Key, Operation: r.Operation.Key, List: list.ToList())))
             .GroupBy(list => list.Key)
-            .ToDictionary(lists => lists.Key, lists => lists.Select(list => list.ToList()).ToList());
+            .ToDictionary(lists => lists.Key, lists => lists.Select(list => { _listOperations[list.List] = list.Operation; return list.List; }).ToList());
 
         private Dictionary<string, List<List<ObjectSpec>>> _lists;
+
+        /// <summary>The operation whose record answers each of the data file's lists (see Lists).</summary>
+        private readonly Dictionary<List<ObjectSpec>, string> _listOperations = new Dictionary<List<ObjectSpec>, string>();
 
         /// <summary>The posted object over what the service's lists say of the object with its id (a new object: the posted one).</summary>
         private ObjectSpec Known(string service, string classId, ObjectSpec posted) =>
@@ -1241,16 +1244,18 @@ namespace ZenreNor.Server
         /// <summary>
         /// Whether an object is sorted into a list of its class that a service answers. The data file's lists of that service and
         /// class show what sorts them: a field on which two of their objects agree (a status, a type, an agenda; a date by its side
-        /// of today; not on none, an empty reference or text) and whose values differ from list to list. The object's value of each such field must be one that an object
+        /// of today, where the lists of the operation asked differ in it: upcoming and past; not on none, an empty reference or text) and whose values differ from list to list. The object's value of each such field must be one that an object
         /// of the list has (none where they have none); a value that no list has (a paused prescription) keeps it in a list that held it.
         /// </summary>
         private bool Sorts(ObjectSpec spec, List<ObjectSpec> list, string service, string classId, bool held)
         {
             var lists = Lists.TryGetValue(service + "|" + classId, out var known) ? known : new List<List<ObjectSpec>>();
             var objects = lists.SelectMany(l => l).ToList();
+            var asked = lists.Where(l => _listOperations.TryGetValue(l, out var operation) && operation == _reading?.Operation.Key).ToList();
             return objects.SelectMany(o => o.Fields.Keys).Distinct()
                 .Where(field => objects.Where(o => !string.IsNullOrEmpty(SortValue(o, field))).GroupBy(o => SortValue(o, field)).Any(same => same.Select(o => o.Id).Distinct().Count() > 1)
-                                && lists.Where(l => l.Any(o => SortValue(o, field) != null)).Select(l => string.Join("|", l.Select(o => SortValue(o, field)).Distinct().OrderBy(v => v))).Distinct().Count() > 1)
+                                && (asked.Count > 0 && objects.Any(o => o.Fields.TryGetValue(field, out var date) && date.Value is DateTime) ? asked : lists)
+                                    .Where(l => l.Any(o => SortValue(o, field) != null)).Select(l => string.Join("|", l.Select(o => SortValue(o, field)).Distinct().OrderBy(v => v))).Distinct().Count() > 1)
                 .All(field => list.Any(o => SortValue(o, field) == SortValue(spec, field)) || held && !objects.Any(o => SortValue(o, field) == SortValue(spec, field)));
         }
 

@@ -269,6 +269,9 @@ namespace ZenreNor.Tests.DDR
 
             Save("Answer overview");
             Assert.Contains(copy, Ids(((IEnumerable<AnswerSetGroup>)status.DataProvider.DataSource).Select(group => group.AnswerSet)));
+            // The next "+" offers the saved copy (dated today) to copy.
+            Assert.Contains(AppFixture.Moved("Pijnscore | 13-12-2026 09:00"), _app.Do("+", "wait 15 Pijnscore", "Pijnscore", "wait 15 copy the answers", "Yes", AppFixture.Moved("wait 15 12-12-2026")));
+            _app.Do("back", "wait 15 Locatie", "back", "wait 15 Answer overview");
             Expand("Pijnscore | 13-12-2026 09:00");
             Assert.Contains("Pijnscore | Pijn (0-10): 8 | Locatie: Linkerenkel", _app.Do("wait 15 Linkerenkel"));
             var result = Shown<AnswerSetResultViewModel>("AnswerSet/GetAnswerSetResultForAnswerSetIdView", "Linkerenkel", new HiXObjectReference("VRLIJST_LSTOPSLG", copy));
