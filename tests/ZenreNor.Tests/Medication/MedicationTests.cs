@@ -213,12 +213,13 @@ namespace ZenreNor.Tests.Medication
         {
             _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
             _app.Do("wait 15 14:00", "14:00", "wait 10 Notes", "Edit dosage", "wait 10 Dosage", "type 1 3", "OK", "wait 10 Amount: 3");
-            _app.Do("Administer", "wait 10 Administer without scan", "Administer without scan", "wait 10 Infusies", "14:00");
+            _app.Do("type 2 CH-5822", "Administer", "wait 10 Administer without scan", "Administer without scan", "wait 10 Infusies", "14:00");
             var reread = (AdministrationViewModel)Current("Notes");
             _app.Home();
 
             Assert.True(reread.CurrentObject.IsAdministered);
             Assert.Equal(3.0, reread.CurrentObject.Amount);
+            Assert.Equal("CH-5822", reread.CurrentObject.BatchNumber);
         }
 
         [Fact]
@@ -431,6 +432,8 @@ namespace ZenreNor.Tests.Medication
             _app.Run("Administration/ShowAdministrationDoubleApprovalCode", ReadOnlyAdministration(), new HiXObjectReference("MEDICAT_SCANTYPE", "N"));
             var screen = _app.Do("wait 10 ADBCRADM1");
             _app.Do("Administer", "wait 10 Clinic");
+            // The stand-in keeps ADM1 given; undone, it is as the other tests read it.
+            _app.OnLoop(async () => await AdministrationRepository.Instance.UndoAdministration(new HiXObjectReference("MEDICAT_DEELLST", "ADM1")).ExecuteAsync());
             _app.Home();
 
             Assert.Contains("ADBCRADM1", screen);
@@ -442,10 +445,16 @@ namespace ZenreNor.Tests.Medication
             var scan = _app.Open<AdministrationScanViewModel>("Administration/ShowAdministrationScan", ReadOnlyAdministration());
             var question = _app.Do("wait 10 Barcode", "type 1 CH-4711", "OK", "wait 10 chargenummer");
             _app.Do("Ja", "wait 10 Clinic");
+            // The administration reads back given with that batch number; its Undo leaves it as the other tests read it.
+            _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
+            var reread = _app.Do("wait 15 14:00", "08:00", "wait 10 Notes");
+            _app.Do("Undo", "wait 10 Undo this", "Yes", "wait 10 Infusies");
             _app.Home();
 
             Assert.Contains("Geen resultaat gevonden", question);
             Assert.Equal("CH-4711", scan.CurrentObject.BatchNumber);
+            Assert.Contains("entry: \"CH-4711\"", reread);
+            Assert.Contains("Administer (button) (disabled)", reread);
         }
 
         [Fact]

@@ -6,6 +6,7 @@ using Xamarin.Forms;
 using Xunit;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Models;
+using ZenreNor.Mobile.Core.Repositories.Interfaces;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.Multimedia.Models;
 using ZenreNor.Mobile.Modules.Multimedia.ViewModels;
@@ -29,6 +30,9 @@ namespace ZenreNor.Tests.Multimedia
             _app.Home();
             _app.Do("1");
         }
+
+        /// <summary>A picture that no record of the stand-in holds (a 3x2 PNG): what the device's camera or file picker gives.</summary>
+        private static readonly byte[] Picture = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAMAAAACCAIAAAASFvFNAAAAEElEQVR4nGP4z8AAQQxwFgBB0gX7h/C5SAAAAABJRU5ErkJggg==");
 
         private static IPatientInfo Patient => ServiceLocator.Default.GetService<IPatientAuthorizationService>().Patient;
 
@@ -221,11 +225,12 @@ namespace ZenreNor.Tests.Multimedia
         public void APhotoOpensFullScreenAndDeleteThereRemovesIt()
         {
             string image = System.IO.Path.GetTempFileName();
-            System.IO.File.WriteAllBytes(image, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg=="));
+            System.IO.File.WriteAllBytes(image, Picture);
             _app.Run("Multimedia/TakeWoundPhotoAsync", Patient, null);
             _app.Do("wait 15 Huidfoto", "Wondfoto", "wait 10 Pick image", "6", "pick " + image, "wait 10 Images: 1", "Save", "wait 10 Photos: 1");
             _app.Do("Photo", "wait 10 Delete");
-            Assert.IsType<FullScreenImageViewModel>(Shown());
+            // The uploaded draft, read again from the stand-in, holds the picked image.
+            Assert.Equal(Picture, Assert.IsType<FullScreenImageViewModel>(Shown()).ImageData);
 
             Assert.Contains("Photos: 0", _app.Do("Delete", "wait 10 Photos: 0"));
             System.IO.File.Delete(image);
@@ -244,7 +249,7 @@ namespace ZenreNor.Tests.Multimedia
         private void WithCamera(Action work)
         {
             string image = System.IO.Path.GetTempFileName();
-            System.IO.File.WriteAllBytes(image, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg=="));
+            System.IO.File.WriteAllBytes(image, Picture);
             _app.Do("camera " + image);
             try
             {
@@ -284,6 +289,11 @@ namespace ZenreNor.Tests.Multimedia
             Assert.Matches(@"Wonden\n +\[\d+\] Wond links \(button\)", documents);
             // A group without more documents offers no More.
             Assert.DoesNotMatch(@"Wond links \(button\)\n +\[\d+\] More", documents);
+            // The saved document holds the photo taken (its draft's image, the picture's 3x2 pixels).
+            _app.Do(Regex.Match(documents, @"\[(\d+)\] Wond links \(button\)").Groups[1].Value, "wait 15 [image]");
+            var photo = Assert.IsType<DocumentViewModel>(Shown()).Image?.Data ?? new byte[0];
+            var bitmap = Android.Graphics.BitmapFactory.DecodeByteArray(photo, 0, photo.Length, null);
+            Assert.Equal((3, 2), (bitmap?.Width, bitmap?.Height));
         });
 
         [Fact]
@@ -331,8 +341,19 @@ namespace ZenreNor.Tests.Multimedia
             _app.Do("Jansen, P. | 1000001", "wait 15 Passport photo", "Passport photo", "wait 10 Take photo", "Take photo", "wait 10 Save", "Save", "wait 10 Algemene gegevens");
             // A second passport photo is a document of its own beside the first.
             _app.Do("Passport photo", "wait 10 Take photo", "Take photo", "wait 10 Save", "Save", "wait 10 Algemene gegevens");
+            // The patient's photo, read again as the patient info's photo reads it after a save (GetPatient's PatientPhoto), is the photo taken.
+            var patientPhoto = _app.OnLoop(async () => (await ((IPatientPhotoRepository)ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IImageRepository>())
+                .GetPatientPhotoByViewServiceCallDefinition().ExecuteAsync()).Result?.PatientPhoto?.Data ?? new byte[0]);
+            var patientBitmap = Android.Graphics.BitmapFactory.DecodeByteArray(patientPhoto, 0, patientPhoto.Length, null);
+            Assert.Equal((3, 2), (patientBitmap?.Width, patientBitmap?.Height));
 
-            Assert.Equal(2, Regex.Matches(DocumentsRead(), @"Pasfoto\n +\[\d+\] .+ \(button\)").Count);
+            var passports = Regex.Matches(DocumentsRead(), @"Pasfoto\n +\[(\d+)\] .+ \(button\)");
+            Assert.Equal(2, passports.Count);
+            // The saved passport photo's document holds the photo taken (the app posts it as a JPEG of the picture's 3x2 pixels).
+            _app.Do(passports[1].Groups[1].Value, "wait 15 [image]");
+            var photo = Assert.IsType<DocumentViewModel>(Shown()).Image?.Data ?? new byte[0];
+            var bitmap = Android.Graphics.BitmapFactory.DecodeByteArray(photo, 0, photo.Length, null);
+            Assert.Equal((3, 2), (bitmap?.Width, bitmap?.Height));
         });
     }
 }

@@ -85,10 +85,31 @@ namespace ZenreNor.Tests.Patient
             Assert.Equal((Title("SearchResult_Title_ServiceNumber"), "1000002"), Groups(search)[0]);
         }
 
+        /// <summary>
+        /// With a camera the launcher's scanner reads a typed "FORMAT:CODE" by a format's name only: "12:XQ7" is the code
+        /// "12:XQ7" (a number took it as format 12 and read "XQ7"), and the read is searched. Without one the entry screen
+        /// searches the typed number.
+        /// </summary>
         [Fact]
         public void ScannedPatientNumberIsSearched()
         {
             var search = OpenSearch();
+            string image = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllBytes(image, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg=="));
+            try
+            {
+                _app.Do("camera " + image, "Scan", "wait 15 barcode scanner");
+                // The read runs the scanner's command: the search takes the code and searches it (no patient has it).
+                string searched = string.Format(Title("PatientSearchFailed"), "12:XQ7");
+                _app.Do($"type {Number("barcode scanner")} 12:XQ7", "wait 15 " + searched);
+                Assert.Equal(searched, Groups(search)[0].Title);
+            }
+            finally
+            {
+                _app.Do("camera off");
+                System.IO.File.Delete(image);
+            }
+
             _app.Do("Scan", "wait 15 Scan patient number");
             _app.Do($"type {Number("entry")} 1000001", "OK", "wait 15 Jansen");
             Assert.Equal((Title("SearchResult_Title_PatientNumber"), "1000001"), Groups(search)[0]);
