@@ -527,8 +527,13 @@ namespace ZenreNor.Server
                                                                                     && !o.Fields.Values.Any(f => f.Value is string text && text.Contains(m.Value, StringComparison.OrdinalIgnoreCase))) == true);
                 // A list that the call asks for an object that it names (a lab order's tests) takes no stored object that names another object of that class.
                 var references = References(request).ToList();
+                // Where the objects of the list's class that records store name objects of that class, a list no record answers (a placed order's answer pane) takes none that names none (another questionnaire's answer set); not so for the patient.
+                var naming = _records.Where(r => record == null && r.Kept?.ValueKind == JsonValueKind.Object && r.Kept.Value.TryGetProperty("classId", out var kept) && kept.GetString() == classId)
+                    .SelectMany(r => r.Kept.Value.EnumerateObject()).Select(f => f.Value.ValueKind == JsonValueKind.Object && f.Value.TryGetProperty("classId", out var named) ? named.GetString() : null)
+                    .Where(c => references.Any(r => r.ClassId == c && !Patients.Any(p => p.Id == string.Join(",", r.ObjectIds)))).ToList();
                 listed.RemoveAll(o => objects?.Any(r => r.Id == o.Id) != true && o.Fields.Values.Any(f => f.Object != null && references.Any(r => r.ClassId == f.Object.ClassId)
                                                                                                          && !references.Any(r => r.ClassId == f.Object.ClassId && string.Join(",", r.ObjectIds) == f.Object.Id)));
+                listed.RemoveAll(o => objects?.Any(r => r.Id == o.Id) != true && naming.Any() && !o.Fields.Values.Any(f => f.Object != null && naming.Contains(f.Object.ClassId)));
                 // A list item whose object in a field is deleted goes with it (the agenda slot of a cancelled appointment).
                 listed.RemoveAll(o => o.Fields.Values.Any(f => f.Object != null && _deleted.Contains(f.Object.ClassId + "|" + f.Object.Id)));
                 // A list that the call asks with activeOnly true (the Dcr registrations) takes no object whose Actief is false (an attention saved inactive).
