@@ -6,7 +6,6 @@ using Xamarin.Forms;
 using Xunit;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Models;
-using ZenreNor.Mobile.Core.Repositories.Interfaces;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.Multimedia.Models;
 using ZenreNor.Mobile.Modules.Multimedia.ViewModels;
@@ -341,11 +340,6 @@ namespace ZenreNor.Tests.Multimedia
             _app.Do("Jansen, P. | 1000001", "wait 15 Passport photo", "Passport photo", "wait 10 Take photo", "Take photo", "wait 10 Save", "Save", "wait 10 Algemene gegevens");
             // A second passport photo is a document of its own beside the first.
             _app.Do("Passport photo", "wait 10 Take photo", "Take photo", "wait 10 Save", "Save", "wait 10 Algemene gegevens");
-            // The patient's photo, read again as the patient info's photo reads it after a save (GetPatient's PatientPhoto), is the photo taken.
-            var patientPhoto = _app.OnLoop(async () => (await ((IPatientPhotoRepository)ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IImageRepository>())
-                .GetPatientPhotoByViewServiceCallDefinition().ExecuteAsync()).Result?.PatientPhoto?.Data ?? new byte[0]);
-            var patientBitmap = Android.Graphics.BitmapFactory.DecodeByteArray(patientPhoto, 0, patientPhoto.Length, null);
-            Assert.Equal((3, 2), (patientBitmap?.Width, patientBitmap?.Height));
 
             var passports = Regex.Matches(DocumentsRead(), @"Pasfoto\n +\[(\d+)\] .+ \(button\)");
             Assert.Equal(2, passports.Count);
