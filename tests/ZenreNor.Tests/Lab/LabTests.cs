@@ -130,9 +130,10 @@ namespace ZenreNor.Tests.Lab
         /// <summary>
         /// An order whose client step has a lab-order definition shows a new lab order; a chosen extraction moment is answered
         /// with its time, and so is the next one; its Save keeps the typed origin supplement and opens the order's request tree;
-        /// Hemoglobine and Leukocyten added there are listed under Selected, where Leukocyten is removed; its OK asks for a cito
-        /// reason, whose Save places the order; the order read again has the moment, supplement and reason, and takes another
-        /// extraction moment; the next order placed is a new one, without them, placed without a cito reason once Hemoglobine is removed.
+        /// Hemoglobine added there and the tree closed, another moment reads the order that asks for a cito reason, typed on the step;
+        /// its Save opens the tree again, where Leukocyten is added and Hemoglobine removed under Selected and added again; its OK
+        /// asks for the cito reason, whose Save places the order; the order read again has the moment, supplement and reason, and
+        /// takes another extraction moment; the next order placed is a new one, without them, placed without a cito reason once Hemoglobine is removed.
         /// </summary>
         [Fact]
         public void AnOrdersLabOrderStepSavesTheOrderAndItsTestsAndCitoReasonAndPlacesIt()
@@ -149,23 +150,26 @@ namespace ZenreNor.Tests.Lab
             Assert.Contains(AppFixture.Moved("[2] Ochtendronde\n        [3] date: 14-12-2026\n        [4] time: 07:00"),
                 _app.Do("Middagronde", "wait 5 Ochtendronde", "Ochtendronde", "wait 15 07:00"));
             Assert.Contains("Hematologie\n        [3] [ ] (checkbox) (disabled)\n        [4] Hemoglobine (button)", _app.Do("type 6 Kamer 3", "Save", "wait 15 Hemoglobine"));
-            Assert.Contains("[3] Leukocyten\n    [4] Remove (button)", _app.Do("Hemoglobine", "Leukocyten", "Selected", "wait 15 Remove"));
-            string selected = _app.Do("4");
-            Assert.Matches(@"Hemoglobine\s+\[\d+\] Remove \(button\)", selected);
-            Assert.DoesNotContain("Leukocyten", selected);
+            _app.Do("Hemoglobine", "X", "wait 15 Extraction moment", "Ochtendronde", "wait 5 Middagronde", "Middagronde", "wait 15 13:00", "type 8 Nachtdienst Q9", "Save", "wait 15 Leukocyten");
+            Assert.Contains("[3] Leukocyten\n    [4] Remove (button)", _app.Do("Leukocyten", "Selected", "wait 15 Remove"));
+            string selected = _app.Do("2");
+            Assert.Matches(@"Leukocyten\s+\[\d+\] Remove \(button\)", selected);
+            Assert.DoesNotContain("Hemoglobine", selected);
             // Closed and opened again, Selected reads the order's tests: the removed one is gone.
-            Assert.DoesNotContain("Leukocyten", _app.Do("X", "wait 15 Selected", "Selected", "wait 15 Remove"));
-            _app.Do("OK", "wait 15 Cito indication", "type 1 Spoedopname", "Save");
+            Assert.DoesNotContain("Hemoglobine", _app.Do("X", "wait 15 Selected", "Selected", "wait 15 Remove"));
+            // Added again, Hemoglobine keeps the reason typed on the step.
+            Assert.Contains("editor: \"Nachtdienst Q9\"", _app.Do("X", "wait 15 Selected", "Hemoglobine", "OK", "wait 15 Cito indication"));
+            _app.Do("Save");
             Assert.Contains("ORDER_ADDSUCCESFULLMESSAGE", _app.Do("wait 15 ORDER_ADDSUCCESFULLMESSAGE"));
             _app.Run("LabOrder/GetLabOrderView", new HiXObjectReference("ORDERCOM_ORDER_DFT", "DFTL"), new HiXObjectReference("ORDERLAB_LABORDER", "LO2"));
-            Assert.Contains(AppFixture.Moved("Ochtendronde\n    [7] date: 14-12-2026\n    [8] time: 07:00"), _app.Do("wait 15 Bloed"));
+            Assert.Contains(AppFixture.Moved("Middagronde\n    [7] date: 14-12-2026\n    [8] time: 13:00"), _app.Do("wait 15 Bloed"));
             Assert.Contains("entry: \"Kamer 3\"", _app.Screen);
-            Assert.Contains("Spoedopname", _app.Screen);
-            Assert.Contains("[6] Middagronde\n    [7] date:", _app.Do("Ochtendronde", "wait 5 Middagronde", "Middagronde", "wait 15 13:00"));
+            Assert.Contains("entry: \"Nachtdienst Q9\"", _app.Screen);
+            Assert.Contains("[6] Ochtendronde\n    [7] date:", _app.Do("Middagronde", "wait 5 Ochtendronde", "Ochtendronde", "wait 15 07:00"));
             _app.Run("Order/TryPlaceOrderAsync", definition, patient);
             string next = _app.Do("wait 15 Bloed");
             Assert.Contains("[6] entry: (empty)", next);
-            Assert.DoesNotContain("Spoedopname", next);
+            Assert.DoesNotContain("Nachtdienst Q9", next);
             string tree = _app.Do("Save", "wait 15 Leukocyten");
             Assert.Contains("Hematologie", tree);
             // Its tree ticks none of the first order's tests.
