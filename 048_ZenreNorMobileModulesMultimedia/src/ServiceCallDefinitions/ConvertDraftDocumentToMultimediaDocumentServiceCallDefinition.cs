@@ -37,6 +37,8 @@ namespace ZenreNor.Mobile.Modules.Multimedia.ServiceCallDefinitions
             _bodyPartId = bodyPartId;
             _lateralityId = lateralityId;
             _documentName = documentName;
+            // The new document joins the patient's grouped documents: its commit drops their list from the read cache.
+            ((ISupportSetClassId)this).SetClassId("MULTIMED_GROUPEDCOLL");
         }
         public IEnumerable<CacheInput> Inputs => null;
         protected override ClientActionHelperLevel Level => ClientActionHelperLevel.Store;

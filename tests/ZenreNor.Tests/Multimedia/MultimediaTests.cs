@@ -265,8 +265,10 @@ namespace ZenreNor.Tests.Multimedia
         public void WoundPhotoWithACameraTakesAPhotoAndSavesTheDocument() => WithCamera(() =>
         {
             // Each photo action's configuration gets its drafts: two of "Huidfoto" are saved (beside the Dermatologie photos other tests save for 1000001).
-            const string Dermatologie = @"Dermatologie\n +\[\d+\] .+ \(button\)";
-            int before = Regex.Matches(DocumentsRead(), Dermatologie).Count;
+            const string Dermatologie = @"\] Dermatologie\n((?: +\[\d+\] .+ \(button\)\n)+)";
+            Func<string, (int Groups, int Documents)> count = screen => (Regex.Matches(screen, Dermatologie).Count,
+                Regex.Matches(screen, Dermatologie).Sum(group => Regex.Matches(group.Groups[1].Value, @"\(button\)\n").Count));
+            var before = count(DocumentsRead());
             _app.Do("back", "wait 10 tabs: [1]");
             _app.Run("Multimedia/TakeWoundPhotoAsync", Patient, null);
             _app.Do("wait 15 Huidfoto", "Huidfoto", "wait 10 Take photo", "Take photo", "wait 10 Photos: 1", "Take photo", "wait 10 Photos: 2", "Done", "wait 10 Save");
@@ -282,10 +284,13 @@ namespace ZenreNor.Tests.Multimedia
 
             Assert.Contains("[camera preview: sees camera.jpg]", taken);
             Assert.Contains("] 2 photo(s) saved.", skin);
-            // Each save is a document of its own, listed in its category.
-            string documents = DocumentsRead();
-            Assert.Equal(before + 2, Regex.Matches(documents, Dermatologie).Count);
-            Assert.Matches(@"Wonden\n +\[\d+\] Wond links \(button\)", documents);
+            // The list read before the saves is read again without a refresh: the saves dropped it from the read cache.
+            _app.Run("Multimedia/GetDocumentsView", Patient, null);
+            string documents = _app.Do("wait 15 Verwijsbrief (button)");
+            // Each save is a document of its own, listed in its category's group: the second save of Dermatologie joins the first's group.
+            Assert.Equal(before.Documents + 2, count(documents).Documents);
+            Assert.InRange(count(documents).Groups, before.Groups, before.Groups + 1);
+            Assert.Matches(@"Wonden\n(?: +\[\d+\] .+ \(button\)\n)* +\[\d+\] Wond links \(button\)", documents);
             // A group without more documents offers no More.
             Assert.DoesNotMatch(@"Wond links \(button\)\n +\[\d+\] More", documents);
             // The saved document holds the photo taken (its draft's image, the picture's 3x2 pixels).
@@ -329,7 +334,7 @@ namespace ZenreNor.Tests.Multimedia
             // Each in a group of the category chosen for it (Wondfoto: Wonden, Huidfoto: Dermatologie).
             Assert.Matches(@"Wonden\n +\[\d+\] Wond onderbeen \(button\)", documents);
             Assert.Matches(@"Dermatologie\n +\[\d+\] Huid enkel \(button\)", documents);
-            Assert.Matches(@"Wonden\n +\[\d+\] Voet links \(button\)", documents);
+            Assert.Matches(@"Wonden\n(?: +\[\d+\] .+ \(button\)\n)* +\[\d+\] Voet links \(button\)", documents);
             Assert.Contains("Wond onderbeen (button)", orderPhotos);
             Assert.DoesNotContain("Voet links", orderPhotos);
         });
