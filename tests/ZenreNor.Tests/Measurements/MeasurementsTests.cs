@@ -39,7 +39,8 @@ namespace ZenreNor.Tests.Measurements
         }
 
         /// <summary>
-        /// The overview shows the first template; its More offers the other templates and shows the one chosen; its EMV score opens to edit,
+        /// The overview shows the first template; its pulse opens to edit, and a saved pulse shows in its column and in the edit opened again;
+        /// its More offers the other templates and shows the one chosen; its EMV score opens to edit,
         /// and a saved score shows in its column and in the edit opened again.
         /// </summary>
         [Fact]
@@ -50,6 +51,11 @@ namespace ZenreNor.Tests.Measurements
             string screen = _app.Do(entry, "wait 15 37,2");
 
             Assert.Contains(AppFixture.Moved("12-12-2026 08:00\n          Temperatuur\n          [6] 37,2 (button)\n          Pols\n          [7] 72 (button)"), screen);
+            string pulse = Regex.Match(_app.Do("72", "wait 15 entry: \"72\""), @"\[(\d+)\] entry: ""72""").Groups[1].Value;
+            screen = _app.Do($"type {pulse} 83", "Save", "wait 15 83 (button)");
+            Assert.Contains(AppFixture.Moved("12-12-2026 08:00\n          Temperatuur\n          [6] 37,2 (button)\n          Pols\n          [7] 83 (button)"), screen);
+            Assert.Contains("entry: \"83\"", _app.Do("83", "wait 15 entry: \"83\""));
+            _app.Do("back", "wait 15 83 (button)");
             Assert.Contains(AppFixture.Moved("12-12-2026 06:00\n        EMV-score\n        [6] E4M6V5 (button)"),
                 _app.Do(Regex.Match(screen, @"\[(\d+)\] More \(button\)").Groups[1].Value, "wait 15 Neurologische controle", "Neurologische controle", "wait 15 E4M6V5"));
             Assert.Contains(AppFixture.Moved("12-12-2026 06:00\n        EMV-score\n        [6] E3M5V4 (button)"),
