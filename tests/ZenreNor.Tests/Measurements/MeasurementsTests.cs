@@ -39,7 +39,8 @@ namespace ZenreNor.Tests.Measurements
         }
 
         /// <summary>
-        /// The overview shows the first template; its More offers the other templates and shows the one chosen; its EMV score opens to edit,
+        /// The overview shows the first template; its pulse opens to edit, and a saved pulse shows in its column and in the edit opened again;
+        /// its More offers the other templates and shows the one chosen; its EMV score opens to edit,
         /// and a saved score shows in its column and in the edit opened again.
         /// </summary>
         [Fact]
@@ -50,6 +51,11 @@ namespace ZenreNor.Tests.Measurements
             string screen = _app.Do(entry, "wait 15 37,2");
 
             Assert.Contains(AppFixture.Moved("12-12-2026 08:00\n          Temperatuur\n          [6] 37,2 (button)\n          Pols\n          [7] 72 (button)"), screen);
+            string pulse = Regex.Match(_app.Do("72", "wait 15 entry: \"72\""), @"\[(\d+)\] entry: ""72""").Groups[1].Value;
+            screen = _app.Do($"type {pulse} 83", "Save", "wait 15 83 (button)");
+            Assert.Contains(AppFixture.Moved("12-12-2026 08:00\n          Temperatuur\n          [6] 37,2 (button)\n          Pols\n          [7] 83 (button)"), screen);
+            Assert.Contains("entry: \"83\"", _app.Do("83", "wait 15 entry: \"83\""));
+            _app.Do("back", "wait 15 83 (button)");
             Assert.Contains(AppFixture.Moved("12-12-2026 06:00\n        EMV-score\n        [6] E4M6V5 (button)"),
                 _app.Do(Regex.Match(screen, @"\[(\d+)\] More \(button\)").Groups[1].Value, "wait 15 Neurologische controle", "Neurologische controle", "wait 15 E4M6V5"));
             Assert.Contains(AppFixture.Moved("12-12-2026 06:00\n        EMV-score\n        [6] E3M5V4 (button)"),
@@ -221,25 +227,25 @@ namespace ZenreNor.Tests.Measurements
             _app.Do("NaCl 0,9%", "wait 15 Volume", "9", "wait 10 Intraveneus", "Intraveneus", "wait 10 Volume", "type 10 215", "Save", "wait 15 Infuuscontrole");
             Open("Drain", "FluidLoss/Register", Patient("1000002"));
             string volume = Regex.Match(_app.Do("Drain", "wait 15 Volume"), @"\[(\d+)\] entry: ""0""").Groups[1].Value;
-            _app.Do($"type {volume} 150", "Save", "wait 15 Draincontrole");
+            _app.Do($"type {volume} 155", "Save", "wait 15 Draincontrole");
             Open("Urine", "FluidLoss/Register", Patient("1000002"));
             string screen = _app.Do("Urine", "wait 15 Volume");
             string comment = Regex.Match(screen, @"\[(\d+)\] entry: \(Comment\)").Groups[1].Value;
             _app.Do("type " + Regex.Match(screen, @"\[(\d+)\] entry: ""0""").Groups[1].Value + " 165", $"type {comment} Donker geel", "Save", "wait 15 Draincontrole");
 
             _app.SelectPatient("1000002");
-            string total = (before.Total + 200).ToString("+0.#;-0.#", new System.Globalization.CultureInfo("nl-NL")) + " ml";
+            string total = (before.Total + 195).ToString("+0.#;-0.#", new System.Globalization.CultureInfo("nl-NL")) + " ml";
             // The current fluid balance's line (in - out, without a sign) counts them too.
-            string current = (before.Total + 200).ToString("0.#", new System.Globalization.CultureInfo("nl-NL")) + " ml";
+            string current = (before.Total + 195).ToString("0.#", new System.Globalization.CultureInfo("nl-NL")) + " ml";
             Assert.Contains("Fluid balance | " + current, _app.Do("5", "wait 15 Fluid balance | " + total, "wait 15 Fluid balance | " + current));
             screen = _app.Do("Fluid balance | " + total, "wait 10 Vochtbalans", "type 7 Starting 00:00", "Refresh", "wait 10 Infuus");
             var after = BalanceTotals(screen);
-            Assert.Equal((before.Total + 200, before.In + 515, before.Drain + 150, before.Urine + 165), (after.Total, after.In, after.Drain, after.Urine));
+            Assert.Equal((before.Total + 195, before.In + 515, before.Drain + 155, before.Urine + 165), (after.Total, after.In, after.Drain, after.Urine));
             Assert.Contains("NaCl 0,9% | 215", _app.Do("9", "wait 10 NaCl 0,9% | 215"));
             Assert.Contains("Glucose 5% | 300", _app.Screen);
             // 1000002's balance holds its own registrations only, none of patient 1000001's items (Morfine, Katheter).
             Assert.DoesNotContain("Morfine", _app.Screen);
-            Assert.Contains("Drain | 150", _app.Do("back", "wait 10 Infuus", "10", "wait 10 Urine | 165"));
+            Assert.Contains("Drain | 155", _app.Do("back", "wait 10 Infuus", "10", "wait 10 Urine | 165"));
             Assert.DoesNotContain("Katheter", _app.Screen);
             Assert.Matches(@"Urine\s+Volume: 165\s+Donker geel", _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] Urine \| 165").Groups[1].Value, "wait 15 Donker geel"));
             _app.Home();
