@@ -252,6 +252,13 @@ namespace ZenreNor.Tests.DDR
             Assert.Contains(second, Ids(((IEnumerable<AnswerSetGroup>)status.DataProvider.DataSource).Select(group => group.AnswerSet)));
             Expand("Pijnscore | 13-12-2026 10:00");
             Assert.Contains("Pijnscore | Pijn (0-10): 6 | Locatie: Linkerheup", _app.Do("wait 15 Linkerheup"));
+            // Its Edit reads the saved answers back (it offered none), and a second save keeps the changed ones (it failed).
+            string edit = Regex.Match(_app.Screen, @"Locatie: Linkerheup\n\s+\[\d+\] [^\n]*\n\s+\[(\d+)\] Edit").Groups[1].Value;
+            Assert.Matches(@"Pijn \(0-10\)\s+\[\d+\] entry: ""6""\s+Locatie\s+\[\d+\] entry: ""Linkerheup""", _app.Do(edit, "wait 15 entry: \"Linkerheup\""));
+            Answer("2", "Kuit");
+            _app.Do("Save", "wait 15 Answer overview");
+            Expand("Pijnscore | 13-12-2026 10:00");
+            Assert.Contains("Pijnscore | Pijn (0-10): 2 | Locatie: Kuit", _app.Do("wait 15 Kuit"));
             var result = Shown<AnswerSetResultViewModel>("AnswerSet/GetAnswerSetResultForAnswerSetIdView", "Rechterschouder", new HiXObjectReference("VRLIJST_LSTOPSLG", first));
             Assert.Equal(new[] { "9", "Rechterschouder" }, Answers(result));
         }
