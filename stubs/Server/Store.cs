@@ -1113,10 +1113,15 @@ namespace ZenreNor.Server
         /// <summary>The posted objects that a call of the patient sees: those without a patient and those of the patient.</summary>
         private List<ObjectSpec> Visible(string reader) => _posted.Where(p => p.PatientId == null || p.PatientId == reader).Select(p => p.Object).ToList();
 
-        /// <summary>The object, or the posted object of its class and id laid over it; a stored object replaces its copies wherever they nest.</summary>
+        /// <summary>
+        /// The object, or the posted object of its class and id laid over it (else the one kept for the patient that the object names: an
+        /// appointment in the user's agenda slot, read after another patient was opened); a stored object replaces its copies wherever they nest.
+        /// </summary>
         private ObjectSpec Over(ObjectSpec spec, List<ObjectSpec> posted)
         {
-            var stored = posted.FirstOrDefault(p => p.ClassId == spec.ClassId && p.Id == spec.Id && spec.Id != "");
+            var stored = posted.FirstOrDefault(p => p.ClassId == spec.ClassId && p.Id == spec.Id && spec.Id != "")
+                ?? (spec.Fields.TryGetValue(FieldName("Patient"), out var patient) && patient.Object != null
+                    ? Visible(patient.Object.Id).FirstOrDefault(p => p.ClassId == spec.ClassId && p.Id == spec.Id && spec.Id != "") : null);
             return stored != null ? spec.Merge(stored) : Nested(spec, posted);
         }
 

@@ -227,6 +227,12 @@ namespace ZenreNor.Tests.Agenda
             // Its memo is the agenda's; an edited one is kept.
             Assert.Contains("editor: \"Nuchter komen.\"", edit);
             Assert.Contains("Zonder bril komen", _app.Do("type 12 Zonder bril komen", "Save", "wait 10 Zonder bril komen"));
+
+            // The agenda's appointment shows it too after another patient was opened.
+            _app.SelectPatient("1000002");
+            _app.Home();
+            AgendaOf("1");
+            Assert.Contains("Zonder bril komen", _app.Do("hold Jansen, P. | 09:00 | Spreekuur Dr. Smit", "Appointment details", "wait 5 Controle", "wait 5 komen"));
         }
 
         /// <summary>
