@@ -93,6 +93,14 @@ namespace ZenreNor.Tests.DDR
             _app.Do("wait 15 Answer overview");
             var status = Current<PatientStatusViewModel>();
             Assert.DoesNotContain(Ids(((IEnumerable<AnswerSetGroup>)status.DataProvider.DataSource).Select(group => group.AnswerSet)), id => id == "AS1" || id == "AS2");
+            // A new answer set ("+", Pijnscore) and a copy of it are for the patient that the call posts (they were for 1000001).
+            _app.Do("+", "wait 15 Pijnscore", "Pijnscore", "wait 15 Save");
+            Assert.Equal("1000002", Current<AnswerSetViewModel>().AnswerSet.QuestionnaireResultModel.RelatedObjectId.ObjectIds[0]);
+            Answer("1", "Grote teen");
+            _app.Do("Save", "wait 15 Answer overview", "+", "wait 15 Pijnscore", "Pijnscore", "wait 15 copy the answers", "Yes", "wait 15 Copy questionnaire");
+            Tap(AppFixture.Moved("Pijnscore | 13-12-2026 10:00"));
+            _app.Do("wait 15 entry: \"Grote teen\"");
+            Assert.Equal("1000002", Current<AnswerSetViewModel>().AnswerSet.QuestionnaireResultModel.RelatedObjectId.ObjectIds[0]);
         }
 
         [Fact]
