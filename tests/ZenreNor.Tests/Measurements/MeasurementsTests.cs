@@ -338,7 +338,8 @@ namespace ZenreNor.Tests.Measurements
 
         /// <summary>
         /// The More list's entry tells the last measurement's age; Save on the pushed edit goes back to the overview, which shows the new value;
-        /// the edit opens again with it, and a second save changes the same column.
+        /// the edit opens again with it, and a second save changes the same column. A measurement added from the nursing report's scores (a report
+        /// added to Valrisico brings a score without one) is one of its own: the overview refreshed shows each in a column of its own, which opens to edit with it.
         /// </summary>
         [Fact]
         public void EditingAValueOfTheOverviewSavesItAndGoesBackToTheOverview()
@@ -354,6 +355,20 @@ namespace ZenreNor.Tests.Measurements
             screen = _app.Do($"type {field} 37,4", "Save", "wait 15 37,4 (button)");
             Assert.Matches(AppFixture.Moved("12-12-2026 10:00") + @"\s+Temperatuur\s+\[\d+\] 37,4 \(button\)", screen);
             Assert.DoesNotContain("39,5", screen);
+
+            string report = _app.Do(Regex.Match(_app.Do("back", "wait 15 ago"), @"\[(\d+)\] Verslag \|").Groups[1].Value, "wait 15 niet gevallen");
+            _app.Do(Regex.Match(report, @"\[(\d+)\] Valrisico \(button\)").Groups[1].Value, "wait 15 editor:");
+            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor: \(empty\)").Groups[1].Value + " Koorts gemeten", "Save", "wait 15 Zoeken (button)");
+            var entries = Regex.Matches(_app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] \+ \(button\)").Groups[1].Value, "wait 15 Add measurement", "wait 15 Save"), @"\[(\d+)\] entry: \(empty\)");
+            var typed = new[] { "38,4", "37,3" }.Take(entries.Count).ToArray();
+            _app.Do(entries.Select((e, i) => $"type {e.Groups[1].Value} {typed[i]}").Append("Save").Append("wait 15 Zoeken (button)").ToArray());
+            screen = RefreshedOverview("1000002", typed[0]);
+            foreach (string value in typed)
+            {
+                Assert.Matches(AppFixture.Moved("13-12-2026 08:30") + @"\s+Temperatuur\s+\[\d+\] " + value + @" \(button\)", screen);
+            }
+
+            Assert.Contains("entry: \"38,4\"", _app.Do("38,4", "wait 15 entry: \"38,4\""));
         }
 
         [Fact]
