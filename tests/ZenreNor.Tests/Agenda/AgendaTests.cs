@@ -30,13 +30,13 @@ namespace ZenreNor.Tests.Agenda
 
         public void Dispose() => _app.Home();
 
-        /// <summary>Opens the agenda and picks the agenda and sub-agenda (by their place in the option sheets) and the day (else today) in its filters.</summary>
-        private SelectPatientByMyAppointmentViewModel AgendaOf(string subAgenda, string day = null)
+        /// <summary>Opens the agenda and picks the agenda and sub-agenda (by their place in the option sheets) and the day (else today) in its filters, then waits for a text it shows (else the day's group appointment or the empty list's text).</summary>
+        private SelectPatientByMyAppointmentViewModel AgendaOf(string subAgenda, string day = null, string shows = null)
         {
             var viewModel = _app.Open<SelectPatientByMyAppointmentViewModel>("Agenda/SelectPatientByAgendaView");
             string filters = Regex.Match(_app.Do("wait 5 ic_filter"), @"\[(\d+)\] \[ic_filter\w*\.png\] \(button\)").Groups[1].Value;
             _app.Do(filters, "wait 5 Sub-agenda", "1", "wait 5 Hartfalen poli", "1", "wait 5 Sub-agenda", "2", "wait 5 Spreekuur Dr. Smit", subAgenda, "wait 5 Sub-agenda");
-            _app.Do((day == null ? new string[0] : new[] { "type 3 " + day }).Concat(new[] { "Apply", "wait 5 " + (subAgenda == "1" ? "Hartrevalidatie" : "No appointments found.") }).ToArray());
+            _app.Do((day == null ? new string[0] : new[] { "type 3 " + day }).Concat(new[] { "Apply", "wait 5 " + (shows ?? (subAgenda == "1" ? "Hartrevalidatie" : "No appointments found.")) }).ToArray());
             return viewModel;
         }
 
@@ -645,11 +645,12 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("time: 11:40", form);
             Assert.Contains(AppFixture.Moved("22-12-2026"), _app.Do("type 6 " + AppFixture.Moved("22-12-2026"), "type 7 13:35", "Save", "wait 5 Op verzoek patiënt", "Op verzoek patiënt", "Save", "wait 5 13:35"));
 
-            // The agenda (the user's, whichever patient was opened last) lists it on its new day under its location; cancelled there (CancelAppointment), it leaves the agenda.
+            // The agenda (the user's, whichever patient was opened last) lists it on its new day under its location, without the stock slots of another day; cancelled there (CancelAppointment), it leaves the agenda.
             _app.SelectPatient("1000002");
             _app.Home();
-            AgendaOf("1", AppFixture.Moved("22-12-2026"));
-            Assert.Matches(@"-- Poli A --\n(\s+\[\d+\] .*\n)*\s+\[\d+\] Jansen, P\. \| 13:35 \| Spreekuur Dr\. Smit\n", _app.Screen);
+            AgendaOf("1", AppFixture.Moved("22-12-2026"), "Jansen, P. | 13:35");
+            Assert.DoesNotContain("Visser, T.", _app.Screen);
+            Assert.Matches(@"-- Poli A --\n(\s+\[\d+\] .*\n)*\s+\[\d+\] Jansen, P\. \| 13:35 \| Spreekuur Dr\. Smit(\n|$)", _app.Screen);
             // Its authorization lists its patient and resource; the DBC, reason, direct time and code saved show on the next read.
             _app.Do("hold Jansen, P. | 13:35 | Spreekuur Dr. Smit", "Authorize appointment", "wait 5 0 min", "1000001", "wait 5 DBC", "type 2 Pijn op de borst", "type 3 Verhinderd", "Save",
                 "wait 5 0 min", "0 min", "wait 5 Time validated", "type 1 35", "Save", "wait 5 35 min", "type 1 Controle uitgebreid", "Authorize", "wait 5 Poli A");
@@ -659,7 +660,9 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("picker Reason: Verhinderd", patient);
             _app.Do("X", "wait 5 Resources", "X", "wait 5 Poli A");
             Assert.DoesNotContain("13:35", _app.Do("hold Jansen, P. | 13:35 | Spreekuur Dr. Smit", "Appointment details", "wait 10 Holter", "Cancel appointment", "wait 5 Verhinderd",
-                "Verhinderd", "Save", "wait 10 Hartrevalidatie"));
+                "Verhinderd", "Save", "wait 10 ic_filter_active"));
+            // The agenda's filter keeps its day: back to today, whose stock slots the other tests read.
+            _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] \[ic_filter\w*\.png\] \(button\)").Groups[1].Value, "wait 5 Sub-agenda", "type 3 " + DateTime.Today.ToString("dd-MM-yyyy"), "Apply", "wait 10 Hartrevalidatie");
         }
 
         /// <summary>
