@@ -68,6 +68,9 @@ namespace ZenreNor.Tests.Agenda
             Assert.Equal(new[] { "Poli A", "Poli B" }, groups.Select(group => group.Key));
             Assert.Equal(new[] { "Visser, T.", "Hartrevalidatie (groep)" }, groups[1].Select(slot => slot.PatientListName));
             Assert.Contains("Jansen, P. | 09:00 | Spreekuur Dr. Smit", _app.Screen);
+            // ">" lists the next day (none: the stock slots are today's), "<" today's again.
+            Assert.DoesNotContain("Visser, T.", _app.Do(">", "wait 5 No appointments found."));
+            Assert.Contains("Visser, T.", _app.Do("<", "wait 5 Hartrevalidatie"));
         }
 
         /// <summary>A failed re-read of my route (HomecareAppointmentsViewModel's toast) says that the download failed; the download's question keeps its own text.</summary>
@@ -616,7 +619,7 @@ namespace ZenreNor.Tests.Agenda
         /// <summary>
         /// A new appointment (its date typed as the form shows dates; sub-agenda Spreekuur Dr. Smit) is saved (AddAppointment) and the patient's appointments show it
         /// on the next read, where its date puts it, with its sub-agenda; its edit form shows its date, time and duration (its plan) and saves a new day and time;
-        /// the agenda lists it on that day under its location, with that time, also after another patient was opened, and authorizes it (its patient's DBC and reason, its resource's direct time and its code,
+        /// the agenda lists it on that day (its ">" from the day before) under its location, with that time, also after another patient was opened, and authorizes it (its patient's DBC and reason, its resource's direct time and its code,
         /// each shown on the next read); cancelled there, it leaves the agenda.
         /// </summary>
         [Fact]
@@ -648,7 +651,8 @@ namespace ZenreNor.Tests.Agenda
             // The agenda (the user's, whichever patient was opened last) lists it on its new day under its location, without the stock slots of another day; cancelled there (CancelAppointment), it leaves the agenda.
             _app.SelectPatient("1000002");
             _app.Home();
-            AgendaOf("1", AppFixture.Moved("22-12-2026"), "Jansen, P. | 13:35");
+            AgendaOf("1", AppFixture.Moved("21-12-2026"), "No appointments found.");
+            _app.Do(">", "wait 5 Jansen, P. | 13:35");
             Assert.DoesNotContain("Visser, T.", _app.Screen);
             Assert.Matches(@"-- Poli A --\n(\s+\[\d+\] .*\n)*\s+\[\d+\] Jansen, P\. \| 13:35 \| Spreekuur Dr\. Smit(\n|$)", _app.Screen);
             // Its authorization lists its patient and resource; the DBC, reason, direct time and code saved show on the next read.
