@@ -15,7 +15,8 @@ namespace ZenreNor.Mobile.Modules.Multimedia.ServiceCallDefinitions
     {
         private readonly HiXObjectReference _configId;
         private readonly byte[] _bytes;
-        protected override string ResultClassId => "MULTIMED_MULTMDOC";
+        // The new document joins the patient's grouped documents: its commit drops their list from the read cache.
+        protected override string ResultClassId => "MULTIMED_GROUPEDCOLL";
         protected override ClientActionHelperLevel Level => ClientActionHelperLevel.Store;
         protected override ServiceCallDefinitionDataAccessMode DataAccessMode { get; } = ServiceCallDefinitionDataAccessMode.AllowOnlineAndOffline;
         /// <summary>

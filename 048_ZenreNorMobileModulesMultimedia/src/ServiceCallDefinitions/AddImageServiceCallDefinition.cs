@@ -34,6 +34,8 @@ namespace ZenreNor.Mobile.Modules.Multimedia.ServiceCallDefinitions
             _bodyPartObjectId = multimediaDocument.BodyPartObjectId;
             _lateralityObjectId = multimediaDocument.LateralityObjectId;
             _documentName = multimediaDocument.DocumentName;
+            // The new document joins the patient's grouped documents: its commit drops their list from the read cache.
+            ((ISupportSetClassId)this).SetClassId("MULTIMED_GROUPEDCOLL");
         }
 
         /// <summary>

@@ -1,8 +1,8 @@
 using System;
+using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 using ZenreNor.Mobile.Core;
-using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Core.Services.Interface;
 
 namespace ZenreNor.Tests.Microphone
@@ -28,20 +28,28 @@ namespace ZenreNor.Tests.Microphone
         [Fact]
         public void TheVoiceMemoFormRecordsAndSavesTheMemoThatTheMultimediaShowsNext()
         {
+            // The memos of the patient's one Audio group: groups and documents.
+            const string Audio = @"\] Audio\n((?: +\[\d+\] .+ \(button\)\n)+)";
+            Func<string, (int Groups, int Documents)> memos = screen => (Regex.Matches(screen, Audio).Count,
+                Regex.Matches(screen, Audio).Sum(group => Regex.Matches(group.Groups[1].Value, @"\(button\)\n").Count));
+            // The patient's multimedia (More, Multimedia), read before the memos are saved.
+            string entry = Regex.Match(_app.Do("wait 15 Consult", "5", "wait 15 Multimedia | "), @"\[(\d+)\] Multimedia \| \d+").Groups[1].Value;
+            var before = memos(_app.Do(entry, "wait 15 Verwijsbrief (button)"));
             // The patient form "Spraakmemo opnemen" (a composite form screen) runs the recording for the form's patient.
-            string start = _app.Do("wait 15 Consult", "5", "wait 15 Spraakmemo opnemen", "Spraakmemo opnemen", "wait 15 New audio recording");
+            string start = _app.Do("back", "wait 15 Spraakmemo opnemen", "Spraakmemo opnemen", "wait 15 New audio recording");
             string stopped = _app.Do("Record", "wait 10 Stop", "Stop", "wait 10 Save");
             string saved = _app.Do("Save", "wait 10 < Spraakmemo opnemen");
             // A second memo is a document of its own: it replaces none before it.
             _app.Do("back", "wait 15 Spraakmemo opnemen", "Spraakmemo opnemen", "wait 15 New audio recording", "Record", "wait 10 Stop", "Stop", "wait 10 Save", "Save", "wait 10 < Spraakmemo opnemen");
-            var documents = (ISupportsRefresh)_app.Run("Multimedia/GetDocumentsView", ServiceLocator.Default.GetService<IPatientAuthorizationService>().Patient, null);
-            _app.OnLoop(async () => { await documents.RefreshAsync(); return 0; });
-            string read = _app.Do("wait 15 Spraakmemo (button)");
+            // The list read before is read again without a refresh: the memos' saves dropped it from the read cache.
+            _app.Run("Multimedia/GetDocumentsView", ServiceLocator.Default.GetService<IPatientAuthorizationService>().Patient, null);
+            string read = _app.Do("wait 15 Verwijsbrief (button)");
 
             Assert.Contains("0:00:00", start);
             Assert.Contains("Audio recording", stopped);
             Assert.DoesNotContain("Save", saved);
-            Assert.Equal(2, Regex.Matches(read, @"Audio\n +\[\d+\] Spraakmemo \(button\)").Count);
+            // Both memos join the patient's one Audio group, each a document of its own.
+            Assert.Equal((1, before.Documents + 2), memos(read));
         }
     }
 }

@@ -342,14 +342,23 @@ namespace ZenreNor.Tests.Multimedia
         [Fact]
         public void PassportPhotoOfThePatientInfoTakesAPhotoAndSavesIt() => WithCamera(() =>
         {
+            const string Pasfoto = @"\] Pasfoto\n((?: +\[\d+\] .+ \(button\)\n)+)";
+            // The patient's multimedia, read before the saves.
+            DocumentsRead();
+            _app.Do("back", "wait 10 tabs: [1]");
             _app.Do("Jansen, P. | 1000001", "wait 15 Passport photo", "Passport photo", "wait 10 Take photo", "Take photo", "wait 10 Save", "Save", "wait 10 Algemene gegevens");
             // A second passport photo is a document of its own beside the first.
             _app.Do("Passport photo", "wait 10 Take photo", "Take photo", "wait 10 Save", "Save", "wait 10 Algemene gegevens");
 
-            var passports = Regex.Matches(DocumentsRead(), @"Pasfoto\n +\[(\d+)\] .+ \(button\)");
-            Assert.Equal(2, passports.Count);
+            // The list read before the saves is read again without a refresh: the saves dropped it from the read cache.
+            _app.Run("Multimedia/GetDocumentsView", Patient, null);
+            var passports = Regex.Matches(_app.Do("wait 15 Verwijsbrief (button)"), Pasfoto);
+            // Both in the patient's one group of Pasfoto.
+            Assert.Single(passports);
+            var photos = Regex.Matches(passports[0].Groups[1].Value, @"\[(\d+)\] .+ \(button\)");
+            Assert.Equal(2, photos.Count);
             // The saved passport photo's document holds the photo taken (the app posts it as a JPEG of the picture's 3x2 pixels).
-            _app.Do(passports[1].Groups[1].Value, "wait 15 [image]");
+            _app.Do(photos[1].Groups[1].Value, "wait 15 [image]");
             var photo = Assert.IsType<DocumentViewModel>(Shown()).Image?.Data ?? new byte[0];
             var bitmap = Android.Graphics.BitmapFactory.DecodeByteArray(photo, 0, photo.Length, null);
             Assert.Equal((3, 2), (bitmap?.Width, bitmap?.Height));
