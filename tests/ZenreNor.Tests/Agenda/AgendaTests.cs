@@ -406,6 +406,8 @@ namespace ZenreNor.Tests.Agenda
 
             _app.Do("X", "wait 5 Wijkzorg", "09:00", "wait 10 Edit activity", "type 1 " + AppFixture.Moved("13-12-2026 09:30:00"), "type 2 " + AppFixture.Moved("13-12-2026 15:00:00"),
                 "type 3 Overleg wijk Oost", "Save", "wait 5 The activity has been changed");
+            // Tapped again while its save's toast shows, the item is not left chosen (a chosen item takes no tap again).
+            Assert.DoesNotContain("] * 09:", _app.Do("09:00", "wait 5 The activity has been changed"));
             // My route (HO3's activities) is read again, not taken from the app's read cache: when the form opens again, and on
             // Refresh (its download) after the times are set back.
             Assert.Contains("] 09:30\n", _app.Do("back", "wait 5 Wijkzorg", "Wijkzorg", "wait 15 ] 09:30"));
