@@ -290,13 +290,12 @@ namespace ZenreNor.Mobile.Modules.Measurements.ViewModels
                         Repository.GetUpdateFieldValueForMeasurementServiceCaller(EditableMeasurement.MeasurementObject.ObjectId, (sender as IParameterValueExtended).ParameterObject.ObjectId, e.FieldName, e.Value,
                             _valueSaveOptions),
                         () => (sender as IParameterValueExtended).CancelChange(e.FieldName, e.OldValue));
-
-            // HasBeenEdited is set even when all retries failed and the value was rolled back.
-            EditableMeasurement.HasBeenEdited = true;
         }
 
         private async Task<bool> SendDataAndUpdateValues(IServiceCaller<List<ParameterValueExtendedExchangeObjectWithValidationInfo>> serviceCaller, Action cancelAction)
         {
+            // HasBeenEdited is set for every value sent (a typed one too, sent on unfocus or save), even when all retries failed and the value was rolled back.
+            EditableMeasurement.HasBeenEdited = true;
             var numTries = 0;
             // The call is made at most four times: the first attempt plus up to three retries,
             // with numTries counting the retries and nothing waiting between them.

@@ -362,6 +362,11 @@ namespace ZenreNor.Tests.Measurements
             var entries = Regex.Matches(_app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] \+ \(button\)").Groups[1].Value, "wait 15 Add measurement", "wait 15 Save"), @"\[(\d+)\] entry: \(empty\)");
             var typed = new[] { "38,4", "37,3" }.Take(entries.Count).ToArray();
             _app.Do(entries.Select((e, i) => $"type {e.Groups[1].Value} {typed[i]}").Append("Save").Append("wait 15 Zoeken (button)").ToArray());
+            // The reports read again show each score with the value typed for it (IS2's, a score not yet stored, was linked to IS3).
+            screen = _app.Do(typed.Select(value => $"wait 15 entry: \"{value}\"").Prepend(Regex.Match(_app.Screen, @"\[(\d+)\] \+ \(button\)").Groups[1].Value).ToArray());
+            Assert.DoesNotContain("Add measurement", screen);
+            Assert.Matches(string.Join(@"[\s\S]*", typed.Select(value => $"entry: \"{value}\"")), screen);
+            _app.Do("X", "wait 15 Discard changes", "Discard changes", "wait 15 Zoeken (button)");
             screen = RefreshedOverview("1000002", typed[0]);
             foreach (string value in typed)
             {
