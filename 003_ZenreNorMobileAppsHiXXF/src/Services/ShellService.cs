@@ -389,7 +389,7 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
                         var caller = Pager.AsPager<IEnumerable<ZenreNor.Mobile.Modules.Multimedia.Publics.Models.IGroupedCollection>>(RepositoryService.GetRepository<IMultimediaRepository>().MultimediaGroupedCollectionServiceCaller());
                         // The entry is refreshed when objects of these class ids change, so edits
                         // to multimedia items or documents update the menu.
-                        a.SetRefreshOnClassIds("MULTIMEDIA_MULTIMEDIA", "MULTIMED_MULTDRFT", "MULTIMED_MULTMDOC");
+                        a.SetRefreshOnClassIds("MULTIMEDIA_MULTIMEDIA", "MULTIMED_MULTDRFT", "MULTIMED_MULTMDOC", "MULTIMED_GROUPEDCOLL");
                         a.SetLinkParameters(patientContainer);
                         a.SetCondition(async () => await RepositoryService.GetRepository<IMultimediaRepository>().IsMultimediaGroupedCollectionServiceCallerAvailable());
                         a.SetBinding(ShellAction.DetailProperty, new Binding("ProgressText", source: caller));
