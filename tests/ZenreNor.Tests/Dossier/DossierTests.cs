@@ -54,12 +54,14 @@ namespace ZenreNor.Tests.Dossier
             Assert.Contains("Poliklinische brief, verzonden", _app.Do("type 1 Poliklinische brief", "wait 15 verzonden"));
         }
 
-        /// <summary>The patient's More, "Dossier history": the work setting's dossier GD1 with its diagnoses and relevant history.</summary>
+        /// <summary>The patient's More, "Diagnoses": the patient's DCR list; "Dossier history": the work setting's dossier GD1 with its diagnoses and relevant history.</summary>
         [Fact]
         public void DossierHistoryShowsTheDossiersDiagnosesAndHistory()
         {
             _app.SelectPatient("1000001");
-            Assert.Matches(@"\[\d+\] Hartfalen\s+\[\d+\]\s+\[\d+\] Myocardinfarct 2019", _app.Do("More", "wait 15 Dossier history", "Dossier history", "wait 15 Myocardinfarct 2019"));
+            string entry = System.Text.RegularExpressions.Regex.Match(_app.Do("More", "wait 15 Diagnoses | "), @"\[(\d+)\] Diagnoses \| \d+").Groups[1].Value;
+            Assert.Matches(@"\[\d+\] Hypertensie\s+\[\d+\] Appendectomie", _app.Do(entry, "wait 15 Appendectomie"));
+            Assert.Matches(@"\[\d+\] Hartfalen\s+\[\d+\]\s+\[\d+\] Myocardinfarct 2019", _app.Do("back", "wait 15 Dossier history", "Dossier history", "wait 15 Myocardinfarct 2019"));
         }
 
         /// <summary>Opens the workspace as the start page's More option does, with its workspace definition.</summary>
