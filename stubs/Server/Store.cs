@@ -46,9 +46,9 @@ namespace ZenreNor.Server
                 // A posted value keeps what the data file says of its field (editable, required, valid).
                 // A nested object of the same id (an item of a nested list too) takes the fields laid over it and keeps its others.
                 // A nested list that gives an item of a fresh id, or an item whose nested list does (a registration's balance item, in its component),
-                // is added to: its earlier items stay before the new ones.
+                // is added to: its earlier items stay before the new ones; so are the other lists of that object (a group's scores, beside its added report).
                 bool Fresh(ObjectSpec o) => Regex.IsMatch(o.Id ?? "", @"\b" + Regex.Escape(fresh) + @"\b") || o.Fields.Values.Any(f => f.Collection?.Any(Fresh) == true);
-                var added = fresh != null && field.Value.Collection?.Any(Fresh) == true;
+                var added = fresh != null && field.Value.Collection != null && over.Fields.Values.Any(f => f.Collection?.Any(Fresh) == true);
                 merged.Fields[field.Key] = !Fields.TryGetValue(field.Key, out var earlier) ? field.Value : new FieldSpec
                 {
                     Type = field.Value.Type, Value = field.Value.Value,

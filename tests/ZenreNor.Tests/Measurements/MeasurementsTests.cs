@@ -359,12 +359,16 @@ namespace ZenreNor.Tests.Measurements
             string report = _app.Do(Regex.Match(_app.Do("back", "wait 15 ago"), @"\[(\d+)\] Verslag \|").Groups[1].Value, "wait 15 niet gevallen");
             _app.Do(Regex.Match(report, @"\[(\d+)\] Valrisico \(button\)").Groups[1].Value, "wait 15 editor:");
             _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor: \(empty\)").Groups[1].Value + " Koorts gemeten", "Save", "wait 15 Zoeken (button)");
-            var entries = Regex.Matches(_app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] \+ \(button\)").Groups[1].Value, "wait 15 Add measurement", "wait 15 Save"), @"\[(\d+)\] entry: \(empty\)");
-            var typed = new[] { "38,4", "37,3" }.Take(entries.Count).ToArray();
+            var entries = Regex.Matches(_app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] \+ \(button\)").Groups[1].Value, "wait 15 Add measurement", "wait 15 Save"), @"\[(\d+)\] entry: \(empty\)").TakeLast(1).ToList();
+            // A value typed into the added reports' score IS2 only (IS3's add view stays for the nursing tests).
+            var typed = new[] { "37,3" };
             _app.Do(entries.Select((e, i) => $"type {e.Groups[1].Value} {typed[i]}").Append("Save").Append("wait 15 Zoeken (button)").ToArray());
-            // The reports read again show each score with the value typed for it (IS2's, a score not yet stored, was linked to IS3).
+            _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] Valrisico \(button\)").Groups[1].Value, "wait 15 editor: (empty)");
+            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor: \(empty\)").Groups[1].Value + " Koorts gezakt", "Save", "wait 15 Zoeken (button)");
+            // The reports read again, after a report added later, show IS2 once with the value typed for it (IS2, a score not yet stored, was
+            // linked to IS3; the later report put the not stored one back in its place).
             screen = _app.Do(typed.Select(value => $"wait 15 entry: \"{value}\"").Prepend(Regex.Match(_app.Screen, @"\[(\d+)\] \+ \(button\)").Groups[1].Value).ToArray());
-            Assert.DoesNotContain("Add measurement", screen);
+            Assert.DoesNotContain("Add measurement", screen.Substring(screen.LastIndexOf("-- Valrisico --")));
             Assert.Matches(string.Join(@"[\s\S]*", typed.Select(value => $"entry: \"{value}\"")), screen);
             _app.Do("X", "wait 15 Discard changes", "Discard changes", "wait 15 Zoeken (button)");
             screen = RefreshedOverview("1000002", typed[0]);
@@ -373,7 +377,7 @@ namespace ZenreNor.Tests.Measurements
                 Assert.Matches(AppFixture.Moved("13-12-2026 08:30") + @"\s+Temperatuur\s+\[\d+\] " + value + @" \(button\)", screen);
             }
 
-            Assert.Contains("entry: \"38,4\"", _app.Do("38,4", "wait 15 entry: \"38,4\""));
+            Assert.Contains("entry: \"37,3\"", _app.Do("37,3", "wait 15 entry: \"37,3\""));
         }
 
         [Fact]
