@@ -294,7 +294,7 @@ namespace ZenreNor.Launcher
                     return false;
                 }
 
-                Thread.Sleep(20);
+                Thread.Sleep(5);
             }
 
             return true;
