@@ -182,6 +182,8 @@ namespace ZenreNor.Mobile.Modules.Agenda.ViewModels
 
         private async Task Navigate(object activity)
         {
+            // A row's view kept for an item read again hands the item read before (object models are equal by id): the list's current one opens.
+            activity = (DataProvider?.DataSource as IEnumerable<IGrouping<string, IObjectModel>>)?.SelectMany(group => group).FirstOrDefault(item => Equals(item, activity)) ?? activity;
             // Appointments created offline cannot be opened until they are synchronised; a 4000 ms
             // toast is shown instead.
             if (activity is IHomecareAppointment homecareAppointment && homecareAppointment.IsCreatedOffline)

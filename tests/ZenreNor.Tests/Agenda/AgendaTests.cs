@@ -498,8 +498,9 @@ namespace ZenreNor.Tests.Agenda
                 Assert.Contains("picker Activity type: Administratie", edit);
                 _app.Do("type 4 Rapportage", "Save", "wait 10 Add indirect time");
                 Assert.Contains("11:10 | Reistijd", _app.Do("11:00 | Reistijd", "wait 10 Delete", "type 2 " + At(11, 10), "Save", "wait 10 11:10 | Reistijd"));
-                // Deleted (DeleteBlockade), it leaves my route.
-                Assert.DoesNotContain("11:10 | Reistijd", _app.Do("11:10 | Reistijd", "wait 10 Delete", "Delete", "wait 5 Yes", "Yes", "wait 10 Add indirect time (button)"));
+                // Opened again, it shows its saved start; deleted (DeleteBlockade), it leaves my route.
+                Assert.Contains("[2] entry: \"" + At(11, 10) + "\"", _app.Do("11:10 | Reistijd", "wait 10 Delete"));
+                Assert.DoesNotContain("11:10 | Reistijd", _app.Do("Delete", "wait 5 Yes", "Yes", "wait 10 Add indirect time (button)"));
 
                 // A physician's route offers it with its agenda's activity types; the entry saved there is listed in my route (deleted again).
                 var physicians = _app.Open<SelectPhysicianByHomecareActivitiesOverviewViewModel>("HomecareActivityOverview/SelectPhysicianByHomecareActivitiesOverviewView");
