@@ -465,7 +465,17 @@ namespace ZenreNor.Tests.Agenda
             _app.Do("wait 10 " + DateTime.Today.AddHours(DateTime.Now.Hour).ToString("HH:mm"));
             Assert.Contains(Groups<IGrouping<string, IObjectModel>>(myRoute.DataProvider.DataSource).SelectMany(group => group).OfType<IProgramPart>(), part => part.Program.Description == "Scholing");
 
+            // A second one is an activity of its own: my route read again opens it with its own activity (deleted again).
             var start = DateTime.Today.AddHours(DateTime.Now.Hour);
+            HomecareAppointmentsViewModel MyRoute() { _app.Home(); var route = (HomecareAppointmentsViewModel)_app.Run("Appointment/ShowHomecareAppointmentsView"); _app.Do("wait 15 Medicatie toedienen"); return route; }
+            MyRoute();
+            _app.Do("Add activity", "wait 10 Contract", "type 1 Teamoverleg", "type 2 Wijkverpleging 32 uur", "type 3 Team Centrum", "type 5 " + start.AddHours(2).ToString("dd-MM-yyyy HH:mm:ss"),
+                "type 4 " + start.AddHours(1).ToString("dd-MM-yyyy HH:mm:ss"), "Save", "wait 10 The activity has been added");
+            MyRoute();
+            Assert.Contains("    Teamoverleg\n", _app.Do(start.AddHours(1).ToString("HH:mm"), "wait 10 Edit activity"));
+            _app.Do("Delete", "wait 5 Yes", "Yes", "wait 10 Add activity (button)");
+            myRoute = MyRoute();
+
             _app.Do(start.ToString("HH:mm"), "wait 10 Edit activity", "type 1 " + start.AddMinutes(25).ToString("dd-MM-yyyy HH:mm:ss"), "Save", "wait 10 The activity has been changed");
             _app.OnLoop(async () => { await ((ISupportsRefresh)myRoute).RefreshAsync(); return 0; });
             Assert.Contains("] " + start.AddMinutes(25).ToString("HH:mm"), _app.Do("wait 10 ] " + start.AddMinutes(25).ToString("HH:mm")));
