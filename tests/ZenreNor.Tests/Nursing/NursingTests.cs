@@ -98,7 +98,8 @@ namespace ZenreNor.Tests.Nursing
 
         /// <summary>
         /// "+", the second "Verslag toevoegen": a new goal report asks its evaluation; saved empty, it is listed without a text
-        /// (no "$name" of the record that the call doesn't carry); a second new report is one of its own, its typed text kept and listed in the goal's reports after the first.
+        /// (no "$name" of the record that the call doesn't carry); a second new report is one of its own, its typed text kept and listed in the goal's reports after the first,
+        /// and it opens again to edit with it (Wijzigen) and keeps a changed one.
         /// </summary>
         [Fact]
         public void ANewGoalReportFromThePatientPagesPlusKeepsItsTypedEvaluation()
@@ -114,6 +115,13 @@ namespace ZenreNor.Tests.Nursing
             _app.Run("GoalReports/GetGoalReportView");
             Assert.Matches(@"\[\d+\] Valt niet, doel loopt\s+\[\d+\] \n\s+\[\d+\] Loopt zelfstandig, doel bereikt", _app.Do("wait 15 Patient valt niet", "Patient valt niet", "wait 15 doel bereikt"));
             Assert.DoesNotContain("$", empty);
+            // Its Wijzigen opens it with its evaluation (it could not be opened: no result model), and a changed one is kept.
+            _app.Run("GoalReports/GetGoalReportView");
+            _app.Do("hold " + Regex.Match(_app.Do("wait 15 doel bereikt"), @"\[(\d+)\] Loopt zelfstandig, doel bereikt").Groups[1].Value, "Wijzigen", "wait 15 Evaluatie");
+            _app.Do("type " + Regex.Match(_app.Screen, @"Evaluatie\s+\[(\d+)\] entry: ""Loopt zelfstandig, doel bereikt""").Groups[1].Value + " Loopt zelfstandig naar buiten", "Save", "wait 15 == < Verslag ==");
+            _app.SelectPatient("1000001");
+            _app.Run("GoalReports/GetGoalReportView");
+            Assert.Contains("Loopt zelfstandig naar buiten", _app.Do("wait 15 naar buiten"));
         }
 
         [Fact]
