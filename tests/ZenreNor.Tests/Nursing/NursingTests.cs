@@ -98,7 +98,8 @@ namespace ZenreNor.Tests.Nursing
 
         /// <summary>
         /// "+", the second "Verslag toevoegen": a new goal report asks its evaluation; saved empty, it is listed without a text
-        /// (no "$name" of the record that the call doesn't carry); a second new report is one of its own, its typed text kept and listed in the goal's reports after the first.
+        /// (no "$name" of the record that the call doesn't carry); a second new report is one of its own, its typed text kept and listed in the goal's reports after the first,
+        /// and it opens again to edit with it (Wijzigen) and keeps a changed one.
         /// </summary>
         [Fact]
         public void ANewGoalReportFromThePatientPagesPlusKeepsItsTypedEvaluation()
@@ -114,6 +115,13 @@ namespace ZenreNor.Tests.Nursing
             _app.Run("GoalReports/GetGoalReportView");
             Assert.Matches(@"\[\d+\] Valt niet, doel loopt\s+\[\d+\] \n\s+\[\d+\] Loopt zelfstandig, doel bereikt", _app.Do("wait 15 Patient valt niet", "Patient valt niet", "wait 15 doel bereikt"));
             Assert.DoesNotContain("$", empty);
+            // Its Wijzigen opens it with its evaluation (it could not be opened: no result model), and a changed one is kept.
+            _app.Run("GoalReports/GetGoalReportView");
+            _app.Do("hold " + Regex.Match(_app.Do("wait 15 doel bereikt"), @"\[(\d+)\] Loopt zelfstandig, doel bereikt").Groups[1].Value, "Wijzigen", "wait 15 Evaluatie");
+            _app.Do("type " + Regex.Match(_app.Screen, @"Evaluatie\s+\[(\d+)\] entry: ""Loopt zelfstandig, doel bereikt""").Groups[1].Value + " Loopt zelfstandig naar buiten", "Save", "wait 15 == < Verslag ==");
+            _app.SelectPatient("1000001");
+            _app.Run("GoalReports/GetGoalReportView");
+            Assert.Contains("Loopt zelfstandig naar buiten", _app.Do("wait 15 naar buiten"));
         }
 
         [Fact]
@@ -224,6 +232,10 @@ namespace ZenreNor.Tests.Nursing
 
             string detail = _app.Do(Regex.Match(report, @"\[(\d+)\] Valrisico \(button\)").Groups[1].Value, "wait 15 editor:");
             Assert.Matches(AppFixture.Moved(@"Valrisico\s+\[\d+\] editor: \(empty\)\s+-- 13-12-2026 \| Dagdienst --[\s\S]*Loopt met rollator"), detail);
+            // A report added there: the reports' "+" shows the added group with its score's measurement (1000002's score, which asked for an admission 1000001 has none of: "Could not retrieve data").
+            _app.Do("type " + Regex.Match(detail, @"\[(\d+)\] editor: \(empty\)").Groups[1].Value + " Bedhek omhoog gezet", "Save", "wait 15 Zoeken (button)");
+            Assert.Matches(@"-- Valrisico --\s+- Edit measurement[\s\S]*editor: ""Bedhek omhoog gezet""", _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] \+ \(button\)").Groups[1].Value, "wait 15 Save"));
+            _app.Do("X", "wait 15 Discard changes", "Discard changes", "wait 15 Zoeken (button)");
         }
 
         [Fact]
