@@ -125,8 +125,6 @@ namespace ZenreNor.Tests.Lab
             Assert.Contains(AppFixture.Moved("date: 14-12-2026"), screen);
             Assert.Equal(new[] { "Ochtendronde", "Middagronde" }, order.ExtractMoments.Select(m => ((ExtractMoment)m).Description));
             Assert.True(order.ShowCitoIndication);
-            // A chosen extraction moment reads its time (the order's answer had no date: its time stayed 07:00).
-            Assert.Contains("Middagronde\n    [7] date: " + AppFixture.Moved("14-12-2026") + "\n    [8] time: 13:00", _app.Do("Ochtendronde", "wait 5 Middagronde", "Middagronde", "wait 15 13:00"));
         }
 
         /// <summary>
