@@ -61,6 +61,10 @@ namespace ZenreNor.Tests.OR
             string room = _app.Do("Location", "wait 10 Apply", "4", "CARD", "Apply", "wait 10 OK 2 | AVRIES | CARD", "wait 10 Bakker-de Wit, M. | 1000002");
             Assert.Contains("Bakker-de Wit, M. | 1000002", room);
             Assert.DoesNotContain("Jansen", room);
+            // OK 2's next surgery day is none (it was Visser's, of OK 1), so Next day steps a calendar day.
+            string tomorrow = AppFixture.Day(2026, 12, 14).ToString("d-M-yyyy");
+            Assert.Contains("No planned surgical procedures", _app.Do("Next day", "wait 10 " + tomorrow, "wait 10 No planned surgical procedures"));
+            _app.Do("Previous day", "wait 10 " + DateTime.Today.ToString("d-M-yyyy"), "wait 10 Bakker-de Wit, M. | 1000002");
             // Without a room chosen (OK 2 tapped off), the day's surgeries again, as the other tests find them.
             Assert.Contains("Jansen, P. | 1000001", _app.Do("Location", "wait 10 Apply", "2", "2", "Apply", "wait 10 Jansen, P. | 1000001"));
         }
