@@ -9,6 +9,7 @@ using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.DDR.Legacy.ViewModels;
 using ZenreNor.Mobile.Modules.Nursing.Models;
+using ZenreNor.Mobile.Modules.Nursing.Models.ActivityHolders;
 using ZenreNor.Mobile.Modules.Nursing.Models.Reports;
 using ZenreNor.Mobile.Modules.Nursing.ViewModels;
 using ZenreNor.Mobile.Modules.Nursing.ViewModels.GoalReport;
@@ -386,14 +387,19 @@ namespace ZenreNor.Tests.Nursing
             Assert.Matches(@"\[\d+\] Voeding\s+\[\d+\] Extra drinken", _app.Do("wait 15 switch"));
             Assert.Contains("Vul een tekst in.", _app.Do("Save", "wait 5 Vul een tekst in."));
             _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor:").Groups[1].Value + " Thee aanbieden", "Save");
-            // A second activity is one of its own: both show.
+            // A second activity, a note (the switch off), is one of its own: both show.
             _app.SelectPatient("1000001");
             _app.Plus("Activiteit toevoegen");
-            _app.Do("wait 15 switch", "type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor:").Groups[1].Value + " Water aanbieden", "Save");
+            _app.Do("wait 15 switch", "type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor:").Groups[1].Value + " Water aanbieden",
+                    Regex.Match(_app.Screen, @"\[(\d+)\] switch: on").Groups[1].Value, "Save");
 
             _app.SelectPatient("1000001");
-            _app.Run("ActivityPlan/GetActivityPlanView");
+            var plan = (BaseActivityPlanViewModel)_app.Run("ActivityPlan/GetActivityPlanView");
             Assert.Contains("Thee aanbieden", _app.Do("wait 15 Water aanbieden"));
+            // Each is kept under the category it was added to (the text order's answered Voeding).
+            var added = ((IEnumerable)plan.DataProvider.DataSource).Cast<IEnumerable>().SelectMany(group => group.Cast<ActivityHolder>()).Select(holder => holder.Activity)
+                .Where(activity => activity["Description"].DisplayValue.EndsWith(" aanbieden") && activity["Description"].DisplayValue != "Drinken aanbieden");
+            Assert.Equal(new[] { "Extra drinken", "Extra drinken" }, added.Select(activity => activity.ActivityViewItem.Description));
         }
     }
 }
