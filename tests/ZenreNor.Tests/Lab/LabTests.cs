@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Xunit;
 using ZenreNor.Mobile.Core;
@@ -174,8 +175,11 @@ namespace ZenreNor.Tests.Lab
             Assert.Contains("Hematologie", tree);
             // Its tree ticks none of the first order's tests.
             Assert.DoesNotContain("[x]", tree);
+            // The tree's search finds the test that holds the typed text, and no other; tapped, it is added.
+            Assert.DoesNotContain("Hemoglobine", _app.Do("Search", "wait 5 search", "type 1 euko", "enter 1", "wait 15 Leukocyten"));
             // Hemoglobine removed in Selected, the order asks no cito reason for Leukocyten and is placed.
-            Assert.Contains("ORDER_ADDSUCCESFULLMESSAGE", _app.Do("Hemoglobine", "Leukocyten", "Selected", "wait 15 Remove", "2", "OK", "wait 15 ORDER_ADDSUCCESFULLMESSAGE"));
+            string added = _app.Do("Leukocyten", "wait 15 has been added", "Hemoglobine", "Selected", "wait 15 Remove");
+            Assert.Contains("ORDER_ADDSUCCESFULLMESSAGE", _app.Do(Regex.Match(added, @"Hemoglobine\s+\[(\d+)\] Remove").Groups[1].Value, "OK", "wait 15 ORDER_ADDSUCCESFULLMESSAGE"));
         }
 
         [Fact]

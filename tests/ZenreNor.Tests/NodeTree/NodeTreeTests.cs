@@ -78,7 +78,9 @@ namespace ZenreNor.Tests.NodeTree
             Assert.IsType<SearchNodeTreeViewModel>(_app.Run("NodeTree/SearchNodeTreeView", FunctionRequest(), new FunctionNodeServiceCallersHolder()));
             _app.SelectPatient("1000001");
             Proceed();
-            Assert.Contains("Echocardiografie", _app.Do("Search", "wait 5 search", "type 1 echo", "enter 1", "wait 15 Echocardiografie"));
+            // A typed text finds the nodes that hold it, and no other.
+            Assert.DoesNotContain("Echocardiografie", _app.Do("Search", "wait 5 search", "type 1 olte", "enter 1", "wait 15 Holter"));
+            Assert.Contains("Echocardiografie", _app.Do("type 1 echo", "enter 1", "wait 15 Echocardiografie"));
             Assert.Contains("Echocardiografie has been added.", _app.Do("Echocardiografie", "wait 15 has been added"));
 
             // The request keeps the node: opened again from the request, its tree checks it and "Selected" lists it beside the request's item.
