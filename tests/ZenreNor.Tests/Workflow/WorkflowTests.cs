@@ -207,7 +207,10 @@ namespace ZenreNor.Tests.Workflow
             string today = AppFixture.Day(2026, 12, 13).ToString("dd-MM-yyyy");
             _app.Do("Wondcontrole | Wond onderbeen links", "wait 15 WOUND_FINISH", "WOUND_FINISH", "wait 15 " + today, "back", "wait 15 Elleboog links", "back",
                 "wait 10 ORDERSORTYPE_STOMACARE", "ORDERSORTYPE_STOMACARE", "wait 15 Stomazorg", "Stomazorg | Colostoma, plaat wisselen", "wait 15 STOMA_FINISH", "STOMA_FINISH",
-                "wait 15 " + today, "back", "wait 15 Stomazorg", "back", "wait 10 ORDERSORTYPE_WOUNDCARE", "ORDERSORTYPE_WOUNDCARE", "wait 15 Elleboog links");
+                "wait 15 " + today);
+            // A second check is one of its own (the record kept the one AS13: the pane listed one check).
+            Assert.Equal(4, Regex.Matches(_app.Do("STOMA_FINISH", "wait 15 [14] Stomabeoordeling"), @"Stomabeoordeling \| " + today).Count);
+            _app.Do("back", "wait 15 Stomazorg", "back", "wait 10 ORDERSORTYPE_WOUNDCARE", "ORDERSORTYPE_WOUNDCARE", "wait 15 Elleboog links");
             string pane = _app.Do("Wondcontrole | Elleboog links", "wait 15 WOUND_FINISH", "WOUND_FINISH", "wait 15 Wondbeoordeling");
             Assert.DoesNotContain("Stomabeoordeling", pane);
             Assert.Equal(2, Regex.Matches(pane, @"Wondbeoordeling \| ").Count);
