@@ -1259,6 +1259,7 @@ namespace ZenreNor.Server
         /// class show what sorts them: a field on which two of their objects agree (a status, a type, an agenda; a date by its side
         /// of today, where the lists of the operation asked differ in it: upcoming and past; not on none, an empty reference or text) and whose values differ from list to list. The object's value of each such field must be one that an object
         /// of the list has (none where they have none); a value that no list has (a paused prescription) keeps it in a list that held it.
+        /// A list whose objects name no patient, where another of those lists names one, takes none that names one (a booked agenda slot: not among the free ones).
         /// </summary>
         private bool Sorts(ObjectSpec spec, List<ObjectSpec> list, string service, string classId, bool held)
         {
@@ -1269,8 +1270,11 @@ namespace ZenreNor.Server
                 .Where(field => objects.Where(o => !string.IsNullOrEmpty(SortValue(o, field))).GroupBy(o => SortValue(o, field)).Any(same => same.Select(o => o.Id).Distinct().Count() > 1)
                                 && (asked.Count > 0 && objects.Any(o => o.Fields.TryGetValue(field, out var date) && date.Value is DateTime) ? asked : lists)
                                     .Where(l => l.Any(o => SortValue(o, field) != null)).Select(l => string.Join("|", l.Select(o => SortValue(o, field)).Distinct().OrderBy(v => v))).Distinct().Count() > 1)
-                .All(field => list.Any(o => SortValue(o, field) == SortValue(spec, field)) || held && !objects.Any(o => SortValue(o, field) == SortValue(spec, field)));
+                .All(field => list.Any(o => SortValue(o, field) == SortValue(spec, field)) || held && !objects.Any(o => SortValue(o, field) == SortValue(spec, field)))
+                && (list.Any(NamesPatient) || !NamesPatient(spec) || !objects.Any(NamesPatient));
         }
+
+        private static bool NamesPatient(ObjectSpec spec) => !string.IsNullOrEmpty(SortValue(spec, FieldName("Patient")));
 
         /// <summary>A field's value as lists are sorted by it: a date's side of today, a nested object's id, else its text (null: none or a collection).</summary>
         private static string SortValue(ObjectSpec spec, string field)
