@@ -597,7 +597,7 @@ namespace ZenreNor.Tests.Agenda
         /// <summary>
         /// An edited appointment is saved (UpdateAppointment) and its details show the change on the next read, listed
         /// under the upcoming appointments still; a new time asks the agenda's movement reason first. A time slot of another
-        /// sub-agenda keeps its sub-agenda, code and location, shown by the next read's edit form (whose save of ECG's undoes it).
+        /// sub-agenda keeps its sub-agenda, code and location, shown by the agenda's day and the next read's edit form (whose save of ECG's undoes it).
         /// </summary>
         [Fact]
         public void EditedAppointmentIsSavedAndShown()
@@ -611,6 +611,11 @@ namespace ZenreNor.Tests.Agenda
             Assert.Matches(@"\n\s+ECG\n", saved);
             Assert.Contains(AppFixture.Moved("15-12-2026"), saved);
             Assert.Contains("Spreekuur Dr. Smit", saved);
+            _app.Home();
+            // The agenda lists it on its new day under its new sub-agenda and location (then back to today, whose stock slots the other tests read).
+            AgendaOf("1", AppFixture.Moved("15-12-2026"), "11:30");
+            Assert.Matches(@"-- Poli A --\n(\s+\[\d+\] .*\n)*\s+\[\d+\] Jansen, P\. \| 11:30 \| Spreekuur Dr\. Smit(\n|$)", _app.Screen);
+            _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] \[ic_filter\w*\.png\] \(button\)").Groups[1].Value, "wait 5 Sub-agenda", "type 3 " + DateTime.Today.ToString("dd-MM-yyyy"), "Apply", "wait 10 Hartrevalidatie");
             _app.Home();
 
             _app.SelectPatient("1000001");
