@@ -597,7 +597,7 @@ namespace ZenreNor.Tests.Agenda
         /// <summary>
         /// An edited appointment is saved (UpdateAppointment) and its details show the change on the next read, listed
         /// under the upcoming appointments still; a new time asks the agenda's movement reason first. A time slot of another
-        /// sub-agenda keeps its sub-agenda, code and location, shown by the next read's edit form (whose save of ECG's undoes it).
+        /// sub-agenda keeps its sub-agenda, code and location, shown by the agenda's day and the next read's edit form (whose save of ECG's undoes it).
         /// </summary>
         [Fact]
         public void EditedAppointmentIsSavedAndShown()
@@ -611,6 +611,11 @@ namespace ZenreNor.Tests.Agenda
             Assert.Matches(@"\n\s+ECG\n", saved);
             Assert.Contains(AppFixture.Moved("15-12-2026"), saved);
             Assert.Contains("Spreekuur Dr. Smit", saved);
+            _app.Home();
+            // The agenda lists it on its new day under its new sub-agenda and location (then back to today, whose stock slots the other tests read).
+            AgendaOf("1", AppFixture.Moved("15-12-2026"), "11:30");
+            Assert.Matches(@"-- Poli A --\n(\s+\[\d+\] .*\n)*\s+\[\d+\] Jansen, P\. \| 11:30 \| Spreekuur Dr\. Smit(\n|$)", _app.Screen);
+            _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] \[ic_filter\w*\.png\] \(button\)").Groups[1].Value, "wait 5 Sub-agenda", "type 3 " + DateTime.Today.ToString("dd-MM-yyyy"), "Apply", "wait 10 Hartrevalidatie");
             _app.Home();
 
             _app.SelectPatient("1000001");
@@ -631,7 +636,7 @@ namespace ZenreNor.Tests.Agenda
 
         /// <summary>
         /// A new appointment (its date typed as the form shows dates; sub-agenda Spreekuur Dr. Smit) is saved (AddAppointment) and the patient's appointments show it
-        /// on the next read, where its date puts it, with its sub-agenda; its edit form shows its date, time and duration (its plan) and saves a new day and time;
+        /// on the next read, where its date puts it, with its sub-agenda; its edit form shows its date, time and duration (its plan), offers the free time slots and saves a new day and time;
         /// the agenda lists it on that day (its ">" from the day before) under its location, with that time, also after another patient was opened, and authorizes it (its patient's DBC and reason, its resource's direct time and its code,
         /// each shown on the next read); cancelled there, it leaves the agenda.
         /// </summary>
@@ -659,6 +664,9 @@ namespace ZenreNor.Tests.Agenda
             string form = _app.Do("Edit", "wait 10 25 min");
             Assert.Contains("date: " + AppFixture.Moved("21-12-2026"), form);
             Assert.Contains("time: 11:40", form);
+            // Its time slots are the free ones (its own booked slot is none of them).
+            Assert.Contains(AppFixture.Moved("15-12-2026") + " 11:30 | Spreekuur Dr. Smit", _app.Do("Select time slot", AppFixture.Moved("wait 10 15-12-2026 11:30")));
+            _app.Do("X", "wait 5 Edit appointment");
             Assert.Contains(AppFixture.Moved("22-12-2026"), _app.Do("type 6 " + AppFixture.Moved("22-12-2026"), "type 7 13:35", "Save", "wait 5 Op verzoek patiënt", "Op verzoek patiënt", "Save", "wait 5 13:35"));
 
             // The agenda (the user's, whichever patient was opened last) lists it on its new day under its location, without the stock slots of another day; cancelled there (CancelAppointment), it leaves the agenda.
