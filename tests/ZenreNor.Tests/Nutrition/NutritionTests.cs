@@ -319,6 +319,9 @@ namespace ZenreNor.Tests.Nutrition
 
             Assert.Contains("Elstar", _app.Do(Info("Appel", 0), "wait 15 Elstar"));
             _app.Do("back", "wait 15 Same as yesterday");
+            // Another unordered dish names its own (GetDish answered Appel only: "Failed to save the menu dish !").
+            Assert.Contains("(stukst)", _app.Do(Info("Krentenbol", 0), "wait 15 (stukst)"));
+            _app.Do("back", "wait 15 Same as yesterday");
             // They name their own dish and the issued or consumed quantity that their call posts (Yoghurt's name and Unknown
             // before), not another phase's (a fixed 0 and 1 before).
             Assert.Matches(@"Krentenbol\n\s*Unknown\n\s*Uitgegeven\n\s*\d+\n\s*Unknown", _app.Do(Info("Krentenbol", 1), "wait 15 Uitgegeven"));
