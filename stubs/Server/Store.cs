@@ -1342,7 +1342,7 @@ namespace ZenreNor.Server
         private static ExchangeObjectManagerKey Add(ExchangeObjectCreator creator, ObjectSpec spec, ObjectSpec top)
         {
             var key = creator.CreateObjectKey(new HiXObjectReference(spec.ClassId ?? "UNKNOWN", (spec.Id ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries)));
-            spec.Commands.ForEach(command => creator.AddExchangeCommand(key, new ExchangeCommand(command, true)));
+            spec.Commands.ForEach(command => creator.AddExchangeCommand(key, new ExchangeCommand(command.TrimStart('!'), !command.StartsWith("!"))));
             foreach (var field in spec.Fields)
             {
                 var data = field.Value.Editable ? new ExchangeFieldData { ReadOnly = false, IsRequired = field.Value.Required, IsValid = field.Value.Valid } : null;

@@ -239,10 +239,13 @@ namespace ZenreNor.Tests.Nutrition
         {
             Holders();
             var soup = Regex.Match(AddNewMenu(), @"Groentesoep\s+(\d+)\s+\[\d+\] - \(button\)\s+\[(\d+)\] \+");
+            // The server offers no copy of yesterday for it (the app has none for a custom menu: tapped, it crashed).
+            Assert.Contains("Same as yesterday (button) (disabled)", _app.Screen);
 
             // The saved menu is listed with the day's menus and opens from there.
             Assert.Contains("Avond | 19:00 | Eigen menu", _app.Do(soup.Groups[2].Value, "Save", "wait 15 Avond |"));
             Assert.Matches(@"Groentesoep\s+" + (int.Parse(soup.Groups[1].Value) + 1) + @"\s", Open("Avond"));
+            Assert.Contains("Same as yesterday (button) (disabled)", _app.Screen);
             // Changed and saved again, it keeps the change.
             _app.Do(Regex.Match(_app.Screen, @"Groentesoep\s+\d+\s+\[\d+\] - \(button\)\s+\[(\d+)\] \+").Groups[1].Value, "Save", "wait 15 Avond |");
             Assert.Matches(@"Groentesoep\s+" + (int.Parse(soup.Groups[1].Value) + 2) + @"\s", Open("Avond"));
