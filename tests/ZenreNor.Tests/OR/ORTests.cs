@@ -65,6 +65,8 @@ namespace ZenreNor.Tests.OR
             string tomorrow = AppFixture.Day(2026, 12, 14).ToString("d-M-yyyy");
             Assert.Contains("No planned surgical procedures", _app.Do("Next day", "wait 10 " + tomorrow, "wait 10 No planned surgical procedures"));
             _app.Do("Previous day", "wait 10 " + DateTime.Today.ToString("d-M-yyyy"), "wait 10 Bakker-de Wit, M. | 1000002");
+            // Opened again, the schedule reads with the saved room (its load never read the rooms, so the room was lost: both listed).
+            Assert.DoesNotContain("Jansen", _app.Do("back", "wait 10 tabs: [1]", "5", "Surgeries", "wait 15 OK 2 | AVRIES | CARD", "wait 15 Bakker-de Wit, M. | 1000002"));
             // Without a room chosen (OK 2 tapped off), the day's surgeries again, as the other tests find them.
             Assert.Contains("Jansen, P. | 1000001", _app.Do("Location", "wait 10 Apply", "2", "2", "Apply", "wait 10 Jansen, P. | 1000001"));
         }

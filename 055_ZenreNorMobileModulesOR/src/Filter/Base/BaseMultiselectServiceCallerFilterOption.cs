@@ -28,7 +28,7 @@ namespace ZenreNor.Mobile.Modules.OR.Filter.Base
             if (savedKeys != null && savedKeys.Count != 0)
             {
                 // Make sure there is something to retrieve and that it has been loaded 
-                if (ServiceCaller.RetrievalStatus == DataRetrievalStatus.NotInitialized)
+                if (ServiceCaller.RetrievalStatus == DataRetrievalStatus.DataRetrievalNotInitiated)
                 {
                     // The data source must be loaded before the saved ids can be matched to
                     // objects.

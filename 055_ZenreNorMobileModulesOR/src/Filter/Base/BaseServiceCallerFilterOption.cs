@@ -69,7 +69,7 @@ namespace ZenreNor.Mobile.Modules.OR.Filter.Base
         public virtual async Task InitializeServiceCallerAsync()
         {
             // Make sure that the data source is loaded
-            if (ServiceCaller.RetrievalStatus == DataRetrievalStatus.NotInitialized)
+            if (ServiceCaller.RetrievalStatus == DataRetrievalStatus.DataRetrievalNotInitiated)
             {
                 await ServiceCaller.ExecuteAsync();
             }
