@@ -224,7 +224,7 @@ namespace ZenreNor.Tests.Measurements
             Open("Glucose", "FluidAdministration/Register", Patient("1000002"));
             _app.Do("Glucose 5%", "wait 15 Volume", "type 10 300", "Save", "wait 15 Infuuscontrole");
             Open("NaCl", "FluidAdministration/Register", Patient("1000002"));
-            _app.Do("NaCl 0,9%", "wait 15 Volume", "9", "wait 10 Intraveneus", "Intraveneus", "wait 10 Volume", "type 10 215", "Save", "wait 15 Infuuscontrole");
+            _app.Do("NaCl 0,9%", "wait 15 Volume", "9", "wait 10 Intraveneus", "Intraveneus", "wait 10 Volume", "type 10 215,5", "Save", "wait 15 Infuuscontrole");
             Open("Drain", "FluidLoss/Register", Patient("1000002"));
             string volume = Regex.Match(_app.Do("Drain", "wait 15 Volume"), @"\[(\d+)\] entry: ""0""").Groups[1].Value;
             _app.Do($"type {volume} 155", "Save", "wait 15 Draincontrole");
@@ -234,14 +234,14 @@ namespace ZenreNor.Tests.Measurements
             _app.Do("type " + Regex.Match(screen, @"\[(\d+)\] entry: ""0""").Groups[1].Value + " 165", $"type {comment} Donker geel", "Save", "wait 15 Draincontrole");
 
             _app.SelectPatient("1000002");
-            string total = (before.Total + 195).ToString("+0.#;-0.#", new System.Globalization.CultureInfo("nl-NL")) + " ml";
+            string total = (before.Total + 195.5).ToString("+0.#;-0.#", new System.Globalization.CultureInfo("nl-NL")) + " ml";
             // The current fluid balance's line (in - out, without a sign) counts them too.
-            string current = (before.Total + 195).ToString("0.#", new System.Globalization.CultureInfo("nl-NL")) + " ml";
+            string current = (before.Total + 195.5).ToString("0.#", new System.Globalization.CultureInfo("nl-NL")) + " ml";
             Assert.Contains("Fluid balance | " + current, _app.Do("5", "wait 15 Fluid balance | " + total, "wait 15 Fluid balance | " + current));
             screen = _app.Do("Fluid balance | " + total, "wait 10 Vochtbalans", "type 7 Starting 00:00", "Refresh", "wait 10 Infuus");
             var after = BalanceTotals(screen);
-            Assert.Equal((before.Total + 195, before.In + 515, before.Drain + 155, before.Urine + 165), (after.Total, after.In, after.Drain, after.Urine));
-            Assert.Contains("NaCl 0,9% | 215", _app.Do("9", "wait 10 NaCl 0,9% | 215"));
+            Assert.Equal((before.Total + 195.5, before.In + 515.5, before.Drain + 155, before.Urine + 165), (after.Total, after.In, after.Drain, after.Urine));
+            Assert.Contains("NaCl 0,9% | 215,5 ml", _app.Do("9", "wait 10 NaCl 0,9% | 215"));
             Assert.Contains("Glucose 5% | 300", _app.Screen);
             // 1000002's balance holds its own registrations only, none of patient 1000001's items (Morfine, Katheter).
             Assert.DoesNotContain("Morfine", _app.Screen);
