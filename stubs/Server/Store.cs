@@ -1078,7 +1078,7 @@ namespace ZenreNor.Server
 
         /// <summary>
         /// The objects with the posted objects of their class laid over them (same id) or added (unless addNew is false), less the deleted ones. A call
-        /// without a patient sees those posted for the user's current patient, and those it names by id (ids) as posted for any patient. A list that a record of a service answers keeps
+        /// without a patient sees those posted for the user's current patient, and those it names by id (ids) as posted for any patient; an object that names its patient, the one kept for that patient. A list that a record of a service answers keeps
         /// or takes a posted object only when it is sorted into it (see Sorts); an empty one, when it is sorted into the list like (the operation's records' objects).
         /// </summary>
         private List<ObjectSpec> WithPosted(List<ObjectSpec> objects, string classId, TokenSession session, string reader, List<string> ids = null, bool addNew = true, string service = null, List<ObjectSpec> like = null)
@@ -1086,7 +1086,8 @@ namespace ZenreNor.Server
             var result = objects.Where(o => !_deleted.Contains((o.ClassId ?? classId) + "|" + o.Id)).ToList();
             var list = objects.Count > 0 ? objects : like ?? objects;
             foreach (var posted in _posted.Where(p => p.Object.ClassId == classId && (p.PatientId == null || p.PatientId == reader
-                                                                                      || session?.PatientId == null && ids?.Contains(p.Object.Id) == true)
+                                                                                      || session?.PatientId == null && ids?.Contains(p.Object.Id) == true
+                                                                                      || objects.Any(o => o.Id == p.Object.Id && SortValue(o, FieldName("Patient")) == p.PatientId))
                                                       && !_deleted.Contains(classId + "|" + p.Object.Id)).Select(p => p.Object))
             {
                 int index = result.FindIndex(o => o.Id == posted.Id);

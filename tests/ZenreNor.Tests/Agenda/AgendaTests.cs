@@ -181,9 +181,9 @@ namespace ZenreNor.Tests.Agenda
             string patients = _app.Do("hold Hartrevalidatie (groep) | 11:00 | Spreekuur Dr. Smit", "Authorize appointment", "wait 5 min (button)");
             Assert.Contains("1000001 (button)", patients);
             Assert.Contains("1000002 (button)", patients);
-            // Each patient's own DBCs (1000002's too) are offered.
-            _app.Do("1000002", "wait 5 DBC", "type 2 Hartklepgebrek", "1", "Save", "wait 5 Resources",
-                "1000001", "wait 5 DBC", "type 2 Hartfalen", "type 3 Opgenomen", "Save", "wait 5 Resources", "X", "wait 5 Poli A");
+            // Each patient's own DBCs (1000002's too) are offered; 1000001's values stay after 1000002's save (read in 1000002's context).
+            _app.Do("1000001", "wait 5 DBC", "type 2 Hartfalen", "type 3 Opgenomen", "Save", "wait 5 Resources",
+                "1000002", "wait 5 DBC", "type 2 Hartklepgebrek", "1", "Save", "wait 5 Resources", "X", "wait 5 Poli A");
             Assert.Contains("picker Reason: Opgenomen", _app.Do("hold Hartrevalidatie (groep) | 11:00 | Spreekuur Dr. Smit", "Authorize appointment", "wait 5 min (button)", "1000001", "wait 5 DBC"));
             // The group's own authorization: its code (its physician is the group's), kept for the next read.
             _app.Do("X", "wait 5 Resources", "type 1 Controle uitgebreid", "Authorize", "wait 5 Poli A");
