@@ -240,7 +240,10 @@ namespace ZenreNor.Mobile.Modules.GenericBalance.ViewModels {
                         orderedValidation));
                 }
             }
+            // The picker drops its selection when its list is replaced: the chosen period is taken again from the new list.
+            var currentPeriod = CurrentPeriod;
             PeriodOptions = periodOptions;
+            CurrentPeriod = periodOptions.FirstOrDefault(option => option.Code == currentPeriod?.Code);
         }
     }
 }

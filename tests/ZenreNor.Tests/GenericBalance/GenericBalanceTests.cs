@@ -40,6 +40,7 @@ namespace ZenreNor.Tests.GenericBalance
 
             Assert.Contains("Fluid balance | +1000,5 ml", menu);
             Assert.Contains("+1000,5 ml\n", screen);
+            Assert.Contains("picker Period: Starting 00:00", screen);
             Assert.Contains("75 %\n      Infuus\n      1500,5 ml", screen);
             Assert.Contains("25 %\n      Urine\n      500 ml", screen);
         }
