@@ -208,7 +208,13 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("date: " + AppFixture.Moved("13-12-2026") + "\n", edit);
             Assert.Contains("time: 09:00\n", edit);
             Assert.Contains("15 min (button)", edit);
-            _app.Do("X", "wait 5 Cancel appointment", "X", "wait 5 Jansen", "hold Jansen, P. | 09:00 | Spreekuur Dr. Smit", "Authorize appointment", "wait 5 20 min");
+            // Visser's (by the emergency procedure) too, and a moved time saves with its move reason.
+            edit = _app.Do("X", "wait 5 Cancel appointment", "X", "wait 5 Jansen", "hold Visser, T. | 09:30 | Spreekuur Dr. Smit", "Appointment details",
+                "wait 10 Spoedeisende behandeling", "Spoedeisende behandeling", "wait 10 Eerste consult", "Edit", "wait 10 Poli B");
+            Assert.Contains("time: 09:30\n", edit);
+            Assert.Matches(@"-- Poli B --\n\s+\[\d+\] Visser, T\. \| 09:40 \| Spreekuur Dr\. Smit\n", _app.Do("type 7 09:40", "Save", "wait 5 Op verzoek patiënt", "Op verzoek patiënt", "Save",
+                "wait 10 09:40", "X", "wait 5 Jansen"));
+            _app.Do("hold Jansen, P. | 09:00 | Spreekuur Dr. Smit", "Authorize appointment", "wait 5 20 min");
 
             string patient = _app.Do("1000001", "wait 5 DBC");
             Assert.Contains("picker DBC: Hartfalen", patient);
