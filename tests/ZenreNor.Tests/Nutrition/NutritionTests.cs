@@ -73,6 +73,8 @@ namespace ZenreNor.Tests.Nutrition
                 Assert.Matches(@"== Regulier ==\n\s*Ontbijt\n", _app.Do(Regex.Match(menus, @"\[(\d+)\] Ontbijt \(button\)").Groups[1].Value, "wait 15 == Regulier"));
                 menus = _app.Do("X", "wait 15 Warme maaltijd");
                 Assert.Contains("Stamppot boerenkool", _app.Do(Regex.Match(menus, @"\[(\d+)\] Warme maaltijd").Groups[1].Value, "wait 15 Stamppot"));
+                // An extra menu added there opens with its dish and is saved (its Save closed the app: no menu was created).
+                _app.Do("X", "wait 15 Warme maaltijd", "Add extra menu", "wait 15 Tussendoortje", "Tussendoortje", "wait 15 Middag", "Middag", "wait 15 Krentenbol", "type 2 3", "Save", "wait 15 Warme maaltijd");
             });
         }
 
