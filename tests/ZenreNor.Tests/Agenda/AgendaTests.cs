@@ -169,7 +169,8 @@ namespace ZenreNor.Tests.Agenda
 
         /// <summary>
         /// Tapping the group appointment on the agenda (no patient chosen) lists the group's appointments. Its authorization lists the
-        /// group's patients, not the patient opened last; a patient's DBC and reason saved there show on the next read.
+        /// group's patients, not the patient opened last; a patient's DBC and reason saved there show on the next read. Its edit
+        /// form shows its plan, and its save keeps the group's row.
         /// </summary>
         [Fact]
         public void GroupAppointmentListsItsPatients()
@@ -189,6 +190,11 @@ namespace ZenreNor.Tests.Agenda
             _app.Do("X", "wait 5 Resources", "type 1 Controle uitgebreid", "Authorize", "wait 5 Poli A");
             Assert.Contains("picker Appointment code: Controle uitgebreid", _app.Do("hold Hartrevalidatie (groep) | 11:00 | Spreekuur Dr. Smit", "Authorize appointment", "wait 5 min (button)"));
             _app.Do("X", "wait 5 Poli A");
+            // Its edit form shows its plan; a saved description keeps the group's row (its slot is no patient's).
+            string edit = _app.Do("hold Hartrevalidatie (groep) | 11:00 | Spreekuur Dr. Smit", "Appointment details", "wait 5 Groepsles", "Edit", "wait 10 Poli B");
+            Assert.Contains("time: 11:00\n", edit);
+            Assert.Contains("45 min (button)", edit);
+            _app.Do("type 11 Groepsles hart", "Save", "wait 10 Groepsles hart", "X", "wait 5 Poli A");
 
             Assert.Contains("1000002 | Groepsles Bakker-de Wit", _app.Do("Hartrevalidatie (groep) | 11:00 | Spreekuur Dr. Smit", "wait 5 Bakker"));
         }
