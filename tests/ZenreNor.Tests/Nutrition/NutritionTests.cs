@@ -74,7 +74,10 @@ namespace ZenreNor.Tests.Nutrition
                 menus = _app.Do("X", "wait 15 Warme maaltijd");
                 Assert.Contains("Stamppot boerenkool", _app.Do(Regex.Match(menus, @"\[(\d+)\] Warme maaltijd").Groups[1].Value, "wait 15 Stamppot"));
                 // An extra menu added there opens with its dish and is saved (its Save closed the app: no menu was created).
-                _app.Do("X", "wait 15 Warme maaltijd", "Add extra menu", "wait 15 Tussendoortje", "Tussendoortje", "wait 15 Middag", "Middag", "wait 15 Krentenbol", "type 2 3", "Save", "wait 15 Warme maaltijd");
+                menus = _app.Do("X", "wait 15 Warme maaltijd", "Add extra menu", "wait 15 Tussendoortje", "Tussendoortje", "wait 15 Middag", "Middag", "wait 15 Krentenbol", "type 2 3", "Save", "wait 15 Middag (button)");
+                // It is listed and opens with the saved quantity (it was not listed: no extra menus were answered).
+                Assert.Contains("entry: \"3\"", _app.Do(Regex.Matches(menus, @"\[(\d+)\] Middag \(button\)").Last().Groups[1].Value, "wait 15 Krentenbol"));
+                _app.Do("X", "wait 15 Warme maaltijd");
             });
         }
 
