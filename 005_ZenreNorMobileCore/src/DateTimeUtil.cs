@@ -230,6 +230,7 @@ namespace ZenreNor.Mobile.Core
             {
                 case DateDisplayFormat.Default:
                 case DateDisplayFormat.RelativeDate:
+                case DateDisplayFormat.Date:
                     return DefaultFormat(dateTime);
                 case DateDisplayFormat.DefaultWithTime:
                     return DefaultFormat(dateTime, true);

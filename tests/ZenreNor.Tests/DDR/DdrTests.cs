@@ -101,6 +101,9 @@ namespace ZenreNor.Tests.DDR
             Tap(AppFixture.Moved("Pijnscore | 13-12-2026 10:00"));
             _app.Do("wait 15 entry: \"Grote teen\"");
             Assert.Equal("1000002", Current<AnswerSetViewModel>().AnswerSet.QuestionnaireResultModel.RelatedObjectId.ObjectIds[0]);
+            // The More list's line dates the saved set (it read "-").
+            _app.SelectPatient("1000002");
+            _app.Do("5", "wait 15 Pijnmeting | Today");
         }
 
         [Fact]
