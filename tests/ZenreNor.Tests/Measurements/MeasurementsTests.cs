@@ -325,8 +325,13 @@ namespace ZenreNor.Tests.Measurements
         {
             Open("Temperatuur", "Measurements/Add", new HiXObjectReference("METINGEN_PARSJABL", "VIT"), "PAT", Patient("1000002"));
             _app.Do("type 7 38,6", "Save", "wait 10 == Consultverslag aanmaken ==");
+            // A second add is one of its own: the first keeps its column.
+            Open("Temperatuur", "Measurements/Add", new HiXObjectReference("METINGEN_PARSJABL", "VIT"), "PAT", Patient("1000002"));
+            _app.Do("type 7 38,3", "Save", "wait 10 == Consultverslag aanmaken ==");
 
-            Assert.Matches(AppFixture.Moved("13-12-2026 09:00") + @"\s+Temperatuur\s+\[\d+\] 38,6", RefreshedOverview("1000002", "38,6"));
+            Assert.Matches(AppFixture.Moved("13-12-2026 09:00") + @"\s+Temperatuur\s+\[\d+\] 38,6", RefreshedOverview("1000002", "38,3"));
+            // The first's value opens its edit with it.
+            Assert.Contains("entry: \"38,6\"", _app.Do("38,6", "wait 15 entry: \"38,6\""));
             // The More list's entry tells the age of this last measurement, of today.
             _app.SelectPatient("1000002");
             Assert.Matches(@"Measurements \| \d+ hours? ago", _app.Do("5", "wait 15 ago"));
