@@ -80,6 +80,11 @@ namespace ZenreNor.Tests.Consult
         {
             var report = Shown<SecondaryConsultReportViewModel>("ConsultReport/ConsultReportView", "Start diuretica.", Patient, null, null, Secondary, "", null, null);
             Assert.Equal(new[] { "Klachten van kortademigheid.", "Start diuretica." }, ReportTexts(report));
+            // Its filter's pickers offer the filter data's values (the consult types; without a record they offered nothing).
+            string filter = _app.Do("Soorten", "wait 15 Apply");
+            string types = _app.Do(Regex.Match(filter, @"Soorten\s+\[(\d+)\]").Groups[1].Value, "wait 15 Vervolgconsult");
+            _app.Do("Cancel", "X", "wait 15 Start diuretica.");
+            Assert.Contains("Eerste consult", types);
             // Patient 1000002's page opens on its own report, which has no parts.
             _app.SelectPatient("1000002");
             Assert.DoesNotContain("Start diuretica.", _app.Do("wait 15 No data found"));
