@@ -121,6 +121,10 @@ namespace ZenreNor.Tests.Agenda
             string edit = _app.Do("Edit", "wait 10 15 min");
             Assert.Contains("picker Agenda: Cardiologie poli", edit);
             Assert.Contains("15 min (button)", edit);
+            // A past appointment of the other agenda (AG2) opens with its sub-agenda, code, location and plan.
+            string intake = _app.Do("back", "wait 10 Cancel appointment", "back", "wait 10 Intake", "Intake", "wait 10 Cancel appointment", "Edit", "wait 10 Location: Poli A");
+            Assert.Contains("picker Sub-agenda: Hartfalenspreekuur", intake);
+            Assert.Contains("45 min (button)", intake);
         }
 
         [Fact]
