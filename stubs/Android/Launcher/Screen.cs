@@ -493,7 +493,18 @@ namespace ZenreNor.Launcher
                 foreach (var group in source)
                 {
                     var header = ItemView(items, group, groupable.GroupHeaderTemplate, cache, used);
-                    Line(depth, "-- " + (header != null ? Texts(header) : group?.ToString()) + " --");
+                    var title = "-- " + (header != null ? Texts(header) : group?.ToString()) + " --";
+                    if (header?.Effects.OfType<ZenreNor.Mobile.Core.XF.Presentation.Controls.ControlEffects.TouchEffect>().FirstOrDefault()?.ItemActionsSource is IEnumerable<ItemAction> actions)
+                    {
+                        // A header that carries the project's TouchEffect offers its actions on a long press, run with the header's binding context (the group).
+                        Add(depth, title, null, true, null);
+                        Held(() => actions.Select(action => (action.Text, action.CanExecute(action.Parameter ?? header.BindingContext), (Action)(() => action.Execute(action.Parameter ?? header.BindingContext)))));
+                    }
+                    else
+                    {
+                        Line(depth, title);
+                    }
+
                     var members = (group as IEnumerable)?.Cast<object>().ToList() ?? new List<object>();
                     members.Take(MaxItems).ToList().ForEach(item => Item(items, item, depth + 1, cache, used));
                     More(members.Count, depth + 1);

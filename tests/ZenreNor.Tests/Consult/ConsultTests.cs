@@ -83,8 +83,13 @@ namespace ZenreNor.Tests.Consult
             // Its filter's pickers offer the filter data's values (the consult types; without a record they offered nothing).
             string filter = _app.Do("Soorten", "wait 15 Apply");
             string types = _app.Do(Regex.Match(filter, @"Soorten\s+\[(\d+)\]").Groups[1].Value, "wait 15 Vervolgconsult");
-            _app.Do("Cancel", "X", "wait 15 Start diuretica.");
+            string shown = _app.Do("Cancel", "X", "wait 15 Start diuretica.");
             Assert.Contains("Eerste consult", types);
+            // Holding CR1's header offers Show, which reads its part's object to edit (holding a part's row crashed: the action
+            // takes the whole group); a consult registration can't be edited from the report.
+            shown = _app.Do("hold " + Regex.Match(shown, @"\[(\d+)\] -- [^\n]*\n\s*\[\d+\] Anamnese \| Klachten").Groups[1].Value, "Show", "wait 15 Aanpassen niet mogelijk");
+            _app.Do("Close", "wait 15 Start diuretica.");
+            Assert.Contains("consult/verzoek is niet mogelijk", shown);
             // Patient 1000002's page opens on its own report, which has no parts.
             _app.SelectPatient("1000002");
             Assert.DoesNotContain("Start diuretica.", _app.Do("wait 15 No data found"));
@@ -202,7 +207,7 @@ namespace ZenreNor.Tests.Consult
             _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor:").Groups[1].Value + " Oedeem beide enkels.", "Save", "wait 15 Soort is required");
             _app.Do(Regex.Match(_app.Screen, @"Soort\s+\[(\d+)\]").Groups[1].Value, "wait 15 Eerste consult", "Eerste consult", "wait 15 Locatie", "Save", "wait 15 Instellingen");
             string report = _app.Do("Save", "wait 15 Oedeem beide enkels.");
-            Assert.Matches(@"-- [^\n]+ --\s+\[\d+\] Anamnese \| Pijn op de borst\.\s+-- [^\n]+ --\s+\[\d+\] Anamnese \| Oedeem beide enkels\.", report);
+            Assert.Matches(@"-- [^\n]+ --\s+\[\d+\] Anamnese \| Pijn op de borst\.\s+\[\d+\] -- [^\n]+ --\s+\[\d+\] Anamnese \| Oedeem beide enkels\.", report);
         }
 
         /// <summary>
