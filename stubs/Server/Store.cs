@@ -285,7 +285,7 @@ namespace ZenreNor.Server
         /// ToObject), and each {"$collection": [...]} as the exchange collection of those objects, so that data contracts
         /// holding exchange objects can be given in the data file's own form; the posted objects are laid over them (see Over).
         /// </summary>
-        private string Exchanged(JsonElement e, List<ObjectSpec> posted)
+        private string Exchanged(JsonElement e, List<ObjectSpec> posted, List<ObjectSpec> like = null)
         {
             switch (e.ValueKind)
             {
@@ -293,7 +293,7 @@ namespace ZenreNor.Server
                     return new CSDefaultJsonSerializer().Serialize(BuildObject(Over(ToObject(o, null), posted)), typeof(ExchangeObject));
                 case JsonValueKind.Object when e.TryGetProperty("$collection", out var c):
                     var items = c.EnumerateArray().Select(item => ToObject(item, null)).ToList();
-                    var listed = items.Select(item => Over(item, posted)).Concat(Joining(null, items, posted)).ToList();
+                    var listed = items.Select(item => Over(item, posted)).Concat(Joining(null, items.Count > 0 ? items : like ?? items, posted)).ToList();
                     if (e.TryGetProperty("$max", out var max))
                     {
                         // {"$max": "Field", "$collection": [...]}: the field's largest value among the objects that the collection answers (the latest measurement's time).
@@ -470,7 +470,13 @@ namespace ZenreNor.Server
             if (recordResult != null && !IsExchange(returnType))
             {
                 Console.WriteLine("  " + session + ": record " + record.Number);
-                return new CSDefaultJsonSerializer().Deserialize(Exchanged(recordResult.Value, Visible(reader)), returnType);
+                // An empty $collection (another patient's) takes the posted objects that the $collections of the records that ask the same but for the patient would.
+                var like = _records.Where(r => r.Operation == operation.Key && r.Result?.ValueKind == JsonValueKind.Object && r.Result.Value.TryGetProperty("$collection", out _)
+                                               && r.Match.Where(m => m.Key != "$patient").All(m => Matches(m.Value, values.TryGetValue(m.Key, out var actual) ? actual : null)))
+                    .SelectMany(r => r.Result.Value.GetProperty("$collection").EnumerateArray().Select(item => ToObject(item, null))).ToList();
+                var answer = Exchanged(recordResult.Value, Visible(reader), like);
+                // A value that the record's result does not give (a $max over nothing) is the type's default (the empty date).
+                return answer == "null" && returnType.IsValueType ? Default(returnType, operation.Key) : new CSDefaultJsonSerializer().Deserialize(answer, returnType);
             }
 
             List<ObjectSpec> objects = recordResult != null ? Objects(recordResult.Value, classId) : BuiltIn(request, session, classId, values);

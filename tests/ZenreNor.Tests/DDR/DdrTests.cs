@@ -88,7 +88,7 @@ namespace ZenreNor.Tests.DDR
         public void AnotherPatientsPijnmetingListsNoneOfTheFirstPatientsAnswerSets()
         {
             _app.SelectPatient("1000002");
-            _app.Do("5", "wait 15 Pijnmeting");
+            _app.Do("5", "wait 15 Pijnmeting | -");
             Tap("Pijnmeting");
             _app.Do("wait 15 Answer overview");
             var status = Current<PatientStatusViewModel>();
