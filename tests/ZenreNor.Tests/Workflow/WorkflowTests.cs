@@ -176,7 +176,8 @@ namespace ZenreNor.Tests.Workflow
         [Fact]
         public void AQuestionnairesOrderControlOffersItsSimpleOrdersAndTheirSettings()
         {
-            _app.Do("5", "wait 10 Opnameorders", "Opnameorders | -", "wait 15 Edit", "Edit", "wait 15 Bloedafname");
+            _app.Do("5", "wait 10 Opnameorders");
+            _app.Do(Tap("Opnameorders"), "wait 15 Edit", "Edit", "wait 15 Bloedafname");
             // A tap on a simple order chooses it (its row's command); Save posts the answer set with it, whose next Edit reads it back placed (checked).
             Assert.Contains("[x] (checkbox) (disabled)", _app.Do("Bloedafname", "wait 15 [x] (checkbox)"));
             Assert.Contains("Orders bij opname", _app.Do("Save", "wait 15 Answer overview"));
