@@ -396,6 +396,9 @@ namespace ZenreNor.Server
             }
 
             var values = Flatten(request, session);
+            // The records that ask the same as the call but for another patient (their match less the patient).
+            IEnumerable<Record> Alike() => _records.Where(r => (r.Operation == operation.Key || r.Operation == operation.Info.Action) && r.Result != null
+                                                               && r.Match.Where(m => m.Key != "$patient").All(m => Matches(m.Value, values.TryGetValue(m.Key, out var actual) ? actual : null)));
             var name = operation.Key.Split('/');
             _reading = name[1].StartsWith("Get", StringComparison.Ordinal) ? request : null;
             var setting = session?.User?.Name + "|" + name[0] + "|" + name[1].Substring(3);
@@ -471,8 +474,7 @@ namespace ZenreNor.Server
             {
                 Console.WriteLine("  " + session + ": record " + record.Number);
                 // An empty $collection (another patient's) takes the posted objects that the $collections of the records that ask the same but for the patient would.
-                var like = _records.Where(r => r.Operation == operation.Key && r.Result?.ValueKind == JsonValueKind.Object && r.Result.Value.TryGetProperty("$collection", out _)
-                                               && r.Match.Where(m => m.Key != "$patient").All(m => Matches(m.Value, values.TryGetValue(m.Key, out var actual) ? actual : null)))
+                var like = Alike().Where(r => r.Result.Value.ValueKind == JsonValueKind.Object && r.Result.Value.TryGetProperty("$collection", out _))
                     .SelectMany(r => r.Result.Value.GetProperty("$collection").EnumerateArray().Select(item => ToObject(item, null))).ToList();
                 var answer = Exchanged(recordResult.Value, Visible(reader), like);
                 // A value that the record's result does not give (a $max over nothing) is the type's default (the empty date).
@@ -524,9 +526,7 @@ namespace ZenreNor.Server
                 bool ofItsClass = References(request).Any(r => r.ClassId == classId);
                 // A list without objects of its own (another patient's) takes the posted objects that the operation's records' lists would,
                 // of the records that ask the same but for the patient (the same list of another patient).
-                var like = objects?.Count > 0 ? null : _records.Where(r => (r.Operation == operation.Key || r.Operation == operation.Info.Action) && r.Result != null
-                                                                           && r.Match.Where(m => m.Key != "$patient").All(m => Matches(m.Value, values.TryGetValue(m.Key, out var actual) ? actual : null)))
-                    .SelectMany(r => Objects(r.Result.Value, r.ClassId ?? classId)).ToList();
+                var like = objects?.Count > 0 ? null : Alike().SelectMany(r => Objects(r.Result.Value, r.ClassId ?? classId)).ToList();
                 var listed = WithPosted(objects ?? new List<ObjectSpec>(), classId, session, reader, addNew: !ofItsClass, service: recordResult != null || like?.Count > 0 ? operation.Key.Split('/')[0] : null, like: like);
                 // A list that a record answers for a search text (a matched parameter named search...) takes no posted object without that text.
                 listed.RemoveAll(o => objects?.Any(r => r.Id == o.Id) != true && record?.Match.Any(m => m.Key.StartsWith("search", StringComparison.OrdinalIgnoreCase)
