@@ -85,7 +85,10 @@ namespace ZenreNor.Tests.NodeTree
 
             // The request keeps the node: opened again from the request, its tree checks it and "Selected" lists it beside the request's item.
             Assert.Matches(@"\[x\] \(checkbox\) \(disabled\)\s+\[\d+\] Echocardiografie \(button\)", _app.Do("back", "wait 15 Vraagstelling", "Proceed", "wait 15 Holter"));
-            Assert.Contains("Echocardiografie", _app.Do("Selected", "wait 15 Inspanningstest"));
+            string selected = _app.Do("Selected", "wait 15 Inspanningstest");
+            Assert.Contains("Echocardiografie", selected);
+            // Removed there, it is gone (the server answered no delete: "Something went wrong deleting the node").
+            Assert.DoesNotContain("Echocardiografie", _app.Do(Regex.Match(selected, @"Echocardiografie\s+\[(\d+)\] Remove").Groups[1].Value, "wait 15 Inspanningstest"));
         }
     }
 }
