@@ -351,6 +351,14 @@ namespace ZenreNor.Launcher
             var shown = string.IsNullOrEmpty(text) ? "(" + (string.IsNullOrEmpty(placeholder) ? "empty" : placeholder) + ")" : "\"" + (password ? new string('*', text.Length) : text) + "\"";
             Add(depth, kind + ": " + shown, null, field.IsEnabled && !field.IsReadOnly, null, typed =>
             {
+                // A numeric keyboard has digits, separators and a sign only: other text is refused, the field keeps its value.
+                if (field.Keyboard == Keyboard.Numeric && typed.Any(c => !char.IsDigit(c) && c != ',' && c != '.' && c != '-'))
+                {
+                    Console.Write($"[\"{typed}\" is not a number]\n");
+                    _refused = true;
+                    return;
+                }
+
                 // As a finger and keyboard do: focus, text, focus leaves.
                 Set(field, VisualElement.IsFocusedPropertyKey, true);
                 Set(field, property, typed);

@@ -176,6 +176,8 @@ namespace ZenreNor.Tests.Measurements
 
             Assert.Contains("Glucose 5%\n        [9] Intraveneus\n        Volume\n        [10] entry: \"250\"", _app.Do("Glucose 5%", "wait 15 Volume"));
             string comment = Regex.Match(_app.Screen, @"\[(\d+)\] entry: \(Comment\)").Groups[1].Value;
+            // Letters are no number of its numeric keyboard: refused (the command fails), the volume keeps its value.
+            Assert.Contains("[10] entry: \"250\"", Assert.Throws<InvalidOperationException>(() => _app.Do("type 10 2x5")).Message);
             Assert.Contains("Questionnaire for input registration Glucose 5% ==\n", _app.Do("type 10 330", $"type {comment} Via centrale lijn", "Save", "wait 15 Infuuscontrole"));
             string answer = _app.Do("Infuuscontrole", "wait 15 Insteekopening");
             _app.Do("type " + Regex.Match(answer, @"Insteekopening\s+\[(\d+)\] entry:").Groups[1].Value + " Licht rood", "Save", "wait 15 Questionnaire for input", "Save", "wait 15 Specialismen");
