@@ -562,11 +562,37 @@ namespace ZenreNor.Server
                 var all = WithPosted(objects ?? new List<ObjectSpec>(), classId, session, reader, ids);
                 // A record's object answers the call (the one that the call names, where the record gives it); a stored object that the call names answers a call without one.
                 var found = all.FirstOrDefault(o => ids.Contains(o.Id) && (objects?.Count > 0 != true || objects.Any(r => r.Id == o.Id))) ?? (objects?.Count > 0 ? all.FirstOrDefault() : posted);
+                // A call that asks for a period (startDateTime, endDateTime: a balance's) gets no nested object whose own DateTime lies outside it (a fluid
+                // registration's balance item of another day), nor one whose items all do (its component); the sums count what is left.
+                if (found != null && values.TryGetValue("startDateTime", out var from) && values.TryGetValue("endDateTime", out var to))
+                {
+                    found = Within(found, DateTime.Parse(from, CultureInfo.InvariantCulture), DateTime.Parse(to, CultureInfo.InvariantCulture));
+                }
+
                 var result = found == null ? null : AsRecordSays(BuildObject(found), record);
                 return returnType == typeof(ExchangeObject) ? result : WithStatus(returnType, result, recordResult);
             }
 
             return Default(returnType, operation.Key);
+        }
+
+        /// <summary>A copy of the object without the nested list items dated (DateTime) outside [from, to), nor those whose listed items all were.</summary>
+        private static ObjectSpec Within(ObjectSpec spec, DateTime from, DateTime to)
+        {
+            bool Outside(ObjectSpec o) => o.Fields.TryGetValue(FieldName("DateTime"), out var at) && at.Value is DateTime d && (d < from || d >= to);
+            bool Emptied(ObjectSpec o, ObjectSpec left) => o.Fields.Values.Any(f => f.Collection?.Count > 0) && left.Fields.Values.All(f => !(f.Collection?.Count > 0));
+            var within = new ObjectSpec { ClassId = spec.ClassId, Id = spec.Id };
+            within.Commands.AddRange(spec.Commands);
+            foreach (var field in spec.Fields)
+            {
+                within.Fields[field.Key] = field.Value.Collection == null ? field.Value : new FieldSpec
+                {
+                    Type = field.Value.Type, Value = field.Value.Value, Object = field.Value.Object, Editable = field.Value.Editable, Required = field.Value.Required, Valid = field.Value.Valid,
+                    Collection = field.Value.Collection.Where(o => !Outside(o)).Select(o => (o, left: Within(o, from, to))).Where(p => !Emptied(p.o, p.left)).Select(p => p.left).ToList(),
+                };
+            }
+
+            return within;
         }
 
         /// <summary>Whether a record of the data file answers the call.</summary>

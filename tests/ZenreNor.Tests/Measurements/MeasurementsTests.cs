@@ -241,7 +241,10 @@ namespace ZenreNor.Tests.Measurements
             screen = _app.Do("Fluid balance | " + total, "wait 10 Vochtbalans", "type 7 Starting 00:00", "Refresh", "wait 10 Infuus");
             var after = BalanceTotals(screen);
             Assert.Equal((before.Total + 195.5, before.In + 515.5, before.Drain + 155, before.Urine + 165), (after.Total, after.In, after.Drain, after.Urine));
-            Assert.Contains("NaCl 0,9% | 215,5 ml", _app.Do("9", "wait 10 NaCl 0,9% | 215"));
+            // The latest verification's period (days ago, the picker's sixth) holds none of them; today's does.
+            Assert.Matches(@"Total\s+0 ml", screen = _app.Do("7", "wait 5 Cancel", "6", "Refresh"));
+            Assert.DoesNotContain("Drain", screen);
+            Assert.Contains("NaCl 0,9% | 215,5 ml", _app.Do("type 7 Starting 00:00", "Refresh", "wait 10 Infuus", "9", "wait 10 NaCl 0,9% | 215"));
             Assert.Contains("Glucose 5% | 300", _app.Screen);
             // 1000002's balance holds its own registrations only, none of patient 1000001's items (Morfine, Katheter).
             Assert.DoesNotContain("Morfine", _app.Screen);
