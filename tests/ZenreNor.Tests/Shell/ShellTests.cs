@@ -37,10 +37,22 @@ namespace ZenreNor.Tests.Shell
         [Fact]
         public void AboutOpensTheLogItsDetailAndDialogAndTheStorageScreens()
         {
-            // An entry of its own: the app uploads its entries and then drops them from the log.
-            _app.OnLoop(() => { ServiceLocator.Default.GetService<ILogService>().LogNotice("Shell test entry"); return Task.FromResult(0); });
-            string about = _app.Do("5", "wait 15 Log off", "About", "wait 10 Privacy");
-            string log = _app.Do("Log", "wait 10 Shell test entry");
+            // An entry of its own: the app uploads its entries each minute and then drops them from the log, so an
+            // entry that an upload took is written again once (the next upload is a minute later).
+            string about = _app.Do("5", "wait 15 Log off", "About", "wait 10 Privacy"), log = null;
+            for (int i = 0; log == null; i++)
+            {
+                _app.OnLoop(() => { ServiceLocator.Default.GetService<ILogService>().LogNotice("Shell test entry"); return Task.FromResult(0); });
+                try
+                {
+                    log = _app.Do("Log", "wait 10 Shell test entry");
+                }
+                catch (InvalidOperationException) when (i == 0)
+                {
+                    _app.Do("back", "wait 10 Privacy");
+                }
+            }
+
             string detail = _app.Do(Regex.Match(log, @"\[(\d+)\] [^\n]*Shell test entry").Groups[1].Value, "wait 10 Log item");
             string dialog = _app.Do("X", "wait 10 Clear logs", "Clear logs", "wait 10 Clear all log entries?");
             _app.Do("No", "wait 10 Clear logs", "back", "wait 10 Storage", "Storage", "wait 10 Secure storage");
