@@ -337,7 +337,7 @@ namespace ZenreNor.Launcher
         private static string Status() => _picker != null ? "[a file picker is open: pick PATH answers it, back cancels it]"
             : _background || Top == null ? "[home screen: the app is in the background; open brings it back]" : null;
 
-        // ---- Screen: printed once the loop and the thread pool have been idle for a moment after some work.
+        // ---- Screen: printed once the loop, the thread pool and the network have been idle for a moment after some work.
 
         private static void WatchLoop()
         {
@@ -345,11 +345,13 @@ namespace ZenreNor.Launcher
             while (true)
             {
                 WaitFor(() => Watch.Work != printedWork, Timeout.InfiniteTimeSpan);
-                WaitFor(() => Watch.IsIdle(150), TimeSpan.FromSeconds(10));
+                var idle = WaitFor(() => Watch.IsIdle(100), TimeSpan.FromSeconds(10));
                 var work = Watch.Work;
+                var printed = true;
                 using (var done = new ManualResetEventSlim())
                 {
-                    if (!_main.Post(() => Print(done)))
+                    // Work that the loop ran before the print (a request it started) is waited for again.
+                    if (!_main.Post(() => printed = Print(done, () => !idle || (Watch.Work == work && !Android.Net.DeviceNetwork.IsBusy))))
                     {
                         return;
                     }
@@ -357,15 +359,20 @@ namespace ZenreNor.Launcher
                     done.Wait();
                 }
 
-                printedWork = work;
+                printedWork = printed ? work : printedWork;
             }
         }
 
-        /// <summary>Prints the screen when it changed or a command ran since the last print.</summary>
-        private static void Print(ManualResetEventSlim done)
+        /// <summary>Prints the screen when it changed or a command ran since the last print, if the loop is still idle.</summary>
+        private static bool Print(ManualResetEventSlim done, Func<bool> idle)
         {
             try
             {
+                if (!idle())
+                {
+                    return false;
+                }
+
                 Screen.ShowPages();
                 var text = Screen.Render(Status());
                 if (_forcePrint || text != _printed)
@@ -386,6 +393,8 @@ namespace ZenreNor.Launcher
                 Watch.Mine = true;
                 done.Set();
             }
+
+            return true;
         }
 
         // ---- Activities: the task's back stack and the lifecycle calls.
@@ -626,7 +635,8 @@ namespace ZenreNor.Launcher
 
             /// <summary>
             /// Whether the loop has run nothing for the time, and the thread pool (where the app's background work runs
-            /// before it posts back to the loop) has neither run nor queued anything in that time and works on nothing.
+            /// before it posts back to the loop) has neither run nor queued anything in that time and works on nothing, and
+            /// no request is under way on the device's network.
             /// </summary>
             internal bool IsIdle(int quietMillis)
             {
@@ -639,7 +649,7 @@ namespace ZenreNor.Launcher
                     _poolActive = now;
                 }
 
-                return Volatile.Read(ref _busy) == 0 && now - Interlocked.Read(ref _lastEnd) >= quietMillis && now - _poolActive >= quietMillis;
+                return Volatile.Read(ref _busy) == 0 && !Android.Net.DeviceNetwork.IsBusy && now - Interlocked.Read(ref _lastEnd) >= quietMillis && now - _poolActive >= quietMillis;
             }
 
             public void Println(string x)

@@ -378,6 +378,7 @@ namespace ZenreNor.Launcher
                     if (index < 0)
                     {
                         Console.WriteLine("[the picker has no item \"" + text + "\"]");
+                        _refused = true;
                         return;
                     }
 

@@ -1,5 +1,5 @@
 // Stand-in for small namespaces of Mono.Android: Android.Util (logging to stderr, sizes, display metrics),
-// Android.Net.Uri and the device's network (on or off), Android.Provider.Settings (the device id, kept in the device folder), Android.Webkit's cookie
+// Android.Net.Uri and the device's network (on or off, and the requests under way), Android.Provider.Settings (the device id, kept in the device folder), Android.Webkit's cookie
 // store, and the framework's public resource ids and permission names (Android.Resource, Android.Manifest).
 using System;
 using System.IO;
@@ -114,8 +114,29 @@ namespace Android.Net
         /// <summary>Whether the device has its network.</summary>
         public static bool IsOn { get; private set; } = true;
 
+        private static int _requests;
+
         /// <summary>Raised when the network goes on or off.</summary>
         public static event EventHandler Changed;
+
+        /// <summary>Whether a request is under way on the network: sent, and its answer not yet read.</summary>
+        public static bool IsBusy => System.Threading.Volatile.Read(ref _requests) > 0;
+
+        /// <summary>Sends a request, counted as under way until its answer is read.</summary>
+        public static async System.Threading.Tasks.Task<System.Net.Http.HttpResponseMessage> Carry(Func<System.Threading.Tasks.Task<System.Net.Http.HttpResponseMessage>> send)
+        {
+            System.Threading.Interlocked.Increment(ref _requests);
+            try
+            {
+                var response = await send().ConfigureAwait(false);
+                await response.Content.LoadIntoBufferAsync().ConfigureAwait(false);
+                return response;
+            }
+            finally
+            {
+                System.Threading.Interlocked.Decrement(ref _requests);
+            }
+        }
 
         /// <summary>Turns the network on or off.</summary>
         public static void Turn(bool on)

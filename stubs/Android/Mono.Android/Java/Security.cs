@@ -251,9 +251,9 @@ namespace Xamarin.Android.Net
             ServerCertificateCustomValidationCallback = ValidateServerCertificate;
         }
 
-        /// <summary>Sends the request; without the device's network it fails as a connection that finds no host.</summary>
+        /// <summary>Sends the request over the device's network; without it, it fails as a connection that finds no host.</summary>
         protected override System.Threading.Tasks.Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, System.Threading.CancellationToken cancellationToken) =>
-            global::Android.Net.DeviceNetwork.IsOn ? base.SendAsync(request, cancellationToken)
+            global::Android.Net.DeviceNetwork.IsOn ? global::Android.Net.DeviceNetwork.Carry(() => base.SendAsync(request, cancellationToken))
                 : System.Threading.Tasks.Task.FromException<HttpResponseMessage>(new HttpRequestException("Unable to resolve host \"" + request.RequestUri.Host + "\": No address associated with hostname"));
 
         /// <summary>The socket factory for an HTTPS connection; null keeps the platform's.</summary>
