@@ -666,8 +666,10 @@ namespace ZenreNor.Tests.Agenda
             string entry = Regex.Match(_app.Do("wait 5 Smit"), @"\[(\d+)\] entry").Groups[1].Value;
             // A typed text that is no date is refused (the command fails) and the date keeps its value.
             Assert.Contains("[6] date: " + DateTime.Today.ToString("dd-MM-yyyy"), Assert.Throws<InvalidOperationException>(() => _app.Do("type 6 31-02-2027")).Message);
-            _app.Do("type 1 Cardiologie poli", "type 2 Spreekuur Dr. Smit", "type 3 Controle", "type 4 Poli A", "type 6 " + AppFixture.Moved("21-12-2026"),
-                "type 7 11:40", "type 10 12:05", "type " + entry + " Holter", "Save", "wait 10 + (button)");
+            _app.Do("type 1 Cardiologie poli", "type 2 Spreekuur Dr. Smit", "type 3 Controle", "type 4 Poli A");
+            // So is an item that the picker lacks: the picker keeps its item.
+            Assert.Contains("[4] picker Location: Poli A", Assert.Throws<InvalidOperationException>(() => _app.Do("type 4 Poli Z")).Message);
+            _app.Do("type 6 " + AppFixture.Moved("21-12-2026"), "type 7 11:40", "type 10 12:05", "type " + entry + " Holter", "Save", "wait 10 + (button)");
             _app.Home();
 
             _app.SelectPatient("1000001");
