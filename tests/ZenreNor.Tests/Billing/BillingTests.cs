@@ -81,6 +81,12 @@ namespace ZenreNor.Tests.Billing
 
             Assert.DoesNotContain("KNO", groups);
             Assert.Contains("ECG 2x", ActsRead());
+            // Opened from the Clinic tab (its admittance), the patient's act is added for the admittance period (it said adding failed).
+            _app.Home();
+            _app.Do(System.Text.RegularExpressions.Regex.Match(_app.Do("wait 10 Jansen, P. | K12"), @"\[(\d+)\] Jansen, P\. \| K12").Groups[1].Value, "wait 15 Specialismen");
+            _app.Plus("Add acts");
+            _app.Do("wait 15 (1 / 3)", "DEFAULT", "wait 15 ECG | 039133 | 1x", "ECG | 039133 | 1x", "Next", "wait 15 (3 / 3)", "+", "+", "Add", "wait 15 Specialismen");
+            Assert.Contains("ECG 3x", ActsRead());
         }
 
         /// <summary>A long press on the act's row in the overview (as a user does); returns the screen with its row actions.</summary>
