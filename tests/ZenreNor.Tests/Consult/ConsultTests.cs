@@ -82,9 +82,12 @@ namespace ZenreNor.Tests.Consult
             Assert.Equal(new[] { "Klachten van kortademigheid.", "Start diuretica." }, ReportTexts(report));
             // Its filter's pickers offer the filter data's values (the consult types; without a record they offered nothing).
             string filter = _app.Do("Soorten", "wait 15 Apply");
-            string types = _app.Do(Regex.Match(filter, @"Soorten\s+\[(\d+)\]").Groups[1].Value, "wait 15 Vervolgconsult");
-            string shown = _app.Do("Cancel", "X", "wait 15 Start diuretica.");
+            string soorten = Regex.Match(filter, @"Soorten\s+\[(\d+)\]").Groups[1].Value;
+            string types = _app.Do(soorten, "wait 15 Vervolgconsult");
             Assert.Contains("Eerste consult", types);
+            // Soorten = Eerste consult leaves out CR1, a Vervolgconsult (Apply listed its parts whatever was chosen); the empty filter lists them again.
+            Assert.DoesNotContain("Start diuretica.", _app.Do("Eerste consult", "Apply", "wait 15 ic_filter_active"));
+            string shown = _app.Do("Soorten", "wait 15 Apply", soorten, "wait 15 ✓ Eerste consult", "1", "Apply", "wait 15 Start diuretica.");
             // Holding CR1's header offers Show, which reads its part's object to edit (holding a part's row crashed: the action
             // takes the whole group); a consult registration can't be edited from the report.
             shown = _app.Do("hold " + Regex.Match(shown, @"\[(\d+)\] -- [^\n]*\n\s*\[\d+\] Anamnese \| Klachten").Groups[1].Value, "Show", "wait 15 Aanpassen niet mogelijk");
