@@ -794,6 +794,8 @@ namespace ZenreNor.Server
                 if (items.All(i => i is string || i is IConvertible || i is HiXObjectReference))
                 {
                     values[name] = string.Join(",", items.Select(i => i is HiXObjectReference r ? string.Join(",", r.ObjectIds) : Convert.ToString(i, CultureInfo.InvariantCulture)));
+                    // Each item by its index too ("$quantities.0"; "$each" items take "$quantities.#").
+                    items.Select((item, i) => (item, i)).ToList().ForEach(x => Flatten(values, name + "." + x.i, x.item));
                     return;
                 }
             }
@@ -1086,8 +1088,8 @@ namespace ZenreNor.Server
         }
 
         /// <summary>
-        /// The JSON with each list item {"$each": "name", ...} written once per item of the call's list of that name, its "$name.#" as "$name.0",
-        /// "$name.1", ...; "$each" stays on each as its mark (see Nested).
+        /// The JSON with each list item {"$each": "name", ...} written once per item of the call's list of that name, its "$name.#" (and another
+        /// list's "$other.#", its item of the same index) as "$name.0", "$name.1", ...; "$each" stays on each as its mark (see Nested).
         /// </summary>
         private static string Each(JsonElement e, Dictionary<string, string> values)
         {
@@ -1101,7 +1103,7 @@ namespace ZenreNor.Server
                         var name = item.ValueKind == JsonValueKind.Object && item.TryGetProperty("$each", out var each) ? each.GetString() : null;
                         return name == null ? new[] { Each(item, values) } : Enumerable.Range(0, int.MaxValue)
                             .TakeWhile(i => values.Keys.Any(k => k.Equals(name + "." + i, StringComparison.OrdinalIgnoreCase) || k.StartsWith(name + "." + i + ".", StringComparison.OrdinalIgnoreCase)))
-                            .Select(i => Each(item, values).Replace("$" + name + ".#", "$" + name + "." + i)).ToArray();
+                            .Select(i => Regex.Replace(Each(item, values), @"(\$\w+(?:\.\w+)*)\.#", m => m.Groups[1].Value + "." + i)).ToArray();
                     })) + "]";
                 default:
                     return e.GetRawText();

@@ -61,6 +61,8 @@ namespace ZenreNor.Tests.Nutrition
             Holders();
             OpenBreakfast();
             _app.Do("Save", "wait 15 Ontbijt |");
+            // Tomorrow's extra menu saved from the menu holders (Ochtend, Yoghurt 1).
+            _app.Do(">", "wait 15 Tomorrow", "Add extra menu", "wait 15 Tussendoortje (button)", "Tussendoortje", "wait 15 Ochtend (button)", "Ochtend", "wait 15 Same as yesterday", "Save", "wait 15 Ochtend |");
             AsRole("Poliklinisch arts", () =>
             {
                 _app.SelectPatient("1000001");
@@ -77,6 +79,11 @@ namespace ZenreNor.Tests.Nutrition
                 menus = _app.Do("X", "wait 15 Warme maaltijd", "Add extra menu", "wait 15 Tussendoortje", "Tussendoortje", "wait 15 Middag", "Middag", "wait 15 Krentenbol", "type 2 3", "Save", "wait 15 Middag (button)");
                 // It is listed and opens with the saved quantity (it was not listed: no extra menus were answered).
                 Assert.Contains("entry: \"3\"", _app.Do(Regex.Matches(menus, @"\[(\d+)\] Middag \(button\)").Last().Groups[1].Value, "wait 15 Krentenbol"));
+                _app.Do("X", "wait 15 Warme maaltijd");
+                // The holders' extra menu opens with its dishes, and a changed quantity is saved with each dish's own (its Save crashed: no no-meal
+                // choice or template; the posted lists were kept as one comma value, 1,2,0 read back as 120).
+                _app.Do("Ochtend", "wait 15 Krentenbol", "type 3 2", "Save", "wait 15 Warme maaltijd");
+                Assert.Matches(@"Yoghurt\n\s*\[2\] entry: ""1""\n\s*Appel\n\s*\[3\] entry: ""2""\n", _app.Do("Ochtend", "wait 15 Krentenbol"));
                 _app.Do("X", "wait 15 Warme maaltijd");
             });
         }
