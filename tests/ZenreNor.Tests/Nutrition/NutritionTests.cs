@@ -86,6 +86,11 @@ namespace ZenreNor.Tests.Nutrition
                 Assert.Matches(@"Yoghurt\n\s*\[2\] entry: ""1""\n\s*Appel\n\s*\[3\] entry: ""2""\n", _app.Do("Ochtend", "wait 15 Krentenbol"));
                 _app.Do("X", "wait 15 Warme maaltijd");
             });
+            // Saved there, it opens again in the holders (it closed the app: the older view's no-portion -1 was kept as its portion).
+            Holders();
+            _app.Do(">", "wait 15 Tomorrow");
+            Open("Ochtend");
+            _app.Do("back", "wait 15 Add extra menu");
         }
 
         [Fact]
