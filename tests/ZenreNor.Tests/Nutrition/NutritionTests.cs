@@ -61,6 +61,8 @@ namespace ZenreNor.Tests.Nutrition
             Holders();
             OpenBreakfast();
             _app.Do("Save", "wait 15 Ontbijt |");
+            // Tomorrow's extra menu saved from the menu holders (Ochtend, Yoghurt 1).
+            _app.Do(">", "wait 15 Tomorrow", "Add extra menu", "wait 15 Tussendoortje (button)", "Tussendoortje", "wait 15 Ochtend (button)", "Ochtend", "wait 15 Same as yesterday", "Save", "wait 15 Ochtend |");
             AsRole("Poliklinisch arts", () =>
             {
                 _app.SelectPatient("1000001");
@@ -78,7 +80,17 @@ namespace ZenreNor.Tests.Nutrition
                 // It is listed and opens with the saved quantity (it was not listed: no extra menus were answered).
                 Assert.Contains("entry: \"3\"", _app.Do(Regex.Matches(menus, @"\[(\d+)\] Middag \(button\)").Last().Groups[1].Value, "wait 15 Krentenbol"));
                 _app.Do("X", "wait 15 Warme maaltijd");
+                // The holders' extra menu opens with its dishes, and a changed quantity is saved with each dish's own (its Save crashed: no no-meal
+                // choice or template; the posted lists were kept as one comma value, 1,2,0 read back as 120).
+                _app.Do("Ochtend", "wait 15 Krentenbol", "type 3 2", "Save", "wait 15 Warme maaltijd");
+                Assert.Matches(@"Yoghurt\n\s*\[2\] entry: ""1""\n\s*Appel\n\s*\[3\] entry: ""2""\n", _app.Do("Ochtend", "wait 15 Krentenbol"));
+                _app.Do("X", "wait 15 Warme maaltijd");
             });
+            // Saved there, it opens again in the holders (it closed the app: the older view's no-portion -1 was kept as its portion).
+            Holders();
+            _app.Do(">", "wait 15 Tomorrow");
+            Open("Ochtend");
+            _app.Do("back", "wait 15 Add extra menu");
         }
 
         [Fact]
