@@ -81,6 +81,11 @@ namespace ZenreNor.Tests.Billing
 
             Assert.DoesNotContain("KNO", groups);
             Assert.Contains("ECG 2x", ActsRead());
+            // Another item (Consult) is added as an act of its own, with its own code (it said adding failed).
+            _app.SelectPatient("1000001");
+            _app.Plus("Add acts");
+            _app.Do("wait 15 (1 / 3)", "DEFAULT", "wait 15 Consult | 190013 | 1x", "Consult | 190013 | 1x", "Next", "wait 15 (3 / 3)", "+", "+", "+", "Add", "wait 15 Specialismen");
+            Assert.Contains("Consult 4x", ActsRead());
             // Opened from the Clinic tab (its admittance), the patient's act is added for the admittance period (it said adding failed).
             _app.Home();
             _app.Do(System.Text.RegularExpressions.Regex.Match(_app.Do("wait 10 Jansen, P. | K12"), @"\[(\d+)\] Jansen, P\. \| K12").Groups[1].Value, "wait 15 Specialismen");
