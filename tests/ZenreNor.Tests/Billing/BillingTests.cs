@@ -86,6 +86,10 @@ namespace ZenreNor.Tests.Billing
             _app.Plus("Add acts");
             _app.Do("wait 15 (1 / 3)", "DEFAULT", "wait 15 Consult | 190013 | 1x", "Consult | 190013 | 1x", "Next", "wait 15 (3 / 3)", "+", "+", "+", "Add", "wait 15 Specialismen");
             Assert.Contains("Consult 4x", ActsRead());
+            // The added act's edit keeps its code and date and reads back the count (it said editing failed).
+            _app.Do("wait 10 Consult | Vandaag | 4x");
+            Hold(@"Consult \| Vandaag");
+            _app.Do("1", "wait 10 Vandaag", "+", "OK", "wait 10 Consult | Vandaag | 5x");
             // Opened from the Clinic tab (its admittance), the patient's act is added for the admittance period (it said adding failed).
             _app.Home();
             _app.Do(System.Text.RegularExpressions.Regex.Match(_app.Do("wait 10 Jansen, P. | K12"), @"\[(\d+)\] Jansen, P\. \| K12").Groups[1].Value, "wait 15 Specialismen");
