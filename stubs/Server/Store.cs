@@ -1292,7 +1292,7 @@ namespace ZenreNor.Server
         /// <summary>
         /// Whether an object is sorted into a list of its class that a service answers. The data file's lists of that service and
         /// class show what sorts them: a field on which two of their objects agree (a status, a type, an agenda; a date by its side
-        /// of today, where the lists of the operation asked differ in it: upcoming and past; not on none, an empty reference or text) and whose values differ from list to list. The object's value of each such field must be one that an object
+        /// of today, where the lists of the operation asked differ in it: upcoming and past; not on none, an empty reference or text) and of which two of those lists share no value (not an appointment code or location that upcoming and past both hold). The object's value of each such field must be one that an object
         /// of the list has (none where they have none); a value that no list has (a paused prescription) keeps it in a list that held it.
         /// A list whose objects name no patient, where another of those lists names one, takes none that names one (a booked agenda slot: not among the free ones).
         /// </summary>
@@ -1304,7 +1304,8 @@ namespace ZenreNor.Server
             return objects.SelectMany(o => o.Fields.Keys).Distinct()
                 .Where(field => objects.Where(o => !string.IsNullOrEmpty(SortValue(o, field))).GroupBy(o => SortValue(o, field)).Any(same => same.Select(o => o.Id).Distinct().Count() > 1)
                                 && (asked.Count > 0 && objects.Any(o => o.Fields.TryGetValue(field, out var date) && date.Value is DateTime) ? asked : lists)
-                                    .Where(l => l.Any(o => SortValue(o, field) != null)).Select(l => string.Join("|", l.Select(o => SortValue(o, field)).Distinct().OrderBy(v => v))).Distinct().Count() > 1)
+                                    .Where(l => l.Any(o => SortValue(o, field) != null)).Select(l => l.Select(o => SortValue(o, field)).ToList()).ToList() is var sets
+                                && sets.Any(a => sets.Any(b => !a.Intersect(b).Any())))
                 .All(field => list.Any(o => SortValue(o, field) == SortValue(spec, field)) || held && !objects.Any(o => SortValue(o, field) == SortValue(spec, field)))
                 && (list.Any(NamesPatient) || !NamesPatient(spec) || !objects.Any(NamesPatient));
         }

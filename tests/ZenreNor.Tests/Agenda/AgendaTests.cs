@@ -666,9 +666,9 @@ namespace ZenreNor.Tests.Agenda
             string entry = Regex.Match(_app.Do("wait 5 Smit"), @"\[(\d+)\] entry").Groups[1].Value;
             // A typed text that is no date is refused (the command fails) and the date keeps its value.
             Assert.Contains("[6] date: " + DateTime.Today.ToString("dd-MM-yyyy"), Assert.Throws<InvalidOperationException>(() => _app.Do("type 6 31-02-2027")).Message);
-            _app.Do("type 1 Cardiologie poli", "type 2 Spreekuur Dr. Smit", "type 3 Controle", "type 4 Poli A");
+            _app.Do("type 1 Cardiologie poli", "type 2 Spreekuur Dr. Smit", "type 3 Controle", "type 4 Poli B");
             // So is an item that the picker lacks: the picker keeps its item.
-            Assert.Contains("[4] picker Location: Poli A", Assert.Throws<InvalidOperationException>(() => _app.Do("type 4 Poli Z")).Message);
+            Assert.Contains("[4] picker Location: Poli B", Assert.Throws<InvalidOperationException>(() => _app.Do("type 4 Poli Z")).Message);
             _app.Do("type 6 " + AppFixture.Moved("21-12-2026"), "type 7 11:40", "type 10 12:05", "type " + entry + " Holter", "Save", "wait 10 + (button)");
             _app.Home();
 
@@ -684,6 +684,7 @@ namespace ZenreNor.Tests.Agenda
             string form = _app.Do("Edit", "wait 10 25 min");
             Assert.Contains("date: " + AppFixture.Moved("21-12-2026"), form);
             Assert.Contains("time: 11:40", form);
+            Assert.Contains("picker Location: Poli B", form);
             // Its time slots are the free ones (its own booked slot is none of them).
             Assert.Contains(AppFixture.Moved("15-12-2026") + " 11:30 | Spreekuur Dr. Smit", _app.Do("Select time slot", AppFixture.Moved("wait 10 15-12-2026 11:30")));
             _app.Do("X", "wait 5 Edit appointment");
@@ -695,15 +696,15 @@ namespace ZenreNor.Tests.Agenda
             AgendaOf("1", AppFixture.Moved("21-12-2026"), "No appointments found.");
             _app.Do(">", "wait 5 Jansen, P. | 13:35");
             Assert.DoesNotContain("Visser, T.", _app.Screen);
-            Assert.Matches(@"-- Poli A --\n(\s+\[\d+\] .*\n)*\s+\[\d+\] Jansen, P\. \| 13:35 \| Spreekuur Dr\. Smit(\n|$)", _app.Screen);
+            Assert.Matches(@"-- Poli B --\n(\s+\[\d+\] .*\n)*\s+\[\d+\] Jansen, P\. \| 13:35 \| Spreekuur Dr\. Smit(\n|$)", _app.Screen);
             // Its authorization lists its patient and resource; the DBC, reason, direct time and code saved show on the next read.
             _app.Do("hold Jansen, P. | 13:35 | Spreekuur Dr. Smit", "Authorize appointment", "wait 5 0 min", "1000001", "wait 5 DBC", "type 2 Pijn op de borst", "type 3 Verhinderd", "Save",
-                "wait 5 0 min", "0 min", "wait 5 Time validated", "type 1 35", "Save", "wait 5 35 min", "type 1 Controle uitgebreid", "Authorize", "wait 5 Poli A");
+                "wait 5 0 min", "0 min", "wait 5 Time validated", "type 1 35", "Save", "wait 5 35 min", "type 1 Controle uitgebreid", "Authorize", "wait 5 Poli B");
             Assert.Contains("picker Appointment code: Controle uitgebreid", _app.Do("hold Jansen, P. | 13:35 | Spreekuur Dr. Smit", "Authorize appointment", "wait 5 35 min"));
             string patient = _app.Do("1000001", "wait 5 DBC");
             Assert.Contains("picker DBC: Pijn op de borst", patient);
             Assert.Contains("picker Reason: Verhinderd", patient);
-            _app.Do("X", "wait 5 Resources", "X", "wait 5 Poli A");
+            _app.Do("X", "wait 5 Resources", "X", "wait 5 Poli B");
             Assert.DoesNotContain("13:35", _app.Do("hold Jansen, P. | 13:35 | Spreekuur Dr. Smit", "Appointment details", "wait 10 Holter", "Cancel appointment", "wait 5 Verhinderd",
                 "Verhinderd", "Save", "wait 10 ic_filter_active"));
             // The agenda's filter keeps its day: back to today, whose stock slots the other tests read.
