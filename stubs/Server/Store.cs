@@ -12,6 +12,7 @@ using System.Text.Json;
 using System.Text.RegularExpressions;
 using ZenreNor.PlatformServices.Shared;
 using ZenreNor.PlatformServices.Shared.Protocol;
+using ZenreNor.PlatformServices.Shared.Protocol.Filters;
 using ZenreNor.PlatformServices.Shared.Utilities;
 
 namespace ZenreNor.Server
@@ -552,6 +553,10 @@ namespace ZenreNor.Server
                 listed.RemoveAll(o => objects?.Any(r => r.Id == o.Id) != true && values.TryGetValue("date.Date", out var day)
                                       && new[] { o }.Concat(o.Fields.Values.Select(f => f.Object)).FirstOrDefault(n => n?.Fields.ContainsKey(FieldName("Date")) == true) is ObjectSpec dated
                                       && dated.Fields[FieldName("Date")].Value is DateTime at && at.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) != day);
+                // A list that the call asks with filter conditions (FilterOptions: a condition's FieldPath, Operator and Value; a set's conditions joined by
+                // its FilterType, And or Or) takes no object whose value at a condition's path fails it; an object without that path is not judged.
+                listed.RemoveAll(o => values.Keys.FirstOrDefault(k => k.EndsWith("FilterOptions.FilterType", StringComparison.OrdinalIgnoreCase)) is string root
+                                      && Holds(values, root.Substring(0, root.Length - ".FilterType".Length), o) == false);
                 var collection = AsRecordSays(BuildCollection(classId, listed), record);
                 return returnType == typeof(ExchangeCollection) ? collection : WithStatus(returnType, collection, recordResult);
             }
@@ -574,6 +579,31 @@ namespace ZenreNor.Server
             }
 
             return Default(returnType, operation.Key);
+        }
+
+        /// <summary>Whether the object meets the posted filter at <paramref name="at"/> (null: none of its conditions is judged, as the object has none of their fields); a path's "XID" is field XID, else field X's object's id.</summary>
+        private static bool? Holds(Dictionary<string, string> values, string at, ObjectSpec spec)
+        {
+            if (values.TryGetValue(at + ".FieldPath", out var path))
+            {
+                string actual = null;
+                foreach (var name in path.Split('.'))
+                {
+                    var field = spec?.Fields.GetValueOrDefault(FieldName(name)) ?? (name.EndsWith("ID", StringComparison.Ordinal) ? spec?.Fields.GetValueOrDefault(FieldName(name[..^2])) : null);
+                    actual = field?.Value != null ? Convert.ToString(field.Value, CultureInfo.InvariantCulture) : field?.Object?.Id;
+                    spec = field?.Object;
+                }
+
+                // A text condition that contains or equals its value (another one is not judged).
+                Enum.TryParse<FilterOperator>(values.GetValueOrDefault(at + ".Operator"), out var op);
+                return actual == null || !(values.GetValueOrDefault(at + ".Value.Value") is string wanted) ? null
+                    : op == FilterOperator.Contains ? actual.Contains(wanted, StringComparison.OrdinalIgnoreCase)
+                    : op == FilterOperator.Equal ? string.Equals(actual, wanted, StringComparison.OrdinalIgnoreCase) : null;
+            }
+
+            var held = Enumerable.Range(0, 100).TakeWhile(i => values.Keys.Any(k => k.StartsWith(at + ".Filters." + i + ".", StringComparison.OrdinalIgnoreCase)))
+                .Select(i => Holds(values, at + ".Filters." + i, spec)).Where(h => h != null).ToList();
+            return held.Count == 0 ? null : Enum.TryParse<FilterType>(values.GetValueOrDefault(at + ".FilterType"), out var type) && type == FilterType.Or ? held.Any(h => h == true) : held.All(h => h == true);
         }
 
         /// <summary>A copy of the object without the nested list items dated (DateTime) outside [from, to), nor those whose listed items all were.</summary>

@@ -211,6 +211,11 @@ namespace ZenreNor.Tests.Consult
             _app.Do(Regex.Match(_app.Screen, @"Soort\s+\[(\d+)\]").Groups[1].Value, "wait 15 Eerste consult", "Eerste consult", "wait 15 Locatie", "Save", "wait 15 Instellingen");
             string report = _app.Do("Save", "wait 15 Oedeem beide enkels.");
             Assert.Matches(@"-- [^\n]+ --\s+\[\d+\] Anamnese \| Pijn op de borst\.\s+\[\d+\] -- [^\n]+ --\s+\[\d+\] Anamnese \| Oedeem beide enkels\.", report);
+            // Soorten = Eerste consult lists the Eerste consult's part, not the Vervolgconsult's (each saved part was listed under every Soort); cleared again.
+            string soorten = Regex.Match(_app.Do("Soorten", "wait 15 Apply"), @"Soorten\s+\[(\d+)\]").Groups[1].Value;
+            string first = _app.Do(soorten, "wait 15 Vervolgconsult", "Eerste consult", "Apply", "wait 15 Oedeem beide enkels.");
+            Assert.DoesNotContain("Pijn op de borst.", first);
+            _app.Do("Soorten", "wait 15 Apply", soorten, "wait 15 ✓ Eerste consult", "1", "Apply", "wait 15 Pijn op de borst.");
         }
 
         /// <summary>
