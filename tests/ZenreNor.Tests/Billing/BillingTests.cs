@@ -92,7 +92,7 @@ namespace ZenreNor.Tests.Billing
             _app.Do("1", "wait 10 Vandaag", "+", "OK", "wait 10 Consult | Vandaag | 5x");
             // Opened from the Clinic tab (its admittance), the patient's act is added for the admittance period (it said adding failed).
             _app.Home();
-            _app.Do(System.Text.RegularExpressions.Regex.Match(_app.Do("wait 10 Jansen, P. | K12"), @"\[(\d+)\] Jansen, P\. \| K12").Groups[1].Value, "wait 15 Specialismen");
+            _app.Do("wait 10 Jansen, P. | K12", AppFixture.Moved("Jansen, P. | K12 | 2 | 10-12-2026 14:00 | Cardiologie"), "wait 15 Specialismen");
             _app.Plus("Add acts");
             _app.Do("wait 15 (1 / 3)", "DEFAULT", "wait 15 ECG | 039133 | 1x", "ECG | 039133 | 1x", "Next", "wait 15 (3 / 3)", "+", "+", "Add", "wait 15 Specialismen");
             Assert.Contains("ECG 3x", ActsRead());
