@@ -1247,10 +1247,14 @@ namespace ZenreNor.Server
             var others = parent != null && Lists.TryGetValue(_reading.Operation.Key.Split('/')[0] + "|" + parent.ClassId, out var parents)
                 ? parents.SelectMany(l => l).Where(o => o.Id != parent.Id).SelectMany(o => o.Fields.Values).SelectMany(f => f.Collection ?? new List<ObjectSpec>()).ToList()
                 : new List<ObjectSpec>();
+            // A date that each object of the list carries (a route's activity its start) is carried by each that joins it (not by a patient's new appointment).
+            var dated = list.SelectMany(o => o.Fields).Where(f => f.Value.Value is DateTime).Select(f => f.Key).Distinct()
+                .Where(field => list.All(o => o.Fields.TryGetValue(field, out var value) && value.Value is DateTime)).ToList();
             return posted.Where(p => p.ClassId == classId && list.All(o => o.Id != p.Id) && others.All(o => o.ClassId != classId || o.Id != p.Id)).Where(p =>
             {
                 var known = Known(service, classId, p);
-                return links.All(l => known.Fields.Values.Any(f => f.Object?.ClassId == l.ClassId && f.Object.Id == l.Id)) && Sorts(known, list, service, classId, false);
+                return links.All(l => known.Fields.Values.Any(f => f.Object?.ClassId == l.ClassId && f.Object.Id == l.Id)) && dated.All(known.Fields.ContainsKey)
+                       && Sorts(known, list, service, classId, false);
             }).ToList();
         }
 

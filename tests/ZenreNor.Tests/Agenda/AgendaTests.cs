@@ -671,6 +671,9 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("[4] picker Location: Poli B", Assert.Throws<InvalidOperationException>(() => _app.Do("type 4 Poli Z")).Message);
             _app.Do("type 6 " + AppFixture.Moved("21-12-2026"), "type 7 11:40", "type 10 12:05", "type " + entry + " Holter", "Save", "wait 10 + (button)");
             _app.Home();
+            // My homecare route takes in no patient's new appointment: its header names its own sub-agenda only.
+            Assert.Matches(@"\n\s+Wijkzorg\n\s+\[\d+\] Download", Route("wait 15 Medicatie toedienen"));
+            _app.Home();
 
             _app.SelectPatient("1000001");
             _app.Run("PatientAppointments/PatientAppointmentsTabView");
