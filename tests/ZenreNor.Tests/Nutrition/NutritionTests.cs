@@ -205,7 +205,11 @@ namespace ZenreNor.Tests.Nutrition
 
             int issued = int.Parse(Quantities(_app.Do(Nth("Fluid registration", 0)))[1]);
             _app.Do(Nth("+", 1));
-            Assert.Equal((issued + 1).ToString(), Quantities(SaveAndReopen("Ontbijt"))[1]);
+            string menu = SaveAndReopen("Ontbijt");
+            Assert.Equal((issued + 1).ToString(), Quantities(menu)[1]);
+            // It opens again in its issue phase; back to ordering for the other tests.
+            Assert.Equal("-+-", Phase(menu));
+            _app.Do(Nth("Back to previous phase", 0), "wait 15 The patient menu has been saved", "Save", "wait 15 Ontbijt");
         }
 
         [Fact]
@@ -221,8 +225,9 @@ namespace ZenreNor.Tests.Nutrition
             Assert.Equal(issued.ToString(), quantities[1]);
             Assert.Equal("1", quantities[2]);
 
-            // A later save of the issued quantity keeps the consumed one.
-            _app.Do(Nth("Fluid registration", 0));
+            // It opens again in its consume phase; a later save of the issued quantity (back in the issue phase) keeps the consumed one.
+            Assert.Equal("--+", Phase(_app.Screen));
+            _app.Do(Nth("Back to previous phase", 1));
             _app.Do(Enabled(Nth("-", 1)));
             quantities = Quantities(SaveAndReopen("Ontbijt"));
             Assert.Equal((issued - 1).ToString(), quantities[1]);
