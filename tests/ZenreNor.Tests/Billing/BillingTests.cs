@@ -42,6 +42,9 @@ namespace ZenreNor.Tests.Billing
             string screen = _app.Do(System.Text.RegularExpressions.Regex.Match(menu, @"Billing \| \d+").Value, "wait 15 Consult");
 
             Assert.Matches(@"\[6\] Consult \| 04 maart 2024 \| \dx\n  \[7\] ECG \| ", screen);
+            // Another patient's acts are its own (it had 1000001's).
+            _app.SelectPatient("1000002");
+            Assert.Contains("Billing | 0\n", _app.Do("5", "wait 15 Billing | "));
         }
 
         [Fact]

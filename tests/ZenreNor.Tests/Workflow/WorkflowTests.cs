@@ -190,6 +190,9 @@ namespace ZenreNor.Tests.Workflow
             _app.OnLoop(() => { orders.SimpleOrderItemWrappers.Single().ShowAdvancedSettingsCommand.Execute(null); return System.Threading.Tasks.Task.FromResult(0); });
             Assert.DoesNotContain("Aanvullende orders", _app.Do("wait 10 [6] Jansen, P. | 1000001"));
             Assert.IsType<EditSimpleOrderItemViewModel>(_app.OnLoop(() => System.Threading.Tasks.Task.FromResult(((Xamarin.Forms.BindableObject)ServiceLocator.Default.GetService<INavigationService>().CurrentView).BindingContext)));
+            // Another patient has no answer sets of its own (it had 1000001's).
+            _app.SelectPatient("1000002");
+            Assert.Contains("Opnameorders | -\n", _app.Do("5", "wait 10 Opnameorders"));
         }
 
         /// <summary>
