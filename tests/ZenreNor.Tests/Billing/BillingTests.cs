@@ -99,6 +99,13 @@ namespace ZenreNor.Tests.Billing
             _app.Plus("Add acts");
             _app.Do("wait 15 (1 / 3)", "DEFAULT", "wait 15 ECG | 039133 | 1x", "ECG | 039133 | 1x", "Next", "wait 15 (3 / 3)", "+", "+", "Add", "wait 15 Specialismen");
             Assert.Contains("ECG 3x", ActsRead());
+            // Opened from the Emergency room, it is added for the registration, whose fellow practitioner is the executor (Add posted nothing: no executor).
+            _app.Home();
+            _app.Run("EmergencyRoom/ShowRegistrationsOverviewView");
+            _app.Do("wait 15 Jansen, P. | 1000001", "Jansen, P. | 1000001", "wait 15 Specialismen");
+            _app.Plus("Add acts");
+            _app.Do("wait 15 (1 / 3)", "DEFAULT", "wait 15 ECG | 039133 | 1x", "ECG | 039133 | 1x", "Next", "wait 15 (3 / 3)", "+", "+", "+", "Add", "wait 15 Specialismen");
+            Assert.Contains("ECG 4x", ActsRead());
         }
 
         /// <summary>A long press on the act's row in the overview (as a user does); returns the screen with its row actions.</summary>
