@@ -38,6 +38,15 @@ namespace ZenreNor.Tests.Measurements
             return _app.Do("wait 15 " + waitFor);
         }
 
+        /// <summary>A patient without measurements (Visser, opened from the Emergency room after its reason) reads "No data available" on its More line (it read that the date could not be fetched).</summary>
+        [Fact]
+        public void APatientWithoutMeasurementsSaysSoOnItsMoreLine()
+        {
+            _app.Run("EmergencyRoom/ShowRegistrationsOverviewView");
+            _app.Do("wait 15 Visser, T. | 1000003", "Visser, T. | 1000003", "wait 20 Emergency reason", "1", "wait 20 + (button)");
+            Assert.Contains("Measurements | No data available\n", _app.Do("5", "wait 15 Measurements |"));
+        }
+
         /// <summary>
         /// The overview shows the first template; its pulse opens to edit, and a saved pulse shows in its column and in the edit opened again;
         /// its More offers the other templates and shows the one chosen; its EMV score opens to edit,
