@@ -1359,7 +1359,8 @@ namespace ZenreNor.Server
                 case DateTime date:
                     return date.Date < DateTime.Today ? "before today" : "from today";
                 case null:
-                    return value.Object?.Id;
+                    // A reference that a record fills from the call ("$appointmentId.Agenda") is no value of the data's.
+                    return value.Object?.Id.StartsWith("$") == true ? null : value.Object?.Id;
                 default:
                     return Convert.ToString(value.Value, CultureInfo.InvariantCulture);
             }

@@ -714,6 +714,22 @@ namespace ZenreNor.Tests.Agenda
             _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] \[ic_filter\w*\.png\] \(button\)").Groups[1].Value, "wait 5 Sub-agenda", "type 3 " + DateTime.Today.ToString("dd-MM-yyyy"), "Apply", "wait 10 Hartrevalidatie");
         }
 
+        /// <summary>A new appointment on another agenda (Hartfalen poli) is listed in the patient's Future too (it was not: only the data's agenda was); cancelled, it leaves.</summary>
+        [Fact]
+        public void AddedAppointmentOnAnotherAgendaIsListed()
+        {
+            _app.SelectPatient("1000001");
+            _app.Plus("New appointment");
+            string entry = Regex.Match(_app.Do("wait 5 Smit"), @"\[(\d+)\] entry").Groups[1].Value;
+            _app.Do("type 1 Hartfalen poli", "type 2 Hartfalenspreekuur", "type 3 Intake", "type 4 Poli A", "type 6 " + AppFixture.Moved("22-12-2026"), "type 7 10:00", "type 10 10:20",
+                "type " + entry + " Hartecho", "Save", "wait 10 + (button)");
+            _app.Home();
+            _app.SelectPatient("1000001");
+            _app.Run("PatientAppointments/PatientAppointmentsTabView");
+            // Its agenda asks no cancel reason.
+            Assert.DoesNotContain("Hartecho", _app.Do("wait 10 Hartecho", "Hartecho", "wait 10 Cancel appointment", "Cancel appointment", "wait 10 Future"));
+        }
+
         /// <summary>
         /// The ticket tabs (a care portal's) show the upcoming and past tab; they ask each HAS context of the session's
         /// portals, and this app's single server session has none, so they send no call and find nothing.
