@@ -96,6 +96,11 @@ namespace ZenreNor.Tests.Document
 
             Assert.EndsWith("ago", MostRecent("1000002"));
             Assert.Equal("Geen berichten beschikbaar", MostRecent("1000001"));
+            // So has Visser, opened from the Emergency room after its reason (its entry said that fetching the date failed).
+            _app.Home();
+            _app.Run("EmergencyRoom/ShowRegistrationsOverviewView");
+            _app.Do("wait 15 Visser, T. | 1000003", "Visser, T. | 1000003", "wait 20 Emergency reason", "1", "wait 20 + (button)");
+            Assert.Contains("Documenten | Geen berichten beschikbaar\n", _app.Do("5", "wait 15 Documenten |"));
         }
     }
 }
