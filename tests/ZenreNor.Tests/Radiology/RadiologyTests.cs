@@ -73,6 +73,15 @@ namespace ZenreNor.Tests.Radiology
             Assert.Matches(@"Er zijn addenda bij het verslag\s+Addendum\s+14-03-2024[\s\S]*Verslag\s+12-03-2024", screen);
         }
 
+        /// <summary>Another patient's Results list none of 1000001's procedures and examinations.</summary>
+        [Fact]
+        public void AnotherPatientsResultsTabListsNoneOfTheFirstPatientsProcedures()
+        {
+            _app.SelectPatient("1000002");
+
+            Assert.Matches(@"Radiology\s+No data found\s+Functieonderzoeken\s+No data found", _app.Do("5", "wait 15 Results", "Results", "wait 15 Pathology"));
+        }
+
         [Fact]
         public void FunctionRequestViewShowsTheDraftAndKeepsItWithoutItsQuestion()
         {
