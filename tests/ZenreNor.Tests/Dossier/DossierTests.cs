@@ -64,6 +64,15 @@ namespace ZenreNor.Tests.Dossier
             Assert.Matches(@"\[\d+\] Hartfalen\s+\[\d+\]\s+\[\d+\] Myocardinfarct 2019", _app.Do("back", "wait 15 Dossier history", "Dossier history", "wait 15 Myocardinfarct 2019"));
         }
 
+        /// <summary>Another patient's "Dossier history" is its own dossier's, without 1000001's diagnoses and history.</summary>
+        [Fact]
+        public void AnotherPatientsDossierHistoryHasNoneOfTheFirstPatientsProblems()
+        {
+            _app.SelectPatient("1000002");
+
+            Assert.Matches(@"\[\d+\]\s+No data found\s+\[\d+\]\s+No data found", _app.Do("More", "wait 15 Dossier history", "Dossier history", "wait 15 No data found"));
+        }
+
         /// <summary>Opens the workspace as the start page's More option does, with its workspace definition.</summary>
         private PhysicianWorkspaceViewModel OpenWorkspace()
         {
