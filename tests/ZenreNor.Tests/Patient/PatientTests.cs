@@ -158,11 +158,20 @@ namespace ZenreNor.Tests.Patient
             Assert.Equal("1000002", title.Patient.PatientNumber);
             var photo = _app.OnLoop(async () => (await ((IPatientPhotoRepository)Service<IRepositoryService>().GetRepository<IImageRepository>()).GetPatientPhotoByViewServiceCallDefinition().ExecuteAsync()).Result.PatientPhoto);
             Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, photo.Data.Take(4));
-            var info = _app.Do("Bakker-de Wit, M. | 1000002", "wait 15 Isolatie");
-            Assert.Matches(@"Reanimeren\s+No\s+Isolatie\s+Yes", info);
-            _app.Do("Contacts", "wait 15 Echtgenoot");
+            _app.Do("Bakker-de Wit, M. | 1000002", "wait 15 Contacts", "Contacts", "wait 15 Echtgenoot");
             var contacts = (IEnumerable<IPatientContact>)((PatientDetailContactViewModel)Shown()).DataProvider.DataSource;
             Assert.Equal(new[] { "Bakker, J. (Echtgenoot)", "Bakker, L. (Dochter)" }, contacts.Select(c => $"{c.Name} ({c.Relation})"));
+        }
+
+        /// <summary>The patient info lists its own patient's core data, and the References tab its references: 1000002 has none of 1000001's.</summary>
+        [Fact]
+        public void PatientInfoAndReferencesAreThePatientsOwn()
+        {
+            _app.SelectPatient("1000001");
+            Assert.Matches(@"Reanimeren\s+No\s+Isolatie\s+Yes", _app.Do("Jansen, P. | 1000001", "wait 15 Isolatie"));
+            _app.SelectPatient("1000002");
+            Assert.DoesNotContain("Dr. Smit", _app.Do("References", "wait 15 References*"));
+            Assert.DoesNotContain("Reanimeren", _app.Do("Bakker-de Wit, M. | 1000002", "wait 15 Contacts"));
         }
     }
 
