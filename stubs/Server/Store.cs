@@ -529,6 +529,9 @@ namespace ZenreNor.Server
                 // of the records that ask the same but for the patient (the same list of another patient).
                 var like = objects?.Count > 0 ? null : Alike().SelectMany(r => Objects(r.Result.Value, r.ClassId ?? classId)).ToList();
                 var listed = WithPosted(objects ?? new List<ObjectSpec>(), classId, session, reader, addNew: !ofItsClass, service: recordResult != null || like?.Count > 0 ? operation.Key.Split('/')[0] : null, like: like);
+                // A list that no record answers takes no posted object that names a patient where its operation's records' lists name none and another list of its class names one (a booked agenda slot: no free slot of a sub-agenda without a record).
+                var lists = Lists.GetValueOrDefault(name[0] + "|" + classId, new List<List<ObjectSpec>>()).ToLookup(l => _listOperations[l] == operation.Key);
+                listed.RemoveAll(o => record == null && NamesPatient(o) && lists[true].Any() && !lists[true].Any(l => l.Any(NamesPatient)) && lists[false].Any(l => l.Any(NamesPatient)));
                 // A list that a record answers for a search text (a matched parameter named search...) takes no posted object without that text.
                 listed.RemoveAll(o => objects?.Any(r => r.Id == o.Id) != true && record?.Match.Any(m => m.Key.StartsWith("search", StringComparison.OrdinalIgnoreCase)
                                                                                     && !o.Fields.Values.Any(f => f.Value is string text && text.Contains(m.Value, StringComparison.OrdinalIgnoreCase))) == true);

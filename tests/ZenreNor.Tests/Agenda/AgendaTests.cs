@@ -291,6 +291,19 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("picker Location: Poli A", form);
         }
 
+        /// <summary>ECG's time slots are its own free ones also after its save stored its booked slot, which joins no free slots list, nor does Intake's (Hartfalenspreekuur has none).</summary>
+        [Fact]
+        public void BookedSlotJoinsNoFreeSlots()
+        {
+            _app.SelectPatient("1000001");
+            _app.Run("PatientAppointments/PatientAppointmentsTabView");
+            string slots = _app.Do("wait 10 Fietstest", "ECG", "wait 10 Cancel appointment", "Edit", "wait 10 15 min", "wait 5 Functieafdeling", "Save", "wait 10 Cancel appointment",
+                "Edit", "wait 10 15 min", "wait 5 Functieafdeling", "Select time slot", AppFixture.Moved("wait 5 16-12-2026 08:30"));
+            Assert.Contains(AppFixture.Moved("16-12-2026 08:30") + " | ECG", slots);
+            Assert.Contains("No data found", _app.Do("X", "wait 5 Edit appointment", "back", "wait 10 Cancel appointment", "back", "wait 10 Intake", "Intake", "wait 10 Cancel appointment",
+                "Edit", "wait 10 Location: Poli A", "Save", "wait 10 Cancel appointment", "Edit", "wait 10 Location: Poli A", "Select time slot", "wait 5 No data found"));
+        }
+
         /// <summary>
         /// The edit form keeps its sub-agenda, location and description; its duration picker shows its title, and the
         /// keyboard's enter on a typed text searches it.
