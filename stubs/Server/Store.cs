@@ -552,10 +552,10 @@ namespace ZenreNor.Server
                 // A list that the call asks with activeOnly true (the Dcr registrations) takes no object whose Actief is false (an attention saved inactive).
                 listed.RemoveAll(o => values.TryGetValue("activeOnly", out var active) && active == "True" && SortValue(o, FieldName("Actief")) == "False");
                 // A list that the call asks for a day (a date parameter named date: a patient's menu holders) takes no posted object whose Date (its own, else
-                // that of an object in its fields: an agenda slot's appointment, moved by its edit) is another day.
-                listed.RemoveAll(o => objects?.Any(r => r.Id == o.Id) != true && values.TryGetValue("date.Date", out var day)
-                                      && new[] { o }.Concat(o.Fields.Values.Select(f => f.Object)).FirstOrDefault(n => n?.Fields.ContainsKey(FieldName("Date")) == true) is ObjectSpec dated
-                                      && dated.Fields[FieldName("Date")].Value is DateTime at && at.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) != day);
+                // that of an object in its fields: an agenda slot's appointment, moved by its edit) is another day, nor a record's object that a stored one moved (a stock slot's).
+                string Day(ObjectSpec o) => new[] { o }.Concat(o.Fields.Values.Select(f => f.Object)).FirstOrDefault(n => n?.Fields.ContainsKey(FieldName("Date")) == true)?.Fields[FieldName("Date")].Value is DateTime at
+                    ? at.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) : null;
+                listed.RemoveAll(o => values.TryGetValue("date.Date", out var day) && Day(o) is string at && at != day && objects?.Any(r => r.Id == o.Id && Day(r) == at) != true);
                 // A list that the call asks with filter conditions (FilterOptions: a condition's FieldPath, Operator and Value; a set's conditions joined by
                 // its FilterType, And or Or) takes no object whose value at a condition's path fails it; an object without that path is not judged.
                 listed.RemoveAll(o => values.Keys.FirstOrDefault(k => k.EndsWith("FilterOptions.FilterType", StringComparison.OrdinalIgnoreCase)) is string root

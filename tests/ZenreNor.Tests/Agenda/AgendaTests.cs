@@ -665,6 +665,23 @@ namespace ZenreNor.Tests.Agenda
                 "Save", "wait 5 Op verzoek patiënt", "Op verzoek patiënt", "Save", "wait 5 Cancel appointment");
         }
 
+        /// <summary>A moved stock appointment (Controle, today's) leaves its old day in the agenda, as a new one does; then it is moved back for the other tests.</summary>
+        [Fact]
+        public void MovedStockAppointmentLeavesItsOldDay()
+        {
+            foreach (var (day, time) in new[] { (DateTime.Today.AddDays(5), "11:00"), (DateTime.Today, "09:00") })
+            {
+                _app.SelectPatient("1000001");
+                _app.Run("PatientAppointments/PatientAppointmentsTabView");
+                _app.Do("wait 10 Fietstest", "Controle", "wait 10 Cancel appointment", "Edit", "wait 10 15 min", "type 6 " + day.ToString("dd-MM-yyyy"), "type 7 " + time,
+                    "Save", "wait 5 Op verzoek patiënt", "Op verzoek patiënt", "Save", "wait 10 Cancel appointment");
+                _app.Home();
+                AgendaOf("1");
+                Assert.Equal(day == DateTime.Today, _app.Screen.Contains("Jansen, P. | " + time));
+                _app.Home();
+            }
+        }
+
         /// <summary>
         /// A new appointment (its date typed as the form shows dates; sub-agenda Spreekuur Dr. Smit) is saved (AddAppointment) and the patient's appointments show it
         /// on the next read, where its date puts it, with its sub-agenda; its edit form shows its date, time and duration (its plan), offers the free time slots and saves a new day and time;
