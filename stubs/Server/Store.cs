@@ -529,6 +529,9 @@ namespace ZenreNor.Server
                 // of the records that ask the same but for the patient (the same list of another patient).
                 var like = objects?.Count > 0 ? null : Alike().SelectMany(r => Objects(r.Result.Value, r.ClassId ?? classId)).ToList();
                 var listed = WithPosted(objects ?? new List<ObjectSpec>(), classId, session, reader, addNew: !ofItsClass, service: recordResult != null || like?.Count > 0 ? operation.Key.Split('/')[0] : null, like: like);
+                // A list that no record answers takes no posted object that names a patient where its operation's records' lists name none and another list of its class names one (a booked agenda slot: no free slot of a sub-agenda without a record).
+                var lists = Lists.GetValueOrDefault(name[0] + "|" + classId, new List<List<ObjectSpec>>()).ToLookup(l => _listOperations[l] == operation.Key);
+                listed.RemoveAll(o => record == null && NamesPatient(o) && lists[true].Any() && !lists[true].Any(l => l.Any(NamesPatient)) && lists[false].Any(l => l.Any(NamesPatient)));
                 // A list that a record answers for a search text (a matched parameter named search...) takes no posted object without that text.
                 listed.RemoveAll(o => objects?.Any(r => r.Id == o.Id) != true && record?.Match.Any(m => m.Key.StartsWith("search", StringComparison.OrdinalIgnoreCase)
                                                                                     && !o.Fields.Values.Any(f => f.Value is string text && text.Contains(m.Value, StringComparison.OrdinalIgnoreCase))) == true);
@@ -549,10 +552,10 @@ namespace ZenreNor.Server
                 // A list that the call asks with activeOnly true (the Dcr registrations) takes no object whose Actief is false (an attention saved inactive).
                 listed.RemoveAll(o => values.TryGetValue("activeOnly", out var active) && active == "True" && SortValue(o, FieldName("Actief")) == "False");
                 // A list that the call asks for a day (a date parameter named date: a patient's menu holders) takes no posted object whose Date (its own, else
-                // that of an object in its fields: an agenda slot's appointment, moved by its edit) is another day.
-                listed.RemoveAll(o => objects?.Any(r => r.Id == o.Id) != true && values.TryGetValue("date.Date", out var day)
-                                      && new[] { o }.Concat(o.Fields.Values.Select(f => f.Object)).FirstOrDefault(n => n?.Fields.ContainsKey(FieldName("Date")) == true) is ObjectSpec dated
-                                      && dated.Fields[FieldName("Date")].Value is DateTime at && at.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) != day);
+                // that of an object in its fields: an agenda slot's appointment, moved by its edit) is another day, nor a record's object that a stored one moved (a stock slot's).
+                string Day(ObjectSpec o) => new[] { o }.Concat(o.Fields.Values.Select(f => f.Object)).FirstOrDefault(n => n?.Fields.ContainsKey(FieldName("Date")) == true)?.Fields[FieldName("Date")].Value is DateTime at
+                    ? at.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) : null;
+                listed.RemoveAll(o => values.TryGetValue("date.Date", out var day) && Day(o) is string at && at != day && objects?.Any(r => r.Id == o.Id && Day(r) == at) != true);
                 // A list that the call asks with filter conditions (FilterOptions: a condition's FieldPath, Operator and Value; a set's conditions joined by
                 // its FilterType, And or Or) takes no object whose value at a condition's path fails it; an object without that path is not judged.
                 listed.RemoveAll(o => values.Keys.FirstOrDefault(k => k.EndsWith("FilterOptions.FilterType", StringComparison.OrdinalIgnoreCase)) is string root

@@ -291,6 +291,19 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("picker Location: Poli A", form);
         }
 
+        /// <summary>ECG's time slots are its own free ones also after its save stored its booked slot, which joins no free slots list, nor does Intake's (Hartfalenspreekuur has none).</summary>
+        [Fact]
+        public void BookedSlotJoinsNoFreeSlots()
+        {
+            _app.SelectPatient("1000001");
+            _app.Run("PatientAppointments/PatientAppointmentsTabView");
+            string slots = _app.Do("wait 10 Fietstest", "ECG", "wait 10 Cancel appointment", "Edit", "wait 10 15 min", "wait 5 Functieafdeling", "Save", "wait 10 Cancel appointment",
+                "Edit", "wait 10 15 min", "wait 5 Functieafdeling", "Select time slot", AppFixture.Moved("wait 5 16-12-2026 08:30"));
+            Assert.Contains(AppFixture.Moved("16-12-2026 08:30") + " | ECG", slots);
+            Assert.Contains("No data found", _app.Do("X", "wait 5 Edit appointment", "back", "wait 10 Cancel appointment", "back", "wait 10 Intake", "Intake", "wait 10 Cancel appointment",
+                "Edit", "wait 10 Location: Poli A", "Save", "wait 10 Cancel appointment", "Edit", "wait 10 Location: Poli A", "Select time slot", "wait 5 No data found"));
+        }
+
         /// <summary>
         /// The edit form keeps its sub-agenda, location and description; its duration picker shows its title, and the
         /// keyboard's enter on a typed text searches it.
@@ -650,6 +663,23 @@ namespace ZenreNor.Tests.Agenda
             // The data file's sub-agenda, code, location, date and time are saved back for the other tests that read AF3.
             _app.Do("type 2 ECG", "wait 5 Location: (Location)", "type 3 ECG rust", "type 4 Functieafdeling", "type 6 " + AppFixture.Moved("20-01-2027"), "type 7 14:15",
                 "Save", "wait 5 Op verzoek patiënt", "Op verzoek patiënt", "Save", "wait 5 Cancel appointment");
+        }
+
+        /// <summary>A moved stock appointment (Controle, today's) leaves its old day in the agenda, as a new one does; then it is moved back for the other tests.</summary>
+        [Fact]
+        public void MovedStockAppointmentLeavesItsOldDay()
+        {
+            foreach (var (day, time) in new[] { (DateTime.Today.AddDays(5), "11:00"), (DateTime.Today, "09:00") })
+            {
+                _app.SelectPatient("1000001");
+                _app.Run("PatientAppointments/PatientAppointmentsTabView");
+                _app.Do("wait 10 Fietstest", "Controle", "wait 10 Cancel appointment", "Edit", "wait 10 15 min", "type 6 " + day.ToString("dd-MM-yyyy"), "type 7 " + time,
+                    "Save", "wait 5 Op verzoek patiënt", "Op verzoek patiënt", "Save", "wait 10 Cancel appointment");
+                _app.Home();
+                AgendaOf("1");
+                Assert.Equal(day == DateTime.Today, _app.Screen.Contains("Jansen, P. | " + time));
+                _app.Home();
+            }
         }
 
         /// <summary>
