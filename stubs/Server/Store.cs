@@ -343,10 +343,12 @@ namespace ZenreNor.Server
 
                     if (v.TryGetProperty("type", out var type) && v.TryGetProperty("value", out var value) && !v.TryGetProperty("id", out _))
                     {
-                        // A null value stays null: the value of the types that carry none (Alpha, EmptyDateTime, Lookup...).
+                        // A null value stays null: the value of the types that carry none (Alpha, EmptyDateTime, Lookup...); an empty one
+                        // stays empty: none, but a text's "" (a quantity emptied with "-").
                         var typed = value.ValueKind == JsonValueKind.Null ? new FieldSpec() : ToField(name, value);
                         var exchangeType = Enum.Parse<ExchangeFieldValueType>(type.GetString(), true);
-                        typed.Value = typed.Value == null ? null : ConvertValue(typed.Value, exchangeType);
+                        bool empty = "".Equals(typed.Value) && exchangeType != ExchangeFieldValueType.String && exchangeType != ExchangeFieldValueType.Memo;
+                        typed.Value = typed.Value == null || empty ? null : ConvertValue(typed.Value, exchangeType);
                         typed.Type = exchangeType;
                         typed.Editable = v.TryGetProperty("editable", out var editable) && editable.GetBoolean();
                         typed.Required = v.TryGetProperty("required", out var required) ? required.GetBoolean() : (bool?)null;

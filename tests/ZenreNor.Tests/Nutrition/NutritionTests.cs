@@ -446,6 +446,17 @@ namespace ZenreNor.Tests.Nutrition
             Assert.Equal("1", ConsumedKrentenbol().Groups[1].Value);
         }
 
+        [Fact]
+        public void AnExtraMenusConsumedQuantityEmptiedWithMinusIsSavedEmpty()
+        {
+            OpenExtraMenu();
+
+            // At 0, - empties the quantity; Save keeps it empty (the server could not be reached: it read the empty quantity as a number).
+            _app.Do(Regex.Matches(_app.Screen, @"Krentenbol\s+0\s+\[(\d+)\] -").Last().Groups[1].Value, "Save", "wait 15 Clinic");
+            ReopenExtraMenu();
+            Assert.Matches(@"Krentenbol\n\s*\[\d+\] - ", _app.Screen.Substring(_app.Screen.LastIndexOf("Krentenbol")));
+        }
+
         private Match ConsumedKrentenbol() => Consumed("Krentenbol");
 
         /// <summary>The dish's consumed quantity and its + in the menu's last region.</summary>
