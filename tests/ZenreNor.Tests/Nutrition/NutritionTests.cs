@@ -149,8 +149,8 @@ namespace ZenreNor.Tests.Nutrition
             Assert.Contains("Volkoren brood", menu);
             Assert.Contains("normal", menu);
             // The details are pushed from the modal menu: they show over it, and their X returns to the menu. They show the
-            // ordered quantity and portion that their call posts (a large one, code 2).
-            Assert.Matches(@"== Volkoren brood ==\n\s*Volkoren brood\n\s*1\n\s*2\n", _app.Do(Nth("+", 0), "wait 15 large", "i", "wait 5 == Volkoren brood"));
+            // ordered quantity, the name of the portion that their call posts (a large one, code 2) and 0 issued and consumed (2, Unknown, Unknown before).
+            Assert.Matches(@"== Volkoren brood ==\n\s*Volkoren brood\n\s*1\n\s*Groot\n\s*0\n\s*0\n", _app.Do(Nth("+", 0), "wait 15 large", "i", "wait 5 == Volkoren brood"));
             _app.Do("X", "wait 15 Same as yesterday");
             Assert.IsType<PatientMenuEditViewModel>(CurrentViewModel());
         }
@@ -348,10 +348,10 @@ namespace ZenreNor.Tests.Nutrition
             Assert.Contains("(stukst)", _app.Do(Info("Krentenbol", 0), "wait 15 (stukst)"));
             _app.Do("back", "wait 15 Same as yesterday");
             // They name their own dish and the issued or consumed quantity that their call posts (Yoghurt's name and Unknown
-            // before), not another phase's (a fixed 0 and 1 before).
-            Assert.Matches(@"Krentenbol\n\s*Unknown\n\s*Uitgegeven\n\s*\d+\n\s*Unknown", _app.Do(Info("Krentenbol", 1), "wait 15 Uitgegeven"));
+            // before), not another phase's (a fixed 0 and 1 before), and 0 for the other.
+            Assert.Matches(@"Krentenbol\n\s*Unknown\n\s*Uitgegeven\n\s*\d+\n\s*0", _app.Do(Info("Krentenbol", 1), "wait 15 Uitgegeven"));
             _app.Do("back", "wait 15 Same as yesterday");
-            Assert.Matches(@"Krentenbol\n\s*Unknown\n\s*Gegeten\n\s*Unknown\n\s*\d+", _app.Do(Info("Krentenbol", 2), "wait 15 Gegeten"));
+            Assert.Matches(@"Krentenbol\n\s*Unknown\n\s*Gegeten\n\s*0\n\s*\d+", _app.Do(Info("Krentenbol", 2), "wait 15 Gegeten"));
         }
 
         [Fact]
