@@ -145,6 +145,7 @@ namespace ZenreNor.Server
         private readonly Dictionary<string, string> _answeredFor = new Dictionary<string, string>();
         private readonly HashSet<string> _shared = new HashSet<string>();
         private readonly Dictionary<string, ObjectSpec> _answered = new Dictionary<string, ObjectSpec>();
+        private readonly Dictionary<string, ObjectSpec> _everAnswered = new Dictionary<string, ObjectSpec>();
 
         /// <summary>The mark of a list item that a record writes per item of a posted list (see Each).</summary>
         private static readonly string EachMark = FieldName("$each");
@@ -435,12 +436,13 @@ namespace ZenreNor.Server
 
             var record = Find(request, values);
             var classId = record?.ClassId ?? operation.ResultClassId;
-            // A result's "$name" reads the fields of the object that a reference names as the stand-in last answered it too: an item of a
-            // collection reference ("$dishes.0.Description") or a reference in a parameter object ("$issuedDish.Dish.Description", a menu's dish).
+            // A result's "$name" reads the fields of the object that a reference names as the stand-in last answered it too (a field that
+            // the last answer lacks, as an earlier one gave it: a meal moment's time): an item of a collection reference
+            // ("$dishes.0.Description") or a reference in a parameter object ("$issuedDish.Dish.Description", a menu's dish).
             var named = new Dictionary<string, string>(values, StringComparer.OrdinalIgnoreCase);
-            foreach (var reference in Named(request, values).Where(n => _answered.ContainsKey(n.Key)))
+            foreach (var reference in Named(request, values).Where(n => _everAnswered.ContainsKey(n.Key)))
             {
-                FlattenStored(named, reference.Name, _answered[reference.Key]);
+                FlattenStored(named, reference.Name, _everAnswered[reference.Key]);
             }
 
             // "$new" is a fresh id (new-N) for each call, the same in its answer and what it stores (each saved document one of its own).
@@ -1032,6 +1034,7 @@ namespace ZenreNor.Server
             }
 
             _answered[spec.ClassId + "|" + spec.Id] = spec;
+            _everAnswered[spec.ClassId + "|" + spec.Id] = _everAnswered.TryGetValue(spec.ClassId + "|" + spec.Id, out var earlier) ? earlier.Merge(spec) : spec;
             if (patient != null)
             {
                 _answeredFor[spec.ClassId + "|" + spec.Id] = patient;

@@ -515,7 +515,8 @@ namespace ZenreNor.Tests.Nutrition
             _app.Do(Nth("Add input dish", 2), "wait 15 Peer", "Peer", "OK", "wait 15 Same as yesterday");
             string pear = Consumed("Peer").Groups[2].Value;
             string holders = _app.Do(pear, pear, "Save", "wait 15 Ochtend |");
-            Assert.Contains("Ochtend | 15:00 | Tussendoortje", holders);
+            // Each listed at its meal moment's time (both at 15:00 before).
+            Assert.Contains("Ochtend | 10:00 | Tussendoortje", holders);
             Assert.Contains("Middag | 15:00 | Tussendoortje", holders);
             Assert.Contains("== < Ochtend ==", Open("Ochtend"));
             Assert.Equal("2", Consumed("Peer").Groups[1].Value);
