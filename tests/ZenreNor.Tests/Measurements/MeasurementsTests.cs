@@ -375,7 +375,7 @@ namespace ZenreNor.Tests.Measurements
             Assert.Matches(AppFixture.Moved("12-12-2026 10:00") + @"\s+Temperatuur\s+\[\d+\] 37,4 \(button\)", screen);
             Assert.DoesNotContain("39,5", screen);
 
-            string report = _app.Do(Regex.Match(_app.Do("back", "wait 15 ago"), @"\[(\d+)\] Verslag \|").Groups[1].Value, "wait 15 niet gevallen");
+            string report = _app.Do(Regex.Match(_app.Do("back", "wait 15 ago"), @"\[(\d+)\] Verslag \|").Groups[1].Value, "wait 15 Valrisico (button)");
             _app.Do(Regex.Match(report, @"\[(\d+)\] Valrisico \(button\)").Groups[1].Value, "wait 15 editor:");
             _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor: \(empty\)").Groups[1].Value + " Koorts gemeten", "Save", "wait 15 Zoeken (button)");
             var entries = Regex.Matches(_app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] \+ \(button\)").Groups[1].Value, "wait 15 Add measurement", "wait 15 Save"), @"\[(\d+)\] entry: \(empty\)").TakeLast(1).ToList();

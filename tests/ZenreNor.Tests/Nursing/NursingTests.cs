@@ -48,6 +48,23 @@ namespace ZenreNor.Tests.Nursing
             Assert.Matches(form, _app.Do("Verpleegkundig overzicht", "wait 15 Decubitus | True"));
         }
 
+        /// <summary>Visser (1000003, from the Emergency room) is shown none of 1000001's nursing data: no last report, no problem registration or report in its nursing report and shift, no activity, goal report or problem registration in its form.</summary>
+        [Fact]
+        public void AnotherPatientsNursingScreensShowNoneOfTheFirstPatientsData()
+        {
+            _app.Home();
+            _app.Run("EmergencyRoom/ShowRegistrationsOverviewView");
+            _app.Do("wait 15 Visser, T. | 1000003", "Visser, T. | 1000003", "wait 20 Emergency reason", "1", "wait 20 + (button)");
+            string more = _app.Do("5", "wait 15 Verslag |");
+            Assert.Contains("Verslag | -\n", more);
+            string report = _app.Do(Regex.Match(more, @"\[(\d+)\] Verslag \|").Groups[1].Value, "wait 15 Zoeken");
+            Assert.Matches(@"Zoeken \(button\)\s+\[\d+\] \+ \(button\)\s+No data found", report);
+            Assert.Matches(@"\d\d-\d\d-\d{4}\s+\[\d+\] Save \(button\)", _app.Do(Regex.Match(report, @"\[(\d+)\] \+ \(button\)").Groups[1].Value, "wait 15 Save"));
+            _app.Do("X", "Discard changes", "back", "wait 15 Verpleegkundig overzicht");
+            Assert.Matches(@"Alle diensten\s+\[\d+\] \+ \(button\)\s+Doelrapportage\s+\[\d+\] \.\.\. \(button\)\s+No data found[\s\S]*Probleemregistraties\s+No data found",
+                           _app.Do("Verpleegkundig overzicht", "wait 15 Actieve problemen"));
+        }
+
         [Fact]
         public void MyShiftBedOccupationsViewListsMyBedsWithTheirActivitiesAndAnnotation()
         {
@@ -193,14 +210,15 @@ namespace ZenreNor.Tests.Nursing
         public void AScoreWithoutMeasurementShowsTheAddViewAndSavesATypedValue()
         {
             _app.SelectPatient("1000002");
-            string report = OpenReport();
+            string report = OpenReport("Valrisico (button)");
             string plus = Regex.Match(report, @"\[(\d+)\] \+ \(button\)").Groups[1].Value;
             string add = _app.Do(plus, "wait 15 Add measurement", "wait 15 Save");
             var entry = Regex.Match(add, @"Add measurement - Vitale functies[\s\S]*?Temperatuur \| C\s+\[(\d+)\] entry: \(empty\)").Groups[1].Value;
-            // The shift's group lists 1000002's own score only: not 1000001's measurement M1 (its edit view, 37,2) before it.
+            // The shift's group lists 1000002's own score only: not 1000001's measurement M1 (its edit view, 37,2) before it, nor 1000001's report.
             Assert.Matches(@"-- Valrisico --\s+- Add measurement", add);
+            Assert.DoesNotContain("Loopt met rollator", add);
             Assert.Contains("entry: \"38,1\"", _app.Do("type " + entry + " 38,1"));
-            Assert.Contains("Loopt met rollator", _app.Do("Save", "wait 15 Zoeken"));
+            _app.Do("Save", "wait 15 Zoeken");
 
             string again = _app.Do(plus, "wait 15 entry: \"38,1\"");
             var edit = Regex.Match(again, @"Edit measurement - Vitale functies[\s\S]*?Temperatuur \| C\s+\[(\d+)\] entry: ""38,1""");
@@ -298,36 +316,24 @@ namespace ZenreNor.Tests.Nursing
         }
 
         [Fact]
-        public void AnEditedReportAndAReportAddedAfterItShowOnTheNextReadAndTheAddedOneEditsAgain()
+        public void TwoAddedReportsShowOnTheNextReadAndTheFirstEditsAgain()
         {
-            // Patient 1000002: the added report is kept for that patient only; the edit of RAP1 for every patient (put back below).
+            // Patient 1000002 (no report of its own): the added reports are kept for that patient only.
             _app.SelectPatient("1000002");
-            try
-            {
-                EditReport("Loopt met rollator, niet gevallen", "Loopt zelfstandig");
-                _app.SelectPatient("1000002");
-                string report = OpenReport("Loopt zelfstandig");
-                Assert.Matches(@"\[\d+\] Loopt zelfstandig", report);
-                _app.Do(Regex.Match(report, @"\[(\d+)\] Valrisico \(button\)").Groups[1].Value, "wait 15 editor:");
-                _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor: \(empty\)").Groups[1].Value + " Bed laag gezet", "Save", "wait 15 Zoeken (button)");
-                // A second added report is one of its own, kept beside the first.
-                _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] Valrisico \(button\)").Groups[1].Value, "wait 15 editor: (empty)");
-                _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor: \(empty\)").Groups[1].Value + " Sensormat bij bed", "Save", "wait 15 Zoeken (button)");
+            string report = OpenReport("Valrisico (button)");
+            _app.Do(Regex.Match(report, @"\[(\d+)\] Valrisico \(button\)").Groups[1].Value, "wait 15 editor:");
+            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor: \(empty\)").Groups[1].Value + " Bed laag gezet", "Save", "wait 15 Zoeken (button)");
+            // A second added report is one of its own, kept beside the first.
+            _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] Valrisico \(button\)").Groups[1].Value, "wait 15 editor: (empty)");
+            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor: \(empty\)").Groups[1].Value + " Sensormat bij bed", "Save", "wait 15 Zoeken (button)");
 
-                _app.SelectPatient("1000002");
-                report = OpenReport("Sensormat bij bed");
-                Assert.Matches(@"\[\d+\] Bed laag gezet\s+\[\d+\] Sensormat bij bed", report);
-                Assert.Matches(@"\[\d+\] Loopt zelfstandig", report);
-                // The first added report edited again keeps its new text beside the second; its shift's scores are 1000002's own (not 1000001's measurement M1, 37,2).
-                Assert.DoesNotContain("entry: \"37,2\"", EditReport("Bed laag gezet", "Bed laag, hek omhoog"));
-                _app.SelectPatient("1000002");
-                Assert.Matches(@"\[\d+\] Bed laag, hek omhoog\s+\[\d+\] Sensormat bij bed", OpenReport("hek omhoog"));
-            }
-            finally
-            {
-                _app.SelectPatient("1000002");
-                EditReport("Loopt zelfstandig", "Loopt met rollator, niet gevallen");
-            }
+            _app.SelectPatient("1000002");
+            report = OpenReport("Sensormat bij bed");
+            Assert.Matches(@"\[\d+\] Bed laag gezet\s+\[\d+\] Sensormat bij bed", report);
+            // The first added report edited again keeps its new text beside the second; its shift's scores are 1000002's own (not 1000001's measurement M1, 37,2).
+            Assert.DoesNotContain("entry: \"37,2\"", EditReport("Bed laag gezet", "Bed laag, hek omhoog"));
+            _app.SelectPatient("1000002");
+            Assert.Matches(@"\[\d+\] Bed laag, hek omhoog\s+\[\d+\] Sensormat bij bed", OpenReport("hek omhoog"));
         }
 
         [Fact]
