@@ -43,6 +43,13 @@ namespace ZenreNor.Tests.Medication
             return _app.OnLoop(() => Task.FromResult(((BindableObject)ServiceLocator.Default.GetService<INavigationService>().CurrentView)?.BindingContext));
         }
 
+        /// <summary>Patient 1000001's administrations (another patient has none).</summary>
+        private AdministrationsViewModel Administrations()
+        {
+            Patient();
+            return _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
+        }
+
         /// <summary>The prescriptions view's lists as a refresh reads them (past the app's read cache), or as the view reads them.</summary>
         private string PrescriptionLists(string patient = "1000001", bool refresh = true, string waitFor = "Omeprazol")
         {
@@ -189,7 +196,7 @@ namespace ZenreNor.Tests.Medication
         [Fact]
         public void AdministrationsGroupDosageMomentsAndAnAdministrationCanBeEdited()
         {
-            var administrations = _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
+            var administrations = Administrations();
             _app.Do("wait 15 14:00");
             var group = administrations.PatientHolder.Categories.First().Groups.First();
             _app.Do("08:00");
@@ -209,9 +216,20 @@ namespace ZenreNor.Tests.Medication
         }
 
         [Fact]
+        public void AnotherPatientsAdministrationsAreItsOwn()
+        {
+            // Patient 1000002 has no administrations (it had 1000001's).
+            _app.SelectPatient("1000002");
+            string screen = _app.Do("5", "wait 15 Administrations", "Administrations", "wait 15 Scan");
+            _app.Home();
+
+            Assert.DoesNotContain("Toe te dienen", screen);
+        }
+
+        [Fact]
         public void AdministeringWithAnEditedDosageIsKept()
         {
-            _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
+            Administrations();
             _app.Do("wait 15 14:00", "14:00", "wait 10 Notes", "Edit dosage", "wait 10 Dosage", "type 1 3", "OK", "wait 10 Amount: 3");
             _app.Do("type 2 CH-5822", "Administer", "wait 10 Administer without scan", "Administer without scan", "wait 10 Infusies", "14:00");
             var reread = (AdministrationViewModel)Current("Notes");
@@ -225,7 +243,7 @@ namespace ZenreNor.Tests.Medication
         [Fact]
         public void ANotePickedFromTheMotivationsIsKept()
         {
-            _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
+            Administrations();
             _app.Do("wait 15 14:00", "08:00", "wait 10 Notes", "Add note", "wait 10 Patient nuchter", "Patient nuchter", "wait 10 Notes", "X", "wait 10 Infusies");
             var reread = _app.Do("08:00", "wait 10 Patient nuchter");
             _app.Home();
@@ -290,7 +308,7 @@ namespace ZenreNor.Tests.Medication
         public void StoppingTheInfusionAdministersItsActionAfterTheDoubleApproval()
         {
             // The running (continuous) infusion's action sheet offers Stop.
-            _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
+            Administrations();
             _app.Do("wait 15 Infusies", "Infusion", "wait 10 Stop", "Stop");
             var stop = (AdministerActionViewModel)Current("300 ml");
             var action = _app.Screen;
@@ -309,7 +327,7 @@ namespace ZenreNor.Tests.Medication
         [Fact]
         public void AnAdministrationThatNeedsADoubleApprovalShowsItsCodeAndAWrongCodeSaysSo()
         {
-            _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
+            Administrations();
             _app.Do("wait 15 Morfine", "10:00", "wait 10 Notes", "Administer", "wait 10 Administer without scan");
             var code = _app.Do("Administer without scan", "wait 10 ADBCRADM4");
             _app.Do("X", "wait 10 Administer without scan", "X", "wait 10 Notes", "X", "wait 10 Infusies");
@@ -323,7 +341,7 @@ namespace ZenreNor.Tests.Medication
         [Fact]
         public void AnAdministrationsDoubleApprovalIsApprovedOnItsCodeAndByScanningIt()
         {
-            _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
+            Administrations();
             _app.Do("wait 15 Morfine", "10:00", "wait 10 Notes", "Administer", "wait 10 Administer without scan", "Administer without scan", "wait 10 ADBCRADM4");
             var approved = _app.Do("Approve", "wait 10 Infusies");
             var approval = _app.Do("Scan", "wait 10 Barcode", "type 1 ADBCRADM4", "OK", "wait 10 Approve");
@@ -394,7 +412,7 @@ namespace ZenreNor.Tests.Medication
         [Fact]
         public void MovingAnAdministrationStoresTheNewMomentAndClosesIt()
         {
-            _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
+            Administrations();
             _app.Do("wait 15 14:00", "08:00", "wait 10 Notes", "Move");
             var move = (MoveAdministrationViewModel)Current("Note");
             _app.Do("type 2 11:30", "OK", "wait 10 Infusies");
@@ -414,7 +432,7 @@ namespace ZenreNor.Tests.Medication
         [Fact]
         public void ScanningAnAdministrationsDoubleApprovalCodeOpensItsApproval()
         {
-            _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
+            Administrations();
             _app.Do("wait 15 Infusies", "Scan", "wait 10 Barcode");
             var unknown = _app.Do("type 1 XYZ-1", "OK", "wait 10 not recognised");
             var approval = _app.Do("type 1 ADBCRADM1", "OK", "wait 10 Approve");
@@ -442,11 +460,12 @@ namespace ZenreNor.Tests.Medication
         [Fact]
         public void AScannedBarcodeWithoutResultIsKeptAsBatchNumber()
         {
+            Patient();
             var scan = _app.Open<AdministrationScanViewModel>("Administration/ShowAdministrationScan", ReadOnlyAdministration());
             var question = _app.Do("wait 10 Barcode", "type 1 CH-4711", "OK", "wait 10 chargenummer");
             _app.Do("Ja", "wait 10 Clinic");
             // The administration reads back given with that batch number; its Undo leaves it as the other tests read it.
-            _app.Open<AdministrationsViewModel>("Administration/AdministrationsView");
+            Administrations();
             var reread = _app.Do("wait 15 14:00", "08:00", "wait 10 Notes");
             _app.Do("Undo", "wait 10 Undo this", "Yes", "wait 10 Infusies");
             _app.Home();
