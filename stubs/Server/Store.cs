@@ -1309,14 +1309,17 @@ namespace ZenreNor.Server
             .Where(r => r.Record.Result != null && r.Operation != null && r.Operation.Key.Split('/')[1].StartsWith("Get", StringComparison.Ordinal)
                         && (r.Operation.Info.ReturnType == typeof(ExchangeCollection) || typeof(IExchangeCollectionHolder).IsAssignableFrom(r.Operation.Info.ReturnType)))
             .SelectMany(r => Objects(r.Record.Result.Value, r.Record.ClassId ?? r.Operation.ResultClassId).Where(o => o.ClassId != null)
-                .GroupBy(o => r.Operation.Key.Split('/')[0] + "|" + o.ClassId).Select(list => (list.Key, Operation: r.Operation.Key, List: list.ToList())))
+                .GroupBy(o => r.Operation.Key.Split('/')[0] + "|" + o.ClassId).Select(list => (list.Key, Operation: r.Operation.Key, Patient: r.Record.Match.GetValueOrDefault("$patient"), List: list.ToList())))
             .GroupBy(list => list.Key)
-            .ToDictionary(lists => lists.Key, lists => lists.Select(list => { _listOperations[list.List] = list.Operation; return list.List; }).ToList());
+            .ToDictionary(lists => lists.Key, lists => lists.Select(list => { _listOperations[list.List] = list.Operation; _listPatients[list.List] = list.Patient; return list.List; }).ToList());
 
         private Dictionary<string, List<List<ObjectSpec>>> _lists;
 
         /// <summary>The operation whose record answers each of the data file's lists (see Lists).</summary>
         private readonly Dictionary<List<ObjectSpec>, string> _listOperations = new Dictionary<List<ObjectSpec>, string>();
+
+        /// <summary>The patient whose lists each of the data file's lists is (its record's $patient; none: any patient's).</summary>
+        private readonly Dictionary<List<ObjectSpec>, string> _listPatients = new Dictionary<List<ObjectSpec>, string>();
 
         /// <summary>The posted object over what the service's lists say of the object with its id (a new object: the posted one).</summary>
         private ObjectSpec Known(string service, string classId, ObjectSpec posted) =>
@@ -1326,7 +1329,7 @@ namespace ZenreNor.Server
         /// <summary>
         /// Whether an object is sorted into a list of its class that a service answers. The data file's lists of that service and
         /// class show what sorts them: a field on which two of their objects agree (a status, a type, an agenda; a date by its side
-        /// of today, where the lists of the operation asked differ in it: upcoming and past; not on none, an empty reference or text) and of which two of those lists share no value (not an appointment code or location that upcoming and past both hold). The object's value of each such field must be one that an object
+        /// of today, where the lists of the operation asked differ in it: upcoming and past; not on none, an empty reference or text) and of which two of those lists share no value (not an appointment code or location that upcoming and past both hold; not two patients' lists). The object's value of each such field must be one that an object
         /// of the list has (none where they have none); a value that no list has (a paused prescription) keeps it in a list that held it.
         /// A list whose objects name no patient, where another of those lists names one, takes none that names one (a booked agenda slot: not among the free ones).
         /// </summary>
@@ -1338,11 +1341,15 @@ namespace ZenreNor.Server
             return objects.SelectMany(o => o.Fields.Keys).Distinct()
                 .Where(field => objects.Where(o => !string.IsNullOrEmpty(SortValue(o, field))).GroupBy(o => SortValue(o, field)).Any(same => same.Select(o => o.Id).Distinct().Count() > 1)
                                 && (asked.Count > 0 && objects.Any(o => o.Fields.TryGetValue(field, out var date) && date.Value is DateTime) ? asked : lists)
-                                    .Where(l => l.Any(o => SortValue(o, field) != null)).Select(l => l.Select(o => SortValue(o, field)).ToList()).ToList() is var sets
-                                && sets.Any(a => sets.Any(b => !a.Intersect(b).Any())))
+                                    .Where(l => l.Any(o => SortValue(o, field) != null)).ToList() is var sets
+                                && sets.Any(a => sets.Any(b => OfOnePatient(a, b) && !a.Select(o => SortValue(o, field)).Intersect(b.Select(o => SortValue(o, field))).Any())))
                 .All(field => list.Any(o => SortValue(o, field) == SortValue(spec, field)) || held && !objects.Any(o => SortValue(o, field) == SortValue(spec, field)))
                 && (list.Any(NamesPatient) || !NamesPatient(spec) || !objects.Any(NamesPatient));
         }
+
+        /// <summary>Whether two of the data file's lists are of one patient, or either of any patient (two patients' lists tell no field that sorts: Visser's appointment at Poli B).</summary>
+        private bool OfOnePatient(List<ObjectSpec> a, List<ObjectSpec> b) =>
+            _listPatients.GetValueOrDefault(a) is not string one || _listPatients.GetValueOrDefault(b) is not string other || one == other;
 
         private static bool NamesPatient(ObjectSpec spec) => !string.IsNullOrEmpty(SortValue(spec, FieldName("Patient")));
 

@@ -127,6 +127,15 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("45 min (button)", intake);
         }
 
+        /// <summary>Visser (opened from the Emergency room) lists its appointment of the agenda, AF2, in its patient appointments (it had none).</summary>
+        [Fact]
+        public void AnotherPatientsAppointmentsListItsAppointmentOfTheAgenda()
+        {
+            _app.Run("EmergencyRoom/ShowRegistrationsOverviewView");
+            _app.Do("wait 15 Visser, T. | 1000003", "Visser, T. | 1000003", "wait 20 Emergency reason", "1", "wait 20 + (button)");
+            Assert.Contains("[7] Eerste consult\n", _app.Do("5", "wait 15 Patient appointments", "Patient appointments", "wait 15 Waiting list"));
+        }
+
         [Fact]
         public void HomecareOverviewListsTheRoutesAndTheirActivities()
         {
