@@ -289,13 +289,24 @@ namespace ZenreNor.Tests.Measurements
             Assert.Contains("The volume is too low.", _app.Do("Drain", "wait 15 Volume", "Save", "wait 15 too low"));
         }
 
+        /// <summary>Visser (opened from the Emergency room) has no admittance: its "+", "Add input" offers no definitions.</summary>
         [Fact]
         public void RegisterWithoutAdmittanceOffersNoDefinitions()
         {
-            string screen = Open("Register", "FluidAdministration/Register", Patient("1000001"));
+            _app.Run("EmergencyRoom/ShowRegistrationsOverviewView");
+            _app.Do("wait 15 Visser, T. | 1000003", "Visser, T. | 1000003", "wait 20 Emergency reason", "1", "wait 20 + (button)");
+            string screen = _app.Do("+", "wait 10 Add input", "Add input", "wait 15 Register  Input");
 
-            Assert.DoesNotContain("NaCl", _app.Screen);
-            Assert.Contains("Register  Input", screen);
+            Assert.DoesNotContain("NaCl", screen);
+        }
+
+        /// <summary>Patient 1000001's admission (the Clinic list's OP1) offers the definitions in its "+", "Add input" and "Add output" (it had no admission: none).</summary>
+        [Fact]
+        public void RegisterForTheAdmittedPatientOffersTheDefinitions()
+        {
+            _app.SelectPatient("1000001");
+            Assert.Contains("[6] NaCl 0,9% (button)\n      [7] Glucose 5% (button)", _app.Do("+", "wait 10 Add input", "Add input", "wait 15 Register  Input"));
+            Assert.Contains("[6] Urine (button)\n      [7] Drain (button)", _app.Do("back", "wait 10 + (button)", "+", "wait 10 Add output", "Add output", "wait 15 Register  Output"));
         }
 
         [Fact]
