@@ -87,6 +87,9 @@ namespace ZenreNor.Tests.Nutrition
                 _app.Do("Ochtend", "wait 15 Krentenbol", "type 3 2", "Save", "wait 15 Warme maaltijd");
                 Assert.Matches(@"Yoghurt\n\s*\[2\] entry: ""1""\n\s*Appel\n\s*\[3\] entry: ""2""\n", _app.Do("Ochtend", "wait 15 Krentenbol"));
                 _app.Do("X", "wait 15 Warme maaltijd");
+                // Another patient's overview lists none of 1000001's menus (it listed its Warme maaltijd).
+                _app.SelectPatient("1000002");
+                Assert.DoesNotContain("Warme maaltijd", _app.Do("5", "wait 10 Nutrition", "Nutrition", "wait 15 Add extra menu"));
             });
             // Saved there, it opens again in the holders (it closed the app: the older view's no-portion -1 was kept as its portion).
             Holders();
