@@ -92,6 +92,17 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("No appointments found.", _app.Screen);
         }
 
+        /// <summary>Another agenda in the filters leaves no sub-agenda of the first chosen (Dr. Smit stayed and his day was listed under Hartfalen poli).</summary>
+        [Fact]
+        public void AnotherAgendaClearsTheSubAgendaOfTheFirst()
+        {
+            AgendaOf("1");
+            string filters = Regex.Match(_app.Screen, @"\[(\d+)\] \[ic_filter\w*\.png\] \(button\)").Groups[1].Value;
+
+            Assert.DoesNotContain("Spreekuur Dr. Smit", _app.Do(filters, "wait 5 Sub-agenda", "1", "wait 5 Hartfalen poli", "Hartfalen poli", "wait 5 Sub-agenda"));
+            Assert.Contains("Select an agenda and a sub-agenda.", _app.Do("Apply", "wait 5 Select an agenda"));
+        }
+
         [Fact]
         public void PatientAppointmentTabsSortTheirDays()
         {
