@@ -465,20 +465,20 @@ namespace ZenreNor.Tests.Medication
             _app.Do("wait 15 Bakker", "4", "wait 10 Prescribe", "Prescribe", "wait 10 vrije invoer", "Morfine 10 mg/ml injectie, vrije invoer", "wait 15 Frequency");
             var edit = (PrescriptionEditViewModel)Current("Maximale");
             // Leaving each entry sends its value (AlterFrequency, AlterDosageAmount, AlterNote); the draft that comes back keeps them.
-            var typed = _app.Do("type 6 3", "type 7 10", "type 8 Bij pijn", "type 7 10", "wait 10 entry: \"Bij pijn\"");
+            var typed = _app.Do("type 6 3", "type 7 7,5", "type 8 Bij pijn", "type 7 7,5", "wait 10 entry: \"Bij pijn\"");
             var kept = _app.OnLoop(() => Task.FromResult((edit.EditableObjectModel.Schema.Frequency["FrequencyAmount"].Value, edit.EditableObjectModel.Schema["DosageAmount"].Value, edit.EditableObjectModel.Schema["Note"].Value)));
             var done = _app.Do("Prescribe", "wait 10 Stopped and completed");
             // Refreshed, 1000002's lists (the data file has none of its own) hold it once, under "Active".
             var lists = PrescriptionLists("1000002", waitFor: "Morfine");
             _app.SelectPatient("1000002");
             // The stand-in keeps the new prescription: deleting it leaves the other tests' lists as they were.
-            var deleted = _app.Do("4", "wait 10 Morfine", "Morfine 10 mg/ml injectie | zo nodig 3 dd 10 mg", "wait 10 Delete", "Delete", "wait 10 Delete this prescription?", "Yes", "wait 10 Stopped and completed");
+            var deleted = _app.Do("4", "wait 10 Morfine", "Morfine 10 mg/ml injectie | zo nodig 3 dd 7.5 mg", "wait 10 Delete", "Delete", "wait 10 Delete this prescription?", "Yes", "wait 10 Stopped and completed");
             _app.Home();
 
             Assert.Contains("[6] entry: \"3\"", typed);
-            Assert.Equal(((object)3.0, (object)10.0, (object)"Bij pijn"), kept);
+            Assert.Equal(((object)3.0, (object)7.5, (object)"Bij pijn"), kept);
             Assert.DoesNotContain("An error occurred", done);
-            Assert.Contains("Morfine 10 mg/ml injectie | zo nodig 3 dd 10 mg", done);
+            Assert.Contains("Morfine 10 mg/ml injectie | zo nodig 3 dd 7.5 mg", done);
             Assert.True(lists.IndexOf("Morfine") < lists.IndexOf("Planned") && lists.IndexOf("Morfine") == lists.LastIndexOf("Morfine") && !lists.Contains("Omeprazol"), lists);
             Assert.DoesNotContain("Morfine", deleted);
         }
