@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Xunit;
+using ZenreNor.MacAllan;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Services.Interface;
@@ -180,6 +181,25 @@ namespace ZenreNor.Tests.Lab
             // Hemoglobine removed in Selected, the order asks no cito reason for Leukocyten and is placed.
             string added = _app.Do("Leukocyten", "wait 15 has been added", "Hemoglobine", "Selected", "wait 15 Remove");
             Assert.Contains("ORDER_ADDSUCCESFULLMESSAGE", _app.Do(Regex.Match(added, @"Hemoglobine\s+\[(\d+)\] Remove").Groups[1].Value, "OK", "wait 15 ORDER_ADDSUCCESFULLMESSAGE"));
+        }
+
+        /// <summary>Each lab order is placed from a draft of its own as an order of its own (each was drafted as PD2/DFTL and placed as ORD13).</summary>
+        [Fact]
+        public void EachLabOrderIsPlacedAsAnOrderOfItsOwn()
+        {
+            _app.SelectPatient("1000002");
+            var creator = new ExchangeObjectCreator();
+            var key = creator.CreateObjectKey(new HiXObjectReference("ORDERCOM_ORDDEF", "ODL"));
+            creator.SetFieldValue(key, "field:Omschrijving", true, ExchangeFieldValueType.String, "Labaanvraag");
+            var definition = (IOrderDefinition)ObjectModel.For(creator.CreateRootObject(key));
+            HiXObjectReference Place()
+            {
+                var placing = _app.OnLoop(() => Task.FromResult(ActionLinkFactory.Create("Order/PlaceOrderAsync", definition, null).ExecuteAsync<IWorkflow>()));
+                _app.Do("wait 15 Bloed", "Save", "wait 15 Leukocyten", "Leukocyten", "wait 15 [x]", "OK", "wait 15 ORDER_ADDSUCCESFULLMESSAGE");
+                return placing.Result.ObjectId;
+            }
+
+            Assert.NotEqual(Place(), Place());
         }
 
         [Fact]
