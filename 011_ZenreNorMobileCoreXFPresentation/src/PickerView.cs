@@ -91,8 +91,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
         /// The items offered, taken from <see cref="ItemsSource"/>.
         /// </summary>
         private static readonly BindableProperty ItemsProperty =
-            BindableProperty.Create("Items", typeof(IEnumerable), typeof(PickerView), null,
-                propertyChanged: (b, o, n) => ((PickerView)b).OnItemsChanged());
+            BindableProperty.Create("Items", typeof(IEnumerable), typeof(PickerView), null);
 
         private readonly Xamarin.Forms.Label _label = new Xamarin.Forms.Label { VerticalTextAlignment = TextAlignment.Center };
 
@@ -200,21 +199,6 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
             else
             {
                 SetValue(ItemsProperty, itemsSource as IEnumerable);
-            }
-        }
-
-        /// <summary>
-        /// A selected item that the new items don't hold (a sub-agenda of another agenda) is no longer selected.
-        /// </summary>
-        private void OnItemsChanged()
-        {
-            if (SelectedItem != null && Items != null && !Items.Cast<object>().Contains(SelectedItem))
-            {
-                SelectedItem = null;
-                if (SelectionChangedCommand?.CanExecute(SelectionChangedCommandParameter) == true)
-                {
-                    SelectionChangedCommand.Execute(SelectionChangedCommandParameter);
-                }
             }
         }
 

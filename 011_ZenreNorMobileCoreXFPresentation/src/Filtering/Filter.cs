@@ -369,7 +369,16 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Filtering
                 _pickerView.BindingPath = filter.DisplayField;
                 _pickerView.SetBinding(PickerView.ItemsSourceProperty, new Binding(nameof(ItemsSource), source: filter));
                 _pickerView.SelectionChangedCommand = new Command(() => OnObjectChanged(this, new ObjectChangedEventArgs<object>(_pickerView.SelectedItem)));
-                _pickerView.PropertyChanged += (sender, e) => SelectRestoredItem();
+                _pickerView.PropertyChanged += (sender, e) =>
+                {
+                    // New items (the sub-agendas of another agenda) that don't hold the chosen item leave none chosen.
+                    if (e.PropertyName == "Items" && _pickerView.SelectedItem != null && _pickerView.Items?.Cast<object>().Contains(_pickerView.SelectedItem) == false)
+                    {
+                        SelectedObject = null;
+                    }
+
+                    SelectRestoredItem();
+                };
             }
 
             private HiXObjectReference _restoredReference;
