@@ -447,6 +447,9 @@ namespace ZenreNor.Server
                 named["new"] = "new-" + (++_postedCount);
             }
 
+            // "$now" is the time of the call ("$now.Date" its day): a new object that its call posts no time for is dated now.
+            Flatten(named, "now", DateTime.Now);
+
             var recordResult = record?.Result == null ? null : WithValues(record.Result.Value, named);
             if (record?.Deletes == true)
             {

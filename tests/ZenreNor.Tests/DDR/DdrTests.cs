@@ -98,7 +98,7 @@ namespace ZenreNor.Tests.DDR
             Assert.Equal("1000002", Current<AnswerSetViewModel>().AnswerSet.QuestionnaireResultModel.RelatedObjectId.ObjectIds[0]);
             Answer("1", "Grote teen");
             _app.Do("Save", "wait 15 Answer overview", "+", "wait 15 Pijnscore", "Pijnscore", "wait 15 copy the answers", "Yes", "wait 15 Copy questionnaire");
-            Tap(AppFixture.Moved("Pijnscore | 13-12-2026 10:00"));
+            Tap(AppFixture.Moved("Pijnscore | 13-12-2026"));
             _app.Do("wait 15 entry: \"Grote teen\"");
             Assert.Equal("1000002", Current<AnswerSetViewModel>().AnswerSet.QuestionnaireResultModel.RelatedObjectId.ObjectIds[0]);
             // The More list's line dates the saved set (it read "-").
@@ -215,9 +215,9 @@ namespace ZenreNor.Tests.DDR
 
         /// <summary>Taps the group header of the answer set of that text (the list's first group, AS1, starts expanded), so it expands to its records (and its edit button).</summary>
         private string Expand(string header) =>
-            _app.Do(Regex.Matches(_app.Screen, @"\[(\d+)\] " + Regex.Escape(AppFixture.Moved(header))).Last().Groups[1].Value);
+            _app.Do(Regex.Matches(_app.Screen, @"\[(\d+)\] " + Regex.Escape(header)).Last().Groups[1].Value);
 
-        private string ExpandAnswerSet2() => Expand("Pijnscore | 05-12-2026");
+        private string ExpandAnswerSet2() => Expand(AppFixture.Moved("Pijnscore | 05-12-2026"));
 
         [Fact]
         public void AnAnswerSetOfPijnmetingOpensToEditAndShowsItsSavedAnswersOnTheNextRead()
@@ -255,20 +255,23 @@ namespace ZenreNor.Tests.DDR
             // A second new answer set is one of its own; the first keeps its answers.
             _app.Do("+", "wait 15 Pijnscore", "Pijnscore", "wait 15 copy the answers", "No", "wait 15 Save");
             string second = Current<AnswerSetViewModel>().AnswerSet.ObjectId.ObjectIds[0];
+            // It is dated now (it was dated 10:00 today).
+            DateTime dated = Current<AnswerSetViewModel>().AnswerSet.FormDateTime;
+            Assert.InRange(dated, DateTime.Now.AddMinutes(-1), DateTime.Now);
             Assert.NotEqual(first, second);
             Answer("6", "Linkerheup");
 
             _app.Do("Save");
             Assert.Contains(first, Ids(((IEnumerable<AnswerSetGroup>)status.DataProvider.DataSource).Select(group => group.AnswerSet)));
             Assert.Contains(second, Ids(((IEnumerable<AnswerSetGroup>)status.DataProvider.DataSource).Select(group => group.AnswerSet)));
-            Expand("Pijnscore | 13-12-2026 10:00");
+            Expand("Pijnscore | " + dated.ToString("dd-MM-yyyy HH:mm"));
             Assert.Contains("Pijnscore | Pijn (0-10): 6 | Locatie: Linkerheup", _app.Do("wait 15 Linkerheup"));
             // Its Edit reads the saved answers back (it offered none), and a second save keeps the changed ones (it failed).
             string edit = Regex.Match(_app.Screen, @"Locatie: Linkerheup\n\s+\[\d+\] [^\n]*\n\s+\[(\d+)\] Edit").Groups[1].Value;
             Assert.Matches(@"Pijn \(0-10\)\s+\[\d+\] entry: ""6""\s+Locatie\s+\[\d+\] entry: ""Linkerheup""", _app.Do(edit, "wait 15 entry: \"Linkerheup\""));
             Answer("2", "Kuit");
             _app.Do("Save", "wait 15 Answer overview");
-            Expand("Pijnscore | 13-12-2026 10:00");
+            Expand("Pijnscore | " + dated.ToString("dd-MM-yyyy HH:mm"));
             Assert.Contains("Pijnscore | Pijn (0-10): 2 | Locatie: Kuit", _app.Do("wait 15 Kuit"));
             var result = Shown<AnswerSetResultViewModel>("AnswerSet/GetAnswerSetResultForAnswerSetIdView", "Rechterschouder", new HiXObjectReference("VRLIJST_LSTOPSLG", first));
             Assert.Equal(new[] { "9", "Rechterschouder" }, Answers(result));
@@ -283,14 +286,15 @@ namespace ZenreNor.Tests.DDR
             // A copy of AS1 opens with AS1's answers (no copy was made of it, and AS1's answers were unknown until its result was read).
             Assert.Matches(@"Pijn \(0-10\)\s+\[\d+\] entry: ""\S+""\s+Locatie\s+\[\d+\] entry: ""\S+""", _app.Do("wait 15 Save"));
             string copy = Current<AnswerSetViewModel>().AnswerSet.ObjectId.ObjectIds[0];
+            string copied = "Pijnscore | " + Current<AnswerSetViewModel>().AnswerSet.FormDateTime.ToString("dd-MM-yyyy HH:mm");
             Answer("8", "Linkerenkel");
 
             Save("Answer overview");
             Assert.Contains(copy, Ids(((IEnumerable<AnswerSetGroup>)status.DataProvider.DataSource).Select(group => group.AnswerSet)));
             // The next "+" offers the saved copy (dated today) to copy.
-            Assert.Contains(AppFixture.Moved("Pijnscore | 13-12-2026 09:00"), _app.Do("+", "wait 15 Pijnscore", "Pijnscore", "wait 15 copy the answers", "Yes", AppFixture.Moved("wait 15 12-12-2026")));
+            Assert.Contains(copied, _app.Do("+", "wait 15 Pijnscore", "Pijnscore", "wait 15 copy the answers", "Yes", AppFixture.Moved("wait 15 12-12-2026")));
             _app.Do("back", "wait 15 Locatie", "back", "wait 15 Answer overview");
-            Expand("Pijnscore | 13-12-2026 09:00");
+            Expand(copied);
             Assert.Contains("Pijnscore | Pijn (0-10): 8 | Locatie: Linkerenkel", _app.Do("wait 15 Linkerenkel"));
             var result = Shown<AnswerSetResultViewModel>("AnswerSet/GetAnswerSetResultForAnswerSetIdView", "Linkerenkel", new HiXObjectReference("VRLIJST_LSTOPSLG", copy));
             Assert.Equal(new[] { "8", "Linkerenkel" }, Answers(result));
