@@ -29,6 +29,9 @@ namespace ZenreNor.Server
         /// <summary>The names of the object's enabled exchange commands ("commands" in the data file).</summary>
         public List<string> Commands { get; } = new List<string>();
 
+        /// <summary>The call's "$new" that last added to a nested list of this stored object: laid over a record's object, those lists keep its items too (see Merge).</summary>
+        public string Fresh { get; set; }
+
         /// <summary>A plain field's text, for searching.</summary>
         public string Text(string field) => Fields.TryGetValue(Store.FieldName(field), out var value) ? Convert.ToString(value.Value, CultureInfo.InvariantCulture) : null;
 
@@ -988,11 +991,14 @@ namespace ZenreNor.Server
             var existing = _posted.FindIndex(p => p.PatientId == patient && p.Object.ClassId == spec.ClassId && p.Object.Id == spec.Id);
             if (existing >= 0)
             {
-                spec = _posted[existing].Object.Merge(spec, fresh);
+                var earlier = _posted[existing].Object;
+                spec = earlier.Merge(spec, fresh);
+                spec.Fresh = fresh ?? earlier.Fresh;
                 _posted[existing] = (patient, spec);
             }
             else
             {
+                spec.Fresh = fresh;
                 _posted.Add((patient, spec));
             }
 
@@ -1166,7 +1172,7 @@ namespace ZenreNor.Server
                                                       && !_deleted.Contains(classId + "|" + p.Object.Id)).Select(p => p.Object))
             {
                 int index = result.FindIndex(o => o.Id == posted.Id);
-                if (service != null && list.Count > 0 && !Sorts(index >= 0 ? result[index].Merge(posted) : Known(service, classId, posted), list, service, classId, index >= 0))
+                if (service != null && list.Count > 0 && !Sorts(index >= 0 ? result[index].Merge(posted, posted.Fresh) : Known(service, classId, posted), list, service, classId, index >= 0))
                 {
                     if (index >= 0)
                     {
@@ -1178,7 +1184,7 @@ namespace ZenreNor.Server
 
                 if (index >= 0)
                 {
-                    result[index] = result[index].Merge(posted);
+                    result[index] = result[index].Merge(posted, posted.Fresh);
                 }
                 else if (addNew)
                 {
@@ -1201,7 +1207,7 @@ namespace ZenreNor.Server
             var stored = posted.FirstOrDefault(p => p.ClassId == spec.ClassId && p.Id == spec.Id && spec.Id != "")
                 ?? (spec.Fields.TryGetValue(FieldName("Patient"), out var patient) && patient.Object != null
                     ? Visible(patient.Object.Id).FirstOrDefault(p => p.ClassId == spec.ClassId && p.Id == spec.Id && spec.Id != "") : null);
-            return stored != null ? spec.Merge(stored) : Nested(spec, posted);
+            return stored != null ? spec.Merge(stored, stored.Fresh) : Nested(spec, posted);
         }
 
         /// <summary>The object with the posted objects laid over the objects nested in it (see Over); its lists take those that join them (see Joining), less the deleted ones.</summary>
