@@ -228,9 +228,7 @@ namespace ZenreNor.Tests.Consult
         {
             Assert.DoesNotContain("Save (button)", _app.Do("5", "wait 15 Consult: eerste consult", "Consult: eerste consult", "wait 15 Pijn op de borst bij inspanning."));
             Assert.Equal("CR2", Current<ConsultRegistrationViewModel>().ConsultRegistration.ObjectId.ObjectIds[0]);
-            // Bakker-de Wit's (1000002) form opens no draft of Jansen's CR1, and a registration that her "+" adds is hers.
-            _app.SelectPatient("1000002");
-            Assert.DoesNotContain("kortademigheid", _app.Do("5", "wait 15 Consult: vervolgconsult", "Consult: vervolgconsult", "wait 15 mislukt"));
+            // A registration that Bakker-de Wit's (1000002) "+" adds is hers.
             _app.SelectPatient("1000002");
             _app.Plus("Consult toevoegen (Normaal)");
             _app.Do("wait 15 Verwezen door huisarts.");
@@ -249,6 +247,18 @@ namespace ZenreNor.Tests.Consult
             Assert.Contains("editor: \"Kortademig bij traplopen.\"", _app.Do("5", "wait 15 Consult: vervolgconsult", "Consult: vervolgconsult", "wait 15 Instellingen"));
             _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor:").Groups[1].Value + " Klachten van kortademigheid.", "Save", "wait 15 < Consult: vervolgconsult");
             Assert.Contains("Anamnese | Klachten van kortademigheid.", RefreshedReport("Klachten van kortademigheid."));
+        }
+
+        /// <summary>
+        /// Bakker-de Wit's (1000002) patient forms open on their page with no registration (they linked Jansen's CR1 and CR2,
+        /// which are not hers: "Het maken van een consult/verzoek is mislukt").
+        /// </summary>
+        [Fact]
+        public void AnotherPatientsRegistrationFormsOpenNone()
+        {
+            _app.SelectPatient("1000002");
+            Assert.DoesNotContain("mislukt", _app.Do("5", "wait 15 Consult: eerste consult", "Consult: eerste consult", "wait 15 < Consult: eerste consult"));
+            Assert.DoesNotContain("mislukt", _app.Do("back", "wait 15 Consult: vervolgconsult", "Consult: vervolgconsult", "wait 15 < Consult: vervolgconsult"));
         }
 
         /// <summary>Today as the data's texts write dates ("13 dec 2026").</summary>
