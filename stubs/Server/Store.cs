@@ -301,9 +301,9 @@ namespace ZenreNor.Server
                     var listed = items.Select(item => Over(item, posted)).Concat(Joining(null, items.Count > 0 ? items : like ?? items, posted)).ToList();
                     if (e.TryGetProperty("$max", out var max))
                     {
-                        // {"$max": "Field", "$collection": [...]}: the field's largest value among the objects that the collection answers (the latest measurement's time).
+                        // {"$max": "Field", "$collection": [...]}: the field's largest value among the objects that the collection answers (the latest measurement's time); over none, its "$none" if given (the empty date).
                         var value = listed.Select(o => o.Fields.TryGetValue(FieldName(max.GetString()), out var f) ? f.Value : null).Where(v => v != null).Max();
-                        return JsonSerializer.Serialize(value is DateTime at ? at.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) : value);
+                        return value == null && e.TryGetProperty("$none", out var none) ? none.GetRawText() : JsonSerializer.Serialize(value is DateTime at ? at.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) : value);
                     }
 
                     return new CSDefaultJsonSerializer().Serialize(BuildCollection(null, listed), typeof(ExchangeCollection));

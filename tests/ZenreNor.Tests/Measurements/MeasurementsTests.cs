@@ -38,13 +38,22 @@ namespace ZenreNor.Tests.Measurements
             return _app.Do("wait 15 " + waitFor);
         }
 
-        /// <summary>A patient without measurements (Visser, opened from the Emergency room after its reason) reads "No data available" on its More line (it read that the date could not be fetched).</summary>
+        /// <summary>
+        /// A patient without measurements (Visser, opened from the Emergency room after its reason) reads "No data available" on its More line (it read that the date could not be fetched),
+        /// until one is added for it: opened again, its line tells the new one's age.
+        /// </summary>
         [Fact]
-        public void APatientWithoutMeasurementsSaysSoOnItsMoreLine()
+        public void APatientWithoutMeasurementsSaysSoOnItsMoreLineUntilOneIsAdded()
         {
             _app.Run("EmergencyRoom/ShowRegistrationsOverviewView");
             _app.Do("wait 15 Visser, T. | 1000003", "Visser, T. | 1000003", "wait 20 Emergency reason", "1", "wait 20 + (button)");
             Assert.Contains("Measurements | No data available\n", _app.Do("5", "wait 15 Measurements |"));
+
+            string add = Open("Temperatuur", "Measurements/Add", new HiXObjectReference("METINGEN_PARSJABL", "VIT"), "PAT", Patient("1000003"));
+            _app.Do("type " + Regex.Match(add, @"\[(\d+)\] entry:").Groups[1].Value + " 36,4", "Save", "wait 10 == Consultverslag aanmaken ==");
+            _app.SelectPatient("1000003");
+            // (the new measurement's time, 09:00 of today: "Just now" before it)
+            Assert.Matches(@"Measurements \| (Just now|\d+ hours? ago)\n", _app.Do("wait 20 Emergency reason", "1", "wait 20 + (button)", "5", "wait 15 Measurements |"));
         }
 
         /// <summary>

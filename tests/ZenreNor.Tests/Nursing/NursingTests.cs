@@ -65,6 +65,18 @@ namespace ZenreNor.Tests.Nursing
                            _app.Do("Verpleegkundig overzicht", "wait 15 Actieve problemen"));
         }
 
+        /// <summary>Another patient's More line "Verslag" (1000002's: "-" without a report) follows a report added for it: "Today" when the patient is opened again.</summary>
+        [Fact]
+        public void AnotherPatientsLastReportTimeFollowsAReportAddedForIt()
+        {
+            _app.SelectPatient("1000002");
+            _app.Do(Regex.Match(OpenReport("Valrisico (button)"), @"\[(\d+)\] Valrisico \(button\)").Groups[1].Value, "wait 15 editor:");
+            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor: \(empty\)").Groups[1].Value + " Matras gewisseld", "Save", "wait 15 Zoeken (button)");
+
+            _app.SelectPatient("1000002");
+            Assert.Contains("Verslag | Today\n", _app.Do("5", "wait 15 Verslag |"));
+        }
+
         [Fact]
         public void MyShiftBedOccupationsViewListsMyBedsWithTheirActivitiesAndAnnotation()
         {
