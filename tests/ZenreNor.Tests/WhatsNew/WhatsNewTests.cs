@@ -67,5 +67,15 @@ namespace ZenreNor.Tests.WhatsNew
             Assert.Contains("Accordering intrekken", _app.Do("Accorderen", "wait 15 Accordering intrekken"));
             Assert.True(Messages(Overview())[0].Approved);
         }
+
+        /// <summary>The approved lab result (WN-2) withdrawn from its attachment shows unapproved on the next read.</summary>
+        [Fact]
+        public void AMessagesApprovalWithdrawnFromItsAttachmentShowsUnapprovedOnTheNextRead()
+        {
+            var overview = Overview();
+            _app.OnLoop(() => { overview.SelectionCommand.Execute(Messages(overview)[1]); return Task.FromResult(true); });
+            Assert.Contains("Accorderen", _app.Do("wait 15 Accordering intrekken", "Accordering intrekken", "wait 15 Accorderen"));
+            Assert.False(Messages(Overview())[1].Approved);
+        }
     }
 }
