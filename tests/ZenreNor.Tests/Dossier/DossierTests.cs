@@ -54,14 +54,15 @@ namespace ZenreNor.Tests.Dossier
             Assert.Contains("Poliklinische brief, verzonden", _app.Do("type 1 Poliklinische brief", "wait 15 verzonden"));
         }
 
-        /// <summary>The patient's More, "Diagnoses": the patient's DCR list; "Dossier history": the work setting's dossier GD1 with its diagnoses and relevant history.</summary>
+        /// <summary>The patient's More, "Diagnoses": the patient's DCR list; "Dossier history": the work setting's dossier GD1 with its diagnoses and relevant history, and its other history by its button.</summary>
         [Fact]
-        public void DossierHistoryShowsTheDossiersDiagnosesAndHistory()
+        public void DossierHistoryShowsTheDossiersDiagnosesHistoryAndOtherHistory()
         {
             _app.SelectPatient("1000001");
             string entry = System.Text.RegularExpressions.Regex.Match(_app.Do("More", "wait 15 Diagnoses | "), @"\[(\d+)\] Diagnoses \| \d+").Groups[1].Value;
             Assert.Matches(@"\[\d+\] Hypertensie\s+\[\d+\] Appendectomie", _app.Do(entry, "wait 15 Appendectomie"));
             Assert.Matches(@"\[\d+\] Hartfalen\s+\[\d+\]\s+\[\d+\] Myocardinfarct 2019", _app.Do("back", "wait 15 Dossier history", "Dossier history", "wait 15 Myocardinfarct 2019"));
+            Assert.Contains("Appendectomie 1975", _app.Do("Other history", "wait 15 Appendectomie 1975"));
         }
 
         /// <summary>Another patient's "Dossier history" is its own dossier's, without 1000001's diagnoses and history.</summary>
