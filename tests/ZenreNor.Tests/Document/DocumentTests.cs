@@ -70,6 +70,17 @@ namespace ZenreNor.Tests.Document
             Assert.IsType<DocumentContentViewModel>(_app.Run("Document/DocumentContent", document));
         }
 
+        /// <summary>The second document (DOC2) opens its own letter and addressees, and its details.</summary>
+        [Fact]
+        public void TheSecondDocumentShowsItsOwnLetterAddresseesAndDetails()
+        {
+            var content = Open<DocumentContentViewModel>("Kok, L.", "Document/DocumentContentView", Documents("1000002")[1]);
+
+            Assert.Contains("<h1>Poliklinische brief</h1>", content.HtmlText);
+            Assert.Equal("Huisarts de Boer", content.OriginalAddressees);
+            Assert.Contains("Concept", _app.Do("Document informatie", "wait 15 Concept"));
+        }
+
         /// <summary>The details group the addressees under the long label for the originals, then the copies.</summary>
         [Fact]
         public void DetailGroupsTheAddressees()
