@@ -916,13 +916,18 @@ namespace ZenreNor.Server
 
         /// <summary>
         /// Whether a call's value matches a record's: equal (ignoring case); "*" for any value; a date for any time
-        /// on that day; "from..to" for a value in that range (dates or numbers).
+        /// on that day; "from..to" for a value in that range (dates or numbers, a decimal comma too); "!" before one for a value that it does not match.
         /// </summary>
         private static bool Matches(string expected, string actual)
         {
             if (expected == "*")
             {
                 return !string.IsNullOrEmpty(actual);
+            }
+
+            if (expected.StartsWith("!", StringComparison.Ordinal))
+            {
+                return !string.IsNullOrEmpty(actual) && !Matches(expected.Substring(1), actual);
             }
 
             if (actual == null)
@@ -952,7 +957,7 @@ namespace ZenreNor.Server
                     return a >= f && a < (to.Length == 10 ? t.AddDays(1) : t);
                 }
 
-                if (double.TryParse(actual, NumberStyles.Float, CultureInfo.InvariantCulture, out var an)
+                if (double.TryParse(actual.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out var an)
                     && double.TryParse(from, NumberStyles.Float, CultureInfo.InvariantCulture, out var fn)
                     && double.TryParse(to, NumberStyles.Float, CultureInfo.InvariantCulture, out var tn))
                 {

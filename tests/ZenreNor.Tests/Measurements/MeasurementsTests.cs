@@ -100,12 +100,13 @@ namespace ZenreNor.Tests.Measurements
             Assert.Matches(AppFixture.Moved("13-12-2026 09:00") + @"\s+Temperatuur\s+\[\d+\] 37,6", RefreshedOverview("1000001", "37,6"));
         }
 
+        /// <summary>A temperature outside its range (35..42; only 99 was refused) keeps the draft with the server's message.</summary>
         [Fact]
         public void AValueOutOfRangeKeepsTheDraftWithTheServersMessage()
         {
             Open("Temperatuur", "Measurements/Add", new HiXObjectReference("METINGEN_PARSJABL", "VIT"), "PAT", Patient("1000001"));
 
-            string screen = _app.Do("type 7 99", "Save", "wait 15 buiten");
+            string screen = _app.Do("type 7 42,5", "Save", "wait 15 buiten");
             Assert.Contains("Temperatuur buiten bereik", screen);
             Assert.Contains("Add measurement", screen);
         }
