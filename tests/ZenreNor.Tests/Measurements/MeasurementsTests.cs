@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -52,8 +53,8 @@ namespace ZenreNor.Tests.Measurements
             string add = Open("Temperatuur", "Measurements/Add", new HiXObjectReference("METINGEN_PARSJABL", "VIT"), "PAT", Patient("1000003"));
             _app.Do("type " + Regex.Match(add, @"\[(\d+)\] entry:").Groups[1].Value + " 36,4", "Save", "wait 10 == Consultverslag aanmaken ==");
             _app.SelectPatient("1000003");
-            // (the new measurement's time, 09:00 of today: "Just now" before it)
-            Assert.Matches(@"Measurements \| (Just now|\d+ hours? ago)\n", _app.Do("wait 20 Emergency reason", "1", "wait 20 + (button)", "5", "wait 15 Measurements |"));
+            // (the new measurement's time, that of its add)
+            Assert.Matches(@"Measurements \| (Just now|\d+ \w+ ago)\n", _app.Do("wait 20 Emergency reason", "1", "wait 20 + (button)", "5", "wait 15 Measurements |"));
         }
 
         /// <summary>
@@ -90,15 +91,23 @@ namespace ZenreNor.Tests.Measurements
             Assert.Contains("Temperatuur | C\n        [7] entry: (empty)", screen);
         }
 
-        /// <summary>Save sends the typed value and closes the draft; the patient's overview shows the value in a column of its own.</summary>
+        /// <summary>
+        /// Save sends the typed value and closes the draft; the patient's overview shows the value in a column of its own, at the time of the add
+        /// (it read 09:00 of today).
+        /// </summary>
         [Fact]
         public void SaveSendsTheTypedValueAndClosesTheDraft()
         {
+            DateTime added = DateTime.Now;
             Open("Temperatuur", "Measurements/Add", new HiXObjectReference("METINGEN_PARSJABL", "VIT"), "PAT", Patient("1000001"));
 
             Assert.DoesNotContain("Add measurement", _app.Do("type 7 37,6", "Save", "wait 10 == Consultverslag aanmaken =="));
-            Assert.Matches(AppFixture.Moved("13-12-2026 09:00") + @"\s+Temperatuur\s+\[\d+\] 37,6", RefreshedOverview("1000001", "37,6"));
+            Assert.InRange(ColumnTime(RefreshedOverview("1000001", "37,6"), "37,6"), added.AddMinutes(-1), DateTime.Now);
         }
+
+        /// <summary>The time of the overview's column whose temperature is the value.</summary>
+        private static DateTime ColumnTime(string screen, string value) =>
+            DateTime.ParseExact(Regex.Match(screen, @"(\d\d-\d\d-\d{4} \d\d:\d\d)\s+Temperatuur\s+\[\d+\] " + value).Groups[1].Value, "dd-MM-yyyy HH:mm", CultureInfo.InvariantCulture);
 
         /// <summary>A temperature outside its range (35..42; only 99 was refused) keeps the draft with the server's message.</summary>
         [Fact]
@@ -358,18 +367,19 @@ namespace ZenreNor.Tests.Measurements
         [Fact]
         public void AddedMeasurementShowsInTheTabularOverview()
         {
+            DateTime added = DateTime.Now;
             Open("Temperatuur", "Measurements/Add", new HiXObjectReference("METINGEN_PARSJABL", "VIT"), "PAT", Patient("1000002"));
             _app.Do("type 7 38,6", "Save", "wait 10 == Consultverslag aanmaken ==");
             // A second add is one of its own: the first keeps its column.
             Open("Temperatuur", "Measurements/Add", new HiXObjectReference("METINGEN_PARSJABL", "VIT"), "PAT", Patient("1000002"));
             _app.Do("type 7 38,3", "Save", "wait 10 == Consultverslag aanmaken ==");
 
-            Assert.Matches(AppFixture.Moved("13-12-2026 09:00") + @"\s+Temperatuur\s+\[\d+\] 38,6", RefreshedOverview("1000002", "38,3"));
+            Assert.InRange(ColumnTime(RefreshedOverview("1000002", "38,3"), "38,6"), added.AddMinutes(-1), DateTime.Now);
             // The first's value opens its edit with it.
             Assert.Contains("entry: \"38,6\"", _app.Do("38,6", "wait 15 entry: \"38,6\""));
-            // The More list's entry tells the age of this last measurement, of today.
+            // The More list's entry tells the age of this last measurement, of now.
             _app.SelectPatient("1000002");
-            Assert.Matches(@"Measurements \| \d+ hours? ago", _app.Do("5", "wait 15 ago"));
+            Assert.Matches(@"Measurements \| (Just now|\d+ (sec|min)\w* ago)\n", _app.Do("5", "wait 15 Measurements |"));
             // It is 1000002's: 1000001's overview does not show it.
             var other = _app.Run("Measurements/TabularOverview", Patient("1000001"));
             _app.OnLoop(async () => { await ((ISupportsRefresh)other).RefreshAsync(); return 0; });
@@ -379,7 +389,7 @@ namespace ZenreNor.Tests.Measurements
         /// <summary>
         /// The More list's entry tells the last measurement's age; Save on the pushed edit goes back to the overview, which shows the new value;
         /// the edit opens again with it, and a second save changes the same column. A measurement added from the nursing report's scores (a report
-        /// added to Valrisico brings a score without one) is one of its own: the overview refreshed shows each in a column of its own, which opens to edit with it.
+        /// added to Valrisico brings a score without one) is one of its own: the overview refreshed shows each in a column of its own, at the time of its add (it read 08:30), which opens to edit with it.
         /// </summary>
         [Fact]
         public void EditingAValueOfTheOverviewSavesItAndGoesBackToTheOverview()
@@ -396,6 +406,7 @@ namespace ZenreNor.Tests.Measurements
             Assert.Matches(AppFixture.Moved("12-12-2026 10:00") + @"\s+Temperatuur\s+\[\d+\] 37,4 \(button\)", screen);
             Assert.DoesNotContain("39,5", screen);
 
+            DateTime added = DateTime.Now;
             string report = _app.Do(Regex.Match(_app.Do("back", "wait 15 ago"), @"\[(\d+)\] Verslag \|").Groups[1].Value, "wait 15 Valrisico (button)");
             _app.Do(Regex.Match(report, @"\[(\d+)\] Valrisico \(button\)").Groups[1].Value, "wait 15 editor:");
             _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor: \(empty\)").Groups[1].Value + " Koorts gemeten", "Save", "wait 15 Zoeken (button)");
@@ -414,7 +425,7 @@ namespace ZenreNor.Tests.Measurements
             screen = RefreshedOverview("1000002", typed[0]);
             foreach (string value in typed)
             {
-                Assert.Matches(AppFixture.Moved("13-12-2026 08:30") + @"\s+Temperatuur\s+\[\d+\] " + value + @" \(button\)", screen);
+                Assert.InRange(ColumnTime(screen, value), added.AddMinutes(-1), DateTime.Now);
             }
 
             Assert.Contains("entry: \"37,3\"", _app.Do("37,3", "wait 15 entry: \"37,3\""));
