@@ -541,7 +541,14 @@ namespace ZenreNor.Server
                 var listed = WithPosted(objects ?? new List<ObjectSpec>(), classId, session, reader, addNew: !ofItsClass, service: recordResult != null || like?.Count > 0 ? operation.Key.Split('/')[0] : null, like: like);
                 // A list that no record answers takes no posted object that names a patient where its operation's records' lists name none and another list of its class names one (a booked agenda slot: no free slot of a sub-agenda without a record).
                 var lists = Lists.GetValueOrDefault(name[0] + "|" + classId, new List<List<ObjectSpec>>()).ToLookup(l => _listOperations[l] == operation.Key);
-                listed.RemoveAll(o => record == null && NamesPatient(o) && lists[true].Any() && !lists[true].Any(l => l.Any(NamesPatient)) && lists[false].Any(l => l.Any(NamesPatient)));
+                bool free = lists[true].Any() && !lists[true].Any(l => l.Any(NamesPatient)) && lists[false].Any(l => l.Any(NamesPatient));
+                listed.RemoveAll(o => record == null && NamesPatient(o) && free);
+                // Such a list (free slots) takes no object whose time (Tijd, for Duur minutes) meets the plan (StartTimePlan to EndTimePlan) that a stored object of its class naming a patient
+                // holds in its Subagenda (a booked slot, by its appointment): a booked time leaves it, a moved or cancelled appointment's old time comes back.
+                var all = _posted.Select(p => p.Object).ToList();
+                var booked = all.Where(o => free && o.ClassId == classId && NamesPatient(o) && !o.Fields.Values.Any(f => f.Object != null && _deleted.Contains(f.Object.ClassId + "|" + f.Object.Id))).Select(o => Nested(o, all)).ToList();
+                listed.RemoveAll(o => booked.Any(b => SortValue(b, FieldName("Subagenda")) == SortValue(o, FieldName("Subagenda")) && Timed(o, "Tijd") < Timed(b, "EndTimePlan")
+                                                      && Timed(b, "StartTimePlan") < Timed(o, "Tijd")?.AddMinutes(Convert.ToDouble(o.Fields.GetValueOrDefault(FieldName("Duur"))?.Value ?? 0, CultureInfo.InvariantCulture))));
                 // A list that a record answers for a search text (a matched parameter named search...) takes no posted object without that text.
                 listed.RemoveAll(o => objects?.Any(r => r.Id == o.Id) != true && record?.Match.Any(m => m.Key.StartsWith("search", StringComparison.OrdinalIgnoreCase)
                                                                                     && !o.Fields.Values.Any(f => f.Value is string text && text.Contains(m.Value, StringComparison.OrdinalIgnoreCase))) == true);
@@ -1369,6 +1376,10 @@ namespace ZenreNor.Server
             _listPatients.GetValueOrDefault(a) is not string one || _listPatients.GetValueOrDefault(b) is not string other || one == other;
 
         private static bool NamesPatient(ObjectSpec spec) => !string.IsNullOrEmpty(SortValue(spec, FieldName("Patient")));
+
+        /// <summary>A field's date-time in the object, else in the objects in its fields at any depth (a booked slot's appointment's plan's end), or null.</summary>
+        private static DateTime? Timed(ObjectSpec spec, string field) => spec == null ? null : spec.Fields.TryGetValue(FieldName(field), out var value) && value.Value is DateTime at ? at
+            : spec.Fields.Values.Select(f => Timed(f.Object, field)).FirstOrDefault(t => t != null);
 
         /// <summary>A field's value as lists are sorted by it: a date's side of today, a nested object's id, else its text (null: none or a collection).</summary>
         private static string SortValue(ObjectSpec spec, string field)

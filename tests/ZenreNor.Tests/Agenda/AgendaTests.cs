@@ -324,6 +324,20 @@ namespace ZenreNor.Tests.Agenda
                 "Edit", "wait 10 Location: Poli A", "Save", "wait 10 Cancel appointment", "Edit", "wait 10 Location: Poli A", "Select time slot", "wait 5 No data found"));
         }
 
+        /// <summary>A time slot that ECG's edit books leaves its free slots; ECG moved back (to its data's time, for the other tests), the slot is free again.</summary>
+        [Fact]
+        public void BookedTimeLeavesTheFreeSlotsUntilMovedAway()
+        {
+            _app.SelectPatient("1000001");
+            _app.Run("PatientAppointments/PatientAppointmentsTabView");
+            string slots = _app.Do("wait 10 Fietstest", "ECG", "wait 10 Cancel appointment", "Edit", "wait 10 15 min", "wait 5 Functieafdeling", "Select time slot", AppFixture.Moved("wait 5 16-12-2026 08:45"));
+            _app.Do(Regex.Match(slots, @"\[(\d+)\] " + AppFixture.Moved("16-12-2026") + " 08:45").Groups[1].Value, "wait 5 time: 08:45", "Save", "wait 5 Op verzoek patiënt", "Op verzoek patiënt", "Save",
+                "wait 10 Cancel appointment", "Edit", "wait 10 15 min", "wait 5 Functieafdeling");
+            Assert.DoesNotContain("08:45 | ECG", _app.Do("Select time slot", AppFixture.Moved("wait 5 16-12-2026 08:30")));
+            _app.Do("X", "wait 5 Edit appointment", "type 6 " + AppFixture.Moved("20-01-2027"), "type 7 14:15", "Save", "wait 5 Op verzoek patiënt", "Op verzoek patiënt", "Save", "wait 10 Cancel appointment");
+            Assert.Contains("08:45 | ECG", _app.Do("Edit", "wait 10 15 min", "wait 5 Functieafdeling", "Select time slot", AppFixture.Moved("wait 5 16-12-2026 08:45")));
+        }
+
         /// <summary>
         /// The edit form keeps its sub-agenda, location and description; its duration picker shows its title, and the
         /// keyboard's enter on a typed text searches it.
