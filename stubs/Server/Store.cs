@@ -1033,12 +1033,14 @@ namespace ZenreNor.Server
         /// <summary>
         /// The patient that a call's posted object belongs to: the token's, the patient that the call names, the user's current
         /// patient for an operation that runs in the patient's context, else that of the object (a draft) that the call names
-        /// (the patient it was posted or answered for; not a shared object that a call without a patient answered, an agenda).
+        /// (the patient it was posted or answered for, else the one that it names as the stand-in answered it: an agenda's appointment, as its slot holds it;
+        /// not a shared object that a call without a patient answered, an agenda).
         /// </summary>
         private string Owner(Request request, TokenSession session) => session?.PatientId ?? NamedPatient(request)
             ?? (request.Operation.PatientRequired ? session?.User?.CurrentPatient : null)
-            ?? References(request).Select(r => !_shared.Contains(r.ClassId + "|" + string.Join(",", r.ObjectIds)) && _answeredFor.TryGetValue(r.ClassId + "|" + string.Join(",", r.ObjectIds), out var id) ? id
-                                               : _posted.FirstOrDefault(p => p.Object.ClassId == r.ClassId && p.Object.Id == string.Join(",", r.ObjectIds)).PatientId).FirstOrDefault(id => id != null);
+            ?? References(request).Select(r => r.ClassId + "|" + string.Join(",", r.ObjectIds)).Select(key => (!_shared.Contains(key) && _answeredFor.TryGetValue(key, out var id) ? id
+                                               : _posted.FirstOrDefault(p => p.Object.ClassId + "|" + p.Object.Id == key).PatientId)
+                                               ?? (!_shared.Contains(key) && _everAnswered.TryGetValue(key, out var named) && NamesPatient(named) ? SortValue(named, FieldName("Patient")) : null)).FirstOrDefault(id => id != null);
 
         /// <summary>A patient of the data file that the call names by reference (a measurement's context), or null.</summary>
         private string NamedPatient(Request request) => References(request).Select(r => string.Join(",", r.ObjectIds))

@@ -147,6 +147,19 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("[7] Eerste consult\n", _app.Do("5", "wait 15 Patient appointments", "Patient appointments", "wait 15 Waiting list"));
         }
 
+        /// <summary>Visser's appointment authorized from the agenda stays Visser's: it joins no other patient's appointments (1000001's Future listed it as "Unknown").</summary>
+        [Fact]
+        public void AnAuthorizedAppointmentStaysItsPatients()
+        {
+            AgendaOf("1");
+            // Visser's row by its place (another test moves its time).
+            _app.Do("hold " + Regex.Match(_app.Screen, @"\[(\d+)\] Visser, T\.").Groups[1].Value, "Authorize appointment", "wait 10 Spoedeisende behandeling", "Spoedeisende behandeling", "wait 10 min (button)", "Authorize", "wait 10 Poli B");
+            _app.SelectPatient("1000001");
+            _app.Run("PatientAppointments/PatientAppointmentsTabView");
+
+            Assert.DoesNotContain("Unknown", _app.Do("wait 10 Fietstest"));
+        }
+
         [Fact]
         public void HomecareOverviewListsTheRoutesAndTheirActivities()
         {
