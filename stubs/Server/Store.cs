@@ -541,7 +541,14 @@ namespace ZenreNor.Server
                 var listed = WithPosted(objects ?? new List<ObjectSpec>(), classId, session, reader, addNew: !ofItsClass, service: recordResult != null || like?.Count > 0 ? operation.Key.Split('/')[0] : null, like: like);
                 // A list that no record answers takes no posted object that names a patient where its operation's records' lists name none and another list of its class names one (a booked agenda slot: no free slot of a sub-agenda without a record).
                 var lists = Lists.GetValueOrDefault(name[0] + "|" + classId, new List<List<ObjectSpec>>()).ToLookup(l => _listOperations[l] == operation.Key);
-                listed.RemoveAll(o => record == null && NamesPatient(o) && lists[true].Any() && !lists[true].Any(l => l.Any(NamesPatient)) && lists[false].Any(l => l.Any(NamesPatient)));
+                bool free = lists[true].Any() && !lists[true].Any(l => l.Any(NamesPatient)) && lists[false].Any(l => l.Any(NamesPatient));
+                listed.RemoveAll(o => record == null && NamesPatient(o) && free);
+                // Such a list (free slots) takes no object whose time (Tijd, for Duur minutes) meets the plan (StartTimePlan to EndTimePlan) that a stored object of its class naming a patient
+                // holds in its Subagenda (a booked slot, by its appointment): a booked time leaves it, a moved or cancelled appointment's old time comes back.
+                var all = _posted.Select(p => p.Object).ToList();
+                var booked = all.Where(o => free && o.ClassId == classId && NamesPatient(o) && !o.Fields.Values.Any(f => f.Object != null && _deleted.Contains(f.Object.ClassId + "|" + f.Object.Id))).Select(o => Nested(o, all)).ToList();
+                listed.RemoveAll(o => booked.Any(b => SortValue(b, FieldName("Subagenda")) == SortValue(o, FieldName("Subagenda")) && Timed(o, "Tijd") < Timed(b, "EndTimePlan")
+                                                      && Timed(b, "StartTimePlan") < Timed(o, "Tijd")?.AddMinutes(Convert.ToDouble(o.Fields.GetValueOrDefault(FieldName("Duur"))?.Value ?? 0, CultureInfo.InvariantCulture))));
                 // A list that a record answers for a search text (a matched parameter named search...) takes no posted object without that text.
                 listed.RemoveAll(o => objects?.Any(r => r.Id == o.Id) != true && record?.Match.Any(m => m.Key.StartsWith("search", StringComparison.OrdinalIgnoreCase)
                                                                                     && !o.Fields.Values.Any(f => f.Value is string text && text.Contains(m.Value, StringComparison.OrdinalIgnoreCase))) == true);
@@ -1031,12 +1038,14 @@ namespace ZenreNor.Server
         /// <summary>
         /// The patient that a call's posted object belongs to: the token's, the patient that the call names, the user's current
         /// patient for an operation that runs in the patient's context, else that of the object (a draft) that the call names
-        /// (the patient it was posted or answered for; not a shared object that a call without a patient answered, an agenda).
+        /// (the patient it was posted or answered for, else the one that it names as the stand-in answered it: an agenda's appointment, as its slot holds it;
+        /// not a shared object that a call without a patient answered, an agenda).
         /// </summary>
         private string Owner(Request request, TokenSession session) => session?.PatientId ?? NamedPatient(request)
             ?? (request.Operation.PatientRequired ? session?.User?.CurrentPatient : null)
-            ?? References(request).Select(r => !_shared.Contains(r.ClassId + "|" + string.Join(",", r.ObjectIds)) && _answeredFor.TryGetValue(r.ClassId + "|" + string.Join(",", r.ObjectIds), out var id) ? id
-                                               : _posted.FirstOrDefault(p => p.Object.ClassId == r.ClassId && p.Object.Id == string.Join(",", r.ObjectIds)).PatientId).FirstOrDefault(id => id != null);
+            ?? References(request).Select(r => r.ClassId + "|" + string.Join(",", r.ObjectIds)).Select(key => (!_shared.Contains(key) && _answeredFor.TryGetValue(key, out var id) ? id
+                                               : _posted.FirstOrDefault(p => p.Object.ClassId + "|" + p.Object.Id == key).PatientId)
+                                               ?? (!_shared.Contains(key) && _everAnswered.TryGetValue(key, out var named) && NamesPatient(named) ? SortValue(named, FieldName("Patient")) : null)).FirstOrDefault(id => id != null);
 
         /// <summary>A patient of the data file that the call names by reference (a measurement's context), or null.</summary>
         private string NamedPatient(Request request) => References(request).Select(r => string.Join(",", r.ObjectIds))
@@ -1374,6 +1383,10 @@ namespace ZenreNor.Server
             _listPatients.GetValueOrDefault(a) is not string one || _listPatients.GetValueOrDefault(b) is not string other || one == other;
 
         private static bool NamesPatient(ObjectSpec spec) => !string.IsNullOrEmpty(SortValue(spec, FieldName("Patient")));
+
+        /// <summary>A field's date-time in the object, else in the objects in its fields at any depth (a booked slot's appointment's plan's end), or null.</summary>
+        private static DateTime? Timed(ObjectSpec spec, string field) => spec == null ? null : spec.Fields.TryGetValue(FieldName(field), out var value) && value.Value is DateTime at ? at
+            : spec.Fields.Values.Select(f => Timed(f.Object, field)).FirstOrDefault(t => t != null);
 
         /// <summary>A field's value as lists are sorted by it: a date's side of today, a nested object's id, else its text (null: none or a collection).</summary>
         private static string SortValue(ObjectSpec spec, string field)

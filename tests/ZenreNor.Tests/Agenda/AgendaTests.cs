@@ -147,6 +147,19 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("[7] Eerste consult\n", _app.Do("5", "wait 15 Patient appointments", "Patient appointments", "wait 15 Waiting list"));
         }
 
+        /// <summary>Visser's appointment authorized from the agenda stays Visser's: it joins no other patient's appointments (1000001's Future listed it as "Unknown").</summary>
+        [Fact]
+        public void AnAuthorizedAppointmentStaysItsPatients()
+        {
+            AgendaOf("1");
+            // Visser's row by its place (another test moves its time).
+            _app.Do("hold " + Regex.Match(_app.Screen, @"\[(\d+)\] Visser, T\.").Groups[1].Value, "Authorize appointment", "wait 10 Spoedeisende behandeling", "Spoedeisende behandeling", "wait 10 min (button)", "Authorize", "wait 10 Poli B");
+            _app.SelectPatient("1000001");
+            _app.Run("PatientAppointments/PatientAppointmentsTabView");
+
+            Assert.DoesNotContain("Unknown", _app.Do("wait 10 Fietstest"));
+        }
+
         [Fact]
         public void HomecareOverviewListsTheRoutesAndTheirActivities()
         {
@@ -322,6 +335,20 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains(AppFixture.Moved("16-12-2026 08:30") + " | ECG", slots);
             Assert.Contains("No data found", _app.Do("X", "wait 5 Edit appointment", "back", "wait 10 Cancel appointment", "back", "wait 10 Intake", "Intake", "wait 10 Cancel appointment",
                 "Edit", "wait 10 Location: Poli A", "Save", "wait 10 Cancel appointment", "Edit", "wait 10 Location: Poli A", "Select time slot", "wait 5 No data found"));
+        }
+
+        /// <summary>A time slot that ECG's edit books leaves its free slots; ECG moved back (to its data's time, for the other tests), the slot is free again.</summary>
+        [Fact]
+        public void BookedTimeLeavesTheFreeSlotsUntilMovedAway()
+        {
+            _app.SelectPatient("1000001");
+            _app.Run("PatientAppointments/PatientAppointmentsTabView");
+            string slots = _app.Do("wait 10 Fietstest", "ECG", "wait 10 Cancel appointment", "Edit", "wait 10 15 min", "wait 5 Functieafdeling", "Select time slot", AppFixture.Moved("wait 5 16-12-2026 08:45"));
+            _app.Do(Regex.Match(slots, @"\[(\d+)\] " + AppFixture.Moved("16-12-2026") + " 08:45").Groups[1].Value, "wait 5 time: 08:45", "Save", "wait 5 Op verzoek patiënt", "Op verzoek patiënt", "Save",
+                "wait 10 Cancel appointment", "Edit", "wait 10 15 min", "wait 5 Functieafdeling");
+            Assert.DoesNotContain("08:45 | ECG", _app.Do("Select time slot", AppFixture.Moved("wait 5 16-12-2026 08:30")));
+            _app.Do("X", "wait 5 Edit appointment", "type 6 " + AppFixture.Moved("20-01-2027"), "type 7 14:15", "Save", "wait 5 Op verzoek patiënt", "Op verzoek patiënt", "Save", "wait 10 Cancel appointment");
+            Assert.Contains("08:45 | ECG", _app.Do("Edit", "wait 10 15 min", "wait 5 Functieafdeling", "Select time slot", AppFixture.Moved("wait 5 16-12-2026 08:45")));
         }
 
         /// <summary>
