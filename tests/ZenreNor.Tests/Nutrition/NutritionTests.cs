@@ -52,8 +52,9 @@ namespace ZenreNor.Tests.Nutrition
             string other = _app.Do("5", "wait 10 Nutrition", "Nutrition", "wait 15 Add new menu", "wait 15 No data found");
             Assert.DoesNotContain("] Ontbijt |", other);
             Assert.DoesNotContain("Zoutbeperkt dieet", other);
-            // Its own allergy shows (it read "Unknown").
+            // Its own allergy shows (it read "Unknown"), and no diet: blank (it read "Unknown").
             Assert.Contains("Pinda's", other);
+            Assert.DoesNotContain("Unknown", other);
         }
 
         [Fact]
