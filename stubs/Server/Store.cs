@@ -149,6 +149,8 @@ namespace ZenreNor.Server
         private readonly HashSet<string> _shared = new HashSet<string>();
         private readonly Dictionary<string, ObjectSpec> _answered = new Dictionary<string, ObjectSpec>();
         private readonly Dictionary<string, ObjectSpec> _everAnswered = new Dictionary<string, ObjectSpec>();
+        /// <summary>The object that an object answer last nested each object in (class|id), as answered: "$name.Parent.Field" (see Answer).</summary>
+        private readonly Dictionary<string, ObjectSpec> _parents = new Dictionary<string, ObjectSpec>();
 
         /// <summary>The mark of a list item that a record writes per item of a posted list (see Each).</summary>
         private static readonly string EachMark = FieldName("$each");
@@ -431,6 +433,12 @@ namespace ZenreNor.Server
                 FlattenStored(values, argument, Known(name[0], reference.ClassId, stored ?? new ObjectSpec { ClassId = reference.ClassId, Id = id }));
             }
 
+            // "$issuedDish.Dish.Parent.Quantity": a field of the object that the last object answer nested the named one in (a dish's input dish in the menu shown).
+            foreach (var reference in Named(request, values).Where(n => _parents.ContainsKey(n.Key)))
+            {
+                FlattenStored(values, reference.Name + ".Parent", _parents[reference.Key]);
+            }
+
             // "$patient.Schrijfnaam": a field of the caller's patient (a new appointment's agenda slot names its patient).
             FlattenStored(values, "$patient", Patients.FirstOrDefault(p => p.Id == values["$patient"]) ?? new ObjectSpec());
 
@@ -587,6 +595,7 @@ namespace ZenreNor.Server
                     found = Within(found, DateTime.Parse(from, CultureInfo.InvariantCulture), DateTime.Parse(to, CultureInfo.InvariantCulture));
                 }
 
+                Parents(found);
                 var result = found == null ? null : AsRecordSays(BuildObject(found), record);
                 return returnType == typeof(ExchangeObject) ? result : WithStatus(returnType, result, recordResult);
             }
@@ -617,6 +626,16 @@ namespace ZenreNor.Server
             var held = Enumerable.Range(0, 100).TakeWhile(i => values.Keys.Any(k => k.StartsWith(at + ".Filters." + i + ".", StringComparison.OrdinalIgnoreCase)))
                 .Select(i => Holds(values, at + ".Filters." + i, spec)).Where(h => h != null).ToList();
             return held.Count == 0 ? null : Enum.TryParse<FilterType>(values.GetValueOrDefault(at + ".FilterType"), out var type) && type == FilterType.Or ? held.Any(h => h == true) : held.All(h => h == true);
+        }
+
+        /// <summary>Notes the object as the parent of the objects nested in it (their parents too), as answered.</summary>
+        private void Parents(ObjectSpec spec)
+        {
+            foreach (var child in spec?.Fields.Values.SelectMany(f => f.Collection ?? new List<ObjectSpec> { f.Object }).Where(o => o != null) ?? Enumerable.Empty<ObjectSpec>())
+            {
+                _parents[child.ClassId + "|" + child.Id] = spec;
+                Parents(child);
+            }
         }
 
         /// <summary>A copy of the object without the nested list items dated (DateTime) outside [from, to), nor those whose listed items all were.</summary>

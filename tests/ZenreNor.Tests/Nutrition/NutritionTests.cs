@@ -230,6 +230,9 @@ namespace ZenreNor.Tests.Nutrition
             var quantities = Quantities(SaveAndReopen("Ontbijt"));
             Assert.Equal(issued.ToString(), quantities[1]);
             Assert.Equal("1", quantities[2]);
+            // Drunk's details read the menu's ordered quantity, portion and issued quantity beside the consumed one (Unknown, "Gegeten" and 0 before).
+            Assert.Matches(@"\n\s*Volkoren brood\n\s*\d+\n(?:\s*(?:Normaal|Groot)\n)?\s*" + issued + @"\n\s*1\n", _app.Do(Info("Volkoren brood", 2), "wait 15 Volkoren brood =="));
+            _app.Do("X", "wait 15 Same as yesterday");
 
             // It opens again in its consume phase; a later save of the issued quantity (back in the issue phase) keeps the consumed one.
             Assert.Equal("--+", Phase(_app.Screen));
@@ -350,14 +353,17 @@ namespace ZenreNor.Tests.Nutrition
 
             Assert.Contains("Elstar", _app.Do(Info("Appel", 0), "wait 15 Elstar"));
             _app.Do("back", "wait 15 Same as yesterday");
-            // Another unordered dish names its own (GetDish answered Appel only: "Failed to save the menu dish !").
-            Assert.Contains("(stukst)", _app.Do(Info("Krentenbol", 0), "wait 15 (stukst)"));
+            // Another unordered dish names its own (GetDish answered Appel only: "Failed to save the menu dish !"), and no ingredients or allergens (Unknown before).
+            string dish = _app.Do(Info("Krentenbol", 0), "wait 15 (stukst)");
+            Assert.Contains("(stukst)", dish);
+            Assert.DoesNotContain("Unknown", dish);
             _app.Do("back", "wait 15 Same as yesterday");
             // They name their own dish and the issued or consumed quantity that their call posts (Yoghurt's name and Unknown
-            // before), not another phase's (a fixed 0 and 1 before), and 0 for the other.
-            Assert.Matches(@"Krentenbol\n\s*Unknown\n\s*Uitgegeven\n\s*\d+\n\s*0", _app.Do(Info("Krentenbol", 1), "wait 15 Uitgegeven"));
+            // before), not another phase's (a fixed 0 and 1 before), and their input dish's ordered quantity, no portion (Unknown
+            // and a fixed word before) and 0 for the other.
+            Assert.Matches(@"\n\s*Krentenbol\n\s*0\n\s*\d+\n\s*0(?:\n|$)", _app.Do(Info("Krentenbol", 1), "wait 15 Krentenbol =="));
             _app.Do("back", "wait 15 Same as yesterday");
-            Assert.Matches(@"Krentenbol\n\s*Unknown\n\s*Gegeten\n\s*0\n\s*\d+", _app.Do(Info("Krentenbol", 2), "wait 15 Gegeten"));
+            Assert.Matches(@"\n\s*Krentenbol\n\s*0\n\s*0\n\s*\d+(?:\n|$)", _app.Do(Info("Krentenbol", 2), "wait 15 Krentenbol =="));
         }
 
         [Fact]
