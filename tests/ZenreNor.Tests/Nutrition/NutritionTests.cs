@@ -193,13 +193,18 @@ namespace ZenreNor.Tests.Nutrition
         }
 
         [Fact]
-        public void AChosenPreparationRoundIsSavedAndShowsWhenTheMenuOpensAgain()
+        public void AChosenPreparationRoundOrNoneIsSavedAndShowsWhenTheMenuOpensAgain()
         {
             Holders();
             Open("Diner");
 
             _app.Do("Preparation round", "wait 15 09:45", "09:45", "wait 15 Save (button)");
             Assert.Contains("09:45", SaveAndReopen("Diner"));
+            // Without a round the date line shows the date alone, also when the menu opens again (a label under it kept the old
+            // round's time, and bound to the void round's delivery time it threw: the menu could not be opened again).
+            const string dateAlone = @"== Diner ==\n\s*\d{2}-\d{2}-\d{4}\n\s*\[\d+\] Preparation round";
+            Assert.Matches(dateAlone, _app.Do("Preparation round", "wait 15 No preparation rounds", "No preparation rounds", "wait 15 Save (button)"));
+            Assert.Matches(dateAlone, SaveAndReopen("Diner"));
         }
 
         [Fact]
