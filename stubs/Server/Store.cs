@@ -874,6 +874,12 @@ namespace ZenreNor.Server
                 else
                 {
                     values.TryAdd(key, field.Value.Value is HiXImageValue image ? Convert.ToBase64String(image.Data) : Convert.ToString(field.Value.Value, CultureInfo.InvariantCulture));
+                    if (field.Value.Value is DateTime at)
+                    {
+                        // A date-time's day and time too, as a call's ("$mealMoment.DeliveryTime.Time": an extra menu at its meal moment's time).
+                        values.TryAdd(key + ".Date", at.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
+                        values.TryAdd(key + ".Time", at.ToString("HH:mm", CultureInfo.InvariantCulture));
+                    }
                 }
             }
         }

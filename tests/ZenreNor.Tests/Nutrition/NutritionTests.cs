@@ -329,6 +329,8 @@ namespace ZenreNor.Tests.Nutrition
             Assert.Contains(DateTime.Today.AddDays(-1).ToString("dd-MM-yyyy") + "\n", AddExtraMenu());
             _app.Do(ConsumedKrentenbol().Groups[2].Value, "Save", "wait 15 Middag |");
             Assert.Contains(DateTime.Today.AddDays(-1).ToString("dd-MM-yyyy") + "\n", _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] Middag").Groups[1].Value, "wait 15 Same as yesterday"));
+            // Its own day at its meal moment's time (a fixed 15:00 of the data's day in its record, midnight as saved).
+            Assert.Equal(DateTime.Today.AddDays(-1).AddHours(15), ((ExtraMenuEditViewModel)CurrentViewModel()).CurrentObject.DateTime);
         }
 
         [Fact]
