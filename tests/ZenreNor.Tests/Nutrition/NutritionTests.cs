@@ -456,6 +456,14 @@ namespace ZenreNor.Tests.Nutrition
             _app.Do(ConsumedKrentenbol().Groups[2].Value, "Save", "wait 15 Clinic");
             ReopenExtraMenu();
             Assert.Equal("1", ConsumedKrentenbol().Groups[1].Value);
+
+            // A quantity issued before Drunk is kept with it (it read 0: moving on to Drunk posted nothing, and Save the consumed dishes only).
+            _app.Do(Nth("Fluid registration", 0));
+            var issued = Issued("Krentenbol");
+            _app.Do(issued.Groups[2].Value, Nth("Drunk", 0), "Save", "wait 15 Middag |");
+            ReopenExtraMenu();
+            Assert.Equal((int.Parse(issued.Groups[1].Value) + 1).ToString(), Issued("Krentenbol").Groups[1].Value);
+            Assert.Equal("1", ConsumedKrentenbol().Groups[1].Value);
         }
 
         [Fact]
