@@ -194,13 +194,18 @@ namespace ZenreNor.Tests.Nutrition
         }
 
         [Fact]
-        public void AChosenPreparationRoundIsSavedAndShowsWhenTheMenuOpensAgain()
+        public void AChosenPreparationRoundOrNoneIsSavedAndShowsWhenTheMenuOpensAgain()
         {
             Holders();
             Open("Diner");
 
             _app.Do("Preparation round", "wait 15 09:45", "09:45", "wait 15 Save (button)");
             Assert.Contains("09:45", SaveAndReopen("Diner"));
+            // Without a round the date line shows the date alone, also when the menu opens again (a label under it kept the old
+            // round's time, and bound to the void round's delivery time it threw: the menu could not be opened again).
+            const string dateAlone = @"== Diner ==\n\s*\d{2}-\d{2}-\d{4}\n\s*\[\d+\] Preparation round";
+            Assert.Matches(dateAlone, _app.Do("Preparation round", "wait 15 No preparation rounds", "No preparation rounds", "wait 15 Save (button)"));
+            Assert.Matches(dateAlone, SaveAndReopen("Diner"));
         }
 
         [Fact]
@@ -328,6 +333,8 @@ namespace ZenreNor.Tests.Nutrition
             Assert.Contains(DateTime.Today.AddDays(-1).ToString("dd-MM-yyyy") + "\n", AddExtraMenu());
             _app.Do(ConsumedKrentenbol().Groups[2].Value, "Save", "wait 15 Middag |");
             Assert.Contains(DateTime.Today.AddDays(-1).ToString("dd-MM-yyyy") + "\n", _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] Middag").Groups[1].Value, "wait 15 Same as yesterday"));
+            // Its own day at its meal moment's time (a fixed 15:00 of the data's day in its record, midnight as saved).
+            Assert.Equal(DateTime.Today.AddDays(-1).AddHours(15), ((ExtraMenuEditViewModel)CurrentViewModel()).CurrentObject.DateTime);
         }
 
         [Fact]
@@ -455,6 +462,14 @@ namespace ZenreNor.Tests.Nutrition
             // The menu opens on its consume region, the last of the regions.
             _app.Do(ConsumedKrentenbol().Groups[2].Value, "Save", "wait 15 Clinic");
             ReopenExtraMenu();
+            Assert.Equal("1", ConsumedKrentenbol().Groups[1].Value);
+
+            // A quantity issued before Drunk is kept with it (it read 0: moving on to Drunk posted nothing, and Save the consumed dishes only).
+            _app.Do(Nth("Fluid registration", 0));
+            var issued = Issued("Krentenbol");
+            _app.Do(issued.Groups[2].Value, Nth("Drunk", 0), "Save", "wait 15 Middag |");
+            ReopenExtraMenu();
+            Assert.Equal((int.Parse(issued.Groups[1].Value) + 1).ToString(), Issued("Krentenbol").Groups[1].Value);
             Assert.Equal("1", ConsumedKrentenbol().Groups[1].Value);
         }
 
