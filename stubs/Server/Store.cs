@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.Json;
 using System.Text.RegularExpressions;
 using ZenreNor.PlatformServices.Shared;
@@ -1406,14 +1407,20 @@ namespace ZenreNor.Server
         {
             if (objects.Count == 0)
             {
-                var empty = new ExchangeCollection(classId ?? "EMPTY");
-                empty.ViewVersions.Add(new ViewVersion("~client", classId ?? "EMPTY", "Custom", string.Empty));
-                return empty;
+                return Empty(classId ?? "EMPTY");
             }
 
             var creator = new ExchangeObjectCreator();
             var keys = objects.Select(o => o.ClassId == null ? WithClass(o, classId) : o).Select(o => Add(creator, o, o)).ToList();
             return creator.CreateRootCollection(keys);
+        }
+
+        /// <summary>An empty exchange collection of the class, as a server sends one (the creator makes none).</summary>
+        private static ExchangeCollection Empty(string classId)
+        {
+            var empty = new ExchangeCollection(classId);
+            empty.ViewVersions.Add(new ViewVersion("~client", classId, "Custom", string.Empty));
+            return empty;
         }
 
         /// <summary>
@@ -1448,6 +1455,13 @@ namespace ZenreNor.Server
                         break;
                     case ExchangeFieldValueType.Collection:
                         creator.SetFieldValue(key, field.Key, true, ExchangeFieldValueType.Collection, field.Value.Collection.Select(o => Add(creator, o, top)).ToList(), data);
+                        if (field.Value.Collection.Count == 0)
+                        {
+                            // The creator keeps an empty key list as null; a server sends an empty collection (class id: the field name less "_COLL", as ToObject's).
+                            var holders = (IDictionary)typeof(ExchangeObjectCreator).GetField("_holders", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(creator);
+                            ((ExchangeObjectDataHolder)holders[key]).Values[field.Key].Value.Value = Empty(Regex.Replace(field.Key.Substring(field.Key.IndexOf(':') + 1), "_COLL$", ""));
+                        }
+
                         break;
                     default:
                         creator.SetFieldValue(key, field.Key, true, field.Value.Type, field.Value.Value is Sum sum ? sum.Of(spec, field.Value.Type, top) : field.Value.Value, data);

@@ -216,14 +216,16 @@ namespace ZenreNor.Tests.Medication
         }
 
         [Fact]
-        public void AnotherPatientsAdministrationsAreItsOwn()
+        public void AnotherPatientsAdministrationsAreItsOwnAndItsScanOpens()
         {
-            // Patient 1000002 has no administrations (it had 1000001's).
+            // Patient 1000002 has no administrations (it had 1000001's); its Scan reads its empty categories.
             _app.SelectPatient("1000002");
             string screen = _app.Do("5", "wait 15 Administrations", "Administrations", "wait 15 Scan");
+            string scan = _app.Do("Scan", "wait 10 Scan medication");
             _app.Home();
 
             Assert.DoesNotContain("Toe te dienen", screen);
+            Assert.Contains("Scan medication", scan);
         }
 
         [Fact]

@@ -26,7 +26,7 @@ namespace ZenreNor.Mobile.Modules.Nursing.Models.Reports
             {
                 if (_reports == null)
                 {
-                    var reports = BaseUtil.ObjectModelFieldValueToCollection<Report>(this["Reports"]) ?? Enumerable.Empty<Report>();
+                    var reports = BaseUtil.ObjectModelFieldValueToCollection<Report>(this["Reports"]);
                     _reports = reports.Select(report => new ReportHolder(report)).ToList();
                 }
                 return _reports;
