@@ -435,10 +435,11 @@ namespace ZenreNor.Server
             // "$patient.Schrijfnaam": a field of the caller's patient (a new appointment's agenda slot names its patient).
             FlattenStored(values, "$patient", Patients.FirstOrDefault(p => p.Id == values["$patient"]) ?? new ObjectSpec());
 
-            var patient = Owner(request, session);
+            // A record that stores and matches the caller's patient keeps what it stores for that patient (a prescription draft, whose calls name none).
+            var record = Find(request, values);
+            var patient = Owner(request, session) ?? (record != null && (record.Stores || record.Kept != null) && record.Match.ContainsKey("$patient") ? values["$patient"] : null);
             var posted = Post(request, session, patient);
 
-            var record = Find(request, values);
             var classId = record?.ClassId ?? operation.ResultClassId;
             // A result's "$name" reads the fields of the object that a reference names as the stand-in last answered it too (a field that
             // the last answer lacks, as an earlier one gave it: a meal moment's time): an item of a collection reference

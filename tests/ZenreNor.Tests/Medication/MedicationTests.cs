@@ -503,5 +503,25 @@ namespace ZenreNor.Tests.Medication
             Assert.True(lists.IndexOf("Morfine") < lists.IndexOf("Planned") && lists.IndexOf("Morfine") == lists.LastIndexOf("Morfine") && !lists.Contains("Omeprazol"), lists);
             Assert.DoesNotContain("Morfine", deleted);
         }
+
+        [Fact]
+        public void FreeInputPrescriptionsWithTheOfferedDosageAreEachTheirOwnAndKeptForTheirPatient()
+        {
+            // The offered dosage (5) left as it is; the call answers the draft, and each prescription is 1000002's own.
+            _app.SelectPatient("1000002");
+            foreach (var frequency in new[] { "4", "2" })
+                _app.Do("wait 15 Bakker", "4", "wait 10 Prescribe", "Prescribe", "wait 10 vrije invoer", "Morfine 10 mg/ml injectie, vrije invoer", "wait 15 Frequency", "type 6 " + frequency, "Prescribe", "wait 10 Stopped and completed");
+            var lists = _app.Screen;
+            var first = PrescriptionLists();
+            // Deleting them leaves the other tests' lists as they were.
+            _app.SelectPatient("1000002");
+            foreach (var frequency in new[] { "4", "2" })
+                _app.Do("4", "wait 10 Morfine", "Morfine 10 mg/ml injectie | zo nodig " + frequency + " dd 5 mg", "wait 10 Delete", "Delete", "wait 10 Delete this prescription?", "Yes", "wait 10 Stopped and completed");
+            _app.Home();
+
+            Assert.Contains("Morfine 10 mg/ml injectie | zo nodig 4 dd 5 mg", lists);
+            Assert.Contains("Morfine 10 mg/ml injectie | zo nodig 2 dd 5 mg", lists);
+            Assert.DoesNotContain("Morfine", first);
+        }
     }
 }
