@@ -216,14 +216,16 @@ namespace ZenreNor.Tests.Medication
         }
 
         [Fact]
-        public void AnotherPatientsAdministrationsAreItsOwn()
+        public void AnotherPatientsAdministrationsAreItsOwnAndItsScanOpens()
         {
-            // Patient 1000002 has no administrations (it had 1000001's).
+            // Patient 1000002 has no administrations (it had 1000001's); its Scan reads its empty categories.
             _app.SelectPatient("1000002");
             string screen = _app.Do("5", "wait 15 Administrations", "Administrations", "wait 15 Scan");
+            string scan = _app.Do("Scan", "wait 10 Scan medication");
             _app.Home();
 
             Assert.DoesNotContain("Toe te dienen", screen);
+            Assert.Contains("Scan medication", scan);
         }
 
         [Fact]
@@ -500,6 +502,26 @@ namespace ZenreNor.Tests.Medication
             Assert.Contains("Morfine 10 mg/ml injectie | zo nodig 3 dd 7.5 mg", done);
             Assert.True(lists.IndexOf("Morfine") < lists.IndexOf("Planned") && lists.IndexOf("Morfine") == lists.LastIndexOf("Morfine") && !lists.Contains("Omeprazol"), lists);
             Assert.DoesNotContain("Morfine", deleted);
+        }
+
+        [Fact]
+        public void FreeInputPrescriptionsWithTheOfferedDosageAreEachTheirOwnAndKeptForTheirPatient()
+        {
+            // The offered dosage (5) left as it is; the call answers the draft, and each prescription is 1000002's own.
+            _app.SelectPatient("1000002");
+            foreach (var frequency in new[] { "4", "2" })
+                _app.Do("wait 15 Bakker", "4", "wait 10 Prescribe", "Prescribe", "wait 10 vrije invoer", "Morfine 10 mg/ml injectie, vrije invoer", "wait 15 Frequency", "type 6 " + frequency, "Prescribe", "wait 10 Stopped and completed");
+            var lists = _app.Screen;
+            var first = PrescriptionLists();
+            // Deleting them leaves the other tests' lists as they were.
+            _app.SelectPatient("1000002");
+            foreach (var frequency in new[] { "4", "2" })
+                _app.Do("4", "wait 10 Morfine", "Morfine 10 mg/ml injectie | zo nodig " + frequency + " dd 5 mg", "wait 10 Delete", "Delete", "wait 10 Delete this prescription?", "Yes", "wait 10 Stopped and completed");
+            _app.Home();
+
+            Assert.Contains("Morfine 10 mg/ml injectie | zo nodig 4 dd 5 mg", lists);
+            Assert.Contains("Morfine 10 mg/ml injectie | zo nodig 2 dd 5 mg", lists);
+            Assert.DoesNotContain("Morfine", first);
         }
     }
 }
