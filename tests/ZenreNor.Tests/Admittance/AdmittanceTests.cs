@@ -98,6 +98,17 @@ namespace ZenreNor.Tests.Admittance
             Assert.Contains("3N | AVRIES", _app.Do(filter, "wait 10 Apply", "1", "wait 5 Cancel", "3N", "wait 5 Apply", "Apply", "wait 15 Bakker-de Wit"));
         }
 
+        /// <summary>The Clinic's filter by specialism lists that specialism's patients: INT none, CARD the two Cardiologie ones; the physician, chosen again, clears it.</summary>
+        [Fact]
+        public void TheClinicsSpecialismFilterListsItsOwnPatients()
+        {
+            string filter = Regex.Match(_app.Do("1", "wait 15 Bakker-de Wit"), @"\[(\d+)\] \[ic_filter\w*\.png\]").Groups[1].Value;
+
+            Assert.DoesNotContain("Jansen, P.", _app.Do(filter, "wait 10 Apply", "3", "wait 5 Cancel", "INT", "wait 5 Apply", "Apply", "wait 15 No data found"));
+            Assert.Contains("Jansen, P.", _app.Do(filter, "wait 10 Apply", "3", "wait 5 Cancel", "CARD", "wait 5 Apply", "Apply", "wait 15 Bakker-de Wit"));
+            Assert.Contains("AVRIES", _app.Do(filter, "wait 10 Apply", "2", "wait 5 Cancel", "Vries, A. de", "wait 5 Apply", "Apply", "wait 15 Bakker-de Wit"));
+        }
+
         [Fact]
         public void SelectBedsOpensTheBedSelectionWithMyBedsSelected()
         {
