@@ -17,10 +17,10 @@ namespace ZenreNor.Tests.GenericBalance
 
         public GenericBalanceTests(AppFixture app) => _app = app;
 
-        /// <summary>Opens patient 1000001's balance through the link and loads a period as its picker and Refresh do.</summary>
-        private BalanceViewModel Balance(string link, int period)
+        /// <summary>Opens the patient's balance (1000001's) through the link and loads a period as its picker and Refresh do.</summary>
+        private BalanceViewModel Balance(string link, int period, string patient = "1000001")
         {
-            _app.SelectPatient("1000001");
+            _app.SelectPatient(patient);
             var model = _app.Open<BalanceViewModel>(link);
             return _app.OnLoop(async () =>
             {
@@ -106,6 +106,16 @@ namespace ZenreNor.Tests.GenericBalance
             Assert.InRange((model.PeriodOptions[0].EndDateTime - model.PeriodOptions[0].StartDateTime).TotalHours, 3.99, 4.01);
             Assert.Equal(new[] { AppFixture.Day(2026, 12, 11, 7, 0), AppFixture.Day(2026, 12, 10, 7, 0) }, model.PeriodOptions.Skip(5).Select(option => option.StartDateTime));
             Assert.Equal(AppFixture.Day(2026, 12, 12, 7, 0), model.PeriodOptions[5].EndDateTime);
+        }
+
+        /// <summary>Another patient's periods are the rolling windows only: 1000001's validation moments are not its own.</summary>
+        [Fact]
+        public void AnotherPatientsPeriodsHaveNoValidationMoments()
+        {
+            var model = Balance("Balance/ShowObject", 0, "1000002");
+            _app.Home();
+
+            Assert.Equal(5, model.PeriodOptions.Count);
         }
     }
 }

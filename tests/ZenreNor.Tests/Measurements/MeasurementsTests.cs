@@ -5,6 +5,7 @@ using Xunit;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Models;
 using ZenreNor.Mobile.Core.Services.Interface;
+using ZenreNor.Mobile.Modules.GenericBalance.Repositories;
 using ZenreNor.Mobile.Modules.Patient.Publics.Repositories;
 using ZenreNor.PlatformServices.Shared.Protocol;
 
@@ -261,9 +262,10 @@ namespace ZenreNor.Tests.Measurements
             screen = _app.Do("Fluid balance | " + total, "wait 10 Vochtbalans", "type 7 Starting 00:00", "Refresh", "wait 10 Infuus");
             var after = BalanceTotals(screen);
             Assert.Equal((before.Total + 195.5, before.In + 515.5, before.Drain + 155, before.Urine + 165), (after.Total, after.In, after.Drain, after.Urine));
-            // The latest verification's period (days ago, the picker's sixth) holds none of them; today's does.
-            Assert.Matches(@"Total\s+0 ml", screen = _app.Do("7", "wait 5 Cancel", "6", "Refresh"));
-            Assert.DoesNotContain("Drain", screen);
+            // A period of days ago (1000001's latest verification's; 1000002 has none to pick) holds none of them; today's does.
+            var past = _app.OnLoop(async () => (await BalanceRepository.Instance.GetPatientBalanceServiceCaller(new HiXObjectReference("BALANCE_COMPDEF", "CD1"),
+                AppFixture.Day(2026, 12, 11, 7, 0), AppFixture.Day(2026, 12, 12, 7, 0)).ExecuteAsync()).Result);
+            Assert.Equal((0.0, 0.0), (past.TotalItemsIn, past.TotalItemsOut));
             Assert.Contains("NaCl 0,9% | 215,5 ml", _app.Do("type 7 Starting 00:00", "Refresh", "wait 10 Infuus", "9", "wait 10 NaCl 0,9% | 215"));
             Assert.Contains("Glucose 5% | 300", _app.Screen);
             // 1000002's balance holds its own registrations only, none of patient 1000001's items (Morfine, Katheter).
