@@ -542,8 +542,8 @@ namespace ZenreNor.Server
                 // A list that no record answers takes no posted object that names a patient where its operation's records' lists name none and another list of its class names one (a booked agenda slot: no free slot of a sub-agenda without a record).
                 var lists = Lists.GetValueOrDefault(name[0] + "|" + classId, new List<List<ObjectSpec>>()).ToLookup(l => _listOperations[l] == operation.Key);
                 listed.RemoveAll(o => record == null && NamesPatient(o) && lists[true].Any() && !lists[true].Any(l => l.Any(NamesPatient)) && lists[false].Any(l => l.Any(NamesPatient)));
-                // A list that a record answers for a search text (a matched parameter named search...) takes no posted object without that text.
-                listed.RemoveAll(o => objects?.Any(r => r.Id == o.Id) != true && record?.Match.Any(m => m.Key.StartsWith("search", StringComparison.OrdinalIgnoreCase)
+                // A list that a record answers for a search text (a matched parameter named search..., not "*": see below) takes no posted object without that text.
+                listed.RemoveAll(o => objects?.Any(r => r.Id == o.Id) != true && record?.Match.Any(m => m.Key.StartsWith("search", StringComparison.OrdinalIgnoreCase) && m.Value != "*"
                                                                                     && !o.Fields.Values.Any(f => f.Value is string text && text.Contains(m.Value, StringComparison.OrdinalIgnoreCase))) == true);
                 // A record that answers any search text ("*" for a parameter text or search...) lists only its objects that hold the typed text.
                 listed.RemoveAll(o => record?.Match.Any(m => m.Value == "*" && (m.Key == "text" || m.Key.StartsWith("search", StringComparison.OrdinalIgnoreCase)) && values.TryGetValue(m.Key, out var typed)

@@ -53,6 +53,14 @@ namespace ZenreNor.Tests.Consult
             ((IEnumerable<PartGrouping>)report.DataProvider.DataSource).Where(group => group.Registration.ObjectId.ObjectIds[0] == "CR1")
                 .SelectMany(group => group).Select(part => part.Text).ToArray();
 
+        /// <summary>Types the text in the search history (opened by focusing the report's search bar) and searches with it; returns the report's screen.</summary>
+        private string Search(string text)
+        {
+            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] search:").Groups[1].Value + " k", "wait 15 hartfalen");
+            string search = Regex.Match(_app.Screen, @"\[(\d+)\] search:").Groups[1].Value;
+            return _app.Do("type " + search + " " + text, "enter " + search, "wait 15 ic_filter");
+        }
+
         private static string[] PartTexts(ConsultRegistrationViewModel registration) =>
             registration.ConsultRegistrationPartGroups.SelectMany(group => group).Select(part => part.ConsultRegistrationPart.Text).ToArray();
 
@@ -175,6 +183,10 @@ namespace ZenreNor.Tests.Consult
             string reread = _app.Do("Save", "wait 15 Hartfalen, tweede mening.");
             Assert.Contains("Anamnese | Second opinion gevraagd.", reread);
             Assert.Contains("Anamnese | Hartfalen, tweede mening.", reread);
+            // The report's search finds a saved part by its text too, and no other part.
+            string found = Search("tweede men");
+            Assert.Contains("Anamnese | Hartfalen, tweede mening.", found);
+            Assert.DoesNotContain("Second opinion gevraagd.", found);
         }
 
         /// <summary>
@@ -308,6 +320,15 @@ namespace ZenreNor.Tests.Consult
             _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] diuretica").Groups[1].Value, "wait 15 search: \"diuretica\"");
             Assert.Equal("diuretica", report.SearchText);
             Assert.Equal(new[] { "Start diuretica." }, ReportTexts(report));
+        }
+
+        /// <summary>A typed search term lists the report's parts that hold it (only "diuretica" found any).</summary>
+        [Fact]
+        public void ATypedSearchTermListsThePartsThatHoldIt()
+        {
+            var report = Shown<SecondaryConsultReportViewModel>("ConsultReport/ConsultReportView", "Start diuretica.", Patient, null, null, Secondary, "", null, null);
+            Search("kortadem");
+            Assert.Equal(new[] { "Klachten van kortademigheid." }, ReportTexts(report));
         }
     }
 }
