@@ -559,8 +559,8 @@ namespace ZenreNor.Server
                 var booked = all.Where(o => free && o.ClassId == classId && NamesPatient(o) && !o.Fields.Values.Any(f => f.Object != null && _deleted.Contains(f.Object.ClassId + "|" + f.Object.Id))).Select(o => Nested(o, all)).ToList();
                 listed.RemoveAll(o => booked.Any(b => SortValue(b, FieldName("Subagenda")) == SortValue(o, FieldName("Subagenda")) && Timed(o, "Tijd") < Timed(b, "EndTimePlan")
                                                       && Timed(b, "StartTimePlan") < Timed(o, "Tijd")?.AddMinutes(Convert.ToDouble(o.Fields.GetValueOrDefault(FieldName("Duur"))?.Value ?? 0, CultureInfo.InvariantCulture))));
-                // A list that a record answers for a search text (a matched parameter named search...) takes no posted object without that text.
-                listed.RemoveAll(o => objects?.Any(r => r.Id == o.Id) != true && record?.Match.Any(m => m.Key.StartsWith("search", StringComparison.OrdinalIgnoreCase)
+                // A list that a record answers for a search text (a matched parameter named search..., not "*": see below) takes no posted object without that text.
+                listed.RemoveAll(o => objects?.Any(r => r.Id == o.Id) != true && record?.Match.Any(m => m.Key.StartsWith("search", StringComparison.OrdinalIgnoreCase) && m.Value != "*"
                                                                                     && !o.Fields.Values.Any(f => f.Value is string text && text.Contains(m.Value, StringComparison.OrdinalIgnoreCase))) == true);
                 // A record that answers any search text ("*" for a parameter text or search...) lists only its objects that hold the typed text.
                 listed.RemoveAll(o => record?.Match.Any(m => m.Value == "*" && (m.Key == "text" || m.Key.StartsWith("search", StringComparison.OrdinalIgnoreCase)) && values.TryGetValue(m.Key, out var typed)
