@@ -47,6 +47,7 @@ namespace ZenreNor.Tests.WhatsNew
 
             Assert.Contains("Ontslagbrief cardiologie", _app.Do("wait 15 Ontslagbrief"));
             Assert.True(letter.Read);
+            Assert.True(Messages(Overview())[0].Read);
         }
 
         [Fact]
@@ -76,6 +77,21 @@ namespace ZenreNor.Tests.WhatsNew
             _app.OnLoop(() => { overview.SelectionCommand.Execute(Messages(overview)[1]); return Task.FromResult(true); });
             Assert.Contains("Accorderen", _app.Do("wait 15 Accordering intrekken", "Accordering intrekken", "wait 15 Accorderen"));
             Assert.False(Messages(Overview())[1].Approved);
+        }
+
+        /// <summary>The letter (WN-1) marked for follow-up from its attachment shows the mark on the next read, and unmarked after its removal.</summary>
+        [Fact]
+        public void AMessagesFollowUpMarkSetAndRemovedFromItsAttachmentShowsOnTheNextRead()
+        {
+            var overview = Overview();
+            _app.OnLoop(() => { overview.SelectionCommand.Execute(Messages(overview)[0]); return Task.FromResult(true); });
+            Assert.Contains("Opvolgmarkering verwijderen", _app.Do("wait 15 Markeren voor opvolging", "Markeren voor opvolging", "wait 15 Opvolgmarkering verwijderen"));
+            _app.Do("X");
+            overview = Overview();
+            Assert.True(Messages(overview)[0].FollowUp);
+            _app.OnLoop(() => { overview.SelectionCommand.Execute(Messages(overview)[0]); return Task.FromResult(true); });
+            Assert.Contains("Markeren voor opvolging", _app.Do("wait 15 Opvolgmarkering verwijderen", "Opvolgmarkering verwijderen", "wait 15 Markeren voor opvolging"));
+            Assert.False(Messages(Overview())[0].FollowUp);
         }
     }
 }
