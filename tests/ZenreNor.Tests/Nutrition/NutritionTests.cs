@@ -459,10 +459,15 @@ namespace ZenreNor.Tests.Nutrition
         {
             OpenExtraMenu();
 
-            // The menu opens on its consume region, the last of the regions.
+            // The menu opens on its consume region, the last of the regions. The new menu keeps a quantity issued before Drunk
+            // (it read 0: its move on to Drunk posted nothing, and Save the consumed dishes only), as the reopened one does below.
+            _app.Do(Nth("Fluid registration", 0));
+            var apple = Issued("Appel");
+            _app.Do(apple.Groups[2].Value, Nth("Drunk", 0));
             _app.Do(ConsumedKrentenbol().Groups[2].Value, "Save", "wait 15 Clinic");
             ReopenExtraMenu();
             Assert.Equal("1", ConsumedKrentenbol().Groups[1].Value);
+            Assert.Equal((int.Parse(apple.Groups[1].Value) + 1).ToString(), Issued("Appel").Groups[1].Value);
 
             // A quantity issued before Drunk is kept with it (it read 0: moving on to Drunk posted nothing, and Save the consumed dishes only).
             _app.Do(Nth("Fluid registration", 0));
