@@ -547,7 +547,7 @@ namespace ZenreNor.Launcher
             {
                 var selected = Equals(selectable.SelectedItem, item) || (selectable.SelectedItems?.Contains(item) ?? false);
                 Add(depth, (selected ? "* " : string.Empty) + text, null, items.IsEnabled, () => Select(selectable, item));
-                RowActions(items, item, null);
+                RowActions(items, item, view, null);
             }
             else if (!tapped)
             {
@@ -560,7 +560,7 @@ namespace ZenreNor.Launcher
                 Walk(view, depth + 1, true, false);
                 if (tapped && _numbered && _building.Count > row)
                 {
-                    RowActions(items, item, _building[row]);
+                    RowActions(items, item, view, _building[row]);
                 }
             }
         }
@@ -568,10 +568,16 @@ namespace ZenreNor.Launcher
         /// <summary>Whether the view, or the content that fills it, takes taps itself.</summary>
         private static bool Tapped(View view) => view != null && (view.GestureRecognizers.OfType<TapGestureRecognizer>().Any() || (view is ContentView content && Tapped(content.Content)));
 
-        /// <summary>The row actions that the project's lists give their items (their TouchEffect's menu on a long press), for the item's row.</summary>
-        private void RowActions(ItemsView items, object item, Target row)
+        /// <summary>The project's CommandView that the view is, or that fills it.</summary>
+        private static ZenreNor.Mobile.Core.XF.Presentation.Controls.CommandView Commands(View view) =>
+            view as ZenreNor.Mobile.Core.XF.Presentation.Controls.CommandView ?? (view is ContentView content ? Commands(content.Content) : null);
+
+        /// <summary>The row actions that the project's lists give their items (their TouchEffect's menu on a long press), else those that the item's own CommandView offers, for the item's row.</summary>
+        private void RowActions(ItemsView items, object item, View view, Target row)
         {
-            if (items is CollectionView list && CollectionViewAttachedProperties.GetItemActionsSource(list) is IEnumerable<ItemAction> actions)
+            var own = Commands(view)?.ReadOnlyItemActionsSource;
+            var actions = (items is CollectionView list ? CollectionViewAttachedProperties.GetItemActionsSource(list) : null) ?? (own?.Count > 0 ? own : null);
+            if (actions != null)
             {
                 Held(() => actions.Select(action => (action.Text, action.CanExecute(action.Parameter ?? item), (Action)(() => action.Execute(action.Parameter ?? item)))), row);
             }

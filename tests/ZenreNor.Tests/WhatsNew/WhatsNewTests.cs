@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Xunit;
 using ZenreNor.Mobile.Modules.WhatsNew.Publics.Models;
@@ -91,6 +92,18 @@ namespace ZenreNor.Tests.WhatsNew
             Assert.True(Messages(overview)[0].FollowUp);
             _app.OnLoop(() => { overview.SelectionCommand.Execute(Messages(overview)[0]); return Task.FromResult(true); });
             Assert.Contains("Markeren voor opvolging", _app.Do("wait 15 Opvolgmarkering verwijderen", "Opvolgmarkering verwijderen", "wait 15 Markeren voor opvolging"));
+            Assert.False(Messages(Overview())[0].FollowUp);
+        }
+
+        /// <summary>The letter (WN-1) held in the list offers its own actions: marked for follow-up there, the next read has the mark; removed there, none.</summary>
+        [Fact]
+        public void AMessagesFollowUpMarkSetAndRemovedFromTheListShowsOnTheNextRead()
+        {
+            string Letter() => "hold " + Regex.Match(_app.Screen, @"\[(\d+)\] Jansen, P\.").Groups[1].Value;
+            Overview();
+            _app.Do(Letter(), "Markeren voor opvolging");
+            Assert.True(Messages(Overview())[0].FollowUp);
+            _app.Do(Letter(), "Opvolgmarkering verwijderen");
             Assert.False(Messages(Overview())[0].FollowUp);
         }
     }
