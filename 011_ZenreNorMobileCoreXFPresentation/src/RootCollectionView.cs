@@ -232,14 +232,14 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
 
         /// <summary>
         /// On a return to the list, the item chosen before is no longer chosen where the view model keeps no selection
-        /// (SelectionMode None: a tap runs its selection command), so that it can be chosen again. The template's command
+        /// (SelectionMode None, or WhatsNew's SingleSelection: a tap runs its selection command), so that it can be chosen again. The template's command
         /// binding is lifted meanwhile, so the command doesn't run for the cleared choice.
         /// </summary>
         public override void OnAppearing()
         {
             base.OnAppearing();
 
-            if (_hasAppearedBefore && BindingContext?.GetType().GetProperty("SelectionMode")?.GetValue(BindingContext) is CollectionViewSelectionMode.None && GetTemplateChild("ItemsList") is CollectionView list && list.SelectedItem != null)
+            if (_hasAppearedBefore && BindingContext?.GetType().GetProperty("SelectionMode")?.GetValue(BindingContext) is CollectionViewSelectionMode.None or CollectionViewSelectionMode.SingleSelection && GetTemplateChild("ItemsList") is CollectionView list && list.SelectedItem != null)
             {
                 list.SelectionChangedCommand = null;
                 list.SelectedItem = null;

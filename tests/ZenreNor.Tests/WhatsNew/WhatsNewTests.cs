@@ -70,6 +70,16 @@ namespace ZenreNor.Tests.WhatsNew
             Assert.True(Messages(Overview())[0].Approved);
         }
 
+        /// <summary>The letter (WN-1) tapped in the list and closed opens again on the next tap of its row.</summary>
+        [Fact]
+        public void AMessageClosedOpensAgainOnTheNextTapOfItsRow()
+        {
+            string Letter() => Regex.Match(_app.Screen, @"\[(\d+)\] (\* )?Jansen, P\.").Groups[1].Value;
+            Overview();
+            _app.Do(Letter(), "wait 15 Ontslagbrief", "X", "wait 15 Bakker-de Wit");
+            Assert.Contains("Ontslagbrief cardiologie", _app.Do(Letter(), "wait 15 Ontslagbrief"));
+        }
+
         /// <summary>The approved lab result (WN-2) withdrawn from its attachment shows unapproved on the next read.</summary>
         [Fact]
         public void AMessagesApprovalWithdrawnFromItsAttachmentShowsUnapprovedOnTheNextRead()
