@@ -209,6 +209,21 @@ namespace ZenreNor.Tests.Nutrition
         }
 
         [Fact]
+        public void AFixedMenuAcceptedPutsItsDishesOnTheMenuAndCancelledLeavesIt()
+        {
+            Holders();
+            Open("Diner");
+
+            // Its fixed menu's soup (2) is on the menu once accepted, and saved (it read "... Parameter fixedCalendarMenu cannot be prepared.").
+            Assert.Contains("Vast diner", _app.Do("Vast", "wait 10 Accept"));
+            _app.Do("Accept", "wait 15 Save (button)");
+            string menu = SaveAndReopen("Diner");
+            Assert.Matches(@"Groentesoep\s+2\s", menu);
+            _app.Do(Regex.Match(menu, @"Groentesoep\s+2\s+\[\d+\] - \(button\)\s+\[(\d+)\] \+").Groups[1].Value, "Vast", "wait 10 Cancel");
+            Assert.Matches(@"Groentesoep\s+3\s", _app.Do("Cancel", "wait 15 Save (button)"));
+        }
+
+        [Fact]
         public void AnIssuedQuantityIsSavedAndShowsWhenTheMenuOpensAgain()
         {
             Holders();
