@@ -376,9 +376,10 @@ namespace ZenreNor.Tests.Measurements
             Open("Temperatuur", "Measurements/Add", new HiXObjectReference("METINGEN_PARSJABL", "VIT"), "PAT", Patient("1000002"));
             _app.Do("type 7 38,3", "Save", "wait 10 == Consultverslag aanmaken ==");
 
-            Assert.InRange(ColumnTime(RefreshedOverview("1000002", "38,3"), "38,6"), added.AddMinutes(-1), DateTime.Now);
-            // The first's value opens its edit with it.
-            Assert.Contains("entry: \"38,6\"", _app.Do("38,6", "wait 15 entry: \"38,6\""));
+            DateTime first = ColumnTime(RefreshedOverview("1000002", "38,3"), "38,6");
+            Assert.InRange(first, added.AddMinutes(-1), DateTime.Now);
+            // The first's value opens its edit with it, at its own date and time (it read 08:30).
+            Assert.Matches($@"{first:dd-MM-yyyy}\s+{first:HH\:mm}\s[\s\S]*entry: ""38,6""", _app.Do("38,6", "wait 15 entry: \"38,6\""));
             // The More list's entry tells the age of this last measurement, of now.
             _app.SelectPatient("1000002");
             Assert.Matches(@"Measurements \| (Just now|\d+ (sec|min)\w* ago)\n", _app.Do("5", "wait 15 Measurements |"));
