@@ -80,6 +80,21 @@ namespace ZenreNor.Tests.WhatsNew
             Assert.Contains("Ontslagbrief cardiologie", _app.Do(Letter(), "wait 15 Ontslagbrief"));
         }
 
+        /// <summary>Selecteren, the letter (WN-1, unapproved first) and the lab result (WN-2) tapped, Accorderen, Ja: both show approved on the next
+        /// read, and the list is back to single taps (the row picked last opens). The letter's approval is withdrawn after, from the list.</summary>
+        [Fact]
+        public void MessagesPickedInSelectionModeAreApprovedTogether()
+        {
+            string Row(string name) => Regex.Match(_app.Screen, @"\[(\d+)\] (\* )?" + name).Groups[1].Value;
+            var overview = Overview();
+            _app.OnLoop(async () => { await overview.WhatsNewOverViewHandler.MarkWhatsNewMessageAsUnapprovedAsync(Messages(overview)[0]); return true; });
+            _app.Do("Selecteren", "wait 15 Annuleren");
+            _app.Do(Row("Jansen"), Row("Bakker"), "Accorderen", "Ja", "wait 15 Selecteren");
+            Assert.Contains("Hemoglobine", _app.Do(Row("Bakker"), "wait 15 Hemoglobine"));
+            Assert.All(Messages(Overview()), message => Assert.True(message.Approved));
+            _app.Do("hold " + Row("Jansen"), "Accordering intrekken");
+        }
+
         /// <summary>The approved lab result (WN-2) withdrawn from its attachment shows unapproved on the next read.</summary>
         [Fact]
         public void AMessagesApprovalWithdrawnFromItsAttachmentShowsUnapprovedOnTheNextRead()
