@@ -265,8 +265,8 @@ namespace ZenreNor.Launcher
                     return;
                 case TimePicker time:
                     Add(depth, "time: " + DateTime.Today.Add(time.Time).ToString(string.IsNullOrEmpty(time.Format) ? "t" : time.Format), null, time.IsEnabled,
-                        () => new TimePickerDialog(Context, (s, e) => Set(time, TimePicker.TimeProperty, new TimeSpan(e.HourOfDay, e.Minute, 0)), time.Time.Hours, time.Time.Minutes, true).Show(),
-                        text => Set(time, TimePicker.TimeProperty, text, "a time", typed => TimeSpan.Parse(typed, CultureInfo.InvariantCulture) is var value && value >= TimeSpan.Zero && value.TotalHours < 24 ? value : throw new OverflowException()));
+                        () => new TimePickerDialog(Context, (s, e) => Picked(time, new TimeSpan(e.HourOfDay, e.Minute, 0)), time.Time.Hours, time.Time.Minutes, true).Show(),
+                        text => Picked(time, text));
                     return;
                 case Slider slider:
                     Add(depth, "slider: " + slider.Value, null, slider.IsEnabled, null, text => Set(slider, Slider.ValueProperty, text, "a number", typed => double.Parse(typed, CultureInfo.InvariantCulture) is var value && double.IsFinite(value) ? value : throw new FormatException()));
@@ -787,6 +787,17 @@ namespace ZenreNor.Launcher
             }
 
             Set(element, property, value);
+        }
+
+        /// <summary>A time picked (a text typed, or the dialog's time) as Android's time picker renderer sets it: focused while its dialog is open, the focus leaves once the time is set.</summary>
+        private void Picked(TimePicker time, object value)
+        {
+            Set(time, VisualElement.IsFocusedPropertyKey, true);
+            if (value is string text)
+                Set(time, TimePicker.TimeProperty, text, "a time", typed => TimeSpan.Parse(typed, CultureInfo.InvariantCulture) is var parsed && parsed >= TimeSpan.Zero && parsed.TotalHours < 24 ? parsed : throw new OverflowException());
+            else
+                Set(time, TimePicker.TimeProperty, value);
+            Set(time, VisualElement.IsFocusedPropertyKey, false);
         }
 
         private static void Set(BindableObject element, BindablePropertyKey property, object value) => ((IElementController)element).SetValueFromRenderer(property, value);

@@ -1,8 +1,10 @@
+using System;
 using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xunit;
 using ZenreNor.Mobile.Core;
+using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Models;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Modules.Patient.Publics.Repositories;
@@ -485,21 +487,26 @@ namespace ZenreNor.Tests.Medication
             _app.SelectPatient("1000002");
             _app.Do("wait 15 Bakker", "4", "wait 10 Prescribe", "Prescribe", "wait 10 vrije invoer", "Morfine 10 mg/ml injectie, vrije invoer", "wait 15 Frequency");
             var edit = (PrescriptionEditViewModel)Current("Maximale");
-            // Leaving each entry sends its value (AlterFrequency, AlterDosageAmount, AlterNote); the draft that comes back keeps them.
-            var typed = _app.Do("type 6 3", "type 7 7,5", "type 8 Bij pijn", "type 7 7,5", "wait 10 entry: \"Bij pijn\"");
+            // Leaving each entry sends its value (AlterStartTime, AlterStartDate, AlterAsNeeded, AlterFrequency, AlterDosageAmount, AlterNote); the draft that
+            // comes back keeps them. The draft's stop is read-only.
+            var start = AppFixture.Moved("20-12-2026");
+            var typed = _app.Do("type 2 14:35", "type 1 " + start, "5", "type 6 3", "type 7 7,5", "type 8 Bij pijn", "type 7 7,5", "wait 10 entry: \"Bij pijn\"");
             var kept = _app.OnLoop(() => Task.FromResult((edit.EditableObjectModel.Schema.Frequency["FrequencyAmount"].Value, edit.EditableObjectModel.Schema["DosageAmount"].Value, edit.EditableObjectModel.Schema["Note"].Value)));
             var done = _app.Do("Prescribe", "wait 10 Stopped and completed");
             // Refreshed, 1000002's lists (the data file has none of its own) hold it once, under "Active".
             var lists = PrescriptionLists("1000002", waitFor: "Morfine");
             _app.SelectPatient("1000002");
             // The stand-in keeps the new prescription: deleting it leaves the other tests' lists as they were.
-            var deleted = _app.Do("4", "wait 10 Morfine", "Morfine 10 mg/ml injectie | zo nodig 3 dd 7.5 mg", "wait 10 Delete", "Delete", "wait 10 Delete this prescription?", "Yes", "wait 10 Stopped and completed");
+            _app.Do("4", "wait 10 Morfine", "Morfine 10 mg/ml injectie | 3 dd 7.5 mg");
+            var schema = (ObjectModel)((PrescriptionViewModel)Current("Delete")).CurrentObject["Schema"].Value;
+            var deleted = _app.Do("Delete", "wait 10 Delete this prescription?", "Yes", "wait 10 Stopped and completed");
             _app.Home();
 
-            Assert.Contains("[6] entry: \"3\"", typed);
+            Assert.Matches($"\\[1] date: {start}\n +Start time\n +\\[2] time: 14:35\n +Stop date\n +\\[3] date: .* \\(disabled\\)\n +Stop time\n +\\[4] time: .* \\(disabled\\)\n +As needed\n +\\[5] switch: off\n +Frequency\n +\\[6] entry: \"3\"", typed);
+            Assert.Equal((start + " 14:35", (object)false), (((DateTime)schema["StartDate"].Value).ToString("dd-MM-yyyy") + ((DateTime)schema["StartTime"].Value).ToString(" HH:mm"), schema["AsNeeded"].Value));
             Assert.Equal(((object)3.0, (object)7.5, (object)"Bij pijn"), kept);
             Assert.DoesNotContain("An error occurred", done);
-            Assert.Contains("Morfine 10 mg/ml injectie | zo nodig 3 dd 7.5 mg", done);
+            Assert.Contains("Morfine 10 mg/ml injectie | 3 dd 7.5 mg", done);
             Assert.True(lists.IndexOf("Morfine") < lists.IndexOf("Planned") && lists.IndexOf("Morfine") == lists.LastIndexOf("Morfine") && !lists.Contains("Omeprazol"), lists);
             Assert.DoesNotContain("Morfine", deleted);
         }
