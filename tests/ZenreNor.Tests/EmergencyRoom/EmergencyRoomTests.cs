@@ -65,5 +65,15 @@ namespace ZenreNor.Tests.EmergencyRoom
             _app.Home();
             _app.Do("1");
         }
+
+        [Fact]
+        public void ARegistrationsPatientIsNamedOnAnAdministrationsApproval()
+        {
+            // The patient page's patient is the registration, which the approval names by its patient's Schrijfnaam.
+            _app.Do("5", "wait 5 Emergency room", "Emergency room", "wait 15 Visser", "Visser, T. | 1000003", "wait 20 Emergency reason", "1", "wait 20 X (button)");
+            var approval = _app.Do("More", "wait 15 Administrations", "Administrations", "wait 15 Scan", "Scan", "wait 10 Barcode", "type 1 ADBCRADM4", "OK", "wait 10 Approve");
+
+            Assert.Contains("Visser, T. | 1000003\n", approval.Split("-- Administration --")[0]);
+        }
     }
 }
