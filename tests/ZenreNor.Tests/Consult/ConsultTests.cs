@@ -120,6 +120,16 @@ namespace ZenreNor.Tests.Consult
             Assert.Equal(new[] { "diuretica", "hartfalen" }, history.AllSearchHistory.Select(item => item.SuggestionSearchTerm));
         }
 
+        /// <summary>The search history follows the typed text: opened with "hartfalen" it lists none, emptied all, "diu" diuretica only.</summary>
+        [Fact]
+        public void TheSearchHistoryFollowsTheTypedText()
+        {
+            _app.Run("ConsultReport/GetSearchHistoryView", "hartfalen");
+            string search = Regex.Match(_app.Do("wait 15 No data found"), @"\[(\d+)\] search:").Groups[1].Value;
+            _app.Do("type " + search, "wait 15 hartfalen");
+            Assert.DoesNotContain("hartfalen", _app.Do("type " + search + " diu", "wait 15 diuretica"));
+        }
+
         [Fact]
         public void EditOrShowOpensADraftOfTheRegistrationToEdit()
         {
