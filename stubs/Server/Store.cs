@@ -562,9 +562,9 @@ namespace ZenreNor.Server
                 // A list that a record answers for a search text (a matched parameter named search..., not "*": see below) takes no posted object without that text.
                 listed.RemoveAll(o => objects?.Any(r => r.Id == o.Id) != true && record?.Match.Any(m => m.Key.StartsWith("search", StringComparison.OrdinalIgnoreCase) && m.Value != "*"
                                                                                     && !o.Fields.Values.Any(f => f.Value is string text && text.Contains(m.Value, StringComparison.OrdinalIgnoreCase))) == true);
-                // A record that answers any search text ("*" for a parameter text or search...) lists only its objects that hold the typed text.
+                // A record that answers any search text ("*" for a parameter text or search...) lists only its objects that hold the typed text in a field that they show, not in a code (...ID, ...Id: a part's CategoryID).
                 listed.RemoveAll(o => record?.Match.Any(m => m.Value == "*" && (m.Key == "text" || m.Key.StartsWith("search", StringComparison.OrdinalIgnoreCase)) && values.TryGetValue(m.Key, out var typed)
-                                                            && !o.Fields.Values.Any(f => f.Value is string text && text.Contains(typed ?? "", StringComparison.OrdinalIgnoreCase))) == true);
+                                                            && !o.Fields.Any(f => !f.Key.EndsWith("ID") && !f.Key.EndsWith("Id") && f.Value.Value is string text && text.Contains(typed ?? "", StringComparison.OrdinalIgnoreCase))) == true);
                 // A list that the call asks for an object that it names (a lab order's tests) takes no stored object that names another object of that class.
                 var references = References(request).ToList();
                 // Where the objects of the list's class that records store name objects of that class, a list no record answers (a placed order's answer pane) takes none that names none (another questionnaire's answer set); not so for the patient.

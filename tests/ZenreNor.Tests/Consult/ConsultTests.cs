@@ -117,7 +117,7 @@ namespace ZenreNor.Tests.Consult
         public void SearchHistoryViewListsTheUsersSearches()
         {
             var history = Shown<SearchInSearchHistoryViewModel>("ConsultReport/GetSearchHistoryView", "hartfalen", "");
-            Assert.Equal(new[] { "diuretica", "hartfalen" }, history.AllSearchHistory.Select(item => item.SuggestionSearchTerm));
+            Assert.Equal(new[] { "diuretica", "hartfalen" }, history.AllSearchHistory.Select(item => item.SuggestionSearchTerm).Take(2));
         }
 
         /// <summary>The search history follows the typed text: opened with "hartfalen" it lists none, emptied all, "diu" diuretica only.</summary>
@@ -339,6 +339,17 @@ namespace ZenreNor.Tests.Consult
             var report = Shown<SecondaryConsultReportViewModel>("ConsultReport/ConsultReportView", "Start diuretica.", Patient, null, null, Secondary, "", null, null);
             Search("kortadem");
             Assert.Equal(new[] { "Klachten van kortademigheid." }, ReportTexts(report));
+        }
+
+        /// <summary>A searched term matches what a part shows, not its codes (CategoryID "NONE"), and joins the search history.</summary>
+        [Fact]
+        public void ASearchedTermMatchesNoCodeAndJoinsTheSearchHistory()
+        {
+            var report = Shown<SecondaryConsultReportViewModel>("ConsultReport/ConsultReportView", "Start diuretica.", Patient, null, null, Secondary, "", null, null);
+            Search("one");
+            Assert.Empty(ReportTexts(report));
+            var history = Shown<SearchInSearchHistoryViewModel>("ConsultReport/GetSearchHistoryView", "hartfalen", "");
+            Assert.Contains("one", history.AllSearchHistory.Select(item => item.SuggestionSearchTerm));
         }
     }
 }
