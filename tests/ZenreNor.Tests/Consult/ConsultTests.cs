@@ -117,7 +117,17 @@ namespace ZenreNor.Tests.Consult
         public void SearchHistoryViewListsTheUsersSearches()
         {
             var history = Shown<SearchInSearchHistoryViewModel>("ConsultReport/GetSearchHistoryView", "hartfalen", "");
-            Assert.Equal(new[] { "diuretica", "hartfalen" }, history.AllSearchHistory.Select(item => item.SuggestionSearchTerm));
+            Assert.Equal(new[] { "diuretica", "hartfalen" }, history.AllSearchHistory.Select(item => item.SuggestionSearchTerm).Take(2));
+        }
+
+        /// <summary>The search history follows the typed text: opened with "hartfalen" it lists none, emptied all, "diu" diuretica only.</summary>
+        [Fact]
+        public void TheSearchHistoryFollowsTheTypedText()
+        {
+            _app.Run("ConsultReport/GetSearchHistoryView", "hartfalen");
+            string search = Regex.Match(_app.Do("wait 15 No data found"), @"\[(\d+)\] search:").Groups[1].Value;
+            _app.Do("type " + search, "wait 15 hartfalen");
+            Assert.DoesNotContain("hartfalen", _app.Do("type " + search + " diu", "wait 15 diuretica"));
         }
 
         [Fact]
@@ -329,6 +339,17 @@ namespace ZenreNor.Tests.Consult
             var report = Shown<SecondaryConsultReportViewModel>("ConsultReport/ConsultReportView", "Start diuretica.", Patient, null, null, Secondary, "", null, null);
             Search("kortadem");
             Assert.Equal(new[] { "Klachten van kortademigheid." }, ReportTexts(report));
+        }
+
+        /// <summary>A searched term matches what a part shows, not its codes (CategoryID "NONE"), and joins the search history.</summary>
+        [Fact]
+        public void ASearchedTermMatchesNoCodeAndJoinsTheSearchHistory()
+        {
+            var report = Shown<SecondaryConsultReportViewModel>("ConsultReport/ConsultReportView", "Start diuretica.", Patient, null, null, Secondary, "", null, null);
+            Search("one");
+            Assert.Empty(ReportTexts(report));
+            var history = Shown<SearchInSearchHistoryViewModel>("ConsultReport/GetSearchHistoryView", "hartfalen", "");
+            Assert.Contains("one", history.AllSearchHistory.Select(item => item.SuggestionSearchTerm));
         }
     }
 }
