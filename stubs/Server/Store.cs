@@ -30,13 +30,13 @@ namespace ZenreNor.Server
         /// <summary>The names of the object's enabled exchange commands ("commands" in the data file).</summary>
         public List<string> Commands { get; } = new List<string>();
 
-        /// <summary>The call's "$new" that last added to a nested list of this stored object: laid over a record's object, those lists keep its items too (see Merge).</summary>
+        /// <summary>The calls' "$new"s (space-separated) that added to nested lists of this stored object: laid over a record's object, those lists keep its items too (see Merge).</summary>
         public string Fresh { get; set; }
 
         /// <summary>A plain field's text, for searching.</summary>
         public string Text(string field) => Fields.TryGetValue(Store.FieldName(field), out var value) ? Convert.ToString(value.Value, CultureInfo.InvariantCulture) : null;
 
-        /// <summary>This object with the fields of another laid over it; a nested list that gives an item whose id the call's "$new" made (<paramref name="fresh"/>) keeps its earlier items too.</summary>
+        /// <summary>This object with the fields of another laid over it; a nested list that gives an item whose id a call's "$new" made (<paramref name="fresh"/>, one or more) keeps its earlier items too.</summary>
         public ObjectSpec Merge(ObjectSpec over, string fresh = null)
         {
             var merged = new ObjectSpec { ClassId = ClassId, Id = Id };
@@ -52,7 +52,7 @@ namespace ZenreNor.Server
                 // A nested object of the same id (an item of a nested list too) takes the fields laid over it and keeps its others.
                 // A nested list that gives an item of a fresh id, or an item whose nested list does (a registration's balance item, in its component),
                 // is added to: its earlier items stay before the new ones; so are the other lists of that object (a group's scores, beside its added report).
-                bool Fresh(ObjectSpec o) => Regex.IsMatch(o.Id ?? "", @"\b" + Regex.Escape(fresh) + @"\b") || o.Fields.Values.Any(f => f.Collection?.Any(Fresh) == true);
+                bool Fresh(ObjectSpec o) => Regex.IsMatch(o.Id ?? "", @"\b(" + string.Join("|", fresh.Split(' ').Select(Regex.Escape)) + @")\b") || o.Fields.Values.Any(f => f.Collection?.Any(Fresh) == true);
                 var added = fresh != null && field.Value.Collection != null && over.Fields.Values.Any(f => f.Collection?.Any(Fresh) == true);
                 merged.Fields[field.Key] = !Fields.TryGetValue(field.Key, out var earlier) ? field.Value : new FieldSpec
                 {
@@ -1032,7 +1032,8 @@ namespace ZenreNor.Server
             {
                 var earlier = _posted[existing].Object;
                 spec = earlier.Merge(spec, fresh);
-                spec.Fresh = fresh ?? earlier.Fresh;
+                // Each call's "$new" counts (an input's and an output's items in the balance, whichever came first).
+                spec.Fresh = fresh == null ? earlier.Fresh : earlier.Fresh == null ? fresh : earlier.Fresh + " " + fresh;
                 _posted[existing] = (patient, spec);
             }
             else
