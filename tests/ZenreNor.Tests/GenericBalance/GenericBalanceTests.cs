@@ -71,14 +71,14 @@ namespace ZenreNor.Tests.GenericBalance
             Assert.Contains(text, screen);
         }
 
-        /// <summary>A period holds the items of its time: the last 4 hours (the tests run from noon) leave out the Glucose of 07:00 that the day holds.</summary>
+        /// <summary>A period holds the items of its time: the last 4 hours (the tests run from noon) leave out the Glucose of 07:00 and the Katheter of 08:00 that the day holds.</summary>
         [Fact]
         public void TheLastHoursLeaveOutTheItemsOfEarlierHours()
         {
             var balance = Balance("Balance/GetBalanceView", 0).CurrentObject;
             _app.Home();
 
-            Assert.Equal((1000.5, 500.0), (balance.TotalItemsIn, balance.TotalItemsOut));
+            Assert.Equal((1000.5, 0.0), (balance.TotalItemsIn, balance.TotalItemsOut));
         }
 
         [Fact]
