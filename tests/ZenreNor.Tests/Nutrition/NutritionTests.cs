@@ -395,6 +395,10 @@ namespace ZenreNor.Tests.Nutrition
             Assert.Contains("Lunch | " + yesterday, _app.Do("<", "wait 15 Yesterday", "Add menu for a third person", "wait 15 Meal moment"));
             Assert.IsType<MealMomentOnDateSelectionViewModel>(CurrentViewModel());
             Assert.Contains("== Lunch ==", _app.Do(Nth("Lunch", 0), "wait 15 == Lunch"));
+            // Its bread's details name its ingredients and allergens (Unknown before).
+            _app.Do("wait 15 Same as yesterday");
+            Assert.Matches(@"\(sneesn\)\n\s*Volkorenmeel, water, gist, zout\n\s*Gluten\n", _app.Do(Info("Volkoren brood", 0), "wait 15 Volkoren brood =="));
+            _app.Do("X", "wait 15 Same as yesterday");
 
             // Saved (the server could not be reached), it is listed with the day's menus and opens with its order and day; saved again, it keeps the change.
             _app.Do(Regex.Match(_app.Do("wait 15 Same as yesterday"), @"Volkoren brood\s+\[\d+\] - \(button\)(?: \(disabled\))?\s+\[(\d+)\] \+").Groups[1].Value, "Save", "wait 15 Lunch |");
