@@ -37,6 +37,10 @@ namespace ZenreNor.Tests.Nutrition
 
             Assert.Equal("1000001", Assert.Single(Items<PatientMealGroup>(selection)).Patient.PatientNumber);
             Assert.Contains("Jansen, P. | Afdeling 3 Noord | Ontbijt | Standaard", _app.Screen);
+            // A meal moment chosen in the filter (it offered none) lists the patients' menu holders of that moment (the filter is kept: so here).
+            _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] \[ic_filter\w*\.png\] \(button\)").Groups[1].Value, "wait 5 Apply");
+            _app.Do(Regex.Matches(_app.Screen, @"\[(\d+)\] \(PickerView\)").Last().Groups[1].Value, "Diner", "Apply", "wait 15 | Diner");
+            Assert.Equal("PMH2", Assert.Single(Items<PatientMenuHolder>(selection)).ObjectId.ObjectIds[0]);
             Assert.Contains("Jansen, P. | 1000001", _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] Jansen, P\.").Groups[1].Value, "wait 15 X"));
         }
 
