@@ -37,6 +37,10 @@ namespace ZenreNor.Tests.Nutrition
 
             Assert.Equal("1000001", Assert.Single(Items<PatientMealGroup>(selection)).Patient.PatientNumber);
             Assert.Contains("Jansen, P. | Afdeling 3 Noord | Ontbijt | Standaard", _app.Screen);
+            // A meal moment chosen in the filter (it offered none) lists the patients' menu holders of that moment (the filter is kept: so here).
+            _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] \[ic_filter\w*\.png\] \(button\)").Groups[1].Value, "wait 5 Apply");
+            _app.Do(Regex.Matches(_app.Screen, @"\[(\d+)\] \(PickerView\)").Last().Groups[1].Value, "Diner", "Apply", "wait 15 | Diner");
+            Assert.Equal("PMH2", Assert.Single(Items<PatientMenuHolder>(selection)).ObjectId.ObjectIds[0]);
             Assert.Contains("Jansen, P. | 1000001", _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] Jansen, P\.").Groups[1].Value, "wait 15 X"));
         }
 
@@ -410,6 +414,10 @@ namespace ZenreNor.Tests.Nutrition
             Assert.Contains("Lunch | " + yesterday, _app.Do("<", "wait 15 Yesterday", "Add menu for a third person", "wait 15 Meal moment"));
             Assert.IsType<MealMomentOnDateSelectionViewModel>(CurrentViewModel());
             Assert.Contains("== Lunch ==", _app.Do(Nth("Lunch", 0), "wait 15 == Lunch"));
+            // Its bread's details name its ingredients and allergens (Unknown before).
+            _app.Do("wait 15 Same as yesterday");
+            Assert.Matches(@"\(sneesn\)\n\s*Volkorenmeel, water, gist, zout\n\s*Gluten\n", _app.Do(Info("Volkoren brood", 0), "wait 15 Volkoren brood =="));
+            _app.Do("X", "wait 15 Same as yesterday");
 
             // Saved (the server could not be reached), it is listed with the day's menus and opens with its order and day; saved again, it keeps the change.
             _app.Do(Regex.Match(_app.Do("wait 15 Same as yesterday"), @"Volkoren brood\s+\[\d+\] - \(button\)(?: \(disabled\))?\s+\[(\d+)\] \+").Groups[1].Value, "Save", "wait 15 Lunch |");
