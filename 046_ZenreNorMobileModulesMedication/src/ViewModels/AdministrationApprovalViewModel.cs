@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Threading.Tasks;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Commands;
@@ -8,6 +9,7 @@ using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.Medication.Core;
 using ZenreNor.Mobile.Modules.Medication.Models;
 using ZenreNor.Mobile.Modules.Medication.Repositories;
+using ZenreNor.Mobile.Modules.Patient.Publics.Repositories;
 
 namespace ZenreNor.Mobile.Modules.Medication.ViewModels
 {
@@ -21,6 +23,12 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
 
         public IPatientInfo Patient { get; }
 
+        /// <summary>
+        /// The patient read by its number: Patient is the row the patient page was opened from (a clinic admission, a
+        /// registration), which may hold no name, and a binding can't read its PatientNumber (an explicit interface member).
+        /// </summary>
+        public IPatientInfo PatientRecord { get; private set; }
+
         public AsyncCommand ApproveAdministrationCommand { get; }
 
         public AdministrationApprovalViewModel(Administration administration) : base(administration)
@@ -28,6 +36,14 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
             Patient = ServiceLocator.Default.GetService<IPatientAuthorizationService>().Patient;
 
             ApproveAdministrationCommand = new AsyncCommand(async _ => await ApproveAdministration().WithActivityIndicatorAsync(this), _ => CurrentObject.CanExecuteCommand("Commands.Administration.ApproveAdministration"));
+        }
+
+        /// <inheritdoc />
+        protected override async Task InitializeDataAsync()
+        {
+            // As the patient title does (so the view names the patient and its number).
+            PatientRecord = (await ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IPatientRepository>().PatientsByNumberServiceCaller(Patient.PatientNumber).ExecuteAsync()).Result?.FirstOrDefault() ?? Patient;
+            RaisePropertyChanged(nameof(PatientRecord));
         }
 
         private async Task ApproveAdministration()

@@ -358,6 +358,17 @@ namespace ZenreNor.Tests.Medication
         }
 
         [Fact]
+        public void AnAdministrationsApprovalFromAClinicRowNamesThePatientAndItsNumber()
+        {
+            // The patient page's patient is the clinic row (an admission period), not a patient record.
+            _app.Do("1", "wait 15 Jansen", AppFixture.Moved("Jansen, P. | K12 | 2 | 10-12-2026 14:00 | Cardiologie"), "wait 20 X (button)");
+            var approval = _app.Do("More", "wait 15 Administrations", "Administrations", "wait 15 Scan", "Scan", "wait 10 Barcode", "type 1 ADBCRADM4", "OK", "wait 10 Approve");
+            _app.Home();
+
+            Assert.Contains("Jansen, P. | 1000001\n", approval.Split("-- Administration --")[0]);
+        }
+
+        [Fact]
         public void EachListedPrescriptionOpens()
         {
             // Opened from the clinic list, whose row (an admission) is the patient page's patient, not a patient record.
