@@ -503,15 +503,6 @@ namespace ZenreNor.Server
             }
 
             List<ObjectSpec> objects = recordResult != null ? Objects(recordResult.Value, classId) : BuiltIn(request, session, classId, values);
-            // A record's object that names a patient of the data file by its Patientnummer (an emergency registration, which stands for its
-            // patient) carries that patient's own values that it does not give (Schrijfnaam), as a recent patient carries its patient's.
-            foreach (var o in recordResult != null ? objects : new List<ObjectSpec>())
-            {
-                foreach (var field in Patients.Where(p => p.Id == o.Text("Patientnummer")).SelectMany(p => p.Fields).Where(f => f.Value.Object == null && f.Value.Collection == null))
-                {
-                    o.Fields.TryAdd(field.Key, field.Value);
-                }
-            }
             objects?.ForEach(o => Answered(o, patient));
             if (patient == null)
             {
