@@ -36,6 +36,9 @@ namespace ZenreNor.Server
 
         /// <summary>Whether the operation runs in the patient's context ([HiXPatientRequired], Required): the user's current patient's.</summary>
         public bool PatientRequired { get; set; }
+
+        /// <summary>Whether the operation runs without a patient ([HiXPatientRequired(Null)]): what it reads is the user's (the consult search history).</summary>
+        public bool PatientNull { get; set; }
     }
 
     /// <summary>
@@ -124,7 +127,8 @@ namespace ZenreNor.Server
                             Key = segments[segments.Length - 2] + "/" + segments[segments.Length - 1],
                             Info = captured,
                             ResultClassId = method.ReturnParameter.GetCustomAttributes<HiXClassIdAttribute>().FirstOrDefault()?.ClassId,
-                            PatientRequired = method.GetCustomAttribute<HiXPatientRequiredAttribute>()?.PatientRequired == HiXPatientRequiredType.Required
+                            PatientRequired = method.GetCustomAttribute<HiXPatientRequiredAttribute>()?.PatientRequired == HiXPatientRequiredType.Required,
+                            PatientNull = method.GetCustomAttribute<HiXPatientRequiredAttribute>()?.PatientRequired == HiXPatientRequiredType.Null
                         });
                     }
                 }

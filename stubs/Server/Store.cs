@@ -11,6 +11,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text.Json;
 using System.Text.RegularExpressions;
+using System.Xml.Linq;
 using ZenreNor.PlatformServices.Shared;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using ZenreNor.PlatformServices.Shared.Protocol.Filters;
@@ -478,9 +479,11 @@ namespace ZenreNor.Server
                 var kept = WithValues(record.Kept.Value, named).Value;
                 foreach (var item in kept.ValueKind == JsonValueKind.Array ? kept.EnumerateArray().ToList() : new List<JsonElement> { kept })
                 {
-                    // An object that names its patient in its own field (a new appointment's agenda slot) is the user's: kept for no patient.
+                    // An object that names its patient in its own field (a new appointment's agenda slot), or of a class that a record answers to a call
+                    // that runs without a patient (a searched term: the user's search history), is the user's: kept for no patient.
                     var spec = WithClass(ToObject(item, classId), classId);
-                    Keep(spec, spec.Fields.ContainsKey(FieldName("Patient")) ? null : patient, named.TryGetValue("new", out var fresh) ? fresh : null);
+                    Keep(spec, spec.Fields.ContainsKey(FieldName("Patient")) || _records.Any(r => r.ClassId == spec.ClassId && Operations.Named(r.Operation)?.PatientNull == true) ? null : patient,
+                         named.TryGetValue("new", out var fresh) ? fresh : null);
                 }
             }
 
@@ -571,9 +574,11 @@ namespace ZenreNor.Server
                 // A list that a record answers for a search text (a matched parameter named search..., not "*": see below) takes no posted object without that text.
                 listed.RemoveAll(o => objects?.Any(r => r.Id == o.Id) != true && record?.Match.Any(m => m.Key.StartsWith("search", StringComparison.OrdinalIgnoreCase) && m.Value != "*"
                                                                                     && !o.Fields.Values.Any(f => f.Value is string text && text.Contains(m.Value, StringComparison.OrdinalIgnoreCase))) == true);
-                // A record that answers any search text ("*" for a parameter text or search...) lists only its objects that hold the typed text in a field that they show, not in a code (...ID, ...Id: a part's CategoryID).
+                // A record that answers any search text ("*" for a parameter text or search...) lists only its objects that hold the typed text in a field that they show, not in a code (...ID, ...Id: a part's CategoryID);
+                // of a text document (<?xml ...: a saved part's PartText), as the client shows it: its text content, not its markup.
                 listed.RemoveAll(o => record?.Match.Any(m => m.Value == "*" && (m.Key == "text" || m.Key.StartsWith("search", StringComparison.OrdinalIgnoreCase)) && values.TryGetValue(m.Key, out var typed)
-                                                            && !o.Fields.Any(f => !f.Key.EndsWith("ID") && !f.Key.EndsWith("Id") && f.Value.Value is string text && text.Contains(typed ?? "", StringComparison.OrdinalIgnoreCase))) == true);
+                                                            && !o.Fields.Any(f => !f.Key.EndsWith("ID") && !f.Key.EndsWith("Id") && f.Value.Value is string text
+                                                                                  && (text.TrimStart().StartsWith("<?xml") ? XElement.Parse(text).Value : text).Contains(typed ?? "", StringComparison.OrdinalIgnoreCase))) == true);
                 // A list that the call asks for an object that it names (a lab order's tests) takes no stored object that names another object of that class.
                 var references = References(request).ToList();
                 // Where the objects of the list's class that records store name objects of that class, a list no record answers (a placed order's answer pane) takes none that names none (another questionnaire's answer set); not so for the patient.

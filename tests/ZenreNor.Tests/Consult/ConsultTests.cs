@@ -56,7 +56,7 @@ namespace ZenreNor.Tests.Consult
         /// <summary>Types the text in the search history (opened by focusing the report's search bar) and searches with it; returns the report's screen.</summary>
         private string Search(string text)
         {
-            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] search:").Groups[1].Value + " k", "wait 15 hartfalen");
+            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] search:").Groups[1].Value + " k", "wait 15 == < ==");
             string search = Regex.Match(_app.Screen, @"\[(\d+)\] search:").Groups[1].Value;
             return _app.Do("type " + search + " " + text, "enter " + search, "wait 15 ic_filter");
         }
@@ -197,6 +197,8 @@ namespace ZenreNor.Tests.Consult
             string found = Search("tweede men");
             Assert.Contains("Anamnese | Hartfalen, tweede mening.", found);
             Assert.DoesNotContain("Second opinion gevraagd.", found);
+            // Nor by its text document's markup (<?xml version="1.0"?>), which it does not show.
+            Assert.DoesNotContain("tweede mening.", Search("xml"));
         }
 
         /// <summary>
@@ -341,13 +343,15 @@ namespace ZenreNor.Tests.Consult
             Assert.Equal(new[] { "Klachten van kortademigheid." }, ReportTexts(report));
         }
 
-        /// <summary>A searched term matches what a part shows, not its codes (CategoryID "NONE"), and joins the search history.</summary>
+        /// <summary>A searched term matches what a part shows, not its codes (CategoryID "NONE"), and joins the user's search history (on another patient's page too).</summary>
         [Fact]
         public void ASearchedTermMatchesNoCodeAndJoinsTheSearchHistory()
         {
             var report = Shown<SecondaryConsultReportViewModel>("ConsultReport/ConsultReportView", "Start diuretica.", Patient, null, null, Secondary, "", null, null);
             Search("one");
             Assert.Empty(ReportTexts(report));
+            // The history is the user's: another patient's page lists the term too.
+            _app.SelectPatient("1000002");
             var history = Shown<SearchInSearchHistoryViewModel>("ConsultReport/GetSearchHistoryView", "hartfalen", "");
             Assert.Contains("one", history.AllSearchHistory.Select(item => item.SuggestionSearchTerm));
         }
