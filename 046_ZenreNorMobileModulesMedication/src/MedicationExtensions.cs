@@ -5,8 +5,12 @@ namespace ZenreNor.Mobile.Modules.Medication
     using System.Linq;
     using System.Threading.Tasks;
 
+    using ZenreNor.Mobile.Core;
     using ZenreNor.Mobile.Core.Data;
+    using ZenreNor.Mobile.Core.Models;
+    using ZenreNor.Mobile.Core.Services.Interface;
     using ZenreNor.Mobile.Modules.Medication.Models.View;
+    using ZenreNor.Mobile.Modules.Patient.Publics.Repositories;
     using ZenreNor.PlatformServices.Medication.Contracts;
     using ZenreNor.PlatformServices.Shared.Common;
     using ZenreNor.PlatformServices.Shared.Protocol;
@@ -167,5 +171,13 @@ namespace ZenreNor.Mobile.Modules.Medication
         /// A model counts as void when it is null or its object id carries no ids at all.
         /// </summary>
         public static bool IsVoid(this ObjectModel model) => model == null || !model.ObjectId.ObjectIds.Any();
+
+        /// <summary>
+        /// The patient read by its number, as the patient title does: the patient page's patient is the row it was opened
+        /// from (a clinic admission, a registration, an appointment), which may hold no name, and a binding can't read its
+        /// PatientNumber (an explicit interface member). The patient itself where none is found.
+        /// </summary>
+        public static async Task<IPatientInfo> ReadByNumberAsync(this IPatientInfo patient) =>
+            (await ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IPatientRepository>().PatientsByNumberServiceCaller(patient.PatientNumber).ExecuteAsync()).Result?.FirstOrDefault() ?? patient;
     }
 }

@@ -17,7 +17,6 @@ using ZenreNor.Mobile.Modules.Medication.Publics.Views;
 using ZenreNor.Mobile.Modules.Medication.Repositories;
 using ZenreNor.Mobile.Modules.Medication.Resources;
 using ZenreNor.Mobile.Modules.Medication.ViewModels;
-using ZenreNor.Mobile.Modules.Patient.Publics.Repositories;
 using ZenreNor.PlatformServices.Shared.Protocol;
 
 namespace ZenreNor.Mobile.Modules.Medication.Controllers
@@ -414,7 +413,7 @@ namespace ZenreNor.Mobile.Modules.Medication.Controllers
 
             // The patient page's patient is the row it was opened from (a clinic admission, an appointment), which holds
             // no Schrijfnaam: the patient is read by its number, as the patient title does, so the view names the patient.
-            patient = (await ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IPatientRepository>().PatientsByNumberServiceCaller(patient.PatientNumber).ExecuteAsync()).Result?.FirstOrDefault() ?? patient;
+            patient = await patient.ReadByNumberAsync();
 
             // The bool returned by the modal is ignored, because this action only displays the
             // prescription.

@@ -30,6 +30,11 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
         public IPatientInfo Patient { get; }
 
         /// <summary>
+        ///   Gets the patient read by its number (the view names it and its number; see ReadByNumberAsync).
+        /// </summary>
+        public IPatientInfo PatientRecord { get; private set; }
+
+        /// <summary>
         ///   Gets the approve administer action command.
         /// </summary>
         /// <value>The approve administer action command.</value>
@@ -46,6 +51,13 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
             CurrentObject = administerAction;
             Patient = ServiceLocator.Default.GetService<IPatientAuthorizationService>().Patient;
             ApproveAdministerActionCommand = new AsyncCommand(ApproveAdministration);
+        }
+
+        /// <inheritdoc />
+        protected override async Task InitializeDataAsync()
+        {
+            PatientRecord = await Patient.ReadByNumberAsync();
+            RaisePropertyChanged(nameof(PatientRecord));
         }
 
         private async Task ApproveAdministration(object parameter)

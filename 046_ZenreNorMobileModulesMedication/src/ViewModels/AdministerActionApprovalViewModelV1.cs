@@ -26,6 +26,11 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
         public IPatientInfo Patient { get; }
 
         /// <summary>
+        /// The patient read by its number (the view names it and its number; see ReadByNumberAsync).
+        /// </summary>
+        public IPatientInfo PatientRecord { get; private set; }
+
+        /// <summary>
         /// Command to approve an administration.
         /// </summary>
         public AsyncCommand ApproveAdministerActionCommand { get; }
@@ -45,6 +50,13 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
                 new AsyncCommand(
                     async _ => await ApproveAdministration().WithActivityIndicatorAsync(this),
                     _ => CurrentObject.CanExecuteCommand("Commands.AdministerAction.DoubleApprovalRequired"));
+        }
+
+        /// <inheritdoc />
+        protected override async Task InitializeDataAsync()
+        {
+            PatientRecord = await Patient.ReadByNumberAsync();
+            RaisePropertyChanged(nameof(PatientRecord));
         }
 
         private async Task ApproveAdministration()

@@ -1,4 +1,3 @@
-using System.Linq;
 using System.Threading.Tasks;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Commands;
@@ -9,7 +8,6 @@ using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.Medication.Core;
 using ZenreNor.Mobile.Modules.Medication.Models;
 using ZenreNor.Mobile.Modules.Medication.Repositories;
-using ZenreNor.Mobile.Modules.Patient.Publics.Repositories;
 
 namespace ZenreNor.Mobile.Modules.Medication.ViewModels
 {
@@ -42,7 +40,7 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
         protected override async Task InitializeDataAsync()
         {
             // As the patient title does (so the view names the patient and its number).
-            PatientRecord = (await ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IPatientRepository>().PatientsByNumberServiceCaller(Patient.PatientNumber).ExecuteAsync()).Result?.FirstOrDefault() ?? Patient;
+            PatientRecord = await Patient.ReadByNumberAsync();
             RaisePropertyChanged(nameof(PatientRecord));
         }
 

@@ -369,6 +369,17 @@ namespace ZenreNor.Tests.Medication
         }
 
         [Fact]
+        public void AnInfusionActionsApprovalByScanNamesThePatientAndItsNumber()
+        {
+            // Scan of an infusion action's code (AACTDBCR and its id) opens its approval; the patient is a patient record.
+            Administrations();
+            var approval = _app.Do("wait 15 Scan", "Scan", "wait 10 Barcode", "type 1 AACTDBCRAA1", "OK", "wait 10 Approve");
+            _app.Home();
+
+            Assert.Contains("Jansen, P. | 1000001\n", approval.Split("-- Administration --")[0]);
+        }
+
+        [Fact]
         public void EachListedPrescriptionOpens()
         {
             // Opened from the clinic list, whose row (an admission) is the patient page's patient, not a patient record.
