@@ -585,6 +585,9 @@ namespace ZenreNor.Server
                 listed.RemoveAll(o => objects?.Any(r => r.Id == o.Id) != true && naming.Any() && !o.Fields.Values.Any(f => f.Object != null && naming.Contains(f.Object.ClassId)));
                 // A list item whose object in a field is deleted goes with it (the agenda slot of a cancelled appointment).
                 listed.RemoveAll(o => o.Fields.Values.Any(f => f.Object != null && _deleted.Contains(f.Object.ClassId + "|" + f.Object.Id)));
+                // A list that records ask per patient ($patient: a patient's menu holders) takes no stored object that names another patient (a holder saved for it, which the patient selection lists).
+                listed.RemoveAll(o => objects?.Any(r => r.Id == o.Id) != true && NamesPatient(o) && SortValue(o, FieldName("Patient")) != values["$patient"]
+                                      && _records.Any(r => (r.Operation == operation.Key || r.Operation == operation.Info.Action) && r.Match.ContainsKey("$patient")));
                 // A list that the call asks with activeOnly true (the Dcr registrations) takes no object whose Actief is false (an attention saved inactive).
                 listed.RemoveAll(o => values.TryGetValue("activeOnly", out var active) && active == "True" && SortValue(o, FieldName("Actief")) == "False");
                 // A list that the call asks for a day (a date parameter named date: a patient's menu holders) takes no posted object whose Date (its own, else

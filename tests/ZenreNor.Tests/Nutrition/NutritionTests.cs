@@ -42,6 +42,18 @@ namespace ZenreNor.Tests.Nutrition
             _app.Do(Regex.Matches(_app.Screen, @"\[(\d+)\] \(PickerView\)").Last().Groups[1].Value, "Diner", "Apply", "wait 15 | Diner");
             Assert.Equal("PMH2", Assert.Single(Items<PatientMenuHolder>(selection)).ObjectId.ObjectIds[0]);
             Assert.Contains("Jansen, P. | 1000001", _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] Jansen, P\.").Groups[1].Value, "wait 15 X"));
+            // A menu saved there for another of the day's meal moments (only Ontbijt and Diner were offered) lists under it, naming its patient and location, and opens the patient.
+            _app.Do("5", "wait 10 Nutrition", "Nutrition", "wait 15 Add menu for a third person", "Add menu for a third person", "wait 15 Meal moment");
+            _app.Do(Nth("Lunch", 0), "wait 15 Same as yesterday", "Save", "wait 15 Lunch |");
+            _app.Home();
+            _app.Do("5", "wait 10 Nutrition", "Nutrition", "wait 15 | Diner");
+            _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] \[ic_filter\w*\.png\] \(button\)").Groups[1].Value, "wait 5 Apply");
+            _app.Do(Nth("Diner", 0), "Lunch", "Apply", "wait 15 Afdeling 3 Noord");
+            Assert.All(Items<PatientMenuHolder>((PatientSelectionViewModel)CurrentViewModel()), h => Assert.Equal("1000001", h.Patient.PatientNumber));
+            Assert.Contains("Jansen, P. | 1000001", _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] Jansen, P\. \| Afdeling 3 Noord").Groups[1].Value, "wait 15 X"));
+            // Another patient's menu holders hold none of it.
+            _app.SelectPatient("1000002");
+            Assert.DoesNotContain("] Lunch |", _app.Do("5", "wait 10 Nutrition", "Nutrition", "wait 15 Add new menu"));
         }
 
         [Fact]
