@@ -39,7 +39,8 @@ namespace ZenreNor.Tests.Nutrition
             Assert.Contains("Jansen, P. | Afdeling 3 Noord | Ontbijt | Standaard", _app.Screen);
             // A meal moment chosen in the filter (it offered none) lists the patients' menu holders of that moment (the filter is kept: so here).
             _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] \[ic_filter\w*\.png\] \(button\)").Groups[1].Value, "wait 5 Apply");
-            _app.Do(Regex.Matches(_app.Screen, @"\[(\d+)\] \(PickerView\)").Last().Groups[1].Value, "Diner", "Apply", "wait 15 | Diner");
+            // Each row shows its meal moment's and template's names (the template was blank, a saved holder's both 'SubObject').
+            Assert.Contains("Jansen, P. | Afdeling 3 Noord | Diner | Standaard", _app.Do(Regex.Matches(_app.Screen, @"\[(\d+)\] \(PickerView\)").Last().Groups[1].Value, "Diner", "Apply", "wait 15 | Diner"));
             Assert.Equal("PMH2", Assert.Single(Items<PatientMenuHolder>(selection)).ObjectId.ObjectIds[0]);
             Assert.Contains("Jansen, P. | 1000001", _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] Jansen, P\.").Groups[1].Value, "wait 15 X"));
             // A menu saved there for another of the day's meal moments (only Ontbijt and Diner were offered) lists under it, naming its patient and location, and opens the patient.
@@ -48,7 +49,7 @@ namespace ZenreNor.Tests.Nutrition
             _app.Home();
             _app.Do("5", "wait 10 Nutrition", "Nutrition", "wait 15 | Diner");
             _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] \[ic_filter\w*\.png\] \(button\)").Groups[1].Value, "wait 5 Apply");
-            _app.Do(Nth("Diner", 0), "Lunch", "Apply", "wait 15 Afdeling 3 Noord");
+            Assert.Contains("Jansen, P. | Afdeling 3 Noord | Lunch | Standaard", _app.Do(Nth("Diner", 0), "Lunch", "Apply", "wait 15 Afdeling 3 Noord"));
             Assert.All(Items<PatientMenuHolder>((PatientSelectionViewModel)CurrentViewModel()), h => Assert.Equal("1000001", h.Patient.PatientNumber));
             Assert.Contains("Jansen, P. | 1000001", _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] Jansen, P\. \| Afdeling 3 Noord").Groups[1].Value, "wait 15 X"));
             // Another patient's menu holders hold none of it.
