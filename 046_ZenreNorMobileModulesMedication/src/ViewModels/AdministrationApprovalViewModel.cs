@@ -22,8 +22,7 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
         public IPatientInfo Patient { get; }
 
         /// <summary>
-        /// The patient read by its number: Patient is the row the patient page was opened from (a clinic admission, a
-        /// registration), which may hold no name, and a binding can't read its PatientNumber (an explicit interface member).
+        /// The patient read by its number (the view names it and its number; see ReadByNumberAsync).
         /// </summary>
         public IPatientInfo PatientRecord { get; private set; }
 
@@ -39,7 +38,6 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
         /// <inheritdoc />
         protected override async Task InitializeDataAsync()
         {
-            // As the patient title does (so the view names the patient and its number).
             PatientRecord = await Patient.ReadByNumberAsync();
             RaisePropertyChanged(nameof(PatientRecord));
         }
