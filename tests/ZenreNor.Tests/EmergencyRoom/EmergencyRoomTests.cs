@@ -67,13 +67,18 @@ namespace ZenreNor.Tests.EmergencyRoom
         }
 
         [Fact]
-        public void ARegistrationsPatientIsNamedOnAnAdministrationsApproval()
+        public void ARegistrationsPatientIsNamedOnItsAdministrationsApprovalAndAnotherPatientsCodeIsNotRead()
         {
-            // The patient page's patient is the registration, which the approval names by its patient's Schrijfnaam.
+            // The patient page's patient is the registration, which the approval names by its patient's Schrijfnaam;
+            // ADM4 is Jansen's (REG3) dose, which Visser's page does not read.
             _app.Do("5", "wait 5 Emergency room", "Emergency room", "wait 15 Visser", "Visser, T. | 1000003", "wait 20 Emergency reason", "1", "wait 20 X (button)");
+            var other = _app.Do("More", "wait 15 Administrations", "Administrations", "wait 15 Scan", "Scan", "wait 10 Barcode", "type 1 ADBCRADM4", "OK", "wait 10 could not be read");
+            _app.Home();
+            _app.Do("5", "wait 5 Emergency room", "Emergency room", "wait 15 Jansen", "Jansen, P. | 1000001", "wait 20 X (button)");
             var approval = _app.Do("More", "wait 15 Administrations", "Administrations", "wait 15 Scan", "Scan", "wait 10 Barcode", "type 1 ADBCRADM4", "OK", "wait 10 Approve");
 
-            Assert.Contains("Visser, T. | 1000003\n", approval.Split("-- Administration --")[0]);
+            Assert.Contains("The approval code could not be read.", other);
+            Assert.Contains("Jansen, P. | 1000001\n", approval.Split("-- Administration --")[0]);
         }
     }
 }
