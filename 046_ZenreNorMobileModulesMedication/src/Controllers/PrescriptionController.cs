@@ -313,8 +313,9 @@ namespace ZenreNor.Mobile.Modules.Medication.Controllers
         public async Task<ActionResult<bool>> ConfirmPrescriptionFromTemplate(PrescriptionTemplateModel template)
         {
             // The patient is taken from the authorization service instead of a parameter, because
-            // the template is the only argument this action gets.
-            IPatientInfo patient = ServiceLocator.Default.GetService<IPatientAuthorizationService>().Patient;
+            // the template is the only argument this action gets. It is read by its number, as in
+            // GetAndShowPrescription, so the confirm view names it.
+            IPatientInfo patient = await ServiceLocator.Default.GetService<IPatientAuthorizationService>().Patient.ReadByNumberAsync();
             // The repository result is cast to PrescriptionModel. A failed or empty call yields
             // null and is handled below.
             PrescriptionModel prescription =
