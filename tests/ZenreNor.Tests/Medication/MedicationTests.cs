@@ -176,7 +176,7 @@ namespace ZenreNor.Tests.Medication
             var handled = confirm.CurrentObject.Warnings.Single().InputDispatchText;
             var done = _app.Do("wait 10 [5] Jansen, P. | 1000001", "Prescribe", "wait 10 Clinic");
             _app.Home();
-            // A second draft, from the clinic row (an admission, not a patient record), names the patient.
+            // A second draft, from the clinic row (an admission, not a patient record): a new one, naming the patient.
             _app.Do(AppFixture.Moved("Jansen, P. | K12 | 2 | 10-12-2026 14:00 | Cardiologie"), "wait 20 X (button)", "4", "wait 15 Prescribe", "Prescribe", "wait 15 Ibuprofen");
             var again = _app.Do("Ibuprofen 400 mg, 3 dd 1 tablet", "wait 15 Interactie");
             _app.Home();
@@ -194,6 +194,7 @@ namespace ZenreNor.Tests.Medication
 
             Assert.Contains("Actief", saved);
             Assert.Contains("    Jansen, P.\n    Ibuprofen 400 mg tablet\n", again);
+            Assert.Contains("    3 dd 1 tablet\n    Nieuw\n", again);
             Assert.DoesNotContain("Sequence contains", stopped);
             Assert.Contains("Handle the required warnings first.", refused);
             Assert.Equal("Bewust voorgeschreven", handled);
