@@ -53,7 +53,9 @@ namespace ZenreNor.Tests.Shell
                 }
             }
 
-            string detail = _app.Do(Regex.Match(log, @"\[(\d+)\] [^\n]*Shell test entry").Groups[1].Value, "wait 10 Log item");
+            string row = Regex.Match(log, @"\[(\d+)\] [^\n]*Shell test entry").Groups[1].Value, detail = _app.Do(row, "wait 10 Log item");
+            // The row just closed opens again on a tap.
+            string again = _app.Do("X", "wait 10 Clear logs", row, "wait 10 Log item");
             string dialog = _app.Do("X", "wait 10 Clear logs", "Clear logs", "wait 10 Clear all log entries?");
             _app.Do("No", "wait 10 Clear logs", "back", "wait 10 Storage", "Storage", "wait 10 Secure storage");
             string secure = _app.Do("Secure storage", "wait 10 PinStorageKey");
@@ -62,6 +64,7 @@ namespace ZenreNor.Tests.Shell
             Assert.Contains("Copyright", about);
             Assert.Contains("== Log item ", detail);
             Assert.Contains("Shell test entry", detail);
+            Assert.Contains("Shell test entry", again);
             Assert.Contains("[1] Yes (button)", dialog);
             Assert.Contains("PinStorageKey | User", secure);
             Assert.Contains("LastUsedEnrollment", persisted);
