@@ -659,12 +659,13 @@ namespace ZenreNor.Tests.Agenda
             Assert.Equal("Today", Groups<IGrouping<string, IObjectModel>>(viewModel.DataProvider.DataSource).Single().Key);
         }
 
-        /// <summary>A physician's route (chosen in the physicians' routes) lists the visits of its executer and day.</summary>
+        /// <summary>A physician's route (chosen in the physicians' routes, of the day asked: another day has none) lists the visits of its executer and day.</summary>
         [Fact]
         public void HomecareActivitiesListTheExecutersVisitsOfTheDay()
         {
             var physicians = _app.Open<SelectPhysicianByHomecareActivitiesOverviewViewModel>("HomecareActivityOverview/SelectPhysicianByHomecareActivitiesOverviewView");
-            _app.Do("wait 5 ic_filter", "6", "wait 5 Apply", "1", "wait 3 Hartfalen poli", "1", "wait 3 Date", "Apply", AppFixture.Moved("wait 5 13-12-2026"));
+            Assert.Contains("No data found", _app.Do("wait 5 ic_filter", "6", "wait 5 Apply", "1", "wait 3 Hartfalen poli", "1", "wait 3 Date", "type 2 " + AppFixture.Moved("14-12-2026"), "Apply"));
+            _app.Do("6", "wait 5 Apply", "type 2 " + AppFixture.Moved("13-12-2026"), "Apply", AppFixture.Moved("wait 5 13-12-2026"));
             var overview = ((IEnumerable<IHomecareActivitiesOverview>)physicians.DataProvider.DataSource).Single();
             _app.Home();
 
