@@ -112,6 +112,9 @@ namespace ZenreNor.Tests.Nursing
             string screen = _app.Do("wait 15 Zoeken");
             Assert.Contains("Zoeken (button)", screen);
             Assert.Contains("+ (button)", screen);
+            // A search's X clears it: the search button reads "Zoeken" again.
+            Search("xyzonbekend");
+            Assert.Matches(@"\[\d+\] Zoeken \(button\)", _app.Do("X", "wait 15 Dagdienst"));
             // The search bar's clear button X is no close button: back to the patient page first.
             _app.Do("back");
         }
@@ -387,6 +390,13 @@ namespace ZenreNor.Tests.Nursing
             string edit = _app.Do(Regex.Match(report, @"\[(\d+)\] " + Regex.Escape(text)).Groups[1].Value, "wait 15 X (button)", "wait 15 " + text);
             _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor: """ + Regex.Escape(text)).Groups[1].Value + " " + newText, "Save", "wait 15 Zoeken (button)");
             return edit;
+        }
+
+        /// <summary>Types the text in the search history that the report's search button (its first) opens and searches with it; returns the report's screen.</summary>
+        private string Search(string text)
+        {
+            _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] [^\n]*\(button\)").Groups[1].Value, "wait 15 entry:");
+            return _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] entry:").Groups[1].Value + " " + text, "Zoeken", "wait 15 " + text + " (button)");
         }
 
         /// <summary>Opens the nursing report with its shift's report; returns the screen.</summary>
