@@ -37,7 +37,7 @@ namespace ZenreNor.Server
         /// <summary>Whether the operation runs in the patient's context ([HiXPatientRequired], Required): the user's current patient's.</summary>
         public bool PatientRequired { get; set; }
 
-        /// <summary>Whether the operation runs without a patient ([HiXPatientRequired(Null)]): what it reads is the user's (the consult search history).</summary>
+        /// <summary>Whether the operation runs without a patient ([HiXPatientRequired(Null)], or Undefined): what it reads is the user's (the consult and nursing search histories).</summary>
         public bool PatientNull { get; set; }
     }
 
@@ -60,6 +60,9 @@ namespace ZenreNor.Server
 
         /// <summary>The operation of an operation key ("IAllergyService/GetAllergies") or action address, or null.</summary>
         public static Operation Named(string operation) => Find(operation) ?? _byAction.Values.FirstOrDefault(o => o.Key == operation);
+
+        /// <summary>Whether an operation (by key, in any of its contracts' forms: the nursing search history's synchronous one) runs without a patient.</summary>
+        public static bool RunsWithoutPatient(string operation) => Find(operation)?.PatientNull == true || _byAction.Values.Any(o => o.Key == operation && o.PatientNull);
 
         /// <summary>Whether an operation key ("IAllergyService/GetAllergies") or action address is known.</summary>
         public static bool IsKnown(string operation)
@@ -128,7 +131,7 @@ namespace ZenreNor.Server
                             Info = captured,
                             ResultClassId = method.ReturnParameter.GetCustomAttributes<HiXClassIdAttribute>().FirstOrDefault()?.ClassId,
                             PatientRequired = method.GetCustomAttribute<HiXPatientRequiredAttribute>()?.PatientRequired == HiXPatientRequiredType.Required,
-                            PatientNull = method.GetCustomAttribute<HiXPatientRequiredAttribute>()?.PatientRequired == HiXPatientRequiredType.Null
+                            PatientNull = method.GetCustomAttribute<HiXPatientRequiredAttribute>()?.PatientRequired is HiXPatientRequiredType.Null or HiXPatientRequiredType.Undefined
                         });
                     }
                 }

@@ -482,7 +482,7 @@ namespace ZenreNor.Server
                     // An object that names its patient in its own field (a new appointment's agenda slot), or of a class that a record answers to a call
                     // that runs without a patient (a searched term: the user's search history), is the user's: kept for no patient.
                     var spec = WithClass(ToObject(item, classId), classId);
-                    Keep(spec, spec.Fields.ContainsKey(FieldName("Patient")) || _records.Any(r => r.ClassId == spec.ClassId && Operations.Named(r.Operation)?.PatientNull == true) ? null : patient,
+                    Keep(spec, spec.Fields.ContainsKey(FieldName("Patient")) || _records.Any(r => r.ClassId == spec.ClassId && Operations.RunsWithoutPatient(r.Operation)) ? null : patient,
                          named.TryGetValue("new", out var fresh) ? fresh : null);
                 }
             }
@@ -566,10 +566,24 @@ namespace ZenreNor.Server
                 listed.RemoveAll(o => objects?.Any(r => r.Id == o.Id) != true && record?.Match.Any(m => m.Key.StartsWith("search", StringComparison.OrdinalIgnoreCase) && m.Value != "*"
                                                                                     && !o.Fields.Values.Any(f => f.Value is string text && text.Contains(m.Value, StringComparison.OrdinalIgnoreCase))) == true);
                 // A record that answers any search text ("*" for a parameter text or search...) lists only its objects that hold the typed text in a field that they show, not in a code (...ID, ...Id: a part's CategoryID);
-                // of a text document (<?xml ...: a saved part's PartText), as the client shows it: its text content, not its markup.
-                listed.RemoveAll(o => record?.Match.Any(m => m.Value == "*" && (m.Key == "text" || m.Key.StartsWith("search", StringComparison.OrdinalIgnoreCase)) && values.TryGetValue(m.Key, out var typed)
-                                                            && !o.Fields.Any(f => !f.Key.EndsWith("ID") && !f.Key.EndsWith("Id") && f.Value.Value is string text
-                                                                                  && (text.TrimStart().StartsWith("<?xml") ? XElement.Parse(text).Value : text).Contains(typed ?? "", StringComparison.OrdinalIgnoreCase))) == true);
+                // of a text document (<?xml ...: a saved part's PartText), as the client shows it: its text content, not its markup; or in an item of a nested list (a nursing report group's
+                // report), of which it keeps only the items that hold it.
+                string typed = record?.Match.Where(m => m.Value == "*" && (m.Key == "text" || m.Key.StartsWith("search", StringComparison.OrdinalIgnoreCase))).Select(m => values.GetValueOrDefault(m.Key)).FirstOrDefault(t => t != null);
+                bool Shows(ObjectSpec o) => o.Fields.Any(f => !f.Key.EndsWith("ID") && !f.Key.EndsWith("Id") && f.Value.Value is string text
+                                                              && (text.TrimStart().StartsWith("<?xml") ? XElement.Parse(text).Value : text).Contains(typed, StringComparison.OrdinalIgnoreCase)
+                                                              || f.Value.Collection?.Any(Shows) == true);
+                ObjectSpec Shown(ObjectSpec o)
+                {
+                    var shown = new ObjectSpec { ClassId = o.ClassId, Id = o.Id };
+                    foreach (var list in o.Fields.Where(f => f.Value.Collection?.Any(Shows) == true))
+                    {
+                        shown.Fields[list.Key] = new FieldSpec { Type = list.Value.Type, Collection = list.Value.Collection.Where(Shows).ToList() };
+                    }
+
+                    return o.Merge(shown);
+                }
+
+                listed = typed == null ? listed : listed.Where(Shows).Select(Shown).ToList();
                 // A list that the call asks for an object that it names (a lab order's tests) takes no stored object that names another object of that class.
                 var references = References(request).ToList();
                 // Where the objects of the list's class that records store name objects of that class, a list no record answers (a placed order's answer pane) takes none that names none (another questionnaire's answer set); not so for the patient.
