@@ -909,7 +909,9 @@ namespace ZenreNor.Server
                 }
                 else
                 {
-                    values.TryAdd(key, field.Value.Value is HiXImageValue image ? Convert.ToBase64String(image.Data) : Convert.ToString(field.Value.Value, CultureInfo.InvariantCulture));
+                    // A date-time as a call's and the data file's (yyyy-MM-ddTHH:mm:ss: "$measurement.DateTime", a measurement's moment, reads as one).
+                    values.TryAdd(key, field.Value.Value is HiXImageValue image ? Convert.ToBase64String(image.Data)
+                        : field.Value.Value is DateTime stamp ? stamp.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) : Convert.ToString(field.Value.Value, CultureInfo.InvariantCulture));
                     if (field.Value.Value is DateTime at)
                     {
                         // A date-time's day and time too, as a call's ("$mealMoment.DeliveryTime.Time": an extra menu at its meal moment's time).

@@ -50,6 +50,12 @@ namespace ZenreNor.Mobile.Modules.Measurements.Models
 
             set
             {
+                // Only a change is sent, as a parameter value's (a two-way picker sets the value that it shows when it opens).
+                if (Date == value)
+                {
+                    return;
+                }
+
                 var oldvalue = Date;
                 _date = value;
                 RaisePropertyChanged(nameof(Date));
@@ -86,6 +92,12 @@ namespace ZenreNor.Mobile.Modules.Measurements.Models
 
             set
             {
+                // Only a changed time of day is sent (a time picker's value comes back on the base date of time fields).
+                if (Time.TimeOfDay == value.TimeOfDay)
+                {
+                    return;
+                }
+
                 var oldValue = Time;
                 _time = value;
                 RaisePropertyChanged(nameof(Time));

@@ -79,7 +79,7 @@ namespace ZenreNor.Tests.Measurements
             Assert.Contains(AppFixture.Moved("12-12-2026 06:00\n        EMV-score\n        [6] E4M6V5 (button)"),
                 _app.Do(Regex.Match(screen, @"\[(\d+)\] More \(button\)").Groups[1].Value, "wait 15 Neurologische controle", "Neurologische controle", "wait 15 E4M6V5"));
             Assert.Contains(AppFixture.Moved("12-12-2026 06:00\n        EMV-score\n        [6] E3M5V4 (button)"),
-                _app.Do("E4M6V5", "wait 15 entry: \"E4M6V5\"", "type 7 E3M5V4", "Save", "wait 15 E3M5V4 (button)"));
+                _app.Do("E4M6V5", "wait 15 entry: \"E4M6V5\"", "type 9 E3M5V4", "Save", "wait 15 E3M5V4 (button)"));
             Assert.Contains("entry: \"E3M5V4\"", _app.Do("E3M5V4", "wait 15 entry: \"E3M5V4\""));
         }
 
@@ -89,7 +89,7 @@ namespace ZenreNor.Tests.Measurements
             string screen = Open("Temperatuur", "Measurements/Add", new HiXObjectReference("METINGEN_PARSJABL", "VIT"), "PAT", Patient("1000001"));
 
             Assert.Contains("Add measurement - Vitale functies", screen);
-            Assert.Contains("Temperatuur | C\n        [7] entry: (empty)", screen);
+            Assert.Contains("Temperatuur | C\n        [9] entry: (empty)", screen);
         }
 
         /// <summary>
@@ -102,7 +102,7 @@ namespace ZenreNor.Tests.Measurements
             DateTime added = DateTime.Now;
             Open("Temperatuur", "Measurements/Add", new HiXObjectReference("METINGEN_PARSJABL", "VIT"), "PAT", Patient("1000001"));
 
-            Assert.DoesNotContain("Add measurement", _app.Do("type 7 37,6", "Save", "wait 10 == Consultverslag aanmaken =="));
+            Assert.DoesNotContain("Add measurement", _app.Do("type 9 37,6", "Save", "wait 10 == Consultverslag aanmaken =="));
             Assert.InRange(ColumnTime(RefreshedOverview("1000001", "37,6"), "37,6"), added.AddMinutes(-1), DateTime.Now);
         }
 
@@ -116,7 +116,7 @@ namespace ZenreNor.Tests.Measurements
         {
             Open("Temperatuur", "Measurements/Add", new HiXObjectReference("METINGEN_PARSJABL", "VIT"), "PAT", Patient("1000001"));
 
-            string screen = _app.Do("type 7 42,5", "Save", "wait 15 buiten");
+            string screen = _app.Do("type 9 42,5", "Save", "wait 15 buiten");
             Assert.Contains("Temperatuur buiten bereik", screen);
             Assert.Contains("Add measurement", screen);
         }
@@ -369,17 +369,20 @@ namespace ZenreNor.Tests.Measurements
         [Fact]
         public void AddedMeasurementShowsInTheTabularOverview()
         {
-            DateTime added = DateTime.Now;
+            // The first at a moment chosen in its add view (the date and time were labels), which opening it posts nothing for (X closes it without asking).
+            DateTime added = DateTime.Today.AddDays(-1).AddHours(9).AddMinutes(47);
             Open("Temperatuur", "Measurements/Add", new HiXObjectReference("METINGEN_PARSJABL", "VIT"), "PAT", Patient("1000002"));
-            _app.Do("type 7 38,6", "Save", "wait 10 == Consultverslag aanmaken ==");
+            _app.Do("back", "wait 10 == Consultverslag aanmaken ==");
+            Open("Temperatuur", "Measurements/Add", new HiXObjectReference("METINGEN_PARSJABL", "VIT"), "PAT", Patient("1000002"));
+            _app.Do($"type 6 {added:dd-MM-yyyy}", "type 7 09:47", "type 9 38,6", "Save", "wait 10 == Consultverslag aanmaken ==");
             // A second add is one of its own: the first keeps its column.
             Open("Temperatuur", "Measurements/Add", new HiXObjectReference("METINGEN_PARSJABL", "VIT"), "PAT", Patient("1000002"));
-            _app.Do("type 7 38,3", "Save", "wait 10 == Consultverslag aanmaken ==");
+            _app.Do("type 9 38,3", "Save", "wait 10 == Consultverslag aanmaken ==");
 
-            DateTime first = ColumnTime(RefreshedOverview("1000002", "38,3"), "38,6");
-            Assert.InRange(first, added.AddMinutes(-1), DateTime.Now);
-            // The first's value opens its edit with it, at its own date and time (it read 08:30).
-            Assert.Matches($@"{first:dd-MM-yyyy}\s+{first:HH\:mm}\s[\s\S]*entry: ""38,6""", _app.Do("38,6", "wait 15 entry: \"38,6\""));
+            Assert.Equal(added, ColumnTime(RefreshedOverview("1000002", "38,3"), "38,6"));
+            // The first's value opens its edit with it, at its own date and time (it read 08:30, then the time it was opened); a time chosen there moves its column.
+            Assert.Matches($@"date: {added:dd-MM-yyyy}\s+\[7\] time: 09:47\s[\s\S]*entry: ""38,6""", _app.Do("38,6", "wait 15 entry: \"38,6\""));
+            Assert.Equal(added.AddMinutes(28), ColumnTime(_app.Do("type 7 10:15", "Save", "wait 15 38,6 (button)"), "38,6"));
             // The More list's entry tells the age of this last measurement, of now.
             _app.SelectPatient("1000002");
             Assert.Matches(@"Measurements \| (Just now|\d+ (sec|min)\w* ago)\n", _app.Do("5", "wait 15 Measurements |"));
