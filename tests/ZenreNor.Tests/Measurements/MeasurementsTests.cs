@@ -394,7 +394,7 @@ namespace ZenreNor.Tests.Measurements
 
         /// <summary>
         /// The More list's entry tells the last measurement's age; Save on the pushed edit goes back to the overview, which shows the new value;
-        /// the edit opens again with it, and a second save changes the same column. A measurement added from the nursing report's scores (a report
+        /// the edit opens again with it, and a second save, at another time, moves the same column there (a third, at another date and time only, too). A measurement added from the nursing report's scores (a report
         /// added to Valrisico brings a score without one) is one of its own: the overview refreshed shows each in a column of its own, at the time of its add (it read 08:30), which opens to edit with it.
         /// </summary>
         [Fact]
@@ -408,8 +408,9 @@ namespace ZenreNor.Tests.Measurements
             Assert.Matches(AppFixture.Moved("12-12-2026 10:00") + @"\s+Temperatuur\s+\[\d+\] 39,5 \(button\)", screen);
             Assert.Contains("More (button)", screen);
             field = Regex.Match(_app.Do("39,5", "wait 15 Edit measurement"), @"\[(\d+)\] entry: ""39,5""").Groups[1].Value;
-            screen = _app.Do($"type {field} 37,4", "Save", "wait 15 37,4 (button)");
-            Assert.Matches(AppFixture.Moved("12-12-2026 10:00") + @"\s+Temperatuur\s+\[\d+\] 37,4 \(button\)", screen);
+            screen = _app.Do($"type {field} 37,4", "type 7 10:15", "Save", "wait 15 37,4 (button)");
+            Assert.Matches(AppFixture.Moved("12-12-2026 10:15") + @"\s+Temperatuur\s+\[\d+\] 37,4 \(button\)", screen);
+            Assert.Matches(AppFixture.Moved("11-12-2026 11:20") + @"\s+Temperatuur\s+\[\d+\] 37,4 \(button\)", _app.Do("37,4", "wait 15 Edit measurement", $"type 6 {AppFixture.Moved("11-12-2026")}", "type 7 11:20", "Save", "wait 15 11:20"));
             Assert.DoesNotContain("39,5", screen);
 
             DateTime added = DateTime.Now;
