@@ -82,7 +82,7 @@ namespace ZenreNor.Tests.Nutrition
             OpenBreakfast();
             _app.Do("Save", "wait 15 Ontbijt |");
             // Tomorrow's extra menu saved from the menu holders (Ochtend, Yoghurt 1).
-            _app.Do(">", "wait 15 Tomorrow", "Add extra menu", "wait 15 Tussendoortje (button)", "Tussendoortje", "wait 15 Ochtend (button)", "Ochtend", "wait 15 Same as yesterday", "Save", "wait 15 Ochtend |");
+            _app.Do(">", "wait 15 Tomorrow", "Add extra menu", "wait 15 Tussendoortje (button)", "Tussendoortje", "wait 15 Ochtend (button)", "Ochtend", "wait 15 Add input dish", "Save", "wait 15 Ochtend |");
             AsRole("Poliklinisch arts", () =>
             {
                 _app.SelectPatient("1000001");
@@ -246,12 +246,12 @@ namespace ZenreNor.Tests.Nutrition
             Holders();
             OpenBreakfast();
 
-            int issued = int.Parse(Quantities(_app.Do(Nth("Fluid registration", 0)))[1]);
-            _app.Do(Nth("+", 1));
+            int issued = int.Parse(Quantities(_app.Do(Nth("Fluid registration", 0)))[0]);
+            _app.Do(Nth("+", 0));
             string menu = SaveAndReopen("Ontbijt");
-            Assert.Equal((issued + 1).ToString(), Quantities(menu)[1]);
+            Assert.Equal((issued + 1).ToString(), Quantities(menu)[0]);
             // It opens again in its issue phase; back to ordering for the other tests.
-            Assert.Equal("-+-", Phase(menu));
+            Assert.Equal("Fluid registration", Phase(menu));
             _app.Do(Nth("Back to previous phase", 0), "wait 15 The patient menu has been saved", "Save", "wait 15 Ontbijt");
         }
 
@@ -262,43 +262,41 @@ namespace ZenreNor.Tests.Nutrition
             OpenBreakfast();
 
             // The quantity issued before Drunk stays after the save (it read 0).
-            int issued = int.Parse(Quantities(_app.Do(Nth("Fluid registration", 0)))[1]) + 1;
-            _app.Do(Nth("+", 1), Nth("Drunk", 0), Nth("+", 2));
-            var quantities = Quantities(SaveAndReopen("Ontbijt"));
-            Assert.Equal(issued.ToString(), quantities[1]);
-            Assert.Equal("1", quantities[2]);
+            int issued = int.Parse(Quantities(_app.Do(Nth("Fluid registration", 0)))[0]) + 1;
+            _app.Do(Nth("+", 0), Nth("Drunk", 0), Nth("+", 0));
+            Assert.Equal("1", Quantities(SaveAndReopen("Ontbijt"))[0]);
             // Drunk's details read the menu's ordered quantity, portion and issued quantity beside the consumed one (Unknown, "Gegeten" and 0 before).
-            Assert.Matches(@"\n\s*Volkoren brood\n\s*\d+\n(?:\s*(?:Normaal|Groot)\n)?\s*" + issued + @"\n\s*1\n", _app.Do(Info("Volkoren brood", 2), "wait 15 Volkoren brood =="));
-            _app.Do("X", "wait 15 Same as yesterday");
+            Assert.Matches(@"\n\s*Volkoren brood\n\s*\d+\n(?:\s*(?:Normaal|Groot)\n)?\s*" + issued + @"\n\s*1\n", _app.Do(Info("Volkoren brood", 0), "wait 15 Volkoren brood =="));
+            _app.Do("X", "wait 15 Add input dish");
 
             // It opens again in its consume phase; a later save of the issued quantity (back in the issue phase) keeps the consumed one.
-            Assert.Equal("--+", Phase(_app.Screen));
-            _app.Do(Nth("Back to previous phase", 1));
-            _app.Do(Enabled(Nth("-", 1)));
-            quantities = Quantities(SaveAndReopen("Ontbijt"));
-            Assert.Equal((issued - 1).ToString(), quantities[1]);
-            Assert.Equal("1", quantities[2]);
+            Assert.Equal("Drunk", Phase(_app.Screen));
+            _app.Do(Nth("Back to previous phase", 0));
+            _app.Do(Enabled(Nth("-", 0)));
+            Assert.Equal((issued - 1).ToString(), Quantities(SaveAndReopen("Ontbijt"))[0]);
 
             // Back to the previous phase from Drunk (it threw) and then from the issue phase, each answered by the server with what was kept.
-            Assert.Equal("--+", Phase(_app.Do(Nth("Fluid registration", 0), Nth("Drunk", 0))));
-            Assert.Equal("-+-", Phase(_app.Do(Nth("Back to previous phase", 1))));
-            Assert.Equal("+--", Phase(_app.Do(Nth("Back to previous phase", 0))));
+            Assert.Equal("Drunk", Phase(_app.Do(Nth("Fluid registration", 0), Nth("Drunk", 0))));
+            Assert.Equal("1", Quantities(_app.Screen)[0]);
+            Assert.Equal("Fluid registration", Phase(_app.Do(Nth("Back to previous phase", 0))));
+            Assert.Equal("Food registration", Phase(_app.Do(Nth("Back to previous phase", 0))));
             // Back in ordering, Save posts the order (it posted through the Drunk region, which stayed selected: the order was lost).
             _app.Do(Nth("+", 0));
-            quantities = Quantities(SaveAndReopen("Ontbijt"));
-            // It opens in ordering (its - enabled) with the order.
+            SaveAndReopen("Ontbijt");
+            // It opens in ordering (its - enabled) with the order; moved on again, it kept the issued and consumed quantities.
             Assert.Matches(@"Volkoren brood\n\s*large\n\s*\[\d+\] - \(button\)\n", _app.Screen);
-            Assert.Equal((issued - 1).ToString(), quantities[1]);
-            Assert.Equal("1", quantities[2]);
+            Assert.Equal((issued - 1).ToString(), Quantities(_app.Do(Nth("Fluid registration", 0)))[0]);
+            Assert.Equal("1", Quantities(_app.Do(Nth("Drunk", 0)))[0]);
             // The order is taken back for the other tests.
+            _app.Do(Nth("Back to previous phase", 0));
+            _app.Do(Nth("Back to previous phase", 0));
             _app.Do(Nth("-", 0), "Save", "wait 15 Ontbijt");
         }
 
-        /// <summary>The menu's phase: each region's + (order, issue, consume), "+" where enabled.</summary>
-        private static string Phase(string menu) =>
-            string.Concat(Regex.Matches(menu, @"\] \+ \(button\)( \(disabled\))?").Select(match => match.Groups[1].Success ? "-" : "+"));
+        /// <summary>The menu's phase: the region shown (order, issue, consume).</summary>
+        private static string Phase(string menu) => Regex.Match(menu, @"\n\s*(Food registration|Fluid registration|Drunk)\n\s*\1\n").Groups[1].Value;
 
-        /// <summary>The bread's value in each region of the breakfast: ordered portion, issued and consumed quantity.</summary>
+        /// <summary>The bread's value in the region shown of the breakfast: ordered portion, issued or consumed quantity.</summary>
         private static List<string> Quantities(string menu) =>
             Regex.Matches(menu, @"Volkoren brood\n\s*(\S+)").Select(match => match.Groups[1].Value).ToList();
 
@@ -357,6 +355,8 @@ namespace ZenreNor.Tests.Nutrition
             Assert.Equal(new[] { "ExtraMenuOrderInputRegionViewModel", "ExtraMenuIssueInputRegionViewModel", "ExtraMenuConsumeInputRegionViewModel" },
                 menu.InputRegions.Select(region => region.ViewModel.GetType().Name));
             Assert.Equal("MM4", menu.CurrentObject.Meal.ObjectId.ObjectIds[0]);
+            // Only the current tab's region shows (Drunk), which Save posts (each region showed: Food registration's + was lost).
+            Assert.Equal(1, Count(_app.Screen, "Appel"));
 
             // Added on the day before of the patient's menus, it is that day's menu (it read the data's day); saved, it opens again
             // with that day (it read the data's day too). Listed first among the Middag menus, it leaves the others' last one.
@@ -364,7 +364,7 @@ namespace ZenreNor.Tests.Nutrition
             _app.Do("<", "wait 15 Add extra menu");
             Assert.Contains(DateTime.Today.AddDays(-1).ToString("dd-MM-yyyy") + "\n", AddExtraMenu());
             _app.Do(ConsumedKrentenbol().Groups[2].Value, "Save", "wait 15 Middag |");
-            Assert.Contains(DateTime.Today.AddDays(-1).ToString("dd-MM-yyyy") + "\n", _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] Middag").Groups[1].Value, "wait 15 Same as yesterday"));
+            Assert.Contains(DateTime.Today.AddDays(-1).ToString("dd-MM-yyyy") + "\n", _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] Middag").Groups[1].Value, "wait 15 Add input dish"));
             // Its own day at its meal moment's time (a fixed 15:00 of the data's day in its record, midnight as saved).
             Assert.Equal(DateTime.Today.AddDays(-1).AddHours(15), ((ExtraMenuEditViewModel)CurrentViewModel()).CurrentObject.DateTime);
         }
@@ -374,15 +374,16 @@ namespace ZenreNor.Tests.Nutrition
         {
             OpenExtraMenu();
 
-            // Each adds the chosen dish (the order region added Peer for any), whose + orders a portion.
-            Assert.Equal(3, Count(_app.Do(Nth("Add input dish", 0), "wait 15 Banaan", "Banaan", "OK", "wait 15 Same as yesterday"), "Banaan"));
-            Assert.Matches(@"Banaan\s+normal", _app.Do(Regex.Match(_app.Screen, @"Banaan\s+\[\d+\] - \(button\)(?: \(disabled\))?\s+\[(\d+)\] \+").Groups[1].Value));
-            Assert.Contains("Peer uitgegeven", _app.Do(Nth("Add input dish", 1), "wait 15 Banaan", "Peer", "OK", "wait 15 uitgegeven"));
-            _app.Do("Close", "wait 15 Same as yesterday");
-            string menu = _app.Do(Nth("Add input dish", 2), "wait 15 Banaan", "Peer", "OK", "wait 15 Same as yesterday");
-            Assert.Equal(3, Count(menu, "Peer"));
-            Assert.Equal(3, Count(menu, "Banaan"));
-            Assert.Equal(3, Count(menu, "Yoghurt"));
+            // Each adds the chosen dish (the order region added Peer for any), whose + orders a portion; one already there is not added again.
+            Assert.Equal(1, Count(_app.Do("Add input dish", "wait 15 Banaan", "Peer", "OK", "wait 15 Peer"), "Peer"));
+            Assert.Contains("Peer uitgegeven", _app.Do(Nth("Fluid registration", 0), "Add input dish", "wait 15 Banaan", "Peer", "OK", "wait 15 uitgegeven"));
+            _app.Do("Close", "wait 15 Add input dish");
+            _app.Do(Nth("Food registration", 0), "Add input dish", "wait 15 Banaan", "Banaan", "OK", "wait 15 Banaan");
+            string menu = _app.Do(Regex.Match(_app.Screen, @"Banaan\s+\[\d+\] - \(button\)(?: \(disabled\))?\s+\[(\d+)\] \+").Groups[1].Value);
+            Assert.Matches(@"Banaan\s+normal", menu);
+            Assert.Equal(1, Count(menu, "Peer"));
+            Assert.Equal(1, Count(menu, "Banaan"));
+            Assert.Equal(1, Count(menu, "Yoghurt"));
         }
 
         [Fact]
@@ -390,19 +391,21 @@ namespace ZenreNor.Tests.Nutrition
         {
             OpenExtraMenu();
 
+            // They name their own dish and the issued or consumed quantity that their call posts (Yoghurt's name and Unknown
+            // before), not another phase's (a fixed 0 and 1 before), and their input dish's ordered quantity, no portion (Unknown
+            // and a fixed word before) and 0 for the other.
+            Assert.Matches(@"\n\s*Krentenbol\n\s*0\n\s*0\n\s*\d+(?:\n|$)", _app.Do(Info("Krentenbol", 0), "wait 15 Krentenbol =="));
+            _app.Do("back", "wait 15 Add input dish");
+            _app.Do(Nth("Fluid registration", 0));
+            Assert.Matches(@"\n\s*Krentenbol\n\s*0\n\s*\d+\n\s*0(?:\n|$)", _app.Do(Info("Krentenbol", 0), "wait 15 Krentenbol =="));
+            _app.Do("back", "wait 15 Add input dish");
+            _app.Do(Nth("Food registration", 0));
             Assert.Contains("Elstar", _app.Do(Info("Appel", 0), "wait 15 Elstar"));
-            _app.Do("back", "wait 15 Same as yesterday");
+            _app.Do("back", "wait 15 Add input dish");
             // Another unordered dish names its own (GetDish answered Appel only: "Failed to save the menu dish !"), and no ingredients or allergens (Unknown before).
             string dish = _app.Do(Info("Krentenbol", 0), "wait 15 (stukst)");
             Assert.Contains("(stukst)", dish);
             Assert.DoesNotContain("Unknown", dish);
-            _app.Do("back", "wait 15 Same as yesterday");
-            // They name their own dish and the issued or consumed quantity that their call posts (Yoghurt's name and Unknown
-            // before), not another phase's (a fixed 0 and 1 before), and their input dish's ordered quantity, no portion (Unknown
-            // and a fixed word before) and 0 for the other.
-            Assert.Matches(@"\n\s*Krentenbol\n\s*0\n\s*\d+\n\s*0(?:\n|$)", _app.Do(Info("Krentenbol", 1), "wait 15 Krentenbol =="));
-            _app.Do("back", "wait 15 Same as yesterday");
-            Assert.Matches(@"\n\s*Krentenbol\n\s*0\n\s*0\n\s*\d+(?:\n|$)", _app.Do(Info("Krentenbol", 2), "wait 15 Krentenbol =="));
         }
 
         [Fact]
@@ -473,9 +476,9 @@ namespace ZenreNor.Tests.Nutrition
             _app.Do(Regex.Match(_app.Screen, @"Appel\s+\[\d+\] - \(button\)(?: \(disabled\))?\s+\[(\d+)\] \+").Groups[1].Value);
             _app.Do("Save", "wait 15 Clinic");
             ReopenExtraMenu();
+            _app.Do(Nth("Fluid registration", 0), Nth("Food registration", 0));
             Assert.Matches(@"Krentenbol\s+normal", _app.Screen);
             Assert.Matches(@"Appel\s+normal", _app.Screen);
-            _app.Do(Nth("Fluid registration", 0), Nth("Food registration", 0));
             _app.Do(Regex.Match(_app.Screen, @"Appel\s+normal\s+\[(\d+)\] -").Groups[1].Value, "Save", "wait 15 Middag |");
             Open("Middag");
             Assert.DoesNotMatch(@"Appel\s+normal", _app.Screen);
@@ -487,6 +490,7 @@ namespace ZenreNor.Tests.Nutrition
             var issued = Issued("Appel");
             _app.Do(issued.Groups[2].Value, issued.Groups[2].Value, "Save", "wait 15 Clinic");
             ReopenExtraMenu();
+            _app.Do(Nth("Fluid registration", 0));
             Assert.Equal((int.Parse(issued.Groups[1].Value) + 2).ToString(), Issued("Appel").Groups[1].Value);
         }
 
@@ -503,15 +507,16 @@ namespace ZenreNor.Tests.Nutrition
             _app.Do(ConsumedKrentenbol().Groups[2].Value, "Save", "wait 15 Clinic");
             ReopenExtraMenu();
             Assert.Equal("1", ConsumedKrentenbol().Groups[1].Value);
+            _app.Do(Nth("Fluid registration", 0));
             Assert.Equal((int.Parse(apple.Groups[1].Value) + 1).ToString(), Issued("Appel").Groups[1].Value);
 
             // A quantity issued before Drunk is kept with it (it read 0: moving on to Drunk posted nothing, and Save the consumed dishes only).
-            _app.Do(Nth("Fluid registration", 0));
             var issued = Issued("Krentenbol");
             _app.Do(issued.Groups[2].Value, Nth("Drunk", 0), "Save", "wait 15 Middag |");
             ReopenExtraMenu();
-            Assert.Equal((int.Parse(issued.Groups[1].Value) + 1).ToString(), Issued("Krentenbol").Groups[1].Value);
             Assert.Equal("1", ConsumedKrentenbol().Groups[1].Value);
+            _app.Do(Nth("Fluid registration", 0));
+            Assert.Equal((int.Parse(issued.Groups[1].Value) + 1).ToString(), Issued("Krentenbol").Groups[1].Value);
         }
 
         [Fact]
@@ -538,7 +543,7 @@ namespace ZenreNor.Tests.Nutrition
             AddExtraMenu();
             Assert.IsType<ExtraMenuEditViewModel>(CurrentViewModel());
             var apple = Consumed("Appel");
-            _app.Do(apple.Groups[2].Value, Nth("Add input dish", 2), "wait 15 Banaan", "Banaan", "OK", "wait 15 Same as yesterday");
+            _app.Do(apple.Groups[2].Value, "Add input dish", "wait 15 Banaan", "Banaan", "OK", "wait 15 Add input dish");
             string banana = Consumed("Banaan").Groups[2].Value;
 
             // The saved extra menu is listed with the day's menus.
@@ -561,26 +566,27 @@ namespace ZenreNor.Tests.Nutrition
             var issued = Issued("Appel");
             _app.Do(issued.Groups[2].Value, issued.Groups[2].Value, issued.Groups[2].Value, "Save", "wait 15 Middag |");
             Open("Middag");
+            _app.Do(Nth("Fluid registration", 0));
             Assert.Equal((int.Parse(issued.Groups[1].Value) + 3).ToString(), Issued("Appel").Groups[1].Value);
 
-            // Ordered and moved on to its issue phase, it keeps the order; back to the previous phase (ordering) it keeps what was issued.
+            // Ordered and moved on to its issue phase, it keeps the order and what was issued; back to the previous phase it shows ordering.
             _app.Do(Nth("Fluid registration", 0), Nth("Food registration", 0));
             var order = Regex.Match(_app.Screen, @"Krentenbol\n\s*(?:\w+\n\s*)?\[(\d+)\] - \(button\)( \(disabled\))?\n\s*\[(\d+)\] \+ \(button\)( \(disabled\))?\n");
             _app.Do(order.Groups[order.Groups[4].Success ? 1 : 3].Value);
             string portion = Regex.Match(_app.Screen, @"Krentenbol\n\s*(\w*)").Groups[1].Value;
-            Assert.Matches(@"\] Add input dish \(button\) \(disabled\)\n", _app.Do(Nth("Fluid registration", 0), "wait 15 Add input dish (button) (disabled)"));
-            string add = Nth("Add input dish", 0);
-            Assert.Matches(@"\[" + add + @"\] Add input dish \(button\)\n", _app.Do(Nth("Back to previous phase", 0)));
+            _app.Do(Nth("Fluid registration", 0), "wait 15 Back to previous phase");
             Assert.Equal((int.Parse(issued.Groups[1].Value) + 3).ToString(), Issued("Appel").Groups[1].Value);
+            Assert.Equal("Food registration", Phase(_app.Do(Nth("Back to previous phase", 0))));
             // Ordered there, Appel is kept too (Save posted through the issue region, which stayed selected).
             _app.Do(Regex.Match(_app.Screen, @"Appel\s+\[\d+\] - \(button\)(?: \(disabled\))?\s+\[(\d+)\] \+").Groups[1].Value, "Save", "wait 15 Middag |");
-            Assert.Matches(@"Krentenbol\n\s*" + portion + @"\s", Open("Middag"));
+            Open("Middag");
+            Assert.Matches(@"Krentenbol\n\s*" + portion + @"\s", _app.Do(Nth("Fluid registration", 0), Nth("Food registration", 0)));
             Assert.Matches(@"Appel\s+normal", _app.Screen);
 
             // Another meal moment's extra menu is saved and listed with its meal moment (it failed to save), beside the first one
             // (it replaced it: every extra menu was the one PM3), and each opens with its own meal moment, dishes and quantities.
-            _app.Do("back", "wait 15 Add extra menu", "Add extra menu", "wait 15 Tussendoortje (button)", "Tussendoortje", "wait 15 Ochtend (button)", "Ochtend", "wait 15 Same as yesterday");
-            _app.Do(Nth("Add input dish", 2), "wait 15 Peer", "Peer", "OK", "wait 15 Same as yesterday");
+            _app.Do("back", "wait 15 Add extra menu", "Add extra menu", "wait 15 Tussendoortje (button)", "Tussendoortje", "wait 15 Ochtend (button)", "Ochtend", "wait 15 Add input dish");
+            _app.Do("Add input dish", "wait 15 Peer", "Peer", "OK", "wait 15 Add input dish");
             string pear = Consumed("Peer").Groups[2].Value;
             string holders = _app.Do(pear, pear, "Save", "wait 15 Ochtend |");
             // Each listed at its meal moment's time (both at 15:00 before).
@@ -597,17 +603,13 @@ namespace ZenreNor.Tests.Nutrition
             _app.Do("back", "wait 15 Middag |");
             Assert.Contains("== < Middag ==", Open("Middag"));
             Assert.DoesNotContain("Peer", _app.Screen);
-            Assert.Matches(@"Krentenbol\n\s*" + portion + @"\s", _app.Screen);
+            Assert.Matches(@"Krentenbol\n\s*" + portion + @"\s", _app.Do(Nth("Fluid registration", 0), Nth("Food registration", 0)));
         }
 
-        /// <summary>The dish's issued quantity and its + in the menu's issue region (the last but one).</summary>
-        private Match Issued(string dish)
-        {
-            var matches = Regex.Matches(_app.Screen, Regex.Escape(dish) + @"\s+(\d+)\s+\[\d+\] - \(button\)(?: \(disabled\))?\s+\[(\d+)\] \+");
-            return matches[matches.Count - 2];
-        }
+        /// <summary>The dish's issued quantity and its + in the menu's issue region.</summary>
+        private Match Issued(string dish) => Consumed(dish);
 
-        private string AddExtraMenu() => _app.Do("Add extra menu", "wait 15 Tussendoortje (button)", "Tussendoortje", "wait 15 Middag (button)", "Middag", "wait 15 Same as yesterday");
+        private string AddExtraMenu() => _app.Do("Add extra menu", "wait 15 Tussendoortje (button)", "Tussendoortje", "wait 15 Middag (button)", "Middag", "wait 15 Add input dish");
 
         /// <summary>
         /// Adds the stand-in's extra menu from the start page as ExtraMenu/AddExtraMenu does: its template, then its second meal
@@ -616,7 +618,7 @@ namespace ZenreNor.Tests.Nutrition
         private ExtraMenuEditViewModel OpenExtraMenu()
         {
             _app.Run("ExtraMenu/AddExtraMenu", DateTime.Today, new HiXObjectReference("NUT_MENUTARGETGROUP", "MTG1"));
-            _app.Do("wait 15 Tussendoortje", "Tussendoortje", "wait 15 Middag", "Middag", "wait 15 Same as yesterday");
+            _app.Do("wait 15 Tussendoortje", "Tussendoortje", "wait 15 Middag", "Middag", "wait 15 Add input dish");
             return (ExtraMenuEditViewModel)CurrentViewModel();
         }
 
@@ -674,7 +676,7 @@ namespace ZenreNor.Tests.Nutrition
         private string OpenBreakfast() => Open("Ontbijt");
 
         private string Open(string meal) =>
-            _app.Do(Regex.Matches(_app.Do("wait 15 " + meal), @"\[(\d+)\] (?:\* )?" + meal).Last().Groups[1].Value, "wait 15 Same as yesterday");
+            _app.Do(Regex.Matches(_app.Do("wait 15 " + meal), @"\[(\d+)\] (?:\* )?" + meal).Last().Groups[1].Value, "wait 15 Add input dish");
 
         private static List<T> Items<T>(PatientSelectionViewModel selection) => ((IEnumerable)selection.DataProvider.DataSource).Cast<T>().ToList();
     }
