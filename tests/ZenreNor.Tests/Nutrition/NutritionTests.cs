@@ -375,12 +375,12 @@ namespace ZenreNor.Tests.Nutrition
             OpenExtraMenu();
 
             // Each adds the chosen dish (the order region added Peer for any), whose + orders a portion; one already there is not added again.
-            Assert.Equal(1, Count(_app.Do("Add input dish", "wait 15 Banaan", "Peer", "OK", "wait 15 Peer"), "Peer"));
+            _app.Do(Nth("Fluid registration", 0), Nth("Food registration", 0), "Add input dish", "wait 15 Banaan", "Banaan", "OK", "wait 15 Banaan");
+            Assert.Matches(@"Banaan\s+normal", _app.Do(Regex.Match(_app.Screen, @"Banaan\s+\[\d+\] - \(button\)(?: \(disabled\))?\s+\[(\d+)\] \+").Groups[1].Value));
+            // Moved on from ordering, the issue region adds its dish too (it threw: the answer gave the dishes read-only); Drunk has it.
             Assert.Contains("Peer uitgegeven", _app.Do(Nth("Fluid registration", 0), "Add input dish", "wait 15 Banaan", "Peer", "OK", "wait 15 uitgegeven"));
             _app.Do("Close", "wait 15 Add input dish");
-            _app.Do(Nth("Food registration", 0), "Add input dish", "wait 15 Banaan", "Banaan", "OK", "wait 15 Banaan");
-            string menu = _app.Do(Regex.Match(_app.Screen, @"Banaan\s+\[\d+\] - \(button\)(?: \(disabled\))?\s+\[(\d+)\] \+").Groups[1].Value);
-            Assert.Matches(@"Banaan\s+normal", menu);
+            string menu = _app.Do(Nth("Drunk", 0), "Add input dish", "wait 15 Banaan", "Peer", "OK", "wait 15 Peer");
             Assert.Equal(1, Count(menu, "Peer"));
             Assert.Equal(1, Count(menu, "Banaan"));
             Assert.Equal(1, Count(menu, "Yoghurt"));
