@@ -503,7 +503,8 @@ namespace ZenreNor.Tests.Nutrition
             // (it read 0: its move on to Drunk posted nothing, and Save the consumed dishes only), as the reopened one does below.
             _app.Do(Nth("Fluid registration", 0));
             var apple = Issued("Appel");
-            _app.Do(apple.Groups[2].Value, Nth("Drunk", 0));
+            // Moved on to Drunk, it adds a dish (it threw, as after each move on: the answer gave the dishes read-only).
+            _app.Do(apple.Groups[2].Value, Nth("Drunk", 0), "Add input dish", "wait 15 Banaan", "Peer", "OK", "wait 15 Peer");
             _app.Do(ConsumedKrentenbol().Groups[2].Value, "Save", "wait 15 Clinic");
             ReopenExtraMenu();
             Assert.Equal("1", ConsumedKrentenbol().Groups[1].Value);
@@ -512,7 +513,7 @@ namespace ZenreNor.Tests.Nutrition
 
             // A quantity issued before Drunk is kept with it (it read 0: moving on to Drunk posted nothing, and Save the consumed dishes only).
             var issued = Issued("Krentenbol");
-            _app.Do(issued.Groups[2].Value, Nth("Drunk", 0), "Save", "wait 15 Middag |");
+            _app.Do(issued.Groups[2].Value, Nth("Drunk", 0), "Add input dish", "wait 15 Banaan", "Banaan", "OK", "wait 15 Banaan", "Save", "wait 15 Middag |");
             ReopenExtraMenu();
             Assert.Equal("1", ConsumedKrentenbol().Groups[1].Value);
             _app.Do(Nth("Fluid registration", 0));
@@ -574,7 +575,7 @@ namespace ZenreNor.Tests.Nutrition
             var order = Regex.Match(_app.Screen, @"Krentenbol\n\s*(?:\w+\n\s*)?\[(\d+)\] - \(button\)( \(disabled\))?\n\s*\[(\d+)\] \+ \(button\)( \(disabled\))?\n");
             _app.Do(order.Groups[order.Groups[4].Success ? 1 : 3].Value);
             string portion = Regex.Match(_app.Screen, @"Krentenbol\n\s*(\w*)").Groups[1].Value;
-            _app.Do(Nth("Fluid registration", 0), "wait 15 Back to previous phase");
+            _app.Do(Nth("Fluid registration", 0), "wait 15 Back to previous phase", "Add input dish", "wait 15 Peer", "Peer", "OK", "wait 15 uitgegeven", "Close", "wait 15 Peer");
             Assert.Equal((int.Parse(issued.Groups[1].Value) + 3).ToString(), Issued("Appel").Groups[1].Value);
             Assert.Equal("Food registration", Phase(_app.Do(Nth("Back to previous phase", 0))));
             // Ordered there, Appel is kept too (Save posted through the issue region, which stayed selected).
