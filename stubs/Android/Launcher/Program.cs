@@ -316,9 +316,9 @@ namespace ZenreNor.Launcher
             var done = true;
             switch (verb)
             {
-                case "back": Back(); break;
-                case "home": Home(); break;
-                case "open": _background = false; if (Stack.Count == 0) Launch(); break;
+                case "back" when parts.Length == 1: Back(); break;
+                case "home" when parts.Length == 1: Home(); break;
+                case "open" when parts.Length == 1: _background = false; if (Stack.Count == 0) Launch(); break;
                 case "pick": done = Pick(line.Substring(4).Trim()); break;
                 case "camera": done = Camera(line.Substring(6).Trim()); break;
                 case "network" when parts.Length == 2 && (parts[1] == "on" || parts[1] == "off"): Android.Net.DeviceNetwork.Turn(parts[1] == "on"); break;
