@@ -278,6 +278,9 @@ namespace ZenreNor.Mobile.Modules.Nursing.ViewModels
                 return;
             }
 
+            // A new search term changes the stored search history, so its cached copy is
+            // invalidated before the reports are reloaded.
+            ServiceLocator.Default.GetService<IReadCache>().InvalidateClassId("VPK_SEARCHHISTORY");
             await ApplySearchTextAsync(resultSearchText);
         }
 

@@ -104,13 +104,14 @@ namespace ZenreNor.Tests.Nursing
             Assert.Matches(@"\[\d+\] Wondzorg\s+\[\d+\] Mobiliteit", _app.Do("wait 15 Mobiliteit"));
         }
 
-        /// <summary>The report's search lists only the reports whose text holds the term ("No data found" for none); the term joins the user's search history, on another patient's page too.</summary>
+        /// <summary>The report's search lists only the reports whose text holds the term ("No data found" for none); the term joins the user's search history, at once on the same page (the search closed and opened again) and on another patient's page too.</summary>
         [Fact]
         public void TheReportsSearchListsTheReportsThatHoldTheTermAndTheTermJoinsTheUsersHistory()
         {
             OpenReport();
             Assert.Contains("No data found", Search("qqqonbekend"));
             Assert.Contains("Loopt met rollator, niet gevallen", Search("ROLLATOR"));
+            Assert.Contains("ROLLATOR", _app.Do("X", "wait 15 Zoeken", "Zoeken", "wait 15 Mobiliteit"));
             _app.SelectPatient("1000002");
             _app.Run("NursingReport/GetSearchHistoryView", "");
             Assert.Contains("qqqonbekend", _app.Do("wait 15 Mobiliteit"));
