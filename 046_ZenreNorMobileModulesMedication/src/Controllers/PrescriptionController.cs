@@ -379,7 +379,9 @@ namespace ZenreNor.Mobile.Modules.Medication.Controllers
             prescription.Template = prescriptionTemplate;
 
             // Unlike ConfirmPrescriptionFromTemplate, this uses the patient passed in rather than
-            // the one from the authorization service.
+            // the one from the authorization service. It is read by its number, as in
+            // GetAndShowPrescription, so the confirm view names it.
+            patient = await patient.ReadByNumberAsync();
             bool wasAccepted = await ActionLink
                 .ExecuteAsync<bool>(
                     nameof(PrescriptionController).ToControllerPrefix() + "/" + nameof(ShowPrescriptionConfirm),

@@ -180,6 +180,11 @@ namespace ZenreNor.Tests.Medication
             _app.Do(AppFixture.Moved("Jansen, P. | K12 | 2 | 10-12-2026 14:00 | Cardiologie"), "wait 20 X (button)", "4", "wait 15 Prescribe", "Prescribe", "wait 15 Ibuprofen");
             var again = _app.Do("Ibuprofen 400 mg, 3 dd 1 tablet", "wait 15 Interactie");
             _app.Home();
+            // The V2 list's route (a server without drafts) hands on the clinic row as its patient: its confirm page names the patient too.
+            _app.Do(AppFixture.Moved("Jansen, P. | K12 | 2 | 10-12-2026 14:00 | Cardiologie"), "wait 20 X (button)");
+            _app.Run("Prescription/SelectTemplateAndConfirmPrescription", ServiceLocator.Default.GetService<IPatientAuthorizationService>().Patient);
+            var picked = _app.Do("wait 15 Ibuprofen", "Ibuprofen 400 mg, 3 dd 1 tablet", "wait 15 Interactie");
+            _app.Home();
             _app.Run("Prescription/GetAndShowPrescription", patient, new HiXObjectReference("MEDICAT_RECDEEL", "RX5"));
             var saved = _app.Do("wait 15 Ibuprofen 400 mg tablet");
             _app.Home();
@@ -194,6 +199,7 @@ namespace ZenreNor.Tests.Medication
 
             Assert.Contains("Actief", saved);
             Assert.Contains("    Jansen, P.\n    Ibuprofen 400 mg tablet\n", again);
+            Assert.Contains("    Jansen, P.\n    Ibuprofen 400 mg tablet\n", picked);
             Assert.Contains("    3 dd 1 tablet\n    Nieuw\n", again);
             Assert.DoesNotContain("Sequence contains", stopped);
             Assert.Contains("Handle the required warnings first.", refused);
