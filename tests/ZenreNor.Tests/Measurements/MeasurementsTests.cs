@@ -411,6 +411,10 @@ namespace ZenreNor.Tests.Measurements
             screen = _app.Do($"type {field} 37,4", "type 7 10:15", "Save", "wait 15 37,4 (button)");
             Assert.Matches(AppFixture.Moved("12-12-2026 10:15") + @"\s+Temperatuur\s+\[\d+\] 37,4 \(button\)", screen);
             Assert.Matches(AppFixture.Moved("11-12-2026 11:20") + @"\s+Temperatuur\s+\[\d+\] 37,4 \(button\)", _app.Do("37,4", "wait 15 Edit measurement", $"type 6 {AppFixture.Moved("11-12-2026")}", "type 7 11:20", "Save", "wait 15 11:20"));
+            // A moment chosen and discarded is not kept: the next save stays at the moment last saved.
+            field = Regex.Match(_app.Do("37,4", "wait 15 Edit measurement", $"type 6 {AppFixture.Moved("10-12-2026")}", "type 7 06:45", "back", "wait 15 Discard changes", "Yes",
+                                        "wait 15 37,4 (button)", "37,4", "wait 15 Edit measurement"), @"\[(\d+)\] entry: ""37,4""").Groups[1].Value;
+            Assert.Matches(AppFixture.Moved("11-12-2026 11:20") + @"\s+Temperatuur\s+\[\d+\] 38,1 \(button\)", _app.Do($"type {field} 38,1", "Save", "wait 15 38,1 (button)"));
             Assert.DoesNotContain("39,5", screen);
 
             DateTime added = DateTime.Now;
