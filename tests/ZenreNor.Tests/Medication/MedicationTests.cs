@@ -254,11 +254,16 @@ namespace ZenreNor.Tests.Medication
         public void ANotePickedFromTheMotivationsIsKept()
         {
             Administrations();
-            _app.Do("wait 15 14:00", "08:00", "wait 10 Notes", "Add note", "wait 10 Patient nuchter", "Patient nuchter", "wait 10 Notes", "X", "wait 10 Infusies");
+            _app.Do("wait 15 14:00", "08:00", "wait 10 Notes", "Add note", "wait 10 Patient nuchter", "Patient nuchter", "wait 10 Notes",
+                "Add note", "wait 10 Patient nuchter", "type 1 Koorts na de lunch", "enter 1", "wait 10 Koorts na de lunch", "Koorts na de lunch", "wait 10 Notes", "X", "wait 10 Infusies",
+                "14:00", "wait 10 Notes", "Add note", "wait 10 Patient nuchter", "type 1 Slaapt onrustig", "enter 1", "wait 10 Slaapt onrustig", "Slaapt onrustig", "wait 10 Notes", "X", "wait 10 Infusies");
             var reread = _app.Do("08:00", "wait 10 Patient nuchter");
+            var other = _app.Do("X", "wait 10 Infusies", "14:00", "wait 10 Notes");
             _app.Home();
 
             Assert.Contains("Patient nuchter\n        AVRIES", reread);
+            Assert.Contains("Koorts na de lunch\n        AVRIES", reread);
+            Assert.Contains("Slaapt onrustig", other);
         }
 
         [Fact]
