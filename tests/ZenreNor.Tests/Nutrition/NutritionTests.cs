@@ -247,9 +247,12 @@ namespace ZenreNor.Tests.Nutrition
             OpenBreakfast();
 
             int issued = int.Parse(Quantities(_app.Do(Nth("Fluid registration", 0)))[0]);
-            _app.Do(Nth("+", 0));
+            // A dish added there is kept on Save with its issued quantity (it threw: its calendar menu had no template, then its dishes were read-only).
+            _app.Do(Nth("+", 0), "Add input dish", "wait 15 Banaan", "Peer", "OK", "wait 15 Peer");
+            _app.Do(Nth("+", 1));
             string menu = SaveAndReopen("Ontbijt");
             Assert.Equal((issued + 1).ToString(), Quantities(menu)[0]);
+            Assert.Matches(@"\n\s*Peer\n\s*1\n", menu);
             // It opens again in its issue phase; back to ordering for the other tests.
             Assert.Equal("Fluid registration", Phase(menu));
             _app.Do(Nth("Back to previous phase", 0), "wait 15 The patient menu has been saved", "Save", "wait 15 Ontbijt");
@@ -263,8 +266,11 @@ namespace ZenreNor.Tests.Nutrition
 
             // The quantity issued before Drunk stays after the save (it read 0).
             int issued = int.Parse(Quantities(_app.Do(Nth("Fluid registration", 0)))[0]) + 1;
-            _app.Do(Nth("+", 0), Nth("Drunk", 0), Nth("+", 0));
-            Assert.Equal("1", Quantities(SaveAndReopen("Ontbijt"))[0]);
+            // Drunk adds a dish too, kept on Save (it threw).
+            _app.Do(Nth("+", 0), Nth("Drunk", 0), Nth("+", 0), "Add input dish", "wait 15 Banaan", "Banaan", "OK", "wait 15 Banaan");
+            string menu = SaveAndReopen("Ontbijt");
+            Assert.Equal("1", Quantities(menu)[0]);
+            Assert.Equal(1, Count(menu, "Banaan"));
             // Drunk's details read the menu's ordered quantity, portion and issued quantity beside the consumed one (Unknown, "Gegeten" and 0 before).
             Assert.Matches(@"\n\s*Volkoren brood\n\s*\d+\n(?:\s*(?:Normaal|Groot)\n)?\s*" + issued + @"\n\s*1\n", _app.Do(Info("Volkoren brood", 0), "wait 15 Volkoren brood =="));
             _app.Do("X", "wait 15 Add input dish");
