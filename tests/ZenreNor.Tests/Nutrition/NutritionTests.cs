@@ -492,6 +492,18 @@ namespace ZenreNor.Tests.Nutrition
             ReopenExtraMenu();
             _app.Do(Nth("Fluid registration", 0));
             Assert.Equal((int.Parse(issued.Groups[1].Value) + 2).ToString(), Issued("Appel").Groups[1].Value);
+
+            // Moved on to Drunk and back to its issue phase, it adds a dish, kept on Save; back again to ordering, another
+            // (each threw: the move back's answer gave the dishes read-only).
+            _app.Do(Nth("Drunk", 0));
+            _app.Do(Nth("Back to previous phase", 0), "Add input dish", "wait 15 Peer", "Peer", "OK", "wait 15 uitgegeven", "Close", "wait 15 Peer", "Save", "wait 15 Middag |");
+            ReopenExtraMenu();
+            Assert.Contains("Peer", _app.Do(Nth("Fluid registration", 0)));
+            _app.Do(Nth("Drunk", 0));
+            _app.Do(Nth("Back to previous phase", 0));
+            _app.Do(Nth("Back to previous phase", 0), "Add input dish", "wait 15 Banaan", "Banaan", "OK", "wait 15 Banaan", "Save", "wait 15 Middag |");
+            ReopenExtraMenu();
+            Assert.Contains("Banaan", _app.Do(Nth("Fluid registration", 0), Nth("Food registration", 0)));
         }
 
         [Fact]
