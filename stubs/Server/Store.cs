@@ -616,7 +616,8 @@ namespace ZenreNor.Server
             if (returnType == typeof(ExchangeObject) || typeof(IExchangeObjectHolder).IsAssignableFrom(returnType))
             {
                 var ids = request.Arguments.Values.OfType<HiXObjectReference>().Where(r => !r.IsVoid && (classId == null || r.ClassId == classId)).Select(r => string.Join(",", r.ObjectIds)).ToList();
-                var all = WithPosted(objects ?? new List<ObjectSpec>(), classId, session, reader, ids);
+                // A call that runs in the patient's context reads by id only what was posted for that patient (another patient's dose scanned on a patient's page is none).
+                var all = WithPosted(objects ?? new List<ObjectSpec>(), classId, session, reader, request.Operation.PatientRequired ? null : ids);
                 // A record's object answers the call (the one that the call names, where the record gives it); a stored object that the call names answers a call without one.
                 var found = all.FirstOrDefault(o => ids.Contains(o.Id) && (objects?.Count > 0 != true || objects.Any(r => r.Id == o.Id))) ?? (objects?.Count > 0 ? all.FirstOrDefault() : posted);
                 // A call that asks for a period (startDateTime, endDateTime: a balance's) gets no nested object whose own DateTime lies outside it (a fluid

@@ -70,14 +70,19 @@ namespace ZenreNor.Tests.EmergencyRoom
         public void ARegistrationsPatientIsNamedOnItsAdministrationsApprovalAndAnotherPatientsCodeIsNotRead()
         {
             // The patient page's patient is the registration, which the approval names by its patient's Schrijfnaam;
-            // ADM4 is Jansen's (REG3) dose, which Visser's page does not read.
+            // ADM4 is Jansen's (REG3) dose, which Visser's page does not read, also once approved.
             _app.Do("5", "wait 5 Emergency room", "Emergency room", "wait 15 Visser", "Visser, T. | 1000003", "wait 20 Emergency reason", "1", "wait 20 X (button)");
             var other = _app.Do("More", "wait 15 Administrations", "Administrations", "wait 15 Scan", "Scan", "wait 10 Barcode", "type 1 ADBCRADM4", "OK", "wait 10 could not be read");
             _app.Home();
             _app.Do("5", "wait 5 Emergency room", "Emergency room", "wait 15 Jansen", "Jansen, P. | 1000001", "wait 20 X (button)");
             var approval = _app.Do("More", "wait 15 Administrations", "Administrations", "wait 15 Scan", "Scan", "wait 10 Barcode", "type 1 ADBCRADM4", "OK", "wait 10 Approve");
+            _app.Do("Approve", "wait 10 Scan medication");
+            _app.Home();
+            _app.Do("5", "wait 5 Emergency room", "Emergency room", "wait 15 Visser", "Visser, T. | 1000003", "wait 20 Emergency reason", "1", "wait 20 X (button)");
+            var approved = _app.Do("More", "wait 15 Administrations", "Administrations", "wait 15 Scan", "Scan", "wait 10 Barcode", "type 1 ADBCRADM4", "OK", "wait 10 could not be read");
 
             Assert.Contains("The approval code could not be read.", other);
+            Assert.Contains("The approval code could not be read.", approved);
             Assert.Contains("Jansen, P. | 1000001\n", approval.Split("-- Administration --")[0]);
         }
     }
