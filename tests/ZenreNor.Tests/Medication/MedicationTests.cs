@@ -363,14 +363,18 @@ namespace ZenreNor.Tests.Medication
         public void AnAdministrationsDoubleApprovalIsApprovedOnItsCodeAndByScanningIt()
         {
             Administrations();
-            _app.Do("wait 15 Morfine", "10:00", "wait 10 Notes", "Administer", "wait 10 Administer without scan", "Administer without scan", "wait 10 ADBCRADM4");
+            // The amount typed before the approval is posted, and kept: the page and the approval (the second nurse checks it) show it.
+            _app.Do("wait 15 Morfine", "10:00", "wait 10 Notes", "Edit dosage", "wait 10 Dosage", "type 1 3", "OK", "wait 10 Amount: 3");
+            _app.Do("Administer", "wait 10 Administer without scan", "Administer without scan", "wait 10 ADBCRADM4");
             var approved = _app.Do("Approve", "wait 10 Infusies");
-            var approval = _app.Do("Scan", "wait 10 Barcode", "type 1 ADBCRADM4", "OK", "wait 10 Approve");
+            var reread = _app.Do("10:00", "wait 10 Notes");
+            var approval = _app.Do("X", "wait 10 Infusies", "Scan", "wait 10 Barcode", "type 1 ADBCRADM4", "OK", "wait 10 Approve");
             var scanned = _app.Do("Approve", "wait 10 Scan medication");
             _app.Home();
 
             Assert.Contains("Infusies", approved);
-            Assert.Contains("Amount | 1", approval);
+            Assert.Contains("Amount: 3", reread);
+            Assert.Contains("Amount | 3", approval);
             Assert.DoesNotContain("Approve", scanned);
         }
 
