@@ -383,6 +383,7 @@ namespace ZenreNor.Tests.Medication
             _app.Home();
 
             Assert.Contains("Jansen, P. | 1000001\n", approval.Split("-- Administration --")[0]);
+            Assert.Contains("] Morfine 10 mg/ml injectie | ", approval.Split("-- Administration --")[1]);
         }
 
         [Fact]
@@ -483,6 +484,7 @@ namespace ZenreNor.Tests.Medication
             _app.Home();
 
             Assert.Contains("The barcode was not recognised.", unknown);
+            Assert.Contains("] Paracetamol 500 mg tablet | ", approval.Split("-- Administration --")[1]);
             Assert.Contains("Amount | 1", approval);
             Assert.DoesNotContain("Approve", approved);
         }
