@@ -377,6 +377,21 @@ namespace ZenreNor.Tests.Nursing
             Assert.Contains("Extra water geven", _app.Do("wait 15 Extra water geven"));
         }
 
+        /// <summary>Patient 1000002's plan has no activities (no group): "+" opens the add view as on a plan without categories; the saved activity shows on that patient's plan only.</summary>
+        [Fact]
+        public void AnEmptyPlansPlusAddsAnActivityThatShowsOnThatPatientsPlanOnly()
+        {
+            _app.SelectPatient("1000002");
+            _app.Run("ActivityPlan/GetActivityPlanView");
+            string plan = _app.Do("wait 15 Alle diensten");
+            _app.Do(Regex.Match(plan, @"\[(\d+)\] \+ \(button\)").Groups[1].Value, "wait 15 switch");
+            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor:").Groups[1].Value + " Bed verschonen", "Save", "wait 15 | Bed verschonen");
+
+            _app.SelectPatient("1000001");
+            _app.Run("ActivityPlan/GetActivityPlanView");
+            Assert.DoesNotContain("Bed verschonen", _app.Do("wait 15 Drinken aanbieden"));
+        }
+
         [Fact]
         public void AGoalReportEditedFromTheGoalReportShowsOnTheNextRead()
         {
