@@ -144,7 +144,7 @@ namespace ZenreNor.Tests.Nursing
 
         /// <summary>
         /// "+", the second "Verslag toevoegen": a new goal report asks its evaluation; saved empty, it is listed without a text
-        /// (no "$name" of the record that the call doesn't carry); a second new report is one of its own, its typed text kept and listed in the goal's reports after the first,
+        /// (no "$name" of the record that the call doesn't carry); a second new report is one of its own, its typed text kept and listed in the patient's goal report after the first,
         /// and it opens again to edit with it (Wijzigen) and keeps a changed one.
         /// </summary>
         [Fact]
@@ -153,13 +153,13 @@ namespace ZenreNor.Tests.Nursing
             _app.Plus("Verslag toevoegen", 1);
             _app.Do("wait 15 Evaluatie", "Save", "wait 15 Specialismen");
             _app.Run("GoalReports/GetGoalReportView");
-            string empty = _app.Do("wait 15 Patient valt niet", "Patient valt niet", "wait 15 doel loopt");
+            string empty = _app.Do("wait 15 doel loopt");
             _app.SelectPatient("1000001");
             _app.Plus("Verslag toevoegen", 1);
             _app.Do("wait 15 Evaluatie", "type " + Regex.Match(_app.Screen, @"Evaluatie\s+\[(\d+)\] entry:").Groups[1].Value + " Loopt zelfstandig, doel bereikt", "Save", "wait 15 Specialismen");
 
             _app.Run("GoalReports/GetGoalReportView");
-            Assert.Matches(@"\[\d+\] Valt niet, doel loopt\s+\[\d+\] \n\s+\[\d+\] Loopt zelfstandig, doel bereikt", _app.Do("wait 15 Patient valt niet", "Patient valt niet", "wait 15 doel bereikt"));
+            Assert.Matches(@"\[\d+\] Valt niet, doel loopt\s+\[\d+\] \n\s+\[\d+\] Loopt zelfstandig, doel bereikt", _app.Do("wait 15 doel bereikt"));
             Assert.DoesNotContain("$", empty);
             // Its Wijzigen opens it with its evaluation (it could not be opened: no result model), and a changed one is kept.
             _app.Run("GoalReports/GetGoalReportView");
@@ -394,6 +394,10 @@ namespace ZenreNor.Tests.Nursing
             _app.SelectPatient("1000001");
             _app.Run("GoalReports/GetGoalReportView");
             Assert.Contains("Zelfstandig naar het toilet", _app.Do("wait 15 Zelfstandig naar het toilet"));
+            // Saved for its goal, it is listed under that goal and not under the completed goal.
+            string goals = _app.Do("...", "wait 15 Huid intact");
+            _app.Do(Regex.Match(goals, @"Patient valt niet.*\n\s*\[(\d+)\] >").Groups[1].Value, "wait 15 Zelfstandig naar het toilet", "back", "wait 15 Huid intact");
+            Assert.DoesNotContain("toilet", _app.Do(Regex.Match(goals, @"Huid intact.*\n\s*\[(\d+)\] >").Groups[1].Value, "wait 15 No data found"));
         }
 
         /// <summary>Opens the report's shift for editing from the nursing report, types the report's new text and saves; returns the shift's edit screen as it opened.</summary>
