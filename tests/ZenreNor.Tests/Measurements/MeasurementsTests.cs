@@ -61,11 +61,15 @@ namespace ZenreNor.Tests.Measurements
         /// <summary>
         /// The overview shows the first template; its pulse opens to edit, and a saved pulse shows in its column and in the edit opened again;
         /// its More offers the other templates and shows the one chosen; its EMV score opens to edit,
-        /// and a saved score shows in its column and in the edit opened again.
+        /// and a saved score shows in its column and in the edit opened again. A moment chosen on the nursing report's edit of it and discarded there does not move its column.
         /// </summary>
         [Fact]
         public void PatientMoreListOpensTheTabularOverviewOfTheFirstTemplateAndMoreTheOthers()
         {
+            _app.SelectPatient("1000001");
+            string report = _app.Do(Regex.Match(_app.Do("5", "wait 15 Verslag |"), @"\[(\d+)\] Verslag \|").Groups[1].Value, "wait 15 Zoeken");
+            var moment = Regex.Match(_app.Do(Regex.Match(report, @"\[(\d+)\] \+ \(button\)").Groups[1].Value, "wait 15 Save"), @"Edit measurement - Vitale functies\s+Vitale functies\s+\[(\d+)\] date: .*\s+\[(\d+)\] time:");
+            _app.Do($"type {moment.Groups[1].Value} {AppFixture.Moved("09-12-2026")}", $"type {moment.Groups[2].Value} 23:55", "X", "wait 15 Discard changes", "Discard changes", "wait 15 Zoeken");
             _app.SelectPatient("1000001");
             string entry = Regex.Match(_app.Do("5", "wait 15 ago"), @"\[(\d+)\] Measurements \| \d+ \w+ ago").Groups[1].Value;
             string screen = _app.Do(entry, "wait 15 37,2");
