@@ -249,13 +249,19 @@ namespace ZenreNor.Tests.Nutrition
             int issued = int.Parse(Quantities(_app.Do(Nth("Fluid registration", 0)))[0]);
             // A dish added there is kept on Save with its issued quantity (it threw: its calendar menu had no template, then its dishes were read-only).
             _app.Do(Nth("+", 0), "Add input dish", "wait 15 Banaan", "Peer", "OK", "wait 15 Peer");
-            _app.Do(Nth("+", 1));
+            _app.Do(Issued("Peer").Groups[2].Value);
             string menu = SaveAndReopen("Ontbijt");
             Assert.Equal((issued + 1).ToString(), Quantities(menu)[0]);
             Assert.Matches(@"\n\s*Peer\n\s*1\n", menu);
-            // It opens again in its issue phase; back to ordering for the other tests.
+            // It opens again in its issue phase; back to ordering, the added dish's portion is kept on Save and on moving on (only the first dish was kept).
             Assert.Equal("Fluid registration", Phase(menu));
-            _app.Do(Nth("Back to previous phase", 0), "wait 15 The patient menu has been saved", "Save", "wait 15 Ontbijt");
+            _app.Do(Nth("Back to previous phase", 0), "wait 15 The patient menu has been saved");
+            _app.Do(Regex.Match(_app.Screen, @"Peer\s+\[\d+\] - \(button\)(?: \(disabled\))?\s+\[(\d+)\] \+").Groups[1].Value);
+            Assert.Matches(@"Peer\s+normal", SaveAndReopen("Ontbijt"));
+            _app.Do(Nth("Fluid registration", 0), "wait 15 The patient menu has been saved");
+            Assert.Matches(@"Peer\s+normal", _app.Do(Nth("Back to previous phase", 0), "wait 15 The patient menu has been saved"));
+            // Its portion taken off again, in ordering for the other tests.
+            _app.Do(Regex.Match(_app.Screen, @"Peer\s+normal\s+\[(\d+)\] -").Groups[1].Value, "Save", "wait 15 Ontbijt");
         }
 
         [Fact]
