@@ -364,32 +364,21 @@ namespace ZenreNor.Tests.Nursing
             Assert.Matches(@"\[\d+\] Bed laag, hek omhoog\s+\[\d+\] Sensormat bij bed", OpenReport("hek omhoog"));
         }
 
+        /// <summary>A text order activity added with the plan's "+" shows on the next read of its patient's plan only; 1000002's plan has no activities (no group): its "+" adds as on a plan without categories (it threw).</summary>
         [Fact]
         public void ATextOrderActivityAddedFromThePlanShowsOnTheNextRead()
         {
-            _app.Run("ActivityPlan/GetActivityPlanView");
-            string plan = _app.Do("wait 15 Drinken aanbieden");
-            _app.Do(Regex.Match(plan, @"\[(\d+)\] \+ \(button\)").Groups[1].Value, "wait 15 switch");
-            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor:").Groups[1].Value + " Extra water geven", "Save", "wait 15 | Extra water geven");
+            foreach (var (patient, shown, text) in new[] { ("1000002", "Alle diensten", "Bed verschonen"), ("1000001", "Drinken aanbieden", "Extra water geven") })
+            {
+                _app.SelectPatient(patient);
+                _app.Run("ActivityPlan/GetActivityPlanView");
+                _app.Do(Regex.Match(_app.Do("wait 15 " + shown), @"\[(\d+)\] \+ \(button\)").Groups[1].Value, "wait 15 switch");
+                _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor:").Groups[1].Value + " " + text, "Save", "wait 15 | " + text);
+            }
 
             _app.SelectPatient("1000001");
             _app.Run("ActivityPlan/GetActivityPlanView");
-            Assert.Contains("Extra water geven", _app.Do("wait 15 Extra water geven"));
-        }
-
-        /// <summary>Patient 1000002's plan has no activities (no group): "+" opens the add view as on a plan without categories; the saved activity shows on that patient's plan only.</summary>
-        [Fact]
-        public void AnEmptyPlansPlusAddsAnActivityThatShowsOnThatPatientsPlanOnly()
-        {
-            _app.SelectPatient("1000002");
-            _app.Run("ActivityPlan/GetActivityPlanView");
-            string plan = _app.Do("wait 15 Alle diensten");
-            _app.Do(Regex.Match(plan, @"\[(\d+)\] \+ \(button\)").Groups[1].Value, "wait 15 switch");
-            _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor:").Groups[1].Value + " Bed verschonen", "Save", "wait 15 | Bed verschonen");
-
-            _app.SelectPatient("1000001");
-            _app.Run("ActivityPlan/GetActivityPlanView");
-            Assert.DoesNotContain("Bed verschonen", _app.Do("wait 15 Drinken aanbieden"));
+            Assert.DoesNotContain("Bed verschonen", _app.Do("wait 15 Extra water geven"));
         }
 
         [Fact]
