@@ -43,6 +43,8 @@ namespace ZenreNor.MacAllan
 
         private readonly SemaphoreSlim _getActionSemaphore = new SemaphoreSlim(1);
 
+        private readonly AsyncLocal<bool> _holdsGetActionSemaphore = new AsyncLocal<bool>();
+
         private readonly object _syncLock = new object();
 
         public ActionController()
@@ -155,10 +157,16 @@ namespace ZenreNor.MacAllan
                 MacAction action = null;
 
                 // The semaphore lets only one async lookup at a time check and fill the cache, so
-                // CreateActionAsync runs once per missing name for these callers.
-                await _getActionSemaphore.WaitAsync();
+                // CreateActionAsync runs once per missing name for these callers. A lookup nested
+                // inside the held region runs within it instead of waiting again.
+                bool isNestedLookup = _holdsGetActionSemaphore.Value;
+                if (!isNestedLookup)
+                {
+                    await _getActionSemaphore.WaitAsync();
+                }
                 try
                 {
+                    _holdsGetActionSemaphore.Value = true;
                     if (!_actions.TryGetValue(actionName, out action))
                     {
                         // A null result is stored as well, matching the sync path.
@@ -167,7 +175,11 @@ namespace ZenreNor.MacAllan
                 }
                 finally
                 {
-                    _getActionSemaphore.Release();
+                    _holdsGetActionSemaphore.Value = isNestedLookup;
+                    if (!isNestedLookup)
+                    {
+                        _getActionSemaphore.Release();
+                    }
                 }
 
                 if (action == null && throwErrors)
@@ -285,8 +297,6 @@ namespace ZenreNor.MacAllan
         private void CacheControllerActions()
         {
             MacAllanEngine.FillActionCache(this, _actions);
-
-            _isActionCacheBuild = true;
         }
 
         /// <summary>
@@ -360,6 +370,7 @@ namespace ZenreNor.MacAllan
         public void Refresh(string actionName)
         {
             _actions.TryRemove(actionName, out MacAction macAction);
+            _isDynamicActionCacheBuild = false;
             GetAction(actionName, false);
         }
 
@@ -377,6 +388,7 @@ namespace ZenreNor.MacAllan
                     {
                         CacheControllerActions();
                         EnsureDynamicActionsCached();
+                        _isActionCacheBuild = true;
                     }
                 }
             }
