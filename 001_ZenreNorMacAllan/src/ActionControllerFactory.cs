@@ -91,19 +91,20 @@ namespace ZenreNor.MacAllan
             {
                 // Type.GetType returns null rather than throwing when the assembly is not loaded
                 // yet, hence the second attempt after Assembly.Load.
+                string assemblyName = typeName.Substring(typeName.IndexOf(',') + 1).Trim();
                 Type type = Type.GetType(typeName);
                 if (type == null)
                 {
                     // Force loading of the assembly if the type is not already available
-                    Assembly.Load(typeName);
+                    Assembly.Load(assemblyName);
                 }
                 type = Type.GetType(typeName);
                 if (type != null)
                 {
                     var actionController = (ActionController)Activator.CreateInstance(type);
-                    // The check is done on the assembly-qualified type name, which begins with the
-                    // namespace and type name.
-                    actionController.IsServiceController = IsServiceAssemblyName(typeName);
+                    // The check is done on the assembly name taken from the assembly-qualified
+                    // type name.
+                    actionController.IsServiceController = IsServiceAssemblyName(assemblyName);
                     // Raised only for newly built controllers, not for ones returned from a cache.
                     ActionControllerCreated?.Invoke(actionController);
                     return actionController;
@@ -166,7 +167,11 @@ namespace ZenreNor.MacAllan
 
         public string GetControllerModuleId(string controllerName)
         {
-            ActionController actionController = GetControllerByName(controllerName);
+            ActionController actionController;
+            if (!FindObjectControllers.TryGetValue(controllerName, out actionController))
+            {
+                ActionControllers.TryGetValue(controllerName, out actionController);
+            }
             if (actionController != null) return actionController.ModuleId;
             // An empty string, not null, is returned when no controller is found by the lookup.
             return "";
