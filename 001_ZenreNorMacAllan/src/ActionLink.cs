@@ -617,6 +617,7 @@ namespace ZenreNor.MacAllan
             var clone = ActionLinkFactory.Create(Action);
             // Without explicit parameters the clone copies this link's own parameter values.
             clone.CloneFromActionLink(this, clonedParameters ?? Parameters);
+            clone.IsClone = true;
             return clone;
         }
 
