@@ -857,6 +857,7 @@ namespace ZenreNor.MacAllan
             }
             catch
             {
+                throw;
             }
 
             return true;
