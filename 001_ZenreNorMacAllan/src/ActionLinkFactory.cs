@@ -27,9 +27,11 @@ namespace ZenreNor.MacAllan
         /// <returns>If an action link is created for the specified <paramref name="uri"/>, <see langword="true"/> is returned, otherwise <see langword="false"/>.</returns>
         public static Boolean TryCreate(out ActionLink actionLink, String uri, params Object[] parameters)
         {
-            // ActionUri.Parse runs outside the try block of the overload it calls, so an
-            // unparsable uri throws here instead of returning false.
-            return TryCreate(out actionLink, ActionUri.Parse(uri), parameters);
+            // An unparsable uri returns false, like any other failure in the overload it calls.
+            actionLink = null;
+            ActionUri actionUri;
+            try { actionUri = ActionUri.Parse(uri); } catch { return false; }
+            return TryCreate(out actionLink, actionUri, parameters);
         }
 
         /// <summary>
@@ -47,8 +49,14 @@ namespace ZenreNor.MacAllan
 
             try
             {
-                // Only checks that the action exists; the custom provider used in CreateActionLink
-                // is not asked here, so an action that only that provider knows yields false.
+                // When the custom provider used in CreateActionLink matches, it creates the link;
+                // otherwise only checks that the action exists.
+                if (_customActionLinkProvider?.Match(actionUri.ControllerName) ?? false)
+                {
+                    actionLink = Create(actionUri, parameters);
+                    return actionLink != null;
+                }
+
                 ActionController actionController = ActionControllerFactory.Instance.CreateControllerByName(actionUri.ControllerName);
 
                 if (actionController.HasAction(actionUri.ActionName))
