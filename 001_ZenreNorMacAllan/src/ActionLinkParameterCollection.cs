@@ -52,7 +52,17 @@ namespace ZenreNor.MacAllan
     /// <inheritdoc />
     public override Int32 GetHashCode()
     {
-      return base.GetHashCode();
+      unchecked
+      {
+        var hash = 17;
+        foreach (var actionLinkParameter in this)
+        {
+          // ActionLinkParameter's own hash code is per instance; equal parameters have equal names.
+          hash = hash * 31 + (actionLinkParameter?.Name?.GetHashCode() ?? 0);
+        }
+
+        return hash;
+      }
     }
 
     /// <inheritdoc />
