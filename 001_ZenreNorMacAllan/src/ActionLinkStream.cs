@@ -179,9 +179,10 @@ namespace ZenreNor.MacAllan {
         public bool RenameParameter(string oldName, string newName) {
             var parameter = GetParameter(oldName);
             if (parameter != null) {
-                // Only the parameter's own Name changes. The dictionary stays keyed by oldName, so
-                // GetParameter(newName) returns null afterwards.
+                // The parameter's Name changes and the dictionary entry moves from oldName to newName.
                 parameter.Name = newName;
+                _parameterStreams.Remove(oldName);
+                _parameterStreams[newName] = parameter;
                 return true;
             }
             return false;
