@@ -44,11 +44,11 @@ namespace ZenreNor.MacAllan {
             if (string.IsNullOrEmpty(actionLinkStream1) || string.IsNullOrEmpty(actionLinkStream2)) {
                 return false;
             }
-            // The raw action uri is compared first, which rejects different actions without
+            // The Action attributes are compared first, which rejects different actions without
             // building either link.
-            var action1Uri = ActionUriFromActionLinkStream(actionLinkStream1);
-            var action2Uri = ActionUriFromActionLinkStream(actionLinkStream2);
-            if (!string.Equals(action1Uri, action2Uri, StringComparison.Ordinal)) {
+            var action1Uri = XDocument.Parse(actionLinkStream1).Root.Attribute("Action")?.Value;
+            var action2Uri = XDocument.Parse(actionLinkStream2).Root.Attribute("Action")?.Value;
+            if (action1Uri != null && action2Uri != null && !string.Equals(action1Uri, action2Uri, StringComparison.Ordinal)) {
                 return false;
             }
             // Both links are built with a null context and throwErrors true. A stream that needs a
