@@ -9,8 +9,8 @@ namespace ZenreNor.MacAllan
     #region Fields
 
     /// <summary>
-    /// The parameter name is not serialized and is not added to SerializationInfo, so after
-    /// deserialization Message has no parameter line.
+    /// The parameter name is not serialized as a field; it is added to SerializationInfo in
+    /// GetObjectData and read back by the serialization constructor.
     /// </summary>
     [NonSerialized]
     private String _parameterName;
@@ -22,6 +22,11 @@ namespace ZenreNor.MacAllan
     public ActionParameterException(String parameterName, String actionUri, String message) : base(actionUri, message)
     {
       _parameterName = parameterName;
+    }
+
+    private ActionParameterException(SerializationInfo info, StreamingContext context) : base(info, context)
+    {
+      _parameterName = info.GetString("ParameterName");
     }
 
     public ActionParameterException(String parameterName, String actionUri, String message, Exception inner) : base(actionUri, message, inner)
@@ -96,6 +101,7 @@ namespace ZenreNor.MacAllan
       }
 
       base.GetObjectData(info, context);
+      info.AddValue("ParameterName", _parameterName);
     }
 
     #endregion Public Methods
