@@ -120,6 +120,10 @@ namespace ZenreNor.MacAllan
         {
             // With throwErrors false, every failure ends up as false here instead of an exception.
             object? tempValue = StringToValue(value, typeof(T), false, out bool conversionSucceeded);
+            if (conversionSucceeded && tempValue == null && default(T) != null)
+            {
+                conversionSucceeded = false;
+            }
             if (conversionSucceeded)
             {
                 resultValue = (T)tempValue!;
