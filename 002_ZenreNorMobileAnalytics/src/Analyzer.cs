@@ -335,7 +335,7 @@ namespace ZenreNor.Mobile.Analytics
                 var actionMeasurements = CreateActionMeasurements(intermediateActionTraces).ToArray();
 
                 // Put a caller around the 'LogActionMeasurements' service method, providing the log call with the collection of action measurements.
-                var caller = PerformanceLoggingRepository.Instance.LogActionMeasurementsServiceCaller(_sessionId, ++_flushId, actionMeasurements);
+                var caller = PerformanceLoggingRepository.Instance.LogActionMeasurementsServiceCaller(_sessionId, Interlocked.Increment(ref _flushId), actionMeasurements);
 
                 // Notify listeners of the created action measurements.
                 ActionMeasurementsCreated?.Invoke(this, new ActionMeasurementsCreatedEventArgs(actionMeasurements));
@@ -346,6 +346,11 @@ namespace ZenreNor.Mobile.Analytics
                 {
                     if (!await caller.IsAvailableAsync())
                     {
+                        lock (_actionTraces)
+                        {
+                            _actionTraces.InsertRange(0, intermediateActionTraces);
+                        }
+
                         return;
                     }
 
@@ -360,6 +365,10 @@ namespace ZenreNor.Mobile.Analytics
             }
             catch (Exception)
             {
+                lock (_actionTraces)
+                {
+                    _actionTraces.InsertRange(0, intermediateActionTraces);
+                }
             }
         }
 
