@@ -25,6 +25,7 @@ namespace ZenreNor.Mobile.Analytics
         /// </summary>
         private readonly List<Activity> _activities = new List<Activity>();
         private readonly ActivitySource _activitySource = new ActivitySource("Mobile", "1.0");
+        private readonly ActivityListener _activityListener;
         private readonly Timer _flushTimer;
         /// <summary>
         /// Keyed by the Trace object so a child trace can find its parent's activity while the
@@ -48,7 +49,7 @@ namespace ZenreNor.Mobile.Analytics
             Activity.DefaultIdFormat = ActivityIdFormat.W3C;
             // The listener samples everything from every source; without AllData, StartActivity
             // can return null and no activity would be recorded.
-            ActivitySource.AddActivityListener(new ActivityListener
+            _activityListener = new ActivityListener
             {
                 ActivityStopped = OnActivityStopped,
                 Sample = (ref ActivityCreationOptions<ActivityContext> _) =>
@@ -56,7 +57,8 @@ namespace ZenreNor.Mobile.Analytics
                 SampleUsingParentId =
                     (ref ActivityCreationOptions<string> _) => ActivitySamplingResult.AllData,
                 ShouldListenTo = (ActivitySource source) => true
-            });
+            };
+            ActivitySource.AddActivityListener(_activityListener);
 
             // A zero or negative timeout disables periodic flushing; flushes then happen only on
             // pause or logoff.
@@ -86,12 +88,14 @@ namespace ZenreNor.Mobile.Analytics
 
         public static void Initialize()
         {
+            (Instance as IDisposable)?.Dispose();
             Instance = new LPTAnalyzer(DefaultFlushTimeout, new ThreadInfo());
         }
 
         void IDisposable.Dispose()
         {
             _flushTimer?.Dispose();
+            _activityListener.Dispose();
             var messagingService = ServiceLocator.Default.GetService<IMessagingService>();
             messagingService.Unsubscribe<AuthenticationCompleteMessage>(this);
             messagingService.Unsubscribe<UserLoggingOffMessage>(this);
@@ -124,16 +128,17 @@ namespace ZenreNor.Mobile.Analytics
             {
                 return;
             }
-            var activity = _activitySource.StartActivity(trace.Description, ActivityKind.Client);
+            // Only link to a parent that is still running and only when the ambient
+            // Activity.Current did not already give one.
+            ActivityContext parentContext = default;
+            if (trace.Parent != null && _runningActivities.TryGetValue(trace.Parent, out Activity parent) &&
+                Activity.Current is null)
+            {
+                parentContext = parent.Context;
+            }
+            var activity = _activitySource.StartActivity(trace.Description, ActivityKind.Client, parentContext);
             if (activity != null)
             {
-                // Only link to a parent that is still running and only when the ambient
-                // Activity.Current did not already give one.
-                if (trace.Parent != null && _runningActivities.TryGetValue(trace.Parent, out Activity parent) &&
-                    activity.Parent is null)
-                {
-                    activity.SetParentId(parent.TraceId, parent.SpanId);
-                }
                 // Only root activities carry the session id; children are tied to it through their
                 // parent chain.
                 if (activity.ParentId == null && _session != null)
@@ -233,7 +238,11 @@ namespace ZenreNor.Mobile.Analytics
             {
                 // Removed before the upload, so a failed or unavailable upload loses these
                 // activities rather than retrying them.
-                _activities.RemoveAll(activitiesToFlush.Contains);
+                activitiesToFlush.RemoveAll(activity => !_activities.Remove(activity));
+            }
+            if (activitiesToFlush.Count == 0)
+            {
+                return;
             }
 
             try
