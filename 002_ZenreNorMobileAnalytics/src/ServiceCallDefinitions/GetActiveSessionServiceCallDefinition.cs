@@ -16,9 +16,9 @@ namespace ZenreNor.Mobile.Analytics.ServiceCallDefinitions
     {
         #region Fields/Private methods
         /// <summary>
-        /// Left at its default value, unlike the other definitions, which all set BackEndData.
+        /// Set to BackEndData, like the other definitions.
         /// </summary>
-        protected override ServiceCallDefinitionDataAccessMode DataAccessMode { get; }
+        protected override ServiceCallDefinitionDataAccessMode DataAccessMode { get; } = ServiceCallDefinitionDataAccessMode.BackEndData;
 
         protected override ClientActionHelperLevel Level { get; } = ClientActionHelperLevel.UserScope;
         #endregion
