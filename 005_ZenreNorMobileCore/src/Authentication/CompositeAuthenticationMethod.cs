@@ -119,7 +119,7 @@ namespace ZenreNor.Mobile.Core.Authentication
 
 		protected override void Dispose()
 		{
-			// The pause subscription is not removed here.
+			MessagingService.Unsubscribe<Messages.AppPausingMessage>(this);
 			MessagingService.Unsubscribe<Messages.AppResumingMessage>(this);
 			MessagingService.Unsubscribe<Messages.AuthenticationInProgressMessage>(this);
 			MessagingService.Unsubscribe<HiXAuthenticationCompletedMessage>(this);
