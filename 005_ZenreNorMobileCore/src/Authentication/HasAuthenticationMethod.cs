@@ -291,13 +291,18 @@ namespace ZenreNor.Mobile.Core.Authentication
 			}
 			finally
 			{
-				AuthenticationExclusivityLock.Release();
+				try
+				{
+					// Runs even if the cancel failed. The connection is always closed and the caches
+					// always cleared.
+					HasCommunicationService.CloseConnection();
+					ClearViewCache(currentViewCacheAccessor);
+				}
+				finally
+				{
+					AuthenticationExclusivityLock.Release();
+				}
 			}
-
-			// Runs even if the cancel failed. The connection is always closed and the caches
-			// always cleared.
-			HasCommunicationService.CloseConnection();
-			ClearViewCache(currentViewCacheAccessor);
 		}
 
 		private void ClearViewCache(ViewCacheAccessorBase viewCacheAccessor)
