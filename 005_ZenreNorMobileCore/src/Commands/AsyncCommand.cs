@@ -66,7 +66,16 @@ namespace ZenreNor.Mobile.Core.Commands
                 _isExecuting = true;
                 InvalidateCanExecute();
                 // Assigned inside the lock so two concurrent calls cannot both start a run.
-                _executeTask = _executeAsync(parameter);
+                try
+                {
+                    _executeTask = _executeAsync(parameter);
+                }
+                catch
+                {
+                    _isExecuting = false;
+                    InvalidateCanExecute();
+                    throw;
+                }
             }
 
             try
