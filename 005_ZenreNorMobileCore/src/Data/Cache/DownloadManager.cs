@@ -41,21 +41,22 @@ namespace ZenreNor.Mobile.Core.Data.Cache
             var hasUploads = await ServiceLocator.Default.GetService<ICacheService>().Upload.HasUploads();
             if (hasUploads)
             {
-                var title = resourceService.GetResource("CoreApplication", "UploadBeforeDownloadingTitle");
-                var message = resourceService.GetResource("CoreApplication", "UploadBeforeDownloadingDescription");
-                var accept = resourceService.GetResource("Commands", "UploadCommand");
-                var cancel = resourceService.GetResource("Commands", "CancelCommand");
-                if (await navigationService.DisplayAlertAsync(title, message, accept, cancel))
+                var title = resourceService?.GetResource("CoreApplication", "UploadBeforeDownloadingTitle");
+                var message = resourceService?.GetResource("CoreApplication", "UploadBeforeDownloadingDescription");
+                var accept = resourceService?.GetResource("Commands", "UploadCommand");
+                var cancel = resourceService?.GetResource("Commands", "CancelCommand");
+                if (navigationService != null && await navigationService.DisplayAlertAsync(title, message, accept, cancel))
                 {
-                    await navigationService.ShowToastAsync(resourceService.GetResource("CoreApplication", "BusyUploading"), true, 4000, ToastType.Info);
+                    await navigationService.ShowToastAsync(resourceService?.GetResource("CoreApplication", "BusyUploading"), true, 4000, ToastType.Info);
                     var uploadResult = await ServiceLocator.Default.GetService<IUploadService>().UploadAsync();
 
                     if (!uploadResult)
                     {
-                        string errorMessage = resourceService.GetResource("CoreApplication", "UploadError");
+                        string errorMessage = resourceService?.GetResource("CoreApplication", "UploadError");
                         await navigationService.ShowToastAsync(errorMessage, true, 4000, ToastType.Info);
                     }
                 }
+                job.FinishJob();
                 messagingService.Send(new DownloadJobFinishedMessage(job));
                 return false;
             }
@@ -64,6 +65,7 @@ namespace ZenreNor.Mobile.Core.Data.Cache
             // The user kept the active session, so nothing is cleared.
             if (session == null)
             {
+                job.FinishJob();
                 messagingService.Send(new DownloadJobFinishedMessage(job));
                 return false;
             }
@@ -144,7 +146,7 @@ namespace ZenreNor.Mobile.Core.Data.Cache
                 var accept = resourceService?.GetResource("Commands", "DownloadCommand");
                 var cancel = resourceService?.GetResource("Commands", "CancelCommand");
                 // If the navigation call returns no task, the download goes ahead.
-                var cancelDownload = !await (navigationService.DisplayAlertAsync(title, message, accept, cancel) ?? Task.FromResult(true));
+                var cancelDownload = !await (navigationService?.DisplayAlertAsync(title, message, accept, cancel) ?? Task.FromResult(true));
 
                 if (cancelDownload)
                     return null;
