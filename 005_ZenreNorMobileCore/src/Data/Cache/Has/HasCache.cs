@@ -41,13 +41,13 @@ namespace ZenreNor.Mobile.Core.Data.Cache.Has
         /// <summary>
         /// Ensures that a certain table exist in the cache
         /// </summary>
-        protected Task EnsureTableExists<TTable>() where TTable : new()
+        protected async Task EnsureTableExists<TTable>() where TTable : new()
         {
             // The mapping is registered with the persistency service for this database path, so
             // that service knows the table.
-            RegisterTable<TTable>();
+            await RegisterTable<TTable>();
 
-            return Connection.CreateTableAsync<TTable>();
+            await Connection.CreateTableAsync<TTable>();
         }
 
         /// <summary>
