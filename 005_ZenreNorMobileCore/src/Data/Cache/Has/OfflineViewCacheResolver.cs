@@ -33,7 +33,7 @@ namespace ZenreNor.Mobile.Core.Data.Cache.Has
         {
             // Blocks until the asynchronous lookup completes; exceptions propagate directly
             // instead of being wrapped.
-            return GetItemAsync(key).GetAwaiter().GetResult();
+            return Task.Run(() => GetItemAsync(key).AsTask()).GetAwaiter().GetResult();
         }
 
         public async ValueTask<IViewCacheItem> GetItemAsync(IViewCacheKey key)
