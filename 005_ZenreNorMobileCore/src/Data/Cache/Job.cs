@@ -118,7 +118,7 @@ namespace ZenreNor.Mobile.Core.Data.Cache
 
             // A null exception only ends the job; nothing is logged.
             if (exception != null)
-                ServiceLocator.Default.GetOptionalService<ILogService>().LogException(exception);
+                ServiceLocator.Default.GetOptionalService<ILogService>()?.LogException(exception);
         }
     }
 }
