@@ -187,7 +187,7 @@ namespace ZenreNor.Mobile.Core.Data.Cache
                         // CurrentJob stays set after a failure, so the remaining items stay
                         // visible until the next rebuild.
                         CurrentJob.Fail();
-                        MessagingService.Send(new UploadJobFinishedMessage(CurrentJob, false, false), new object());
+                        MessagingService.Send(new UploadJobFinishedMessage(CurrentJob, false, isBackgroundUpload), new object());
                         return false;
                     }
 
