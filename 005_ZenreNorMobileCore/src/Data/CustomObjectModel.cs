@@ -193,8 +193,8 @@ namespace ZenreNor.Mobile.Core.Data
 
         public override int GetHashCode()
         {
-            // ObjectId must be non-null whenever the hash code is requested.
-            return ObjectId.GetHashCode();
+            // Without an ObjectId, equality is by reference, so the base hash code is used.
+            return ObjectId?.GetHashCode() ?? base.GetHashCode();
         }
 
         /// <summary>
