@@ -58,8 +58,11 @@ namespace ZenreNor.Mobile.Core.Data {
 				}
 
 				// Change is detected by reference identity: an equal but distinct object still
-				// marks the field dirty, and assigning the same instance does not.
-				bool valueChanged = !ReferenceEquals(this._value, value);
+				// marks the field dirty, and assigning the same instance does not. Value types,
+				// boxed ones too, are compared by value.
+				bool valueChanged = this._value is ValueType
+					? !Equals(this._value, value)
+					: !ReferenceEquals(this._value, value);
 				this._value = value;
 				if (valueChanged) {
 					this.IsDirty = true;
@@ -137,10 +140,10 @@ namespace ZenreNor.Mobile.Core.Data {
 
 		ValidationResults ICanBeValidated.ValidationResults {
 			get {
-				// A dirty field reports no validation results, since server results no longer
+				// A dirty field reports no server validation results, since server results no longer
 				// describe the edited value; local validation results take precedence over the
 				// server's.
-				return this.IsDirty ? null : this._validationResultsLocal ?? this.ValidationResults;
+				return this._validationResultsLocal ?? (this.IsDirty ? null : this.ValidationResults);
 			}
 		}
 
