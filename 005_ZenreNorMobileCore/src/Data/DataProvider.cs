@@ -386,6 +386,10 @@ namespace ZenreNor.Mobile.Core.Data
                 IsAvailable = ServiceCallResult.CallAvailability.IsAvailable.Value;
                 RetrievalStatus = DataRetrievalStatus.DataNotAvailable;
             }
+            else
+            {
+                IsAvailable = true;
+            }
 
             RaisePropertyChanged(nameof(CanFetchMoreData));
         }
