@@ -29,12 +29,12 @@ namespace ZenreNor.Mobile.Core.Data.Has
         }
 
         /// <summary>
-        /// The cache key is the service type name followed by the operations joined with no
-        /// separator, so distinct lists such as "ab"+"c" and "a"+"bc" share one cached answer.
+        /// The cache key is the service type name followed by the operations joined with a
+        /// comma, so distinct lists such as "ab"+"c" and "a"+"bc" each get their own cached answer.
         /// </summary>
         private async Task<CallAvailability> OperationsExistsAsync(Type serviceType, string[] operations)
         {
-            string value = serviceType + string.Join(string.Empty, operations);
+            string value = serviceType + string.Join(",", operations);
             ClientActionHelper clientActionHelper = GetClientActionHelper();
             // Without any client action helper nothing is asked or cached; Failed is returned each
             // time so a later call can still succeed.
@@ -55,7 +55,7 @@ namespace ZenreNor.Mobile.Core.Data.Has
 
         private async Task<CallAvailability> OperationsAndTemplatesExistsAsync(Type serviceType, string[] operations, string[] dataTemplates)
         {
-            string value = serviceType + string.Join(string.Empty, operations) + string.Join(string.Empty, dataTemplates);
+            string value = serviceType + string.Join(",", operations) + string.Join(string.Empty, dataTemplates);
             ClientActionHelper clientActionHelper = GetClientActionHelper();
             if (clientActionHelper == null)
             {
@@ -66,7 +66,7 @@ namespace ZenreNor.Mobile.Core.Data.Has
             // covers both.
             MethodInfo method = typeof(ClientActionHelper).GetMethod("ServiceOperationExistsAsync", new [] { typeof(string[]), typeof(string[]) });
             method = method.MakeGenericMethod(serviceType);
-            return await CachingService.FetchVersioningCallAsync("ServiceOperationsExists", value, () => (Task<bool>)method.Invoke(clientActionHelper, new object[] { operations, dataTemplates }));
+            return await CachingService.FetchVersioningCallAsync("ServiceOperationsAndDataTemplatesExists", value, () => (Task<bool>)method.Invoke(clientActionHelper, new object[] { operations, dataTemplates }));
         }
 
         /// <summary>
@@ -203,9 +203,14 @@ namespace ZenreNor.Mobile.Core.Data.Has
                 throw new ArgumentException(ArgumentExceptionText, nameof(operations));
             }
 
+            if (GetClientActionHelper() == null)
+            {
+                return CallAvailability.Failed;
+            }
+
             // Same key layout and cache category as the non-generic operation check, so both share
             // cached answers for the same service and operations.
-            var operationsParameter = $"{typeof(TService)}{string.Join(string.Empty, operations)}";
+            var operationsParameter = $"{typeof(TService)}{string.Join(",", operations)}";
             return await CachingService.FetchVersioningCallAsync("ServiceOperationsExists", operationsParameter, () => CallServiceOperationExists(operations, skipLog));
         }
 
@@ -242,7 +247,7 @@ namespace ZenreNor.Mobile.Core.Data.Has
 
             // Keys for this check live in a separate cache category from the operations-only
             // check, so they never collide with it.
-            string value = $"{typeof(TService)}{string.Join(string.Empty, operations)}{string.Join(string.Empty, dataTemplates)}";
+            string value = $"{typeof(TService)}{string.Join(",", operations)}{string.Join(string.Empty, dataTemplates)}";
             ClientActionHelper clientActionHelper = GetClientActionHelper();
             if (clientActionHelper == null)
             {
