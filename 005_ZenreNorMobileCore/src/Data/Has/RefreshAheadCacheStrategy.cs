@@ -80,10 +80,10 @@ namespace ZenreNor.Mobile.Core.Data.Has
                     var item = await ReadFromCacheAsync(context.Action).ConfigureAwait(continueOnCapturedContext: false);
                     if (item != null && !item.IsExpired(now))
                     {
-                        // Shifting the clock back by the offset tests whether expiry is near.
+                        // Shifting the clock forward by the offset tests whether expiry is near.
                         // Example: with a 10 minute lifetime and a 2 minute offset, an entry 9
                         // minutes old is still returned but also triggers a background refresh.
-                        if (item.IsExpired(now - _refreshOffset))
+                        if (item.IsExpired(now + _refreshOffset))
                             ExecuteLiveAsync(provider, context);
                         return item.Data;
                     }
