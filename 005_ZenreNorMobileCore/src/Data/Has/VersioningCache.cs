@@ -35,8 +35,11 @@ namespace ZenreNor.Mobile.Core.Data.Has
             // Plain concatenation, so different category and name pairs can produce the same key,
             // such as "ab"+"c" and "a"+"bc".
             var key = category + name;
-            if (_cache.ContainsKey(key))
-                return _cache[key];
+            lock (_cache)
+            {
+                if (_cache.TryGetValue(key, out var cached))
+                    return cached;
+            }
 
             // Online, only memory is consulted, so a miss here makes the caller run the live call.
             if (!ApplicationInfo.AppIsWorkingOffline)
@@ -51,7 +54,7 @@ namespace ZenreNor.Mobile.Core.Data.Has
                 .FirstOrDefaultAsync();
 
                 if (item != null)
-                    _cache[key] = item;
+                    lock (_cache) _cache[key] = item;
 
                 return item;
             }
@@ -76,7 +79,7 @@ namespace ZenreNor.Mobile.Core.Data.Has
 
             // The memory entry is set before the offline check, so online results are still
             // remembered for the running app.
-            _cache[key] = item;
+            lock (_cache) _cache[key] = item;
 
             if (!ApplicationInfo.AppIsWorkingOffline)
                 return;
@@ -97,7 +100,7 @@ namespace ZenreNor.Mobile.Core.Data.Has
         {
             // Memory is always cleared, but the stored table is dropped only while working
             // offline.
-            _cache.Clear();
+            lock (_cache) _cache.Clear();
 
             if (!ApplicationInfo.AppIsWorkingOffline)
                 return;
