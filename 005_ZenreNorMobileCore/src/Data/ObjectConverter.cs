@@ -43,7 +43,7 @@ namespace ZenreNor.Mobile.Core.Data
 
             // The view is initialized before mutations are applied, so that mutations act on a
             // fully initialized model.
-            var objectModel = _converter(result);
+            var objectModel = _converter(result.Result);
 
             if (objectModel is ISupportsViewInitialization objectSupportsInitialization &&
                 _call is IViewAccessorProvider viewAccessorProvider)
