@@ -362,7 +362,13 @@ namespace ZenreNor.Mobile.Core.Data
             get
             {
                 // Check cache if there is a mutation
-                if (_updateMutations.TryGetValue(fieldName, out var mutation))
+                Mutation mutation;
+                bool hasMutation;
+                lock (_updateMutations)
+                {
+                    hasMutation = _updateMutations.TryGetValue(fieldName, out mutation);
+                }
+                if (hasMutation)
                 {
                     // A new constant field is built on every read and is not cached. This lookup
                     // runs before the "flex:" prefix is stripped, so the mutation key must match
