@@ -162,7 +162,7 @@ namespace ZenreNor.Mobile.Core.Data
 				}
 				// If the definition cannot sort, the assignment is silently ignored and SortFields
 				// keeps its old value.
-				if (_serviceCaller is IServiceCallDefinitionProvider definitionProvider && definitionProvider is ISupportsSorting definition)
+				if (_serviceCaller is IServiceCallDefinitionProvider definitionProvider && definitionProvider.Definition is ISupportsSorting definition)
 				{
 					_sortFields = value;
 					definition.SortFields = _sortFields;
