@@ -104,13 +104,11 @@ namespace ZenreNor.Mobile.Core.Data
         }
 
         /// <summary>
-        /// The untyped path runs the typed execution but discards its result and returns an empty
-        /// outcome.
+        /// The untyped path runs the typed execution and returns its result.
         /// </summary>
         async Task<ServiceCallResult> IServiceCall.ExecuteAsync(ServiceCallContext context)
         {
-            await ((IServiceCall<TResult>)this).ExecuteAsync(context);
-            return new ServiceCallResult();
+            return await ((IServiceCall<TResult>)this).ExecuteAsync(context);
         }
 
         protected bool IsHidden(IServiceCallDefinition definition)
