@@ -18,19 +18,19 @@ namespace ZenreNor.Mobile.Core.Data
         public string EncryptedResult { get; set; }
 
         [Column("Environment")]
-        [Indexed(Unique = true)]
+        [Indexed]
         public string HashedEnvironment { get; set; }
 
         [Column("Patient")]
-        [Indexed(Unique = true)]
+        [Indexed]
         public string HashedPatient { get; set; }
         
         [Column("Parameters")]
-        [Indexed(Unique = true)]
+        [Indexed]
         public string HashedParameters { get; set; }
 
         [Column("User")]
-        [Indexed(Unique = true)]
+        [Indexed]
         public string HashedUser { get; set; }
 
         public string ResultType { get; set; }
