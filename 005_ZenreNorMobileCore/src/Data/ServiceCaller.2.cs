@@ -197,7 +197,7 @@ namespace ZenreNor.Mobile.Core.Data
         {
             get { return DataSource; }
         }
-        private readonly bool _serviceCallerExecuted;
+        private bool _serviceCallerExecuted;
 
         public List<SortOption> SortFields
         {
@@ -254,6 +254,7 @@ namespace ZenreNor.Mobile.Core.Data
             {
                 // Cleared first so a stale error from an earlier run is not reported on this one.
                 this.LastKnownError = null;
+                _serviceCallerExecuted = true;
                 NotifyTaskStatusChanged(DataRetrievalStatus.RetrievingData);
                 try
                 {
