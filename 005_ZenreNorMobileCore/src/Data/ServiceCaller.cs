@@ -201,13 +201,10 @@ namespace ZenreNor.Mobile.Core.Data
         // fails at once.
         NotifyTaskStatusChanged(DataRetrievalStatus.RetrievingData);
 
+        ServiceCallResult result;
         try
         {
-          ServiceCallResult result = await _call.ExecuteAsync(Context);
-          ServiceCallFinished?.Invoke(this, new ServiceCallFinishedEventArgs(TaskStatus.RanToCompletion, null));
-          NotifyTaskStatusChanged(DataRetrievalStatus.DataRetrieved);
-          trace.SetResult(result);
-          return result;
+          result = await _call.ExecuteAsync(Context);
         }
         catch (Exception e)
         {
@@ -224,6 +221,11 @@ namespace ZenreNor.Mobile.Core.Data
           LogService?.LogWarning(msg);
           return new ServiceCallResult {DidExecute = true};
         }
+
+        NotifyTaskStatusChanged(DataRetrievalStatus.DataRetrieved);
+        trace.SetResult(result);
+        ServiceCallFinished?.Invoke(this, new ServiceCallFinishedEventArgs(TaskStatus.RanToCompletion, null));
+        return result;
       }
       finally
       {
