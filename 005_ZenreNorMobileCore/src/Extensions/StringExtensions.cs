@@ -10,10 +10,10 @@ namespace ZenreNor.Mobile.Core.Extensions
     internal static class StringExtensions
     {
         /// <summary>
-        /// The pattern allows up to three trailing '=' characters, and the empty string also
+        /// The pattern allows up to two trailing '=' characters, and the empty string also
         /// matches.
         /// </summary>
-        private const string Base64Regex = @"^[a-zA-Z0-9\+/]*={0,3}$";
+        private const string Base64Regex = @"^[a-zA-Z0-9\+/]*={0,2}$";
 
         public static byte[] GetBytes(this string str)
         {
