@@ -15,6 +15,9 @@ namespace ZenreNor.Mobile.Core.Migration
         /// </summary>
         private readonly ISecureStorageService _secureStorageService = ServiceLocator.Default.GetService<ISecureStorageService>();
 
+        private static readonly object SaveLock = new object();
+        private static Task _pendingSave = Task.CompletedTask;
+
         /// <inheritdoc cref="IMigration.Migrator"/>
         public Func<Task> Migrator { get; } = () => Task.CompletedTask;
 
@@ -37,6 +40,12 @@ namespace ZenreNor.Mobile.Core.Migration
         {
             // All migrations share one dictionary under a single app-scoped key. A missing
             // dictionary means nothing was recorded.
+            Task pendingSave;
+            lock (SaveLock)
+            {
+                pendingSave = _pendingSave;
+            }
+            await pendingSave;
             var dictionary = await _secureStorageService.GetItemAsync<MigrationStatusDictionary>("MigrationStatusStorageKey", StorageScope.CreateForApp()) ?? new MigrationStatusDictionary();
             if (dictionary.Value.TryGetValue(GetStatusDictionaryKey(), out var status))
             {
@@ -55,14 +64,30 @@ namespace ZenreNor.Mobile.Core.Migration
 
             logService.LogNotice(string.Format(resourceService.GetResource("Migration", "MigrationStatusChanged"), Id, migrationStatus));
 
-            // This is not awaited. The save finishes later, and any error in it is lost; a
-            // GetStatusAsync right after may still read the old status.
-            PersistMigrationStatusAsync(migrationStatus);
+            // This is not awaited. Saves run one after another, errors are logged, and
+            // GetStatusAsync waits for pending saves before reading.
+            lock (SaveLock)
+            {
+                _pendingSave = PersistAfterAsync(_pendingSave, migrationStatus, logService);
+            }
+        }
+
+        private async Task PersistAfterAsync(Task previousSave, MigrationStatus migrationStatus, ILogService logService)
+        {
+            await previousSave;
+            try
+            {
+                await PersistMigrationStatusAsync(migrationStatus);
+            }
+            catch (Exception ex)
+            {
+                logService.LogNotice($"Migration {Id} status {migrationStatus} was not saved: {ex}");
+            }
         }
 
         /// <summary>
-        /// Read, change, write of the shared dictionary. Overlapping calls can overwrite each
-        /// other's entries.
+        /// Read, change, write of the shared dictionary. Calls are run one after another
+        /// through _pendingSave so they do not overwrite each other's entries.
         /// </summary>
         private async Task PersistMigrationStatusAsync(MigrationStatus migrationStatus)
         {
