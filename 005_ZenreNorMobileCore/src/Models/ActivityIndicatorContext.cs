@@ -116,7 +116,7 @@ namespace ZenreNor.Mobile.Core.Models
         #endregion
 
         /// <summary>
-        /// Forwards work to the wrapped context. Because it is nested, it cannot be concealed a
+        /// Runs work without the wrapped context's indicator. Because it is nested, it cannot be concealed a
         /// second time.
         /// </summary>
         class NoActivityIndicatorContext : IActivityIndicatorContext
@@ -128,14 +128,29 @@ namespace ZenreNor.Mobile.Core.Models
                 _context = context;
             }
 
-            public Task<bool> TaskWithIndicatorAsync(Task task, System.Threading.CancellationToken token)
+            public async Task<bool> TaskWithIndicatorAsync(Task task, System.Threading.CancellationToken token)
             {
-                return _context.TaskWithIndicatorAsync(task, token);
+                try
+                {
+                    await Task.WhenAny(task, new Task(() => { }, token)).Unwrap();
+                    return true;
+                }
+                catch (OperationCanceledException)
+                {
+                    return false;
+                }
             }
 
-            public Task<TResult> TaskWithIndicatorAsync<TResult>(Task<TResult> task, System.Threading.CancellationToken token)
+            public async Task<TResult> TaskWithIndicatorAsync<TResult>(Task<TResult> task, System.Threading.CancellationToken token)
             {
-                return _context.TaskWithIndicatorAsync(task, token);
+                try
+                {
+                    return await Task.WhenAny(task, new Task<TResult>(() => default(TResult), token)).Unwrap();
+                }
+                catch (OperationCanceledException)
+                {
+                    return default(TResult);
+                }
             }
 
             public IActivityIndicatorContext Concealed()
@@ -148,8 +163,8 @@ namespace ZenreNor.Mobile.Core.Models
 
         IActivityIndicatorContext IActivityIndicatorContext.Concealed()
         {
-            // The result still runs the task through this context, so this context's indicator is
-            // still used.
+            // The result runs the task without this context, so this context's indicator is
+            // not used.
             return new NoActivityIndicatorContext(this);
         }
 
