@@ -59,6 +59,7 @@ namespace ZenreNor.Mobile.Core.Models.Authentication
             return new AzureResources
             {
                 ClientId = clientId,
+                ResourceId = resourceId,
                 Authority = authority,
                 RedirectUri = redirectUri,
                 Scopes = new List<string>() { scope }
