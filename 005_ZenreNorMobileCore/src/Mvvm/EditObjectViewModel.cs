@@ -51,8 +51,7 @@ namespace ZenreNor.Mobile.Core.Mvvm
         /// </summary>
         public EditObjectViewModel()
         {
-            // Only the parameterless constructor sets edit mode; the one taking a model does not
-            // set Mode.
+            // Both constructors put the view model in edit mode.
             Mode = ViewModelMode.Edit;
         }
 
@@ -62,6 +61,7 @@ namespace ZenreNor.Mobile.Core.Mvvm
         /// <param name="editableObjectModel">The editable object model.</param>
         public EditObjectViewModel(TObjectModel editableObjectModel)
         {
+            Mode = ViewModelMode.Edit;
             EditableObjectModel = editableObjectModel;
         }
 
