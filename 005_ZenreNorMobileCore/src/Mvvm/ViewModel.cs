@@ -348,7 +348,7 @@ namespace ZenreNor.Mobile.Core.Mvvm
                     IsInitializing = false;
                     IsInitialized = true;
                     IsFullyLoaded = true;
-                    InitializeCompletionSource.SetResult(true);
+                    InitializeCompletionSource.TrySetResult(true);
                 }
             }
         }
