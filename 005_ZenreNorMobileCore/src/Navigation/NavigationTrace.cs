@@ -50,14 +50,16 @@ namespace ZenreNor.Mobile.Core.Navigation
         {
             _durationWatch.Stop();
 
-            // The responsive time is read straight after posting the action, so it records
-            // whatever has elapsed by then, whether or not the posted action has run.
+            // The responsive time is recorded when the posted action runs, so it measures
+            // how long the UI thread took to pick up the action.
             var responsiveWatch = Stopwatch.StartNew();
 
             // Post an action that stops the watch. When the action has been executed, the UI is responsive 
-            _uiThreadService?.RunOnUIThread(() => responsiveWatch.Stop());
-
-            ResponsiveTimeSinceStopped = responsiveWatch.Elapsed;
+            _uiThreadService?.RunOnUIThread(() =>
+            {
+                responsiveWatch.Stop();
+                ResponsiveTimeSinceStopped = responsiveWatch.Elapsed;
+            });
         }
     }
 
