@@ -58,7 +58,7 @@ namespace ZenreNor.Mobile.Core.PredefinedText
         public IKeyword KeywordSuggestionFive => FilteredKeywordsToSelect.ElementAtOrDefault(4);
 
         /// <inheritdoc />
-        public bool ShowMoreOptionButton => FilteredKeywordsToSelect.Count >= 5;
+        public bool ShowMoreOptionButton => FilteredKeywords.Count > 5;
 
         /// <inheritdoc />
         public List<IKeyword> FilteredKeywordsToSelect =>
