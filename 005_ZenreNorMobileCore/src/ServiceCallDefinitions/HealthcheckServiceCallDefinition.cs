@@ -1,4 +1,5 @@
 using ZenreNor.Mobile.Core.Data;
+using System;
 using System.Net.Http;
 using System.Threading.Tasks;
 
@@ -17,7 +18,8 @@ namespace ZenreNor.Mobile.Core.ServiceCallDefinitions
             set
             {
                 _url = value.Trim();
-                if (!_url.StartsWith("https://"))
+                if (!_url.StartsWith("https://", StringComparison.OrdinalIgnoreCase)
+                    && !_url.StartsWith("http://", StringComparison.OrdinalIgnoreCase))
                 {
                     _url = $"https://{_url}";
                 }
@@ -30,24 +32,29 @@ namespace ZenreNor.Mobile.Core.ServiceCallDefinitions
 
         protected override async Task<string> ExecuteCallAsync(ServiceCallContext context)
         {
-            var httpClient = new HttpClient();
-            var response = new HttpResponseMessage();
-
-            try
+            using (var httpClient = new HttpClient())
             {
-                // Only HttpRequestException is handled. Other exceptions, such as a timeout, reach
-                // the caller.
-                response = await httpClient.GetAsync(Url)
-                                           .ConfigureAwait(false);
-            }
-            catch (HttpRequestException)
-            {
-                return "Server name or adress could not be found";
-            }
+                var response = new HttpResponseMessage();
 
-            // For example, the result reads "200, OK". Non-success codes are also returned as text
-            // rather than thrown.
-            return $"{(int) response.StatusCode}, {response.StatusCode}";
+                try
+                {
+                    // Only HttpRequestException is handled. Other exceptions, such as a timeout, reach
+                    // the caller.
+                    response = await httpClient.GetAsync(Url)
+                                               .ConfigureAwait(false);
+                }
+                catch (HttpRequestException)
+                {
+                    return "Server name or adress could not be found";
+                }
+
+                using (response)
+                {
+                    // For example, the result reads "200, OK". Non-success codes are also returned as text
+                    // rather than thrown.
+                    return $"{(int) response.StatusCode}, {response.StatusCode}";
+                }
+            }
         }
     }
 }
