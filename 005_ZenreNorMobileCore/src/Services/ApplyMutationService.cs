@@ -88,7 +88,7 @@ namespace ZenreNor.Mobile.Core.Services
                     {
                         // Matches by comparing the full subject id sequence in order; when nothing
                         // matches, the mutation is dropped without notice.
-                        var modelToMutate = target.FirstOrDefault(m => mutation.SubjectIds.SequenceEqual(m.ObjectId?.ObjectIds));
+                        var modelToMutate = target.FirstOrDefault(m => m.ObjectId?.ObjectIds != null && mutation.SubjectIds.SequenceEqual(m.ObjectId.ObjectIds));
 
                         await ApplyDeleteMutationAsync<TModel>(mutation, modelToMutate);
                     }
