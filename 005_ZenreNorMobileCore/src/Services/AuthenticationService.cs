@@ -46,19 +46,21 @@ namespace ZenreNor.Mobile.Core.Services
         /// </remarks>
         public async Task AuthenticateAsync()
         {
+            var semaphore = _authenticationSemaphore;
+
             // A caller arriving while an attempt is running waits for it and then returns without
             // authenticating again.
-            if (_authenticationSemaphore.CurrentCount == 0)
+            if (semaphore.CurrentCount == 0)
             {
                 // Wait for the current running authentication to end.
-                await _authenticationSemaphore.WaitAsync();
+                await semaphore.WaitAsync();
                 // Releases at once so the next waiter can also pass through the semaphore.
-                ReleaseAuthenticationSemaphore();
+                ReleaseAuthenticationSemaphore(semaphore);
 
                 return;
             }
 
-            await _authenticationSemaphore.WaitAsync();
+            await semaphore.WaitAsync();
 
             try
             {
@@ -78,7 +80,7 @@ namespace ZenreNor.Mobile.Core.Services
                 // Clearing the reason here also removes the reason set by
                 // InvalidateCurrentSessionAsync before it called back into this method.
                 AuthenticationReason = string.Empty;
-                ReleaseAuthenticationSemaphore();
+                ReleaseAuthenticationSemaphore(semaphore);
             }
 
             if (!IsAuthenticated)
@@ -113,16 +115,16 @@ namespace ZenreNor.Mobile.Core.Services
             await AuthenticateAsync();
         }
 
-        private void ReleaseAuthenticationSemaphore()
+        private void ReleaseAuthenticationSemaphore(SemaphoreSlim semaphore)
         {
             // Skips the release when the semaphore is already free, to avoid
             // SemaphoreFullException on a double release.
-            if (_authenticationSemaphore.CurrentCount != 0)
+            if (semaphore.CurrentCount != 0)
                 return;
 
             try
             {
-                _authenticationSemaphore.Release();
+                semaphore.Release();
             }
             catch (SemaphoreFullException)
             {
