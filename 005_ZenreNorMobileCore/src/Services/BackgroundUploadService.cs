@@ -45,10 +45,14 @@ namespace ZenreNor.Mobile.Core.Services
 
         private async Task UploadMutationAsync()
         {
-            // Each run replaces the token source, so OnExpiration cancels only the most recent
+            // Overlapping runs share one token source, so OnExpiration cancels every running
             // mutation upload.
-            _cancellationTokenSource = new CancellationTokenSource();
-            await ServiceLocator.Default.GetService<IBackgroundTaskService>().Start(ServiceLocator.Default.GetService<IUploadService>().UploadAsync(_cancellationTokenSource.Token,
+            if (_cancellationTokenSource == null || _cancellationTokenSource.IsCancellationRequested)
+            {
+                _cancellationTokenSource = new CancellationTokenSource();
+            }
+            var cancellationTokenSource = _cancellationTokenSource;
+            await ServiceLocator.Default.GetService<IBackgroundTaskService>().Start(ServiceLocator.Default.GetService<IUploadService>().UploadAsync(cancellationTokenSource.Token,
                                                                     null,
                                                                     true,
                                                                     false), OnExpiration);
