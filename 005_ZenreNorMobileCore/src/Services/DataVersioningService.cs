@@ -56,9 +56,9 @@ namespace ZenreNor.Mobile.Core.Services
 
             foreach (var entry in storageEntrySet?.Value ?? new System.Collections.Generic.HashSet<ISecureStorageEntry>())
             {
-                // An entry is invalid only when its stored version is newer than the version the
-                // running code supports; older or equal versions pass this check.
-                if (entry.DataStructureVersion > entry.GetCurrentDataStructurerVersion())
+                // An entry is invalid when its stored version differs from the version the
+                // running code supports; only equal versions pass this check.
+                if (entry.DataStructureVersion != entry.GetCurrentDataStructurerVersion())
                 {
                     persistedDataIsInvalid = true;
                     // Enrollment-related entries are recognised by these two fixed names; the same
