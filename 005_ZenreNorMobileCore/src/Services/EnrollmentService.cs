@@ -73,16 +73,14 @@ namespace ZenreNor.Mobile.Core.Services
                 ActiveConnectionCluster = connectionCluster;
             }
 
-            SetColorScheme(ActiveConnectionCluster.ClusterColor);
-            return Task.CompletedTask;
+            return SetColorScheme(ActiveConnectionCluster.ClusterColor);
         }
 
         public Task SetColorScheme(string style = null)
         {
             var colorSchemeService = ServiceLocator.Default.GetOptionalService<IColorSchemeService>();
-            // The color scheme service is optional; without it this returns null, not a completed
-            // task.
-            return colorSchemeService?.SetColorSchemeAsync(style);
+            // The color scheme service is optional; without it this returns a completed task.
+            return colorSchemeService?.SetColorSchemeAsync(style) ?? Task.CompletedTask;
         }
 
         public SelectedEnvironment SelectedEnvironment { get; private set; }
