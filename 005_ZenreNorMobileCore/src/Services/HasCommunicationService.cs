@@ -307,10 +307,7 @@ namespace ZenreNor.Mobile.Core.Services
 				throw new ArgumentNullException(nameof(settings));
 			}
 
-			if (!AuthenticationService.IsAuthenticated)
-			{
-				await AuthenticationService.AuthenticateAsync();
-			}
+			await AuthenticatePatientTokenAsync();
 
 			// The emergency path is used only when the emergency flag is set and a non-blank
 			// reason is given. Otherwise a normal patient selection is requested.
