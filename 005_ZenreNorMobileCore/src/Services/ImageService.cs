@@ -55,7 +55,17 @@ namespace ZenreNor.Mobile.Core.Services
             _persistentImageCache = new PersistentImageCache(connectionProvider.GetConnection(DatabaseFile));
             // Preloading starts on every logon and the handler is async void in effect, so its
             // exceptions are not observed by the publisher.
-            MessagingService.Subscribe<UserLoggedOnMessage>(this, async msg => await CachePreloadedImagesAsync(), null);
+            MessagingService.Subscribe<UserLoggedOnMessage>(this, async msg =>
+                {
+                    try
+                    {
+                        await CachePreloadedImagesAsync();
+                    }
+                    catch (Exception)
+                    {
+                        // Preloading is best effort; images are loaded on demand when it fails.
+                    }
+                }, null);
             MessagingService.Subscribe<UserLoggedOffMessage>(this, msg =>
                 {
                     // Drains every pending task holder at logoff so requests from the previous
@@ -266,7 +276,7 @@ namespace ZenreNor.Mobile.Core.Services
 
             // A matching request that is still running is shared, so two callers asking for the
             // same key, options and environment get one task and one download.
-            if (inMemoryImageTaskHolder != null && !inMemoryImageTaskHolder.ImageLoaderTask.Task.IsCanceled)
+            if (inMemoryImageTaskHolder != null && !inMemoryImageTaskHolder.ImageLoaderTask.Task.IsCompleted)
             {
                 (createdImageTaskLoader as IDisposable)?.Dispose();
                 createdImageTaskLoader = null;
@@ -314,6 +324,7 @@ namespace ZenreNor.Mobile.Core.Services
                     }
 
                     var imageResult = getImageTask.Result;
+                    inMemoryImageTaskHolder.ImageLoaderTask.TrySetResult(imageResult);
 
                     // Matching uses the key and options returned by the server, so every queued
                     // holder equal to the result is completed with the same image.
