@@ -51,36 +51,36 @@ namespace ZenreNor.Mobile.Core.Services
             await LogAsync(LogLevel.Error, message);
         }
 
-        private async void LogException(LogLevel level, Exception exception, string message)
+        private async Task LogException(LogLevel level, Exception exception, string message)
         {
             var exceptionType = exception.GetType().ToString();
             await LogAsync(level, message + " " + exception.Message, exception.StackTrace, exceptionType);
         }
 
-        private void LogUnhandledException(Exception exception)
+        private async Task LogUnhandledException(Exception exception)
         {
-            // GetBaseException returns the exception itself when there is no inner one, so such an
-            // exception is logged twice: once here and once below.
+            // GetBaseException returns the exception itself when there is no inner one, so it is
+            // only logged here when it differs from the exception logged below.
             Exception inner = exception.GetBaseException();
-            if (inner != null) 
+            if (inner != null && inner != exception) 
             {
-                LogException(LogLevel.Unhandled, inner, null);
+                await LogException(LogLevel.Unhandled, inner, null);
             }
             if (exception is HttpConnectionProviderException)
             {
                 HttpConnectionProviderException connectionProviderException = (HttpConnectionProviderException)exception;
                 string message = string.Format("HTTP statuscode: {0}, {1}", connectionProviderException.HttpCode, connectionProviderException.Message);
-                LogException(LogLevel.Unhandled, connectionProviderException, message);
+                await LogException(LogLevel.Unhandled, connectionProviderException, message);
             }
             else
             {
-                LogException(LogLevel.Unhandled, exception, null);
+                await LogException(LogLevel.Unhandled, exception, null);
             }
         }
 
         public async Task LogUnhandledExceptionAsync(Exception exception)
         {
-            LogUnhandledException(exception);
+            await LogUnhandledException(exception);
             // Unhandled exceptions are uploaded at once only for an authenticated user; otherwise
             // they stay cached for a later batch.
             if(ServiceLocator.Default.GetService<IAuthenticationService>().IsAuthenticated)
