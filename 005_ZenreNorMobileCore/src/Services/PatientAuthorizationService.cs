@@ -88,6 +88,8 @@ namespace ZenreNor.Mobile.Core.Services
 
             // Process setting the new patient as single operation
             await _semaphore.WaitAsync(cancellationToken);
+            try
+            {
 
             // First clear all previous registrations
             await ClearAuthorizationAsync();
@@ -112,6 +114,12 @@ namespace ZenreNor.Mobile.Core.Services
             SetIsAuthorized(true, context);
             _semaphore.Release();
             return IsAuthorized;
+            }
+            catch
+            {
+                _semaphore.Release();
+                throw;
+            }
         }
 
         /// <inheritdoc />
