@@ -93,6 +93,11 @@ namespace ZenreNor.Mobile.Core.Services
                 // Permissions granted
                 if (permissionCheckResult == Permission.Granted)
                 {
+                    permissionCheckResult = await CheckPermissionsAsync(permissions, group);
+                }
+
+                if (permissionCheckResult == Permission.Granted)
+                {
                     return permissionCheckResult;
                 }
 
