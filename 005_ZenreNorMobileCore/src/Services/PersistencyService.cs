@@ -268,9 +268,12 @@ namespace ZenreNor.Mobile.Core.Services
 
         public IEnumerable<TResult> GetCollectionForCurrentEnvironment<TObject, TResult>() where TObject : ISupportsPersistency
         {
-            // This does not check the environment. It returns the whole group across all
-            // environments.
-            return GetCollectionForGroup<TResult>(typeof(TObject).FullName);
+            // Only the group's objects for the current environment are returned.
+            string currentEnvironment = GetCurrentEnvironmentId();
+            Predicate<PersistedObject> tempFilter = po => po.Group == typeof(TObject).FullName;
+            Predicate<PersistedObject> filter = GetEnvironmentFilter(tempFilter, currentEnvironment);
+            Expression<Func<PersistedObject, bool>> filterExpression = po => filter.Invoke(po);
+            return GetCollection<TResult>(filterExpression);
         }
 
         public IEnumerable<TResult> ReleaseCollection<TResult>(Expression<Func<PersistedObject, bool>> filter)
