@@ -80,11 +80,8 @@ namespace ZenreNor.Mobile.Core.Services
 
         public async Task<Session> CreateSessionAsync()
         {
-            // Send session created message
-            MessagingService.Send(new SessionCreatedMessage(), this);
-
-            // Null when no user name or no selected environment is known; then nothing is stored,
-            // but the created message has already been sent.
+            // Null when no user name or no selected environment is known; then nothing is stored
+            // and no created message is sent.
             var userScope = GetUserScope();
             if (userScope == null)
             {
@@ -112,6 +109,9 @@ namespace ZenreNor.Mobile.Core.Services
             }
 
             CurrentSessionId = createdSession.TrackingId;
+
+            // Send session created message
+            MessagingService.Send(new SessionCreatedMessage(), this);
 
             return createdSession;
         }
@@ -266,9 +266,12 @@ namespace ZenreNor.Mobile.Core.Services
                     }
                     finally
                     {
-                        // Cleared for every deleted session, even one of another user, and also
+                        // Cleared only when the deleted session is the current one, also
                         // when the delete fails.
-                        CurrentSessionId = Guid.Empty;
+                        if (activeSession.TrackingId == CurrentSessionId)
+                        {
+                            CurrentSessionId = Guid.Empty;
+                        }
                     }
                 }
             }
