@@ -39,13 +39,14 @@ namespace ZenreNor.Mobile.Core.Services
         private async Task UploadCallsAsync()
         {
             var failedItems = new Queue<CallJobItem>();
+            CallJobItem item = null;
             await ExecuteBatchesAsync();
             await _writerLock.WaitAsync();
             try
             {
                 while (_uploadQueue.Count > 0)
                 {
-                    var item = _uploadQueue.Dequeue();
+                    item = _uploadQueue.Dequeue();
 
                     var serviceCaller = item.Caller;
                     // ServiceCaller's setter rejects null, so a context is replaced here only when
@@ -72,6 +73,17 @@ namespace ZenreNor.Mobile.Core.Services
                 }
                 // Only failed retryable items remain, so the next run retries them first.
                 _uploadQueue = failedItems;
+            }
+            catch
+            {
+                // Keep earlier retryable failures and the unprocessed items queued, and the current
+                // item after them when it may be retried, as a failed item is.
+                while (_uploadQueue.Count > 0)
+                    failedItems.Enqueue(_uploadQueue.Dequeue());
+                if (item != null && item.RetryWhenFailed)
+                    failedItems.Enqueue(item);
+                _uploadQueue = failedItems;
+                throw;
             }
             finally
             {
