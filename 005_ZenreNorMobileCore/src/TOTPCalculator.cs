@@ -51,6 +51,7 @@ namespace ZenreNor.Mobile.Core
 			HMACSHA1 hmac = new HMACSHA1(secret);
 			// SHA-1 yields 20 bytes, so offset+3 is at most 18 and stays in range.
 			byte[] hmac_result = hmac.ComputeHash(currentTime);
+			hmac.Dispose();
 
 			// Create 6 digit from hmac value
 			int offset = hmac_result[hmac_result.Length - 1] & 0xf;    //  mod 16 or & 0xf (last 4 bits)
@@ -78,8 +79,8 @@ namespace ZenreNor.Mobile.Core
 				throw new ArgumentException("dateTime is not an UTC DateTime");
 			}
 
-			// Rounded to whole seconds, so 59.6 s counts as 60 and may move into the next step.
-			return Convert.ToInt64(Math.Round((dateTime - new DateTime(1970, 1, 1, 0, 0, 0)).TotalSeconds));
+			// Truncated to whole seconds, so 59.6 s counts as 59 and stays in its step.
+			return Convert.ToInt64(Math.Floor((dateTime - new DateTime(1970, 1, 1, 0, 0, 0)).TotalSeconds));
 		}
 	}
 }
