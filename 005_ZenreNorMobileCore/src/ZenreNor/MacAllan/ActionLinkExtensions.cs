@@ -44,12 +44,13 @@ namespace ZenreNor.MacAllan
 		{
 			// This value is visible only to the current async flow and to flows started from it
 			// afterwards.
+			var previousUniqueId = _asyncLocalUniqueId.Value;
 			_asyncLocalUniqueId.Value = actionLink.UniqueId;
 			return Disposable.Create(() =>
 			{
-				// Disposing clears the id rather than restoring a previous one, so nested use also
-				// ends the outer root.
-				_asyncLocalUniqueId.Value = null;
+				// Disposing restores the previous id, so nested use leaves the outer root in
+				// place.
+				_asyncLocalUniqueId.Value = previousUniqueId;
 			});
 		}
 	}
