@@ -288,12 +288,12 @@ namespace ZenreNor.MacAllan
 			writer.WriteStartElement(obj.ClassId);
 
 			// Write any attributes in the form <ClassId ID="Object ID">.
+			int idIndex = 0;
 			foreach (var objectId in obj.ObjectIds)
 			{
-				// Each id is written as another ID attribute on the same element, so an object
-				// with several ids gives duplicate attributes, which XmlWriter rejects. That throw
-				// ends in the null marker.
-				writer.WriteStartAttribute("ID");
+				// The first id is written as the ID attribute; further ids are written as
+				// ID2, ID3 and so on, so every attribute name on the element stays unique.
+				writer.WriteStartAttribute(idIndex++ == 0 ? "ID" : "ID" + idIndex);
 				writer.WriteString(objectId);
 				writer.WriteEndAttribute();
 			}
