@@ -71,7 +71,10 @@ namespace ZenreNor.MacAllan
 			_durationWatch.Start();
 			// TotalProcessorTime covers the whole process, so work on other threads during the
 			// action is counted too.
-			_startProcessorTime = Process.GetCurrentProcess().TotalProcessorTime;
+			using (var process = Process.GetCurrentProcess())
+			{
+				_startProcessorTime = process.TotalProcessorTime;
+			}
 		}
 
 		protected override void OnStopped()
@@ -82,12 +85,18 @@ namespace ZenreNor.MacAllan
 			// how busy the UI is.
 			var processTimeWatch = Stopwatch.StartNew();
 			
-			// If the callback only runs after the read below, the elapsed value is taken while the
-			// watch is still running. It is zero when no UI thread service is registered.
-			_uiThreadService?.RunOnUIThread(processTimeWatch.Stop);
+			// The elapsed value is read when the callback runs. It is zero when no UI thread
+			// service is registered.
+			_uiThreadService?.RunOnUIThread(() =>
+			{
+				processTimeWatch.Stop();
+				ResponsiveTimeSinceStopped = processTimeWatch.Elapsed;
+			});
 			
-			ProcessorTime = Process.GetCurrentProcess().TotalProcessorTime - _startProcessorTime;
-			ResponsiveTimeSinceStopped = processTimeWatch.Elapsed;
+			using (var process = Process.GetCurrentProcess())
+			{
+				ProcessorTime = process.TotalProcessorTime - _startProcessorTime;
+			}
 		}
 	}
 }
