@@ -31,7 +31,7 @@ namespace ZenreNor.MacAllan
 			// If the ActionLinkParameter has no search ability and has no default search ability, it is always possible to prepare this.
 			// NOTE: We do not set the value to null here explicitly, because ActionLinkParameters are to be considered immutable.
 			// The ActionLinkParameter is initialized at the state of null and should have no value until it is replaced with a new context-evaluated parameter.
-			if (actionLinkParameter.IsClassIdDefinedByOtherParameter && actionLinkParameter.UseDefaultSearchAction && string.IsNullOrWhiteSpace(actionLinkParameter.SearchActionUri))
+			if (actionLinkParameter.IsClassIdDefinedByOtherParameter && !actionLinkParameter.UseDefaultSearchAction && string.IsNullOrWhiteSpace(actionLinkParameter.SearchActionUri))
 				return true;
 
 			return base.CustomCanPrepareParameter(actionLinkParameter, args);
