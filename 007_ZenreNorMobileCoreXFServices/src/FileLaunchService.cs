@@ -1,4 +1,5 @@
 using System;
+using ZenreNor.Mobile.Core.Extensions;
 using ZenreNor.Mobile.Core.Services.Interface;
 using Xamarin.Essentials;
 
@@ -18,16 +19,18 @@ namespace ZenreNor.Mobile.Core.XF.Services
 			if (path == null)
 				throw new ArgumentNullException(nameof(path));
 
-			// The flag is raised only around the launch call and cleared in finally, even if the
-			// call throws.
+			// The flag stays raised for the pause that the hand-off causes (BaseMainActivity.OnPaused
+			// clears it); a launch that throws clears it at once, and a failed launch task is
+			// rethrown on the main thread.
 			ApplicationInfo.IntentStarting = true;
 			try
 			{
-				Launcher.OpenAsync(new OpenFileRequest { File = new ReadOnlyFile(path, contentType) });
+				Launcher.OpenAsync(new OpenFileRequest { File = new ReadOnlyFile(path, contentType) }).ThrowExceptionOnMainThread();
 			}
-			finally
+			catch
 			{
 				ApplicationInfo.IntentStarting = false;
+				throw;
 			}
 		}
 	}
