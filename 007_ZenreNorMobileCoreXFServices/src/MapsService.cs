@@ -38,16 +38,16 @@ namespace ZenreNor.Mobile.Core.XF.Services
 				case Device.macOS:
 					// For Apple maps the commas are removed and spaces become plus signs, e.g.
 					// "Main St 1, Town" becomes "Main+St+1+Town".
-					address = address.Replace(",", string.Empty).Replace(" ", "+");
+					address = Uri.EscapeDataString(address.Replace(",", string.Empty)).Replace("%20", "+");
 					return new Uri($"http://maps.apple.com/?q={address}", UriKind.RelativeOrAbsolute);
-				// On the other platforms the address is inserted as given.
+				// On the other platforms the address is inserted query-escaped.
 				case Device.Android:
-					return new Uri($"geo:0,0?q={address}", UriKind.RelativeOrAbsolute);
+					return new Uri($"geo:0,0?q={Uri.EscapeDataString(address)}", UriKind.RelativeOrAbsolute);
 				case Device.UWP:
-					return new Uri($"bingmaps:?where={address}", UriKind.RelativeOrAbsolute);
+					return new Uri($"bingmaps:?where={Uri.EscapeDataString(address)}", UriKind.RelativeOrAbsolute);
 				// Unrecognised platforms fall back to a web maps link.
 				default:
-					return new Uri($"https://www.google.com/maps?q={address}", UriKind.RelativeOrAbsolute);
+					return new Uri($"https://www.google.com/maps?q={Uri.EscapeDataString(address)}", UriKind.RelativeOrAbsolute);
 			}
 		}
 	}
