@@ -28,14 +28,16 @@ namespace ZenreNor.Mobile.Core.XF.Services
 			// Null is rejected before the flag is set, so the flag is never left raised by a bad
 			// argument.
 			ApplicationInfo.IntentStarting = true;
-			// The finally block clears the flag even if the launch call throws.
+			// The flag stays raised for the pause that the hand-off causes (BaseMainActivity.OnPaused
+			// clears it); a launch that throws clears it at once.
 			try
 			{
 				Launcher.OpenAsync(uri);
 			}
-			finally
+			catch
 			{
 				ApplicationInfo.IntentStarting = false;
+				throw;
 			}
 		}
 	}
