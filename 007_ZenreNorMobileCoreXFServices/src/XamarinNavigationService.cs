@@ -542,6 +542,7 @@ namespace ZenreNor.Mobile.Core.XF.Services
                         await e.CloseTaskFunc();
                         var resultOnCancel = e.DetermineResultFunc();
                         setResultAction((TResult) resultOnCancel);
+                        setResultAction = _ => { };
                         break;
                 }
             }
