@@ -59,11 +59,10 @@ namespace ZenreNor.Mobile.Core.XF.Application.Services
             if (await serviceCaller.IsAvailableAsync())
             {
                 mobileColorScheme = (await serviceCaller.ExecuteAsync()).Result;
+                // The result is persisted only when the service answered, so an unavailable service
+                // keeps the user's stored scheme.
+                _persistencyService.PersistForCurrentUser(new PersistedWrapper(mobileColorScheme, "MobileColorScheme"));
             }
-
-            // The result is persisted even when it is null, so an unavailable service wipes the
-            // user's stored scheme.
-            _persistencyService.PersistForCurrentUser(new PersistedWrapper(mobileColorScheme, "MobileColorScheme"));
             // A null scheme is not cached, so the next SetColorSchemeAsync asks the service again.
             CacheMobileColorScheme(mobileColorScheme);
 
@@ -98,8 +97,9 @@ namespace ZenreNor.Mobile.Core.XF.Application.Services
                     ? MobileColorSchemeCache[CurrentEnvironmentId]
                     : await GetChosenColorSchemeAsync(context);
 
-                if (colorschemeReceived is null)
+                if (colorschemeReceived is null && _cachedColorscheme is null)
                 {
+                    SetDefaultAreaColors();
                     return; //service caller was not avalaible
                 }
 
