@@ -44,7 +44,7 @@ namespace ZenreNor.Mobile.Core.XF.Application.Shell
         /// Only the constructors that take an initializer set _initialization; the uri-only
         /// constructor leaves it null.
         /// </summary>
-        protected override Task InitializeAsync() => _initialization!(this);
+        protected override Task InitializeAsync() => _initialization?.Invoke(this) ?? Task.CompletedTask;
 
         public ShellAction? PrimaryAction { get; set; }
     }
