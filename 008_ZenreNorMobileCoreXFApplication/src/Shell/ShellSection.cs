@@ -144,7 +144,7 @@ namespace ZenreNor.Mobile.Core.XF.Application.Shell
 
             // Fire-and-forget persistence; a fault is rethrown on the UI thread so it is not lost
             // silently.
-            PersistTabsAsync(PersonalizationType, PersonalizableTabs.Select(shellAction => shellAction?.Id), SectionCollection.Take(MaxTabs).Select(shellAction => shellAction.Id)).ContinueWith(tsk =>
+            PersistTabsAsync(PersonalizationType, PersonalizableTabs.Select(shellAction => shellAction?.Id), SectionCollection.Take(MaxTabs).Select(shellAction => shellAction.Id), upload: false).ContinueWith(tsk =>
             {
                 ServiceLocator.Default.GetService<IUIThreadService>().RunOnUIThread(() => throw tsk.Exception);
             }, TaskContinuationOptions.OnlyOnFaulted);
