@@ -187,9 +187,10 @@ namespace ZenreNor.Mobile.Core.XF.Application
 		private void OnViewDisappearing(IView view)
 		{
 			var viewModels = this.GetViewModels(view).ToList();
-			// Removes every occurrence. No rebuild runs here, so removed models stay published
-			// until the next update.
+			// Removes every occurrence, then rebuilds so removed models are no longer published.
 			_activeViewModels.RemoveAll(vm => viewModels.Contains(vm));
+
+			UpdateContext();
 		}
 
 		private void OnContextUpdated()
