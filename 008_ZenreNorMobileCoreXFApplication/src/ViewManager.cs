@@ -183,8 +183,10 @@ namespace ZenreNor.Mobile.Core.XF.Application
                 var paramComparer = new ActionLinkParameterComparer();
                 var paramCollectionX = contextX.Parameters;
                 var paramCollectionY = contextY.Parameters;
-                // Loops over X's count only, so Y must have at least as many parameters; extra
-                // parameters in Y are ignored.
+                // Both contexts must have the same number of parameters.
+                if (paramCollectionX.Count != paramCollectionY.Count)
+                    return false;
+
                 for (int i = 0; i < paramCollectionX.Count; i++)
                 {
                     if (!paramComparer.Equals(paramCollectionX[i], paramCollectionY[i]))
