@@ -292,6 +292,8 @@ namespace ZenreNor.Mobile.Core.XF.Application.ViewModels
                     _activeEnrollment = value;
                     RaisePropertyChanged("ActiveEnrollment");
                     RaisePropertyChanged(nameof(Adresses));
+                    _activeAdress = null;
+                    ActiveAdress = null;
                     RaisePropertyChanged(nameof(ActiveAdress));
                 }
             }
@@ -503,10 +505,17 @@ namespace ZenreNor.Mobile.Core.XF.Application.ViewModels
             }
         }
 
+        private int _responseCodeRequest;
+
         public async Task SetResponseCodesAsync()
         {
-            InternetResponseCode = await SetResponseCodeAsync(ActiveInternetUrl);
-            IntranetResponseCode = await SetResponseCodeAsync(ActiveIntranetUrl);
+            var request = ++_responseCodeRequest;
+            var internetCode = await SetResponseCodeAsync(ActiveInternetUrl);
+            if (request != _responseCodeRequest) return;
+            InternetResponseCode = internetCode;
+            var intranetCode = await SetResponseCodeAsync(ActiveIntranetUrl);
+            if (request != _responseCodeRequest) return;
+            IntranetResponseCode = intranetCode;
         }
 
         public string DeviceModel { get; private set; }
