@@ -155,6 +155,7 @@ namespace ZenreNor.Mobile.Core.XF.Application.ViewModels
                     if (((BarcodeInputOption)previousOption).InputOption != InputOption.Camera ||
                         SelectedBarcodeOptions.Contains(previousOption)) continue;
                     SelectedBarcodeOptions.Add(previousOption);
+                    _barcodeReaderExecutor.UpdateInputOption(InputOption.Camera, true);
                     RaisePropertyChanged(nameof(SelectedBarcodeOptions));
                     // The toast is not awaited, so the handler returns before the toast finishes.
                     NavigationService.ShowToastAsync(ResourceService.GetResource("CoreApplication", "CannotDisableOption"), toastDuration: 4000);
