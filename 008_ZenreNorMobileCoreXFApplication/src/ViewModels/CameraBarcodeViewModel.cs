@@ -273,8 +273,9 @@ namespace ZenreNor.Mobile.Core.XF.Application.ViewModels
             }
             catch (Exception e)
             {
-                // Picker and decode failures are only logged, and the page stays open.
+                // Picker and decode failures are logged and reported with a toast, and the page stays open.
                 LogService.LogWarning($"Failed to load image: {e.Message}");
+                await NavigationService.ShowToastAsync(ResourceService.GetResource("CoreApplication", "ScanFailed"), true);
             }
             finally
             {
@@ -339,11 +340,18 @@ namespace ZenreNor.Mobile.Core.XF.Application.ViewModels
         /// </summary>
         private void OnCanUseManualInputChanged(object sender, EventArgs eventArgs)
         {
-            // The check runs on a worker thread because the event may fire off the UI thread and
-            // the check awaits clipboard access.
-            Task.Run(async () =>
+            // The check runs on the UI thread because the event may fire off the UI thread and
+            // the result updates a bound property.
+            ServiceLocator.Default.GetService<IUIThreadService>().RunOnUIThread(async () =>
             {
-                CanPasteFromClipboard = await CanPasteCodeFromClipboardAsync();
+                try
+                {
+                    CanPasteFromClipboard = await CanPasteCodeFromClipboardAsync();
+                }
+                catch (Exception e)
+                {
+                    LogService.LogWarning($"Failed to check clipboard: {e.Message}");
+                }
             });
         }
 
