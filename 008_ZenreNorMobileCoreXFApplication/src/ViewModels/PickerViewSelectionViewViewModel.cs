@@ -61,7 +61,7 @@ namespace ZenreNor.Mobile.Core.XF.Application.ViewModels
                 await CommitAndCloseAsync();
             }, obj => !_isResetting);
 
-            ResetCommand = new AsyncCommand(obj =>
+            ResetCommand = new AsyncCommand(async obj =>
             {
                 // Blocks SelectionCommand; the finally block clears the flag even if clearing the
                 // selection throws.
@@ -75,7 +75,7 @@ namespace ZenreNor.Mobile.Core.XF.Application.ViewModels
 
                     // Reset also commits, so the default selection is written back to the picker
                     // before closing.
-                    return CommitAndCloseAsync();
+                    await CommitAndCloseAsync();
                 }
                 finally
                 {
