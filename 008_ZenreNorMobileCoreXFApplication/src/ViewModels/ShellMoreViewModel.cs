@@ -290,7 +290,13 @@ namespace ZenreNor.Mobile.Core.XF.Application.ViewModels
                 try
                 {
                     // Iterates over copies because both lists are changed inside the loops.
-                    var copyOfAvailableOptions = _availableOptions.ToList();
+                    if (_availableOptions == null || _unavailableOptions == null)
+                    {
+                        return;
+                    }
+                    // Options already moved to the unavailable list may still wait for their
+                    // UI-thread removal from the available list, so they are left out here.
+                    var copyOfAvailableOptions = _availableOptions.Except(_unavailableOptions).ToList();
                     var copyOfUnavailableOptions = _unavailableOptions.ToList();
                     foreach (var optionContainer in copyOfAvailableOptions)
                     {
