@@ -88,8 +88,8 @@ namespace ZenreNor.Mobile.Core.XF.Application.ViewModels
 
         protected override Task<ConfirmationResult> ConfirmDiscardAsync()
         {
-            // A message is requested only after a change was seen on the personalizable; changes
-            // in the picker alone do not set the flag.
+            // A message is requested only after a change was seen on the personalizable or a
+            // slot was picked in the picker.
             return Task.FromResult(_hasChanged ? ConfirmationResult.CreateMessage(null) : ConfirmationResult.CreateConfirmed());
         }
 
@@ -131,6 +131,7 @@ namespace ZenreNor.Mobile.Core.XF.Application.ViewModels
 
         void HandlePotentialDuplicate(int index, IShellAction newSelectedPickerItem, IShellAction oldSelectedPickerItem)
         {
+            _hasChanged = true;
             // Reference equality: when a slot picks an action another slot already holds, that
             // slot gets this slot's previous action, so the two swap.
             var containingDuplicateActionItem = TabPickerItems.FirstOrDefault(item => item.SelectedPickerItem == newSelectedPickerItem && item.Index != index);
