@@ -80,7 +80,7 @@ namespace ZenreNor.Mobile.Core.XF.Application.ViewModels
             Actions = _shellSection.TabCollection;
             // Clamps the remembered tab to the current tab count; with 3 tabs and a persisted
             // index of 5 the shell opens on index 2. With an empty collection this yields -1.
-            CurrentTabIndex = Math.Min(GetPersistedTabIndex(), _shellSection.TabCollection.Count - 1);
+            CurrentTabIndex = Math.Min(Math.Max(GetPersistedTabIndex(), 0), _shellSection.TabCollection.Count - 1);
         }
 
         private void OnCurrentTabIndexChanged(int index)
