@@ -154,12 +154,14 @@ namespace ZenreNor.Mobile.Core.XF.Application.ViewModels
 
         protected override void Dispose()
         {
-            // Not every subscription made in the constructor is removed here.
+            // Every subscription made in the constructor is removed here.
             MessagingService.Unsubscribe<ConnectivityChangedMessage>(this);
             MessagingService.Unsubscribe<UploadJobStartedMessage>(this);
             MessagingService.Unsubscribe<UploadJobUpdatedMessage>(this);
             MessagingService.Unsubscribe<UploadJobFinishedMessage>(this);
             MessagingService.Unsubscribe<OfflineItemAddedMessage>(this);
+            MessagingService.Unsubscribe<CurrentJobPreparedMessage>(this);
+            MessagingService.Unsubscribe<AppPausingMessage>(this);
             // Pairs with ScheduleMutationUploadTask in the constructor.
             ServiceLocator.Default.GetService<IBackgroundUploadService>().UnscheduleUpload();
             base.Dispose();
