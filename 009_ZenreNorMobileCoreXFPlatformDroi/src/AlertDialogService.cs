@@ -17,7 +17,7 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid
         private readonly FragmentManager _fragmentManager;
         /// <summary>
         /// Static, so the single permit is shared by every instance and only one dialog from
-        /// ShowAsync is on screen app-wide; the fragment's OnDismiss releases it.
+        /// ShowAsync is on screen app-wide; the dismiss callback passed by ShowAsync releases it.
         /// </summary>
         private static SemaphoreSlim _semaphore = new SemaphoreSlim(1);
 
@@ -32,9 +32,26 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid
             // Waits here until the previous dialog has been dismissed.
             await _semaphore.WaitAsync();
             var taskCompletionSource = new TaskCompletionSource<AlertDialogResult>();
-            // The task completes with the last choice recorded once the dialog is dismissed, not
-            // when a button is tapped.
-            Show(title, content, accept, cancel, taskCompletionSource.SetResult);
+            try
+            {
+                if (_fragmentManager.FindFragmentByTag("AlertDialogFragment") is AlertDialogFragment)
+                {
+                    _semaphore.Release();
+                    return new AlertDialogResult(string.Empty, true);
+                }
+                // The task completes with the last choice recorded once the dialog is dismissed, not
+                // when a button is tapped.
+                Show(title, content, accept, cancel, result =>
+                {
+                    taskCompletionSource.SetResult(result);
+                    _semaphore.Release();
+                });
+            }
+            catch
+            {
+                _semaphore.Release();
+                throw;
+            }
             return await taskCompletionSource.Task;
         }
 
@@ -162,10 +179,8 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid
                 }
                 finally
                 {
-                    // The finally block releases the permit even if the callback throws, so later
-                    // dialogs are not blocked.
+                    // The finally block disposes the fragment even if the callback throws.
                     Dispose();
-                    _semaphore.Release();
                 }
             }
         }
