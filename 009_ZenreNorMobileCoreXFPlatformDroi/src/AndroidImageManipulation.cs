@@ -37,7 +37,10 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid
             var newSize = GetNewSize(originalSize, preferredSize);
 
             var scaledBitmap = Bitmap.CreateScaledBitmap(originalBitmap, (int)newSize.Width, (int) newSize.Height, true);
-            originalBitmap.Recycle();
+            if (!scaledBitmap.Equals(originalBitmap))
+            {
+                originalBitmap.Recycle();
+            }
 
             using (var resizedImage = new MemoryStream())
             {
