@@ -20,7 +20,7 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Barcodes
     {
         private readonly Context _context;
         private readonly BluetoothManager _bluetoothManager;
-        private readonly TaskCompletionSource<IEnumerable<IBluetoothBarcodeDevice>> _bluetoothDevicesTaskCompletionSource = new TaskCompletionSource<IEnumerable<IBluetoothBarcodeDevice>>();
+        private TaskCompletionSource<IEnumerable<IBluetoothBarcodeDevice>> _bluetoothDevicesTaskCompletionSource = new TaskCompletionSource<IEnumerable<IBluetoothBarcodeDevice>>();
         private readonly ObservableCollection<BluetoothBarcodeDeviceDroid> _bluetoothDevices = new ObservableCollection<BluetoothBarcodeDeviceDroid>();
         private readonly BluetoothLEScanCallback? _bluetoothLEScanCallback = null;
         private readonly IPermissionService _permissionService = ServiceLocator.Default.GetService<IPermissionService>();
@@ -69,6 +69,11 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Barcodes
                 {
                     new EmptyBarcodeDevice()
                 };
+            }
+
+            if (_bluetoothDevicesTaskCompletionSource.Task.IsCompleted)
+            {
+                _bluetoothDevicesTaskCompletionSource = new TaskCompletionSource<IEnumerable<IBluetoothBarcodeDevice>>();
             }
 
             bleScanner.StartScan(_bluetoothLEScanCallback);
