@@ -198,15 +198,18 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Barcodes.Callbacks
                     descriptor.SetValue(BluetoothGattDescriptor.EnableNotificationValue.ToArray());
                 }
 
-                if (!gatt.WriteDescriptor(descriptor))
+                _barcodeCommandQueue.Enqueue(() =>
                 {
-                    ServiceLocator.Default.GetService<ILogService>().LogVerbose("WriteDescriptor failed " + characteristic.Uuid);
-                }
+                    if (!gatt.WriteDescriptor(descriptor))
+                    {
+                        ServiceLocator.Default.GetService<ILogService>().LogVerbose("WriteDescriptor failed " + characteristic.Uuid);
+                    }
+                });
             }
 
             // The MTU is requested for every characteristic that reaches this line, not once per
             // connection.
-            gatt.RequestMtu(_maxMtu);
+            _barcodeCommandQueue.Enqueue(() => gatt.RequestMtu(_maxMtu));
         }
 
         public override void OnCharacteristicWrite(BluetoothGatt gatt, BluetoothGattCharacteristic characteristic, [GeneratedEnum] GattStatus status)
@@ -290,8 +293,7 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Barcodes.Callbacks
         /// <param name="characteristic">The changed characteristic.</param>
         public override void OnCharacteristicChanged(BluetoothGatt gatt, BluetoothGattCharacteristic characteristic)
         {
-            // Notifications are not queued commands, yet this still marks a command as done.
-            _barcodeCommandQueue.CompletedCommand();
+            // Notifications are not queued commands, so no command is marked as done here.
 
             if (characteristic.Uuid.ToString().Equals(BluetoothUtils.GetUUIDWithBase("0x2a19").ToString()))
             {
@@ -366,14 +368,12 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Barcodes.Callbacks
         /// <param name="gatt">The gatt object that is related to this <see cref="BluetoothGatt"/> callback.</param>
         private void GenericServiceDiscoveredHandler(BluetoothGatt gatt)
         {
-            // The whole loop runs as one queued command, while every SetNotify inside it starts
-            // its own GATT operations.
-            _barcodeCommandQueue.Enqueue(() =>{
-                foreach (var characteristic in gatt.Services.SelectMany(gattService => gattService.Characteristics))
-                {
-                    SetNotify(gatt, characteristic);
-                }
-            });
+            // The loop runs directly, while every SetNotify inside it queues its own GATT
+            // operations.
+            foreach (var characteristic in gatt.Services.SelectMany(gattService => gattService.Characteristics))
+            {
+                SetNotify(gatt, characteristic);
+            }
         }
 
         /// <summary>
@@ -399,12 +399,14 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Barcodes.Callbacks
             }
             else if (barcodeCharacteristic.Properties.HasFlag(GattProperty.Read))
             {
-                // This read is started directly instead of through the queue, and the queue is
-                // never told when it completes.
-                if (!gatt.ReadCharacteristic(barcodeCharacteristic))
+                // This read is started through the queue, which is told when it completes.
+                _barcodeCommandQueue.Enqueue(() =>
                 {
-                    ServiceLocator.Default.GetService<ILogService>().LogVerbose("read failed " + barcodeCharacteristic.Uuid);
-                }
+                    if (!gatt.ReadCharacteristic(barcodeCharacteristic))
+                    {
+                        ServiceLocator.Default.GetService<ILogService>().LogVerbose("read failed " + barcodeCharacteristic.Uuid);
+                    }
+                });
             }
         }
 
