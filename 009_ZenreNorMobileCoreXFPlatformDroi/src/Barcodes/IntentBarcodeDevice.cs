@@ -16,6 +16,7 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Barcodes
         private readonly IntentFilter _intentFilter;
         private readonly BarcodeBroadcastReceiver _barcodeBroadcastReceiver;
         private readonly Context _context;
+        private bool _isRegistered;
 
         public override event EventHandler<BarcodeReadEventArgs>? OnBarcodeScanned;
 
@@ -28,6 +29,11 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Barcodes
 
             _barcodeBroadcastReceiver = new BarcodeBroadcastReceiver();
 
+            RegisterBarcodeReceiver();
+        }
+
+        private void RegisterBarcodeReceiver()
+        {
             if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Tiramisu)
             {
                 _context.RegisterReceiver(_barcodeBroadcastReceiver, _intentFilter, (ActivityFlags)ReceiverFlags.Exported);
@@ -36,17 +42,29 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Barcodes
             {
                 _context.RegisterReceiver(_barcodeBroadcastReceiver, _intentFilter);
             }
+            _isRegistered = true;
         }
 
         public override void Cancel()
         {
+            if (!_isRegistered)
+            {
+                return;
+            }
+
             _context.UnregisterReceiver(_barcodeBroadcastReceiver);
+            _isRegistered = false;
         }
 
         public override Task ScanAsync()
         {
             _barcodeBroadcastReceiver.SetBarcodeDevice(this);
             _barcodeBroadcastReceiver.SetOnBarcodeReceived(OnBarcodeScanned);
+
+            if (!_isRegistered)
+            {
+                RegisterBarcodeReceiver();
+            }
 
             return Task.CompletedTask;
         }
