@@ -43,6 +43,11 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Barcodes.Receivers
 
         public override void OnReceive(Context context, Intent intent)
         {
+            if (_barcodeDevice == null || _barcodeKeys == null)
+            {
+                return;
+            }
+
             AddIntentDevice();
 
             string? barcodeData = RetrieveBarcodeDataKey(intent);
@@ -57,6 +62,11 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Barcodes.Receivers
         private string? RetrieveBarcodeDataKey(Intent intent)
         {
             Android.OS.Bundle extras = intent.Extras;
+            if (extras == null)
+            {
+                _logService.LogNotice("Failed to find key in Intent.");
+                return string.Empty;
+            }
             System.Collections.Generic.ICollection<string> keySet = extras.KeySet();
 
             foreach (string key in _barcodeKeys)
