@@ -28,7 +28,7 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Controls
         }
 
         /// <summary>
-        /// The items as a list; a click on a row asks the adapter for its id, which runs the item. While shown, the sheet
+        /// The items as a list; a click on a row runs the item. While shown, the sheet
         /// follows the activity's lifecycle.
         /// </summary>
         protected override void OnCreate(Bundle savedInstanceState)
@@ -113,16 +113,10 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Controls
             public override int Count => _tableItems.Count;
 
             /// <summary>
-            /// Asking for an item id runs the item. If it can execute, the sheet is dismissed
-            /// first, then the command executes. The position doubles as the id.
+            /// The position doubles as the id.
             /// </summary>
             public override long GetItemId(int position)
             {
-                if (_tableItems[position].CanExecute(_tableItems[position].Parameter))
-                {
-                    _dismissBottomSheet();
-                    _tableItems[position].Execute(_tableItems[position].Parameter);
-                }
                 return position;
             }
 
@@ -160,6 +154,17 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Controls
                                 Path.GetFileNameWithoutExtension(_tableItems[position].Icon).ToLower(), "drawable",
                                 _context.PackageName)), null, null, null);
                 }
+
+                // Tapping a row runs the item. If it can execute, the sheet is dismissed first,
+                // then the command executes.
+                textView.Click += (sender, args) =>
+                {
+                    if (_tableItems[position].CanExecute(_tableItems[position].Parameter))
+                    {
+                        _dismissBottomSheet();
+                        _tableItems[position].Execute(_tableItems[position].Parameter);
+                    }
+                };
 
                 // Disabled rows are greyed, which overrides the red or black set above.
                 AssignColors();
