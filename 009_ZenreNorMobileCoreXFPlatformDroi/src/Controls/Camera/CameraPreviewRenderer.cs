@@ -294,7 +294,18 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Controls.Camera
             return callback.Task;
         }
 
-        private void TakePhotoEvent(object sender, System.EventArgs e) => CaptureImage();
+        private async void TakePhotoEvent(object sender, System.EventArgs e)
+        {
+            try
+            {
+                await CaptureImage();
+            }
+            catch (Exception ex)
+            {
+                _isTakingPhoto = false;
+                LogService.LogException(ex);
+            }
+        }
 
         private async void CameraPreviewRenderer_ActivityLifecycle(object sender, ActivityLifecycleEventArgs e)
         {
@@ -305,6 +316,8 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Controls.Camera
                 case "OnPause":
                     CloseCameraDevice();
                     CloseBackgroundThread();
+                    if (Element != null)
+                        SetPersistedPreferrences();
                     break;
 
                 // On resume the camera setup runs again from the start. PrepareCamera does nothing
@@ -498,8 +511,14 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Controls.Camera
                 Element.Zoom = settings.Zoom;
             }
             
-            // Zoom other than 1 or 2, such as 0.5, starts on the wide lens.
-            if (Element.Zoom == 1 || Element.Zoom == 2)
+            // The front position uses the front lens; otherwise zoom other than 1 or 2, such as 0.5, starts on the wide lens.
+            if (Element.Position == CameraPosition.Front)
+            {
+                Element.TempFlashMode = Element.FlashMode;
+                Element.FlashMode = CameraFlashMode.TempOff;
+                SetCurrentCamera(_frontCameraId, _frontCameraPreviewSize);
+            }
+            else if (Element.Zoom == 1 || Element.Zoom == 2)
             {
                 SetCurrentCamera(_backCameraId, _backCameraPreviewSize);
             }
@@ -531,14 +550,13 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Controls.Camera
             bool flashIsAvailable = (bool) characteristics.Get(CameraCharacteristics.FlashInfoAvailable);
             double maxZoom = (double) characteristics.Get(CameraCharacteristics.ScalerAvailableMaxDigitalZoom);
 
-            SetMaxCameraZoom(maxZoom);
-
             if (lensFacing == LensFacing.Back)
             {
                 if (_backCameraId == string.Empty)
                 {
                     _backCameraId = cameraId;
                     _wideCameraId = _backCameraId;
+                    SetMaxCameraZoom(maxZoom);
                     _backCameraPreviewSize = ChoosePhotoSize(streamConfigurationMap);
                     _wideCameraPreviewSize = _backCameraPreviewSize;
                     // The default flash mode is Auto when the main back lens has flash, otherwise
@@ -599,6 +617,11 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Controls.Camera
             // The session callback task completes on the background handler. The repeating preview
             // starts only after the session is ready.
             _cameraCaptureSession = await CreateCaptureSession();
+            if (_cameraCaptureSession == null)
+            {
+                return;
+            }
+
             StartRepeatingCaptureRequest();
             Element.IsCameraInitialized = true;
         }
@@ -804,9 +827,9 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Controls.Camera
 
             CameraCharacteristics characteristics = _cameraManager.GetCameraCharacteristics(_currentCameraId);
             StreamConfigurationMap streamConfigurationMap = (StreamConfigurationMap) characteristics.Get(CameraCharacteristics.ScalerStreamConfigurationMap);
-            // The cached capture size is used before the current lens's own largest size, so all
-            // lenses shoot at the first-cached size.
-            Size largest = _captureSize ?? streamConfigurationMap.GetOutputSizes((int)ImageFormatType.Jpeg)[0];
+            // The current lens's own largest JPEG size is used, so each lens shoots at a size it
+            // supports.
+            Size largest = streamConfigurationMap.GetOutputSizes((int)ImageFormatType.Jpeg)[0];
 
             // With maxImages 1, each image must be closed before the next capture can deliver
             // another.
