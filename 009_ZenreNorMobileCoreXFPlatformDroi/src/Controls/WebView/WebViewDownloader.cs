@@ -74,6 +74,7 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Controls.WebView {
             if ((int)connection.ResponseCode < 200 || (int)connection.ResponseCode >= 300)
             {
                 LogService.LogWarning($"Download of {_args.Url} resulted in statuscode {connection.ResponseCode}");
+                connection.Disconnect();
                 return null;
             }
             
@@ -140,9 +141,17 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Controls.WebView {
                 count++;
             }
             
-            using (var stream = File.OpenWrite(path))
+            try
             {
-                await connection.InputStream!.CopyToAsync(stream);
+                using (var stream = File.OpenWrite(path))
+                using (var input = connection.InputStream!)
+                {
+                    await input.CopyToAsync(stream);
+                }
+            }
+            finally
+            {
+                connection.Disconnect();
             }
             
             DownloadManager downloadManager = (DownloadManager)context.GetSystemService("download");
