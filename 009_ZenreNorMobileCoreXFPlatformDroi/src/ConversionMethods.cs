@@ -30,12 +30,12 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid
 			var top = xamarinThickness.Top;
 			var right = xamarinThickness.Right;
 			var bottom = xamarinThickness.Bottom;
-			// The comparisons are strict. When the smallest value is shared by two sides, none of
-			// the earlier branches matches and bottom is returned instead. Example: (1, 1, 5, 5)
-			// gives 5.
-			if (left < top && left < right && left < bottom) return (float)left * density;
-			else if (top < left && top < right && top < bottom) return (float)top * density;
-			else if (right < left && right < top && right < bottom) return (float)right * density;
+			// The comparisons are inclusive. When the smallest value is shared by two sides, the
+			// first matching branch returns it. Example: (1, 1, 5, 5)
+			// gives 1.
+			if (left <= top && left <= right && left <= bottom) return (float)left * density;
+			else if (top <= left && top <= right && top <= bottom) return (float)top * density;
+			else if (right <= left && right <= top && right <= bottom) return (float)right * density;
 			else return (float)bottom * density;
         }
         #endregion
