@@ -95,7 +95,7 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid
         {
             var permissions = new List<string>();
             //Bluetooth can only return results if location permission is also granted
-            if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.M)
             {
                 permissions.Add(Manifest.Permission.AccessFineLocation);
                 permissions.Add(Manifest.Permission.AccessCoarseLocation);
@@ -156,12 +156,19 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid
         /// </summary>
         private void OnRequestPermissionsResult(string[] permissions, Android.Content.PM.Permission[] grantResults)
         {
+            // An interrupted request delivers empty arrays and counts as not granted.
+            if (permissions.Length == 0 || grantResults.Length == 0)
+            {
+                _waitOnPermissionTaskCompletionSource?.TrySetResult(Enums.Permission.Denied);
+                return;
+            }
+
             var permissionsWithIndex = permissions.Select((permission, index) => Tuple.Create(permission, index));
 
             foreach (var (permission, index) in permissionsWithIndex)
             {
-                // ElementAt relies on grantResults being index-aligned with permissions. With an
-                // empty permissions array the loop does not run and the result is Granted.
+                // ElementAt relies on grantResults being index-aligned with permissions. Empty
+                // arrays are handled before the loop and resolve as Denied.
                 if (!_necessaryPermissions.Contains(permission) || grantResults.ElementAt(index) == Android.Content.PM.Permission.Granted)
                 {
                     continue;
