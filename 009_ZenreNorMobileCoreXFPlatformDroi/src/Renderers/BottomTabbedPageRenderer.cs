@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using Android.Content;
 using Android.Text;
@@ -24,6 +25,7 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Renderers
         /// cleared after each run so the work happens only once per change.
         /// </summary>
         private bool _resetShiftModeAndBadges = true;
+        private readonly List<System.Action> _badgeUnsubscribers = new List<System.Action>();
 
         public BottomTabbedPageRenderer(Context context) : base(context)
         {
@@ -35,7 +37,7 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Renderers
 
             if (e.OldElement != null)
             {
-                var oldPage = (BottomTabbedPage)Element;
+                var oldPage = (BottomTabbedPage)e.OldElement;
                 oldPage.ChildAdded -= OnChildAdded;
             }
 
@@ -74,6 +76,11 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Renderers
             {
                 _bottomTabbedPage.ChildAdded -= OnChildAdded;
                 _bottomTabbedPage = null!;
+                foreach (var unsubscribe in _badgeUnsubscribers)
+                {
+                    unsubscribe();
+                }
+                _badgeUnsubscribers.Clear();
             }
 
             base.Dispose(disposing);
@@ -167,15 +174,17 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Renderers
 
                     if (mainNavigationPage.CurrentPage is CoreContentPage mainPage && mainPage.Content is RootTemplatedView view)
                     {
-                        // The badge follows the root view's BadgeCount for as long as the view
-                        // exists; this handler is never removed.
-                        view.PropertyChanged += (sender, args) =>
+                        // The badge follows the root view's BadgeCount until this renderer is
+                        // disposed, which removes the handler.
+                        System.ComponentModel.PropertyChangedEventHandler handler = (sender, args) =>
                         {
                             if (args.PropertyName == nameof(RootTemplatedView.BadgeCount))
                             {
                                 badgeView.BadgeCaption = view.BadgeCount.ToString();
                             }
                         };
+                        view.PropertyChanged += handler;
+                        _badgeUnsubscribers.Add(() => view.PropertyChanged -= handler);
                         badgeView.BadgeCaption = view.BadgeCount.ToString();
                     }
                     else
