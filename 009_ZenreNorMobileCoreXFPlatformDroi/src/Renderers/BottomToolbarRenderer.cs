@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using System.ComponentModel;
 using System.Collections.Specialized;
 
@@ -121,17 +122,23 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Renderers
                     //get icon on background thread
                     if (!string.IsNullOrEmpty(tmpElement.Icon))
                     {
-                        // The continuation reads the field rather than a captured token, so any
-                        // later rebuild also suppresses this icon.
-                        AndroidTools.GetBitmapAsync(tmpElement.Icon, Context, _cancellationTokenSource.Token)
+                        // The continuation checks the token of this rebuild, so any later rebuild
+                        // suppresses this icon; it runs on the UI thread.
+                        var token = _cancellationTokenSource.Token;
+                        AndroidTools.GetBitmapAsync(tmpElement.Icon, Context, token)
                                     .ContinueWith(tsk =>
                                      {
+                                         if (tsk.IsFaulted)
+                                         {
+                                             var ignored = tsk.Exception;
+                                             return;
+                                         }
                                         //still visible?
-                                         if (!_cancellationTokenSource.IsCancellationRequested)
+                                         if (!token.IsCancellationRequested && tsk.Status == TaskStatus.RanToCompletion)
                                          {
                                              menuItem.SetIcon(new BitmapDrawable(Resources, tsk.Result));
                                          }
-                                     });
+                                     }, TaskScheduler.FromCurrentSynchronizationContext());
                     }
 
                     SetMenuItemTextColor(menuItem, tmpElement.Text, tmpElement.IsEnabled);
