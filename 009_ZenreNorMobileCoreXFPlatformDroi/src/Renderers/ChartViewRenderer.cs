@@ -15,6 +15,9 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Renderers
         {
             base.OnElementChanged(e);
 
+            if(e.NewElement == null)
+                return;
+
             if(Control == null)
             {
                 var nativeView = new Steema.TeeChart.TChart(Context);
