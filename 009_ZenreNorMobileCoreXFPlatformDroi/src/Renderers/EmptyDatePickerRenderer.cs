@@ -30,6 +30,7 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Renderers
 
             if (Control != null)
             {
+                Control.TextChanged -= EditText_TextChanged;
                 Control.TextChanged += EditText_TextChanged;
 
                 // The clear icon shows only when the field holds something other than the
@@ -38,6 +39,7 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Renderers
                 {
                     Control.SetCompoundDrawablesRelativeWithIntrinsicBounds(0, 0, Resource.Drawable.abc_ic_clear_material, 0);
                 }
+                Control.Click -= OnPickerClick;
                 Control.Click += OnPickerClick;
             }
         }
@@ -75,9 +77,10 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Renderers
                 if (Control != null)
                 {
                     Control.Click -= OnPickerClick;
+                    Control.TextChanged -= EditText_TextChanged;
                 }
-                base.Dispose(disposing);
             }
+            base.Dispose(disposing);
         }
 
         private void OnPickerClick(object sender, EventArgs e)
