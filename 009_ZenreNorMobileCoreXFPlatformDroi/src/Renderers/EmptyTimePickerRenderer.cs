@@ -29,9 +29,10 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Renderers
             {
                 Control.SetSingleLine(true);
                 Control.TextChanged += EditText_TextChanged;
-                // The clear icon sits at the end (index 2 of the compound drawables); the touch
-                // listener relies on that slot.
-                Control.SetCompoundDrawablesRelativeWithIntrinsicBounds(0, 0, Resource.Drawable.abc_ic_clear_material, 0);
+                // The clear icon sits at the end (index 2 of the compound drawables) while a time
+                // is set; the touch listener relies on that slot.
+                if (_timePicker.NullableTime.HasValue)
+                    Control.SetCompoundDrawablesRelativeWithIntrinsicBounds(0, 0, Resource.Drawable.abc_ic_clear_material, 0);
                 Control.SetOnTouchListener(new OnDrawableTouchListener(_timePicker));
                 Control.Click += OnPickerClick;
 
@@ -46,6 +47,8 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Renderers
                 if (Control != null)
                 {
                     Control.Click -= OnPickerClick;
+                    Control.TextChanged -= EditText_TextChanged;
+                    Control.SetOnTouchListener(null);
                 }
             }
 
@@ -109,9 +112,10 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Renderers
             {
                 if (view is Android.Widget.EditText editText && e.Action == MotionEventActions.Up)
                 {
-                    // The icon is put back before the hit test so index 2 is never null after the
-                    // text handler removed it.
-                    editText.SetCompoundDrawablesRelativeWithIntrinsicBounds(0, 0, Resource.Drawable.abc_ic_clear_material, 0);
+                    // The icon is put back before the hit test while a time is set, so index 2 is
+                    // null only for an empty field.
+                    if (_picker.NullableTime.HasValue)
+                        editText.SetCompoundDrawablesRelativeWithIntrinsicBounds(0, 0, Resource.Drawable.abc_ic_clear_material, 0);
 
                     if (editText.GetCompoundDrawables()[2] != null)
                     {
