@@ -36,8 +36,8 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Renderers
                     Control.SetFilters(new IInputFilter[] { new InputFilterLengthFilter(Entry.MaxLength) });
 
                 // The visible-password variation turns off autocorrect and suggestions.
-                if (!Entry.AutoCorrectEnabled)
-                    Control.InputType = InputTypes.TextVariationVisiblePassword;
+                if (!Entry.AutoCorrectEnabled && (Control.InputType & InputTypes.MaskClass) == InputTypes.ClassText)
+                    Control.InputType = (Control.InputType & ~InputTypes.MaskVariation) | InputTypes.TextVariationVisiblePassword;
 
                 if (Entry.HasFocusOnStart)
                 {
