@@ -235,9 +235,14 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Renderers
             base.OnElementChanged(e);
 
             // The native shape is created only for the first element; a later element swap keeps
-            // the existing control.
+            // the existing control and points it at the new element.
             if (e.OldElement != null || Element == null)
             {
+                if (Control != null && Element != null)
+                {
+                    Control.ShapeView = Element;
+                    Control.Invalidate();
+                }
                 return;
             }
 
@@ -310,9 +315,10 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Renderers
         {
             base.OnElementPropertyChanged(sender, e);
 
-            // Only a toggle changes which colour applies, so only that property recolours the
-            // thumb.
-            if (e.PropertyName == Xamarin.Forms.Switch.IsToggledProperty.PropertyName)
+            // A toggle or a change of either colour recolours the thumb.
+            if (e.PropertyName == Xamarin.Forms.Switch.IsToggledProperty.PropertyName
+                || e.PropertyName == nameof(Switch.SwitchOnColor)
+                || e.PropertyName == nameof(Switch.SwitchOffColor))
             {
                 SetSwitchColor();
             }
