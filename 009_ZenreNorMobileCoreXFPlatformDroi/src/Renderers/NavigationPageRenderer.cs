@@ -180,6 +180,10 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Renderers
         private async void OnTabbedPageCurrentPageChanged(object sender, EventArgs e)
         {
             ((BottomTabbedPage)sender).CurrentPageChanged -= OnTabbedPageCurrentPageChanged;
+            if (_isDisposed)
+            {
+                return;
+            }
             await SetupCurrentPageAsync();
         }
 
