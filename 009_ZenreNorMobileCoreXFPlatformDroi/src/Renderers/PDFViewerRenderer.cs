@@ -133,16 +133,15 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Renderers
         {
             var linearLayout = new Android.Widget.LinearLayout(Context);
             linearLayout.Orientation = Android.Widget.Orientation.Vertical;
-            // Cast to int truncates, so a density of 2.75 scales pages by 2 and a density below 1
-            // would give zero-size bitmaps.
-            int density = (int)Resources.DisplayMetrics.Density;
+            // Pages are scaled by the exact display density, including fractional values.
+            float density = Resources.DisplayMetrics.Density;
             for (int i = 0; i < pdfRen.PageCount; i++)
             {
                 // Open het gewenste rendering
                 var page = pdfRen.OpenPage(i);
 
                 // Creëer een bitmap van onze pagina
-                var bm = Android.Graphics.Bitmap.CreateBitmap(page.Width * density, page.Height * density, Android.Graphics.Bitmap.Config.Argb8888);
+                var bm = Android.Graphics.Bitmap.CreateBitmap((int)(page.Width * density), (int)(page.Height * density), Android.Graphics.Bitmap.Config.Argb8888);
 
                 // En render de pagina met de bitmap
                 page.Render(bm, null, null, Android.Graphics.Pdf.PdfRenderMode.ForDisplay);
