@@ -57,7 +57,7 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid
                 {
                     DismissCallback = dismissCallback
                 };
-                sheetDialogFragment.Show(_context.GetFragmentManager(), "SheetDialogFragment");
+                sheetDialogFragment.ShowNow(_context.GetFragmentManager(), "SheetDialogFragment");
             }
             return Task.CompletedTask;
         }
@@ -116,6 +116,7 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid
             public override int Theme => Resource.Style.AppBottomSheetDialogTheme;
 
             private FrameLayout? _bottomSheet;
+            private BottomSheetCallback? _bottomSheetCallback;
 
             public override void OnStart()
             {
@@ -130,7 +131,11 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid
                 // When not asked to expand, the sheet keeps whatever state the behavior already
                 // has.
                 behavior.State = _isExpanded ? BottomSheetBehavior.StateExpanded : behavior.State;
-                behavior.AddBottomSheetCallback(new BottomSheetCallback(Context));
+                if (_bottomSheetCallback is null)
+                {
+                    _bottomSheetCallback = new BottomSheetCallback(Context);
+                    behavior.AddBottomSheetCallback(_bottomSheetCallback);
+                }
             }
 
             public override Android.Views.View OnCreateView(LayoutInflater inflater, ViewGroup container, Android.OS.Bundle savedInstanceState)
