@@ -68,9 +68,13 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Behaviors
 
 			Element = bindable;
 
-			// The element stays hidden until CompareTo changes after attach. A CompareTo set
-			// before attach hits the null check below and does not show it.
+			// The element starts hidden; a CompareTo set before attach is compared here.
 			Element.IsVisible = false;
+
+			if (CompareTo != null)
+			{
+				DetermineElementVisibility(CompareTo);
+			}
 		}
 
 		/// <summary>
