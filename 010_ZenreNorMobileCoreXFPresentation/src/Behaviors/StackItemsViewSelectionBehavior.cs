@@ -193,6 +193,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Behaviors
             switch (SelectionMode)
             {
                 case ExtendedListViewSelectionMode.Single:
+                    templatedGrid.IsSelectionIndicatorVisible = true;
                     templatedGrid.IsSelected = templatedGrid.BindingContext?.Equals(SelectedItem) ?? false;
                     templatedGrid.SelectionIndicatorResourceKeyPair = CollectionViewAttachedProperties.RadioboxIndicatorSourcePair;
                     templatedGrid.Touched += OnTouched;
