@@ -65,7 +65,8 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.FieldBinders
 
             // The field's parent type can opt out with DisablePredefinedTextFieldBindingAttribute.
             // The cast requires every field to implement IInternalObjectModelField.
-            if (Attribute.IsDefined(((IInternalObjectModelField) field).Parent?.GetType(), typeof(PredefinedText.DisablePredefinedTextFieldBindingAttribute)))
+            var parent = ((IInternalObjectModelField) field).Parent;
+            if (parent == null || Attribute.IsDefined(parent.GetType(), typeof(PredefinedText.DisablePredefinedTextFieldBindingAttribute)))
                 return false;
 
             return true;
