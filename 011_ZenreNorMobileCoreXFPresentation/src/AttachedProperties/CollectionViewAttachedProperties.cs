@@ -475,10 +475,11 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
 
                 void OnScrolled(object sender, ItemsViewScrolledEventArgs e)
                 {
-                    // Unlike the data provider handler, this one neither guards against a null
-                    // ItemsSource nor checks for a fetch already running; the fetch handler checks
-                    // that itself. Example: 30 items and a threshold of 10 fetch from index 19 on.
-                    if (e.LastVisibleItemIndex + 1 >= _collectionView.ItemsSource.Cast<object>().Count() - _collectionView.RemainingItemsThreshold)
+                    // Unlike the data provider handler, this one does not check for a fetch
+                    // already running; the fetch handler checks that itself. With no ItemsSource
+                    // the lifted comparison is false. Example: 30 items and a threshold of 10
+                    // fetch from index 19 on.
+                    if (e.LastVisibleItemIndex + 1 >= _collectionView.ItemsSource?.Cast<object>().Count() - _collectionView.RemainingItemsThreshold)
                     {
                         OnLookupRemainingItemsThresholdReached(_collectionView, EventArgs.Empty);
                     }
