@@ -100,9 +100,8 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
             {
                 _image = image;
 
-                // The image is hidden before the handlers below are subscribed, so this change
-                // reaches neither handler and no fetch starts here.
-                _image.IsVisible = false;
+                // IsVisible is left unset here, so the first size change shows the image and
+                // starts the fetch.
                 _image.PropertyChanged += Image_PropertyChanged;
                 _image.SizeChanged += Image_SizeChanged;
             }
@@ -152,7 +151,14 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
 
                 // Set before the await, so events raised during the fetch stop at the guard above.
                 _isRetrieving = true;
-                await RetrieveImageAsync(_image, imageKey);
+                try
+                {
+                    await RetrieveImageAsync(_image, imageKey);
+                }
+                catch (Exception)
+                {
+                    _isRetrieving = false;
+                }
             }
 
             /// <summary>
@@ -188,7 +194,10 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
             public void Dispose()
             {
                 if (_image != null)
+                {
                     _image.PropertyChanged -= Image_PropertyChanged;
+                    _image.SizeChanged -= Image_SizeChanged;
+                }
             }
 
             #endregion
