@@ -19,7 +19,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
             var self = bindable as View;
 
             // A value that isn't a TemplatePaddingStyles leaves the margin unchanged.
-            if (value is TemplatePaddingStyles)
+            if (self != null && value is TemplatePaddingStyles)
             {
                 var styleValue = (TemplatePaddingStyles)value;
 
