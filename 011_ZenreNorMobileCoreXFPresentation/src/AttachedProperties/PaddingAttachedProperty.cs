@@ -79,7 +79,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
         /// The bindable property for setting and getting the style of the control.
         /// </summary>
         public static readonly BindableProperty StyleProperty =
-            BindableProperty.CreateAttached("Style", typeof(TemplatePaddingStyles), typeof(MarginAttachedProperty), TemplatePaddingStyles.None, propertyChanged: (b, o, n) => OnStyleChanged(b, n));
+            BindableProperty.CreateAttached("Style", typeof(TemplatePaddingStyles), typeof(PaddingAttachedProperty), TemplatePaddingStyles.None, propertyChanged: (b, o, n) => OnStyleChanged(b, n));
 
         /// <summary>
         /// Gets the padding style from the attached control.
