@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
+using System.Windows.Input;
 using ZenreNor.Mobile.Core.Commands;
 using ZenreNor.Mobile.Core.Mvvm;
 using Xamarin.Forms;
@@ -91,6 +92,11 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
             /// </summary>
             private bool _isUpdatingCommand;
 
+            /// <summary>
+            /// The Command value the controller itself last assigned.
+            /// </summary>
+            private ICommand _ownCommand;
+
             internal RefreshViewController(RefreshView refreshView)
             {
                 _refreshView = refreshView;
@@ -110,9 +116,9 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
 
             private void SetupRefreshCommand()
             {
-                // Command has a single owner. If anything has already set it, setup throws rather
-                // than replacing it.
-                if (_refreshView.Command != null)
+                // Command has a single owner. If anything other than this controller has already set
+                // it, setup throws rather than replacing it.
+                if (_refreshView.Command != null && !ReferenceEquals(_refreshView.Command, _ownCommand))
                     throw new Exception("Command property has already been set.");
 
                 // Assigning Command raises PropertyChanged synchronously into OnPropertyChanged,
@@ -124,7 +130,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
                     // CanExecute is false while IsRefreshing is true, so a pull during a running
                     // refresh starts no second one. BindingContext is read when the command runs,
                     // not here.
-                    _refreshView.Command = IsViewModelRefreshCommandEnabled
+                    _refreshView.Command = _ownCommand = IsViewModelRefreshCommandEnabled
                         ? new AsyncCommand(_ => RefreshDataProviderAsync(_refreshView.BindingContext as IViewModel), obj => !_refreshView.IsRefreshing)
                         : null;
                 }
