@@ -77,6 +77,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
         {
             if (ItemTemplate == null || DataProvider == null)
             {
+                _updateContentCancellationTokenSource?.Cancel();
                 // The error view is shown even when ItemTemplate is still null, so a failed
                 // retrieval is visible before a template is bound.
                 if (DataProvider != null && DataProvider.RetrievalStatus == DataRetrievalStatus.DataRetrievalFaulted)
@@ -120,7 +121,6 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
                 // block to avoid a Release in the finally block.
                 if (tsk.IsCanceled)
                 {
-                    Content = null;
                     return;
                 }
 
@@ -143,6 +143,8 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
                     // released as soon as it is posted, not when it runs.
                     Device.BeginInvokeOnMainThread(() =>
                     {
+                        if (updateContentCancellationToken.IsCancellationRequested)
+                            return;
                         Content = valuesStackLayout;
                         // -1 clears any fixed height so the new content sizes itself.
                         Content.HeightRequest = -1;
@@ -150,6 +152,13 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
                 }
                 catch (Exception)
                 {
+                    Device.BeginInvokeOnMainThread(() =>
+                    {
+                        if (updateContentCancellationToken.IsCancellationRequested)
+                            return;
+                        CollectionViewStatus = CollectionViewStatus.DataProviderError;
+                        Content = null;
+                    });
                 }
                 finally
                 {
