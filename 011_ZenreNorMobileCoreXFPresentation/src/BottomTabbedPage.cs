@@ -47,9 +47,20 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
             On<Android>().SetIsSwipePagingEnabled(false);
             On<Android>().DisableSmoothScroll();
             // The tab count comes from an asynchronous call, so the off-screen page limit is
-            // applied on a worker thread after the constructor has returned, not before the first
+            // applied on the main thread after the constructor has returned, not before the first
             // layout.
-            Task.Run(async () => On<Android>().SetOffscreenPageLimit(await MacAllan.ActionLink.ExecuteAsync<int>("App/GetMaxTabs")));
+            Device.BeginInvokeOnMainThread(async () =>
+            {
+                try
+                {
+                    var maxTabs = await MacAllan.ActionLink.ExecuteAsync<int>("App/GetMaxTabs");
+                    Device.BeginInvokeOnMainThread(() => On<Android>().SetOffscreenPageLimit(maxTabs));
+                }
+                catch (Exception ex)
+                {
+                    System.Diagnostics.Debug.WriteLine(ex);
+                }
+            });
             On<Windows>().EnableHeaderIcons();
 
             //  This empty view model serves as the default binding context
