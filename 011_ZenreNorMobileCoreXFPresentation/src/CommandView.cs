@@ -98,11 +98,22 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls {
                     }
                     break;
                 case NotifyCollectionChangedAction.Reset:
+                    // Reset carries no old items, so the mirror is rebuilt from both sources.
+                    _privateItemActionsSource.Clear();
+                    (ContainerItemActionsSource as IList<ItemAction>)?.ForEach(action => _privateItemActionsSource.Add(action));
+                    ItemActionsSource?.ForEach(action => _privateItemActionsSource.Add(action));
+                    break;
+                case NotifyCollectionChangedAction.Replace:
                 case NotifyCollectionChangedAction.Remove:
-                    // OldItems can be null for Reset, so the loop is guarded.
+                    // OldItems can be null, so the loop is guarded.
                     if (e.OldItems != null) {
                         foreach (ItemAction action in e.OldItems) {
                             _privateItemActionsSource.Remove(action);
+                        }
+                    }
+                    if (e.Action == NotifyCollectionChangedAction.Replace && e.NewItems != null) {
+                        foreach (ItemAction action in e.NewItems) {
+                            _privateItemActionsSource.Add(action);
                         }
                     }
                     break;
