@@ -68,6 +68,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
         private bool _displayTitleAndBackButton;
         private Command _focusSearchCommand;
         private SearchBar _searchBar;
+        private FabSearchMenuBindingContext _fabSearchMenuBindingContext;
 
         public Command NavigateBackCommand
         {
@@ -219,9 +220,8 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
             DisplayTitleAndBackButton = true;
             // The page title is cleared because a previous sub-menu may have set it.
             Title = string.Empty;
-            // A new context is created on every search open, and each one subscribes to this
-            // page's PropertyChanged without unsubscribing. Earlier contexts therefore keep
-            // reacting to SearchText for the life of the page.
+            // A new context is created on every search open; it detaches the previous context
+            // from this page's PropertyChanged, so only the latest one reacts to SearchText.
             FabSearchMenuBindingContext model = new FabSearchMenuBindingContext(this);
             model.SetProperties(FlattenedFabItems);
             contentView.BindingContext = model;
@@ -333,10 +333,10 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
                     {
                         RecentSearchedItems.Insert(0, (FloatingActionButtonItem)obj);
                     }
-                    // The count is trimmed only when it is exactly 10 after an insert, giving at
-                    // most 9 entries. Example: 9 items plus a new one makes 10, and the oldest is
-                    // dropped, leaving 9.
-                    if (RecentSearchedItems.Count == MaxPersistedItemsCount)
+                    // The count is trimmed only when it exceeds 10 after an insert, giving at
+                    // most 10 entries. Example: 10 items plus a new one makes 11, and the oldest is
+                    // dropped, leaving 10.
+                    if (RecentSearchedItems.Count > MaxPersistedItemsCount)
                     {
                         RecentSearchedItems.RemoveAt(RecentSearchedItems.Count - 1);
                     }
@@ -353,6 +353,13 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
                     FabSheetContentPage.SearchText = string.Empty;
                 });
 
+                FabSearchMenuBindingContext previous = FabSheetContentPage._fabSearchMenuBindingContext;
+                if (previous != null)
+                {
+                    FabSheetContentPage.PropertyChanged -= previous.FabSheetContentPage_PropertyChanged;
+                    previous._searchTextCancellationTokenSource?.Cancel();
+                }
+                FabSheetContentPage._fabSearchMenuBindingContext = this;
                 FabSheetContentPage.PropertyChanged += FabSheetContentPage_PropertyChanged;
             }
 
@@ -398,11 +405,18 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
                 _searchTextCancellationTokenSource = new CancellationTokenSource();
                 if (SearchText != null)
                 {
-                    // The continuation runs on a thread-pool thread, so SearchResult is raised off
-                    // the UI thread.
-                    Task.Delay(MinimumSearchIntervalMiliseconds, _searchTextCancellationTokenSource.Token)
+                    // The search is handed to the main thread, so SearchResult is raised on the
+                    // UI thread and skipped if cancelled meanwhile.
+                    CancellationToken token = _searchTextCancellationTokenSource.Token;
+                    Task.Delay(MinimumSearchIntervalMiliseconds, token)
                         .ContinueWith(
-                            tsk => { PerformSearch(); }
+                            tsk => Device.BeginInvokeOnMainThread(() =>
+                            {
+                                if (!token.IsCancellationRequested)
+                                {
+                                    PerformSearch();
+                                }
+                            })
                             , TaskContinuationOptions.OnlyOnRanToCompletion
                         );
                 }
