@@ -53,7 +53,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Filtering {
          base.OnItemsSourceChanged(oldValue, newValue);
          Clear();
 
-         ItemsSource.ForEach(filterGroup => Add(new FilterGroup(filterGroup)));
+         ItemsSource?.ForEach(filterGroup => Add(new FilterGroup(filterGroup)));
       }
       public FilterRoot() {
          CreateTableRoot();
@@ -356,9 +356,9 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Filtering {
          // changes that now wait on a fresh, already completed source, so they apply and persist
          // the restored values at once.
          if(result == FilterCompletionResult.None) {
-            ResetFiltersSelectedObject();
             ApplyFilterTaskCompletionSource = new TaskCompletionSource<FilterCompletionResult>();
             ApplyFilterTaskCompletionSource.TrySetResult(FilterCompletionResult.ApplyAndPersist);
+            ResetFiltersSelectedObject();
          }
       }
       private void OnPrimaryFilterPressed(object sender, EventArgs e) {
