@@ -132,8 +132,13 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
                 }
                 case NotifyCollectionChangedAction.Reset:
                 {
-                    // Reset only clears the children and adds none.
+                    // Reset clears the children and rebuilds them from the current source.
                     Children.Clear();
+                    if (ItemsSource != null)
+                        foreach (var item in ItemsSource)
+                            Children.Add(item is View v && ItemTemplate == null
+                                ? v
+                                : CreateChild(item));
                     break;
                 }
                 default:
