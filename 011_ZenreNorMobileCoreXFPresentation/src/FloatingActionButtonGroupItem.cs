@@ -29,8 +29,8 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
 
         public string Title
         {
-            get => _title;
-            set => _title = value;
+            get => base.Title;
+            set => base.Title = value;
         }
     }
 }
