@@ -27,7 +27,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
         private static void OnIsVisibleChanged(BindableObject bindable, object oldvalue, object newvalue)
         {
             // Before the item has a parent there is no list to change; a value set at that point
-            // has no effect until it changes again.
+            // is applied once the parent is set.
             if (!(bindable is HideableToolbarItem item) || item.Parent == null)
             {
                 return;
@@ -49,21 +49,36 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
                 toolbarItems = ((ContentPage)item.Parent).ToolbarItems;
             }
 
-            // The Contains checks run now but the change is posted to the main thread, so two
-            // quick toggles can queue changes that each passed the check.
+            // The Contains checks run now but the change is posted to the main thread, so the
+            // posted change checks the current value again before it runs.
             if ((bool)newvalue && !toolbarItems.Contains(item))
             {
                 Device.BeginInvokeOnMainThread(() =>
                 {
-                    toolbarItems.Add(item);
+                    if (item.IsVisible && !toolbarItems.Contains(item))
+                    {
+                        toolbarItems.Add(item);
+                    }
                 });
             }
             else if (!(bool)newvalue && toolbarItems.Contains(item))
             {
                 Device.BeginInvokeOnMainThread(() =>
                 {
-                    toolbarItems.Remove(item);
+                    if (!item.IsVisible)
+                    {
+                        toolbarItems.Remove(item);
+                    }
                 });
+            }
+        }
+
+        protected override void OnParentSet()
+        {
+            base.OnParentSet();
+            if (!IsVisible && Parent != null)
+            {
+                OnIsVisibleChanged(this, true, false);
             }
         }
     }
