@@ -136,9 +136,9 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Internal
 
         private void UpdateSubtitle()
         {
-            // hh is the hour on a 12-hour clock, so 14:30 formats as 02:30. The month name follows
+            // HH is the hour on a 24-hour clock, so 14:30 formats as 14:30. The month name follows
             // the current culture.
-            Subtitle = DateTime == null ? null : new Label { Text = $"{DateTime:dd MMM yyyy, hh:mm}", IsVisible = false };
+            Subtitle = DateTime == null ? null : new Label { Text = $"{DateTime:dd MMM yyyy, HH:mm}", IsVisible = false };
         }
     }
 }
