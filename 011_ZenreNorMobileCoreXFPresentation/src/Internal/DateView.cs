@@ -66,8 +66,8 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Internal
             // Listeners are notified first. Afterwards the commands' can-execute state is
             // refreshed, because the default commands can run only while Date has a value.
             OnObjectChanged( this, new ObjectChangedEventArgs<Object>( oldDate, newDate ) );
-            (NextDayCommand as Command).InvalidateCanExecute();
-            (PreviousDayCommand as Command).InvalidateCanExecute();
+            (NextDayCommand as Command)?.InvalidateCanExecute();
+            (PreviousDayCommand as Command)?.InvalidateCanExecute();
         }
         #endregion Date
 
