@@ -68,8 +68,8 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Internal
             // Listeners are notified first. The commands are then refreshed, because the default
             // ones can run only while a date is present.
             OnObjectChanged( this, new ObjectChangedEventArgs<Object>( oldDate, newDate ) );
-            (NextDayCommand as Command).InvalidateCanExecute();
-            (PreviousDayCommand as Command).InvalidateCanExecute();
+            (NextDayCommand as Command)?.InvalidateCanExecute();
+            (PreviousDayCommand as Command)?.InvalidateCanExecute();
         }
         #endregion Date
 
