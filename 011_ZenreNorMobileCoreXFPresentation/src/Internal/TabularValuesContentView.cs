@@ -124,10 +124,10 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Internal
                 return;
             }
 
-            (Content as IDisposable)?.Dispose();
+            DisposeView(Content);
             Content = null;
             // Cancelling stops an older rebuild that is still waiting on the semaphore. A rebuild
-            // already past the wait still runs and posts its content.
+            // already past the wait still runs, but discards its content instead of posting it.
             _updateContentCancellationTokenSource?.Cancel();
             _updateContentCancellationTokenSource = new CancellationTokenSource();
 
@@ -173,6 +173,11 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Internal
                         // off it.
                         Device.BeginInvokeOnMainThread(() =>
                         {
+                            if (cancellationToken.IsCancellationRequested)
+                            {
+                                DisposeView(valuesStackLayout);
+                                return;
+                            }
                             Content = valuesStackLayout;
                         });
                     }
@@ -185,6 +190,11 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Internal
 
                         Device.BeginInvokeOnMainThread(() =>
                         {
+                            if (cancellationToken.IsCancellationRequested)
+                            {
+                                DisposeView(valuesStackLayout);
+                                return;
+                            }
                             Content = valuesStackLayout;
                         });
                     }
@@ -200,8 +210,23 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Internal
             });
         }
 
+        private static void DisposeView(View view)
+        {
+            (view as IDisposable)?.Dispose();
+            if (view is StackLayout stackLayout && !(view is IDisposable))
+            {
+                foreach (var child in stackLayout.Children.OfType<IDisposable>())
+                {
+                    child.Dispose();
+                }
+            }
+        }
+
         public void Dispose()
         {
+            _updateContentCancellationTokenSource?.Cancel();
+            DisposeView(Content);
+            Content = null;
             // Setting the provider to null detaches its handler through OnPropertyChanging.
             // UpdateContent then returns early, because the provider is null.
             TabularValuesProvider = null;
