@@ -166,7 +166,13 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Internal
                                   return;
                               }
 
-                              State = ToastState.Hidden;
+                              Device.BeginInvokeOnMainThread(() =>
+                              {
+                                  if (!token.IsCancellationRequested)
+                                  {
+                                      State = ToastState.Hidden;
+                                  }
+                              });
                           });
             }
         }
