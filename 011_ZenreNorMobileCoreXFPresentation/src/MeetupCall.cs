@@ -59,6 +59,8 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
 
             // Bound to the button's own Command so a tap starts the confirm-and-open flow.
             Command = StartMeetUpCallCommand;
+
+            IsVisible = false;
         }
 
         /// <summary>
@@ -133,8 +135,8 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
                     break;
             }
 
-            // Only the Chat type ends up ignoring taps; Call and Meeting stay tappable.
-            meetupCall.InputTransparent = meetupCallType == MeetupCallType.Chat;
+            // Every shown type stays tappable.
+            meetupCall.InputTransparent = false;
 
         }
 
