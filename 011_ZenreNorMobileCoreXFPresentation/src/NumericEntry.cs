@@ -253,7 +253,8 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
                 return;
             }
 
-            // Drops the last character in three cases: a separator appears when no decimals are
+            // Drops the last character (or the separator, when only a single separator was
+            // inserted) in three cases: a separator appears when no decimals are
             // allowed, there are more decimals than allowed, or a second separator is typed. For
             // example, with 2 decimals "1.234" becomes "1.23". The assignment raises TextChanged
             // again, which updates Value from the shortened text.
@@ -261,7 +262,10 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
                 ((this.NumberOfDecimals > 0) && this.TextNumberOfDecimals > this.NumberOfDecimals))) ||
                 this.TotalSeparators > 1)
             {
-                this.Text = coercedText.Remove(coercedText.Length - 1);
+                this.Text = this.TotalSeparators == 1 &&
+                            Regex.Replace(coercedText, @"[,.]", string.Empty) == Regex.Replace(textChangedEventArgs.OldTextValue ?? string.Empty, @"[,.]", string.Empty)
+                                ? Regex.Replace(coercedText, @"[,.]", string.Empty)
+                                : coercedText.Remove(coercedText.Length - 1);
             }
             else
             {
