@@ -72,14 +72,19 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
 
         private void OnFilterChanged(FilterRoot oldFilter, FilterRoot newFilter)
         {
-            // Only a non-null filter sets the command and shows the button. Nothing here resets
-            // them when Filter later becomes null.
+            // Only a non-null filter sets the command and shows the button. A null filter
+            // clears them again.
             if (newFilter != null)
             {
                 // The lambda reads this.Filter when it runs, so it uses the filter current at
                 // execution time, not newFilter.
                 this.OpenFilterCommand = new AsyncCommand(obj => this.NavigateToFilterViewAsync());
                 this.IsFilterButtonVisible = true;
+            }
+            else
+            {
+                this.OpenFilterCommand = null;
+                this.IsFilterButtonVisible = false;
             }
         }
 
