@@ -169,6 +169,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
     private readonly Entry pinEntry = new Entry{HeightRequest = 0,WidthRequest = 0, Scale = 0.01, Opacity = 0, Keyboard = Keyboard.Numeric, IsPassword = true};
     private readonly SemaphoreSlim semaphore;
     private List<BoxAndCirclePair> boxAndCirclePairList;
+    private bool eventsSubscribed;
 
     public PasswordPinEntry() => semaphore = new SemaphoreSlim(1);
 
@@ -179,7 +180,10 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
     protected override void OnParentSet()
     {
       base.OnParentSet();
-      AddTapEvent(this);
+      if (!eventsSubscribed)
+      {
+        AddTapEvent(this);
+      }
       ConfigEntry();
       CreateBoxes();
     }
@@ -291,6 +295,12 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
       pinEntry.SetBinding(Entry.TextProperty, new Binding(nameof(Text), BindingMode.TwoWay, source: this));
 
       pinEntry.TranslationY = Offset;
+
+      if (eventsSubscribed)
+      {
+        return;
+      }
+      eventsSubscribed = true;
 
       pinEntry.TextChanged += OnEntryTextChanged;
 
