@@ -21,7 +21,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
 
 		private static PatientPhotoUpdatedDelegate _onPatientPhotoUpdated;
 
-		public static readonly BindableProperty ImageProperty = BindableProperty.Create("Image", typeof(byte[]), typeof(byte[]), null, BindingMode.OneWay, null, delegate(BindableObject b, object o, object n)
+		public static readonly BindableProperty ImageProperty = BindableProperty.Create("Image", typeof(byte[]), typeof(PatientPhoto), null, BindingMode.OneWay, null, delegate(BindableObject b, object o, object n)
 		{
 			((PatientPhoto)b).PatientPhotoUpdated();
 		}, null, null, null);
@@ -47,6 +47,8 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
 
 		private static readonly ICollection<PatientPhotoHolder> _patientPhotoHolders = new List<PatientPhotoHolder>();
 
+		private static readonly object _syncRoot = new object();
+
 		private CancellationTokenSource _contentCancellationTokenSource;
 
 		private CancellationTokenSource _cacheCancellationTokenSource;
@@ -57,7 +59,10 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
 
 			// The static multicast delegate keeps a reference to this instance and is never
 			// unsubscribed here, so the control stays reachable after it leaves the visual tree.
-			_onPatientPhotoUpdated += UpdatePatientPhoto;
+			lock (_syncRoot)
+			{
+				_onPatientPhotoUpdated += UpdatePatientPhoto;
+			}
 		}
 
 		public byte[] Image
@@ -133,7 +138,10 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
 						// Once the cache finishes, this patient stops using the bound or field
 						// image and loads through the photo holder instead; the entry stays false
 						// for the life of the process.
-						_useLocalImageForPatient[patientId] = false;
+						lock (_syncRoot)
+						{
+							_useLocalImageForPatient[patientId] = false;
+						}
 						// Every live control is notified, not only this one, so all controls
 						// showing the same patient refresh together. A handler that throws is
 						// unsubscribed so it is not called again.
@@ -145,7 +153,10 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
 							}
 							catch
 							{
-								_onPatientPhotoUpdated -= photoUpdatedDelegate;
+								lock (_syncRoot)
+								{
+									_onPatientPhotoUpdated -= photoUpdatedDelegate;
+								}
 							}
 						}
 						break;
@@ -165,14 +176,17 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
 		{
 			if (PatientDossier != null && PatientDossier.Id != null)
 			{
-				if (_useLocalImageForPatient.ContainsKey(PatientDossier.Id))
+				lock (_syncRoot)
 				{
-					return _useLocalImageForPatient[PatientDossier.Id];
+					if (_useLocalImageForPatient.ContainsKey(PatientDossier.Id))
+					{
+						return _useLocalImageForPatient[PatientDossier.Id];
+					}
+					// The first lookup for a patient records true, so the local image is used until a
+					// cache run for that patient completes.
+					_useLocalImageForPatient[PatientDossier.Id] = true;
+					return true;
 				}
-				// The first lookup for a patient records true, so the local image is used until a
-				// cache run for that patient completes.
-				_useLocalImageForPatient[PatientDossier.Id] = true;
-				return true;
 			}
 
 			// Without a dossier id there is no entry to check, so the local image is preferred.
@@ -261,12 +275,16 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
 				// Holders live in a static list shared by all controls and matched by patient
 				// number ignoring case, so a fetched photo is reused across controls. Entries are
 				// never removed.
-				var patientPhotoHolder = _patientPhotoHolders.FirstOrDefault(holder =>
-					holder.PatientNumber.Equals(patientNumberFromPhoto, StringComparison.OrdinalIgnoreCase));
-				if (patientPhotoHolder == null)
+				PatientPhotoHolder patientPhotoHolder;
+				lock (_syncRoot)
 				{
-					patientPhotoHolder = PatientPhotoHolder.CreateFromPatientNumber(patientNumberFromPhoto);
-					_patientPhotoHolders.Add(patientPhotoHolder);
+					patientPhotoHolder = _patientPhotoHolders.FirstOrDefault(holder =>
+						holder.PatientNumber.Equals(patientNumberFromPhoto, StringComparison.OrdinalIgnoreCase));
+					if (patientPhotoHolder == null)
+					{
+						patientPhotoHolder = PatientPhotoHolder.CreateFromPatientNumber(patientNumberFromPhoto);
+						_patientPhotoHolders.Add(patientPhotoHolder);
+					}
 				}
 				Task.Run(async () =>
 				{
