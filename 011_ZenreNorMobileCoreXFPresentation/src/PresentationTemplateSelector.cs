@@ -115,14 +115,14 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
 				{
 					return SelectActualTemplate(template.Template, item, container);
 				}
-				else if (FallbackTemplate != null)
-				{
-					return SelectActualTemplate(FallbackTemplate, item, container);
-				}
 				else if (AllowGeneration)
 				{
 					template = GeneratePresentationTemplate(model);
-					return template != null ? SelectActualTemplate(template.Template, item, container) : null;
+					return template != null ? SelectActualTemplate(template.Template, item, container) : SelectActualTemplate(FallbackTemplate, item, container);
+				}
+				else if (FallbackTemplate != null)
+				{
+					return SelectActualTemplate(FallbackTemplate, item, container);
 				}
 				else
 				{
