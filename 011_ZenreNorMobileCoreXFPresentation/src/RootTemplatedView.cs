@@ -491,13 +491,13 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
                         // The sheet is built lazily and reused afterwards. It holds both
                         // collections, so later additions show up in it, but Title is captured
                         // only at first creation.
-                        _floatingActionButtonSheet = new FabSheetContentPage(_globalFloatingActionButtonItems, FloatingActionButtonItems, Title as string);
+                        _floatingActionButtonSheet = new FabSheetContentPage(_globalFloatingActionButtonItems ?? new ObservableCollection<IFloatingActionButtonItem>(), FloatingActionButtonItems, Title as string);
                     }
 
                     // The sheet opens expanded when local and global items together exceed
                     // ItemCountToExpand. Example: 5 local items plus 4 global items is 9, which is
                     // more than 8, so it opens expanded.
-                    return ServiceLocator.Default.GetService<ISheetService>().ShowPageAsync(_floatingActionButtonSheet, null, FloatingActionButtonItems.Count + _globalFloatingActionButtonItems.Count > ItemCountToExpand);
+                    return ServiceLocator.Default.GetService<ISheetService>().ShowPageAsync(_floatingActionButtonSheet, null, FloatingActionButtonItems.Count + (_globalFloatingActionButtonItems?.Count ?? 0) > ItemCountToExpand);
                 });
             }
         }
