@@ -132,6 +132,64 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
         /// <inheritdoc />
         public event EventHandler ChildrenUpdated;
 
+        private bool isDetached;
+
+        /// <inheritdoc />
+        protected override void OnParentSet()
+        {
+            base.OnParentSet();
+            if (Parent == null)
+            {
+                Detach();
+            }
+            else if (isDetached)
+            {
+                // A view that is added again listens to its collection and catches up on changes.
+                isDetached = false;
+                if (ItemsSource is INotifyCollectionChanged observable)
+                {
+                    observable.CollectionChanged -= OnCollectionChanged;
+                    observable.CollectionChanged += OnCollectionChanged;
+                }
+
+                UpdateChildren();
+            }
+        }
+
+        private void ReleaseChild(View child)
+        {
+            // A discarded nested view stops listening to its collection. In grouping, the nested
+            // view sits inside the group's StackLayout.
+            if (child is StackItemsView stackItemsView)
+            {
+                stackItemsView.Detach();
+            }
+            else if (IsGroupingEnabled && string.IsNullOrWhiteSpace(ItemsPath) && child is StackLayout group)
+            {
+                foreach (View groupChild in group.Children)
+                {
+                    if (groupChild is StackItemsView groupItemsView)
+                    {
+                        groupItemsView.Detach();
+                    }
+                }
+            }
+        }
+
+        private void Detach()
+        {
+            if (ItemsSource is INotifyCollectionChanged observable)
+            {
+                observable.CollectionChanged -= OnCollectionChanged;
+            }
+
+            isDetached = true;
+            foreach (View child in Children)
+            {
+                ReleaseChild(child);
+            }
+        }
+
         private void OnItemsSourceChanged(object oldValue, object newValue)
         {
             // Unsubscribing keeps a replaced collection from changing this view's children.
@@ -140,7 +198,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
                 oldObservableChanged.CollectionChanged -= OnCollectionChanged;
             }
 
-            if (newValue is INotifyCollectionChanged newObservableChanged)
+            if (!isDetached && newValue is INotifyCollectionChanged newObservableChanged)
             {
                 newObservableChanged.CollectionChanged += OnCollectionChanged;
             }
@@ -165,9 +223,11 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
                                 // A View item added without a template is removed as itself. With
                                 // duplicate equal items only the first matching child is removed,
                                 // and First throws if no child has a matching binding context.
-                                Children.Remove(item is View childItem && ItemTemplate == null
+                                View oldChild = item is View childItem && ItemTemplate == null
                                     ? childItem
-                                    : Children.First(childView => item.Equals(childView.BindingContext)));
+                                    : Children.First(childView => item.Equals(childView.BindingContext));
+                                ReleaseChild(oldChild);
+                                Children.Remove(oldChild);
                             }
                         }
 
@@ -196,11 +256,9 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
                     }
                 case NotifyCollectionChangedAction.Reset:
                     {
-                        // Reset clears the children without rereading the collection. Later Add
-                        // notifications are the only way children come back, unless ItemsSource or
-                        // a template or size property is set again.
-                        Children.Clear();
-                        break;
+                        // Reset rebuilds the children from the collection as it now is.
+                        UpdateChildren();
+                        return;
                     }
                 default:
                     {
@@ -210,9 +268,8 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
                     }
             }
 
-            // The sender passed on is the collection, not this view, unlike the full rebuild in
-            // UpdateChildren.
-            ChildrenUpdated?.Invoke(sender, new EventArgs());
+            // The sender passed on is this view, as in the full rebuild in UpdateChildren.
+            ChildrenUpdated?.Invoke(this, new EventArgs());
         }
 
         private void UpdateChildren()
@@ -223,6 +280,11 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
             if (IsGroupingEnabled && Orientation == StackOrientation.Horizontal)
             {
                 throw new NotSupportedException("StackOrientation Horizontal is not supported on group.");
+            }
+
+            foreach (View child in Children)
+            {
+                ReleaseChild(child);
             }
 
             Children.Clear();
@@ -293,7 +355,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
 
                     // GetChildren relies on this shape: a plain StackLayout holding the header
                     // first and the content second.
-                    var groupViewContent = new StackLayout();
+                    var groupViewContent = new StackLayout { BindingContext = item };
                     // Headers never get a width request. Only their height comes from
                     // GroupHeaderHeightRequest, and the header's binding context is the whole
                     // group item.
@@ -308,7 +370,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
             // Grouping is copied by value, so later changes here do not reach existing nested
             // views. ItemsPath is not passed on, so the nested view treats its items as leaves or
             // groups.
-            var view = new StackItemsView { IsGroupingEnabled = IsGroupingEnabled };
+            var view = new StackItemsView { IsGroupingEnabled = IsGroupingEnabled, BindingContext = item };
             // The binding source is the item itself, not the nested view's BindingContext.
             view.SetBinding(ItemsSourceProperty, new Binding(itemsPath, source: item));
             view.SetBinding(GroupHeaderTemplateProperty, new Binding(nameof(GroupHeaderTemplate), source: this));
