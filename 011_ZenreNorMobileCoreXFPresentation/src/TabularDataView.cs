@@ -470,7 +470,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls {
                 // If the CollectionView scrolls back to the top, the ScrollView might not actually be on the top, causing the TitlesView to start scrolling along.
                 // This little bug fix scrolls it back to where matching indexes are and where (should be) matching index offsets are.
                 double firstIndexOffset = _topHeaderScrollView.ContentSize.Width / CurrentDataCount * (androidScrolledEventArgs.FirstVisibleItemIndex - 1) + System.Math.Floor(androidScrolledEventArgs.FirstVisibleItemHorizontalOffset);
-                await _topHeaderScrollView.ScrollToAsync(firstIndexOffset, 0, false);
+                await Device.InvokeOnMainThreadAsync(() => _topHeaderScrollView.ScrollToAsync(firstIndexOffset, 0, false));
                 // Kept so the values view can be scrolled back to this index once the provider
                 // reports it can fetch more data. Any later scroll event clears it first.
                 _androidSyncScrollToCurrentIndexAction = () => _valuesCollectionView.ScrollTo(androidScrolledEventArgs.FirstVisibleItemIndex, -1, position: ScrollToPosition.Start, animate: true);
