@@ -118,6 +118,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
                 }
                 else
                 {
+                    this.AbortAnimation("NormalState");
                     // The overlay is made visible first so the fade from zero is seen.
                     IsOverlayVisible = true;
 
