@@ -30,8 +30,8 @@ namespace ZenreNor.Mobile.Modules.Admittance.Classes
         public BedOccupationBase(ExchangeObject dataSource)
             : base(dataSource)
         {
-            // Runs before the two-argument constructor body assigns _myBedState, so the command
-            // choice reads MyBedState through DetermineMyBedState, never the passed state.
+            // No state is passed on this path, so the command choice reads MyBedState through
+            // DetermineMyBedState.
             // HasMyBedCommands is abstract and is read here before any derived constructor body
             // has run.
             CreateActions();
@@ -42,9 +42,10 @@ namespace ZenreNor.Mobile.Modules.Admittance.Classes
         /// </summary>
         /// <param name="dataSource">The data source.</param>
         /// <param name="state">The my bed state.</param>
-        public BedOccupationBase(ExchangeObject dataSource, MyBedState? state) : this (dataSource)
+        public BedOccupationBase(ExchangeObject dataSource, MyBedState? state) : base(dataSource)
         {
             _myBedState = state;
+            CreateActions();
         }
 
         /// <summary>
