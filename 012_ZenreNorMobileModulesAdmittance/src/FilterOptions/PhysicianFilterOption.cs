@@ -28,7 +28,7 @@ namespace ZenreNor.Mobile.Modules.Admittance.FilterOptions
         /// <summary>
         /// <see cref="BaseAdmittanceServiceCallerFilterOption{T}"/>
         /// </summary>
-        protected override string IdField => "Artscode";
+        protected override string IdField => "ArtsCode";
 
         /// <summary>
         /// <see cref="BaseAdmittanceFilterOption{T}"/>
@@ -63,7 +63,7 @@ namespace ZenreNor.Mobile.Modules.Admittance.FilterOptions
         /// </summary>
         protected override bool IsIdOfObject(IPhysician value, string id)
         {
-            // Matches on PhysicianCode although IdField names "Artscode"; the persisted id comes
+            // Matches on PhysicianCode although IdField names "ArtsCode"; the persisted id comes
             // from that field, so both must hold the same code for a saved selection to be found
             // again.
             return value.PhysicianCode == id;
