@@ -77,8 +77,9 @@ namespace ZenreNor.Mobile.Modules.Admittance.ViewModels
             var newSelectedBeds = SelectedCollection.Cast<IBedOccupationWithLocation>();
             // Both sets are computed with Except, so duplicates collapse and equality follows the
             // items' own Equals. Unchanged beds appear in neither list.
-            var bedsToAdd = newSelectedBeds.Except(MyBedOccupations.OfType<IBedOccupationWithLocation>());
-            var bedsToRemove = MyBedOccupations.OfType<IBedOccupationWithLocation>().Except(newSelectedBeds);
+            var savedBeds = (MyBedOccupations ?? Enumerable.Empty<IBedOccupationObject>()).OfType<IBedOccupationWithLocation>();
+            var bedsToAdd = newSelectedBeds.Except(savedBeds);
+            var bedsToRemove = savedBeds.Except(newSelectedBeds);
 
             // The whole change is sent in one call. A failed result keeps the screen open through
             // e.Cancel.
@@ -108,14 +109,17 @@ namespace ZenreNor.Mobile.Modules.Admittance.ViewModels
         }
 
         /// <summary>
-        /// Items are added to the existing selection and nothing is cleared first, so a repeated
-        /// result can add the same entries again.
+        /// Items are added to the existing selection and nothing is cleared first; entries already
+        /// selected are not added again.
         /// </summary>
         private void AddToSelectedCollection(IEnumerable<IBedOccupationObject> myBedOccupations)
         {
             foreach (var bedOccupation in myBedOccupations)
             {
-                SelectedCollection.Add(bedOccupation);
+                if (!SelectedCollection.Contains(bedOccupation))
+                {
+                    SelectedCollection.Add(bedOccupation);
+                }
             }
         }
 
