@@ -84,7 +84,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.DataProviders
             // order.
             return homecareActivitiesWithStartTimes.Union(nonClientActivitiesWithStartTimes)
                     .OrderBy(a => a.Item1)
-                    .Select(a => (GetTitleFromDateTime(a.Item1), a.Item2))
+                    .Select(a => (GetTitleFromDateTime(a.Item1 < _timeWindow.StartDateTime ? _timeWindow.StartDateTime : a.Item1), a.Item2))
                     .GroupBy(i => i.Item1, i => i.Item2);
         }
 
