@@ -46,8 +46,8 @@ namespace ZenreNor.Mobile.Modules.Agenda.DataProviders
 
         private IEnumerable<IGrouping<DateTime, IWaitingListAppointment>> GroupedPatientAppointments(object appointments)
         {
-            // Grouped by full RegistrationDateTime, newest registration first.
-            return ((IEnumerable<IObjectModel>)appointments).Cast<IWaitingListAppointment>().GroupBy(appointment => appointment.RegistrationDateTime)
+            // Grouped by the date of RegistrationDateTime, newest registration first.
+            return ((IEnumerable<IObjectModel>)appointments).Cast<IWaitingListAppointment>().GroupBy(appointment => appointment.RegistrationDateTime.Date)
                 .OrderByDescending(group => group.Key);
         }
     }

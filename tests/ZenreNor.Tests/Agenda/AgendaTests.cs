@@ -116,7 +116,7 @@ namespace ZenreNor.Tests.Agenda
 
             Assert.Equal(new[] { AppFixture.Day(2026, 12, 13), AppFixture.Day(2027, 1, 20) }, Groups<IGrouping<DateTime, IAppointment>>(upcoming.DataProvider.DataSource).Select(group => group.Key));
             Assert.Equal(new[] { AppFixture.Day(2026, 6, 2), AppFixture.Day(2025, 11, 5) }, Groups<IGrouping<DateTime, IAppointment>>(past.DataProvider.DataSource).Select(group => group.Key));
-            Assert.Equal(AppFixture.Day(2026, 11, 30, 8, 45), Groups<IGrouping<DateTime, IWaitingListAppointment>>(waiting.DataProvider.DataSource).Single().Key);
+            Assert.Equal(AppFixture.Day(2026, 11, 30), Groups<IGrouping<DateTime, IWaitingListAppointment>>(waiting.DataProvider.DataSource).Single().Key);
         }
 
         [Fact]
