@@ -103,7 +103,9 @@ namespace ZenreNor.Mobile.Modules.Agenda.Helpers.HomeCareDownloads
             // The subscription is made before the try block and removed in the finally block, so
             // it ends on success, failure and cancellation alike.
             messagingService.Subscribe<ConnectivityChangedMessage>(this, msg => OnConnectivityChanged(), null);
-            ServiceLocator.Default.GetOptionalService<IHasCommunicationService>().SecurityTokenInvalidatedEvent += OnSecurityTokenInvalidated;
+            IHasCommunicationService communicationService = ServiceLocator.Default.GetOptionalService<IHasCommunicationService>();
+            if (communicationService != null)
+                communicationService.SecurityTokenInvalidatedEvent += OnSecurityTokenInvalidated;
             // DownloadedBatchMessage in the finally block pairs with this message, so listeners
             // always receive the end message, even when the download fails.
             messagingService.Send(new DownloadingBatchMessage(), this);
@@ -288,7 +290,8 @@ namespace ZenreNor.Mobile.Modules.Agenda.Helpers.HomeCareDownloads
             }
             finally
             {
-                ServiceLocator.Default.GetOptionalService<IHasCommunicationService>().SecurityTokenInvalidatedEvent -= OnSecurityTokenInvalidated;
+                if (communicationService != null)
+                    communicationService.SecurityTokenInvalidatedEvent -= OnSecurityTokenInvalidated;
                 messagingService.Unsubscribe<ConnectivityChangedMessage>(this);
                 messagingService.Send(new DownloadedBatchMessage(), this);
                 // The source is cancelled only by the two handlers, so this warning is logged only
