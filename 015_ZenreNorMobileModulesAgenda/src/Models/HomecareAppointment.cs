@@ -66,9 +66,9 @@ namespace ZenreNor.Mobile.Modules.Agenda.Models
             }
         }
         /// <summary>
-        /// True when exactly one of arrival and departure is recorded.
+        /// True when arrival is recorded and departure is not.
         /// </summary>
-        public bool HasCheckedInNotCheckedOut => IsCheckedIn != IsCheckedOut;
+        public bool HasCheckedInNotCheckedOut => IsCheckedIn && !IsCheckedOut;
         public bool HasCheckedInAndCheckedOut => IsCheckedIn && IsCheckedOut;
         /// <summary>
         /// True unless both arrival and departure are recorded.
