@@ -60,7 +60,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.ViewModels
         protected override void SetDateTimeFields()
         {
             var durationHoursAndMinutes = Appointment.EndTimePlan.Subtract(Appointment.StartTimePlan);
-            SelectedDuration = new CustomDuration(durationHoursAndMinutes.Minutes);
+            SelectedDuration = new CustomDuration((int)durationHoursAndMinutes.TotalMinutes);
 
             // The stored date and time are separate values: the time-of-day from the time field is
             // added to the date field to rebuild the full start and end moments.
