@@ -84,9 +84,10 @@ namespace ZenreNor.Mobile.Modules.Agenda.ViewModels
 
         private async Task<bool> IsTakeOnAppointmentAvailable()
         {
-            return await RepositoryService.GetRepository<IAppointmentRepository>()
-                                            .TakeOnAppointmentServiceCall(CurrentObject.ObjectId)
-                                            .IsAvailableAsync();
+            var takeOnAppointmentServiceCaller = RepositoryService.GetRepository<IAppointmentRepository>()
+                                            .TakeOnAppointmentServiceCall(CurrentObject.ObjectId);
+            takeOnAppointmentServiceCaller.Context = _context;
+            return await takeOnAppointmentServiceCaller.IsAvailableAsync();
         }
 
         private async Task<bool> PractitionerOfCurrentAppointmentEqualsCurrentPhysician()
