@@ -410,9 +410,11 @@ namespace ZenreNor.Mobile.Modules.Agenda.ViewModels
 			if (SelectedAgenda == null)
 			{
 				await ResetInputFieldsFromAgendaAsync();
+				Subagendas = null;
 			}
 			else
 			{
+				SelectedSubagenda = null;
 				await DetermineSubAgendaLookupAsync();
 				await DetermineAgendaAppointmentCodeLookupAsync();
 			}
@@ -431,9 +433,13 @@ namespace ZenreNor.Mobile.Modules.Agenda.ViewModels
 				return;
 			}
 
+			var agenda = SelectedAgenda;
 			var subagendaLookupResult = await SubAgendaRepository.Instance
-				.GetSubAgendasForAgendaServiceCaller(SelectedAgenda.ObjectId)
+				.GetSubAgendasForAgendaServiceCaller(agenda.ObjectId)
 				.ExecuteAsync();
+			if (agenda != SelectedAgenda){
+				return;
+			}
 			Subagendas = subagendaLookupResult.Result.ToList();
 		}
 
@@ -486,8 +492,12 @@ namespace ZenreNor.Mobile.Modules.Agenda.ViewModels
 				return;
 			}
 
-			ServiceCallResult<IEnumerable<IAppointmentCode>> appointmentCodes = await AppointmentCodeRepository.Instance.GetAppointmentCodesForAgenda(SelectedAgenda).ExecuteAsync().WithActivityIndicatorAsync(this);
+			var agenda = SelectedAgenda;
+			ServiceCallResult<IEnumerable<IAppointmentCode>> appointmentCodes = await AppointmentCodeRepository.Instance.GetAppointmentCodesForAgenda(agenda).ExecuteAsync().WithActivityIndicatorAsync(this);
 
+			if (agenda != SelectedAgenda){
+				return;
+			}
 			AppointmentCodes = appointmentCodes.Result.ToList();
 		}
 
