@@ -35,6 +35,8 @@ namespace Android.Text
         Null = 0,
         ClassText = 1,
         ClassNumber = 2,
+        MaskClass = 15,
+        MaskVariation = 4080,
         TextVariationPassword = 128,
         TextVariationVisiblePassword = 144,
     }

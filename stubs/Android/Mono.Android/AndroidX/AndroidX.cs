@@ -156,6 +156,9 @@ namespace AndroidX.Fragment.App
         /// <summary>The dialog's theme (0: the default).</summary>
         public virtual int Theme => 0;
 
+        /// <summary>As Show: this stand-in shows at once.</summary>
+        public void ShowNow(FragmentManager manager, string tag) => Show(manager, tag);
+
         /// <summary>Adds the fragment under the tag and shows its dialog.</summary>
         public void Show(FragmentManager manager, string tag)
         {

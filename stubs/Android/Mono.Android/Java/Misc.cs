@@ -187,6 +187,12 @@ namespace Java.Net
                 return _response.Content.ReadAsStreamAsync().GetAwaiter().GetResult();
             }
         }
+
+        /// <summary>Releases the response.</summary>
+        public void Disconnect()
+        {
+            _response?.Dispose();
+        }
     }
 }
 
