@@ -177,6 +177,7 @@ namespace ZenreNor.Mobile.Analytics
         /// <param name="flushTimeout">The flush timeout to use for the <see cref="Instance"/> analyzer.</param>
         public static void Initialize(TimeSpan flushTimeout)
         {
+            (Instance as IDisposable)?.Dispose();
             Instance = new Analyzer(flushTimeout, DefaultTraceTimeout, new ModelInfo());
         }
 
