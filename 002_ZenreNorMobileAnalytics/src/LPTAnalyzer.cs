@@ -236,8 +236,8 @@ namespace ZenreNor.Mobile.Analytics
             }
             lock (_activities)
             {
-                // Removed before the upload, so a failed or unavailable upload loses these
-                // activities rather than retrying them.
+                // Removed before the upload; a failed or unavailable upload puts them back for the
+                // next flush.
                 activitiesToFlush.RemoveAll(activity => !_activities.Remove(activity));
             }
             if (activitiesToFlush.Count == 0)
@@ -254,6 +254,10 @@ namespace ZenreNor.Mobile.Analytics
                     // We do not need any tracing done here. As that would fill up the flushing queue again
                     if (!await serviceCaller.IsAvailableAsync())
                     {
+                        lock (_activities)
+                        {
+                            _activities.InsertRange(0, activitiesToFlush);
+                        }
                         return;
                     }
                     var result = await serviceCaller.ExecuteAsync();
@@ -267,6 +271,10 @@ namespace ZenreNor.Mobile.Analytics
             {
                 // We don't want to cause problems with the business that do not exist.
                 // So, we can ignore an exception at this point, it can be anything. I.e. this is a fire-and-forget call.
+                lock (_activities)
+                {
+                    _activities.InsertRange(0, activitiesToFlush);
+                }
             }
         }
 
