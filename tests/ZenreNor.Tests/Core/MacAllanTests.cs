@@ -1,4 +1,5 @@
 using System;
+using System.Collections.ObjectModel;
 using System.Threading.Tasks;
 using Xunit;
 using ZenreNor.MacAllan;
@@ -15,6 +16,16 @@ namespace ZenreNor.Tests.Core
             await Task.Yield();
             return new ActionResult<int>(total - taken);
         }
+    }
+
+    /// <summary>A controller whose rounds are dynamic actions, as a module's forms are; an old round name is looked up as its current one.</summary>
+    public class RoundController : ActionController
+    {
+        protected internal override Collection<MacAction> GetDynamicActions() =>
+            new Collection<MacAction> { CreateAction(typeof(ActionResult<string>), "MorningRound", "Rounds", "Morning round", _ => new ActionResult<string>("Morning round")) };
+
+        protected internal override async Task<MacAction> GetDynamicActionByNameAsync(string actionName) =>
+            actionName == "EarlyRound" ? await GetActionAsync("MorningRound") : await base.GetDynamicActionByNameAsync(actionName);
     }
 
     /// <summary>
@@ -34,6 +45,18 @@ namespace ZenreNor.Tests.Core
             Assert.Equal("Ward/Admit", admit.Uri);
             Assert.Equal("Jansen in bed 12", await admit.ExecuteAsync<string>());
             Assert.Equal(8, await ActionLinkFactory.ExecuteAsync<int>("Ward/FreeBedsAsync", 20, 12));
+        }
+
+        [Fact]
+        public async Task DynamicActionsAreFoundAfterARefreshAndThroughAnotherAction()
+        {
+            Assert.True(ActionControllerFactory.Instance.CreateControllerByName("Round").HasAction("MorningRound"));
+            ActionController.RefreshDynamicAction("Round/MorningRound");
+            Assert.True(ActionControllerFactory.Instance.CreateControllerByName("Round").HasAction("MorningRound"));
+
+            Task<MacAction> earlyRound = ActionControllerFactory.ActionFromUriAsync("Round/EarlyRound");
+            Assert.Same(earlyRound, await Task.WhenAny(earlyRound, Task.Delay(TimeSpan.FromSeconds(10))));
+            Assert.Equal("MorningRound", (await earlyRound).Name);
         }
 
         [Fact]
