@@ -36,6 +36,17 @@ namespace ZenreNor.Tests.Core
         public LiveAllergySummaryDefinition(string patient) : base(patient) { }
     }
 
+    /// <summary>The same read while the server offers it (<see cref="Offered"/>) or not, as a server that is down for a while.</summary>
+    public sealed class SometimesOfferedAllergySummaryDefinition : AllergySummaryDefinition
+    {
+        public static bool Offered;
+
+        public SometimesOfferedAllergySummaryDefinition(string patient) : base(patient) { }
+
+        private protected override Task<CallAvailability> InternalIsAvailableAsync() =>
+            Task.FromResult(new CallAvailability { CallSucceeded = true, IsAvailable = Offered });
+    }
+
     /// <summary>Records an allergy for a patient (a write); its inputs are its constructor arguments, as the upload queue needs.</summary>
     public sealed class RecordAllergyDefinition : HasServiceCallDefinition<IAllergyServiceAsync>, ISupportsCache
     {
@@ -94,6 +105,21 @@ namespace ZenreNor.Tests.Core
 
             Assert.Equal("P-100: latex (run " + (runs + 1) + ")", await ReadAsync(new AllergySummaryDefinition("P-100")));
             Assert.Equal("P-100: latex (run " + (runs + 2) + ")", await ReadAsync(new AllergySummaryDefinition("P-100")));
+        }
+
+        [Fact]
+        public async Task AListIsAvailableAgainWhenItsReadIsOfferedAgain()
+        {
+            var provider = DataProvider.CreateWithServiceCallerStatus(ServiceCallerFactory.Default.CreateServiceCaller(new SometimesOfferedAllergySummaryDefinition("P-150")));
+
+            SometimesOfferedAllergySummaryDefinition.Offered = false;
+            await provider.GetInternalExecuteTask(null);
+            bool whileNotOffered = provider.IsAvailable;
+            SometimesOfferedAllergySummaryDefinition.Offered = true;
+            await provider.GetInternalExecuteTask(null);
+
+            Assert.False(whileNotOffered);
+            Assert.True(provider.IsAvailable);
         }
 
         [Fact]
