@@ -23,7 +23,7 @@ namespace ZenreNor.Mobile.Core.Data
     private IServerContext _serverContext;
     private ServiceCallContext _context;
     private DataRetrievalStatus _retrievalStatus;
-    private readonly bool _serviceCallerExecuted;
+    private bool _serviceCallerExecuted;
 
     private IMessagingService MessagingService
     {
@@ -146,7 +146,6 @@ namespace ZenreNor.Mobile.Core.Data
       }
       set
       {
-        // This field is never assigned, so the check never throws.
         if (_serviceCallerExecuted)
         {
           throw new InvalidOperationException("ServiceCaller executed, can't change SortFields");
@@ -197,6 +196,7 @@ namespace ZenreNor.Mobile.Core.Data
       try
       {
         LastKnownError = null;
+        _serviceCallerExecuted = true;
         // The executing message is sent before the await, so listeners see it even when the call
         // fails at once.
         NotifyTaskStatusChanged(DataRetrievalStatus.RetrievingData);
