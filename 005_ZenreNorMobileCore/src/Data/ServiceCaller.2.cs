@@ -245,7 +245,7 @@ namespace ZenreNor.Mobile.Core.Data
         }
 
         /// <summary>
-        /// Failures are never rethrown: they are reported through status, messages, the event and a
+        /// Failures of the call are never rethrown: they are reported through status, messages, the event and a
         /// warning log, and a default result marked as executed is returned.
         /// </summary>
         public async Task<ServiceCallResult<TResult>> ExecuteAsync()
@@ -256,16 +256,10 @@ namespace ZenreNor.Mobile.Core.Data
                 this.LastKnownError = null;
                 _serviceCallerExecuted = true;
                 NotifyTaskStatusChanged(DataRetrievalStatus.RetrievingData);
+                ServiceCallResult<TResult> result;
                 try
                 {
-                    var result = await _call.ExecuteAsync(Context);
-                    // DataSource is set before the status becomes DataRetrieved, so listeners of
-                    // that change already see the new data.
-                    DataSource = result.Result;
-                    NotifyTaskStatusChanged(DataRetrievalStatus.DataRetrieved);
-                    ServiceCallFinished?.Invoke(this, new ServiceCallFinishedEventArgs(TaskStatus.RanToCompletion));
-                    trace.SetResult(result);
-                    return result;
+                    result = await _call.ExecuteAsync(Context);
                 }
                 catch (Exception exception)
                 {
@@ -278,8 +272,16 @@ namespace ZenreNor.Mobile.Core.Data
                     var definition = ((IServiceCallDefinitionProvider)this)?.Definition?.GetType().Name;
                     var message = $"Servicecaller {definition} failed. {Environment.NewLine} {LastKnownError}";
                     LogService?.LogWarning(message);
+                    return new ServiceCallResult<TResult>(_call.DefaultResult){DidExecute = true};
                 }
-                return new ServiceCallResult<TResult>(_call.DefaultResult){DidExecute = true};
+
+                // DataSource is set before the status becomes DataRetrieved, so listeners of
+                // that change already see the new data.
+                DataSource = result.Result;
+                NotifyTaskStatusChanged(DataRetrievalStatus.DataRetrieved);
+                ServiceCallFinished?.Invoke(this, new ServiceCallFinishedEventArgs(TaskStatus.RanToCompletion));
+                trace.SetResult(result);
+                return result;
             }
         }
 
