@@ -14,8 +14,8 @@ namespace ZenreNor.PlatformServices.Shared.Security.TOTP
             // Local and unspecified times are rejected.
             if (dateTime.Kind != DateTimeKind.Utc) throw new ArgumentException("dateTime is not an UTC DateTime");
 
-            // Rounds to the nearest whole second instead of truncating.
-            return Convert.ToInt64(Math.Round((dateTime - new DateTime(1970, 1, 1, 0, 0, 0)).TotalSeconds));
+            // Truncated to whole seconds, so 59.6 s counts as 59 and stays in its step.
+            return Convert.ToInt64(Math.Floor((dateTime - new DateTime(1970, 1, 1, 0, 0, 0)).TotalSeconds));
         }
     }
 
