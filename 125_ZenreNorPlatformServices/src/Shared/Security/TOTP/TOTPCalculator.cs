@@ -29,6 +29,7 @@ namespace ZenreNor.PlatformServices.Shared.Security.TOTP
       Array.Reverse(time);
       var hmacsha1 = new HMACSHA1(secret);
       byte[] hash = hmacsha1.ComputeHash(time);
+      hmacsha1.Dispose();
 
       // The low nibble of the last byte picks a 4-byte window; masking the top bit keeps the value
       // non-negative.
