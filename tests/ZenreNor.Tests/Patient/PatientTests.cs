@@ -14,6 +14,7 @@ using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.Dossier.ViewModels;
 using ZenreNor.Mobile.Modules.Patient.Models;
 using ZenreNor.Mobile.Modules.Patient.Publics.Models;
+using ZenreNor.Mobile.Modules.Patient.Publics.Repositories;
 using ZenreNor.Mobile.Modules.Patient.ServiceCallDefinitions;
 using ZenreNor.Mobile.Modules.Patient.ViewModels;
 using ZenreNor.Tests.Core;
@@ -172,6 +173,32 @@ namespace ZenreNor.Tests.Patient
             _app.SelectPatient("1000002");
             Assert.DoesNotContain("Dr. Smit", _app.Do("References", "wait 15 References*"));
             Assert.DoesNotContain("Reanimeren", _app.Do("Bakker-de Wit, M. | 1000002", "wait 15 Contacts"));
+        }
+
+        /// <summary>
+        /// A patient switch that failed (a patient that the server doesn't know: its selection status, NoPatient, is none
+        /// that the switch handles) leaves the next switch free: it authorizes its patient.
+        /// </summary>
+        [Fact]
+        public void ASwitchThatFailedLeavesTheNextSwitchFree()
+        {
+            IPatientInfo Load() => _app.OnLoop(async () =>
+            {
+                await Service<IPatientAuthorizationService>().AuthorizeForPatientAsync("1000002");
+                return (IPatientInfo)(await Service<IRepositoryService>().GetRepository<IPatientRepository>().PatientsByNumberServiceCaller("1000002").ExecuteAsync()).Result.Single();
+            });
+            var unknown = Load();
+            unknown.PatientNumber = "9999999";
+            var patient = Load();
+            _app.OnLoop(async () => { await Service<IPatientAuthorizationService>().ClearAuthorizationAsync(); return 0; });
+
+            var failed = Record.Exception(() => _app.OnLoop(() => Service<IPatientAuthorizationService>().SetPatientAsync(unknown)));
+            // Bounded, so that a switch that waits for the failed one's lock fails the test instead of hanging it.
+            bool authorized = _app.OnLoop(() => Service<IPatientAuthorizationService>().SetPatientAsync(patient, new System.Threading.CancellationTokenSource(TimeSpan.FromSeconds(20)).Token));
+
+            Assert.IsType<InvalidOperationException>(failed);
+            Assert.True(authorized);
+            Assert.Equal("1000002", Service<IPatientAuthorizationService>().Patient.PatientNumber);
         }
     }
 
