@@ -200,6 +200,28 @@ namespace ZenreNor.Tests.Patient
             Assert.True(authorized);
             Assert.Equal("1000002", Service<IPatientAuthorizationService>().Patient.PatientNumber);
         }
+
+        /// <summary>
+        /// The patient info's Maps, confirmed, hands the patient's address to the maps app, whole also where it holds an ampersand; the
+        /// intent flag stays raised for the pause that the hand-off causes, which clears it.
+        /// </summary>
+        [Fact]
+        public void PatientInfoMapsHandsTheWholeAddressToTheMapsAppAndItsPauseTakesTheIntentFlag()
+        {
+            _app.SelectPatient("1000001");
+            _app.Do("Jansen, P. | 1000001", "wait 15 Isolatie", "Maps", "wait 10 Yes", "Yes", "wait 10 Isolatie");
+            bool raised = _app.OnLoop(() => Task.FromResult(ApplicationInfo.IntentStarting));
+            _app.OnLoop(() => { Service<IMapsService>().OpenMaps("Kerkplein 2 & 3, Utrecht"); return Task.FromResult(0); });
+            _app.Do("home", "open", "wait 15 Isolatie");
+            bool afterPause = _app.OnLoop(() => Task.FromResult(ApplicationInfo.IntentStarting));
+            using var reader = new System.IO.StreamReader(new System.IO.FileStream(AppFixture.Device + ".log", System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite));
+            // The maps app reads the address from the query's q.
+            var addresses = Regex.Matches(reader.ReadToEnd(), @"\[opens geo:0,0\?([^\]]*)\]").Select(m => System.Web.HttpUtility.ParseQueryString(m.Groups[1].Value)["q"]);
+
+            Assert.Equal(new[] { "Coolsingel 40, Rotterdam", "Kerkplein 2 & 3, Utrecht" }, addresses.TakeLast(2));
+            Assert.True(raised);
+            Assert.False(afterPause);
+        }
     }
 
     /// <summary>A patient search is kept in the download cache under its patient number, view and data template.</summary>
