@@ -1,9 +1,12 @@
 using System.IO;
+using System.Linq;
 using System.Threading.Tasks;
 using Xunit;
+using Xamarin.Forms;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.Enrollment.Publics.Repositories;
+using ZenreNor.PlatformServices.Mobile.Contracts;
 
 namespace ZenreNor.Tests.SignIn
 {
@@ -67,6 +70,29 @@ namespace ZenreNor.Tests.SignIn
 
             Assert.Contains("The app cannot reach the hospital server", issues);
             _app.Do("back", "Log on", "wait 15 Choose a role", "Cardioloog", "wait 15 Clinic");
+        }
+
+        /// <summary>With the server down, the bar shows the user's colour scheme kept on the device.</summary>
+        [Fact]
+        public void ServerDownShowsTheUsersKeptColourScheme()
+        {
+            var persistency = ServiceLocator.Default.GetService<IPersistencyService>();
+            var colours = ServiceLocator.Default.GetService<IColorSchemeService>();
+            _app.OnLoop(() => { persistency.PersistForCurrentUser(new PersistedWrapper(new MobileColorScheme { HeaderBackgroundColor = unchecked((int)0xFF336699), HeaderForegroundColor = -1 }, "MobileColorScheme")); return Task.FromResult(0); });
+            _app.Server(false);
+            Color shown;
+            try
+            {
+                shown = _app.OnLoop(async () => { await colours.SetColorSchemeAsync(null, null); return (Color)Application.Current.Resources["NavigationBarBackgroundBrush"]; });
+            }
+            finally
+            {
+                _app.Server(true);
+            }
+            // The kept scheme goes again (the stand-in has none), and the bar has the app's colours.
+            _app.OnLoop(() => { persistency.ReleaseCollectionForObjectId<MobileColorScheme>("MobileColorScheme").ToList(); colours.SetCachedColorScheme(); return Task.FromResult(0); });
+
+            Assert.Equal(Color.FromRgb(0x33, 0x66, 0x99), shown);
         }
 
         [Fact]
