@@ -28,12 +28,14 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Renderers
             if (Control != null)
             {
                 Control.SetSingleLine(true);
+                Control.TextChanged -= EditText_TextChanged;
                 Control.TextChanged += EditText_TextChanged;
                 // The clear icon sits at the end (index 2 of the compound drawables) while a time
                 // is set; the touch listener relies on that slot.
                 if (_timePicker.NullableTime.HasValue)
                     Control.SetCompoundDrawablesRelativeWithIntrinsicBounds(0, 0, Resource.Drawable.abc_ic_clear_material, 0);
                 Control.SetOnTouchListener(new OnDrawableTouchListener(_timePicker));
+                Control.Click -= OnPickerClick;
                 Control.Click += OnPickerClick;
 
                 Control.TextAlignment = TextAlignment.Center;
