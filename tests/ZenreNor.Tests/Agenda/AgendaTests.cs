@@ -649,14 +649,16 @@ namespace ZenreNor.Tests.Agenda
             }
         }
 
-        /// <summary>My route groups the visits of the time window around now under their day.</summary>
+        /// <summary>My route groups the visits of the time window around now under their day; the weekend duty NC0, begun two days ago and running into this morning, is listed with them.</summary>
         [Fact]
         public void HomecareAppointmentsShowTheRouteByDay()
         {
             var viewModel = Assert.IsType<HomecareAppointmentsViewModel>(_app.Run("Appointment/ShowHomecareAppointmentsView"));
 
             Assert.Contains("Medicatie toedienen", _app.Do("wait 15 Medicatie toedienen"));
-            Assert.Equal("Today", Groups<IGrouping<string, IObjectModel>>(viewModel.DataProvider.DataSource).Single().Key);
+            var today = Groups<IGrouping<string, IObjectModel>>(viewModel.DataProvider.DataSource).Single();
+            Assert.Equal("Today", today.Key);
+            Assert.Contains(today.OfType<IProgramPart>(), part => part.Program.Description == "Weekenddienst");
         }
 
         /// <summary>A physician's route (chosen in the physicians' routes, of the day asked: another day has none) lists the visits of its executer and day.</summary>
