@@ -145,8 +145,8 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
                     throw new NotSupportedException(string.Format(CultureInfo.CurrentCulture, "Action {0} is not supported", e.Action));
             }
 
-            // The sender passed on is the collection, whereas UpdateChildren passes this view.
-            ChildrenUpdated?.Invoke(sender, new EventArgs());
+            // The sender passed on is this view, as UpdateChildren passes it.
+            ChildrenUpdated?.Invoke(this, new EventArgs());
         }
 
         /// <inheritdoc />
