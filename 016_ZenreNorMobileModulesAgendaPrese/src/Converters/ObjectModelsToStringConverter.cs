@@ -49,9 +49,9 @@ namespace ZenreNor.Mobile.Modules.Agenda.Presentation.XF.Converters
             string result = Start;
             foreach (ObjectModel objectModel in objectModels)
             {
-                // The separator is only added once text exists. With Start "Met: " the result is
+                // The separator is only added once text follows Start. With Start "Met: " the result is
                 // "Met: A, B", and with an empty Start it is "A, B".
-                if (result.Length > 0)
+                if (result.Length > Start.Length)
                 {
                     result += Separator;
                 }
