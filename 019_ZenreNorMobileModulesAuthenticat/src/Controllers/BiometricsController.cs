@@ -44,10 +44,14 @@ namespace ZenreNor.Mobile.Modules.Authentication.Controllers
         /// <returns>True if the active enrollment is a device enrollment; otherwise false.</returns>
         public async Task<ActionResult<bool>> IsDeviceEnrollment()
         {
-            // This expects stored credentials. When none are stored, the null from the helper
-            // makes the next line throw NullReferenceException.
+            // This expects stored credentials. When none are stored, the helper returns null
+            // and false is returned.
             var credentials = await GetHiXCredentialsAsync();
-            var username = credentials!.Username;
+            if (credentials == null)
+            {
+                return new ActionResult<bool>(false);
+            }
+            var username = credentials.Username;
 
             var enrollments = await EnrollmentRepository.FindActiveEnrollmentForUser2Async(username);
 
