@@ -33,9 +33,9 @@ namespace ZenreNor.Mobile.Modules.Authentication.Helpers
                 connectionInfos.Add(new ConnectionInfo(enrolledEnvironment.Environment.Intranet));
             }
 
-            // Internet is skipped when its address equals the intranet one, so the same server is
+            // Internet is skipped when intranet was added with the same address, so the same server is
             // not listed twice.
-            if (enrolledEnvironment.Internet && enrolledEnvironment.Environment.Internet != enrolledEnvironment.Environment.Intranet)
+            if (enrolledEnvironment.Internet && (!enrolledEnvironment.Intranet || enrolledEnvironment.Environment.Internet != enrolledEnvironment.Environment.Intranet))
             {
                 connectionInfos.Add(new ConnectionInfo(enrolledEnvironment.Environment.Internet));
             }
