@@ -37,7 +37,7 @@ namespace ZenreNor.Mobile.Modules.Authentication.Models
             // throws.
             var stringParts = url.Split('?');
 
-            oTPAuthURL.Username = stringParts[0].Substring(OtpAuthUrlStart.Length);
+            oTPAuthURL.ValidateUsername(stringParts, username, ref oTPAuthURL);
 
             // get issuer and secret
             var issuerAndSecret = stringParts[1].Split('&');
@@ -100,8 +100,8 @@ namespace ZenreNor.Mobile.Modules.Authentication.Models
                     // splitCurrent[1] is kept.
                     var splitCurrent = current.Split('=');
 
-                    // Issuer is only compared when already set; DecodeSecret sets no issuer before
-                    // this call, so the check only applies where one was assigned first.
+                    // Issuer is only compared when already set; DecodeSecret sets it from an
+                    // "issuer:name" prefix before this call, so the check only applies then.
                     if (!string.IsNullOrWhiteSpace(oTPAuthURL.Issuer) && splitCurrent[0].Equals(nameof(oTPAuthURL.Issuer), StringComparison.OrdinalIgnoreCase))
                     {
                         if (!splitCurrent[1].Equals(oTPAuthURL.Issuer, StringComparison.OrdinalIgnoreCase))
