@@ -85,9 +85,19 @@ namespace ZenreNor.Mobile.Modules.Authentication.Services
             {
                 var classID = unfilteredCollection.First().ObjectId.ClassId;
                 var context = (ContextFilter)await GetCurrentContextFilterAsync();
+                if (context == null)
+                {
+                    return unfilteredCollection;
+                }
+
                 // The filter holds its allowed objects under the key classId + "_COLL"; for class
                 // id "X" the key is "X_COLL".
-                var availableCollectionForClassId = (IEnumerable<IObjectModel>)context[classID + "_COLL"];
+                var availableCollectionForClassId = context.GetCollection(classID);
+                if (availableCollectionForClassId == null)
+                {
+                    return unfilteredCollection;
+                }
+
                 return unfilteredCollection.Where(x => availableCollectionForClassId.Contains(x));
             }
 
