@@ -100,9 +100,9 @@ namespace ZenreNor.Mobile.Modules.Authentication.ViewModels
         /// <returns></returns>
         public bool HasValidPinLength()
         {
-            // Throws if the pin is null, so Pin must be set before the command asks whether it can
-            // run.
-            return _pin.Length == 5;
+            // A null pin counts as not valid, so the command may ask whether it can run before
+            // any digit is typed.
+            return _pin?.Length == 5;
         }
 
         /// <summary>
@@ -189,7 +189,7 @@ namespace ZenreNor.Mobile.Modules.Authentication.ViewModels
                 await AuthenticationMethod.StorePinAsync(Pin);
                 // Runs after the pin is stored, so a failing lookup here leaves the pin saved
                 // while the screen stays uncommitted.
-                await RetrieveMutationUser().ConfigureAwait(false);
+                await RetrieveMutationUser();
 
                 await CommitResultAsync();
             }
