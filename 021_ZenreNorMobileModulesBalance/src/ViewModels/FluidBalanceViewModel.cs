@@ -341,6 +341,8 @@ namespace ZenreNor.Mobile.Modules.Balance.ViewModels
             CurrentObject = validatedBalanceResult.Result.FluidBalance;
             // Set before SetTo so the date bar shows this balance's end time and not "Now".
             _showingCurrentBalance = false;
+            _chosenHoursFilter = 0;
+            RaisePropertyChanged(nameof(ShowDateTimeBar));
             _previousValidatedBalanceId = validatedBalanceResult.Result.PreviousId;
             _nextValidatedBalanceId = validatedBalanceResult.Result.NextId;
             SetTo(CurrentObject.To);
@@ -368,9 +370,11 @@ namespace ZenreNor.Mobile.Modules.Balance.ViewModels
             CurrentObject = result.Result;
             _chosenHoursFilter = hours;
             RaisePropertyChanged(nameof(ShowDateTimeBar));
-            // Counts as current for paging, so Next stays hidden; the previous and next ids are
-            // left as they were.
+            // Counts as current for paging, so Next stays hidden; the previous id is left as it
+            // was.
             _showingCurrentBalance = true;
+            _nextValidatedBalanceId = null;
+            RaisePropertyChanged(nameof(ShowNextButton));
         }
 
         /// <summary>
