@@ -156,10 +156,10 @@ namespace ZenreNor.Mobile.Modules.Billing.Models
             // and Description and DateString null.
             try
             {
-                // Edit and delete are granted up front. Only MobileMetaData can revoke them, so
-                // they stay true when parsing fails earlier or the metadata is absent.
-                _canEdit = true;
-                _canDelete = true;
+                // Edit and delete are denied up front. Only MobileMetaData can grant them, so
+                // they stay false when parsing fails earlier or the metadata is absent.
+                _canEdit = false;
+                _canDelete = false;
 
                 // The first id entry is taken as the act id, and ObjectId rebuilds its reference
                 // from it. An empty id list throws and ends the constructor here.
@@ -179,7 +179,7 @@ namespace ZenreNor.Mobile.Modules.Billing.Models
                 Description = this["EersteFaktuurSecVerrichting.FaktuurCodeOmschrijvingObject.Omschrijving"].Value.ToString();
                 
                 // Guards only a missing field. If the field exists but its Value is null, ToString
-                // throws, the catch ends the constructor, and both permissions stay true.
+                // throws, the catch ends the constructor, and both permissions stay false.
                 if (this["MobileMetaData"] != null)
                 {
                     GetMobileMetaData(this["MobileMetaData"]?.Value.ToString());
@@ -202,7 +202,7 @@ namespace ZenreNor.Mobile.Modules.Billing.Models
             // Semicolon-separated values. Position 0 is ignored, position 1 is the edit flag and
             // position 2 the delete flag. Only an exact "1" grants; any other text, including
             // empty, revokes. For example, "a;1;0" gives CanEdit true and CanDelete false, while
-            // "a" leaves both true.
+            // "a" leaves both false.
             List<string> mobileMetaDataList = mobileMetaData.Split(';').ToList();
             
             // The switch inside a bounded loop reads positions 1 and 2 only when the list is long
