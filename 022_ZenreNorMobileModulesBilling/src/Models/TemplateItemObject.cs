@@ -12,9 +12,9 @@ namespace ZenreNor.Mobile.Modules.Billing.Models {
     /// </summary>
     public class TemplateItemObject : ObjectModel, ITemplateItem {
         public TemplateItemObject(ExchangeObject dataSource) : base(dataSource) {
-            // Any failure here is swallowed, so the assignments stop at the first one that throws:
-            // a missing field or a non-integer "Aantal" leaves the later properties unset,
-            // including both commands, which then stay null.
+            // Any failure here is passed on to the caller: a missing field or a non-integer
+            // "Aantal" stops construction, so no item with unset properties or null commands
+            // is returned.
             try {
                 // The first object id becomes Code, which ObjectId uses to build the reference.
                 _code                   = dataSource.ObjectId.ObjectIds[0];
@@ -41,6 +41,7 @@ namespace ZenreNor.Mobile.Modules.Billing.Models {
                 UpNumberCommand     = new Command(UpNumberCommandExecute);
                 DownNumberCommand   = new Command(DownNumberCommandExecute);
             } catch (Exception) {
+                throw;
             }
          }
 
