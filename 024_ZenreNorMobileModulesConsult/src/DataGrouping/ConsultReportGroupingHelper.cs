@@ -82,9 +82,9 @@ namespace ZenreNor.Mobile.Modules.Consult.DataGrouping
         private string DetermineMutationInformation(PartGrouping partGroup)
         {
             var firstPart = partGroup.First();
-            // When the registration id holds a negative number or is void, the mutation text comes
-            // from the first part instead of the registration.
-            if (IsVirtualObjectId(firstPart.Registration.ObjectId) || firstPart.Registration.ObjectId.IsVoid)
+            // When the registration is missing, or its id holds a negative number or is void, the
+            // mutation text comes from the first part instead of the registration.
+            if (firstPart.Registration == null || IsVirtualObjectId(firstPart.Registration.ObjectId) || firstPart.Registration.ObjectId.IsVoid)
             {
                 return firstPart.MutationInformation;
             }
