@@ -30,12 +30,12 @@ namespace ZenreNor.Mobile.Modules.Consult.Models
         public IObjectModel Practitioner => (ObjectModel)this["Practitioner"].Value;
 
         /// <summary>
-        /// The direct casts throw when Date or Time is null, even though the properties are
+        /// Date and Time return null when the underlying field is null, as the properties are
         /// nullable.
         /// </summary>
-        public DateTime? Date => (DateTime)this["Date"].Value;
+        public DateTime? Date => (DateTime?)this["Date"].Value;
 
-        public TimeSpan? Time => ((DateTime)this["Time"].Value).TimeOfDay;
+        public TimeSpan? Time => ((DateTime?)this["Time"].Value)?.TimeOfDay;
 
         /// <summary>
         /// Read from the data source once and cached; the setter replaces the cached list without
