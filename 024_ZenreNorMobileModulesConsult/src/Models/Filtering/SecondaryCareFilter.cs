@@ -131,7 +131,7 @@ namespace ZenreNor.Mobile.Modules.Consult.Models.Filtering
 
         private FilterSet CreateSpecialismFilterSet()
         {
-            var conditions = new FilterSet(FilterType.And);
+            var conditions = new FilterSet(FilterType.Or);
 
             foreach (IObjectModel specialism in SelectedSpecialisms)
             {
