@@ -226,9 +226,14 @@ namespace ZenreNor.Mobile.Modules.Consult.Models.LookupFields
 			else if (ObjectField.FieldType == ExchangeFieldValueType.Time)
 			{
 				// Keeps only the time of day, rebased onto CSEMPTYDATE. For example, 14:30 on any
-				// date is posted as CSEMPTYDATE plus 14:30. The cast throws when the value is null
-				// or not a DateTime.
-				var originalDate = (DateTime) (isDiscarding ? DiscardFallbackValue : ObjectField.Value);
+				// date is posted as CSEMPTYDATE plus 14:30. A null value is posted as an empty time.
+				// The cast throws when the value is not a DateTime.
+				var rawValue = isDiscarding ? DiscardFallbackValue : ObjectField.Value;
+				if (rawValue == null)
+				{
+					return new PostValueField(FieldName, PostValueFieldType.Time, null);
+				}
+				var originalDate = (DateTime) rawValue;
 				var fieldValue = SharedConstants.CSDateTime.CSEMPTYDATE + originalDate.TimeOfDay;
 				return new PostValueField(FieldName, PostValueFieldType.Time, fieldValue);
 			}
