@@ -76,7 +76,7 @@ namespace ZenreNor.Mobile.Modules.Consult.Models.Navigation.Nodes
 		/// <returns>Hashcode van dit object.</returns>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return ContentObject.GetHashCode();
 		}
     }
 }
