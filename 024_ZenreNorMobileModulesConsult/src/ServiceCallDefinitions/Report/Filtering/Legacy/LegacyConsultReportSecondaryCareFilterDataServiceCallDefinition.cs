@@ -11,7 +11,7 @@ namespace ZenreNor.Mobile.Modules.Consult.ServiceCallDefinitions.Report.Filterin
     /// Older untyped filter data call for secondary care.
     /// </summary>
     [RequiresHasOperation(typeof(IConsultReportServiceAsync), nameof(IConsultReportServiceAsync.GetFilterDataForSecondaryCareAsync))]
-    [RequiresHasDataTemplate("ConsultRegistrationPartForFilterTemplate")]
+    [RequiresHasDataTemplate("ConsultRegistrationPartFilterDataTemplate")]
     public class LegacyConsultReportSecondaryCareFilterDataServiceCallDefinition :
         HasObjectServiceCallDefinition<IConsultReportServiceAsync>
     {
@@ -19,8 +19,8 @@ namespace ZenreNor.Mobile.Modules.Consult.ServiceCallDefinitions.Report.Filterin
 
         protected override async Task<ExchangeObject> ExecuteCallAsync(ServiceCallContext context)
         {
-            // This template name differs from the one the attribute requires, so the check and the
-            // call are about different templates.
+            // This template name matches the one the attribute requires, so the check and the
+            // call are about the same template.
             var queryOptions = CreateQueryOptions(context, "ConsultRegistrationPartFilterDataTemplate", Views.RegistrationFilterDataView, ServiceDataOptions.DataObject);
             return await GetService(context).GetFilterDataForSecondaryCareAsync(queryOptions);
         }
