@@ -145,7 +145,7 @@ namespace ZenreNor.Mobile.Modules.Consult.Utilities
                     .Where(accessLevel => accessLevel.ObjectId.ObjectIds[0].StartsWith("ACCES"));
             }
 
-            return new List<ConsultAccessLevel>();
+            return AccessLevels?.ToList() ?? new List<ConsultAccessLevel>();
         }
 
         /// <summary>
