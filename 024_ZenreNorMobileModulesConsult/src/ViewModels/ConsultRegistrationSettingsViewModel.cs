@@ -207,8 +207,8 @@ namespace ZenreNor.Mobile.Modules.Consult.ViewModels
             }
             foreach (ConsultRegistrationSetting setting in settingsWithChangedValue)
             {
-                // Every setting listed here must exist on the new registration, and for object
-                // references Value must be an ObjectModel, or the cast throws.
+                // Every setting listed here must exist on the new registration; an object
+                // reference whose Value is empty invalidates no read cache.
                 IObjectModelField objectModelField = newRegistration[setting.FieldName];
                 if (objectModelField.FieldType == ExchangeFieldValueType.ObjectReference)
                 {
@@ -218,7 +218,10 @@ namespace ZenreNor.Mobile.Modules.Consult.ViewModels
                     // The read cache for the referenced class is invalidated, so the new lookup
                     // caller fetches choices from the server instead of serving entries cached for
                     // the old registration.
-                    ServiceLocator.Default.GetService<IReadCache>().InvalidateClassId(((ObjectModel)objectModelField.Value).ObjectId.ClassId);
+                    if (objectModelField.Value is ObjectModel referencedObject)
+                    {
+                        ServiceLocator.Default.GetService<IReadCache>().InvalidateClassId(referencedObject.ObjectId.ClassId);
+                    }
                     objectModelField.LookupServiceCaller = GetLookupServiceCallerForField(setting.FieldName, newRegistration.ObjectId);
                     objectModelField.LookupServiceCaller.ServiceCallFinished += setting.LookupServiceCaller_ServiceCallFinished;
                     objectModelField.LookupFieldPath = setting.GetLookupFieldPath();
@@ -240,9 +243,9 @@ namespace ZenreNor.Mobile.Modules.Consult.ViewModels
             List<ConsultRegistrationSetting> listSettingsWithChangedValue = new List<ConsultRegistrationSetting>();
             foreach (ConsultRegistrationSetting setting in ConsultRegistrationSettings.Values)
             {
-                // The old registration's OriginalValue is compared with the new Value. Casts
-                // assume ObjectReference values are ObjectModel and date values are DateTime, so a
-                // null in either throws.
+                // The old registration's OriginalValue is compared with the new Value. An empty
+                // ObjectReference value counts as no id; casts assume date values are DateTime, so
+                // a null date throws.
                 object oldValue = oldRegistration[setting.FieldName].OriginalValue;
                 object newValue = newRegistration[setting.FieldName].Value;
                 /*
@@ -251,7 +254,7 @@ namespace ZenreNor.Mobile.Modules.Consult.ViewModels
                  */
                 if (setting.ObjectField.FieldType == ExchangeFieldValueType.ObjectReference)
                 {
-                    if (!Equals(((ObjectModel)oldValue).ObjectId, ((ObjectModel)newValue).ObjectId))
+                    if (!Equals((oldValue as ObjectModel)?.ObjectId, (newValue as ObjectModel)?.ObjectId))
                     {
                         listSettingsWithChangedValue.Add(setting);
                     }
@@ -451,7 +454,11 @@ namespace ZenreNor.Mobile.Modules.Consult.ViewModels
             IsComitted = true;
             // Rebuilt from DataSource so the committed result carries the stored object state
             // rather than the edited field instances.
-            Registration = new ConsultRegistration(Registration.DataSource);
+            Registration = new ConsultRegistration(Registration.DataSource)
+            {
+                IsEditing = Registration.IsEditing,
+                IsSubDossierAvailable = Registration.IsSubDossierAvailable,
+            };
             // Compared with the pre-commit values via HasValueChanged(true) on the settings, not
             // on the rebuilt registration, so a changed specialism or location is still detected
             // after Registration is replaced.
