@@ -91,6 +91,8 @@ namespace ZenreNor.Mobile.Modules.Dcr.Models.ControlModels
 			Date = IsEmptyDate( currentDate) ? null : dateTime?.Date;
 			// Runs after Date has been set, so UpdateValue joins the new date with the new time.
 			Time = IsEmptyDateTime( dateTime ) ? null : dateTime?.TimeOfDay;
+			// Keep the loaded value, so an empty marker is not replaced by a different one.
+			Value = dateTime;
 		}
 
 		private bool IsEmptyDate( DateTime? date )
