@@ -36,9 +36,12 @@ namespace ZenreNor.Mobile.Modules.Dcr.Models.ControlModels
 		#region Methods
 		public override async Task RefreshAsync()
 		{
-			// Throws when ItemsCaller is null, which SetValue allows for virtual or missing
+			// Nothing is refreshed when ItemsCaller is null, which SetValue allows for virtual or missing
 			// classes and for disabled controls.
-			await ItemsCaller.ExecuteAsync();
+			var itemsCaller = ItemsCaller;
+			if( itemsCaller == null )
+				return;
+			await itemsCaller.ExecuteAsync();
 		}
 
 		protected override void SetValue( ObjectModel newValue )
