@@ -65,11 +65,11 @@ namespace ZenreNor.Mobile.Modules.Dcr.Repositories
             // The version checker picks one of the supplied data templates; when it returns null
             // the template falls back to an empty string.
             var dataTemplate = await VersionChecker.DataTemplateVersionerAsync(dataTemplateViewPairs.Select(templates => templates.dataTemplate).ToArray()) ?? string.Empty;
-            // The view is taken from the first pair whose template equals the chosen one. First
-            // throws if no pair matches, which happens when the chosen template is the
+            // The view is taken from the first pair whose template equals the chosen one. The view
+            // is null if no pair matches, which happens when the chosen template is the
             // empty-string fallback and no pair carries an empty template, or when no pairs are
             // passed.
-            var view = dataTemplateViewPairs.Where(templates => templates.dataTemplate == dataTemplate).First().view;
+            var view = dataTemplateViewPairs.Where(templates => templates.dataTemplate == dataTemplate).FirstOrDefault().view;
             var serviceDefinition = new GetRegistrationsForFunctionalTypesServiceCallDefinitition(functionalTypeIds, activeOnly, fromDate, dataTemplate, view, sortOptions, filterSet);
             return Factory.CreateCollectionServiceCaller<IDcrRegistration, DcrRegistration>(serviceDefinition);
         }
