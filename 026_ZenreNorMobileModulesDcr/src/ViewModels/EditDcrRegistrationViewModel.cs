@@ -496,7 +496,7 @@ namespace ZenreNor.Mobile.Modules.Dcr.ViewModels
 				if (FieldValueChanges.Any())
 				{
 					var valueChange = FieldValueChanges.Dequeue();
-					await SendValueAndUpdateControlModels(valueChange, sender);
+					await SendValueAndUpdateControlModels(valueChange, GetControlModelForFieldName(valueChange.FieldName) ?? sender);
 				}
 			}
 			finally
@@ -568,9 +568,9 @@ namespace ZenreNor.Mobile.Modules.Dcr.ViewModels
 
 						var controlModel = GetControlModelForFieldName(valueChange.FieldName);
 
-						// Only the last post's outcome is kept. An earlier failure is overwritten
-						// by a later success.
-						success = await SendValueAndUpdateControlModels(valueChange, controlModel);
+						// Every post is sent. An earlier failure is kept even if a later post
+						// succeeds.
+						success &= await SendValueAndUpdateControlModels(valueChange, controlModel);
 					}
 				}
 			}
