@@ -213,8 +213,8 @@ namespace ZenreNor.Mobile.Modules.DDR.Legacy.Models.AnswerSets
         }
 
         /// <summary>
-        /// ControlViewModel is assigned only after initialization, so WizardProperties changes made
-        /// meanwhile reach it only through the copy taken at creation.
+        /// ControlViewModel is assigned only after initialization, so the latest WizardProperties
+        /// are passed to it again once it is assigned.
         /// </summary>
         internal async Task CreateViewModelAsync(ITreelayItem treelayItem)
         {
@@ -224,6 +224,7 @@ namespace ZenreNor.Mobile.Modules.DDR.Legacy.Models.AnswerSets
             controlViewModel.OnInitialized();
 
             ControlViewModel = controlViewModel;
+            controlViewModel.WizardProperties = _wizardProperties;
         }
 
         private IInternalControlViewModel CreateControlViewModel(ITreelayItem currentTreelayItem)
