@@ -135,7 +135,7 @@ namespace ZenreNor.Mobile.Modules.DDR.Legacy.Models.AnswerWrappers
         private bool HasEqualNewValue(MeasurementValue otherAnswer, MeasurementValue answer)
         {
             // Only fields of the other answer are looked up in this one, so extra fields on this
-            // side are not noticed. A field value of null in this answer throws.
+            // side are not noticed. A null field value is equal only to another null value.
             foreach (var field in otherAnswer.NewValue.Fields)
             {
                 var otherField = answer.NewValue.Fields.FirstOrDefault(currentField => currentField.Name.Equals(field.Name));
@@ -145,7 +145,7 @@ namespace ZenreNor.Mobile.Modules.DDR.Legacy.Models.AnswerWrappers
                     return false;
                 }
 
-                if (!otherField.Value.Equals(field.Value))
+                if (!Equals(otherField.Value, field.Value))
                 {
                     return false;
                 }
