@@ -60,12 +60,10 @@ namespace ZenreNor.Mobile.Modules.DDR.Legacy.Utilities.Caches
         
         private ConcurrentDictionary<TKey, TValue> GetOrCreateDictionary(HiXObjectReference startableQuestionnaireId)
         {
-            // Check-then-set is not atomic; two concurrent callers can each create a dictionary
-            // and the last write wins, losing the other's entries.
+            // Creation goes through GetOrAdd, so concurrent callers all receive the same dictionary.
             if (!CurrentDictionary.TryGetValue(startableQuestionnaireId, out var dictionary))
             {
-                dictionary                                   = new ConcurrentDictionary<TKey, TValue>();
-                CurrentDictionary[startableQuestionnaireId] = dictionary;
+                dictionary = CurrentDictionary.GetOrAdd(startableQuestionnaireId, new ConcurrentDictionary<TKey, TValue>());
             }
 
             return dictionary;
