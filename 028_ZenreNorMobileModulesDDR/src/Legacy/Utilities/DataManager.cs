@@ -69,11 +69,18 @@ namespace ZenreNor.Mobile.Modules.DDR.Legacy.Utilities
         /// <param name="answerSet">The answer set to get the data for</param>
         public async Task GetTreelayItemsAsync(AnswerSetModel answerSet)
         {
-            // The pending treelay requests are cleared only after every callback has finished; if
+            // The served treelay requests are removed only after every callback has finished; if
             // retrieval or a callback throws, the requests stay queued and are sent again on the
             // next call.
+            List<KeyValuePair<AnswerSetStepItemModel, Func<ITreelayItem, Task>>> servedRequests = RequestedTreelayItems.ToList();
             await RetrieveTreelayItemsAsync(answerSet);
-            RequestedTreelayItems.Clear();
+            foreach (KeyValuePair<AnswerSetStepItemModel, Func<ITreelayItem, Task>> servedRequest in servedRequests)
+            {
+                if (RequestedTreelayItems.TryGetValue(servedRequest.Key, out Func<ITreelayItem, Task> current) && current == servedRequest.Value)
+                {
+                    RequestedTreelayItems.Remove(servedRequest.Key);
+                }
+            }
         }
 
         /// <summary>
