@@ -226,14 +226,14 @@ namespace ZenreNor.Mobile.Modules.DDR.Legacy.Utilities.Managers
 
 			answerSetStepItem.IsVisible = isVisible;
 			// The control is created lazily the first time an item becomes visible; becoming
-			// visible with an existing control, or becoming invisible, both notify the children.
+			// invisible notifies the children.
 			if (isVisible && answerSetStepItem.ControlViewModel == null)
 			{
 				this.AnswerSet.DataManager.RequestTreelayItem(
 					answerSetStepItem,
 					async treelayItem => { await answerSetStepItem.CreateViewModelAsync(treelayItem); });
 			}
-			else
+			else if (!isVisible)
 			{
 				answerSetStepItem.Children.ForEach(child => this.InformChildrenParentNotVisible(child));
 			}
