@@ -64,15 +64,18 @@ namespace ZenreNor.Mobile.Modules.DDR.Legacy.Utilities.Retrievers
         private async Task<IEnumerable<DependentItemPathHolder>> RetrieveParallelAsync(AnswerSetModel answerSet, List<AnswerSetStepItemModel> requestedIds)
         {
             List<DependentItemPathHolder> itemPathDictionary = new List<DependentItemPathHolder>();
-            // The per-item calls run concurrently, but completions still add to an unsynchronized
-            // List, so adds can overlap if continuations run on different threads.
+            // The per-item calls run concurrently; completions add to the List under a lock,
+            // since continuations may run on different threads.
             await Task.WhenAll(requestedIds.Select(async answerSetStepItem =>
             {
                 List<ItemPath> dependentItemPaths = await GetDependentItemPathsForObjectAsync(answerSet, answerSetStepItem);
 
                 // Holders built on this path set only the questionnaire item id and leave the item
                 // path unset, so matching by item path finds nothing here.
-                itemPathDictionary.Add(new DependentItemPathHolder { QuestionnaireItemId = answerSetStepItem.QuestionnaireItemId, DepdendentItemPaths = dependentItemPaths });
+                lock (itemPathDictionary)
+                {
+                    itemPathDictionary.Add(new DependentItemPathHolder { QuestionnaireItemId = answerSetStepItem.QuestionnaireItemId, DepdendentItemPaths = dependentItemPaths });
+                }
             }));
 
             return itemPathDictionary;
