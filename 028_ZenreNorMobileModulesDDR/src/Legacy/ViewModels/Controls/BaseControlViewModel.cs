@@ -86,7 +86,7 @@ namespace ZenreNor.Mobile.Modules.DDR.Legacy.ViewModels.Controls {
 		/// A calculation configuration decides on its own. Otherwise the wizard check and the
 		/// subclass must both allow editing.
 		/// </summary>
-		public bool IsEditable => CalculationConfiguration?.IsEditable ?? (DDRUtilities.IsReadOnlyByWizard(WizardProperties) && GetIsEditable());
+		public bool IsEditable => CalculationConfiguration?.IsEditable ?? (!DDRUtilities.IsReadOnlyByWizard(WizardProperties) && GetIsEditable());
 
 		protected virtual bool GetIsEditable() {
 			return true;
