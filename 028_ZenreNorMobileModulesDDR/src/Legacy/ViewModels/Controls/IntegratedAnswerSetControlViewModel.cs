@@ -107,7 +107,7 @@ namespace ZenreNor.Mobile.Modules.DDR.Legacy.ViewModels.Controls
                 var result =
                     await QuestionnaireRepository.Instance
                         .GetDisplayValueForServiceCaller(Answer).ExecuteAsync();
-                IntegratedAnswerSetDescription = (string)result;
+                IntegratedAnswerSetDescription = result.DidExecute ? (string)result.Result : string.Empty;
             }
             else
             {
@@ -208,8 +208,8 @@ namespace ZenreNor.Mobile.Modules.DDR.Legacy.ViewModels.Controls
                 if (correspondingAnswer != null)
                 {
                     correspondingAnswer.CurrentAnswerWrapper = answer.CurrentAnswerWrapper;
-                    // Recursion walks the main set's sub-answers of the matched item.
-                    CommitAnswersInMainAnswerSetRecursively(correspondingAnswer.SubAnswers);
+                    // Recursion walks the edited sub-answers of the current answer.
+                    CommitAnswersInMainAnswerSetRecursively(answer.SubAnswers);
                 }
             }
         }
