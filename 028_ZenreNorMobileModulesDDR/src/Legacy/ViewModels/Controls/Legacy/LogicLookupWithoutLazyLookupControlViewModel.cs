@@ -73,7 +73,8 @@ namespace ZenreNor.Mobile.Modules.DDR.Legacy.ViewModels.Controls.Legacy
             if (Answer?.Value != null)
             {
                 // Matches on the item code, using the answer value's string form.
-                SelectedOption = Options.FirstOrDefault(obj => obj.ChoiceListItem.Code.Equals(Answer.Value.ToString()));
+                _selectedOption = Options.FirstOrDefault(obj => obj.ChoiceListItem.Code.Equals(Answer.Value.ToString()));
+                RaisePropertyChanged(nameof(SelectedOption));
             }
         }
 
