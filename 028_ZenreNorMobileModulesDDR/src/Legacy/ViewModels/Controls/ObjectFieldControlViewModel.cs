@@ -64,7 +64,7 @@ namespace ZenreNor.Mobile.Modules.DDR.Legacy.ViewModels.Controls
 
         protected override bool GetIsEditable()
         {
-            return ObjectFieldConfiguration.IsEditable && !ObjectField.IsReadOnly;
+            return ObjectFieldConfiguration.IsEditable && ObjectField != null && !ObjectField.IsReadOnly;
         }
 
         protected override List<ItemAction> GetItemActionsSource()
@@ -84,7 +84,7 @@ namespace ZenreNor.Mobile.Modules.DDR.Legacy.ViewModels.Controls
             await base.InitializeDataAsync();
             // Unsupported types, and answers without an object field answer, leave ObjectField
             // unset and skip lookup setup.
-            if (!IsSupported || Answer.ObjectFieldValue?.ObjectFieldAnswer == null)
+            if (!IsSupported || Answer.ObjectFieldValue?.ObjectFieldAnswer == null || ObjectField == null)
                 return;
 
             // Lookups are loaded only for Lookup or Enumeration fields whose configuration has a
@@ -133,7 +133,7 @@ namespace ZenreNor.Mobile.Modules.DDR.Legacy.ViewModels.Controls
         protected override void CommitAnswer()
         {
             // Read-only and unsupported fields keep the stored value unchanged.
-            if (!IsEditable || ObjectField.IsReadOnly || !IsSupported) 
+            if (!IsSupported || ObjectField == null || !IsEditable || ObjectField.IsReadOnly) 
                 return;
 
             Answer.ObjectFieldValue.SetValue(ObjectField.GetStreamableValue());
@@ -141,7 +141,7 @@ namespace ZenreNor.Mobile.Modules.DDR.Legacy.ViewModels.Controls
 
         public override bool IsFilledRequiredField()
         {
-            return ObjectField.Value != null;
+            return ObjectField?.Value != null;
         }
     }
 }
