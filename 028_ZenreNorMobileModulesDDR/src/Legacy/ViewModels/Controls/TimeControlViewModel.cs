@@ -42,14 +42,14 @@ namespace ZenreNor.Mobile.Modules.DDR.Legacy.ViewModels.Controls
 
         public override bool IsFilledRequiredField()
         {
-            return Answer != null && Answer.Value != null;
+            return Answer != null && CurrentValue.HasValue;
         }
 
         /// <inheritdoc />
         protected override void SetGivenAnswer()
         {
             // Both the module's empty date and DateTime.MinValue mean no time has been entered.
-            if (Answer?.Value != DDRUtilities.EmptyDate && Answer?.Value != DateTime.MinValue)
+            if (Answer != null && Answer.Value != DDRUtilities.EmptyDate && Answer.Value != DateTime.MinValue)
             {
                 var value = Answer.Value;
                 // Only the time of day is kept; the date part of the stored value is dropped.
