@@ -98,6 +98,7 @@ namespace ZenreNor.Mobile.Modules.DDR.Models
         {
             if (_isExpanded)
             {
+                VisibleAnswerSetRecordObjects.Clear();
                 AddRange(AnswerSetObject.AnswerSetRecords);
             }
             else
