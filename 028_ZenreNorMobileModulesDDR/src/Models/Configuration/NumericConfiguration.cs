@@ -3,6 +3,7 @@ using ZenreNor.Mobile.Modules.DDR.Legacy;
 using ZenreNor.Mobile.Modules.DDR.Publics.Models.Configuration;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using JetBrains.Annotations;
+using System.Globalization;
 
 namespace ZenreNor.Mobile.Modules.DDR.Models.Configuration
 {
@@ -42,7 +43,7 @@ namespace ZenreNor.Mobile.Modules.DDR.Models.Configuration
 						return null;
 					}
 
-					return double.Parse(minimumValue);
+					return double.Parse(minimumValue, CultureInfo.InvariantCulture);
 				}
 
 				// Older data holds both limits as doubles, and equal values clear both limits. For
@@ -73,7 +74,7 @@ namespace ZenreNor.Mobile.Modules.DDR.Models.Configuration
 						return null;
 					}
 
-					return double.Parse(maximumValue);
+					return double.Parse(maximumValue, CultureInfo.InvariantCulture);
 				}
 
 				var minValue = (double) this["MinValue"]?.Value;
