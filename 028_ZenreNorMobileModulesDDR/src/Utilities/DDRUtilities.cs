@@ -36,7 +36,7 @@ namespace ZenreNor.Mobile.Modules.DDR.Utilities
 		/// </summary>
 		public static bool IsReadOnlyByWizard(IWizardProperties wizardProperties)
 		{
-			return wizardProperties == null || wizardProperties.IsEditable != WizardPropertiesFalse;
+			return wizardProperties != null && wizardProperties.IsEditable == WizardPropertiesFalse;
 		}
 
 		/// <summary>
