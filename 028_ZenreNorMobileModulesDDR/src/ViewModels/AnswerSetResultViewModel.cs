@@ -125,7 +125,7 @@ namespace ZenreNor.Mobile.Modules.DDR.ViewModels
                     case DataRetrievalStatus.Retrieved:
                         // Retrieved with answers clears the message; retrieved without a data
                         // source is shown as a fault, and an empty set shows the no-data text.
-                        if (HasAnswers)
+                        if (_serviceCaller?.DataSource?.AnswerList?.Count() > 0)
                         {
                             ReceiveStatus = "";
                         }
