@@ -38,12 +38,12 @@ namespace ZenreNor.Mobile.Modules.DDR.Presentation.XF.Converters
                 }
             }
 
-            if (value is ObjectModel objectValue)
+            if (value is ObjectModel objectValue && objectFieldControlViewModel != null)
             {
                 return new LookupOption(objectValue.DataSource, objectFieldControlViewModel.ObjectFieldConfiguration);
             }
 
-            if (value is ObjectModel[] arrayValue)
+            if (value is ObjectModel[] arrayValue && objectFieldControlViewModel != null)
             {
                 return arrayValue.Select(item => new LookupOption(item.DataSource, objectFieldControlViewModel.ObjectFieldConfiguration)).ToList();
             }
