@@ -40,6 +40,7 @@ namespace ZenreNor.Mobile.Modules.Dossier.Models.DossierHistory
             // call time.
             HiXObjectReference currentPatientId = new HiXObjectReference("PATIENT_PATIENT", ApplicationServices.Instance.CurrentPatientId);
             
+            IObjectModel genericDossier;
             await SemaphoreSlim.WaitAsync();
             try
             {
@@ -54,14 +55,14 @@ namespace ZenreNor.Mobile.Modules.Dossier.Models.DossierHistory
                 _currentPatientId = currentPatientId;
                 _practitionerId = practitionerId;
 
-                _genericDossier = await RetrieveGenericDossierAsync();
+                genericDossier = _genericDossier = await RetrieveGenericDossierAsync();
             }
             finally
             {
                 SemaphoreSlim.Release();
             }
             
-            return _genericDossier;
+            return genericDossier;
         }
 
         /// <summary>
