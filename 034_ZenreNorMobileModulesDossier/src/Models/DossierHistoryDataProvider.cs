@@ -64,6 +64,7 @@ namespace ZenreNor.Mobile.Modules.Dossier.Models
 		public DossierHistoryDataProvider()
 		{
 			Filter = new DossierHistoryFilter();
+			isOtherHistoryButtonVisible = true;
 		}
 
 		/// <summary>
@@ -127,7 +128,7 @@ namespace ZenreNor.Mobile.Modules.Dossier.Models
 
 			// Once the widgets exist, a dossier change only repoints them at the new dossier. The
 			// widgets are created only the first time.
-			if (HasDossierWidgets)
+			if (HasDossierWidgets && Filter.SelectedObject != null)
 			{
 				SetSelectedGenericDossierInDossierWidget(Filter.SelectedObject);
 			}
