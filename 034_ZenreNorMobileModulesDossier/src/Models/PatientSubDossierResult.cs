@@ -42,10 +42,12 @@ namespace ZenreNor.Mobile.Modules.Dossier.Models
 			}
 
 			// Any status other than Ok uses the server's message. If that message is empty,
-			// HasError stays false while PatientSubDossier is also left unset.
+			// the generic "could not retrieve" message is used instead.
 			if (dataSource.Status != PatientRecordRetrievalStatus.Ok)
 			{
-				ErrorMessage = dataSource.Message;
+				ErrorMessage = string.IsNullOrEmpty(dataSource.Message)
+					? ResourceService.GetResource("Dossier", "CouldNotRetrievePatientRecord")
+					: dataSource.Message;
 				return;
 			}
 
