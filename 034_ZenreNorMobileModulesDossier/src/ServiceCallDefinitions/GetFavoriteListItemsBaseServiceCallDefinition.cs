@@ -45,9 +45,9 @@ namespace ZenreNor.Mobile.Modules.Dossier.ServiceCallDefinitions
         /// <returns>The query options.</returns>
         protected ServiceQueryOptions GetServiceQueryOptions(ServiceCallContext context)
         {
-            // NoResults data options here differ from the ProcessResults used by the other calls
+            // ProcessResults data options here match those used by the other calls
             // in this module.
-            ServiceQueryOptions serviceQueryOptions = CreateQueryOptions(context, "FavoriteListItemTemplate", Views.FavoriteListItem, ServiceDataOptions.NoResults);
+            ServiceQueryOptions serviceQueryOptions = CreateQueryOptions(context, "FavoriteListItemTemplate", Views.FavoriteListItem, ServiceDataOptions.ProcessResults);
             // Any sort options already on the created query options are replaced, so items always
             // come back sorted by the patient's list name.
             serviceQueryOptions.SortOptions = new SortOptionItems { new SortOption(_pathToSort, SortDirection.Ascending) };
