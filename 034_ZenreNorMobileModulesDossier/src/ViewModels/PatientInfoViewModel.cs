@@ -103,11 +103,11 @@ namespace ZenreNor.Mobile.Modules.Dossier.ViewModels
 			// after the patient is reloaded.
 			OpenMapsCommand = new AsyncCommand(async obj => await OpenMapsAsync(obj), obj=> !(CurrentObject?["AddressLine"] is EmptyObjectModelField));
 
-			// PassportPhotoExecute is async void, so this command completes before the photo
-			// arrives, and any exception it throws does not reach the command.
+			// PassportPhotoExecute is awaited, so this command completes after the photo
+			// arrives, and any exception it throws reaches the command.
 			PassportPhotoCommand = new AsyncCommand(async (obj) =>
 			{
-				PassportPhotoExecute();
+				await PassportPhotoExecute();
 			});
 
 			PatientDialerCommand = new AsyncCommand(async (obj) =>
@@ -150,7 +150,7 @@ namespace ZenreNor.Mobile.Modules.Dossier.ViewModels
 			ShowPractioner = showPractionerPage;
 		}
 
-		private async void PassportPhotoExecute()
+		private async Task PassportPhotoExecute()
 		{
 			// Setting PatientPhoto raises a property change, so the view shows the new photo
 			// without reloading.
