@@ -60,13 +60,20 @@ namespace ZenreNor.Mobile.Modules.EmergencyRoom.Models
         }
 
         /// <summary>
-        /// The getter always reads from the selected location, so a value given to the setter only
-        /// counts when the filter data is rebuilt.
+        /// The getter always reads from the selected location, so a value given to the setter
+        /// counts once the selected location is rebuilt from it.
         /// </summary>
         public HiXObjectReference LocationId
         {
             get => SelectedLocation?.ObjectId;
-            set => _locationId = value;
+            set
+            {
+                _locationId = value;
+                if (_filterData?.Locations != null)
+                {
+                    CreateLocation();
+                }
+            }
         }
 
         public ObservableCollection<object> SelectedSpecialisms
@@ -86,7 +93,14 @@ namespace ZenreNor.Mobile.Modules.EmergencyRoom.Models
         public HiXCollectionReference SpecialismIds
         {
             get => ObjectModelsToHiXCollectionReference("CSZISLIB_SPEC", SelectedSpecialisms);
-            set => _specialismIds = value;
+            set
+            {
+                _specialismIds = value;
+                if (_filterData?.Specialisms != null)
+                {
+                    CreateSpecialisms();
+                }
+            }
         }
 
         public IObjectModel SelectedPractitioner
@@ -101,12 +115,19 @@ namespace ZenreNor.Mobile.Modules.EmergencyRoom.Models
 
         /// <summary>
         /// As with LocationId, the getter reads from the selection and a value given to the setter
-        /// is only used when the filter data is rebuilt.
+        /// is used to rebuild the selected practitioner.
         /// </summary>
         public HiXObjectReference PractitionerId
         {
             get => SelectedPractitioner?.ObjectId;
-            set => _practitionerId = value;
+            set
+            {
+                _practitionerId = value;
+                if (_filterData?.Practitioners != null)
+                {
+                    CreatePractitioner();
+                }
+            }
         }
         
         public ObservableCollection<object> SelectedStatuses
@@ -122,7 +143,14 @@ namespace ZenreNor.Mobile.Modules.EmergencyRoom.Models
         public HiXCollectionReference StatusIds
         {
             get => ObjectModelsToHiXCollectionReference("SEH_SEHSTAT", SelectedStatuses);
-            set => _statusIds = value;
+            set
+            {
+                _statusIds = value;
+                if (_filterData?.Statuses != null)
+                {
+                    CreateStatuses();
+                }
+            }
         }
 
         /// <summary>
@@ -372,9 +400,9 @@ namespace ZenreNor.Mobile.Modules.EmergencyRoom.Models
         /// </summary>
         private bool IsSelectedSpecialism(IPhysician practitioner)
         {
-            // Every selected item is cast to ISpecialism, so a different item type in the list
-            // throws.
-            return SelectedSpecialisms.Any(specialism => ((ISpecialism)specialism).Code.Equals(practitioner.SpecialismCode));
+            // Selected items are either specialisms or object models wrapping one; other item
+            // types never match.
+            return SelectedSpecialisms.Any(specialism => (specialism as ISpecialism ?? (specialism is IObjectModel model ? ObjectModel.For(model.DataSource as ExchangeObject) as ISpecialism : null))?.Code == practitioner.SpecialismCode);
         }
 
         /// <summary>
