@@ -64,7 +64,7 @@ namespace ZenreNor.Mobile.Modules.Enrollment.Repositories
             Publics.Models.Enrollment enrollment = await GetLastUsedEnrollmentAsync();
             // The endpoint is only rewritten when it differs, ignoring case. This avoids
             // re-encrypting and persisting on every login.
-            if (!connectionInfo.ProviderString.Equals(enrollment.Configuration.CurrentEnvironment.HasRelay.HASRelayEndPoint, StringComparison.OrdinalIgnoreCase))
+            if (enrollment != null && !connectionInfo.ProviderString.Equals(enrollment.Configuration.CurrentEnvironment.HasRelay.HASRelayEndPoint, StringComparison.OrdinalIgnoreCase))
             {
                 await UpdateHasRelayEndpoint(enrollment, connectionInfo.ProviderString);
             }
@@ -395,7 +395,16 @@ namespace ZenreNor.Mobile.Modules.Enrollment.Repositories
             IEnumerable<Publics.Models.Enrollment> activeEnrollments = await GetActivePersistedEnrollmentsAsync();
             if (activeEnrollments.FirstOrDefault(enrollment => enrollment is IDeviceEnrollment && ((IDeviceEnrollment)enrollment).EnrollmentType == EnrollmentType.UserDevice) != null)
             {
-                return await ShowEnrollmentAlreadyExistsMessage();
+                if (!await ShowEnrollmentAlreadyExistsMessage())
+                {
+                    return false;
+                }
+
+                foreach (Publics.Models.Enrollment existingEnrollment in activeEnrollments)
+                {
+                    await DeleteEnrollmentAsync(existingEnrollment);
+                }
+                return true;
             }
 
             // The LDAP check is combined by OR with an Active status check. Every entry returned
