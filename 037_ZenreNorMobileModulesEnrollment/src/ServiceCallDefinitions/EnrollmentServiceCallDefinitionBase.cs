@@ -129,13 +129,18 @@ namespace ZenreNor.Mobile.Modules.Enrollment.ServiceCallDefinitions
             if (!validationResult.IsValid)
             {
                 LogService?.LogNotice(validationResult.ErrorMessage);
+                responseMessage?.Dispose();
+                httpRequestMessage.Dispose();
                 return default;
             }
 
             LogService?.LogNotice("Enrollment service gave a valid response");
 
             // Parse response into desired result
-            return await DeserializeResponse<TJsonResult>(responseMessage);
+            var result = await DeserializeResponse<TJsonResult>(responseMessage);
+            responseMessage.Dispose();
+            httpRequestMessage.Dispose();
+            return result;
         }
 
         private ValidationResult ValidateResponse(HttpResponseMessage responseMessage)
