@@ -64,9 +64,9 @@ namespace ZenreNor.Mobile.Modules.Enrollment.ViewModels
             {
                 try
                 {
-                    // The returned task is not awaited, so the reload below may run before the
-                    // delete completes, and a failing delete does not reach the catch block.
-                    RepositoryService.GetRepository<IEnrollmentV2Repository>().DeleteEnrollmentAsync(enrollment);
+                    // The delete completes before the reload below, and a failing delete reaches
+                    // the catch block.
+                    await RepositoryService.GetRepository<IEnrollmentV2Repository>().DeleteEnrollmentAsync(enrollment);
                     await GetPersistedEnrollmentDataAsync();
                     // Null Enrollments does not close the view; only an empty list does.
                     if (Enrollments?.Any() == false)
@@ -106,7 +106,8 @@ namespace ZenreNor.Mobile.Modules.Enrollment.ViewModels
         private async Task DoAddEnrollmentAsync()
         {
             // The list is reloaded after the add flow finishes, whatever its outcome.
-            await ActionLink.ExecuteAsync("Enrollment/ShowRequestEnrollment").ContinueWith(t => GetPersistedEnrollmentDataAsync());
+            await ActionLink.ExecuteAsync("Enrollment/ShowRequestEnrollment").ContinueWith(t => { });
+            await GetPersistedEnrollmentDataAsync();
         }
     }
 }
