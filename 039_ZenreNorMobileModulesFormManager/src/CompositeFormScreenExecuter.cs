@@ -80,7 +80,7 @@ namespace ZenreNor.Mobile.Modules.FormManager
 
             bool executeResult = await PrepareScreenAsync();
 
-            _executeAll = true;
+            _executeAll = false;
 
             return executeResult;
         }
