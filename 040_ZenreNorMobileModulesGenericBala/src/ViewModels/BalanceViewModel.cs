@@ -184,7 +184,7 @@ namespace ZenreNor.Mobile.Modules.GenericBalance.ViewModels {
                     CurrentComponentDefinition.ObjectId, CurrentPeriod.StartDateTime, CurrentPeriod.EndDateTime)
                 .ExecuteAsync();
 
-            CurrentObject = currentBalance;
+            CurrentObject = currentBalance.Result;
             // A null balance is treated as a failed retrieval, leaving the overlay shown.
             if (CurrentObject == null) {
                 IsOverlayViewVisible = true;
