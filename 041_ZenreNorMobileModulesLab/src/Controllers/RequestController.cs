@@ -23,9 +23,8 @@ namespace ZenreNor.Mobile.Modules.Lab.Controllers
             [BelongsToLogic("PATIENT_PATIENT")] HiXObjectReference patient,
             [AllowNull, BelongsToLogic("LAB_SJABLO")] HiXObjectReference template)
         {
-            // The patient argument is not passed on; the view model receives null for it and only
-            // the template, which may be null.
-            return new ViewResult<IPatientCumulativeView>(() => new PatientCumulativeViewModel(null, template));
+            // The view model receives the patient and the template, which may be null.
+            return new ViewResult<IPatientCumulativeView>(() => new PatientCumulativeViewModel(patient, template));
         }
     }
 }
