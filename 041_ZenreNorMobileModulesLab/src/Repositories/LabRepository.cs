@@ -72,6 +72,7 @@ namespace ZenreNor.Mobile.Modules.Lab.Repositories
         {
             Name = name;
             ShortName = shortName;
+            BaseType = baseType;
             Timestamp = datePart;
             // The time string is parsed only for its hour, minute and second, which are added onto
             // the date; e.g. date 03-05-2021 with "14:30:15" gives 03-05-2021 14:30:15. Any date
@@ -94,6 +95,7 @@ namespace ZenreNor.Mobile.Modules.Lab.Repositories
         {
             Name = name;
             ShortName = shortName;
+            BaseType = baseType;
         }
     }
 
