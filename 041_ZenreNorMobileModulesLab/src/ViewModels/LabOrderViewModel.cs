@@ -305,9 +305,12 @@ namespace ZenreNor.Mobile.Modules.Lab.ViewModels
                                 if (citoIndicationViewModel != null)
                                 {
                                     // The entered reason lives only in the local object until
-                                    // posted here; the save result is not checked.
-                                    await UpdateLabOrderAsync(((Models.LabOrder)LabOrder).GetPostLabValues());
-                                    _hasConfirmed = true;
+                                    // posted here; the step completes only when the save succeeds.
+                                    var citoUpdateResult = await UpdateLabOrderAsync(((Models.LabOrder)LabOrder).GetPostLabValues());
+                                    if (citoUpdateResult.DidExecute)
+                                    {
+                                        _hasConfirmed = true;
+                                    }
                                 }
                             }
                             else
@@ -316,11 +319,25 @@ namespace ZenreNor.Mobile.Modules.Lab.ViewModels
                             }
                         }
                     }
-                    else
+                    else if (this.LabOrder.HasValidCitoIndication)
                     {
                         // Tests were already picked earlier, so a repeated save completes the
                         // step.
                         _hasConfirmed = true;
+                    }
+                    else
+                    {
+                        // Tests were already picked earlier but the urgency reason is still
+                        // missing, so it is asked for again.
+                        var citoIndicationViewModel = await ActionLink.ExecuteAsync<ILabOrder>("LabOrder/ShowCitoIndicationView", this.LabOrder);
+                        if (citoIndicationViewModel != null)
+                        {
+                            var citoUpdateResult = await UpdateLabOrderAsync(((Models.LabOrder)LabOrder).GetPostLabValues());
+                            if (citoUpdateResult.DidExecute)
+                            {
+                                _hasConfirmed = true;
+                            }
+                        }
                     }
                     // Progress is reported only after a successful save; a failed save leaves the
                     // previous state.
