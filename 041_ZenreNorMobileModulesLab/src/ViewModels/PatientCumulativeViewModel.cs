@@ -197,7 +197,7 @@ namespace ZenreNor.Mobile.Modules.Lab.ViewModels
             }
 
             var showResultsLeftToRight = await _labRepository.GetExamionationSequenceSettingServiceCaller().ExecuteAsync();
-            ShowResultsLeftToRight = (string)showResultsLeftToRight ==
+            ShowResultsLeftToRight = (string)showResultsLeftToRight.Result ==
                                      "RECLEFT"; // "RECLEFT" means that the results are shown from left to right.
         }
 
