@@ -130,6 +130,8 @@ namespace ZenreNor.Mobile.Modules.MDC.ViewModels
 			await mdcRegistrationServiceCaller.ExecuteAsync();
 
 			MdcRegistration mdcRegistration = mdcRegistrationServiceCaller.DataSource;
+			if(mdcRegistration == null)
+				return;
 			// Only these two members are copied, so the rest of the current registration's state
 			// is kept.
 			CurrentMdcRegistration.MdcDefinition = mdcRegistration.MdcDefinition;
