@@ -113,7 +113,7 @@ namespace ZenreNor.Mobile.Modules.Measurements.Models
         /// <summary>
         /// Gets all the parameter values from the parameter templates
         /// </summary>
-        public IEnumerable<IParameterValueExtended> AllParameters => MeasurementParamTemplates.SelectMany(t => t.ParameterValuesExtended);
+        public IEnumerable<IParameterValueExtended> AllParameters => (MeasurementParamTemplates ?? Enumerable.Empty<IMeasurementParameterTemplate>()).SelectMany(t => t.ParameterValuesExtended);
 
         /// <summary>
         /// Gets measurement object for use in smartDDR
