@@ -142,7 +142,7 @@ namespace ZenreNor.Mobile.Modules.Measurements.Models
         /// <summary>
         /// Standaard gekoppelde vragenlijst
         /// </summary>
-        public HiXObjectReference DefaultQuestionnaireId => ((IObjectModel)this["StandardQuestionnaire"].Value).ObjectId;
+        public HiXObjectReference DefaultQuestionnaireId => (this["StandardQuestionnaire"]?.Value as IObjectModel)?.ObjectId;
 
         /// <summary>
         /// Lijst van gekoppelde vragenlijsten waarvan de status uit ODA hierboven gegeven wordt
