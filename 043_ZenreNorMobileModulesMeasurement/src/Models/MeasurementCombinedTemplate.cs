@@ -47,9 +47,9 @@ namespace ZenreNor.Mobile.Modules.Measurements.Models
         public IEnumerator<IMeasurementTemplate> GetEnumerator()
         {
             // Yields the template of each content object in the order the collection has;
-            // SortOrder is not used here. When the field is missing the null-conditional returns a
-            // null enumerator rather than an empty one.
-            return MeasurementTemplateContentObjects?.Select(mtco => mtco.MeasurementTemplateObject).GetEnumerator();
+            // SortOrder is not used here. When the field is missing an empty enumerator is
+            // returned.
+            return (MeasurementTemplateContentObjects?.Select(mtco => mtco.MeasurementTemplateObject) ?? Enumerable.Empty<IMeasurementTemplate>()).GetEnumerator();
         }
 
         /// <inheritdoc />
