@@ -28,7 +28,7 @@ namespace ZenreNor.Mobile.Modules.Measurements.Models
         public IEnumerable<IParameterValueExtended> ParameterValuesExtended => (this["ParameterValuesExtended"]?.Value as IEnumerable)?.Cast<IParameterValueExtended>();
 
         /// <inheritdoc/>
-        public IEnumerator<IParameterValueExtended> GetEnumerator() => ParameterValuesExtended.GetEnumerator();
+        public IEnumerator<IParameterValueExtended> GetEnumerator() => (ParameterValuesExtended ?? Enumerable.Empty<IParameterValueExtended>()).GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
