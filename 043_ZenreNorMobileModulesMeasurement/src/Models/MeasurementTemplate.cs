@@ -2,6 +2,7 @@ namespace ZenreNor.Mobile.Modules.Measurements.Models
 {
     using System.Collections;
     using System.Collections.Generic;
+    using System.Linq;
 
     using Core;
     using Core.Data;
@@ -33,9 +34,8 @@ namespace ZenreNor.Mobile.Modules.Measurements.Models
 
         public IEnumerator<IParameter> GetEnumerator()
         {
-            // Returns null when the template has no parameter list, so a foreach over the template
-            // then throws; check Parameters first.
-            return Parameters?.GetEnumerator();
+            // Yields an empty sequence when the template has no parameter list.
+            return ( Parameters ?? Enumerable.Empty<IParameter>() ).GetEnumerator();
         }
 
         IEnumerator IEnumerable.GetEnumerator()
