@@ -21,7 +21,7 @@ namespace ZenreNor.Mobile.Modules.Measurements.Models
             SharedParameterValue = sharedParameterValue;
             DisplayOptions = displayOptions;
 
-            if (!displayOptions.StandardOption.ObjectId.IsVoid)
+            if (displayOptions.StandardOption != null && !displayOptions.StandardOption.ObjectId.IsVoid)
             {
                 // Preselects the choice-list entry whose description matches the standard option;
                 // if nothing matches, or the option is not a choice-list item, null is passed.
@@ -71,7 +71,7 @@ namespace ZenreNor.Mobile.Modules.Measurements.Models
         public async Task ExecuteOptionListCommand(object obj)
         {
             await NavigationService.SelectObjectWithFreeText(SharedParameterValue.ExtraInfoChoiceList,
-                "Test",
+                Label,
                 ResourceService.GetResource("Measurements", "MeasurementChoiceListSearchText"),
                 option => option.Description,
                 text => new ParameterExtraInfoChoiceListOption { Description = text },
