@@ -54,10 +54,10 @@ namespace ZenreNor.Mobile.Modules.Measurements.Models
         /// </summary>
         public IEnumerable<IAnswerSet> AnswerSets => (this["Beantwoordingen"].Value as IEnumerable<IObjectModel>)?.Cast<IAnswerSet>();
         /// <summary>
-        /// The explicit interface version calls Cast on AnswerSets with no null check, so it throws
-        /// when AnswerSets is null.
+        /// The explicit interface version calls Cast on AnswerSets and gives null when AnswerSets
+        /// is null.
         /// </summary>
-        IEnumerable<IObjectModel> ISessionFluidLoss.AnswerSets => AnswerSets.Cast<IObjectModel>();
+        IEnumerable<IObjectModel> ISessionFluidLoss.AnswerSets => AnswerSets?.Cast<IObjectModel>();
 
         /// <summary>
         /// Routes through the explicit interface member so both views read the same
