@@ -35,10 +35,9 @@ namespace ZenreNor.Mobile.Modules.Measurements.Models.TabularMeasurements
         public ObjectModelState ObjectState { get; } = ObjectModelState.Unchanged;
 
         /// <summary>
-        /// Casts itself to ICanBeValidated. This only compiles if ObjectToEdit's interfaces include
-        /// it.
+        /// No validation results are held, since nothing here can be edited.
         /// </summary>
-        public PlatformServices.Shared.Protocol.ValidationResults ValidationResults => ((ICanBeValidated)this).ValidationResults;
+        public PlatformServices.Shared.Protocol.ValidationResults ValidationResults => null;
 
         public Task CommitChangesAsync()
         {
