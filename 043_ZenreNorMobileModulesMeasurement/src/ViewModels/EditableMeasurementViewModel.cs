@@ -297,16 +297,17 @@ namespace ZenreNor.Mobile.Modules.Measurements.ViewModels
             // HasBeenEdited is set for every value sent (a typed one too, sent on unfocus or save), even when all retries failed and the value was rolled back.
             EditableMeasurement.HasBeenEdited = true;
             var numTries = 0;
+            var succeeded = false;
             // The call is made at most four times: the first attempt plus up to three retries,
             // with numTries counting the retries and nothing waiting between them.
-            while (!(await TrySendDataAndUpdateValues(serviceCaller)) && numTries < 3)
+            while (!(succeeded = await TrySendDataAndUpdateValues(serviceCaller)) && numTries < 3)
             {
                 numTries++;
             }
 
             // When the retries run out, the field is rolled back to its old value through
             // cancelAction, so the screen does not show a value the server never accepted.
-            if (numTries == 3)
+            if (!succeeded)
             {
                 cancelAction.Invoke();
                 await NavigationService.ShowToastAsync(ResourceService.GetResource("Measurements", "FieldPushFailed"), true, 5000, ToastType.Fail);
