@@ -78,10 +78,13 @@ namespace ZenreNor.Mobile.Modules.Measurements.ViewModels
 
         protected override async Task InitializeDataAsync()
         {
-            // The answer set view is requested whatever HasFirstAnswerSet says, and EventModel
+            // The answer set view is requested only when HasFirstAnswerSet is true, and EventModel
             // must be a SessionEvent for the cast to succeed.
-            FirstAnswerSetRegionTarget = await ActionLink
-                .ExecuteAsync<IViewViewModelPair>("AnswerSet/GetAnswerSetResultForAnswerSetIdView", ((SessionEvent)EventModel).FirstAnswerSet.ObjectId);
+            if (HasFirstAnswerSet)
+            {
+                FirstAnswerSetRegionTarget = await ActionLink
+                    .ExecuteAsync<IViewViewModelPair>("AnswerSet/GetAnswerSetResultForAnswerSetIdView", ((SessionEvent)EventModel).FirstAnswerSet.ObjectId);
+            }
         }
     }
 }
