@@ -150,12 +150,12 @@ namespace ZenreNor.Mobile.Modules.Measurements.ViewModels
 			get => _insertedMaterial;
 			set
 			{
-				// Changing the material loads that material's active lines. Clearing it keeps the
-				// previous line caller and the chosen InsertedLine; GetPostData still sends that
-				// line if it is set.
+				// Changing the material loads that material's active lines and clears the chosen
+				// InsertedLine. Clearing it keeps the previous line caller.
 				if (!Equals(_insertedMaterial, value))
 				{
 					_insertedMaterial = value;
+					InsertedLine = null;
 					if (value != null)
 					{
 						InsertedLinesServiceCaller = FluidRepository.GetActiveLinesForSessionInsertedMaterial(
