@@ -32,6 +32,7 @@ namespace ZenreNor.Mobile.Modules.Measurements.ViewModels
         private double _volumeTillNow;
         private double _volume;
         private bool _beingEmptied;
+        private int _cumulativeReloadVersion;
 
         /// <summary>
         /// Creates a FluidLossRegionViewModel
@@ -212,6 +213,7 @@ namespace ZenreNor.Mobile.Modules.Measurements.ViewModels
                 if (!Equals(_insertedMaterial, value))
                 {
                     _insertedMaterial = value;
+                    InsertedLine = null;
 
                     // As with the position, a null material keeps the old line caller and a
                     // non-null one replaces it.
@@ -378,13 +380,14 @@ namespace ZenreNor.Mobile.Modules.Measurements.ViewModels
 
         /// <summary>
         /// This is async void, so callers never await it. Overlapping reloads can finish out of
-        /// order, and exceptions are not returned to a caller. It only applies to cumulative
-        /// definitions.
+        /// order, so only the last one started sets VolumeTillNow; exceptions are not returned to
+        /// a caller. It only applies to cumulative definitions.
         /// </summary>
         private async void ReloadCumulativeTotal()
         {
             if (FluidLossDefinition != null && FluidLossDefinition.Cumulative)
             {
+                var reloadVersion = ++_cumulativeReloadVersion;
                 var total = await FluidRepository.GetRegisteredCumulativeTotalForFluidLossServiceCaller(
                     FluidLossDefinition?.ObjectId,
                     InsertedMaterial?.ObjectId,
@@ -393,7 +396,7 @@ namespace ZenreNor.Mobile.Modules.Measurements.ViewModels
                     _admittanceReference).ExecuteAsync();
 
                 // On a failed call VolumeTillNow keeps its previous value.
-                if (total.DidExecute)
+                if (total.DidExecute && reloadVersion == _cumulativeReloadVersion)
                 {
                     VolumeTillNow = total.Result;
                 }
