@@ -146,7 +146,7 @@ namespace ZenreNor.Mobile.Modules.Measurements.ViewModels
                 await InitializeCurrentTemplateAndContextReference().WithActivityIndicatorAsync(this);
             }
 
-            if ((CurrentTemplateReference != null) ^ (ContextReference == null))
+            if ((CurrentTemplateReference != null) && (ContextReference != null))
             {
                 var tabularData = await MeasurementsUtilities.GetTabularData(CurrentTemplateReference, ContextReference).WithActivityIndicatorAsync(this);
                 TabularData = tabularData;
