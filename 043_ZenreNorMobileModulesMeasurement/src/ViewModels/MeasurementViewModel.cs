@@ -178,10 +178,17 @@ namespace ZenreNor.Mobile.Modules.Measurements.ViewModels
 
                         if (proceed)
                         {
-                            await MeasurementsRepository
+                            var addResult = await MeasurementsRepository
                                 .GetAddMeasurementServiceCaller(CurrentMeasurement.TemplateReference, postvalues, _linkedObjectReference)
                                 .ExecuteAsync()
                                 .WithActivityIndicatorAsync(this);
+
+                            if (addResult.Result == null)
+                            {
+                                e.Cancel = true;
+                                await NavigationService.DisplayAlertAsync(ResourceService.GetResource("Measurements", "ErrorTitle"), ResourceService.GetResource("Measurements", "CheckInternetConnection"));
+                                return;
+                            }
 
                             // Sent only after the add call returns, so listeners reload after the
                             // new measurement exists.
