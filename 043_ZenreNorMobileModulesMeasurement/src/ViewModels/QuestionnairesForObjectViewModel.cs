@@ -152,7 +152,7 @@ namespace ZenreNor.Mobile.Modules.Measurements.ViewModels
 			var answeredSets = (await GetAnswerSetsForObjectAsync());
 
 			// Generate a list of QuestionnaireInformation instances based on the found questionnaires combined with the information found in the answersets.
-			QuestionnairesInfo = questionnaires.Select(
+			QuestionnairesInfo = (questionnaires ?? Enumerable.Empty<IQuestionnaire>()).Select(
 				q => new QuestionnaireInformation
 				{
 					Questionnaire = q,
