@@ -91,9 +91,9 @@ namespace ZenreNor.Mobile.Modules.Medication.Models.View
         public ExchangeFieldValueType ValueFieldType => ((ObjectModel)this[ExchangeObjectNames.DynamicTypedValue].Value)[ExchangeObjectNames.Value].FieldType;
 
         /// <summary>
-        /// Throws when OriginalValue is null, for example an empty object reference.
+        /// Also handles a null OriginalValue, for example an empty object reference.
         /// </summary>
-        public bool ValueChanged => !OriginalValue.Equals(Value);
+        public bool ValueChanged => !Equals(OriginalValue, Value);
 
         private Type ValueType => OriginalValue?.GetType();
 
@@ -112,9 +112,9 @@ namespace ZenreNor.Mobile.Modules.Medication.Models.View
                 // value.
                 if (ReadOnly || Equals(_value, value))
                     return;
-                // Clearing a non-object field stores the default of the original type, so a
-                // cleared int becomes 0 rather than null. This needs a non-null OriginalValue.
-                if (value == null && ValueType != typeof(ObjectModel))
+                // Clearing a value-typed field stores the default of the original type, so a
+                // cleared int becomes 0 rather than null. Other fields are cleared to null.
+                if (value == null && ValueType != null && ValueType.IsValueType)
                 {
                     _value = Activator.CreateInstance(ValueType);
                     return;
