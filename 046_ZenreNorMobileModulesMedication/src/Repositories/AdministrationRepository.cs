@@ -193,7 +193,7 @@ namespace ZenreNor.Mobile.Modules.Medication.Repositories
 
         public IServiceCaller<IEnumerable<DosageOnTimeModel>> GetAdministrableTradeProductDosagesForMedicine(HiXObjectReference medicineId, DateTime startDateTime, DateTime endDateTime)
         {
-            var definition1 = new GetAdministrableTradeProductDosagesForMedicineServiceCallDefinitionV1(medicineId, startDateTime, endDateTime);
+            var definition1 = new GetAdministrableTradeProductDosagesForMedicineServiceCallDefinition(medicineId, startDateTime, endDateTime);
             var definition2 = new GetAdministrableTradeProductDosagesForMedicineServiceCallDefinitionV1(medicineId, startDateTime, endDateTime);
 
             return Factory.CreateCollectionServiceCaller<DosageOnTimeModel>(Versioner.For<PlatformServices.Medication.Contracts.IAdministrationServiceAsync, ExchangeCollection>(definition1, definition2));
