@@ -111,7 +111,8 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
 
             // The update runs in the background, and its exceptions are not observed by this
             // method because UpdateViewData is async void.
-            Task.Run(() => UpdateViewData(changedElement, _currentUpdateTokenSource.Token));
+            var token = _currentUpdateTokenSource.Token;
+            Task.Run(() => UpdateViewData(changedElement, token));
         }
 
         private async void UpdateViewData(Element element, CancellationToken token)
