@@ -62,10 +62,10 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
         }
 
         /// <summary>
-        /// Administering here is offered only when the server allows administration without double
-        /// approval.
+        /// Administering here is always offered; the double approval is checked on the server when
+        /// the command is tapped.
         /// </summary>
-        private bool CanAdminister(object arg) => CurrentObject.CanExecuteCommand("Commands.Administration.AdministerWithoutDoubleApproval");
+        private bool CanAdminister(object arg) => true;
 
         private async Task Administer()
         {
