@@ -150,6 +150,9 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
             IsAnalyzing = false;
             try
             {
+                _scanTypeId = new HiXObjectReference("MEDICAT_SCANTYPE", "N");
+                CurrentObject.BarcodeParseResultDescription = null;
+
                 if (!string.IsNullOrEmpty(barcode))
                 {
                     var barcodeParseResults = await AdministrationRepository.Instance.ParseBarcodeForAdministration(CurrentObject.ObjectId, barcode, new []{ "Medicine", "PreparationTask", "Prescription" }).GetListAsync<BarcodeParseResult>();
@@ -260,7 +263,7 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
             {
                 // Reads while the screen is inactive are ignored, so a scan meant for another page
                 // is not taken here.
-                if (!e.ScannedBarcodesResult.IsSucceeded || !IsActive)
+                if (!e.ScannedBarcodesResult.IsSucceeded || !IsActive || !IsAnalyzing)
                 {
                     return;
                 }
@@ -270,9 +273,10 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
                 string data = e.ScannedBarcodesResult.ResultList?.FirstOrDefault().Data;
                 if (data != null)
                 {
-                    // Runs off the device callback thread, without the activity indicator used by
+                    // Runs on the UI thread, without the activity indicator used by
                     // the manual command.
-                    Task.Run(() => ScanResultAsync(data.Trim()));
+                    IsAnalyzing = false;
+                    UIThreadService.RunOnUIThread(async () => await ScanResultAsync(data.Trim()));
                 }
             });
         }
