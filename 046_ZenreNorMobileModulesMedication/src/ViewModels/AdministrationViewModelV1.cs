@@ -243,9 +243,9 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
             double? newValue = await ActionLink.ExecuteAsync<double?>(
                 $"{"AdministrationController".ToControllerPrefix()}/ShowEditAdministrationDosage", CurrentObject, field);
 
-            // The picker result is compared with the field's own value. When they match, nothing
-            // is written or sent.
-            if (newValue == currentValue)
+            // The picker result is compared with the field's own value. When they match, or the
+            // picker was cancelled (null), nothing is written or sent.
+            if (newValue == null || newValue == currentValue)
             {
                 return;
             }
@@ -414,6 +414,11 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
             var administration = (Administration)await AdministrationRepository.Instance.AddAdministrationNote(
                 CurrentObject.ObjectId,
                 enteredText).ExecuteAsync();
+
+            if (administration == null)
+            {
+                return;
+            }
 
             // Only the notes are taken from the returned administration, so other unsaved edits on
             // CurrentObject are kept. The property change event makes the view refresh.
