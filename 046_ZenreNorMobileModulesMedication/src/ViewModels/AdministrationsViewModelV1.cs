@@ -85,9 +85,9 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
         public string Title => Strings.Administrations_Title;
 
         /// <summary>
-        /// The window is fixed once, when the view model is created, so every reload and every
-        /// staleness check sends these same bounds; e.g. created at 08:00 it always covers 20:00
-        /// the day before to 20:00 today, even after the view has been open for hours.
+        /// The window is moved to the current time on every load, and staleness checks send the
+        /// bounds of the last load; e.g. loaded at 08:00 it covers 20:00 the day before to 20:00
+        /// today.
         /// </summary>
         private DateTime _defaultStartDateTime = DateTime.Now.AddHours(-12);
         private DateTime _defaultEndDateTime = DateTime.Now.AddHours(12);
@@ -482,6 +482,8 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
         {
             // PatientHolder is replaced on every load, and a null result faults the data provider
             // instead of clearing the list silently.
+            _defaultStartDateTime = DateTime.Now.AddHours(-12);
+            _defaultEndDateTime = DateTime.Now.AddHours(12);
             PatientHolder = await AdministrationRepository.Instance.GetAdministrationPatientHolder(_defaultStartDateTime, _defaultEndDateTime).ExecuteAsync().WithActivityIndicatorAsync(this);
             if (PatientHolder == null)
             {
