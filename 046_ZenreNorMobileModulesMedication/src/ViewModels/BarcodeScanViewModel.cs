@@ -282,7 +282,7 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
 		{
 			var administerableDosages = (await AdministrationRepository.Instance.GetAdministrableDosagesForPrescription(result.Prescription.ObjectId, _defaultStartDateTime, _defaultEndDateTime)
 				.ExecuteAsync()
-				.WithActivityIndicatorAsync(this)).Result.ToList();
+				.WithActivityIndicatorAsync(this))?.Result?.ToList();
 
 			if (administerableDosages == null)
 			{
