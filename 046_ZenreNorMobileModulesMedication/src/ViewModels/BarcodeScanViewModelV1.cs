@@ -311,6 +311,11 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
                     administration.AdministrationItem.CurrentDosageOnTime.ObjectId,
                     "STA", true,
                     null).ExecuteAsync();
+                if (administerActionResult == null)
+                {
+                    await ServiceCallError();
+                    return;
+                }
                 administerActionResult.BatchNumber = _batchNumber;
                 administerActionResult.DosageOnTime = administration.AdministrationItem.CurrentDosageOnTime;
                 administerActionResult.ScanType = _scanTypeId;
