@@ -237,7 +237,11 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
         {
             ErrorDuringServiceCall = false;
             SelectedDateDefinitionLink = null;
-            DateDefinitionLinks = (await PrescriptionRepository.Instance.GetStopDateDefinitionLinks(dateDefinition.DataSource.ObjectId).ExecuteAsync()).Result;
+            var links = (await PrescriptionRepository.Instance.GetStopDateDefinitionLinks(dateDefinition.DataSource.ObjectId).ExecuteAsync()).Result;
+            // Links that arrive after another definition has been selected are discarded.
+            if (_selectedDateDefinition != dateDefinition)
+                return;
+            DateDefinitionLinks = links;
             // A single link is selected automatically; several links require the user to choose.
             if (DateDefinitionLinks != null && DateDefinitionLinks.Count() == 1)
             {
