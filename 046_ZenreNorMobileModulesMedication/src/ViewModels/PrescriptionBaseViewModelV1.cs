@@ -73,6 +73,7 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
 			// the flag is set.
 			IsDispatchAvailable = await PrescriptionRepository.Instance.IsAddPrescriptionFromTemplateWithWarningsServiceCallAvailable();
 			CommitCommand.InvalidateCanExecute();
+			DispatchWarningCommand.InvalidateCanExecute();
 		}
 
 		private async Task ShowWarningDetails(object arg)
