@@ -110,7 +110,7 @@ namespace ZenreNor.Mobile.Modules.Medication.Presentation.XF.Controls.Administra
         {
             return LabelCreator.FromText(Item.TimeText, new LabelStyle
             {
-                BackgroundColor = Color.Aqua,
+                BackgroundColor = Color.Transparent,
                 VerticalOptions = LayoutOptions.Center,
                 Opacity = Item.IsInactive ? ControlStyle.InactiveTextOpacity : ControlStyle.ActiveOpacity
             });
