@@ -321,7 +321,7 @@ namespace ZenreNor.Mobile.Modules.Medication.Presentation.XF.Controls.Administra
 
             var endLabelFrame = new Frame { BackgroundColor = Color.Red, CornerRadius = 0, Padding = new Thickness(0, 0), Content = endLabel };
 
-            if (labelCurrentTimePosition > (_indicatorWidth / 2) + TimeLine.Width)
+            if (labelCurrentTimePosition > TimeLine.Width - (_indicatorWidth / 2))
             {
                 labelCurrentTimePosition -= (_indicatorWidth / 2);
             }
