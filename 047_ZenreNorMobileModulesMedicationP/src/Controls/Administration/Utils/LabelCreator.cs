@@ -37,6 +37,11 @@ namespace ZenreNor.Mobile.Modules.Medication.Presentation.XF.Controls.Administra
                 label.TextColor = (Color)style.ForegroundColor;
             }
 
+            if (style.BackgroundColor.HasValue)
+            {
+                label.BackgroundColor = (Color)style.BackgroundColor;
+            }
+
             return label;
         }
     }
