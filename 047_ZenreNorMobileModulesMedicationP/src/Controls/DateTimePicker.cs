@@ -70,7 +70,8 @@ namespace ZenreNor.Mobile.Modules.Medication.Presentation.XF.Controls
         {
             base.OnParentSet();
 
-            Initialize();
+            if (_datePicker == null)
+                Initialize();
         }
 
         #endregion
