@@ -108,7 +108,7 @@ namespace ZenreNor.Mobile.Modules.Medication.Presentation.XF.Controls
 
         private void AddItems()
         {
-            int row = 1;
+            int row = 0;
             foreach (var item in ItemsSource)
             {
                 int column = 0;
