@@ -45,6 +45,9 @@ namespace ZenreNor.Mobile.Modules.Medication.Presentation.XF.Controls.ViewData
 
 		private void ViewDataChanged()
 		{
+			if (ViewData == null)
+				return;
+
 			foreach (var nestedChild in _nestedChildren)
 			{
 				var obj = nestedChild.BindingContext;
@@ -83,6 +86,12 @@ namespace ZenreNor.Mobile.Modules.Medication.Presentation.XF.Controls.ViewData
 
 		private void Initialize()
 		{
+			Children.Clear();
+			RowDefinitions.Clear();
+			ColumnDefinitions.Clear();
+			_nestedChildren = new List<View>();
+			_rowIndex = 1;
+			_headerIndex = 0;
 			CreateColumns();
 			AddRowsToGrid();
 		}
