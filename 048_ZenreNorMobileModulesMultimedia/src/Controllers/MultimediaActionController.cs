@@ -37,6 +37,12 @@ namespace ZenreNor.Mobile.Modules.Multimedia.Controllers
             // renamed method.
             IEnumerable<IMobileAction> actions = await ActionLink.ExecuteAsync<IEnumerable<IMobileAction>>(Name + "/" + nameof(GetMultimediaAction), new object[] { preferredActionTypeCode });
 
+            // A null or unknown code gives no list, so every multimedia action is offered.
+            if (actions == null)
+            {
+                actions = (await GetPhotoAction()).Concat(await GetPassportPhotoAction()).Concat(await GetRecordAudioAction()).ToList();
+            }
+
             // Exactly one action is returned directly. Zero or several go to the selection view.
             if (actions.Count() == 1)
             {
