@@ -148,9 +148,9 @@ namespace ZenreNor.Mobile.Modules.Multimedia.Controllers
         public async Task<ActionResult<string>> TakePhoto(IPatientInfo patient, IMobileAction mobileAction, ObservableCollection<IDraftDocument> draftDocuments = null, HiXObjectReference accession = null)
         {
             ICollection<IDraftDocument> result = await ActionLink.ExecuteAsync<ICollection<IDraftDocument>>(Name + "/ShowTakePhoto", new object[] { draftDocuments,mobileAction, accession });
-            // Assumes ShowTakePhoto always returns a collection. A null result would throw here
-            // instead of returning empty.
-            if (result.Count > 0)
+            // ShowTakePhoto may return null when the modal is cancelled; that is treated as an
+            // empty selection.
+            if (result != null && result.Count > 0)
             {
                 // The selected drafts replace the incoming draftDocuments as the photos argument,
                 // so the camera view sees only what the user kept.
