@@ -61,9 +61,9 @@ namespace ZenreNor.Mobile.Modules.Multimedia.Models
 			get
 			{
 				var field = DataSource.GetField("MaxBestandSizeBytes", false);
-				// Returns 0 when the field is absent. Callers should treat 0 as "no limit given",
+				// Returns 0 when the field is absent or empty. Callers should treat 0 as "no limit given",
 				// not as a limit of zero bytes.
-				return field == null ? 0 : (long)field.Value.Value;
+				return field == null || field.Value.Value == null ? 0 : (long)field.Value.Value;
 			}
 		}
 
