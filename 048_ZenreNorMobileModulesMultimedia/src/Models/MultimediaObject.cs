@@ -306,9 +306,8 @@ namespace ZenreNor.Mobile.Modules.Multimedia.Models
         [DataMember]
         public IDocumentType DocumentType
         {
-            get { return (IDocumentType)this["DocumentType"].Value; }
-            // The setter stores a field the getter never reads; reads always come from
-            // "DocumentType".
+            get { return _documentTypeObject ?? (IDocumentType)this["DocumentType"].Value; }
+            // A locally assigned document type wins over the "DocumentType" field.
             set { _documentTypeObject = value; }
         }
 
@@ -627,6 +626,7 @@ namespace ZenreNor.Mobile.Modules.Multimedia.Models
                 Persisted = true;
                 _persistedTimeIdentifier = timeIdentifier;
             }
+            _patientNumber = patientId;
             Uploaded = false;
         }
 
@@ -662,8 +662,8 @@ namespace ZenreNor.Mobile.Modules.Multimedia.Models
             // are cleared so a repeat call does nothing.
             if (Persisted)
             {
-                // Needs a patient, because Patient.PatientNumber is read with no null check.
-                DeleteFromPersistantStorage(_persistedTimeIdentifier, ServiceLocator.Default.GetService<IEnrollmentService>().SelectedEnvironment.Id, Patient.PatientNumber);
+                // Uses the stored patient number, or the patient's when none was stored.
+                DeleteFromPersistantStorage(_persistedTimeIdentifier, ServiceLocator.Default.GetService<IEnrollmentService>().SelectedEnvironment.Id, PatientNumber);
                 Persisted = false;
                 _persistedTimeIdentifier = null;
             }
