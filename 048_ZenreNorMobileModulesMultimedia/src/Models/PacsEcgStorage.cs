@@ -97,9 +97,14 @@ namespace ZenreNor.Mobile.Modules.Multimedia.Models
         /// <inheritdoc />
         public ObservableCollection<IPacsEcgMeasurement> MeasurementsForView
         {
-            // Passing a null from GetMeasurementsForView to the ObservableCollection constructor
-            // throws, so this getter fails when the storage has no measurements field value.
-            get { return _measurementForView ?? (_measurementForView = new ObservableCollection<IPacsEcgMeasurement>(GetMeasurementsForView())); }
+            // When GetMeasurementsForView returns null, an empty collection is returned and nothing
+            // is cached, so the list is built once the measurements field has a value.
+            get
+            {
+                return _measurementForView ?? (GetMeasurementsForView() is IEnumerable<IPacsEcgMeasurement> items
+                    ? (_measurementForView = new ObservableCollection<IPacsEcgMeasurement>(items))
+                    : new ObservableCollection<IPacsEcgMeasurement>());
+            }
         }
 
         /// <inheritdoc />
