@@ -41,7 +41,14 @@ namespace ZenreNor.Mobile.Modules.Multimedia.Repositories
                 documentName = $"{ApplicationInfo.ApplicationTitle} {DateTime.Now:dd-MM-yyyy HH:mm}";
             }
 
-            await Factory.CreateServiceCaller(new ConvertDraftDocumentToMultimediaDocumentServiceCallDefinition(draftDocuments, category, bodyPart, laterality, documentName)).ExecuteAsync();
+            try
+            {
+                await Factory.CreateServiceCaller(new ConvertDraftDocumentToMultimediaDocumentServiceCallDefinition(draftDocuments, category, bodyPart, laterality, documentName)).ExecuteAsync();
+            }
+            catch (Exception ex)
+            {
+                System.Diagnostics.Debug.WriteLine(ex);
+            }
         }
 
         public async Task<IDraftDocument> GetDraftDocumentAsync(HiXObjectReference draftDocument)
