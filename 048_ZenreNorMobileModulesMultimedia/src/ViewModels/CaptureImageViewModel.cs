@@ -249,7 +249,7 @@ namespace ZenreNor.Mobile.Modules.Multimedia.ViewModels
             Task<bool> task = Task.Run(async () => await RepositoryService.GetRepository<IDraftDocumentRepository>().DraftLogicIsAvailableAsync());
             _draftlogicIsAvailable = task?.Result ?? false;
             Mode = ViewModelMode.Creation;
-            PhotoResults = photos;
+            PhotoResults = photos ?? new ObservableCollection<IDraftDocument>();
             // CanClose is false while any photo is held, so discarding asks for confirmation
             // before throwing photos away.
             CanClose = PhotoResults.Count == 0;
