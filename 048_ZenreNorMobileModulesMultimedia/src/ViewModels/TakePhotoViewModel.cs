@@ -239,6 +239,7 @@ namespace ZenreNor.Mobile.Modules.Multimedia.ViewModels
         protected override void Dispose()
         {
             MessagingService.Unsubscribe<PhotoTakingStateChangedMessage>(this);
+            DeviceDisplay.MainDisplayInfoChanged -= DeviceDisplay_MainDisplayInfoChanged;
             base.Dispose();
         }
 
