@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using ZenreNor.Mobile.Core;
@@ -165,6 +166,7 @@ namespace ZenreNor.Mobile.Modules.NodeTree.ViewModels
 		private List<INodeContentObject> _nodeContentObjects;
 		private List<IBaseSubNode> _selectedBaseSubNodesOnServer;
 		private List<INodeContentObject> _selectedNodesWithPendingDeletion;
+		private readonly SemaphoreSlim _subNodesLoadingSemaphore = new SemaphoreSlim(1, 1);
 
 		#endregion
 
@@ -406,16 +408,24 @@ namespace ZenreNor.Mobile.Modules.NodeTree.ViewModels
 		/// </summary>
 		private async Task GetNodesForSelectedTopNodeForForFilterObjectAsync(ITopNode selectedTopNode)
 		{
-			if (selectedTopNode.SubNodes == null)
+			await _subNodesLoadingSemaphore.WaitAsync();
+			try
 			{
-				IServiceCaller<IEnumerable<INode>> getNodesForNodeForFilterObjectServiceCaller = _nodeServiceCallersHolder.GetNodesForNodeForForFilterObjectServiceCallerFunc(FilterObject.ObjectId, selectedTopNode.ObjectId);
-				await selectedTopNode.SetSubNodesAsync(getNodesForNodeForFilterObjectServiceCaller).WithActivityIndicatorAsync(this);
-				// Runs after the sub nodes are loaded, because server content objects can only be
-				// matched to a node once it exists; unmatched ones are kept for a later top node.
-				ExecuteNodeClickedOnBaseSubNodeBasedOnNodeContentObjects(_nodeContentObjects);
-				// Re-sends the change for every selected node, including ones in other top nodes,
-				// so holders shared between several sub nodes refresh their state.
-				TriggerSelectedNodes(AllSelectedNodes);
+				if (selectedTopNode.SubNodes == null)
+				{
+					IServiceCaller<IEnumerable<INode>> getNodesForNodeForFilterObjectServiceCaller = _nodeServiceCallersHolder.GetNodesForNodeForForFilterObjectServiceCallerFunc(FilterObject.ObjectId, selectedTopNode.ObjectId);
+					await selectedTopNode.SetSubNodesAsync(getNodesForNodeForFilterObjectServiceCaller).WithActivityIndicatorAsync(this);
+					// Runs after the sub nodes are loaded, because server content objects can only be
+					// matched to a node once it exists; unmatched ones are kept for a later top node.
+					ExecuteNodeClickedOnBaseSubNodeBasedOnNodeContentObjects(_nodeContentObjects);
+					// Re-sends the change for every selected node, including ones in other top nodes,
+					// so holders shared between several sub nodes refresh their state.
+					TriggerSelectedNodes(AllSelectedNodes);
+				}
+			}
+			finally
+			{
+				_subNodesLoadingSemaphore.Release();
 			}
 		}
 
@@ -428,7 +438,7 @@ namespace ZenreNor.Mobile.Modules.NodeTree.ViewModels
 		private void ExecuteNodeClickedOnBaseSubNodeBasedOnNodeContentObjects(IEnumerable<INodeContentObject> nodeContentObjects)
 		{
 			List<INodeContentObject> nodeContentObjectsNotLoaded = new List<INodeContentObject>();
-			foreach (INodeContentObject nodeContentObject in nodeContentObjects)
+			foreach (INodeContentObject nodeContentObject in nodeContentObjects ?? Enumerable.Empty<INodeContentObject>())
 			{
 				// Only the first sub node of the holder is clicked; the same node object can
 				// appear under several parents but is treated as selected once.
@@ -446,7 +456,10 @@ namespace ZenreNor.Mobile.Modules.NodeTree.ViewModels
 
 					// Recorded as present on the server so a later commit neither adds it again
 					// nor misses its deletion when it is deselected.
-					_selectedBaseSubNodesOnServer.Add(correspondingBaseSubNode);
+					if (!_selectedBaseSubNodesOnServer.Contains(correspondingBaseSubNode))
+					{
+						_selectedBaseSubNodesOnServer.Add(correspondingBaseSubNode);
+					}
 				}
 				else
 				{
@@ -529,7 +542,12 @@ namespace ZenreNor.Mobile.Modules.NodeTree.ViewModels
 				return;
 			}
 
-			await AddAndDeleteNodesAsync().WithActivityIndicatorAsync(this);
+			Task<IEnumerable<ServiceCallResult<bool>>> addAndDeleteNodesTask = AddAndDeleteNodesAsync();
+			await addAndDeleteNodesTask.WithActivityIndicatorAsync(this);
+			if (addAndDeleteNodesTask.Result.Any(result => !result.DidExecute || !result.Result))
+			{
+				e.Cancel = true;
+			}
 		}
 
 		/// <summary>
@@ -600,9 +618,12 @@ namespace ZenreNor.Mobile.Modules.NodeTree.ViewModels
 						.ExecuteAsync();
 					allAddedNodeObjects.Add(addNodeObjectToFilterObject);
 
-					// Recorded even if the service call returned false, so a failed add is not
-					// retried by this list.
-					_selectedBaseSubNodesOnServer.Add(baseSubNode);
+					// Recorded only when the service call succeeded, so a failed add is retried
+					// on the next sync.
+					if (addNodeObjectToFilterObject.DidExecute && addNodeObjectToFilterObject.Result)
+					{
+						_selectedBaseSubNodesOnServer.Add(baseSubNode);
+					}
 				}
 			}
 
