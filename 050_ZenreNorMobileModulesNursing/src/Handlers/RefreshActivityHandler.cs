@@ -44,9 +44,10 @@ namespace ZenreNor.Mobile.Modules.Nursing.Handlers
                 }
             }
 
-            // This fallback also runs when the fetch fails or returns nothing.
+            // This fallback also runs when the fetch fails or returns nothing; only here the next
+            // step sets the local state.
             MessagingService.Send(new RefreshActivityPlanMessage(), this);
-            return holder;
+            return NextStep != null ? await NextStep.ExecuteAsync(holder, globalActionId) : holder;
         }
 
         /// <summary>
