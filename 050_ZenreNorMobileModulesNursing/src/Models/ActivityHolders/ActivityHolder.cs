@@ -83,7 +83,10 @@ namespace ZenreNor.Mobile.Modules.Nursing.Models.ActivityHolders
         public virtual void SetActivity(Activity activity)
         {
             Activity = activity;
-            ResultObject = activity?.ResultObject;
+            if (activity != null)
+            {
+                ResultObject = activity.ResultObject;
+            }
         }
 
         /// <summary>
