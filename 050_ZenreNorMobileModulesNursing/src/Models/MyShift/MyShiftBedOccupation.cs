@@ -60,14 +60,15 @@ namespace ZenreNor.Mobile.Modules.Nursing.Models.MyShift {
 		}
 		
 		/// <summary>
-		/// Adds without checking for an existing holder of the same activity, so a repeated add or
-		/// edit message leaves duplicates.
+		/// Adds the activity, replacing any existing holder of the same activity, so a repeated add or
+		/// edit message leaves no duplicates.
 		/// </summary>
 		public void AddActivity(Activity activity) {
 			var activityHolder = ActivityHolder.Create(activity);
 			activityHolder.CommandViewStyle = Core.Enums.CommandViewStyles.ImageOnly;
 
 			var tmpActivities = ActivityHolders.ToList();
+			tmpActivities.RemoveAll(item => item.Activity.ObjectId.Equals(activity.ObjectId));
 			tmpActivities.Add(activityHolder);
 			// A new list is assigned so the setter raises a change notification.
 			ActivityHolders = tmpActivities.OrderBy(item => item.Activity.DateTime).ToList();
