@@ -35,11 +35,13 @@ namespace ZenreNor.Mobile.Modules.Nursing.ServiceCallDefinitions.Reports {
 		}
 
 		/// <summary>
-		/// The cache key holds only the view ids, not the dates.
+		/// The cache key holds the view ids and the dates.
 		/// </summary>
 		IEnumerable<CacheInput> ISupportsCache.Inputs {
 			get {
 				yield return CacheInput.For( "desiredViewIds", DesiredViewIds );
+				yield return CacheInput.For( "startDate", StartDate );
+				yield return CacheInput.For( "endDate", EndDate );
 			}
 		}
 	}
