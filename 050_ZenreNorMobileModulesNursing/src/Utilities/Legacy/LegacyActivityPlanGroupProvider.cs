@@ -30,7 +30,7 @@ namespace ZenreNor.Mobile.Modules.Nursing.Utilities.Legacy
 
             // A selected shift with a void id counts as no shift filter.
             if (activityPlanFilter.SelectedShift != null && !activityPlanFilter.SelectedShift.ObjectId.IsVoid)                
-                filteredActivities = filteredActivities.Where(activity => activity.Shift.ShiftId.Equals(activityPlanFilter.SelectedShift.ShiftId) || string.IsNullOrEmpty(activity.Shift.ShiftId));
+                filteredActivities = filteredActivities.Where(activity => string.IsNullOrEmpty(activity.Shift.ShiftId) || activity.Shift.ShiftId.Equals(activityPlanFilter.SelectedShift.ShiftId));
 
             return filteredActivities;
         }
