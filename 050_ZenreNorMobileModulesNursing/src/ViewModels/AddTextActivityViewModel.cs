@@ -203,13 +203,14 @@ namespace ZenreNor.Mobile.Modules.Nursing.ViewModels
             if (SelectedMainActivityViewItem == null)
             {
                 // The preselected item is matched by ObjectId, not by reference; if no item
-                // matches, the selection stays null.
+                // matches, the first item is selected.
                 if ((_initialSelectedMainActivityViewItem != null) &&
                     !_initialSelectedMainActivityViewItem.ObjectId.IsVoid)
                 {
                     SelectedMainActivityViewItem =
                         MainActivityViewItems.FirstOrDefault(item =>
-                            item.ObjectId == _initialSelectedMainActivityViewItem.ObjectId);
+                            item.ObjectId == _initialSelectedMainActivityViewItem.ObjectId)
+                        ?? MainActivityViewItems.FirstOrDefault();
                 }
                 else
                 {
@@ -304,9 +305,9 @@ namespace ZenreNor.Mobile.Modules.Nursing.ViewModels
                 return Task.FromResult(false);
             }
 
-            // An order is made only when the selected subcategory has an ad-hoc order definition;
-            // a directly selected input main category always saves a note.
-            if (GetHasAdHocOrderDefinition(SelectedSubActivityViewItem) && DoMakeOrder)
+            // An order is made only when the selected subcategory, or else the selected main
+            // category, has an ad-hoc order definition.
+            if (GetHasAdHocOrderDefinition(SelectedSubActivityViewItem ?? SelectedMainActivityViewItem) && DoMakeOrder)
             {
                 return AddTextOrderActivityAsync(CurrentActivityView.ObjectId, viewItemId, Text);
             }
@@ -368,6 +369,7 @@ namespace ZenreNor.Mobile.Modules.Nursing.ViewModels
             }
 
             // An input main category decides the order flags itself.
+            SelectedSubActivityViewItem = null;
             InvalidateHasAdHocOrderDefinition(_selectedMainActivityViewItem);
         }
 
