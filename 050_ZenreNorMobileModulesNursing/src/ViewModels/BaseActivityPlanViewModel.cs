@@ -307,12 +307,13 @@ namespace ZenreNor.Mobile.Modules.Nursing.ViewModels
 
             try
             {
+                var cancellationToken = _cancellationTokenSource.Token;
                 _refreshActivityPlanDataTask = Task.Run(async () =>
                 {
-                    _cancellationTokenSource.Token.ThrowIfCancellationRequested();
+                    cancellationToken.ThrowIfCancellationRequested();
 
                     // The 500 ms delay groups rapid filter changes into one refresh.
-                    await Task.Delay(500, _cancellationTokenSource.Token);
+                    await Task.Delay(500, cancellationToken);
                     await ((ISupportsRefresh)this).RefreshAsync();
                 });
 
