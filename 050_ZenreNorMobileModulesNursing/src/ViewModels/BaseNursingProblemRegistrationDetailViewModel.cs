@@ -120,11 +120,15 @@ namespace ZenreNor.Mobile.Modules.Nursing.ViewModels
                                                                                  NewReportText)
                                                  .ExecuteAsync()
                                                  .WithActivityIndicatorAsync(this);
-                // A failed or empty call leaves _resultReport as it was, so the screen still
-                // closes, carrying any earlier report.
+                // A failed or empty call leaves _resultReport as it was and keeps the screen open,
+                // so the typed report is not lost.
                 if (result.DidExecute && result.Result != null)
                 {
                     _resultReport = (Report)result.Result;
+                }
+                else
+                {
+                    e.Cancel = true;
                 }
             }
             else
