@@ -175,7 +175,8 @@ namespace ZenreNor.Mobile.Modules.Nursing.ViewModels.Legacy
             }
 
             // Problems left with an empty report are skipped.
-            return ProblemRegistrationsToReport.Where(problemRegistration => !string.IsNullOrEmpty(problemRegistration.Report));
+            return ProblemRegistrationsToReport?.Where(problemRegistration => !string.IsNullOrEmpty(problemRegistration.Report))
+                ?? Enumerable.Empty<NursingProblemRegistrationWrapper>();
         }
 
         private async Task<IReport> AddReportForProblemRegistrationAsync(NursingProblemRegistrationWrapper wrapper)
