@@ -103,7 +103,9 @@ public class ExpandableLabel : ContentView
     {
         // A row width of zero or less is rejected here before it reaches the division in
         // TruncateTextByRows. Once the full text is shown, this stops any further truncation.
-        if (string.IsNullOrEmpty(Text) || MaxCharacters <= 0 || IsShowingAllText) { return; }
+        if (IsShowingAllText) { _label.Text = Text; return; }
+        if (string.IsNullOrEmpty(Text)) { _label.Text = Text; _button.IsVisible = false; return; }
+        if (MaxCharacters <= 0) { return; }
 
         var (truncatedText, isTruncated) = TruncateTextByRows(Text, MaxCharacters, InitialMaxLines);
         _label.Text = truncatedText;
@@ -157,6 +159,6 @@ public class ExpandableLabel : ContentView
     {
         IsShowingAllText = true;
         // Replacing Content discards the grid, the truncated label and the button.
-        Content = new Label { Text = Text };
+        Content = _label = new Label { Text = Text };
     }
 }
