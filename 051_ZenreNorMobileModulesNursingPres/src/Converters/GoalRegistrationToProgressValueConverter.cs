@@ -23,8 +23,8 @@ namespace ZenreNor.Mobile.Modules.Nursing.Presentation.XF.Converters
                 return EmptyProgress;
             }
 
-            // When the goal is no longer achieved, we return a fully filled bar because we do not want to show unnecessary information
-            if (!goalRegistration.IsCompleted)
+            // When the goal is completed, we return a fully filled bar because we do not want to show unnecessary information
+            if (goalRegistration.IsCompleted)
             {
                 return FilledProgress;
             }
