@@ -160,11 +160,11 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Controllers
         {
             // The links are tried in order, so V2 is preferred whenever it can execute. If neither
             // can, the null-conditional leaves the result null inside an ActionResult.
-            return new ActionResult<PatientMenu>(await (await new[]
+            return new ActionResult<PatientMenu>(await ((await new[]
             {
                 ActionLinkFactory.Create(Name + "/AddRelationMenuV2", date, menuTargetGroup),
                 ActionLinkFactory.Create(Name + "/AddRelationMenuV1", date, menuTargetGroup)
-            }.GetFirstExecutableActionAsync())?.ExecuteAsync<PatientMenu>());
+            }.GetFirstExecutableActionAsync())?.ExecuteAsync<PatientMenu>() ?? Task.FromResult<PatientMenu>(null)));
         }
 
         [UsesServiceCallDefinition(typeof(AddOrderableIssuableConsumableRelationMenuServiceCallDefinition))]
@@ -657,16 +657,16 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Controllers
                                                                                                                     patientMenu.MenuTemplate.ObjectId,
                                                                                                                     patientMenu.RecurrencePattern.ObjectId,
                                                                                                                     patientMenu.PreparationRound.ObjectId)
-                                                              .ExecuteAsync()).Result.DataSource.ValidationResults;
+                                                              .ExecuteAsync()).Result?.DataSource.ValidationResults;
             }
             else
             {
                 validationResults = (await PatientMenuRepository.Instance.ValidatePreparationRound(patientMenu.ObjectId,
                                                                                                    patientMenu.PreparationRound.ObjectId)
-                                                                .ExecuteAsync()).Result.DataSource.ValidationResults;
+                                                                .ExecuteAsync()).Result?.DataSource.ValidationResults;
             }
 
-            validationResults.ShowValidationResultsIfAny();
+            validationResults?.ShowValidationResultsIfAny();
 
             return new VoidActionResult();
         }
