@@ -566,20 +566,22 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Models
       // Sets the owner before the dish is grouped and used, in the same way the field factory
       // does.
       inputDish.PatientMenu = this;
+      // The group cache is built from the list as it was before this dish is added.
+      ObservableCollection<ObservableGrouping<string, InputDish>> dishGroups = DishGroups;
       // Concat builds a new deferred sequence around the old one, and the field is replaced with
       // it; the setter raises no change notification.
       AvailableInputDishesForMenuSelection = AvailableInputDishesForMenuSelection.Concat(new List<InputDish> { inputDish });
 
-      // Reading DishGroups here builds the cache if needed, and the dish was already added above,
-      // so it is counted there once; the lookup must not create a group a second time.
-      ObservableGrouping<string, InputDish> groupForDish = DishGroups.
+      // The cache was built before the dish was added above, so the dish is placed in its group
+      // only here; the lookup must not create a group a second time.
+      ObservableGrouping<string, InputDish> groupForDish = dishGroups.
         FirstOrDefault(group => group.Key == inputDish.AssortmentGroup.Description);
 
       // No group exists yet for this description, so one is created holding just this dish.
       if (groupForDish == null)
       {
         groupForDish = ObservableGrouping.For(inputDish.AssortmentGroup.Description, new ObservableCollection<InputDish> { inputDish });
-        DishGroups.Add(groupForDish);
+        dishGroups.Add(groupForDish);
       }
       else
       {
