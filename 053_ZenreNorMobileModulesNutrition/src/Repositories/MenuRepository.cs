@@ -571,16 +571,16 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Repositories
             switch (menuSelectionTypeCode)
             {
                 case "1":
-                    return await IsPatientMenuTypeRegularMenu() ? GetOrCreateRegularMenuServiceCaller(patientMenuId, date, mealId, menuTemplateId, menuTargetGroupId)
-                        : GetOrCreatePatientMenuServiceCaller(patientMenuId, date, mealId, menuTemplateId, menuTargetGroupId);
+                    return await IsPatientMenuTypeRegularMenu() ? GetOrCreateRegularMenuServiceCaller(patientMenuId, date, mealId, menuTemplateId, menuTargetGroupId, recurrencePatternId)
+                        : GetOrCreatePatientMenuServiceCaller(patientMenuId, date, mealId, menuTemplateId, menuTargetGroupId, recurrencePatternId);
                 case "2":
-                    return GetOrCreateRelationMenuServiceCaller(patientMenuId, date, mealId, menuTemplateId, menuTargetGroupId);
+                    return GetOrCreateRelationMenuServiceCaller(patientMenuId, date, mealId, menuTemplateId, menuTargetGroupId, recurrencePatternId);
                 case "5":
-                    return GetOrCreateCustomMenuServiceCaller(patientMenuId, date, mealId, menuTemplateId, menuTargetGroupId);
+                    return GetOrCreateCustomMenuServiceCaller(patientMenuId, date, mealId, menuTemplateId, menuTargetGroupId, recurrencePatternId);
                 case "3":
-                    return GetOrCreateExtraMenuServiceCaller(patientMenuId, date, mealId, menuTemplateId, menuTargetGroupId);
+                    return GetOrCreateExtraMenuServiceCaller(patientMenuId, date, mealId, menuTemplateId, menuTargetGroupId, recurrencePatternId);
                 case "4":
-                    return GetOrCreateBirthdayMenuServiceCaller(patientMenuId, date, mealId, menuTemplateId, menuTargetGroupId);
+                    return GetOrCreateBirthdayMenuServiceCaller(patientMenuId, date, mealId, menuTemplateId, menuTargetGroupId, recurrencePatternId);
             }
 
             return null;
