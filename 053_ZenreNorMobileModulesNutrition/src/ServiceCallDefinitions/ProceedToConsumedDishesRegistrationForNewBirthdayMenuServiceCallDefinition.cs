@@ -70,7 +70,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
             // fallback.
             options.DataTemplate = await VersionChecker.DataTemplateVersionerAsync(new[]
             {
-                "BirthdayMenuForEditDataTemplateV4",
+                "BirthdayMenuForEditDataTemplateV5",
                 "BirthdayMenuForEditDataTemplateV4",
                 "BirthdayMenuForEditDataTemplateV3",
                 "BirthdayMenuForEditDataTemplateV2",
