@@ -36,10 +36,10 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
         protected override async Task<ExchangeObject> ExecuteCallAsync(ServiceCallContext context)
         {
             var options = CreateViewOptions(context);
-            // V4 is listed twice, so the newest version requested here is V4 and the list keeps
+            // The newest version requested here is V5 and the list keeps
             // the same five-name shape as the other menus.
             options.DataTemplate =
-                await VersionChecker.DataTemplateVersionerAsync("BirthdayMenuForEditDataTemplateV4",
+                await VersionChecker.DataTemplateVersionerAsync("BirthdayMenuForEditDataTemplateV5",
                                                                 "BirthdayMenuForEditDataTemplateV4",
                                                                 "BirthdayMenuForEditDataTemplateV3",
                                                                 "BirthdayMenuForEditDataTemplateV2",
