@@ -42,7 +42,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ViewModels
             {
                 // The task is created but not started, so the call only runs when the discard
                 // handling starts it.
-                ReturnToPreviousPhaseOnDiscardTask = new Task(async () => await ExtraMenuRepository.Instance
+                ReturnToPreviousPhaseOnDiscardTask = new Task<Task>(async () => await ExtraMenuRepository.Instance
                     .ReturnToOrderedDishesRegistration(CurrentObject.ObjectId, CurrentObject.ChargePatient)
                     .ExecuteAsync()
                     .WithActivityIndicatorAsync<ServiceCallResult<PatientMenu>>(this));
@@ -51,7 +51,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ViewModels
             {
                 // Moving from issue to consume gets the matching return task; any other move
                 // leaves the earlier task in place.
-                ReturnToPreviousPhaseOnDiscardTask = new Task(async () => await ExtraMenuRepository.Instance
+                ReturnToPreviousPhaseOnDiscardTask = new Task<Task>(async () => await ExtraMenuRepository.Instance
                     .ReturnToIssuedDishesRegistration(CurrentObject.ObjectId)
                     .ExecuteAsync()
                     .WithActivityIndicatorAsync<ServiceCallResult<PatientMenu>>(this));
