@@ -356,10 +356,9 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ViewModels
             IEnumerable<IPatientMenu> patientMenus = new List<IPatientMenu>();
             var getPatientMenuTasks = new List<Task<ServiceCallResult<IEnumerable<IPatientMenu>>>>();
 
-            // Only the regular-menu branch guards the target group with "?."; the other branch
-            // reads _menuTargetGroup.ObjectId directly, so it needs a non-null target group and
-            // throws otherwise.
-            getPatientMenuTasks.Add(await MenuRepository.Instance.IsPatientMenuTypeRegularMenu() ? MenuRepository.Instance.GetRegularMenusServiceCaller(DateTime.Now, _menuTargetGroup?.ObjectId).ExecuteAsync().WithActivityIndicatorAsync(this) : MenuRepository.Instance.GetPatientMenusServiceCaller(DateTime.Now, _menuTargetGroup.ObjectId).ExecuteAsync().WithActivityIndicatorAsync(this));
+            // Both branches guard the target group with "?.", so a null target group passes a
+            // null target id.
+            getPatientMenuTasks.Add(await MenuRepository.Instance.IsPatientMenuTypeRegularMenu() ? MenuRepository.Instance.GetRegularMenusServiceCaller(DateTime.Now, _menuTargetGroup?.ObjectId).ExecuteAsync().WithActivityIndicatorAsync(this) : MenuRepository.Instance.GetPatientMenusServiceCaller(DateTime.Now, _menuTargetGroup?.ObjectId).ExecuteAsync().WithActivityIndicatorAsync(this));
             getPatientMenuTasks.Add(MenuRepository.Instance.GetRelationMenusServiceCaller(DateTime.Now, _menuTargetGroup?.ObjectId).ExecuteAsync().WithActivityIndicatorAsync(this));
             getPatientMenuTasks.Add(MenuRepository.Instance.GetExtraMenusServiceCaller(DateTime.Now, _menuTargetGroup?.ObjectId).ExecuteAsync().WithActivityIndicatorAsync(this));
             getPatientMenuTasks.Add(MenuRepository.Instance.GetCustomMenusServiceCaller(DateTime.Now, _menuTargetGroup?.ObjectId).ExecuteAsync().WithActivityIndicatorAsync(this));
