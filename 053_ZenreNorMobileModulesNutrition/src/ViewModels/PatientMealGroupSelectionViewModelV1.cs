@@ -204,7 +204,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ViewModels
             }
 
             var patientMealGroups =
-                (await PatientMealGroupRepository.Instance.GetPatientMealGroupsForSelection(CurrentDate, CurrentMenuTargetGroup.ObjectId, _currentLocation?.ObjectId).ExecuteAsync()).Result.Cast
+                (await PatientMealGroupRepository.Instance.GetPatientMealGroupsForSelection(CurrentDate, CurrentMenuTargetGroup.ObjectId, _currentLocation?.ObjectId).ExecuteAsync()).Result?.Cast
                     <PatientMealGroup>();
 
             if (patientMealGroups == null) return DataProvider.CreateWithFaultedStatus();
