@@ -232,10 +232,10 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ViewModels
         /// <param name="obj">ignored</param>
         private void ContinueWhenSober(object obj)
         {
-            // Unlocking also shows the floating action button directly. Otherwise it would stay
+            // Unlocking also recomputes the floating action button visibility. Otherwise it would stay
             // hidden from the constructor until something recomputes its visibility.
             SoberRegistrationLocked = false;
-            HideFloatingActionButton = false;
+            SetFloatingActionButtonVisiblity();
         }
 
         /// <inheritdoc cref="NutritionBaseObjectViewModel{TObject}.InitializeDataAsync"/>
@@ -380,7 +380,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ViewModels
                 // ordered-dish registration runs only if the user later discards. Each forward
                 // phase change replaces any earlier task, so a discard undoes only the most recent
                 // forward step.
-                ReturnToPreviousPhaseOnDiscardTask = new Task(async () =>
+                ReturnToPreviousPhaseOnDiscardTask = new Task<Task>(async () =>
                 {
                     await PatientMenuRepository.Instance.ReturnToOrderedDishesRegistration(CurrentObject.ObjectId).ExecuteAsync().WithActivityIndicatorAsync(this);
                 });
@@ -389,7 +389,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ViewModels
             {
                 // Same deferred rollback as above, here from the consumed-dish phase back to
                 // issued-dish registration. It runs only when DiscardAsync starts it.
-                ReturnToPreviousPhaseOnDiscardTask = new Task(async () =>
+                ReturnToPreviousPhaseOnDiscardTask = new Task<Task>(async () =>
                 {
                     await PatientMenuRepository.Instance.ReturnToIssuedDishesRegistration(CurrentObject.ObjectId).ExecuteAsync().WithActivityIndicatorAsync(this);
                 });
@@ -503,6 +503,10 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ViewModels
                 // A task that was never started does nothing, and a null task means no phase
                 // change needs undoing.
                 ReturnToPreviousPhaseOnDiscardTask.Start();
+                if (ReturnToPreviousPhaseOnDiscardTask is Task<Task> rollbackTask)
+                {
+                    await rollbackTask.Unwrap();
+                }
             }
             await base.DiscardAsync(e);
         }
