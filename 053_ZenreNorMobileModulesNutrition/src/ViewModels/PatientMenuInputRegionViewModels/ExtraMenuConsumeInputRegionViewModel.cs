@@ -23,7 +23,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ViewModels.PatientMenuInputRegionVie
 			if (CurrentObject.ObjectState == Core.Data.ObjectModelState.New)
 			{
 				return await ExtraMenuRepository.Instance
-					.AddConsumedExtraMenu(CurrentObject.DateTime.Date, CurrentObject.CreateConsumedDishes(), CurrentObject.IsIssuedDishesApproved,
+					.AddConsumedExtraMenu(CurrentObject.DateTime.Date, CurrentObject.CreateConsumedDishes(), CurrentObject.IsConsumedDishesApproved,
 						CurrentObject.ChargePatient, CurrentObject.ResolveMenuConflicts, CurrentObject.MenuTargetGroup?.ObjectId,
 						CurrentObject.Meal?.ObjectId, CurrentObject.MenuTemplate?.ObjectId, CurrentObject.RecurrencePattern?.ObjectId).ExecuteAsync();
 			}
