@@ -34,6 +34,10 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Presentation.XF.Behaviours
 				// The key is turned into the braced "B" form before lookup, so any parseable
 				// spelling of the same GUID finds the same image.
 				ImageValue imageValue = await ServiceLocator.Default.GetService<IImageService>().GetImageFromGuidAsync(imageKey.ToString(_guidFormat), CancellationToken.None);
+				if (AssociatedObject == null)
+				{
+					return;
+				}
 				// The factory opens a new stream each time the source is read.
 				AssociatedObject.ImageSource = ImageSource.FromStream(() => new MemoryStream(imageValue.Data));
 			});
