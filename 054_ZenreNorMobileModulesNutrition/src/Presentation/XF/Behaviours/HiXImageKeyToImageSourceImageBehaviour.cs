@@ -34,7 +34,12 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Presentation.XF.Behaviours
 				// The key is normalised to the braced "B" form, so differently written GUIDs share
 				// one lookup. The assignment below runs inside the UI-thread callback.
 				ImageValue imageValue = await ServiceLocator.Default.GetService<IImageService>().GetImageFromGuidAsync(imageKey.ToString(_guidFormat), CancellationToken.None);
-				AssociatedObject.Source = ImageSource.FromStream(() => new MemoryStream(imageValue.Data));
+				Image image = AssociatedObject;
+				if (image == null)
+				{
+					return;
+				}
+				image.Source = ImageSource.FromStream(() => new MemoryStream(imageValue.Data));
 			});
 		}
 	}
