@@ -170,6 +170,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Presentation.XF.Controls
         /// <inheritdoc />
         protected override void OnBindingContextChanged()
         {
+            _inputDish = null;
             base.OnBindingContextChanged();
 
             Description = InputDish.Description;
