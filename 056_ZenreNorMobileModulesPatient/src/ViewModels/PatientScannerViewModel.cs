@@ -81,13 +81,19 @@ namespace ZenreNor.Mobile.Modules.Patient.ViewModels
             }
             catch (Exception ex)
             {
-                // Only connection failures are reported to the user; any other exception is
-                // swallowed and the scan is silently ignored.
+                // Connection failures are reported with a toast; any other exception shows the
+                // search failed alert.
                 if (ex is HttpConnectionProviderException)
                 {
                     await NavigationService.ShowToastAsync(ResourceService.GetResource(
                         "Patient",
                         "ScanPatient_NoConnection"));
+                }
+                else
+                {
+                    await NavigationService.DisplayAlertAsync(string.Empty,
+                        string.Format(CultureInfo.CurrentCulture, ResourceService.GetResource("Patient",
+                            "PatientSearchFailed"), ScanResultText));
                 }
             }
             finally
