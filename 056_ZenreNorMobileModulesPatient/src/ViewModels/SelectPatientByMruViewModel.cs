@@ -191,7 +191,7 @@ namespace ZenreNor.Mobile.Modules.Patient.ViewModels {
                     var serviceNumberPatientNumberResult = await RepositoryService.GetRepository<IPatientRepository>().SearchPatientsByServiceNumberServiceCaller(SearchCriteria).ExecuteAsync();
                     // Takes the first object id from the service-number search and authorizes it
                     // as a patient number.
-                    var patientByServiceNumberResult = await AuthorizeAsync(serviceNumberPatientNumberResult.Result?.ObjectIds[0]);
+                    var patientByServiceNumberResult = await AuthorizeAsync(serviceNumberPatientNumberResult.Result?.ObjectIds.FirstOrDefault());
                     canSelectPatientStatusList.Add(patientByServiceNumberResult.PatientAuthorizationResult.CanSelectPatientStatus);
                     if (patientByServiceNumberResult.ServiceCaller.DataSource.Any()) {
                         groupedPatientList.Add(new PatientMruModelGroup(string.Format(ResourceService.GetResource("Patient", "SearchResult_Title_ServiceNumber")), patientByServiceNumberResult.ServiceCaller.DataSource));
