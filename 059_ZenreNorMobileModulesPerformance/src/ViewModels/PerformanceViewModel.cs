@@ -26,6 +26,8 @@ namespace ZenreNor.Mobile.Modules.Performance.ViewModels
 
         private bool _isMeasuringPing;
 
+        private int _sessionId;
+
         private int _itemCount;
 
         private int _measurementCount;
@@ -238,23 +240,27 @@ namespace ZenreNor.Mobile.Modules.Performance.ViewModels
             // One command both starts and stops. A press while running flips the flag, and the
             // loop below ends at its next check.
             IsMeasuringData = !IsMeasuringData;
+            var session = _sessionId;
 
             if (IsMeasuringData)
             {
                 // Each start resets the statistics, so one session never mixes with the previous
                 // one.
+                IsMeasuringPing = false;
+                session = ++_sessionId;
                 ClearData();
             }
 
             // The flag is tested only here, so a stop during the wait or the call still records
-            // that run.
-            while (IsMeasuringData)
+            // that run, unless a newer session has started meanwhile.
+            while (IsMeasuringData && session == _sessionId)
             {
                 await Task.Delay(_delayInMs);
 
                 StartTiming();
                 await RetrieveHolidaysAsync();
                 StopTiming();
+                if (session != _sessionId) break;
 
                 CalculateData();
 
@@ -271,19 +277,23 @@ namespace ZenreNor.Mobile.Modules.Performance.ViewModels
         private async Task MeasurePerformanceWithPingAsync()
         {
             IsMeasuringPing = !IsMeasuringPing;
+            var session = _sessionId;
 
             if (IsMeasuringPing)
             {
+                IsMeasuringData = false;
+                session = ++_sessionId;
                 ClearData();
             }
 
-            while (IsMeasuringPing)
+            while (IsMeasuringPing && session == _sessionId)
             {
                 await Task.Delay(_delayInMs);
 
                 StartTiming();
                 await PingAsync();
                 StopTiming();
+                if (session != _sessionId) break;
 
                 CalculateData();
 
