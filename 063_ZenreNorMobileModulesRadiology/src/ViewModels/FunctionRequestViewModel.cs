@@ -136,8 +136,8 @@ namespace ZenreNor.Mobile.Modules.Radiology.ViewModels
 
         private async Task ProceedAsync()
         {
-            // With no listener the step may always proceed; otherwise the workflow decides first.
-            if (ReadyToProceed == null || await ReadyToProceed(this))
+            // With a loaded request and no listener the step may proceed; otherwise the workflow decides first.
+            if (FunctionRequest != null && (ReadyToProceed == null || await ReadyToProceed(this)))
             {
                 var result = await ((ISupportsValidation)FunctionRequest).ValidateAsync();
                 if (result.IsValid)
