@@ -64,13 +64,17 @@ namespace ZenreNor.Mobile.Modules.ReportGenerator.ServiceCallDefinitions
         }
 
         /// <summary>
-        /// Only the post-value filter feeds the cache key, so calls that differ only in the
-        /// variable id, template, view or filter set share a key.
+        /// The variable id, template, view, filter set and post-value filter all feed the
+        /// cache key.
         /// </summary>
         IEnumerable<CacheInput> ISupportsCache.Inputs
         {
             get
             {
+                yield return CacheInput.For("environmentVariableId", _environmentVariableId);
+                yield return CacheInput.For("dataTemplate", _dataTemplate);
+                yield return CacheInput.For("viewName", _viewName);
+                yield return CacheInput.For("filterSet", _filterSet);
                 yield return CacheInput.For("filter", _filter);
             }
         }
