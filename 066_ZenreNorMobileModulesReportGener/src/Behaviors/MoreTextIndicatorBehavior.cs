@@ -78,12 +78,12 @@ namespace ZenreNor.Mobile.Modules.ReportGenerator.Presentation.XF.Behaviors
             ChildrenTotalHeight += children.Height;
 
             // Once the summed heights reach the usable height, the indicator is shown and this
-            // child is shrunk by the overflow. With 80 usable and children of 30, 30 and 40, the
-            // total is 100, so the last child's HeightRequest becomes 40 - 20 = 20.
+            // child is shrunk by the overflow, to 0 at most. With 80 usable and children of 30, 30
+            // and 40, the total is 100, so the last child's HeightRequest becomes 40 - 20 = 20.
             if (ChildrenTotalHeight >= ContainerHeight)
             {
                 ImageIndicator.IsVisible = true;
-                children.HeightRequest = children.Height - (ChildrenTotalHeight - ContainerHeight);
+                children.HeightRequest = children.Height - Math.Min(children.Height, ChildrenTotalHeight - ContainerHeight);
             }
         }
 
