@@ -30,6 +30,18 @@ namespace ZenreNor.Mobile.Modules.ReportGenerator.Presentation.XF.Converters
                         imageModelField.ObtainImageAsync(new Core.Data.Images.Models.ImageOptions(), CancellationToken.None)
                             .ContinueWith(getImageTask =>
                         {
+                            // A failed load is logged and a cancelled one ignored; either leaves the
+                            // image empty.
+                            if (getImageTask.IsFaulted || getImageTask.IsCanceled)
+                            {
+                                if (getImageTask.IsFaulted)
+                                {
+                                    Core.ServiceLocator.Default.GetOptionalService<Core.Services.Interface.ILogService>()?.LogException(getImageTask.Exception);
+                                }
+
+                                return;
+                            }
+
                             ImageSource source = ImageSource.FromStream(() => new MemoryStream(getImageTask.Result.Data));
 
                             // The load completes off the UI thread, so the source is assigned on
