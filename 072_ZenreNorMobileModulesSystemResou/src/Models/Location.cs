@@ -27,12 +27,12 @@ namespace ZenreNor.Mobile.Modules.SystemResources.Models
 		/// <summary>
 		/// Gets the location description
 		/// </summary>
-		public string Description => this[_descriptionFieldName]?.Value.ToString();
+		public string Description => this[_descriptionFieldName]?.Value?.ToString();
 
 		/// <summary>
 		/// Gets the location id
 		/// </summary>
-		public string LocationId => this[_locationIdFieldName]?.Value.ToString();
+		public string LocationId => this[_locationIdFieldName]?.Value?.ToString();
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="Location" /> class.
