@@ -49,7 +49,7 @@ namespace ZenreNor.Mobile.Modules.SystemResources.ServiceCallDefinitions
             // The data level differs from the other definitions: this class uses
             // ClientActionHelperLevel.Data, while the reference lists use Values. Value sets are
             // still included.
-            ServiceQueryOptions options = CreateQueryOptions(context, "PhysicianTemplate", _viewName, ServiceDataOptions.IncludeValueSets);
+            ServiceQueryOptions options = CreateQueryOptions(context, "PhysiciansTemplate", _viewName, ServiceDataOptions.IncludeValueSets);
             // Inputs returns null, so ISupportsCache receives no cache inputs from this
             // definition.
             return await GetService(context).GetPhysiciansForInputContextAsync(options);
