@@ -109,11 +109,15 @@ namespace ZenreNor.Mobile.Modules.WhatsNew.Models {
         }
 
         /// <summary>
-        /// The attachment view only shows one message, so the server copy is applied to the current
-        /// holder.
+        /// The server copy is applied to the held or listed message with the same ObjectId, which
+        /// need not be the one currently shown.
         /// </summary>
         public override void RefreshWhatsNewMessages(IWhatsNewMessage whatsNewMessage) {
-            UpdateWhatsNewMessageProperties(CurrentWhatsnewMessageHolder.WhatsNewMessage, whatsNewMessage);
+            var target = _whatsNewMessageHolders.FirstOrDefault(h => h?.WhatsNewMessage != null && Equals(h.WhatsNewMessage.ObjectId, whatsNewMessage.ObjectId))?.WhatsNewMessage
+                         ?? WhatsNewMessageServiceCaller.DataSource.OfType<IWhatsNewMessage>().FirstOrDefault(m => Equals(m.ObjectId, whatsNewMessage.ObjectId));
+            if (target != null) {
+                UpdateWhatsNewMessageProperties(target, whatsNewMessage);
+            }
         }
 
         public async Task SetDescriptionAsync(IWhatsNewMessage whatsNewMessage) {
