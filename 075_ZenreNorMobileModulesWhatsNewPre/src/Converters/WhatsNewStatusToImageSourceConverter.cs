@@ -21,11 +21,11 @@ namespace ZenreNor.Mobile.Modules.WhatsNew.Presentation.XF.Converters
             {
                 return Application.Current.Resources["DoneImageSource"];
             }
-            if(status == WhatsNewStatus.Read)
+            if(status != WhatsNewStatus.Read)
             {
                 return Application.Current.Resources["UnReadMessageImageSource"];
             }
-            // Any other status shows no icon.
+            // A read message shows no icon.
             return null;
         }
 
