@@ -45,8 +45,8 @@ namespace ZenreNor.Mobile.Modules.Workflow.Models
         {
             get => base.DataSource;
             // Completed steps must already exist in Steps, matched on NextTransitionId, or First
-            // throws; each uncompleted step is appended as a new OrderStep, so refreshing with the
-            // same open step adds it again.
+            // throws; each uncompleted step refreshes the open OrderStep with the same
+            // NextTransitionId, or is appended as a new OrderStep when Steps has none.
             set
             {
                 base.DataSource = value;
@@ -59,6 +59,13 @@ namespace ZenreNor.Mobile.Modules.Workflow.Models
 
                     foreach (var stepModel in value.Steps.Where(sm => !sm.IsCompleted))
                     {
+                        var openStep = (OrderStep)Steps?.FirstOrDefault(s => !s.IsCompleted && s.ObjectId == stepModel.NextTransitionId);
+                        if (openStep != null)
+                        {
+                            openStep.DataSource = stepModel;
+                            continue;
+                        }
+
                         var step = new OrderStep(this, stepModel);
                         AddStep(step);
                     }
@@ -98,7 +105,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.Models
         public override async Task CommitChangesAsync()
         {
             await 
-                Task.WhenAll(Steps.Select(step => step.CommitChangesAsync()));
+                Task.WhenAll((Steps ?? Enumerable.Empty<IOrderStep>()).Select(step => step.CommitChangesAsync()));
             
             await RepositoryService.GetRepository<IOrderRepository>().CommitOrderAsync(this);
         }
