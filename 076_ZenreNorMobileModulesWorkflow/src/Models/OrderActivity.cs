@@ -143,11 +143,11 @@ namespace ZenreNor.Mobile.Modules.Workflow.Models
 
         /// <summary>
         /// Validation by the target view model runs first, and its error is returned before the
-        /// base rules are checked; Target must be set by the time this runs.
+        /// base rules are checked; a null Target skips that first step.
         /// </summary>
         protected override async Task<ValidationResult> ValidateAsync()
         {
-            if (Target.ViewModel is ISupportsValidation validationTarget)
+            if (Target?.ViewModel is ISupportsValidation validationTarget)
             {
                 var result = await validationTarget.ValidateAsync();
                 if (!result.IsValid)
