@@ -105,9 +105,8 @@ namespace ZenreNor.Mobile.Modules.Workflow.Models
         /// <inheritdoc />
         public Task<HiXObjectReference> GetDefinitionIdAsync()
         {
-            // The task is created but not started, so awaiting it waits until some caller calls
-            // Start on it.
-            return new Task<HiXObjectReference>(() => ObjectId);
+            // The task is returned already completed with the object id.
+            return Task.FromResult(ObjectId);
         }
 
         /// <summary>
