@@ -65,9 +65,8 @@ namespace ZenreNor.Mobile.Modules.Workflow.Models
 
         protected override async Task<ValidationResult> ValidateAsync()
         {
-            // An empty string fails even on a non-mandatory field, while null fails only when the
-            // field is mandatory.
-            if ((IsMandatory && Value == null) || (Value is string s && string.IsNullOrEmpty(s)))
+            // Null or an empty string fails only when the field is mandatory.
+            if (IsMandatory && (Value == null || (Value is string s && string.IsNullOrEmpty(s))))
             {
                 return ValidationResult.CreateError(string.Format(CultureInfo.CurrentCulture, "Veld {0} is nog niet ingevuld", Name));
             }
