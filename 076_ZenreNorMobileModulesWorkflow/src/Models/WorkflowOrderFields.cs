@@ -376,8 +376,8 @@ namespace ZenreNor.Mobile.Modules.Workflow.Models
                     obj,
                     OrderRepository.GetRecurrencePatternsLookupForWorkflow(_workflow.ObjectId).AsPager());
                 case "Einddatum":
-                // "Einddatum" also lands in StartDateField, so whichever of these date fields is
-                // created last is the one DBC determination uses.
+                    return new WorkflowOrderDateField(obj);
+                // Only "StartDatum" lands in StartDateField for DBC determination.
                 case "StartDatum":
                     var dateField = new WorkflowOrderDateField(obj);
 
@@ -385,8 +385,9 @@ namespace ZenreNor.Mobile.Modules.Workflow.Models
                     
                     return dateField;
                 case "EinddatumTijd":
+                    return new WorkflowOrderDateTimeField(obj);
                 case "StartDatumTijd":
-                    // Same rule as the date-only case: the last date-time field created wins the
+                    // Of "StartDatum" and "StartDatumTijd", the last one created wins the
                     // StartDateField slot.
                     var dateTimeField = new WorkflowOrderDateTimeField(obj);
 
