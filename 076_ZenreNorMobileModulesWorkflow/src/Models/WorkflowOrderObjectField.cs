@@ -147,9 +147,9 @@ namespace ZenreNor.Mobile.Modules.Workflow.Models
 
                 var displayValue = Value as ILookupDisplayValueProvider;
                 // The lookup is queried only when the value has no display text, for example a
-                // bare reference without a caption. This assumes Value is not null here, because
+                // bare reference without a caption. A null value is skipped, because
                 // Value.ObjectId is read on the next line.
-                if (string.IsNullOrEmpty(displayValue?.LookupDisplayValue))
+                if (Value != null && string.IsNullOrEmpty(displayValue?.LookupDisplayValue))
                 {
                     var setObject = await RetrieveSelectedItemFromLookup(Value.ObjectId);
 
