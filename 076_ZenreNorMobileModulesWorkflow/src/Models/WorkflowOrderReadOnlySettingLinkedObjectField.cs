@@ -94,7 +94,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.Models
         protected override OrderFieldVisibility GetVisibility()
         {
             // The field is always shown and never required, whatever the setting.
-            return OrderFieldVisibility.Editable | OrderFieldVisibility.Shown;
+            return OrderFieldVisibility.Shown;
         }
     }
 }
