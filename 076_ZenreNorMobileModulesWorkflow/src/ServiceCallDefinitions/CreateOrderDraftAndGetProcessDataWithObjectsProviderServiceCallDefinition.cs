@@ -10,6 +10,8 @@ namespace ZenreNor.Mobile.Modules.Workflow.ServiceCallDefinitions
     /// Create an order and retrieve the process data with the objects provided by the objectsProviderId.
     /// </summary>
     [RequiresHasOperation(typeof(IOrderServiceAsync), nameof(IOrderServiceAsync.CreateOrderDraftAndGetProcessDataWithObjectsProviderAsync))]
+    [RequiresHasOperation(typeof(IOrderServiceAsync), nameof(IOrderServiceAsync.CreateOrderDraftAndGetProcessDataWithLinkedObjectAsync))]
+    [RequiresHasOperation(typeof(IOrderServiceAsync), nameof(IOrderServiceAsync.CreateOrderDraftAndGetProcessDataAsync))]
     [RequiresHasDataTemplate(dataTemplate)]
     internal class CreateOrderDraftAndGetProcessDataWithObjectsProviderServiceCallDefinition : HasServiceCallDefinition<IOrderServiceAsync, ExchangeObject>, IPerformLiveCallDuringOfflineMode
     {
