@@ -20,7 +20,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.ServiceCallDefinitions
             get { return ClientActionHelperLevel.DirectOperationMHADataNeededAssumed; }
         }
 
-        protected override ServiceCallDefinitionDataAccessMode DataAccessMode { get; } = ServiceCallDefinitionDataAccessMode.Read;
+        protected override ServiceCallDefinitionDataAccessMode DataAccessMode { get; } = ServiceCallDefinitionDataAccessMode.Write;
 
         protected override string ResultClassId { get; } = "ORDERCOM_ORDER";
 
