@@ -63,6 +63,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.ServiceCallDefinitions
 				yield return CacheInput.For("filter", _filter);
 				yield return CacheInput.For("dateFrom", _dateFrom);
 				yield return CacheInput.For("orderDefinitionIds", _orderDefinitionIds);
+				yield return CacheInput.For("viewName", _viewName);
 			}
 		}
 
