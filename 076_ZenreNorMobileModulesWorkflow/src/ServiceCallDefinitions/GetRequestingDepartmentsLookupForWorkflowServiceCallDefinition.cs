@@ -65,7 +65,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.ServiceCallDefinitions
         {
             // The options are built first so that a filter from a subclass can replace the filter
             // set they already contain.
-            var options = CreateQueryOptions(context, DataTemplate, _view);
+            var options = CreateQueryOptions(context, GetDataTemplate, _view);
             // Subclasses override GetFilter to supply filters that attributes cannot express, such
             // as ones that use data from the patient screen or from reception.
             var filter = GetFilter();
