@@ -34,8 +34,8 @@ namespace ZenreNor.Mobile.Modules.Workflow.Utilities
         public static bool SupportsRequiredCapabilities(string capabilityString)
         {
             // When the pattern yields no required capabilities the loop never runs, so the result
-            // stays false.
-            var supportsRequiredCapabilities = false;
+            // stays true.
+            var supportsRequiredCapabilities = true;
             (string Version, string CapabilityString) versionWithCapabilityString = Split(capabilityString);
             string version = versionWithCapabilityString.Version;
             capabilityString = versionWithCapabilityString.CapabilityString;
