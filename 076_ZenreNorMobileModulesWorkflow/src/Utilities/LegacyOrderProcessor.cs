@@ -62,9 +62,9 @@ namespace ZenreNor.Mobile.Modules.Workflow.Utilities
         /// <returns>Returns once the next step is made visible.</returns>
         public async Task TryMakeNextStepVisibleAsync()
         {
-            // With pending steps the current one is shown; only when the order has no steps at all
+            // With pending steps the current one is shown; only when the order has no open steps
             // does it traverse, and then only if no error has been reported.
-            if (Order.Steps != null && Order.Steps.Any())
+            if (Order.Steps != null && Order.Steps.Any(s => !s.IsCompleted))
                 await MakeCurrentStepVisibleAsync();
             else if (CanExecuteProceed())
                 await TryToProceedAsync();
