@@ -96,6 +96,10 @@ namespace ZenreNor.Tests.Consult
             // Soorten = Eerste consult leaves out CR1, a Vervolgconsult (Apply listed its parts whatever was chosen); the empty filter lists them again.
             Assert.DoesNotContain("Start diuretica.", _app.Do("Eerste consult", "Apply", "wait 15 ic_filter_active"));
             string shown = _app.Do("Soorten", "wait 15 Apply", soorten, "wait 15 ✓ Eerste consult", "1", "Apply", "wait 15 Start diuretica.");
+            // Specialismen CARD and INT list CR1's parts, of CARD (they listed none: each specialism's condition had to hold); cleared again.
+            string specialismen = Regex.Match(_app.Do("Specialismen", "wait 15 Apply"), @"Specialismen\s+\[(\d+)\]").Groups[1].Value;
+            Assert.Contains("Start diuretica.", _app.Do(specialismen, "wait 15 INT", "CARD", specialismen, "wait 15 INT", "INT", "Apply", "wait 15 ic_filter_active"));
+            shown = _app.Do("Specialismen", "wait 15 Apply", specialismen, "wait 15 ✓ CARD", "1", specialismen, "wait 15 ✓ INT", "2", "Apply", "wait 15 ic_filter.png", "wait 15 Start diuretica.");
             // Holding CR1's header offers Show, which reads its part's object to edit (holding a part's row crashed: the action
             // takes the whole group); a consult registration can't be edited from the report.
             shown = _app.Do("hold " + Regex.Match(shown, @"\[(\d+)\] -- [^\n]*\n\s*\[\d+\] Anamnese \| Klachten").Groups[1].Value, "Show", "wait 15 Aanpassen niet mogelijk");
