@@ -82,6 +82,19 @@ namespace ZenreNor.Tests.DDR
             _app.Do("wait 15 Pijnscore");
             var status = Current<PatientStatusViewModel>();
             Assert.Equal(new[] { "AS1", "AS2" }, Ids(((IEnumerable<AnswerSetGroup>)status.DataProvider.DataSource).Select(group => group.AnswerSet)).Take(2));
+
+            // Tapped open, shut and open again while its first read is out, AS2 lists each of its records once (it listed them twice).
+            var answerSet2 = ((IEnumerable<AnswerSetGroup>)status.DataProvider.DataSource).ElementAt(1);
+            int shown = _app.OnLoop(async () =>
+            {
+                for (int tap = 0; tap < 3; tap++)
+                    answerSet2.ToggleExpandCommand.Execute(null);
+                for (int wait = 0; wait < 100 && answerSet2.VisibleAnswerSetRecordObjects.Count == 0; wait++)
+                    await Task.Delay(100);
+                await Task.Delay(2000);
+                return answerSet2.VisibleAnswerSetRecordObjects.Count;
+            });
+            Assert.Equal(answerSet2.AnswerSetObject.AnswerSetRecords.Count(), shown);
         }
 
         [Fact]
