@@ -138,8 +138,8 @@ namespace ZenreNor.Mobile.Modules.DDR.Legacy.ViewModels.Controls.Legacy
         /// <inheritdoc />
         public override bool IsFilledRequiredField()
         {
-            // Expects an object field to exist, which holds only for supported field types.
-            return ObjectField.Value != null;
+            // Unsupported field types have no object field and count as unfilled.
+            return ObjectField?.Value != null;
         }
     }
 }
