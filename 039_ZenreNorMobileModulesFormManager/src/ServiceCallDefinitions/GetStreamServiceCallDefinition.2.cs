@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.PlatformServices.FormManager.Contracts.v3;
+using ZenreNor.PlatformServices.FormManager.Contracts.v10;
 using ZenreNor.PlatformServices.Shared.Protocol;
 
 namespace ZenreNor.Mobile.Modules.FormManager.ServiceCallDefinitions
