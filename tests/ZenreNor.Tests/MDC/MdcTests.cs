@@ -1,4 +1,6 @@
 using Xunit;
+using ZenreNor.Mobile.Modules.MDC.Constants;
+using ZenreNor.Mobile.Modules.MDC.Repositories;
 using ZenreNor.PlatformServices.Shared.Protocol;
 
 namespace ZenreNor.Tests.MDC
@@ -66,9 +68,24 @@ namespace ZenreNor.Tests.MDC
             _app.Run("Mdc/GetAndShowMdcRegistrationDetailView", new HiXObjectReference("MDC_REGISTRATION", "MR2"));
             string detail = _app.Do("wait 10 Preparation");
             _app.Home();
+            // Shown while the server is down, its read again fails: the page still shows its answer sets or that it has none (its null read threw, the list stayed busy).
+            var registration = _app.OnLoop(async () => (await MdcRepository.Instance.GetMdcRegistrationServiceCaller(new HiXObjectReference("MDC_REGISTRATION", "MR2"), "MdcRegistrationTemplate", Views.MdcRegistrationForPatientView).ExecuteAsync()).Result);
+            _app.Server(false);
+            string offline;
+            try
+            {
+                _app.Run("Mdc/ShowMdcRegistrationDetailView", registration);
+                offline = _app.Do("wait 10 Hartteam");
+            }
+            finally
+            {
+                _app.Server(true);
+                _app.Home();
+            }
 
             Assert.Contains("Jansen, P.", detail);
             Assert.Contains("Hartteam", detail);
+            Assert.Matches(@"Hartteam\n  (No data found|\[\d+\] )", offline);
         }
     }
 }
