@@ -161,6 +161,8 @@ namespace ZenreNor.Tests.Lab
             Assert.DoesNotContain("Hemoglobine", _app.Do("X", "wait 15 Selected", "Selected", "wait 15 Remove"));
             // Added again, Hemoglobine keeps the reason typed on the step.
             Assert.Contains("editor: \"Nachtdienst Q9\"", _app.Do("X", "wait 15 Selected", "Hemoglobine", "OK", "wait 15 Cito indication"));
+            // Dismissed, the step's Save asks for the cito reason again (it placed the order without it).
+            Assert.Contains("editor: \"Nachtdienst Q9\"", _app.Do("X", "wait 15 Extraction moment", "Save", "wait 15 editor:"));
             _app.Do("Save");
             Assert.Contains("ORDER_ADDSUCCESFULLMESSAGE", _app.Do("wait 15 ORDER_ADDSUCCESFULLMESSAGE"));
             _app.Run("LabOrder/GetLabOrderView", new HiXObjectReference("ORDERCOM_ORDER_DFT", "DFTL"), new HiXObjectReference("ORDERLAB_LABORDER", "LO2"));
