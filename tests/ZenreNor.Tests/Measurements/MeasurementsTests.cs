@@ -149,6 +149,8 @@ namespace ZenreNor.Tests.Measurements
 
             Assert.Contains("Patient opnieuw mobiliseren", screen);
             Assert.Contains(AppFixture.Moved("13-12-2026 07:50"), screen);
+            // An event without an answer set (E2) shows its details too.
+            Assert.Matches(@"Wondverzorging\s+Time\s+" + AppFixture.Moved("13-12-2026 06:15"), Open("06:15", "Events/Show", new HiXObjectReference("METINGEN_EVENTS", "E2")));
         }
 
         [Fact]
