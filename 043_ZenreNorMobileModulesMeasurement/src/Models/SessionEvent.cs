@@ -52,7 +52,7 @@ namespace ZenreNor.Mobile.Modules.Measurements.Models
         /// The interface exposes answer sets as plain object models; the cast keeps the typed
         /// public property.
         /// </summary>
-        IEnumerable<IObjectModel> ISessionEvent.AnswerSets => AnswerSets.Cast<IObjectModel>();
+        IEnumerable<IObjectModel> ISessionEvent.AnswerSets => AnswerSets?.Cast<IObjectModel>();
         #endregion
     }
 }
