@@ -161,8 +161,9 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
 
 			var newValue = await ActionLink.ExecuteAsync<double?>(nameof(AdministrationController).ToControllerPrefix() + "/" + nameof(AdministrationController.ShowEditAdministrationDosage), CurrentObject, field);
 
-			// An unchanged value is ignored, so there is no local change and no server call.
-			if (newValue == currentValue)
+			// An unchanged value, or a cancelled picker (null), is ignored, so there is no local
+			// change and no server call.
+			if (newValue == null || newValue == currentValue)
 			{
 				return;
 			}
@@ -307,6 +308,10 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
 			}
 			
 			var administration = (Administration)await AdministrationRepository.Instance.AddAdministrationNote(CurrentObject.ObjectId, notes).ExecuteAsync();
+			if (administration == null)
+			{
+				return;
+			}
 
 			// Only the notes are taken from the response, so unsaved local edits such as dosages
 			// are kept.
