@@ -38,9 +38,9 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
         public string Title => Strings.Administrations_Title;
 
         /// <summary>
-        /// The query window is fixed once, when the view model is built: 12 hours either side of
-        /// construction time (created at 08:00, it covers 20:00 the previous day to 20:00 today).
-        /// Every repository call below reuses this window, so it does not move on reload.
+        /// The query window is 12 hours either side of the last load (loaded at 08:00, it covers
+        /// 20:00 the previous day to 20:00 today). Every load moves it to the current time, and
+        /// every other repository call below reuses the window of the last load.
         /// </summary>
         private DateTime _defaultStartDateTime = DateTime.Now.AddHours(-12);
         private DateTime _defaultEndDateTime = DateTime.Now.AddHours(12);
@@ -162,6 +162,8 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
         
         public async Task<DataProvider> RetrieveDataProviderAsync()
         {
+            _defaultStartDateTime = DateTime.Now.AddHours(-12);
+            _defaultEndDateTime = DateTime.Now.AddHours(12);
             var patientHolder = await AdministrationRepository.Instance.GetAdministrationPatientHolder(_defaultStartDateTime, _defaultEndDateTime).ExecuteAsync().WithActivityIndicatorAsync(this);
                 
             // The holder is assigned before the null check so that a failed load clears the
