@@ -356,6 +356,8 @@ namespace ZenreNor.Tests.Medication
             _app.Home();
 
             Assert.Contains("Let a second nurse scan this code", code);
+            // The code screen offers Administer for the approved dose (the server checks the approval when it is tapped).
+            Assert.DoesNotContain("Administer (button) (disabled)", code);
             Assert.Contains("The approval code could not be read.", wrong);
         }
 
