@@ -79,7 +79,8 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
             _currentUpdateTokenSource?.Cancel();
             _currentUpdateTokenSource = new CancellationTokenSource();
 
-            Task.Run(() => UpdateViewData(changedElement, _currentUpdateTokenSource.Token));
+            var token = _currentUpdateTokenSource.Token;
+            Task.Run(() => UpdateViewData(changedElement, token));
         }
 
         private async void UpdateViewData(Element element, CancellationToken token)
