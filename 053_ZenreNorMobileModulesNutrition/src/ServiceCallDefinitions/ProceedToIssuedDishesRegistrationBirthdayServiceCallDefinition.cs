@@ -60,11 +60,11 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
         protected override async Task<ExchangeObject> ExecuteCallAsync(ServiceCallContext context)
         {
             var options = CreateViewOptions(context, null, null, default);
-            // Candidates are listed newest first, with the unversioned name last as the oldest. V4
-            // appears twice, and the same list is repeated in the definition that reopens a
-            // birthday menu, so keep both in step when adding a version.
+            // Candidates are listed newest first, with the unversioned name last as the oldest. The
+            // same list is repeated in the definition that reopens a birthday menu, so keep both in
+            // step when adding a version.
             options.DataTemplate = await VersionChecker.DataTemplateVersionerAsync(new[]{
-                "BirthdayMenuForEditDataTemplateV4",
+                "BirthdayMenuForEditDataTemplateV5",
                 "BirthdayMenuForEditDataTemplateV4",
                 "BirthdayMenuForEditDataTemplateV3",
                 "BirthdayMenuForEditDataTemplateV2",

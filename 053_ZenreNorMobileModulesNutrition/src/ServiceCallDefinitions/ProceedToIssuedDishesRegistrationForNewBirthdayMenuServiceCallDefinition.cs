@@ -78,7 +78,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
 
             // Candidates run from newest to unversioned, and the first one the server supports is
             // used.
-            options.DataTemplate = await VersionChecker.DataTemplateVersionerAsync("BirthdayMenuForEditDataTemplateV4", 
+            options.DataTemplate = await VersionChecker.DataTemplateVersionerAsync("BirthdayMenuForEditDataTemplateV5", 
                                                                                    "BirthdayMenuForEditDataTemplateV4", 
                                                                                    "BirthdayMenuForEditDataTemplateV3", 
                                                                                    "BirthdayMenuForEditDataTemplateV2", 

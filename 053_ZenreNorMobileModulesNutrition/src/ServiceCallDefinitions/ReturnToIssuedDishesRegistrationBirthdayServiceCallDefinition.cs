@@ -46,9 +46,9 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
         {
             var options = CreateViewOptions(context, null, null, default);
             // This list must stay in step with the forward birthday flow so both open the same
-            // template version. V4 appears twice here as well.
+            // template version.
             options.DataTemplate = await VersionChecker.DataTemplateVersionerAsync(new[]{
-                "BirthdayMenuForEditDataTemplateV4",
+                "BirthdayMenuForEditDataTemplateV5",
                 "BirthdayMenuForEditDataTemplateV4",
                 "BirthdayMenuForEditDataTemplateV3",
                 "BirthdayMenuForEditDataTemplateV2",

@@ -55,10 +55,9 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
         protected override async Task<ExchangeObject> ExecuteCallAsync(ServiceCallContext context)
         {
             var options = CreateViewOptions(context);
-            // V4 is listed twice, so the newest version requested here is V4; this matches the
-            // birthday return call.
+            // The newest version requested here is V5; this matches the birthday return call.
             options.DataTemplate =
-                await VersionChecker.DataTemplateVersionerAsync("BirthdayMenuForEditDataTemplateV4",
+                await VersionChecker.DataTemplateVersionerAsync("BirthdayMenuForEditDataTemplateV5",
                                                                 "BirthdayMenuForEditDataTemplateV4",
                                                                 "BirthdayMenuForEditDataTemplateV3",
                                                                 "BirthdayMenuForEditDataTemplateV2",

@@ -47,9 +47,9 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
         {
             ServiceViewOptions options = CreateViewOptions(context);
 
-            // The template names are tried in the order listed. V4 is listed twice and there is no
-            // V5, unlike the custom and extra menu lists.
-            options.DataTemplate = await VersionChecker.DataTemplateVersionerAsync(new string[] { "BirthdayMenuForEditDataTemplateV4", "BirthdayMenuForEditDataTemplateV4", "BirthdayMenuForEditDataTemplateV3", "BirthdayMenuForEditDataTemplateV2", "BirthdayMenuForEditDataTemplate" });
+            // The template names are tried in the order listed, from V5 down, like the custom and
+            // extra menu lists.
+            options.DataTemplate = await VersionChecker.DataTemplateVersionerAsync(new string[] { "BirthdayMenuForEditDataTemplateV5", "BirthdayMenuForEditDataTemplateV4", "BirthdayMenuForEditDataTemplateV3", "BirthdayMenuForEditDataTemplateV2", "BirthdayMenuForEditDataTemplate" });
 
             // The view name must match the birthday menu template family.
             options.ViewName = ApplicationInfo.ApplicationViewFolder + "BirthdayMenuForEdit";

@@ -63,10 +63,10 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
             // template support is known.
             var options = CreateViewOptions(context, viewName: null);
 
-            // Templates listed newest first; V4 appears twice, so the list keeps the same length
-            // as the custom and extra menu lists while the birthday menu goes no further than V4.
+            // Templates listed newest first, from V5 down, the same length as the custom and extra
+            // menu lists.
             options.DataTemplate = await VersionChecker.DataTemplateVersionerAsync(
-                "BirthdayMenuForEditDataTemplateV4", "BirthdayMenuForEditDataTemplateV4", "BirthdayMenuForEditDataTemplateV3",
+                "BirthdayMenuForEditDataTemplateV5", "BirthdayMenuForEditDataTemplateV4", "BirthdayMenuForEditDataTemplateV3",
                 "BirthdayMenuForEditDataTemplateV2", "BirthdayMenuForEditDataTemplate");
 
             // The view name is joined to the application's view folder, so it must match the

@@ -77,7 +77,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
             // Names are listed newest first. The newest one the server supports becomes the data
             // template.
             options.DataTemplate = await VersionChecker.DataTemplateVersionerAsync(
-                "BirthdayMenuForEditDataTemplateV4",
+                "BirthdayMenuForEditDataTemplateV5",
                 "BirthdayMenuForEditDataTemplateV4",
                 "BirthdayMenuForEditDataTemplateV3",
                 "BirthdayMenuForEditDataTemplateV2",
