@@ -474,6 +474,17 @@ namespace ZenreNor.Tests.Nutrition
             Assert.Contains("09:45", _app.Do("Preparation round", "wait 15 09:45"));
             Assert.Contains("09:45", _app.Do("09:45", "wait 15 Save (button)"));
             Assert.Equal("PR2", ((PatientMenuEditViewModel)CurrentViewModel()).CurrentObject.PreparationRound.ObjectId.ObjectIds[0]);
+            // A round whose validation gets no answer is kept and the menu stays open (it threw on the missing result).
+            _app.Do("Preparation round", "wait 15 07:30", "network off");
+            try
+            {
+                _app.Do("07:30", "wait 15 Save (button)");
+            }
+            finally
+            {
+                _app.Do("network on");
+            }
+            Assert.Equal("PR1", ((PatientMenuEditViewModel)CurrentViewModel()).CurrentObject.PreparationRound.ObjectId.ObjectIds[0]);
         }
 
         [Fact]
