@@ -92,6 +92,20 @@ namespace ZenreNor.Tests.Radiology
             Assert.Contains("picker: Klinisch (K2)", screen);
             // Without its question (a new draft has none), Proceed keeps the request.
             Assert.Contains("Proceed (button)", _app.Do("Proceed"));
+
+            // A request that could not be loaded is not proceeded with (Proceed threw on the missing request).
+            _app.Home();
+            _app.Do("network off");
+            try
+            {
+                request = _app.Open<FunctionRequestViewModel>("FunctionRequest/FunctionRequestView", new HiXObjectReference("ORDERCOM_ORDER", "WF1"), new HiXObjectReference("RONTGEN_RONTAADF", "FD1"));
+                Assert.Contains("Proceed (button)", _app.Do("wait 15 Proceed", "Proceed"));
+            }
+            finally
+            {
+                _app.Do("network on");
+            }
+            Assert.Null(request.FunctionRequest);
         }
     }
 }
