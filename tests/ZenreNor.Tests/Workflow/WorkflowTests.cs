@@ -270,6 +270,8 @@ namespace ZenreNor.Tests.Workflow
             _app.Run("Order/TryPlaceLegacyOrderAsync", Definition(), Patient("1000002"));
             Assert.Contains("Wondcontrole na operatie", _app.Do("wait 15 Wondcontrole na operatie"));
             Assert.Contains("Empty text not allowed", _app.Do("Save", "wait 5 Empty text"));
+            // Its optional field Contactnummer, left empty, does not stop the save.
+            Assert.Contains("Contactnummer", _app.Screen);
             _app.Do("type " + Regex.Match(_app.Screen, @"\[(\d+)\] editor").Groups[1].Value + " Nuchter komen", "wait 10 [3] Bakker-de Wit, M. | 1000002", "Save", "wait 15 Specialismen");
 
             _app.Run("Note/GetNoteView", new HiXObjectReference("ORDERCOM_NOTITIE", "NOT7"));
