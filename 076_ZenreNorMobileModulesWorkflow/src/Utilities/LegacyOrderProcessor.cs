@@ -227,7 +227,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.Utilities
                         return false;
                     }
 
-                    var hasVisibleStep = Order.Steps.LastOrDefault(s => !s.IsCompleted)?.Activities.Any() ?? false;
+                    var hasVisibleStep = Order.Steps?.LastOrDefault(s => !s.IsCompleted)?.Activities.Any() ?? false;
 
                     if (hasVisibleStep)
                         break; // show next step
