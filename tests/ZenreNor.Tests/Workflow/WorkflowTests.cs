@@ -276,6 +276,12 @@ namespace ZenreNor.Tests.Workflow
 
             _app.Run("Note/GetNoteView", new HiXObjectReference("ORDERCOM_NOTITIE", "NOT7"));
             Assert.Contains("Nuchter komen", _app.Do("wait 15 Nuchter komen"));
+
+            // An order without steps (the wound form's ORD14 of Jansen) is traversed and posted without an error.
+            _app.SelectPatient("1000001");
+            var wound = _app.OnLoop(() => ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IOrderDefinitionRepository>().GetOrderDefinitionForWoundFormAsync());
+            _app.Run("Order/TryPlaceLegacyOrderAsync", wound, _patient);
+            Assert.DoesNotContain("ORDER_DIALOG", _app.Do("wait 3"));
         }
     }
 }
