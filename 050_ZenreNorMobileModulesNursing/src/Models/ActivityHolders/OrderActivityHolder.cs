@@ -37,8 +37,11 @@ namespace ZenreNor.Mobile.Modules.Nursing.Models.ActivityHolders
         public override void SetActivity(Activity activity)
         {
             base.SetActivity(activity);
-            // A null activity falls back to Required, which keeps completion possible.
-            OrderState = activity?.OrderState ?? OrderState.Required;
+            // A null activity has no order state to take over, and the setter needs the activity.
+            if (activity != null)
+            {
+                OrderState = activity.OrderState;
+            }
         }
 
         protected override bool CanExecute()
