@@ -95,12 +95,17 @@ namespace ZenreNor.Mobile.Modules.Nursing.ViewModels
                     await NursingReportRepository.Instance.GetAddNursingReportServiceCaller(
                         ProblemRegistration.ObjectId, DateTime.Now, NewReportText).ExecuteAsync().WithActivityIndicatorAsync(this);
 
-                // If the call was done (not cancelled) and returned a report, keep it as the result.
+                // If the call was done (not cancelled) and returned a report, keep it as the result;
+                // else the screen stays open, so the typed report is not lost.
                 if (serviceCallResult.DidExecute && serviceCallResult.Result != null)
                 {
                     // Cast to the concrete Report; a different IReport implementation from the
                     // service would throw here.
                     _resultReport = (Report)serviceCallResult.Result;
+                }
+                else
+                {
+                    e.Cancel = true;
                 }
             }
             else
