@@ -279,8 +279,21 @@ namespace ZenreNor.Tests.Nursing
 
             string detail = _app.Do(Regex.Match(report, @"\[(\d+)\] Valrisico \(button\)").Groups[1].Value, "wait 15 editor:");
             Assert.Matches(AppFixture.Moved(@"Valrisico\s+\[\d+\] editor: \(empty\)\s+-- 13-12-2026 \| Dagdienst --[\s\S]*Loopt met rollator"), detail);
+            // Not saved while the server is down, the typed report stays on its open screen (it closed as if saved: the report lost).
+            _app.Do("type " + Regex.Match(detail, @"\[(\d+)\] editor: \(empty\)").Groups[1].Value + " Bedhek omhoog gezet");
+            _app.Server(false);
+            string failed;
+            try
+            {
+                failed = _app.Do("Save");
+            }
+            finally
+            {
+                _app.Server(true);
+            }
+            Assert.Matches(@"Valrisico\s+\[\d+\] editor: ""Bedhek omhoog gezet""", failed);
             // A report added there: the reports' "+" shows the added group with its score's measurement (1000002's score, which asked for an admission 1000001 has none of: "Could not retrieve data").
-            _app.Do("type " + Regex.Match(detail, @"\[(\d+)\] editor: \(empty\)").Groups[1].Value + " Bedhek omhoog gezet", "Save", "wait 15 Zoeken (button)");
+            _app.Do("Save", "wait 15 Zoeken (button)");
             Assert.Matches(@"-- Valrisico --\s+- Edit measurement[\s\S]*editor: ""Bedhek omhoog gezet""", _app.Do(Regex.Match(_app.Screen, @"\[(\d+)\] \+ \(button\)").Groups[1].Value, "wait 15 Save"));
             _app.Do("X", "wait 15 Discard changes", "Discard changes", "wait 15 Zoeken (button)");
         }
