@@ -52,9 +52,9 @@ namespace ZenreNor.Mobile.Modules.Multimedia.Controllers
             // after that view returns its images.
             ObservableCollection<IDraftDocument> existingImages = await ActionLink.ExecuteAsync<ObservableCollection<IDraftDocument>>($@"{Name}/ShowTakePassportPhoto");
 
-            // An empty collection means nothing was taken, so the camera step is skipped and an
-            // empty array is returned.
-            if (existingImages.Count > 0)
+            // An empty collection, or none when the view is cancelled, means nothing was taken, so
+            // the camera step is skipped and an empty array is returned.
+            if (existingImages?.Count > 0)
             {
                 return new ActionResult<byte[]>(await ActionLink.ExecuteAsync<byte[]>($"{_multimediaControllerName}/GetPassportPhotoCamera", patient, mobileAction, existingImages));
             }
