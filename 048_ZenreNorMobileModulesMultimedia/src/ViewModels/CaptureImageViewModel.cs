@@ -428,7 +428,8 @@ namespace ZenreNor.Mobile.Modules.Multimedia.ViewModels
             }
 
             CanAddPhoto = false;
-            PhotoResults = await Utilities.DoCapturePhotoAsync(MobileAction, PhotoResults, Accession);
+            // A cancelled take-photo view may return no collection; the photos held stay.
+            PhotoResults = await Utilities.DoCapturePhotoAsync(MobileAction, PhotoResults, Accession) ?? PhotoResults;
             CanClose = PhotoResults.Count == 0;
             HasPhoto = PhotoResults.Count > 0;
             CanAddPhoto = _draftlogicIsAvailable || PhotoResults.Count < 4;
