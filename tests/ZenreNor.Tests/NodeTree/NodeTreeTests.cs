@@ -60,6 +60,18 @@ namespace ZenreNor.Tests.NodeTree
             Assert.Matches(@"Cardiologie\s+\[\d+\] \[ \] \(checkbox\) \(disabled\)\s+\[\d+\] ECG \(button\)", tree);
             int selected = int.Parse(Regex.Match(tree, @"(\d+)\s+\[\d+\] Selected").Groups[1].Value);
             Assert.Matches(@"\[x\] \(checkbox\) \(disabled\)\s+\[\d+\] Holter \(button\)[\s\S]*Echocardiografie \(button\)\s+" + (selected + 1), _app.Do("Holter"));
+            // Its OK while the server is down adds nothing to the request: the tree stays open with the tap (it closed as if saved).
+            _app.Server(false);
+            string failed;
+            try
+            {
+                failed = _app.Do("OK");
+            }
+            finally
+            {
+                _app.Server(true);
+            }
+            Assert.Matches(@"\[x\] \(checkbox\) \(disabled\)\s+\[\d+\] Holter \(button\)", failed);
         }
 
         [Fact]
