@@ -299,19 +299,7 @@ namespace ZenreNor.Mobile.Modules.Lab.ViewModels
                             
                             if (!this.LabOrder.HasValidCitoIndication)
                             {
-                                var citoIndicationViewModel = await ActionLink.ExecuteAsync<ILabOrder>("LabOrder/ShowCitoIndicationView", this.LabOrder);
-                                // A null result means the dialog was dismissed; the step then
-                                // stays incomplete.
-                                if (citoIndicationViewModel != null)
-                                {
-                                    // The entered reason lives only in the local object until
-                                    // posted here; the step completes only when the save succeeds.
-                                    var citoUpdateResult = await UpdateLabOrderAsync(((Models.LabOrder)LabOrder).GetPostLabValues());
-                                    if (citoUpdateResult.DidExecute)
-                                    {
-                                        _hasConfirmed = true;
-                                    }
-                                }
+                                await ConfirmWithCitoIndicationAsync();
                             }
                             else
                             {
@@ -329,19 +317,29 @@ namespace ZenreNor.Mobile.Modules.Lab.ViewModels
                     {
                         // Tests were already picked earlier but the urgency reason is still
                         // missing, so it is asked for again.
-                        var citoIndicationViewModel = await ActionLink.ExecuteAsync<ILabOrder>("LabOrder/ShowCitoIndicationView", this.LabOrder);
-                        if (citoIndicationViewModel != null)
-                        {
-                            var citoUpdateResult = await UpdateLabOrderAsync(((Models.LabOrder)LabOrder).GetPostLabValues());
-                            if (citoUpdateResult.DidExecute)
-                            {
-                                _hasConfirmed = true;
-                            }
-                        }
+                        await ConfirmWithCitoIndicationAsync();
                     }
                     // Progress is reported only after a successful save; a failed save leaves the
                     // previous state.
                     ReportProgress?.Invoke(_hasConfirmed ? ElementProgress.Completed : ElementProgress.NotStarted);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Asks for the urgency reason and saves it; the step completes only when the save succeeds.
+        /// </summary>
+        private async Task ConfirmWithCitoIndicationAsync()
+        {
+            var citoIndicationViewModel = await ActionLink.ExecuteAsync<ILabOrder>("LabOrder/ShowCitoIndicationView", this.LabOrder);
+            // A null result means the dialog was dismissed; the step then stays incomplete.
+            if (citoIndicationViewModel != null)
+            {
+                // The entered reason lives only in the local object until posted here.
+                var citoUpdateResult = await UpdateLabOrderAsync(((Models.LabOrder)LabOrder).GetPostLabValues());
+                if (citoUpdateResult.DidExecute)
+                {
+                    _hasConfirmed = true;
                 }
             }
         }

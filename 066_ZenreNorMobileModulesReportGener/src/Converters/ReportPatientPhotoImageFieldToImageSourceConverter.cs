@@ -4,6 +4,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Threading;
+using System.Threading.Tasks;
 using Xamarin.Forms;
 
 namespace ZenreNor.Mobile.Modules.ReportGenerator.Presentation.XF.Converters
@@ -32,13 +33,13 @@ namespace ZenreNor.Mobile.Modules.ReportGenerator.Presentation.XF.Converters
                         {
                             // A failed load is logged and a cancelled one ignored; either leaves the
                             // image empty.
-                            if (getImageTask.IsFaulted || getImageTask.IsCanceled)
+                            if (getImageTask.IsFaulted)
                             {
-                                if (getImageTask.IsFaulted)
-                                {
-                                    Core.ServiceLocator.Default.GetOptionalService<Core.Services.Interface.ILogService>()?.LogException(getImageTask.Exception);
-                                }
+                                Core.ServiceLocator.Default.GetOptionalService<Core.Services.Interface.ILogService>()?.LogException(getImageTask.Exception);
+                            }
 
+                            if (getImageTask.Status != TaskStatus.RanToCompletion)
+                            {
                                 return;
                             }
 
