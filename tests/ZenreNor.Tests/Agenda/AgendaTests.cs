@@ -34,7 +34,8 @@ namespace ZenreNor.Tests.Agenda
         private SelectPatientByMyAppointmentViewModel AgendaOf(string subAgenda, string day = null, string shows = null)
         {
             var viewModel = _app.Open<SelectPatientByMyAppointmentViewModel>("Agenda/SelectPatientByAgendaView");
-            string filters = Regex.Match(_app.Do("wait 5 ic_filter"), @"\[(\d+)\] \[ic_filter\w*\.png\] \(button\)").Groups[1].Value;
+            // Tapped by its image's name: the day's list may still arrive and number the screen anew.
+            string filters = Regex.Match(_app.Do("wait 5 ic_filter"), @"\[ic_filter\w*\.png\](?= \(button\))").Value;
             _app.Do(filters, "wait 5 Sub-agenda", "1", "wait 5 Hartfalen poli", "1", "wait 5 Sub-agenda", "2", "wait 5 Spreekuur Dr. Smit", subAgenda, "wait 5 Sub-agenda");
             _app.Do((day == null ? new string[0] : new[] { "type 3 " + day }).Concat(new[] { "Apply", "wait 5 " + (shows ?? (subAgenda == "1" ? "Hartrevalidatie" : "No appointments found.")) }).ToArray());
             return viewModel;
