@@ -239,6 +239,10 @@ namespace ZenreNor.Mobile.Modules.Workflow.ViewModels
 					// commit that is not cancelled, because the step closes afterwards.
 					await Task.WhenAll(ElementHandlers.Select(element => element.ViewData.ViewModel.CommitResultAsync()));
 				}
+				else
+				{
+					e.Cancel = true;
+				}
 			}
 			finally
 			{
@@ -294,10 +298,11 @@ namespace ZenreNor.Mobile.Modules.Workflow.ViewModels
 				{
 					// Something went wrong with the view's data retrieval
 					_exceptionOccurred = true;
-					// After an alert the step is discarded, but the loop still goes on to the
-					// remaining elements.
+					// After an alert the step is discarded and the remaining elements are not
+					// loaded.
 					await NavigationService.DisplayAlertAsync(ResourceService.GetResource("Workflow", "OrderFailedToContinueTitle"), ex.Message, null, ResourceService.GetResource("Workflow", "CancelButton_Back"));
 					await DiscardAndCloseAsync();
+					return;
 				}
 			}
 		}
