@@ -73,21 +73,16 @@ namespace ZenreNor.Mobile.Modules.Workflow.ViewModels.Legacy
 
 		private async Task FillAndInitializeAllItemsAsync(IOrderStep step)
 		{
-			var orderActivityAddTasks = new List<Task>();
-
 			// Activities without a target are skipped, so AllActivityRegionFields can hold fewer
-			// groups than Activities.
+			// groups than Activities. Activities are added one after another, so groups follow
+			// the order of the activities.
 			foreach (IOrderActivity orderActivity in step.Activities)
 			{
 				if (orderActivity.Target != null)
 				{
-					orderActivityAddTasks.Add(AddToAllItemsAsync(orderActivity.Target));
+					await AddToAllItemsAsync(orderActivity.Target);
 				}
 			}
-
-			// Activities start together, so groups are added in the order they finish, not the
-			// order of the activities.
-			await Task.WhenAll(orderActivityAddTasks);
 		}
 
 		private async Task AddToAllItemsAsync(IViewViewModelPair target)
