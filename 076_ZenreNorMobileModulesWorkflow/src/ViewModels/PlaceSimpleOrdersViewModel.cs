@@ -144,7 +144,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.ViewModels
                 {
                     Description = selectedSimpleDefinition.Description,
                     FreeText = selectedSimpleDefinition.Description,
-                    IsChecked = simpleDefinition.IsCheckedInitially,
+                    IsChecked = simpleDefinition.IsCheckedInitially || SelectedSimpleOrderItems.Contains(selectedSimpleDefinition),
                     OrderId = selectedSimpleDefinition.OrderId,
                     StartDate = selectedSimpleDefinition.StartDate,
                     StartTime = selectedSimpleDefinition.StartTime,
