@@ -60,15 +60,19 @@ namespace ZenreNor.Mobile.Modules.Workflow.ViewModels
       bool dbcFieldSupported = await OrderRepository.IsDBCFieldSupported();
 
       ServiceCallResult<IWorkflowOrderFields> orderFieldsResult = await OrderRepository.GetWorkflowOrderFieldsServiceCaller(_orderFieldsId, _workflow, contextFilter, _isNewOrder).ExecuteAsync();
-      // If this call did not execute, CurrentObject is left unset and the draft initialization
-      // further down dereferences it without a check.
-      if (orderFieldsResult.DidExecute)
+      // If this call did not execute or failed (no result), CurrentObject is left unset and the
+      // rest of the initialization is skipped.
+      if (orderFieldsResult.DidExecute && orderFieldsResult.Result != null)
       {
         IWorkflowOrderFields orderFields = orderFieldsResult.Result;
 
         (orderFields as WorkflowOrderFields).IsDBCFieldSupported = dbcFieldSupported;
 
         CurrentObject = orderFields;
+      }
+      else
+      {
+        return;
       }
 
       IServiceCaller<IWorkflow> draftOrdersServiceCallerResult;
@@ -103,6 +107,12 @@ namespace ZenreNor.Mobile.Modules.Workflow.ViewModels
     /// </summary>
     internal async Task UpdateDraftObjects()
     {
+      // Without order fields (their call failed) there are no values to push.
+      if (CurrentObject == null)
+      {
+        return;
+      }
+
       // obtain post values
       PostValues postValues = GetPostValues();
 
@@ -136,6 +146,11 @@ namespace ZenreNor.Mobile.Modules.Workflow.ViewModels
     {
       // Cleared first so a failed validation never leaves stale values for CommitAsync to post.
       _postValues = null;
+      // Without order fields (their call failed) there is nothing to post, so the step can't be saved.
+      if (CurrentObject == null)
+      {
+        return ValidationResult.CreateError(Strings.ErrorProcessingFieldValues);
+      }
       ValidationResult basicValidation = await base.ValidateAsync();
       if (basicValidation.IsValid)
       {
@@ -183,13 +198,17 @@ namespace ZenreNor.Mobile.Modules.Workflow.ViewModels
           if (workflowCallResult.DidExecute)
           {
             IWorkflow workflow = workflowCallResult.Result;
-            // The workflow is replaced even when null, and the throw then goes to the catch below,
+            // A null workflow is not stored; the throw then goes to the catch below,
             // which cancels the commit.
-            _workflow = workflow;
             if (workflow == null)
             {
               throw new Exception("Servicecaller did not return a valid result");
             }
+            _workflow = workflow;
+          }
+          else
+          {
+            throw new Exception("Servicecaller did not execute");
           }
         }
         catch (Exception _)
