@@ -56,6 +56,7 @@ namespace ZenreNor.Logging.CSPlatformServicesClientConnectivity {
       _certificate = info.GetString("Certificate");
       _chainElements = info.GetString("ChainElements");
       _allowedCertificatePinningThumbprints = info.GetString("AllowedCertificatePinningThumbprints");
+      _exception = this;
     }
 
     [SecurityCritical]
