@@ -100,10 +100,9 @@ namespace ZenreNor.PlatformServices.Client.Cache
 		{
 			_accessor = accessor;
 			// Wrapping the instances keeps one code path for both constructors. A null service
-			// therefore gives a non-null delegate, so the Allow* properties report true and the
-			// null is only caught at fetch time.
-			_viewService = () => viewService;
-			_viewServiceAsync = () => viewServiceAsync;
+			// stays a null delegate, so the matching Allow* property reports false.
+			_viewService = viewService != null ? () => viewService : (Func<IViewService>)null;
+			_viewServiceAsync = viewServiceAsync != null ? () => viewServiceAsync : (Func<IViewServiceAsync>)null;
 			_defaultViewPlatform = defaultViewPlatform;
 		}
 
