@@ -151,6 +151,10 @@ namespace ZenreNor.PlatformServices.Client.Connectivity
     /// </summary>
     protected void CloseNotificationConnection()
     {
+      if(_settings == null)
+      {
+        return;
+      }
       // Unknown connection types throw. Push always throws NotSupportedException in this base
       // class.
       switch(_settings.ConnectionType)
@@ -213,6 +217,10 @@ namespace ZenreNor.PlatformServices.Client.Connectivity
     /// </summary>
     protected async Task CloseNotificationConnectionAsync()
     {
+      if(_settings == null)
+      {
+        return;
+      }
       switch(_settings.ConnectionType)
       {
         case NotificationConnectionType.Poll:
@@ -315,7 +323,15 @@ namespace ZenreNor.PlatformServices.Client.Connectivity
       // The flag is set before the connection starts, because the poll loop and the subscribe
       // methods check it.
       _isEnabled = true;
-      InitNotificationConnection();
+      try
+      {
+        InitNotificationConnection();
+      }
+      catch
+      {
+        _isEnabled = false;
+        throw;
+      }
     }
 
     /// <summary>
@@ -360,7 +376,15 @@ namespace ZenreNor.PlatformServices.Client.Connectivity
       Logging.CSClientNotificationManager.NotificationsEnabledEvent.Log(_clientId, _appId);
 
       _isEnabled = true;
-      await InitNotificationConnectionAsync().ConfigureAwait(false);
+      try
+      {
+        await InitNotificationConnectionAsync().ConfigureAwait(false);
+      }
+      catch
+      {
+        _isEnabled = false;
+        throw;
+      }
     }
 
     /// <summary>
@@ -408,7 +432,15 @@ namespace ZenreNor.PlatformServices.Client.Connectivity
       Logging.CSClientNotificationManager.ResumeNotificationsEvent.Log(_clientId, _appId);
 
       _isEnabled = true;
-      InitNotificationConnection();
+      try
+      {
+        InitNotificationConnection();
+      }
+      catch
+      {
+        _isEnabled = false;
+        throw;
+      }
     }
 
     /// <summary>
@@ -454,7 +486,15 @@ namespace ZenreNor.PlatformServices.Client.Connectivity
       Logging.CSClientNotificationManager.ResumeNotificationsEvent.Log(_clientId, _appId);
 
       _isEnabled = true;
-      await InitNotificationConnectionAsync().ConfigureAwait(false);
+      try
+      {
+        await InitNotificationConnectionAsync().ConfigureAwait(false);
+      }
+      catch
+      {
+        _isEnabled = false;
+        throw;
+      }
     }
 
     private void InitNotificationConnectionInternal()
@@ -1519,7 +1559,7 @@ namespace ZenreNor.PlatformServices.Client.Connectivity
         throw new InvalidOperationException("Notifications are not enabled");
       }
 
-      if(_subscriptions.ContainsKey(notificationType) && _subscriptions[notificationType].Contains(filterToken))
+      if(_subscriptions.TryGetValue(notificationType, out var filters) && (filters == null || filters.Contains(filterToken)))
       {
         return;
       }
@@ -1559,7 +1599,7 @@ namespace ZenreNor.PlatformServices.Client.Connectivity
         throw new InvalidOperationException("Notifications are not enabled");
       }
 
-      if(_subscriptions.ContainsKey(notificationType) && _subscriptions[notificationType].Contains(filterToken))
+      if(_subscriptions.TryGetValue(notificationType, out var filters) && (filters == null || filters.Contains(filterToken)))
       {
         return;
       }
