@@ -149,9 +149,9 @@ namespace ZenreNor.PlatformServices.Client.Connectivity
                         {
                             newGetCache.Add(cacheEntry.Key, cacheEntry.Value);
                         }
-                        // The key is the ClassId stored on the registry item, not the upper-cased
-                        // argument. Add throws if that key is already in the copy.
-                        newGetCache.Add(clientRegistryItem.ClassId, result);
+                        // The key is the upper-cased argument, the same form both lookups use.
+                        // Add throws if that key is already in the copy.
+                        newGetCache.Add(classId.ToUpperInvariant(), result);
 
                         // Publishing is a single reference assignment. Readers that already hold
                         // the old dictionary keep using it safely.
@@ -187,7 +187,7 @@ namespace ZenreNor.PlatformServices.Client.Connectivity
                         {
                             newGetCache.Add(cacheEntry.Key, cacheEntry.Value);
                         }
-                        newGetCache.Add(clientRegistryItem.ClassId, result);
+                        newGetCache.Add(classId.ToUpperInvariant(), result);
 
                         _getAsyncCache = newGetCache;
                     }
