@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Net.Http;
 using System.Threading;
@@ -37,8 +38,8 @@ namespace ZenreNor.PlatformServices.Client.Connectivity
             {
                 // Entries refreshed by GetHttpClient get a later EvictAfter and survive. Only
                 // entries idle past their deadline are removed.
-                if (kvp.Value.EvictAfter < utcNow)
-                    TryRemove(kvp.Key);
+                if (kvp.Value.EvictAfter < utcNow && ((ICollection<KeyValuePair<HttpClientConfig, CacheItemHttpClient>>)_cache).Remove(kvp))
+                    kvp.Value.Dispose();
             }
         }
 
@@ -63,12 +64,21 @@ namespace ZenreNor.PlatformServices.Client.Connectivity
 
             // A cache hit keeps the same HttpClient and only moves its deadline 10 minutes ahead.
             // A miss builds a new handler and client.
-            return _cache.AddOrUpdate(configuration, config =>
+            HttpClient created = null;
+            var result = _cache.AddOrUpdate(configuration, config =>
             {
                 var httpMessageHandler = config.MessageHandlerContructionData.CreateHandler();
                 if (httpMessageHandler is HttpClientHandler handler)
                 {
-                    HttpBindingConfigurationUtility.Apply(handler, configuration.BindingConfiguration);
+                    try
+                    {
+                        HttpBindingConfigurationUtility.Apply(handler, configuration.BindingConfiguration);
+                    }
+                    catch
+                    {
+                        handler.Dispose();
+                        throw;
+                    }
                     // Decompression, redirects and cookies are switched off on every
                     // HttpClientHandler, after the binding configuration has been applied. This
                     // order means they cannot be turned back on by the binding configuration.
@@ -88,8 +98,13 @@ namespace ZenreNor.PlatformServices.Client.Connectivity
 				HttpBindingConfigurationUtility.Apply(httpClient, config.BindingConfiguration);
                 httpClient.DefaultRequestHeaders.TryAddWithoutValidation("Accept", config.ContentTypeAccept);
 
+                created?.Dispose();
+                created = httpClient;
                 return new CacheItemHttpClient(httpClient, DateTime.UtcNow + TimeSpan.FromMinutes(10));
             }, (config, item) => new CacheItemHttpClient(item.HttpClient, DateTime.UtcNow + TimeSpan.FromMinutes(10))).HttpClient;
+            if (created != null && created != result)
+                created.Dispose();
+            return result;
         }
 
         public void Dispose()
