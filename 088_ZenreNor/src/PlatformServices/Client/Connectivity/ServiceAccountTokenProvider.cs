@@ -194,31 +194,33 @@ namespace ZenreNor.PlatformServices.Client.Connectivity
 			// Double-checked pattern: the unlocked check avoids the lock while the token is fresh,
 			// and the second check stops threads that queued on the lock from each requesting a
 			// new token.
-			if (_info == null || IsExpired(_info))
+			var info = _info;
+			if (info == null || IsExpired(info))
 			{
 				using (_syncRoot.LockSync())
 				{
-					if (_info == null || IsExpired(_info))
-						RequestServiceAccountToken();
+					if ((info = _info) == null || IsExpired(info))
+						do RequestServiceAccountToken(); while ((info = _info) == null);
 				}
 			}
 
-			// _info is read again after the lock. A concurrent Expire() between the check and this
-			// read can leave it null.
-			return _info.Token;
+			// _info is read once into a local per step, so a concurrent Expire() cannot null the
+			// value returned here.
+			return info.Token;
 		}
 
 		private async ValueTask<Shared.Security.TokenReference> GetTokenReferenceAsync()
 		{
 			// Same double-checked pattern as the sync path, using the async lock.
-			if (_info == null || IsExpired(_info))
+			var info = _info;
+			if (info == null || IsExpired(info))
 				using (await _syncRoot.LockAsync().ConfigureAwait(false))
 				{
-					if (_info == null || IsExpired(_info))
-						await RequestServiceAccountTokenAsync().ConfigureAwait(false);
+					if ((info = _info) == null || IsExpired(info))
+						do await RequestServiceAccountTokenAsync().ConfigureAwait(false); while ((info = _info) == null);
 				}
 
-			return _info.Token;
+			return info.Token;
 		}
 
 		/// <summary>
@@ -227,28 +229,30 @@ namespace ZenreNor.PlatformServices.Client.Connectivity
 		/// </summary>
 		public ServiceAccountInfo GetCurrentServiceAccountInfo()
 		{
-			if (_info == null || IsExpired(_info))
+			var info = _info;
+			if (info == null || IsExpired(info))
 			{
 				using (_syncRoot.LockSync())
 				{
-					if (_info == null || IsExpired(_info))
-						RequestServiceAccountToken();
+					if ((info = _info) == null || IsExpired(info))
+						do RequestServiceAccountToken(); while ((info = _info) == null);
 				}
 			}
 
-			return _info;
+			return info;
 		}
 
 		public async Task<ServiceAccountInfo> GetCurrentServiceAccountInfoAsync()
 		{
-			if (_info == null || IsExpired(_info))
+			var info = _info;
+			if (info == null || IsExpired(info))
 				using (await _syncRoot.LockAsync().ConfigureAwait(false))
 				{
-					if (_info == null || IsExpired(_info))
-						await RequestServiceAccountTokenAsync().ConfigureAwait(false);
+					if ((info = _info) == null || IsExpired(info))
+						do await RequestServiceAccountTokenAsync().ConfigureAwait(false); while ((info = _info) == null);
 				}
 
-			return _info;
+			return info;
 		}
 
 		/// <summary>
