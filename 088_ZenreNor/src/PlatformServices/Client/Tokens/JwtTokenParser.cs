@@ -119,7 +119,7 @@ namespace ZenreNor.PlatformServices.Client.Tokens
 							claims.Add(new Claim("http://schemas.xmlsoap.org/ws/2005/05/identity/claims/upn", value));
 					}
 					else
-						throw new Exception($"Unexpected property '{propertyName}'. jwtBody: {body}");
+						throw new Exception($"Unexpected property '{propertyName}'. jwtBody: {PSEncodingHelper.UTF8.GetString(body, 0, body.Length)}");
 				}
 
 				// Trailing data after the top-level object throws.
