@@ -17,10 +17,11 @@ namespace ZenreNor.PlatformServices.Component.Android.AppEnvironment {
 			var tevent = e.Event;
 			string msg = null;
 			try {
-				// A failing ToString still logs the event, with a null message.
+				// A failing ToString still logs the event, with an empty message.
 				msg = tevent.ToString();
 			}
 			catch (Exception) {
+				msg = string.Empty;
 			}			
 
 			if (e.Event.Severity == EventTraceLevel.Verbose) {
