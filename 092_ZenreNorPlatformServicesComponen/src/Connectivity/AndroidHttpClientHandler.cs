@@ -40,10 +40,13 @@ namespace ZenreNor.PlatformServices.Component.Android.Connectivity {
 				// Null means no pins for this URI; an empty array still counts as pinned and
 				// rejects every chain.
 				if (pinnedCertificateThumbprints != null) {
+					if (_defaultTrustManager != null) {
+						_defaultTrustManager.CheckServerTrusted(chain, authType);
+					}
 					foreach (var pinnedCertificateThumbprint in pinnedCertificateThumbprints) {
 						foreach (var certificate in chain) {
 							// Any single certificate in the chain matching any pin, by SHA-1 of
-							// its encoded form, accepts the connection without the default checks.
+							// its encoded form, accepts the connection once the default checks pass.
 							if (CryptographyUtilities.AreByteArraysEqual(CryptoServiceProvider.Instance.OpenHashAlgorithm(HashAlgorithmNames.Sha1).HashData(certificate.GetEncoded()), pinnedCertificateThumbprint)) {
 								return;
 							}
