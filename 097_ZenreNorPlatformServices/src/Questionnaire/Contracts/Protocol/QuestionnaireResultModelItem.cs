@@ -139,13 +139,14 @@ namespace ZenreNor.PlatformServices.Questionnaire.Contracts.Protocol
         /// <param name="item">The item answer.</param>
         public void Add(QuestionnaireResultModelItem item)
         {
-            // Parent is not set here, so ItemPath of the added item is built without its parent
-            // until a later deserialization links it.
+            // The added item is linked to this item as its parent, so its ItemPath includes the
+            // parent segments.
             if (item == null) throw new ArgumentNullException("item");
 
             if (_answers == null)
                 _answers = new List<QuestionnaireResultModelItem>();
 
+            item.Parent = this;
             _answers.Add(item);
         }
 
