@@ -47,13 +47,13 @@ namespace ZenreNor.PlatformServices.Questionnaire.Contracts.TypedValue
         public int PregnancyDuration { get; set; }
 
         /// <summary>
-        /// Every field takes part in equality; base.Equals is object reference equality here, so
-        /// two distinct instances are never equal.
+        /// Every field takes part in equality, so two distinct instances with the same values
+        /// are equal.
         /// </summary>
         public override bool Equals(object obj)
         {
             FamilyTreeTypeValue other = obj as FamilyTreeTypeValue;
-            return other != null && base.Equals(obj) && String.Equals(Name, other.Name)
+            return other != null && String.Equals(Name, other.Name)
                 && String.Equals(Initials, other.Initials) && BirthDate == other.BirthDate
                 && DeceasedDate == other.DeceasedDate && Deceased == other.Deceased
                 && String.Equals(CauseOfDeath, other.CauseOfDeath) && DiagnosedAge == other.DiagnosedAge
@@ -62,11 +62,18 @@ namespace ZenreNor.PlatformServices.Questionnaire.Contracts.TypedValue
         }
 
         /// <summary>
-        /// Reference hash, which matches the reference equality that base.Equals imposes.
+        /// Value hash over a subset of the fields compared in Equals.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = Name != null ? Name.GetHashCode() : 0;
+                hash = (hash * 397) ^ (Initials != null ? Initials.GetHashCode() : 0);
+                hash = (hash * 397) ^ BirthDate;
+                hash = (hash * 397) ^ DeceasedDate;
+                return hash;
+            }
         }
     }
 }

@@ -40,7 +40,7 @@ namespace ZenreNor.PlatformServices.Questionnaire.Contracts.TypedValue
                 return false;
             }
 
-            // Uses FamilyTreeTypeValue.Equals, so two distinct family tree objects are not equal.
+            // Uses FamilyTreeTypeValue.Equals, so two family trees with the same values are equal.
             if (!Object.Equals(FamilyTree, other.FamilyTree))
             {
                 return false;
