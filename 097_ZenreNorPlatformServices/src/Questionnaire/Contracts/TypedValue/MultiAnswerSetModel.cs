@@ -34,12 +34,18 @@ namespace ZenreNor.PlatformServices.Questionnaire.Contracts.TypedValue
 
             if (!Equals(LinkedObjectDescription, other.LinkedObjectDescription)) { return false; }
 
-            return base.Equals(obj);
+            return true;
         }
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + (QuestionnaireResultModel == null ? 0 : QuestionnaireResultModel.GetHashCode());
+                hash = hash * 31 + (LinkedObjectDescription == null ? 0 : LinkedObjectDescription.GetHashCode());
+                return hash;
+            }
         }
     }
 }
