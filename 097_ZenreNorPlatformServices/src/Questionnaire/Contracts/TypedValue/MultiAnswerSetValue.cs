@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.Serialization;
 
 namespace ZenreNor.PlatformServices.Questionnaire.Contracts.TypedValue
@@ -29,14 +30,14 @@ namespace ZenreNor.PlatformServices.Questionnaire.Contracts.TypedValue
             MultiAnswerSetValue other = obj as MultiAnswerSetValue;
             if (other == null) { return false; }
 
-            if (!Equals(MultiAnswerSetModels, other.MultiAnswerSetModels)) { return false; }
+            if (MultiAnswerSetModels == null || other.MultiAnswerSetModels == null) { return MultiAnswerSetModels == other.MultiAnswerSetModels; }
 
-            return base.Equals(obj);
+            return MultiAnswerSetModels.SequenceEqual(other.MultiAnswerSetModels);
         }
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return MultiAnswerSetModels == null ? 0 : MultiAnswerSetModels.Count;
         }
     }
 }
