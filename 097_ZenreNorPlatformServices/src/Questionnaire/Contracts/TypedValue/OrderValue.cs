@@ -40,7 +40,7 @@ namespace ZenreNor.PlatformServices.Questionnaire.Contracts.TypedValue
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return SelectedSimpleOrderItems.GetHashCode();
+			return SelectedSimpleOrderItems == null ? 0 : SelectedSimpleOrderItems.GetHashCode();
 		}
 	}
 }
