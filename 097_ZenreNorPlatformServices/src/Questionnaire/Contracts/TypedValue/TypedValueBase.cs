@@ -43,7 +43,7 @@ namespace ZenreNor.PlatformServices.Questionnaire.Contracts.TypedValue
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return Remark == null ? 0 : Remark.GetHashCode();
         }
     }
 }
