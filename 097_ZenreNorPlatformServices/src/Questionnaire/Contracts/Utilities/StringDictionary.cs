@@ -167,6 +167,11 @@ namespace ZenreNor.PlatformServices.Questionnaire.Contracts.Utilities
                     pair = pair.TrimStart(new char[] { EscapeCharacter });
                     // Without a closing escape character the loop joins all remaining pieces into
                     // this one pair.
+                    if (pair.EndsWith(EscapeCharacter.ToString()))
+                    {
+                        pair = pair.TrimEnd(new char[] { EscapeCharacter });
+                    }
+                    else
                     for (int j = (i + 1); j < namedValues.Length; j++)
                     {
                         string nextpair = namedValues[j];
