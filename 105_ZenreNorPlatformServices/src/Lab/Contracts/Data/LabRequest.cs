@@ -130,6 +130,9 @@ namespace ZenreNor.PlatformServices.Lab.Contracts.Data
 
         public void AddTestResult(LabTestResult labTestResult)
         {
+            if (_testResults == null)
+                _testResults = new List<LabTestResult>();
+
             _testResults.Add(labTestResult);
         }
     }
