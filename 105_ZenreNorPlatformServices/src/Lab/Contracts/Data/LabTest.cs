@@ -135,10 +135,10 @@ namespace ZenreNor.PlatformServices.Lab.Contracts.Data
             if (obj is LabTest)
             {
                 LabTest test = obj as LabTest;
-                // When a template is in use and this test has a sequence number above 0, the
+                // When a template is in use and either test has a sequence number above 0, the
                 // template order wins. Otherwise it sorts by priority and then by description,
                 // both ordinary culture string compares.
-                if (Settings.TemplateCode != null && TemplateSequenceNumber > 0)
+                if (Settings.TemplateCode != null && (TemplateSequenceNumber > 0 || test.TemplateSequenceNumber > 0))
                 {
                     int templateSequenceNumber = TemplateSequenceNumber;
                     return templateSequenceNumber.CompareTo(test.TemplateSequenceNumber);
