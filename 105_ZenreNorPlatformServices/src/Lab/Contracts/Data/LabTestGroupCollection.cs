@@ -96,7 +96,8 @@ namespace ZenreNor.PlatformServices.Lab.Contracts.Data
             _list.Sort();
             foreach (LabTestGroup labTestGroup in _list)
             {
-                labTestGroup.Groups.SortInternal();
+                if (labTestGroup.Groups != null)
+                    labTestGroup.Groups.SortInternal();
             }
         }
         IEnumerator IEnumerable.GetEnumerator()
