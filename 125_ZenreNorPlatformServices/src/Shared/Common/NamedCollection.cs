@@ -155,9 +155,12 @@ namespace ZenreNor.PlatformServices.Shared.Common
 			get => _data[index];
 			set
 			{
-				// Checking the new name before removing the old one means replacing an item with
-				// one of the same Name throws.
-				EnsureUnique(value.Name);
+				// The new name is checked for uniqueness only when it differs from the name
+				// currently stored at this index.
+				if (!_index.Comparer.Equals(_data[index].Name, value.Name))
+				{
+					EnsureUnique(value.Name);
+				}
 				_index.Remove(_data[index].Name);
 				_data[index] = value;
 				_index.Add(value.Name, index);
