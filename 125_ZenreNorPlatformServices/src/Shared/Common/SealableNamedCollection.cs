@@ -249,8 +249,9 @@ namespace ZenreNor.PlatformServices.Shared.Common
         public int IndexOf(T item)
         {
             // Matches by name, not by reference: a different item with the same name gets that
-            // name's position, and an unknown name throws KeyNotFoundException.
-            return _index[item.Name];
+            // name's position, and an unknown name gives -1.
+            int offset;
+            return _index.TryGetValue(item.Name, out offset) ? offset : -1;
         }
 
         /// <summary>
