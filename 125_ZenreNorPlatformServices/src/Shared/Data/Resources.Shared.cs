@@ -333,8 +333,10 @@ namespace ZenreNor.PlatformServices.Shared.Data
 
                             // Advances to the </value> tag so the value's content does not reach
                             // the outer loop as unexpected elements. After a conversion the reader
-                            // is already there, so this stops at once.
-                            while (true)
+                            // is already there, so this stops at once. A self-closing value has no
+                            // end tag, so nothing is read.
+                            var valueIsEmpty = xr.IsEmptyElement;
+                            while (!valueIsEmpty)
                             {
                                 if (xr.NodeType == XmlNodeType.EndElement && xr.LocalName == "value")
                                 {
