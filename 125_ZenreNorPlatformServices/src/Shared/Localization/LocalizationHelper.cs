@@ -300,7 +300,7 @@ namespace ZenreNor.PlatformServices.Shared.Localization {
         /// <param name="booleanValue">The boolean value</param>
         /// <returns>The localized string for the given boolean value and culture.</returns>
         public static string BooleanToString( Boolean? booleanValue ) {
-            return LocalizationHelper.BooleanToString( booleanValue, CultureInfo.CurrentCulture );
+            return LocalizationHelper.BooleanToString( booleanValue, CultureInfo.CurrentUICulture );
         }
     }
 }
