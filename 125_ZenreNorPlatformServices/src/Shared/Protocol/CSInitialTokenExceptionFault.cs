@@ -29,7 +29,7 @@ namespace ZenreNor.PlatformServices.Shared.Protocol
         /// </summary>
         public string ToLogString()
         {
-            return GetType().Name + "(Status=" + Status + " Message=" + Message;
+            return GetType().Name + "(Status=" + Status + " Message=" + Message + ")";
         }
     }
 }
