@@ -873,7 +873,7 @@ namespace ZenreNor.PlatformServices.Shared.Protocol
                         var vr = new ExchangeValidationResult(ExchangeValidationResult.SeverityLevel.Error, ValidationMessage);
                         return new ValidationResults(new ExchangeValidationResult[] { vr });
                     }
-                    return new ValidationResults(new ExchangeValidationResult[1]);
+                    return new ValidationResults(new ExchangeValidationResult[0]);
                 }
 
                 return _validationResults;
