@@ -281,9 +281,8 @@ namespace ZenreNor.PlatformServices.Shared.Protocol
                         isVoid = true;
                     }
                     ExchangeFieldValue fieldValue = valueContainer.Value;
-                    // The cast assumes an Object value is never null at the last segment; a null
-                    // value would throw here.
-                    if (fieldValue.ValueType == ExchangeFieldValueType.Object && ((ExchangeObject)fieldValue.Value).ObjectId.IsVoid)
+                    // An Object value may be null at the last segment; a null value is not void.
+                    if (fieldValue.ValueType == ExchangeFieldValueType.Object && fieldValue.Value != null && ((ExchangeObject)fieldValue.Value).ObjectId.IsVoid)
                     {
                         isVoid = true;
                     }
@@ -660,7 +659,7 @@ namespace ZenreNor.PlatformServices.Shared.Protocol
             get
             {
                 // Falls back to the obsolete ValidationMessage as a single Error result. With no
-                // message at all, the result holds one null entry instead of being empty.
+                // message at all, the result is empty.
                 var validationResults = ObjectData?.ValidationResults;
                 if (validationResults == null)
                 {
@@ -671,7 +670,7 @@ namespace ZenreNor.PlatformServices.Shared.Protocol
                     }
                     else
                     {
-                        return new ValidationResults(new ExchangeValidationResult[] { null });
+                        return new ValidationResults(new ExchangeValidationResult[0]);
                     }
                 }
                 return ObjectData?.ValidationResults;
