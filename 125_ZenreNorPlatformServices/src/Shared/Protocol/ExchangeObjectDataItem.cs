@@ -74,9 +74,9 @@ namespace ZenreNor.PlatformServices.Shared.Protocol
 
 		protected override void SealInternal()
 		{
-			// Value is sealed without a null check, so sealing an item whose Value was never set
-			// throws.
-			Value.Seal();
+			// Value may never have been set, in which case there is nothing to seal.
+			if (_value != null)
+				_value.Seal();
 
 			if (_fieldData != null)
 				_fieldData.Seal();
