@@ -25,7 +25,7 @@ namespace ZenreNor.PlatformServices.Shared.Protocol
         public static bool IsNullReference(this HiXObjectReferenceHolder holder)
         {
             // Unlike IsNull, this returns false for a holder whose HiXId is null.
-            return (holder == null);
+            return ReferenceEquals(holder, null);
         }
 
         /// <summary>
