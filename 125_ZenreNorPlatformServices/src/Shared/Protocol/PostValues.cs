@@ -151,10 +151,9 @@ namespace ZenreNor.PlatformServices.Shared.Protocol
             if (this.Fields.ContainsKey(fieldName))
             {
                 PostValueField field = this.Fields[fieldName];
-                // Any request for string passes this check, but the cast below still throws an
-                // InvalidCastException if the stored value is not a string or null. A stored null
-                // only passes when T is string.
-                if ((field.Value is T) || (typeof(T) == typeof(string)))
+                // A stored null only passes when T is string; any other mismatch returns the
+                // default value.
+                if ((field.Value is T) || (typeof(T) == typeof(string) && field.Value == null))
                 {
                     value = (T)field.Value;
                     return true;
@@ -183,10 +182,9 @@ namespace ZenreNor.PlatformServices.Shared.Protocol
                     if (!temp.Fields.ContainsKey(curName)) break;
                     PostValueField curField = temp.Fields[curName];
 
-                    if (i != (len - 1) && curField.ValueType == PostValueFieldType.Object)
+                    if (i != (len - 1) && curField.ValueType == PostValueFieldType.Object && curField.Value is PostValues)
                     {
-                        // This assumes an Object field holds PostValues. A null Object value makes
-                        // the next lookup throw a NullReferenceException.
+                        // Only an Object field that holds PostValues continues the walk.
                         temp = (PostValues)curField.Value;
                     }
                     else if (i == (len - 1))
@@ -206,7 +204,7 @@ namespace ZenreNor.PlatformServices.Shared.Protocol
                     }
                     else
                     {
-                        // The walk stops when a middle segment is not of kind Object.
+                        // The walk stops when a middle segment is not an Object holding PostValues.
                         break;
                     }
                 }
