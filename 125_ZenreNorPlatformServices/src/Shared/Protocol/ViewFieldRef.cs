@@ -184,7 +184,7 @@ namespace ZenreNor.PlatformServices.Shared.Protocol
 
         public bool TryGetInlineSubview(string classId, out SealableNamedCollection<ViewFieldRef> fields)
         {
-            return InlineSubViewData.TryGetValue(classId, out fields);
+            return InlineSubViewData.TryGetValue(classId ?? String.Empty, out fields);
         }
 
         [DataMember]
