@@ -71,13 +71,16 @@ namespace ZenreNor.PlatformServices.Shared.Protocol {
         [DataMember]
         public ViewDomain Domain {
             get {
-                // Unlike the other members, Domain has a public setter without EnsureUnlocked, so
-                // it can be replaced even after sealing.
+                // Unlike the other collection members, Domain has a public setter; it calls
+                // EnsureUnlocked, so it cannot be replaced after sealing.
                 if( null == _domain )
                     _domain = new ViewDomain();
                 return _domain;
             }
-            set => _domain = value;
+            set {
+                EnsureUnlocked();
+                _domain = value;
+            }
         }
 
         [DataMember]
