@@ -10,7 +10,7 @@ namespace ZenreNor.PlatformServices.Shared.Security {
 
     public MessageOptions(DateTime validFrom, DateTime validTo, IDictionary<string, string> values) {
       if (validFrom > validTo) {
-        throw new ArgumentOutOfRangeException(string.Format("{0} > {1}", validFrom, validTo), "validFrom");
+        throw new ArgumentOutOfRangeException("validFrom", string.Format("{0} > {1}", validFrom, validTo));
       }
 
       ValidFrom = validFrom;
