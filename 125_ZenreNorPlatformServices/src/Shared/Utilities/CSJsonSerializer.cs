@@ -848,7 +848,7 @@ namespace ZenreNor.PlatformServices.Shared.Utilities
                     gt == typeof(Tuple<,,,,,,>) ||
                     gt == typeof(Tuple<,,,,,,,>))
             {
-                tupleRank = gt.GenericTypeArguments.Length;
+                tupleRank = valueType.GenericTypeArguments.Length;
                 return true;
             }
             else if (gt == typeof(ValueTuple<>) ||
@@ -860,7 +860,7 @@ namespace ZenreNor.PlatformServices.Shared.Utilities
                     gt == typeof(ValueTuple<,,,,,,>) ||
                     gt == typeof(ValueTuple<,,,,,,,>))
             {
-                tupleRank = gt.GenericTypeArguments.Length;
+                tupleRank = valueType.GenericTypeArguments.Length;
                 return true;
             }
             else if (gt == typeof(KeyValuePair<,>))
