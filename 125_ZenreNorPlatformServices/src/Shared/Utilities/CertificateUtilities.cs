@@ -513,7 +513,7 @@ namespace ZenreNor.PlatformServices.Shared.Utilities
 
                             BerEncodingInfo hwModuleName = ParseBerEncoded(innerList[1].Contents);
 
-                            BerObjectIdentifierValue(hwModuleName.Contents);
+                            BerObjectIdentifierValue(ParseBerList(hwModuleName.Contents)[0].Contents);
                         }
                         else
                         {
@@ -669,7 +669,7 @@ namespace ZenreNor.PlatformServices.Shared.Utilities
                             i++;
                             for (; i < timeString.Length; i++)
                             {
-                                if (timeString[i] <= '0' || timeString[i] >= '9')
+                                if (timeString[i] < '0' || timeString[i] > '9')
                                 {
                                     break;
                                 }
@@ -723,11 +723,11 @@ namespace ZenreNor.PlatformServices.Shared.Utilities
 
                 if (offset[0] == '+')
                 {
-                    return local + offSetTime;
+                    return local - offSetTime;
                 }
                 if (offset[0] == '-')
                 {
-                    return local - offSetTime;
+                    return local + offSetTime;
                 }
                 throw new NotSupportedException(string.Empty + offset[0]);
             }
@@ -753,12 +753,12 @@ namespace ZenreNor.PlatformServices.Shared.Utilities
                 iYear = iYear < 50 ? iYear + 2000 : iYear + 1900;
 
                 // yymmddhhmmZ
-                if (timeString[9] == 'Z')
+                if (timeString[10] == 'Z')
                 {
                     return new DateTime(iYear, iMonth, iDay, hours, minutes, 0, DateTimeKind.Utc);
                 }
 
-                if (timeString[9] >= '0' && timeString[9] <= '9')
+                if (timeString[10] >= '0' && timeString[10] <= '9')
                 {
                     //seconds
                     int.TryParse(timeString.Substring(10, 2), NumberStyles.None, CultureInfo.InvariantCulture, out seconds);
@@ -779,9 +779,9 @@ namespace ZenreNor.PlatformServices.Shared.Utilities
                 }
 
                 // yymmddhhmm+hh'mm' or yymmddhhmm-hh'mm'
-                if (timeString[9] == '+' || timeString[9] == '-')
+                if (timeString[10] == '+' || timeString[10] == '-')
                 {
-                    return HandleTimeOffset(timeString.Substring(9), new DateTime(iYear, iMonth, iDay, hours, minutes, 0, DateTimeKind.Utc));
+                    return HandleTimeOffset(timeString.Substring(10), new DateTime(iYear, iMonth, iDay, hours, minutes, 0, DateTimeKind.Utc));
                 }
 
                 throw new NotSupportedException();
@@ -809,11 +809,11 @@ namespace ZenreNor.PlatformServices.Shared.Utilities
 
                 if (offset[0] == '+')
                 {
-                    return local + offSetTime;
+                    return local - offSetTime;
                 }
                 if (offset[0] == '-')
                 {
-                    return local - offSetTime;
+                    return local + offSetTime;
                 }
                 throw new NotSupportedException(string.Empty + offset[0]);
             }
@@ -1169,7 +1169,7 @@ namespace ZenreNor.PlatformServices.Shared.Utilities
                         position = position + 1;
                     }
 
-                    tag = (tag * 128) + byteArray[position] - 128;
+                    tag = (tag * 128) + byteArray[position];
                     position = position + 1;
                 }
 
