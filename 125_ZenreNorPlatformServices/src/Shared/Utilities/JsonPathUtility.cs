@@ -479,8 +479,8 @@ namespace ZenreNor.PlatformServices.Shared.Utilities
                 }
 
                 GetNext(dot);
-                GetNext(apos);
-                GetNext(dquote);
+                GetNext(apos == current ? apos : -1);
+                GetNext(dquote == current ? dquote : -1);
 
                 if (next == -1)
                 {
