@@ -96,8 +96,8 @@ namespace ZenreNor.PlatformServices.Shared.Utilities
         {
             get
             {
-                Char[] tmp = new Char[_Pos];
-                Array.Copy(_Reader, tmp, _Pos);
+                Char[] tmp = new Char[_Pos + 1];
+                Array.Copy(_Reader, tmp, _Pos + 1);
                 return new string(tmp);
             }
         }
