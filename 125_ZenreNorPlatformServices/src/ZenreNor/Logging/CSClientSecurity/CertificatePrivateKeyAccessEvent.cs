@@ -57,6 +57,7 @@ namespace ZenreNor.Logging.CSClientSecurity
       // This name must match the one written in GetObjectData. GetString throws if it is absent
       // from the stream.
       _certificate = info.GetString("Certificate");
+      _exception = this;
     }
 
     [SecurityCriticalAttribute]
