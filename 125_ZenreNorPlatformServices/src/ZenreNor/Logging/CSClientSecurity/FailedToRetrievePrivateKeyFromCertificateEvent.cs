@@ -60,6 +60,7 @@ namespace ZenreNor.Logging.CSClientSecurity
     {
       _timestamp = DateTime.UtcNow;
       _threadId = Thread.CurrentThread.ManagedThreadId;
+      _exception = this;
 
       // These names must match the ones written in GetObjectData. GetString throws if a name is
       // absent from the stream.
