@@ -71,6 +71,8 @@ namespace ZenreNor.Logging.CSClientSecurity
 			_threadId = Thread.CurrentThread.ManagedThreadId;
 			
 			_certificateName = info.GetString("CertificateName");
+			
+			_exception = this;
 		}
 
 		[SecurityCritical]
