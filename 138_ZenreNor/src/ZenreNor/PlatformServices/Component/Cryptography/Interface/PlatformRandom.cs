@@ -23,10 +23,16 @@ namespace ZenreNor.PlatformServices.Component.Cryptography.Interface
 
         public override int Next()
         {
-            _uint32Buffer = _cryptoService.CryptographicBuffer.GenerateRandom(4); 
-            // Masking off the sign bit keeps the result in 0..Int32.MaxValue, which is the range
-            // Next() must return.
-            return BitConverter.ToInt32(_uint32Buffer, 0) & 0x7FFFFFFF;
+            int result;
+            do
+            {
+                _uint32Buffer = _cryptoService.CryptographicBuffer.GenerateRandom(4); 
+                // Masking off the sign bit gives 0..Int32.MaxValue; Int32.MaxValue itself is redrawn,
+                // so the result stays in 0..Int32.MaxValue-1, the range Next() must return.
+                result = BitConverter.ToInt32(_uint32Buffer, 0) & 0x7FFFFFFF;
+            }
+            while (result == Int32.MaxValue);
+            return result;
         }
 
 
