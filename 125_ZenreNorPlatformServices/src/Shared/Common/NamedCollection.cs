@@ -126,12 +126,12 @@ namespace ZenreNor.PlatformServices.Shared.Common
 		}
 
 		/// <summary>
-		/// An item not in the collection throws KeyNotFoundException rather than returning -1.
-		/// Lookup is by Name only.
+		/// An item not in the collection gives -1. Lookup is by Name only.
 		/// </summary>
 		public int IndexOf(T item)
 		{
-			return _index[item.Name];
+			int offset;
+			return _index.TryGetValue(item.Name, out offset) ? offset : -1;
 		}
 
 		public void Insert(int index, T item)
