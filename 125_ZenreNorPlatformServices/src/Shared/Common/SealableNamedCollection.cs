@@ -308,9 +308,10 @@ namespace ZenreNor.PlatformServices.Shared.Common
             set
             {
                 EnsureUnlocked();
-                // The uniqueness check covers the old item too, so putting in a new item under the
-                // name the slot already holds throws ArgumentException.
-                EnsureUnique(value.Name);
+                // The new name is checked for uniqueness only when it differs from the name
+                // currently stored at this index.
+                if (!_index.Comparer.Equals(_data[index].Name, value.Name))
+                    EnsureUnique(value.Name);
                 _index.Remove(_data[index].Name);
                 _data[index] = value;
                 _index.Add(value.Name, index);
