@@ -165,9 +165,12 @@ namespace ZenreNor.PlatformServices.Lab.Contracts.Data
         /// </summary>
         public void Sort()
         {
-            foreach (LabTestGroup group in Groups)
+            if (Groups != null)
             {
-                group.Sort();
+                foreach (LabTestGroup group in Groups)
+                {
+                    group.Sort();
+                }
             }
             _labTests.Sort();
         }
