@@ -155,7 +155,7 @@ namespace ZenreNor.Mobile.Modules.Lab.Repositories
 
                 // Subgroups are walked recursively after the group's own tests, so nested groups
                 // follow their parent in the container.
-                if (group.Groups.Any())
+                if (group.Groups != null && group.Groups.Any())
                 {
                     AddLabTestsToResultCollection(request, group.Groups, resultCollection);
                 }
