@@ -70,6 +70,7 @@ namespace ZenreNor.Logging.CSClientSecurity
 			_threadId = Thread.CurrentThread.ManagedThreadId;
 			
 			_certificateName = info.GetString("CertificateName");
+			_exception = this;
 		}
 
 		[SecurityCritical]
