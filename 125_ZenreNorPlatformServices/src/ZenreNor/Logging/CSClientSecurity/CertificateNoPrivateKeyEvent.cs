@@ -50,12 +50,13 @@ namespace ZenreNor.Logging.CSClientSecurity
 			: base(info, context)
 		{
 			// Timestamp and ThreadId record when and where the event was deserialized, not when it
-			// was first raised. The Exception property stays null after a round trip.
+			// was first raised. Exception returns this instance, as after the other constructors.
 			_timestamp = DateTime.UtcNow;
 			_threadId = System.Threading.Thread.CurrentThread.ManagedThreadId;
 			// The key must match the one written in GetObjectData, or deserialization fails to
 			// find the name.
 			_certificateName = info.GetString("CertificateName");
+			_exception = this;
 		}
 
 		[System.Security.SecurityCritical]
