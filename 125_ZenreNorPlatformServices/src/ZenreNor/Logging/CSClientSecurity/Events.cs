@@ -405,6 +405,7 @@ namespace ZenreNor.Logging.CSClientSecurity
             this._certificate = info.GetString("Certificate");
             this._policy = info.GetString("Policy");
             this._chainErrors = info.GetString("ChainErrors");
+            this._exception = this;
         }
         [SecurityCritical]
         public override void GetObjectData(SerializationInfo info, StreamingContext context)
