@@ -51,7 +51,7 @@ namespace ZenreNor.Logging.CSPlatformServicesClientConnectivity
         /// <summary>
         /// Deserialization restores only InfoMessage and the base exception state. GetObjectData
         /// writes neither the timestamp, the thread nor the exception, so Timestamp and ThreadId
-        /// are taken at deserialization time and Exception stays null.
+        /// are taken at deserialization time and Exception is set to this instance again.
         /// </summary>
         [SuppressMessage("Microsoft.Performance", "CA1800:DoNotCastUnnecessarily", Justification = "Code is generated.")]
         [SecuritySafeCritical]
@@ -61,6 +61,7 @@ namespace ZenreNor.Logging.CSPlatformServicesClientConnectivity
             this._timestamp = DateTime.UtcNow;
             this._threadId = Thread.CurrentThread.ManagedThreadId;
             this._infoMessage = info.GetString("InfoMessage");
+            this._exception = this;
         }
     
         [SecurityCritical]
