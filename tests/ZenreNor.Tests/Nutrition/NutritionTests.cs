@@ -539,7 +539,7 @@ namespace ZenreNor.Tests.Nutrition
             _app.Do(Nth("Fluid registration", 0));
             var apple = Issued("Appel");
             // Moved on to Drunk, it adds a dish (it threw, as after each move on: the answer gave the dishes read-only).
-            _app.Do(apple.Groups[2].Value, Nth("Drunk", 0), "Add input dish", "wait 15 Banaan", "Peer", "OK", "wait 15 Peer");
+            _app.Do(apple.Groups[2].Value, Nth("Drunk", 0), "wait 15 The patient menu has been saved", "Add input dish", "wait 15 Banaan", "Peer", "OK", "wait 15 Peer");
             _app.Do(ConsumedKrentenbol().Groups[2].Value, "Save", "wait 15 Clinic");
             ReopenExtraMenu();
             Assert.Equal("1", ConsumedKrentenbol().Groups[1].Value);
@@ -548,7 +548,7 @@ namespace ZenreNor.Tests.Nutrition
 
             // A quantity issued before Drunk is kept with it (it read 0: moving on to Drunk posted nothing, and Save the consumed dishes only).
             var issued = Issued("Krentenbol");
-            _app.Do(issued.Groups[2].Value, Nth("Drunk", 0), "Add input dish", "wait 15 Banaan", "Banaan", "OK", "wait 15 Banaan", "Save", "wait 15 Middag |");
+            _app.Do(issued.Groups[2].Value, Nth("Drunk", 0), "wait 15 The patient menu has been saved", "Add input dish", "wait 15 Banaan", "Banaan", "OK", "wait 15 Banaan", "Save", "wait 15 Middag |");
             ReopenExtraMenu();
             Assert.Equal("1", ConsumedKrentenbol().Groups[1].Value);
             _app.Do(Nth("Fluid registration", 0));
