@@ -566,7 +566,7 @@ namespace ZenreNor.Mobile.Core.Mvvm
                 }
 
                 // Error toast shown for 4000 milliseconds.
-                await NavigationService.ShowToastAsync(validationResult.ErrorMessage, true, 4000, ToastType.Error);
+                await NavigationService.ShowToastAsync(validationResult.ErrorMessage, true, ToastDuration.Short, ToastType.Error);
             }
         }
 

@@ -185,7 +185,7 @@ namespace ZenreNor.Mobile.Core.Services
             if (patientSelectionStatus is null)
             {
                 await NavigationService.ShowToastAsync(
-                    ResourceService.GetResource("Application", "PatientAuthorizationError_Label"), true, 4000,
+                    ResourceService.GetResource("Application", "PatientAuthorizationError_Label"), true, ToastDuration.Short,
                     ToastType.Info);
                 // An unknown status shows a toast and returns false.
                 return isAuthorized;

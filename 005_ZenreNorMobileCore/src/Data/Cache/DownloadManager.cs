@@ -47,13 +47,13 @@ namespace ZenreNor.Mobile.Core.Data.Cache
                 var cancel = resourceService?.GetResource("Commands", "CancelCommand");
                 if (navigationService != null && await navigationService.DisplayAlertAsync(title, message, accept, cancel))
                 {
-                    await navigationService.ShowToastAsync(resourceService?.GetResource("CoreApplication", "BusyUploading"), true, 4000, ToastType.Info);
+                    await navigationService.ShowToastAsync(resourceService?.GetResource("CoreApplication", "BusyUploading"), true, ToastDuration.Short, ToastType.Info);
                     var uploadResult = await ServiceLocator.Default.GetService<IUploadService>().UploadAsync();
 
                     if (!uploadResult)
                     {
                         string errorMessage = resourceService?.GetResource("CoreApplication", "UploadError");
-                        await navigationService.ShowToastAsync(errorMessage, true, 4000, ToastType.Info);
+                        await navigationService.ShowToastAsync(errorMessage, true, ToastDuration.Short, ToastType.Info);
                     }
                 }
                 job.FinishJob();

@@ -45,7 +45,7 @@ namespace ZenreNor.Mobile.Core.Services.Interface
         /// <summary>
         /// The toast duration is given in milliseconds, so 4000 shows it for four seconds.
         /// </summary>
-        Task ShowToastAsync(string message, bool hideToastWhenDone = true, int toastDuration = 4000, ToastType toastType = ToastType.Info);
+        Task ShowToastAsync(string message, bool hideToastWhenDone = true, int toastDuration = ToastDuration.Short, ToastType toastType = ToastType.Info);
 
         /// <summary>
         /// Returns whether an item was picked; free text becomes an item through

@@ -88,7 +88,7 @@ namespace ZenreNor.MacAllan.Bridge
         {
             // Shows an error toast for four seconds instead of throwing, so the caller goes on
             // after this returns.
-            ServiceLocator.Default.GetService<INavigationService>().ShowToastAsync(message, true, 4000, ToastType.Error);
+            ServiceLocator.Default.GetService<INavigationService>().ShowToastAsync(message, true, ToastDuration.Short, ToastType.Error);
         }
 
         public void UpdateCacheForAction(ActionController actionController, string actionName)
