@@ -204,8 +204,7 @@ namespace ZenreNor.Mobile.Core.Data
             // Throws KeyNotFoundException when no writer is registered for TResult. A new writer
             // instance is created on every call.
             var writer = GetWriter<TResult>();
-            var result = writer.CreateResult(this);
-            return result;
+            return writer.CreateResult(this);
         }
 
         /// <summary>
@@ -226,8 +225,7 @@ namespace ZenreNor.Mobile.Core.Data
             {
                 throw new KeyNotFoundException("Type " + typeof(TData).Name + " does not have a DataWriter. Register once by calling ObjectModel.RegisterWriter()");
             }
-            var writer = (DataWriter<TData>)Activator.CreateInstance(type);
-            return writer;
+            return (DataWriter<TData>)Activator.CreateInstance(type);
         }
 
         private class Registration<TData> : IDisposable where TData : class

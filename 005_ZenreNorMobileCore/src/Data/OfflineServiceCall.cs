@@ -76,7 +76,6 @@ namespace ZenreNor.Mobile.Core.Data
 			{
 				throw new InvalidOperationException($"Definition {definition?.GetType().Name} does not support {nameof(ISupportsCache)}");
 			}
-			var sd = supportsCache;
 
 			ServiceCallResult<TResult> result;
 			switch (definition.DataAccessMode)
@@ -86,7 +85,7 @@ namespace ZenreNor.Mobile.Core.Data
 					{
 						// The cached object is cast to TResult, so the download cache must hold
 						// exactly the type this definition returns.
-						result = new ServiceCallResult<TResult>((TResult)await CacheService.Download.ReadAsync(sd, context)) { DidExecute = true };
+						result = new ServiceCallResult<TResult>((TResult)await CacheService.Download.ReadAsync(supportsCache, context)) { DidExecute = true };
 					}
 					catch(NoCachedDataPresentException)
 					{

@@ -27,8 +27,7 @@ namespace ZenreNor.Mobile.Core.Data
       {
         await iVersioner.InitializeAsync();
       }
-      bool result = await definition.CanExecuteAsync(context);
-      return result;
+      return await definition.CanExecuteAsync(context);
     }
 
     protected virtual async Task<bool> IsAvailableAsync(IServiceCallDefinition definition)
@@ -37,8 +36,7 @@ namespace ZenreNor.Mobile.Core.Data
       {
         await iVersioner.InitializeAsync();
       }
-      bool result = await definition.IsAvailableAsync();
-      return result;
+      return await definition.IsAvailableAsync();
     }
 
     protected virtual async Task<CallAvailability> IsAvailableInfoAsync(IServiceCallDefinition definition)
@@ -47,8 +45,7 @@ namespace ZenreNor.Mobile.Core.Data
       {
         await iVersioner.InitializeAsync();
       }
-      CallAvailability result = await definition.IsAvailableInfoAsync();
-      return result;
+      return await definition.IsAvailableInfoAsync();
     }
 
     IServiceCallDefinition IServiceCallDefinitionProvider.Definition
@@ -82,8 +79,7 @@ namespace ZenreNor.Mobile.Core.Data
         await iVersioner.InitializeAsync();
       }
 
-      ServiceCallResult result = await ExecuteAsync(_definition, context);
-      return result;
+      return await ExecuteAsync(_definition, context);
     }
 
     protected abstract Task<ServiceCallResult> ExecuteAsync(

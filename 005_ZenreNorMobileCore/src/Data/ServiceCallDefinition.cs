@@ -74,8 +74,7 @@ namespace ZenreNor.Mobile.Core.Data
       using (FlowTracer.Set(DataAccessMode))
       using (FlowTracer.Set(context))
       {
-        TResult result = await ExecuteCallAsync(context).ConfigureAwait(false);
-        return result;
+        return await ExecuteCallAsync(context).ConfigureAwait(false);
       }
 
     }

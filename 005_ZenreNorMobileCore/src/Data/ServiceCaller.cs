@@ -167,8 +167,7 @@ namespace ZenreNor.Mobile.Core.Data
     {
       using (CallTracer.Start(this, true))
       {
-        bool result = await _call.CanExecuteAsync(Context);
-        return result;
+        return await _call.CanExecuteAsync(Context);
       }
     }
 
@@ -176,8 +175,7 @@ namespace ZenreNor.Mobile.Core.Data
     {
       using (CallTracer.Start(this, true))
       {
-        var result = await _call.IsAvailableAsync();
-        return result;
+        return await _call.IsAvailableAsync();
       }
     }
 
@@ -185,8 +183,7 @@ namespace ZenreNor.Mobile.Core.Data
     {
       using (CallTracer.Start(this, true))
       {
-        var result = await _call.IsAvailableInfoAsync();
-        return result;
+        return await _call.IsAvailableInfoAsync();
       }
     }
 

@@ -168,8 +168,7 @@ namespace ZenreNor.MacAllan
                 result.Add(nextAttribute);
             }
 
-            var finalResult = result.ToArray();
-            return finalResult;
+            return result.ToArray();
         }
 
         #endregion

@@ -100,8 +100,7 @@ namespace ZenreNor.Mobile.Core.Data.Cache.Has
 
             // The stored assembly-qualified name must still resolve and the decrypted values must
             // match a constructor's parameters in order; otherwise this throws.
-            var serviceCall = (IServiceCallDefinition)Activator.CreateInstance(Type.GetType(call.CallDefinitionType), inputs?.Values.Select(i => i.UntypedValue).ToArray());
-            return serviceCall;
+            return (IServiceCallDefinition)Activator.CreateInstance(Type.GetType(call.CallDefinitionType), inputs?.Values.Select(i => i.UntypedValue).ToArray());
         }
 
         /// <summary>
