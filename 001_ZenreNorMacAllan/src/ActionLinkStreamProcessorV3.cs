@@ -61,8 +61,7 @@ namespace ZenreNor.MacAllan
 
     private static ActionResource SpawnActionResource(XAttribute attribute)
     {
-      var spawn = ActionHelper.Spawn(attribute.Value);
-      return spawn;
+      return ActionHelper.Spawn(attribute.Value);
     }
 
     public XElement CreateParameterElement(String parameterName)
