@@ -358,7 +358,7 @@ namespace ZenreNor.MacAllan
 				IDynamicExportToContextProperties dynamicProperties)
 		{
 			// cache the dynamic providers for 1) attach/detach PropertyChanged and the property provider itself the filter mechanism and 2) dynamic property name retrieval
-			_cachedDynamicPropertyProviders.Add((INotifyPropertyChanged)dynamicProperties);
+			_cachedDynamicPropertyProviders.Add(dynamicProperties);
 
 			// process each name of the dynamic provider
 			foreach (string propertyName in dynamicProperties.DynamicPropertyNames)
