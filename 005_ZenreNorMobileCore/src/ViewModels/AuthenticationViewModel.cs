@@ -24,7 +24,7 @@ namespace ZenreNor.Mobile.Core.ViewModels
 		/// </summary>
 		AuthenticationMethod IAuthenticationViewModel.AuthenticationMethod
 		{
-			get => (AuthenticationMethod)AuthenticationMethod;
+			get => AuthenticationMethod;
 			set => AuthenticationMethod = (TAuthenticationMethod)value;
 		}
 

@@ -63,7 +63,7 @@ namespace ZenreNor.MacAllan
         #region Construction
 
         public ViewResult(Func<ViewModel> createViewModel)
-            : base(() => (IView)ServiceLocator.Default.GetService<IViewService>().GetView<TView>(), createViewModel)
+            : base(() => ServiceLocator.Default.GetService<IViewService>().GetView<TView>(), createViewModel)
         {
         }
 
