@@ -137,9 +137,9 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid
         {
             return group switch
             {
-                PermissionGroup.Bluetooth => 11012,
-                PermissionGroup.Camera => 200,
-                PermissionGroup.Microphone => 1,
+                PermissionGroup.Bluetooth => PermissionRequestCodes.RequestLocation,
+                PermissionGroup.Camera => PermissionRequestCodes.RequestCamera,
+                PermissionGroup.Microphone => PermissionRequestCodes.RequestMicrophone,
                 _ => throw new ArgumentException($"Permission group '{group}' has no linked permission request codes.")
             };
         }
