@@ -673,7 +673,7 @@ namespace ZenreNor.Mobile.Core.XF.Services
         {
             // A toast is shown only when the top page's content is a RootTemplatedView. Otherwise
             // the returned task completes without showing anything.
-            var content = Xamarin.Forms.Application.Current.MainPage.Last<CoreContentPage>().Content as RootTemplatedView;
+            var content = Xamarin.Forms.Application.Current.MainPage.Last<CoreContentPage>().Content;
             if (content != null)
             {
                 return content.ShowToastAsync(message, toastType, hideToastWhenDone, toastDuration);
