@@ -98,10 +98,10 @@ namespace ZenreNor.Mobile.Core.XF.Application
                     {
                         // Initialization starts only once per view model; one that is still
                         // initializing is not marked active here.
-                        if (!((ISupportsInitialization)viewViewModelPair.ViewModel).IsInitialized &&
-                            !((ISupportsInitialization)viewViewModelPair.ViewModel).IsInitializing)
+                        if (!viewViewModelPair.ViewModel.IsInitialized &&
+                            !viewViewModelPair.ViewModel.IsInitializing)
                         {
-                            ((ISupportsInitialization)viewViewModelPair.ViewModel)
+                            viewViewModelPair.ViewModel
                                 .InitializeAsync(() =>
                                 {
                                     // The initialization callback reports whether the view
@@ -127,7 +127,7 @@ namespace ZenreNor.Mobile.Core.XF.Application
                                 });
                             viewViewModelPair.ViewModel.IsActive = true;
                         }
-                        else if (((ISupportsInitialization)viewViewModelPair.ViewModel).IsInitialized)
+                        else if (viewViewModelPair.ViewModel.IsInitialized)
                         {
                             viewViewModelPair.ViewModel.IsActive = true;
                         }
@@ -350,8 +350,8 @@ namespace ZenreNor.Mobile.Core.XF.Application
 
             if (newPair.View is RootTemplatedView rootTemplatedView)
             {
-                rootTemplatedView.SetParentPageType(((NavigationPage)mainNavigationPage).CurrentPage.GetType());
-                ((CoreContentPage)((NavigationPage)mainNavigationPage).CurrentPage).Content = rootTemplatedView;
+                rootTemplatedView.SetParentPageType(mainNavigationPage.CurrentPage.GetType());
+                ((CoreContentPage)mainNavigationPage.CurrentPage).Content = rootTemplatedView;
                 rootTemplatedView.OnAppearing();
             }
 

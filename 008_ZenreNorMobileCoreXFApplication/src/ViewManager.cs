@@ -209,7 +209,7 @@ namespace ZenreNor.Mobile.Core.XF.Application
                 // Covers two null values through ReferenceEquals; a null X value with a non-null Y
                 // gives false.
                 return ReferenceEquals(parameterX.Value, parameterY.Value) ||
-                       (((object)parameterX.Value)?.Equals(parameterY.Value) ?? false);
+                       (parameterX.Value?.Equals(parameterY.Value) ?? false);
             }
 
             public int GetHashCode(ActionLinkParameter obj) => obj.GetHashCode();
