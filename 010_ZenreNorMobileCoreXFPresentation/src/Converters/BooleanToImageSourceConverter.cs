@@ -20,7 +20,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Converters
                 return null;
             }
 
-            return (ImageSource)(FileImageSource)(OnPlatform<FileImageSource>)Xamarin.Forms.Application.Current.Resources[b ? "TrueImageSource" : "FalseImageSource"];
+            return (FileImageSource)(OnPlatform<FileImageSource>)Xamarin.Forms.Application.Current.Resources[b ? "TrueImageSource" : "FalseImageSource"];
         }
 
         /// <summary>
