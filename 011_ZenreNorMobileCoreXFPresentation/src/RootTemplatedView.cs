@@ -145,7 +145,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
                 // OnApplyTemplate.
                 for (var i = _currentFieldIndex == -1 ? 0 : _currentFieldIndex; i < visualValuePresenters.Count(); i++)
                 {
-                    if (visualValuePresenters[i] is FieldPresenter field && (((ICanBeValidated)field.Field).ValidationResults?.ContainsError ?? false) && _currentFieldIndex < i)
+                    if (visualValuePresenters[i] is FieldPresenter field && (field.Field.ValidationResults?.ContainsError ?? false) && _currentFieldIndex < i)
                     {
                         _scrollView.ScrollToAsync(field, ScrollToPosition.Start, true);
                         _currentFieldIndex = i;

@@ -154,7 +154,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.AttachedProperties
                 try
                 {
                     // The view model must also implement ISupportsRefresh, or this cast throws.
-                    await ((ISupportsRefresh)viewModel).RefreshAsync();
+                    await viewModel.RefreshAsync();
                 }
                 finally
                 {

@@ -156,7 +156,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Filtering {
             // this session, else the bound selected object, else the default.
             if(!filter.Save || persistedSelectedObjects == null || !persistedSelectedObjects.ContainsId(filter.Id)) {
                filter.CellSelectedObject = _unsavedFilters.ContainsKey(filter) ? _unsavedFilters[filter] : filter.GetValue(Filter.SelectedObjectProperty) ?? filter.GetValue(Filter.DefaultSelectedObjectProperty);
-            } else if(((BindableObject)filter).BindingContext == null) {
+            } else if(filter.BindingContext == null) {
                // The Persistency service is wired up again on settings the correct BindingContext so if this is not set, we don't know which Persistency service to use.
                // This causes the PageId to not be set in the previous call. Set the values the moment the BindingContext is set
                void OnBindingContextChanged(object sender, EventArgs e) {

@@ -53,7 +53,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Internal
 
                 // Publishing the page content drives the subscriptions made in CoerceContentValue
                 // and OnContentChanging.
-                ParentPageContentObservable.Value = (View) parent.Content;
+                ParentPageContentObservable.Value = parent.Content;
 
                 // The page has already appeared, so its Appearing event will not fire for this
                 // appearance and the content is told now.
