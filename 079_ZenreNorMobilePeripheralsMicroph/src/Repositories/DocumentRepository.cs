@@ -15,7 +15,7 @@ namespace ZenreNor.Mobile.Peripherals.Microphone.Repositories
         /// </summary>
         public IServiceCaller<IMultimediaDocument> AddDocumentForPatientServiceCaller(HiXObjectReference configId, byte[] data)
         {
-            return ((IHasServiceCallerFactory)Factory).CreateObjectServiceCaller<IMultimediaDocument, MultimediaObject>(new AddDocumentForPatientServiceCallDefinition(configId, data));
+            return Factory.CreateObjectServiceCaller<IMultimediaDocument, MultimediaObject>(new AddDocumentForPatientServiceCallDefinition(configId, data));
         }
     }
 }

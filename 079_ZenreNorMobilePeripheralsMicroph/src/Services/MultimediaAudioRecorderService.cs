@@ -136,7 +136,7 @@ namespace ZenreNor.Mobile.Peripherals.Microphone.Services
 
             // action.Config must implement IObjectModel; its ObjectId identifies the record the
             // document is added to. ToArray copies the whole buffer whatever its position.
-            var multimediaDocument = await RepositoryService.GetRepository<IDocumentRepository>().AddDocumentForPatientServiceCaller(((IObjectModel)action.Config).ObjectId, _stream.ToArray()).ExecuteAsync();
+            var multimediaDocument = await RepositoryService.GetRepository<IDocumentRepository>().AddDocumentForPatientServiceCaller(action.Config.ObjectId, _stream.ToArray()).ExecuteAsync();
 
             return multimediaDocument.Result;
         }
