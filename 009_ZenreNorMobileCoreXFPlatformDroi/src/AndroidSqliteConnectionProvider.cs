@@ -11,17 +11,13 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid
             var dbPath = GetDatabasePath(filename);
             // True stores DateTime values as ticks, so every connection to the same file must use
             // the same setting.
-            var database = new SQLiteConnection(dbPath, true);
-
-            return database;
+            return new SQLiteConnection(dbPath, true);
         }
 
         SQLiteAsyncConnection ISQLiteAsyncConnectionProvider.GetConnection(string filename)
         {
             var dbPath = GetDatabasePath(filename);
-            var database = new SQLiteAsyncConnection(dbPath, true);
-
-            return database;
+            return new SQLiteAsyncConnection(dbPath, true);
         }
 
         public string GetDatabasePath(string filename)
@@ -29,9 +25,7 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid
             // Personal is the app's private files folder; if filename is rooted, Path.Combine
             // returns it unchanged.
             var basePath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-            var dbPath = Path.Combine(basePath, filename);
-
-            return dbPath;
+            return Path.Combine(basePath, filename);
         }
     }
 }

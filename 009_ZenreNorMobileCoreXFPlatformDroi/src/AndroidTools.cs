@@ -66,9 +66,7 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid
         internal static int IdFromTitle(string title, Type type)
         {
             title = System.IO.Path.GetFileNameWithoutExtension(title);
-            int id = GetId(type, title);
-
-            return id;
+            return GetId(type, title);
         }
 
         private static int GetId(Type type, string propertyName)
