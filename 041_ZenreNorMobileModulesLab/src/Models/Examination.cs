@@ -47,9 +47,9 @@ namespace ZenreNor.Mobile.Modules.Lab.Models
         /// </summary>
         public DateTime GetExtractionDateTime()
         {
-            DateTime dep = (DateTime)this["AfDatum"].Value;
-            DateTime dbp = (DateTime)this["AfTijd"].Value;
-            return new DateTime(dep.Year, dep.Month, dep.Day, dbp.Hour, dbp.Minute, dbp.Second);
+            DateTime date = (DateTime)this["AfDatum"].Value;
+            DateTime time = (DateTime)this["AfTijd"].Value;
+            return new DateTime(date.Year, date.Month, date.Day, time.Hour, time.Minute, time.Second);
         }
 
         private void InitializeResults()
