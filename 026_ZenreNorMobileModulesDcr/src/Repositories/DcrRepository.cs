@@ -22,9 +22,9 @@ namespace ZenreNor.Mobile.Modules.Dcr.Repositories
         /// </summary>
         public Task<bool> DraftRegistrationFunctionsAvailableAsync()
         {
-            var cualistServiceDefinition = GetDraftForNewRegistrationServiceCaller(new HiXObjectReference("DOSSIER_DIAGRELS"));
+            var draftServiceCaller = GetDraftForNewRegistrationServiceCaller(new HiXObjectReference("DOSSIER_DIAGRELS"));
 
-            return cualistServiceDefinition.IsAvailableAsync();
+            return draftServiceCaller.IsAvailableAsync();
         }
 
         public IServiceCaller<IEnumerable<ICommonAttention>> GetCommonAttentionsServiceCaller()
@@ -128,9 +128,9 @@ namespace ZenreNor.Mobile.Modules.Dcr.Repositories
         /// </summary>
         public Task<bool> DeleteRegistrationsAvailableAsync()
         {
-            var cualistServiceDefinition = GetDeleteRegistrationServiceCaller(new HiXObjectReference("DOSSIER_DIAGRELS"));
+            var deleteServiceCaller = GetDeleteRegistrationServiceCaller(new HiXObjectReference("DOSSIER_DIAGRELS"));
 
-            return cualistServiceDefinition.IsAvailableAsync();
+            return deleteServiceCaller.IsAvailableAsync();
         }
     }
 }

@@ -259,7 +259,7 @@ namespace ZenreNor.Mobile.Modules.Dcr.ViewModels
 		{
 			var repository = RepositoryService.GetRepository<IDcrRepository>();
 
-			IServiceCaller<ObjectModel> db = null;
+			IServiceCaller<ObjectModel> draftServiceCaller = null;
 			// When no container is passed, the patient from the authorization service is used for
 			// linking a new registration.
 			var patientChartItemContainer = _patientContainer ?? ServiceLocator.Default.GetService<IPatientAuthorizationService>().Patient;
@@ -269,13 +269,13 @@ namespace ZenreNor.Mobile.Modules.Dcr.ViewModels
 				case RegistrationState.New:
 					{
 						var linkedFieldReference = DcrUtilities.GetLinkedObjectReferenceForRegistrationType(_registrationType, patientChartItemContainer);
-						db = repository.GetDraftForNewRegistrationServiceCaller(_registrationType?.ObjectId, linkedFieldReference, dataTemplate: null, DynamicViewUri);
+						draftServiceCaller = repository.GetDraftForNewRegistrationServiceCaller(_registrationType?.ObjectId, linkedFieldReference, dataTemplate: null, DynamicViewUri);
 						break;
 					}
 
 				case RegistrationState.Existing:
 					{
-						db = repository.GetDraftForExistingRegistrationServiceCaller(_existingRegistration.ObjectId, dataTemplate: null, DynamicViewUri);
+						draftServiceCaller = repository.GetDraftForExistingRegistrationServiceCaller(_existingRegistration.ObjectId, dataTemplate: null, DynamicViewUri);
 						break;
 					}
 
@@ -283,7 +283,7 @@ namespace ZenreNor.Mobile.Modules.Dcr.ViewModels
 					throw new ArgumentOutOfRangeException(nameof(_registrationState), _registrationState, string.Empty);
 			}
 
-			var info = await db.ExecuteAsync();
+			var info = await draftServiceCaller.ExecuteAsync();
 
 			// An empty server response shows the no-results text and leaves Mode at Loading.
 			if (info?.Result == null)
