@@ -165,15 +165,15 @@ namespace ZenreNor.Mobile.Modules.FormManager.Controllers
             // MobileTitle takes precedence over Description only when it is non-empty.
             string actionTitle = !string.IsNullOrEmpty(compositeForm.MobileTitle) ? compositeForm.MobileTitle : compositeForm.Description;
             string actionDescription = ResourceService.GetResource("FormManager", "FM_ACTIONDESCRIPTION_STARTCOMPOSITEFORM");
-            var archServiceAction = CreateAsyncAction(typeof(ShowViewResult), actionName, folder + subFolder, actionTitle, ExecuteStartCompositeFormAsync);
+            var startCompositeFormAction = CreateAsyncAction(typeof(ShowViewResult), actionName, folder + subFolder, actionTitle, ExecuteStartCompositeFormAsync);
 
-            archServiceAction.Description = string.Format(CultureInfo.CurrentCulture, actionDescription, compositeForm.Description);
+            startCompositeFormAction.Description = string.Format(CultureInfo.CurrentCulture, actionDescription, compositeForm.Description);
             // Unpublished forms get the higher action level.
-            archServiceAction.ActionLevel = compositeForm.IsPublished ? ActionLevel.Normal : ActionLevel.High;
-            archServiceAction.ImageId = new Guid("{B8CBC20A-976C-464F-8CC0-2EF69322EB8E}");
-            AddDynamicActionParameters(archServiceAction, compositeForm);
+            startCompositeFormAction.ActionLevel = compositeForm.IsPublished ? ActionLevel.Normal : ActionLevel.High;
+            startCompositeFormAction.ImageId = new Guid("{B8CBC20A-976C-464F-8CC0-2EF69322EB8E}");
+            AddDynamicActionParameters(startCompositeFormAction, compositeForm);
 
-            return archServiceAction;
+            return startCompositeFormAction;
         }
 
         private void AddDynamicActionParameters(MacAction dynamicAction, ICompositeForm compositeForm)
