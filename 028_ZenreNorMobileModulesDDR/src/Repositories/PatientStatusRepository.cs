@@ -101,8 +101,7 @@ namespace ZenreNor.Mobile.Modules.DDR.Repositories
         /// </summary>
         public IServiceCaller<IEnumerable<IObjectModel>> GetInputValueLookUpServiceCaller(HiXObjectReference templateId, HiXObjectReference contextObjectId, IUserReportValue inputValue, Dictionary<string, PostValue> filterValues)
         {
-            var serviceCaller = Factory.CreateCollectionServiceCaller<IObjectModel, ObjectModel>(new GetInputValueLookUpServiceCallDefinition(templateId, contextObjectId, inputValue, filterValues));
-            return serviceCaller;
+            return Factory.CreateCollectionServiceCaller<IObjectModel, ObjectModel>(new GetInputValueLookUpServiceCallDefinition(templateId, contextObjectId, inputValue, filterValues));
         }
     }
 }

@@ -70,8 +70,7 @@ namespace ZenreNor.Mobile.Modules.DDR.Legacy.Utilities.Executors
 
         private async Task<TypedValueBase> GetCalculatedAnswerAsync(ItemPath questionnaireItemPath, List<AnswerItemPathHolder> dependentAnswers)
         {
-            var serviceCallResult = await QuestionnaireRepository.Instance.GetCalculatedAnswerOfItemPathServiceCaller(VoidQuestionnaireResultModel, questionnaireItemPath, dependentAnswers).ExecuteAsync();
-            return serviceCallResult;
+            return await QuestionnaireRepository.Instance.GetCalculatedAnswerOfItemPathServiceCaller(VoidQuestionnaireResultModel, questionnaireItemPath, dependentAnswers).ExecuteAsync();
         }
 
         /// <summary>
