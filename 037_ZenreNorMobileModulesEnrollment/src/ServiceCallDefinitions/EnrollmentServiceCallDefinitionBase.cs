@@ -177,8 +177,7 @@ namespace ZenreNor.Mobile.Modules.Enrollment.ServiceCallDefinitions
 
                 // Disposing decodedStream in finally also closes the raw response stream it wraps.
                 var decodedResponseBodyAsStream = await new StreamReader(decodedStream).ReadToEndAsync(); // leaves decodedStream open
-                var jsonResult = MobileJsonSerializer.Deserialize<TJsonResult>(decodedResponseBodyAsStream);
-                return jsonResult;
+                return MobileJsonSerializer.Deserialize<TJsonResult>(decodedResponseBodyAsStream);
             }
             catch (Exception ex)
             {
@@ -197,9 +196,7 @@ namespace ZenreNor.Mobile.Modules.Enrollment.ServiceCallDefinitions
             {
                 // ResponseHeadersRead returns once the headers arrive, so the body is read later
                 // as a stream.
-                var httpResponseMessage = await _httpClient.Value.SendAsync(httpRequestMessage, HttpCompletionOption.ResponseHeadersRead, cancellationToken);
-
-                return httpResponseMessage;
+                return await _httpClient.Value.SendAsync(httpRequestMessage, HttpCompletionOption.ResponseHeadersRead, cancellationToken);
             }
             catch (Exception e)
             {
