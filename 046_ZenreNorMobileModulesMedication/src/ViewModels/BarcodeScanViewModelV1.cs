@@ -118,9 +118,9 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
         {
             // The text after the prefix is used unchanged as the object id of the administration
             // awaiting approval.
-            var deellstRef = new HiXObjectReference("MEDICAT_DEELLST", barcode.Substring("ADBCR".Length));
+            var administrationItemReference = new HiXObjectReference("MEDICAT_DEELLST", barcode.Substring("ADBCR".Length));
             var administration = (Models.Administration)await AdministrationRepository.Instance
-                .GetAdministrationWithoutRefreshConstraints(deellstRef)
+                .GetAdministrationWithoutRefreshConstraints(administrationItemReference)
                 .ExecuteAsync();
 
             if (administration != null)
@@ -138,20 +138,20 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
 
         private async Task HandleAdministerActionDoubleApprovalBarcode(string barcode)
         {
-            var deellstRef = new HiXObjectReference("MEDICAT_INFADMACT", barcode.Substring("AACTDBCR".Length));
-            var administration = (Models.Infusions.AdministerAction)await InfusionRepository.Instance
-                .GetAdministerAction(deellstRef,
+            var administerActionReference = new HiXObjectReference("MEDICAT_INFADMACT", barcode.Substring("AACTDBCR".Length));
+            var administerAction = (Models.Infusions.AdministerAction)await InfusionRepository.Instance
+                .GetAdministerAction(administerActionReference,
                     null,
                     string.Empty,
                     false,
                     null)
                 .ExecuteAsync();
 
-            if (administration != null)
+            if (administerAction != null)
             {
                 await ActionLink.ExecuteAsync<Models.Infusions.AdministerAction>(
                     $"{"AdministerActionController".ToControllerPrefix()}/ShowAdministerActionApprovalView",
-                    administration);
+                    administerAction);
             }
             else
             {
