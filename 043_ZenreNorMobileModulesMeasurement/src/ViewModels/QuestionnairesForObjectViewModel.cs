@@ -80,19 +80,19 @@ namespace ZenreNor.Mobile.Modules.Measurements.ViewModels
         /// <summary>
         /// Backing field for the <see cref="QuestionnairesInfo"/> property.
         /// </summary>
-		private IEnumerable<QuestionnaireInformation> _questionnairesInfon;
+		private IEnumerable<QuestionnaireInformation> _questionnairesInfo;
 
         /// <summary>
         /// A list of questionnaireinformation, based on all the available questionnaires and their answerstate.
         /// </summary>
 		public IEnumerable<QuestionnaireInformation> QuestionnairesInfo
         {
-            get { return _questionnairesInfon; }
+            get { return _questionnairesInfo; }
             set
             {
-                if (!Equals(_questionnairesInfon, value))
+                if (!Equals(_questionnairesInfo, value))
                 {
-                    _questionnairesInfon = value;
+                    _questionnairesInfo = value;
                     RaisePropertyChanged(nameof(QuestionnairesInfo));
                 }
             }
