@@ -380,10 +380,10 @@ namespace ZenreNor.Mobile.Modules.Medication.Presentation.XF.Controls.Administra
             var label = new Label { VerticalOptions = LayoutOptions.Center, VerticalTextAlignment = TextAlignment.Center, FontSize = 12, FontAttributes = FontAttributes.Bold, Text = value };
             stackPanel.Children.Add(label);
 
-            var cucurrentRateIndicatorPosition = GetCurrentRateIndicatorPostion();
+            var currentRateIndicatorPosition = GetCurrentRateIndicatorPostion();
 
             // With WidthProportional, a width of 1 means the full width of the strip.
-            TimeLine.Children.Add(stackPanel, new Rectangle(cucurrentRateIndicatorPosition, (CurrentRateActionHeight / 2) + (_lineHeight / 2), 1, CurrentRateActionHeight), AbsoluteLayoutFlags.WidthProportional);
+            TimeLine.Children.Add(stackPanel, new Rectangle(currentRateIndicatorPosition, (CurrentRateActionHeight / 2) + (_lineHeight / 2), 1, CurrentRateActionHeight), AbsoluteLayoutFlags.WidthProportional);
         }
 
         private double GetCurrentRateIndicatorPostion()
