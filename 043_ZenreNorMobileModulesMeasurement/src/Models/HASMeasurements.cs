@@ -37,8 +37,7 @@ namespace ZenreNor.Mobile.Modules.Measurements.Models
             {
                 case "ValuesAsCollection":
                     {
-                        var returnValue = new CollectionObjectModelField<IHASMeasurementValue>(name, field, obj => new HASMeasurementValue(obj), this);
-                        return returnValue;
+                        return new CollectionObjectModelField<IHASMeasurementValue>(name, field, obj => new HASMeasurementValue(obj), this);
                     }
                 // Other names, including the measurement time, use the base field handling.
                 default: return base.CreateField(name, field);
