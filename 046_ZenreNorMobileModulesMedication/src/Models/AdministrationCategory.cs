@@ -45,8 +45,7 @@ namespace ZenreNor.Mobile.Modules.Medication.Models
                     // The factory sets Category on every group it creates, which is how
                     // AdministrationGroup.Category gets filled; groups built any other way keep a
                     // null Category.
-                    IObjectModelField itemsField = new CollectionObjectModelField<AdministrationGroup>(name, field, obj => new AdministrationGroup(obj) { Category = this }, this);
-                    return itemsField;
+                    return new CollectionObjectModelField<AdministrationGroup>(name, field, obj => new AdministrationGroup(obj) { Category = this }, this);
                 default:
                     return base.CreateField(name, field);
             }

@@ -66,8 +66,7 @@ namespace ZenreNor.Mobile.Modules.Medication.Models
                 case "Items":
                     // Setting Group here passes through the item's Group setter, which also fills
                     // its fallback field.
-                    IObjectModelField itemsField = new CollectionObjectModelField<AdministrationItem>(name, field, obj => new AdministrationItem(obj) { Group = this }, this);
-                    return itemsField;
+                    return new CollectionObjectModelField<AdministrationItem>(name, field, obj => new AdministrationItem(obj) { Group = this }, this);
                 default:
                     return base.CreateField(name, field);
             }

@@ -36,8 +36,7 @@ namespace ZenreNor.Mobile.Modules.Medication.Models
                 case "Categories":
                     // The factory sets PatientHolder on every category it creates; categories
                     // built elsewhere keep a null holder.
-                    IObjectModelField itemsField = new CollectionObjectModelField<AdministrationCategory>(name, field, obj => new AdministrationCategory(obj) { PatientHolder = this }, this);
-                    return itemsField;
+                    return new CollectionObjectModelField<AdministrationCategory>(name, field, obj => new AdministrationCategory(obj) { PatientHolder = this }, this);
                 default:
                     return base.CreateField(name, field);
             }

@@ -22,8 +22,7 @@ namespace ZenreNor.Mobile.Modules.Medication.Models.Infusions
 			switch (name)
 			{
 				case ExchangeObjectNames.AdministerActions:
-					IObjectModelField collection = new CollectionObjectModelField<AdministerAction>(name, field, obj => new AdministerAction(obj), this);
-					return collection;
+					return new CollectionObjectModelField<AdministerAction>(name, field, obj => new AdministerAction(obj), this);
 				default:
 					return base.CreateField(name, field);
 			}
