@@ -66,7 +66,7 @@ namespace ZenreNor.Mobile.Modules.Measurements.Models
         public IAnswerSet FirstAnswerSet => ((ISessionFluidLoss) this).FirstAnswerSet as IAnswerSet;
         IObjectModel ISessionFluidLoss.FirstAnswerSet => this["EersteBeantwoording"].Value as IObjectModel;
 
-        public string FirstAnswerSetQuestionnaireDescriptionOrName => (string)this["EersteBeantwoordingLijstOmschrijvingOfNaam"].DisplayValue;
+        public string FirstAnswerSetQuestionnaireDescriptionOrName => this["EersteBeantwoordingLijstOmschrijvingOfNaam"].DisplayValue;
         public IActionObject Action => this["ActieObject"].Value as IActionObject;
         public IAdministrationMethod AdministrationMethod => this["ToedieningsMethodeObject"].Value as IAdministrationMethod;
         public string AdministrationMethodObjectDescription => (string) this["ToedieningsMethodeObjectOmschrijving"].Value;

@@ -50,7 +50,7 @@ namespace ZenreNor.Mobile.Modules.Measurements.ServiceCallDefinitions
             // than null.
             queryOptions.SortOptions = new SortOptionItems();
             if (_sortOptions != null)
-                ((List<SortOption>)queryOptions.SortOptions).AddRange(_sortOptions);
+                queryOptions.SortOptions.AddRange(_sortOptions);
             return GetService(context).GetFluidAdministrationDefinitionsAsync(_dataContextId, _inputTemplateIds, _fluidAdministrationTypeId, queryOptions);
         }
     }

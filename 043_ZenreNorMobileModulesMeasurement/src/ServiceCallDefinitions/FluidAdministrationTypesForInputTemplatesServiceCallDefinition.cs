@@ -47,7 +47,7 @@ namespace ZenreNor.Mobile.Modules.Measurements.ServiceCallDefinitions
             // same sort options.
             queryOptions.SortOptions = new SortOptionItems();
             if (_sortOptions != null)
-                ((List<SortOption>)queryOptions.SortOptions).AddRange(_sortOptions);
+                queryOptions.SortOptions.AddRange(_sortOptions);
             return GetService(context).GetFluidAdministrationTypesForInputTemplatesAsync(_dataContextId, _inputTemplateIds, queryOptions);
         }
     }

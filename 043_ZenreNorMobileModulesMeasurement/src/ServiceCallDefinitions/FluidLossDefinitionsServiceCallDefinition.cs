@@ -49,7 +49,7 @@ namespace ZenreNor.Mobile.Modules.Measurements.ServiceCallDefinitions
             // The list is rebuilt on each call, so sort options never pile up between runs.
             queryOptions.SortOptions = new SortOptionItems();
             if (_sortOptions != null)
-                ((List<SortOption>)queryOptions.SortOptions).AddRange(_sortOptions);
+                queryOptions.SortOptions.AddRange(_sortOptions);
             return GetService(context).GetFluidLossDefinitionsAsync(_inputTemplateIds, _fluidLossTypeId, queryOptions);
         }
     }

@@ -35,7 +35,7 @@ namespace ZenreNor.Mobile.Modules.Measurements.ServiceCallDefinitions
             // a non-null sort collection.
             queryOptions.SortOptions = new SortOptionItems();
             if (_sortOptions != null)
-                ((List<SortOption>)queryOptions.SortOptions).AddRange(_sortOptions);
+                queryOptions.SortOptions.AddRange(_sortOptions);
             return GetService(context).GetFluidLossPositionsAsync(queryOptions);
         }
     }

@@ -50,7 +50,7 @@ namespace ZenreNor.Mobile.Modules.Measurements.ServiceCallDefinitions
             serviceQueryOptions.SortOptions = new SortOptionItems();
             if (_sortOptions != null)
             {
-                ((List<SortOption>)serviceQueryOptions.SortOptions).AddRange(_sortOptions);
+                serviceQueryOptions.SortOptions.AddRange(_sortOptions);
             }
             // The input template ids are passed on as given, with no null or empty check on this
             // side.

@@ -38,12 +38,12 @@ namespace ZenreNor.Mobile.Modules.Measurements.ServiceCallDefinitions
             var options = CreateQueryOptions(context, _dataTemplate, _viewName);
 
             // A fresh SortOptionItems replaces whatever CreateQueryOptions produced, so only the
-            // caller's sort options reach the service. The cast below relies on SortOptionItems
+            // caller's sort options reach the service. AddRange below relies on SortOptionItems
             // being a List<SortOption>.
             options.SortOptions = new SortOptionItems();
             if (_sortOptions != null)
             {
-                ((List<SortOption>) options.SortOptions).AddRange(_sortOptions);
+                options.SortOptions.AddRange(_sortOptions);
             }
 
             return GetService(context).GetInputTemplatesAsync(options);

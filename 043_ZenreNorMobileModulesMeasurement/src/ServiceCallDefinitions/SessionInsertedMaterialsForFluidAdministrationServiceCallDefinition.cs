@@ -52,7 +52,7 @@ namespace ZenreNor.Mobile.Modules.Measurements.ServiceCallDefinitions
             options.SortOptions = new SortOptionItems();
             if (_sortOptions != null)
             {
-                ((List<SortOption>) options.SortOptions).AddRange(_sortOptions);
+                options.SortOptions.AddRange(_sortOptions);
             }
 
             // Results are tagged METINGEN_SESSINGM, the same as the other inserted material calls,

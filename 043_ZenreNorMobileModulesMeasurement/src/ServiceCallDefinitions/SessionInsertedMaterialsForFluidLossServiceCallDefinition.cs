@@ -42,7 +42,7 @@ namespace ZenreNor.Mobile.Modules.Measurements.ServiceCallDefinitions
             queryOptions.SortOptions = new SortOptionItems();
             if (_sortOptions != null)
             {
-                ((List<SortOption>)queryOptions.SortOptions).AddRange(_sortOptions);
+                queryOptions.SortOptions.AddRange(_sortOptions);
             }
 
             // All three references are passed to the service as given; this class does no null or
