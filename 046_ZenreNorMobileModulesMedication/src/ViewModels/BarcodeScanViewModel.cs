@@ -527,7 +527,7 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
 			IsAnalyzing = false;
 			IsScanning = false;
 			IsVisible = false;
-			((IDisposable)DeviceHandler).Dispose();
+			DeviceHandler.Dispose();
 			base.Dispose();
 		}
 		#endregion

@@ -40,7 +40,7 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
 
 			// Commit is blocked only when the server sent a prescribe command that is disabled. If
 			// that command is absent, commit is allowed.
-			if (((ExchangeObject) ((IObjectModel) _prescription).DataSource).ExchangeCommands.ValueOrDefault("commands.prescription.prescribe") is ExchangeCommand command && !command.IsEnabled)
+			if (((ExchangeObject) _prescription.DataSource).ExchangeCommands.ValueOrDefault("commands.prescription.prescribe") is ExchangeCommand command && !command.IsEnabled)
 			{
 				return false;
 			}

@@ -59,7 +59,7 @@ namespace ZenreNor.Mobile.Modules.Medication.ServiceCallDefinitions.Infusion
             var dataTemplate = await VersionChecker.DataTemplateVersionerAsync("AdministerActionDataTemplate2", "AdministerActionDataTemplate2");
             // A null view still works, because string concatenation treats null as empty, so
             // "folder" + null gives just "folder".
-            var options = CreateQueryOptions(context, dataTemplate, ApplicationInfo.ApplicationViewFolder + _view) as ServiceQueryOptions;
+            var options = CreateQueryOptions(context, dataTemplate, ApplicationInfo.ApplicationViewFolder + _view);
             // Set after the options are created so that the caller's choice replaces whatever
             // editability the options started with.
             options.EditableObjects = _editable;

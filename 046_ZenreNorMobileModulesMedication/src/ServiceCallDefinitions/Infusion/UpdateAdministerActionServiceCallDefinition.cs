@@ -66,7 +66,7 @@ namespace ZenreNor.Mobile.Modules.Medication.ServiceCallDefinitions.Infusion
             var dataTemplate = await VersionChecker.DataTemplateVersionerAsync("AdministerActionDataTemplate2", "AdministerActionDataTemplate");
             // With no view given, the options point at the application view folder itself, because
             // concatenating null adds nothing.
-            var options = CreateQueryOptions(context, dataTemplate, ApplicationInfo.ApplicationViewFolder + _view) as ServiceQueryOptions;
+            var options = CreateQueryOptions(context, dataTemplate, ApplicationInfo.ApplicationViewFolder + _view);
             // The result holds both the updated object and a post status, so callers should check
             // the status as well as the object.
             return await GetService(context).UpdateAdministerActionAsync(

@@ -60,7 +60,7 @@ namespace ZenreNor.Mobile.Modules.Medication.ServiceCallDefinitions.Infusion
             // The versioner chooses between the newer and the older template name, so the same
             // call can work with services that offer either one.
             var dataTemplate = await VersionChecker.DataTemplateVersionerAsync("AdministerActionDataTemplate2", "AdministerActionDataTemplate");
-            var options = CreateQueryOptions(context, dataTemplate, ApplicationInfo.ApplicationViewFolder + _view) as ServiceQueryOptions;
+            var options = CreateQueryOptions(context, dataTemplate, ApplicationInfo.ApplicationViewFolder + _view);
             // The arguments are passed in a different order from the constructor fields:
             // dosage-on-time comes before the action type code.
             return await GetService(context).UpdateAdministerActionViewData2Async(_administerAction, _dosageOnTimeId, _actionTypeCode, _prescribeActionId, _mutations, options);

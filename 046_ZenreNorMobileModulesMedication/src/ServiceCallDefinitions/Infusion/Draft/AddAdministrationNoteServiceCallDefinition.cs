@@ -43,7 +43,7 @@ namespace ZenreNor.Mobile.Modules.Medication.ServiceCallDefinitions.Infusion.Dra
         {
             // The options are built from the view kept by the base class, not from a field in this
             // class.
-            var options = CreateViewOptions(context, DataTemplate, View) as ServiceViewOptions;
+            var options = CreateViewOptions(context, DataTemplate, View);
             // Copies the base Editable flag into the options, so the returned draft follows the
             // flag set at construction.
             options.EditableObjects = Editable;

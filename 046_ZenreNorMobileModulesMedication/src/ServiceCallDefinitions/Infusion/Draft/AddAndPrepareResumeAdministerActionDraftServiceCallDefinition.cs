@@ -46,7 +46,7 @@ namespace ZenreNor.Mobile.Modules.Medication.ServiceCallDefinitions.Infusion.Dra
         {
             // The view comes from the base class, and the data template comes from the shared
             // constant above.
-            var options = CreateViewOptions(context, DataTemplate, View) as ServiceViewOptions;
+            var options = CreateViewOptions(context, DataTemplate, View);
             // Copies the base Editable flag into the options, so the returned draft follows the
             // flag set at construction.
             options.EditableObjects = Editable;

@@ -53,7 +53,7 @@ namespace ZenreNor.Mobile.Modules.Medication.ServiceCallDefinitions.Infusion.Dra
         {
             // The view comes from the base class, and the data template comes from the shared
             // constant above.
-            var options = CreateViewOptions(context, DataTemplate, View) as ServiceViewOptions;
+            var options = CreateViewOptions(context, DataTemplate, View);
             options.EditableObjects = Editable;
             // The batch number and the description are passed through as given, without any check
             // on this side.
