@@ -35,7 +35,7 @@ namespace ZenreNor.Mobile.Modules.Medication.Presentation.XF.Controls
             }
             else
             {
-                Content = (Template as DataTemplate)?.CreateContent() as View;
+                Content = Template?.CreateContent() as View;
             }
         }
     }
