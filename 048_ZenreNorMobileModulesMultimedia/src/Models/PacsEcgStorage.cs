@@ -70,7 +70,7 @@ namespace ZenreNor.Mobile.Modules.Multimedia.Models
             base_list.Add(this.Measurements.FirstOrDefault(x => x.Code.Equals("QT Interval", StringComparison.OrdinalIgnoreCase)));
             base_list.Add(this.Measurements.FirstOrDefault(x => x.Code.Equals("QTc Interval", StringComparison.OrdinalIgnoreCase)));           
 
-            return (IEnumerable<IPacsEcgMeasurement>)base_list;
+            return base_list;
         }
 
         #region IPacsEcgStorage
