@@ -102,7 +102,7 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
         {
             ErrorDuringServiceCall = true;
             // The error flag stays set for 3 seconds and then clears itself.
-            await Task.Delay(3000).ContinueWith(tsk => ErrorDuringServiceCall = false);
+            await Task.Delay(MedicationConstants.ServiceCallError.DefaultAlertLength).ContinueWith(tsk => ErrorDuringServiceCall = false);
         }
     }
 }

@@ -124,7 +124,7 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
         {
             // The error flag stays set for 3 seconds and then clears itself.
             ErrorDuringServiceCall = true;
-            await Task.Delay(3000).ContinueWith(tsk => ErrorDuringServiceCall = false);
+            await Task.Delay(MedicationConstants.ServiceCallError.DefaultAlertLength).ContinueWith(tsk => ErrorDuringServiceCall = false);
         }
     }
 }

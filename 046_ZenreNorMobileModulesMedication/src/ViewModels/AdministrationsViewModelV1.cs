@@ -476,7 +476,7 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
         private async Task ServiceCallError()
         {
             ErrorDuringServiceCall = true;
-            await Task.Delay(3000).ContinueWith(tsk => { ErrorDuringServiceCall = false; });
+            await Task.Delay(MedicationConstants.ServiceCallError.DefaultAlertLength).ContinueWith(tsk => { ErrorDuringServiceCall = false; });
         }
         public async Task<DataProvider> RetrieveDataProviderAsync()
         {

@@ -393,7 +393,7 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
             // The flag is cleared after three seconds on a continuation that is not tied to the UI
             // thread.
             ErrorDuringServiceCall = true;
-            await Task.Delay(3000).ContinueWith(tsk => ErrorDuringServiceCall = false);
+            await Task.Delay(MedicationConstants.ServiceCallError.DefaultAlertLength).ContinueWith(tsk => ErrorDuringServiceCall = false);
         }
 
         /// <summary>

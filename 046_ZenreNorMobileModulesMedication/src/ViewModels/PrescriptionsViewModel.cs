@@ -159,7 +159,7 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
         {
             ErrorDuringServiceCall = true;
             // The error state is shown for 3000 ms (three seconds) and then cleared.
-            await Task.Delay(3000).ContinueWith((tsk) => { ErrorDuringServiceCall = false; });
+            await Task.Delay(MedicationConstants.ServiceCallError.DefaultAlertLength).ContinueWith((tsk) => { ErrorDuringServiceCall = false; });
         }
 
         #endregion

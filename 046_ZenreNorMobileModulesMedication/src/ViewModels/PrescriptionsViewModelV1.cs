@@ -167,7 +167,7 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
 		{
 			ErrorDuringServiceCall = true;
 			// The error indicator stays on for 3000 ms, then clears itself.
-			await Task.Delay(3000).ContinueWith((Task tsk) => ErrorDuringServiceCall = false);
+			await Task.Delay(MedicationConstants.ServiceCallError.DefaultAlertLength).ContinueWith((Task tsk) => ErrorDuringServiceCall = false);
 		}
 	}
 }

@@ -147,7 +147,7 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
 		{
 			ErrorDuringServiceCall = true;
 			// The error flag is reset after 3000 ms.
-			await Task.Delay(3000).ContinueWith((Task tsk) => ErrorDuringServiceCall = false);
+			await Task.Delay(MedicationConstants.ServiceCallError.DefaultAlertLength).ContinueWith((Task tsk) => ErrorDuringServiceCall = false);
 		}
 
 		#endregion
