@@ -189,10 +189,10 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
 			CurrentObject = posted;
 		}
 
-		private static async Task<Administration> UpdateInfusionAdministrationAsync(Administration administration, IObjectModelField field, double newDosage)
+		private static async Task<Administration> UpdateInfusionAdministrationAsync(Administration administration, IObjectModelField field, double newValue)
 		{
 			double? newRate = null;
-			double? newDosage2 = null;
+			double? newDosage = null;
 			double? newTotalDosage = null;
 			double? newVolume = null;
 
@@ -201,16 +201,16 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
 			switch (field.FieldName)
 			{
 				case "Rate":
-					newRate = newDosage;
+					newRate = newValue;
 					break;
 				case "Dosage":
-					newDosage2 = newDosage;
+					newDosage = newValue;
 					break;
 				case "TotalDosage":
-					newTotalDosage = newDosage;
+					newTotalDosage = newValue;
 					break;
 				case "Volume":
-					newVolume = newDosage;
+					newVolume = newValue;
 					break;
 				default:
 					// Any other infusion field ends the edit with an exception.
@@ -223,7 +223,7 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
 			return await AdministrationRepository.Instance.UpdateInfusionAdministration(
 				administration.ObjectId,
 				(double)administration["Rate"].OriginalValue, (double)administration["Dosage"].OriginalValue, (double)administration["TotalDosage"].OriginalValue, (double)administration["Volume"].OriginalValue,
-				newRate, newDosage2, newTotalDosage, newVolume
+				newRate, newDosage, newTotalDosage, newVolume
 			).ExecuteAsync();
 		}
 
