@@ -71,13 +71,10 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
             // The options from CreateViewOptions carry the context's settings; only the data
             // template and view name are set here.
             var options = CreateViewOptions(context);
-            // Both names point to the same options object, so the template set through options2 is
-            // also on the options passed to the service.
-            ServiceViewOptions options2 = options;
             // Names are listed newest first, and the versioner is expected to return the first one
             // the server supports. A new version must go at the front, or an older template would
             // be chosen ahead of it.
-            options2.DataTemplate = await VersionChecker.DataTemplateVersionerAsync(new[] { "BirthdayMenuForEditDataTemplateV5", "BirthdayMenuForEditDataTemplateV4", "BirthdayMenuForEditDataTemplateV3", "BirthdayMenuForEditDataTemplateV2", "BirthdayMenuForEditDataTemplate" });
+            options.DataTemplate = await VersionChecker.DataTemplateVersionerAsync(new[] { "BirthdayMenuForEditDataTemplateV5", "BirthdayMenuForEditDataTemplateV4", "BirthdayMenuForEditDataTemplateV3", "BirthdayMenuForEditDataTemplateV2", "BirthdayMenuForEditDataTemplate" });
             // The view name is joined directly to the application view folder, so the folder value
             // must already end with whatever separator it needs.
             options.ViewName = ApplicationInfo.ApplicationViewFolder + "BirthdayMenuForEdit";

@@ -69,12 +69,9 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
         protected override async Task<ExchangeObject> ExecuteCallAsync(ServiceCallContext context)
         {
             var options = CreateViewOptions(context);
-            // options2 is the same object as options, so the template set on it is sent to the
-            // service together with the view name.
-            ServiceViewOptions options2 = options;
             // Order matters: the newest template comes first, so a newly added version must go at
             // the front of the list to be chosen when the server supports it.
-            options2.DataTemplate = await VersionChecker.DataTemplateVersionerAsync(new[] { "CustomMenuForEditDataTemplateV5", "CustomMenuForEditDataTemplateV4", "CustomMenuForEditDataTemplateV3", "CustomMenuForEditDataTemplateV2", "CustomMenuForEditDataTemplate" });
+            options.DataTemplate = await VersionChecker.DataTemplateVersionerAsync(new[] { "CustomMenuForEditDataTemplateV5", "CustomMenuForEditDataTemplateV4", "CustomMenuForEditDataTemplateV3", "CustomMenuForEditDataTemplateV2", "CustomMenuForEditDataTemplate" });
             // The view name is joined directly to the application view folder, with no separator
             // added.
             options.ViewName = ApplicationInfo.ApplicationViewFolder + "CustomMenuForEdit";

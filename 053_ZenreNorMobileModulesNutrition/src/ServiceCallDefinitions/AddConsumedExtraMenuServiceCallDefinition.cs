@@ -75,12 +75,9 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
         protected override async Task<ExchangeObject> ExecuteCallAsync(ServiceCallContext context)
         {
             var options = CreateViewOptions(context);
-            // options2 is the same object as options, so the template set on it is sent to the
-            // service together with the view name.
-            ServiceViewOptions options2 = options;
             // The newest template comes first, so a newly added version must go at the front of
             // the list to be picked when the server supports it.
-            options2.DataTemplate = await VersionChecker.DataTemplateVersionerAsync(new[] { "ExtraMenuForEditDataTemplateV5", "ExtraMenuForEditDataTemplateV4", "ExtraMenuForEditDataTemplateV3", "ExtraMenuForEditDataTemplateV2", "ExtraMenuForEditDataTemplate" });
+            options.DataTemplate = await VersionChecker.DataTemplateVersionerAsync(new[] { "ExtraMenuForEditDataTemplateV5", "ExtraMenuForEditDataTemplateV4", "ExtraMenuForEditDataTemplateV3", "ExtraMenuForEditDataTemplateV2", "ExtraMenuForEditDataTemplate" });
             options.ViewName = ApplicationInfo.ApplicationViewFolder + "ExtraMenuForEdit";
 
             var service = GetService(context);

@@ -70,13 +70,10 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
         protected override async Task<ExchangeObject> ExecuteCallAsync(ServiceCallContext context)
         {
             var options = CreateViewOptions(context);
-            // options2 is the same object as options, so the template chosen here is on the
-            // options passed to the service.
-            ServiceViewOptions options2 = options;
             // The candidate list comes from NutritionCompatibility rather than an inline array.
             // The class attribute also requires the base RegularMenuForEditDataTemplate, so that
             // name is checked as well.
-            options2.DataTemplate = await VersionChecker.DataTemplateVersionerAsync(NutritionCompatibility.RegularMenuForEditDatatemplates);
+            options.DataTemplate = await VersionChecker.DataTemplateVersionerAsync(NutritionCompatibility.RegularMenuForEditDatatemplates);
             // The view name is joined directly to the application view folder, with no separator
             // added.
             options.ViewName = ApplicationInfo.ApplicationViewFolder + "RegularMenuForEdit";

@@ -69,12 +69,9 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
         protected override async Task<ExchangeObject> ExecuteCallAsync(ServiceCallContext context)
         {
             var options = CreateViewOptions(context);
-            // options2 is the same object as options, so the template chosen here is on the
-            // options passed to the service.
-            ServiceViewOptions options2 = options;
             // The candidate list comes from NutritionCompatibility, so template versions for
             // relation menus are kept there and not in this class.
-            options2.DataTemplate = await VersionChecker.DataTemplateVersionerAsync(NutritionCompatibility.RelationMenuForEditDatatemplates);
+            options.DataTemplate = await VersionChecker.DataTemplateVersionerAsync(NutritionCompatibility.RelationMenuForEditDatatemplates);
             options.ViewName = ApplicationInfo.ApplicationViewFolder + "RelationMenuForEdit";
 
             var service = GetService(context);

@@ -73,12 +73,9 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
         protected override async Task<ExchangeObject> ExecuteCallAsync(ServiceCallContext context)
         {
             var options = CreateViewOptions(context);
-            // options2 is the same object as options, so the template chosen here is on the
-            // options passed to the service.
-            ServiceViewOptions options2 = options;
             // This is the same template list and view as the consumed birthday menu; a new version
             // must be added to both classes or they will diverge.
-            options2.DataTemplate = await VersionChecker.DataTemplateVersionerAsync(new[] { "BirthdayMenuForEditDataTemplateV5", "BirthdayMenuForEditDataTemplateV4", "BirthdayMenuForEditDataTemplateV3", "BirthdayMenuForEditDataTemplateV2", "BirthdayMenuForEditDataTemplate" });
+            options.DataTemplate = await VersionChecker.DataTemplateVersionerAsync(new[] { "BirthdayMenuForEditDataTemplateV5", "BirthdayMenuForEditDataTemplateV4", "BirthdayMenuForEditDataTemplateV3", "BirthdayMenuForEditDataTemplateV2", "BirthdayMenuForEditDataTemplate" });
             options.ViewName = ApplicationInfo.ApplicationViewFolder + "BirthdayMenuForEdit";
 
             var service = GetService(context);
