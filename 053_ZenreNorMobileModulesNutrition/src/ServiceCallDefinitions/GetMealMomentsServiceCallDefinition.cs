@@ -42,8 +42,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
             // "Meal" must exist in that folder.
             options.ViewName = ApplicationInfo.ApplicationViewFolder + "Meal";
 
-            var result = await GetService(context).GetMealMomentsAsync(_date, _menuTargetGroupId, options);
-            return result;
+            return await GetService(context).GetMealMomentsAsync(_date, _menuTargetGroupId, options);
         }
     }
 }

@@ -26,8 +26,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
 
             // The service method is spelled "GeMyMenuTargetGroupsAsync" in the contract; the call
             // must match that spelling to compile.
-            var result = await GetService(context).GeMyMenuTargetGroupsAsync(options);
-            return result;
+            return await GetService(context).GeMyMenuTargetGroupsAsync(options);
         }
     }
 }

@@ -56,8 +56,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
                 "BirthdayMenuForEditDataTemplate");
             options.ViewName = ApplicationInfo.ApplicationViewFolder + "BirthdayMenuForEdit";
 
-            var result = await GetService(context).GetOrderableIssuableConsumablePatientMenuAsync(_patientMenu, options);
-            return result;
+            return await GetService(context).GetOrderableIssuableConsumablePatientMenuAsync(_patientMenu, options);
         }
     }
 }

@@ -56,8 +56,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
                 "CustomMenuForEditDataTemplate");
             options.ViewName = ApplicationInfo.ApplicationViewFolder + "CustomMenuForEdit";
 
-            var result = await GetService(context).GetOrderableIssuableConsumablePatientMenuAsync(_patientMenu, options);
-            return result;
+            return await GetService(context).GetOrderableIssuableConsumablePatientMenuAsync(_patientMenu, options);
         }
     }
 }

@@ -56,8 +56,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
                 "ExtraMenuForEditDataTemplate");
             options.ViewName = ApplicationInfo.ApplicationViewFolder + "ExtraMenuForEdit";
 
-            var result = await GetService(context).GetOrderableIssuableConsumablePatientMenuAsync(_patientMenu, options);
-            return result;
+            return await GetService(context).GetOrderableIssuableConsumablePatientMenuAsync(_patientMenu, options);
         }
     }
 }

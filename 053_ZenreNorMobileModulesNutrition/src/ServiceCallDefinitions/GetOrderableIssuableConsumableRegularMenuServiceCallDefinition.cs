@@ -49,8 +49,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
             // The view is paired with the regular menu result class; the two must stay in step.
             options.ViewName = ApplicationInfo.ApplicationViewFolder + "RegularMenuForEdit";
 
-            var result = await GetService(context).GetOrderableIssuableConsumablePatientMenuAsync(_patientMenu, options);
-            return result;
+            return await GetService(context).GetOrderableIssuableConsumablePatientMenuAsync(_patientMenu, options);
         }
     }
 }

@@ -48,8 +48,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
             // The view name and result class both name the relation menu and must change together.
             options.ViewName = ApplicationInfo.ApplicationViewFolder + "RelationMenuForEdit";
 
-            var result = await GetService(context).GetOrderableIssuableConsumablePatientMenuAsync(_patientMenu, options);
-            return result;
+            return await GetService(context).GetOrderableIssuableConsumablePatientMenuAsync(_patientMenu, options);
         }
     }
 }

@@ -43,8 +43,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
             // happen here and not by matching the class.
             options.ViewName = ApplicationInfo.ApplicationViewFolder + "PatientNutritionInfo";
 
-            var result = await GetService(context).GetPatientMealGroupAsync(_date, _menuTargetGroupId, options);
-            return result;
+            return await GetService(context).GetPatientMealGroupAsync(_date, _menuTargetGroupId, options);
         }
     }
 }

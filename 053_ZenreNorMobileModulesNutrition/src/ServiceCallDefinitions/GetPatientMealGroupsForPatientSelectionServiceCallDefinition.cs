@@ -45,8 +45,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
 
             // Argument order here is date, menu target group, location, which differs from the
             // overview call in GetPatientMealGroupsServiceCallDefinition.
-            var result = await GetService(context).GetPatientMealGroupsForPatientSelectionAsync(_date, _menuTargetGroup, _location, options);
-            return result;
+            return await GetService(context).GetPatientMealGroupsForPatientSelectionAsync(_date, _menuTargetGroup, _location, options);
         }
     }
 }

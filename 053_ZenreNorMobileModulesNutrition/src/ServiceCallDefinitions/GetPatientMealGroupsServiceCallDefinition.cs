@@ -53,8 +53,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
 
             // This operation takes the date last, after menu target group and location; swapping
             // the order would not be caught for the two references.
-            var result = await GetService(context).GetPatientMealGroupsAsync(_menuTargetGroup, _location, _date, options);
-            return result;
+            return await GetService(context).GetPatientMealGroupsAsync(_menuTargetGroup, _location, _date, options);
         }
     }
 }

@@ -40,8 +40,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
             var options = CreateViewOptions(context);
             options.ViewName = ApplicationInfo.ApplicationViewFolder + "ConsumedPatientMenuDishDetails";
 
-            var result = GetService(context).GetPatientMenuDishAsync(_patientMenuDish, options);
-            return result;
+            return GetService(context).GetPatientMenuDishAsync(_patientMenuDish, options);
         }
     }
 }

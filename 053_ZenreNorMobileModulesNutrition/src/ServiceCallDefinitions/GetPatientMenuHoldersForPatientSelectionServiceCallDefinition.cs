@@ -47,8 +47,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
 
             // The three references have the same type, so keep the argument order of date, menu
             // target group, meal moment, location exactly as the operation expects.
-            var result = await GetService(context).GetPatientMenuHoldersForPatientSelectionAsync(_date, _menuTargetGroup, _mealMoment, _location, options);
-            return result;
+            return await GetService(context).GetPatientMenuHoldersForPatientSelectionAsync(_date, _menuTargetGroup, _mealMoment, _location, options);
         }
     }
 }

@@ -48,8 +48,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
                 "PatientMenuHolderForOverviewDataTemplate");
             options.ViewName = ApplicationInfo.ApplicationViewFolder + "PatientMenuHolderForOverview";
 
-            var result = await GetService(context).GetPatientMenuHoldersAsync(_date, _menuTargetGroup, options);
-            return result;
+            return await GetService(context).GetPatientMenuHoldersAsync(_date, _menuTargetGroup, options);
         }
     }
 }

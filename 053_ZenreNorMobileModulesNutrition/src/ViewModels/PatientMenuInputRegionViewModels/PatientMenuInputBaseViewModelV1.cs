@@ -222,9 +222,8 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ViewModels.PatientMenuInputRegionVie
         /// </summary>
         private async Task AddInputDish()
         {
-            var addedInputDish = await _addInputDishActionLink.ExecuteAsync<InputDish>();
+            var inputDish = await _addInputDishActionLink.ExecuteAsync<InputDish>();
 
-            InputDish inputDish = addedInputDish;
             // A null result means nothing was selected, so the menu stays unchanged.
             if (inputDish == null)
             {
