@@ -23,8 +23,7 @@ namespace ZenreNor.Mobile.Modules.OR.ServiceCallDefinitions
             // Full objects are requested because the filter needs the location details, not just
             // ids.
             var queryOptions = CreateQueryOptions(context, DataTemplate, ORConstants.Views.HospitalLocationForSurgeryScheduleFilterView, ServiceDataOptions.FullObjects);
-            var schedule = await GetService(context).GetHospitalLocationsForOperationRoomFilterAsync(queryOptions);
-            return schedule;
+            return await GetService(context).GetHospitalLocationsForOperationRoomFilterAsync(queryOptions);
         }
     }
 }

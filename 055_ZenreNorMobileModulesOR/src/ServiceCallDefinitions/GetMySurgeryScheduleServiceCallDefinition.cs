@@ -29,8 +29,7 @@ namespace ZenreNor.Mobile.Modules.OR.ServiceCallDefinitions
             // Only ids are fetched here; the surgery template shapes the returned rows.
             var queryOptions = CreateQueryOptions(context, SurgeryDataTemplate, SurgeryScheduleView, ServiceDataOptions.AllIds);
             // The same date is passed as start and end, so only that single day is returned.
-            var schedule = await GetService(context).GetMySurgeryScheduleAsync(_dateForOperations, _dateForOperations, queryOptions);
-            return schedule;
+            return await GetService(context).GetMySurgeryScheduleAsync(_dateForOperations, _dateForOperations, queryOptions);
         }
     }
 }

@@ -26,8 +26,7 @@ namespace ZenreNor.Mobile.Modules.OR.ServiceCallDefinitions
         /// as "none found".
         /// </summary>
         protected override async Task<DateTime> ExecuteCallAsync(ServiceCallContext context) {
-            var date = await GetService(context).GetNextDateWithSurgicalProceduresAsync(_scheduleDate, _specialistId, _specialismId, _hospitalLocationId);
-            return date;
+            return await GetService(context).GetNextDateWithSurgicalProceduresAsync(_scheduleDate, _specialistId, _specialismId, _hospitalLocationId);
         }
     }
 }
