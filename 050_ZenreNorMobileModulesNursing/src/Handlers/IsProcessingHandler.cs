@@ -16,9 +16,7 @@ namespace ZenreNor.Mobile.Modules.Nursing.Handlers
             try
             {
                 holder.IsProcessing = true;
-                OrderActivityHolder executionResult = await NextStep.ExecuteAsync(holder, globalActionId);
-
-                return executionResult;
+                return await NextStep.ExecuteAsync(holder, globalActionId);
             }
             finally
             {

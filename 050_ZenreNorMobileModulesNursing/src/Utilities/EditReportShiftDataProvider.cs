@@ -123,8 +123,7 @@ namespace ZenreNor.Mobile.Modules.Nursing.Utilities
         /// <param name="groupedNursingReports">The grouped nursing reports.</param>
         private Shift DetermineShift(IEnumerable<GroupedNursingReport> groupedNursingReports)
         {
-            Shift shift = groupedNursingReports.FirstOrDefault()?.Shift;
-            return shift;
+            return groupedNursingReports.FirstOrDefault()?.Shift;
         }
 
         /// <summary>
