@@ -19,8 +19,7 @@ namespace ZenreNor.Mobile.Modules.PresentationTemplates.Presentation.XF {
             // The factory runs only when the locator invokes it, so the resource scan in the
             // service constructor is deferred until then.
             ServiceLocator.Default.RegisterService<IPresentationTemplateService>(() => {
-                    var staticPresentationTemplateService = new StaticPresentationTemplateService();
-                    return staticPresentationTemplateService;
+                    return new StaticPresentationTemplateService();
                 }
             );
         }
