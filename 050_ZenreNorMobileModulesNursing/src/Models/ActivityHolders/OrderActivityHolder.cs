@@ -107,7 +107,7 @@ namespace ZenreNor.Mobile.Modules.Nursing.Models.ActivityHolders
             if (result == null)
             {
                 string message = ResourceService.GetResource("Nursing", "InvalidOrderResultMessage");
-                await NavigationService.ShowToastAsync(message, true, 4000, ToastType.Warning);
+                await NavigationService.ShowToastAsync(message, true, ToastDuration.Short, ToastType.Warning);
             }
         }
 
@@ -121,7 +121,7 @@ namespace ZenreNor.Mobile.Modules.Nursing.Models.ActivityHolders
             }
 
             string message = ResourceService.GetResource("Nursing", "CouldNotOpenActivityResultObject");
-            return NavigationService.ShowToastAsync(message, true, 4000, ToastType.Warning);
+            return NavigationService.ShowToastAsync(message, true, ToastDuration.Short, ToastType.Warning);
         }
     }
 }

@@ -109,7 +109,7 @@ namespace ZenreNor.Mobile.Modules.Nursing.ViewModels.Legacy
                 // retries only those.
                 e.Cancel = true;
                 await NavigationService.ShowToastAsync(ResourceService.GetResource("Nursing", "AddingReportsFailed_Text"),
-                    toastDuration: 4000,
+                    toastDuration: ToastDuration.Short,
                     toastType: ToastType.Error);
                 return;
             }
