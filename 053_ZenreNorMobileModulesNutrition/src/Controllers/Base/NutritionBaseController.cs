@@ -39,12 +39,12 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Controllers.Base
         {
             // Fire-and-forget: the returned task is not awaited, so the caller continues at once;
             // the toast stays for 4000 ms.
-            ServiceLocator.Default.GetService<INavigationService>().ShowToastAsync(message, true, 4000, ToastType.Error);
+            ServiceLocator.Default.GetService<INavigationService>().ShowToastAsync(message, true, ToastDuration.Short, ToastType.Error);
         }
 
         protected void ShowInfoToast(string message)
         {
-            ServiceLocator.Default.GetService<INavigationService>().ShowToastAsync(message, true, 4000, ToastType.Info);
+            ServiceLocator.Default.GetService<INavigationService>().ShowToastAsync(message, true, ToastDuration.Short, ToastType.Info);
         }
 
         protected void DisplayAlert(string title, string message)

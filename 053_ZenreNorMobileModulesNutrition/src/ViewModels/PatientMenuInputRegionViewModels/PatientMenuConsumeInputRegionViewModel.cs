@@ -183,11 +183,11 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ViewModels.PatientMenuInputRegionVie
             {
                 // The toast task is not awaited, so the method returns while the message is still
                 // showing.
-                this.NavigationService.ShowToastAsync(Strings.ServiceCall_Error_PatientMenu, true, 4000, ToastType.Info);
+                this.NavigationService.ShowToastAsync(Strings.ServiceCall_Error_PatientMenu, true, ToastDuration.Short, ToastType.Info);
                 return false;
             }
 
-            this.NavigationService.ShowToastAsync(Strings.ServiceCall_Message_Updated, true, 4000, ToastType.Info);
+            this.NavigationService.ShowToastAsync(Strings.ServiceCall_Message_Updated, true, ToastDuration.Short, ToastType.Info);
             // The parent receives the server's updated menu, so later edits work on the state
             // returned after the phase change.
             this.Parent.UpdateCurrentObject(updatedPatientMenu);

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using ZenreNor.MacAllan;
+using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Commands;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Extensions;
@@ -182,11 +183,11 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ViewModels.PatientMenuInputRegionVie
             if (patientMenu == null)
             {
                 // Post failed, drop out here
-                NavigationService.ShowToastAsync(Strings.ServiceCall_Error_PatientMenu, true, 4000);
+                NavigationService.ShowToastAsync(Strings.ServiceCall_Error_PatientMenu, true, ToastDuration.Short);
                 return false;
             }
 
-            NavigationService.ShowToastAsync(Strings.ServiceCall_Message_Updated, true, 4000);
+            NavigationService.ShowToastAsync(Strings.ServiceCall_Message_Updated, true, ToastDuration.Short);
 
             // The server's menu replaces the local one so the new editing flags and ids take
             // effect.
@@ -217,11 +218,11 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ViewModels.PatientMenuInputRegionVie
             if (patientMenu == null)
             {
                 // Post failed, drop out here
-                NavigationService.ShowToastAsync(Strings.ServiceCall_Error_PatientMenu, true, 4000);
+                NavigationService.ShowToastAsync(Strings.ServiceCall_Error_PatientMenu, true, ToastDuration.Short);
                 return;
             }
 
-            NavigationService.ShowToastAsync(Strings.ServiceCall_Message_Updated, true, 4000);
+            NavigationService.ShowToastAsync(Strings.ServiceCall_Message_Updated, true, ToastDuration.Short);
 
             Parent.UpdateCurrentObject(patientMenu);
             // After a successful move the pending return-on-discard step is reset.

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using ZenreNor.MacAllan;
+using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Commands;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Extensions;
@@ -241,11 +242,11 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ViewModels.PatientMenuInputRegionVie
             if (patientMenu == null)
             {
                 // Post failed, drop out here
-                NavigationService.ShowToastAsync(Strings.ServiceCall_Error_PatientMenu, true, 4000);
+                NavigationService.ShowToastAsync(Strings.ServiceCall_Error_PatientMenu, true, ToastDuration.Short);
                 return;
             }
 
-            NavigationService.ShowToastAsync(Strings.ServiceCall_Message_Updated, true, 4000);
+            NavigationService.ShowToastAsync(Strings.ServiceCall_Message_Updated, true, ToastDuration.Short);
 
             Parent.UpdateCurrentObject(patientMenu);
             Parent.ResetReturnToPreviousPhaseOnDiscardTask();
