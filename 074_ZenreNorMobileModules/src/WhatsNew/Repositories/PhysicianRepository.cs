@@ -5,7 +5,7 @@ using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Modules.SystemResources.Publics.Models;
 using ZenreNor.Mobile.Modules.SystemResources.Publics.Repositories;
 using ZenreNor.Mobile.Modules.WhatsNew.Publics.Repositories;
-using ZenreNor.Mobile.Modules.WhatsServiceCallDefinitions;
+using ZenreNor.Mobile.Modules.WhatsNew.ServiceCallDefinitions;
 using ZenreNor.PlatformServices.Shared.Protocol;
 
 

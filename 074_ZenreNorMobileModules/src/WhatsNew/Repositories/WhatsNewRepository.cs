@@ -6,7 +6,7 @@ using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Modules.WhatsNew.Models;
 using ZenreNor.Mobile.Modules.WhatsNew.Publics.Models;
 using ZenreNor.Mobile.Modules.WhatsNew.Publics.Repositories;
-using ZenreNor.Mobile.Modules.WhatsServiceCallDefinitions;
+using ZenreNor.Mobile.Modules.WhatsNew.ServiceCallDefinitions;
 using ZenreNor.PlatformServices.Shared.Protocol;
 
 

@@ -4,7 +4,7 @@ using ZenreNor.Mobile.Core.Data;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using ZenreNor.Mobile.Modules.WhatsNew.Publics.Models;
 
-namespace ZenreNor.Mobile.Modules.WhatsServiceCallDefinitions
+namespace ZenreNor.Mobile.Modules.WhatsNew.ServiceCallDefinitions
 {
 	internal class UpdateMessageSetFollowUpMarkServiceCallDefinition : UpdateBaseServiceCallDefinition
 	{

@@ -7,7 +7,7 @@ using ZenreNor.Mobile.Modules.WhatsNew.Repositories;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using ZenreNor.PlatformServices.WhatsNew.Contracts;
 
-namespace ZenreNor.Mobile.Modules.WhatsServiceCallDefinitions
+namespace ZenreNor.Mobile.Modules.WhatsNew.ServiceCallDefinitions
 {
     /// <summary>
     /// This CallDefinition calls the GetMyPhysicians HAS method.

@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.PlatformServices.Shared.Protocol;
 
-namespace ZenreNor.Mobile.Modules.WhatsServiceCallDefinitions
+namespace ZenreNor.Mobile.Modules.WhatsNew.ServiceCallDefinitions
 {
     /// <summary>
     /// This CallDefinition calls the UpdateMessageMarkAsApproved HAS method.

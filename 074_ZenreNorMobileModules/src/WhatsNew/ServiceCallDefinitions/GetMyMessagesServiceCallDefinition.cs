@@ -6,7 +6,7 @@ using ZenreNor.Mobile.Core.Data.Has;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using ZenreNor.PlatformServices.WhatsNew.Contracts;
 
-namespace ZenreNor.Mobile.Modules.WhatsServiceCallDefinitions
+namespace ZenreNor.Mobile.Modules.WhatsNew.ServiceCallDefinitions
 {
     /// <summary>
     /// This CallDefinition calls the GetMyMessages HAS method.
