@@ -109,20 +109,20 @@ namespace ZenreNor.PlatformServices.Component.Android.Cryptography
 			{
 				// The bit length comes from the rounded modulus length, not the raw one, so a
 				// modulus given with a leading zero byte still yields a whole key size.
-				uint num = (uint)(GetModulusLength(rsa.Modulus.Length) * 8);
-				int num2 = (int)(num / 8);
+				uint bitLength = (uint)(GetModulusLength(rsa.Modulus.Length) * 8);
+				int modulusLength = (int)(bitLength / 8);
 				// The five CRT parts each take half the modulus length. Example, 2048-bit: modulus
 				// and D take 256 bytes each, P, Q, DP, DQ and InverseQ take 128 each, so a private
 				// blob is 20+256+5*128+256 = 1172 bytes and a public one is 276.
-				int num3 = (int)(num / 16);
-				int num4 = (int)(num / 16);
-				int num5 = (int)(num / 16);
-				int num6 = (int)(num / 16);
-				int num7 = (int)(num / 16);
-				int num8 = (int)(num / 8);
-				int num10 = 20 + num2;
-				int num11 = 20 + num2 + num3 + num4 + num5 + num6 + num7 + num8;
-				byte[] array = new byte[includePrivateKey ? num11 : num10];
+				int prime1Length = (int)(bitLength / 16);
+				int prime2Length = (int)(bitLength / 16);
+				int exponent1Length = (int)(bitLength / 16);
+				int exponent2Length = (int)(bitLength / 16);
+				int coefficientLength = (int)(bitLength / 16);
+				int privateExponentLength = (int)(bitLength / 8);
+				int publicBlobLength = 20 + modulusLength;
+				int privateBlobLength = 20 + modulusLength + prime1Length + prime2Length + exponent1Length + exponent2Length + coefficientLength + privateExponentLength;
+				byte[] array = new byte[includePrivateKey ? privateBlobLength : publicBlobLength];
 				if (includePrivateKey)
 				{
 					// Byte 0 sets the blob type: 7 for a private blob, 6 for a public one.
@@ -153,10 +153,10 @@ namespace ZenreNor.PlatformServices.Component.Android.Cryptography
 				{
 					array[11] = 49;
 				}
-				array[12] = (byte)(num & 0xFFu);
-				array[13] = (byte)((num >> 8) & 0xFFu);
-				array[14] = (byte)((num >> 16) & 0xFFu);
-				array[15] = (byte)((num >> 24) & 0xFFu);
+				array[12] = (byte)(bitLength & 0xFFu);
+				array[13] = (byte)((bitLength >> 8) & 0xFFu);
+				array[14] = (byte)((bitLength >> 16) & 0xFFu);
+				array[15] = (byte)((bitLength >> 24) & 0xFFu);
 				// Only the first four bytes of the exponent are read, with the first byte as the
 				// least significant.
 				uint fromByteArray = GetFromByteArray(rsa.Exponent);
@@ -275,18 +275,18 @@ namespace ZenreNor.PlatformServices.Component.Android.Cryptography
 			}
 			// All part lengths come from bitlen, so a blob whose length does not fit its type byte
 			// is rejected below.
-			int num = (int)(rsapubkey.bitlen / 8u);
-			int num2 = (int)(rsapubkey.bitlen / 16u);
-			int num3 = (int)(rsapubkey.bitlen / 16u);
-			int num4 = (int)(rsapubkey.bitlen / 16u);
-			int num5 = (int)(rsapubkey.bitlen / 16u);
-			int num6 = (int)(rsapubkey.bitlen / 16u);
-			int num7 = (int)(rsapubkey.bitlen / 8u);
-			int num9 = 20 + num;
-			int num10 = 20 + num + num2 + num3 + num4 + num5 + num6 + num7;
-			bool flag = data.Length == num9 && structure.bType == 6;
-			bool flag2 = data.Length == num10 && structure.bType == 7;
-			if (!flag2 && !flag)
+			int modulusLength = (int)(rsapubkey.bitlen / 8u);
+			int prime1Length = (int)(rsapubkey.bitlen / 16u);
+			int prime2Length = (int)(rsapubkey.bitlen / 16u);
+			int exponent1Length = (int)(rsapubkey.bitlen / 16u);
+			int exponent2Length = (int)(rsapubkey.bitlen / 16u);
+			int coefficientLength = (int)(rsapubkey.bitlen / 16u);
+			int privateExponentLength = (int)(rsapubkey.bitlen / 8u);
+			int publicBlobLength = 20 + modulusLength;
+			int privateBlobLength = 20 + modulusLength + prime1Length + prime2Length + exponent1Length + exponent2Length + coefficientLength + privateExponentLength;
+			bool isPublicBlob = data.Length == publicBlobLength && structure.bType == 6;
+			bool isPrivateBlob = data.Length == privateBlobLength && structure.bType == 7;
+			if (!isPrivateBlob && !isPublicBlob)
 			{
 				throw new InvalidOperationException("Invalid key");
 			}
@@ -294,14 +294,14 @@ namespace ZenreNor.PlatformServices.Component.Android.Cryptography
 			{
 				info = structure,
 				rsa = rsapubkey,
-				modulusLength = num,
-				prime1Length = num2,
-				prime2Length = num3,
-				exponent1Length = num4,
-				exponent2Length = num5,
-				coefficientLength = num6,
-				privateExponentLength = num7,
-				hasPrivateKey = flag2
+				modulusLength = modulusLength,
+				prime1Length = prime1Length,
+				prime2Length = prime2Length,
+				exponent1Length = exponent1Length,
+				exponent2Length = exponent2Length,
+				coefficientLength = coefficientLength,
+				privateExponentLength = privateExponentLength,
+				hasPrivateKey = isPrivateBlob
 			};
 		}
 
