@@ -97,15 +97,15 @@ namespace ZenreNor.PlatformServices.Component.Android.Cryptography
 		{
 			// Keys built from RSAParameters always start with the CALG_RSA_SIGN id; the instance
 			// CreateBlob can write another id later.
-			return CreateKey(CreateBlob(rsa, hasPrivateKey, 9216u), algorithm, hasPrivateKey);
+			return CreateKey(CreateBlob(rsa, hasPrivateKey, AlgorithmIdentifiers.CALG_RSA_SIGN), algorithm, hasPrivateKey);
 		}
 
 		public static byte[] CreateBlob(RSAParameters rsa, bool includePrivateKey, uint aiKeyAlg)
 		{
 			switch (aiKeyAlg)
 			{
-			case 9216u:
-			case 41984u:
+			case AlgorithmIdentifiers.CALG_RSA_SIGN:
+			case AlgorithmIdentifiers.CALG_RSA_KEYX:
 			{
 				// The bit length comes from the rounded modulus length, not the raw one, so a
 				// modulus given with a leading zero byte still yields a whole key size.
@@ -200,8 +200,8 @@ namespace ZenreNor.PlatformServices.Component.Android.Cryptography
 			}
 			switch (aiKeyAlg)
 			{
-			case 9216u:
-			case 41984u:
+			case AlgorithmIdentifiers.CALG_RSA_SIGN:
+			case AlgorithmIdentifiers.CALG_RSA_KEYX:
 				// This writes the new algorithm id into the stored blob itself, so every later use
 				// of this key sees it.
 				_data[4] = (byte)(aiKeyAlg & 0xFFu);
@@ -260,7 +260,7 @@ namespace ZenreNor.PlatformServices.Component.Android.Cryptography
 				data[3]
 			};
 			structure.aiKeyAlg = CreateUint32FromByteArray(data, 4);
-			if (structure.aiKeyAlg != 9216 && structure.aiKeyAlg != 41984)
+			if (structure.aiKeyAlg != AlgorithmIdentifiers.CALG_RSA_SIGN && structure.aiKeyAlg != AlgorithmIdentifiers.CALG_RSA_KEYX)
 			{
 				throw new InvalidOperationException("Invalid key");
 			}
