@@ -57,7 +57,7 @@ namespace ZenreNor.PlatformServices.Client.Compression
 				{
 					services.Remove(typeof(T));
 				}
-				services.Add(typeof(T), new RegisteredServiceInfo((ICompressionService)service, isDefaultService: false));
+				services.Add(typeof(T), new RegisteredServiceInfo(service, isDefaultService: false));
 				// The barrier keeps the copy's writes from being reordered past the reference
 				// swap.
 				System.Threading.Interlocked.MemoryBarrier();
