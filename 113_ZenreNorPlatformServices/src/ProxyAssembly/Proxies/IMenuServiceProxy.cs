@@ -54,10 +54,10 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             // The operation name and both identifiers repeat the contract's spelling
             // "GeMyMenuTargetGroups"; the three strings must stay identical to the server side, so
             // they cannot be changed here alone.
-            var actionV24 = new ActionInfo("GeMyMenuTargetGroups", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GeMyMenuTargetGroups", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GeMyMenuTargetGroupsResponse", new ActionParameterInfo[] { new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) }, typeof(ExchangeCollection), null);
+            var actionInfo = new ActionInfo("GeMyMenuTargetGroups", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GeMyMenuTargetGroups", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GeMyMenuTargetGroupsResponse", new ActionParameterInfo[] { new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) }, typeof(ExchangeCollection), null);
             // The result is cast directly, so a handler returning any other type throws
             // InvalidCastException at this point; a null result passes through as null.
-            return (ExchangeCollection)_workFunc(actionV24);
+            return (ExchangeCollection)_workFunc(actionInfo);
             
         }
 
@@ -71,15 +71,15 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             // The names inside each ActionParameterInfo must match the service contract's
             // parameter names exactly, including case, as with "DishId" and "NoMeal"; renaming a
             // C# parameter has to leave these strings as they are.
-            var actionV121 = new ActionInfo("GetPatientMealGroups", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetPatientMealGroups", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetPatientMealGroupsResponse", new ActionParameterInfo[] { new ActionParameterInfo("menuTargetGroupId", typeof(HiXObjectReference), menuTargetGroupId), new ActionParameterInfo("locationId", typeof(HiXObjectReference), locationId), new ActionParameterInfo("date", typeof(DateTime), date), new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) }, typeof(ExchangeCollection), null);
-            return (ExchangeCollection)_workFunc(actionV121);
+            var actionInfo = new ActionInfo("GetPatientMealGroups", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetPatientMealGroups", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetPatientMealGroupsResponse", new ActionParameterInfo[] { new ActionParameterInfo("menuTargetGroupId", typeof(HiXObjectReference), menuTargetGroupId), new ActionParameterInfo("locationId", typeof(HiXObjectReference), locationId), new ActionParameterInfo("date", typeof(DateTime), date), new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) }, typeof(ExchangeCollection), null);
+            return (ExchangeCollection)_workFunc(actionInfo);
         }
 
 
         public ExchangeObject GetPatientMenu([HiXClassId("NUT_PATMENU")][HiXClassId("NUT_RELATIONMENU")][HiXClassId("NUT_EXTRAMENU")][HiXClassId("NUT_BIRTHDAYMENU")][HiXClassId("NUT_CUSTOMMENU")][HiXClassId("NUT_REGULARMENU")] HiXObjectReference patientMenuId, ServiceViewOptions options)
         {
-            var actionV70 = new ActionInfo("GetPatientMenu", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetPatientMenu", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetPatientMenuResponse", new ActionParameterInfo[] { new ActionParameterInfo("patientMenuId", typeof(HiXObjectReference), patientMenuId), new ActionParameterInfo("options", typeof(ServiceViewOptions), options) }, typeof(ExchangeObject), null);
-            return (ExchangeObject)_workFunc(actionV70);
+            var actionInfo = new ActionInfo("GetPatientMenu", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetPatientMenu", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetPatientMenuResponse", new ActionParameterInfo[] { new ActionParameterInfo("patientMenuId", typeof(HiXObjectReference), patientMenuId), new ActionParameterInfo("options", typeof(ServiceViewOptions), options) }, typeof(ExchangeObject), null);
+            return (ExchangeObject)_workFunc(actionInfo);
         }
 
 
@@ -93,16 +93,16 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             // Dishes, quantities and portions are packed as three separate parameters in this
             // order and are not checked against each other here, so a caller must keep the lists
             // aligned itself, since nothing in this class compares their lengths.
-            var actionV340 = new ActionInfo("PostPatientMenu", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/PostPatientMenu", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/PostPatientMenuResponse", new ActionParameterInfo[] { new ActionParameterInfo("patientMenuId", typeof(HiXObjectReference), patientMenuId), new ActionParameterInfo("menuSelectionTypeCode", typeof(HiXObjectReference), menuSelectionTypeCode), new ActionParameterInfo("menuTemplateId", typeof(HiXObjectReference), menuTemplateId), new ActionParameterInfo("mealMomentId", typeof(HiXObjectReference), mealMomentId), new ActionParameterInfo("date", typeof(DateTime), date), new ActionParameterInfo("NoMeal", typeof(bool), NoMeal), new ActionParameterInfo("dishes", typeof(HiXCollectionReference), dishes), new ActionParameterInfo("quantities", typeof(List<double>), quantities), new ActionParameterInfo("portions", typeof(HiXCollectionReference), portions), new ActionParameterInfo("menuTargetGroupId", typeof(HiXObjectReference), menuTargetGroupId), new ActionParameterInfo("options", typeof(ServiceViewOptions), options) }, typeof(ExchangeObject), null);
-            return (ExchangeObject)_workFunc(actionV340);
+            var actionInfo = new ActionInfo("PostPatientMenu", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/PostPatientMenu", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/PostPatientMenuResponse", new ActionParameterInfo[] { new ActionParameterInfo("patientMenuId", typeof(HiXObjectReference), patientMenuId), new ActionParameterInfo("menuSelectionTypeCode", typeof(HiXObjectReference), menuSelectionTypeCode), new ActionParameterInfo("menuTemplateId", typeof(HiXObjectReference), menuTemplateId), new ActionParameterInfo("mealMomentId", typeof(HiXObjectReference), mealMomentId), new ActionParameterInfo("date", typeof(DateTime), date), new ActionParameterInfo("NoMeal", typeof(bool), NoMeal), new ActionParameterInfo("dishes", typeof(HiXCollectionReference), dishes), new ActionParameterInfo("quantities", typeof(List<double>), quantities), new ActionParameterInfo("portions", typeof(HiXCollectionReference), portions), new ActionParameterInfo("menuTargetGroupId", typeof(HiXObjectReference), menuTargetGroupId), new ActionParameterInfo("options", typeof(ServiceViewOptions), options) }, typeof(ExchangeObject), null);
+            return (ExchangeObject)_workFunc(actionInfo);
             
         }
 
 
         public ExchangeObject CreatePatientMenu(DateTime date, [HiXClassId("NUT_MENUSELTYPE")] HiXObjectReference menuSelectionTypeCode, [HiXClassId("NUT_MEAL")][HiXParameter(AllowNull = true)] HiXObjectReference mealId, [HiXClassId("NUT_MENUTEMPLATE")][HiXParameter(AllowNull = true)] HiXObjectReference menuTemplateId, [HiXClassId("NUT_MENUTARGETGROUP")][HiXParameter(AllowNull = true)] HiXObjectReference menuTargetGroupId, [HiXClassId("NUT_RECCURPAT")][HiXParameter(AllowNull = true)] HiXObjectReference recurrencePatternId, ServiceViewOptions options)
         {
-            var actionV361 = new ActionInfo("CreatePatientMenu", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/CreatePatientMenu", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/CreatePatientMenuResponse", new ActionParameterInfo[] { new ActionParameterInfo("date", typeof(DateTime), date), new ActionParameterInfo("menuSelectionTypeCode", typeof(HiXObjectReference), menuSelectionTypeCode), new ActionParameterInfo("mealId", typeof(HiXObjectReference), mealId), new ActionParameterInfo("menuTemplateId", typeof(HiXObjectReference), menuTemplateId), new ActionParameterInfo("menuTargetGroupId", typeof(HiXObjectReference), menuTargetGroupId), new ActionParameterInfo("recurrencePatternId", typeof(HiXObjectReference), recurrencePatternId), new ActionParameterInfo("options", typeof(ServiceViewOptions), options) }, typeof(ExchangeObject), null);
-            return (ExchangeObject)_workFunc(actionV361);
+            var actionInfo = new ActionInfo("CreatePatientMenu", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/CreatePatientMenu", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/CreatePatientMenuResponse", new ActionParameterInfo[] { new ActionParameterInfo("date", typeof(DateTime), date), new ActionParameterInfo("menuSelectionTypeCode", typeof(HiXObjectReference), menuSelectionTypeCode), new ActionParameterInfo("mealId", typeof(HiXObjectReference), mealId), new ActionParameterInfo("menuTemplateId", typeof(HiXObjectReference), menuTemplateId), new ActionParameterInfo("menuTargetGroupId", typeof(HiXObjectReference), menuTargetGroupId), new ActionParameterInfo("recurrencePatternId", typeof(HiXObjectReference), recurrencePatternId), new ActionParameterInfo("options", typeof(ServiceViewOptions), options) }, typeof(ExchangeObject), null);
+            return (ExchangeObject)_workFunc(actionInfo);
             
         }
 
@@ -116,24 +116,24 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
         {
             // The date is boxed into its parameter entry as a plain DateTime, so an unset date
             // travels as default(DateTime) rather than as null.
-            var actionV57 = new ActionInfo("GetOrCreatePatientMenu", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetOrCreatePatientMenu", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetOrCreatePatientMenuResponse", new ActionParameterInfo[] { new ActionParameterInfo("patientMenuId", typeof(HiXObjectReference), patientMenuId), new ActionParameterInfo("date", typeof(DateTime), date), new ActionParameterInfo("menuSelectionTypeCode", typeof(HiXObjectReference), menuSelectionTypeCode), new ActionParameterInfo("mealId", typeof(HiXObjectReference), mealId), new ActionParameterInfo("menuTemplateId", typeof(HiXObjectReference), menuTemplateId), new ActionParameterInfo("menuTargetGroupId", typeof(HiXObjectReference), menuTargetGroupId), new ActionParameterInfo("recurrencePatternId", typeof(HiXObjectReference), recurrencePatternId), new ActionParameterInfo("options", typeof(ServiceViewOptions), options) }, typeof(ExchangeObject), null);
-            return (ExchangeObject)_workFunc(actionV57);
+            var actionInfo = new ActionInfo("GetOrCreatePatientMenu", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetOrCreatePatientMenu", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetOrCreatePatientMenuResponse", new ActionParameterInfo[] { new ActionParameterInfo("patientMenuId", typeof(HiXObjectReference), patientMenuId), new ActionParameterInfo("date", typeof(DateTime), date), new ActionParameterInfo("menuSelectionTypeCode", typeof(HiXObjectReference), menuSelectionTypeCode), new ActionParameterInfo("mealId", typeof(HiXObjectReference), mealId), new ActionParameterInfo("menuTemplateId", typeof(HiXObjectReference), menuTemplateId), new ActionParameterInfo("menuTargetGroupId", typeof(HiXObjectReference), menuTargetGroupId), new ActionParameterInfo("recurrencePatternId", typeof(HiXObjectReference), recurrencePatternId), new ActionParameterInfo("options", typeof(ServiceViewOptions), options) }, typeof(ExchangeObject), null);
+            return (ExchangeObject)_workFunc(actionInfo);
             
         }
 
 
         public ExchangeCollection GetPatientMenus(DateTime date, [HiXClassId("NUT_MENUSELTYPE")] HiXObjectReference menuSelectionTypeId, [HiXClassId("NUT_MENUTARGETGROUP")][HiXParameter(AllowNull = true)] HiXObjectReference menuTargetGroupId, ServiceQueryOptions options)
         {
-            var actionV167 = new ActionInfo("GetPatientMenus", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetPatientMenus", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetPatientMenusResponse", new ActionParameterInfo[] { new ActionParameterInfo("date", typeof(DateTime), date), new ActionParameterInfo("menuSelectionTypeId", typeof(HiXObjectReference), menuSelectionTypeId), new ActionParameterInfo("menuTargetGroupId", typeof(HiXObjectReference), menuTargetGroupId), new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) }, typeof(ExchangeCollection), null);
-            return (ExchangeCollection)_workFunc(actionV167);
+            var actionInfo = new ActionInfo("GetPatientMenus", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetPatientMenus", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetPatientMenusResponse", new ActionParameterInfo[] { new ActionParameterInfo("date", typeof(DateTime), date), new ActionParameterInfo("menuSelectionTypeId", typeof(HiXObjectReference), menuSelectionTypeId), new ActionParameterInfo("menuTargetGroupId", typeof(HiXObjectReference), menuTargetGroupId), new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) }, typeof(ExchangeCollection), null);
+            return (ExchangeCollection)_workFunc(actionInfo);
             
         }
 
 
         public ExchangeCollection GetMealMoments(DateTime date, [HiXClassId("NUT_MENUTARGETGROUP")][HiXParameter(AllowNull = true)] HiXObjectReference menuTargetGroupId, ServiceQueryOptions options)
         {
-            var actionV292 = new ActionInfo("GetMealMoments", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetMealMoments", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetMealMomentsResponse", new ActionParameterInfo[] { new ActionParameterInfo("date", typeof(DateTime), date), new ActionParameterInfo("menuTargetGroupId", typeof(HiXObjectReference), menuTargetGroupId), new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) }, typeof(ExchangeCollection), null);
-            return (ExchangeCollection)_workFunc(actionV292);
+            var actionInfo = new ActionInfo("GetMealMoments", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetMealMoments", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetMealMomentsResponse", new ActionParameterInfo[] { new ActionParameterInfo("date", typeof(DateTime), date), new ActionParameterInfo("menuTargetGroupId", typeof(HiXObjectReference), menuTargetGroupId), new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) }, typeof(ExchangeCollection), null);
+            return (ExchangeCollection)_workFunc(actionInfo);
             
         }
 
@@ -144,23 +144,23 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
         /// </summary>
         public ExchangeCollection GetAllMealMoments(DateTime date, [HiXClassId("NUT_MENUTARGETGROUP")][HiXParameter(AllowNull = true)] HiXObjectReference menuTargetGroupId, ServiceQueryOptions options)
         {
-            var actionV282 = new ActionInfo("GetAllMealMoments", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetAllMealMoments", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetAllMealMomentsResponse", new ActionParameterInfo[] { new ActionParameterInfo("date", typeof(DateTime), date), new ActionParameterInfo("menuTargetGroupId", typeof(HiXObjectReference), menuTargetGroupId), new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) }, typeof(ExchangeCollection), null);
-            return (ExchangeCollection)_workFunc(actionV282);
+            var actionInfo = new ActionInfo("GetAllMealMoments", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetAllMealMoments", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetAllMealMomentsResponse", new ActionParameterInfo[] { new ActionParameterInfo("date", typeof(DateTime), date), new ActionParameterInfo("menuTargetGroupId", typeof(HiXObjectReference), menuTargetGroupId), new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) }, typeof(ExchangeCollection), null);
+            return (ExchangeCollection)_workFunc(actionInfo);
             
         }
 
 
         public ExchangeObject GetDish([HiXClassId("NUT_DISH")] HiXObjectReference DishId, ServiceViewOptions options)
         {
-            var actionV154 = new ActionInfo("GetDish", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetDish", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetDishResponse", new ActionParameterInfo[] { new ActionParameterInfo("DishId", typeof(HiXObjectReference), DishId), new ActionParameterInfo("options", typeof(ServiceViewOptions), options) }, typeof(ExchangeObject), null);
-            return (ExchangeObject)_workFunc(actionV154);
+            var actionInfo = new ActionInfo("GetDish", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetDish", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetDishResponse", new ActionParameterInfo[] { new ActionParameterInfo("DishId", typeof(HiXObjectReference), DishId), new ActionParameterInfo("options", typeof(ServiceViewOptions), options) }, typeof(ExchangeObject), null);
+            return (ExchangeObject)_workFunc(actionInfo);
         }
 
 
         public ExchangeObject GetPatientMenuByMealMoment(DateTime date, [HiXClassId("NUT_MENUTARGETGROUP")][HiXParameter(AllowNull = true)] HiXObjectReference menuTargetGroupId, [HiXClassId("NUT_MEAL")] HiXObjectReference mealMomentId, ServiceViewOptions options)
         {
-            var actionV269 = new ActionInfo("GetPatientMenuByMealMoment", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetPatientMenuByMealMoment", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetPatientMenuByMealMomentResponse", new ActionParameterInfo[] { new ActionParameterInfo("date", typeof(DateTime), date), new ActionParameterInfo("menuTargetGroupId", typeof(HiXObjectReference), menuTargetGroupId), new ActionParameterInfo("mealMomentId", typeof(HiXObjectReference), mealMomentId), new ActionParameterInfo("options", typeof(ServiceViewOptions), options) }, typeof(ExchangeObject), null);
-            return (ExchangeObject)_workFunc(actionV269);
+            var actionInfo = new ActionInfo("GetPatientMenuByMealMoment", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetPatientMenuByMealMoment", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetPatientMenuByMealMomentResponse", new ActionParameterInfo[] { new ActionParameterInfo("date", typeof(DateTime), date), new ActionParameterInfo("menuTargetGroupId", typeof(HiXObjectReference), menuTargetGroupId), new ActionParameterInfo("mealMomentId", typeof(HiXObjectReference), mealMomentId), new ActionParameterInfo("options", typeof(ServiceViewOptions), options) }, typeof(ExchangeObject), null);
+            return (ExchangeObject)_workFunc(actionInfo);
             
         }
 
@@ -171,8 +171,8 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
         /// </summary>
         public ExchangeObject GetPatientMenuWithAppliedDefaultMenu([HiXClassId("NUT_REGULARMENU")] HiXObjectReference patientMenuId, [HiXClassId("NUT_MENUSELTYPE")] HiXObjectReference menuSelectionTypeCode, [HiXClassId("NUT_MEAL")] HiXObjectReference mealMomentId, [HiXClassId("NUT_FIXEDMENU")] HiXObjectReference fixedMenuId, DateTime date, ServiceViewOptions options)
         {
-            var actionV169 = new ActionInfo("GetPatientMenuWithAppliedDefaultMenu", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetPatientMenuWithAppliedDefaultMenu", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetPatientMenuWithAppliedDefaultMenuResponse", new ActionParameterInfo[] { new ActionParameterInfo("patientMenuId", typeof(HiXObjectReference), patientMenuId), new ActionParameterInfo("menuSelectionTypeCode", typeof(HiXObjectReference), menuSelectionTypeCode), new ActionParameterInfo("mealMomentId", typeof(HiXObjectReference), mealMomentId), new ActionParameterInfo("fixedMenuId", typeof(HiXObjectReference), fixedMenuId), new ActionParameterInfo("date", typeof(DateTime), date), new ActionParameterInfo("options", typeof(ServiceViewOptions), options) }, typeof(ExchangeObject), null);
-            return (ExchangeObject)_workFunc(actionV169);
+            var actionInfo = new ActionInfo("GetPatientMenuWithAppliedDefaultMenu", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetPatientMenuWithAppliedDefaultMenu", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetPatientMenuWithAppliedDefaultMenuResponse", new ActionParameterInfo[] { new ActionParameterInfo("patientMenuId", typeof(HiXObjectReference), patientMenuId), new ActionParameterInfo("menuSelectionTypeCode", typeof(HiXObjectReference), menuSelectionTypeCode), new ActionParameterInfo("mealMomentId", typeof(HiXObjectReference), mealMomentId), new ActionParameterInfo("fixedMenuId", typeof(HiXObjectReference), fixedMenuId), new ActionParameterInfo("date", typeof(DateTime), date), new ActionParameterInfo("options", typeof(ServiceViewOptions), options) }, typeof(ExchangeObject), null);
+            return (ExchangeObject)_workFunc(actionInfo);
             
         }
 
@@ -183,8 +183,8 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
         /// </summary>
         public ExchangeObject GetPatientMealGroup(DateTime date, [HiXClassId("NUT_MENUTARGETGROUP")][HiXParameter(AllowNull = true)] HiXObjectReference menuTargetGroupId, ServiceQueryOptions options)
         {
-            var actionV108 = new ActionInfo("GetPatientMealGroup", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetPatientMealGroup", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetPatientMealGroupResponse", new ActionParameterInfo[] { new ActionParameterInfo("date", typeof(DateTime), date), new ActionParameterInfo("menuTargetGroupId", typeof(HiXObjectReference), menuTargetGroupId), new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) }, typeof(ExchangeObject), null);
-            return (ExchangeObject)_workFunc(actionV108);
+            var actionInfo = new ActionInfo("GetPatientMealGroup", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetPatientMealGroup", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/GetPatientMealGroupResponse", new ActionParameterInfo[] { new ActionParameterInfo("date", typeof(DateTime), date), new ActionParameterInfo("menuTargetGroupId", typeof(HiXObjectReference), menuTargetGroupId), new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) }, typeof(ExchangeObject), null);
+            return (ExchangeObject)_workFunc(actionInfo);
             
         }
 
@@ -193,10 +193,10 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
         {
             // The last ActionInfo argument is false here, where every other method passes null; it
             // matches the bool return type, unlike the null given for the reference-typed results.
-            var actionV68 = new ActionInfo("DeletePatientMenu", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/DeletePatientMenu", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/DeletePatientMenuResponse", new ActionParameterInfo[] { new ActionParameterInfo("patientMenuId", typeof(HiXObjectReference), patientMenuId) }, typeof(bool), false);
+            var actionInfo = new ActionInfo("DeletePatientMenu", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/DeletePatientMenu", "http://schemas.zenrenor.com/platformservices/servicecontract/IMenuService/DeletePatientMenuResponse", new ActionParameterInfo[] { new ActionParameterInfo("patientMenuId", typeof(HiXObjectReference), patientMenuId) }, typeof(bool), false);
             // The cast unboxes straight to bool, so the handler must return a boxed bool for this
             // action; a null or any other type throws here instead of yielding false.
-            return (bool)_workFunc(actionV68);
+            return (bool)_workFunc(actionInfo);
         }
     }
 }
