@@ -58,7 +58,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             // Parameter names, their order and their declared types describe the wire payload.
             // Renaming a C# parameter without updating the string here would send a name the
             // server may not bind.
-            var __actionInfo = new ActionInfo(
+            var actionInfo = new ActionInfo(
                 "GenerateReportDynamic",
                 "http://schemas.zenrenor.com/platformservices/servicecontract/IReportService/GenerateReportDynamic",
                 "http://schemas.zenrenor.com/platformservices/servicecontract/IReportService/GenerateReportDynamicResponse",
@@ -71,7 +71,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                 null);
             // The worker's result is cast directly, so a null reply comes back as null and any
             // other type throws.
-            return ((ExchangeCollection)_workFunc(__actionInfo));
+            return ((ExchangeCollection)_workFunc(actionInfo));
         }
         
         /// <summary>
@@ -80,7 +80,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
         /// </summary>
         public ExchangeCollection GeneratePatientSelectionReportDynamic([HiXClassId("OVZGEN_OVZGEN")] HiXObjectReference reportId, [DisableHiXClassIdValidation()] [HiXParameter(AllowNull=true)] HiXObjectReference parameterObjectId, System.Collections.Generic.Dictionary<string, PostValue> filter, ServiceQueryOptions options)
         {
-            var __actionInfo = new ActionInfo(
+            var actionInfo = new ActionInfo(
                 "GeneratePatientSelectionReportDynamic",
                 "http://schemas.zenrenor.com/platformservices/servicecontract/IReportService/GeneratePatientSelectionReportDynamic",
                 "http://schemas.zenrenor.com/platformservices/servicecontract/IReportService/GeneratePatientSelectionReportDynamicResponse",
@@ -91,7 +91,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) },
                 typeof(ExchangeCollection),
                 null);
-            return ((ExchangeCollection)_workFunc(__actionInfo));
+            return ((ExchangeCollection)_workFunc(actionInfo));
         }
         
         /// <summary>
@@ -99,7 +99,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
         /// </summary>
         public ExchangeCollection GeneratePatientOrientedReportDynamic([HiXClassId("OVZGEN_OVZGEN")] HiXObjectReference reportId, [DisableHiXClassIdValidation()] [HiXParameter(AllowNull=true)] HiXObjectReference parameterObjectId, System.Collections.Generic.Dictionary<string, PostValue> filter, ServiceQueryOptions options)
         {
-            var __actionInfo = new ActionInfo(
+            var actionInfo = new ActionInfo(
                 "GeneratePatientOrientedReportDynamic",
                 "http://schemas.zenrenor.com/platformservices/servicecontract/IReportService/GeneratePatientOrientedReportDynamic",
                 "http://schemas.zenrenor.com/platformservices/servicecontract/IReportService/GeneratePatientOrientedReportDynamicResponse",
@@ -110,7 +110,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) },
                 typeof(ExchangeCollection),
                 null);
-            return ((ExchangeCollection)_workFunc(__actionInfo));
+            return ((ExchangeCollection)_workFunc(actionInfo));
         }
         
         /// <summary>
@@ -119,7 +119,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
         /// </summary>
         public ExchangeCollection GenerateOverview([HiXClassId("OVZGEN_OVZGEN")] HiXObjectReference overviewId, [DisableHiXClassIdValidation()] [HiXParameter(AllowNull=true)] HiXObjectReference parameterObjectId, System.Collections.Generic.Dictionary<string, PostValue> filter, ServiceQueryOptions options)
         {
-            var __actionInfo = new ActionInfo(
+            var actionInfo = new ActionInfo(
                 "GenerateOverview",
                 "http://schemas.zenrenor.com/platformservices/servicecontract/IReportService/GenerateOverview",
                 "http://schemas.zenrenor.com/platformservices/servicecontract/IReportService/GenerateOverviewResponse",
@@ -130,7 +130,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) },
                 typeof(ExchangeCollection),
                 null);
-            return ((ExchangeCollection)_workFunc(__actionInfo));
+            return ((ExchangeCollection)_workFunc(actionInfo));
         }
         
         /// <summary>
@@ -139,7 +139,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
         /// </summary>
         public ExchangeCollection GenerateOverviewForReference([HiXClassId("MAPPING_ENVVAR")] HiXObjectReference environmentVariableId, [DisableHiXClassIdValidation()] [HiXParameter(AllowNull=true)] HiXObjectReference parameterObjectId, System.Collections.Generic.Dictionary<string, PostValue> filter, ServiceQueryOptions options)
         {
-            var __actionInfo = new ActionInfo(
+            var actionInfo = new ActionInfo(
                 "GenerateOverviewForReference",
                 "http://schemas.zenrenor.com/platformservices/servicecontract/IReportService/GenerateOverviewForReference",
                 "http://schemas.zenrenor.com/platformservices/servicecontract/IReportService/GenerateOverviewForReferenceResponse",
@@ -150,7 +150,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) },
                 typeof(ExchangeCollection),
                 null);
-            return ((ExchangeCollection)_workFunc(__actionInfo));
+            return ((ExchangeCollection)_workFunc(actionInfo));
         }
         
         /// <summary>
@@ -159,7 +159,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
         /// </summary>
         public ExchangeCollection GetSubDossierFilterDataForReference([HiXClassId("MAPPING_ENVVAR")] HiXObjectReference environmentVariableId, ServiceQueryOptions options)
         {
-            var __actionInfo = new ActionInfo(
+            var actionInfo = new ActionInfo(
                 "GetSubDossierFilterDataForReference",
                 "http://schemas.zenrenor.com/platformservices/servicecontract/IReportService/GetSubDossierFilterDataForReference",
                 "http://schemas.zenrenor.com/platformservices/servicecontract/IReportService/GetSubDossierFilterDataForReferenceResponse",
@@ -168,7 +168,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) },
                 typeof(ExchangeCollection),
                 null);
-            return ((ExchangeCollection)_workFunc(__actionInfo));
+            return ((ExchangeCollection)_workFunc(actionInfo));
         }
         
         /// <summary>
@@ -177,7 +177,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
         /// </summary>
         public ExchangeCollection GetQuestionnaireTypesFilterDataForReference([HiXClassId("MAPPING_ENVVAR")] HiXObjectReference environmentVariableId, ServiceQueryOptions options)
         {
-            var __actionInfo = new ActionInfo(
+            var actionInfo = new ActionInfo(
                 "GetQuestionnaireTypesFilterDataForReference",
                 "http://schemas.zenrenor.com/platformservices/servicecontract/IReportService/GetQuestionnaireTypesFilterDataForReference",
                 "http://schemas.zenrenor.com/platformservices/servicecontract/IReportService/GetQuestionnaireTypesFilterDataForReferenceResponse",
@@ -186,7 +186,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) },
                 typeof(ExchangeCollection),
                 null);
-            return ((ExchangeCollection)_workFunc(__actionInfo));
+            return ((ExchangeCollection)_workFunc(actionInfo));
         }
         
         /// <summary>
@@ -195,7 +195,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
         /// </summary>
         public ExchangeCollection GetInputValueLookup([HiXClassId("OVZGEN_OVZGEN")] HiXObjectReference reportId, [DisableHiXClassIdValidation()] [HiXParameter(AllowNull=true)] HiXObjectReference parameterObjectId, string inputValueName, System.Collections.Generic.Dictionary<string, PostValue> limitValues, bool isPatientSelection, ServiceQueryOptions options)
         {
-            var __actionInfo = new ActionInfo(
+            var actionInfo = new ActionInfo(
                 "GetInputValueLookup",
                 "http://schemas.zenrenor.com/platformservices/servicecontract/IReportService/GetInputValueLookup",
                 "http://schemas.zenrenor.com/platformservices/servicecontract/IReportService/GetInputValueLookupResponse",
@@ -208,7 +208,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) },
                 typeof(ExchangeCollection),
                 null);
-            return ((ExchangeCollection)_workFunc(__actionInfo));
+            return ((ExchangeCollection)_workFunc(actionInfo));
         }
         
         /// <summary>
@@ -217,7 +217,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
         /// </summary>
         public ExchangeCollection GetInputValueLookupByExecutionType([HiXClassId("OVZGEN_OVZGEN")] HiXObjectReference reportId, [DisableHiXClassIdValidation()] [HiXParameter(AllowNull=true)] HiXObjectReference parameterObjectId, string inputValueName, System.Collections.Generic.Dictionary<string, PostValue> limitValues, ReportExecutionType executionType, ServiceQueryOptions options)
         {
-            var __actionInfo = new ActionInfo(
+            var actionInfo = new ActionInfo(
                 "GetInputValueLookupByExecutionType",
                 "http://schemas.zenrenor.com/platformservices/servicecontract/IReportService/GetInputValueLookupByExecutionType",
                 "http://schemas.zenrenor.com/platformservices/servicecontract/IReportService/GetInputValueLookupByExecutionTypeResponse",
@@ -230,7 +230,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) },
                 typeof(ExchangeCollection),
                 null);
-            return ((ExchangeCollection)_workFunc(__actionInfo));
+            return ((ExchangeCollection)_workFunc(actionInfo));
         }
         
         /// <summary>
@@ -239,7 +239,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
         /// </summary>
         public ExchangeCollection GetInputValueLookupByFieldName([HiXClassId("OVZGEN_OVZGEN")] HiXObjectReference reportId, [DisableHiXClassIdValidation()] [HiXParameter(AllowNull=true)] HiXObjectReference parameterObjectId, string inputFieldName, LookupType lookupType, [HiXParameter(AllowNull=true)] System.Collections.Generic.Dictionary<string, PostValue> limitValues, ServiceQueryOptions options)
         {
-            var __actionInfo = new ActionInfo(
+            var actionInfo = new ActionInfo(
                 "GetInputValueLookupByFieldName",
                 "http://schemas.zenrenor.com/platformservices/servicecontract/IReportService/GetInputValueLookupByFieldName",
                 "http://schemas.zenrenor.com/platformservices/servicecontract/IReportService/GetInputValueLookupByFieldNameResponse",
@@ -252,7 +252,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) },
                 typeof(ExchangeCollection),
                 null);
-            return ((ExchangeCollection)_workFunc(__actionInfo));
+            return ((ExchangeCollection)_workFunc(actionInfo));
         }
     }
 }
