@@ -63,7 +63,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
         {
             // The action name and both action URIs must match the service contract namespace and
             // method name exactly, or the call will not be routed to GetWebLinks.
-            var wfActionInfo = new ActionInfo(
+            var actionInfo = new ActionInfo(
                 "GetWebLinks",
                 "http://schemas.zenrenor.com/platformservices/servicecontract/IWebIntegrationConfigurationService/GetWebLinks",
                 "http://schemas.zenrenor.com/platformservices/servicecontract/IWebIntegrationConfigurationService/GetWebLinksResponse",
@@ -72,7 +72,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                 null);
             // A direct cast, so a result of the wrong type throws InvalidCastException rather than
             // returning null.
-            return (ExchangeCollection)_workFunc.Invoke(wfActionInfo);
+            return (ExchangeCollection)_workFunc.Invoke(actionInfo);
         }
         #endregion
 
@@ -88,7 +88,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
         {
             // Parameter names and their order here must stay in step with the GetWebLink signature
             // on the contract interface.
-            var wfActionInfo = new ActionInfo(
+            var actionInfo = new ActionInfo(
                 "GetWebLink",
                 "http://schemas.zenrenor.com/platformservices/servicecontract/IWebIntegrationConfigurationService/GetWebLink",
                 "http://schemas.zenrenor.com/platformservices/servicecontract/IWebIntegrationConfigurationService/GetWebLinkResponse",
@@ -101,7 +101,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                 null);
             // The cast passes a null result through unchanged, so callers must handle a missing
             // link themselves.
-            return (ExchangeObject)_workFunc.Invoke(wfActionInfo);
+            return (ExchangeObject)_workFunc.Invoke(actionInfo);
         }
         #endregion
 

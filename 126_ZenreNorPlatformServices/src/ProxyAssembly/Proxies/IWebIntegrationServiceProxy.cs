@@ -67,7 +67,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
         {
             // contextObjectId may be null (AllowNull) and skips class id validation, so any object
             // type may be passed as context.
-            var wfActionInfo = new ActionInfo(
+            var actionInfo = new ActionInfo(
                 "GetWebLinkRequestInfo",
                 "http://schemas.zenrenor.com/platformservices/servicecontract/IWebIntegrationService/GetWebLinkRequestInfo",
                 "http://schemas.zenrenor.com/platformservices/servicecontract/IWebIntegrationService/GetWebLinkRequestInfoResponse",
@@ -79,7 +79,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                 typeof(WebRequestInfo),
                 null);
             // A wrong result type throws on the cast; a null result is returned as null.
-            return (WebRequestInfo)_workFunc.Invoke(wfActionInfo);
+            return (WebRequestInfo)_workFunc.Invoke(actionInfo);
         }
         #endregion
 
@@ -96,7 +96,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
         {
             // The parameter order must follow the contract signature, with the PostValues object
             // between the link id and the context.
-            var wfActionInfo = new ActionInfo(
+            var actionInfo = new ActionInfo(
                 "GetWebLinkRequestInfoWithParameters",
                 "http://schemas.zenrenor.com/platformservices/servicecontract/IWebIntegrationService/GetWebLinkRequestInfoWithParameters",
                 "http://schemas.zenrenor.com/platformservices/servicecontract/IWebIntegrationService/GetWebLinkRequestInfoWithParametersResponse",
@@ -110,7 +110,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                 null);
             // Cast to WebRequestInfo, the same result type as GetWebLinkRequestInfo, so callers
             // can treat both results alike.
-            return (WebRequestInfo)_workFunc.Invoke(wfActionInfo);
+            return (WebRequestInfo)_workFunc.Invoke(actionInfo);
         }
         #endregion
 
@@ -126,7 +126,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
         {
             // Unlike the RequestInfo calls, this one asks the service to send the request as well
             // and returns the parsed response.
-            var wfActionInfo = new ActionInfo(
+            var actionInfo = new ActionInfo(
                 "ExecuteWebLink",
                 "http://schemas.zenrenor.com/platformservices/servicecontract/IWebIntegrationService/ExecuteWebLink",
                 "http://schemas.zenrenor.com/platformservices/servicecontract/IWebIntegrationService/ExecuteWebLinkResponse",
@@ -139,7 +139,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                 null);
             // Errors raised while sending or parsing arrive through _workFunc; this method does
             // not catch them.
-            return (WebRequestResponse)_workFunc.Invoke(wfActionInfo);
+            return (WebRequestResponse)_workFunc.Invoke(actionInfo);
         }
         #endregion
 
@@ -156,7 +156,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
         {
             // contextObjectId has no AllowNull marker here, unlike the request info methods, so
             // null may be rejected by parameter validation.
-            var wfActionInfo = new ActionInfo(
+            var actionInfo = new ActionInfo(
                 "GetEncryptedUrlFromWeblink",
                 "http://schemas.zenrenor.com/platformservices/servicecontract/IWebIntegrationService/GetEncryptedUrlFromWeblink",
                 "http://schemas.zenrenor.com/platformservices/servicecontract/IWebIntegrationService/GetEncryptedUrlFromWeblinkResponse",
@@ -169,7 +169,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                 null);
             // The encrypted URL is passed back unchanged as a string; decrypting it is up to the
             // receiver.
-            return (String)_workFunc.Invoke(wfActionInfo);
+            return (String)_workFunc.Invoke(actionInfo);
         }
         #endregion
 
@@ -186,7 +186,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
         {
             // This call is typed by the ZP_PACSVIEWERCONFIG class id, not WEBINT_WEBLINK, so a web
             // link id must not be passed in.
-            var wfActionInfo = new ActionInfo(
+            var actionInfo = new ActionInfo(
                 "GetEncryptedUrlFromExternalViewerConfiguration",
                 "http://schemas.zenrenor.com/platformservices/servicecontract/IWebIntegrationService/GetEncryptedUrlFromExternalViewerConfiguration",
                 "http://schemas.zenrenor.com/platformservices/servicecontract/IWebIntegrationService/GetEncryptedUrlFromExternalViewerConfigurationResponse",
@@ -198,7 +198,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
                 typeof(String),
                 null);
             // A null result passes through the string cast as null.
-            return (String)_workFunc.Invoke(wfActionInfo);
+            return (String)_workFunc.Invoke(actionInfo);
         }
         #endregion
 
