@@ -46,13 +46,11 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies {
             var actionInfo = new ActionInfo("GetGoalReportForPatientQuestionnaireAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IGoalReportConfigurationService/GetGoalReportForPatientQuestionnaire", "http://schemas.zenrenor.com/platformservices/servicecontract/IGoalReportConfigurationService/GetGoalReportForPatientQuestionnaireResponse", new[] { new ActionParameterInfo("options", typeof(ServiceViewOptions), options) }, typeof(ExchangeObject), null);
             // The cast throws InvalidCastException if the handler returns anything other than an
             // ExchangeObject or null; a null result passes through as a null return.
-            var returnValue = (ExchangeObject) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
-            return returnValue;
+            return (ExchangeObject) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
         }
         public async Task<ExchangeObject> GetGoalReportQuestionnaireAsync(ServiceViewOptions options) {
             var actionInfo = new ActionInfo("GetGoalReportQuestionnaireAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IGoalReportConfigurationService/GetGoalReportQuestionnaire", "http://schemas.zenrenor.com/platformservices/servicecontract/IGoalReportConfigurationService/GetGoalReportQuestionnaireResponse", new[] { new ActionParameterInfo("options", typeof(ServiceViewOptions), options) }, typeof(ExchangeObject), null);
-            var returnValue = (ExchangeObject) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
-            return returnValue;
+            return (ExchangeObject) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
         }
     }
 #line 1 "Generate proxies"
@@ -83,13 +81,11 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies {
             // careInstanceType still carries typeof(HiXObjectReference) for the handler to use.
             var actionInfo = new ActionInfo("GetActiveGoalRegistrationsForPatientAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IGoalReportService/GetActiveGoalRegistrationsForPatient", "http://schemas.zenrenor.com/platformservices/servicecontract/IGoalReportService/GetActiveGoalRegistrationsForPatientResponse", new[] { new ActionParameterInfo("careInstanceType", typeof(HiXObjectReference), careInstanceType), new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) }, typeof(ExchangeCollection), null);
             // A null collection from the handler is returned as null, not as an empty collection.
-            var returnValue = (ExchangeCollection) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
-            return returnValue;
+            return (ExchangeCollection) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
         }
         public async Task<ExchangeCollection> GetGoalRegistrationsForPatientAsync([HiXClassId(ClassId = "CONSULT_CAREINSTANCE"), HiXParameter(AllowNull = true)] HiXObjectReference careInstanceType, ServiceQueryOptions options) {
             var actionInfo = new ActionInfo("GetGoalRegistrationsForPatientAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IGoalReportService/GetGoalRegistrationsForPatient", "http://schemas.zenrenor.com/platformservices/servicecontract/IGoalReportService/GetGoalRegistrationsForPatientResponse", new[] { new ActionParameterInfo("careInstanceType", typeof(HiXObjectReference), careInstanceType), new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) }, typeof(ExchangeCollection), null);
-            var returnValue = (ExchangeCollection) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
-            return returnValue;
+            return (ExchangeCollection) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
         }
         /// <summary>
         /// Unlike the two lookups above, this reference has no AllowNull attribute, so a null
@@ -97,8 +93,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies {
         /// </summary>
         public async Task<ExchangeObject> GetGoalRegistrationAsync([HiXClassId(ClassId = "VPK_DOELREG")] HiXObjectReference goalRegistration, ServiceViewOptions options) {
             var actionInfo = new ActionInfo("GetGoalRegistrationAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IGoalReportService/GetGoalRegistration", "http://schemas.zenrenor.com/platformservices/servicecontract/IGoalReportService/GetGoalRegistrationResponse", new[] { new ActionParameterInfo("goalRegistration", typeof(HiXObjectReference), goalRegistration), new ActionParameterInfo("options", typeof(ServiceViewOptions), options) }, typeof(ExchangeObject), null);
-            var returnValue = (ExchangeObject) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
-            return returnValue;
+            return (ExchangeObject) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
         }
     }
 #line 1 "Generate proxies"
@@ -121,13 +116,11 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies {
         }
         public async Task<ExchangeCollection> GetNursingShiftsAsync(ServiceQueryOptions options) {
             var actionInfo = new ActionInfo("GetNursingShiftsAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/INursingConfigurationService/GetNursingShifts", "http://schemas.zenrenor.com/platformservices/servicecontract/INursingConfigurationService/GetNursingShiftsResponse", new[] { new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) }, typeof(ExchangeCollection), null);
-            var returnValue = (ExchangeCollection) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
-            return returnValue;
+            return (ExchangeCollection) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
         }
         public async Task<ExchangeCollection> GetShiftsForActivityPlanFilterAsync(ServiceQueryOptions options) {
             var actionInfo = new ActionInfo("GetShiftsForActivityPlanFilterAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/INursingConfigurationService/GetShiftsForActivityPlanFilter", "http://schemas.zenrenor.com/platformservices/servicecontract/INursingConfigurationService/GetShiftsForActivityPlanFilterResponse", new[] { new ActionParameterInfo("options", typeof(ServiceQueryOptions), options) }, typeof(ExchangeCollection), null);
-            var returnValue = (ExchangeCollection) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
-            return returnValue;
+            return (ExchangeCollection) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
         }
         public async Task<int> GetMaxTextLengthForOrderAsync() {
             // No parameters are sent, so the array is empty rather than null; the last argument is
@@ -135,13 +128,11 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies {
             var actionInfo = new ActionInfo("GetMaxTextLengthForOrderAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/INursingConfigurationService/GetMaxTextLengthForOrder", "http://schemas.zenrenor.com/platformservices/servicecontract/INursingConfigurationService/GetMaxTextLengthForOrderResponse", new ActionParameterInfo[] {  }, typeof(int), 0);
             // The handler's result is unboxed straight to int, so it must return a boxed int; a
             // null or a boxed long would throw here rather than yield 0.
-            var returnValue = (int) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
-            return returnValue;
+            return (int) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
         }
         public async Task<ExchangeObject> GetHomecareCareCardAsync(ServiceViewOptions options) {
             var actionInfo = new ActionInfo("GetHomecareCareCardAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/INursingConfigurationService/GetHomecareCareCard", "http://schemas.zenrenor.com/platformservices/servicecontract/INursingConfigurationService/GetHomecareCareCardResponse", new[] { new ActionParameterInfo("options", typeof(ServiceViewOptions), options) }, typeof(ExchangeObject), null);
-            var returnValue = (ExchangeObject) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
-            return returnValue;
+            return (ExchangeObject) await _workAsyncFunc(actionInfo).ConfigureAwait(false);
         }
     }
 #line default
