@@ -2555,14 +2555,14 @@ namespace ZenreNor.PlatformServices.Shared.Utilities
                             result = CreateObjectInfo(t);
 
                             // Add to cache for next time.
-                            var newChache = new Dictionary<Type, JsonObjectInfo>();
+                            var newCache = new Dictionary<Type, JsonObjectInfo>();
                             foreach (var kv in ObjectInfoCache)
                             {
-                                newChache.Add(kv.Key, kv.Value);
+                                newCache.Add(kv.Key, kv.Value);
                             }
-                            newChache.Add(t, result);
+                            newCache.Add(t, result);
                             CommonUtility.MemoryBarrier();
-                            ObjectInfoCache = newChache;
+                            ObjectInfoCache = newCache;
                         }
                     }
                 }
