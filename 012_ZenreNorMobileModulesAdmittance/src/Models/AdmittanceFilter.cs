@@ -32,12 +32,12 @@ namespace ZenreNor.Mobile.Modules.Admittance.Models
             {
                 // A null option counts as unchanged. The non-short-circuit | reads IsChanged on
                 // all six options, not just up to the first true one.
-                bool flag = ((IBaseAdmittanceFilterOption<IWard>) _wardFilterOption)?.IsChanged ?? false;
-                bool isChanged1 = ((IBaseAdmittanceFilterOption<ILocation>) _wardLocationFilterOption)?.IsChanged ?? false;
-                bool isChanged2 = ((IBaseAdmittanceFilterOption<IPhysician>) _physicianFilterOption)?.IsChanged ?? false;
-                bool isChanged3 = ((IBaseAdmittanceFilterOption<ISpecialism>) _specialismFilterOption)?.IsChanged ?? false;
-                bool flag2 = ((IBaseAdmittanceFilterOption<bool?>) _includeCoPractitionersFilterOption)?.IsChanged ?? false;
-                bool flag3 = ((IBaseAdmittanceFilterOption<bool>) _includePlannedAdmittancesFilterOption)?.IsChanged ?? false;
+                bool flag = _wardFilterOption?.IsChanged ?? false;
+                bool isChanged1 = _wardLocationFilterOption?.IsChanged ?? false;
+                bool isChanged2 = _physicianFilterOption?.IsChanged ?? false;
+                bool isChanged3 = _specialismFilterOption?.IsChanged ?? false;
+                bool flag2 = _includeCoPractitionersFilterOption?.IsChanged ?? false;
+                bool flag3 = _includePlannedAdmittancesFilterOption?.IsChanged ?? false;
                 return flag | isChanged1 | isChanged2 | isChanged3 | flag2 | flag3;
             }
         }
@@ -153,23 +153,23 @@ namespace ZenreNor.Mobile.Modules.Admittance.Models
             string id = filter.Id;
             if (id == "Ward")
             {
-                ((IBaseAdmittanceFilterOption<IWard>) this.WardFilterOption).Selected = filter.SelectedObject as IWard;
+                this.WardFilterOption.Selected = filter.SelectedObject as IWard;
             }
             else if (id == "WardLocation")
             {
-                ((IBaseAdmittanceFilterOption<ILocation>) this.WardLocationFilterOption).Selected = filter.SelectedObject as ILocation;
+                this.WardLocationFilterOption.Selected = filter.SelectedObject as ILocation;
             }
             else if (id == "Physician")
             {
-                ((IBaseAdmittanceFilterOption<IPhysician>) this.PhysicianFilterOption).Selected = filter.SelectedObject as IPhysician;
+                this.PhysicianFilterOption.Selected = filter.SelectedObject as IPhysician;
             }
             else if (id == "Specialism")
             {
-                ((IBaseAdmittanceFilterOption<ISpecialism>) this.SpecialismFilterOption).Selected = filter.SelectedObject as ISpecialism;
+                this.SpecialismFilterOption.Selected = filter.SelectedObject as ISpecialism;
             }
             else if (id == "IncludeCoPractitioners")
             {
-                ((IBaseAdmittanceFilterOption<bool?>) this.IncludeCoPractitionersFilterOption).Selected = new bool?((filter.SelectedObject as bool?).GetValueOrDefault());
+                this.IncludeCoPractitionersFilterOption.Selected = new bool?((filter.SelectedObject as bool?).GetValueOrDefault());
             }
             else
             {
@@ -177,7 +177,7 @@ namespace ZenreNor.Mobile.Modules.Admittance.Models
                 // Co-practitioners still stores a non-null bool?.
                 if (id != "IncludePlannedAdmittances")
                     return;
-                ((IBaseAdmittanceFilterOption<bool>) this.IncludePlannedAdmittancesFilterOption).Selected = (filter.SelectedObject as bool?).GetValueOrDefault();
+                this.IncludePlannedAdmittancesFilterOption.Selected = (filter.SelectedObject as bool?).GetValueOrDefault();
             }
         }
 
@@ -189,7 +189,7 @@ namespace ZenreNor.Mobile.Modules.Admittance.Models
             if (this.WardFilterOption != null && await this.WardFilterOption.ServiceOperationExistsAsync)
                 filterGroup.Add(this.WardFilterOption.Filter);
             if (this.WardLocationFilterOption != null && await this.WardLocationFilterOption.ServiceOperationExistsAsync)
-                filterGroup.Add(((IBaseAdmittanceFilterOption<ILocation>) this.WardLocationFilterOption).Filter);
+                filterGroup.Add(this.WardLocationFilterOption.Filter);
             if (this.PhysicianFilterOption != null && await this.PhysicianFilterOption.ServiceOperationExistsAsync)
                 filterGroup.Add(this.PhysicianFilterOption.Filter);
             if (this.SpecialismFilterOption != null && await this.SpecialismFilterOption.ServiceOperationExistsAsync)
@@ -273,9 +273,9 @@ namespace ZenreNor.Mobile.Modules.Admittance.Models
             if (filterOption != null)
                 await filterOption.InitializeServiceCallerAsync();
             TObject firstOrDefault = filterOption?.ServiceCaller.DataSource.FirstOrDefault<TObject>();
-            if ((object) firstOrDefault != null)
-                ((IBaseAdmittanceFilterOption<TObject>) filterOption).Selected = firstOrDefault;
-            return (object) firstOrDefault != null;
+            if (firstOrDefault != null)
+                filterOption.Selected = firstOrDefault;
+            return firstOrDefault != null;
         }
 
 
@@ -288,14 +288,14 @@ namespace ZenreNor.Mobile.Modules.Admittance.Models
         {
             List<string> source = new List<string>()
             {
-                ((IBaseAdmittanceFilterOption<IWard>) this.WardFilterOption)?.SelectedTitle,
-                ((IBaseAdmittanceFilterOption<ILocation>) this.WardLocationFilterOption)?.SelectedTitle,
-                ((IBaseAdmittanceFilterOption<IPhysician>) this.PhysicianFilterOption)?.SelectedTitle,
-                ((IBaseAdmittanceFilterOption<ISpecialism>) this.SpecialismFilterOption)?.SelectedTitle,
-                ((IBaseAdmittanceFilterOption<bool?>) this.IncludeCoPractitionersFilterOption)?.SelectedTitle,
-                ((IBaseAdmittanceFilterOption<bool>) this.IncludePlannedAdmittancesFilterOption)?.SelectedTitle
+                this.WardFilterOption?.SelectedTitle,
+                this.WardLocationFilterOption?.SelectedTitle,
+                this.PhysicianFilterOption?.SelectedTitle,
+                this.SpecialismFilterOption?.SelectedTitle,
+                this.IncludeCoPractitionersFilterOption?.SelectedTitle,
+                this.IncludePlannedAdmittancesFilterOption?.SelectedTitle
             };
-            string str = string.Join<string>(this.GetFilterTitleSeperator(), source.Where<string>((Func<string, bool>) (s => !string.IsNullOrWhiteSpace(s))));
+            string str = string.Join<string>(this.GetFilterTitleSeperator(), source.Where<string>(s => !string.IsNullOrWhiteSpace(s)));
             if (string.IsNullOrWhiteSpace(str))
                 str = ServiceLocator.Default.GetService<IResourceService>().GetResource("Admittance", "AdmittanceEmptyFilter");
             return str;
@@ -309,14 +309,14 @@ namespace ZenreNor.Mobile.Modules.Admittance.Models
         /// </summary>
         private bool IsEmptyFilter()
         {
-            if (((IBaseAdmittanceFilterOption<IWard>)this.WardFilterOption)?.Selected == null)
+            if (this.WardFilterOption?.Selected == null)
             {
-                ILocation selected = ((IBaseAdmittanceFilterOption<ILocation>)this.WardLocationFilterOption)?.Selected;
+                ILocation selected = this.WardLocationFilterOption?.Selected;
                 if (selected == null)
                 {
-                    IPhysician physician = ((IBaseAdmittanceFilterOption<IPhysician>)this.PhysicianFilterOption)?.Selected;
+                    IPhysician physician = this.PhysicianFilterOption?.Selected;
                     if (physician == null)
-                        return ((IBaseAdmittanceFilterOption<ISpecialism>)this.SpecialismFilterOption)?.Selected == null;
+                        return this.SpecialismFilterOption?.Selected == null;
                 }
             }
             return false;
