@@ -32,13 +32,13 @@ namespace ZenreNor.Mobile.Modules.Admittance.Models
             {
                 // A null option counts as unchanged. The non-short-circuit | reads IsChanged on
                 // all six options, not just up to the first true one.
-                bool flag = _wardFilterOption?.IsChanged ?? false;
-                bool isChanged1 = _wardLocationFilterOption?.IsChanged ?? false;
-                bool isChanged2 = _physicianFilterOption?.IsChanged ?? false;
-                bool isChanged3 = _specialismFilterOption?.IsChanged ?? false;
-                bool flag2 = _includeCoPractitionersFilterOption?.IsChanged ?? false;
-                bool flag3 = _includePlannedAdmittancesFilterOption?.IsChanged ?? false;
-                return flag | isChanged1 | isChanged2 | isChanged3 | flag2 | flag3;
+                bool wardChanged = _wardFilterOption?.IsChanged ?? false;
+                bool wardLocationChanged = _wardLocationFilterOption?.IsChanged ?? false;
+                bool physicianChanged = _physicianFilterOption?.IsChanged ?? false;
+                bool specialismChanged = _specialismFilterOption?.IsChanged ?? false;
+                bool includeCoPractitionersChanged = _includeCoPractitionersFilterOption?.IsChanged ?? false;
+                bool includePlannedAdmittancesChanged = _includePlannedAdmittancesFilterOption?.IsChanged ?? false;
+                return wardChanged | wardLocationChanged | physicianChanged | specialismChanged | includeCoPractitionersChanged | includePlannedAdmittancesChanged;
             }
         }
 
@@ -295,10 +295,10 @@ namespace ZenreNor.Mobile.Modules.Admittance.Models
                 this.IncludeCoPractitionersFilterOption?.SelectedTitle,
                 this.IncludePlannedAdmittancesFilterOption?.SelectedTitle
             };
-            string str = string.Join<string>(this.GetFilterTitleSeperator(), source.Where<string>(s => !string.IsNullOrWhiteSpace(s)));
-            if (string.IsNullOrWhiteSpace(str))
-                str = ServiceLocator.Default.GetService<IResourceService>().GetResource("Admittance", "AdmittanceEmptyFilter");
-            return str;
+            string title = string.Join<string>(this.GetFilterTitleSeperator(), source.Where<string>(s => !string.IsNullOrWhiteSpace(s)));
+            if (string.IsNullOrWhiteSpace(title))
+                title = ServiceLocator.Default.GetService<IResourceService>().GetResource("Admittance", "AdmittanceEmptyFilter");
+            return title;
         }
 
         private string GetFilterTitleSeperator() => ServiceLocator.Default.GetService<IResourceService>().GetResource("Admittance", "Admittance_FilterTitle_Seperator");
