@@ -64,19 +64,19 @@ namespace ZenreNor.Mobile.Modules.Billing.ServiceCallDefinitions
                 return result;
             }
 
-            ServiceViewOptions o = CreateViewOptions(context, BillingAmbTemplateV1, ApplicationInfo.ApplicationViewFolder + "BillingAmb", ServiceDataOptions.TemplateData);
+            ServiceViewOptions options = CreateViewOptions(context, BillingAmbTemplateV1, ApplicationInfo.ApplicationViewFolder + "BillingAmb", ServiceDataOptions.TemplateData);
             // The newer operation reports its own status and message, so its result is passed
             // through unchanged.
             if (_availableOperation == "DeleteActWithResultAsync")
             {
-                return await GetService(context).DeleteActWithResultAsync(Act.ObjectId, o);
+                return await GetService(context).DeleteActWithResultAsync(Act.ObjectId, options);
             }
 
             // The older operation returns nothing, so success is inferred from the absence of an
             // exception and any exception becomes a localized failure.
             try
             {
-                await GetService(context).DeleteActAsync(Act.ObjectId, o);
+                await GetService(context).DeleteActAsync(Act.ObjectId, options);
                 result.Status = PostObjectStatus.Complete;
                 return result;
             }

@@ -22,8 +22,8 @@ namespace ZenreNor.Mobile.Modules.Billing.ServiceCallDefinitions
         /// </summary>
         protected override async Task<ExchangeObject> ExecuteCallAsync(ServiceCallContext context)
         {
-            ServiceQueryOptions o = CreateQueryOptions(context, "PhysicianTemplate");
-            return await GetService(context).GetPhysicianFromCurrentAdmittanceAsync(o);
+            ServiceQueryOptions options = CreateQueryOptions(context, "PhysicianTemplate");
+            return await GetService(context).GetPhysicianFromCurrentAdmittanceAsync(options);
         }
     }
 }

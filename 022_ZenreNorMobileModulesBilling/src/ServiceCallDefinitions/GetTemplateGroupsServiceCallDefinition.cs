@@ -51,19 +51,19 @@ namespace ZenreNor.Mobile.Modules.Billing.ServiceCallDefinitions
             }
             // Tries V3, then V2, then V1, so newer servers get the richer template.
             _dataTemplate = await ((HasVersionChecker)VersionChecker).DataTemplateVersionerAsync(BillingTemplateGroupTemplateV3, BillingTemplateGroupTemplateV2, BillingTemplateGroupTemplateV1);
-            ServiceQueryOptions o = CreateQueryOptions(context, _dataTemplate, ApplicationInfo.ApplicationViewFolder + "BillingTemplateGroup");
+            ServiceQueryOptions options = CreateQueryOptions(context, _dataTemplate, ApplicationInfo.ApplicationViewFolder + "BillingTemplateGroup");
             if (_availableOperation == "GetTemplateGroupsForReferenceAsync")
             {
                 // A server with the per-patient operation returns null when no patient id is
                 // given, rather than falling back to the global list.
                 if (Patient != null && Patient.ObjectId != null)
                 {
-                    return await GetService(context).GetTemplateGroupsForReferenceAsync(Patient.ObjectId, o);
+                    return await GetService(context).GetTemplateGroupsForReferenceAsync(Patient.ObjectId, options);
                 }
                 return null;
             }
             // Also reached when neither operation was found.
-            return await GetService(context).GetTemplateGroupsAsync(o);
+            return await GetService(context).GetTemplateGroupsAsync(options);
         }
 
         IEnumerable<CacheInput> ISupportsCache.Inputs => null;

@@ -35,8 +35,8 @@ namespace ZenreNor.Mobile.Modules.Billing.ServiceCallDefinitions
 
         protected override async Task<ExchangeCollection> ExecuteCallAsync(ServiceCallContext context)
         {
-            ServiceQueryOptions o = CreateQueryOptions(context, "BillingTemplateItemTemplate", ApplicationInfo.ApplicationViewFolder + "BillingTemplateItem");
-            return await GetService(context).GetTemplateItemsAsync(TemplateGroup.ObjectId, o);
+            ServiceQueryOptions options = CreateQueryOptions(context, "BillingTemplateItemTemplate", ApplicationInfo.ApplicationViewFolder + "BillingTemplateItem");
+            return await GetService(context).GetTemplateItemsAsync(TemplateGroup.ObjectId, options);
         }
 
         IEnumerable<CacheInput> ISupportsCache.Inputs => null;
