@@ -41,8 +41,7 @@ namespace ZenreNor.Mobile.Modules.Admittance.Builders
         /// <returns>A new instance of type <see cref="BedOccupationDataProviderBuilder{TDataProvider}"/>.</returns>
         public static BedOccupationDataProviderBuilder<TDataProvider> Create(IBedOccupationFilter bedOccupationFilter)
         {
-            BedOccupationDataProviderBuilder<TDataProvider> builder = new BedOccupationDataProviderBuilder<TDataProvider>(bedOccupationFilter);
-            return builder;
+            return new BedOccupationDataProviderBuilder<TDataProvider>(bedOccupationFilter);
         }
 
         /// <summary>

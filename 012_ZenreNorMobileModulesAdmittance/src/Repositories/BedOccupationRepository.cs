@@ -154,8 +154,7 @@ namespace ZenreNor.Mobile.Modules.Admittance.Repositories
         public IBedOccupationObject CreateBedOccupationObject(ExchangeObject exchangeObject)
         {
             // A new factory is made for every object, with null as its constructor argument.
-            var bedOccupationObject = new BedOccupationWithHeaderFactory(null).CreateBedOccupationObject(exchangeObject);
-            return bedOccupationObject;
+            return new BedOccupationWithHeaderFactory(null).CreateBedOccupationObject(exchangeObject);
         }
     }
 }
