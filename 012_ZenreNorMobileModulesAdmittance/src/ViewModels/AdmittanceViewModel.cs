@@ -87,10 +87,10 @@ namespace ZenreNor.Mobile.Modules.Admittance.ViewModels
         {
             // Admitted patients are fetched through the period repository using the current
             // filter, and are returned page by page.
-            var s = RepositoryService.GetRepository<IAdmittancePeriodRepository>().
+            var pager = RepositoryService.GetRepository<IAdmittancePeriodRepository>().
                 ClinicalPatientsServiceCaller(AdmittanceFilterData).AsPager();
-            SetCallingContext(s);
-            return DataProvider.CreateWithServiceCallerStatus(s);
+            SetCallingContext(pager);
+            return DataProvider.CreateWithServiceCallerStatus(pager);
         }
     }
 }
