@@ -111,7 +111,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.ViewModels
         /// </summary>
         public int SelectedIndex
         {
-            get => PreviousDayIndex + 1;
+            get => CurrentDayIndex;
             set => OnSelectedIndexChanged(value);
         }
 
