@@ -9,7 +9,7 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Droid
 	public partial class Resource
 	{
 		/// <summary>
-		/// Copies the application's ids into the Resource class of the Android library part (009), whose ids
+		/// Copies the application's ids into the Resource class of the Android library (ZenreNor.Mobile.Core.XF.Platform.Droid), whose ids
 		/// are only known once the application's resources are put together.
 		/// </summary>
 		public static void UpdateIdValues()

@@ -129,7 +129,7 @@ namespace ZenreNor.Launcher
 
         private static void Boot()
         {
-            // The APK ships OpenSSL as libcrypto.3.0.11.so for part 092's P/Invokes; the machine's OpenSSL 3 stands in for it.
+            // The APK ships OpenSSL as libcrypto.3.0.11.so for the Android crypto's P/Invokes (ZenreNor.PlatformServices.Component.Android); the machine's OpenSSL 3 stands in for it.
             AssemblyLoadContext.Default.ResolvingUnmanagedDll += (assembly, name) =>
                 name == "libcrypto.3.0.11.so" && NativeLibrary.TryLoad("libcrypto.so.3", out var handle) ? handle : IntPtr.Zero;
             Looper.PrepareMainLooper();
