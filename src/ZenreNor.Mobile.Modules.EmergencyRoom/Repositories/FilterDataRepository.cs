@@ -26,7 +26,7 @@ namespace ZenreNor.Mobile.Modules.EmergencyRoom.Repositories
 		{
 			var callDefinition = new FilterDataServiceCallDefinition();
 
-			return ((IHasServiceCallerFactory)Factory).CreateObjectServiceCaller<IFilterData, Models.FilterData>(callDefinition);
+			return Factory.CreateObjectServiceCaller<IFilterData, Models.FilterData>(callDefinition);
 		}
 	}
 }

@@ -33,7 +33,7 @@ namespace ZenreNor.Mobile.Modules.EmergencyRoom.Repositories
 		{
 			var callDefinition = new RegistrationServiceCallDefinition(filter);
 
-			return ((IHasServiceCallerFactory)Factory).CreateCollectionServiceCaller<IRegistration, Registration>(callDefinition);
+			return Factory.CreateCollectionServiceCaller<IRegistration, Registration>(callDefinition);
 		}
 
 		/// <summary>
@@ -43,7 +43,7 @@ namespace ZenreNor.Mobile.Modules.EmergencyRoom.Repositories
 		{
 			var callDefinition = new GetRegistrationServiceCallDefinition(emergencyRegistrationId);
 
-			return ((IHasServiceCallerFactory)Factory).CreateObjectServiceCaller<IRegistration, Registration>(callDefinition);
+			return Factory.CreateObjectServiceCaller<IRegistration, Registration>(callDefinition);
 		}
 	}
 }

@@ -40,10 +40,9 @@ namespace ZenreNor.Mobile.Modules.Medication.Repositories
         public IServiceCaller<AdministerAction> GetAdministerActionDraftById(HiXObjectReference administerActionDraftId)
         {
             // Every call that returns an AdministerAction goes through
-            // IHasServiceCallerFactory.CreateObjectServiceCaller, so this.Factory must implement
-            // that interface or the cast throws InvalidCastException when the caller is created.
+            // IHasServiceCallerFactory.CreateObjectServiceCaller.
             // The "AdministerActionDraft" string is passed unchanged to the call definition.
-            return ((IHasServiceCallerFactory)this.Factory).CreateObjectServiceCaller<AdministerAction>(new GetAdministerActionDraftByIdServiceCallDefinition(administerActionDraftId, "AdministerActionDraft"));
+            return this.Factory.CreateObjectServiceCaller<AdministerAction>(new GetAdministerActionDraftByIdServiceCallDefinition(administerActionDraftId, "AdministerActionDraft"));
         }
 
         /// <inheritdoc />
@@ -53,7 +52,7 @@ namespace ZenreNor.Mobile.Modules.Medication.Repositories
             // The scanned start takes a batch number and a barcode parse description instead of an
             // action model id. This makes it the only add-and-prepare variant whose input comes
             // from a scan.
-            return ((IHasServiceCallerFactory)this.Factory).CreateObjectServiceCaller<AdministerAction>(new AddAndPrepareScannedStartAdministerActionDraftServiceCallDefinition(prescriptionId, dosageOnTimeId,
+            return this.Factory.CreateObjectServiceCaller<AdministerAction>(new AddAndPrepareScannedStartAdministerActionDraftServiceCallDefinition(prescriptionId, dosageOnTimeId,
                 batchNumber, barcodeParseResultDescription, "AdministerActionDraft"));
         }
 
@@ -63,43 +62,43 @@ namespace ZenreNor.Mobile.Modules.Medication.Repositories
             // The start, repeat, stop, pause, resume, rate and bolus variants share the same three
             // arguments and differ only in the call definition type. A new action kind follows the
             // same pattern with its own definition.
-            return ((IHasServiceCallerFactory)this.Factory).CreateObjectServiceCaller<AdministerAction>(new AddAndPrepareStartAdministerActionDraftServiceCallDefinition(prescriptionId, dosageOnTimeId, actionModelId, "AdministerActionDraft"));
+            return this.Factory.CreateObjectServiceCaller<AdministerAction>(new AddAndPrepareStartAdministerActionDraftServiceCallDefinition(prescriptionId, dosageOnTimeId, actionModelId, "AdministerActionDraft"));
         }
 
         /// <inheritdoc />
         public IServiceCaller<AdministerAction> AddAndPrepareRepeatAdministerActionDraft(HiXObjectReference prescriptionId, HiXObjectReference dosageOnTimeId, HiXObjectReference actionModelId)
         {
-            return ((IHasServiceCallerFactory)this.Factory).CreateObjectServiceCaller<AdministerAction>(new AddAndPrepareRepeatAdministerActionDraftServiceCallDefinition(prescriptionId, dosageOnTimeId, actionModelId, "AdministerActionDraft"));
+            return this.Factory.CreateObjectServiceCaller<AdministerAction>(new AddAndPrepareRepeatAdministerActionDraftServiceCallDefinition(prescriptionId, dosageOnTimeId, actionModelId, "AdministerActionDraft"));
         }
 
         /// <inheritdoc />
         public IServiceCaller<AdministerAction> AddAndPrepareStopAdministerActionDraft(HiXObjectReference prescriptionId, HiXObjectReference dosageOnTimeId, HiXObjectReference actionModelId)
         {
-            return ((IHasServiceCallerFactory)this.Factory).CreateObjectServiceCaller<AdministerAction>(new AddAndPrepareStopAdministerActionDraftServiceCallDefinition(prescriptionId, dosageOnTimeId, actionModelId, "AdministerActionDraft"));
+            return this.Factory.CreateObjectServiceCaller<AdministerAction>(new AddAndPrepareStopAdministerActionDraftServiceCallDefinition(prescriptionId, dosageOnTimeId, actionModelId, "AdministerActionDraft"));
         }
 
         /// <inheritdoc />
         public IServiceCaller<AdministerAction> AddAndPreparePauseAdministerActionDraft(HiXObjectReference prescriptionId, HiXObjectReference dosageOnTimeId, HiXObjectReference actionModelId)
         {
-            return ((IHasServiceCallerFactory)this.Factory).CreateObjectServiceCaller<AdministerAction>(new AddAndPreparePauseAdministerActionDraftServiceCallDefinition(prescriptionId, dosageOnTimeId, actionModelId, "AdministerActionDraft"));
+            return this.Factory.CreateObjectServiceCaller<AdministerAction>(new AddAndPreparePauseAdministerActionDraftServiceCallDefinition(prescriptionId, dosageOnTimeId, actionModelId, "AdministerActionDraft"));
         }
 
         /// <inheritdoc />
         public IServiceCaller<AdministerAction> AddAndPrepareResumeAdministerActionDraft(HiXObjectReference prescriptionId, HiXObjectReference dosageOnTimeId, HiXObjectReference actionModelId)
         {
-            return ((IHasServiceCallerFactory)this.Factory).CreateObjectServiceCaller<AdministerAction>(new AddAndPrepareResumeAdministerActionDraftServiceCallDefinition(prescriptionId, dosageOnTimeId, actionModelId, "AdministerActionDraft"));
+            return this.Factory.CreateObjectServiceCaller<AdministerAction>(new AddAndPrepareResumeAdministerActionDraftServiceCallDefinition(prescriptionId, dosageOnTimeId, actionModelId, "AdministerActionDraft"));
         }
 
         /// <inheritdoc />
         public IServiceCaller<AdministerAction> AddAndPrepareRateAdministerActionDraft(HiXObjectReference prescriptionId, HiXObjectReference dosageOnTimeId, HiXObjectReference actionModelId)
         {
-            return ((IHasServiceCallerFactory)this.Factory).CreateObjectServiceCaller<AdministerAction>(new AddAndPrepareRateAdministerActionDraftServiceCallDefinition(prescriptionId, dosageOnTimeId, actionModelId, "AdministerActionDraft"));
+            return this.Factory.CreateObjectServiceCaller<AdministerAction>(new AddAndPrepareRateAdministerActionDraftServiceCallDefinition(prescriptionId, dosageOnTimeId, actionModelId, "AdministerActionDraft"));
         }
 
         /// <inheritdoc />
         public IServiceCaller<AdministerAction> AddAndPrepareBolusAdministerActionDraft(HiXObjectReference prescriptionId, HiXObjectReference dosageOnTimeId, HiXObjectReference actionModelId)
         {
-            return ((IHasServiceCallerFactory)this.Factory).CreateObjectServiceCaller<AdministerAction>(new AddAndPrepareBolusAdministerActionDraftServiceCallDefinition(prescriptionId, dosageOnTimeId, actionModelId, "AdministerActionDraft"));
+            return this.Factory.CreateObjectServiceCaller<AdministerAction>(new AddAndPrepareBolusAdministerActionDraftServiceCallDefinition(prescriptionId, dosageOnTimeId, actionModelId, "AdministerActionDraft"));
         }
 
         /// <inheritdoc />
@@ -108,7 +107,7 @@ namespace ZenreNor.Mobile.Modules.Medication.Repositories
             // A correction starts from an existing administer action id plus its prescription and
             // returns a draft. The recorded action is edited through the normal draft update and
             // finalize calls.
-            return ((IHasServiceCallerFactory)this.Factory).CreateObjectServiceCaller<AdministerAction>(new GetAdministerActionDraftForCorrectServiceCallDefinition(administerActionId, prescriptionId, "AdministerActionDraft"));
+            return this.Factory.CreateObjectServiceCaller<AdministerAction>(new GetAdministerActionDraftForCorrectServiceCallDefinition(administerActionId, prescriptionId, "AdministerActionDraft"));
         }
 
         /// <inheritdoc />
@@ -116,7 +115,7 @@ namespace ZenreNor.Mobile.Modules.Medication.Repositories
         {
             // Each update sends one ElementValue. Changing several fields takes one call per
             // field, each returning the refreshed draft.
-            return ((IHasServiceCallerFactory)this.Factory).CreateObjectServiceCaller<AdministerAction>(new UpdateAdministerActionDraftServiceCallDefinition(administerActionDraftid, value, "AdministerActionDraft"));
+            return this.Factory.CreateObjectServiceCaller<AdministerAction>(new UpdateAdministerActionDraftServiceCallDefinition(administerActionDraftid, value, "AdministerActionDraft"));
         }
 
         /// <inheritdoc />
@@ -152,7 +151,7 @@ namespace ZenreNor.Mobile.Modules.Medication.Repositories
         {
             // Approving alone returns the draft itself, unlike
             // ApproveAndFinalizeAdministerActionDraft, which returns only a status.
-            return ((IHasServiceCallerFactory)this.Factory).CreateObjectServiceCaller<AdministerAction>(new ApproveAdministerActionDraftServiceCallDefinition(administerActionDraftid, "AdministerActionDraft"));
+            return this.Factory.CreateObjectServiceCaller<AdministerAction>(new ApproveAdministerActionDraftServiceCallDefinition(administerActionDraftid, "AdministerActionDraft"));
         }
 
         /// <inheritdoc />
@@ -160,7 +159,7 @@ namespace ZenreNor.Mobile.Modules.Medication.Repositories
         {
             // Notes are attached to the draft, so they become part of the action only once the
             // draft is finalized.
-            return ((IHasServiceCallerFactory)this.Factory).CreateObjectServiceCaller<AdministerAction>(new AddAdministrationNoteServiceCallDefinition(administerActionDraftid, note, "AdministerActionDraft"));
+            return this.Factory.CreateObjectServiceCaller<AdministerAction>(new AddAdministrationNoteServiceCallDefinition(administerActionDraftid, note, "AdministerActionDraft"));
         }
 
         #endregion

@@ -41,7 +41,7 @@ namespace ZenreNor.Mobile.Modules.Medication.Repositories
             // The false flag, together with the "AdministerAction" name, marks this fetch as the
             // read-only variant. Edits to a recorded action go through
             // GetAdministerActionDraftForCorrect instead.
-            return ((IHasServiceCallerFactory)this.Factory).CreateObjectServiceCaller<AdministerAction>(new GetAdministerActionByIdServiceCallDefinition(administerActionId, "AdministerAction", false));
+            return this.Factory.CreateObjectServiceCaller<AdministerAction>(new GetAdministerActionByIdServiceCallDefinition(administerActionId, "AdministerAction", false));
         }
 
         #endregion

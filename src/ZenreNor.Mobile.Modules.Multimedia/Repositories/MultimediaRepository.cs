@@ -28,7 +28,7 @@ namespace ZenreNor.Mobile.Modules.Multimedia.Repositories
 		IServiceCaller<IEnumerable<IMultimediaDocument>> IMultimediaRepository.MultimediaServiceCaller()
 		{
 			var definition = new GetMultimediaDocumentServiceCallDefinition("");
-			return ((IHasServiceCallerFactory)Factory).CreateCollectionServiceCaller<IMultimediaDocument, MultimediaObject>(definition);
+			return Factory.CreateCollectionServiceCaller<IMultimediaDocument, MultimediaObject>(definition);
 		}
 
 		/// <summary>
@@ -47,7 +47,7 @@ namespace ZenreNor.Mobile.Modules.Multimedia.Repositories
 		IServiceCaller<IEnumerable<IGroupedCollection>> IMultimediaRepository.MultimediaGroupedCollectionServiceCaller(string[] groupByFields)
 		{
 			var definition = new GetGroupedCollectionServiceCallDefinition(groupByFields);
-			return ((IHasServiceCallerFactory)Factory).CreateCollectionServiceCaller<IGroupedCollection, GroupedCollectionObject>(definition);
+			return Factory.CreateCollectionServiceCaller<IGroupedCollection, GroupedCollectionObject>(definition);
 		}
 
 		/// <summary>
@@ -56,7 +56,7 @@ namespace ZenreNor.Mobile.Modules.Multimedia.Repositories
 		IServiceCaller<IEnumerable<IMultimediaDocument>> IMultimediaRepository.GetSeriesForDocumentServiceCaller(HiXObjectReference documentId)
 		{
 			var definition = new GetSeriesForDocumentServiceCallDefinition(documentId);
-			return ((IHasServiceCallerFactory)Factory).CreateCollectionServiceCaller<IMultimediaDocument, MultimediaObject>(definition);
+			return Factory.CreateCollectionServiceCaller<IMultimediaDocument, MultimediaObject>(definition);
 		}
 
 		/// <summary>
@@ -65,7 +65,7 @@ namespace ZenreNor.Mobile.Modules.Multimedia.Repositories
 		IServiceCaller<IMultimediaDocument> IMultimediaRepository.GetMultimediaDocumentMetaDataServiceCallDefinition(HiXObjectReference documentId, string viewName)
 		{
 			var definition = new GetMultimediaDocumentMetaDataServiceCallDefinition(documentId, viewName);
-			return ((IHasServiceCallerFactory)Factory).CreateObjectServiceCaller<IMultimediaDocument, MultimediaObject>(definition);
+			return Factory.CreateObjectServiceCaller<IMultimediaDocument, MultimediaObject>(definition);
 		}
 
 		/// <summary>
@@ -75,19 +75,19 @@ namespace ZenreNor.Mobile.Modules.Multimedia.Repositories
 		IServiceCaller<IMultimediaDocument> IMultimediaRepository.GetMultimediaDocumentFullImageServiceCaller(HiXObjectReference documentId)
 		{
 			var definition = new GetMultimediaDocumentFullStreamServiceCallDefinition(documentId);
-			return ((IHasServiceCallerFactory)Factory).CreateObjectServiceCaller<IMultimediaDocument, MultimediaObject>(definition);
+			return Factory.CreateObjectServiceCaller<IMultimediaDocument, MultimediaObject>(definition);
 		}
 
 		IServiceCaller<IMultimediaDocument> IMultimediaRepository.MultimediaDocumentThumbnailDataServiceCaller(HiXObjectReference documentId)
 		{
 			var definition = new GetMultimediaDocumentThumbnailDataServiceCallDefinition(documentId);
-			return ((IHasServiceCallerFactory)Factory).CreateObjectServiceCaller<IMultimediaDocument, MultimediaObject>(definition);
+			return Factory.CreateObjectServiceCaller<IMultimediaDocument, MultimediaObject>(definition);
 		}
 
 		IServiceCaller<IMultimediaDocument> IMultimediaRepository.GetPrintCollectionForDocumentServiceCaller(HiXObjectReference documentId)
 		{
 			var definition = new GetPrintCollectionForDocumentServiceCallDefinition(documentId);
-			return ((IHasServiceCallerFactory)Factory).CreateObjectServiceCaller<IMultimediaDocument, MultimediaObject>(definition);
+			return Factory.CreateObjectServiceCaller<IMultimediaDocument, MultimediaObject>(definition);
 		}
 
 		/// <summary>
@@ -112,7 +112,7 @@ namespace ZenreNor.Mobile.Modules.Multimedia.Repositories
 		public IServiceCaller<IEnumerable<IGroupedCollection>> GroupedCollectionForOrderOrFunctionServiceCaller(HiXObjectReference accession)
 		{
 			var definition = new GetMultimediaDocumentsForOrdersOrFunctionServiceCallDefinition(accession);
-			return ((IHasServiceCallerFactory)Factory).CreateCollectionServiceCaller<IGroupedCollection, GroupedCollectionObject>(definition);
+			return Factory.CreateCollectionServiceCaller<IGroupedCollection, GroupedCollectionObject>(definition);
 		}
 
 		/// <summary>
@@ -129,14 +129,14 @@ namespace ZenreNor.Mobile.Modules.Multimedia.Repositories
 			var definition = new GetMultimediaResultForOrderOrFunctionServiceCallDefinition(accession);
 			// Only the Result of the executed caller is returned, so any other state the caller
 			// reports is dropped here.
-			var result = await ((IHasServiceCallerFactory)Factory).CreateObjectServiceCaller<IMultimediaResult, MultimediaResult>(definition).ExecuteAsync();
+			var result = await Factory.CreateObjectServiceCaller<IMultimediaResult, MultimediaResult>(definition).ExecuteAsync();
 			return result.Result;
 		}
 
 		IServiceCaller<IEnumerable<IMultimediaDocument>> IMultimediaRepository.GetFilteredDocuments(IServiceCallDefinitionParameters parameters)
 		{
 			var definition = new GetFilteredDocumentsServiceCallDefinition(parameters);
-			return ((IHasServiceCallerFactory)Factory).CreateCollectionServiceCaller<IMultimediaDocument, MultimediaObject>(definition);
+			return Factory.CreateCollectionServiceCaller<IMultimediaDocument, MultimediaObject>(definition);
 		}
 	}
 }
