@@ -495,9 +495,7 @@ namespace ZenreNor.Mobile.Apps.HiX.XF.Services
                     var caller = RepositoryService.GetRepository<IPatientStatusRepository>().GetMyMobileAnswerOverviewTemplatesServiceCaller();
                     // When the caller is null or unavailable, an empty list is returned, so no
                     // patient status entries are added.
-                    var async = caller != null && await caller.IsAvailableAsync() ? (await caller.ExecuteAsync()).Result : new List<ZenreNor.Mobile.Modules.DDR.Publics.Models.IAnswerOverviewTemplate>();
-
-                    return async;
+                    return caller != null && await caller.IsAvailableAsync() ? (await caller.ExecuteAsync()).Result : new List<ZenreNor.Mobile.Modules.DDR.Publics.Models.IAnswerOverviewTemplate>();
                 },
                 (action, template) =>
                     {

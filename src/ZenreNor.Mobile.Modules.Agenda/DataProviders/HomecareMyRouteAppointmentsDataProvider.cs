@@ -71,8 +71,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.DataProviders
                 _subAgendaNamesCallback(subAgendaNames.Distinct());
             }
 
-            var appointmentsGroupedByDay = GroupAppointmentsByDay(homecareAppointments);
-            return appointmentsGroupedByDay;
+            return GroupAppointmentsByDay(homecareAppointments);
         }
 
         /// <summary>

@@ -26,9 +26,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.Repositories
                 // The cast assumes the registry maps this interface to this concrete class; a
                 // different registration throws InvalidCastException here rather than returning
                 // null.
-                HomecareActivitiesOverviewRepository repository = (HomecareActivitiesOverviewRepository)ServiceLocator.Default.GetService<Core.Services.Interface.IRepositoryService>().GetRepository<IHomecareActivitiesOverviewRepository>();
-
-                return repository;
+                return (HomecareActivitiesOverviewRepository)ServiceLocator.Default.GetService<Core.Services.Interface.IRepositoryService>().GetRepository<IHomecareActivitiesOverviewRepository>();
             }
         }
 

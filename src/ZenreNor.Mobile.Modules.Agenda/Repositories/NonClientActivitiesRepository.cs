@@ -19,9 +19,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.Repositories
             {
                 // The cast requires the registry to hold this exact class for the interface; any
                 // other implementation fails with InvalidCastException.
-                NonClientActivitiesRepository repository = (NonClientActivitiesRepository)ServiceLocator.Default.GetService<Core.Services.Interface.IRepositoryService>().GetRepository<INonClientActivitiesRepository>();
-
-                return repository;
+                return (NonClientActivitiesRepository)ServiceLocator.Default.GetService<Core.Services.Interface.IRepositoryService>().GetRepository<INonClientActivitiesRepository>();
             }
         }
 

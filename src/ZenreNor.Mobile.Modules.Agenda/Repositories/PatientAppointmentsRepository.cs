@@ -20,9 +20,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.Repositories
             {
                 // Cast to the concrete class; a different registered implementation throws instead
                 // of returning null.
-                var repository = (PatientAppointmentsRepository) ServiceLocator.Default.GetService<Core.Services.Interface.IRepositoryService>().GetRepository<IPatientAppointmentsRepository>();
-
-                return repository;
+                return (PatientAppointmentsRepository) ServiceLocator.Default.GetService<Core.Services.Interface.IRepositoryService>().GetRepository<IPatientAppointmentsRepository>();
             }
         }
 

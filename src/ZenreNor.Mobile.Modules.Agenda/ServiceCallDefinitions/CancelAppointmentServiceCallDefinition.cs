@@ -60,8 +60,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
         {
             // The server's boolean is returned as is; a false result is not turned into an
             // exception.
-            bool updateSuccessful = await GetService(context).CancelAppointmentAsync(_appointmentId, _cancelReasonId);
-            return updateSuccessful;
+            return await GetService(context).CancelAppointmentAsync(_appointmentId, _cancelReasonId);
         }
 
         #endregion

@@ -712,7 +712,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.ViewModels
 		
 		protected AppointmentMutationHolder CreateAppointmentMutationHolder()
 		{
-			var appointmentMutationHolder = new AppointmentMutationHolder(
+			return new AppointmentMutationHolder(
 					SelectedAgenda,
 					SelectedSubagenda,
 					SelectedAppointmentCode,
@@ -721,7 +721,6 @@ namespace ZenreNor.Mobile.Modules.Agenda.ViewModels
 					Memo,
 					Description)
 				.FillDates(StartDateTime, EndDateTime);
-			return appointmentMutationHolder;
 		}
 		
 		/// <summary>

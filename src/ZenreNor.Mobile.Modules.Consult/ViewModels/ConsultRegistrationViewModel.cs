@@ -587,10 +587,7 @@ namespace ZenreNor.Mobile.Modules.Consult.ViewModels
                     AvailableNodesForRegistration.Select(node => node.NavigationNode.Setting.ContentObject)
                     .Where(contentObject => contentObject is IConsultCategory);
 
-            IEnumerable<IConsultCategory> categories =
-                contentObjects.Cast<IConsultCategory>().OrderBy(category => category.Index);
-
-            return categories;
+            return contentObjects.Cast<IConsultCategory>().OrderBy(category => category.Index);
         }
 
         private async Task CleanConsultRegistrationParts()

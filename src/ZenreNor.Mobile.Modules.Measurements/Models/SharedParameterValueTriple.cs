@@ -57,11 +57,9 @@ namespace ZenreNor.Mobile.Modules.Measurements.Models
 
             var values = postParameterValue.Values;
 
-            var isAllValuesSet = values.Fields.Any(item => item.Name == "FLOAT1") &&
+            return values.Fields.Any(item => item.Name == "FLOAT1") &&
                                  values.Fields.Any(item => item.Name == "FLOAT2") &&
                                  values.Fields.Any(item => item.Name == "FLOAT3");
-
-            return isAllValuesSet;
         }
     }
 }

@@ -82,10 +82,8 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
             var service = GetService(context);
             // Arguments follow the service signature, not the constructor order: the menu
             // selection type comes before the dishes here.
-            var result = await service.AddConsumedPatientMenuAsync(_date, _menuSelectionType, _consumedDishes, _isConsumedDishesApproved,
+            return await service.AddConsumedPatientMenuAsync(_date, _menuSelectionType, _consumedDishes, _isConsumedDishesApproved,
                 _menuTargetGroup, _mealMoment, _menuTemplate, _recurrencePattern, options);
-
-            return result;
         }
     }
 }

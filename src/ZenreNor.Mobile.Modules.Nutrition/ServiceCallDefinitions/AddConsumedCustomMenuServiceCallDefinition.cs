@@ -79,10 +79,8 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
             var service = GetService(context);
             // This uses the same service operation as the other patient menu kinds; the custom
             // menu differs only in its template, view and result class.
-            var result = await service.AddConsumedPatientMenuAsync(_date, _menuSelectionType, _consumedDishes, _isConsumedDishesApproved,
+            return await service.AddConsumedPatientMenuAsync(_date, _menuSelectionType, _consumedDishes, _isConsumedDishesApproved,
                 _menuTargetGroup, _mealMoment, _menuTemplate, _recurrencePattern, options);
-
-            return result;
         }
     }
 }

@@ -83,10 +83,8 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
             var service = GetService(context);
             // Arguments follow the extra menu service signature, with the two flags after the
             // approval flag.
-            var result = await service.AddConsumedExtraMenuAsync(_date, _consumedDishes, _isConsumedDishesApproved, _chargePatient, _resolveMenuConflicts,
+            return await service.AddConsumedExtraMenuAsync(_date, _consumedDishes, _isConsumedDishesApproved, _chargePatient, _resolveMenuConflicts,
                 _menuTargetGroup, _mealMoment, _menuTemplate, _recurrencePattern, options);
-
-            return result;
         }
     }
 }

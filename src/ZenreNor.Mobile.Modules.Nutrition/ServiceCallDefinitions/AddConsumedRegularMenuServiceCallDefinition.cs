@@ -81,10 +81,8 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
             var service = GetService(context);
             // The menu selection type comes before the dishes here, unlike the constructor field
             // order.
-            var result = await service.AddConsumedPatientMenuAsync(_date, _menuSelectionType, _consumedDishes, _isConsumedDishesApproved,
+            return await service.AddConsumedPatientMenuAsync(_date, _menuSelectionType, _consumedDishes, _isConsumedDishesApproved,
                 _menuTargetGroup, _mealMoment, _menuTemplate, _recurrencePattern, options);
-
-            return result;
         }
     }
 }

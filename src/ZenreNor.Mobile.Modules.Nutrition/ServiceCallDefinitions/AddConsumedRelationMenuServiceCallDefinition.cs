@@ -77,10 +77,8 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
             var service = GetService(context);
             // This uses the same operation as the regular, custom and birthday menus; only the
             // template, view and result class differ.
-            var result = await service.AddConsumedPatientMenuAsync(_date, _menuSelectionType, _consumedDishes, _isConsumedDishesApproved,
+            return await service.AddConsumedPatientMenuAsync(_date, _menuSelectionType, _consumedDishes, _isConsumedDishesApproved,
                 _menuTargetGroup, _mealMoment, _menuTemplate, _recurrencePattern, options);
-
-            return result;
         }
     }
 }

@@ -81,10 +81,8 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
             var service = GetService(context);
             // AddIssuedPatientMenuAsync is called, not the consumed operation, which matches the
             // operation named in the class attribute.
-            var result = await service.AddIssuedPatientMenuAsync(_date, _menuSelectionType, _issuedDishes, _isIssuedDishesApproved, _menuTargetGroup,
+            return await service.AddIssuedPatientMenuAsync(_date, _menuSelectionType, _issuedDishes, _isIssuedDishesApproved, _menuTargetGroup,
                 _mealMoment, _menuTemplate, _recurrencePattern, options);
-
-            return result;
         }
     }
 }

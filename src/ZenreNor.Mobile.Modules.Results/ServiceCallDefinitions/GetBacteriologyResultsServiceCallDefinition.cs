@@ -45,9 +45,7 @@ namespace ZenreNor.Mobile.Modules.Results.ServiceCallDefinitions
                                                       new SortOption("OnderzoekNr", SortDirection.Ascending)});
             }
             // The query returns with whichever template and sort were chosen above.
-            var resultCollection = await GetService(context).GetBacteriologyResultsAsync(queryOptions);
-
-            return resultCollection;
+            return await GetService(context).GetBacteriologyResultsAsync(queryOptions);
         }
 
         /// <inheritdoc />

@@ -336,11 +336,9 @@ namespace ZenreNor.Mobile.Modules.Workflow.Models
                     return requestingPhysiciansField;
                         
                 case "AanvragendeAfdeling":
-                    var requestedDepartmentsField = new WorkflowOrderObjectField(
+                    return new WorkflowOrderObjectField(
                     obj,
                     OrderRepository.GetRequestingDepartmentsLookupForWorkflow(_workflow.ObjectId).AsPager(), _contextFilter?.Department);
-
-                    return requestedDepartmentsField;
                 case "AfwijkendeTBI":
                     return new WorkflowOrderObjectField(
                     obj,

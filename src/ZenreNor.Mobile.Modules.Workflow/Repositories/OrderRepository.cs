@@ -233,8 +233,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.Repositories
                 caller.Context = context;
             }
 
-            var orders = (await caller.ExecuteAsync()).Result;
-            return orders;
+            return (await caller.ExecuteAsync()).Result;
         }
 
         public async Task<IEnumerable<IObjectModel>> GetPhysiciansForDefinitionAsync(HiXObjectReference definitionId)

@@ -60,9 +60,8 @@ namespace ZenreNor.Mobile.Modules.Workflow.ServiceCallDefinitions
             // The repetition, the start date and the action are sent, and the action applies from
             // that start date onwards. The order model the server returns is passed back
             // unchanged.
-            var result = await service.TryGlobalActionForRepetitionOrderAsync(_repetitionId, _startDateTime, _globalActionId,
+            return await service.TryGlobalActionForRepetitionOrderAsync(_repetitionId, _startDateTime, _globalActionId,
                 CreateViewOptions(context));
-            return result;
         }
     }
 }

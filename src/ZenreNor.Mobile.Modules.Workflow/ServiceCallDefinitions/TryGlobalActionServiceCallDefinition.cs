@@ -60,8 +60,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.ServiceCallDefinitions
             var service = GetService(context);
             // Runs live even in offline mode. The cache change described by GenerateMutation is
             // applied to the order separately from this result.
-            var result = await service.TryGlobalActionAsync(_orderId, _globalActionId, CreateViewOptions(context));
-            return result;
+            return await service.TryGlobalActionAsync(_orderId, _globalActionId, CreateViewOptions(context));
         }
 
         /// <inheritdoc />

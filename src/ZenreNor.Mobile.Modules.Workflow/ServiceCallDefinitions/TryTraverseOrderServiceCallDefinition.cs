@@ -39,8 +39,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.ServiceCallDefinitions
             var service = GetService(context);
             // The service walks back from this data source to the primary settings. No view
             // options are passed, so the server's default shape is returned.
-            var result = await service.TryTraverseOrderAsync(_order.DataSource);
-            return result;
+            return await service.TryTraverseOrderAsync(_order.DataSource);
         }
     }
 }

@@ -55,8 +55,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.ServiceCallDefinitions
             var serviceViewOptions = CreateViewOptions(context, DataTemplate, _view);
             // Asks the server to validate the posted values as well as apply them.
             serviceViewOptions.ValidateObjects = true;
-            var validateOrderResult = await service.ValidateOrderFieldsAsync(_orderId, _postValues, serviceViewOptions);
-            return validateOrderResult;
+            return await service.ValidateOrderFieldsAsync(_orderId, _postValues, serviceViewOptions);
         }
     }
 }

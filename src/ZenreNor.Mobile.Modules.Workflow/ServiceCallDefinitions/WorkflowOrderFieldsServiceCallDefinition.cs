@@ -48,8 +48,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.ServiceCallDefinitions
             // default.
             var serviceViewOptions = CreateViewOptions(context, RequiredDataTemplates.OrderFields);
 
-            var postOrderResult = await service.GetOrderFieldsAsync(_orderFieldsId, serviceViewOptions);
-            return postOrderResult;
+            return await service.GetOrderFieldsAsync(_orderFieldsId, serviceViewOptions);
         }
     }
 }

@@ -338,9 +338,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.ViewModels
             // Icons for transitions are always fetched at the Medium style.
             ImageOptions imageOptions = new ImageOptions(ImageStyle.Medium);
             var imageService = ServiceLocator.Default.GetService<IImageService>();
-            ImageValue icon = await imageService.GetImageFromGuidAsync(iconGuid, imageOptions, true);
-
-            return icon;
+            return await imageService.GetImageFromGuidAsync(iconGuid, imageOptions, true);
         }
 
         /// <summary>

@@ -535,10 +535,8 @@ namespace ZenreNor.Mobile.Core.XF.Platform.Droid.Controls.Camera
         {
             CameraCharacteristics cameraCharacteristics =
                 _cameraManager.GetCameraCharacteristics(cameraId);
-            LensFacing lensFacing =
-                (LensFacing) Enum.Parse(
-                    typeof(LensFacing), (string) cameraCharacteristics.Get(CameraCharacteristics.LensFacing));
-            return lensFacing;
+            return (LensFacing) Enum.Parse(
+                typeof(LensFacing), (string) cameraCharacteristics.Get(CameraCharacteristics.LensFacing));
         }
 
         private void SetCameraMetricsAndConfigure(string cameraId)

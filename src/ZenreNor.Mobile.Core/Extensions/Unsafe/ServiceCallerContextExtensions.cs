@@ -43,9 +43,7 @@ namespace ZenreNor.Mobile.Core.Extensions.Unsafe
         public static async Task<ServiceCallContext> CreateLiveContextAsync()
         {
             // Create live context
-            ServiceCallContext patientContext = await CreateLivePatientContextAsync();
-
-            return patientContext;
+            return await CreateLivePatientContextAsync();
         }
 
         /// <summary>

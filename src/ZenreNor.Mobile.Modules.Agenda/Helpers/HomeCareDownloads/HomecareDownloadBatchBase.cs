@@ -322,10 +322,9 @@ namespace ZenreNor.Mobile.Modules.Agenda.Helpers.HomeCareDownloads
 
         private IServiceCaller<IEnumerable<IDcrRegistration>> GetIsolationindicationServiceCaller()
         {
-            var getAttentionsFunctionalTypesCaller = RepositoryService.GetRepository<IDcrRepository>().
+            return RepositoryService.GetRepository<IDcrRepository>().
                 GetIsolationIndicationServiceCaller(true, null,
                                                 null, Views.IsolationIndication);
-            return getAttentionsFunctionalTypesCaller;
         }
 
         private IServiceCaller<IEnumerable<IDcrRegistration>> GetMedicalHistoryFunctionCaller()

@@ -42,9 +42,8 @@ namespace ZenreNor.Mobile.Modules.Medication.Models.View
                 // against the current value by ObjectId.
                 case ExchangeObjectNames.LookupCollection:
                     {
-                        var lookupCollection = new CollectionObjectModelField<ElementLookup>(name, field,
+                        return new CollectionObjectModelField<ElementLookup>(name, field,
                             obj => new ElementLookup(obj), this);
-                        return lookupCollection;
                     }
                 default:
                     return base.CreateField(name, field);

@@ -36,9 +36,7 @@ namespace ZenreNor.Mobile.Modules.Medication.ServiceCallDefinitions.Prescription
             queryOptions.ViewName = ApplicationInfo.ApplicationViewFolder + "SupplementalProductIndicationLookUp";
 
             // The result is returned unchanged; the local variable only holds it before returning.
-            var result = await GetService(context).GetSupplementalProductIndicationsForPrescriptionAsync(_prescriptionTemplateId, queryOptions);
-
-            return result;
+            return await GetService(context).GetSupplementalProductIndicationsForPrescriptionAsync(_prescriptionTemplateId, queryOptions);
         }
     }
 }

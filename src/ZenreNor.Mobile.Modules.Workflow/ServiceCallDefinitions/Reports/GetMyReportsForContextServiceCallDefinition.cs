@@ -43,8 +43,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.ServiceCallDefinitions.Reports
             var service = GetService(context);
             // The report type is sent as given, with no null check. The server chooses the reports
             // for the logged-in user.
-            var result = await service.GetMyReportsForContextAsync(_orderReportType, serviceQueryOptions);
-            return result;
+            return await service.GetMyReportsForContextAsync(_orderReportType, serviceQueryOptions);
         }
     }
 }

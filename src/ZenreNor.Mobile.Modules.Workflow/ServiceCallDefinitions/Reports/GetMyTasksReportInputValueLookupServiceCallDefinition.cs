@@ -49,9 +49,8 @@ namespace ZenreNor.Mobile.Modules.Workflow.ServiceCallDefinitions.Reports
             var service = GetService(context);
             // An empty dictionary is always passed here, so no values of other inputs affect this
             // lookup.
-            var result = await service.GetMyTasksReportInputValueLookupAsync(_report.ObjectId, _parameterObjectId, _inputValue.Name, new Dictionary<string, PostValue>(),
+            return await service.GetMyTasksReportInputValueLookupAsync(_report.ObjectId, _parameterObjectId, _inputValue.Name, new Dictionary<string, PostValue>(),
                 queryOptions);
-            return result;
         }
     }
 }

@@ -64,8 +64,7 @@ namespace ZenreNor.Mobile.Modules.Workflow.ServiceCallDefinitions.Widgets
             var serviceQueryOptions = CreateQueryOptions(context, viewName: _view);
             // The filter flags and the id collections are sent as given. The server applies the
             // filtering.
-            var result = await service.GetOrdersForOrdersPerPatientWidgetAsync(_linkedObjectId, _orderIds, _reportId, _filterLinkedObject, _onlyMyTasks, _specialismIds, serviceQueryOptions);
-            return result;
+            return await service.GetOrdersForOrdersPerPatientWidgetAsync(_linkedObjectId, _orderIds, _reportId, _filterLinkedObject, _onlyMyTasks, _specialismIds, serviceQueryOptions);
         }
     }
 }

@@ -244,8 +244,7 @@ namespace ZenreNor.PlatformServices.Client.Cache
 			// This key has no class id, so it matches only entries stored under a uri and mode.
 			var key = new ViewCacheKey(mode, viewUri);
 
-			var result = ViewCacheLocator.Invoke().InvalidateItem(_resolver.FileType, key);
-			return result;
+			return ViewCacheLocator.Invoke().InvalidateItem(_resolver.FileType, key);
 		}
 
 		/// <summary>
@@ -272,8 +271,7 @@ namespace ZenreNor.PlatformServices.Client.Cache
 			// An empty uri plus the class id builds the same key that GetView uses when it has no
 			// uri, so this invalidates a class-only entry.
 			var key = new ViewCacheKey(mode, string.Empty, classId);
-			var result = ViewCacheLocator.Invoke().InvalidateItem(_resolver.FileType, key);
-			return result;
+			return ViewCacheLocator.Invoke().InvalidateItem(_resolver.FileType, key);
 		}
 
 		/// <summary>

@@ -118,8 +118,7 @@ namespace ZenreNor.PlatformServices.Client.Cache
 					key = "/" + key;
 
 				var ckey = new XslCacheKey(viewMode, key);
-				var result = ViewCacheLocator.Invoke().InvalidateItem(_resolver.FileType, ckey);
-				return result;
+				return ViewCacheLocator.Invoke().InvalidateItem(_resolver.FileType, ckey);
 			}
 
 		}

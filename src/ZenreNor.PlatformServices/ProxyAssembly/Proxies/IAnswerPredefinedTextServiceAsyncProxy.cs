@@ -70,9 +70,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             // context, which avoids deadlocks when a UI thread blocks on the returned task. The
             // cast throws InvalidCastException if the delegate returns a different type. A null
             // result passes through unchanged.
-            ExchangeCollection result = (ExchangeCollection)await _workAsyncFunc.Invoke(actionInfo).ConfigureAwait(false);
-
-            return result;
+            return (ExchangeCollection)await _workAsyncFunc.Invoke(actionInfo).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -84,9 +82,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             ActionInfo actionInfo = new ActionInfo("ExecutePredefinedTextForQuestionAsync", "http://schemas.zenrenor.example/platformservices/servicecontract/IAnswerPredefinedTextService/ExecutePredefinedTextForQuestion", "http://schemas.zenrenor.example/platformservices/servicecontract/IAnswerPredefinedTextService/ExecutePredefinedTextForQuestionResponse", new ActionParameterInfo[]{new ActionParameterInfo("questionnaireObjectLink", typeof(HiXObjectReference), questionnaireObjectLink), new ActionParameterInfo("question", typeof(HiXObjectReference), question), new ActionParameterInfo("predefinedText", typeof(HiXObjectReference), predefinedText), new ActionParameterInfo("dictionaryLink", typeof(HiXObjectReference), dictionaryLink)}, typeof(string), (string)null);
 
             // A null string from the delegate casts without error, so callers must handle null.
-            string result = (string)await _workAsyncFunc.Invoke(actionInfo).ConfigureAwait(false);
-
-            return result;
+            return (string)await _workAsyncFunc.Invoke(actionInfo).ConfigureAwait(false);
         }
     }
 }

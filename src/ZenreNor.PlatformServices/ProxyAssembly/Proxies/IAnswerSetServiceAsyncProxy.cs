@@ -63,9 +63,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 
             // The cast to ExchangeCollection throws if the delegate returns another type. A null
             // result is returned as null.
-            ExchangeCollection result = (ExchangeCollection)await _workAsyncFunc.Invoke(actionInfo).ConfigureAwait(false);
-
-            return result;
+            return (ExchangeCollection)await _workAsyncFunc.Invoke(actionInfo).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -76,9 +74,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
         {
             ActionInfo actionInfo = new ActionInfo("GetHistoricalAnswerSetsForLinkedObjectAsync", "http://schemas.zenrenor.example/platformservices/servicecontract/IAnswerSetService/GetHistoricalAnswerSetsForLinkedObject", "http://schemas.zenrenor.example/platformservices/servicecontract/IAnswerSetService/GetHistoricalAnswerSetsForLinkedObjectResponse", new ActionParameterInfo[]{new ActionParameterInfo("questionnaire", typeof(HiXObjectReference), questionnaire), new ActionParameterInfo("linkedObject", typeof(HiXObjectReference), linkedObject), new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)}, typeof(ExchangeCollection), (ExchangeCollection)null);
 
-            ExchangeCollection result = (ExchangeCollection)await _workAsyncFunc.Invoke(actionInfo).ConfigureAwait(false);
-
-            return result;
+            return (ExchangeCollection)await _workAsyncFunc.Invoke(actionInfo).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -89,9 +85,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
         {
             ActionInfo actionInfo = new ActionInfo("GetMyMobileQuestionnairesForAddingAnswerSetAsync", "http://schemas.zenrenor.example/platformservices/servicecontract/IAnswerSetService/GetMyMobileQuestionnairesForAddingAnswerSet", "http://schemas.zenrenor.example/platformservices/servicecontract/IAnswerSetService/GetMyMobileQuestionnairesForAddingAnswerSetResponse", new ActionParameterInfo[]{new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)}, typeof(ExchangeCollection), (ExchangeCollection)null);
 
-            ExchangeCollection result = (ExchangeCollection)await _workAsyncFunc.Invoke(actionInfo).ConfigureAwait(false);
-
-            return result;
+            return (ExchangeCollection)await _workAsyncFunc.Invoke(actionInfo).ConfigureAwait(false);
         }
     }
 }

@@ -56,9 +56,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
         {
             ActionInfo actionInfo = new ActionInfo("GetMyMobileAnswerOverviewTemplatesAsync", "http://schemas.zenrenor.example/platformservices/servicecontract/IPatientStatusService/GetMyMobileAnswerOverviewTemplates", "http://schemas.zenrenor.example/platformservices/servicecontract/IPatientStatusService/GetMyMobileAnswerOverviewTemplatesResponse", new ActionParameterInfo[]{new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)}, typeof(ExchangeCollection), (ExchangeCollection)null);
 
-            ExchangeCollection result = (ExchangeCollection)await _workAsyncFunc.Invoke(actionInfo).ConfigureAwait(false);
-
-            return result;
+            return (ExchangeCollection)await _workAsyncFunc.Invoke(actionInfo).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -72,9 +70,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             // Unboxing to DateTime throws NullReferenceException if the delegate yields null, and
             // InvalidCastException if it yields another type. A missing date therefore fails
             // instead of being returned as a value.
-            System.DateTime result = (System.DateTime)await _workAsyncFunc.Invoke(actionInfo).ConfigureAwait(false);
-
-            return result;
+            return (System.DateTime)await _workAsyncFunc.Invoke(actionInfo).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -86,9 +82,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             ActionInfo actionInfo = new ActionInfo("GetAnswerSetObjectAsync", "http://schemas.zenrenor.example/platformservices/servicecontract/IPatientStatusService/GetAnswerSetObject", "http://schemas.zenrenor.example/platformservices/servicecontract/IPatientStatusService/GetAnswerSetObjectResponse", new ActionParameterInfo[]{new ActionParameterInfo("answerSet", typeof(HiXObjectReference), answerSet), new ActionParameterInfo("template", typeof(HiXObjectReference), template), new ActionParameterInfo("options", typeof(ServiceViewOptions), options)}, typeof(ExchangeObject), (ExchangeObject)null);
 
             // A null object from the delegate is returned as null.
-            ExchangeObject result = (ExchangeObject)await _workAsyncFunc.Invoke(actionInfo).ConfigureAwait(false);
-
-            return result;
+            return (ExchangeObject)await _workAsyncFunc.Invoke(actionInfo).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -99,9 +93,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
         {
             ActionInfo actionInfo = new ActionInfo("GetAnswerSetObjectsAsync", "http://schemas.zenrenor.example/platformservices/servicecontract/IPatientStatusService/GetAnswerSetObjects", "http://schemas.zenrenor.example/platformservices/servicecontract/IPatientStatusService/GetAnswerSetObjectsResponse", new ActionParameterInfo[]{new ActionParameterInfo("answerSets", typeof(HiXCollectionReference), answerSets), new ActionParameterInfo("template", typeof(HiXObjectReference), template), new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)}, typeof(ExchangeCollection), (ExchangeCollection)null);
 
-            ExchangeCollection result = (ExchangeCollection)await _workAsyncFunc.Invoke(actionInfo).ConfigureAwait(false);
-
-            return result;
+            return (ExchangeCollection)await _workAsyncFunc.Invoke(actionInfo).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -111,9 +103,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
         {
             ActionInfo actionInfo = new ActionInfo("GetQuestionnairesForAddingAnswerSetsAsync", "http://schemas.zenrenor.example/platformservices/servicecontract/IPatientStatusService/GetQuestionnairesForAddingAnswerSets", "http://schemas.zenrenor.example/platformservices/servicecontract/IPatientStatusService/GetQuestionnairesForAddingAnswerSetsResponse", new ActionParameterInfo[]{new ActionParameterInfo("template", typeof(HiXObjectReference), template), new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)}, typeof(ExchangeCollection), (ExchangeCollection)null);
 
-            ExchangeCollection result = (ExchangeCollection)await _workAsyncFunc.Invoke(actionInfo).ConfigureAwait(false);
-
-            return result;
+            return (ExchangeCollection)await _workAsyncFunc.Invoke(actionInfo).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -126,9 +116,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             // attributes above allow.
             ActionInfo actionInfo = new ActionInfo("GetInputValueLookUpAsync", "http://schemas.zenrenor.example/platformservices/servicecontract/IPatientStatusService/GetInputValueLookUp", "http://schemas.zenrenor.example/platformservices/servicecontract/IPatientStatusService/GetInputValueLookUpResponse", new ActionParameterInfo[]{new ActionParameterInfo("template", typeof(HiXObjectReference), template), new ActionParameterInfo("linkedObject", typeof(HiXObjectReference), linkedObject), new ActionParameterInfo("inputValueName", typeof(string), inputValueName), new ActionParameterInfo("filter", typeof(Dictionary<string, PostValue>), filter), new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)}, typeof(ExchangeCollection), (ExchangeCollection)null);
 
-            ExchangeCollection result = (ExchangeCollection)await _workAsyncFunc.Invoke(actionInfo).ConfigureAwait(false);
-
-            return result;
+            return (ExchangeCollection)await _workAsyncFunc.Invoke(actionInfo).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -139,9 +127,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
         {
             ActionInfo actionInfo = new ActionInfo("GetAnswerSetsForTemplateAsync", "http://schemas.zenrenor.example/platformservices/servicecontract/IPatientStatusService/GetAnswerSetsForTemplate", "http://schemas.zenrenor.example/platformservices/servicecontract/IPatientStatusService/GetAnswerSetsForTemplateResponse", new ActionParameterInfo[]{new ActionParameterInfo("template", typeof(HiXObjectReference), template), new ActionParameterInfo("linkedObject", typeof(HiXObjectReference), linkedObject), new ActionParameterInfo("filter", typeof(Dictionary<string, PostValue>), filter), new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)}, typeof(ExchangeCollection), (ExchangeCollection)null);
 
-            ExchangeCollection result = (ExchangeCollection)await _workAsyncFunc.Invoke(actionInfo).ConfigureAwait(false);
-
-            return result;
+            return (ExchangeCollection)await _workAsyncFunc.Invoke(actionInfo).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -153,9 +139,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             ActionInfo actionInfo = new ActionInfo("GetAnswerSetRecordObjectsWithDefaultSettingsAsync", "http://schemas.zenrenor.example/platformservices/servicecontract/IPatientStatusService/GetAnswerSetRecordObjectsWithDefaultSettings", "http://schemas.zenrenor.example/platformservices/servicecontract/IPatientStatusService/GetAnswerSetRecordObjectsWithDefaultSettingsResponse", new ActionParameterInfo[]{new ActionParameterInfo("answerSet", typeof(HiXObjectReference), answerSet), new ActionParameterInfo("options", typeof(ServiceQueryOptions), options)}, typeof(ExchangeCollection), (ExchangeCollection)null);
 
             // Throws on an unexpected result type and returns null unchanged.
-            ExchangeCollection result = (ExchangeCollection)await _workAsyncFunc.Invoke(actionInfo).ConfigureAwait(false);
-
-            return result;
+            return (ExchangeCollection)await _workAsyncFunc.Invoke(actionInfo).ConfigureAwait(false);
         }
     }
 }

@@ -49,8 +49,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
 				new ActionParameterInfo("questionnaire", typeof(HiXObjectReference), questionnaire),new ActionParameterInfo("linkedObjectId", typeof(HiXObjectReference), linkedObjectId)}, typeof(QuestionnaireResultModel), null);
             // A result that is not a QuestionnaireResultModel makes this cast throw; a null result
             // is passed on as null.
-            var workResult = (QuestionnaireResultModel)await _workAsyncFunc(actionInfo).ConfigureAwait(false);
-            return workResult;
+            return (QuestionnaireResultModel)await _workAsyncFunc(actionInfo).ConfigureAwait(false);
         }
 		/// <summary>
 		/// Same as the questionnaire call, but it starts from a questionnaire-to-object link, so
@@ -60,8 +59,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
         {
             var actionInfo = new ActionInfo("CreateQuestionnaireResultModelForQuestionnaireObjectLinkAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IQuestionnaireResultModelService/CreateQuestionnaireResultModelForQuestionnaireObjectLink", "http://schemas.zenrenor.com/platformservices/servicecontract/IQuestionnaireResultModelService/CreateQuestionnaireResultModelForQuestionnaireObjectLinkResponse", new ActionParameterInfo[] {
 				new ActionParameterInfo("questionnaireObjectLink", typeof(HiXObjectReference), questionnaireObjectLink),new ActionParameterInfo("linkedObjectId", typeof(HiXObjectReference), linkedObjectId)}, typeof(QuestionnaireResultModel), null);
-            var workResult = (QuestionnaireResultModel)await _workAsyncFunc(actionInfo).ConfigureAwait(false);
-            return workResult;
+            return (QuestionnaireResultModel)await _workAsyncFunc(actionInfo).ConfigureAwait(false);
         }
 		/// <summary>
 		/// Takes only the stored answer set with no linked object, so the answer set alone is
@@ -71,8 +69,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
         {
             var actionInfo = new ActionInfo("CreateQuestionnaireResultModelForExistingAnswerSetAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IQuestionnaireResultModelService/CreateQuestionnaireResultModelForExistingAnswerSet", "http://schemas.zenrenor.com/platformservices/servicecontract/IQuestionnaireResultModelService/CreateQuestionnaireResultModelForExistingAnswerSetResponse", new ActionParameterInfo[] {
 				new ActionParameterInfo("answerSet", typeof(HiXObjectReference), answerSet)}, typeof(QuestionnaireResultModel), null);
-            var workResult = (QuestionnaireResultModel)await _workAsyncFunc(actionInfo).ConfigureAwait(false);
-            return workResult;
+            return (QuestionnaireResultModel)await _workAsyncFunc(actionInfo).ConfigureAwait(false);
         }
 		/// <summary>
 		/// The item path is sent as a third argument next to the link and the linked object; its
@@ -82,8 +79,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
         {
             var actionInfo = new ActionInfo("CreateQuestionnaireResultModelForIntegratedAnswerSetAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IQuestionnaireResultModelService/CreateQuestionnaireResultModelForIntegratedAnswerSet", "http://schemas.zenrenor.com/platformservices/servicecontract/IQuestionnaireResultModelService/CreateQuestionnaireResultModelForIntegratedAnswerSetResponse", new ActionParameterInfo[] {
 				new ActionParameterInfo("questionnaireObjectLink", typeof(HiXObjectReference), questionnaireObjectLink),new ActionParameterInfo("linkedObjectId", typeof(HiXObjectReference), linkedObjectId),new ActionParameterInfo("itemPath", typeof(ItemPath), itemPath)}, typeof(QuestionnaireResultModel), null);
-            var workResult = (QuestionnaireResultModel)await _workAsyncFunc(actionInfo).ConfigureAwait(false);
-            return workResult;
+            return (QuestionnaireResultModel)await _workAsyncFunc(actionInfo).ConfigureAwait(false);
         }
 		/// <summary>
 		/// The historical answer set is checked against the same class as an existing answer set;
@@ -93,8 +89,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
         {
             var actionInfo = new ActionInfo("CreateQuestionnaireResultModelForHistoricalAnswerSetAsync", "http://schemas.zenrenor.com/platformservices/servicecontract/IQuestionnaireResultModelService/CreateQuestionnaireResultModelForHistoricalAnswerSet", "http://schemas.zenrenor.com/platformservices/servicecontract/IQuestionnaireResultModelService/CreateQuestionnaireResultModelForHistoricalAnswerSetResponse", new ActionParameterInfo[] {
 				new ActionParameterInfo("historicalAnswerSet", typeof(HiXObjectReference), historicalAnswerSet),new ActionParameterInfo("linkedObjectId", typeof(HiXObjectReference), linkedObjectId)}, typeof(QuestionnaireResultModel), null);
-            var workResult = (QuestionnaireResultModel)await _workAsyncFunc(actionInfo).ConfigureAwait(false);
-            return workResult;
+            return (QuestionnaireResultModel)await _workAsyncFunc(actionInfo).ConfigureAwait(false);
         }
 		
     }

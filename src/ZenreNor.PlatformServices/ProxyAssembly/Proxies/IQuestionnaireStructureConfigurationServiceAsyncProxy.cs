@@ -49,8 +49,7 @@ namespace ZenreNor.PlatformServices.ProxyAssembly.Proxies
             // The cast assumes the transport returns a QuestionnaireStructure or null; any other
             // object throws InvalidCastException. ConfigureAwait(false) avoids resuming on the
             // caller's context.
-            var workResult = (QuestionnaireStructure)await _workAsyncFunc(actionInfo).ConfigureAwait(false);
-            return workResult;
+            return (QuestionnaireStructure)await _workAsyncFunc(actionInfo).ConfigureAwait(false);
         }
 		
     }

@@ -57,9 +57,7 @@ namespace ZenreNor.PlatformServices.Component.Cryptography.Interface
             int byteSize = (int)Math.Ceiling(privateKey.Parameters.Curve.Order.BitLength / 8.0);
             // Fixed-width r||s layout. For a 256-bit order this gives 32 + 32 = 64 bytes, and
             // VerifyData depends on that length.
-            byte[] signature = GetBytes(rs[0], byteSize).Concat(GetBytes(rs[1], byteSize)).ToArray();
-
-            return signature;
+            return GetBytes(rs[0], byteSize).Concat(GetBytes(rs[1], byteSize)).ToArray();
         }
 
 
@@ -110,9 +108,7 @@ namespace ZenreNor.PlatformServices.Component.Cryptography.Interface
 
             var verifier = new ECDsaSigner();
             verifier.Init(false, publicKey);
-            bool isVerified = verifier.VerifySignature(hash, r, s);
-
-            return isVerified;
+            return verifier.VerifySignature(hash, r, s);
         }
 
 

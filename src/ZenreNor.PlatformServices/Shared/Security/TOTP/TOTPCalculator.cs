@@ -40,8 +40,7 @@ namespace ZenreNor.PlatformServices.Shared.Security.TOTP
                           (hash[offset + 3] & 0xFF);
 
       // Six digits; leading zeros are lost in the int, so 012345 comes back as 12345.
-      int pinValue = (truncatedHash % 1000000);
-      return pinValue;
+      return truncatedHash % 1000000;
     }
   }
 }
