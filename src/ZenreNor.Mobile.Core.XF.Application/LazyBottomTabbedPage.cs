@@ -36,7 +36,7 @@ namespace ZenreNor.Mobile.Core.XF.Application
         public static readonly BindableProperty ActionSourceProperty =
             BindableProperty.Create(nameof(ActionSource), typeof(IEnumerable<ShellActionContainer>),
                 typeof(LazyBottomTabbedPage),
-                null, BindingMode.OneWayToSource, null,
+                null, BindingMode.OneWay, null,
                 (b, o, n) => ((LazyBottomTabbedPage)b).OnActionsSourceChanged((IEnumerable<ShellActionContainer>)o, (IEnumerable<ShellActionContainer>)n));
 
         /// <summary>
@@ -45,7 +45,7 @@ namespace ZenreNor.Mobile.Core.XF.Application
         public static readonly BindableProperty ViewViewModelPairSourceProperty =
             BindableProperty.Create(nameof(ViewViewModelPairSource), typeof(IEnumerable<IViewViewModelPair>),
                 typeof(BottomTabbedPage),
-                null, BindingMode.OneWayToSource, null,
+                null, BindingMode.OneWay, null,
                 (b, o, n) => ((LazyBottomTabbedPage)b)
                     .ViewViewModelPairSourceChanged((IEnumerable<IViewViewModelPair>)o, (IEnumerable<IViewViewModelPair>)n));
 
@@ -54,7 +54,7 @@ namespace ZenreNor.Mobile.Core.XF.Application
         /// </summary>
         public static readonly BindableProperty LazyLoadingEnabledProperty =
             BindableProperty.Create(nameof(LazyLoadingEnabled), typeof(bool), typeof(LazyBottomTabbedPage), true,
-                BindingMode.OneWayToSource);
+                BindingMode.OneWay);
 
         /// <summary>
         ///     Initiliazes a new instance of <see cref="LazyBottomTabbedPage" />

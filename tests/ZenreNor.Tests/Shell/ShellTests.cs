@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -8,8 +9,11 @@ using Xunit;
 using Xamarin.Forms;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Barcodes;
+using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Core.Repositories.Interfaces;
 using ZenreNor.Mobile.Core.Services.Interface;
+using ZenreNor.Mobile.Core.XF.Application;
+using ZenreNor.Mobile.Core.XF.Application.Shell;
 using ZenreNor.Mobile.Core.XF.Presentation.Controls;
 
 namespace ZenreNor.Tests.Shell
@@ -124,6 +128,37 @@ namespace ZenreNor.Tests.Shell
             string screen = _app.Do("5", "wait 15 Log off", "Personalize", "wait 10 Reset");
 
             Assert.Contains("== < More / Personalize ==", screen);
+        }
+
+        /// <summary>A view model with the sources that a tabbed page binds.</summary>
+        private sealed class TabSources
+        {
+            public IEnumerable<ShellActionContainer> Actions { get; set; } = new List<ShellActionContainer>();
+            public IEnumerable<IViewViewModelPair> Pairs { get; set; } = new List<IViewViewModelPair>();
+            public bool Lazy { get; set; }
+        }
+
+        [Fact]
+        public void ATabbedPageBoundWithTheDefaultModeTakesItsSourcesFromTheViewModel()
+        {
+            var sources = new TabSources();
+            var (actions, pairs) = (sources.Actions, sources.Pairs);
+            var page = _app.OnLoop(() =>
+            {
+                var tabs = new LazyBottomTabbedPage();
+                tabs.SetBinding(LazyBottomTabbedPage.ActionSourceProperty, nameof(TabSources.Actions));
+                tabs.SetBinding(LazyBottomTabbedPage.ViewViewModelPairSourceProperty, nameof(TabSources.Pairs));
+                tabs.SetBinding(LazyBottomTabbedPage.LazyLoadingEnabledProperty, nameof(TabSources.Lazy));
+                tabs.BindingContext = sources;
+                return Task.FromResult(tabs);
+            });
+
+            Assert.Same(actions, page.ActionSource);
+            Assert.Same(pairs, page.ViewViewModelPairSource);
+            Assert.False(page.LazyLoadingEnabled);
+            Assert.Same(actions, sources.Actions);
+            Assert.Same(pairs, sources.Pairs);
+            Assert.False(sources.Lazy);
         }
 
         [Fact]
