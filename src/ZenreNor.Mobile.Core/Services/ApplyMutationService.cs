@@ -45,14 +45,13 @@ namespace ZenreNor.Mobile.Core.Services
         }
 
         /// <summary>
-        /// Returns the default model when no mutation service is registered, so callers cannot tell
-        /// that case from a null target.
+        /// Returns the target unchanged when no mutation service is registered.
         /// </summary>
         public async Task<TModel> ApplyMutationsToObjectAsync<TModel>(string classId, TModel target, Func<ExchangeObject, TModel> converter)
             where TModel : IObjectModel
         {
             if (MutationService == null)
-                return default(TModel);
+                return target;
 
             var mutations = await MutationService.GetMutationsAsync(classId);
 
