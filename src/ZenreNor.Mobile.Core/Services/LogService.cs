@@ -196,9 +196,9 @@ namespace ZenreNor.Mobile.Core.Services
                 clientLogs[i] = clientLog;
             }
             IServiceCaller caller = repository.LogCollectionServiceCaller(clientLogs);
-            // The cache is cleared once the caller is built and before it runs, so if the upload
-            // later fails those entries are not resent from the cache.
-            await _cache.ClearForCurrentSessionAsync();
+            // Only the entries read (up to the last one's time) are cleared, once the caller is built
+            // and before it runs, so a failed upload is not resent from the cache.
+            await _cache.ClearAllUpToDateAsync(persistedItems[persistedItems.Count - 1].Time);
             return caller;
         }
 
