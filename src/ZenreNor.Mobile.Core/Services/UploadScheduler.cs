@@ -94,7 +94,14 @@ namespace ZenreNor.Mobile.Core.Services
 
         private async Task<ServiceCallContext> CreateContextForServiceCallerAsync(IServiceCaller serviceCaller)
         {
-            // This dereferences the current context, so a null context would throw here.
+            // A caller without a context gets a new sealed one, as a ServiceCaller gets when it is made.
+            if (serviceCaller.Context == null)
+            {
+                var created = new ServiceCallContext();
+                created.Seal();
+                return created;
+            }
+
             if (string.IsNullOrEmpty(serviceCaller.Context.PatientId))
                 return serviceCaller.Context;
 

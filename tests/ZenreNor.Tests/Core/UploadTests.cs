@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using SQLite;
 using Xunit;
 using ZenreNor.Mobile.Core;
+using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Logging;
 using ZenreNor.Mobile.Core.Logging.Cache;
 using ZenreNor.Mobile.Core.Services;
@@ -19,6 +20,21 @@ namespace ZenreNor.Tests.Core
 
         private static object Field(object owner, string name) =>
             owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+
+        [Fact]
+        public async Task AQueuedCallWithoutAContextGetsOneAndRuns()
+        {
+            var scheduler = new UploadScheduler();
+            var caller = ServiceCallerFactory.Default.CreateServiceCaller(new RecordAllergyDefinition("P-500", "latex"));
+            caller.GetType().GetField("_context", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(caller, null);
+            int runs = RecordAllergyDefinition.Runs;
+
+            await scheduler.AddItemAsync(caller, false);
+            await scheduler.UploadAsync();
+
+            Assert.NotNull(caller.Context);
+            Assert.Equal(runs + 1, RecordAllergyDefinition.Runs);
+        }
 
         [Fact]
         public async Task AnEntryLoggedWhileTheLogBatchIsBuiltStaysCached()
