@@ -204,20 +204,24 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.FieldBinders
         }
 
         /// <summary>
-        /// The work is posted to the main thread, so callers on background continuations can use
-        /// this method.
+        /// On the main thread the work runs at once, so a binding set after it is kept; from
+        /// background continuations it is posted to the main thread.
         /// </summary>
         private void ClearPlaceHolder(CachedImage control)
         {
-            Xamarin.Forms.Device.BeginInvokeOnMainThread(()
-                                                         =>
-                                                         {
-                                                             control.ClearValue(FFImageLoading.Forms.CachedImage.LoadingPlaceholderProperty);
-                                                             // An empty file source is set so the control shows
-                                                             // nothing, instead of falling back to an earlier
-                                                             // source.
-                                                             control.Source = new FileImageSource() { File = string.Empty };
-                                                         });
+            Action clear = ()
+                           =>
+                           {
+                               control.ClearValue(FFImageLoading.Forms.CachedImage.LoadingPlaceholderProperty);
+                               // An empty file source is set so the control shows
+                               // nothing, instead of falling back to an earlier
+                               // source.
+                               control.Source = new FileImageSource() { File = string.Empty };
+                           };
+            if (Xamarin.Forms.Device.IsInvokeRequired)
+                Xamarin.Forms.Device.BeginInvokeOnMainThread(clear);
+            else
+                clear();
         }
 
         /// <inheritdoc />

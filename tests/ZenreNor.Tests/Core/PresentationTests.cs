@@ -1,0 +1,53 @@
+using System.Threading.Tasks;
+using Xunit;
+using Xamarin.Forms;
+using ZenreNor.Mobile.Core.Data;
+using ZenreNor.Mobile.Core.XF.Presentation.Controls;
+using ZenreNor.Mobile.Core.XF.Presentation.FieldBinders;
+using ZenreNor.PlatformServices.Shared.Protocol;
+
+namespace ZenreNor.Tests.Core
+{
+    /// <summary>A field of a model with its value, as a form shows it.</summary>
+    public sealed class PlainField : CustomObjectModelField<object>
+    {
+        public PlainField(string name, ExchangeFieldValueType type, object value) : base(name, type, value) { }
+
+        public override bool? IsRequired => false;
+
+        public override string Tooltip => null;
+    }
+
+    /// <summary>
+    /// The core's field controls as a form builds them on the main loop: a field bound to its control through
+    /// <see cref="FieldBinding"/>.
+    /// </summary>
+    [Collection(CoreApp.Collection)]
+    public sealed class PresentationTests
+    {
+        private readonly AppFixture _app;
+
+        public PresentationTests()
+        {
+            CoreApp.EnsureStarted();
+            _app = new AppFixture();
+        }
+
+        [Fact]
+        public void ImageFieldKeepsTheImageItIsBoundTo()
+        {
+            byte[] png = System.Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg==");
+            var control = _app.OnLoop(() =>
+            {
+                var image = new CachedImage();
+                FieldBinding.SetField(image, new PlainField("Scan", ExchangeFieldValueType.Image, new HiXImageValue(png)));
+                return Task.FromResult(image);
+            });
+
+            // The screen is printed once the loop is idle, so whatever the binder queued has run.
+            var (source, placeholder) = _app.OnLoop(() => Task.FromResult((control.Source, control.LoadingPlaceholder)));
+            Assert.IsType<StreamImageSource>(source);
+            Assert.NotNull(placeholder);
+        }
+    }
+}
