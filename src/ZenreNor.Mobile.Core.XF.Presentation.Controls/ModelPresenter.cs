@@ -125,11 +125,9 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls
         /// <summary>
         /// Gets or sets the bindable value of the serviceCaller
         /// </summary>
-        public IObjectModel ServiceCaller
+        public IServiceCaller<IObjectModel> ServiceCaller
         {
-            // Typed as IObjectModel while the bindable property holds an IServiceCaller, so the
-            // cast here succeeds only if the caller also implements IObjectModel.
-            get => (IObjectModel)GetValue(ServiceCallerProperty);
+            get => (IServiceCaller<IObjectModel>)GetValue(ServiceCallerProperty);
             set => SetValue(ServiceCallerProperty, value);
         }
 

@@ -1,13 +1,24 @@
 using System.Threading.Tasks;
 using Xunit;
 using Xamarin.Forms;
+using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Data;
+using ZenreNor.Mobile.Core.Data.Has;
 using ZenreNor.Mobile.Core.XF.Presentation.Controls;
 using ZenreNor.Mobile.Core.XF.Presentation.FieldBinders;
+using ZenreNor.PlatformServices.Allergy.Contracts;
 using ZenreNor.PlatformServices.Shared.Protocol;
 
 namespace ZenreNor.Tests.Core
 {
+    /// <summary>Reads a model that is not there (no record).</summary>
+    public sealed class NoRecordDefinition : HasServiceCallDefinition<IAllergyServiceAsync, IObjectModel>
+    {
+        protected override ClientActionHelperLevel Level => ClientActionHelperLevel.User;
+
+        protected override Task<IObjectModel> ExecuteCallAsync(ServiceCallContext context) => Task.FromResult<IObjectModel>(null);
+    }
+
     /// <summary>A field of a model with its value, as a form shows it.</summary>
     public sealed class PlainField : CustomObjectModelField<object>
     {
@@ -20,7 +31,7 @@ namespace ZenreNor.Tests.Core
 
     /// <summary>
     /// The core's field controls as a form builds them on the main loop: a field bound to its control through
-    /// <see cref="FieldBinding"/>.
+    /// <see cref="FieldBinding"/>, a model presenter given its service caller.
     /// </summary>
     [Collection(CoreApp.Collection)]
     public sealed class PresentationTests
@@ -31,6 +42,21 @@ namespace ZenreNor.Tests.Core
         {
             CoreApp.EnsureStarted();
             _app = new AppFixture();
+        }
+
+        [Fact]
+        public void ModelPresenterGivesBackItsServiceCaller()
+        {
+            var caller = ServiceCallerFactory.Default.CreateServiceCaller(new NoRecordDefinition());
+
+            var read = _app.OnLoop(() =>
+            {
+                var presenter = new ModelPresenter();
+                presenter.SetValue(ModelPresenter.ServiceCallerProperty, caller);
+                return Task.FromResult((object)presenter.ServiceCaller);
+            });
+
+            Assert.Same(caller, read);
         }
 
         [Fact]
