@@ -246,12 +246,12 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.FieldBinders
         {
             public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
             {
-                // The value must be a non-null bool, and both resources must be platform image
-                // sources, or the casts throw.
+                // The value must be a non-null bool, and both resources must be platform file
+                // image sources, or the casts throw; the platform's file image source is returned.
                 var image   = (bool)value ? Xamarin.Forms.Application.Current.Resources["RadioboxCheckedImageSource"] : 
                                             Xamarin.Forms.Application.Current.Resources["RadioboxUncheckedImageSource"];
                 
-                return (OnPlatform<ImageSource>)image;
+                return (FileImageSource)(OnPlatform<FileImageSource>)image;
             }
     
             public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

@@ -75,5 +75,19 @@ namespace ZenreNor.Tests.Core
             Assert.IsType<StreamImageSource>(source);
             Assert.NotNull(placeholder);
         }
+
+        [Fact]
+        public void BooleanFieldShowsItsRadioImage()
+        {
+            var control = _app.OnLoop(() =>
+            {
+                var image = new CachedImage();
+                FieldBinding.SetField(image, new PlainField("Done", ExchangeFieldValueType.Boolean, true));
+                return Task.FromResult(image);
+            });
+
+            var source = _app.OnLoop(() => Task.FromResult(control.Source));
+            Assert.Equal("ic_radiobox_checked.png", (source as FileImageSource)?.File);
+        }
     }
 }
