@@ -196,10 +196,17 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.FieldBinders
         }
 
         /// <summary>
-        /// Marshals to the main thread because it is called from task continuations.
+        /// Runs at once on the main thread, so a binding set after it is kept; from task
+        /// continuations it is marshalled to the main thread.
         /// </summary>
         private void ClearPlaceHolder(Image control)
         {
+            if (!Device.IsInvokeRequired)
+            {
+                control.ClearValue(Image.SourceProperty);
+                return;
+            }
+
             Device.BeginInvokeOnMainThread(
                 () =>
                 {

@@ -36,6 +36,8 @@ namespace ZenreNor.Tests.Core
     [Collection(CoreApp.Collection)]
     public sealed class PresentationTests
     {
+        private static readonly byte[] Png = System.Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg==");
+
         private readonly AppFixture _app;
 
         public PresentationTests()
@@ -62,11 +64,10 @@ namespace ZenreNor.Tests.Core
         [Fact]
         public void ImageFieldKeepsTheImageItIsBoundTo()
         {
-            byte[] png = System.Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg==");
             var control = _app.OnLoop(() =>
             {
                 var image = new CachedImage();
-                FieldBinding.SetField(image, new PlainField("Scan", ExchangeFieldValueType.Image, new HiXImageValue(png)));
+                FieldBinding.SetField(image, new PlainField("Scan", ExchangeFieldValueType.Image, new HiXImageValue(Png)));
                 return Task.FromResult(image);
             });
 
@@ -74,6 +75,19 @@ namespace ZenreNor.Tests.Core
             var (source, placeholder) = _app.OnLoop(() => Task.FromResult((control.Source, control.LoadingPlaceholder)));
             Assert.IsType<StreamImageSource>(source);
             Assert.NotNull(placeholder);
+        }
+
+        [Fact]
+        public void ImageFieldKeepsTheImageItIsBoundToInAPlainImage()
+        {
+            var control = _app.OnLoop(() =>
+            {
+                var image = new Image();
+                FieldBinding.SetField(image, new PlainField("Scan", ExchangeFieldValueType.Image, new HiXImageValue(Png)));
+                return Task.FromResult(image);
+            });
+
+            Assert.IsType<StreamImageSource>(_app.OnLoop(() => Task.FromResult(control.Source)));
         }
 
         [Fact]
