@@ -24,10 +24,9 @@ namespace ZenreNor.Mobile.Modules.Admittance.Repositories
 		/// </summary>
 		public static string WardClassId = "OPNAME_AFDELING";
 		/// <summary>
-		/// Uses the same resource key as the admission period display name, so both show the same
-		/// text.
+		/// Display name of a ward, from its own resource key.
 		/// </summary>
-		public static string WardDisplayName = ServiceLocator.Default.GetService<IResourceService>().GetResource("Admittance", "AdmittancePeriod_DisplayName");
+		public static string WardDisplayName = ServiceLocator.Default.GetService<IResourceService>().GetResource("Admittance", "Ward_DisplayName");
 
 		/// <summary>
 		/// Construeert de servicecaller voor de afdelingen.
