@@ -19,8 +19,8 @@ namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
     public class GetMutationReasonsOfTypeForAgendaServiceCallDefinition : HasServiceCallDefinition<IAgendaServiceAsync, ExchangeCollection>, ISupportsCache
     {
         /// <summary>
-        /// Only the agenda's ObjectId is kept, never the IAgenda itself. Inputs returns null, so
-        /// neither field is supplied as a cache input.
+        /// Only the agenda's ObjectId is kept, never the IAgenda itself. Both fields are the cache
+        /// inputs, so each agenda and mutation type has its own cached reasons.
         /// </summary>
         private readonly HiXObjectReference _agendaId;
         private readonly AppointmentMutationReasonType _mutationType;
@@ -29,7 +29,7 @@ namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
         protected override ClientActionHelperLevel Level => ClientActionHelperLevel.SyncService;
 
         /// <inheritdoc />
-        public IEnumerable<CacheInput> Inputs => null;
+        public IEnumerable<CacheInput> Inputs => new CacheInput[] { CacheInput.For("agendaId", _agendaId), CacheInput.For("mutationType", _mutationType) };
 
         /// <inheritdoc />
         protected override string ResultClassId { get; } = ClassIds.AppointmentMutationReason;

@@ -182,6 +182,26 @@ namespace ZenreNor.Tests.Agenda
             Assert.Contains("Arts afwezig", _app.Do("wait 5 Patiënt ziek"));
         }
 
+        /// <summary>An agenda's mutation reasons downloaded for two mutation types are read offline each for its own type.</summary>
+        [Fact]
+        public void OfflineMutationReasonsAreTheDownloadedOnesOfTheirType()
+        {
+            string Reasons(IAgenda agenda, AppointmentMutationReasonType type, bool offline) => _app.OnLoop(async () =>
+            {
+                var caller = CancelReasonRepository.Instance.GetMutationReasonsOfTypeForAgenda(agenda, type);
+                var context = offline ? new ServiceCallContext { IsOffline = true } : new ServiceCallContext { IsOffline = false, UseCache = true };
+                context.Seal();
+                caller.Context = context;
+                return string.Join(", ", (await caller.ExecuteAsync()).Result.Select(reason => reason.Description));
+            });
+            var agenda = _app.OnLoop(async () => (await ServiceLocator.Default.GetService<ZenreNor.Mobile.Core.Services.Interface.IRepositoryService>()
+                .GetRepository<ZenreNor.Mobile.Modules.Agenda.Publics.Repositories.IAgendaRepository>().MyAgendasServiceCaller().ExecuteAsync()).Result.First(a => a.ObjectId.ObjectIds.Single() == "AG1"));
+
+            Assert.Equal("Verhinderd, Opgenomen", Reasons(agenda, AppointmentMutationReasonType.Cancel, false));
+            Assert.Equal("Op verzoek patiënt, Spreekuur verzet", Reasons(agenda, AppointmentMutationReasonType.Movement, false));
+            Assert.Equal("Verhinderd, Opgenomen", Reasons(agenda, AppointmentMutationReasonType.Cancel, true));
+        }
+
         [Fact]
         public void HomecareFormsRefuseAnEndNotAfterTheStart()
         {
