@@ -101,9 +101,8 @@ namespace ZenreNor.Mobile.Modules.Lab.Models
             {
                 if (_extractionTime == null)
                 {
-                    // The time is cast to a non-nullable DateTime, so a null field value throws
-                    // here.
-                    _extractionTime = ((DateTime)this["Afnametijd"].Value).TimeOfDay;
+                    // A field without a value gives no time.
+                    _extractionTime = ((DateTime?)this["Afnametijd"].Value)?.TimeOfDay;
                 }
 
                 return _extractionTime;
@@ -113,10 +112,11 @@ namespace ZenreNor.Mobile.Modules.Lab.Models
                 _extractionTime = value;
                 if (IsEnabledExtractionTime)
                 {
-                    // The new time is added to the date part of the current field value. For
-                    // example, a stored value of 3 May 08:00 set to 14:30 becomes 3 May 14:30. A
-                    // null value sets the field to null.
-                    this["Afnametijd"].Value = ((DateTime)this["Afnametijd"].Value).Date + value;
+                    // The new time is added to the date part of the current field value, or to
+                    // the extraction date while the field has none. For example, a stored value
+                    // of 3 May 08:00 set to 14:30 becomes 3 May 14:30. A null value sets the
+                    // field to null.
+                    this["Afnametijd"].Value = (((DateTime?)this["Afnametijd"].Value)?.Date ?? ExtractionDate) + value;
                 }
                 RaisePropertyChanged(nameof(ExtractionTime));
             }

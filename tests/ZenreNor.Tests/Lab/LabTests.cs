@@ -129,6 +129,21 @@ namespace ZenreNor.Tests.Lab
             Assert.True(order.ShowCitoIndication);
         }
 
+        /// <summary>An order whose extraction time has no value yet shows no time; a time picked on it is kept on the order's date.</summary>
+        [Fact]
+        public void LabOrderWithoutAnExtractionTimeTakesOne()
+        {
+            _app.SelectPatient("1000002");
+            var order = _app.Open<LabOrderViewModel>("LabOrder/GetLabOrderView", new HiXObjectReference("ORDERCOM_ORDER", "WF1"), new HiXObjectReference("ORDERLAB_LABORDER", "LO3"));
+            string screen = _app.Do("wait 15 Material");
+
+            var labOrder = (LabOrder)order.LabOrder;
+            Assert.Null(labOrder.ExtractionTime);
+            _app.Do("type " + Regex.Match(screen, @"\[(\d+)\] time:").Groups[1].Value + " 09:30");
+            Assert.Equal(new TimeSpan(9, 30, 0), labOrder.ExtractionTime);
+            Assert.Equal(AppFixture.Day(2026, 12, 14, 9, 30), labOrder["Afnametijd"].Value);
+        }
+
         /// <summary>
         /// An order whose client step has a lab-order definition shows a new lab order; a chosen extraction moment is answered
         /// with its time, and so is the next one; its Save keeps the typed origin supplement and opens the order's request tree;
