@@ -351,9 +351,9 @@ namespace ZenreNor.Mobile.Modules.Measurements.Models
                         }
                         if (!Equals(_extraInfoObject, parameterValueExtended.ExtraInfoObject))
                         {
-                            // Throws when the option list is null or the incoming ExtraInfoObject
-                            // is null, and yields null when the item has expired.
-                            _extraInfoObject = ((ParameterObject)ParameterObject).OptionList
+                            // Throws when the option list is null, and yields null when the
+                            // incoming ExtraInfoObject is null or the item has expired.
+                            _extraInfoObject = parameterValueExtended.ExtraInfoObject == null ? null : ((ParameterObject)ParameterObject).OptionList
                                                                                  .ChoiceListItemsWithoutExpired
                                                                                  .SingleOrDefault(
                                                                                      cli =>

@@ -2,12 +2,15 @@ using System;
 using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using Xunit;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Models;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.GenericBalance.Repositories;
+using ZenreNor.Mobile.Modules.Measurements.Models;
 using ZenreNor.Mobile.Modules.Patient.Publics.Repositories;
+using ZenreNor.PlatformServices.Measurements.Contracts;
 using ZenreNor.PlatformServices.Shared.Protocol;
 
 namespace ZenreNor.Tests.Measurements
@@ -454,6 +457,40 @@ namespace ZenreNor.Tests.Measurements
             Assert.Contains("Add measurement - Vitale functies", Open("Temperatuur", "Measurements/AddView", new HiXObjectReference("METINGEN_PARSJABL", "VIT"), "PAT", Patient("1000001")));
             Assert.Contains("Edit measurement - Vitale functies", Open("37,2", "Measurements/EditView", new HiXObjectReference("METINGEN_METINGEN", "M1"), Patient("1000001")));
             Assert.Contains("37,2", Open("37,2", "Measurements/TabularOverview", Patient("1000001")));
+        }
+
+        /// <summary>A list parameter's value with a chosen item, and the server's copy of it with the item cleared.</summary>
+        private static ParameterValueExtended ListValue(bool withItem)
+        {
+            var creator = new ExchangeObjectCreator();
+            var item = creator.CreateObjectKey(new HiXObjectReference("VRLIJST_KEUZELST", "K1"));
+            creator.SetFieldValue(item, "field:Omschrijving", true, ExchangeFieldValueType.String, "Helder");
+            var list = creator.CreateObjectKey(new HiXObjectReference("VRLIJST_KEUZEDEF", "KL1"));
+            creator.SetFieldValue(list, "field:KeuzeItemsZonderVervallen", true, ExchangeFieldValueType.Collection, new[] { item });
+            var parameter = creator.CreateObjectKey(new HiXObjectReference("METINGEN_PARAMS", "P1"));
+            creator.SetFieldValue(parameter, "field:ParamTypeCode", true, ExchangeFieldValueType.String, "L");
+            creator.SetFieldValue(parameter, "field:KeuzeLijst", true, ExchangeFieldValueType.Object, list);
+            var value = creator.CreateObjectKey(new HiXObjectReference("METINGEN_PARVALEXT", "PV1"));
+            creator.SetFieldValue(value, "field:IsCalculation", true, ExchangeFieldValueType.Boolean, false);
+            creator.SetFieldValue(value, "field:ParameterObject", true, ExchangeFieldValueType.Object, parameter);
+            if (withItem)
+            {
+                creator.SetFieldValue(value, "field:ExtraInfoObject", true, ExchangeFieldValueType.Object, item);
+            }
+            return new ParameterValueExtended(creator.CreateRootObject(value));
+        }
+
+        /// <summary>The server's copy clears the chosen item: the update runs through and the value takes the copy's validation level and message.</summary>
+        [Fact]
+        public async Task AServerUpdateThatClearsTheChosenItemTakesItsValidation()
+        {
+            var value = ListValue(true);
+            Assert.Equal(new HiXObjectReference("VRLIJST_KEUZELST", "K1"), value.ExtraInfoObject.ObjectId);
+
+            await value.Update(ListValue(false), MeasurementParameterValidationLevel.Warning, "Controleer de keuze");
+
+            Assert.Equal(MeasurementParameterValidationLevel.Warning, value.ErrorLevel);
+            Assert.Equal("Controleer de keuze", value.ErrorMessage);
         }
 
         [Theory]
