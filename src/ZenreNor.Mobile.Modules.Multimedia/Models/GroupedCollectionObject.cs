@@ -37,11 +37,11 @@ namespace ZenreNor.Mobile.Modules.Multimedia.Models
         {
 			get
 			{
-                // The server field only acts as a gate here. The value returned is whatever the
-                // setter stored, or null when the field is empty.
+                // The value the setter stored, else the server's reference, or null when the field
+                // is empty.
                 if (this["MultimediaDocument"].Value != null)
                 {
-					return _multimediaDocument;
+					return _multimediaDocument ?? (this["MultimediaDocument"].Value as IObjectModel)?.ObjectId;
 				}
 				return null;
 			}

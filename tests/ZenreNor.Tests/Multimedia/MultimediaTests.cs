@@ -9,6 +9,7 @@ using ZenreNor.Mobile.Core.Models;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.Multimedia.Models;
 using ZenreNor.Mobile.Modules.Multimedia.ViewModels;
+using ZenreNor.PlatformServices.Shared.Protocol;
 
 namespace ZenreNor.Tests.Multimedia
 {
@@ -189,6 +190,18 @@ namespace ZenreNor.Tests.Multimedia
             _app.Do("wait 10 [image]");
 
             Assert.Same(image, Assert.IsType<SingleImageZoomScrollViewModel>(Shown()).ImageValue);
+        }
+
+        /// <summary>A group whose server object names its document reads that document's reference.</summary>
+        [Fact]
+        public void AGroupReadsTheDocumentItsServerObjectNames()
+        {
+            var creator = new ExchangeObjectCreator();
+            var document = creator.CreateObjectKey(new HiXObjectReference("MULTIMED_MULTMDOC", "MD1"));
+            var group = creator.CreateObjectKey(new HiXObjectReference("MULTIMED_GROUPEDCOLL", "G1"));
+            creator.SetFieldValue(group, "field:MultimediaDocument", true, ExchangeFieldValueType.Object, document);
+
+            Assert.Equal(new HiXObjectReference("MULTIMED_MULTMDOC", "MD1"), new GroupedCollectionObject(creator.CreateRootObject(group)).MultimediaDocument);
         }
 
         [Fact]
