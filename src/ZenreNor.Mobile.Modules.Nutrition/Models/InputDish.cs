@@ -272,15 +272,14 @@ namespace ZenreNor.Mobile.Modules.Nutrition.Models
         /// </summary>
         private bool HasNonSelectableAssortmentGroupConflict()
         {
-            // Without an exclusion list of its own, this dish is never blocked, even if other
-            // dishes exclude its group.
-            if (NonSelectableAssortmentGroups == null)
-                return false;
-
             var dishesWithOrderedValue = PatientMenu.AvailableInputDishesForMenuSelection.Where(dish => dish.HasOrderedValue && dish != this);
 
             if (dishesWithOrderedValue.Any(dish => dish.NonSelectableAssortmentGroups != null && dish.NonSelectableAssortmentGroups.Any(group => group.Equals(AssortmentGroup))))
                 return true;
+
+            // Without an exclusion list of its own, this dish excludes no other dish's group.
+            if (NonSelectableAssortmentGroups == null)
+                return false;
 
             if (dishesWithOrderedValue.Any(dish => NonSelectableAssortmentGroups.Any(group => group.Equals(dish.AssortmentGroup))))
                 return true;

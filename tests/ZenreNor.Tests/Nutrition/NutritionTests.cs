@@ -642,6 +642,48 @@ namespace ZenreNor.Tests.Nutrition
             Assert.Matches(@"Krentenbol\n\s*" + portion + @"\s", _app.Do(Nth("Fluid registration", 0), Nth("Food registration", 0)));
         }
 
+        [Fact]
+        public void ADishWhoseGroupAnOrderedDishExcludesCannotBeOrdered()
+        {
+            var creator = new ExchangeObjectCreator();
+            ExchangeObjectManagerKey Group(string id)
+            {
+                var group = creator.CreateObjectKey(new HiXObjectReference("NUT_ASSGRP", id));
+                creator.SetFieldValue(group, "field:Description", true, ExchangeFieldValueType.String, id);
+                return group;
+            }
+            ExchangeObjectManagerKey Dish(string id, double quantity, string group, string excluded)
+            {
+                var dish = creator.CreateObjectKey(new HiXObjectReference("NUT_DISH", id));
+                creator.SetFieldValue(dish, "field:FreeInput", true, ExchangeFieldValueType.Boolean, true);
+                creator.SetFieldValue(dish, "field:MaximumInput", true, ExchangeFieldValueType.Float, 5.0);
+                var input = creator.CreateObjectKey(new HiXObjectReference("NUT_INPUTDISH", id));
+                creator.SetFieldValue(input, "field:Quantity", true, ExchangeFieldValueType.Float, quantity);
+                creator.SetFieldValue(input, "field:Dish", true, ExchangeFieldValueType.Object, dish);
+                creator.SetFieldValue(input, "field:AssortmentGroup", true, ExchangeFieldValueType.Object, Group(group));
+                if (excluded != null)
+                    creator.SetFieldValue(input, "field:NonSelectableAssortmentGroups", true, ExchangeFieldValueType.Collection, new List<ExchangeObjectManagerKey> { Group(excluded) });
+                return input;
+            }
+            var maximum = creator.CreateObjectKey(new HiXObjectReference("NUT_ASSGRPMAX", "AGM9"));
+            creator.SetFieldValue(maximum, "field:Maximum", true, ExchangeFieldValueType.Integer, 2);
+            creator.SetFieldValue(maximum, "field:AssortmentGroup", true, ExchangeFieldValueType.Object, Group("AG9"));
+            var calendar = creator.CreateObjectKey(new HiXObjectReference("NUT_CALENDARMENU", "CM9"));
+            creator.SetFieldValue(calendar, "field:AssortmentGroupsMaximums", true, ExchangeFieldValueType.Collection, new List<ExchangeObjectManagerKey> { maximum });
+            var key = creator.CreateObjectKey(new HiXObjectReference("NUT_PATMENU", "PM9"));
+            creator.SetFieldValue(key, "field:CalendarMenu", true, ExchangeFieldValueType.Object, calendar);
+            // Bread (ordered) excludes dairy; the dairy dish has no exclusion list of its own.
+            creator.SetFieldValue(key, "field:AvailableInputDishesForMenuSelection", true, ExchangeFieldValueType.Collection,
+                new List<ExchangeObjectManagerKey> { Dish("ID91", 1.0, "AG1", "AG2"), Dish("ID92", 0.0, "AG2", null) });
+            var menu = new PatientMenu(creator.CreateRootObject(key));
+            var dairy = menu.AvailableInputDishesForMenuSelection.Last();
+
+            // It could be added, though the ordered bread excludes its group.
+            Assert.False(dairy.CanAddOrderedQuantity());
+            dairy.AddOrderedQuantity();
+            Assert.Equal(0, dairy.OrderedQuantityInput);
+        }
+
         /// <summary>The dish's issued quantity and its + in the menu's issue region.</summary>
         private Match Issued(string dish) => Consumed(dish);
 
