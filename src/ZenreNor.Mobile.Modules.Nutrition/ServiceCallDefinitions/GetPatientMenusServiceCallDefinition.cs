@@ -70,8 +70,8 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
         /// <inheritdoc />
         protected override async Task<ExchangeCollection> ExecuteCallAsync(ServiceCallContext context)
         {
-            // The data template argument is null and the view name carries the folder prefix.
-            var options = CreateQueryOptions(context, null, $"{ApplicationInfo.ApplicationViewFolder}{_view}");
+            // The view name carries the folder prefix.
+            var options = CreateQueryOptions(context, _dataTemplate, $"{ApplicationInfo.ApplicationViewFolder}{_view}");
             // Selection type is sent before target group, matching the constructor order.
             return await GetService(context).GetPatientMenusAsync(_date, _menuSelectionTypeCode, _menuTargetGroupId, options);
         }

@@ -11,6 +11,8 @@ using ZenreNor.Mobile.Core.Models;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Modules.Nutrition.Models;
 using ZenreNor.Mobile.Modules.Nutrition.Publics.Models;
+using ZenreNor.Mobile.Modules.Nutrition.Repositories;
+using ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.Nutrition.ViewModels;
 using ZenreNor.PlatformServices.Shared.Protocol;
@@ -682,6 +684,17 @@ namespace ZenreNor.Tests.Nutrition
             Assert.False(dairy.CanAddOrderedQuantity());
             dairy.AddOrderedQuantity();
             Assert.Equal(0, dairy.OrderedQuantityInput);
+        }
+
+        [Fact]
+        public void PatientMenusAskedInADataTemplateAreAnsweredInIt()
+        {
+            _app.SelectPatient("1000001");
+            var menus = _app.OnLoop(async () => (await MenuRepository.Instance.Factory.CreateCollectionServiceCaller<IPatientMenu, PatientMenuV1>(new GetPatientMenusServiceCallDefinition(
+                AppFixture.Day(2026, 12, 13), new HiXObjectReference("NUT_MENUSELTYPE", "1"), null, "RegularMenuInfo", "RegularMenuDataTemplate", "NUT_REGULARMENU")).ExecuteAsync()).Result);
+
+            // It was answered without the template (it was never sent).
+            Assert.Equal("RegularMenuDataTemplate", ((PatientMenuV1)menus.Single(menu => menu.ObjectId.ObjectIds[0] == "RM1")).DataSource.DataTemplate);
         }
 
         /// <summary>The dish's issued quantity and its + in the menu's issue region.</summary>
