@@ -40,7 +40,7 @@ namespace ZenreNor.Mobile.Modules.Dcr.Controllers
         /// </summary>
         /// <param name="serviceCallContext">De Service Call Context</param>
         /// <param name="functionalTypeCodes">De codes van de type DCR's die in het overzicht moeten worden weergegeven.</param>
-        /// <param name="activeOnly">Geeft aan of er alleen actieve attenties getoond moeten worden (true) of alleen ge-inactiveerde attenties(false)</param>
+        /// <param name="activeOnly">Geeft aan of er alleen actieve attenties getoond moeten worden (true) of alle attenties (false)</param>
         /// <param name="patientContainer"> De patient voor wie de overzicht getoond wordt, optioneel</param>
         public ViewResult DcrRegistrationsRegionOverviewForFunctionalTypes( IEnumerable<string> functionalTypeCodes,
                                                                             [AllowNull] IObjectModel patientContainer,
@@ -213,8 +213,8 @@ namespace ZenreNor.Mobile.Modules.Dcr.Controllers
             // Arguments are passed by position to
             // DcrRegistrationsRegionOverviewForFunctionalTypes: type codes, a null patient
             // container, a null service call context, then activeOnly. Only ActiveInactive.Actief
-            // gives true. ALL, the default, and any other value give false, which that action
-            // treats as inactive only. Parameters such as registrationTypes, actionTemplate,
+            // gives true. ALL, the default, and any other value give false, for which that action
+            // shows active and inactive attentions alike. Parameters such as registrationTypes, actionTemplate,
             // dateRange, useEndTime, filterNoComplication and viewContextDimension are not
             // forwarded.
             return new ShowViewResult($"{Name}/DcrRegistrationsRegionOverviewForFunctionalTypes",

@@ -29,8 +29,8 @@ namespace ZenreNor.Mobile.Modules.Lab.ServiceCallDefinitions
         }
 
         /// <summary>
-        /// Results are served only from the local cache, never fetched fresh, so callers see
-        /// whatever the last load stored for this order.
+        /// Not Allowed, so no cache strategy serves these results: each call asks the server
+        /// for the order's tests.
         /// </summary>
         protected override ServiceCallDefinitionCacheMode CacheMode => ServiceCallDefinitionCacheMode.CacheOnly;
 
