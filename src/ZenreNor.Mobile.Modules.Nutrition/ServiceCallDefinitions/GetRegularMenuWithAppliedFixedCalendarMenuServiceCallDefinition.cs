@@ -17,7 +17,7 @@ namespace ZenreNor.Mobile.Modules.Nutrition.ServiceCallDefinitions
         private readonly HiXObjectReference _patientMenu;
         private readonly HiXObjectReference _fixedCalendarMenu;
 
-        protected override string ResultClassId => "NUT_BIRTHDAYMENU";
+        protected override string ResultClassId => "NUT_REGULARMENU";
         protected override ServiceCallDefinitionDataAccessMode DataAccessMode { get; } = ServiceCallDefinitionDataAccessMode.ReadOnly;
         protected override ClientActionHelperLevel Level { get; } = ClientActionHelperLevel.AllClientActionsForMenu;
 

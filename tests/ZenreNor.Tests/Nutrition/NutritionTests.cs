@@ -697,6 +697,15 @@ namespace ZenreNor.Tests.Nutrition
             Assert.Equal("RegularMenuDataTemplate", ((PatientMenuV1)menus.Single(menu => menu.ObjectId.ObjectIds[0] == "RM1")).DataSource.DataTemplate);
         }
 
+        [Fact]
+        public void ARegularMenuWithAFixedMenuAppliedIsOfTheRegularMenuClass()
+        {
+            var definition = new GetRegularMenuWithAppliedFixedCalendarMenuServiceCallDefinition(new HiXObjectReference("NUT_REGULARMENU", "PM2"), new HiXObjectReference("NUT_FIXEDMENU", "FCM2"));
+
+            // It was of the birthday menu class.
+            Assert.Equal("NUT_REGULARMENU", ((IClassIdProvider)definition).ClassId);
+        }
+
         /// <summary>The dish's issued quantity and its + in the menu's issue region.</summary>
         private Match Issued(string dish) => Consumed(dish);
 
