@@ -4,8 +4,12 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Xunit;
+using ZenreNor.Mobile.Modules.WhatsNew.Models;
 using ZenreNor.Mobile.Modules.WhatsNew.Publics.Models;
+using ZenreNor.Mobile.Modules.WhatsNew.Repositories;
+using ZenreNor.Mobile.Modules.WhatsNew.ServiceCallDefinitions;
 using ZenreNor.Mobile.Modules.WhatsNew.ViewModels;
+using ZenreNor.PlatformServices.Shared.Protocol;
 
 namespace ZenreNor.Tests.WhatsNew
 {
@@ -130,6 +134,24 @@ namespace ZenreNor.Tests.WhatsNew
             Assert.True(Messages(Overview())[0].FollowUp);
             _app.Do(Letter(), "Opvolgmarkering verwijderen");
             Assert.False(Messages(Overview())[0].FollowUp);
+        }
+
+        /// <summary>Asked with the letter (WN-1) as the last message seen, only the lab result after it comes.</summary>
+        [Fact]
+        public void MessagesAskedAfterALastSeenMessageContinueAfterIt()
+        {
+            var sources = new HiXCollectionReference("WHATSNEW_GUIDTYPE");
+            sources.Add(new HiXObjectReference("WHATSNEW_GUIDTYPE", "B"));
+            sources.Add(new HiXObjectReference("WHATSNEW_GUIDTYPE", "L"));
+            var physicians = new HiXCollectionReference("CSZISLIB_ARTS");
+            physicians.Add(new HiXObjectReference("CSZISLIB_ARTS", "SMIT"));
+            var definition = new GetMyMessagesServiceCallDefinition(DateTime.Now.AddDays(-30), DateTime.Now, physicians, sources,
+                new HiXObjectReference("WHATSNEW_KLINPOL", "A"), false, new HiXObjectReference("WHATSNEW_WHATSNEW", "WN-1"));
+            var messages = _app.OnLoop(async () => (await WhatsNewRepository.Instance.Factory
+                .CreateCollectionServiceCaller<IWhatsNewMessage, WhatsNewMessage>(definition).ExecuteAsync()).Result);
+
+            // Both messages came (the last-seen one was never sent).
+            Assert.Equal(new[] { "WN-2" }, messages.Select(message => message.ObjectId.ObjectIds[0]));
         }
     }
 }

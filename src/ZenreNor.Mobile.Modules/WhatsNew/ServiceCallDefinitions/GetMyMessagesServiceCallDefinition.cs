@@ -58,6 +58,8 @@ namespace ZenreNor.Mobile.Modules.WhatsNew.ServiceCallDefinitions
             // Candidates are listed newest first, so a back end without V3 can fall back to V2 and
             // then to the unversioned template.
             var dataTemplate = await VersionChecker.DataTemplateVersionerAsync(new[] { "WhatsNewObject_V3", "WhatsNewObject_V2", "WhatsNewObject" });
+            // The last-seen message, if given, is where the first page continues after.
+            ((ISupportsPaging)this).LastObjectId ??= _lastWhatsNewMessageId;
             // Unlike the other collection calls here, this one passes ServiceDataOptions.None
             // rather than ReturnData.
             var serviceQueryOptions = CreateQueryOptions(context, dataTemplate, _viewName, ServiceDataOptions.None);
