@@ -12,6 +12,8 @@ using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Core.XF.Services;
 using ZenreNor.Mobile.Modules.Medication.Models;
 using ZenreNor.Mobile.Modules.Medication.Models.Infusions;
+using ZenreNor.Mobile.Modules.Medication.Presentation.XF.Controls.Administration.Styles;
+using ZenreNor.Mobile.Modules.Medication.Presentation.XF.Controls.Administration.Utils;
 using ZenreNor.Mobile.Modules.Medication.Repositories;
 using ZenreNor.Mobile.Modules.Medication.ViewModels;
 using ZenreNor.PlatformServices.Shared.Protocol;
@@ -576,6 +578,17 @@ namespace ZenreNor.Tests.Medication
             Assert.Contains("Morfine 10 mg/ml injectie | zo nodig 4 dd 5 mg", lists);
             Assert.Contains("Morfine 10 mg/ml injectie | zo nodig 2 dd 5 mg", lists);
             Assert.DoesNotContain("Morfine", first);
+        }
+
+        [Fact]
+        public void AnAdministrationIconTakesTheOpacityOfItsStyle()
+        {
+            var png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg==");
+            var field = new ZenreNor.Tests.Core.PlainField("StatusIcon", ExchangeFieldValueType.Image, new HiXImageValue(new HiXImageKey("IMAGELIB_ICON", "Status"), png));
+
+            var icon = _app.OnLoop(() => Task.FromResult(IconCreator.FromField(field, new IconStyle { Opacity = 0.4 })));
+
+            Assert.Equal(0.4, icon.Opacity);
         }
     }
 }

@@ -40,6 +40,7 @@ namespace ZenreNor.Mobile.Modules.Medication.Presentation.XF.Controls.Administra
                 HorizontalOptions = style.HorizontalOptions,
                 VerticalOptions = style.VerticalOptions,
                 Margin = style.Margin,
+                Opacity = style.Opacity,
                 HeightRequest = style.HeightRequest,
                 WidthRequest = style.WidthRequest
             };
