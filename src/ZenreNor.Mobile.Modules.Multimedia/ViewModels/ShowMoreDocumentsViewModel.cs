@@ -71,11 +71,15 @@ namespace ZenreNor.Mobile.Modules.Multimedia.ViewModels
         {
             if (obj is IMultimediaDocument document)
             {
-                if (document.IsDicom)
+                if (document.IsEcg)
+                {
+                    await ActionLink.ExecuteAsync("Multimedia/ShowEcg", document, Patient);
+                }
+                else if (document.IsDicom)
                 {
                     await ActionLink.ExecuteAsync("Multimedia/GetDocumentDicom", document, Patient);
                 }
-                else if (document.IsPdf)
+                else if (document.IsPdf || document.IsTiff)
                 {
                     await ActionLink.ExecuteAsync("Multimedia/GetDocumentPdf", document, Patient);
                 }

@@ -212,6 +212,14 @@ namespace ZenreNor.Tests.Multimedia
             var more = Assert.IsType<ShowMoreDocumentsViewModel>(Shown());
             Assert.Equal(new[] { "Wondfoto", "Verwijsbrief", "Rust-ECG", "CT thorax", "Labformulier", "Wondserie", "Oudere foto" }, more.Documents.Select(document => ((MultimediaObject)document).DocumentId));
         }
+
+        [Fact]
+        public void AnEcgChosenAmongTheRemainingDocumentsOpensInTheEcgViewer()
+        {
+            _app.Do(Regex.Match(Documents(), @"\[(\d+)\] More \(button\)").Groups[1].Value, "wait 10 Oudere foto", "Rust-ECG", "wait 10 [image]");
+
+            Assert.IsType<EcgViewModel>(Shown());
+        }
     
         [Fact]
         public void WoundPhotoWithoutCameraImportsAPickedImageForTheChosenAction()
