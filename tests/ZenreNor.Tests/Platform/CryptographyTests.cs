@@ -1,0 +1,26 @@
+using System.Linq;
+using System.Reflection;
+using System.Security.Cryptography;
+using Xunit;
+using ZenreNor.PlatformServices.Component.Android.Cryptography;
+
+namespace ZenreNor.Tests.Platform
+{
+    /// <summary>
+    /// The Android crypto service's RSA key blobs, read and written as the key blobs of .NET's RSACryptoServiceProvider.
+    /// </summary>
+    public class CryptographyTests
+    {
+        private const uint CalgRsaSign = 0x2400, CalgRsaKeyx = 0xA400;
+
+        [Fact]
+        public void ModulusWithALeadingZeroByteGivesThePublicBlob()
+        {
+            using var rsa = new RSACryptoServiceProvider(2048);
+            var parameters = rsa.ExportParameters(false);
+            var withZero = new RSAParameters { Modulus = new byte[1].Concat(parameters.Modulus).ToArray(), Exponent = parameters.Exponent };
+
+            Assert.Equal(rsa.ExportCspBlob(false), RsaKey.CreateBlob(withZero, false, CalgRsaKeyx));
+        }
+    }
+}
