@@ -166,8 +166,8 @@ namespace ZenreNor.PlatformServices.Component.Android.Cryptography
 				array[19] = (byte)((fromByteArray >> 24) & 0xFFu);
 				// RSAParameters holds big-endian numbers and the blob holds them little-endian, so
 				// each part is reversed. Each part is copied at its own length (the modulus and D at
-				// most their slot's, so a leading zero byte is dropped), so any part shorter than its
-				// slot leaves zero bytes at the end of that slot.
+				// most their slot's, so a leading zero byte is dropped) to the start of its fixed
+				// slot, so any part shorter than its slot leaves zero bytes at the end of that slot.
 				Array.Copy((from t in rsa.Modulus.Reverse()
 					select t).ToArray(), 0, array, 20, Math.Min(rsa.Modulus.Length, modulusLength));
 				if (includePrivateKey)
@@ -175,15 +175,15 @@ namespace ZenreNor.PlatformServices.Component.Android.Cryptography
 					Array.Copy((from t in rsa.P.Reverse()
 						select t).ToArray(), 0, array, 20 + modulusLength, rsa.P.Length);
 					Array.Copy((from t in rsa.Q.Reverse()
-						select t).ToArray(), 0, array, 20 + modulusLength + rsa.P.Length, rsa.Q.Length);
+						select t).ToArray(), 0, array, 20 + modulusLength + prime1Length, rsa.Q.Length);
 					Array.Copy((from t in rsa.DP.Reverse()
-						select t).ToArray(), 0, array, 20 + modulusLength + rsa.P.Length + rsa.Q.Length, rsa.DP.Length);
+						select t).ToArray(), 0, array, 20 + modulusLength + prime1Length + prime2Length, rsa.DP.Length);
 					Array.Copy((from t in rsa.DQ.Reverse()
-						select t).ToArray(), 0, array, 20 + modulusLength + rsa.P.Length + rsa.Q.Length + rsa.DP.Length, rsa.DQ.Length);
+						select t).ToArray(), 0, array, 20 + modulusLength + prime1Length + prime2Length + exponent1Length, rsa.DQ.Length);
 					Array.Copy((from t in rsa.InverseQ.Reverse()
-						select t).ToArray(), 0, array, 20 + modulusLength + rsa.P.Length + rsa.Q.Length + rsa.DP.Length + rsa.DQ.Length, rsa.InverseQ.Length);
+						select t).ToArray(), 0, array, 20 + modulusLength + prime1Length + prime2Length + exponent1Length + exponent2Length, rsa.InverseQ.Length);
 					Array.Copy((from t in rsa.D.Reverse()
-						select t).ToArray(), 0, array, 20 + modulusLength + rsa.P.Length + rsa.Q.Length + rsa.DP.Length + rsa.DQ.Length + rsa.InverseQ.Length, Math.Min(rsa.D.Length, privateExponentLength));
+						select t).ToArray(), 0, array, 20 + modulusLength + prime1Length + prime2Length + exponent1Length + exponent2Length + coefficientLength, Math.Min(rsa.D.Length, privateExponentLength));
 				}
 				return array;
 			}

@@ -22,5 +22,17 @@ namespace ZenreNor.Tests.Platform
 
             Assert.Equal(rsa.ExportCspBlob(false), RsaKey.CreateBlob(withZero, false, CalgRsaKeyx));
         }
+
+        [Fact]
+        public void CrtPartOneByteShorterThanItsSlotGivesThePrivateBlob()
+        {
+            RSACryptoServiceProvider rsa;
+            RSAParameters p;
+            do { rsa = new RSACryptoServiceProvider(512); p = rsa.ExportParameters(true); } while (p.DP[0] != 0 && p.DQ[0] != 0 && p.InverseQ[0] != 0);
+            static byte[] Short(byte[] part) => part[0] == 0 ? part.Skip(1).ToArray() : part;
+            var shortParts = new RSAParameters { Modulus = p.Modulus, Exponent = p.Exponent, P = p.P, Q = p.Q, DP = Short(p.DP), DQ = Short(p.DQ), InverseQ = Short(p.InverseQ), D = p.D };
+
+            Assert.Equal(rsa.ExportCspBlob(true), RsaKey.CreateBlob(shortParts, true, CalgRsaKeyx));
+        }
     }
 }
