@@ -214,8 +214,8 @@ namespace ZenreNor.PlatformServices.Component.Android.Cryptography
 					return _data;
 				}
 				// The public form keeps the header and the modulus, and sets byte 0 to the public
-				// type.
-				return (from b in (from b in new byte[1] { 6 }.Concat(_data.Skip(1).Take(19 + GetKeyInfo(_data).modulusLength))
+				// type and byte 11 to the public magic.
+				return (from b in (from b in new byte[1] { 6 }.Concat(_data.Skip(1).Take(10)).Concat(new byte[1] { 49 }).Concat(_data.Skip(12).Take(8 + GetKeyInfo(_data).modulusLength))
 						select b).ToArray()
 					select b).ToArray();
 			default:

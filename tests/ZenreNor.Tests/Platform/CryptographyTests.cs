@@ -3,6 +3,7 @@ using System.Reflection;
 using System.Security.Cryptography;
 using Xunit;
 using ZenreNor.PlatformServices.Component.Android.Cryptography;
+using ZenreNor.PlatformServices.Component.Interface.Cryptography;
 
 namespace ZenreNor.Tests.Platform
 {
@@ -33,6 +34,18 @@ namespace ZenreNor.Tests.Platform
             var shortParts = new RSAParameters { Modulus = p.Modulus, Exponent = p.Exponent, P = p.P, Q = p.Q, DP = Short(p.DP), DQ = Short(p.DQ), InverseQ = Short(p.InverseQ), D = p.D };
 
             Assert.Equal(rsa.ExportCspBlob(true), RsaKey.CreateBlob(shortParts, true, CalgRsaKeyx));
+        }
+
+        [Fact]
+        public void PublicBlobOfAPrivateKeyIsReadAsAPublicKey()
+        {
+            using var rsa = new RSACryptoServiceProvider(2048);
+            var key = RsaKey.CreateKey(rsa.ExportParameters(true), AsymmetricAlgorithmNames.RsaSignPkcs1Sha256, true);
+            var publicBlob = (byte[])typeof(RsaKey).GetMethod("CreateBlob", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(key, new object[] { false, CalgRsaSign });
+
+            using var reader = new RSACryptoServiceProvider();
+            reader.ImportCspBlob(publicBlob);
+            Assert.Equal(rsa.ExportParameters(false).Modulus, reader.ExportParameters(false).Modulus);
         }
     }
 }
