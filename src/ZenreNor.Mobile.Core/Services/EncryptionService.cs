@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Threading;
 using System.Threading.Tasks;
 using ZenreNor.Mobile.Core.Authentication;
 using ZenreNor.Mobile.Core.Data;
@@ -38,6 +39,12 @@ namespace ZenreNor.Mobile.Core.Services
         /// Keys are cached per storage settings so secure storage is read only once per key.
         /// </summary>
         private readonly ConcurrentDictionary<EncryptionKeyStorageSettings, byte[]> _encryptionKeyCache = new ConcurrentDictionary<EncryptionKeyStorageSettings, byte[]>();
+
+        /// <summary>
+        /// Guards reading a key from secure storage and generating it when missing, so two first
+        /// calls cannot each generate and save a key of their own.
+        /// </summary>
+        private readonly SemaphoreSlim _encryptionKeySemaphore = new SemaphoreSlim(1);
 
         /// <summary>
         /// Initializes a new instance of <see cref="EncryptionService"/>.
@@ -240,29 +247,37 @@ namespace ZenreNor.Mobile.Core.Services
                 return _encryptionKeyCache[encryptionKeyStorageSettings];
             }
 
-            var key = (await SecureStorageService.GetItemAsync<EncryptionKey>(encryptionKeyStorageSettings.Key, encryptionKeyStorageSettings.StorageScope)
-                .ConfigureAwait(false))?.Value;
-            if (key != null)
+            await _encryptionKeySemaphore.WaitAsync().ConfigureAwait(false);
+            try
             {
-                if (encryptionKeyStorageSettings.EncryptionKeyCachingStrategy != EncryptionKeyCachingStrategy.AlwaysRetrieveKeyFromSecureStorage)
-                    _encryptionKeyCache[encryptionKeyStorageSettings] = key;
-                return key;
+                var key = (await SecureStorageService.GetItemAsync<EncryptionKey>(encryptionKeyStorageSettings.Key, encryptionKeyStorageSettings.StorageScope)
+                    .ConfigureAwait(false))?.Value;
+                if (key != null)
+                {
+                    if (encryptionKeyStorageSettings.EncryptionKeyCachingStrategy != EncryptionKeyCachingStrategy.AlwaysRetrieveKeyFromSecureStorage)
+                        _encryptionKeyCache[encryptionKeyStorageSettings] = key;
+                    return key;
+                }
+
+                var internalSecureStorageService = (IInternalSecureStorageService)SecureStorageService;
+
+                var entryExists = await internalSecureStorageService.SecureStorageIndexExistsAsync(encryptionKeyStorageSettings.Key, encryptionKeyStorageSettings.StorageScope)
+                    .ConfigureAwait(false);
+                // An index entry with no stored value means a key existed but was lost; making a new
+                // one would leave earlier data unreadable, so this throws.
+                if (entryExists)
+                {
+                    throw new EncryptionKeyNotFoundException("Previously registered encryption key not found in secure storage. Key: " + encryptionKeyStorageSettings.Key +
+                                                              ", Scope: " + encryptionKeyStorageSettings.StorageScope.GetStoragePrefix());
+                }
+
+                // A new key is generated only when neither a stored value nor an index entry exists.
+                return await GenerateNewEncryptionKeyAsync(encryptionKeyStorageSettings).ConfigureAwait(false);
             }
-
-            var internalSecureStorageService = (IInternalSecureStorageService)SecureStorageService;
-
-            var entryExists = await internalSecureStorageService.SecureStorageIndexExistsAsync(encryptionKeyStorageSettings.Key, encryptionKeyStorageSettings.StorageScope)
-                .ConfigureAwait(false);
-            // An index entry with no stored value means a key existed but was lost; making a new
-            // one would leave earlier data unreadable, so this throws.
-            if (entryExists)
+            finally
             {
-                throw new EncryptionKeyNotFoundException("Previously registered encryption key not found in secure storage. Key: " + encryptionKeyStorageSettings.Key +
-                                                          ", Scope: " + encryptionKeyStorageSettings.StorageScope.GetStoragePrefix());
+                _encryptionKeySemaphore.Release();
             }
-
-            // A new key is generated only when neither a stored value nor an index entry exists.
-            return await GenerateNewEncryptionKeyAsync(encryptionKeyStorageSettings).ConfigureAwait(false);
         }
     }
 }

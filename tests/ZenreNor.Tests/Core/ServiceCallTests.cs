@@ -9,6 +9,8 @@ using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Data.Cache;
 using ZenreNor.Mobile.Core.Data.Cache.Has;
 using ZenreNor.Mobile.Core.Data.Has;
+using ZenreNor.Mobile.Core.Encryption;
+using ZenreNor.Mobile.Core.Services;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.PlatformServices.Allergy.Contracts;
 
@@ -164,6 +166,18 @@ namespace ZenreNor.Tests.Core
             var replay = (RecordAllergyDefinition)await upload.CreateDefinitionAsync(Assert.Single(queued));
             Assert.Equal(("P-400", "penicillin"), (replay.Patient, replay.Allergy));
             lastFailure.SetValue(uploader, null);
+        }
+
+        [Fact]
+        public async Task CacheEntriesEncryptedTogetherBeforeTheCacheHasAKeyAllReadBack()
+        {
+            var encryption = new EncryptionService();
+            var settings = new EncryptionKeyStorageSettings("CacheKey" + Guid.NewGuid().ToString("N"), EncryptionKeyCachingStrategy.RemoveFromCacheOnAppTermination, StorageScope.CreateForApp());
+
+            var entries = await Task.WhenAll(Enumerable.Range(0, 8).Select(i => Task.Run(() => encryption.EncryptStringAsync("entry " + i, settings))));
+
+            for (int i = 0; i < entries.Length; i++)
+                Assert.Equal("entry " + i, await encryption.DecryptStringAsync(entries[i], settings));
         }
     }
 }
