@@ -294,6 +294,7 @@ namespace ZenreNor.Mobile.Core.XF.Application.Services
             // Reads the index without taking the index lock; each delete below then updates the
             // index on its own.
             var secureStorageIndices = await GetItemAsync<SecureStorageEntrySet>("ZenreNorSecureStorageIndexStorageKey", StorageScope.CreateForApp()).ConfigureAwait(false);
+            if (secureStorageIndices == null) return;
 
             foreach (var index in secureStorageIndices.Value)
             {

@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Threading.Tasks;
+using Xamarin.Essentials;
 using Xunit;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Data;
@@ -12,6 +14,7 @@ namespace ZenreNor.Tests.Core
     /// The secure storage index: a <see cref="SecureStorageEntrySet"/> of the core's secure storage entries, one per key and
     /// scope, kept itself in the secure store as JSON.
     /// </summary>
+    [Collection(CoreApp.Collection)]
     public class SecureStorageEntrySetTests
     {
         private static ISecureStorageEntry Entry(string key, string data, StorageScope scope) =>
@@ -45,6 +48,24 @@ namespace ZenreNor.Tests.Core
 
             Assert.Equal(new[] { "Ward_env-1_anna/Pin/1234", "Ward_env-1_bert/Pin/5678" },
                 back.Value.Select(e => e.StorageScope.GetStoragePrefix() + "/" + e.SecureStorageKey + "/" + e.SerializedData).OrderBy(s => s));
+        }
+
+        [Fact]
+        public async Task RemovingAScopesEntriesBeforeAnIndexIsSavedRemovesNothing()
+        {
+            CoreApp.EnsureStarted();
+            const string indexKey = "zenrenorsecurestorageindexstoragekey";
+            var index = await SecureStorage.GetAsync(indexKey);
+            SecureStorage.Remove(indexKey);
+            try
+            {
+                await ServiceLocator.Default.GetService<ISecureStorageService>().RemoveEntriesForStorageScopeAsync(new StorageScope("Ward", "env-1", "anna", StorageScopeType.HiX));
+                Assert.Null(await SecureStorage.GetAsync(indexKey));
+            }
+            finally
+            {
+                if (index != null) await SecureStorage.SetAsync(indexKey, index);
+            }
         }
     }
 }
