@@ -131,6 +131,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.FieldBinders
             if (field.FieldType == ExchangeFieldValueType.Boolean) 
             {
                 control.SetBinding(CachedImage.SourceProperty, new Xamarin.Forms.Binding("Value", BindingMode.OneWay, valueConverter ?? new BooleanToImageSourceConverter(), null, null, field));
+                control.SetIsLoading(false);
             }
             else
             {

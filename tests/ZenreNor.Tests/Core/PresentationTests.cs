@@ -103,5 +103,18 @@ namespace ZenreNor.Tests.Core
             var source = _app.OnLoop(() => Task.FromResult(control.Source));
             Assert.Equal("ic_radiobox_checked.png", (source as FileImageSource)?.File);
         }
+
+        [Fact]
+        public void BooleanFieldIsNoLongerLoadingOnceBound()
+        {
+            var control = _app.OnLoop(() =>
+            {
+                var image = new CachedImage();
+                FieldBinding.SetField(image, new PlainField("Done", ExchangeFieldValueType.Boolean, true));
+                return Task.FromResult(image);
+            });
+
+            Assert.False(_app.OnLoop(() => Task.FromResult(control.IsLoading)));
+        }
     }
 }
