@@ -154,6 +154,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.FieldBinders
                 if (!imageFieldValue.IsKeyOnly && imageFieldValue.Data.Length > 0)
                 {
                     control.SetBinding(CachedImage.SourceProperty, new Xamarin.Forms.Binding("Value", BindingMode.OneTime, valueConverter ?? new ImageValueToImageSourceConverter(), null, null, field));
+                    control.SetIsLoading(false);
                 }
                 else
                 {

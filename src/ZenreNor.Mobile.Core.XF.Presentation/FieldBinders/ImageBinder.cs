@@ -187,6 +187,7 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.FieldBinders
                                     converterParameter: null,
                                     stringFormat: null,
                                     source: field));
+                    control.SetIsLoading(false);
                 }
             }
             else

@@ -116,5 +116,20 @@ namespace ZenreNor.Tests.Core
 
             Assert.False(_app.OnLoop(() => Task.FromResult(control.IsLoading)));
         }
+
+        [Fact]
+        public void ImageFieldWithItsBytesIsNoLongerLoadingOnceBound()
+        {
+            var (cached, plain) = _app.OnLoop(() =>
+            {
+                var cachedImage = new CachedImage();
+                var image = new Image();
+                FieldBinding.SetField(cachedImage, new PlainField("Scan", ExchangeFieldValueType.Image, new HiXImageValue(Png)));
+                FieldBinding.SetField(image, new PlainField("Scan", ExchangeFieldValueType.Image, new HiXImageValue(Png)));
+                return Task.FromResult((cachedImage, image));
+            });
+
+            Assert.False(_app.OnLoop(() => Task.FromResult(cached.IsLoading || plain.IsLoading)));
+        }
     }
 }
