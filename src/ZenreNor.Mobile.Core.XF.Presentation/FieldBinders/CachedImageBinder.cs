@@ -86,6 +86,12 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.FieldBinders
                             clonedImageField.ObtainImageAsync(imageOptions, CancellationTokenSource.Token)
                                             .ContinueWith(task =>
                                                           {
+                                                              // A later binding made a binder of its own, whose
+                                                              // cancel cannot reach this load, so a load of a field
+                                                              // no longer bound is dropped.
+                                                              if (FieldBinding.GetField(control) != field)
+                                                                  return;
+
                                                               // A failed or cancelled load leaves the control
                                                               // empty rather than showing a stale or half-loaded
                                                               // image.
@@ -166,6 +172,9 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.FieldBinders
                                       .GetImageAsync(imageFieldValue, imageOptions, CancellationTokenSource.Token)
                                       .ContinueWith(getImageTask =>
                                                     {
+                                                        if (FieldBinding.GetField(control) != field)
+                                                            return;
+
                                                         if (getImageTask.IsFaulted || getImageTask.IsCanceled)
                                                         {
                                                             ClearPlaceHolder(control);

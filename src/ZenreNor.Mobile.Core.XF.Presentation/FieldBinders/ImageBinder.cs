@@ -73,6 +73,11 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.FieldBinders
                             // ClearPlaceHolder.
                             clonedImageField2.ObtainImageAsync(imageOptions, CancellationTokenSource.Token).ContinueWith(task =>
                             {
+                                // A later binding made a binder of its own, whose cancel cannot
+                                // reach this load, so a load of a field no longer bound is dropped.
+                                if (FieldBinding.GetField(control) != field)
+                                    return;
+
                                 // A failed or cancelled load removes the placeholder rather than
                                 // leaving it on screen.
                                 if (task.IsFaulted || task.IsCanceled)
@@ -140,6 +145,9 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.FieldBinders
 
                         imageService.GetImageAsync(imageValue: hiXImageValue, options: imageOptions, token: CancellationTokenSource.Token).ContinueWith(getImageTask =>
                         {
+                            if (FieldBinding.GetField(control) != field)
+                                return;
+
                             if (getImageTask.IsFaulted || getImageTask.IsCanceled)
                             {
                                 ClearPlaceHolder(control);

@@ -1,9 +1,13 @@
+using System.Threading;
 using System.Threading.Tasks;
 using Xunit;
 using Xamarin.Forms;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Data.Has;
+using ZenreNor.Mobile.Core.Data.Images;
+using ZenreNor.Mobile.Core.Data.Images.Models;
+using ZenreNor.Mobile.Core.Data.Images.Models.Has;
 using ZenreNor.Mobile.Core.XF.Presentation.Controls;
 using ZenreNor.Mobile.Core.XF.Presentation.FieldBinders;
 using ZenreNor.PlatformServices.Allergy.Contracts;
@@ -27,6 +31,30 @@ namespace ZenreNor.Tests.Core
         public override bool? IsRequired => false;
 
         public override string Tooltip => null;
+    }
+
+    /// <summary>An image field (its own clone) whose image arrives when the test ends its load.</summary>
+    public sealed class PendingImageField : CustomObjectModelField<object>, IImageObjectModelField, System.ICloneable
+    {
+        public PendingImageField() : base("Scan", ExchangeFieldValueType.Image, null) { }
+
+        public TaskCompletionSource<ImageValue> Load { get; } = new TaskCompletionSource<ImageValue>();
+
+        public override bool? IsRequired => false;
+
+        public override string Tooltip => null;
+
+        public bool UseCache { get; set; }
+
+        public ImageValue ImageSource { get; private set; }
+
+        public HiXImageValue OriginalImageValue => null;
+
+        public bool IsInitialized => ImageSource != null;
+
+        public object Clone() => this;
+
+        public async Task<ImageValue> ObtainImageAsync(ImageOptions imageOptions, CancellationToken cancellationToken = default) => ImageSource = await Load.Task;
     }
 
     /// <summary>
@@ -130,6 +158,26 @@ namespace ZenreNor.Tests.Core
             });
 
             Assert.False(_app.OnLoop(() => Task.FromResult(cached.IsLoading || plain.IsLoading)));
+        }
+
+        [Fact]
+        public void AnEarlierFieldsFailedLoadLeavesTheImageOfTheFieldBoundAfterIt()
+        {
+            var (first, second) = (new PendingImageField(), new PendingImageField());
+            var control = _app.OnLoop(() =>
+            {
+                var image = new Image();
+                FieldBinding.SetField(image, first);
+                FieldBinding.SetField(image, second);
+                return Task.FromResult(image);
+            });
+
+            // The loads end off the main loop and post their work to it.
+            second.Load.SetResult(new ImageValue(null, Png));
+            Thread.Sleep(500);
+            first.Load.SetCanceled();
+            Thread.Sleep(500);
+            Assert.IsType<StreamImageSource>(_app.OnLoop(() => Task.FromResult(control.Source)));
         }
     }
 }
