@@ -29,13 +29,9 @@ namespace ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions
         /// <param name="appointmentId">The <see cref="HiXObjectReference" /> of the appointment.</param>
         public MarkAppointmentAsNotCompleteWithReasonServiceCallDefinition(HiXObjectReference appointmentId, HiXObjectReference cancelReasonId)
         {
-            // A null argument does not throw here; both fields stay null unless both references
-            // are given.
-            if (appointmentId != null && cancelReasonId != null)
-            {
-                _appointmentId = appointmentId;
-                _cancelReasonId = cancelReasonId;
-            }
+            // A null argument does not throw here; each field keeps the reference given for it.
+            _appointmentId = appointmentId;
+            _cancelReasonId = cancelReasonId;
         }
 
         protected override ClientActionHelperLevel Level => ClientActionHelperLevel.Root;

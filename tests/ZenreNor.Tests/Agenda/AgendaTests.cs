@@ -5,10 +5,12 @@ using System.Text.RegularExpressions;
 using Xunit;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Data;
+using ZenreNor.Mobile.Core.Data.Cache;
 using ZenreNor.Mobile.Modules.Agenda.Classes;
 using ZenreNor.Mobile.Modules.Agenda.Models;
 using ZenreNor.Mobile.Modules.Agenda.Publics.Models;
 using ZenreNor.Mobile.Modules.Agenda.Repositories;
+using ZenreNor.Mobile.Modules.Agenda.ServiceCallDefinitions;
 using ZenreNor.Mobile.Modules.Agenda.ViewModels;
 using ZenreNor.Mobile.Modules.ResourcePlanning.Publics.Models;
 using ZenreNor.PlatformServices.Agenda.Contracts;
@@ -180,6 +182,16 @@ namespace ZenreNor.Tests.Agenda
             _app.Run("Appointment/AppointmentCancellationReasonsModal");
 
             Assert.Contains("Arts afwezig", _app.Do("wait 5 Patiënt ziek"));
+        }
+
+        /// <summary>Marking an appointment not complete without a reason still names the appointment (in its cache key, as in its call).</summary>
+        [Fact]
+        public void NotCompleteWithoutAReasonKeepsItsAppointment()
+        {
+            var appointment = new HiXObjectReference("AGENDA_AFSPRAAK", "AF8");
+            ISupportsCache call = new MarkAppointmentAsNotCompleteWithReasonServiceCallDefinition(appointment, null);
+
+            Assert.Equal(appointment, call.Inputs.First().UntypedValue);
         }
 
         /// <summary>An agenda's mutation reasons downloaded for two mutation types are read offline each for its own type.</summary>
