@@ -7,11 +7,14 @@ using Xunit;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Services.Interface;
+using ZenreNor.Mobile.Modules.DDR.Legacy.Utilities;
 using ZenreNor.Mobile.Modules.DDR.Legacy.ViewModels;
+using ZenreNor.Mobile.Modules.DDR.Legacy.ViewModels.Controls;
 using ZenreNor.Mobile.Modules.DDR.Models;
 using ZenreNor.Mobile.Modules.DDR.Publics.Models;
 using ZenreNor.Mobile.Modules.DDR.Repositories;
 using ZenreNor.Mobile.Modules.DDR.ViewModels;
+using ZenreNor.PlatformServices.Questionnaire.Contracts.TypedValue;
 using ZenreNor.PlatformServices.Shared.Protocol;
 
 namespace ZenreNor.Tests.DDR
@@ -339,6 +342,23 @@ namespace ZenreNor.Tests.DDR
             Save("Specialismen");
             var result = Shown<AnswerSetResultViewModel>("AnswerSet/GetAnswerSetResultForAnswerSetIdView", "Nek", AnswerSet2);
             Assert.Equal(new[] { "2", "Nek" }, Answers(result));
+        }
+
+        /// <summary>An RTF memo control holding a memo saved earlier (its XML document as the server gives it).</summary>
+        private sealed class SavedRtfMemo : RtfMemoControlViewModel
+        {
+            public SavedRtfMemo(string saved)
+            {
+                _answerWrapper = AnswerWrapperRegistry.Instance.Get(new MemoValue { Value = saved });
+                SetGivenAnswer();
+            }
+        }
+
+        [Fact]
+        public void AnRtfMemoSavedEarlierShowsItsText()
+        {
+            var memo = _app.OnLoop(() => Task.FromResult(new SavedRtfMemo("<?xml version=\"1.0\"?>" + XMLUtil.GetXmlFromPlainText("Pijn bij bewegen"))));
+            Assert.Equal("Pijn bij bewegen", memo.CurrentValue);
         }
     }
 }

@@ -34,8 +34,8 @@ namespace ZenreNor.Mobile.Modules.DDR.Legacy.ViewModels.Controls
         {
             if (!string.IsNullOrEmpty(Answer?.Value))
             {
-                // The stored value is shown as is, without converting it back from XML.
-                CurrentValue = Answer.Value;
+                // The stored XML document is shown as its plain text, which a commit converts back.
+                CurrentValue = XMLUtil.Convert(Answer.Value, typeof(string), 0, null);
                 RaisePropertyChanged(nameof(IsEditable));
             }
         }
