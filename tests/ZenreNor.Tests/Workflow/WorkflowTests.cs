@@ -17,6 +17,7 @@ using ZenreNor.Mobile.Modules.Workflow.Publics.Repositories;
 using ZenreNor.Mobile.Modules.Workflow.ViewModels;
 using ZenreNor.Mobile.Modules.Workflow.ViewModels.Legacy;
 using ZenreNor.Mobile.Modules.Workflow.ViewModels.Widgets;
+using ZenreNor.PlatformServices.Questionnaire.Contracts.TypedValue;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using ZenreNor.PlatformServices.Shared.Protocol.Filters;
 
@@ -282,6 +283,16 @@ namespace ZenreNor.Tests.Workflow
             var wound = _app.OnLoop(() => ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IOrderDefinitionRepository>().GetOrderDefinitionForWoundFormAsync());
             _app.Run("Order/TryPlaceLegacyOrderAsync", wound, _patient);
             Assert.DoesNotContain("ORDER_DIALOG", _app.Do("wait 3"));
+        }
+
+        [Fact]
+        public void SimpleOrderItemsThatAreEqualAreFoundInASet()
+        {
+            var placed = new SimpleOrderItem { SimpleOrderDefinitionId = new HiXObjectReference("ORDERCOM_SMPDEF", "SD1"), OrderId = new HiXObjectReference("ORDERCOM_ORDER", "ORD1"), Description = "Bloedafname" };
+            var chosen = new SimpleOrderItem { SimpleOrderDefinitionId = new HiXObjectReference("ORDERCOM_SMPDEF", "SD1"), Description = "Bloedafname" };
+
+            Assert.Equal(placed, chosen);
+            Assert.Contains(chosen, new HashSet<SimpleOrderItem> { placed });
         }
     }
 }

@@ -55,13 +55,13 @@ namespace ZenreNor.PlatformServices.Questionnaire.Contracts.TypedValue
         }
 
         /// <summary>
-        /// Multiply-add combination of the definition id, order id and description hashes.
+        /// Multiply-add combination of the definition id and description hashes, the members
+        /// Equals compares, so equal items hash alike.
         /// </summary>
         public override int GetHashCode()
         {
             var hashCode = -1528721476;
             hashCode = hashCode * -1521134295 + EqualityComparer<HiXObjectReference>.Default.GetHashCode(SimpleOrderDefinitionId);
-            hashCode = hashCode * -1521134295 + EqualityComparer<HiXObjectReference>.Default.GetHashCode(OrderId);
             hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(Description);
             return hashCode;
         }
