@@ -104,6 +104,8 @@ namespace ZenreNor.Mobile.Modules.Lab.ViewModels
             {
                 _numberOfRecordsRetrieved = value;
                 RaisePropertyChanged(nameof(NumberOfRecordsRetrieved));
+                // ProgressText shows this count, so its change is raised too.
+                RaisePropertyChanged(nameof(ProgressText));
             }
         }
 
@@ -311,6 +313,7 @@ namespace ZenreNor.Mobile.Modules.Lab.ViewModels
             // One column per examination container. Every new row gets exactly this many result
             // cells, so all rows line up with the column list.
             var numberOfHeaders = labData.Count();
+            NumberOfRecordsRetrieved = numberOfHeaders;
 
             foreach (var cc in labData)
             {

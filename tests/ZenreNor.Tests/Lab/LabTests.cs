@@ -51,6 +51,15 @@ namespace ZenreNor.Tests.Lab
         }
 
         [Fact]
+        public void OverviewCountsTheExaminationsRetrieved()
+        {
+            var overview = Overview();
+
+            Assert.Equal(" 2", overview.ProgressText);
+            Assert.Contains("List of results\n      2\n", _app.Screen);
+        }
+
+        [Fact]
         public void ShowPatientLabOverviewShowsTheExaminations()
         {
             _app.SelectPatient("1000002");
