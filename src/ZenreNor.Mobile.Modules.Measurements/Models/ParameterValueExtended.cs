@@ -351,9 +351,10 @@ namespace ZenreNor.Mobile.Modules.Measurements.Models
                         }
                         if (!Equals(_extraInfoObject, parameterValueExtended.ExtraInfoObject))
                         {
-                            // Throws when the option list is null, and yields null when the
-                            // incoming ExtraInfoObject is null or the item has expired.
-                            _extraInfoObject = parameterValueExtended.ExtraInfoObject == null ? null : ((ParameterObject)ParameterObject).OptionList
+                            // Takes the incoming item as is when the option list is null, as the
+                            // initial lookup does, and yields null when the incoming
+                            // ExtraInfoObject is null or the item has expired.
+                            _extraInfoObject = parameterValueExtended.ExtraInfoObject == null ? null : ((ParameterObject)ParameterObject).OptionList == null ? (IChoiceListItem)parameterValueExtended.ExtraInfoObject : ((ParameterObject)ParameterObject).OptionList
                                                                                  .ChoiceListItemsWithoutExpired
                                                                                  .SingleOrDefault(
                                                                                      cli =>

@@ -493,6 +493,40 @@ namespace ZenreNor.Tests.Measurements
             Assert.Equal("Controleer de keuze", value.ErrorMessage);
         }
 
+        /// <summary>A value of a parameter of the given type code without an option list, with the given chosen item and Data1 (null: none).</summary>
+        private static ParameterValueExtended ValueWithoutOptionList(string typeCode, string itemId, string data1)
+        {
+            var creator = new ExchangeObjectCreator();
+            var parameter = creator.CreateObjectKey(new HiXObjectReference("METINGEN_PARAMS", "P1"));
+            creator.SetFieldValue(parameter, "field:ParamTypeCode", true, ExchangeFieldValueType.String, typeCode);
+            var value = creator.CreateObjectKey(new HiXObjectReference("METINGEN_PARVALEXT", "PV1"));
+            creator.SetFieldValue(value, "field:IsCalculation", true, ExchangeFieldValueType.Boolean, false);
+            creator.SetFieldValue(value, "field:ParameterObject", true, ExchangeFieldValueType.Object, parameter);
+            if (itemId != null)
+            {
+                var item = creator.CreateObjectKey(new HiXObjectReference("VRLIJST_KEUZELST", itemId));
+                creator.SetFieldValue(value, "field:ExtraInfoObject", true, ExchangeFieldValueType.Object, item);
+            }
+            if (data1 != null)
+            {
+                creator.SetFieldValue(value, "field:DATA1", true, ExchangeFieldValueType.String, data1);
+            }
+            return new ParameterValueExtended(creator.CreateRootObject(value));
+        }
+
+        /// <summary>A parameter without an option list: the server's copy chooses another item, and the value takes it with the copy's validation.</summary>
+        [Fact]
+        public async Task AServerUpdateOfAnItemWithoutOptionListTakesTheItem()
+        {
+            var value = ValueWithoutOptionList("L", "K1", null);
+            Assert.Equal(new HiXObjectReference("VRLIJST_KEUZELST", "K1"), value.ExtraInfoObject.ObjectId);
+
+            await value.Update(ValueWithoutOptionList("L", "K2", null), MeasurementParameterValidationLevel.Warning, "Controleer de keuze");
+
+            Assert.Equal(new HiXObjectReference("VRLIJST_KEUZELST", "K2"), value.ExtraInfoObject.ObjectId);
+            Assert.Equal("Controleer de keuze", value.ErrorMessage);
+        }
+
         [Theory]
         [InlineData("Actions/ActionView", "METINGEN_SESSACTI", "AC1", "Patient opnieuw mobiliseren")]
         [InlineData("Events/EventDetailsTabView", "METINGEN_EVENTS", "E1", "07:50")]
