@@ -245,13 +245,12 @@ namespace ZenreNor.Mobile.Modules.Measurements.Models
 
         /// <summary>
         /// Declines when the most recent pending change is for this field or when the value is
-        /// unchanged. Pending changes to other fields do not block it. currentFieldValue must not
-        /// be null.
+        /// unchanged. Pending changes to other fields do not block it.
         /// </summary>
         public bool FieldCanBeUpdated(string fieldName, object currentFieldValue, object newFieldValue)
         {
             return (PendingValueChanges.Count == 0 || _currentPendingValueChange?.FieldName != fieldName) &&
-                   !(currentFieldValue.Equals(newFieldValue));
+                   !Equals(currentFieldValue, newFieldValue);
         }
 
         #endregion Public properties

@@ -527,6 +527,18 @@ namespace ZenreNor.Tests.Measurements
             Assert.Equal("Controleer de keuze", value.ErrorMessage);
         }
 
+        /// <summary>A formula parameter whose Data1 is still empty takes the server's Data1 and validation.</summary>
+        [Fact]
+        public async Task AServerUpdateOfAnEmptyFormulaTakesItsValue()
+        {
+            var value = ValueWithoutOptionList("F", null, null);
+
+            await value.Update(ValueWithoutOptionList("F", null, "12,5"), MeasurementParameterValidationLevel.Warning, "Controleer de formule");
+
+            Assert.Equal("12,5", value.Data1);
+            Assert.Equal("Controleer de formule", value.ErrorMessage);
+        }
+
         [Theory]
         [InlineData("Actions/ActionView", "METINGEN_SESSACTI", "AC1", "Patient opnieuw mobiliseren")]
         [InlineData("Events/EventDetailsTabView", "METINGEN_EVENTS", "E1", "07:50")]
