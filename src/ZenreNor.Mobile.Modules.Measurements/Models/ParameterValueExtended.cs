@@ -373,8 +373,8 @@ namespace ZenreNor.Mobile.Modules.Measurements.Models
 
         /// <summary>
         /// Restores a field without raising DataValueChanged and without touching the pending
-        /// queue. oldValue must unbox to the field's type, so a null old value for Boolean1 or a
-        /// float field throws.
+        /// queue. oldValue must unbox to the field's type, so a null old value for Boolean1 throws;
+        /// for a float field it restores the empty field.
         /// </summary>
         public void CancelChange(string fieldName, object oldValue)
         {
@@ -401,17 +401,17 @@ namespace ZenreNor.Mobile.Modules.Measurements.Models
                     return;
 
                 case nameof(FloatFields.FLOAT1):
-                    _float1 = (double)oldValue;
+                    _float1 = (double?)oldValue;
                     RaisePropertyChanged(nameof(Float1));
                     return;
 
                 case nameof(FloatFields.FLOAT2):
-                    _float2 = (double)oldValue;
+                    _float2 = (double?)oldValue;
                     RaisePropertyChanged(nameof(Float2));
                     return;
 
                 case nameof(FloatFields.FLOAT3):
-                    _float3 = (double)oldValue;
+                    _float3 = (double?)oldValue;
                     RaisePropertyChanged(nameof(Float3));
 
                     break;

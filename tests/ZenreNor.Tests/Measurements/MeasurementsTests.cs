@@ -539,6 +539,18 @@ namespace ZenreNor.Tests.Measurements
             Assert.Equal("Controleer de formule", value.ErrorMessage);
         }
 
+        /// <summary>A number typed into an empty number field is rolled back, as a failed send does, to the empty field.</summary>
+        [Fact]
+        public void ANumberTypedIntoAnEmptyFieldIsRolledBack()
+        {
+            var value = ValueWithoutOptionList("H", null, null);
+            value.Float1 = 5;
+
+            value.CancelChange("FLOAT1", value.PendingValueChanges.Peek().OldValue);
+
+            Assert.Equal(2147482624d, value.Float1);
+        }
+
         [Theory]
         [InlineData("Actions/ActionView", "METINGEN_SESSACTI", "AC1", "Patient opnieuw mobiliseren")]
         [InlineData("Events/EventDetailsTabView", "METINGEN_EVENTS", "E1", "07:50")]
