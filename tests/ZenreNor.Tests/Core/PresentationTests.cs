@@ -172,11 +172,9 @@ namespace ZenreNor.Tests.Core
                 return Task.FromResult(image);
             });
 
-            // The loads end off the main loop and post their work to it.
-            second.Load.SetResult(new ImageValue(null, Png));
-            Thread.Sleep(500);
-            first.Load.SetCanceled();
-            Thread.Sleep(500);
+            // Each load ends in a step on the main loop, which returns once the work it posts is done.
+            _app.OnLoop(() => Task.FromResult(second.Load.TrySetResult(new ImageValue(null, Png))));
+            _app.OnLoop(() => Task.FromResult(first.Load.TrySetCanceled()));
             Assert.IsType<StreamImageSource>(_app.OnLoop(() => Task.FromResult(control.Source)));
         }
     }
