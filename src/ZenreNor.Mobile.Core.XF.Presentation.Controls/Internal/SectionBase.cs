@@ -7,6 +7,7 @@ using System.Linq;
 using System.Reactive.Disposables;
 using System.Threading.Tasks;
 using System.Windows.Input;
+using ZenreNor.Mobile.Core.Commands;
 using ZenreNor.Mobile.Core.Models;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Core.Services.Interface;
@@ -40,6 +41,11 @@ namespace ZenreNor.Mobile.Core.XF.Presentation.Controls.Internal
             // primary and secondary groups.
             toolbarItems.CollectionChanged += OnToolbarItemsCollectionChanged;
             ToolbarItems = toolbarItems;
+
+            // The secondary items open as an action sheet, as ItemActionButton shows its actions; choosing one
+            // activates it as the toolbar would.
+            ShowSecondaryToolbarItemsCommand = new AsyncCommand(obj => ServiceLocator.Default.GetService<INavigationService>().ShowActionSheetAsync(EffectiveTitle, null, null,
+                SecondaryToolbarItems.Select(item => new ActionSheetItem(item.Text, null, _ => ((IMenuItemController)item).Activate())).ToList(), true));
 
             VisualTreeHelperXamarinExtension.GetParent(this, (CoreContentPage parent) =>
             {

@@ -177,5 +177,21 @@ namespace ZenreNor.Tests.Core
             _app.OnLoop(() => Task.FromResult(first.Load.TrySetCanceled()));
             Assert.IsType<StreamImageSource>(_app.OnLoop(() => Task.FromResult(control.Source)));
         }
+
+        [Fact]
+        public void ASectionsSecondaryToolbarItemChosenFromItsSheetRuns()
+        {
+            var chosen = false;
+            _app.OnLoop(() =>
+            {
+                var section = new SectionView();
+                section.ToolbarItems.Add(new ToolbarItem { Text = "Archive section", Order = ToolbarItemOrder.Secondary, Command = new Command(() => chosen = true) });
+                section.ShowSecondaryToolbarItemsCommand.Execute(null);
+                return Task.FromResult(0);
+            });
+
+            _app.Do("wait 10 Archive section", "Archive section");
+            Assert.True(chosen);
+        }
     }
 }
