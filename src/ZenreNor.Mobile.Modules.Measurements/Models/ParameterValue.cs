@@ -235,8 +235,8 @@ namespace ZenreNor.Mobile.Modules.Measurements.Models
         }
 
         /// <summary>
-        /// Goes through the setters so bound views are notified; the command flag alone raises no
-        /// change.
+        /// Goes through the setters so bound views are notified; the option list command is told
+        /// its can-execute changed.
         /// </summary>
         public void MakeReadonly()
         {
@@ -244,6 +244,7 @@ namespace ZenreNor.Mobile.Modules.Measurements.Models
             Value2ReadOnly = true;
             Value3ReadOnly = true;
             _canExecuteOptionListCommand = false;
+            OptionListCommand.InvalidateCanExecute();
         }
 
         public void HideLabelAndUnit()

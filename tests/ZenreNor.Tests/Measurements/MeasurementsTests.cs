@@ -3,12 +3,14 @@ using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
+using System.Windows.Input;
 using Xunit;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Models;
 using ZenreNor.Mobile.Core.Services.Interface;
 using ZenreNor.Mobile.Modules.GenericBalance.Repositories;
 using ZenreNor.Mobile.Modules.Measurements.Models;
+using ZenreNor.Mobile.Modules.Measurements.Publics.Repositories;
 using ZenreNor.Mobile.Modules.Patient.Publics.Repositories;
 using ZenreNor.PlatformServices.Measurements.Contracts;
 using ZenreNor.PlatformServices.Shared.Protocol;
@@ -549,6 +551,25 @@ namespace ZenreNor.Tests.Measurements
             value.CancelChange("FLOAT1", value.PendingValueChanges.Peek().OldValue);
 
             Assert.Equal(2147482624d, value.Float1);
+        }
+
+        /// <summary>A parameter's value made read-only disables its option list as a bound view sees it: the command says its can-execute changed, and it cannot execute.</summary>
+        [Fact]
+        public void MakingAValueReadOnlyDisablesItsOptionList()
+        {
+            var creator = new ExchangeObjectCreator();
+            var options = creator.CreateObjectKey(new HiXObjectReference("METINGEN_PRMDISPINP", "D1"));
+            foreach (var field in new[] { "field:OnlySaveWithValue", "field:ArterieCalcMean", "field:AutoCalcMean" })
+                creator.SetFieldValue(options, field, true, ExchangeFieldValueType.Boolean, false);
+            var value = ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IMeasurementsRepository>()
+                .GetParameterValueFromParameterAndDisplayOptions(ValueWithoutOptionList("H", null, null).ParameterObject, new ParameterDisplayOptions(creator.CreateRootObject(options)));
+            var command = (ICommand)value.GetType().GetProperty("OptionListCommand").GetValue(value);
+            bool enabled = command.CanExecute(null);
+            command.CanExecuteChanged += (sender, e) => enabled = command.CanExecute(null);
+
+            value.MakeReadonly();
+
+            Assert.False(enabled);
         }
 
         [Theory]
