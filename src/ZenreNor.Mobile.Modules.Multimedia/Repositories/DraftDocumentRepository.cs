@@ -29,10 +29,10 @@ namespace ZenreNor.Mobile.Modules.Multimedia.Repositories
         }
 
         /// <summary>
-        /// Declared async void, so callers cannot await completion and exceptions from the service
-        /// call are not returned to them.
+        /// Returns false when the service call fails (the service caller logs its error), so callers can
+        /// count the drafts as not saved.
         /// </summary>
-        public async void FinalizeDraftDocumentsAsync(HiXCollectionReference draftDocuments, HiXObjectReference category, HiXObjectReference bodyPart, HiXObjectReference laterality, string documentName)
+        public async Task<bool> FinalizeDraftDocumentsAsync(HiXCollectionReference draftDocuments, HiXObjectReference category, HiXObjectReference bodyPart, HiXObjectReference laterality, string documentName)
         {
             if(string.IsNullOrEmpty(documentName))
             {
@@ -43,11 +43,14 @@ namespace ZenreNor.Mobile.Modules.Multimedia.Repositories
 
             try
             {
-                await Factory.CreateServiceCaller(new ConvertDraftDocumentToMultimediaDocumentServiceCallDefinition(draftDocuments, category, bodyPart, laterality, documentName)).ExecuteAsync();
+                var serviceCaller = Factory.CreateServiceCaller(new ConvertDraftDocumentToMultimediaDocumentServiceCallDefinition(draftDocuments, category, bodyPart, laterality, documentName));
+                await serviceCaller.ExecuteAsync();
+                return serviceCaller.LastKnownError == null;
             }
             catch (Exception ex)
             {
                 System.Diagnostics.Debug.WriteLine(ex);
+                return false;
             }
         }
 

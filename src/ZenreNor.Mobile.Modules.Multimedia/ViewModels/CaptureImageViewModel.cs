@@ -467,9 +467,13 @@ namespace ZenreNor.Mobile.Modules.Multimedia.ViewModels
                         var bodyPart = BodyPart?.ObjectId;
                         var laterality = Laterality?.ObjectId;
 
-                        // Not awaited: the toast and closing of the screen do not wait for
-                        // finalization.
-                        RepositoryService.GetRepository<IDraftDocumentRepository>().FinalizeDraftDocumentsAsync(documents, category, bodyPart, laterality, DocumentName);
+                        // Awaited: the toast waits for finalization, and a failed finalization
+                        // counts its photos as failed.
+                        if (!await RepositoryService.GetRepository<IDraftDocumentRepository>().FinalizeDraftDocumentsAsync(documents, category, bodyPart, laterality, DocumentName).WithActivityIndicatorAsync(this))
+                        {
+                            countFailed += countUploaded;
+                            countUploaded = 0;
+                        }
                     }
                 }
                 else

@@ -322,6 +322,28 @@ namespace ZenreNor.Tests.Multimedia
         });
 
         [Fact]
+        public void APhotoWhoseDocumentTheServerFailsToMakeIsReportedNotSaved() => WithCamera(() =>
+        {
+            _app.Run("Multimedia/TakeWoundPhotoAsync", Patient, null);
+            _app.Do("wait 15 Huidfoto", "Wondfoto", "wait 10 Take photo", "Take photo", "wait 10 Photos: 1", "Done", "wait 10 Save");
+            // The draft is uploaded; the server is down when Save makes the document of it (the photo was reported saved).
+            _app.Server(false);
+            string saved;
+            try
+            {
+                saved = _app.Do("Save", "wait 10 photo(s) saved.");
+            }
+            finally
+            {
+                _app.Server(true);
+            }
+            _app.Do("wait 10 tabs: [1]");
+
+            Assert.Contains("1 photo(s) could not be saved.", saved);
+            Assert.Contains("0 photo(s) saved.", saved);
+        });
+
+        [Fact]
         public void AWoundOrdersPhotoIsSavedForTheOrderAndWithoutTheCameraTheButtonImportsAnImage() => WithCamera(() =>
         {
             // A photo of the patient's own (the patient page's "+", Photo), not of the order.

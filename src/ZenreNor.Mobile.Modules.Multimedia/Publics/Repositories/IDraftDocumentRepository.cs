@@ -27,9 +27,9 @@ namespace ZenreNor.Mobile.Modules.Multimedia.Publics.Repositories
         Task<IDraftDocument> GetDraftDocumentAsync(HiXObjectReference draftDocument);
 
         /// <summary>
-        /// Makes a multimedia document of the draft documents.
+        /// Makes a multimedia document of the draft documents; false when that fails.
         /// </summary>
-        void FinalizeDraftDocumentsAsync(HiXCollectionReference draftDocuments, HiXObjectReference category, HiXObjectReference bodyPart, HiXObjectReference laterality, string documentName);
+        Task<bool> FinalizeDraftDocumentsAsync(HiXCollectionReference draftDocuments, HiXObjectReference category, HiXObjectReference bodyPart, HiXObjectReference laterality, string documentName);
 
         /// <summary>
         /// Removes draft documents.
