@@ -222,7 +222,7 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
 			// the other three.
 			return await AdministrationRepository.Instance.UpdateInfusionAdministration(
 				administration.ObjectId,
-				(double)administration["Rate"].OriginalValue, (double)administration["Dosage"].OriginalValue, (double)administration["TotalDosage"].OriginalValue, (double)administration["Volume"].OriginalValue,
+				(double?)administration["Rate"].OriginalValue, (double?)administration["Dosage"].OriginalValue, (double?)administration["TotalDosage"].OriginalValue, (double?)administration["Volume"].OriginalValue,
 				newRate, newDosage, newTotalDosage, newVolume
 			).ExecuteAsync();
 		}

@@ -311,10 +311,10 @@ namespace ZenreNor.Mobile.Modules.Medication.ViewModels
             // one, so the server receives both the starting state and the edit.
             return (Administration)await AdministrationRepository.Instance.UpdateInfusionAdministration(
                 administration.ObjectId,
-                (double)administration["Rate"].OriginalValue,
-                (double)administration["Dosage"].OriginalValue,
-                (double)administration["TotalDosage"].OriginalValue,
-                (double)administration["Volume"].OriginalValue,
+                (double?)administration["Rate"].OriginalValue,
+                (double?)administration["Dosage"].OriginalValue,
+                (double?)administration["TotalDosage"].OriginalValue,
+                (double?)administration["Volume"].OriginalValue,
                 newRate, newDosageInBaseUnit, newTotalDosageInBaseUnit, newVolume).ExecuteAsync();
         }
 

@@ -462,6 +462,20 @@ namespace ZenreNor.Tests.Medication
         }
 
         [Fact]
+        public void AnInfusionsRateIsEditedWhileItsDosageIsNotSet()
+        {
+            // ADM5's dosage and total dosage are empty; the edit sends them as unset, with the new rate.
+            _app.Run("Administration/ShowObject", new HiXObjectReference("MEDICAT_DEELLST", "ADM5"));
+            var administration = (AdministrationViewModel)Current("Notes");
+            _app.OnLoop(() => { administration.EditDosageCommand.Execute(administration.CurrentObject["Rate"]); return Task.FromResult(0); });
+            _app.Do("wait 10 Dosage", "type 1 60", "OK", "wait 10 Notes");
+            var rate = _app.OnLoop(() => Task.FromResult(administration.CurrentObject.Rate));
+            _app.Home();
+
+            Assert.Equal(60.0, rate);
+        }
+
+        [Fact]
         public void MovingAnAdministrationStoresTheNewMomentAndClosesIt()
         {
             Administrations();
