@@ -180,8 +180,8 @@ namespace ZenreNor.Mobile.Modules.Consult.Utilities
         {
             // The cache key is the specialism and location pair, so registrations sharing both get
             // the same cached list.
-            HiXObjectReference specialismCode = registration.Specialism.ObjectId;
-            HiXObjectReference locationCode = registration.Location.ObjectId;
+            HiXObjectReference specialismCode = registration.Specialism?.ObjectId;
+            HiXObjectReference locationCode = registration.Location?.ObjectId;
 
             if (!_availableNodesForCurrentSession.TryGetValue((specialismCode, locationCode),
                 out var selectedListNodeElements))

@@ -339,9 +339,9 @@ namespace ZenreNor.Mobile.Modules.Consult.ViewModels
             if (postValues.Fields.Any())
             {
                 ExchangeObjectWithStatus<PostObjectStatus> updateResult = (await ConsultRegistrationRepository.Instance.UpdateConsultRegistrationServiceCaller(ConsultRegistration, postValues).ExecuteAsync()).Result;
-                // The local registration is replaced only on a confirmed Ok with a returned
+                // The local registration is replaced only on a confirmed Success with a returned
                 // object. Otherwise the old values stay and no error is shown.
-                if (updateResult != null && updateResult.Status == PostObjectStatus.Ok && updateResult.Object != null)
+                if (updateResult != null && updateResult.Status == PostObjectStatus.Success && updateResult.Object != null)
                 {
                     ConsultRegistration = new ConsultRegistration(updateResult.Object);
                 }
@@ -353,17 +353,17 @@ namespace ZenreNor.Mobile.Modules.Consult.ViewModels
             PostValues postValues = new PostValues(registration.ObjectId.ClassId, PostValuesMode.Update);
             // A field is sent only when the context holds a value and that value differs from the
             // registration, so void context values never clear data already stored.
-            if (!contextFilter.Location.ObjectId.IsVoid && contextFilter.Location.ObjectId != registration.Location.ObjectId)
+            if ((!contextFilter.Location?.ObjectId.IsVoid ?? false) && contextFilter.Location.ObjectId != registration.Location?.ObjectId)
             {
-                postValues.Fields.Add(new PostValueField("Location", PostValueFieldType.Object, contextFilter.Location.ObjectId));
+                postValues.Fields.Add(new PostValueField("Location", PostValueFieldType.ObjectId, contextFilter.Location.ObjectId));
             }
-            if (!contextFilter.Specialism.ObjectId.IsVoid && contextFilter.Specialism.ObjectId != registration.Specialism.ObjectId)
+            if ((!contextFilter.Specialism?.ObjectId.IsVoid ?? false) && contextFilter.Specialism.ObjectId != registration.Specialism?.ObjectId)
             {
-                postValues.Fields.Add(new PostValueField("Specialism", PostValueFieldType.Object, contextFilter.Specialism.ObjectId));
+                postValues.Fields.Add(new PostValueField("Specialism", PostValueFieldType.ObjectId, contextFilter.Specialism.ObjectId));
             }
-            if (!contextFilter.Physician.ObjectId.IsVoid && contextFilter.Physician.ObjectId != registration.Practitioner.ObjectId)
+            if ((!contextFilter.Physician?.ObjectId.IsVoid ?? false) && contextFilter.Physician.ObjectId != registration.Practitioner?.ObjectId)
             {
-                postValues.Fields.Add(new PostValueField("Practitioner", PostValueFieldType.Object, contextFilter.Physician.ObjectId));
+                postValues.Fields.Add(new PostValueField("Practitioner", PostValueFieldType.ObjectId, contextFilter.Physician.ObjectId));
             }
             return postValues;
         }

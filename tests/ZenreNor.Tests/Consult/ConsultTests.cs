@@ -8,9 +8,11 @@ using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Data;
 using ZenreNor.Mobile.Core.Mvvm;
 using ZenreNor.Mobile.Core.Services.Interface;
+using ZenreNor.Mobile.Modules.Authentication.Publics.Repositories;
 using ZenreNor.Mobile.Modules.Consult.DataGrouping;
 using ZenreNor.Mobile.Modules.Consult.Publics.Models;
 using ZenreNor.Mobile.Modules.Consult.Repositories;
+using ZenreNor.Mobile.Modules.Consult.Utilities;
 using ZenreNor.Mobile.Modules.Consult.ViewModels;
 using ZenreNor.PlatformServices.Shared.Protocol;
 using ZenreNor.Tests.Shell;
@@ -19,7 +21,7 @@ namespace ZenreNor.Tests.Consult
 {
     /// <summary>
     /// The consult jobs on patient 1000001: the consult report (the patient page's first tab), its search history, and the
-    /// registrations CR1 (opens as draft CRD1), CR2 (final) and new ones (each a draft of its own without a consult type, of access level ACCES1 or ACCES2).
+    /// registrations CR1 (opens as draft CRD1), CR2 (final) and new ones (each a draft of its own without a consult type, of access level ACCES1, ACCES2 or ACCES3).
     /// </summary>
     [Collection(AppFixture.Collection)]
     public sealed class ConsultTests : IDisposable
@@ -164,6 +166,27 @@ namespace ZenreNor.Tests.Consult
             var registration = Shown<ConsultRegistrationViewModel>("ConsultRegistration/AddConsultRegistration", "Verwezen door huisarts", new HiXObjectReference("CONSULT_ACCESS", "ACCES1"));
             // A new draft, with an id of its own.
             Assert.True(registration.ConsultRegistration.IsDraftRegistration);
+        }
+
+        /// <summary>
+        /// A new draft without location, specialism and practitioner (access level ACCES3) opens with its part and takes the
+        /// context's values (role Poliklinisch arts': Kliniek, Interne geneeskunde, Smit, B.); it threw reading its missing location, then
+        /// building the posted values, and the saved values were not taken (the answer's Success was not Ok).
+        /// </summary>
+        [Fact]
+        public void ANewDraftWithoutLocationTakesTheContextsValues()
+        {
+            ConsultRegistrationDataHolder.Instance.ContextFilter = _app.OnLoop(async () => (await (await ServiceLocator.Default.GetService<IRepositoryService>()
+                .GetRepository<IContextFilterRepository>().GetMyContextFilterForContextFilterRoleServiceCaller("ROLE-POLI")).ExecuteAsync()).Result);
+            try
+            {
+                var registration = Shown<ConsultRegistrationViewModel>("ConsultRegistration/AddConsultRegistration", "Opgenomen via de kliniek", new HiXObjectReference("CONSULT_ACCESS", "ACCES3")).ConsultRegistration;
+                Assert.Equal(new[] { "KLIN", "INT", "BSMIT" }, new[] { registration.Location, registration.Specialism, registration.Practitioner }.Select(value => value?.ObjectId.ObjectIds[0]));
+            }
+            finally
+            {
+                ConsultRegistrationDataHolder.Instance.ContextFilter = null;
+            }
         }
 
         /// <summary>
