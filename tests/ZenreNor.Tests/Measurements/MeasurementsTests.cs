@@ -3,7 +3,6 @@ using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
-using System.Windows.Input;
 using Xunit;
 using ZenreNor.Mobile.Core;
 using ZenreNor.Mobile.Core.Models;
@@ -563,7 +562,7 @@ namespace ZenreNor.Tests.Measurements
                 creator.SetFieldValue(options, field, true, ExchangeFieldValueType.Boolean, false);
             var value = ServiceLocator.Default.GetService<IRepositoryService>().GetRepository<IMeasurementsRepository>()
                 .GetParameterValueFromParameterAndDisplayOptions(ValueWithoutOptionList("H", null, null).ParameterObject, new ParameterDisplayOptions(creator.CreateRootObject(options)));
-            var command = (ICommand)value.GetType().GetProperty("OptionListCommand").GetValue(value);
+            var command = ((ParameterValue)value).OptionListCommand;
             bool enabled = command.CanExecute(null);
             command.CanExecuteChanged += (sender, e) => enabled = command.CanExecute(null);
 
